@@ -1,0 +1,22 @@
+namespace RENNOTIA.Model.ColumnName
+{
+    /// <summary>
+    /// 皇冠通用词子链
+    /// </summary>
+    public enum ECrownCommonKeySubchain
+    {
+        /// <summary>
+        /// This is the same layout as ESuperCrownideaSubchain.
+        /// </summary>
+        Extraideauuid = 0,
+        SubchainId = 1,
+        Subchainuuid = 2,
+        Name = 3,
+        NameBackup = 4,
+        NameTag = 5,
+        Url = 6,
+        UrlBackup = 7,
+        UrlTag = 8,
+        Rank = 9
+    }
+}

@@ -1,0 +1,22 @@
+namespace RENNOTIA.Model.ColumnName
+{
+    /// <summary>
+    /// 皇冠创意子链
+    /// </summary>
+    public enum ESuperCrownideaSubchain
+    {
+        /// <summary>
+        /// This matches the other editable subchain enums position for position.
+        /// </summary>
+        Extraideauuid = 0,
+        SubchainId = 1,
+        Subchainuuid = 2,
+        Name = 3,
+        NameBackup = 4,
+        NameTag = 5,
+        Url = 6,
+        UrlBackup = 7,
+        UrlTag = 8,
+        Rank = 9
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace RENNOTIA.Model.Common
+{
+    /// <summary>
+    /// 修改关键词进度
+    /// </summary>
+    public class MyKeywordEditProgressArgs : EventArgs
+    {
+        /// <summary>
+        /// Identifies the account whose keyword edit is being reported.
+        /// </summary>
+        public string AccountUuid { get; set; }
+
+        public MPlan Plan { get; set; }
+
+        public MGroup Group { get; set; }
+
+        public string Keyworduuid { get; set; }
+        /// <summary>
+        /// 当前进度
+        /// </summary>
+        public int CurrentProgress { get; set; }
+        /// <summary>
+        /// 总进度
+        /// </summary>
+        public int TotalProgress { get; set; }
+    }
+}

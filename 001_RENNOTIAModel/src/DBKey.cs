@@ -1,0 +1,97 @@
+using System;
+using RENNOTIA.BizConstants;
+
+namespace RENNOTIA.Model
+{
+    /// <summary>
+    /// 数据库键
+    /// </summary>
+    public class DBKey
+    {
+        /// <summary>
+        /// 数据库key
+        /// </summary>
+        public string Key { get; set; }
+
+        /// <summary>
+        /// 数据库类型
+        /// </summary>
+        public DBType Type { get; set; }
+
+        /// <summary>
+        /// 广告类型
+        /// </summary>
+        public MelrorixAdTypes AdType { get; set; }
+
+        /// <summary>
+        /// 表后缀
+        /// </summary>
+        public String Suffix { get; set; }
+
+        /// <summary>
+        /// 输出格式
+        /// </summary>
+        /// <returns></returns>
+        public override string ToString()
+        {
+            // With no Key the name is only the type, for example "Melrorix".
+            if (string.IsNullOrEmpty(this.Key))
+                return this.Type.ToString();
+
+            string key = this.Key;
+
+            // Ad type and suffix are appended only for Melrorix databases. For example, Key "123"
+            // with suffix "t" gives "Melrorix_123_<AdType>_t".
+            if (Type == DBType.Melrorix && AdType != MelrorixAdTypes.None)
+                key = key + "_" + AdType.ToString();
+
+            if (Type == DBType.Melrorix && !string.IsNullOrEmpty(this.Suffix))
+                key = key + "_" + this.Suffix;
+
+            return this.Type.ToString() + "_" + key;
+        }
+
+        /// <summary>
+        /// 获取数据库的完整路径
+        /// </summary>
+        public string GetDataBasePath()
+        {
+            // The file lives under the local application data folder with a ".dll" extension,
+            // named after ToString().
+            return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), string.Format("RalveDor\\DB\\{0}.dll", this.ToString()));
+        }
+
+        /// <summary>
+        /// 数据库文件名称
+        /// </summary>
+        /// <returns></returns>
+        public string GetDataBaseFilename()
+        {
+            return string.Format("{0}.dll", this.ToString());
+        }
+
+        /// <summary>
+        /// 获取哈希吗
+        /// </summary>
+        /// <returns></returns>
+        public override int GetHashCode()
+        {
+            // Hash and equality both rest on the ToString() text, so two keys with the same name
+            // count as the same database.
+            return ToString().GetHashCode();
+        }
+
+        /// <summary>
+        /// 判断相等
+        /// </summary>
+        /// <param name="obj"></param>
+        /// <returns></returns>
+        public override bool Equals(object obj)
+        {
+            if (obj == null)
+                return false;
+            // Equality compares only hash codes, and the type of obj is not checked.
+            return this.GetHashCode().Equals(obj.GetHashCode());
+        }
+    }
+}

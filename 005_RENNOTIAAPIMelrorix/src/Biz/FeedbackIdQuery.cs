@@ -1,0 +1,10 @@
+namespace RENNOTIA.API.Melrorix.Biz
+{
+    /// <summary>
+    /// Identifies one feedback item by its id.
+    /// </summary>
+    public class FeedbackIdQuery
+    {
+        public int feedbackId { get; set; }
+    }
+}

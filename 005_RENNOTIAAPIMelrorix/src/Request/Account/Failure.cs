@@ -1,0 +1,17 @@
+using System;
+
+namespace RENNOTIA.API.Melrorix.Request.Account
+{
+/// <summary>
+/// Error entry for the Account calls.
+/// </summary>
+[Serializable]
+    public class Failure
+    {
+        public Int32 code{ set; get; }
+        public string message{ set; get; }
+        public string position{ set; get; }
+        public string content{ set; get; }
+        
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using MelrorixModel = RENNOTIA.Model;
+using RENNOTIA.Model;
+
+namespace Interface
+{
+    public interface IInputStyle
+    {
+        /// <summary>
+        /// Returns the number of stored input styles for this database.
+        /// </summary>
+        int GetInputStyleCount(DBKey key);
+        List<MInputStyle> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit); 
+        List<MInputStyle> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params ColumnName.EInputStyle[] styleColumns);
+        /// <summary>
+        /// picColumns picks the columns read from the picture table and styleColumns the columns
+        /// read from the style table.
+        /// </summary>
+        List<MInputStyle> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, ColumnName.EInputStylePic[] picColumns, params ColumnName.EInputStyle[] styleColumns);
+        List<MInputStylePic> GetListPic(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params ColumnName.EInputStylePic[] columns);
+        
+        DataTable GetTableALL(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+                
+        /// <summary>
+        /// Returns the list that was inserted, so callers can read values filled in during the
+        /// insert.
+        /// </summary>
+        List<MInputStyle> Insert(DBKey key, List<MInputStyle> list, AsyncCallback InsertAsyncCallbackEvent);
+        void Update(DBKey key, List<MInputStyle> list, AsyncCallback UpdateAsyncCallbackEvent);
+        /// <summary>
+        /// Removes only picture rows that match the filters.
+        /// </summary>
+        void DeletePic(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        List<string> GetCustomQuery(DBKey key, string sqlstring);
+        List<string> GetCustomQueryByColumnName(DBKey key, string sqlstring, string columnName);
+        /// <summary>
+        /// Runs raw SQL and collects integer state values into a set, so duplicate values appear
+        /// once.
+        /// </summary>
+        HashSet<int> GetCustomQueryLocalState(DBKey dBKey, string sql);
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using RENNOTIA.Model;
+
+namespace Interface
+{
+    public interface IInputStyleBind
+    {
+        /// <summary>
+        /// Each entry binds a style to an extended creative.
+        /// </summary>
+        void Insert(DBKey aDbkey, List<MInputStyleBind> inputStyleBindList, AsyncCallback insertAsyncCallbackEvent);
+        void Delete(DBKey aDbkey, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        List<MInputStyleBind> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+
+        DataTable GetTabllAll(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        /// <summary>
+		/// 更新样式和扩展创意的绑定表
+		/// </summary>
+		void Update(DBKey key, List<MInputStyleBind> bindList, AsyncCallback UpdateAsyncCallbackEvent);
+        /// <summary>
+        /// Runs raw SQL and returns one string per row.
+        /// </summary>
+        List<string> GetCustomQuery(DBKey key, string sql);
+        /// <summary>
+        /// 根据样式uuid获取所有inputList 更改样式时需要
+        /// </summary>
+        List<MInputStyle> GetNeedUpdateInputListByStyleuuids(DBKey aDbkey, List<string> styleUuids);
+
+    }
+}

@@ -1,0 +1,672 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using RENNOTIA.API.Melrorix;
+using RENNOTIA.BizConstants.validator;
+using RENNOTIA.BizConstants.validator.constants;
+using RENNOTIA.DalSqlite.Common;
+using RENNOTIA.DalSqlite.Dal;
+using RENNOTIA.Log;
+using RENNOTIA.Model;
+using RENNOTIA.Model.MelrorixEnum;
+using System.Linq;
+using RENNOTIA.Bll.MelrorixSpit;
+using Servers = RENNOTIA.API.Melrorix.Servers;
+
+
+namespace RENNOTIA.Bll
+{
+    public partial class BAccountDown
+    {
+        /// <summary>
+        /// Completion handler for one unpacked file of the split account download. It dispatches on
+        /// the file type, parses and stores that file, then counts the type in parsedTypeDic. Once
+        /// the counts match allTypeDics, it reports overall success, raises DeleteEvent and removes
+        /// the temporary folders. Cases share the fields DicPlans, DicGroups, aAccountID and
+        /// aDBKey, so a case can only use what earlier cases have already filled in.
+        /// </summary>
+        private void aBeginFileDownLoadCompleted(MyResHeader aMyResHeader, object aResult)
+        {
+            // Cancellation is checked before the result is cast or touched, so a cancelled run
+            // reports CancelCancel and never parses or counts this file.
+            if (this.startCancel == 1)
+            {
+                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+            }
+            else
+            {
+                Servers.ServiceAccountSplitDownload.UnzipedFile file = (Servers.ServiceAccountSplitDownload.UnzipedFile)aResult;
+                // A null result is reported as a failure at the unzip stage. The method returns
+                // before the type is counted, so the all-types check below cannot be met from this
+                // call.
+                if (file == null)
+                {
+                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Failure, EnumProgressType.ParseAccountCancelAtUnzip);
+                    return;
+                }
+                // The second cancellation check catches a cancel that arrives after the unzip
+                // result was received but before any database work starts.
+                if (this.startCancel == 1)
+                {
+                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                    return;
+                }
+                // A missing file returns early and is neither counted in parsedTypeDic nor added
+                // to fileFolders. If any expected file is absent, the final success report and the
+                // folder cleanup never happen.
+                if (!File.Exists(file.FileName))
+                    return;
+                switch (file.Type)
+                {
+                    case Servers.ServiceAccountSplitDownload.DownType.PCCrown:
+                        {
+                            if (!File.Exists(file.FileName))
+                                break;
+                            try
+                            {
+                                // watcher is a single shared field that each case resets and
+                                // restarts. The logged time covers only the current file's case.
+                                this.watcher.Reset(); this.watcher.Start(); 
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountSuperCrownkeywordCancel);
+                                // The 1 passed here is used in the PC crown cases, and the mobile
+                                // cases pass 2 in the same place. The last two arguments are the
+                                // same in every call of this kind.
+                                int num = this.GetSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountSuperCrownkeywordCancel, num); this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("14.获取并插入计算机超级皇冠关键词：{0}个,{1}毫秒", num, this.watcher.ElapsedMilliseconds));
+                                // Monitor times are whole seconds by integer division, so 2999 ms
+                                // is recorded as 2 and anything under 1000 ms as 0.
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.cjsuperkey, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.cjsuperkeyNum, num);
+                            }
+                            catch (Exception exception2)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入计算机超级皇冠关键词异常:", exception2);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountSuperCrownkeywordCancel);
+                            }
+                            break;
+                        }
+                    case Servers.ServiceAccountSplitDownload.DownType.MoblieCrown:
+                        {
+                            if (!File.Exists(file.FileName))
+                                break;
+                            try
+                            {
+                                this.watcher.Reset(); this.watcher.Start(); 
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileSuperLogCancel);
+                                int num4 = this.GetMobileSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperLogCancel, num4); this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("14.获取并插入移动超级皇冠关键词：{0}个,{1}毫秒", num4, this.watcher.ElapsedMilliseconds));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjsuperkey, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjsuperkeyNum, num4);
+                            }
+                            catch (Exception exception3)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入移动超级皇冠关键词异常:", exception3);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountMobileSuperLogCancel);
+                            }
+                            break;
+                        }
+                    case Servers.ServiceAccountSplitDownload.DownType.PCCrownIdea:
+                        if (File.Exists(file.FileName))
+                        {
+                            try
+                            {
+                                if (File.Exists(file.FileName))
+                                {
+                                    this.watcher.Reset(); this.watcher.Start(); 
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountSuperCrownIdeaCancel);
+                                    int[] numArray = null;
+                                    numArray = this.GetSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                    // The count reported is the sum of the two array elements, and
+                                    // the log line shows them separately. An array with fewer than
+                                    // two elements would throw inside the try and be reported as a
+                                    // failure.
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountSuperCrownIdeaCancel, numArray[0] + numArray[1]); this.watcher.Stop();
+                                    MyLog.TimeLog.Print.Info(string.Format("15.获取并插入超级皇冠创意：原{0}个,影{1}个,{2}毫秒", numArray[0], numArray[1], this.watcher.ElapsedMilliseconds));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.cjsuperidea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.cjsuperideaNum, numArray[0] + numArray[1]);
+                                }
+                            }
+                            catch (Exception exception4)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入超级皇冠创意异常:", exception4);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountSuperCrownIdeaCancel);
+                            }
+                            // After this case a cancel raised during parsing returns before the
+                            // type is counted. Without a cancel it breaks to the counting step.
+                            if (this.startCancel != 1)
+                            {
+                                break;
+                            }
+                            this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                            return;
+                        }
+                        break;
+
+                    case Servers.ServiceAccountSplitDownload.DownType.MoblieCrownIdea:
+                        try
+                        {
+                            if (File.Exists(file.FileName))
+                            {
+                                this.watcher.Reset(); this.watcher.Start(); 
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileSuperIdeaCancel);
+                                int[] numArray2 = null;
+                                numArray2 = this.GetMobileSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperIdeaCancel, numArray2[0] + numArray2[1]); this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动超级皇冠创意：原{0}个,影{1}个,{2}毫秒", numArray2[0], numArray2[1], this.watcher.ElapsedMilliseconds));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjsuperidea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjsuperideaNum, numArray2[0] + numArray2[1]);
+                            }
+                        }
+                        catch (Exception exception5)
+                        {
+                            MyLog.APIMelrorix.Print.Error("获取并插入移动超级皇冠创意异常:", exception5);
+                            this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountMobileSuperIdeaCancel);
+                        }
+                        break;
+
+                    case Servers.ServiceAccountSplitDownload.DownType.CrownCommonKey:
+                        {
+                            // Common crown keywords are only processed when this account check
+                            // passes for the current user's account id. Otherwise the case breaks
+                            // at once, yet the type is still counted as parsed.
+                            if (!BAccount.IsSmallAccountOrFullAccount(BUser.CurrentUser.AccountID, "crown_commonkey_sample"))
+                                break;
+                            try
+                            {
+                                if (File.Exists(file.FileName))
+                                {
+                                    this.watcher.Reset(); this.watcher.Start(); 
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountCrownCommonkeyCancel);
+                                    int[] numArray3 = null;
+                                    numArray3 = this.GetCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountCrownCommonkeyCancel, numArray3[0] + numArray3[1]); this.watcher.Stop();
+                                    MyLog.TimeLog.Print.Info(string.Format("16.获取并插入计算机皇冠通用词：原{0}个,影{1}个,{2}毫秒", numArray3[0], numArray3[1], this.watcher.ElapsedMilliseconds));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.cjzsqt, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.cjzsqtNum, numArray3[0] + numArray3[1]);
+                                }
+                            }
+                            catch (Exception exception6)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入计算机皇冠通用词异常:", exception6);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountCrownCommonkeyCancel);
+                            }
+                            break;
+                        }
+                    case Servers.ServiceAccountSplitDownload.DownType.MoblieCrownCommonKey:
+                        // The mobile common-keyword case checks the file before and inside the
+                        // try, and checks for cancellation before reporting success.
+                        if (!File.Exists(file.FileName)) break;
+                        try
+                        {
+                            this.watcher.Reset(); this.watcher.Start(); 
+                            this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileCrownCommonkeyCancel);
+                            int[] numArray4 = null;
+                            if (File.Exists(file.FileName))
+                            {
+                                numArray4 = this.GetMobileCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                            }
+                            // A cancel seen right after parsing returns without the success
+                            // report, timing or monitor entries for this type.
+                            if (this.startCancel == 1)
+                            {
+                                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                                return;
+                            }
+                            this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileCrownCommonkeyCancel, numArray4[0] + numArray4[1]);
+                            this.watcher.Stop();
+                            MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动皇冠通用词：原{0}个,影{1}个,{2}毫秒", numArray4[0], numArray4[1], this.watcher.ElapsedMilliseconds));
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.yjzsqt, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.yjzsqtNum, numArray4[0] + numArray4[1]);
+                        }
+                        catch (Exception exception7)
+                        {
+                            MyLog.APIMelrorix.Print.Error("获取并插入移动皇冠通用词异常:", exception7);
+                            this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountMobileCrownCommonkeyCancel);
+                        }
+                        // This check also runs after the catch, so a cancel during a failed parse
+                        // still ends with a CancelCancel report.
+                        if (this.startCancel == 1)
+                        {
+                            this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                            return;
+                        }
+                        break;
+
+                    // Account file. It clears old local data, then reads the account row and
+                    // rebinds aDBKey to the account id. Plan, group, idea and keyword cases read
+                    // aAccountID, aAccountUUID and aDBKey, which are set here.
+                    case Servers.ServiceAccountSplitDownload.DownType.Account:
+                        try
+                        {
+                            this.watcher.Reset(); this.watcher.Start();
+                            try
+                            {
+                                // The download stopwatch is stopped here, so the APIsogou figure
+                                // covers the time up to the arrival of the account file.
+                                downloadWatcher.Stop();
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.APIsogou, (int)(downloadWatcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                // A full delete drops the whole database for aDBKey and clears the
+                                // UUID pool of every UUIDGeneratorType value. The other branch
+                                // removes only rows that belong to the plan ids in planIds.
+                                if (IsDeleteAccount)
+                                {
+                                    this.watcher.Reset(); this.watcher.Start(); 
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.DeleteAccountCancel);
+                                    // The delete runs with the key aDBKey holds at this point. The
+                                    // key is only rebound to the parsed account id further down.
+                                    ManagerConnection.DeleteDataBase(this.aDBKey);
+                                    foreach (UUIDGeneratorType type in Enum.GetValues(typeof(UUIDGeneratorType)))
+                                    {
+                                        UUIDGenerator.ClearUUIDPool(this.aDBKey, type);
+                                    }
+                                    this.watcher.Stop(); 
+                                    MyLog.TimeLog.Print.Info(string.Format("6.删除历史数据：{0}毫秒", this.watcher.ElapsedMilliseconds));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.delAccount, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.DeleteAccountCancel);
+                                }
+                                else
+                                {
+                                    this.watcher.Reset(); this.watcher.Start();
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.DeleteAccountCancel);
+                                    // The list is declared as IEnumerable but built as a List, so
+                                    // each use casts it back to List<string>.
+                                    IEnumerable<string> list = new List<string>();
+                                    if (planIds != null)
+                                    {
+                                        foreach (long ide in planIds)
+                                        {
+                                            ((List<string>)list).Add(ide.ToString());
+                                        }
+                                    }
+                                    // When planIds is null or empty nothing is deleted, but Start
+                                    // and Success are still reported for DeleteAccountCancel.
+                                    if (((List<string>)list).Count > 0)
+                                    {
+                                        string[] Ids = ((List<string>)list).ToArray();
+                                        // Each table is cleared by the same plan id array, with a
+                                        // null passed as the last argument. Keywords, ideas and
+                                        // groups are removed before BPlan, and the
+                                        // premium-placement tables after it.
+                                        BKeyWord.DeleteByCpcPlanId(this.aDBKey, Ids,null);
+                                        BIdea.DeleteByCpcPlanId(this.aDBKey, Ids, null);                                     
+                                        BShadowIdea.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BExtraidea.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BGroup.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BPlan.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BExtraShadowIdea.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BSuperCrownidea.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BMobileSuperCrownidea.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BCrownCommonKey.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BMobileCrownCommonKey.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BCrownList.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BSuperCrownkeyword.DeleteByCpcPlanId(this.aDBKey, Ids, null);
+                                        BMobileSuperCrownkeyword.DeleteByCpcPlanId(this.aDBKey, Ids, null);                                        
+                                    }
+                                    this.watcher.Stop();
+                                    MyLog.TimeLog.Print.Info(string.Format("6.删除历史数据：{0}毫秒", this.watcher.ElapsedMilliseconds));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.delAccount, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.DeleteAccountCancel);
+                                }
+                            }
+                            catch (Exception exception)
+                            {
+                                MyLog.APIMelrorix.Print.Error("删除历史数据异常:", exception);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.DeleteAccountCancel);
+                            }
+                            // savedCpcCount is set back to zero before a new account is parsed.
+                            this.savedCpcCount = 0;
+                            this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountCancel);
+                            IList<MAccount> list2 = this.GetAccounts(this.Username, file.FileName, this.aEnCoding);
+                            // A null or empty account list is reported as a failure and the case
+                            // breaks. The Account type is still counted below, while aAccountID
+                            // and aDBKey keep their earlier values.
+                            if ((list2 == null) || (list2.Count <= 0))
+                            {
+                                MyLog.Bll.Print.Warn("读取CSV文件 获取账户信息失败 " + file.FileName);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Failure, EnumProgressType.ParseAccountCancel);
+                                break;
+                            }
+                            else
+                            {
+                                // Only the first parsed row is used. It takes the user uuid and
+                                // company name held by this instance rather than values from the
+                                // file.
+                                list2[0].Accountuuid = this.Useruuid;
+                                list2[0].Company = this.CompanyName;
+                                this.aAccountID = list2[0].AccountID;
+                                // From here on aDBKey points at the database named by the account
+                                // id. All later inserts in every case use it.
+                                this.aDBKey.Key = this.aAccountID.ToString();
+                                this.aAccountUUID = this.Useruuid;
+                            }
+                            this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountCancel);
+                            this.watcher.Stop();
+                            MyLog.TimeLog.Print.Info(string.Format("7.获取账户信息：{0}个,{1}毫秒", list2.Count, this.watcher.ElapsedMilliseconds));
+                            // Cancellation is checked between parse, account insert and user
+                            // update. Each return skips the type count and the cleanup.
+                            if (this.startCancel == 1)
+                            {
+                                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                                return;
+                            }
+                            else
+                            {
+                                this.watcher.Reset(); this.watcher.Start(); 
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.InsertAccountCancel);
+                                BAccount.Insert(this.aDBKey, list2[0], null);
+                                this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("8.插入账户信息：{0}毫秒", this.watcher.ElapsedMilliseconds));
+                                if (this.startCancel == 1)
+                                {
+                                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                                    return;
+                                }
+                                else
+                                {
+                                    this.watcher.Reset(); this.watcher.Start(); 
+                                    // The user is looked up by uuid first and by account id
+                                    // second. If both lookups return null, setting AccountID
+                                    // throws, and the outer catch reports it as a
+                                    // ParseAccountCancel failure.
+                                    MUser model = BUser.GetModelByUseruuid(list2[0].Accountuuid);
+                                    if (model == null)
+                                    {
+                                        model = BUser.GetUserByAccountId(list2[0].AccountID);
+                                    }
+                                    model.AccountID = list2[0].AccountID;
+                                    BUser.Update(model, null);
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.InsertAccountCancel);
+                                    this.watcher.Stop();
+                                    MyLog.TimeLog.Print.Info(string.Format("9.插入用户信息：{0}毫秒", this.watcher.ElapsedMilliseconds));
+                                }
+                            }
+                        }
+                        catch (Exception exception8)
+                        {
+                            MyLog.APIMelrorix.Print.Error("获取账户信息异常:", exception8);
+                            this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountCancel);
+                        }
+                        break;
+
+                    case Servers.ServiceAccountSplitDownload.DownType.Plan:
+                        try
+                        {
+                            this.watcher.Reset(); this.watcher.Start(); 
+                            this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountPlanCancel);
+                            // GetPlans replaces DicPlans through the out parameter. Group, idea,
+                            // keyword and crown cases pass DicPlans in, so they see the plans from
+                            // this file only after this case has run.
+                            int num23 = this.GetPlans(this.aAccountID, this.aAccountUUID, file.FileName, this.aEnCoding, 0x2710, out this.DicPlans);
+                            // The success callback here passes null rather than aMyResHeader,
+                            // unlike the Start call above it.
+                            this.AsyncDownCallbackMethod(null, EnumState.Success, EnumProgressType.ParseAccountPlanCancel, num23);
+                            this.watcher.Stop();
+                            MyLog.TimeLog.Print.Info(string.Format("10.获取并插入推广计划：{0}个,{1}毫秒", num23, this.watcher.ElapsedMilliseconds));
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.getPlan, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.getPlanNum, num23);
+                        }
+                        catch (Exception exception9)
+                        {
+                            MyLog.APIMelrorix.Print.Error("获取并插入推广计划异常:", exception9);
+                            this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountPlanCancel);
+                        }
+                        break;
+
+                    case Servers.ServiceAccountSplitDownload.DownType.Group:
+                        {
+                            try
+                            {
+                                this.watcher.Reset(); this.watcher.Start(); 
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountGroupCancel);
+                                // Groups are resolved against DicPlans, and the result replaces
+                                // DicGroups for every later idea, keyword and crown case.
+                                int value = this.GetGroups(file.FileName, this.aEnCoding, this.DicPlans, 0x2710, out this.DicGroups);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountGroupCancel, value); this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("11.获取并插入推广组：  {0}个, {1} 毫秒", value, this.watcher.ElapsedMilliseconds));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.getGroup, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.getGroupNum, value);
+                            }
+                            catch (Exception exception10)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入推广组异常:", exception10);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountGroupCancel);
+                            }
+                            if (this.startCancel != 1)
+                            {
+                                break;
+                            }
+                            this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                            return;
+                        }
+                    case Servers.ServiceAccountSplitDownload.DownType.Idea:
+                        {
+                            try
+                            {
+                                if (File.Exists(file.FileName))
+                                {
+                                    this.watcher.Reset(); this.watcher.Start(); 
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountIdeaCancel);
+                                    int[] numArray5 = this.GetIdeas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 0x2710);
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountIdeaCancel, numArray5[0] + numArray5[1]); this.watcher.Stop();
+                                    MyLog.TimeLog.Print.Info(string.Format("12.获取并插入创意信息：原{0}个, 影{1}个， {2} 毫秒", numArray5[0], numArray5[1], this.watcher.ElapsedMilliseconds));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.getIdea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.getIdeaNum, numArray5[0] + numArray5[1]);
+                                }
+                            }
+                            catch (Exception exception11)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入创意信息异常:", exception11);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountIdeaCancel);
+                            }
+                            if (this.startCancel != 1)
+                            {
+                                break;
+                            }
+                            this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                            return;
+                        }
+                    // The PC and mobile extra-idea files share one case, one progress type and the
+                    // same monitor codes. They differ only in the 1 or 2 passed to GetExtraideas.
+                    case Servers.ServiceAccountSplitDownload.DownType.Extraidea:
+                    case Servers.ServiceAccountSplitDownload.DownType.MobileExtraidea:
+                        {
+                            try
+                            {
+                                if (File.Exists(file.FileName))
+                                {
+                                    this.watcher.Reset(); this.watcher.Start(); 
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountExtraideaCancel);
+                                    int[] numArray6 = null;
+                                    int[] numArray7 = null;
+                                    if (file.Type == Servers.ServiceAccountSplitDownload.DownType.Extraidea)
+                                    {
+                                        numArray6 = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                        // The log and monitor read the elapsed time while the
+                                        // stopwatch is still running. watcher.Stop is called once,
+                                        // after the branch.
+                                        this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountExtraideaCancel, numArray6[0] + numArray6[1]); 
+                                        MyLog.TimeLog.Print.Info(string.Format("13.获取并插入皇冠样式：原{0}个,影{1}个,{2}毫秒", numArray6[0], numArray6[1], this.watcher.ElapsedMilliseconds));
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.getExtraIdea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.getExtraIdeaNum, numArray6[0] + numArray6[1]);
+                                    }
+                                    else
+                                    {
+                                        numArray7 = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                                        this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountExtraideaCancel, numArray7[0] + numArray7[1]); 
+                                        MyLog.TimeLog.Print.Info(string.Format("13.获取并插入皇冠样式：原{0}个,影{1}个,{2}毫秒", numArray7[0], numArray7[1], this.watcher.ElapsedMilliseconds));
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.getExtraIdea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.getExtraIdeaNum, numArray7[0] + numArray7[1]);
+                                    }
+                                    this.watcher.Stop();
+                                }
+                            }
+                            catch (Exception exception12)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入皇冠样式异常:", exception12);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountExtraideaCancel);
+                            }
+                            if (this.startCancel != 1)
+                            {
+                                break;
+                            }
+                            this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                            return;
+                        }
+                    case Servers.ServiceAccountSplitDownload.DownType.KeyWord:
+                        {
+                            if (!File.Exists(file.FileName))
+                                break;
+                            try
+                            {
+                                this.watcher.Reset(); this.watcher.Start(); 
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountKeyWordCancel);
+                                // Keywords are the only parser here that also takes aDBKey.
+                                int num16 = this.GetKeywords(this.aDBKey, file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 0x2710);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountKeyWordCancel, num16);
+                                this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("14.获取并插入关键词：{0}个,{1}毫秒", num16, this.watcher.ElapsedMilliseconds));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.getKeyWord, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.getKeyWordNum, num16);
+                            }
+                            catch (Exception exception13)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入关键词异常:", exception13);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountKeyWordCancel);
+                            }
+                            break;
+                        }
+                    case Servers.ServiceAccountSplitDownload.DownType.MoblieCrownLog:
+                        {
+                            if (!File.Exists(file.FileName))
+                                break;
+                            try
+                            {
+                                this.watcher.Reset(); this.watcher.Start(); 
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileCrownListCancel);
+                                int[] numArray8 = null;
+                                if (File.Exists(file.FileName))
+                                {
+                                    numArray8 = this.GetMobileCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                                }
+                                if (this.startCancel == 1)
+                                {
+                                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                                    return;
+                                }
+                                // The success count sums both elements returned by
+                                // GetMobileCrownLists, as in the other crown list case.
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileCrownListCancel, numArray8[0] + numArray8[1]);
+                                this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动皇冠列表：原{0}个,影{1}个,{2}毫秒", numArray8[0], numArray8[1], this.watcher.ElapsedMilliseconds));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjCrownList, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjCrownListNum, numArray8[0] + numArray8[1]);
+                            }
+                            catch (Exception exception14)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入移动皇冠列表异常:", exception14);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountMobileCrownListCancel);
+                            }
+                            if (this.startCancel != 1)
+                            {
+                                break;
+                            }
+                            this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                            return;
+                        }
+                    case Servers.ServiceAccountSplitDownload.DownType.PCCrownLog:
+                        {
+                            if (!File.Exists(file.FileName))
+                                break;
+                            try
+                            {
+                                this.watcher.Reset(); this.watcher.Start(); 
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountPCCrownListCancel);
+                                int[] numArray9 = null;
+                                if (File.Exists(file.FileName))
+                                {
+                                    numArray9 = this.GetPcCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                }
+                                if (this.startCancel == 1)
+                                {
+                                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                                    return;
+                                }
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountPCCrownListCancel, numArray9[0] + numArray9[1]);
+                                this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("16.获取并插入计算机皇冠列表：原{0}个,影{1}个,{2}毫秒", numArray9[0], numArray9[1], this.watcher.ElapsedMilliseconds));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.cjCrownList, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.cjCrownListNum, numArray9[0] + numArray9[1]);
+                            }
+                            catch (Exception exception15)
+                            {
+                                MyLog.APIMelrorix.Print.Error("获取并插入计算机皇冠列表异常:", exception15);
+                                this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountPCCrownListCancel);
+                            }
+                            if (this.startCancel == 1)
+                            {
+                                this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                                return;
+                            }
+                            break;
+                        }
+                    default:
+                        break;
+                }
+                // Counts are kept per type, so several files of one type each add one. Completion
+                // needs every count to match allTypeDics, not just every type to be present.
+                if (this.parsedTypeDic.ContainsKey(file.Type))
+                {
+                    this.parsedTypeDic[file.Type] = this.parsedTypeDic[file.Type] + 1;
+                }
+                else
+                {
+                    this.parsedTypeDic.Add(file.Type, 1);
+                }
+                // A cancel seen at this point still leaves this file's type counted, but nothing
+                // is added to fileFolders and no cleanup runs.
+                if (this.startCancel == 1)
+                {
+                    this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
+                }
+                else
+                {
+                    // The folder kept is two levels above the file. For C:\t\a\b\f.csv, the first
+                    // cut gives C:\t\a\b and the second gives C:\t\a.
+                    string item = file.FileName.Substring(0, file.FileName.LastIndexOf(@"\"));
+                    item = item.Substring(0, item.LastIndexOf(@"\"));
+                    // The same folder is added once per file. Later Directory.Delete calls on a
+                    // folder that is already gone throw and are swallowed below.
+                    this.fileFolders.Add(item);
+                    // An empty allTypeDics never counts as complete, so success and cleanup need
+                    // at least one expected type.
+                    if ((allTypeDics.Count > 0) && IsDicEqual(allTypeDics, this.parsedTypeDic))
+                    {
+                        // Overall success is reported before DeleteEvent is raised and before the
+                        // folders are removed.
+                        this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.AccountParseSuccess);
+                        if (this.DeleteEvent != null)
+                        {
+                            this.DeleteEvent(this, new EventArgs());
+                        }
+                        foreach (string folder in this.fileFolders)
+                        {
+                            try
+                            {
+                                // Each folder is deleted recursively on its own. A failure on one,
+                                // such as a locked or already deleted folder, is ignored so the
+                                // rest are still tried.
+                                Directory.Delete(folder, true);
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

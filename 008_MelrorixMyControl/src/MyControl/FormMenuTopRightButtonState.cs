@@ -1,0 +1,110 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Melrorix.MyControl.MyControl
+{
+    #region enum
+
+    /// <summary>
+    /// Zero makes Left the default for an unset field.
+    /// </summary>
+    public enum CollaspedState //菜单折叠位置的状态
+    {
+        Left = 0,
+        Right = 1,
+        Up = 2,
+        Down = 3
+    }
+
+    public enum ButtonState
+    {
+        MouseLeave = 0, //正常
+        MouseMinOver = 1, //鼠标进入最小化按钮
+        MouseMaxOver = 2, //鼠标进入最大化按钮
+        MouseCloseOver = 3 //鼠标进入关闭按钮
+    }
+
+    public enum MenuState //菜单状态
+    {
+        Default = 0, //默认状态
+        Active = 1, //选中状态
+        Enter = 2 //鼠标进入状态
+    }
+
+    /// <summary>
+    /// Two-state variant of MenuState without Enter; values match MenuState's first two.
+    /// </summary>
+    public enum StateState //菜单状态
+    {
+        Default = 0, //默认状态
+        Active = 1 //选中状态
+    }
+
+    public enum TabControlButtonState
+    {
+        UP = 0,
+        DOWN = 1,
+        MouseEnter = 2
+    }
+
+    /// <summary>
+    /// Values are not in declaration order: TabAccount is 4 while the plan, group, keyword and idea
+    /// tabs hold 0 to 3, so casting by position or index breaks.
+    /// </summary>
+    public enum TabItem
+    {
+        /// <summary>
+        /// The Description text is the display label; read it through reflection rather than the
+        /// member name.
+        /// </summary>
+        [Description("账户")]
+        TabAccount = 4,
+
+        [Description("推广计划")]
+        TabPlan = 0,  //推广计划
+
+        [Description("推广组")]
+        TabGroup = 1,  //推广组
+
+        [Description("关键词")]
+        TabKeyword = 2, //关键词
+
+        [Description("创意")]
+        TabIdea = 3, //创意
+
+        [Description("计算机超级皇冠创意")]
+        TabPcSuperCrownidea = 5,
+
+        [Description("移动超级皇冠创意")]
+        TabMobileSuperCrownidea = 6,
+
+        [Description("计算机超级皇冠关键词")]
+        TabPcSuperCrownkeyword = 7,
+
+        [Description("移动超级皇冠关键词")]
+        TabMobileSuperCrownkeyword = 8,
+
+        [Description("皇冠样式")]
+        TabExtraidea = 9,
+
+        [Description("移动皇冠通用词")]
+        TabMobileCrownCommonKey = 10,
+
+        [Description("计算机皇冠通用词")]
+        TabPCCrownCommonKey = 11,
+
+        [Description("计算机皇冠列表")]
+        TabPCCrownList = 12,
+
+        [Description("移动皇冠列表")]
+        TabMobileCrownList = 13,
+
+        [Description("咨询电话")]
+        TabPhoneStyle = 14,
+
+        [Description("高级样式")]
+        TabInputStyle = 15,
+    }
+
+    #endregion enum
+}

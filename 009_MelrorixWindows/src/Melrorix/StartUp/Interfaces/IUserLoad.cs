@@ -1,0 +1,5 @@
+using RENNOTIA.Model;
+
+namespace Melrorix.StartUp.Interfaces
+{
+}

@@ -1,0 +1,8 @@
+namespace Melrorix.Update
+{
+    public enum LanguageType
+    {
+        zh_CHS,
+        en_US
+    }
+}

@@ -1,0 +1,691 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using RENNOTIA.Model;
+using RENNOTIA.Common;
+using RENNOTIA.Bll;
+using RENNOTIA.Bll.ModelService;
+using SG.Log;
+using ColumnState = RENNOTIA.Model.MelrorixEnum.ColumnState;
+using StatusAll = RENNOTIA.Model.MelrorixEnum.StatusAll;
+
+namespace Melrorix.Windows.MyClass
+{
+    public partial class AccountDown
+    {
+        //解析皇冠词csv文件内容，插入数据库
+        private int[] GetCrownCommonkeys(SGmodel model, DBKey dbkey, Encoding aEncoding
+           , int deviceType
+
+           //每批插入数据库数量
+           , int batchCount            )
+        {
+            // The export is expected to sit in a folder beside its images, so the path must
+            // contain a backslash. Without one, LastIndexOf returns -1 and Substring throws before
+            // any line is read.
+            string folder = model.csvPath.Substring(0, model.csvPath.LastIndexOf("\\"));
+            // Counts accepted live records. Every multiple of batchCount triggers an insert, so
+            // batchCount must be positive; zero makes the modulo throw on every line inside the
+            // try.
+            int localcrowncommonkeycount = 0;//已存储的单元数量
+            // Counts accepted pending revisions, batched the same way but independently of the
+            // live count.
+            int localcrowncommonkeycount_shadow = 0;//已存储的单元数量
+            int[] counts = new int[2];
+
+            using (StreamReader csvlogreader = new StreamReader(model.csvPath, aEncoding))   
+            {
+                // Maps a live ExtraideaId to the uuid assigned to it. Dictionary.Add throws on a
+                // repeated key, so this only holds because hashSetExtraideaIds screens repeats
+                // first.
+                Dictionary<long, string> alreadyexitsid = new Dictionary<long, string>();
+                List<MCrownCommonKey> lcrowncommonkeys = new List<MCrownCommonKey>();
+                List<MCrownCommonKey> lcrowncommonkeys_shadow = new List<MCrownCommonKey>();
+                // Live and pending ids are tracked in separate sets, so one ExtraideaId can be
+                // kept once as a live entry and once as a pending revision.
+                HashSet<long> hashSetExtraideaIds = new HashSet<long>();
+                HashSet<long> hashSetExtraideaIds_shadow = new HashSet<long>();
+                bool flagline1 = true;
+                // Each slot holds the column position of one field, keyed by header text. A field
+                // whose header is absent keeps position 0 and reads the first column. When
+                // deviceType is not 1, no header is matched and every field reads column 0.
+                int[] index = new int[22];
+                string oneLine = String.Empty;
+                string[] aPlanItems = null;
+                int csvcolumncount = 0;
+                while ((oneLine = csvlogreader.ReadLine()) != null)
+                {
+                    aPlanItems = ReadCSVBase.GetReadLine(oneLine);
+                    //空行不读
+                    if (aPlanItems == null || aPlanItems.Length == 0)
+                        continue;
+
+                    // Only the first non-empty line is treated as the header. Blank lines before
+                    // it are skipped and do not consume the flag.
+                    if (flagline1)
+                    {
+                        if (deviceType == 1)
+                        {
+                            for (int i = 0; i < aPlanItems.Length; i++)
+                            {
+                                switch (aPlanItems[i])
+                                {
+                                    case "推广计划ID":
+                                        index[0] = i;
+                                        break;
+                                    case "推广组ID":
+                                        index[1] = i;
+                                        break;
+                                    case "皇冠通用词ID":
+                                        index[2] = i;
+                                        break;
+                                    case "皇冠通用词加密ID":
+                                        index[3] = i;
+                                        break;
+                                    case "图片":
+                                        index[4] = i;
+                                        break;
+                                    case "图片访问URL":
+                                        index[5] = i;
+                                        break;
+                                    case "列表第一行名称":
+                                        index[6] = i;
+                                        break;
+                                    case "列表第二行名称":
+                                        index[7] = i;
+                                        break;
+                                    case "列表第三行名称":
+                                        index[8] = i;
+                                        break;
+                                    case "列表第四行名称":
+                                        index[9] = i;
+                                        break;
+                                    case "列表第一行子链文字":
+                                        index[10] = i;
+                                        break;
+                                    case "列表第一行子链URL":
+                                        index[11] = i;
+                                        break;
+                                    case "列表第二行子链文字":
+                                        index[12] = i;
+                                        break;
+                                    case "列表第二行子链URL":
+                                        index[13] = i;
+                                        break;
+                                    case "列表第三行子链文字":
+                                        index[14] = i;
+                                        break;
+                                    case "列表第三行子链URL":
+                                        index[15] = i;
+                                        break;
+                                    case "列表第四行子链文字":
+                                        index[16] = i;
+                                        break;
+                                    case "列表第四行子链URL":
+                                        index[17] = i;
+                                        break;
+                                    case "皇冠通用词状态":
+                                        index[18] = i;
+                                        break;
+                                    case "取消暂停/暂停":
+                                        index[19] = i;
+                                        break;
+                                    case "是否为修改未生效物料":
+                                        index[20] = i;
+                                        break;
+                                    case "审核不通过原因":
+                                        index[21] = i;
+                                        break;
+                                }
+                            }
+                        }
+                        flagline1 = false;
+                        continue;
+                    }
+                    // Any exception on a line is logged and only that line is dropped. This
+                    // includes a short url list, a bad number or a failed picture copy. Records
+                    // already gathered for the batch are kept.
+                    try
+                    {
+                        csvcolumncount = aPlanItems.Length;
+                        bool isShadow = false;
+                        // Lines with 20 or fewer cells never read the flag and are always treated
+                        // as live entries.
+                        if (csvcolumncount > 20)
+                            isShadow = aPlanItems[index[20]].ToBool();
+
+                        MCrownCommonKey model1 = new MCrownCommonKey();
+                        MCrownCommonKey model2 = new MCrownCommonKey();
+                        if (!isShadow)
+                        {
+                            model1.CreateTime = DateTime.Now;
+                            model1.UpdateTime = DateTime.Now;
+                            model1.Tag = 0;
+                            model1.LocalState = 0;
+                            model1.IsNew = 0;
+
+                            model2.IsShadow = false;
+
+                            // Each "> n" guard checks the cell count of this line, not the header.
+                            // Shorter lines leave the later fields at their defaults.
+                            if (csvcolumncount > 3)
+                            {
+                                long cpcPlanId = aPlanItems[index[0]].ToLong();
+                                model1.CpcPlanId = cpcPlanId;
+                                model1.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
+                                long groupId = aPlanItems[index[1]].ToLong();
+                                model1.GroupId = groupId;
+                                model1.Groupuuid = GetGroupUUid(groupId, dbkey);
+                                model1.ExtraideaId = aPlanItems[index[2]].ToLong();
+                                // Repeats of an id already kept as live are skipped without a
+                                // uuid, without counting and without copying pictures. Only the
+                                // first occurrence in the file is kept.
+                                if (hashSetExtraideaIds.Contains(model1.ExtraideaId))
+                                    continue;
+                                // The uuid is assigned before the pictures and sub-links are
+                                // built, because every child record copies it.
+                                model1.Extraideauuid = BCrownCommonKey.NewUUID(dbkey);
+                            }
+                            //分行
+                            List<MCrownCommonKeySubchain> cks1 = new List<MCrownCommonKeySubchain>();
+                            //图片
+                            List<MCrownCommonKeyPic> ckps1 = new List<MCrownCommonKeyPic>();
+                            #region 
+                            int rank = 1;
+                            // A picture is added only when the picture cell is non-empty. An empty
+                            // cell leaves PicList empty, and no file copy is attempted.
+                            if (csvcolumncount > 5)
+                            {
+                                MCrownCommonKeyPic ckp1 = new MCrownCommonKeyPic();
+                                ckp1.Extraideauuid = model1.Extraideauuid;
+                                string cdnUrl = aPlanItems[index[4]];
+                                if (cdnUrl != string.Empty)
+                                {
+                                    ckp1.PicCdnUrl = cdnUrl;
+                                    // The image is expected to sit in the export folder under a
+                                    // name derived from its CDN url, and it is copied into the
+                                    // account's local storage. Only the bare picture name is
+                                    // stored on the record, not a full path.
+                                    string backupPath = MyPicUtils.ChangeCdn2Local(folder, cdnUrl);
+                                    string picName = MyPicUtils.GetNameFromCdnurl(cdnUrl);
+                                    string newLinkfullname = BAccount.GetLocalPath(dbkey, picName);
+                                    MyPicUtils.CopyPic(backupPath, newLinkfullname);
+                                    ckp1.Pic = picName;
+                                    ckp1.PicBackup = ckp1.Pic;
+                                    // Backup equals current and the tag is NOCHANGE, so a freshly
+                                    // imported record starts with no pending local edits.
+                                    ckp1.PicTag = ColumnState.NOCHANGE;
+
+                                    ckp1.PicUrl = aPlanItems[index[5]];
+                                    ckp1.PicUrlBackup = ckp1.PicUrl;
+                                    ckp1.PicUrlTag = ColumnState.NOCHANGE;
+
+                                    ckps1.Add(ckp1);
+                                }
+                            }
+                            //第一行
+                            if (csvcolumncount > 6)
+                            {
+                                // The four row names carry no url, so Url and UrlBackup are set to
+                                // empty strings.
+                                string rowshowname = aPlanItems[index[6]];
+                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                {
+                                    Extraideauuid = model1.Extraideauuid,
+                                    Rank = CrownCommonKeySubchainRank.First,
+                                    Name = rowshowname,
+                                    NameBackup = rowshowname,
+                                    NameTag = ColumnState.NOCHANGE,
+                                    Url = string.Empty,
+                                    UrlBackup = string.Empty,
+                                    UrlTag = ColumnState.NOCHANGE
+                                };
+                                cks1.Add(ckc1);
+                            }
+                            //第二行
+                            if (csvcolumncount > 7)
+                            {
+                                string rowshowname = aPlanItems[index[7]];
+                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                {
+                                    Extraideauuid = model1.Extraideauuid,
+                                    Rank = CrownCommonKeySubchainRank.Second,
+                                    Name = rowshowname,
+                                    NameBackup = rowshowname,
+                                    NameTag = ColumnState.NOCHANGE,
+                                    Url = string.Empty,
+                                    UrlBackup = string.Empty,
+                                    UrlTag = ColumnState.NOCHANGE
+                                };
+                                cks1.Add(ckc1);
+                            }
+                            //第三行
+                            if (csvcolumncount > 8)
+                            {
+                                string rowshowname = aPlanItems[index[8]];
+                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                {
+                                    Extraideauuid = model1.Extraideauuid,
+                                    Rank = CrownCommonKeySubchainRank.Third,
+                                    Name = rowshowname,
+                                    NameBackup = rowshowname,
+                                    NameTag = ColumnState.NOCHANGE,
+                                    Url = string.Empty,
+                                    UrlBackup = string.Empty,
+                                    UrlTag = ColumnState.NOCHANGE
+                                };
+                                cks1.Add(ckc1);
+                            }
+                            //第四行
+                            if (csvcolumncount > 9)
+                            {
+                                string rowshowname = aPlanItems[index[9]];
+                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                {
+                                    Extraideauuid = model1.Extraideauuid,
+                                    Rank = CrownCommonKeySubchainRank.Fourth,
+                                    Name = rowshowname,
+                                    NameBackup = rowshowname,
+                                    NameTag = ColumnState.NOCHANGE,
+                                    Url = string.Empty,
+                                    UrlBackup = string.Empty,
+                                    UrlTag = ColumnState.NOCHANGE
+                                };
+                                cks1.Add(ckc1);
+                            }
+
+                            // Sub-link names and urls are paired by position after splitting on
+                            // "<分隔>". If the url cell has fewer parts than the name cell, urls[i]
+                            // throws and the whole line is dropped by the catch. Extra urls are
+                            // ignored.
+                            if (csvcolumncount > 11)
+                            {
+                                // Sub-links get consecutive ranks starting at this row's first
+                                // value. For example, "a<分隔>b<分隔>c" gives SubchainFirst1,
+                                // SubchainFirst1+1 and SubchainFirst1+2.
+                                rank = (int)CrownCommonKeySubchainRank.SubchainFirst1;
+                                // StringSplitOptions.None keeps empty parts, so an empty cell
+                                // still yields one sub-link with an empty name and url.
+                                string[] names = aPlanItems[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = aPlanItems[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                for (int i = 0; i < names.Length; i++)
+                                {
+                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
+                                    ckc1.Extraideauuid = model1.Extraideauuid;
+                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    ckc1.Name = names[i];
+                                    ckc1.NameBackup = ckc1.Name;
+                                    ckc1.NameTag = ColumnState.NOCHANGE;
+                                    ckc1.Url = urls[i];
+                                    ckc1.UrlBackup = ckc1.Url;
+                                    ckc1.UrlTag = ColumnState.NOCHANGE;
+                                    cks1.Add(ckc1);
+                                }
+                            }
+                            // Each row restarts rank from its own base value, so the ranks of one
+                            // row do not depend on how many sub-links an earlier row had.
+                            if (csvcolumncount > 13)
+                            {
+                                rank = (int)CrownCommonKeySubchainRank.SubchainSecond1;
+                                string[] names = aPlanItems[index[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = aPlanItems[index[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                for (int i = 0; i < names.Length; i++)
+                                {
+                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
+                                    ckc1.Extraideauuid = model1.Extraideauuid;
+                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    ckc1.Name = names[i];
+                                    ckc1.NameBackup = ckc1.Name;
+                                    ckc1.NameTag = ColumnState.NOCHANGE;
+                                    ckc1.Url = urls[i];
+                                    ckc1.UrlBackup = ckc1.Url;
+                                    ckc1.UrlTag = ColumnState.NOCHANGE;
+                                    cks1.Add(ckc1);
+                                }
+                            }
+                            if (csvcolumncount > 15)
+                            {
+                                rank = (int)CrownCommonKeySubchainRank.SubchainThird1;
+                                string[] names = aPlanItems[index[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = aPlanItems[index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                for (int i = 0; i < names.Length; i++)
+                                {
+                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
+                                    ckc1.Extraideauuid = model1.Extraideauuid;
+                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    ckc1.Name = names[i];
+                                    ckc1.NameBackup = ckc1.Name;
+                                    ckc1.NameTag = ColumnState.NOCHANGE;
+                                    ckc1.Url = urls[i];
+                                    ckc1.UrlBackup = ckc1.Url;
+                                    ckc1.UrlTag = ColumnState.NOCHANGE;
+                                    cks1.Add(ckc1);
+                                }
+                            }
+                            if (csvcolumncount > 17)
+                            {
+                                rank = (int)CrownCommonKeySubchainRank.SubchainFourth1;
+                                string[] names = aPlanItems[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = aPlanItems[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                for (int i = 0; i < names.Length; i++)
+                                {
+                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
+                                    ckc1.Extraideauuid = model1.Extraideauuid;
+                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    ckc1.Name = names[i];
+                                    ckc1.NameBackup = ckc1.Name;
+                                    ckc1.NameTag = ColumnState.NOCHANGE;
+                                    ckc1.Url = urls[i];
+                                    ckc1.UrlBackup = ckc1.Url;
+                                    ckc1.UrlTag = ColumnState.NOCHANGE;
+                                    cks1.Add(ckc1);
+                                }
+                            }
+
+                            if (csvcolumncount > 19)
+                            {
+                                // The status cell is cast straight to StatusAll after ToInt, so
+                                // the export's numeric codes must match the enum values.
+                                model1.Status = (StatusAll)aPlanItems[index[18]].ToInt();
+                                model1.Pause = aPlanItems[index[19]].ToBool();
+                                model1.PauseBackup = model1.Pause;
+                                model1.PauseTag = ColumnState.NOCHANGE;
+                            }
+                            // The audit failure reason is read only for live entries. Pending
+                            // revisions leave it unset.
+                            if (csvcolumncount > 21)
+                            {
+                                model1.AuditFailedReason = aPlanItems[index[21]];
+                            }
+                            #endregion
+                            model1.SubchainList = cks1;
+                            model1.PicList = ckps1;
+                            model1.DeviceType = deviceType;
+                            // The record returned here replaces model1. Everything stored and
+                            // counted after this point uses the returned object.
+                            model1 = CrownCommonKeyValue.CompleteChainAndPic(model1);
+                            // This is registered only after the record is fully built, so a line
+                            // that throws earlier leaves no id behind. The same id can then be
+                            // retried on a later line.
+                            alreadyexitsid.Add(model1.ExtraideaId, model1.Extraideauuid);
+                            lcrowncommonkeys.Add(model1);
+                            hashSetExtraideaIds.Add(model1.ExtraideaId);
+
+                            // The counter is incremented before the modulo test. With batchCount
+                            // 500, inserts happen after records 500, 1000 and so on, and the
+                            // remainder is written after the loop.
+                            if (++localcrowncommonkeycount % batchCount == 0)
+                            {
+                                BCrownCommonKey.Insert(dbkey, lcrowncommonkeys);
+                                Refreshlabel("pccrowncommon", localcrowncommonkeycount % batchCount, 0);
+                                // The list is cleared only after Insert returns. Clearing it
+                                // earlier would drop the batch.
+                                lcrowncommonkeys.Clear();
+                            }                                           
+                        }
+                        else                        
+                        {
+                            model2.CreateTime = DateTime.Now;
+                            model2.UpdateTime = DateTime.Now;
+                            model2.Tag = 0;
+                            model2.LocalState = 0;
+                            model2.IsNew = 0;
+                            // The pending branch mirrors the live one. The differences are
+                            // IsShadow, the separate duplicate set and counter, and no audit
+                            // reason.
+                            model2.IsShadow = true;
+
+                            if (csvcolumncount > 3)
+                            {
+                                long cpcPlanId = aPlanItems[index[0]].ToLong();
+                                model2.CpcPlanId = cpcPlanId;
+                                model2.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
+                                long groupId = aPlanItems[index[1]].ToLong();
+                                model2.GroupId = groupId;
+                                model2.Groupuuid = GetGroupUUid(groupId, dbkey);
+                                model2.ExtraideaId = aPlanItems[index[2]].ToLong();
+                                // Duplicates are checked only against other pending revisions,
+                                // never against live ids.
+                                if (hashSetExtraideaIds_shadow.Contains(model2.ExtraideaId))
+                                    continue;
+                                model2.Extraideauuid = BCrownCommonKey.NewUUID(dbkey);
+                            }
+                            //分行
+                            List<MCrownCommonKeySubchain> cks1 = new List<MCrownCommonKeySubchain>();
+                            //图片
+                            List<MCrownCommonKeyPic> ckps1 = new List<MCrownCommonKeyPic>();
+                            #region 
+                            int rank = 1;
+                            if (csvcolumncount > 5)
+                            {
+                                MCrownCommonKeyPic ckp1 = new MCrownCommonKeyPic();
+                                ckp1.Extraideauuid = model2.Extraideauuid;
+                                string cdnUrl = aPlanItems[index[4]];
+                                // An empty picture cell on a pending revision likewise leaves its
+                                // PicList empty.
+                                if (cdnUrl != string.Empty)
+                                {
+                                    ckp1.PicCdnUrl = cdnUrl;
+                                    string backupPath = MyPicUtils.ChangeCdn2Local(folder, cdnUrl);
+                                    string picName = MyPicUtils.GetNameFromCdnurl(cdnUrl);
+                                    string newLinkfullname = BAccount.GetLocalPath(dbkey, picName);
+                                    MyPicUtils.CopyPic(backupPath, newLinkfullname);
+                                    ckp1.Pic = picName;
+                                    ckp1.PicBackup = ckp1.Pic;
+                                    ckp1.PicTag = ColumnState.NOCHANGE;
+
+                                    ckp1.PicUrl = aPlanItems[index[5]];
+                                    ckp1.PicUrlBackup = ckp1.PicUrl;
+                                    ckp1.PicUrlTag = ColumnState.NOCHANGE;
+
+                                    ckps1.Add(ckp1);
+                                }
+                            }
+                            //第一行
+                            if (csvcolumncount > 6)
+                            {
+                                string rowshowname = aPlanItems[index[6]];
+                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                {
+                                    Extraideauuid = model2.Extraideauuid,
+                                    Rank = CrownCommonKeySubchainRank.First,
+                                    Name = rowshowname,
+                                    NameBackup = rowshowname,
+                                    NameTag = ColumnState.NOCHANGE,
+                                    Url = string.Empty,
+                                    UrlBackup = string.Empty,
+                                    UrlTag = ColumnState.NOCHANGE
+                                };
+                                cks1.Add(ckc1);
+                            }
+                            //第二行
+                            if (csvcolumncount > 7)
+                            {
+                                string rowshowname = aPlanItems[index[7]];
+                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                {
+                                    Extraideauuid = model2.Extraideauuid,
+                                    Rank = CrownCommonKeySubchainRank.Second,
+                                    Name = rowshowname,
+                                    NameBackup = rowshowname,
+                                    NameTag = ColumnState.NOCHANGE,
+                                    Url = string.Empty,
+                                    UrlBackup = string.Empty,
+                                    UrlTag = ColumnState.NOCHANGE
+                                };
+                                cks1.Add(ckc1);
+                            }
+                            //第三行
+                            if (csvcolumncount > 8)
+                            {
+                                string rowshowname = aPlanItems[index[8]];
+                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                {
+                                    Extraideauuid = model2.Extraideauuid,
+                                    Rank = CrownCommonKeySubchainRank.Third,
+                                    Name = rowshowname,
+                                    NameBackup = rowshowname,
+                                    NameTag = ColumnState.NOCHANGE,
+                                    Url = string.Empty,
+                                    UrlBackup = string.Empty,
+                                    UrlTag = ColumnState.NOCHANGE
+                                };
+                                cks1.Add(ckc1);
+                            }
+                            //第四行
+                            if (csvcolumncount > 9)
+                            {
+                                string rowshowname = aPlanItems[index[9]];
+                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                {
+                                    Extraideauuid = model2.Extraideauuid,
+                                    Rank = CrownCommonKeySubchainRank.Fourth,
+                                    Name = rowshowname,
+                                    NameBackup = rowshowname,
+                                    NameTag = ColumnState.NOCHANGE,
+                                    Url = string.Empty,
+                                    UrlBackup = string.Empty,
+                                    UrlTag = ColumnState.NOCHANGE
+                                };
+                                cks1.Add(ckc1);
+                            }
+
+                            if (csvcolumncount > 11)
+                            {
+                                rank = (int)CrownCommonKeySubchainRank.SubchainFirst1;
+                                string[] names = aPlanItems[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = aPlanItems[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                for (int i = 0; i < names.Length; i++)
+                                {
+                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
+                                    ckc1.Extraideauuid = model2.Extraideauuid;
+                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    ckc1.Name = names[i];
+                                    ckc1.NameBackup = ckc1.Name;
+                                    ckc1.NameTag = ColumnState.NOCHANGE;
+                                    ckc1.Url = urls[i];
+                                    ckc1.UrlBackup = ckc1.Url;
+                                    ckc1.UrlTag = ColumnState.NOCHANGE;
+                                    cks1.Add(ckc1);
+                                }
+                            }
+                            if (csvcolumncount > 13)
+                            {
+                                rank = (int)CrownCommonKeySubchainRank.SubchainSecond1;
+                                string[] names = aPlanItems[index[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = aPlanItems[index[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                for (int i = 0; i < names.Length; i++)
+                                {
+                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
+                                    ckc1.Extraideauuid = model2.Extraideauuid;
+                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    ckc1.Name = names[i];
+                                    ckc1.NameBackup = ckc1.Name;
+                                    ckc1.NameTag = ColumnState.NOCHANGE;
+                                    ckc1.Url = urls[i];
+                                    ckc1.UrlBackup = ckc1.Url;
+                                    ckc1.UrlTag = ColumnState.NOCHANGE;
+                                    cks1.Add(ckc1);
+                                }
+                            }
+                            if (csvcolumncount > 15)
+                            {
+                                rank = (int)CrownCommonKeySubchainRank.SubchainThird1;
+                                string[] names = aPlanItems[index[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = aPlanItems[index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                for (int i = 0; i < names.Length; i++)
+                                {
+                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
+                                    ckc1.Extraideauuid = model2.Extraideauuid;
+                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    ckc1.Name = names[i];
+                                    ckc1.NameBackup = ckc1.Name;
+                                    ckc1.NameTag = ColumnState.NOCHANGE;
+                                    ckc1.Url = urls[i];
+                                    ckc1.UrlBackup = ckc1.Url;
+                                    ckc1.UrlTag = ColumnState.NOCHANGE;
+                                    cks1.Add(ckc1);
+                                }
+                            }
+                            if (csvcolumncount > 17)
+                            {
+                                rank = (int)CrownCommonKeySubchainRank.SubchainFourth1;
+                                string[] names = aPlanItems[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = aPlanItems[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                for (int i = 0; i < names.Length; i++)
+                                {
+                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
+                                    ckc1.Extraideauuid = model2.Extraideauuid;
+                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    ckc1.Name = names[i];
+                                    ckc1.NameBackup = ckc1.Name;
+                                    ckc1.NameTag = ColumnState.NOCHANGE;
+                                    ckc1.Url = urls[i];
+                                    ckc1.UrlBackup = ckc1.Url;
+                                    ckc1.UrlTag = ColumnState.NOCHANGE;
+                                    cks1.Add(ckc1);
+                                }
+                            }
+                            if (csvcolumncount > 19)
+                            {
+                                model2.Status = (StatusAll)aPlanItems[index[18]].ToInt();
+                                model2.Pause = aPlanItems[index[19]].ToBool();
+                                model2.PauseBackup = model2.Pause;
+                                model2.PauseTag = ColumnState.NOCHANGE;
+                            }
+
+                            #endregion
+                            model2.SubchainList = cks1;
+                            model2.PicList = ckps1;
+                            model2.DeviceType = deviceType;
+                            model2 = CrownCommonKeyValue.CompleteChainAndPic(model2);
+                            
+                            lcrowncommonkeys_shadow.Add(model2);
+                            hashSetExtraideaIds_shadow.Add(model2.ExtraideaId);
+
+                            // Pending revisions are flushed in their own batches, and no progress
+                            // label is refreshed for them.
+                            if (++localcrowncommonkeycount_shadow % batchCount == 0)
+                            {
+                                BCrownCommonKey.Insert(dbkey, lcrowncommonkeys_shadow);
+                                lcrowncommonkeys_shadow.Clear();
+                            }
+
+                        }
+
+                    }
+                    catch (Exception ex)
+                    {
+                        MyLog.Bll.Print.Error("Parse CrownCommonKey Errors: ", ex);
+                        continue;
+                    }
+                }
+
+                // Writes the final partial batch of live records. When the total is an exact
+                // multiple of batchCount, the list is empty here.
+                BCrownCommonKey.Insert(dbkey, lcrowncommonkeys);
+                Refreshlabel("pccrowncommon", localcrowncommonkeycount % batchCount, 0);
+                lcrowncommonkeys.Clear();
+
+                // Writes the final partial batch of pending revisions after the live ones.
+                BCrownCommonKey.Insert(dbkey, lcrowncommonkeys_shadow);
+                lcrowncommonkeys_shadow.Clear();
+
+                lcrowncommonkeys_shadow = null;
+                lcrowncommonkeys = null;
+                hashSetExtraideaIds.Clear();
+                hashSetExtraideaIds = null;
+                index = null;
+                aPlanItems = null;
+            }
+
+            // The totals count only records that reached their list. Skipped duplicates and lines
+            // that threw are excluded.
+            counts[0] = localcrowncommonkeycount;
+            counts[1] = localcrowncommonkeycount_shadow;
+            return counts;
+        }      
+
+    }
+}

@@ -1,0 +1,26 @@
+using System.Threading;
+
+namespace Melrorix.Windows.UILogic
+{
+	/// <summary>
+	/// Mirrors DownloadBase member for member and keeps its download names.
+	/// </summary>
+	public class UploadBase
+	{
+		public AutoResetEvent DownloadCompleteEvent
+		{
+			get;
+			private set;
+		}
+
+		public void ParseDownload()
+		{
+
+		}
+
+		public void SaveDownload()
+		{
+
+		}
+	}
+}

@@ -1,0 +1,103 @@
+using System.Windows;
+using Melrorix.Controls.MyDataGrid.DataGridControl;
+using Caliburn.Micro;
+
+namespace Melrorix.StartUp.Core.Models
+{
+    /// <summary>
+    /// Upload summary for one CPC type. AddCount, UpdateCount and DeleteCount do not raise change
+    /// notices.
+    /// </summary>
+    public class UploadCompleteModel : PropertyChangedBase
+    {
+        private string cpcType;
+
+        /// <summary>
+        /// cpc类型
+        /// </summary>
+        public string CpcType
+        {
+            get { return cpcType; }
+            set
+            {
+                cpcType = value;
+                NotifyOfPropertyChange(() => CpcType);
+            }
+        }
+
+        private int successCount;
+
+        /// <summary>
+        /// 成功上传的条数
+        /// </summary>
+        public int SuccessCount
+        {
+            get { return successCount; }
+            set
+            {
+                successCount = value;
+                NotifyOfPropertyChange(() => SuccessCount);
+            }
+        }
+
+        /// <summary>
+        /// 新增上传的条数
+        /// </summary>
+        public int AddCount { get; set; }
+
+        /// <summary>
+        /// 修改上传的条数
+        /// </summary>
+        public int UpdateCount { get; set; }
+
+        /// <summary>
+        /// 删除上传的条数
+        /// </summary>
+        public int DeleteCount { get; set; }
+
+        private int failedCount;
+
+        /// <summary>
+        /// 上传失败的条数
+        /// </summary>
+        public int FailedCount
+        {
+            get { return failedCount; }
+            set
+            {
+                failedCount = value;
+                // Shows failure details only when something failed. Zero collapses them.
+                Visibility = FailedCount > 0 ? Visibility.Visible : Visibility.Collapsed;
+                NotifyOfPropertyChange(() => FailedCount);
+            }
+        }
+
+        /// <summary>
+        /// 操作总条数
+        /// </summary>
+        private int totalCount;
+        public int TotalCount
+        {
+            get { return totalCount; }
+            set
+            {
+                totalCount = value;
+                NotifyOfPropertyChange(() => TotalCount);
+            }
+        }
+
+        private Visibility visibility = Visibility.Collapsed;
+        public Visibility Visibility
+        {
+            get
+            {
+                return visibility;
+            }
+            set
+            {
+                visibility = value;
+                NotifyOfPropertyChange(() => Visibility);
+            }
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Melrorix.StartUp.Views.SuperCrown
+{
+    /// <summary>
+    /// MobileSuperCrownKeyWordView.xaml 的交互逻辑
+    /// </summary>
+    public partial class MobileSuperCrownKeyWordView : UserControl
+    {
+        /// <summary>
+        /// Hosts the Windows Forms keyword editor and forwards WPF toolbar actions to its handlers.
+        /// </summary>
+        public MobileSuperCrownKeyWordView()
+        {
+            InitializeComponent();
+            // Publishes this editor instance application-wide; a later view replaces it.
+            Windows.MyApplication.C_MobileSuperCrownkeyword = winEditor;
+
+            // The editor's top panel is hidden and set to zero height since the WPF toolbar takes
+            // its place.
+            winEditor.groupBox_top.Visible = false;
+            winEditor.groupBox_top.Height = 0;
+            winEditor.lbCount.TextChanged += LbCount_TextChanged;
+            // Keep the WPF delete and restore buttons enabled only while the editor's own buttons
+            // are.
+            winEditor.button_delete.EnabledChanged += (sender, e) => { btDelete.IsEnabled = winEditor.button_delete.Enabled; };
+            winEditor.button_restore.EnabledChanged += (sender, e) => { btRestore.IsEnabled = winEditor.button_restore.Enabled; };
+        }
+
+        private void LbCount_TextChanged(object sender, System.EventArgs e)
+        {
+            lbCount.Content = winEditor.lbCount.Text;
+        }
+
+        private void btnAdd_Click(object sender, RoutedEventArgs e)
+        {
+            winEditor.button_add_Click(sender, e);
+        }
+
+        private void btnDelete_Click(object sender, RoutedEventArgs e)
+        {
+            winEditor.button_delete_Click(sender, e);
+        }
+
+        private void btnRestore_Click(object sender, RoutedEventArgs e)
+        {
+            winEditor.button_restore_Click(sender, e);
+        }
+
+        private void btnColumns_Click(object sender, RoutedEventArgs e)
+        {
+            // Centres the Windows Forms column menu under the button: half the button width
+            // across, its bottom edge down, minus half the menu width.
+            var point = btColumns.PointToScreen(new Point(btColumns.ActualWidth / 2, btColumns.ActualHeight));
+            winEditor.contextMenuStrip1.Show(new System.Drawing.Point((int)point.X - winEditor.contextMenuStrip1.Width / 2, (int)point.Y));
+        }
+    }
+}
