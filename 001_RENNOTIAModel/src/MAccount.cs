@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Framework;
 using RENNOTIA.Model.Entity;
 

@@ -1,4 +1,4 @@
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model;
 using System.ComponentModel;
 

@@ -3,7 +3,7 @@ namespace RENNOTIA.Model
     using System;
     using System.ComponentModel;
     using Melrorix.Language;
-    using MelrorixEnum;
+    using RENNOTIA.Model.MelrorixEnum;
 
     /// <summary>
     /// 公共关键词图

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Model
 {

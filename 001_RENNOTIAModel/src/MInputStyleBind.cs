@@ -3,7 +3,7 @@ namespace RENNOTIA.Model
     using System;
     using System.ComponentModel;
     using Melrorix.Language;
-    using MelrorixEnum;
+    using RENNOTIA.Model.MelrorixEnum;
 
     /// <summary>
     /// 样式与单元关系：sc_domestic_1_2_input_style_bind_YYYYMM(月表)

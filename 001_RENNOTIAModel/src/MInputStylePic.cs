@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Model
 {

@@ -1,5 +1,5 @@
 using System;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 using System.ComponentModel;
 
 namespace RENNOTIA.Model

@@ -1,4 +1,4 @@
-using System;using System.Collections.Generic;using System.Linq;using System.Text;using System.ComponentModel;using MelrorixEnum = Melrorix.Language;using RENNOTIA.Common;
+using System;using System.Collections.Generic;using System.Linq;using System.Text;using System.ComponentModel;using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;using RENNOTIA.Common;
 namespace RENNOTIA.Model
 {
   /// <summary>

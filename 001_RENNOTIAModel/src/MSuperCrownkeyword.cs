@@ -3,7 +3,7 @@ namespace RENNOTIA.Model
     using System;
     using System.ComponentModel;
     using Melrorix.Language;
-    using MelrorixEnum;
+    using RENNOTIA.Model.MelrorixEnum;
 
     /// <summary>
     /// 皇冠词表:sc_domestic_1_1_keyword_YYYY_QN(季度表)

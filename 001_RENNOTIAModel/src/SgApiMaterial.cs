@@ -1,4 +1,4 @@
-using MelrorixEnum; 
+using RENNOTIA.Model.MelrorixEnum; 
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.GZip;
 
 using RENNOTIA.Common;

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using RENNOTIA.BizConstants.Common;
+using RENNOTIA.BizConstants;
 
 namespace RENNOTIA.Common
 {

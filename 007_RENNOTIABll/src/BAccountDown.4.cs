@@ -8,7 +8,7 @@ using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.DalSqlite;
-using SG.Log;
+using RENNOTIA.Log;
 using System.IO;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Bll.SchemaMap;

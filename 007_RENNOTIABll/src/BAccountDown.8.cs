@@ -5,7 +5,7 @@ using System.Text;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
 namespace RENNOTIA.Bll

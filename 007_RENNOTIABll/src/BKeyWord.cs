@@ -16,7 +16,7 @@ namespace RENNOTIA.Bll
     using RENNOTIA.DalSqlite.Common;
     using RENNOTIA.Model.Common;
     using RENNOTIA.Model.MelrorixEnum;
-    using SG.Log;
+    using RENNOTIA.Log;
 
     using Filter;
 

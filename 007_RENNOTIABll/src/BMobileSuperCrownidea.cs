@@ -3,7 +3,7 @@ namespace RENNOTIA.Bll
     using RENNOTIA.Common;
     using RENNOTIA.DalInterface;
     using RENNOTIA.DalSqlite.Common;
-    using SG.Log;
+    using RENNOTIA.Log;
     using RENNOTIA.Model;
     using System;
     using System.Collections.Generic;

@@ -4,7 +4,7 @@ using RENNOTIA.DalSqlite;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.API.Melrorix;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace RENNOTIA.Bll
 {

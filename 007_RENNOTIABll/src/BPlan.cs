@@ -3,7 +3,7 @@ using RENNOTIA.Common;
 using System.Collections.Generic;
 using System.Text;
 using RENNOTIA.Model;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Bll.ModelService;
 using System.Data;
 using System.Diagnostics;

@@ -6,7 +6,7 @@ using SG.Dal;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.API.Melrorix;
-using SG.Log;
+using RENNOTIA.Log;
 using System.Data;
 
 

@@ -2,7 +2,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
 using RENNOTIA.DalSqlite;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Language;
 using System;

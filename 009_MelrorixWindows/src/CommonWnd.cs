@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Xml;
-using SG.Log;
+using RENNOTIA.Log;
 namespace Melrorix.Windows
 {
     public class CommonWnd

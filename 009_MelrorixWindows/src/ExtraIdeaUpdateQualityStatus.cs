@@ -1,6 +1,6 @@
 using RENNOTIA.API.Melrorix.CpcExtraIdeaService;
 
-using SG.Log;
+using RENNOTIA.Log;
 
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;

@@ -15,7 +15,7 @@ using System.Data.SqlClient;
 
 using RENNOTIA.Common;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 namespace Melrorix.Windows
 {
     /// <summary>

@@ -3,7 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
-using SG.Log;
+using RENNOTIA.Log;
 using TraceFramework;
 
 namespace Melrorix.Windows {

@@ -5,7 +5,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 
 namespace Melrorix.Windows

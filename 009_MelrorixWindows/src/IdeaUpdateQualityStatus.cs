@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RENNOTIA.API.Melrorix.CpcIdeaService;
 
-using SG.Log;
+using RENNOTIA.Log;
 
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;

@@ -5,7 +5,7 @@ using RENNOTIA.API.Melrorix.CpcIdeaService;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Model;
 using RENNOTIA.API.Melrorix.Servers;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Common;
 using Melrorix.Windows.Upload;
 

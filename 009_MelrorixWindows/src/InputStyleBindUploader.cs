@@ -8,7 +8,7 @@ using RENNOTIA.Common;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll.ModelService;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.BizConstants;
 
 namespace Melrorix.Windows

@@ -9,7 +9,7 @@ using System.Net;
 using RENNOTIA.API.Melrorix;
 using log4net;
 using Melrorix.MyControl;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.API.Melrorix.Servers;
 
 namespace Melrorix.Windows

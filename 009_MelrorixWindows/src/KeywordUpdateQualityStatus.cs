@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using RENNOTIA.API.Melrorix.CpcService;
-using SG.Log;
+using RENNOTIA.Log;
 
 using RENNOTIA.API.Melrorix.Servers;
 using System.Diagnostics;

@@ -3,7 +3,7 @@ using RENNOTIA.API.Melrorix.CrownCommonKeyService;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using System;

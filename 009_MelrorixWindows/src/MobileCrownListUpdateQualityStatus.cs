@@ -1,7 +1,7 @@
 using log4net;
 using RENNOTIA.API.Melrorix.CrownListService;
 
-using SG.Log;
+using RENNOTIA.Log;
 
 using RENNOTIA.API.Melrorix.Servers;
 using System;

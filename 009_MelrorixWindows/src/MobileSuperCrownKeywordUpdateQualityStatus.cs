@@ -4,7 +4,7 @@ using RENNOTIA.API.Melrorix.SuperCrownKeyService;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using System;

@@ -7,7 +7,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Bll;
 using Melrorix.Language;
 using System.Runtime.InteropServices;
-using SG.Log;
+using RENNOTIA.Log;
 using Melrorix.MyControl;
 using Melrorix.MyControl.MyControl;
 using System.Drawing;

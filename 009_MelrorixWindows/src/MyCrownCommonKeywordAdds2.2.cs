@@ -12,7 +12,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using ColumnState = RENNOTIA.Model.MelrorixEnum.ColumnState;
 using OnlineType = RENNOTIA.Model.MelrorixEnum.OnlineType;

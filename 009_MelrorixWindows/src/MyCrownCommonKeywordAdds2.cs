@@ -9,7 +9,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using log4net;

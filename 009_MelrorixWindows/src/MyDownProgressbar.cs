@@ -9,7 +9,7 @@ using RENNOTIA.Bll;
 using System.Threading;
 using RENNOTIA.Model;
 using Melrorix.Windows.MyClass;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Common;
 using RENNOTIA.Model.Common;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.MyControl;
 using Melrorix.Language;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Melrorix.MyControl;
 
 using log4net;
-using SG.Log;
+using RENNOTIA.Log;
 
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;

@@ -11,7 +11,7 @@ using Melrorix.Language;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.BizConstants.validator.constants;
-using SG.Log;
+using RENNOTIA.Log;
 using Melrorix.MyControl.MyControl;
 using RENNOTIA.BizConstants;
 using System.Text;

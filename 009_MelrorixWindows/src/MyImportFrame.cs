@@ -18,7 +18,7 @@ using Melrorix.MyControl;
 using Melrorix.Windows.MyControl;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.DalSqlite.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using System.IO;
 using Melrorix.Windows.Trace;
 using RENNOTIA.API.Melrorix;

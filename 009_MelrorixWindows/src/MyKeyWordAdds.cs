@@ -6,7 +6,7 @@ using RENNOTIA.Bll.ModelService;
 using RENNOTIA.BizConstants.EnumDataType;
 using RENNOTIA.Common;
 using RENNOTIA.Common.NetMonitor.Model;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using System;

@@ -11,7 +11,7 @@ using TraceFramework;
 
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 
 namespace Melrorix.Windows

@@ -14,7 +14,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Bll.ModelService;
 using Melrorix.Windows.Properties;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.BizConstants;
 using Melrorix.Windows.MyClass;
 

@@ -17,7 +17,7 @@ using RENNOTIA.API.Melrorix.SuperCrownKeyService;
 using RENNOTIA.API.Melrorix.CrownCommonKeyService;
 using RENNOTIA.API.Melrorix.CrownListService;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 using ColumnState = RENNOTIA.Model.MelrorixEnum.ColumnState;
 using OnlineType = RENNOTIA.Model.MelrorixEnum.OnlineType;
 #endregion

@@ -12,7 +12,7 @@ namespace Melrorix.Windows
     using RENNOTIA.Common.Communication;
     using RENNOTIA.Common.Utils.Md5;
     using RENNOTIA.Common.Utils.VersionHelper;
-    using SG.Log;
+    using RENNOTIA.Log;
     using RENNOTIA.Model;
     using RENNOTIA.Model.Result.Api;
     using RENNOTIA.Model.Result.Api.Crown;

@@ -6,7 +6,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll;
 using RENNOTIA.BizConstants.validator.constants;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Language;

@@ -9,7 +9,7 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
 using Melrorix.Windows.MyClass;
-using SG.Log;
+using RENNOTIA.Log;
 using System.Linq;
 using System.Text.RegularExpressions;
 

@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Language;
 using Melrorix.MyControl;

@@ -9,7 +9,7 @@ using RENNOTIA.Model;
 using Melrorix.Language;
 using RENNOTIA.API.Melrorix;
 using Melrorix.Windows.MyClass;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace Melrorix.Windows
 {

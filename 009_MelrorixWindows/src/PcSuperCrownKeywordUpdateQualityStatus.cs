@@ -5,7 +5,7 @@ using Melrorix.Language;
 using System.Collections.Generic;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
-using SG.Log;
+using RENNOTIA.Log;
 using TraceFramework;
 using System;
 using RENNOTIA.Model;

@@ -13,7 +13,7 @@ using TraceFramework;
 using System.Diagnostics;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace Melrorix.Windows
 {

@@ -7,7 +7,7 @@ using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.API.Melrorix.CpcPlanService;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
 using Melrorix.Windows.MyClass.Speedy;

@@ -6,7 +6,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
-using SG.Log;
+using RENNOTIA.Log;
 using System.Linq;
 
 namespace Melrorix.Windows

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Threading;
 using RENNOTIA.Bll;
 using RENNOTIA.Common.Statistics;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Bll;
 using TraceFramework;

@@ -1,6 +1,6 @@
 using Melrorix.Framework.Database;
 using RENNOTIA.Common;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 using System;
 
 namespace RENNOTIA.Model.Entity

@@ -1,7 +1,7 @@
 using System;
 
 using RENNOTIA.Common;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Model.Entity
 {

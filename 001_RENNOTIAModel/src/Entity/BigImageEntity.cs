@@ -6,7 +6,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Melrorix.Framework.Database;
 using RENNOTIA.Common;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Model.Entity
 {

@@ -1,6 +1,6 @@
 using Melrorix.Framework.Database;
 using RENNOTIA.Common;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Model.Entity
 {

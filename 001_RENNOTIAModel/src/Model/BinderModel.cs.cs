@@ -2,7 +2,7 @@ using RENNOTIA.Common;
 
 
 using Newtonsoft.Json;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Model.Model
 {

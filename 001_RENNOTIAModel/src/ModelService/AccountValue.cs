@@ -1,4 +1,4 @@
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using Melrorix.Language; 

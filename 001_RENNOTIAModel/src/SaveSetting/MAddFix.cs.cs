@@ -1,5 +1,5 @@
 using Melrorix.Language;
-using MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Model.SaveSetting
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Melrorix.Framework.Common.Http;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.API.Melrorix;
 
 namespace RENNOTIA.API.Melrorix.Servers

@@ -7,7 +7,7 @@ using System.ComponentModel;
 using System.Data.SQLite;
 using RENNOTIA.Model;
 using RENNOTIA.DalSqlite.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;

@@ -6,7 +6,7 @@ using RENNOTIA.Model;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.DalInterface;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using System.Data.SQLite;
 
 namespace RENNOTIA.DalSqlite

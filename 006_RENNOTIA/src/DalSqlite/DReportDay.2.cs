@@ -2,7 +2,7 @@ using Dapper;
 using RENNOTIA.Common;
 using RENNOTIA.DalInterface;
 using RENNOTIA.DalSqlite.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
 using System;

@@ -7,7 +7,7 @@ using System.Text;
 using RENNOTIA.Common;
 using RENNOTIA.DalInterface;
 using RENNOTIA.DalSqlite.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.ColumnName;
 using RENNOTIA.Model.Common;

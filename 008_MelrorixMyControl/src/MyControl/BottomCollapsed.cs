@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Common;
 
 using TraceFramework.UI;

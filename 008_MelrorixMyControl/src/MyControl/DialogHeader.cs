@@ -1,6 +1,6 @@
 using System;
 using System.Drawing;
-using SG.Log;
+using RENNOTIA.Log;
 using Melrorix.MyControl.Properties;
 using System.Windows.Forms;
 using TraceFramework;

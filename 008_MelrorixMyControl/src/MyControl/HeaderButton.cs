@@ -3,7 +3,7 @@ using System.Drawing;
 using RENNOTIA.Common;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using SG.Log;
+using RENNOTIA.Log;
 using TraceFramework;
 using System.Drawing.Design;
 

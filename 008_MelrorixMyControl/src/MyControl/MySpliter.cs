@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using RENNOTIA.Common;
 using System.Windows.Forms;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace Melrorix.MyControl.MyControl
 {

@@ -1,4 +1,4 @@
-using SG.Log;
+using RENNOTIA.Log;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace Melrorix.MyControl.MyControl
 {

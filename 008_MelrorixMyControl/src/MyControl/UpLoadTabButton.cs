@@ -1,7 +1,7 @@
 using System;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections.Generic;

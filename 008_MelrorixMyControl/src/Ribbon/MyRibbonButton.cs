@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Common;
 using TraceFramework.UI;
 

@@ -8,7 +8,7 @@ using Melrorix.Language;
 using Melrorix.MyControl.MyControl.DataGridView;
 using Melrorix.Windows.Properties;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;

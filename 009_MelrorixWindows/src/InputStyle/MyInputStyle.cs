@@ -1,6 +1,6 @@
 using Melrorix.MyControl;
 using RENNOTIA.BizConstants;
-using SG.Log;
+using RENNOTIA.Log;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

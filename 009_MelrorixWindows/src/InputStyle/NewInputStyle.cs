@@ -9,7 +9,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using System.IO;
-using SG.Log;
+using RENNOTIA.Log;
 using Melrorix.MyControl;
 
 using RENNOTIA.BizConstants;

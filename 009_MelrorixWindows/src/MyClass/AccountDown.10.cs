@@ -3,7 +3,7 @@ using Newtonsoft.Json;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using System;
 using System.Collections.Generic;

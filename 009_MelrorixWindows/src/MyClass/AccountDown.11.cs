@@ -15,7 +15,7 @@ using CSVWriter = SG.FileFormatConv.CSVWriter;
 using RENNOTIA.BizConstants;
 using Common;
 using SG.Constants;
-using SG.Log;
+using RENNOTIA.Log;
 using System.Collections.Concurrent;
 using ICSharpCode.SharpZipLib.Zip;
 using BKeyWord = RENNOTIA.Bll.BKeyWord;

@@ -8,7 +8,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.Common.Pinyin;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using System;

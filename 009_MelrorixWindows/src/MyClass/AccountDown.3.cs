@@ -4,7 +4,7 @@ using RENNOTIA.API.Melrorix.myApiEnum;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using SG.TraceUtils;
 using SG.TraceUtils.Log;

@@ -10,7 +10,7 @@ using RENNOTIA.Common;
 using RENNOTIA.DalSqlite;
 using SG.IBll;
 using SG.IDal;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.ModelView;
 using RENNOTIA.Model.MResult;

@@ -6,7 +6,7 @@ using System.IO;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model.Report;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Bll;

@@ -6,7 +6,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
-using SG.Log;
+using RENNOTIA.Log;
 using ColumnState = RENNOTIA.Model.MelrorixEnum.ColumnState;
 using StatusAll = RENNOTIA.Model.MelrorixEnum.StatusAll;
 

@@ -6,7 +6,7 @@ using System.Text;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 
 namespace Melrorix.Windows.MyClass

@@ -7,7 +7,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 using static RENNOTIA.Bll.BAdGroup;
 using RENNOTIA.Bll.ModelService;
 using System.Diagnostics;

@@ -9,7 +9,7 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
-using SG.Log;
+using RENNOTIA.Log;
 using System.Threading;
 using System.Text.RegularExpressions;
 using System.Data.SQLite;

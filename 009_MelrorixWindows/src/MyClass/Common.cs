@@ -4,7 +4,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Common;
 using Melrorix.Language;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using SGAPI.Util;

@@ -3,7 +3,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.KRService;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using KRResultType = RENNOTIA.Model.Common.KRResultType;

@@ -9,7 +9,7 @@ using Melrorix.Language;
 using RENNOTIA.Bll;
 using RENNOTIA.BizConst.Constants;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Present.AppService.Keyword;
 using Melrorix.Present.AppService;

@@ -5,7 +5,7 @@ namespace Melrorix.Windows.MyControl
     using RENNOTIA.BizConstants;
     using RENNOTIA.Common;
     using RENNOTIA.Common.Interface;
-    using SG.Log;
+    using RENNOTIA.Log;
     using RENNOTIA.Model;
     using RENNOTIA.Model.ModelInterface;
     using RENNOTIA.Model.ModelOld;

@@ -6,7 +6,7 @@ using Melrorix.Present.ViewInterface;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using System;
 using System.Collections.Generic;

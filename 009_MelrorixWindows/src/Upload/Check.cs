@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Windows.Helper;
 using Melrorix.Windows.MyClass.Exportclass;

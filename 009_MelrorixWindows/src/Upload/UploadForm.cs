@@ -9,7 +9,7 @@ using Melrorix.Present;
 using RENNOTIA.Common;
 using RENNOTIA.Model.Constants;
 using Melrorix.Windows.Properties;
-using SG.Log;
+using RENNOTIA.Log;
 using Melrorix.Language;
 using RENNOTIA.Bll;
 

@@ -1,5 +1,5 @@
 using RENNOTIA.API.Melrorix;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Windows.MyClass.Upload_Logic.Uploader;
 using System.Collections.Generic;

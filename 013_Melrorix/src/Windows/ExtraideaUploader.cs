@@ -3,7 +3,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.CpcExtraIdeaService;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using System;
 using System.Collections.Generic;

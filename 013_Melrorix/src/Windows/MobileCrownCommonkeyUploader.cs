@@ -5,7 +5,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.Common;
 using RENNOTIA.API.Melrorix.CrownCommonKeyService;

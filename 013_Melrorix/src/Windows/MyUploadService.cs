@@ -2,7 +2,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Windows.MyClass;
 using System;

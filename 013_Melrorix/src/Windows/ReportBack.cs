@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using RENNOTIA.API.Melrorix.ReportService;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Language;
 using Melrorix.MyControl;

@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using RENNOTIA.Common;
 using System.Net;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace Melrorix.Windows.MyClass.BatchLogic
 {

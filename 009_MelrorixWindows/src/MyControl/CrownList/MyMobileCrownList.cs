@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using Melrorix.MyControl;
 using Melrorix.Present.MyPresenter;
 using System.Diagnostics;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model.SaveSetting;

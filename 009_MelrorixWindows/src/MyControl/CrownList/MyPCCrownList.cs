@@ -17,7 +17,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.SaveSetting;
 using RENNOTIA.Model.MelrorixEnum;

@@ -16,7 +16,7 @@ using RENNOTIA.Model;
 
 using Melrorix.Language;
 using Melrorix.Present;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace Melrorix.Windows.MyControl.CrownList
 {

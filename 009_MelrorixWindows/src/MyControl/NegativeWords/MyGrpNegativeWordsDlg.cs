@@ -6,7 +6,7 @@ using Melrorix.MyControl;
 using Melrorix.Present;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using Melrorix.Language;
 using RENNOTIA.Model;
 using Melrorix.MyControl.MyControl;

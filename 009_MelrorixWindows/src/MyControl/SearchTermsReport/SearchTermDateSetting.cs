@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Melrorix.MyControl;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace Melrorix.Windows.MyControl.SearchTermsReport
 {

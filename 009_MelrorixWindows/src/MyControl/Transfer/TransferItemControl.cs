@@ -10,7 +10,7 @@ using Melrorix.Windows.MyClass.TransferLogic.Models;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using TransferState = RENNOTIA.Model.MelrorixEnum.TransferState;
 using TransferType = RENNOTIA.Model.MelrorixEnum.TransferType;
 

@@ -11,7 +11,7 @@ using RENNOTIA.Common;
 using Melrorix.MyControl;
 using Melrorix.Language;
 using Melrorix.Windows.Properties;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace Melrorix.Windows.MyControl
 {

@@ -18,7 +18,7 @@ using RENNOTIA.BizConstants.validator.businessvalidator;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
-using SG.Log;
+using RENNOTIA.Log;
 
 namespace Melrorix.Windows.MyControl
 {

@@ -6,7 +6,7 @@ namespace Melrorix.Windows.MyControl
     using RENNOTIA.Bll.ModelService;
     using RENNOTIA.BizConstants;
     using Melrorix.Language;
-    using SG.Log;
+    using RENNOTIA.Log;
     using RENNOTIA.Model;
     using RENNOTIA.Model.SaveSetting;
     using RENNOTIA.Model.MelrorixEnum;

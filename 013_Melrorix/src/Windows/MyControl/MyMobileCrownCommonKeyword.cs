@@ -25,7 +25,7 @@ using System.Data;
 using Melrorix.Present.MyPresenter.Sqlite.Model.Update;
 using Melrorix.Windows.Editor;
 using RENNOTIA.Model.BizModel;
-using SG.Log;
+using RENNOTIA.Log;
 
 
 namespace Melrorix.Windows.MyControl

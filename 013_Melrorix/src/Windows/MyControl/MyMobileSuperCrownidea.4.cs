@@ -14,7 +14,7 @@ using Melrorix.Windows.MyControl;
 using RENNOTIA.Model.SaveSetting;
 using RENNOTIA.Model.MelrorixEnum;
 using DW = System.Drawing;
-using SG.Log;
+using RENNOTIA.Log;
 using CommonMethod = RENNOTIA.Bll.CommonMethod;
 #endregion
 

@@ -9,7 +9,7 @@ using Melrorix.Present.Presenter;
 using Melrorix.Windows.MyClass;
 using Melrorix.Language;
 using Melrorix.MyControl;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model.ModelService;

@@ -7,7 +7,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Language;

@@ -16,7 +16,7 @@ using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.MyControl;
 using Melrorix.MyControl.MyControl;
 using Melrorix.Present.ViewInterface;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Common;
 using RENNOTIA.BizConst;
 

@@ -22,7 +22,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model.ModelService;

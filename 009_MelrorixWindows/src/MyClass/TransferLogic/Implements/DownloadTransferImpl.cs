@@ -11,7 +11,7 @@ using RENNOTIA.BizConstants;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.MyControl;
 using Melrorix.Present;

@@ -7,7 +7,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Common.Logics;
 using RENNOTIA.Common.Service;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Windows.MyClass.TransferLogic.Interfaces;

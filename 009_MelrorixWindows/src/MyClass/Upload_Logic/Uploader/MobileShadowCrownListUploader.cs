@@ -2,7 +2,7 @@ using Melrorix.Windows.MyControl;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Model;
 using RENNOTIA.Common;

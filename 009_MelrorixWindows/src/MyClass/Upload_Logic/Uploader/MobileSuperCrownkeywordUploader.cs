@@ -5,7 +5,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
-using SG.Log;
+using RENNOTIA.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Melrorix.Windows.MyClass.SGUtils;
 using RENNOTIA.Bll;
 using RENNOTIA.API.Melrorix;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Common;
 using Melrorix.Windows.MyClass.Speedy;
 namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader

@@ -5,7 +5,7 @@ using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.API.Melrorix.SuperCrownKeyService;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Windows.Utilities;
 

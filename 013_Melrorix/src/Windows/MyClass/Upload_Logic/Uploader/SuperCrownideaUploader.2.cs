@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.API.Melrorix.SuperCrownService;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RENNOTIA.API.Melrorix.Servers;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.API.Melrorix.SuperCrownIdeaService;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Model;

@@ -4,7 +4,7 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.API.Melrorix.SuperCrownKeyService;
 using RENNOTIA.Bll;
-using SG.Log;
+using RENNOTIA.Log;
 using RENNOTIA.Model;
 using System;
 using System.Collections.Generic;
