@@ -7,6 +7,11 @@ namespace RENNOTIA.API.Melrorix
     {
         public MyAuthHeader() { }
 
+        public MyAuthHeader(MUser user)
+            : this(user, default(MelrorixAdTypes))
+        {
+        }
+
         /// <summary>
         /// Copies the user's fields; AgentPassword, UserPassword and token are not stored but
         /// derived from MyRole on every read.

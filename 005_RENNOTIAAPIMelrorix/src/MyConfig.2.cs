@@ -167,5 +167,11 @@ namespace RENNOTIA.API.Melrorix
         /// 无数据接口上报
         /// </summary>
         public static readonly string NoLogReportUrl = Bizmobile_sdk_url + "/monitor/uploadNoLog.do";
+        public static readonly string UrlGetPara = Uri + "/clientInfo.do";
+        /// <summary>
+        /// 远程环境配置; on the P4P host, so that the address file points it at the same machine.
+        /// </summary>
+        public static readonly string TraceConfigUrl = Uri + "/guanjia/TraceConfig.json";
+        public static readonly string TraceDesignUrl = URLConsts.TRACE_DESIGN_URL; //追踪日志设计地址
     }
 }

@@ -16,7 +16,7 @@ using System.Text.RegularExpressions;
 
 namespace RENNOTIA.Bll
 {
-    public class BAccount
+    public partial class BAccount
     {
         private static Dictionary<long, Dictionary<string, bool>> _smallAccountsDic = new Dictionary<long, Dictionary<string, bool>>();
 

@@ -17,15 +17,6 @@ namespace RENNOTIA.Bll
 {
     public partial class BAccountDown
     {
-        /// <summary>
-        /// Pairs the list of published ads with the list of unpublished edits read from the same
-        /// export.
-        /// </summary>
-        private struct SuperCrownideaAndShadowsStruct
-        {
-            public List<MSuperCrownidea> extraideas;
-            public List<MSuperCrownidea> shadows;
-        }
 
         /// <summary>
         /// 统一访问批量下载移动版超级皇冠创意和基本的预处理

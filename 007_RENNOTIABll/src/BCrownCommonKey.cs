@@ -20,7 +20,7 @@ using RENNOTIA.Log;
 using RENNOTIA.Common.Name;
 namespace RENNOTIA.Bll
 {
-    public class BCrownCommonKey
+    public partial class BCrownCommonKey
     {
         private static DBKey aDBKey;
 

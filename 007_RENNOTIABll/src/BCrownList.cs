@@ -19,7 +19,7 @@ namespace RENNOTIA.Bll
     /// shadow copies of creatives being deleted, and most queries here select either shadow or
     /// non-shadow rows explicitly.
     /// </summary>
-    public class BCrownList
+    public partial class BCrownList
     {
         #region 属性
 

@@ -15,7 +15,7 @@ namespace RENNOTIA.Bll
     /// here also rewrites the shadow status columns on the Extraidea rows, so the two tables stay
     /// in step.
     /// </summary>
-    public class BExtraShadowIdea
+    public partial class BExtraShadowIdea
     {
         public static Dictionary<string, MExtraShadowIdea> extraideaDic = new Dictionary<string, MExtraShadowIdea>();
         public static Dictionary<string, DataRow> bindingDataKey = new Dictionary<string, DataRow>();

@@ -16,7 +16,7 @@ using RENNOTIA.Log;
 
 namespace RENNOTIA.Bll
 {
-    public class BExtraidea
+    public partial class BExtraidea
     {
         private const string SAMPLE_IMPORT_ERROR_INFO = "限制行业的用户无法导入该样式";
         public static Dictionary<string, DataRow> bindingDataKey = new Dictionary<string, DataRow>();        

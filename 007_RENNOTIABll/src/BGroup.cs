@@ -22,7 +22,7 @@ namespace RENNOTIA.Bll
     /// All state here is static, so the filters, the index lists and CurrentGroup are shared by
     /// every caller in the process.
     /// </summary>
-    public class BGroup
+    public partial class BGroup
     {
         #region 高级检索
 

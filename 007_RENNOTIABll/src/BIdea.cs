@@ -22,7 +22,7 @@ namespace RENNOTIA.Bll
 	/// Static business layer for ideas. The filter set and the binding cache are static, so they
 	/// are shared by every caller in the process.
 	/// </summary>
-	public class BIdea
+	public partial class BIdea
 	{
 		/// <summary>
 		/// Row cache keyed by Ideauuid. Any write path that changes an idea evicts its entry so the

@@ -15,7 +15,7 @@ namespace RENNOTIA.Bll
     /// Static facade over the input style store. Filters, cached rows and the index list are
     /// static, so every caller in the process shares one filter set and one index list.
     /// </summary>
-    public class BInputStyle
+    public partial class BInputStyle
     {
         /// <summary>
         /// Rows cached by style uuid. Update evicts the entries of the styles it writes, so a later

@@ -20,7 +20,7 @@ namespace RENNOTIA.Bll
 
     using Filter;
 
-    public class BKeyWord
+    public partial class BKeyWord
     {
         /// <summary>
         /// These are the keyword uuids of the current view. GetBindingDataIndex refills or replaces

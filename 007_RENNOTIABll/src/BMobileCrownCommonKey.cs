@@ -21,7 +21,7 @@ namespace RENNOTIA.Bll
     /// <summary>
     /// 业务对象：明星创意
     /// </summary>
-    public class BMobileCrownCommonKey
+    public partial class BMobileCrownCommonKey
     {
         /// <summary>
         /// 缓存明星创意ID数组

@@ -16,7 +16,7 @@ namespace RENNOTIA.Bll
     /// DeviceType=Mobile unless noted otherwise. The filters, the binding cache and the index list
     /// are static, so all callers share them.
     /// </summary>
-    public class BMobileSuperCrownidea
+    public partial class BMobileSuperCrownidea
     {
         /// <summary>
         /// Cached DataRows keyed by Extraideauuid. Cleared in GetBindingDataIndex, and entries are

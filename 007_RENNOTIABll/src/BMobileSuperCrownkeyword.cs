@@ -25,7 +25,7 @@ namespace RENNOTIA.Bll
     /// DeviceType to the mobile type, so rows of other device types are never read or changed
     /// through those methods. The filter and binding state is static and shared by all callers.
     /// </summary>
-    public class BMobileSuperCrownkeyword
+    public partial class BMobileSuperCrownkeyword
     {
         #region Filer
 

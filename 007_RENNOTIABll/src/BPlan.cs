@@ -17,7 +17,7 @@ namespace RENNOTIA.Bll
     /// Static business layer for plans. The filter dictionary, the index list and the current plan
     /// are shared process-wide state, not held per caller.
     /// </summary>
-    public class BPlan
+    public partial class BPlan
     {
         public static bool FilterEnabled { get { return filterEnabled; } set { filterEnabled = value; } }
         public static Dictionary<string, BaseFilter> CurrentFilters { get{ return currentFilters;} }

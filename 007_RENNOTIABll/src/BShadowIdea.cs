@@ -15,7 +15,7 @@ namespace RENNOTIA.Bll
     /// <summary>
     /// All fields are static, so the caches are shared by every caller for the life of the process.
     /// </summary>
-    public class BShadowIdea
+    public partial class BShadowIdea
     {
         #region CURD
         /// <summary>

@@ -16,7 +16,7 @@ namespace RENNOTIA.Bll
     /// <summary>
     /// 创意
     /// </summary>
-    public class BSuperCrownidea
+    public partial class BSuperCrownidea
     {
         #region SuperCrownidea Filter
         private static bool filterEnabled = false;

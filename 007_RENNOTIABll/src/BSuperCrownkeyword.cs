@@ -17,7 +17,7 @@ namespace RENNOTIA.Bll
     /// <summary>
     /// 超级推荐关键词的一系列方法，包括写入数据库和其他
     /// </summary>
-    public class BSuperCrownkeyword
+    public partial class BSuperCrownkeyword
     {       
         /// <summary>
         /// Shared by every caller. GetBindingDataIndex clears it, and the batch Update removes the

@@ -18,7 +18,7 @@ namespace RENNOTIA.Bll
     /// <summary>
     /// 账户(登陆的账户)管理
     /// </summary>
-    public class BUser
+    public partial class BUser
     {
         #region 登陆的账户
         /// <summary>

@@ -18,7 +18,11 @@ namespace Melrorix.MyControl
     public enum MyButtonState
     {
         MouseLeave=0,
-        MouseOver=1
+        MouseOver=1,
+        // The designers' resting state; it reads as MouseLeave.
+        Normal=0,
+        // MyButton leaves the painting to the standard button.
+        Native=2
     }
    
     //翻页控件事件传递委托

@@ -1,9 +1,10 @@
 namespace Melrorix.Update.Update {
     using LinkManager;
-    using Setup1.Update.MyControl;
+    using Melrorix.Update.MyControl;
     using Melrorix.Update;
     using Melrorix.Update.Line;
     using Melrorix.Update.Properties;
+    using RENNOTIA.Common;
     using System;
     using System.Drawing;
     using System.IO;

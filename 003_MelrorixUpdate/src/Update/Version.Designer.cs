@@ -32,7 +32,7 @@ namespace Melrorix.Update.Update
             this.label_NewVersion = new System.Windows.Forms.Label();
             this.label_OldVersion = new System.Windows.Forms.Label();
             this.linkLabel1 = new System.Windows.Forms.LinkLabel();
-            this.textBox_Desc = new Setup1.Update.MyControl.MyBaseTextBox();
+            this.textBox_Desc = new Melrorix.Update.MyControl.MyBaseTextBox();
             this.SuspendLayout();
             // 
             // label1
@@ -107,7 +107,7 @@ namespace Melrorix.Update.Update
         #endregion
 
         private System.Windows.Forms.Label label1;
-        private Setup1.Update.MyControl.MyBaseTextBox textBox_Desc;
+        private Melrorix.Update.MyControl.MyBaseTextBox textBox_Desc;
         private System.Windows.Forms.Label label_NewVersion;
         private System.Windows.Forms.Label label_OldVersion;
         private System.Windows.Forms.LinkLabel linkLabel1;

@@ -1,5 +1,5 @@
 namespace Melrorix.Update.Update {
-    using Setup1.Update.MyControl;
+    using Melrorix.Update.MyControl;
     using Melrorix.Update.Properties;
     using System;
     using System.Windows.Forms;

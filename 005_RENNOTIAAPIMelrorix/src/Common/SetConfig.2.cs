@@ -6,7 +6,7 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace RENNOTIA.API.Melrorix.Common
 {
-  public class SetConfig
+  public partial class SetConfig
   {
     static SetConfig()
     {

@@ -3,7 +3,7 @@ using System.Xml;
 
 namespace RENNOTIA.API.Melrorix.Common
 {
-    public class SetConfig
+    public partial class SetConfig
     {
         public static string GetUrls()
         {

@@ -12,10 +12,9 @@ using RENNOTIA.Model;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.DalSqlite.Data;
 using RENNOTIA.DalSqlite.Implements;
-using RENNOTIA.DalSqlite.Implements.Factories;
 using RENNOTIA.DalSqlite.Interfaces;
 
-namespace Implements
+namespace RENNOTIA.DalSqlite.Implements
 {
     /// <summary>
     /// Repository for campaign plans. Most methods open a db context for the key and close it in

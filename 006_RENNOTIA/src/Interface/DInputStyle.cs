@@ -1,4 +1,4 @@
-namespace Interface
+namespace RENNOTIA.DalSqlite.Interface
 {
     using RENNOTIA.Common;
     using RENNOTIA.DalSqlite.Common;

@@ -16,7 +16,7 @@ using RENNOTIA.Model.Common;
 using RENNOTIA.Model.ColumnName;
 #endregion
 
-namespace Interface
+namespace RENNOTIA.DalSqlite.Interface
 {
 	/// <summary>
 	/// DInputStyleBind

@@ -13,7 +13,7 @@ using RENNOTIA.Model.Common;
 using RENNOTIA.DalSqlite;
 using RENNOTIA.DalSqlite.Common;
 
-namespace Interface
+namespace RENNOTIA.DalSqlite.Interface
 {
     /// <summary>
     /// Data access for the [InputStyleBind] table, which links a style to a plan and a group.

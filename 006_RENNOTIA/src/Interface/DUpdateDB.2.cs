@@ -9,7 +9,7 @@ using RENNOTIA.DalSqlite.Common;
 
 using RENNOTIA.Log;
 
-namespace Interface
+namespace RENNOTIA.DalSqlite.Interface
 {
     /// <summary>
     /// Runs schema and data update scripts and inspects table columns on the SQLite connection for

@@ -7,7 +7,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Common;
 
-namespace Interface
+namespace RENNOTIA.DalSqlite.Interface
 {
     public class DUpdateDB
     {

@@ -4,7 +4,7 @@ using System.Data;
 using MelrorixModel = RENNOTIA.Model;
 using RENNOTIA.Model;
 
-namespace Interface
+namespace RENNOTIA.DalSqlite.Interface
 {
     public interface IInputStyle
     {

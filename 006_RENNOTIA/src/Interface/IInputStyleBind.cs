@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using RENNOTIA.Model;
 
-namespace Interface
+namespace RENNOTIA.DalSqlite.Interface
 {
     public interface IInputStyleBind
     {

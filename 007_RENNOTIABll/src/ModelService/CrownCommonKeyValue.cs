@@ -9,7 +9,7 @@ using RENNOTIA.BizConst.Constants;
 
 namespace RENNOTIA.Bll.ModelService
 {
-    public class CrownCommonKeyValue
+    public partial class CrownCommonKeyValue
     {
         /// <summary>
         /// Static, so ErrorDetail and ErrPosition hold the outcome of the most recent validation

@@ -11,7 +11,7 @@ namespace RENNOTIA.Bll.ModelService
     /// <summary>
     /// 皇冠计划验证及状态
     /// </summary>
-    public class CrownListValue
+    public partial class CrownListValue
     {
         /// <summary>
         /// Shared by all callers and holds the text of the last failure. Only failure paths write

@@ -11,7 +11,7 @@ using RENNOTIA.Common;
 
 namespace RENNOTIA.Bll.ModelService
 {
-    public class KeywordValue
+    public partial class KeywordValue
     {
         /// <summary>
         /// Each match is one character: ASCII or full-width punctuation, a control character, or a

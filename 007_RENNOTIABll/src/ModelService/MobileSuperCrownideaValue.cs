@@ -10,7 +10,7 @@ using RENNOTIA.BizConstants;
 
 namespace RENNOTIA.Bll.ModelService
 {
-    public class MobileSuperCrownideaValue
+    public partial class MobileSuperCrownideaValue
     {
         #region property
 

@@ -13,7 +13,7 @@ namespace RENNOTIA.Bll.ModelService
     /// Display text and checks for the PC form of a premium brand ad. All members are static, and
     /// the validators report failures through the shared ErrorDetail.
     /// </summary>
-    public class SuperCrownideaValue
+    public partial class SuperCrownideaValue
     {
         #region 方法
         public static string PauseStr(bool pause)

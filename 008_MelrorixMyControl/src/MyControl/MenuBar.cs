@@ -81,7 +81,7 @@ namespace Melrorix.MyControl.MyControl
             }
             catch (Exception myEx)
             {
-                SG.Log.MyLog.Windows.Print.Warn(this.Name + " 绘制错误:", myEx);
+                RENNOTIA.Log.MyLog.Windows.Print.Warn(this.Name + " 绘制错误:", myEx);
             }
         }
     }

@@ -77,6 +77,35 @@ namespace RENNOTIA.DalSqlite.Common
             return true;
         }
         /// <summary>
+        /// 数据库文件路径
+        /// </summary>
+        public static string GetDataBasePath(DBKey key)
+        {
+            return key.GetDataBasePath();
+        }
+
+        /// <summary>
+        /// 数据库文件名
+        /// </summary>
+        public static string GetDataBaseFilename(DBKey key)
+        {
+            return key.GetDataBaseFilename();
+        }
+
+        /// <summary>
+        /// 删除数据库文件；文件不存在也算成功
+        /// </summary>
+        public static bool DeletaDataBase(DBKey key)
+        {
+            string path = GetDataBasePath(key);
+            if (File.Exists(path))
+            {
+                File.Delete(path);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// The Local type reads from the MelrorixConfig file, not from a file named after Local.
         /// </summary>
         private static string aLocalDataFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB\MelrorixConfig.dll");

@@ -1,6 +1,5 @@
 using Dapper;
 using RENNOTIA.DalSqlite.Data;
-using RENNOTIA.DalSqlite.Entity;
 using RENNOTIA.DalSqlite.Interfaces;
 using RENNOTIA.Model;
 using Melrorix.Framework;

@@ -1,7 +1,6 @@
 using Dapper;
 using log4net;
 using RENNOTIA.Common;
-using RENNOTIA.Common.Configuration;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;

@@ -22,7 +22,7 @@ namespace RENNOTIA.Bll.Implements.Base
     /// bindings to plans and groups, and rollback or deletion of pending changes and their shadows.
     /// Subclasses set MaterialType and DeviceType and supply GetLocalState.
     /// </summary>
-    public abstract class MaterialStyleBaseBusiness<TEntity> : MaterialBaseBusiness<TEntity>, IMaterialStyleBusiness where TEntity : class, IMaterialStyleEntity
+    public abstract partial class MaterialStyleBaseBusiness<TEntity> : MaterialBaseBusiness<TEntity>, IMaterialStyleBusiness where TEntity : class, IMaterialStyleEntity
     {
         #region Field
         private ILogService _log;

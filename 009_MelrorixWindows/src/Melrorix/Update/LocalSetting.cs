@@ -5,9 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using System.Xml;
-using Melrorix.Windows.Trace;
-using Melrorix.StartUp.Utils;
-using Melrorix.Framework.Logger;
 
 namespace Melrorix.Update
 {

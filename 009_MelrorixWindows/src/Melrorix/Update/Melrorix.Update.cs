@@ -1,8 +1,5 @@
 namespace Melrorix.Update
 {
-    using Melrorix.Framework;
-    using RENNOTIA.API.Melrorix;
-    using RENNOTIA.Common.Json;
     using System;
     using System.Collections.Generic;
     using System.IO;
