@@ -168,7 +168,7 @@ namespace RENNOTIA.Common
 
                         DataTable dataTable = new DataTable();
                         MyTools.DataTableRemoveEmpty(dt, ref dataTable);
-                        ds.Tables.Add(dt);
+                        ds.Tables.Add(dataTable);
                     }
                 }
 

@@ -221,10 +221,10 @@ namespace RENNOTIA.Common
                 }
                 else
                 {
-                    // staticFile ends with a separator, so cutting after its last backslash leaves
+                    // staticFile ends with a separator, so cutting after its last separator leaves
                     // the path relative to the root. Root C:\data\ with file C:\data\sub\a.txt
                     // gives the entry sub\a.txt.
-                    string pFilePath = file.Substring((staticFile.LastIndexOf("\\")) + 1);
+                    string pFilePath = file.Substring((staticFile.LastIndexOf(Path.DirectorySeparatorChar)) + 1);
                     ZipEntry entry = new ZipEntry(pFilePath);
                     entry.DateTime = DateTime.Now;
                     long size = (new FileInfo(file)).Length;

@@ -279,5 +279,30 @@ namespace RENNOTIA.Common
             {
             }
         }
+
+        /// <summary>
+        /// 文件内容的MD5，32位小写十六进制
+        /// </summary>
+        public static string GetMD5HashFromFile(string fileName)
+        {
+            using (FileStream file = File.OpenRead(fileName))
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return BitConverter.ToString(md5.ComputeHash(file)).Replace("-", "").ToLower();
+            }
+        }
+
+        /// <summary>
+        /// 把从cdn取得的图片字节保存到本地路径，目录不存在时创建
+        /// </summary>
+        public static void SavePicFromCdnUrl(byte[] picBytes, string path)
+        {
+            string dir = Path.GetDirectoryName(path);
+            if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
+            {
+                Directory.CreateDirectory(dir);
+            }
+            File.WriteAllBytes(path, picBytes);
+        }
     }
 }

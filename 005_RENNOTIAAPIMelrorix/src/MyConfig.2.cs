@@ -1,7 +1,6 @@
 namespace RENNOTIA.API.Melrorix
 {
     using RENNOTIA.API.Melrorix.Common;
-    using RENNOTIA.Common.Setting;
     using System;
 
     /// <summary>
@@ -18,9 +17,9 @@ namespace RENNOTIA.API.Melrorix
         /// </summary>
         public static readonly string Bizmobile_sdk_url = URLConsts.BIZ_MOBILE_URL;
         /// <summary>
-        /// 版本号，在升级检查中使用
+        /// 版本号，在升级检查中使用 (the ClientVersion header of every call)
         /// </summary>
-        public static readonly string ClientVersion = ConfigInfo.VersionCode;
+        public static readonly string ClientVersion = "1.0.0";
         public static readonly bool IsClientVersion = true;
         /// <summary>
         /// Melrorix  API URI
@@ -155,6 +154,7 @@ namespace RENNOTIA.API.Melrorix
         public static readonly string URLReportService = Uri + "/sem/sms/v1/ReportService";
         public static readonly string URLSuperCrownIdea = Uri + "/sem/sms/v1/SuperCrownService";
         public static readonly string URLSuperCrownKey = Uri + "/sem/sms/v1/SuperCrownKeyService";
+        public static readonly string URLBatchService = Uri + "/sem/sms/v1/BatchService";
         /// <summary>
         /// Duplicates ClientStateReport; both resolve to the same address.
         /// </summary>

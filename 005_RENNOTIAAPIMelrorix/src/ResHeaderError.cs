@@ -608,6 +608,7 @@ namespace RENNOTIA.API.Melrorix {
 		/// Messages use verbatim strings, so a backslash sequence inside them stays literal text.
 		/// Only the regular literals, such as iError_1010034, turn \n into a real line break.
 		/// </summary>
+		private string iError_0 = @"成功";
 		private string iError_1 = @"用户Id不存在";
 		private string iError_2 = @"用户操作没权限";
 		private string iError_3 = @"系统错误";

@@ -8,10 +8,8 @@ using System.Data.SQLite;
 using RENNOTIA.Model;
 using RENNOTIA.Log;
 using RENNOTIA.Model.ModelService;
-using RENNOTIA.Model.ModelService.Report;
 using RENNOTIA.Common;
 using RENNOTIA.Bll.Filter;
-using RENNOTIA.Bll.Constants;
 namespace RENNOTIA.Bll
 {
     

@@ -12,7 +12,6 @@ using RENNOTIA.Common;
 
 using RENNOTIA.Model;
 using RENNOTIA.Model.ColumnName;
-using RENNOTIA.Model.Ad;
 using RENNOTIA.Model.MelrorixEnum;
 
 using RENNOTIA.Bll.ModelService;
@@ -20,9 +19,6 @@ using RENNOTIA.BizConstants;
 
 using RENNOTIA.Log;
 
-using RENNOTIA.DalSqlite.Dao.OffLineMobile.Plan;
-using RENNOTIA.DalSqlite.Dao;
-using RENNOTIA.DalSqlite.Dao.OffLineMobile.Account;
 
 namespace RENNOTIA.Bll
 {

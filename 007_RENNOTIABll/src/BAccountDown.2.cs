@@ -6,12 +6,10 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.BizConstants.validator;
 using RENNOTIA.BizConstants.validator.constants;
 using RENNOTIA.DalSqlite.Common;
-using RENNOTIA.DalSqlite.Dal;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using System.Linq;
-using RENNOTIA.Bll.MelrorixSpit;
 using Servers = RENNOTIA.API.Melrorix.Servers;
 
 

@@ -8,11 +8,8 @@ using System.IO;
 using RENNOTIA.Log;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Model.Common;
-using RENNOTIA.API.Melrorix.SGClient;
 using RENNOTIA.Model;
 using RENNOTIA.API;
-using RENNOTIA.Log.FormatLog;
-using RENNOTIA.Log.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Language;
 using RENNOTIA.Bll.ModelService;
@@ -135,7 +132,7 @@ namespace RENNOTIA.Bll
                 while ((line = sr.ReadLine()) != null)
                 {
                     cols = aReader.GetReadLine(line);
-                    if (cols == null) { if (cols.Length == 0) { continue; } }
+                    if (cols == null || cols.Length == 0) { continue; }
                     int len = 0;
                     // Only the first line is treated as the header. Columns are matched by exact
                     // name, so their order in the file does not matter.
@@ -344,7 +341,7 @@ namespace RENNOTIA.Bll
                 while ((line = sr.ReadLine()) != null)
                 {
                     cols = aReader.GetReadLine(line);
-                    if (cols == null) { if (cols.Length == 0) { continue; } }
+                    if (cols == null || cols.Length == 0) { continue; }
                     #region "颠倒的计划文件"
                     if (first)//初始化列顺序
                     {
@@ -799,7 +796,7 @@ namespace RENNOTIA.Bll
                 while ((line = sr.ReadLine()) != null)
                 {
                     cols = aReader.GetReadLine(line);
-                    if (cols == null) { if (cols.Length == 0) { continue; } }
+                    if (cols == null || cols.Length == 0) { continue; }
                     #region "颠倒的计划文件"
                     if (first)//初始化列顺序
                     {

@@ -11,7 +11,6 @@ using RENNOTIA.DalSqlite;
 using RENNOTIA.Log;
 using System.IO;
 using RENNOTIA.Model.Common;
-using RENNOTIA.Bll.SchemaMap;
 using RENNOTIA.Bll.ModelService;
 
 namespace RENNOTIA.Bll

@@ -1,6 +1,5 @@
 using log4net;
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.BizConstants.Melrorix;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite;

@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using RENNOTIA.API.Domain;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Bll.ModelService;

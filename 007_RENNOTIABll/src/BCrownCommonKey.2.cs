@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Collections;
 using RENNOTIA.Bll.Filter;
-using RENNOTIA.Bll.Filter.LogicFilter;
 using RENNOTIA.Model.ColumnName;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;

@@ -11,13 +11,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
-using RENNOTIA.Model.BssEntities;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Model.Attribute;
-using RENNOTIA.Common.Reflect;
-using RENNOTIA.Common.Constant;
 using RENNOTIA.Log;
-using RENNOTIA.Common.Name;
 namespace RENNOTIA.Bll
 {
     public partial class BCrownCommonKey

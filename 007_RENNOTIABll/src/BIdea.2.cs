@@ -10,7 +10,6 @@ using System.Data;
 using RENNOTIA.Model.MelrorixEnum;
 using System.Text.RegularExpressions;
 using RENNOTIA.Bll.Filter;
-using RENNOTIA.Bll.Main;
 
 namespace RENNOTIA.Bll
 {

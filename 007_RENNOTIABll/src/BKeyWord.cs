@@ -2331,6 +2331,17 @@ namespace RENNOTIA.Bll
             return count;
         }
 
+        /// <summary>
+        /// 获取可修改的关键词（与GetModifiableKeywordCount同条件）
+        /// </summary>
+        public static List<MKeyWord> GetModifiableKeywords(DBKey aDbKey, List<string> selectedKwdUuidList)
+        {
+            List<SqlWhere> wheres = new List<SqlWhere>();
+            wheres.Add(new SqlWhere { ColumnName = EKeyWord.Tag.ToString(), Search = SearchSign.Equal, Value = Convert.ToInt32(OnlineType.NewSyncing) });
+            wheres.Add(new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EKeyWord.Keyworduuid.ToString(), Search = SearchSign.LargeEqual, Value = selectedKwdUuidList.ToArray() });
+            return Setting.iKeyWord.GetList(aDbKey, wheres, null, null, null);
+        }
+
         public static List<MKeyWord> GetKeywordByKeyworduuids(DBKey aDbKey, List<string> selectedKwdUuidList)
         {
             List<SqlWhere> wheres = new List<SqlWhere>();

@@ -9,7 +9,6 @@ using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model.ColumnName;
-using RENNOTIA.API.Melrorix.Result;
 using RENNOTIA.DalSqlite;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.DalInterface;

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 namespace RENNOTIA.Bll
 {
     using RENNOTIA.Common;

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 #region
 
 using System;

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using RENNOTIA.Common;
 using System.Collections.Generic;

@@ -1,8 +1,8 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using SG.Dal;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.API.Melrorix;
@@ -256,6 +256,22 @@ namespace RENNOTIA.Bll
         /// Returns idea IDs, not uuids, in descending IdeaID order. planuuids and notGroupuuids
         /// must not be null.
         /// </summary>
+        /// <summary>
+        /// 待上传（删除）的影子创意：选中计划中未失败的计划，排除失败的组
+        /// </summary>
+        public static List<MShadowIdea> GetUploadShadowIdeas(DBKey key, List<MPlan> planSelect, List<string> failedPlan, List<string> failedGroup)
+        {
+            var planuuids = planSelect.Select(p => p.Planuuid).Where(planuuid => failedPlan == null || !failedPlan.Contains(planuuid)).ToArray();
+            List<SqlWhere> wheres = new List<SqlWhere>();
+            wheres.Add(new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Planuuid.ToString(), Search = SearchSign.IN, Value = planuuids });
+            wheres.Add(new SqlWhere() { Connection = ConnectionSign.AND, ColumnName = ColumnName.EShadowIdea.Tag.ToString(), Search = SearchSign.Equal, Value = MyTools.MyToInt32(MelrorixEnum.OnlineType.DELETE).ToString() });
+            if (failedGroup != null && failedGroup.Count > 0)
+            {
+                wheres.Add(new SqlWhere() { Connection = ConnectionSign.AND, ColumnName = ColumnName.EShadowIdea.Groupuuid.ToString(), Search = SearchSign.NotIn, Value = failedGroup.ToArray() });
+            }
+            return Setting.iShadowIdea.GetList(key, wheres, null, null, null);
+        }
+
         public static List<long> GetUploaduuids(DBKey key, List<string> planuuids, List<string> notGroupuuids, MelrorixEnum.OnlineType tag)
         {
             List<MShadowIdea> list = new List<MShadowIdea>();

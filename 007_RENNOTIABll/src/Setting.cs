@@ -19,8 +19,8 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// These two, like iKeyWord, come from Bll.Interface rather than the SQLite layer.
         /// </summary>
-        internal static Interface.IInputStyle iInputStyle = new Bll.Interface.DInputStyle();
-        internal static Interface.IInputStyleBind iInputStyleBind = new Interface.DInputStyleBind();
+        internal static DalSqlite.Interface.IInputStyle iInputStyle = new DalSqlite.Interface.DInputStyle();
+        internal static DalSqlite.Interface.IInputStyleBind iInputStyleBind = new DalSqlite.Interface.DInputStyleBind();
         internal static DalInterface.ISuperCrownidea iSuperCrownidea = new DalSqlite.DSuperCrownidea();
         internal static DalInterface.ISuperCrownkeyword iSuperCrownkeyword = new DalSqlite.DSuperCrownkeyword();
         #endregion
@@ -29,7 +29,7 @@ namespace RENNOTIA.Bll
         internal static DalInterface.ICrownCommonKey iCrownCommonKey = new DalSqlite.DCrownCommonKey();
         internal static DalInterface.IAccount iAccount = new DalSqlite.DAccount();
         internal static DalInterface.IAccountStarLevelLimit iAccountStarLevelLimit = new DalSqlite.DAccountStarLevelLimit();
-        internal static DalInterface.IKeyWord iKeyWord= new Bll.Interface.DKeyWord();
+        internal static DalInterface.IKeyWord iKeyWord= new DalSqlite.Interface.DKeyWord();
         internal static DalInterface.IGroup iGroup = new DalSqlite.DGroup();
         internal static DalInterface.IPlan iPlan = new DalSqlite.DPlan();
         internal static DalInterface.IReportDay iReportDay = new DalSqlite.DReportDay();

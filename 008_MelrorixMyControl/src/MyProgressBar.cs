@@ -37,6 +37,15 @@ namespace Melrorix.MyControl
             set { showText = value; Invalidate(); }
         }
 
+        /// <summary>
+        /// Repaints on every change, since the bar is painted here and not by the system.
+        /// </summary>
+        public new int Value
+        {
+            get { return base.Value; }
+            set { base.Value = value; Invalidate(); }
+        }
+
         public override string Text
         {
             get { return base.Text; }

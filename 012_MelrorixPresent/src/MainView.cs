@@ -1,7 +1,6 @@
 using Melrorix.MyControl;
 using System.Windows.Forms;
 using RENNOTIA.Model.Common;
-using Melrorix.Language.Localize;
 using Melrorix.Language;
 using RENNOTIA.Model;
 

@@ -6,19 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Model.Api.Crown_Common;
-using RENNOTIA.Model.Api.Crown_List;
-using RENNOTIA.Model.Api.SuperCrown_PcMobile;
-using RENNOTIA.Model.Api.SuperCrown_Pc;
-using RENNOTIA.Model.Api.SuperCrown_Mobile;
-using RENNOTIA.Model.Api.PcMobile;
-using RENNOTIA.Model.Api.Pc;
-using RENNOTIA.Model.Api.Mobile;
-using RENNOTIA.Model.Api.Version_1_4.Crown_Common;
-using RENNOTIA.Model.Api.Version_1_4.Crown_List;
-using RENNOTIA.Model.Api.Version_1_4.SuperCrown_PcMobile;
-using RENNOTIA.Model.Api.Version_1_4.SuperCrown_Pc;
-using RENNOTIA.Model.Api.Version_1_4.SuperCrown_Mobile;
 namespace Melrorix.Present
 {
     /// <summary>

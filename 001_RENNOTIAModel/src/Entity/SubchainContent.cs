@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 
-namespace RENNOTIA.Model.Entity
+namespace RENNOTIA.Model.Entity.MaterialStyleContent
 {
     /// <summary>
     /// The list of subchains, each with a name and a URL. It is a public field, not a property, and

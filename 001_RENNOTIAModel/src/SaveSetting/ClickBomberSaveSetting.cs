@@ -76,6 +76,8 @@ namespace RENNOTIA.Model.SaveSetting
         /// 删除全部参数
         /// </summary>
         DeleteAll=5,
+        SetAll = SetTo,
+        PreSuf = AddFix,
     }
 
     /// <summary>

@@ -5,7 +5,6 @@ namespace RENNOTIA.API.Melrorix.AccountService {
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
     using System.ComponentModel;
-    using Melrorix.Framework;
     
     
     /// <remarks/>

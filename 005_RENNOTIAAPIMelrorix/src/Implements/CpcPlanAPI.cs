@@ -6,7 +6,6 @@ using RENNOTIA.API.Melrorix.Request;
 using RENNOTIA.API.Melrorix.Interfaces;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Model.MPlan;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 

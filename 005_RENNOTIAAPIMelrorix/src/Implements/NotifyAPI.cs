@@ -1,5 +1,4 @@
 using Melrorix.Framework;
-using RENNOTIA.API.Melrorix.Request.Notify;
 using RENNOTIA.API.Melrorix.Request;
 using RENNOTIA.API.Melrorix.Interfaces;
 using RENNOTIA.Model.Entity;

@@ -6,6 +6,10 @@ using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using System.Net;
+using System.Collections.Generic;
+using Melrorix.Framework;
+using Newtonsoft.Json;
+using RENNOTIA.API.Melrorix.Common;
 
 namespace RENNOTIA.API.Melrorix.Servers
 {
@@ -102,6 +106,99 @@ namespace RENNOTIA.API.Melrorix.Servers
                 throw ex;
             }
             return result;
+        }
+
+        private static IAPIService api;
+
+        /// <summary>
+        /// JSON API client that the wrappers hand their calls to, on the P4P host
+        /// (URLConsts.DAPHNE_URL, which the address file beside the exe overrides).
+        /// </summary>
+        protected static IAPIService API
+        {
+            get
+            {
+                if (api == null)
+                {
+                    IAPIService service = new APIService();
+                    service.HostUrl = URLConsts.DAPHNE_URL;
+                    api = service;
+                }
+                return api;
+            }
+        }
+
+        protected static readonly ILogService Log = new LogService();
+
+        /// <summary>
+        /// Header the screens read from a JSON API reply: a system or business failure sets
+        /// IsFail, and the failures keep their codes.
+        /// </summary>
+        protected MyResHeader GetMyResHeader<T>(Response<T> response)
+        {
+            MyResHeader myResHeader = new MyResHeader();
+            myResHeader.status = response.status;
+            myResHeader.desc = response.desc;
+            myResHeader.failures = new List<MyFailure>();
+            if (response.failures != null)
+            {
+                foreach (var failure in response.failures)
+                {
+                    myResHeader.failures.Add(new MyFailure() { code = Convert.ToInt32(failure.code), message = failure.message });
+                }
+            }
+            myResHeader.IsFail = response.IsSystemFailure || response.IsBizFailure;
+            return myResHeader;
+        }
+
+        private static readonly JsonSerializerSettings copySettings = new JsonSerializerSettings() { NullValueHandling = NullValueHandling.Ignore };
+
+        /// <summary>
+        /// Copies a SOAP data type to its JSON twin of the same member names, or back: a value whose
+        /// xxxSpecified is false is left out, and a value that is present sets xxxSpecified.
+        /// </summary>
+        protected static T ConvertType<T>(object value)
+        {
+            if (value == null)
+            {
+                return default(T);
+            }
+            return JsonConvert.DeserializeObject<T>(JsonConvert.SerializeObject(value, copySettings), copySettings);
+        }
+
+        /// <summary>
+        /// 发送HTTP请求数据（通知、反馈接口），结果带数据
+        /// </summary>
+        protected NotifyResult<T> PostAPI<T>(string url, object request)
+        {
+            return PostHttp<NotifyResult<T>>(url, request);
+        }
+
+        /// <summary>
+        /// 发送HTTP请求数据（通知、反馈接口）
+        /// </summary>
+        protected NotifyResult PostAPI(string url, object request)
+        {
+            return PostHttp<NotifyResult>(url, request);
+        }
+
+        /// <summary>
+        /// 上传文件（multipart/form-data，字段名 file），并返回换成结果集
+        /// </summary>
+        protected T UploadFile<T>(string filePath, string url)
+        {
+            try
+            {
+                System.Net.WebClient webClient = new System.Net.WebClient();
+                webClient.Headers["ClientVersion"] = MyConfig.ClientVersion;
+                byte[] response = webClient.UploadFile(url, "POST", filePath);
+                return MyJson.Deserialize<T>(Encoding.UTF8.GetString(response));
+            }
+            catch (Exception ex)
+            {
+                MyLog.APIMelrorix.Print.Error("上传文件 发生异常", ex);
+                throw;
+            }
         }
     }
 }

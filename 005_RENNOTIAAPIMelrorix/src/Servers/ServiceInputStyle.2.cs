@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Melrorix.Framework.Common.Http;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.API.Melrorix;

@@ -2,6 +2,8 @@ using System;
 using RENNOTIA.Model;
 using System.Collections.Generic;
 using System.Data;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using ColumnName = RENNOTIA.Model.ColumnName;
 
 namespace RENNOTIA.DalInterface
 {

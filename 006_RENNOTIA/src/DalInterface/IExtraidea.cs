@@ -2,6 +2,7 @@ using System;
 using RENNOTIA.Model;
 using System.Collections.Generic;
 using System.Data;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.DalInterface
 {

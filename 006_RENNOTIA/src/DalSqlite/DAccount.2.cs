@@ -13,6 +13,7 @@ using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 #endregion
 

@@ -11,6 +11,8 @@ using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Common;
 using System.Linq;
 using RENNOTIA.Log;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using ColumnName = RENNOTIA.Model.ColumnName;
 
 namespace RENNOTIA.DalSqlite
 {

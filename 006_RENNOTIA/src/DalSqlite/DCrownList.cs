@@ -19,6 +19,7 @@ using ErrorCode = RENNOTIA.Model.MelrorixEnum.ErrorCode;
 using OnlineType = RENNOTIA.Model.MelrorixEnum.OnlineType;
 using StatusAll = RENNOTIA.Model.MelrorixEnum.StatusAll;
 using UUIDGeneratorType = RENNOTIA.Model.MelrorixEnum.UUIDGeneratorType;
+using ColumnName = RENNOTIA.Model.ColumnName;
 
 namespace RENNOTIA.DalSqlite
 {

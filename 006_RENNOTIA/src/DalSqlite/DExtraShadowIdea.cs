@@ -9,6 +9,7 @@ using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.DalSqlite
 {

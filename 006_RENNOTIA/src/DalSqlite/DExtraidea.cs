@@ -10,7 +10,6 @@ using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Model.DBEnum;
 using RENNOTIA.Log;
 
 namespace RENNOTIA.DalSqlite

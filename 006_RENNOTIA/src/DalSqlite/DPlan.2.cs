@@ -8,6 +8,7 @@ using RENNOTIA.DalInterface;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using System.Data.SQLite;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.DalSqlite
 {

@@ -13,7 +13,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Text;
 using System.Data.SQLite;
-using Melrorix.Framework.DEBUG;
 
 namespace RENNOTIA.DalSqlite
 {

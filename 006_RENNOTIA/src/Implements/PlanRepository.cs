@@ -13,6 +13,7 @@ using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.DalSqlite.Data;
 using RENNOTIA.DalSqlite.Implements;
 using RENNOTIA.DalSqlite.Interfaces;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.DalSqlite.Implements
 {
@@ -323,6 +324,21 @@ where localstate<>0 and tag <>0 and  Planuuid in @uuidList";
 
         #endregion
 
+        /// <summary>
+        /// 自定义查询，由 DPlan 执行
+        /// </summary>
+        public IEnumerable<string> GetCustomQuery(DBKey key, string sqlstring)
+        {
+            return new DPlan().GetCustomQuery(key, sqlstring);
+        }
+
+        /// <summary>
+        /// 计划某列的去重值，由 DPlan 执行
+        /// </summary>
+        public HashSet<int> GetDistinctColumnValuesByUuids(DBKey dBKey, IEnumerable<string> planUuids, EPlan column)
+        {
+            return new DPlan().GetDistinctColumnValuesByUuids(dBKey, planUuids.ToList(), column);
+        }
 
         #endregion
     }

@@ -14,6 +14,7 @@ using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Model.ColumnName;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 #endregion
 
 namespace RENNOTIA.DalSqlite.Interface

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using MelrorixModel = RENNOTIA.Model;
 using RENNOTIA.Model;
+using ColumnName = RENNOTIA.Model.ColumnName;
 
 namespace RENNOTIA.DalSqlite.Interface
 {

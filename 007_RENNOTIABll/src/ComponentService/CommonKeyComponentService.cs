@@ -6,15 +6,11 @@ using RENNOTIA.Model.MelrorixEnum;
 using System.IO;
 using Caliburn.Micro;
 using Melrorix.Framework;
-using RENNOTIA.Model.Filter;
 using RENNOTIA.DalSqlite.Common;
 using System.Diagnostics;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Common;
-using RENNOTIA.Model.Filter.Report;
-using RENNOTIA.Model.Eum.API.Melrorix;
 using RENNOTIA.Model.Entity.MaterialStyleContent;
-using RENNOTIA.Model.Eum.Bottom;
 
 namespace RENNOTIA.Bll.ComponentService
 {

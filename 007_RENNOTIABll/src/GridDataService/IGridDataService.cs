@@ -1,16 +1,9 @@
 using System.Collections.Generic;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll.Filter;
-using RENNOTIA.Bll.Places;
-using RENNOTIA.ClientService.Class;
-using RENNOTIA.ClientService.Common;
-using RENNOTIA.ClientService.Common.DataAccess.Core;
-using RENNOTIA.ClientService.Melrorix_API;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.Entity.MaterialStyleContent;
-using RENNOTIA.Model.Extensions;
-using RENNOTIA.Model.Managers;
 using RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Bll.GridDataService

@@ -2,10 +2,8 @@ namespace RENNOTIA.Bll.Implements
 {
     using RENNOTIA.Bll.Interfaces;
     using RENNOTIA.DalSqlite.Interfaces;
-    using RENNOTIA.Model.DataTransfer;
     using RENNOTIA.Model.Entity;
     using RENNOTIA.Model.Model;
-    using RENNOTIA.Model.Params;
 
     using Melrorix.Framework;
 

@@ -1,8 +1,6 @@
 namespace RENNOTIA.Bll.Implements
 {
-    using RENNOTIA.Model.DataTransfer;
     using RENNOTIA.Model.Entity;
-    using RENNOTIA.Model.Params;
     using RENNOTIA.Model.MelrorixEnum;
     using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
     using RENNOTIA.Bll.Interfaces;

@@ -5,9 +5,7 @@ namespace RENNOTIA.Bll.Implements
 
     using RENNOTIA.Bll.Interfaces;
     using RENNOTIA.DalSqlite.Interfaces;
-    using RENNOTIA.Model.DataTransfer;
     using RENNOTIA.Model.Entity;
-    using RENNOTIA.Model.Params;
     using RENNOTIA.Model.MelrorixEnum;
     using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 

@@ -2,9 +2,7 @@ namespace RENNOTIA.Bll.Implements
 {
     using System.Collections.Generic;
 
-    using RENNOTIA.Model.DataTransfer;
     using RENNOTIA.Model.Entity;
-    using RENNOTIA.Model.Params;
     using RENNOTIA.Model.MelrorixEnum;
     using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
     using RENNOTIA.Bll.Interfaces;

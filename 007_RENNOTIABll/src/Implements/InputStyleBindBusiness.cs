@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENNOTIA.Model.Entity;
-using Melrorix.Framework.Serialize;
 using RENNOTIA.Model;
 using RENNOTIA.DalSqlite.Interfaces;
 using RENNOTIA.API.Melrorix;

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Framework;
 using Melrorix.Framework.Database;
 using RENNOTIA.DalSqlite.Common;

@@ -15,7 +15,6 @@ using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.API.Melrorix.Interfaces;
-using BizConstants = RENNOTIA.BizConstants.Constant;
 
 namespace RENNOTIA.Bll.Implements
 {

@@ -6,7 +6,6 @@ namespace RENNOTIA.Bll.Implements
     using Model;
     using Model.Entity;
     using Model.MelrorixEnum;
-    using RENNOTIA.DalSqlite.Repositories;
     using Melrorix.Framework;
     using Melrorix.Framework.Database;
     using System;

@@ -1,10 +1,8 @@
 using RENNOTIA.Common;
-using RENNOTIA.Common.SysLogger;
 using Melrorix.Framework;
 using RENNOTIA.DalSqlite.Interfaces;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Bll.ModelService;
-using RENNOTIA.Common.Customs;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using log4net;

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -11,7 +12,6 @@ using System.Linq.Expressions;
 using RENNOTIA.Common;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model;
-using RENNOTIA.Common.DataUtils;
 
 
 namespace RENNOTIA.Bll.Implements

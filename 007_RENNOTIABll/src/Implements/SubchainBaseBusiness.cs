@@ -6,7 +6,6 @@ using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite;
-using RENNOTIA.DalSqlite.Configs;
 using RENNOTIA.DalSqlite.Interfaces;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;

@@ -1,16 +1,12 @@
 using Melrorix.Framework;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model;
-using RENNOTIA.Model.Constants;
 using RENNOTIA.Common;
 using Melrorix.Framework.Database;
 using System.Linq.Expressions;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.DalSqlite.Interfaces;
 using RENNOTIA.Bll.Interfaces;
-using RENNOTIA.BizConstants.Enums;
-using RENNOTIA.Model.API;
-using RENNOTIA.Common.ConvertPoco;
 
 namespace RENNOTIA.Bll.Implements
 {

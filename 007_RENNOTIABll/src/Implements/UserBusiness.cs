@@ -7,7 +7,6 @@ using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Common;
-using RENNOTIA.Model.MelrorixModel;
 using RENNOTIA.DalSqlite.Interfaces;
 
 namespace RENNOTIA.Bll.Implements

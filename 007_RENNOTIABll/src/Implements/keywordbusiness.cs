@@ -10,7 +10,6 @@ using Melrorix.Framework;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Framework.Database;
-using Melrorix.Framework.IO;
 
 namespace RENNOTIA.Bll.Implements
 {

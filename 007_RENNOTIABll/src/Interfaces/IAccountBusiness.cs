@@ -1,4 +1,3 @@
-using RENNOTIA.ClientService.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model;
 

@@ -3,18 +3,12 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Linq.Expressions;
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.ClientService.Class;
 
 // Sqlite
-using RENNOTIA.ClientService.Common.DataAccess.Sqlite;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.Extensions;
-using RENNOTIA.Model.Managers;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.ClientService.Common;
-using RENNOTIA.ClientService.Common.DataAccess.Core;
 
 namespace RENNOTIA.Bll.Interfaces
 {

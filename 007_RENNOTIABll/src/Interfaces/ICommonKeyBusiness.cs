@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using RENNOTIA.ClientService.Class;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.Managers;
 
 namespace RENNOTIA.Bll.Interfaces
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using RENNOTIA.ClientService.Class;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 

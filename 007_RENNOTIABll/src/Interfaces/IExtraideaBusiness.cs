@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using RENNOTIA.ClientService.Class;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.Managers;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.ClientService.Common;
-using RENNOTIA.ClientService.Common.DataAccess.Core;
 
 namespace RENNOTIA.Bll.Interfaces
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using RENNOTIA.ClientService.Class;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System.Collections.Generic;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.Common;

@@ -7,8 +7,6 @@ using Melrorix.Language;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Common;
-using RENNOTIA.BizConst.Constants;
-using RENNOTIA.DalSqlite.DBContext.DBServices;
 using RENNOTIA.API.Melrorix;
 
 namespace RENNOTIA.Bll.ModelService

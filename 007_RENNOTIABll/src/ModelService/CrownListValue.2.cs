@@ -1,33 +1,21 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.API.Melrorix.Utilities;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.Wrapper;
 using RENNOTIA.Model.MelrorixEnum;
 
 using Caliburn.Micro;
-using Melrorix.Framework.EventHandle;
 
-using RENNOTIA.API.Melrorix.Request.SuperCrownidea;
-using RENNOTIA.API.Melrorix.Response.SuperCrownidea;
 using Melrorix.Language;
-using RENNOTIA.API.Melrorix.Response.Account;
 using RENNOTIA.Common;
-using RENNOTIA.Model.MelrorixEnum.Params;
 
 using log4net;
-using RENNOTIA.API.Melrorix.Response.Planer;
 
-using RENNOTIA.API.Melrorix.Request.Planner;
-using RENNOTIA.Dal;
-using RENNOTIA.Bll.ModelService.EventModels;
-using RENNOTIA.Model.MelrorixEnum.CrownCservice;
-using RENNOTIA.Common.Log;
 using RENNOTIA.BizConstants;
 namespace RENNOTIA.Bll.ModelService
 {

@@ -9,7 +9,6 @@ using Melrorix.Language;
 
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Bll.Common;
 
 namespace RENNOTIA.Bll.ModelService
 {

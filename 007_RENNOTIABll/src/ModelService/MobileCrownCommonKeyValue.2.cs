@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Language;
 using RENNOTIA.Model;
 using System;

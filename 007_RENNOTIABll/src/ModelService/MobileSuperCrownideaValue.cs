@@ -1,8 +1,8 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using RENNOTIA.Bll.Services;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
 using AppSetting = Melrorix.Language.AppSetting;

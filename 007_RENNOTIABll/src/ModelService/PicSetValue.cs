@@ -1,4 +1,3 @@
-using RENNOTIA.BizConst.Constants;
 using RENNOTIA.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Language;

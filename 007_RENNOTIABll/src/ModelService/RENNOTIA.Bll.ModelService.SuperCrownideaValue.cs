@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Language;
 using System;
 using System.Collections.Generic;
@@ -8,7 +9,6 @@ using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
 using BaseType=RENNOTIA.Model.MSuperCrownidea;
-using RENNOTIA.BizConst.Constants;
 namespace RENNOTIA.Bll.ModelService
 {
     /// <summary>

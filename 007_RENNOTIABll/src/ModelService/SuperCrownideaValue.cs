@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -5,7 +6,6 @@ using System.Text;
 using Melrorix.Language;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
-using RENNOTIA.BizConst.Constants;
 
 namespace RENNOTIA.Bll.ModelService
 {

@@ -13,7 +13,11 @@ namespace Melrorix.MyControl.MyControl
         Left = 0,
         Right = 1,
         Up = 2,
-        Down = 3
+        Down = 3,
+        // The main window's names: False while the left panel shows (arrow left), Ture once it
+        // is collapsed (arrow right).
+        False = Left,
+        Ture = Right
     }
 
     public enum ButtonState
@@ -44,7 +48,14 @@ namespace Melrorix.MyControl.MyControl
     {
         UP = 0,
         DOWN = 1,
-        MouseEnter = 2
+        MouseEnter = 2,
+        // Other screens' names for the same looks: Normal is UP, Pressed and Selected are DOWN.
+        Normal = UP,
+        Pressed = DOWN,
+        Selected = DOWN,
+        // A tab that TabControlBar leaves as it is when it resets the others; drawn like UP's
+        // border and text only.
+        DEMO = 3
     }
 
     /// <summary>
@@ -104,6 +115,25 @@ namespace Melrorix.MyControl.MyControl
 
         [Description("高级样式")]
         TabInputStyle = 15,
+
+        // The main window's names for the same tabs.
+        account = TabAccount,
+        plan = TabPlan,
+        group = TabGroup,
+        keyword = TabKeyword,
+        idea = TabIdea,
+        extraIdea = TabExtraidea,
+        inputStyle = TabInputStyle,
+        PCCrownCommonKey = TabPCCrownCommonKey,
+        MobileCrownCommonKey = TabMobileCrownCommonKey,
+        PCCrownList = TabPCCrownList,
+        MobileCrownList = TabMobileCrownList,
+        PCSuperCrownidea = TabPcSuperCrownidea,
+        MobileSuperCrownidea = TabMobileSuperCrownidea,
+        PCSuperCrownkeyword = TabPcSuperCrownkeyword,
+        MobileSuperCrownkeyword = TabMobileSuperCrownkeyword,
+        // The blank place of the main window's sub-tab bar; no tab of this bar.
+        extraBlank = 16,
     }
 
     #endregion enum

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Melrorix.MyControl;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Bll;
-using RENNOTIA.Model.Idea;
 using System.Text.RegularExpressions;
 
 namespace Melrorix.Present.MyPresenter

@@ -24,6 +24,10 @@ namespace RENNOTIA.DalSqlite.Common
         private static HashSet<int> schemaValidatedDatabases = new HashSet<int>();
         private static object diclock = new object();
         /// <summary>
+        /// 当前推广类型（BAccount.CurrentAdType 设置）
+        /// </summary>
+        public static MelrorixAdTypes CurrentAdType { get; set; }
+        /// <summary>
         /// Returns the cached connection for the key, reopening it if it is closed or broken.
         /// Otherwise it creates the database file if needed, opens and caches a new connection, and
         /// validates the schema once. It throws only for a null key and returns null on any other

@@ -93,19 +93,6 @@ namespace RENNOTIA.DalSqlite.Common
         }
 
         /// <summary>
-        /// 删除数据库文件；文件不存在也算成功
-        /// </summary>
-        public static bool DeletaDataBase(DBKey key)
-        {
-            string path = GetDataBasePath(key);
-            if (File.Exists(path))
-            {
-                File.Delete(path);
-            }
-            return true;
-        }
-
-        /// <summary>
         /// The Local type reads from the MelrorixConfig file, not from a file named after Local.
         /// </summary>
         private static string aLocalDataFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB\MelrorixConfig.dll");

@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using Dapper;
 using Melrorix.Framework;
 using Melrorix.Framework.Database;
-using Melrorix.Framework.Data;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.DalSqlite.Data;

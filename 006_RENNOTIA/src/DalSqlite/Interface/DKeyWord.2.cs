@@ -12,6 +12,7 @@ using System.Data.Common;
 using System.Diagnostics;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Common;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.DalSqlite.Interface
 {

@@ -7,6 +7,7 @@ using System.Data.SQLite;
 using System.Linq.Expressions;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.DalSqlite.Interfaces
 {

@@ -3,6 +3,7 @@ using RENNOTIA.Model.Entity;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.DalSqlite.Interfaces
 {

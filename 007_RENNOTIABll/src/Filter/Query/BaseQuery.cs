@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENNOTIA.BizConstants;
-using RENNOTIA.Common.Helper;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Model;
 

@@ -1,9 +1,9 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Model;
-using RENNOTIA.Model.Interface;
 
 namespace RENNOTIA.Bll.Filter.Query
 {

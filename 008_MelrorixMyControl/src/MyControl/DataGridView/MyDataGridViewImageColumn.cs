@@ -10,6 +10,8 @@ namespace Melrorix.MyControl.MyControl.DataGridView
         {
             // New header cells created for this column are auto-filter header cells.
             base.DefaultHeaderCellType = typeof(MyDataGridViewAutoFilterColumnHeaderCell);
+            // Mono makes the header cell up front and never reads DefaultHeaderCellType.
+            HeaderCell = new MyDataGridViewAutoFilterColumnHeaderCell();
         }
 
         /// <summary>

@@ -1,0 +1,6 @@
+namespace RENNOTIA.Model.Entity.MaterialStyleContent
+{
+    public interface IContentComponent
+    {
+    }
+}

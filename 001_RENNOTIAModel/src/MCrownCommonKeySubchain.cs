@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace RENNOTIA.Model
+{
+    /// <summary>
+    /// One subchain of a crown common key. Each setter marks its IsEnabled_ flag.
+    /// </summary>
+    public class MCrownCommonKeySubchain : INotifyPropertyChanged
+    {
+        private string _extraideauuid;
+        private string _mbPage1Set;
+        private string _mbPage2Set;
+        private string _mbPage3Set;
+        private MelrorixEnum.ErrorCode _name;
+        private string _nameBackup;
+        private MelrorixEnum.ColumnState _nameTag;
+        private CrownCommonKeySubchainRank _rank;
+        private long _subchainId;
+        private string _subchainuuid;
+        private string _url;
+        private string _urlBackup;
+        private MelrorixEnum.ColumnState _urlTag;
+        private bool _isenabled_extraideauuid;
+        private bool _isenabled_name;
+        private bool _isenabled_namebackup;
+        private bool _isenabled_nametag;
+        private bool _isenabled_rank;
+        private bool _isenabled_subchainid;
+        private bool _isenabled_subchainuuid;
+        private bool _isenabled_url;
+        private bool _isenabled_urlbackup;
+        private bool _isenabled_urltag;
+
+        public string Extraideauuid
+        {
+            get { return _extraideauuid; }
+            set
+            {
+                _isenabled_extraideauuid = true;
+                if (value != _extraideauuid)
+                {
+                    _extraideauuid = value;
+                    NotifyPropertyChanged("Extraideauuid");
+                }
+            }
+        }
+
+        public string MbPage1Set
+        {
+            get { return _mbPage1Set; }
+            set
+            {
+                if (value != _mbPage1Set)
+                {
+                    _mbPage1Set = value;
+                    NotifyPropertyChanged("MbPage1Set");
+                }
+            }
+        }
+
+        public string MbPage2Set
+        {
+            get { return _mbPage2Set; }
+            set
+            {
+                if (value != _mbPage2Set)
+                {
+                    _mbPage2Set = value;
+                    NotifyPropertyChanged("MbPage2Set");
+                }
+            }
+        }
+
+        public string MbPage3Set
+        {
+            get { return _mbPage3Set; }
+            set
+            {
+                if (value != _mbPage3Set)
+                {
+                    _mbPage3Set = value;
+                    NotifyPropertyChanged("MbPage3Set");
+                }
+            }
+        }
+
+        public MelrorixEnum.ErrorCode Name
+        {
+            get { return _name; }
+            set
+            {
+                _isenabled_name = true;
+                if (value != _name)
+                {
+                    _name = value;
+                    NotifyPropertyChanged("Name");
+                }
+            }
+        }
+
+        public string NameBackup
+        {
+            get { return _nameBackup; }
+            set
+            {
+                _isenabled_namebackup = true;
+                if (value != _nameBackup)
+                {
+                    _nameBackup = value;
+                    NotifyPropertyChanged("NameBackup");
+                }
+            }
+        }
+
+        public MelrorixEnum.ColumnState NameTag
+        {
+            get { return _nameTag; }
+            set
+            {
+                _isenabled_nametag = true;
+                if (value != _nameTag)
+                {
+                    _nameTag = value;
+                    NotifyPropertyChanged("NameTag");
+                }
+            }
+        }
+
+        public CrownCommonKeySubchainRank Rank
+        {
+            get { return _rank; }
+            set
+            {
+                _isenabled_rank = true;
+                if (value != _rank)
+                {
+                    _rank = value;
+                    NotifyPropertyChanged("Rank");
+                }
+            }
+        }
+
+        public long SubchainId
+        {
+            get { return _subchainId; }
+            set
+            {
+                _isenabled_subchainid = true;
+                if (value != _subchainId)
+                {
+                    _subchainId = value;
+                    NotifyPropertyChanged("SubchainId");
+                }
+            }
+        }
+
+        public string Subchainuuid
+        {
+            get { return _subchainuuid; }
+            set
+            {
+                _isenabled_subchainuuid = true;
+                if (value != _subchainuuid)
+                {
+                    _subchainuuid = value;
+                    NotifyPropertyChanged("Subchainuuid");
+                }
+            }
+        }
+
+        public string Url
+        {
+            get { return _url; }
+            set
+            {
+                _isenabled_url = true;
+                if (value != _url)
+                {
+                    _url = value;
+                    NotifyPropertyChanged("Url");
+                }
+            }
+        }
+
+        public string UrlBackup
+        {
+            get { return _urlBackup; }
+            set
+            {
+                _isenabled_urlbackup = true;
+                if (value != _urlBackup)
+                {
+                    _urlBackup = value;
+                    NotifyPropertyChanged("UrlBackup");
+                }
+            }
+        }
+
+        public MelrorixEnum.ColumnState UrlTag
+        {
+            get { return _urlTag; }
+            set
+            {
+                _isenabled_urltag = true;
+                if (value != _urlTag)
+                {
+                    _urlTag = value;
+                    NotifyPropertyChanged("UrlTag");
+                }
+            }
+        }
+
+        public bool IsEnabled_Extraideauuid
+        {
+            get { return _isenabled_extraideauuid; }
+            set { _isenabled_extraideauuid = value; }
+        }
+
+        public bool IsEnabled_Name
+        {
+            get { return _isenabled_name; }
+            set { _isenabled_name = value; }
+        }
+
+        public bool IsEnabled_NameBackup
+        {
+            get { return _isenabled_namebackup; }
+            set { _isenabled_namebackup = value; }
+        }
+
+        public bool IsEnabled_NameTag
+        {
+            get { return _isenabled_nametag; }
+            set { _isenabled_nametag = value; }
+        }
+
+        public bool IsEnabled_Rank
+        {
+            get { return _isenabled_rank; }
+            set { _isenabled_rank = value; }
+        }
+
+        public bool IsEnabled_SubchainId
+        {
+            get { return _isenabled_subchainid; }
+            set { _isenabled_subchainid = value; }
+        }
+
+        public bool IsEnabled_Subchainuuid
+        {
+            get { return _isenabled_subchainuuid; }
+            set { _isenabled_subchainuuid = value; }
+        }
+
+        public bool IsEnabled_Url
+        {
+            get { return _isenabled_url; }
+            set { _isenabled_url = value; }
+        }
+
+        public bool IsEnabled_UrlBackup
+        {
+            get { return _isenabled_urlbackup; }
+            set { _isenabled_urlbackup = value; }
+        }
+
+        public bool IsEnabled_UrlTag
+        {
+            get { return _isenabled_urltag; }
+            set { _isenabled_urltag = value; }
+        }
+
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private void NotifyPropertyChanged(string info)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(info));
+            }
+        }
+    }
+}

@@ -1,0 +1,1181 @@
+namespace RENNOTIA.Model.MelrorixEnum
+{
+    /// <summary>
+    /// Device of a material, as the API and the download files send it: 1 PC, 2 mobile.
+    /// </summary>
+    public enum DeviceType
+    {
+        ALL = 0,
+        BOTH = 0,
+        MobileAndPc = 0,
+        PCPhone = 0,
+        Computer = 1,
+        FFT_PC = 1,
+        PC = 1,
+        PC_DEVICE = 1,
+        Pc = 1,
+        WEB = 1,
+        pc = 1,
+        MB = 2,
+        MOBILE = 2,
+        MOBILE_TYPE = 2,
+        Mobile = 2,
+        MobileDevice = 2,
+        MobileLite = 2,
+        Movile = 2,
+        Phone = 2,
+        WIRELESS = 2,
+        mobile = 2,
+        CPC = 3,
+        移动设备 = 4,
+        计算机 = 5,
+        移动端 = 6,
+        Cloud = 7,
+        移动 = 8,
+        电脑 = 9,
+        全部 = 10,
+        APP = 11,
+        BasicMaterial = 12,
+        SuperCrown = 13
+    }
+
+    public enum StatusAll
+    {
+        NORMAL = 0,
+        Normal = 0,
+        Qualified = 1,
+        Start = 2,
+        SystemPause = 3,
+        待审核 = 4,
+        有效 = 5,
+        ADUNITPAUSE = 6,
+        AuditPass = 7,
+        DELETED = 8,
+        ExamineFailed = 9,
+        Failure = 10,
+        ISNORMAL = 11,
+        Idea_Changed = 12,
+        Idea_Delete = 13,
+        InAudit = 14,
+        Passed = 15,
+        Pause = 16,
+        ST_NORMAL = 17,
+        ST_REJECT = 18,
+        ST_REVIEW = 19,
+        Unaudit = 20,
+        WaitingForReview = 21,
+        dracut = 22,
+        ready = 23,
+        reject = 24,
+        AggregatorAuditFailure = 25,
+        Audit_failed_InputStyle = 26,
+        CrownAccepted = 27,
+        CrownWaitingAccept = 28,
+        Group_Create = 29,
+        Group_Delete = 30,
+        Group_Normal = 31,
+        IS_Normal = 32,
+        IS_Pause = 33,
+        Idea_Create = 34,
+        Idea_Err = 35,
+        Idea_Normal = 36,
+        FailedAudit = 37,
+        Normal_InputStyle = 38,
+        一审中 = 39,
+        一审失败 = 40,
+        一审通过 = 41,
+        AUDIT_NOT_PASS = 42,
+        IS_Audit = 43,
+        IS_Hold = 44,
+        IS_Suspend = 45,
+        KS_Hold = 46,
+        KS_New = 47,
+        KS_Normal = 48,
+        KS_Pause = 49,
+        KS_Refuse = 50,
+        KS_Stop = 51,
+        KS_Untreat = 52,
+        Page = 53,
+        SeeSuggestion = 54,
+        US_Normal = 55,
+        US_Pause = 56,
+        US_Suspend = 57,
+        审核中 = 58,
+        AuditFail = 59,
+        Available = 60,
+        CheckUnpass = 61,
+        Checking = 62,
+        Draft = 63,
+        Enabled_Eligible_Limited = 64,
+        Expire = 65,
+        ExtraideaNotExist = 66,
+        FROZEN = 67,
+        FansrulePriceApproved = 68,
+        Group_Enabled_Eligible = 69,
+        IN_AUDITING = 70,
+        IdeaAuditFail = 71,
+        Ignore = 72,
+        NOPUSH = 73,
+        News = 74,
+        NotNeedAudit = 75,
+        PauseBySystem = 76,
+        Pending = 77,
+        PendingAudit = 78,
+        PlanPauseBySystem = 79,
+        Removed = 80,
+        SOHU_ONLINE_NO_PAYMENT = 81,
+        Show = 82,
+        Standby = 83,
+        StatusNot = 84,
+        SuperCrownWaitingAccept = 85,
+        True = 86,
+        UPDATE_SUCCESS = 87,
+        UnknownStatus = 88,
+        下线 = 89,
+        子状态未知_体检未审核 = 90,
+        审核中长时间无修改 = 91,
+        推广 = 92,
+        推广中 = 93,
+        新建 = 94,
+        暂停 = 95
+    }
+
+    public enum UUIDGeneratorType
+    {
+        IDEA = 0,
+        Idea = 0,
+        SuperCrownIdea = 1,
+        SuperCrownidea = 1,
+        Plan = 2,
+        Group = 3,
+        InputStyle = 4,
+        CrownCommonKey = 5,
+        ExtraIdea = 6,
+        Extraidea = 6,
+        KEYWORD = 7,
+        KeyWord = 7,
+        Keyword = 7,
+        ReportDay = 8,
+        SuperCrownKeyword = 9,
+        SuperCrownkeyword = 9,
+        Account = 10,
+        CrownCandidate = 11,
+        CrownCommonKeyExtraideauuid = 12,
+        CrownCommonKeyword = 13,
+        IdeaShadow = 14,
+        Input = 15,
+        InputBind = 16,
+        Crown = 17,
+        ExtraShadowIdea = 18,
+        ExtraideaUUID = 19,
+        HighlightTopic = 20,
+        COMMONKEY = 21,
+        CpcSuperCrownKeyword = 22,
+        CrownList = 23,
+        InputStyleBind = 24,
+        inputStyleBind = 24,
+        推广组Uuid_groupuuid = 25,
+        金属冠顶 = 26,
+        Campaign = 27,
+        MaterialStyleGrp = 28,
+        PAC = 29,
+        PromotionGroup = 30,
+        StyleBind = 31,
+        后期材料款式组成 = 32
+    }
+
+    public enum AdvancedEditMaterialType
+    {
+        Keyword = 0,
+        CrownCommonKey = 1,
+        Idea = 2,
+        idea = 2,
+        PCCrownList = 3,
+        SuperCrownidea = 4,
+        Supercrownidea = 4,
+        Extraidea = 5,
+        extraidea = 5,
+        MobileSuperCrownIdea = 6,
+        MobileSuperCrownidea = 6,
+        MobileSupercrownidea = 6,
+        MobileCrownList = 7,
+        Kwd = 8,
+        MobileCrownCommonKeyword = 9,
+        PCCrownCommonKeyword = 10,
+        NONE = 11,
+        Plan = 12,
+        CrownIdea = 13,
+        MBigpic = 14,
+        PicSet = 15,
+        SubchainCompose = 16,
+        SuperCrown = 17,
+        图文 = 18,
+        宣传头像 = 19,
+        超链接 = 20,
+        Group = 21,
+        MobileCrownCommonKey = 22,
+        PCSupercrownidea = 23,
+        Keywords = 24,
+        PCCrownCommonKey = 25,
+        TYPE_ADD_GROUPS = 26,
+        TYPE_ADD_PLANS = 27,
+        TYPE_NEW_IDEAS = 28,
+        TYPE_NEW_KEYWORDS = 29
+    }
+
+    public enum MaterialType
+    {
+        PicSet = 0,
+        BIGIMAGE = 1,
+        BigImage = 1,
+        bigImage = 1,
+        bigimage = 1,
+        PicText = 2,
+        pictext = 2,
+        SingleImage = 3,
+        singleImage = 3,
+        SubchainGroupShort = 4,
+        ListComponent = 5,
+        SubchainSingleLong = 6,
+        SubchainSingleShort = 7,
+        CommonKey = 8,
+        LinkChainDirectionGroup = 9,
+        LinkChainDirectionNormal = 10,
+        LinkChainModeGroup = 11,
+        LinkChainModeNormal = 12,
+        SubchainGroupLong = 13,
+        Idea = 14,
+        ShortSubchain = 15,
+        图文 = 16,
+        KeyWord = 17,
+        Keyword = 17,
+        LongSubchain = 18,
+        长子链 = 19,
+        CrownCommonKeyPc = 20,
+        CrownList = 21,
+        CrownListPc = 22,
+        ExtraIdea = 23,
+        Extraidea = 23,
+        Image = 24,
+        Link = 25,
+        MaterialStyle = 26,
+        MbCommonEntrance = 27,
+        MixSubchain = 28,
+        Picture = 29,
+        Push = 30,
+        SuperCrownideaMobile = 31,
+        SuperCrownideaPc = 32,
+        SuperCrownKeywordMobile = 33,
+        SuperCrownkeywordMobile = 33,
+        SuperCrownKeywordPc = 34,
+        SuperCrownkeywordPc = 34,
+        Tips = 35,
+        After = 36,
+        BusinessModal = 37,
+        CalendarModal = 38,
+        CommonKeyPC = 39,
+        CommonModal = 40,
+        CommunityConsultationModal = 41,
+        CrownCommonKeyMobile = 42,
+        CrownListMobile = 43,
+        JiDongList = 44,
+        MobileSuperCrownIdea = 45,
+        NormalModal = 46,
+        OtherModal = 47,
+        PictureModal = 48,
+        PLAN = 49,
+        Plan = 49,
+        Short = 50,
+        ShortWord = 51,
+        SingleSubchain = 52,
+        StagingModal = 53,
+        Subchain_Double = 54,
+        Subchain_Long = 55,
+        SuperCrownIdea = 56,
+        TextLink = 57,
+        Word = 58,
+        word = 58,
+        单图 = 59,
+        大图创意 = 60,
+        子链 = 61,
+        移动皇冠列表组件 = 62,
+        AdtbkVideoLinkMaterialStyle = 63,
+        AdtbkVideoMaterialStyle = 64,
+        BannerLinkMaterialStyle = 65,
+        BannerMaterialStyle = 66,
+        BeiZhu = 67,
+        BigImages = 68,
+        BigPic = 69,
+        CrownCommonKey = 70,
+        GROUPLONGCHAIN = 71,
+        GROUPSHORTCHAIN = 72,
+        ImageMaterialStyle = 73,
+        InsuranceSublink = 74,
+        Long = 75,
+        MOBILE_CROWN_COMMON_KEYWORD = 76,
+        MobilePic = 77,
+        MobileSublink = 78,
+        NeirongyeMaterialStyle = 79,
+        OrdinaryImageMaterialStyle = 80,
+        PcInsertMaterialStyle = 81,
+        PicLink = 82,
+        PicTextLink = 83,
+        PictureCollection = 84,
+        PictureText = 85,
+        RaMaterialStyle = 86,
+        RpMaterialStyle = 87,
+        SINGLELONGCHAIN = 88,
+        SINGLESHORTCHAIN = 89,
+        SignalImage = 90,
+        SingleImg = 91,
+        Style_BranchLightWordChain_PC = 92,
+        Style_MultiBranchLightWordChain_PC = 93,
+        SubchainLinkGroup = 94,
+        SubchainLinkSingle = 95,
+        Subchain_3_Txt = 96,
+        Subchain_HYZT = 97,
+        TabPlan = 98,
+        TaobaoSublink = 99,
+        TextOnSpecial = 100,
+        TextSublink = 101,
+        WapInsertMaterialStyle = 102,
+        YanzhiMaterialStyle = 103,
+        imgSet = 104,
+        imgText = 105,
+        marketingCard = 106,
+        mediaReview = 107,
+        mobileVedio = 108,
+        subchain = 109,
+        关键词 = 110,
+        创意 = 111,
+        单品推广 = 112,
+        单品推广单品长标题 = 113,
+        单图创意 = 114,
+        单图片 = 115,
+        图文创意 = 116,
+        图文汇通短版 = 117,
+        图文汇通长版 = 118,
+        图文集 = 119,
+        图片集 = 120,
+        大图片 = 121,
+        宝贝推广 = 122,
+        宝贝推广宝贝长标题 = 123,
+        手机皇冠关键词 = 124,
+        手机皇冠词包 = 125,
+        手机超级皇冠关键词 = 126,
+        扩展想法 = 127,
+        拓展关键词PC = 128,
+        拓展关键词无线 = 129,
+        拓展创意PC = 130,
+        拓展创意无线 = 131,
+        推广组 = 132,
+        搜索推广创意 = 133,
+        搜索推广创意关键词 = 134,
+        搜索推广创意扩展创意 = 135,
+        文字链 = 136,
+        独立图片 = 137,
+        百度图文通长版 = 138,
+        皇冠关键词 = 139,
+        皇冠词包 = 140,
+        短子链 = 141,
+        短子链_不定 = 142,
+        移动皇冠通用词 = 143,
+        精选列表 = 144,
+        精选列表手机 = 145,
+        精选推广关键词 = 146,
+        精选推广关键词手机 = 147,
+        组图创意 = 148,
+        网盟网址通 = 149,
+        计划 = 150,
+        超级皇冠关键词 = 151,
+        超级皇冠创意语言 = 152,
+        超级皇冠创意语言手机 = 153,
+        长子链_不定 = 154,
+        附加素材Friend = 155
+    }
+
+    public enum MaterialStyleGrpLevel
+    {
+        Account = 0,
+        account = 0,
+        Group = 1,
+        group = 1,
+        Plan = 2,
+        AdGroup = 3,
+        Adgroup = 3,
+        Material = 4,
+        Single = 5,
+        icon = 6,
+        二级分类设置 = 7,
+        组级 = 8,
+        计划级 = 9,
+        Campaign = 10,
+        GRP = 11,
+        HasCampaginHasUnit = 12,
+        LGRP1 = 13,
+        Layer3 = 14,
+        Unit = 15,
+        models = 16,
+        设置特征 = 17,
+        AdPlan = 18,
+        ChannelLevel = 19,
+        Container = 20,
+        Keyword = 21,
+        LGRP3 = 22,
+        No = 23,
+        Special = 24,
+        一级 = 25,
+        用户设置 = 26,
+        组 = 27
+    }
+
+    public enum TransferState
+    {
+        Failed = 0,
+        Error = 1,
+        WAITING = 2,
+        Waiting = 2,
+        Running = 3,
+        Pause = 4,
+        DOWNLOADED = 5,
+        Transfered = 6,
+        下载完成 = 7,
+        已经暂停 = 8,
+        已经结束 = 9,
+        Finished = 10,
+        Stop = 11,
+        SUCCESS = 12,
+        Success = 12,
+        Transfering = 13,
+        Working = 14,
+        下载派发失败 = 15,
+        Begin = 16,
+        Completed = 17,
+        Doing = 18,
+        FAIL = 19,
+        PROCESSING = 20,
+        Queuing = 21,
+        下载中 = 22,
+        下载失败 = 23,
+        正在进行 = 24
+    }
+
+    public enum MyRole
+    {
+        Platform = 0,
+        Agent = 1,
+        ROLE_AGENT = 1,
+        AgentCS = 2,
+        ROLE_USER = 3,
+        User = 3,
+        AdminCS = 4,
+        AccountManager = 5,
+        AccountManagerCS = 6,
+        Advanced = 7,
+        PlatformAdmin = 8,
+        Professional = 9,
+        UserFlow = 10,
+        代理商企业管理员 = 11,
+        代理商账户 = 12,
+        客户 = 13,
+        客户服务 = 14,
+        客户经理 = 15,
+        销售支持 = 16,
+        Admin = 17,
+        Adv = 18,
+        Agency = 19,
+        AgentUser = 20,
+        CommonUser = 21,
+        Customer = 22,
+        Department = 23,
+        MelrorixManager = 24,
+        MelrorixService = 25,
+        MelrorixUser = 26,
+        Mobile_Platform = 27,
+        Mobile_Professional = 28,
+        OperatingAgent = 29,
+        Person = 30,
+        PopulizeUser = 31,
+        ROLE_ADMIN = 32,
+        ROLE_AGENT_USER_QUERY = 33,
+        ROLE_MOBILE_USER = 34,
+        ROLE_SYSTEM = 35,
+        Sys = 36
+    }
+
+    public enum UploadStep
+    {
+        Check = 0,
+        Step3 = 1,
+        UploadSelect = 2,
+        S2_选择计划 = 3,
+        S3_显示检查结果 = 4,
+        S4_显示上传结果 = 5,
+        Step2 = 6,
+        Step4 = 7,
+        SelectAccount = 8,
+        Step1 = 9,
+        Step5 = 10,
+        SelectPlan = 11,
+        Complete = 12,
+        EndUpload = 13,
+        上传 = 14,
+        成功 = 15
+    }
+
+    public enum SearchConType
+    {
+        ChildDelete = 0,
+        ChildModifyAndYes = 1,
+        ChildUpload = 2,
+        childModifyAndNotYer = 3,
+        isNotFormalData = 4,
+        notAudit_Audit = 5,
+        notAudit_NoAudit = 6,
+        ExtraideaPauseData = 7,
+        notAuditData = 8,
+        notAudit_NotThrough = 9,
+        KeywordPauseData = 10,
+        KeywordRepeat = 11,
+        keyword = 12,
+        全部物料 = 13,
+        定制查询 = 14,
+        All = 15,
+        Config = 16,
+        GroupHaveIdeaNoKeyword = 17,
+        GroupHaveKeywordNoIdea = 18,
+        GroupNoIdeaNoKeyword = 19,
+        GroupNoKeyword = 20,
+        IdeaDes = 21,
+        IdeaEmetyPlan = 22,
+        KeywordDontHaveLanding = 23,
+        KeywordGroupRepeat = 24,
+        KeywordPlanRepeat = 25,
+        isNotPassDataa = 26,
+        notAdit_NotThrough = 27,
+        AccountHaveIdeaNoKeyword = 28,
+        AuditNotThroughData = 29,
+        AuditingData = 30,
+        BaoBiaoAll = 31,
+        ExistRepeatWordData = 32,
+        ExtraideaPause = 33,
+        ExtraideaTransfering = 34,
+        ExtraideaUpload = 35,
+        ExtraideaUploading = 36,
+        ExtraideaWork = 37,
+        ExtraideaWorkAdd = 38,
+        ExtraideaWorkDelete = 39,
+        ExtraideaWorkUpdate = 40,
+        ExtraidearFail = 41,
+        FindRepeatKeyword = 42,
+        GroupPause = 43,
+        GroupPauseData = 44,
+        GroupTransfering = 45,
+        GroupUploadSuccess = 46,
+        GroupWork = 47,
+        GroupWorkAdd = 48,
+        GroupWorkDelete = 49,
+        GroupWorkUpdate = 50,
+        IdeaEmetyGroup = 51,
+        IdeaKeywodEmetyGroup = 52,
+        IdeaPause = 53,
+        IdeaPauseData = 54,
+        IdeaSeeVersion = 55,
+        IdeaTransfering = 56,
+        IdeaUpload = 57,
+        IdeaUploadFaild = 58,
+        IdeaUploading = 59,
+        IdeaWork = 60,
+        IdeaWorkAdd = 61,
+        IdeaWorkDelete = 62,
+        IdeaWorkUpdate = 63,
+        InputStylePauseData = 64,
+        KeywordAuditFail = 65,
+        KeywordEmetyGroup = 66,
+        KeywordPause = 67,
+        KeywordTransfering = 68,
+        KeywordUploaded = 69,
+        KeywordUploading = 70,
+        KeywordWork = 71,
+        KeywordWorkAdd = 72,
+        KeywordWorkDelete = 73,
+        KeywordWorkUpdate = 74,
+        MobileSuperCrownIdeaPause = 75,
+        MobileSuperCrownIdeaPauseSucess = 76,
+        MobileSuperCrownIdeaTransfer = 77,
+        MobileSuperCrownIdeaUploadSucess = 78,
+        MobileSuperCrownIdeaUploading = 79,
+        MobileSuperCrownIdeaWork = 80,
+        MobileSuperCrownIdeaWorkAdd = 81,
+        MobileSuperCrownIdeaWorkDelete = 82,
+        MobileSuperCrownIdeaWorkUpdate = 83,
+        MobileSuperCrownKeywordPause = 84,
+        MobileSuperCrownKeywordPauseSucess = 85,
+        MobileSuperCrownKeywordTransfer = 86,
+        MobileSuperCrownKeywordUploadSucess = 87,
+        MobileSuperCrownKeywordUploading = 88,
+        MobileSuperCrownKeywordWork = 89,
+        MobileSuperCrownKeywordWorkAdd = 90,
+        MobileSuperCrownKeywordWorkDelete = 91,
+        MobileSuperCrownKeywordWorkUpdate = 92,
+        NewIdeaByPreview = 93,
+        OutBusinessData = 94,
+        PCCrownCommonKeyFails = 95,
+        PCCrownCommonKeyPause = 96,
+        PCCrownCommonKeyTransfering = 97,
+        PCCrownCommonKeyUploaded = 98,
+        PCCrownCommonKeyUploading = 99,
+        PCCrownCommonKeyWork = 100,
+        PCCrownCommonKeyWorkAdd = 101,
+        PCCrownCommonKeyWorkDelete = 102,
+        PCCrownCommonKeyWorkUpdate = 103,
+        PCCrownListFails = 104,
+        PCCrownListPause = 105,
+        PCCrownListTransfering = 106,
+        PCCrownListUploaded = 107,
+        PCCrownListUploading = 108,
+        PCCrownListWork = 109,
+        PCCrownListWorkAdd = 110,
+        PCCrownListWorkDelete = 111,
+        PCCrownListWorkUpdate = 112,
+        PlanNoGroup = 113,
+        PlanPause = 114,
+        PlanPauseData = 115,
+        PlanTransfering = 116,
+        PlanUploadSucess = 117,
+        PlanWork = 118,
+        PlanWorkAdd = 119,
+        PlanWorkDelete = 120,
+        PlanWorkUpdate = 121,
+        PreView = 122,
+        PreViewOnLine = 123,
+        RemoveOnekey = 124,
+        SearchCondition_ALL = 125,
+        StyleBind = 126,
+        StyleBindAdd = 127,
+        StyleBindDelete = 128,
+        StyleBindUpdate = 129,
+        StyleBindUploading = 130,
+        StyleInfo = 131,
+        StyleInfoAdd = 132,
+        StyleInfoDelete = 133,
+        StyleInfoTransfering = 134,
+        StyleInfoUpdate = 135,
+        StyleUploadFaild = 136,
+        StyleUploaded = 137,
+        StyleUploading = 138,
+        SuperCrownIdeaPause = 139,
+        SuperCrownIdeaPauseSucess = 140,
+        SuperCrownIdeaTransfer = 141,
+        SuperCrownIdeaUploadSucess = 142,
+        SuperCrownIdeaUploading = 143,
+        SuperCrownIdeaWork = 144,
+        SuperCrownIdeaWorkAdd = 145,
+        SuperCrownIdeaWorkDelete = 146,
+        SuperCrownIdeaWorkUpdate = 147,
+        SuperCrownKeywordPause = 148,
+        SuperCrownKeywordPauseSucess = 149,
+        SuperCrownKeywordTransfer = 150,
+        SuperCrownKeywordUploadSucess = 151,
+        SuperCrownKeywordUploading = 152,
+        SuperCrownKeywordWork = 153,
+        SuperCrownKeywordWorkAdd = 154,
+        SuperCrownKeywordWorkDelete = 155,
+        SuperCrownKeywordWorkUpdate = 156,
+        WordEmetyPlan = 157,
+        auditPassData = 158,
+        copySet = 159,
+        groupName = 160,
+        idea = 161,
+        ideaHasDynamicWord = 162,
+        inputStyle = 163,
+        isOnlyHaveIdeaGroup = 164,
+        mobileImasgeSizeError = 165,
+        newGroup = 166,
+        newIdea = 167,
+        newPlan = 168,
+        notAcconTecnologySubmissionData = 169,
+        notAccounTecnologySubmissionData = 170,
+        notAditNotPass = 171,
+        notAuditNotThrough = 172,
+        notAuditNotThroughData = 173,
+        notaccounTecHnologySubmissionData = 174,
+        resolveUrl = 175,
+        reuse = 176,
+        traceUrl = 177,
+        关键词为空的推广组 = 178,
+        关键词或创意为空的推广组 = 179,
+        创意不含通配符 = 180,
+        创意为空的推广组 = 181,
+        审核中 = 182,
+        审核未通过 = 183,
+        推广组为空的推广计划 = 184,
+        搜索无效 = 185,
+        暂停 = 186,
+        有错误的物料 = 187,
+        未发布的本地更改 = 188,
+        本地修改 = 189,
+        本地删除 = 190,
+        本地新增 = 191,
+        正常 = 192,
+        移动搜索无效 = 193,
+        空物料 = 194,
+        筛选客户 = 195,
+        计算机搜索无效 = 196,
+        重复的关键词 = 197
+    }
+
+    public enum TransferType
+    {
+        Upload = 0,
+        Download = 1,
+        下载 = 2,
+        上传 = 3,
+        Down = 4,
+        Up = 5,
+        Update = 6
+    }
+
+    public enum ReportRange
+    {
+        Yesterday = 0,
+        yesterday = 0,
+        LastMonth = 1,
+        Today = 2,
+        CurrentMonth = 3,
+        CustomDate = 4,
+        LastWeek = 5,
+        Custom = 6,
+        Customer = 7,
+        RecentSevenDays = 8,
+        ThisMonth = 9,
+        ThisWeek = 10,
+        lastSevenDays = 11,
+        AYear = 12,
+        Last30Days = 13,
+        Last7Days = 14,
+        SevenDays = 15,
+        SixMonth = 16,
+        ThirdMonth = 17
+    }
+
+    public enum ReportDevice
+    {
+        All = 0,
+        NoDevice = 0,
+        Computer = 1,
+        PC = 1,
+        MOBILE = 2,
+        Mobile = 2,
+        MobileDevices = 2,
+        移动设备 = 3,
+        计算机 = 4
+    }
+
+    public enum CommonPaste
+    {
+        ActionGroup = 0,
+        ActionRepeat = 1,
+        DELETE = 2,
+        修改组UUID = 3,
+        新计划状态 = 4,
+        ActionKeyword = 5,
+        ActionPlan = 6,
+        修改组ID = 7,
+        修改计划ID = 8,
+        ActionGroupNew = 9,
+        MAXNUM = 10,
+        新组删除 = 11,
+        ActionPlanNew = 12,
+        修改计划UUID = 13
+    }
+
+    public enum IdeaPreferenceType
+    {
+        Average = 0,
+        Empty = 0,
+        Idea_Defalut = 0,
+        None = 0,
+        NonePreference = 0,
+        Normal = 0,
+        Null = 0,
+        Idea_Superiority = 1,
+        InvestIn = 2,
+        不显示在无线 = 3,
+        普通创意 = 4,
+        DISABLED = 5,
+        ENABLED = 6,
+        EightCriteria = 7,
+        Mobile = 8,
+        PC = 9,
+        八准创意 = 10,
+        EightCriterion = 11,
+        LandPagePreference = 12
+    }
+
+    public enum MatchType
+    {
+        广泛 = 0,
+        BROAD = 1,
+        Broad = 1,
+        ConsistentWith = 2,
+        DEFAULT = 3,
+        EXACT = 4,
+        NEGATIVE = 5,
+        PHRASE = 6,
+        短语同义包含 = 7,
+        短语核心包含 = 8,
+        短语精确包含 = 9,
+        精确 = 10,
+        Brief = 11,
+        ContainAll = 12,
+        ContainAll_JINGQUE = 13,
+        OneWordContain = 14
+    }
+
+    public enum SearchMatching
+    {
+        DifferentMatch = 0,
+        AddMatch = 1,
+        SameMatch = 2
+    }
+
+    public enum ReportType
+    {
+        Account = 0,
+        Group = 1,
+        Idea = 2,
+        Keyword = 3,
+        Plan = 4,
+        CrownCommonKeyword = 5,
+        KeywordSearch = 6,
+        ACCOUNT_REPORT = 7,
+        Search_Key = 8,
+        账户报告 = 9
+    }
+
+    public enum UseType
+    {
+        Use = 0,
+        常用 = 1,
+        Have = 2,
+        Success = 3,
+        UnSelected = 4,
+        Unused = 5,
+        Current = 6,
+        NA = 7,
+        None = 8,
+        Slave = 9,
+        Sub = 10,
+        Using = 11,
+        Work = 12,
+        已删除 = 13
+    }
+
+    public enum ItemType
+    {
+        EGroupObject = 0,
+        EIdeaObject = 1,
+        EKeywordObject = 2,
+        EPlanObject = 3,
+        EAccountObject = 4
+    }
+
+    public enum DataDown
+    {
+        DownLoad = 0,
+        Download = 0,
+        INIT = 1
+    }
+
+    public enum PlanType
+    {
+        WEB_LOC = 0,
+        shop = 1,
+        NSCPCPlan = 2,
+        StorePromotionPlan = 3,
+        Common = 4,
+        CpcPlan = 5,
+        Mobile = 6,
+        PRODUCT_LOC = 7,
+        Promotion = 8,
+        SearchPlan = 9,
+        Site = 10,
+        Store = 11,
+        brand = 12,
+        web = 13
+    }
+
+    public enum MyColor
+    {
+        Blue = 0,
+        Green = 1,
+        Orange = 2,
+        Purple = 3,
+        Red = 4,
+        White = 5
+    }
+
+    public enum TagType
+    {
+        DELPAUSE = 0,
+        DEL = 1,
+        NORMAL = 2,
+        OFFLINE = 3,
+        PRICE = 4
+    }
+
+    public enum SelectType
+    {
+        ALL = 0,
+        DOWN = 1,
+        UPDATE = 2
+    }
+
+    public enum SearchRepeat
+    {
+        SameGroup = 0,
+        SamePlan = 1,
+        TotalAccount = 2
+    }
+
+    public enum ImportStep
+    {
+        ImportResult = 0,
+        SelectImport = 1
+    }
+
+    public enum SearItemWhereType
+    {
+        Equal = 0,
+        GreaterThan = 1,
+        Include = 2,
+        LesserThan = 3,
+        NotEqual = 4,
+        NotInclude = 5
+    }
+
+    public enum IncrementMergeStatus
+    {
+        All = 0,
+        Conflict = 1,
+        NoConflict = 2,
+        NoSync = 3,
+        Online = 4,
+        Handing = 5,
+        Merged = 6,
+        MergedList = 7,
+        MergedOnesDelete = 8,
+        NoMerged = 9,
+        NotMergedList = 10
+    }
+
+    public enum SearchTermReportKeywordsSelectionRange
+    {
+        All = 0,
+        Keyword = 1
+    }
+
+    public enum EnumWriteType
+    {
+        CSV = 0,
+        Text = 1
+    }
+
+    public enum StatusColumnValue
+    {
+        StatusApproved = 0,
+        StatusDisable = 1,
+        StatusOuided = 2
+    }
+
+    public enum ReportAuthority
+    {
+        Group = 0,
+        Idea = 1,
+        KEYWORD = 2,
+        MyPlan = 3,
+        Write = 4,
+        分类日报 = 5,
+        账户报告 = 6
+    }
+
+    public enum SupercrownideaDeviceType
+    {
+        Mobile = 2
+    }
+
+    public enum PlatformType
+    {
+
+    }
+
+    public enum IsNew
+    {
+        Default = 0
+    }
+
+    public enum DownType
+    {
+        GROUP = 0,
+        Group = 0,
+        PLAN = 1,
+        Plan = 1,
+        Idea = 2,
+        idea = 2,
+        KEYWORD = 3,
+        Keyword = 3,
+        ACCOUNT = 4,
+        Account = 4,
+        CREATIVE = 5,
+        DownKeyword = 6
+    }
+
+    public enum UserDBType
+    {
+        Admin = 0
+    }
+
+    public enum SearItemType
+    {
+
+    }
+
+    public enum KRFilterType
+    {
+
+    }
+
+    public enum Equipment
+    {
+        PC = 1
+    }
+
+    public enum DeviceTypeEnum
+    {
+        Mobile = 2
+    }
+
+    public enum HandleState
+    {
+        None = 0,
+        NewAdd = 1,
+        Modify = 2,
+        Delete = 3,
+        Work = 4
+    }
+
+    public enum LocalStates
+    {
+        Normal = 0
+    }
+
+    public enum SuperCrownIdeaStatus
+    {
+        AuditFail = 0,
+        Normal = 1,
+        Uploading = 2
+    }
+
+    public enum SuperCrownKeywordStatus
+    {
+        AuditFail = 0,
+        Normal = 1,
+        Uploading = 2
+    }
+
+    public enum CrownCommonKeyStatus
+    {
+        AuditFail = 0,
+        Normal = 1,
+        Uploading = 2
+    }
+
+    public enum ExtraPicStatus
+    {
+        AuditFail = 0,
+        Uploading = 1,
+        Success = 2
+    }
+
+    public enum ExtraSubchainStatus
+    {
+        AuditFail = 0,
+        Uploading = 1,
+        Normal = 2
+    }
+
+    public enum MaterialStatus
+    {
+        FAIL = 0,
+        VERIFY = 1,
+        NORMAL = 2
+    }
+
+    public enum StyleStatus
+    {
+        AuditFail = 0,
+        Normal = 1,
+        Uploading = 2
+    }
+
+    public enum SubchainPauseStatus
+    {
+        PAUSE = 0
+    }
+
+    public enum SubchainTitleType
+    {
+        TitleType1 = 0,
+        TitleType2 = 1,
+        TitleType3 = 2,
+        TitleType4 = 3
+    }
+
+    public enum CrownCommonKeyOfflineState
+    {
+        Available = 0,
+        Unavailable = 1
+    }
+
+    public enum CrownListOfflineState
+    {
+        Available = 0,
+        Unavailable = 1
+    }
+
+    public enum SuperCrownOfflineState
+    {
+        Available = 0,
+        Unavailable = 1
+    }
+
+    /// <summary>
+    /// Tokens sent in the auth header, made at start-up from TokenType's numbers.
+    /// </summary>
+    public static class MyToken
+    {
+        public static string Agent;
+        public static string AgentCS;
+        public static string User;
+        public static string AdminCS;
+        public static string AccountManager;
+
+        public enum TokenType
+        {
+            Agent = 1,
+            AgentCS = 2,
+            User = 3,
+            AdminCS = 4,
+            AccountManager = 5
+        }
+    }
+
+    /// <summary>
+    /// Keys made at start-up.
+    /// </summary>
+    public static class MyKeys
+    {
+        public static string Popualize;
+    }
+}

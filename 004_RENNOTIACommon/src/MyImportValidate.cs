@@ -1,0 +1,16 @@
+namespace RENNOTIA.Common
+{
+    /// <summary>
+    /// 导入数据的校验
+    /// </summary>
+    public class MyImportValidate
+    {
+        /// <summary>
+        /// value在min到max之间（含两端）时为真
+        /// </summary>
+        public bool MyValueRangeValidate(double value, double min, double max)
+        {
+            return value >= min && value <= max;
+        }
+    }
+}

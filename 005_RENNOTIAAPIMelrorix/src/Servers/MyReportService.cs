@@ -1,0 +1,72 @@
+using System.IO;
+using System.Net;
+using System.Threading;
+using RENNOTIA.API.Melrorix.ReportService;
+using RENNOTIA.Model;
+
+namespace RENNOTIA.API.Melrorix.Servers
+{
+    /// <summary>
+    /// 报表下载: asks the report service for a report, waits until it is made and saves it.
+    /// </summary>
+    public class MyReportService
+    {
+        private readonly MyAuthHeader authHeader;
+
+        public MyReportService(MUser user)
+        {
+            this.authHeader = new MyAuthHeader(user);
+        }
+
+        /// <summary>
+        /// Returns the report's download address, or an empty string when the service fails;
+        /// fileName gets the report id.
+        /// </summary>
+        public string GetReportFilePath(ReportRequestType request, ref string fileName)
+        {
+            ServiceReport service = new ServiceReport();
+            string reportId = string.Empty;
+            MyResHeader header = service.GetReportId(authHeader, request, ref reportId);
+            if (header == null || header.IsFail || string.IsNullOrEmpty(reportId))
+            {
+                return string.Empty;
+            }
+            int isGenerated = 0;
+            while (isGenerated == 0)
+            {
+                header = service.GetReportStatus(authHeader, reportId, ref isGenerated);
+                if (header == null || header.IsFail)
+                {
+                    return string.Empty;
+                }
+                if (isGenerated == 0)
+                {
+                    Thread.Sleep(1000);
+                }
+            }
+            string reportPath = string.Empty;
+            header = service.GetReportPath(authHeader, reportId, ref reportPath);
+            if (header == null || header.IsFail)
+            {
+                return string.Empty;
+            }
+            fileName = reportId;
+            return reportPath;
+        }
+
+        /// <summary>
+        /// Downloads the report into the temp folder (folder) and returns the local file.
+        /// </summary>
+        public string SaveReportFile(string filePath, string fileName, out string folder)
+        {
+            folder = Path.Combine(Path.GetTempPath(), "RalveDor", "report");
+            Directory.CreateDirectory(folder);
+            string localFile = Path.Combine(folder, fileName + ".gz");
+            using (WebClient webClient = new WebClient())
+            {
+                webClient.DownloadFile(filePath, localFile);
+            }
+            return localFile;
+        }
+    }
+}

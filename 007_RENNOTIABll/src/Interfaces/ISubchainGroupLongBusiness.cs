@@ -1,0 +1,6 @@
+namespace RENNOTIA.Bll.Interfaces
+{
+    public interface ISubchainGroupLongBusiness : IMaterialStyleBusiness
+    {
+    }
+}

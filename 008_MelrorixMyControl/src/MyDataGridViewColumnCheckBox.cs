@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Melrorix.MyControl
+{
+    public class MyDataGridViewColumnCheckBox : DataGridViewCheckBoxColumn
+    {
+    }
+}

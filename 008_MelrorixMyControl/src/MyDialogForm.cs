@@ -1,0 +1,40 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Melrorix.MyControl.MyControl;
+
+namespace Melrorix.MyControl
+{
+    /// <summary>
+    /// Borderless dialog whose title bar is dialogHeader1, docked on top: HeaderText is its title
+    /// and CloseButton shows its close button. Dialogs size it and set it through the designer.
+    /// </summary>
+    public class MyDialogForm : Form
+    {
+        protected DialogHeader dialogHeader1;
+
+        public MyDialogForm()
+        {
+            dialogHeader1 = new DialogHeader();
+            dialogHeader1.Dock = DockStyle.Top;
+            dialogHeader1.Name = "dialogHeader1";
+            dialogHeader1.MaximizeBox = false;
+            dialogHeader1.MinimizeBox = false;
+            FormBorderStyle = FormBorderStyle.None;
+            Controls.Add(dialogHeader1);
+        }
+
+        [Category("Appearance")]
+        public string HeaderText
+        {
+            get { return dialogHeader1.Title; }
+            set { dialogHeader1.Title = value; }
+        }
+
+        [DefaultValue(true)]
+        public bool CloseButton
+        {
+            get { return dialogHeader1.CloseBox; }
+            set { dialogHeader1.CloseBox = value; }
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System.Linq;
+using Melrorix.Framework;
+using Newtonsoft.Json.Linq;
+using RENNOTIA.API.Melrorix;
+using RENNOTIA.API.Melrorix.Implements;
+using RENNOTIA.API.Melrorix.KRService;
+using RENNOTIA.API.Melrorix.Request.Account;
+using RENNOTIA.API.Melrorix.Servers;
+using RENNOTIA.Model.MelrorixEnum;
+using Xunit;
+
+namespace Melrorix.Tests.APIMelrorix
+{
+    [Collection("LocalServer")]
+    public class ServiceCallTests
+    {
+        private static MyAuthHeader Header()
+        {
+            return new MyAuthHeader() { UserName = "u1", Password = "pw", MyRole = MyRole.客户 };
+        }
+
+        [Fact]
+        public void SoapWrapper_SendsAuthHeader_ParsesResHeaderAndResult()
+        {
+            LocalServer.Reply("/sem/sms/v1/KRService", LocalServer.Soap(
+                "<desc>success</desc><oprs>1</oprs><quota>9</quota><status>0</status>",
+                "<getKRBySeedWordsResponse xmlns=\"https://api.melrorix.com/sem/sms/v1\"><seedWordKRResultTypes><seedWord>花</seedWord>"
+                + "<krResultTypes><word>鲜花</word><broadPV>120</broadPV><flags>1</flags><flags>3</flags></krResultTypes></seedWordKRResultTypes></getKRBySeedWordsResponse>"));
+            SeedWordKRResultType[] result = null;
+
+            MyResHeader header = new ServiceKR().GetKRBySeedWord(Header(), new[] { "花" }, new FilterType() { deviceType = 2 }, ref result);
+
+            Assert.False(header.IsFail);
+            Assert.Equal("success", header.desc);
+            Assert.Equal(9, header.quota);
+            Assert.Equal("鲜花", result[0].krResultTypes[0].word);
+            Assert.Equal(new[] { 1, 3 }, result[0].krResultTypes[0].flags);
+            LocalServer.Request request = LocalServer.Requests.Single();
+            Assert.Equal("\"https://api.melrorix.com/sem/sms/v1/KRService/getKRBySeedWords\"", request.SoapAction);
+            Assert.Equal(MyConfig.ClientVersion, request.ClientVersion);
+            Assert.Contains("<AuthHeader xmlns=\"http://api.melrorix.com/sem/common/v1\"><username>u1</username>", request.Body);
+            Assert.Contains("<password>" + new ApiGetPassword().GeneratePwd("u1", "pw") + "</password>", request.Body);
+            Assert.Contains("<getKRBySeedWordsRequest xmlns=\"https://api.melrorix.com/sem/sms/v1\"><seedWords xmlns=\"\">花</seedWords>", request.Body);
+            Assert.Contains("<deviceType>2</deviceType>", request.Body);
+        }
+
+        [Fact]
+        public void SoapWrapper_FailuresInResHeader_MakeItFail()
+        {
+            LocalServer.Reply("/sem/sms/v1/KRService", LocalServer.Soap(
+                "<desc>failure</desc><failures><code>8</code><message>wrong password</message></failures><status>1</status>",
+                "<getKRBySeedWordsResponse xmlns=\"https://api.melrorix.com/sem/sms/v1\" />"));
+            SeedWordKRResultType[] result = null;
+
+            MyResHeader header = new ServiceKR().GetKRBySeedWord(Header(), new[] { "花" }, new FilterType(), ref result);
+
+            Assert.True(header.IsFail);
+            Assert.Equal(8, header.failures.Single().code);
+        }
+
+        [Fact]
+        public void JsonApi_PostsHeaderAndBodyToItsPath_ReadsData()
+        {
+            LocalServer.Reply("/api/v2/account/getAccountInfo", "{\"status\":0,\"desc\":\"success\",\"failures\":[],\"data\":{\"accountInfoType\":{\"accountid\":42,\"balance\":10.5,\"budget\":100}}}");
+            IAPIService api = new APIService() { HostUrl = LocalServer.Url };
+
+            var response = new AccountAPI(api, new LogService()).GetAccountInfo(new GetAccountInfoRequest() { header = Header().ConvertRequestHeader() });
+
+            Assert.False(response.IsSystemFailure || response.IsBizFailure);
+            Assert.Equal(42, response.data.accountInfoType.accountid);
+            Assert.Equal(100, response.data.accountInfoType.budget);
+            JObject sent = JObject.Parse(LocalServer.Requests.Single().Body);
+            Assert.Equal("u1", (string)sent["header"]["username"]);
+            Assert.Equal(1, (int)sent["header"]["adType"]);
+        }
+    }
+}

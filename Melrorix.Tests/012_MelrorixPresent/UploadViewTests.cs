@@ -1,0 +1,64 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using Melrorix.Present;
+using RENNOTIA.Model.MelrorixEnum;
+using Xunit;
+
+namespace Melrorix.Tests.Present
+{
+    public class UploadViewTests
+    {
+        [Fact]
+        public void UploadReportListsCountsAndErrorsAndExportsTheErrorsAsCsv()
+        {
+            var view = new UploadView();
+            var dgv = new DataGridView();
+            dgv.Columns.Add("C_Message", "消息");
+            view.ShowInitItem(ref dgv, "账户A");
+            view.ShowListItemCount(ref dgv, 1, 0, 2, 0, 3, 4, 5, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);
+            view.ShowErrorDetail(ref dgv, "关键词", "鲜花,速递", "出价过低");
+            view.ShowErrorDetailByRow(ref dgv, new Dictionary<string, string> { { "objId", "12P" }, { "cpcPlanId", "12" }, { "cpcPlanName", "计划\"一\"" }, { "errorCode", "901" } });
+
+            Assert.Equal("正在发布账户：账户A", dgv.Rows[0].Cells[0].Value);
+            Assert.Equal("推广计划：3成功，1失败", dgv.Rows[1].Cells[0].Value);
+            Assert.Equal("关键词：5成功，2失败", dgv.Rows[3].Cells[0].Value);
+            Assert.Equal(Color.Red, dgv.Rows[15].DefaultCellStyle.ForeColor);
+
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+            try
+            {
+                view.DataGidViewToFile(ref dgv, file);
+                string[] lines = File.ReadAllLines(file, Encoding.UTF8);
+                Assert.Equal(new[]
+                {
+                    "类型,名称,结果,错误码,错误原因",
+                    "关键词,\"鲜花,速递\",校验不通过,出价过低",
+                    "ID,12,名称,,\"计划\"\"一\"\"\",校验不通过,901",
+                }, lines);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void StepsAfterTheFirstDisablePreviousAndEnableNext()
+        {
+            var view = new UploadView();
+            Form form = new Form();
+            Button pre = new Button { Enabled = true }, next = new Button { Enabled = false };
+            view.ShowStep(ref form, ref pre, ref next, UploadStep.SelectAccount);
+            Assert.True(pre.Enabled);
+            Assert.False(next.Enabled);
+
+            view.ShowStep(ref form, ref pre, ref next, UploadStep.SelectPlan);
+            Assert.False(pre.Enabled);
+            Assert.True(next.Enabled);
+            Assert.Equal("第一步：选择账号", form.Text);
+        }
+    }
+}

@@ -1,0 +1,235 @@
+// Part of the ad platform stand-in (not the real service): the files of a split account download,
+// one zip per material type holding one GB2312 CSV with the header row the client's parsers read.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
+using Newtonsoft.Json.Linq;
+
+namespace AdPlatformStandIn
+{
+    public static class AccountFiles
+    {
+        private class Column
+        {
+            public string Header;
+            public Func<JObject, string> Value;
+
+            public Column(string header, Func<JObject, string> value)
+            {
+                Header = header; Value = value;
+            }
+        }
+
+        /// <summary>A cell: invariant numbers, true/false, dates as yyyy-MM-dd HH:mm:ss, "" for none.</summary>
+        private static string V(JToken token)
+        {
+            if (token == null) return "";
+            switch (token.Type)
+            {
+                case JTokenType.Null: return "";
+                case JTokenType.Boolean: return (bool)token ? "true" : "false";
+                case JTokenType.Float: return ((double)token).ToString(CultureInfo.InvariantCulture);
+                case JTokenType.Date: return ((DateTime)token).ToString("yyyy-MM-dd HH:mm:ss");
+                default: return (string)token;
+            }
+        }
+
+        /// <summary>A list cell: items joined by ||, the sub-fields of an item by **.</summary>
+        private static string L(JToken list, params string[] fields)
+        {
+            return string.Join("||", Api.Objects(list).Count == 0 && list is JArray
+                ? list.Select(V)
+                : Api.Objects(list).Select(o => string.Join("**", fields.Select(f => V(o[f])))));
+        }
+
+        private static Column C(string header, string field)
+        {
+            return new Column(header, o => V(o[field]));
+        }
+
+        private static Column K(string header, string text)
+        {
+            return new Column(header, o => text);
+        }
+
+        private static Column[] AccountColumns()
+        {
+            return new[]
+            {
+                C("账户ID", "accountid"), C("账户余额", "balance"), C("账户累积消费", "totalCost"), C("账户投资", "totalPay"), C("账户预算", "budget"),
+                new Column("投放地区代码", o => L(o["regions"])), K("投放地区名称", ""), new Column("IP排除列表", o => L(o["excludeIps"])),
+                new Column("账户开放域名列表", o => L(o["domains"])), C("用户星级", "accountLevel"), new Column("账户门店", o => L(o["stores"], "id", "name", "branch", "province"))
+            };
+        }
+
+        private static Column[] PlanColumns()
+        {
+            return new[]
+            {
+                C("推广计划ID", "cpcPlanId"), C("推广计划名称", "cpcPlanName"), C("推广计划每日预算", "budget"), new Column("投放地区代码", o => L(o["regions"])),
+                K("投放地区名称", ""), new Column("IP排除列表", o => L(o["excludeIps"])), new Column("否定关键词列表", o => L(o["negativeWords"])),
+                new Column("精确否定关键词列表", o => L(o["exactNegativeWords"])), new Column("推广暂停时段", o => L(o["schedule"], "weekDay", "startHour", "endHour")),
+                new Column("分时段出价系数", o => L(o["schedulePriceFactors"], "timeId", "priceFactor")),
+                new Column("到达预算下线时段", o => L(o["budgetOfflineTime"], "flag", "time")), C("创意展现方式", "showProb"), C("暂停/启用推广计划", "pause"),
+                C("是否内容关联", "joinUnion"), C("内容关联出价", "unionPrice"), C("推广计划状态", "status"), C("移动出价比例", "mobilePriceRate"),
+                new Column("推广目标", o => V(o["cpcPlanType"] ?? 1)), new Column("绑定门店", o => string.Join("||", Api.Objects(o["storeList"]).Select(s => V(s["storeId"]) + "|" + V(s["landingUrl"]))))
+            };
+        }
+
+        private static Column[] GroupColumns()
+        {
+            return new[]
+            {
+                C("推广计划ID", "cpcPlanId"), C("推广组ID", "cpcGrpId"), C("推广组名称", "cpcGrpName"), C("推广组出价", "maxPrice"),
+                new Column("推广组否定关键词", o => L(o["negativeWords"])), new Column("推广组精确否定关键词", o => L(o["exactNegativeWords"])),
+                C("暂停/取消暂停推广组", "pause"), C("推广组状态", "status"), C("deepLink链接", "deepLink")
+            };
+        }
+
+        private static Column[] KeywordColumns(Func<JObject, JObject> groupOf)
+        {
+            return new[]
+            {
+                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("关键词ID", "cpcId"), C("关键词", "cpc"),
+                new Column("关键词出价", o => V(o["price"] != null && o["price"].Type != JTokenType.Null ? o["price"] : groupOf(o)?["maxPrice"])),
+                C("访问URL", "visitUrl"), C("关键词移动访问URL", "mobileVisitUrl"), C("匹配方式", "matchType"), C("暂停/取消暂停关键词", "pause"),
+                C("关键词状态", "status"), C("关键词质量度", "cpcQuality"), K("是否为修改未生效物料", "false"), new Column("能否展现", o => V(o["isShow"] ?? 0)),
+                new Column("是否使用组出价", o => o["price"] == null || o["price"].Type == JTokenType.Null ? "1" : "0"), C("关键词移动质量度", "cpcQuality"),
+                K("关键词不能展示原因", ""), K("审核不通过原因", ""), K("是否不回插", "0"), K("不回插原因", ""), K("颜色", "0"), C("APP URL", "appUrl"), C("APP 包名", "appPackageName")
+            };
+        }
+
+        private static Column[] IdeaColumns(Func<JObject, JObject> groupOf)
+        {
+            return new[]
+            {
+                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("创意ID", "cpcIdeaId"), C("加密创意ID", "cpcIdeaId"),
+                C("创意标题", "title"), C("创意描述第一行", "description1"), C("创意描述第二行", "description2"), C("访问URL", "visitUrl"), C("显示URL", "showUrl"),
+                C("创意移动访问URL", "mobileVisitUrl"), C("创意移动显示URL", "mobileShowUrl"), C("暂停/取消暂停创意", "pause"), C("创意状态", "status"),
+                K("是否为修改未生效物料", "false"), K("创意审核不通过原因", ""), K("创意质量", "0"), K("创意偏好", "0"), K("颜色", "0")
+            };
+        }
+
+        /// <summary>PC (type 40) or mobile (type 41, headers with 移动) extra ideas.</summary>
+        private static Column[] ExtraIdeaColumns(Func<JObject, JObject> groupOf, bool mobile)
+        {
+            string m = mobile ? "移动" : "";
+            var columns = new List<Column>
+            {
+                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C(m + "附加创意ID", "cpcExtraIdeaId"), C(m + "附加创意加密ID", "cpcExtraIdeaId"),
+                C(m + "附加创意子链状态", "subChainCheckStatus"), C(m + "附加创意图片状态", "picCheckStatus"), K(m + "附加创意有效性", "1"), C("取消暂停/暂停", "pause")
+            };
+            for (int n = 1; n <= 5; n++)
+            {
+                int rank = n;
+                Func<JObject, JObject> chain = o => Api.Objects(o["exIdeaSubChains"]).FirstOrDefault(s => ((int?)s["rank"] ?? 0) == rank);
+                columns.Add(new Column("子链" + n + "ID", o => V(chain(o)?["exIdeaSubChainId"])));
+                columns.Add(new Column("子链" + n + m + "名称", o => V(chain(o)?["name"])));
+                columns.Add(new Column("子链" + n + m + "访问URL", o => V(chain(o)?["url"])));
+            }
+            columns.Add(new Column("图片ID", o => V(o["exIdeaPic"]?["exIdeaPicId"])));
+            columns.Add(new Column(mobile ? "移动图片" : "图片", o => V(o["exIdeaPic"]?["picUploadUrl"])));
+            columns.Add(new Column(mobile ? "图片移动访问URL" : "图片访问URL", o => V(o["exIdeaPic"]?["picVisitUrl"])));
+            columns.Add(K("是否为修改未生效物料", "false"));
+            columns.Add(K("子链审核不通过原因", ""));
+            columns.Add(K("图片审核不通过原因", ""));
+            return columns.ToArray();
+        }
+
+        private static string Cell(string text)
+        {
+            return text.IndexOfAny(new[] { ',', '"' }) < 0 ? text : "\"" + text.Replace("\"", "\"\"") + "\"";
+        }
+
+        private static byte[] Csv(Column[] columns, IEnumerable<JObject> rows)
+        {
+            var text = new StringBuilder();
+            text.Append(string.Join(",", columns.Select(c => c.Header))).Append("\r\n");
+            foreach (var row in rows)
+            {
+                text.Append(string.Join(",", columns.Select(c => Cell(c.Value(row).Replace("\r", " ").Replace("\n", " "))))).Append("\r\n");
+            }
+            return Encoding.GetEncoding("GB2312").GetBytes(text.ToString());
+        }
+
+        /// <summary>A zip with the CSV at its root and, under attach/imgs/, each held picture its cells name.</summary>
+        private static byte[] Zip(Store store, string csvName, byte[] csv)
+        {
+            var buffer = new MemoryStream();
+            using (var zip = new ZipOutputStream(buffer))
+            {
+                zip.PutNextEntry(new ZipEntry(csvName));
+                zip.Write(csv, 0, csv.Length);
+                string text = Encoding.GetEncoding("GB2312").GetString(csv);
+                foreach (var picture in store.Pictures.Where(p => text.Contains("/app/a/" + p.Key)))
+                {
+                    zip.PutNextEntry(new ZipEntry("attach/imgs/" + picture.Key));
+                    zip.Write(picture.Value, 0, picture.Value.Length);
+                }
+            }
+            return buffer.ToArray();
+        }
+
+        /// <summary>The rows of one download by file type, in the order the client wants them (account first).</summary>
+        private static List<KeyValuePair<int, byte[]>> Files(Store store, JObject account, List<long> planIds, string downloadType)
+        {
+            var plans = store.Items(account, Store.Plan).Where(p => planIds.Count == 0 || planIds.Contains((long)p["cpcPlanId"])).ToList();
+            var groups = store.Items(account, Store.Group).Where(g => plans.Any(p => (long)p["cpcPlanId"] == (long)g["cpcPlanId"])).ToList();
+            Func<JObject, JObject> groupOf = o => groups.FirstOrDefault(g => (long)g["cpcGrpId"] == (long)o["cpcGrpId"]);
+            Func<Kind, List<JObject>> under = kind => store.Items(account, kind).Where(i => groupOf(i) != null).ToList();
+            Func<int, bool> wanted = i => downloadType.Length > i && downloadType[i] == '1';
+            var files = new List<KeyValuePair<int, byte[]>>
+            {
+                new KeyValuePair<int, byte[]>(0, Csv(AccountColumns(), new[] { account })),
+                new KeyValuePair<int, byte[]>(1, Csv(PlanColumns(), plans)),
+                new KeyValuePair<int, byte[]>(2, Csv(GroupColumns(), groups))
+            };
+            if (wanted(0)) files.Add(new KeyValuePair<int, byte[]>(10, Csv(KeywordColumns(groupOf), under(Store.Keyword))));
+            if (wanted(1)) files.Add(new KeyValuePair<int, byte[]>(3, Csv(IdeaColumns(groupOf), under(Store.Idea))));
+            if (wanted(2))
+            {
+                var extra = under(Store.ExtraIdea);
+                files.Add(new KeyValuePair<int, byte[]>(40, Csv(ExtraIdeaColumns(groupOf, false), extra.Where(e => ((int?)e["cpcExtraIdeaDeviceType"] ?? 1) != 2))));
+                files.Add(new KeyValuePair<int, byte[]>(41, Csv(ExtraIdeaColumns(groupOf, true), extra.Where(e => ((int?)e["cpcExtraIdeaDeviceType"] ?? 1) == 2))));
+            }
+            return files;
+        }
+
+        /// <summary>Builds the zips of a download now, from the data as it stands; names are "<fileId>_<type>_.zip".</summary>
+        public static Dictionary<string, byte[]> Build(Store store, JObject account, List<long> planIds, string downloadType, string fileId)
+        {
+            var zips = new Dictionary<string, byte[]>();
+            foreach (var file in Files(store, account, planIds, downloadType))
+            {
+                string name = fileId + "_" + file.Key + "_";
+                zips[name + ".zip"] = Zip(store, name + ".csv", file.Value);
+            }
+            return zips;
+        }
+
+        /// <summary>getMaterialCount: how many of each material a download would carry.</summary>
+        public static JObject Count(Store store, JObject account, List<long> planIds, string downloadType)
+        {
+            var plans = store.Items(account, Store.Plan).Where(p => planIds.Count == 0 || planIds.Contains((long)p["cpcPlanId"])).Select(p => (long)p["cpcPlanId"]).ToList();
+            var groups = store.Items(account, Store.Group).Where(g => plans.Contains((long)g["cpcPlanId"])).Select(g => (long)g["cpcGrpId"]).ToList();
+            Func<Kind, int> under = kind => store.Items(account, kind).Count(i => groups.Contains((long)i["cpcGrpId"]));
+            return new JObject
+            {
+                ["PLAN"] = plans.Count, ["GROUP"] = groups.Count,
+                ["CPC"] = downloadType.Length > 0 && downloadType[0] == '1' ? under(Store.Keyword) : 0,
+                ["IDEA"] = downloadType.Length > 1 && downloadType[1] == '1' ? under(Store.Idea) : 0
+            };
+        }
+
+        /// <summary>A report file: one row per plan of the account (the stand-in keeps no traffic, so counts are 0).</summary>
+        public static byte[] Report(Store store, JObject account, string reportId)
+        {
+            var columns = new[] { K("日期", DateTime.Today.ToString("yyyy-MM-dd")), C("推广计划ID", "cpcPlanId"), C("推广计划名称", "cpcPlanName"), K("展现量", "0"), K("点击量", "0"), K("消费", "0") };
+            return Zip(store, reportId + ".csv", Csv(columns, store.Items(account, Store.Plan)));
+        }
+    }
+}

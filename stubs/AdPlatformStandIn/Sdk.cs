@@ -1,0 +1,90 @@
+// Part of the ad platform stand-in (not the real service): the mobile SDK host (/sdk/...): notify,
+// feedback, monitor and the update check. Replies are {success, errorCode, errorMsg, data}.
+using System;
+using System.Linq;
+using System.Web;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace AdPlatformStandIn
+{
+    public static class Sdk
+    {
+        private static string Ok(JToken data)
+        {
+            return new JObject { ["success"] = true, ["errorCode"] = 0, ["errorMsg"] = "", ["data"] = data }.ToString(Formatting.None);
+        }
+
+        public static string Handle(Store store, string path, string text)
+        {
+            var body = text.TrimStart().StartsWith("{") ? JObject.Parse(text) : new JObject();
+            switch (path)
+            {
+                case "/deploy/release/checkUpdate.do":
+                    {
+                        // form: appKey=..&platform=3&code=<build>; an update only when the data file holds a newer release.
+                        var release = store.Data["release"] as JObject;
+                        int code;
+                        int.TryParse(HttpUtility.ParseQueryString(text)["code"], out code);
+                        return release != null && (int)release["versionCode"] > code ? Ok(release) : new JObject { ["success"] = false }.ToString(Formatting.None);
+                    }
+                case "/notify/bind4Win.do":
+                case "/notify/unbind4Win.do":
+                case "/feedback/setReadStatus.do":
+                    foreach (var f in store.Feedbacks.Where(f => (string)f["feedbackId"] == (string)body["feedbackId"])) f["read"] = true;
+                    return Ok(null);
+                case "/notify/getLastestMessage.do":
+                    {
+                        int last = (int?)body["lastMessageId"] ?? 0;
+                        var messages = (store.Data["messages"] ?? new JArray()).Where(m => (int)m["msgId"] > last).ToList();
+                        if (messages.Count == 0) return Ok(null);
+                        var message = (JObject)messages[0].DeepClone();
+                        message["msgCount"] = messages.Count;
+                        return Ok(message);
+                    }
+                case "/notify/getHistoryMessage.do":
+                    return Ok(store.Data["messages"] ?? new JArray());
+                case "/feedback/submit.do":
+                    {
+                        body["feedbackId"] = store.Feedbacks.Count + 1;
+                        body["createTimeStr"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                        body["status"] = 0;
+                        body["replies"] = new JArray();
+                        store.Feedbacks.Add(body);
+                        return Ok(null);
+                    }
+                case "/feedback/queryList.do":
+                    {
+                        var mine = store.Feedbacks.Where(f => (string)f["username"] == (string)body["username"]).ToList();
+                        return Ok(new JObject { ["totalNumber"] = mine.Count, ["totalPages"] = 1, ["list"] = new JArray(mine.Select(f => (JObject)f.DeepClone())) });
+                    }
+                case "/feedback/queryUnreadCount.do":
+                    return Ok(store.Feedbacks.Count(f => (string)f["username"] == (string)body["username"] && ((JArray)f["replies"]).Count > 0 && f["read"] == null));
+                case "/feedback/hotList.do":
+                    return Ok(new JObject { ["totalNumber"] = 0, ["totalPages"] = 0, ["list"] = new JArray() });
+                case "/feedback/replay.do":
+                    {
+                        var feedback = store.Feedbacks.FirstOrDefault(f => (string)f["feedbackId"] == (string)body["feedbackId"]);
+                        if (feedback == null) return new JObject { ["success"] = false, ["errorCode"] = 1, ["errorMsg"] = "feedback not found" }.ToString(Formatting.None);
+                        body["replyId"] = ((JArray)feedback["replies"]).Count + 1;
+                        body["createTimeStr"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                        ((JArray)feedback["replies"]).Add(body);
+                        return Ok(null);
+                    }
+                case "/feedback/replayList.do":
+                    return Ok(store.Feedbacks.Where(f => (string)f["feedbackId"] == (string)body["feedbackId"]).Select(f => f["replies"]).FirstOrDefault() ?? new JArray());
+                case "/application/dict/feedbackCate.do":
+                case "/application/dict/feedbackScene.do":
+                case "/application/dict/feedbackHotCate.do":
+                    return Ok(store.Data["feedbackCates"] ?? new JArray());
+                case "/monitor/report.do":
+                    return new JObject { ["success"] = true, ["Success"] = true, ["Command"] = 0, ["data"] = new JObject { ["Command"] = 0 } }.ToString(Formatting.None);
+                case "/monitor/uploadLogs.do":
+                case "/monitor/uploadNoLog.do":
+                    return new JObject { ["success"] = true, ["Success"] = true }.ToString(Formatting.None);
+                default:
+                    return new JObject { ["success"] = false, ["errorCode"] = 404, ["errorMsg"] = path }.ToString(Formatting.None);
+            }
+        }
+    }
+}

@@ -1,0 +1,241 @@
+// Part of the ad platform stand-in (not the real service): the data it holds in memory, the
+// password check the client's hashing implies, and the materials' add/update/delete.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Newtonsoft.Json.Linq;
+
+namespace AdPlatformStandIn
+{
+    /// <summary>An error reply: the client shows the text of its code.</summary>
+    public class Fault : Exception
+    {
+        public int Code { get; private set; }
+
+        public Fault(int code, string message) : base(message)
+        {
+            Code = code;
+        }
+    }
+
+    /// <summary>One kind of material: its id field, and the field naming its parent (plans hang on the account).</summary>
+    public class Kind
+    {
+        public string Name, IdField, ParentField;
+        public Kind Parent;
+
+        public Kind(string name, string idField, Kind parent, string parentField)
+        {
+            Name = name; IdField = idField; Parent = parent; ParentField = parentField;
+        }
+    }
+
+    /// <summary>Who a request speaks for: an agent, an account, or both.</summary>
+    public class Caller
+    {
+        public JObject Agent;
+        public JObject Account;
+
+        public JObject NeedAccount()
+        {
+            if (Account == null) throw new Fault(6, "无效的用户名");
+            return Account;
+        }
+    }
+
+    public class Store
+    {
+        public static readonly Kind Plan = new Kind("plans", "cpcPlanId", null, null);
+        public static readonly Kind Group = new Kind("groups", "cpcGrpId", Plan, "cpcPlanId");
+        public static readonly Kind Keyword = new Kind("keywords", "cpcId", Group, "cpcGrpId");
+        public static readonly Kind Idea = new Kind("ideas", "cpcIdeaId", Group, "cpcGrpId");
+        public static readonly Kind ExtraIdea = new Kind("extraIdeas", "cpcExtraIdeaId", Group, "cpcGrpId");
+        public static readonly Kind CrownCommonKey = new Kind("crownCommonKeys", "crownCommonKeyId", Group, "cpcGrpId");
+        public static readonly Kind CrownList = new Kind("crownLists", "crownListId", Group, "cpcGrpId");
+        public static readonly Kind SuperCrown = new Kind("superCrowns", "scId", Group, "cpcGrpId");
+        public static readonly Kind SuperCrownKey = new Kind("superCrownKeys", "cpcId", Group, "cpcGrpId");
+        public static readonly Kind InputStyle = new Kind("inputStyles", "styleId", null, null);
+        public static readonly Kind MaterialStyle = new Kind("materialStyles", "materialId", null, null);
+        public static readonly Kind[] Kinds = { Plan, Group, Keyword, Idea, ExtraIdea, CrownCommonKey, CrownList, SuperCrown, SuperCrownKey, InputStyle, MaterialStyle };
+
+        /// <summary>Fields the platform sets itself; an update does not overwrite them.</summary>
+        private static readonly HashSet<string> ReadOnly = new HashSet<string> { "status", "cpcQuality", "isShow", "picCheckStatus", "subChainCheckStatus", "picModiCheckStatus", "subChainModiCheckStatus", "checkStatus" };
+
+        public JObject Data;
+        public List<JObject> Agents = new List<JObject>();
+        public List<JObject> Accounts = new List<JObject>();
+        public List<JObject> Feedbacks = new List<JObject>();
+        public Dictionary<string, byte[]> Pictures = new Dictionary<string, byte[]>();
+        /// <summary>Account file id to the zips of that download, by their fid names.</summary>
+        public Dictionary<string, Dictionary<string, byte[]>> Files = new Dictionary<string, Dictionary<string, byte[]>>();
+        private readonly Dictionary<string, List<string>> keys = new Dictionary<string, List<string>>();
+        private long nextId;
+
+        public static Store Load(string path)
+        {
+            var store = new Store { Data = JObject.Parse(File.ReadAllText(path, Encoding.UTF8)) };
+            store.Agents = store.Data["agents"].Children<JObject>().ToList();
+            store.Accounts = store.Data["accounts"].Children<JObject>().ToList();
+            foreach (var account in store.Accounts)
+            {
+                foreach (var kind in Kinds) account[kind.Name] = new JArray();
+            }
+            long max = 0;
+            foreach (var kind in Kinds)
+            {
+                foreach (JObject item in store.Data[kind.Name] ?? new JArray())
+                {
+                    JObject owner = kind.Parent == null
+                        ? store.FindAccount((string)item["accountid"])
+                        : store.Accounts.FirstOrDefault(a => store.Find(a, kind.Parent, (long)item[kind.ParentField]) != null);
+                    item.Remove("accountid");
+                    ((JArray)owner[kind.Name]).Add(item);
+                    max = Math.Max(max, (long)item[kind.IdField]);
+                }
+            }
+            store.nextId = max + 1;
+            return store;
+        }
+
+        public JObject FindAccount(string accountId)
+        {
+            return Accounts.FirstOrDefault(a => (string)a["accountid"] == accountId);
+        }
+
+        /// <summary>A fresh key for /getkey.do; the last few keys of each user are accepted.</summary>
+        public string IssueKey(string user)
+        {
+            string key = Guid.NewGuid().ToString("N").Substring(0, 12);
+            List<string> list;
+            if (!keys.TryGetValue(user, out list)) keys[user] = list = new List<string>();
+            list.Add(key);
+            if (list.Count > 20) list.RemoveAt(0);
+            return key;
+        }
+
+        public static string Md5(string text)
+        {
+            using (var md5 = MD5.Create())
+            {
+                return string.Concat(md5.ComputeHash(Encoding.Default.GetBytes(text)).Select(b => b.ToString("x2")));
+            }
+        }
+
+        /// <summary>True when sent is md5(md5(password)+key) for a key issued to user; clear text is taken as well (agent admin).</summary>
+        private bool PasswordMatches(string user, string password, string sent, bool clearAllowed)
+        {
+            if (clearAllowed && sent == password) return true;
+            List<string> list;
+            return keys.TryGetValue(user, out list) && list.Any(k => Md5(Md5(password) + k) == sent);
+        }
+
+        /// <summary>Checks the auth header the way the client fills it, by role.</summary>
+        public Caller Authenticate(JObject header)
+        {
+            header = header ?? new JObject();
+            string agentName = (string)header["agentusername"], agentPassword = (string)header["agentpassword"];
+            string userName = (string)header["username"], userPassword = (string)header["password"];
+            var caller = new Caller();
+            if (!string.IsNullOrEmpty(agentName) && !string.IsNullOrEmpty(agentPassword))
+            {
+                caller.Agent = Agents.FirstOrDefault(a => (string)a["name"] == agentName);
+                if (caller.Agent == null) throw new Fault(6, "无效的用户名");
+                if (!PasswordMatches(agentName, (string)caller.Agent["password"], agentPassword, true)) throw new Fault(8, "密码错误");
+                if (string.IsNullOrEmpty(userName)) return caller;
+                if (!caller.Agent["accounts"].Values<string>().Contains(userName)) throw new Fault(6, "无效的用户名");
+                caller.Account = Accounts.FirstOrDefault(a => (string)a["username"] == userName);
+                if (caller.Account == null) throw new Fault(6, "无效的用户名");
+                return caller;
+            }
+            if (string.IsNullOrEmpty(userName)) throw new Fault(5, "请输入用户名");
+            caller.Account = Accounts.FirstOrDefault(a => (string)a["username"] == userName);
+            if (caller.Account == null) throw new Fault(6, "无效的用户名");
+            if (string.IsNullOrEmpty(userPassword)) throw new Fault(7, "请输入密码");
+            if (!PasswordMatches(userName, (string)caller.Account["password"], userPassword, false)) throw new Fault(8, "密码错误");
+            return caller;
+        }
+
+        public IEnumerable<JObject> Items(JObject account, Kind kind)
+        {
+            return ((JArray)account[kind.Name]).Cast<JObject>();
+        }
+
+        public JObject Find(JObject account, Kind kind, long id)
+        {
+            return Items(account, kind).FirstOrDefault(i => (long)i[kind.IdField] == id);
+        }
+
+        /// <summary>The plan a material belongs to, through its parents.</summary>
+        public long PlanIdOf(JObject account, Kind kind, JObject item)
+        {
+            if (kind == Plan) return (long)item["cpcPlanId"];
+            var parent = Find(account, kind.Parent, (long)item[kind.ParentField]);
+            return parent == null ? 0 : PlanIdOf(account, kind.Parent, parent);
+        }
+
+        public JObject Add(JObject account, Kind kind, JObject item)
+        {
+            if (kind.Parent != null && Find(account, kind.Parent, (long?)item[kind.ParentField] ?? 0) == null)
+            {
+                throw new Fault(2, "用户操作没权限");
+            }
+            var added = (JObject)item.DeepClone();
+            // Nulls and the SOAP types' xxxSpecified flags are not material fields.
+            foreach (var p in added.Properties().Where(p => p.Value.Type == JTokenType.Null || p.Name.EndsWith("Specified")).ToList()) p.Remove();
+            added[kind.IdField] = nextId++;
+            if (added["status"] == null || (int)added["status"] == 0) added["status"] = 0;
+            ((JArray)account[kind.Name]).Add(added);
+            return added;
+        }
+
+        public JObject Update(JObject account, Kind kind, JObject item)
+        {
+            var stored = Find(account, kind, (long?)item[kind.IdField] ?? 0);
+            if (stored == null) throw new Fault(2, "用户操作没权限");
+            foreach (var p in item.Properties())
+            {
+                if (p.Value.Type == JTokenType.Null || ReadOnly.Contains(p.Name) || p.Name == kind.IdField || p.Name.EndsWith("Specified")) continue;
+                if (p.Name == kind.ParentField && ((long)p.Value == 0 || Find(account, kind.Parent, (long)p.Value) == null)) continue;
+                stored[p.Name] = p.Value.DeepClone();
+            }
+            return stored;
+        }
+
+        /// <summary>Deletes the materials and, as the platform does, everything under them.</summary>
+        public int Delete(JObject account, Kind kind, IEnumerable<long> ids)
+        {
+            var set = new HashSet<long>(ids);
+            var gone = Items(account, kind).Where(i => set.Contains((long)i[kind.IdField])).ToList();
+            foreach (var item in gone) item.Remove();
+            foreach (var child in Kinds.Where(k => k.Parent == kind))
+            {
+                Delete(account, child, Items(account, child).Where(i => set.Contains((long)i[child.ParentField])).Select(i => (long)i[child.IdField]).ToList());
+            }
+            return gone.Count;
+        }
+
+        public byte[] GetFile(string fileId, string fid)
+        {
+            Dictionary<string, byte[]> task;
+            byte[] zip;
+            if (fileId == null || fid == null || !Files.TryGetValue(fileId, out task) || !task.TryGetValue(fid, out zip)) return null;
+            return zip;
+        }
+
+        /// <summary>Keeps uploaded picture bytes and gives their CDN-like URL (.../app/a/name).</summary>
+        public string SavePicture(string host, byte[] bytes)
+        {
+            string name = "p" + (nextId++) + ".jpg";
+            Pictures[name] = bytes;
+            return host + "/app/a/" + name;
+        }
+
+        public long NewId()
+        {
+            return nextId++;
+        }
+    }
+}
