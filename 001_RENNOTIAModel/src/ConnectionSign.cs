@@ -7,5 +7,13 @@ namespace RENNOTIA.Model
         /// </summary>
         OR = 0,
         And = 1,
+        AND = 2,
+        Or = 3,
+        Join = 4,
+        Union = 5,
+        OrNext = 6,
+        并且 = 7,
+        RelationAnd = 8,
+        and = 9
     }
 }

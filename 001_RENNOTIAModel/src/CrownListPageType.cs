@@ -34,7 +34,24 @@ namespace RENNOTIA.Model
         /// 关键词第6列
         /// </summary>
         
-        Column6 = 6
-
+        Column6 = 6,
+        HomePageColumn1 = 7,
+        HomePageColumn2 = 8,
+        HomePageColumn3 = 9,
+        HomePageColumn4 = 10,
+        IdeaCol1 = 11,
+        IdeaCol2 = 12,
+        IdeaCol3 = 13,
+        IdeaCol4 = 14,
+        Col1 = 15,
+        Col2 = 16,
+        Col3 = 17,
+        Col4 = 18,
+        Col5 = 19,
+        Col6 = 20,
+        Page1 = 21,
+        Page2 = 22,
+        Page3 = 23,
+        Page4 = 24
     }
 }

@@ -272,6 +272,114 @@ namespace RENNOTIA.Model
             set { _isenabled_urltag = value; }
         }
 
+        /// <summary>
+        /// The rank's Description text (for example "第1行第2列"), or its name when it has none.
+        /// </summary>
+        public static string GetRankDes(CrownCommonKeySubchainRank rank)
+        {
+            var field = typeof(CrownCommonKeySubchainRank).GetField(rank.ToString());
+            var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+            return attribute == null ? rank.ToString() : attribute.Description;
+        }
+
+        // Mobile ranks: page n (1 to 3) is PagenName followed by its 8 links. PC ranks: row n (1 to
+        // 4) is RownName followed by its 8 links.
+        private static bool InRange(CrownCommonKeySubchainRank rank, CrownCommonKeySubchainRank first, CrownCommonKeySubchainRank last)
+        {
+            return rank >= first && rank <= last;
+        }
+
+        public static bool IsMbPageName(CrownCommonKeySubchainRank rank)
+        {
+            return rank == CrownCommonKeySubchainRank.Page1Name || rank == CrownCommonKeySubchainRank.Page2Name || rank == CrownCommonKeySubchainRank.Page3Name;
+        }
+
+        public static bool IsMbPage1Subchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Page1Subchain1, CrownCommonKeySubchainRank.Page1Subchain8);
+        }
+
+        public static bool IsMbPage2Subchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Page2Subchain1, CrownCommonKeySubchainRank.Page2Subchain8);
+        }
+
+        public static bool IsMbPage3Subchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Page3Subchain1, CrownCommonKeySubchainRank.Page3Subchain8);
+        }
+
+        public static bool IsMbPageSubchain(CrownCommonKeySubchainRank rank)
+        {
+            return IsMbPage1Subchain(rank) || IsMbPage2Subchain(rank) || IsMbPage3Subchain(rank);
+        }
+
+        /// <summary>
+        /// The links of page 1 other than its last one, which is the "更多" (more) link.
+        /// </summary>
+        public static bool IsMbPage1NoMoreSubchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Page1Subchain1, CrownCommonKeySubchainRank.Page1Subchain7);
+        }
+
+        public static bool IsMbPage2NoMoreSubchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Page2Subchain1, CrownCommonKeySubchainRank.Page2Subchain7);
+        }
+
+        public static bool IsMbPage3NoMoreSubchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Page3Subchain1, CrownCommonKeySubchainRank.Page3Subchain7);
+        }
+
+        /// <summary>
+        /// The links a page keeps when it shows a picture: its first four.
+        /// </summary>
+        public static bool IsMbPage1SubchainHasPic(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Page1Subchain1, CrownCommonKeySubchainRank.Page1Subchain4);
+        }
+
+        public static bool IsMbPage2SubchainHasPic(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Page2Subchain1, CrownCommonKeySubchainRank.Page2Subchain4);
+        }
+
+        public static bool IsMbPage3SubchainHasPic(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Page3Subchain1, CrownCommonKeySubchainRank.Page3Subchain4);
+        }
+
+        public static bool IsPCRowName(CrownCommonKeySubchainRank rank)
+        {
+            return rank == CrownCommonKeySubchainRank.Row1Name || rank == CrownCommonKeySubchainRank.Row2Name || rank == CrownCommonKeySubchainRank.Row3Name || rank == CrownCommonKeySubchainRank.Row4Name;
+        }
+
+        public static bool IsPCRow1Subchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Row1Subchain1, CrownCommonKeySubchainRank.Row1Subchain8);
+        }
+
+        public static bool IsPCRow2Subchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Row2Subchain1, CrownCommonKeySubchainRank.Row2Subchain8);
+        }
+
+        public static bool IsPCRow3Subchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Row3Subchain1, CrownCommonKeySubchainRank.Row3Subchain8);
+        }
+
+        public static bool IsPCRow4Subchain(CrownCommonKeySubchainRank rank)
+        {
+            return InRange(rank, CrownCommonKeySubchainRank.Row4Subchain1, CrownCommonKeySubchainRank.Row4Subchain8);
+        }
+
+        public static bool IsPCRowSubchain(CrownCommonKeySubchainRank rank)
+        {
+            return IsPCRow1Subchain(rank) || IsPCRow2Subchain(rank) || IsPCRow3Subchain(rank) || IsPCRow4Subchain(rank);
+        }
+
 
         public event PropertyChangedEventHandler PropertyChanged;
 

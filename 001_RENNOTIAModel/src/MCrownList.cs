@@ -7,7 +7,7 @@ namespace RENNOTIA.Model
     /// <summary>
     /// Crown list row, with its subchains laid out in rows and columns. Each setter marks its IsEnabled_ flag.
     /// </summary>
-    public class MCrownList : INotifyPropertyChanged
+    public class MCrownList : INotifyPropertyChanged, ICloneable
     {
         public static readonly int MOBILE_CHAIN_COUNT = 4;
         public static readonly int MOBILE_MIN_NEED_COL_COUNT = 2;
@@ -472,6 +472,77 @@ namespace RENNOTIA.Model
         {
             get { return _isenabled_updatetime; }
             set { _isenabled_updatetime = value; }
+        }
+
+        /// <summary>
+        /// Whether the rank is in column n (1 to 6) of its row.
+        /// </summary>
+        private static bool IsColumn(CrownListSubchainRank rank, int column)
+        {
+            return rank > CrownListSubchainRank.None && ((int)rank - 1) % MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW + 1 == column;
+        }
+
+        public static bool IsColumn1(CrownListSubchainRank rank)
+        {
+            return IsColumn(rank, 1);
+        }
+
+        public static bool IsColumn2(CrownListSubchainRank rank)
+        {
+            return IsColumn(rank, 2);
+        }
+
+        public static bool IsColumn3(CrownListSubchainRank rank)
+        {
+            return IsColumn(rank, 3);
+        }
+
+        public static bool IsColumn4(CrownListSubchainRank rank)
+        {
+            return IsColumn(rank, 4);
+        }
+
+        public static bool IsColumn5(CrownListSubchainRank rank)
+        {
+            return IsColumn(rank, 5);
+        }
+
+        public static bool IsColumn6(CrownListSubchainRank rank)
+        {
+            return IsColumn(rank, 6);
+        }
+
+        /// <summary>
+        /// Sets RowCount and ColCount to the last row and the last column that hold a named cell.
+        /// </summary>
+        public void SetRowCol()
+        {
+            int rows = 0, cols = 0;
+            if (SubchainList != null)
+            {
+                foreach (MCrownListSubchain cell in SubchainList)
+                {
+                    if (string.IsNullOrEmpty(cell.Name) || cell.Rank <= CrownListSubchainRank.None)
+                        continue;
+                    int index = (int)cell.Rank - 1;
+                    rows = Math.Max(rows, index / MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW + 1);
+                    cols = Math.Max(cols, index % MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW + 1);
+                }
+            }
+            RowCount = rows;
+            ColCount = cols;
+        }
+
+        /// <summary>
+        /// A copy with its own SubchainList; the copy has no PropertyChanged subscribers.
+        /// </summary>
+        public object Clone()
+        {
+            MCrownList copy = (MCrownList)MemberwiseClone();
+            copy.PropertyChanged = null;
+            if (SubchainList != null)
+                copy._subchainList = new List<MCrownListSubchain>(SubchainList);
+            return copy;
         }
 
 

@@ -5,7 +5,7 @@ using System.ComponentModel;
 namespace RENNOTIA.Model
 {
     /// <summary>
-    /// One subchain (cell) of a crown list. Each setter marks its IsEnabled_ flag.
+    /// One subchain (cell) of a crown list. Each setter marks its IsEnabled_ flag. Ranks run row by row, SUBCHAIN_COUNT_ONE_ROW cells to a row.
     /// </summary>
     public class MCrownListSubchain : INotifyPropertyChanged
     {
@@ -258,6 +258,16 @@ namespace RENNOTIA.Model
         {
             get { return _isenabled_urltag; }
             set { _isenabled_urltag = value; }
+        }
+
+        /// <summary>
+        /// The rank's Description text (for example "第1行第2列"), or its name when it has none.
+        /// </summary>
+        public static string GetRankDes(CrownListSubchainRank rank)
+        {
+            var field = typeof(CrownListSubchainRank).GetField(rank.ToString());
+            var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
+            return attribute == null ? rank.ToString() : attribute.Description;
         }
 
 

@@ -19,6 +19,15 @@ namespace RENNOTIA.Model
         private string _picUrlBackup;
         private MelrorixEnum.ColumnState _picUrlTag;
         private string _picuuid;
+        private bool _isenabled_pic;
+        private bool _isenabled_picbackup;
+        private bool _isenabled_piccdnurl;
+        private bool _isenabled_picid;
+        private bool _isenabled_pictag;
+        private bool _isenabled_picurl;
+        private bool _isenabled_picurlbackup;
+        private bool _isenabled_picurltag;
+        private bool _isenabled_picuuid;
 
         public string Extraideauuid
         {
@@ -38,6 +47,7 @@ namespace RENNOTIA.Model
             get { return _pic; }
             set
             {
+                _isenabled_pic = true;
                 if (value != _pic)
                 {
                     _pic = value;
@@ -51,6 +61,7 @@ namespace RENNOTIA.Model
             get { return _picBackup; }
             set
             {
+                _isenabled_picbackup = true;
                 if (value != _picBackup)
                 {
                     _picBackup = value;
@@ -64,6 +75,7 @@ namespace RENNOTIA.Model
             get { return _picCdnUrl; }
             set
             {
+                _isenabled_piccdnurl = true;
                 if (value != _picCdnUrl)
                 {
                     _picCdnUrl = value;
@@ -77,6 +89,7 @@ namespace RENNOTIA.Model
             get { return _picId; }
             set
             {
+                _isenabled_picid = true;
                 if (value != _picId)
                 {
                     _picId = value;
@@ -90,6 +103,7 @@ namespace RENNOTIA.Model
             get { return _picTag; }
             set
             {
+                _isenabled_pictag = true;
                 if (value != _picTag)
                 {
                     _picTag = value;
@@ -103,6 +117,7 @@ namespace RENNOTIA.Model
             get { return _picUrl; }
             set
             {
+                _isenabled_picurl = true;
                 if (value != _picUrl)
                 {
                     _picUrl = value;
@@ -116,6 +131,7 @@ namespace RENNOTIA.Model
             get { return _picUrlBackup; }
             set
             {
+                _isenabled_picurlbackup = true;
                 if (value != _picUrlBackup)
                 {
                     _picUrlBackup = value;
@@ -129,6 +145,7 @@ namespace RENNOTIA.Model
             get { return _picUrlTag; }
             set
             {
+                _isenabled_picurltag = true;
                 if (value != _picUrlTag)
                 {
                     _picUrlTag = value;
@@ -142,12 +159,67 @@ namespace RENNOTIA.Model
             get { return _picuuid; }
             set
             {
+                _isenabled_picuuid = true;
                 if (value != _picuuid)
                 {
                     _picuuid = value;
                     NotifyPropertyChanged("Picuuid");
                 }
             }
+        }
+
+        public bool IsEnabled_Pic
+        {
+            get { return _isenabled_pic; }
+            set { _isenabled_pic = value; }
+        }
+
+        public bool IsEnabled_PicBackup
+        {
+            get { return _isenabled_picbackup; }
+            set { _isenabled_picbackup = value; }
+        }
+
+        public bool IsEnabled_PicCdnUrl
+        {
+            get { return _isenabled_piccdnurl; }
+            set { _isenabled_piccdnurl = value; }
+        }
+
+        public bool IsEnabled_PicId
+        {
+            get { return _isenabled_picid; }
+            set { _isenabled_picid = value; }
+        }
+
+        public bool IsEnabled_PicTag
+        {
+            get { return _isenabled_pictag; }
+            set { _isenabled_pictag = value; }
+        }
+
+        public bool IsEnabled_PicUrl
+        {
+            get { return _isenabled_picurl; }
+            set { _isenabled_picurl = value; }
+        }
+
+        public bool IsEnabled_PicUrlBackup
+        {
+            get { return _isenabled_picurlbackup; }
+            set { _isenabled_picurlbackup = value; }
+        }
+
+        public bool IsEnabled_PicUrlTag
+        {
+            get { return _isenabled_picurltag; }
+            set { _isenabled_picurltag = value; }
+        }
+
+        public bool IsEnabled_Picuuid
+        {
+            get { return _isenabled_picuuid; }
+            set { _isenabled_picuuid = value; }
         }
 
 

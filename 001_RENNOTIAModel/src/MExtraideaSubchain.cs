@@ -19,12 +19,23 @@ namespace RENNOTIA.Model
         private string _url;
         private string _urlBackup;
         private MelrorixEnum.ColumnState _urlTag;
+        private bool _isenabled_extraideauuid;
+        private bool _isenabled_name;
+        private bool _isenabled_namebackup;
+        private bool _isenabled_nametag;
+        private bool _isenabled_rank;
+        private bool _isenabled_subchainid;
+        private bool _isenabled_subchainuuid;
+        private bool _isenabled_url;
+        private bool _isenabled_urlbackup;
+        private bool _isenabled_urltag;
 
         public string Extraideauuid
         {
             get { return _extraideauuid; }
             set
             {
+                _isenabled_extraideauuid = true;
                 if (value != _extraideauuid)
                 {
                     _extraideauuid = value;
@@ -38,6 +49,7 @@ namespace RENNOTIA.Model
             get { return _name; }
             set
             {
+                _isenabled_name = true;
                 if (value != _name)
                 {
                     _name = value;
@@ -51,6 +63,7 @@ namespace RENNOTIA.Model
             get { return _nameBackup; }
             set
             {
+                _isenabled_namebackup = true;
                 if (value != _nameBackup)
                 {
                     _nameBackup = value;
@@ -64,6 +77,7 @@ namespace RENNOTIA.Model
             get { return _nameTag; }
             set
             {
+                _isenabled_nametag = true;
                 if (value != _nameTag)
                 {
                     _nameTag = value;
@@ -77,6 +91,7 @@ namespace RENNOTIA.Model
             get { return _rank; }
             set
             {
+                _isenabled_rank = true;
                 if (value != _rank)
                 {
                     _rank = value;
@@ -90,6 +105,7 @@ namespace RENNOTIA.Model
             get { return _subchainId; }
             set
             {
+                _isenabled_subchainid = true;
                 if (value != _subchainId)
                 {
                     _subchainId = value;
@@ -103,6 +119,7 @@ namespace RENNOTIA.Model
             get { return _subchainuuid; }
             set
             {
+                _isenabled_subchainuuid = true;
                 if (value != _subchainuuid)
                 {
                     _subchainuuid = value;
@@ -116,6 +133,7 @@ namespace RENNOTIA.Model
             get { return _url; }
             set
             {
+                _isenabled_url = true;
                 if (value != _url)
                 {
                     _url = value;
@@ -129,6 +147,7 @@ namespace RENNOTIA.Model
             get { return _urlBackup; }
             set
             {
+                _isenabled_urlbackup = true;
                 if (value != _urlBackup)
                 {
                     _urlBackup = value;
@@ -142,12 +161,73 @@ namespace RENNOTIA.Model
             get { return _urlTag; }
             set
             {
+                _isenabled_urltag = true;
                 if (value != _urlTag)
                 {
                     _urlTag = value;
                     NotifyPropertyChanged("UrlTag");
                 }
             }
+        }
+
+        public bool IsEnabled_Extraideauuid
+        {
+            get { return _isenabled_extraideauuid; }
+            set { _isenabled_extraideauuid = value; }
+        }
+
+        public bool IsEnabled_Name
+        {
+            get { return _isenabled_name; }
+            set { _isenabled_name = value; }
+        }
+
+        public bool IsEnabled_NameBackup
+        {
+            get { return _isenabled_namebackup; }
+            set { _isenabled_namebackup = value; }
+        }
+
+        public bool IsEnabled_NameTag
+        {
+            get { return _isenabled_nametag; }
+            set { _isenabled_nametag = value; }
+        }
+
+        public bool IsEnabled_Rank
+        {
+            get { return _isenabled_rank; }
+            set { _isenabled_rank = value; }
+        }
+
+        public bool IsEnabled_SubchainId
+        {
+            get { return _isenabled_subchainid; }
+            set { _isenabled_subchainid = value; }
+        }
+
+        public bool IsEnabled_Subchainuuid
+        {
+            get { return _isenabled_subchainuuid; }
+            set { _isenabled_subchainuuid = value; }
+        }
+
+        public bool IsEnabled_Url
+        {
+            get { return _isenabled_url; }
+            set { _isenabled_url = value; }
+        }
+
+        public bool IsEnabled_UrlBackup
+        {
+            get { return _isenabled_urlbackup; }
+            set { _isenabled_urlbackup = value; }
+        }
+
+        public bool IsEnabled_UrlTag
+        {
+            get { return _isenabled_urltag; }
+            set { _isenabled_urltag = value; }
         }
 
 

@@ -130,7 +130,9 @@ namespace RENNOTIA.Model
         public enum MonitorItemType
         {
             Info = 0,
-            Exception = 1
-        }  
+            Exception = 1,
+        FUNCTION = 2,
+        EXCEPTION = 3
+    }  
     }
 }

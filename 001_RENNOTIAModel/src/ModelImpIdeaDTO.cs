@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using RENNOTIA.Common;
 
 namespace RENNOTIA.Model
 {
-    public class ModelImpIdeaDTO
+    /// <summary>
+    /// One imported idea row.
+    /// </summary>
+    public class ModelImpIdeaDTO : IFormatValidate
     {
         public string DisplayUrl { get; set; }
         public string[] DomainUrls { get; set; }
@@ -20,6 +24,46 @@ namespace RENNOTIA.Model
         public bool Pause { get; set; }
         public string PlanName { get; set; }
         public string Preference { get; set; }
+
+        private readonly MyImportValidate _validate = new MyImportValidate();
+
+        /// <summary>
+        /// Plan and group name must be given, the plan's at most 36 bytes, the group's at most 30.
+        /// </summary>
+        private bool ValidateNames(List<string> errMsg)
+        {
+            if (string.IsNullOrEmpty(PlanName))
+            {
+                errMsg.Add("推广计划未填写");
+                return false;
+            }
+            if (string.IsNullOrEmpty(GroupName))
+            {
+                errMsg.Add("推广组未填写");
+                return false;
+            }
+            if (!_validate.MyLengthValidate(PlanName, 36))
+            {
+                errMsg.Add("推广计划名称超过36字节");
+                return false;
+            }
+            if (!_validate.MyLengthValidate(GroupName, 30))
+            {
+                errMsg.Add("推广组名称超过30字节");
+                return false;
+            }
+            return true;
+        }
+
+        public bool InsertValidate(ref List<string> errMsg)
+        {
+            return ValidateNames(errMsg);
+        }
+
+        public bool UpdateValidate(ref List<string> errMsg)
+        {
+            return ValidateNames(errMsg);
+        }
 
     }
 }

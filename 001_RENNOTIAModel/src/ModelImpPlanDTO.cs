@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using RENNOTIA.Common;
 
 namespace RENNOTIA.Model
 {
-    public class ModelImpPlanDTO
+    /// <summary>
+    /// One imported plan row. FailedReason and ImportResult tell how its import went.
+    /// </summary>
+    public class ModelImpPlanDTO : IFormatValidate
     {
         public List<MPlan.MOfflineTime> BudgetOfflineTime { get; set; }
         public string[] ExactNegativeWords { get; set; }
@@ -22,6 +26,50 @@ namespace RENNOTIA.Model
         public List<MPlan.MSchedule> Schedule { get; set; }
         public List<MPlan.MSchedulePriceFactors> SchedulePriceFactors { get; set; }
         public MelrorixEnum.StatusAll Status { get; set; }
+
+        private readonly MyImportValidate _validate = new MyImportValidate();
+
+        /// <summary>
+        /// Plan name must be given, the plan's at most 36 bytes.
+        /// </summary>
+        private bool ValidateNames(List<string> errMsg)
+        {
+            if (string.IsNullOrEmpty(PlanName))
+            {
+                errMsg.Add("推广计划未填写");
+                return false;
+            }
+            if (!_validate.MyLengthValidate(PlanName, 36))
+            {
+                errMsg.Add("推广计划名称超过36字节");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// An empty budget means no limit; any other must be a number.
+        /// </summary>
+        private bool ValidateBudget(List<string> errMsg)
+        {
+            double budget;
+            if (!string.IsNullOrEmpty(PlanBudget) && !double.TryParse(PlanBudget, out budget))
+            {
+                errMsg.Add("推广计划预算填写了数字和小数点以外的字节");
+                return false;
+            }
+            return true;
+        }
+
+        public bool InsertValidate(ref List<string> errMsg)
+        {
+            return ValidateNames(errMsg) && ValidateBudget(errMsg);
+        }
+
+        public bool UpdateValidate(ref List<string> errMsg)
+        {
+            return ValidateNames(errMsg);
+        }
 
     }
 }

@@ -12,6 +12,15 @@ namespace RENNOTIA.Model
         /// <summary>
         /// 降序
         /// </summary>
-        Desc=1
+        Desc=1,
+        Ascending = 2,
+        ASC = 3,
+        DESC = 4,
+        Descending = 5,
+        ACS = 6,
+        desc = 7,
+        asc = 8,
+        ByDESC = 9,
+        None = 10
     }
 }

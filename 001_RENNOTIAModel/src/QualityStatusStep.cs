@@ -13,6 +13,8 @@ namespace RENNOTIA.Model
         /// <summary>
         /// 准备保存
         /// </summary>
-        Save=1
+        Save=1,
+        Download = 2,
+        Donwload = 3
     }
 }

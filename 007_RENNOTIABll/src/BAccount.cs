@@ -1,3 +1,4 @@
+using MyTools = RENNOTIA.Common.MyTools;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;

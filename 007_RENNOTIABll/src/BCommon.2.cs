@@ -1,3 +1,4 @@
+using MyTools = RENNOTIA.Common.MyTools;
 using Caliburn.Micro;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Bll.Interfaces;

@@ -1,3 +1,4 @@
+using MyTools = RENNOTIA.Common.MyTools;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;

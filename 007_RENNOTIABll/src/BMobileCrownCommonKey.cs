@@ -1,3 +1,4 @@
+using MyTools = RENNOTIA.Common.MyTools;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,5 @@
+using MyTools = RENNOTIA.Common.MyTools;
+using ColumnName = RENNOTIA.Model.ColumnName;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 namespace RENNOTIA.Bll
 {

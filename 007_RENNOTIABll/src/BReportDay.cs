@@ -1,3 +1,4 @@
+using MyTools = RENNOTIA.Common.MyTools;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Model;

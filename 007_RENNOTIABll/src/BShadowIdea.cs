@@ -1,3 +1,4 @@
+using ColumnName = RENNOTIA.Model.ColumnName;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;

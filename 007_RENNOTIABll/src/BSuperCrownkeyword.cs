@@ -1,3 +1,5 @@
+using MyTools = RENNOTIA.Common.MyTools;
+using ColumnName = RENNOTIA.Model.ColumnName;
 using System;
 using System.Collections.Generic;
 using System.Linq;

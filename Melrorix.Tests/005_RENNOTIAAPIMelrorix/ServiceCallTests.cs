@@ -3,6 +3,7 @@ using Melrorix.Framework;
 using Newtonsoft.Json.Linq;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Implements;
+using RENNOTIA.API.Melrorix.CpcPlanService;
 using RENNOTIA.API.Melrorix.KRService;
 using RENNOTIA.API.Melrorix.Request.Account;
 using RENNOTIA.API.Melrorix.Servers;
@@ -14,6 +15,11 @@ namespace Melrorix.Tests.APIMelrorix
     [Collection("LocalServer")]
     public class ServiceCallTests
     {
+        public ServiceCallTests()
+        {
+            Assert.NotNull(LocalServer.Url);
+        }
+
         private static MyAuthHeader Header()
         {
             return new MyAuthHeader() { UserName = "u1", Password = "pw", MyRole = MyRole.客户 };
@@ -24,8 +30,8 @@ namespace Melrorix.Tests.APIMelrorix
         {
             LocalServer.Reply("/sem/sms/v1/KRService", LocalServer.Soap(
                 "<desc>success</desc><oprs>1</oprs><quota>9</quota><status>0</status>",
-                "<getKRBySeedWordsResponse xmlns=\"https://api.melrorix.com/sem/sms/v1\"><seedWordKRResultTypes><seedWord>花</seedWord>"
-                + "<krResultTypes><word>鲜花</word><broadPV>120</broadPV><flags>1</flags><flags>3</flags></krResultTypes></seedWordKRResultTypes></getKRBySeedWordsResponse>"));
+                "<ns:getKRBySeedWordsResponse xmlns:ns=\"https://api.melrorix.com/sem/sms/v1\"><seedWordKRResultTypes><seedWord>花</seedWord>"
+                + "<krResultTypes><word>鲜花</word><broadPV>120</broadPV><flags>1</flags><flags>3</flags></krResultTypes></seedWordKRResultTypes></ns:getKRBySeedWordsResponse>"));
             SeedWordKRResultType[] result = null;
 
             MyResHeader header = new ServiceKR().GetKRBySeedWord(Header(), new[] { "花" }, new FilterType() { deviceType = 2 }, ref result);
@@ -38,7 +44,8 @@ namespace Melrorix.Tests.APIMelrorix
             LocalServer.Request request = LocalServer.Requests.Single();
             Assert.Equal("\"https://api.melrorix.com/sem/sms/v1/KRService/getKRBySeedWords\"", request.SoapAction);
             Assert.Equal(MyConfig.ClientVersion, request.ClientVersion);
-            Assert.Contains("<AuthHeader xmlns=\"http://api.melrorix.com/sem/common/v1\"><username>u1</username>", request.Body);
+            Assert.Contains("<soap:Header><AuthHeader xmlns=\"http://api.melrorix.com/sem/common/v1\">", request.Body);
+            Assert.Contains("<username>u1</username>", request.Body);
             Assert.Contains("<password>" + new ApiGetPassword().GeneratePwd("u1", "pw") + "</password>", request.Body);
             Assert.Contains("<getKRBySeedWordsRequest xmlns=\"https://api.melrorix.com/sem/sms/v1\"><seedWords xmlns=\"\">花</seedWords>", request.Body);
             Assert.Contains("<deviceType>2</deviceType>", request.Body);
@@ -72,6 +79,23 @@ namespace Melrorix.Tests.APIMelrorix
             JObject sent = JObject.Parse(LocalServer.Requests.Single().Body);
             Assert.Equal("u1", (string)sent["header"]["username"]);
             Assert.Equal(1, (int)sent["header"]["adType"]);
+        }
+    
+        [Fact]
+        public void SoapTypedWrapper_SendsOnlySpecifiedValues_AndTakesBackTheReply()
+        {
+            LocalServer.Reply("/api/v2/cpcplan/updateCpcPlan", "{\"status\":0,\"failures\":[],\"data\":{\"cpcPlanTypes\":[{\"cpcPlanId\":5,\"cpcPlanName\":\"p\",\"budget\":30.5}]}}");
+            var plans = new[] { new CpcPlanType() { cpcPlanId = 5, cpcPlanIdSpecified = true, budget = 99, pause = true, pauseSpecified = true } };
+
+            MyResHeader header = new ServiceCpcPlan().UpdatePlan(Header(), ref plans);
+
+            Assert.False(header.IsFail);
+            JObject sent = (JObject)JObject.Parse(LocalServer.Requests.Single().Body)["body"]["cpcPlanTypes"][0];
+            Assert.Equal(5, (long)sent["cpcPlanId"]);
+            Assert.True((bool)sent["pause"]);
+            Assert.Null(sent["budget"]);
+            Assert.Equal(30.5, plans[0].budget);
+            Assert.True(plans[0].budgetSpecified);
         }
     }
 }

@@ -17,6 +17,11 @@ namespace Melrorix.Tests.APIMelrorix
     {
         private const string Path = "/api/v2/accountsplitdownload/";
 
+        public SplitDownloadTests()
+        {
+            Assert.NotNull(LocalServer.Url);
+        }
+
         private static MyAuthHeader Header()
         {
             return new MyAuthHeader() { UserName = "u1", Password = "pw", MyRole = MyRole.客户 };

@@ -22,6 +22,10 @@ namespace RENNOTIA.Model.Entity
         public string NameBackup { get; set; }
         public MelrorixEnum.ColumnState UrlTag { get; set; }
         public MelrorixEnum.ColumnState NameTag { get; set; }
+        [Column(null, ColumnKey.None, false, true, IsColumn = false)]
+        public int ColIndex { get; set; }
+        [Column(null, ColumnKey.None, false, true, IsColumn = false)]
+        public int RowIndex { get; set; }
 
     }
 }

@@ -420,13 +420,14 @@ namespace RENNOTIA.Model.MelrorixEnum
         AdPlan = 18,
         ChannelLevel = 19,
         Container = 20,
-        Keyword = 21,
-        LGRP3 = 22,
-        No = 23,
-        Special = 24,
-        一级 = 25,
-        用户设置 = 26,
-        组 = 27
+        GetEnumDescription = 21,
+        Keyword = 22,
+        LGRP3 = 23,
+        No = 24,
+        Special = 25,
+        一级 = 26,
+        用户设置 = 27,
+        组 = 28
     }
 
     public enum TransferState
@@ -878,14 +879,20 @@ namespace RENNOTIA.Model.MelrorixEnum
         EIdeaObject = 1,
         EKeywordObject = 2,
         EPlanObject = 3,
-        EAccountObject = 4
+        Account = 4,
+        EAccountObject = 5,
+        Group = 6,
+        Idea = 7,
+        Keyword = 8,
+        Plan = 9
     }
 
     public enum DataDown
     {
         DownLoad = 0,
         Download = 0,
-        INIT = 1
+        INIT = 1,
+        OnLine = 2
     }
 
     public enum PlanType
@@ -896,14 +903,16 @@ namespace RENNOTIA.Model.MelrorixEnum
         StorePromotionPlan = 3,
         Common = 4,
         CpcPlan = 5,
-        Mobile = 6,
-        PRODUCT_LOC = 7,
-        Promotion = 8,
-        SearchPlan = 9,
-        Site = 10,
-        Store = 11,
-        brand = 12,
-        web = 13
+        GetEnumDescription = 6,
+        Mobile = 7,
+        PRODUCT_LOC = 8,
+        Promotion = 9,
+        SearchPlan = 10,
+        Site = 11,
+        Store = 12,
+        Web = 13,
+        web = 13,
+        brand = 14
     }
 
     public enum MyColor
@@ -929,7 +938,8 @@ namespace RENNOTIA.Model.MelrorixEnum
     {
         ALL = 0,
         DOWN = 1,
-        UPDATE = 2
+        UPDATE = 2,
+        Account = 3
     }
 
     public enum SearchRepeat
@@ -952,7 +962,13 @@ namespace RENNOTIA.Model.MelrorixEnum
         Include = 2,
         LesserThan = 3,
         NotEqual = 4,
-        NotInclude = 5
+        NotInclude = 5,
+        TYPE_CONTAIN = 6,
+        TYPE_EQUAL = 7,
+        TYPE_GT = 8,
+        TYPE_LT = 9,
+        TYPE_NOTCONTAIN = 10,
+        TYPE_NOTEQUAL = 11
     }
 
     public enum IncrementMergeStatus
@@ -979,7 +995,9 @@ namespace RENNOTIA.Model.MelrorixEnum
     public enum EnumWriteType
     {
         CSV = 0,
-        Text = 1
+        Csv = 0,
+        Text = 1,
+        Txt = 2
     }
 
     public enum StatusColumnValue
@@ -1038,7 +1056,11 @@ namespace RENNOTIA.Model.MelrorixEnum
 
     public enum SearItemType
     {
-
+        TYPE_BOOL = 0,
+        TYPE_DOUBLE = 1,
+        TYPE_ENUM = 2,
+        TYPE_MATCHTYPE = 3,
+        TYPE_STRING = 4
     }
 
     public enum KRFilterType

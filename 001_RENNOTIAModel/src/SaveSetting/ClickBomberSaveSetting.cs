@@ -33,6 +33,9 @@ namespace RENNOTIA.Model.SaveSetting
         /// 减少
         /// </summary>
         Reduce=3,
+        SETALL = 4,
+        INCREASE = 5,
+        DECREASE = 6
     }
 
     /// <summary>
@@ -48,7 +51,8 @@ namespace RENNOTIA.Model.SaveSetting
         /// 百分比
         /// </summary>
         Precentage=2,
-
+        YUAN = 3,
+        PERSENT = 4
     }
 
     /// <summary>

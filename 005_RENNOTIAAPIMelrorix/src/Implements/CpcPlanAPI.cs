@@ -6,6 +6,7 @@ using RENNOTIA.API.Melrorix.Request;
 using RENNOTIA.API.Melrorix.Interfaces;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
+using static RENNOTIA.Model.MPlan;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 

@@ -8,6 +8,7 @@ using RENNOTIA.Log;
 using RENNOTIA.Model;
 using System.Data.SQLite;
 using System.Text;
+using MyTools = RENNOTIA.DalSqlite.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite
 {

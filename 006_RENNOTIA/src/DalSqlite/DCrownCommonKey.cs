@@ -13,6 +13,7 @@ using System.Linq;
 using RENNOTIA.Log;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using ColumnName = RENNOTIA.Model.ColumnName;
+using MyTools = RENNOTIA.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite
 {

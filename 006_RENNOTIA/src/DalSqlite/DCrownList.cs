@@ -20,6 +20,7 @@ using OnlineType = RENNOTIA.Model.MelrorixEnum.OnlineType;
 using StatusAll = RENNOTIA.Model.MelrorixEnum.StatusAll;
 using UUIDGeneratorType = RENNOTIA.Model.MelrorixEnum.UUIDGeneratorType;
 using ColumnName = RENNOTIA.Model.ColumnName;
+using MyTools = RENNOTIA.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite
 {

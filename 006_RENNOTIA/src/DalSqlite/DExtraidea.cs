@@ -11,6 +11,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Log;
+using MyTools = RENNOTIA.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite
 {

@@ -1,4 +1,5 @@
 using Dapper;
+using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Model;

@@ -13,6 +13,7 @@ namespace RENNOTIA.DalSqlite
     using System.Data.SQLite;
     using System.Data;
     using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+    using MyTools = RENNOTIA.Common.MyTools;
     /// <summary>
     /// Idea表在SQLite中的操作类,实现接口IIdea
     /// 作用：提供功能函数方便对SQLite中Idea表进行增删改查命令的具体操作执行

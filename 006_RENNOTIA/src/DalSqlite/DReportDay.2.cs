@@ -13,6 +13,7 @@ using System.Data.Common;
 using System.Data.SQLite;
 using System.Linq;
 using System.Text;
+using MyTools = RENNOTIA.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite
 {

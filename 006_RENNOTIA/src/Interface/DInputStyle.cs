@@ -496,7 +496,7 @@ namespace RENNOTIA.DalSqlite.Interface
             wheres.Add(shadowWhere);
             // With null picture columns and no style columns, every field of both tables is
             // loaded.
-            List<MInputStyle> inputstyleList = GetList(key, wheres, sorts, group, limit, null);
+            List<MInputStyle> inputstyleList = GetList(key, wheres, sorts, group, limit, (EInputStylePic[])null);
 
             StringBuilder sb = new StringBuilder();
             sb = new StringBuilder("SELECT StyleId, Status as ShadowStatus, Tag as ShadowTag from [InputStyle] ");

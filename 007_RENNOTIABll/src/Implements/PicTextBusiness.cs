@@ -1,6 +1,7 @@
 namespace RENNOTIA.Bll.Implements
 {
     using Bll.Filter;
+    using Bll.Interfaces;
     using Common;
     using DalSqlite.Interfaces;
     using Model;

@@ -124,14 +124,14 @@ namespace RENNOTIA.DalSqlite.Common
                         {
                             dicConnections.Add(key.GetHashCode(), conn);
                         }
-                        // Only AccountData and DefaultNo databases get their schema checked. The
-                        // AccountData branch builds the User table, and every other validated type
+                        // Only User and Account databases get their schema checked. The
+                        // User branch builds the User table, and every other validated type
                         // builds the account-level tables.
-                        if (key.Type == DBType.AccountData)
+                        if (key.Type == DBType.User)
                         {
                            ValidateDBSchema(key);
                         }
-                        if (key.Type == DBType.DefaultNo)
+                        if (key.Type == DBType.Account)
                         {
                             ValidateDBSchema(key);
                         }
@@ -255,7 +255,7 @@ namespace RENNOTIA.DalSqlite.Common
                 // _close leaves the entry in place, so it is removed here. Otherwise a later
                 // lookup would hand back the disposed connection for a deleted file.
                 dicConnections.Remove(key.GetHashCode());
-                return MyTools.DeleteFile(key.GetDataBasePath());
+                return RENNOTIA.Common.MyTools.DeleteFile(key.GetDataBasePath());
             }
             catch (Exception e)
             {
@@ -297,7 +297,7 @@ namespace RENNOTIA.DalSqlite.Common
             // skip the work on later calls.
             schemaValidatedDatabases.Add(key.GetHashCode());
             //如果表不存在则建表，已存在检查新添加的列，如果不存在则验证表；
-            if (key.Type == DBType.AccountData)
+            if (key.Type == DBType.User)
             {
                 TableStructure tableUser = new TableStructure() { TableName = "User" };
                 tableUser.Fields.Add(new TableField("Useruuid", "TEXT(32) NOT NULL DEFAULT NULL"));
@@ -475,6 +475,7 @@ namespace RENNOTIA.DalSqlite.Common
                 tablePlan.KeyStringList.Add("PRIMARY KEY ([Planuuid] ASC)");
                 tablePlan.KeyStringList.Add("CONSTRAINT fkey0 FOREIGN KEY ([Accountuuid]) REFERENCES [Account] ([Accountuuid])");
                 tablePlan.IndexStringList.Add("CREATE INDEX IF NOT EXISTS plan_index_cpcplanid  ON [Plan] (CpcPlanId DESC);");
+                tablePlan.Fields.Add(new TableField("IsMerged", "BOOL DEFAULT 0"));//粘贴合并
                 CheckTable(key, tablePlan);
 
                 TableStructure tableGroup = new TableStructure() { TableName = "Group" };
@@ -523,6 +524,7 @@ namespace RENNOTIA.DalSqlite.Common
                 tableGroup.KeyStringList.Add("CONSTRAINT fkey0 FOREIGN KEY ([Planuuid]) REFERENCES [] ([])");
                 tableGroup.IndexStringList.Add("CREATE INDEX IF NOT EXISTS group_index_cpcplanid  ON [Group] (CpcPlanId DESC);");
                 tableGroup.IndexStringList.Add("CREATE INDEX IF NOT EXISTS group_index_groupid  ON [Group] (GroupID DESC);");
+                tableGroup.Fields.Add(new TableField("IsMerged", "BOOL DEFAULT 0"));//粘贴合并
                 CheckTable(key, tableGroup);
 
                 TableStructure tableIdea = new TableStructure() { TableName = "Idea" };
@@ -592,6 +594,7 @@ namespace RENNOTIA.DalSqlite.Common
                 tableIdea.IndexStringList.Add("CREATE INDEX IF NOT EXISTS idea_index_cpcplanid  ON [Idea] (CpcPlanId DESC);");
                 tableIdea.IndexStringList.Add("CREATE INDEX IF NOT EXISTS idea_index_groupuuid  ON [Idea] (Groupuuid ASC);");
                 tableIdea.IndexStringList.Add("CREATE INDEX IF NOT EXISTS idea_index_ideaid  ON [Idea] (IdeaID DESC);");
+                tableIdea.Fields.Add(new TableField("IsMerged", "BOOL DEFAULT 0"));//粘贴合并
                 CheckTable(key, tableIdea);
 
                 TableStructure tableKeyword = new TableStructure() { TableName = "KeyWord" };
@@ -664,6 +667,7 @@ namespace RENNOTIA.DalSqlite.Common
                 tableKeyword.IndexStringList.Add("CREATE INDEX IF NOT EXISTS keyword_index_cpcplanid  ON [KeyWord] (CpcPlanId DESC);");
                 tableKeyword.IndexStringList.Add("CREATE INDEX IF NOT EXISTS keyword_index_groupuuid  ON [KeyWord] (Groupuuid ASC);");
                 tableKeyword.IndexStringList.Add("CREATE INDEX IF NOT EXISTS keyword_index_cpcid  ON [KeyWord] (CpcId DESC);");
+                tableKeyword.Fields.Add(new TableField("IsMerged", "BOOL DEFAULT 0"));//粘贴合并
                 CheckTable(key, tableKeyword);
 
                 TableStructure tbExtraidea = new TableStructure() { TableName = "Extraidea" };
@@ -1096,6 +1100,16 @@ namespace RENNOTIA.DalSqlite.Common
                 tableMentor.Fields.Add(new TableField("Message", "TEXT"));
 
                 CheckTable(key, tableMentor);
+
+                //账户库设置（DbSettingRepository）
+                TableStructure tableDbSetting = new TableStructure { TableName = "DbSetting" };
+                tableDbSetting.Fields.Add(new TableField("UUID", "TEXT NOT NULL"));
+                tableDbSetting.Fields.Add(new TableField("LastChangeTime", "TIMESTAMP"));
+                tableDbSetting.Fields.Add(new TableField("PlanIds", "TEXT"));
+                tableDbSetting.Fields.Add(new TableField("DownloadString", "TEXT"));
+                tableDbSetting.Fields.Add(new TableField("IsMerged", "BOOL DEFAULT 0"));
+                tableDbSetting.KeyStringList.Add("PRIMARY KEY ([UUID] ASC)");
+                CheckTable(key, tableDbSetting);
 
 
                 //素材库详单

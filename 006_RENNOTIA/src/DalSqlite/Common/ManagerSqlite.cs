@@ -63,7 +63,7 @@ namespace RENNOTIA.DalSqlite.Common
         /// The reader is returned open and belongs to the caller, who must dispose it. Returns null
         /// on any error.
         /// </summary>
-        public static SQLiteDataReader GetSQLiteDataReader(DBKey key, string sql, SQLiteParameter[] paras)
+        public static SQLiteDataReader GetSQLiteDataReader(DBKey key, string sql, SQLiteParameter[] paras = null)
         {
             try
             {
@@ -94,7 +94,7 @@ namespace RENNOTIA.DalSqlite.Common
         /// <param name="sql"></param>
         /// <param name="paras"></param>
         /// <returns></returns>
-        public static int ExecuteNonQuery(DBKey key, string sql, SQLiteParameter[] paras)
+        public static int ExecuteNonQuery(DBKey key, string sql, SQLiteParameter[] paras = null)
         {
             int result = int.MaxValue;
             try
@@ -129,7 +129,7 @@ namespace RENNOTIA.DalSqlite.Common
         /// <param name="sql"></param>
         /// <param name="paras"></param>
         /// <returns></returns>
-        public static object ExecuteScalar(DBKey key, string sql, SQLiteParameter[] paras)
+        public static object ExecuteScalar(DBKey key, string sql, SQLiteParameter[] paras = null)
         {
             try
             {
@@ -158,7 +158,7 @@ namespace RENNOTIA.DalSqlite.Common
         /// <summary>
         /// Same as the DBKey overload, but runs on a connection the caller supplies.
         /// </summary>
-        public static object ExecuteScalar(SQLiteConnection conn, string sql, SQLiteParameter[] paras)
+        public static object ExecuteScalar(SQLiteConnection conn, string sql, SQLiteParameter[] paras = null)
         {
             try
             {

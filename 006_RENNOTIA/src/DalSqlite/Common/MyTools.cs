@@ -19,18 +19,6 @@ namespace RENNOTIA.DalSqlite.Common
 			}
 		}
 
-		/// <summary>
-		/// 删除文件；文件不存在也算成功
-		/// </summary>
-		public static bool DeleteFile(string path)
-		{
-			if (System.IO.File.Exists(path))
-			{
-				System.IO.File.Delete(path);
-			}
-			return true;
-		}
-
 		public static string SortToString(string tablename, RENNOTIA.Model.SqlSort sort)
 		{
 			string result;

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using MyTools = RENNOTIA.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite.Implements
 {

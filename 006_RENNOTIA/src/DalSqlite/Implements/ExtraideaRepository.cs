@@ -10,6 +10,7 @@ using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using System.Data;
 using RENNOTIA.Common;
+using MyTools = RENNOTIA.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite.Implements
 {

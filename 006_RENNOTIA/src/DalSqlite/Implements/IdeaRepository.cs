@@ -12,6 +12,7 @@ using RENNOTIA.DalSqlite.Interfaces;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model.Entity;
+using MyTools = RENNOTIA.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite.Implements
 {

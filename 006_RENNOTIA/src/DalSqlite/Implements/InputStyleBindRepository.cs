@@ -206,7 +206,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 var groupids = entities.Select(m => m.Groupuuid).Distinct();
                 if (ifCountStatus && groupids.Any())
                 {
-                    UpdateTagCountV2(dbContext, groupids: groupids);
+                    UpdateTagCountV2(dbContext, groupuuids: groupids);
                 }
                 dbContext.Commit();
             }

@@ -45,7 +45,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 var uuids = dbContext.From<InputStyle>()
                    .Where(m => m.Tag == tag)
                    .Where(m => m.IsShadow == 0)
-                   .Where(m => m.LocalState == LocalStateType.Nomal, tag != OnlineType.Delete)
+                   .Where(m => m.LocalState == ErrorCode.Normal, tag != OnlineType.Delete)
                    .Select(m => m.UUID, true).ToList();
                 return uuids;
             }

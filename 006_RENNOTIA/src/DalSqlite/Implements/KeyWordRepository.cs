@@ -9,6 +9,7 @@ using RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MyTools = RENNOTIA.Common.MyTools;
 
 
 namespace RENNOTIA.DalSqlite.Implements
@@ -197,8 +198,8 @@ namespace RENNOTIA.DalSqlite.Implements
                 var groupids = keyWords.Select(m => m.Groupuuid).Distinct();
                 if (groupids.Any())
                 {
-                    base.UpdateLocalStateCount(dbKey, groupuuions: groupids);
-                    base.UpdateTagCount(dbKey, groupuuions: groupids);
+                    base.UpdateLocalStateCount(dbKey, grpuuids: groupids);
+                    base.UpdateTagCount(dbKey, grpuuids: groupids);
                 }
             }
             return num;

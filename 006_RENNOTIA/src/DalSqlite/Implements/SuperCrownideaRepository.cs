@@ -14,6 +14,7 @@ using System.Linq.Expressions;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Interfaces;
+using MyTools = RENNOTIA.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite.Implements
 {

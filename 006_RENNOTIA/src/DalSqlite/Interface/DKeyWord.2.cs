@@ -13,6 +13,7 @@ using System.Diagnostics;
 using RENNOTIA.DalSqlite.Common;
 using RENNOTIA.Common;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using MyTools = RENNOTIA.Common.MyTools;
 
 namespace RENNOTIA.DalSqlite.Interface
 {
