@@ -1,5 +1,4 @@
 using System;
-using RENNOTIA.Common.ExportExcel;
 using RENNOTIA.Model;
 using System.Collections.Generic;
 
@@ -15,7 +14,7 @@ namespace RENNOTIA.Model
         /// Allocated in the constructor; nothing shown reads or writes it.
         /// </summary>
         private List<int> _tempRegion;  
-        private RENNOTIA.Common.MyImportValidate _valid = new Common.MyImportValidate();     
+        private RENNOTIA.Common.MyImportValidate _valid = new RENNOTIA.Common.MyImportValidate();     
         #region 构造函数
 
         public ModelImpAccountDTO()
@@ -153,11 +152,11 @@ namespace RENNOTIA.Model
             }
             else
             {
-                input = Common.MyConvert.ConvertToEn(Common.MyConvert.ConvertFullToHalf(input));
+                input = RENNOTIA.Common.MyConvert.ConvertToEn(RENNOTIA.Common.MyConvert.ConvertFullToHalf(input));
                 string strCity = string.Empty;
                 // A non-empty strCity from ProvinceToCity is the part that could not be converted
                 // and is reported back as the bad region.
-                input = RegionService.ProvinceToCity(Common.MyConvert.ConvertToEn(Common.MyConvert.ConvertFullToHalf(input)), ref strCity);
+                input = RegionService.ProvinceToCity(RENNOTIA.Common.MyConvert.ConvertToEn(RENNOTIA.Common.MyConvert.ConvertFullToHalf(input)), ref strCity);
                 if (!string.IsNullOrEmpty(strCity))
                 {
                     inCorrectRegion = strCity;
@@ -231,7 +230,7 @@ namespace RENNOTIA.Model
         #endregion
 
 
-         RENNOTIA.Common.MyImportValidate _validate = new Common.MyImportValidate();//验证类
+         RENNOTIA.Common.MyImportValidate _validate = new RENNOTIA.Common.MyImportValidate();//验证类
 
         #region IFormatValidate 成员
 

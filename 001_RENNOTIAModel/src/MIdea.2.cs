@@ -1303,7 +1303,7 @@ namespace RENNOTIA.Model
                 if (value != this._ismerged)
                 {
                     this._ismerged = value;
-                    this.NotifyPropertyChanged("Merged");
+                    this.NotifyPropertyChanged("IsMerged");
                 }
             }
         }

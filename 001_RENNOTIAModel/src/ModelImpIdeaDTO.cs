@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using RENNOTIA.Common;
+using System.Text;
 
 namespace RENNOTIA.Model
 {
@@ -25,8 +25,6 @@ namespace RENNOTIA.Model
         public string PlanName { get; set; }
         public string Preference { get; set; }
 
-        private readonly MyImportValidate _validate = new MyImportValidate();
-
         /// <summary>
         /// Plan and group name must be given, the plan's at most 36 bytes, the group's at most 30.
         /// </summary>
@@ -42,12 +40,12 @@ namespace RENNOTIA.Model
                 errMsg.Add("推广组未填写");
                 return false;
             }
-            if (!_validate.MyLengthValidate(PlanName, 36))
+            if (Encoding.Default.GetByteCount(PlanName) > 36)
             {
                 errMsg.Add("推广计划名称超过36字节");
                 return false;
             }
-            if (!_validate.MyLengthValidate(GroupName, 30))
+            if (Encoding.Default.GetByteCount(GroupName) > 30)
             {
                 errMsg.Add("推广组名称超过30字节");
                 return false;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using RENNOTIA.Common;
+using System.Text;
 
 namespace RENNOTIA.Model
 {
@@ -27,8 +27,6 @@ namespace RENNOTIA.Model
         public List<MPlan.MSchedulePriceFactors> SchedulePriceFactors { get; set; }
         public MelrorixEnum.StatusAll Status { get; set; }
 
-        private readonly MyImportValidate _validate = new MyImportValidate();
-
         /// <summary>
         /// Plan name must be given, the plan's at most 36 bytes.
         /// </summary>
@@ -39,7 +37,7 @@ namespace RENNOTIA.Model
                 errMsg.Add("推广计划未填写");
                 return false;
             }
-            if (!_validate.MyLengthValidate(PlanName, 36))
+            if (Encoding.Default.GetByteCount(PlanName) > 36)
             {
                 errMsg.Add("推广计划名称超过36字节");
                 return false;

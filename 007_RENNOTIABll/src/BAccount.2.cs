@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using MyTools = RENNOTIA.Common.MyTools;
 using System;
 using System.Collections.Generic;

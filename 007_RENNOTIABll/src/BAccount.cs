@@ -332,7 +332,7 @@ namespace RENNOTIA.Bll
                 //判断账户是否已经登录过
                 SqlWhere swWhere = new SqlWhere()
                 {
-                    ColumnName = EAccount.AccountId.ToString(),
+                    ColumnName = EAccount.AccountID.ToString(),
                     Search = SearchSign.等于,
                     Value = model.AccountID
                 };
@@ -374,7 +374,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere()
             {
-                ColumnName = EAccount.AccountId.ToString(),
+                ColumnName = EAccount.AccountID.ToString(),
                 Search = SearchSign.等于,
                 Value = model.AccountID
             };
@@ -432,7 +432,7 @@ namespace RENNOTIA.Bll
             //初始化查询
             SqlWhere swWhere = new SqlWhere()
             {
-                ColumnName = EAccount.AccountId.ToString(),
+                ColumnName = EAccount.AccountID.ToString(),
                 Search = SearchSign.等于,
                 Value = accountId
             };

@@ -28,7 +28,7 @@ namespace RENNOTIA.Bll
         {
             // Cancellation is checked before the result is cast or touched, so a cancelled run
             // reports CancelCancel and never parses or counts this file.
-            if (this.startCancel == 1)
+            if (startCancel == 1)
             {
                 this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
             }
@@ -45,7 +45,7 @@ namespace RENNOTIA.Bll
                 }
                 // The second cancellation check catches a cancel that arrives after the unzip
                 // result was received but before any database work starts.
-                if (this.startCancel == 1)
+                if (startCancel == 1)
                 {
                     this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                     return;
@@ -134,7 +134,7 @@ namespace RENNOTIA.Bll
                             }
                             // After this case a cancel raised during parsing returns before the
                             // type is counted. Without a cancel it breaks to the counting step.
-                            if (this.startCancel != 1)
+                            if (startCancel != 1)
                             {
                                 break;
                             }
@@ -208,7 +208,7 @@ namespace RENNOTIA.Bll
                             }
                             // A cancel seen right after parsing returns without the success
                             // report, timing or monitor entries for this type.
-                            if (this.startCancel == 1)
+                            if (startCancel == 1)
                             {
                                 this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                                 return;
@@ -226,7 +226,7 @@ namespace RENNOTIA.Bll
                         }
                         // This check also runs after the catch, so a cancel during a failed parse
                         // still ends with a CancelCancel report.
-                        if (this.startCancel == 1)
+                        if (startCancel == 1)
                         {
                             this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                             return;
@@ -345,7 +345,7 @@ namespace RENNOTIA.Bll
                             MyLog.TimeLog.Print.Info(string.Format("7.获取账户信息：{0}个,{1}毫秒", list2.Count, this.watcher.ElapsedMilliseconds));
                             // Cancellation is checked between parse, account insert and user
                             // update. Each return skips the type count and the cleanup.
-                            if (this.startCancel == 1)
+                            if (startCancel == 1)
                             {
                                 this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                                 return;
@@ -357,7 +357,7 @@ namespace RENNOTIA.Bll
                                 BAccount.Insert(this.aDBKey, list2[0], null);
                                 this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("8.插入账户信息：{0}毫秒", this.watcher.ElapsedMilliseconds));
-                                if (this.startCancel == 1)
+                                if (startCancel == 1)
                                 {
                                     this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                                     return;
@@ -432,7 +432,7 @@ namespace RENNOTIA.Bll
                                 MyLog.APIMelrorix.Print.Error("获取并插入推广组异常:", exception10);
                                 this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountGroupCancel);
                             }
-                            if (this.startCancel != 1)
+                            if (startCancel != 1)
                             {
                                 break;
                             }
@@ -459,7 +459,7 @@ namespace RENNOTIA.Bll
                                 MyLog.APIMelrorix.Print.Error("获取并插入创意信息异常:", exception11);
                                 this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountIdeaCancel);
                             }
-                            if (this.startCancel != 1)
+                            if (startCancel != 1)
                             {
                                 break;
                             }
@@ -506,7 +506,7 @@ namespace RENNOTIA.Bll
                                 MyLog.APIMelrorix.Print.Error("获取并插入皇冠样式异常:", exception12);
                                 this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountExtraideaCancel);
                             }
-                            if (this.startCancel != 1)
+                            if (startCancel != 1)
                             {
                                 break;
                             }
@@ -549,7 +549,7 @@ namespace RENNOTIA.Bll
                                 {
                                     numArray8 = this.GetMobileCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
                                 }
-                                if (this.startCancel == 1)
+                                if (startCancel == 1)
                                 {
                                     this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                                     return;
@@ -567,7 +567,7 @@ namespace RENNOTIA.Bll
                                 MyLog.APIMelrorix.Print.Error("获取并插入移动皇冠列表异常:", exception14);
                                 this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountMobileCrownListCancel);
                             }
-                            if (this.startCancel != 1)
+                            if (startCancel != 1)
                             {
                                 break;
                             }
@@ -587,7 +587,7 @@ namespace RENNOTIA.Bll
                                 {
                                     numArray9 = this.GetPcCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
                                 }
-                                if (this.startCancel == 1)
+                                if (startCancel == 1)
                                 {
                                     this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                                     return;
@@ -603,7 +603,7 @@ namespace RENNOTIA.Bll
                                 MyLog.APIMelrorix.Print.Error("获取并插入计算机皇冠列表异常:", exception15);
                                 this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.ParseAccountPCCrownListCancel);
                             }
-                            if (this.startCancel == 1)
+                            if (startCancel == 1)
                             {
                                 this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                                 return;
@@ -625,7 +625,7 @@ namespace RENNOTIA.Bll
                 }
                 // A cancel seen at this point still leaves this file's type counted, but nothing
                 // is added to fileFolders and no cleanup runs.
-                if (this.startCancel == 1)
+                if (startCancel == 1)
                 {
                     this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                 }
@@ -642,12 +642,12 @@ namespace RENNOTIA.Bll
                     // at least one expected type.
                     if ((allTypeDics.Count > 0) && IsDicEqual(allTypeDics, this.parsedTypeDic))
                     {
-                        // Overall success is reported before DeleteEvent is raised and before the
+                        // Overall success is reported before CompleteCallBackEvent is raised and before the
                         // folders are removed.
                         this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.AccountParseSuccess);
-                        if (this.DeleteEvent != null)
+                        if (this.CompleteCallBackEvent != null)
                         {
-                            this.DeleteEvent(this, new EventArgs());
+                            this.CompleteCallBackEvent(this, new EventArgs());
                         }
                         foreach (string folder in this.fileFolders)
                         {

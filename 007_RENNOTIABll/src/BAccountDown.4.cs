@@ -416,7 +416,7 @@ namespace RENNOTIA.Bll
                                         }
                                     }
 
-                                    BShadowIdea.Insert(aDBKey, lstShadowIdeas, null);
+                                    BShadowIdea.InsertAndUpdate(aDBKey, lstShadowIdeas, null);
                                     lstShadowIdeas.Clear();
                                 }
                             }
@@ -447,7 +447,7 @@ namespace RENNOTIA.Bll
                         shadowIdea.Ideauuid = dicIdeaUuids[shadowIdea.IdeaID];
                     }
                 }
-                BShadowIdea.Insert(aDBKey, lstShadowIdeas, null);
+                BShadowIdea.InsertAndUpdate(aDBKey, lstShadowIdeas, null);
                 #region 事件触发
                 // Succ is raised only once, after both the ideas and the shadow ideas have been
                 // inserted.

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -354,15 +355,15 @@ namespace RENNOTIA.Bll
                                         p1.PicCdnUrl = cdnUrl;
                                         // Resolves the image file that sits next to the export,
                                         // using the CDN URL.
-                                        string cdnFile = MyPicUtils.changeCdn2Local(localDir, cdnUrl);
-                                        string fileName = MyPicUtils.getNameFromCdnurl(cdnUrl);
+                                        string cdnFile = MyPicUtils.ChangeCdn2Local(localDir, cdnUrl);
+                                        string fileName = MyPicUtils.GetNameFromCdnurl(cdnUrl);
                                         // The picture's location in local storage for this
                                         // database key. The file is copied there only when the
                                         // exported image exists.
-                                        string localFile = BAccount.getLocalPath(this.aDBKey, fileName);
+                                        string localFile = BAccount.GetLocalPath(this.aDBKey, fileName);
                                         if (File.Exists(cdnFile) && !File.Exists(fileName))
                                         {
-                                            MyPicUtils.copyPic(cdnFile, localFile);
+                                            MyPicUtils.CopyPic(cdnFile, localFile);
                                         }
                                         // The record stores the bare file name, not the full local
                                         // path.
@@ -550,12 +551,12 @@ namespace RENNOTIA.Bll
                                     if (cdnUrl != string.Empty) //附加创意未审核的情况下，下载的结果为空
                                     {
                                         p1.PicCdnUrl = cdnUrl;
-                                        string cdnFile = MyPicUtils.changeCdn2Local(localDir, cdnUrl);
-                                        string fileName = MyPicUtils.getNameFromCdnurl(cdnUrl);
-                                        string localFile = BAccount.getLocalPath(fileName);
+                                        string cdnFile = MyPicUtils.ChangeCdn2Local(localDir, cdnUrl);
+                                        string fileName = MyPicUtils.GetNameFromCdnurl(cdnUrl);
+                                        string localFile = BAccount.GetLocalPath(fileName);
                                         if (File.Exists(cdnFile) && !File.Exists(fileName))
                                         {
-                                            MyPicUtils.copyPic(cdnFile, localFile);
+                                            MyPicUtils.CopyPic(cdnFile, localFile);
                                         }
                                         p1.Pic = fileName;
                                         p1.PicUrl = readLine[index[25]];

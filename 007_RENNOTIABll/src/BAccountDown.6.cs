@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using log4net;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll.ModelService;
@@ -228,15 +229,15 @@ namespace RENNOTIA.Bll
                                     if (text5 != string.Empty)
                                     {
                                         mSuperCrownideaPic.PicCdnUrl = text5;
-                                        string text6 = MyPicUtils.changeCdn2Local(text, text5);
-                                        string nameFromCdnurl = MyPicUtils.getNameFromCdnurl(text5);
-                                        string localPath = BAccount.getLocalPath(aDBKey, nameFromCdnurl);
+                                        string text6 = MyPicUtils.ChangeCdn2Local(text, text5);
+                                        string nameFromCdnurl = MyPicUtils.GetNameFromCdnurl(text5);
+                                        string localPath = BAccount.GetLocalPath(aDBKey, nameFromCdnurl);
                                         // The image is copied into local storage only if the
                                         // exported file exists beside the CSV. The stored name is
                                         // recorded either way, even when no file was copied.
                                         if (File.Exists(text6) && !File.Exists(nameFromCdnurl))
                                         {
-                                            MyPicUtils.copyPic(text6, localPath);
+                                            MyPicUtils.CopyPic(text6, localPath);
                                         }
                                         mSuperCrownideaPic.Pic = nameFromCdnurl;
                                         // Every Backup field is set equal to its value and every
@@ -476,12 +477,12 @@ namespace RENNOTIA.Bll
                                     if (text20 != string.Empty)
                                     {
                                         mSuperCrownideaPic2.PicCdnUrl = text20;
-                                        string text21 = MyPicUtils.changeCdn2Local(text, text20);
-                                        string nameFromCdnurl2 = MyPicUtils.getNameFromCdnurl(text20);
-                                        string localPath2 = BAccount.getLocalPath(aDBKey, nameFromCdnurl2);
+                                        string text21 = MyPicUtils.ChangeCdn2Local(text, text20);
+                                        string nameFromCdnurl2 = MyPicUtils.GetNameFromCdnurl(text20);
+                                        string localPath2 = BAccount.GetLocalPath(aDBKey, nameFromCdnurl2);
                                         if (File.Exists(text21) && !File.Exists(nameFromCdnurl2))
                                         {
-                                            MyPicUtils.copyPic(text21, localPath2);
+                                            MyPicUtils.CopyPic(text21, localPath2);
                                         }
                                         mSuperCrownideaPic2.Pic = nameFromCdnurl2;
                                         mSuperCrownideaPic2.PicBackup = mSuperCrownideaPic2.Pic;

@@ -285,12 +285,12 @@ namespace RENNOTIA.Bll
                                         // under a path derived from its CDN url. It is copied into
                                         // the account's local picture store only when that source
                                         // file exists.
-                                        string bigpicpath = MyPicUtils.changeCdn2Local(aFolder, cdnurl);
-                                        string picname = MyPicUtils.getNameFromCdnurl(cdnurl);
-                                        string picpath = BAccount.getLocalPath(aDBKey, picname);
+                                        string bigpicpath = MyPicUtils.ChangeCdn2Local(aFolder, cdnurl);
+                                        string picname = MyPicUtils.GetNameFromCdnurl(cdnurl);
+                                        string picpath = BAccount.GetLocalPath(aDBKey, picname);
                                         if (File.Exists(bigpicpath) && !File.Exists(picname))
                                         {
-                                            MyPicUtils.copyPic(bigpicpath, picpath);
+                                            MyPicUtils.CopyPic(bigpicpath, picpath);
                                         }
 
                                         //拷贝图片到本地
@@ -648,12 +648,12 @@ namespace RENNOTIA.Bll
 
                                         aMCrownCommonKeyPic.PicCdnUrl = cdnurl;
 
-                                        string bigpicpath = MyPicUtils.changeCdn2Local(aFolder, cdnurl);
-                                        string picname = MyPicUtils.getNameFromCdnurl(cdnurl);
-                                        string picpath = BAccount.getLocalPath(aDBKey, picname);
+                                        string bigpicpath = MyPicUtils.ChangeCdn2Local(aFolder, cdnurl);
+                                        string picname = MyPicUtils.GetNameFromCdnurl(cdnurl);
+                                        string picpath = BAccount.GetLocalPath(aDBKey, picname);
                                         if (File.Exists(bigpicpath) && !File.Exists(picname))
                                         {
-                                            MyPicUtils.copyPic(bigpicpath, picpath);
+                                            MyPicUtils.CopyPic(bigpicpath, picpath);
                                         }
 
                                         //拷贝图片到本地

@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -257,15 +258,15 @@ namespace RENNOTIA.Bll
                                         // spreadsheet, taken from dir, into the account's local
                                         // storage. Pic stores only the file name, not the full
                                         // path.
-                                        string localPath = MyPicUtils.changeCdn2Local(dir, value);
-                                        string name = MyPicUtils.getNameFromCdnurl(value);
-                                        string path = BAccount.getLocalPath(aDBKey, name);
+                                        string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
+                                        string name = MyPicUtils.GetNameFromCdnurl(value);
+                                        string path = BAccount.GetLocalPath(aDBKey, name);
                                         // The copy happens only when the exported picture exists.
                                         // If it is missing, the name is still stored, and the
                                         // picture has no local file.
                                         if (File.Exists(localPath) && !File.Exists(name))
                                         {
-                                            MyPicUtils.copyPic(localPath, path);
+                                            MyPicUtils.CopyPic(localPath, path);
                                         }
                                         aMSuperCrownideaPic.Pic = name;
                                         // Each Backup field starts equal to its value and each Tag
@@ -288,12 +289,12 @@ namespace RENNOTIA.Bll
                                     if (value != string.Empty)
                                     {
                                         aMSuperCrownideaPic.PicCdnUrl = value;
-                                        string localPath = MyPicUtils.changeCdn2Local(dir, value);
-                                        string name = MyPicUtils.getNameFromCdnurl(value);
-                                        string path = BAccount.getLocalPath(aDBKey, name);
+                                        string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
+                                        string name = MyPicUtils.GetNameFromCdnurl(value);
+                                        string path = BAccount.GetLocalPath(aDBKey, name);
                                         if (File.Exists(localPath) && !File.Exists(name))
                                         {
-                                            MyPicUtils.copyPic(localPath, path);
+                                            MyPicUtils.CopyPic(localPath, path);
                                         }
                                         aMSuperCrownideaPic.Pic = name;
                                         aMSuperCrownideaPic.PicBackup = aMSuperCrownideaPic.Pic;
@@ -357,12 +358,12 @@ namespace RENNOTIA.Bll
                                     if (value != string.Empty)
                                     {
                                         aMSuperCrownideaPic.PicCdnUrl = value;
-                                        string localPath = MyPicUtils.changeCdn2Local(dir, value);
-                                        string name = MyPicUtils.getNameFromCdnurl(value);
-                                        string path = BAccount.getLocalPath(aDBKey, name);
+                                        string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
+                                        string name = MyPicUtils.GetNameFromCdnurl(value);
+                                        string path = BAccount.GetLocalPath(aDBKey, name);
                                         if (File.Exists(localPath) && !File.Exists(name))
                                         {
-                                            MyPicUtils.copyPic(localPath, path);
+                                            MyPicUtils.CopyPic(localPath, path);
                                         }
                                         aMSuperCrownideaPic.Pic = name;
                                         aMSuperCrownideaPic.PicBackup = aMSuperCrownideaPic.Pic;
@@ -538,12 +539,12 @@ namespace RENNOTIA.Bll
                                     if (value != string.Empty)
                                     {
                                         aMSuperCrownideaPicShadow.PicCdnUrl = value;
-                                        string localPath = MyPicUtils.changeCdn2Local(dir, value);
-                                        string name = MyPicUtils.getNameFromCdnurl(value);
-                                        string path = BAccount.getLocalPath(aDBKey, name);
+                                        string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
+                                        string name = MyPicUtils.GetNameFromCdnurl(value);
+                                        string path = BAccount.GetLocalPath(aDBKey, name);
                                         if (File.Exists(localPath) && !File.Exists(name))
                                         {
-                                            MyPicUtils.copyPic(localPath, path);
+                                            MyPicUtils.CopyPic(localPath, path);
                                         }
                                         aMSuperCrownideaPicShadow.Pic = name;
                                         aMSuperCrownideaPicShadow.PicBackup = aMSuperCrownideaPicShadow.Pic;
@@ -563,12 +564,12 @@ namespace RENNOTIA.Bll
                                     if (value != string.Empty)
                                     {
                                         aMSuperCrownideaPicShadow.PicCdnUrl = value;
-                                        string localPath = MyPicUtils.changeCdn2Local(dir, value);
-                                        string name = MyPicUtils.getNameFromCdnurl(value);
-                                        string path = BAccount.getLocalPath(aDBKey, name);
+                                        string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
+                                        string name = MyPicUtils.GetNameFromCdnurl(value);
+                                        string path = BAccount.GetLocalPath(aDBKey, name);
                                         if (File.Exists(localPath) && !File.Exists(name))
                                         {
-                                            MyPicUtils.copyPic(localPath, path);
+                                            MyPicUtils.CopyPic(localPath, path);
                                         }
                                         aMSuperCrownideaPicShadow.Pic = name;
                                         aMSuperCrownideaPicShadow.PicBackup = aMSuperCrownideaPicShadow.Pic;
@@ -620,12 +621,12 @@ namespace RENNOTIA.Bll
                                     if (value != string.Empty)
                                     {
                                         aMSuperCrownideaPicShadow.PicCdnUrl = value;
-                                        string localPath = MyPicUtils.changeCdn2Local(dir, value);
-                                        string name = MyPicUtils.getNameFromCdnurl(value);
-                                        string path = BAccount.getLocalPath(aDBKey, name);
+                                        string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
+                                        string name = MyPicUtils.GetNameFromCdnurl(value);
+                                        string path = BAccount.GetLocalPath(aDBKey, name);
                                         if (File.Exists(localPath) && !File.Exists(name))
                                         {
-                                            MyPicUtils.copyPic(localPath, path);
+                                            MyPicUtils.CopyPic(localPath, path);
                                         }
                                         aMSuperCrownideaPicShadow.Pic = name;
                                         aMSuperCrownideaPicShadow.PicBackup = aMSuperCrownideaPicShadow.Pic;

@@ -323,9 +323,9 @@ namespace RENNOTIA.Bll
                                         
                                         // dbPath is the folder that holds the downloaded file, so
                                         // the source picture is looked up next to the export.
-                                        string sPicPath = MyPicUtils.changeCdn2Local(dbPath, sTempPic);
-                                        string picName = MyPicUtils.getNameFromCdnurl(sTempPic);
-                                        string localPic = BAccount.getLocalPath(aDBKey, picName);
+                                        string sPicPath = MyPicUtils.ChangeCdn2Local(dbPath, sTempPic);
+                                        string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
+                                        string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
                                         // The copy only happens when the source file exists. If
                                         // the picture is not there, the record is still stored
@@ -333,7 +333,7 @@ namespace RENNOTIA.Bll
                                         if (File.Exists(sPicPath) && !File.Exists(picName))
                                         {
                                             //本地有图片，copy过去
-                                            MyPicUtils.copyPic(sPicPath, localPic);
+                                            MyPicUtils.CopyPic(sPicPath, localPic);
                                         }
 
                                         //系统内最新图片
@@ -363,14 +363,14 @@ namespace RENNOTIA.Bll
                                     if (sTempPic != string.Empty)
                                     {
                                         picExtraideaPic.PicCdnUrl = sTempPic;
-                                        string sPicPath = MyPicUtils.changeCdn2Local(dbPath, sTempPic);
-                                        string picName = MyPicUtils.getNameFromCdnurl(sTempPic);
-                                        string localPic = BAccount.getLocalPath(aDBKey, picName);
+                                        string sPicPath = MyPicUtils.ChangeCdn2Local(dbPath, sTempPic);
+                                        string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
+                                        string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
                                         if (File.Exists(sPicPath) && !File.Exists(picName))
                                         {
                                             //本地有图片，copy过去
-                                            MyPicUtils.copyPic(sPicPath, localPic);
+                                            MyPicUtils.CopyPic(sPicPath, localPic);
                                         }
 
                                         //系统内最新图片
@@ -397,14 +397,14 @@ namespace RENNOTIA.Bll
                                     if (sTempPic != string.Empty)
                                     {
                                         picExtraideaPic.PicCdnUrl = sTempPic;
-                                        string sPicPath = MyPicUtils.changeCdn2Local(dbPath, sTempPic);
-                                        string picName = MyPicUtils.getNameFromCdnurl(sTempPic);
-                                        string localPic = BAccount.getLocalPath(aDBKey, picName);
+                                        string sPicPath = MyPicUtils.ChangeCdn2Local(dbPath, sTempPic);
+                                        string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
+                                        string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
                                         if (File.Exists(sPicPath) && !File.Exists(picName))
                                         {
                                             //本地有图片，copy过去
-                                            MyPicUtils.copyPic(sPicPath, localPic);
+                                            MyPicUtils.CopyPic(sPicPath, localPic);
                                         }
 
                                         //系统内最新图片
@@ -701,14 +701,14 @@ namespace RENNOTIA.Bll
                                     if (sTempPic != string.Empty)
                                     {
                                         picExtraideaPicShadow.PicCdnUrl = sTempPic;
-                                        string sPicPath = MyPicUtils.changeCdn2Local(dbPath, sTempPic);
-                                        string picName = MyPicUtils.getNameFromCdnurl(sTempPic);
-                                        string localPic = BAccount.getLocalPath(aDBKey, picName);
+                                        string sPicPath = MyPicUtils.ChangeCdn2Local(dbPath, sTempPic);
+                                        string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
+                                        string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
                                         if (File.Exists(sPicPath) && !File.Exists(picName))
                                         {
                                             //本地有图片，copy过去
-                                            MyPicUtils.copyPic(sPicPath, localPic);
+                                            MyPicUtils.CopyPic(sPicPath, localPic);
                                         }
 
                                         //系统内最新图片
@@ -734,14 +734,14 @@ namespace RENNOTIA.Bll
                                     if (sTempPic != string.Empty)
                                     {
                                         picExtraideaPicShadow.PicCdnUrl = sTempPic;
-                                        string sPicPath = MyPicUtils.changeCdn2Local(dbPath, sTempPic);
-                                        string picName = MyPicUtils.getNameFromCdnurl(sTempPic);
-                                        string localPic = BAccount.getLocalPath(aDBKey, picName);
+                                        string sPicPath = MyPicUtils.ChangeCdn2Local(dbPath, sTempPic);
+                                        string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
+                                        string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
                                         if (File.Exists(sPicPath) && !File.Exists(picName))
                                         {
                                             //本地有图片，copy过去
-                                            MyPicUtils.copyPic(sPicPath, localPic);
+                                            MyPicUtils.CopyPic(sPicPath, localPic);
                                         }
 
                                         //系统内最新图片
@@ -767,14 +767,14 @@ namespace RENNOTIA.Bll
                                     if (sTempPic != string.Empty)
                                     {
                                         picExtraideaPicShadow.PicCdnUrl = sTempPic;
-                                        string sPicPath = MyPicUtils.changeCdn2Local(dbPath, sTempPic);
-                                        string picName = MyPicUtils.getNameFromCdnurl(sTempPic);
-                                        string localPic = BAccount.getLocalPath(aDBKey, picName);
+                                        string sPicPath = MyPicUtils.ChangeCdn2Local(dbPath, sTempPic);
+                                        string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
+                                        string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
                                         if (File.Exists(sPicPath) && !File.Exists(picName))
                                         {
                                             //本地有图片，copy过去
-                                            MyPicUtils.copyPic(sPicPath, localPic);
+                                            MyPicUtils.CopyPic(sPicPath, localPic);
                                         }
 
                                         //系统内最新图片

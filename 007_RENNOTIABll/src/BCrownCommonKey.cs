@@ -516,7 +516,7 @@ namespace RENNOTIA.Bll
                 .Append(MyTools.MyToInt32(OnlineType.NO_NEED_DO))
                 .Append("  and  DeviceType=" + (int)type).Append(" And IsShadow=0 ");
             ECrownCommonKey[] columns = new ECrownCommonKey[] {
-               ECrownCommonKey.Extraideauuid , ECrownCommonKey.DstUrl , ECrownCommonKey.MobileDstUrl
+               ECrownCommonKey.Extraideauuid
             };
             return Setting.iCrownCommonKey.GetList(key, sb.ToString(), null, null, null, columns, null, null);
         }
@@ -768,11 +768,11 @@ namespace RENNOTIA.Bll
         public static List<MCrownCommonKey> GetListAll(DBKey key)
         {
             return Setting.iCrownCommonKey.GetList(key, " Where DeviceType=" + (int)DeviceType.CPC, null, null, null,
-                new ECrownCommonKey[] { ECrownCommonKey.Extraideauuid, ECrownCommonKey.GroupId, ECrownCommonKey.Groupuuid, 
-                    ECrownCommonKey.GroupName, ECrownCommonKey.MobileExtraideascope },
-                new ECrownCommonKeySubchain[] { ECrownCommonKeySubchain.ExtraideaId, ECrownCommonKeySubchain.Extraideauuid, ECrownCommonKeySubchain.Matchtype, 
-                    ECrownCommonKeySubchain.Word, ECrownCommonKeySubchain.Pause2Pc },
-                new ECrownCommonKeyPic[] { ECrownCommonKeyPic.ExtraideaId, ECrownCommonKeyPic.Extraideauuid, ECrownCommonKeyPic.Imgid, ECrownCommonKeyPic.PicType });
+                new ECrownCommonKey[] { ECrownCommonKey.Extraideauuid, ECrownCommonKey.GroupId, ECrownCommonKey.Groupuuid
+                    },
+                new ECrownCommonKeySubchain[] { ECrownCommonKeySubchain.Extraideauuid
+                    },
+                new ECrownCommonKeyPic[] { ECrownCommonKeyPic.Extraideauuid, ECrownCommonKeyPic.PicType });
         }
 
         /// <summary>
@@ -799,8 +799,8 @@ namespace RENNOTIA.Bll
             sb.Append(" WHERE Extraideauuid IN (").Append(string.Join(",", uuids.ToArray())).Append(") AND IsShadow=0 ")
                 .Append(" AND DeviceType=" + (int)DeviceType.CPC);
             return Setting.iCrownCommonKey.GetList(key, sb.ToString(), null, null, null, new ECrownCommonKey[] { ECrownCommonKey.Extraideauuid }, 
-                new ECrownCommonKeySubchain[] { ECrownCommonKeySubchain.Extraideauuid, 
-                    ECrownCommonKeySubchain.Matchtype, ECrownCommonKeySubchain.Word, ECrownCommonKeySubchain.Pause2Pc }, new ECrownCommonKeyPic[] { ECrownCommonKeyPic.Extraideauuid, ECrownCommonKeyPic.PicType });
+                new ECrownCommonKeySubchain[] { ECrownCommonKeySubchain.Extraideauuid
+                    }, new ECrownCommonKeyPic[] { ECrownCommonKeyPic.Extraideauuid, ECrownCommonKeyPic.PicType });
         }
 
         /// <summary>

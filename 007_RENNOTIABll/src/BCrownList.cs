@@ -302,7 +302,7 @@ namespace RENNOTIA.Bll
                 return;
             }
 
-            Dictionary<string, MCrownList> extraideaDic = GetExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.Groupname, ColumnName.ECrownList.CpcExtraIdeaId });
+            Dictionary<string, MCrownList> extraideaDic = GetExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.CpcExtraIdeaId });
             if (extraideaDic != null && extraideaDic.Count > 0)
             {
                 // statusList, pauseList and auditFailedReasonList are read at the same index as
@@ -346,7 +346,7 @@ namespace RENNOTIA.Bll
                 return;
             }
 
-            Dictionary<string, MCrownList> extraideaDic = GetShadowExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.Groupname, ColumnName.ECrownList.CpcExtraIdeaId });
+            Dictionary<string, MCrownList> extraideaDic = GetShadowExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.CpcExtraIdeaId });
             if (extraideaDic != null && extraideaDic.Count > 0)
             {
                 for (int i = 0; i < cpcExtraideaIdList.Count; i++)
@@ -605,7 +605,6 @@ namespace RENNOTIA.Bll
                     .Append(" And DeviceType=" + (int)type);
 
             ColumnName.ECrownList[] columns = new ColumnName.ECrownList[]{
-                                                                ColumnName.ECrownList.Groupname,
                                                                 ColumnName.ECrownList.CpcPlanId,
                                                                 ColumnName.ECrownList.GroupId};
             return Setting.iCrownList.GetList(key, stringbuilder.ToString(), null, null, null, columns, null);
@@ -1046,8 +1045,8 @@ namespace RENNOTIA.Bll
         {
             // Subchain columns are requested alongside the main columns, so the returned models
             // carry their subchain rows.
-            return Setting.iCrownList.GetList(key, " Where DeviceType=" + (int)dType, null, null, null, new ColumnName.ECrownList[] { ColumnName.ECrownList.Groupname, ColumnName.ECrownList.Planuuid, ColumnName.ECrownList.Groupuuid, ColumnName.ECrownList.Tag, ColumnName.ECrownList.Pause },
-                new ColumnName.ECrownListSubchain[] { ColumnName.ECrownListSubchain.Rank, ColumnName.ECrownListSubchain.Extraideauuid, ColumnName.ECrownListSubchain.Sourcetype, ColumnName.ECrownListSubchain.Sourceid, ColumnName.ECrownListSubchain.TargetUrl });
+            return Setting.iCrownList.GetList(key, " Where DeviceType=" + (int)dType, null, null, null, new ColumnName.ECrownList[] { ColumnName.ECrownList.Planuuid, ColumnName.ECrownList.Groupuuid, ColumnName.ECrownList.Tag, ColumnName.ECrownList.Pause },
+                new ColumnName.ECrownListSubchain[] { ColumnName.ECrownListSubchain.Rank, ColumnName.ECrownListSubchain.Extraideauuid, ColumnName.ECrownListSubchain.TargetUrl });
         }
 
         /// <summary>
@@ -1057,7 +1056,6 @@ namespace RENNOTIA.Bll
         public static List<MCrownList> GetGroupUuids(DBKey key, MelrorixEnum.DeviceType dType)
         {
             return Setting.iCrownList.GetList(key, string.Format(" Where DeviceType={0}", (int)dType), null, null, null, new ColumnName.ECrownList[]{
-                                                                ColumnName.ECrownList.Groupname,
                                                                 ColumnName.ECrownList.Groupuuid,
                                                                 ColumnName.ECrownList.Planuuid},
                                                                 null);
@@ -1079,8 +1077,6 @@ namespace RENNOTIA.Bll
             return Setting.iCrownList.GetList(key, sbWhere.ToString(), null, null, null,
                 new ColumnName.ECrownList[] { ColumnName.ECrownList.Groupname }, 
                 new ColumnName.ECrownListSubchain[]{ ColumnName.ECrownListSubchain.Extraideauuid,
-                                                    ColumnName.ECrownListSubchain.Sourcetype,
-                                                    ColumnName.ECrownListSubchain.Sourceid,
                                                     ColumnName.ECrownListSubchain.TargetUrl });
         }
 

@@ -200,7 +200,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere enableWhere = new SqlWhere
             {
-                ColumnName = EExtraidea.pause.ToString(),
+                ColumnName = EExtraidea.Pause.ToString(),
                 Value = 0,
                 Search = SearchSign.Equal
             };
@@ -1894,7 +1894,7 @@ namespace RENNOTIA.Bll
 
         public static List<MExtraidea> GetListAll(DBKey key)
         {
-            EExtraidea[] columns = new EExtraidea[] { EExtraidea.Extraideauuid, EExtraidea.Planuuid, EExtraidea.Groupuuid, EExtraidea.pause, EExtraidea.DeviceType };
+            EExtraidea[] columns = new EExtraidea[] { EExtraidea.Extraideauuid, EExtraidea.Planuuid, EExtraidea.Groupuuid, EExtraidea.Pause, EExtraidea.DeviceType };
             EExtraideaSubchain[] subchainColumns = new EExtraideaSubchain[] { EExtraideaSubchain.Extraideauuid, EExtraideaSubchain.Name, EExtraideaSubchain.Url, EExtraideaSubchain.Rank };
             EExtraideaPic[] picColumns = new EExtraideaPic[] { EExtraideaPic.Extraideauuid, EExtraideaPic.Pic };
             return Setting.iExtraidea.GetList(key, null, null, null, null, columns, subchainColumns, picColumns);

@@ -23,15 +23,15 @@ namespace RENNOTIA.Bll
         /// </summary>
         private static EGroup[] eGroup = new EGroup[]
         {
-            EGroup.CpcPlanId, EGroup.Planuuid, EGroup.Similarity, EGroup.ExactNegativeWordsTag,
-            EGroup.ExactNegativeWordsBackup, EGroup.ExactNegativeWords, EGroup.CpcGrpId, EGroup.GroupName,
+            EGroup.CpcPlanId, EGroup.Planuuid, EGroup.ExactNegativeWordsTag,
+            EGroup.ExactNegativeWordsBackup, EGroup.ExactNegativeWords, EGroup.GroupName,
             EGroup.GroupNameBackup, EGroup.MaxPrice, EGroup.Groupuuid, EGroup.Pause,
             EGroup.LocalState, EGroup.Status, EGroup.TagBackup, EGroup.DeepLink,
-            EGroup.NegativeWordsTag, EGroup.NegativeWordsBackup, EGroup.NegativeWords, EGroup.Enabled,
+            EGroup.NegativeWordsTag, EGroup.NegativeWordsBackup, EGroup.NegativeWords,
             EGroup.DeepLinkBackup, EGroup.GroupNameTag, EGroup.Planuuid, EGroup.DeepLinkTag,
             EGroup.PauseBackup, EGroup.MaxPriceTag, EGroup.RImpression, EGroup.RClick,
             EGroup.RCost, EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc,
-            EGroup.PauseTag, EGroup.Tag, EGroup.MaxPriceBackup, EGroup.ValidateMessage,
+            EGroup.PauseTag, EGroup.Tag, EGroup.MaxPriceBackup,
             EGroup.DeletionRecords
         };
 
@@ -109,7 +109,7 @@ namespace RENNOTIA.Bll
             }
             // Has no where condition, so the groups of every plan are returned.
             return Setting.iGroup.GetList(key, null, sorts, null, null,
-                EGroup.Planuuid, EGroup.CpcGrpId, EGroup.Groupuuid, EGroup.Tag, EGroup.LocalState, EGroup.GroupName, EGroup.Enabled);
+                EGroup.Planuuid, EGroup.Groupuuid, EGroup.Tag, EGroup.LocalState, EGroup.GroupName);
         }
         #region 撤销还原
 
@@ -134,15 +134,15 @@ namespace RENNOTIA.Bll
             list.Add(sqlWhere);
             //该对象的使用经常涉及到否定词等外部属性，需要取全部属性！
             List<MGroup> models = Setting.iGroup.GetList(key, list, null, null, null,
-                EGroup.CpcPlanId, EGroup.Similarity, EGroup.ExactNegativeWordsTag, EGroup.ExactNegativeWordsBackup,
-                EGroup.ExactNegativeWords, EGroup.CpcGrpId, EGroup.GroupName, EGroup.GroupNameBackup,
+                EGroup.CpcPlanId, EGroup.ExactNegativeWordsTag, EGroup.ExactNegativeWordsBackup,
+                EGroup.ExactNegativeWords, EGroup.GroupName, EGroup.GroupNameBackup,
                 EGroup.MaxPrice, EGroup.Groupuuid, EGroup.Pause, EGroup.LocalState,
                 EGroup.Status, EGroup.TagBackup, EGroup.DeepLink, EGroup.NegativeWordsTag,
-                EGroup.NegativeWordsBackup, EGroup.NegativeWords, EGroup.Enabled, EGroup.DeepLinkBackup,
+                EGroup.NegativeWordsBackup, EGroup.NegativeWords, EGroup.DeepLinkBackup,
                 EGroup.GroupNameTag, EGroup.Planuuid, EGroup.DeepLinkTag, EGroup.PauseBackup,
                 EGroup.MaxPriceTag, EGroup.RImpression, EGroup.RClick, EGroup.RCost,
                 EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.PauseTag,
-                EGroup.Tag, EGroup.MaxPriceBackup, EGroup.ValidateMessage, EGroup.DeletionRecords);
+                EGroup.Tag, EGroup.MaxPriceBackup);
             if (models.Count > 0)
             {
                 return models[0];
@@ -226,11 +226,11 @@ namespace RENNOTIA.Bll
                EGroup.Planuuid,
                EGroup.CpcPlanId,
                EGroup.Groupuuid,
-               EGroup.CpcGrpId,
+               
                EGroup.Tag,
                EGroup.LocalState,
-               EGroup.GroupName,
-               EGroup.Enabled);
+               EGroup.GroupName
+               );
         }
         #endregion
     }

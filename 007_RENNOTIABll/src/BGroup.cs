@@ -222,7 +222,7 @@ namespace RENNOTIA.Bll
             }
 
             // Only these columns are filled, and other properties keep their defaults.
-            return Setting.iGroup.GetList(key, new List<SqlWhere>() { sw }, slist, null, null, new[] { EGroup.Planuuid, EGroup.Groupuuid, EGroup.Tag, EGroup.LocalState, EGroup.GroupName, EGroup.ServerState });
+            return Setting.iGroup.GetList(key, new List<SqlWhere>() { sw }, slist, null, null, new[] { EGroup.Planuuid, EGroup.Groupuuid, EGroup.Tag, EGroup.LocalState, EGroup.GroupName });
         }
 
         /// <summary>
@@ -255,7 +255,7 @@ namespace RENNOTIA.Bll
 
             #endregion
 
-            List<MGroup> list = Setting.iGroup.GetList(key, sqlWheres, listSorts, null, limits, new[] { EGroup.Planuuid, EGroup.Groupuuid, EGroup.GroupID, EGroup.Tag, EGroup.LocalState, EGroup.GroupName, EGroup.ServerState, EGroup.MaxPrice });
+            List<MGroup> list = Setting.iGroup.GetList(key, sqlWheres, listSorts, null, limits, new[] { EGroup.Planuuid, EGroup.Groupuuid, EGroup.GroupID, EGroup.Tag, EGroup.LocalState, EGroup.GroupName, EGroup.MaxPrice });
 
             if (list.Count > 0)
             {
@@ -420,10 +420,10 @@ namespace RENNOTIA.Bll
                 eswList.Add(esw);
             }
 
-            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.Planuuid, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.Planuuid, EGroup.UpdateTime, EGroup.PauseBackup
                 , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-                , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
 
         }
 
@@ -447,10 +447,10 @@ namespace RENNOTIA.Bll
                 eswList.Add(esw);
             }
 
-            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                 , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-                , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
 
         }
 
@@ -461,10 +461,10 @@ namespace RENNOTIA.Bll
             SqlWhere esw = new SqlWhere() { ColumnName = EGroup.Groupuuid.ToString(), Search = SearchSign.Equal, Value = uuid };
             eswList.Add(esw);
 
-            List<MGroup> list = Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            List<MGroup> list = Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                 , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-                , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
             if (list.Count > 0 )
             {
                 return list[0];
@@ -479,10 +479,10 @@ namespace RENNOTIA.Bll
             SqlWhere esw = new SqlWhere() { ColumnName = EGroup.GroupID.ToString(), Search = SearchSign.Equal, Value = groupId };
             eswList.Add(esw);
 
-            List<MGroup> list = Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            List<MGroup> list = Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                 , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-                , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
             if (list.Count > 0)
             {
                 return list[0];
@@ -521,10 +521,10 @@ namespace RENNOTIA.Bll
             esw = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EGroup.Planuuid.ToString(), Search = SearchSign.In, Value = planUuids };
             eswList.Add(esw);
 
-            List<MGroup> list = Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            List<MGroup> list = Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                 , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-                , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
 
             Dictionary<string, List<MGroup>> tempGroups = new Dictionary<string, List<MGroup>>();
             List<MGroup> groupModels;
@@ -552,10 +552,10 @@ namespace RENNOTIA.Bll
             SqlWhere esw = new SqlWhere() { ColumnName = EGroup.Planuuid.ToString(), Search = SearchSign.Equal, Value = planuuid };
             eswList.Add(esw);
 
-            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                 , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-                , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+                , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
         }
 
         /// <summary>
@@ -592,7 +592,7 @@ namespace RENNOTIA.Bll
             eswList.Add(esw);
 
             List<MGroup> list =  Setting.iGroup.GetList(key, eswList, null, null, null,EGroup.Planuuid,EGroup.CpcPlanId,EGroup.NegativeWords,EGroup.GroupNameBackup,EGroup.ExactNegativeWords,EGroup.PauseBackup
-                ,EGroup.PascalCase,EGroup.Ext1,EGroup.Groupuuid,EGroup.GroupID);
+,EGroup.Groupuuid,EGroup.GroupID);
 
             Dictionary<string, List<MGroup>> dicList = new Dictionary<string, List<MGroup>>();
             if (list != null && list.Count > 0)
@@ -657,7 +657,7 @@ namespace RENNOTIA.Bll
         /// <param name="groups">推广组列表</param>
         /// <param name="tag">状态</param>
         /// <param name="UpdateStateCompleted">更新回调</param>
-        public static void UpdateStateByIDs(DBKey key, List<MGroup> groups, MelrorixEnum.OnlineType tag, AsyncCallback UpdateStateCompleted)
+        public static void UpdateStateByIDs(DBKey key, List<MGroup> groups, MelrorixEnum.OnlineType tag, AsyncCallback UpdateStateCompleted = null)
         {
             // Overwrites Tag on the caller's objects, sets the matching flag, then writes them.
             foreach (var item in groups)
@@ -686,7 +686,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">用户数据库Key</param>
         /// <param name="cpcGroupuuids">cpcGroupuuids数组</param>
         /// <param name="DeleteAsyncCallbackEvnet">删除回调</param>
-        public static void DeleteByGroupuuid(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByGroupuuid(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             SqlWhere sw = new SqlWhere() { ColumnName = EGroup.Groupuuid.ToString(), Search = SearchSign.In, Value = cpcGroupuuids };
             Setting.iGroup.Delete(key, new List<SqlWhere>() { sw }, DeleteAsyncCallbackEvnet);
@@ -738,10 +738,10 @@ namespace RENNOTIA.Bll
 
             eswList.Add(esw2);
 
-            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-               , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
         }
 
         public static List<MGroup> GetSameNameGroupsByRepeatTag(DBKey key, MGroup originGroup)
@@ -759,10 +759,10 @@ namespace RENNOTIA.Bll
             eswList.Add(esw2);
 
 
-            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-               , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
         }
 
         public static List<string> GetGroupUuidsByRepeatTags(DBKey key, string[] repeatTags)
@@ -830,10 +830,10 @@ namespace RENNOTIA.Bll
 
             #endregion
 
-            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-               , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
         }
 
         /// <summary>
@@ -951,10 +951,10 @@ namespace RENNOTIA.Bll
             SqlWhere esw2 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EGroup.Planuuid.ToString(), Search = SearchSign.In, Value = partPlanuuids.ToArray() };
             eswList.Add(esw2);
 
-            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-               , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
         }
 
 
@@ -983,10 +983,10 @@ namespace RENNOTIA.Bll
             SqlWhere esw4 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EGroup.LocalState.ToString(), Search = SearchSign.Equal, Value = MelrorixEnum.ErrorCode.None };
             eswList.Add(esw4);
 
-            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.Ext1, EGroup.PauseBackup, EGroup.PascalCase
+            return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.UpdateTime, EGroup.PauseBackup
                , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-               , EGroup.Activity, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.ServerState, EGroup.MaxPriceTag, EGroup.LinkUrl, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
-               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Ext2, EGroup.Tag, EGroup.Pause, EGroup.Ext3);
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+               , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
         }
 
         /// <summary>
@@ -1685,8 +1685,8 @@ namespace RENNOTIA.Bll
             // Loads the column set used by IData_ExportImport.
             return Setting.iGroup.GetList(key, null, null, null, null
                 , EGroup.Groupuuid, EGroup.GroupID, EGroup.Planuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.Tag, EGroup.RepeatTag, EGroup.Status
-                , EGroup.Activity, EGroup.LinkUrl, EGroup.ExactNegativeWords, EGroup.PascalCase, EGroup.GroupName, EGroup.MaxPrice, EGroup.NegativeWords
-                , EGroup.Ext1, EGroup.Ext2, EGroup.ServerState, EGroup.UpdateTime, EGroup.Ext3, EGroup.RImpression, EGroup.RClick
+, EGroup.ExactNegativeWords, EGroup.GroupName, EGroup.MaxPrice, EGroup.NegativeWords
+, EGroup.UpdateTime, EGroup.RImpression, EGroup.RClick
                 , EGroup.RCost, EGroup.RCpc, EGroup.RCtr, EGroup.TagBackup, EGroup.Pause, EGroup.GroupNameBackup, EGroup.PauseBackup, EGroup.MaxPriceBackup, EGroup.MaxPriceTag);
         }
 

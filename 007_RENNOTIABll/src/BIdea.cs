@@ -612,7 +612,7 @@ namespace RENNOTIA.Bll
 			return ret;
 		}
 
-		public static void DeleteById(DBKey key, string[] ideaUuids, AsyncCallback DeleteAsyncCallbackEvnet)
+		public static void DeleteById(DBKey key, string[] ideaUuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
 		{
 			//删除条件
 			SqlWhere where = new SqlWhere();
@@ -790,7 +790,7 @@ namespace RENNOTIA.Bll
 		/// <param name="ideas"></param>
 		/// <param name="tag"></param>
 		/// <param name="UpdateStateCompleted"></param>
-		public static void UpdateStateByIDs(DBKey key, List<MIdea> ideas, OnlineType tag, AsyncCallback UpdateStateCompleted)
+		public static void UpdateStateByIDs(DBKey key, List<MIdea> ideas, OnlineType tag, AsyncCallback UpdateStateCompleted = null)
 		{
 			foreach (MIdea m in ideas)
 			{
@@ -1983,7 +1983,7 @@ namespace RENNOTIA.Bll
 					EIdea.Quality,
 					EIdea.LocalState, 
 					EIdea.RepeatTag, 
-					EIdea.RepeatTagBackup, 
+					
 					EIdea.Status,
 					EIdea.TitleTag, 
 					EIdea.Description1Tag,	
@@ -1997,8 +1997,8 @@ namespace RENNOTIA.Bll
 					EIdea.Description2,
 					EIdea.VisitUrl, 
 					EIdea.ShowUrl, 
-					EIdea.OriginalSnapshotUrl,
-					EIdea.OriginalDisplayLink,
+					
+					
 					EIdea.MobileVisitUrl,
 					EIdea.MobileShowUrl,
 					EIdea.TitleBackup,

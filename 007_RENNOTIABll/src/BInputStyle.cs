@@ -194,7 +194,7 @@ namespace RENNOTIA.Bll
                 var where3 = new SqlWhere()
                 {
                     Connection = ConnectionSign.And,
-                    ColumnName = EInputStyle.Localstate.ToString(),
+                    ColumnName = EInputStyle.LocalState.ToString(),
                     Search = SearchSign.NotEqual,
                     Value = (int)EStyleLocalState.Deleted
                 };
@@ -205,7 +205,7 @@ namespace RENNOTIA.Bll
             {
                 var where = new SqlWhere()
                 {
-                    ColumnName = EInputStyle.Localstate.ToString(),
+                    ColumnName = EInputStyle.LocalState.ToString(),
                     Search = SearchSign.NotEqual,
                     Value = (int)EStyleLocalState.Deleted
                 };
@@ -313,7 +313,7 @@ namespace RENNOTIA.Bll
             var where2 = new SqlWhere()
             {
                 Connection = ConnectionSign.And,
-                ColumnName = EInputStyle.Localstate.ToString(),
+                ColumnName = EInputStyle.LocalState.ToString(),
                 Search = SearchSign.NotEqual,
                 Value = (int)EStyleLocalState.Restored
             };
@@ -426,7 +426,7 @@ namespace RENNOTIA.Bll
         {
             var where1 = new SqlWhere()
             {
-                ColumnName = EInputStyle.Localstate.ToString(),
+                ColumnName = EInputStyle.LocalState.ToString(),
                 Search = SearchSign.NotEqual,
                 Value = (int)EStyleLocalState.Restored
             };
@@ -449,7 +449,7 @@ namespace RENNOTIA.Bll
             var wheres = new List<SqlWhere>();
             var where = new SqlWhere()
             {
-                ColumnName = EInputStyle.Localstate.ToString(),
+                ColumnName = EInputStyle.LocalState.ToString(),
                 Search = SearchSign.Equal,
                 Value = (int)tag
             };
@@ -509,7 +509,7 @@ namespace RENNOTIA.Bll
         /// The store is written first. The cached rows are then evicted, and only keys already
         /// present are removed.
         /// </summary>
-        public static void Update(DBKey aDbkey, List<MInputStyle> list, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey aDbkey, List<MInputStyle> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iInputStyle.Update(aDbkey, list, UpdateAsyncCallbackEvent);
             foreach (var inputStyle in list)
@@ -571,7 +571,7 @@ namespace RENNOTIA.Bll
             };
             wheres.Add(where);
 
-            var list = Setting.iInputStyle.GetListPic(key, wheres, null, null, page, EInputStylePic.ImageUuid);
+            var list = Setting.iInputStyle.GetListPic(key, wheres, null, null, page);
 
             return list != null && list.Count > 0;
         }
@@ -639,7 +639,7 @@ namespace RENNOTIA.Bll
             var where1 = new SqlWhere()
             {
                 Connection = ConnectionSign.And,
-                ColumnName = EInputStyle.Localstate.ToString(),
+                ColumnName = EInputStyle.LocalState.ToString(),
                 Search = SearchSign.Equal,
                 Value = (int)tag
             };
@@ -673,7 +673,7 @@ namespace RENNOTIA.Bll
             var where2 = new SqlWhere()
             {
                 Connection = ConnectionSign.And,
-                ColumnName = EInputStyle.Localstate.ToString(),
+                ColumnName = EInputStyle.LocalState.ToString(),
                 Search = SearchSign.NotEqual,
                 Value = (int)EStyleLocalState.Deleted
             };

@@ -1,4 +1,3 @@
-using MyTools = RENNOTIA.Common.MyTools;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,6 +6,7 @@ using System.Text;
 
 namespace RENNOTIA.Bll
 {
+    using MyTools = RENNOTIA.Common.MyTools;
     using DalInterface;
 
     using Model;
@@ -148,7 +148,7 @@ namespace RENNOTIA.Bll
             // NotLargeEqual as NOT IN, as the notes in GetUploadkeyworduuids state.
             SqlWhere where = new SqlWhere
             {
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = indexs
             };
@@ -261,7 +261,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where = new SqlWhere
             {
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.Equal,
                 Value = keyworduuid,
             };
@@ -286,7 +286,7 @@ namespace RENNOTIA.Bll
             SqlWhere where2 = new SqlWhere
             {
                 Connection = ConnectionSign.AND,
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = indexs
             };
@@ -309,7 +309,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where2 = new SqlWhere
             {
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = indexs
             };
@@ -330,7 +330,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere
             {
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = indexs
             };
@@ -363,7 +363,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere wheredalBase = new SqlWhere
             {
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = BKeyWord.UuidIndexList.ToArray()
             };
@@ -371,11 +371,11 @@ namespace RENNOTIA.Bll
             return Setting.iKeyWord.GetDeleteRepeatKeyword(key, wheres, columnName, add);
         }
 
-        public static void DeleteById(DBKey key, int[] keywordUuids, AsyncCallback deleteAsyncCallbackEvnet)
+        public static void DeleteById(DBKey key, int[] keywordUuids, AsyncCallback deleteAsyncCallbackEvnet = null)
         {
             SqlWhere where = new SqlWhere
             {
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = keywordUuids
             };
@@ -400,7 +400,7 @@ namespace RENNOTIA.Bll
 
         public static List<MKeyWord> GetListIndex(DBKey key, List<SqlWhere> wheres, SqlLimit limit, List<SqlSort> sorts)
         {
-            return Setting.iKeyWord.GetList(key, wheres, sorts, null, limit, new EKeyWord[] { EKeyWord.Keyworduuid });
+            return Setting.iKeyWord.GetList(key, wheres, sorts, null, limit, new EKeyWord[] { EKeyWord.KeyWorduuid });
         }
 
         /// <summary>
@@ -434,13 +434,13 @@ namespace RENNOTIA.Bll
             wheres.Add(where);
             SqlWhere where1 = new SqlWhere
             {
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = uuids.ToArray(),
                 Connection = ConnectionSign.AND
             };
             wheres.Add(where1);
-            var list = Setting.iKeyWord.GetList(key, wheres, null, null, limit, new EKeyWord[] { EKeyWord.Keyworduuid });
+            var list = Setting.iKeyWord.GetList(key, wheres, null, null, limit, new EKeyWord[] { EKeyWord.KeyWorduuid });
             return list != null && list.Count > 0;
         }
 
@@ -449,7 +449,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where = new SqlWhere
             {
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = indexs,
             };
@@ -494,7 +494,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere
             {
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = indexs
             };
@@ -627,7 +627,7 @@ namespace RENNOTIA.Bll
 
             // The uuid condition goes on both statements. The column-value conditions collected
             // above apply only to the first statement.
-            var where = new SqlWhere { ColumnName = EKeyWord.Keyworduuid.ToString(), Search = SearchSign.LargeEqual, Value = uuids.ToArray(), Connection = ConnectionSign.AND };
+            var where = new SqlWhere { ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.LargeEqual, Value = uuids.ToArray(), Connection = ConnectionSign.AND };
             wheres.Add(where);
             // The order matters here. The tag statement reads the column tags, so it has to run
             // after the value update.
@@ -650,7 +650,7 @@ namespace RENNOTIA.Bll
             {
                 SqlWhere where = new SqlWhere
                 {
-                    ColumnName = EKeyWord.Keyworduuid.ToString(),
+                    ColumnName = EKeyWord.KeyWorduuid.ToString(),
                     Search = SearchSign.LargeEqual,
                     Value = ids.ToArray()
                 };
@@ -700,7 +700,7 @@ namespace RENNOTIA.Bll
             var whereKeyworduuid = new SqlWhere
             {
                 Connection = ConnectionSign.AND,
-                ColumnName = EKeyWord.Keyworduuid.ToString(),
+                ColumnName = EKeyWord.KeyWorduuid.ToString(),
                 Search = SearchSign.Contain,
                 Value = originKey.KeyWorduuid,
             };
@@ -776,7 +776,7 @@ namespace RENNOTIA.Bll
             wheres.Add(whereGc);
             var group = new SqlGroup
             {
-                ColumnName = new string[] { EKeyWord.Groupuuid.ToString(), EKeyWord.Keyworduuid.ToString() }
+                ColumnName = new string[] { EKeyWord.Groupuuid.ToString(), EKeyWord.KeyWorduuid.ToString() }
             };
             var keywords = Setting.iKeyWord.GetList(key, wheres, null, group, null, null);
             Dictionary<string, List<MKeyWord>> dicKeywords = new Dictionary<string, List<MKeyWord>>();
@@ -886,7 +886,7 @@ namespace RENNOTIA.Bll
             wheres.Add(whereGroupuuids);
             var sqlGroup = new SqlGroup
             {
-                ColumnName = new string[] { EKeyWord.Groupuuid.ToString(), EKeyWord.Keyworduuid.ToString() }
+                ColumnName = new string[] { EKeyWord.Groupuuid.ToString(), EKeyWord.KeyWorduuid.ToString() }
             };
 
             var dicKeywords = new Dictionary<string, List<MKeyWord>>();
@@ -1100,7 +1100,7 @@ namespace RENNOTIA.Bll
         /// <param name="keywords"></param>
         /// <param name="tag"></param>
         /// <param name="updateStateCompleted"></param>
-        public static void UpdateStateByIDs(DBKey key, List<MKeyWord> keywords, OnlineType tag, AsyncCallback updateStateCompleted)
+        public static void UpdateStateByIDs(DBKey key, List<MKeyWord> keywords, OnlineType tag, AsyncCallback updateStateCompleted = null)
         {
             // Models are changed in place. Only the Tag flag is set before the update.
             foreach (MKeyWord model in keywords)
@@ -1264,7 +1264,7 @@ namespace RENNOTIA.Bll
             wheres.Add(where2);
             var where3 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EIdea.Tag.ToString(), Search = SearchSign.Contain, Value = OnlineType.Synced };
             wheres.Add(where3);
-            List<MKeyWord> list = Setting.iKeyWord.GetList(dbkey, wheres, null, null, null, new EKeyWord[] { EKeyWord.Keyworduuid, EKeyWord.Tag, EKeyWord.LocalState });
+            List<MKeyWord> list = Setting.iKeyWord.GetList(dbkey, wheres, null, null, null, new EKeyWord[] { EKeyWord.KeyWorduuid, EKeyWord.Tag, EKeyWord.LocalState });
 
             return list;
         }
@@ -1279,7 +1279,7 @@ namespace RENNOTIA.Bll
             wheres.Add(where2);
             var where3 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EIdea.Tag.ToString(), Search = SearchSign.Contain, Value = OnlineType.Synced };
             wheres.Add(where3);
-            List<MKeyWord> list = Setting.iKeyWord.GetList(dbkey, wheres, null, null, null, new EKeyWord[] { EKeyWord.Keyworduuid, EKeyWord.Tag, EKeyWord.LocalState });
+            List<MKeyWord> list = Setting.iKeyWord.GetList(dbkey, wheres, null, null, null, new EKeyWord[] { EKeyWord.KeyWorduuid, EKeyWord.Tag, EKeyWord.LocalState });
 
             return list;
         }
@@ -1399,7 +1399,7 @@ namespace RENNOTIA.Bll
             var where2 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EKeyWord.Planuuid.ToString(), Search = SearchSign.Equal, Value = planuuid };
             wheres.Add(where2);
 
-            List<MKeyWord> list = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.Keyworduuid);
+            List<MKeyWord> list = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.KeyWorduuid);
             return list != null && list.Count > 0;
         }
 
@@ -1446,7 +1446,7 @@ namespace RENNOTIA.Bll
             var where2 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EKeyWord.Groupuuid.ToString(), Search = SearchSign.Equal, Value = grpuuid };
             wheres.Add(where2);
 
-            List<MKeyWord> list = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.Keyworduuid);
+            List<MKeyWord> list = Setting.iKeyWord.GetList(key, wheres, null, null, null, EKeyWord.KeyWorduuid);
             return list != null && list.Count > 0;
         }
 
@@ -2161,7 +2161,7 @@ namespace RENNOTIA.Bll
         {
             // Only the RefreshStatus column is loaded, and the CpcId of each row is returned.
             List<long> keywordIDs = new List<long>();
-            List<MKeyWord> models = Setting.iKeyWord.GetList(key, null, null, null, null, EKeyWord.RefreshStatus);
+            List<MKeyWord> models = Setting.iKeyWord.GetList(key, null, null, null, null);
             foreach (MKeyWord model in models)
             {
                 keywordIDs.Add(model.CpcId);
@@ -2282,7 +2282,7 @@ namespace RENNOTIA.Bll
             }
             // Only the uuid and RefreshStatus columns are loaded. The models are then filled in
             // and written back.
-            Dictionary<string, MKeyWord> keywords = GetKeywordByKeywordIds(aDbkey, cpcIdList.ToArray(), new EKeyWord[] { EKeyWord.Keyworduuid, EKeyWord.RefreshStatus });
+            Dictionary<string, MKeyWord> keywords = GetKeywordByKeywordIds(aDbkey, cpcIdList.ToArray(), new EKeyWord[] { EKeyWord.KeyWorduuid });
             if (keywords != null && keywords.Count > 0)
             {
                 for (int i = 0; i < cpcIdList.Count; i++)
@@ -2325,7 +2325,7 @@ namespace RENNOTIA.Bll
             // This counts the selected keywords whose Tag is NewSyncing.
             var where = new SqlWhere { ColumnName = EKeyWord.Tag.ToString(), Search = SearchSign.Equal, Value = Convert.ToInt32(OnlineType.NewSyncing) };
             wheres.Add(where);
-            var where1 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EKeyWord.Keyworduuid.ToString(), Search = SearchSign.LargeEqual, Value = selectedKwdUuidList.ToArray() };
+            var where1 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.LargeEqual, Value = selectedKwdUuidList.ToArray() };
             wheres.Add(where1);
             int count = Setting.iKeyWord.GetCount(aDbKey, wheres);
 
@@ -2339,14 +2339,14 @@ namespace RENNOTIA.Bll
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
             wheres.Add(new SqlWhere { ColumnName = EKeyWord.Tag.ToString(), Search = SearchSign.Equal, Value = Convert.ToInt32(OnlineType.NewSyncing) });
-            wheres.Add(new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EKeyWord.Keyworduuid.ToString(), Search = SearchSign.LargeEqual, Value = selectedKwdUuidList.ToArray() });
+            wheres.Add(new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.LargeEqual, Value = selectedKwdUuidList.ToArray() });
             return Setting.iKeyWord.GetList(aDbKey, wheres, null, null, null);
         }
 
         public static List<MKeyWord> GetKeywordByKeyworduuids(DBKey aDbKey, List<string> selectedKwdUuidList)
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
-            var where = new SqlWhere { ColumnName = EKeyWord.Keyworduuid.ToString(), Search = SearchSign.LargeEqual, Value = selectedKwdUuidList.ToArray() };
+            var where = new SqlWhere { ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.LargeEqual, Value = selectedKwdUuidList.ToArray() };
             wheres.Add(where);
 
             return Setting.iKeyWord.GetList(aDbKey, wheres,null,null,null);
@@ -2361,7 +2361,7 @@ namespace RENNOTIA.Bll
         public static List<MKeyWord> GetUploadKeywordByKeyworduuids(DBKey aDbKey, List<string> keyworduuids)
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
-            var where = new SqlWhere { ColumnName = EKeyWord.Keyworduuid.ToString(), Search = SearchSign.LargeEqual, Value = keyworduuids.ToArray() };
+            var where = new SqlWhere { ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.LargeEqual, Value = keyworduuids.ToArray() };
             wheres.Add(where);
 
             List<SqlSort> sqlSorts = new List<SqlSort>();
@@ -2411,7 +2411,7 @@ namespace RENNOTIA.Bll
             else
             {
                 //如果带rowid也排序的话，会很慢，所以只按列顺序排序
-                var where = new SqlWhere { ColumnName = EKeyWord.Keyworduuid.ToString(), Search = SearchSign.LargeEqual, Value = ids.ToArray() };
+                var where = new SqlWhere { ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.LargeEqual, Value = ids.ToArray() };
                 wheres.Add(where);
             }
 
@@ -2440,7 +2440,7 @@ namespace RENNOTIA.Bll
                 return new List<MPlan>();
             }
 
-            SqlWhere where = new SqlWhere { ColumnName = EKeyWord.Keyworduuid.ToString(), Search = SearchSign.LargeEqual, Value = selectedKwdUuidList.ToArray() };
+            SqlWhere where = new SqlWhere { ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.LargeEqual, Value = selectedKwdUuidList.ToArray() };
             var planUuids = Setting.iKeyWord.GetDistinctPlanUuids(key, new List<SqlWhere>() { where });
             return BPlan.GetListByIndex(key, planUuids.ToArray());
         }
@@ -2468,7 +2468,7 @@ namespace RENNOTIA.Bll
             }
 
             SqlWhere where = new SqlWhere { ColumnName = EKeyWord.RepeatTag.ToString(), Search = SearchSign.LargeEqual, Value = repeatTags };
-            List<MKeyWord> list = Setting.iKeyWord.GetList(key, new List<SqlWhere> { where }, null, null, null, EKeyWord.Keyworduuid);
+            List<MKeyWord> list = Setting.iKeyWord.GetList(key, new List<SqlWhere> { where }, null, null, null, EKeyWord.KeyWorduuid);
 
             list.ForEach(i => uuidList.Add(i.KeyWorduuid));
             return uuidList;
@@ -2482,7 +2482,7 @@ namespace RENNOTIA.Bll
         /// <returns></returns>
         public static List<string> GetRepeatTagsByKeywordUuids(DBKey key, int[] uuids)
         {
-            SqlWhere where = new SqlWhere { ColumnName = EKeyWord.Keyworduuid.ToString(), Search = SearchSign.LargeEqual, Value = uuids };
+            SqlWhere where = new SqlWhere { ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.LargeEqual, Value = uuids };
             List<MKeyWord> list = Setting.iKeyWord.GetList(key, new List<SqlWhere> { where }, null, null, null, EKeyWord.RepeatTag);
             List<string> repTagList = new List<string>();
             list.ForEach(i => repTagList.Add(i.RepeatTag.ToString()));
@@ -2650,7 +2650,7 @@ namespace RENNOTIA.Bll
         {
             return Setting.iKeyWord.GetList(key, null, null, null, null, new EKeyWord[] { EKeyWord.Planuuid, EKeyWord.Groupuuid, EKeyWord.Cpc, EKeyWord.LocalState, EKeyWord.RepeatTag, EKeyWord.CpcQuality, EKeyWord.CpcMobileQuality, EKeyWord.Pause, EKeyWord.IsShow, EKeyWord.Status,
                                                             EKeyWord.NotInsertReason, EKeyWord.NotShowReason, EKeyWord.CpcPlanId, EKeyWord.GroupID, EKeyWord.Price, EKeyWord.VisitUrl, EKeyWord.MobileVisitUrl, EKeyWord.MatchType, EKeyWord.IsGroupPrice,
-                                                            EKeyWord.RClick, EKeyWord.RCost, EKeyWord.RCpc, EKeyWord.RCtr, EKeyWord.RQuery, EKeyWord.RCvs, EKeyWord.RImpression, EKeyWord.RPageOnePrice, EKeyWord.RPageOneRank,
+                                                            EKeyWord.RClick, EKeyWord.RCost, EKeyWord.RCpc, EKeyWord.RCtr, EKeyWord.RImpression,
                                                             EKeyWord.PriceBackup, EKeyWord.VisitUrlBackup, EKeyWord.MobileVisitUrlBackup, EKeyWord.MatchTypeBackup, EKeyWord.PauseBackup, EKeyWord.IsGroupPriceBackup, EKeyWord.TagBackup, });
         }
 
@@ -2661,7 +2661,7 @@ namespace RENNOTIA.Bll
         /// <returns></returns>
         public static List<MKeyWord> GetALlkeywordUUids(DBKey key)
         {
-            return Setting.iKeyWord.GetList(key, null, null, null, null, EKeyWord.Keyworduuid);
+            return Setting.iKeyWord.GetList(key, null, null, null, null, EKeyWord.KeyWorduuid);
         }
 
         public static List<MKeyWord> GetAllClickValues(DBKey key, params EKeyWord[] columns)
@@ -2677,7 +2677,7 @@ namespace RENNOTIA.Bll
         /// <returns></returns>
         public static List<long> GetALlkeywordCpcIds(DBKey key)
         {
-            List<MKeyWord> keywords = Setting.iKeyWord.GetList(key, null, null, null, null, EKeyWord.RefreshStatus);
+            List<MKeyWord> keywords = Setting.iKeyWord.GetList(key, null, null, null, null);
             return keywords.Select(k => k.CpcId).ToList();
         }
 
@@ -2713,7 +2713,7 @@ namespace RENNOTIA.Bll
             List<SqlSort> sqlSorts = new List<SqlSort>();
             var sqlSort = new SqlSort { ColumnName = EKeyWord.RefreshStatus.ToString(), Order = Order.Ascending };//按关键词id排序，从小到大上传搜索引擎
             sqlSorts.Add(sqlSort);//加入集合
-            keywords = Setting.iKeyWord.GetList(key, wheres, sqlSorts, null, null, new EKeyWord[] { EKeyWord.Keyworduuid });
+            keywords = Setting.iKeyWord.GetList(key, wheres, sqlSorts, null, null, new EKeyWord[] { EKeyWord.KeyWorduuid });
 
             return keywords.Select(r => r.KeyWorduuid.ToString()).ToList();
         }

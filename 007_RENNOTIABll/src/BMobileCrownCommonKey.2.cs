@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite.Common;

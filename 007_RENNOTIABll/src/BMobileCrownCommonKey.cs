@@ -700,7 +700,7 @@ namespace RENNOTIA.Bll
                 return;
             }
             Dictionary<string, MCrownCommonKey> commonKeys = GetExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(),
-                new ECrownCommonKey[] { ECrownCommonKey.Extraideauuid, ECrownCommonKey.Partition });
+                new ECrownCommonKey[] { ECrownCommonKey.Extraideauuid });
             if (commonKeys != null && commonKeys.Count > 0)
             {
                 for (int i = 0; i < cpcExtraideaIdList.Count; i++)
@@ -734,7 +734,7 @@ namespace RENNOTIA.Bll
                 return;
             }
             Dictionary<string, MCrownCommonKey> commonKeys = GetShadowExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(),
-                new ECrownCommonKey[] { ECrownCommonKey.Extraideauuid, ECrownCommonKey.Partition });
+                new ECrownCommonKey[] { ECrownCommonKey.Extraideauuid });
             if (commonKeys != null && commonKeys.Count > 0)
             {
                 for (int i = 0; i < cpcExtraideaIdList.Count; i++)
@@ -852,23 +852,23 @@ namespace RENNOTIA.Bll
                      ECrownCommonKey.Extraideauuid,
                      ECrownCommonKey.Pause,
                      ECrownCommonKey.LocalState,
-                     ECrownCommonKey.CpcGroupId,
+                     
                 },
                 new ECrownCommonKeySubchain[]
                 {
                     ECrownCommonKeySubchain.Extraideauuid,
                     ECrownCommonKeySubchain.Rank,
-                    ECrownCommonKeySubchain.Uuid,
-                    ECrownCommonKeySubchain.LocalState,
-                    ECrownCommonKeySubchain.LocalPath,
+                    
+                    
+                    
                 },
                 new ECrownCommonKeyPic[]
                 {
                     ECrownCommonKeyPic.Extraideauuid,
                     ECrownCommonKeyPic.PicType,
-                    ECrownCommonKeyPic.Uuid,
-                    ECrownCommonKeyPic.LocalState,
-                    ECrownCommonKeyPic.LocalPath,
+                    
+                    
+                    
                 });
         }
 
@@ -909,13 +909,13 @@ namespace RENNOTIA.Bll
                 {
                     ECrownCommonKeySubchain.Extraideauuid,
                     ECrownCommonKeySubchain.Rank,
-                    ECrownCommonKeySubchain.Uuid,
-                    ECrownCommonKeySubchain.LocalPath,
+                    
+                    
                 },
                 new ECrownCommonKeyPic[]
                 {
                     ECrownCommonKeyPic.Extraideauuid,
-                    ECrownCommonKeyPic.Uuid,
+                    
                 });
         }
 

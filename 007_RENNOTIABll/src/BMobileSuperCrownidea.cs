@@ -1,8 +1,8 @@
-using MyTools = RENNOTIA.Common.MyTools;
 using ColumnName = RENNOTIA.Model.ColumnName;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 namespace RENNOTIA.Bll
 {
+    using MyTools = RENNOTIA.Common.MyTools;
     using RENNOTIA.Common;
     using RENNOTIA.DalInterface;
     using RENNOTIA.DalSqlite.Common;
@@ -336,8 +336,8 @@ namespace RENNOTIA.Bll
         public static List<MSuperCrownidea> GetListAll(DBKey key)
         {
             ColumnName.ESuperCrownidea[] columns = new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.ExtraideaId, ColumnName.ESuperCrownidea.Planuuid, ColumnName.ESuperCrownidea.Groupuuid, ColumnName.ESuperCrownidea.Status, ColumnName.ESuperCrownidea.DeviceType };
-            ColumnName.ESuperCrownideaSubchain[] subchainColumns = new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank, ColumnName.ESuperCrownideaSubchain.Subchain_Type, ColumnName.ESuperCrownideaSubchain.Pic_Beauty_State };
-            ColumnName.ESuperCrownideaPic[] picColumns = new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid, ColumnName.ESuperCrownideaPic.HashCode };
+            ColumnName.ESuperCrownideaSubchain[] subchainColumns = new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank, ColumnName.ESuperCrownideaSubchain.Pic_Beauty_State };
+            ColumnName.ESuperCrownideaPic[] picColumns = new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid };
             return Setting.iSuperCrownidea.GetList(key, null, null, null, null, columns, subchainColumns, picColumns);
         }
 
@@ -736,7 +736,7 @@ namespace RENNOTIA.Bll
         public static List<MSuperCrownidea> GetSubchainsByUuids(DBKey key, List<string> uuids)
         {
             object[] objArray = new object[] { " WHERE Extraideauuid IN (", QuoteSqlTexts(uuids), ") AND IsShadow=0 ", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null, new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.ExtraideaId }, new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank, ColumnName.ESuperCrownideaSubchain.Subchain_Type, ColumnName.ESuperCrownideaSubchain.Pic_Beauty_State }, new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid, ColumnName.ESuperCrownideaPic.HashCode });
+            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null, new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.ExtraideaId }, new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank, ColumnName.ESuperCrownideaSubchain.Pic_Beauty_State }, new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid });
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace RENNOTIA.Bll
             };
             SqlWhere itemWhere = new SqlWhere
             {
-                ColumnName = EMonitor.OPERATION.ToString(),
+                ColumnName = EMonitor.Operation.ToString(),
                 Value = itemName.ToString(),
                 Search = SearchSign.EQUAL
             };
@@ -77,7 +77,7 @@ namespace RENNOTIA.Bll
             };
             SqlWhere itemWhere = new SqlWhere
             {
-                ColumnName = EMonitor.OPERATION.ToString(),
+                ColumnName = EMonitor.Operation.ToString(),
                 Value = itemName.ToString(),
                 Search = SearchSign.EQUAL
             };

@@ -27,13 +27,13 @@ namespace RENNOTIA.Bll
         /// a column here widens every one of those queries.
         /// </summary>
         private static RENNOTIA.Model.EPlan[] ePlan = new RENNOTIA.Model.EPlan[] { 
-            EPlan.AccountId,
-            EPlan.Accountuuid, EPlan.Planuuid, EPlan.CpcPlanId, EPlan.UnionPrice, EPlan.LocalState,                     EPlan.CpcPlanName,              EPlan.Status,                   EPlan.IsAccountRegions,
-            EPlan.BudgetType,EPlan.ExcludeIps, EPlan.CpcAccount, EPlan.MobilePriceRate, EPlan.Region,                   EPlan.Budget,                   EPlan.Createtime,               EPlan.RCost,
-            EPlan.RImpression, EPlan.Offlinetime, EPlan.OfflineTime, EPlan.NegativeWords, EPlan.ExactNegativeWords,    EPlan.LastModifyTime,           EPlan.UntionPrice,              EPlan.Schedule,
-            EPlan.RepeatTag, EPlan.Regions, EPlan.Pause, EPlan.Tag,                                       EPlan.ShowProb,                 EPlan.RClick,                   EPlan.PlanState,
-            EPlan.CurrentBudget,EPlan.SchedulePriceFactors, EPlan.JoinUnion, EPlan.RCtr, EPlan.RCpc,
-            EPlan.Id, EPlan.Isparent, EPlan.Parent, EPlan.ParentID
+            EPlan.AccountID,
+            EPlan.Accountuuid, EPlan.Planuuid, EPlan.CpcPlanId, EPlan.LocalState,                     EPlan.CpcPlanName,              EPlan.Status,                   EPlan.IsAccountRegions,
+            EPlan.ExcludeIps, EPlan.MobilePriceRate,                   EPlan.Budget,                   EPlan.CreateTime,               EPlan.RCost,
+            EPlan.RImpression, EPlan.OfflineTime, EPlan.OfflineTime, EPlan.NegativeWords, EPlan.ExactNegativeWords,           EPlan.UntionPrice,              EPlan.Schedule,
+            EPlan.RepeatTag, EPlan.Regions, EPlan.Pause, EPlan.Tag,                                       EPlan.ShowProb,                 EPlan.RClick,
+            EPlan.SchedulePriceFactors, EPlan.JoinUnion, EPlan.RCtr, EPlan.RCpc,
+            EPlan.Id
         };
         #endregion
         #endregion

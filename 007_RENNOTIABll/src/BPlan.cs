@@ -272,7 +272,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -369,7 +369,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">索引</param>
         /// <param name="planuuids">计划uuid集合</param>
         /// <param name="DeleteAsyncCallbackEvnet">回调方法代理</param>
-        public static void DeleteByPlanuuids(DBKey key, string[] planuuids, System.AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByPlanuuids(DBKey key, string[] planuuids, System.AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             SqlWhere where = new SqlWhere()
             {
@@ -411,7 +411,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -508,7 +508,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -568,7 +568,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -604,7 +604,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -624,7 +624,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">索引</param>
         /// <param name="plans">推广计划列表</param>
         /// <param name="tag">推广计划标识</param>
-        public static void UpdateStateByIDs(DBKey key, List<MPlan> plans, MelrorixEnum.OnlineType tag, System.AsyncCallback UpdateStateCompleted)
+        public static void UpdateStateByIDs(DBKey key, List<MPlan> plans, MelrorixEnum.OnlineType tag, System.AsyncCallback UpdateStateCompleted = null)
         {
             // The caller's models are changed in place before being written.
             foreach (MPlan plan in plans)
@@ -667,7 +667,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -712,7 +712,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -755,7 +755,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -838,7 +838,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -1027,7 +1027,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -1060,7 +1060,7 @@ namespace RENNOTIA.Bll
                 EPlan.AccountID, EPlan.Accountuuid, EPlan.Budget, EPlan.BudgetBackup, EPlan.BudgetTag, EPlan.CpcPlanId,
                 EPlan.CpcPlanName, EPlan.CpcPlanNameBackup, EPlan.CpcPlanNameTag,
                 EPlan.ExactNegativeWords, EPlan.ExactNegativeWordsBackup, EPlan.ExactNegativeWordsTag,
-                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions, EPlan.FavoriteList,
+                EPlan.ExcludeIps, EPlan.ExcludeIpsBackup, EPlan.ExcludeIpsTag, EPlan.IsAccountRegions,
                 EPlan.JoinUnion, EPlan.JoinUnionBackup, EPlan.JoinUnionTag, EPlan.LocalState,
                 EPlan.NegativeWords, EPlan.NegativeWordsBackup, EPlan.NegativeWordsTag,
                 EPlan.OfflineTime, EPlan.OfflineTimeBackup, EPlan.OfflineTimeTag,
@@ -2383,7 +2383,7 @@ namespace RENNOTIA.Bll
             // This column list contains the current values, statistics and backups, but not Tag,
             // LocalState or the column tags.
             return Setting.iPlan.GetList(key, null, null, null, null
-              , EPlan.Planuuid, EPlan.FavoriteList, EPlan.CpcPlanId, EPlan.CpcPlanName,
+              , EPlan.Planuuid, EPlan.CpcPlanId, EPlan.CpcPlanName,
                   EPlan.Budget, EPlan.MobilePriceRate, EPlan.Pause, EPlan.JoinUnion, EPlan.UntionPrice, EPlan.Status,
                   EPlan.Regions, EPlan.Schedule, EPlan.ExcludeIps, EPlan.NegativeWords, EPlan.ExactNegativeWords,
                   EPlan.OfflineTime, EPlan.ShowProb, EPlan.IsAccountRegions, EPlan.UpdateTime, EPlan.CreateTime,

@@ -845,7 +845,7 @@ namespace RENNOTIA.Bll
             // are matched as ExtraideaId text against the live or snapshot rows chosen by
             // isShadow.
             var extraideaDicNoBLOB = GetExtraideaByExtraideaIds(aDbkey, cpcSupercrownideaIdList.ToArray(),
-                new ESuperCrownidea[] { ESuperCrownidea.extraidea_uuid, ESuperCrownidea.idea_id, ESuperCrownidea.IsShadow },
+                new ESuperCrownidea[] { ESuperCrownidea.IsShadow },
                     isShadow);
             var auditfailedreasonCount = auditfailedReasons == null ? 0 : auditfailedReasons.Count;
             if (extraideaDicNoBLOB != null && extraideaDicNoBLOB.Count > 0)
@@ -1015,14 +1015,14 @@ namespace RENNOTIA.Bll
             // listed main, subchain and picture columns.
             return Setting.iSuperCrownidea.GetList(key, null, null, null, null,
                new ESuperCrownidea[] {
-                    ESuperCrownidea.extraidea_uuid,
+                    
                     ESuperCrownidea.Planuuid,
                     ESuperCrownidea.Groupuuid,
                     ESuperCrownidea.Pause,
                     ESuperCrownidea.Status
                 },
-               new ESuperCrownideaSubchain[] { ESuperCrownideaSubchain.Rank, ESuperCrownideaSubchain.Title, ESuperCrownideaSubchain.RedirectUrl, ESuperCrownideaSubchain.IsShadow },
-               new ESuperCrownideaPic[] { ESuperCrownideaPic.Extraideauuid, ESuperCrownideaPic.MD5 }
+               new ESuperCrownideaSubchain[] { ESuperCrownideaSubchain.Rank },
+               new ESuperCrownideaPic[] { ESuperCrownideaPic.Extraideauuid }
            );
         }
 
@@ -1034,7 +1034,7 @@ namespace RENNOTIA.Bll
         public static List<MSuperCrownidea> GetGroupUuids(DBKey key)
         {
             return Setting.iSuperCrownidea.GetList(key, string.Format(" Where DeviceType={0}", (int)DeviceType.pc), null, null, null,
-                new ESuperCrownidea[] { ESuperCrownidea.extraidea_uuid, ESuperCrownidea.Groupuuid, ESuperCrownidea.Planuuid },
+                new ESuperCrownidea[] { ESuperCrownidea.Groupuuid, ESuperCrownidea.Planuuid },
                 null,
                 null);
         }
@@ -1054,8 +1054,8 @@ namespace RENNOTIA.Bll
             sb.Append("') AND IsShadow=0 ");
             return Setting.iSuperCrownidea.GetList(key, sb.ToString(), null, null, null,
                 new ESuperCrownidea[] { ESuperCrownidea.extraidea_uuid },
-                new ESuperCrownideaSubchain[] { ESuperCrownideaSubchain.Rank, ESuperCrownideaSubchain.Title, ESuperCrownideaSubchain.RedirectUrl, ESuperCrownideaSubchain.IsShadow },
-                new ESuperCrownideaPic[] { ESuperCrownideaPic.Extraideauuid, ESuperCrownideaPic.MD5 }
+                new ESuperCrownideaSubchain[] { ESuperCrownideaSubchain.Rank },
+                new ESuperCrownideaPic[] { ESuperCrownideaPic.Extraideauuid }
                 );
         }
 
@@ -1144,7 +1144,7 @@ namespace RENNOTIA.Bll
             // Collects, per plan uuid, the groups that have no PC creative. Find scans all
             // creatives for every group, so the cost grows with groups times creatives.
             var superCrownGroups = GetGroupUuids(key);
-            var groups = BGroup.GetList(key, new EGroup[] { EGroup.Grpuuid, EGroup.PlanUuid });
+            var groups = BGroup.GetList(key, new EGroup[] { EGroup.Planuuid });
 
             var planGroups = new Dictionary<string, List<string>>();
             foreach (var group in groups)

@@ -864,7 +864,6 @@ namespace RENNOTIA.Bll
                 ColumnName.ESuperCrownkeyword.KeywordId, 
                 ColumnName.ESuperCrownkeyword.GroupId, 
                 ColumnName.ESuperCrownkeyword.Planuuid,
-                ColumnName.ESuperCrownkeyword.ShowUrl,
                 ColumnName.ESuperCrownkeyword.Tag,
                 ColumnName.ESuperCrownkeyword.LocalState,
                 ColumnName.ESuperCrownkeyword.Pause,

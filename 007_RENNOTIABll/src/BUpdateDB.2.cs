@@ -13,17 +13,17 @@ namespace RENNOTIA.Bll
     {
         public static void UpdateDb(DBKey key, List<string> listSql, AsyncCallback asyncUpdateCallback)
         {
-            Interface.DUpdateDB.UpdateDB(key, listSql, asyncUpdateCallback);
+            DalSqlite.Interface.DUpdateDB.UpdateDB(key, listSql, asyncUpdateCallback);
         }
 
         public static int SelectCount(DBKey key, string sql)
         {
-            return Interface.DUpdateDB.SelectCount(key, sql);
+            return DalSqlite.Interface.DUpdateDB.SelectCount(key, sql);
         }
 
         public static Dictionary<string, string> GetDistinctPlanuuidAndGrpuuid(DBKey key)
         {
-            return Interface.DUpdateDB.GetDistinctPlanuuidAndGrpuuid(key);
+            return DalSqlite.Interface.DUpdateDB.GetDistinctPlanuuidAndGrpuuid(key);
         }
 
         /// <summary>

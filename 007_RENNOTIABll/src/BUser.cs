@@ -1,3 +1,4 @@
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using MyTools = RENNOTIA.Common.MyTools;
 using System;
 using System.Collections.Generic;
@@ -399,8 +400,8 @@ namespace RENNOTIA.Bll
             };
             List<MUser> list = Setting.iUser.GetList(aDBKey, wheres, null, null, null,
                 EUser.Useruuid,
-                EUser.AccountID,
-                EUser.UseType);
+                EUser.AccountID
+                );
             if (list != null && list.Count > 0)
             {
                 return list[0];

@@ -22,10 +22,21 @@ namespace RENNOTIA.Model.Entity
         public string NameBackup { get; set; }
         public MelrorixEnum.ColumnState UrlTag { get; set; }
         public MelrorixEnum.ColumnState NameTag { get; set; }
+
+        /// <summary>
+        /// Row and column (from 1) of the cell; ranks run row by row, six cells to a row.
+        /// </summary>
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
-        public int ColIndex { get; set; }
+        public int RowIndex
+        {
+            get { return (Rank - 1) / MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW + 1; }
+        }
+
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
-        public int RowIndex { get; set; }
+        public int ColIndex
+        {
+            get { return (Rank - 1) % MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW + 1; }
+        }
 
     }
 }

@@ -22,6 +22,9 @@ namespace RENNOTIA.Model.Entity
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public long GroupID { get { return Id; } set { Id = value; } }
 
+        [Column(null, ColumnKey.None, false, true, IsColumn = false)]
+        public string Name { get { return GroupName; } set { GroupName = value; } }
+
         public string Planuuid { get; set; }
         public long CpcPlanId { get; set; }
         public int IsNew { get; set; }

@@ -14,5 +14,7 @@ namespace RENNOTIA.Model.Entity
         MelrorixEnum.ErrorCode LocalState { get; set; }
 
         bool Pause { get; set; }
+
+        string Name { get; }
     }
 }

@@ -55,6 +55,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         unUploaded = 0,
         unchange = 0,
         unchanged = 0,
+        未更改 = 0,
+        未绑定 = 0,
         Alter = 1,
         Change = 1,
         Changed = 1,
@@ -83,6 +85,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         eUpdated = 1,
         edit = 1,
         edited = 1,
+        有更改 = 1,
         不标色 = 2,
         不为空_创意 = 3,
         是未同步的 = 4,
@@ -90,8 +93,6 @@ namespace RENNOTIA.Model.MelrorixEnum
         不变 = 6,
         为空_创意 = 7,
         规范 = 8,
-        New = 9,
-        有更改 = 10,
-        未绑定 = 11
+        New = 9
     }
 }

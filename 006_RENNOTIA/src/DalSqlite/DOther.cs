@@ -9,6 +9,7 @@ using RENNOTIA.DalSqlite.Data;
 using RENNOTIA.DalSqlite.Implements;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
+using Plan = RENNOTIA.Model.Entity.PlanEntity;
 
 namespace RENNOTIA.DalSqlite
 {

@@ -138,7 +138,7 @@ namespace RENNOTIA.DalSqlite
                 sqlString.Append(EPlan.CpcPlanNameBackup + ",");
                 sqlString.Append(EPlan.OfflineTimeBackup + ",");
                 sqlString.Append(EPlan.ScheduleBackup + ",");
-                sqlString.Append(EPlan.MobilePriceRateBackup + ",");
+                sqlString.Append(EPlan.MobilePriceRateBackUp + ",");
                 sqlString.Append(EPlan.MobilePriceRateTag);
             }
             else
@@ -300,7 +300,7 @@ namespace RENNOTIA.DalSqlite
                             isOfflineTimeBackup = true; break;
                         case EPlan.ScheduleBackup:
                             isScheduleBackup = true; break;
-                        case EPlan.MobilePriceRateBackup:
+                        case EPlan.MobilePriceRateBackUp:
                             isMobilePriceRateBackup = true; break;
                    
                         case EPlan.MobilePriceRateTag:
@@ -417,7 +417,7 @@ namespace RENNOTIA.DalSqlite
                     // This backup column is read here as JSON, while GetBindingList reads the same
                     // column as a plain number; both rely on how it was written.
                     if (isMobilePriceRateBackup)
-                        model.MobilePriceRateBackUp = MyJson.Deserialize<double>(MyConvert.ToString(reader[EPlan.MobilePriceRateBackup.ToString()]));
+                        model.MobilePriceRateBackUp = MyJson.Deserialize<double>(MyConvert.ToString(reader[EPlan.MobilePriceRateBackUp.ToString()]));
                     if (isExcludeIpsBackup)
                         model.ExcludeIpsBackup = MyJson.Deserialize<string[]>(MyConvert.ToString(reader[EPlan.ExcludeIpsBackup.ToString()]));
                     if (isNegativeWordsBackup)
@@ -511,7 +511,7 @@ namespace RENNOTIA.DalSqlite
                 sqlString.Append(EPlan.CpcPlanNameBackup + ",");
                 sqlString.Append(EPlan.OfflineTimeBackup + ",");
                 sqlString.Append(EPlan.ScheduleBackup + ",");
-                sqlString.Append(EPlan.MobilePriceRateBackup + ",");
+                sqlString.Append(EPlan.MobilePriceRateBackUp + ",");
                 sqlString.Append(EPlan.MobilePriceRateTag);
             }
             else
@@ -669,7 +669,7 @@ namespace RENNOTIA.DalSqlite
                             isOfflineTimeBackup = true; break;
                         case EPlan.ScheduleBackup:
                             isScheduleBackup = true; break;
-                        case EPlan.MobilePriceRateBackup:
+                        case EPlan.MobilePriceRateBackUp:
                             isMobilePriceRateBackup = true; break;
 
                         case EPlan.MobilePriceRateTag:
@@ -784,7 +784,7 @@ namespace RENNOTIA.DalSqlite
                     if (isRegionsBackup)
                         model.RegionsBackup = MyJson.Deserialize<int[]>(MyConvert.ToString(reader[EPlan.RegionsBackup.ToString()]));
                     if (isMobilePriceRateBackup)
-                        model.MobilePriceRateBackUp = MyConvert.ToDouble(reader[EPlan.MobilePriceRateBackup.ToString()]);
+                        model.MobilePriceRateBackUp = MyConvert.ToDouble(reader[EPlan.MobilePriceRateBackUp.ToString()]);
                     if (isExcludeIpsBackup)
                         model.ExcludeIpsBackup = MyJson.Deserialize<string[]>(MyConvert.ToString(reader[EPlan.ExcludeIpsBackup.ToString()]));
                     if (isNegativeWordsBackup)
@@ -885,7 +885,7 @@ namespace RENNOTIA.DalSqlite
                     string paramPauseBackup = EPlan.PauseBackup.ToString();
                     string paramJoinUnionBackup = EPlan.JoinUnionBackup.ToString();
                     string paramRegionsBackup = EPlan.RegionsBackup.ToString();
-                    string paramMobilePriceRateBackup = EPlan.MobilePriceRateBackup.ToString();
+                    string paramMobilePriceRateBackup = EPlan.MobilePriceRateBackUp.ToString();
                     string paramExcludeIpsBackup = EPlan.ExcludeIpsBackup.ToString();
                     string paramNegativeWordsBackup = EPlan.NegativeWordsBackup.ToString();
                     string paramExactNegativeWordsBackup = EPlan.ExactNegativeWordsBackup.ToString();
@@ -1488,8 +1488,8 @@ namespace RENNOTIA.DalSqlite
                         // MobilePriceRateBackup column.
                         if (model.IsEnabled_MobilePriceBackup)
                         {
-                            sqlString.Append(EPlan.MobilePriceRateBackup + "=@" + EPlan.MobilePriceRateBackup + ",");
-                            values.Add(new SQLiteParameter { ParameterName = EPlan.MobilePriceRateBackup.ToString(), Value = model.MobilePriceRateBackUp });
+                            sqlString.Append(EPlan.MobilePriceRateBackUp + "=@" + EPlan.MobilePriceRateBackUp + ",");
+                            values.Add(new SQLiteParameter { ParameterName = EPlan.MobilePriceRateBackUp.ToString(), Value = model.MobilePriceRateBackUp });
                         }
                         if (model.IsEnabled_ExcludeIpsBackup)
                         {

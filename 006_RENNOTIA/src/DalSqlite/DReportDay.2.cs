@@ -897,8 +897,8 @@ namespace RENNOTIA.DalSqlite
                     listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaDes1.ToString(), Value = model.IdeaDes1 });
                     listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaDes2.ToString(), Value = model.IdeaDes2 });
                     listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaVisitUrl.ToString(), Value = model.IdeaVisitUrl });
-                    listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaMobileShowUrl.ToString(), Value = model.IdeaMobileShowUrl });
-                    listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaMobileVisitUrl.ToString(), Value = model.IdeaMobileVisitUrl });
+                    listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaShowUrl4Mobile.ToString(), Value = model.IdeaMobileShowUrl });
+                    listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaVisitUrl4Mobile.ToString(), Value = model.IdeaMobileVisitUrl });
                     listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.IdeaShowUrl.ToString(), Value = model.IdeaShowUrl });
                     listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.RAvgRank.ToString(), Value = model.RAvgRank });
                     listParameters.Add(new SQLiteParameter() { ParameterName = EReportDay.RKeyCount.ToString(), Value = model.RKeyCount });
@@ -1317,8 +1317,8 @@ namespace RENNOTIA.DalSqlite
                     model.IdeaDes2 = MyConvert.ToString(reader[EReportDay.IdeaDes2.ToString()]);
                     model.IdeaVisitUrl = MyConvert.ToString(reader[EReportDay.IdeaVisitUrl.ToString()]);
                     model.IdeaShowUrl = MyConvert.ToString(reader[EReportDay.IdeaShowUrl.ToString()]);
-                    model.IdeaMobileVisitUrl = MyConvert.ToString(reader[EReportDay.IdeaMobileVisitUrl.ToString()]);
-                    model.IdeaMobileShowUrl = MyConvert.ToString(reader[EReportDay.IdeaMobileShowUrl.ToString()]);
+                    model.IdeaMobileVisitUrl = MyConvert.ToString(reader[EReportDay.IdeaVisitUrl4Mobile.ToString()]);
+                    model.IdeaMobileShowUrl = MyConvert.ToString(reader[EReportDay.IdeaShowUrl4Mobile.ToString()]);
 
                     list.Add(model);
 

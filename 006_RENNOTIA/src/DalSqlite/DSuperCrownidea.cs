@@ -399,7 +399,7 @@ namespace RENNOTIA.DalSqlite
                 //遍历图片
                 if (listBean.PicList != null && listBean.PicList.Count > 0)
                 {
-                    var doct1 = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.主图);
+                    var doct1 = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.Pic);
                     if (doct1 != null)
                     {
                         row["Pic"] = !string.IsNullOrEmpty(doct1.Pic) ? doct1.Pic : string.Empty;
@@ -407,7 +407,7 @@ namespace RENNOTIA.DalSqlite
                             doct1.PicUrl;
                     }
 
-                    var doct2 = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.移动行动号召1_图片);
+                    var doct2 = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.Activity1Pic);
                     if (doct2 != null)
                     {
                         row["MobileActivity1Pic"] = !string.IsNullOrEmpty(doct2.Pic) ? doct2.Pic : string.Empty;
@@ -415,7 +415,7 @@ namespace RENNOTIA.DalSqlite
                             doct2.PicUrl;
                     }
 
-                    var doct3 = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.移动行动号召2_图片);
+                    var doct3 = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.Activity2Pic);
                     if (doct3 != null)
                     {
                         row["MobileActivity2Pic"] = !string.IsNullOrEmpty(doct3.Pic) ? doct3.Pic : string.Empty;

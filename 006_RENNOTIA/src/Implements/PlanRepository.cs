@@ -14,6 +14,7 @@ using RENNOTIA.DalSqlite.Data;
 using RENNOTIA.DalSqlite.Implements;
 using RENNOTIA.DalSqlite.Interfaces;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using Plan = RENNOTIA.Model.Entity.PlanEntity;
 
 namespace RENNOTIA.DalSqlite.Implements
 {

@@ -476,14 +476,14 @@ namespace RENNOTIA.DalSqlite.Interface
 
 			dt.Columns.Add(EInputStyleBind.StyleId.ToString(), typeof(string));
 			dt.Columns.Add(EInputStyle.Status.ToString(), typeof(string));
-			dt.Columns.Add(EInputStyle.ShowStyle.ToString(), typeof(string));
-			dt.Columns.Add(EInputStyle.BuildingName.ToString(), typeof(string));
+			dt.Columns.Add("ShowStyle", typeof(string));
+			dt.Columns.Add("BuildingName", typeof(string));
 			dt.Columns.Add(EInputStyle.MainTitle.ToString(), typeof(string));
-			dt.Columns.Add(EInputStyle.ShowUrl.ToString(), typeof(string));
-			dt.Columns.Add(EInputStyle.MobileShowUrl.ToString(), typeof(string));
+			dt.Columns.Add("ShowUrl", typeof(string));
+			dt.Columns.Add("MobileShowUrl", typeof(string));
 			dt.Columns.Add(EInputStyle.SubTitle.ToString(), typeof(string));
 			dt.Columns.Add(EInputStyleBind.Tag.ToString(), typeof(string));
-			dt.Columns.Add(EInputStyle.IP.ToString(), typeof(string));
+			dt.Columns.Add("IP", typeof(string));
 			dt.Columns.Add(EInputStyleBind.Planuuid.ToString(), typeof(DateTime));
 			dt.Columns.Add(EInputStyleBind.PlanId.ToString(), typeof(DateTime));
 			dt.Columns.Add(EInputStyleBind.Groupuuid.ToString(), typeof(DateTime));

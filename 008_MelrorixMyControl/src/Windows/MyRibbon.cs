@@ -65,8 +65,8 @@ namespace Melrorix.Windows.MyControl
             Controls.Add(tabs);
 
             accountTab = AddTab("账户", (s, e) => SelectTab(accountTab, TabAccountActivitedEvent));
-            AddAdTypeTab("网页搜索推广", MelrorixAdTypes.Web);
-            AddAdTypeTab("输入与搜索生态推广", MelrorixAdTypes.InPut);
+            AddAdTypeTab("网页搜索推广", MelrorixAdTypes.CPCAD);
+            AddAdTypeTab("输入与搜索生态推广", MelrorixAdTypes.CPS);
 
             AddButton("批量新增", () => ImportNewEvent);
             AddButton("批量修改", () => ImportModifyEvent);
@@ -146,7 +146,7 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         public void SetTabVisible(bool visible)
         {
-            adTypeTabs[MelrorixAdTypes.InPut].Visible = visible;
+            adTypeTabs[MelrorixAdTypes.CPS].Visible = visible;
         }
 
         public void SetMenuVisible(RibbonMenus menu, bool visible)

@@ -11,6 +11,7 @@ using System.Transactions;
 using System.Data;
 using Melrorix.Framework.Database;
 using Melrorix.Framework.Database.Util;
+using Entity = RENNOTIA.Model.Entity.BaseEntity;
 
 namespace RENNOTIA.DalSqlite.Implements
 {

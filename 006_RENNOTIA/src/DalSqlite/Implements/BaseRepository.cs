@@ -15,6 +15,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.Linq;
 using System.Linq.Expressions;
+using Plan = RENNOTIA.Model.Entity.PlanEntity;
 
 namespace RENNOTIA.DalSqlite.Implements
 {

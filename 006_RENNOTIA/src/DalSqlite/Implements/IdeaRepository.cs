@@ -128,7 +128,7 @@ namespace RENNOTIA.DalSqlite.Implements
              try
              {
                  dbContext.BeginTransaction();
-                 count = dbContext.From<Idea>().UpdateList(entities, updateColumns:updateColumns);
+                 count = dbContext.From<Idea>().Update(entities, updateColumns);
                  dbContext.Commit();          
              }
              catch (Exception ex) { if (dbContext != null) dbContext.Rollback(); OnException(ex); throw; }

@@ -178,7 +178,7 @@ namespace RENNOTIA.DalSqlite.Implements
             try
             {
                 dbContext.BeginTransaction();
-                num = dbContext.From<KeyWord>().UpdateList(keyWords, updateColumns, true);
+                num = dbContext.From<KeyWord>().Update(keyWords, updateColumns, true);
                 dbContext.Commit();
             }
             catch (Exception e)

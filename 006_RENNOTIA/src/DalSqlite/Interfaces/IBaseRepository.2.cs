@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using RENNOTIA.Model;
+using Entity = RENNOTIA.Model.Entity.BaseEntity;
 
 namespace RENNOTIA.DalSqlite.Interfaces
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq.Expressions;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model;
+using Plan = RENNOTIA.Model.Entity.PlanEntity;
 
 namespace RENNOTIA.DalSqlite.Interfaces
 {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using MaterialStyle = RENNOTIA.Model.Entity.MaterialStyleEntity;
 
 namespace RENNOTIA.DalSqlite.Interfaces
 {

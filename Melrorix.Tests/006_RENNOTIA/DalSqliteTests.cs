@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using Melrorix.Framework;
+using RENNOTIA.DalSqlite;
+using RENNOTIA.DalSqlite.Common;
+using RENNOTIA.DalSqlite.Implements;
+using RENNOTIA.DalSqlite.Interface;
+using RENNOTIA.Model;
+using RENNOTIA.Model.Entity;
+using Xunit;
+
+namespace Melrorix.Tests.DalSqlite
+{
+    /// <summary>
+    /// The account database of one user project, created by ManagerConnection in a temp folder
+    /// (DBKey puts it under the local application data folder, which Mono takes from XDG_DATA_HOME).
+    /// </summary>
+    public class DalSqliteTests
+    {
+        private readonly DBKey key;
+
+        public DalSqliteTests()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dal006_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            key = new DBKey { Type = DBType.Account, Key = Guid.NewGuid().ToString("N") };
+        }
+
+        private List<string> Columns(string table)
+        {
+            var list = new List<string>();
+            using (var cmd = new SQLiteCommand("pragma table_info([" + table + "])", ManagerConnection.GetSQLiteConnection(key)))
+            using (var reader = cmd.ExecuteReader())
+            {
+                while (reader.Read())
+                {
+                    list.Add(reader["name"].ToString());
+                }
+            }
+            return list;
+        }
+
+        [Fact]
+        public void NewAccountDatabase_GetsSchemaAndColourTags()
+        {
+            var conn = ManagerConnection.GetSQLiteConnection(key);
+
+            Assert.NotNull(conn);
+            Assert.True(File.Exists(key.GetDataBasePath()));
+            Assert.Contains("CpcPlanName", Columns("Plan"));
+            Assert.Contains("MaterialStyleGrpTag", Columns("MaterialStyle"));
+            var tags = new DOther().GetColorTags(key);
+            Assert.Equal(12, tags.Count);
+            Assert.Equal(new[] { 1, 2 }, tags.Select(t => t.ColorType).Distinct());
+        }
+
+        [Fact]
+        public void PlanGroupKeywordIdea_WrittenAndReadBackThroughDClasses()
+        {
+            new DPlan().Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanName = "春季计划" } }, null);
+            new DGroup().Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "品牌词" } }, null);
+            new DKeyWord().Insert(key, new List<MKeyWord> { new MKeyWord { KeyWorduuid = 7, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" } }, null);
+            new DIdea().Insert(key, new List<MIdea> { new MIdea { Ideauuid = "i1", Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花" } }, null);
+
+            Assert.Equal("春季计划", new DPlan().GetList(key, null, null, null, null).Single().CpcPlanName);
+            Assert.Equal("品牌词", new DGroup().GetList(key, null, null, null, null).Single().GroupName);
+            Assert.Equal("鲜花速递", new DKeyWord().GetList(key, null, null, null, null).Single().Cpc);
+            Assert.Equal("同城鲜花", new DIdea().GetList(key, null, null, null, null).Single().Title);
+            Assert.Equal(new[] { "春季计划", "品牌词" }, new DOther().GetPlanNameAndGroupName(key, "创意", "i1"));
+        }
+
+        [Fact]
+        public void Plan_WrittenAndReadBackThroughRepository()
+        {
+            var repository = new PlanRepository(new LogService());
+
+            repository.InsertList(key, new List<PlanEntity> { new PlanEntity { UUID = "p2", Accountuuid = "a1", CpcPlanName = "夏季计划" } });
+
+            Assert.Equal("夏季计划", repository.GetSingle(key, m => m.UUID == "p2").CpcPlanName);
+            Assert.Equal(1, repository.Count<PlanEntity>(key));
+        }
+
+        [Fact]
+        public void OlderFile_GetsMissingColumnsAddedAndKeepsItsRows()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(key.GetDataBasePath()));
+            SQLiteConnection.CreateFile(key.GetDataBasePath());
+            using (var old = new SQLiteConnection("data source=" + key.GetDataBasePath()))
+            {
+                old.Open();
+                new SQLiteCommand("create table [KeyWord] (KeyWorduuid TEXT(32) NOT NULL, Planuuid TEXT(32) NOT NULL, Groupuuid TEXT(32) NOT NULL, Cpc TEXT, PRIMARY KEY ([KeyWorduuid] ASC)); insert into [KeyWord] values ('9','p','g','旧词');", old).ExecuteNonQuery();
+            }
+
+            var columns = Columns("KeyWord");
+
+            Assert.Contains("ColorTag", columns);
+            Assert.Contains("RepeatTag", columns);
+            Assert.Equal("旧词", new DKeyWord().GetList(key, null, null, null, null).Single().Cpc);
+        }
+    }
+}
