@@ -6,6 +6,14 @@ namespace RENNOTIA.Common
     public class MyImportValidate
     {
         /// <summary>
+        /// value的字节数（Encoding.Default）不超过maxLength时为真
+        /// </summary>
+        public bool MyLengthValidate(string value, int maxLength)
+        {
+            return System.Text.Encoding.Default.GetByteCount(value ?? "") <= maxLength;
+        }
+
+        /// <summary>
         /// value在min到max之间（含两端）时为真
         /// </summary>
         public bool MyValueRangeValidate(double value, double min, double max)

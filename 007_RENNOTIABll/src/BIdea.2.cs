@@ -6,6 +6,7 @@ using System.Text;
 using RENNOTIA.Bll.ModelService;
 using System.Linq;
 using RENNOTIA.Common;
+using RENNOTIA.Log;
 using System.Data;
 using RENNOTIA.Model.MelrorixEnum;
 using System.Text.RegularExpressions;

@@ -122,8 +122,8 @@ namespace RENNOTIA.Bll
         public static int EnabledExtraideaCount(DBKey key)
         {
             List<SqlWhere> where = new List<SqlWhere>();
-            where.Add(new SqlWhere { ColumnName = ColumnName.ESuperCrownidea.Status.ToString(), Value = 0, Search = SearchSign.Equals });
-            where.Add(new SqlWhere { ColumnName = ColumnName.ESuperCrownidea.DeviceType.ToString(), Value = (int) MelrorixEnum.DeviceType.Mobile, Search = SearchSign.Equals });
+            where.Add(new SqlWhere { ColumnName = ColumnName.ESuperCrownidea.Status.ToString(), Value = 0, Search = SearchSign.Equal });
+            where.Add(new SqlWhere { ColumnName = ColumnName.ESuperCrownidea.DeviceType.ToString(), Value = (int) MelrorixEnum.DeviceType.Mobile, Search = SearchSign.Equal });
             return Convert.ToInt32(Setting.iSuperCrownidea.ExecuteScalar(key, "count(1)", where, null, null, null));
         }
 
@@ -131,7 +131,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere {
                 ColumnName = ColumnName.ESuperCrownidea.DeviceType.ToString(),
-                Search = SearchSign.Equals,
+                Search = SearchSign.Equal,
                 Value = (int) MelrorixEnum.DeviceType.Mobile
             };
             return Convert.ToInt32(Setting.iSuperCrownidea.ExecuteScalar(key, "count(1)", new List<SqlWhere> { where }, null, null, null));

@@ -2367,7 +2367,7 @@ namespace RENNOTIA.Bll
         public static List<MCheckFailedModel> getFailedCheck(DBKey dbkey, List<string> planuuids)
         {
             List<MCheckFailedModel> lsAccount = new List<MCheckFailedModel>();
-            lsAccount = Setting.iPlan.getFailedlist(dbkey, planuuids);
+            lsAccount = Setting.iPlan.GetFailedlist(dbkey, planuuids);
 
             return lsAccount;
         }

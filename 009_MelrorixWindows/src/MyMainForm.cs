@@ -589,7 +589,7 @@ namespace Melrorix.Windows {
 		/// V3.2".
 		/// </summary>
 		public void LanguageUpdate() {
-			var arrVersions = MyClass.Setting.ConfigInfo.VersionCode.Split('.');
+			var arrVersions = RENNOTIA.Common.Setting.ConfigInfo.VersionCode.Split('.');
 			 this.formHeader.Title = AppLanguage.MyMain_Text;
 			if (!String.IsNullOrEmpty(arrVersions[0]) && !String.IsNullOrEmpty(arrVersions[1]))
 			 this.formHeader.Title += String.Format(" V{0}.{1}", arrVersions[0], arrVersions[1]);
@@ -1546,7 +1546,7 @@ namespace Melrorix.Windows {
 		/// </summary>
 		public void CheckUpdate() {
 			var cf = MyClass.UpdateConfig.Loading();
-			var client = Melrorix.Windows.MyClass.Setting.ReadConfig();
+			var client = RENNOTIA.Common.Setting.ReadConfig();
 			bool isNeedUpdate = false;
 			if (cf != null && client != null) {
 				if (MyClass.UpdateConfig.hasNewVersion(cf, client)) {

@@ -1,5 +1,6 @@
-using CommonFun;
+using config = Melrorix.Update.VersionInfo;
 using Melrorix.Windows.MyClass;
+using RENNOTIA.Common;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -43,7 +44,7 @@ namespace Melrorix.Windows
 
         }
 
-        Melrorix.Windows.MyClass.Config local;
+        RENNOTIA.Common.Config local;
         public event EventHandler UpdateEvent;
         /// <summary>
         /// Runs every 10 ms and lowers Opacity by 0.03 while it is above 0.6. From 1, that takes 14

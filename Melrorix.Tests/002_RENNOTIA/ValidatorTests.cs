@@ -13,7 +13,7 @@ namespace Melrorix.Tests.BizConst
         {
             var codes = new HashSet<int>();
             Assert.True(CpcPlanValidator.validateCpcPlanName("春季推广计划", codes));
-            Assert.False(CpcPlanValidator.validateCpcPlanName(new string('计', 16), codes = new HashSet<int>()));
+            Assert.False(CpcPlanValidator.validateCpcPlanName(new string('计', 19), codes = new HashSet<int>()));
             Assert.Single(codes);
             Assert.Equal(20, new List<int>(codes)[0] / 100);
         }

@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Melrorix.Tests.Updater
 {
+    [Collection("LocalServer")]
     public class UpdaterTests
     {
         [Fact]
@@ -69,7 +70,6 @@ namespace Melrorix.Tests.Updater
             {
                 http.Stop();
                 File.Delete(Path.Combine(baseDir, "Setting.xml"));
-                File.Delete(Path.Combine(baseDir, "20180209.XMl"));
             }
         }
     }

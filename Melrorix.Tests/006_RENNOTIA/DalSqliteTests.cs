@@ -74,7 +74,7 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
-        public void Plan_WrittenAndReadBackThroughRepository()
+        public void PlanAndKeyword_WrittenAndReadBackThroughRepositories()
         {
             var repository = new PlanRepository(new LogService());
 
@@ -82,6 +82,12 @@ namespace Melrorix.Tests.DalSqlite
 
             Assert.Equal("夏季计划", repository.GetSingle(key, m => m.UUID == "p2").CpcPlanName);
             Assert.Equal(1, repository.Count<PlanEntity>(key));
+
+            var keywords = new KeyWordRepository(new LogService());
+            keywords.InsertList(key, new List<KeyWord> { new KeyWord { Planuuid = "p2", Groupuuid = "g2", Name = "夏装" } });
+            var keyword = keywords.GetList<KeyWord>(key, m => m.Groupuuid == "g2").Single();
+            Assert.Equal("夏装", keyword.Name);
+            Assert.False(string.IsNullOrEmpty(keyword.UUID));
         }
 
         [Fact]
@@ -99,7 +105,7 @@ namespace Melrorix.Tests.DalSqlite
 
             Assert.Contains("ColorTag", columns);
             Assert.Contains("RepeatTag", columns);
-            Assert.Equal("旧词", new DKeyWord().GetList(key, null, null, null, null).Single().Cpc);
+            Assert.Equal("旧词", new SQLiteCommand("select Cpc from [KeyWord] where KeyWorduuid='9'", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
         }
     }
 }

@@ -19,10 +19,16 @@ using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
 
 namespace Melrorix.Tests.Stubs
 {
-    /// <summary>Starts the stand-in on a free port of 127.0.0.1 and points the client's address file at it.</summary>
+    /// <summary>
+    /// Starts the stand-in on a free port of 127.0.0.1, points the client's address file at it, and loads the
+    /// client's classes in an application domain of their own, so that they read their addresses from that file
+    /// whatever other tests of the run set before.
+    /// </summary>
     public class StandInFixture : IDisposable
     {
         public StandInServer Server { get; private set; }
+        public ClientRunner Client { get; private set; }
+        private readonly AppDomain domain;
 
         public StandInFixture()
         {
@@ -35,29 +41,29 @@ namespace Melrorix.Tests.Stubs
                 "<cfg><P4PUri>" + url + "</P4PUri><MobileUri>" + url + "/sdk</MobileUri></cfg>");
             Server = new StandInServer(port, Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.json")));
             Server.Start();
+            domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
+            Client = (ClientRunner)domain.CreateInstanceAndUnwrap(typeof(ClientRunner).Assembly.FullName, typeof(ClientRunner).FullName);
         }
 
         public void Dispose()
         {
+            AppDomain.Unload(domain);
             Server.Dispose();
         }
     }
 
-    public class StandInDownloadTests : IClassFixture<StandInFixture>
+    /// <summary>The client's calls, run inside the fixture's application domain.</summary>
+    public class ClientRunner : MarshalByRefObject
     {
-        public StandInDownloadTests(StandInFixture fixture)
-        {
-        }
-
         private static MyAuthHeader User(string password)
         {
             return new MyAuthHeader { UserName = "user01", Password = password, RememberPassword = true, MyRole = MyRole.客户 };
         }
 
         /// <summary>Runs the client's split download and returns the unzipped CSV of each file type.</summary>
-        private static Dictionary<ServiceAccountSplitDownload.DownType, string> Download(MyAuthHeader header)
+        public Dictionary<string, string> Download(string password)
         {
-            var files = new Dictionary<ServiceAccountSplitDownload.DownType, string>();
+            var files = new Dictionary<string, string>();
             var done = new ManualResetEvent(false);
             MyResHeader result = null;
             var service = new ServiceAccountSplitDownload();
@@ -66,7 +72,7 @@ namespace Melrorix.Tests.Stubs
                 if (args.ProgressType == EnumProgressType.SINGLE_SET_END)
                 {
                     var file = (ServiceAccountSplitDownload.UnzipedFile)args.Data;
-                    files[file.Type] = File.ReadAllText(file.FileName, Encoding.GetEncoding("GB2312"));
+                    files[file.Type.ToString()] = File.ReadAllText(file.FileName, Encoding.GetEncoding("GB2312"));
                 }
                 if (args.ProgressType == EnumProgressType.COMPLETE)
                 {
@@ -74,10 +80,36 @@ namespace Melrorix.Tests.Stubs
                     done.Set();
                 }
             };
-            service.BeginFileDownLoad(header, new long[0], new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true });
-            Assert.True(done.WaitOne(60000));
-            Assert.False(result.IsFail);
+            service.BeginFileDownLoad(User(password), new long[0], new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true });
+            if (!done.WaitOne(60000) || result.IsFail)
+            {
+                throw new InvalidOperationException("the download did not complete");
+            }
             return files;
+        }
+
+        public bool UpdatePrice(string password, long cpcId, double price)
+        {
+            var keywords = new[] { new CpcType { cpcId = cpcId, cpcIdSpecified = true, price = price, priceSpecified = true } };
+            return !new ServiceCpc().UpdateCpc(User(password), ref keywords).IsFail;
+        }
+
+        public int FileIdFailureCode(string password)
+        {
+            string fileId = null;
+            var res = new ServiceAccountSplitDownload().GetAccountFileId(User(password), new long[0], new DataDownLoadType { IsKwdDown = true }, ref fileId);
+            return res.IsFail ? res.failures[0].code : 0;
+        }
+    }
+
+    [Collection("LocalServer")]
+    public class StandInDownloadTests : IClassFixture<StandInFixture>
+    {
+        private readonly ClientRunner client;
+
+        public StandInDownloadTests(StandInFixture fixture)
+        {
+            client = fixture.Client;
         }
 
         private static string[] Row(string csv, string id)
@@ -88,26 +120,22 @@ namespace Melrorix.Tests.Stubs
         [Fact]
         public void Download_carries_the_account_and_returns_an_uploaded_keyword_price()
         {
-            var files = Download(User("user-pass"));
-            Assert.Contains("8000001", files[ServiceAccountSplitDownload.DownType.Account]);
-            string[] header = files[ServiceAccountSplitDownload.DownType.KeyWord].Split(new[] { "\r\n" }, StringSplitOptions.None)[0].Split(',');
+            var files = client.Download("user-pass");
+            Assert.Contains("8000001", files["Account"]);
+            string[] header = files["KeyWord"].Split(new[] { "\r\n" }, StringSplitOptions.None)[0].Split(',');
             int price = Array.IndexOf(header, "关键词出价");
-            Assert.Equal("2.1", Row(files[ServiceAccountSplitDownload.DownType.KeyWord], "110111")[price]);
+            Assert.Equal("2.1", Row(files["KeyWord"], "110111")[price]);
 
-            var keywords = new[] { new CpcType { cpcId = 110111, cpcIdSpecified = true, price = 3.3, priceSpecified = true } };
-            Assert.False(new ServiceCpc().UpdateCpc(User("user-pass"), ref keywords).IsFail);
+            Assert.True(client.UpdatePrice("user-pass", 110111, 3.3));
 
-            files = Download(User("user-pass"));
-            Assert.Equal("3.3", Row(files[ServiceAccountSplitDownload.DownType.KeyWord], "110111")[price]);
+            files = client.Download("user-pass");
+            Assert.Equal("3.3", Row(files["KeyWord"], "110111")[price]);
         }
 
         [Fact]
         public void A_wrong_password_gets_the_password_error()
         {
-            string fileId = null;
-            var res = new ServiceAccountSplitDownload().GetAccountFileId(User("wrong"), new long[0], new DataDownLoadType { IsKwdDown = true }, ref fileId);
-            Assert.True(res.IsFail);
-            Assert.Equal(8, res.failures[0].code);
+            Assert.Equal(8, client.FileIdFailureCode("wrong"));
         }
     }
 }

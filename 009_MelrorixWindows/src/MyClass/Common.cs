@@ -458,7 +458,7 @@ namespace Melrorix.Windows.MyClass
 
         public static string GetDstName(string typeName,string srcName,out bool isFind)
         {
-            var config = RENNOTIA.Model.Sys.Setting.ConfigInfo;
+            var config = RENNOTIA.Common.Setting.ConfigInfo;
             var types = config.OtherPlatformSetting.Types;
             if (types != null && types.Count > 0)
             {

@@ -309,6 +309,83 @@ namespace RENNOTIA.DalSqlite.Implements
         }
 
         /// <summary>
+        /// 删除表中所有数据
+        /// </summary>
+        public int DropTable<TEntity>(DBKey dbKey)
+            where TEntity : class
+        {
+            var context = DBKeyHelper.GetDbContext(dbKey);
+
+            try
+            {
+                return context.From<TEntity>().Delete(true);
+            }
+            catch (Exception ex)
+            {
+                OnException(ex);
+                throw;
+            }
+            finally
+            {
+                context.Close();
+            }
+        }
+
+        /// <summary>
+        /// 长id到uuid的映射
+        /// </summary>
+        public Dictionary<long, string> GetDicIdUUID<TEntity>(DBKey dbKey)
+            where TEntity : class, IMaterialEntity
+        {
+            var context = DBKeyHelper.GetDbContext(dbKey);
+
+            try
+            {
+                var dic = new Dictionary<long, string>();
+                foreach (var item in context.From<TEntity>().Select())
+                {
+                    dic[item.Id] = item.UUID;
+                }
+                return dic;
+            }
+            catch (Exception ex)
+            {
+                OnException(ex);
+                throw;
+            }
+            finally
+            {
+                context.Close();
+            }
+        }
+
+        /// <summary>
+        /// 按条件查询uuid列表
+        /// </summary>
+        public IEnumerable<string> GetUUIDList<TEntity>(DBKey dbKey, string whereSql, IEnumerable<string> inUUIDs, string orderSql)
+            where TEntity : class, IEntity
+        {
+            var context = DBKeyHelper.GetDbContext(dbKey);
+
+            try
+            {
+                return context.From<TEntity>().Where(m => m.UUID.In(inUUIDs), inUUIDs != null)
+                              .Where(whereSql, !string.IsNullOrEmpty(whereSql))
+                              .OrderBy(orderSql, !string.IsNullOrEmpty(orderSql))
+                              .Select(m => m.UUID).ToList();
+            }
+            catch (Exception ex)
+            {
+                OnException(ex);
+                throw;
+            }
+            finally
+            {
+                context.Close();
+            }
+        }
+
+        /// <summary>
         /// 求实体数量
         /// </summary>
         /// <param name="dbKey">数据库标识</param>

@@ -235,6 +235,18 @@ namespace RENNOTIA.DalSqlite.Implements
                                       .Count()) > 0;
         }
 
+        public IEnumerable<string> GetPlanUUIDsByUUIDs<TEntity>(DBKey dbKey, IEnumerable<string> uuids)
+            where TEntity : class, IPlanGroupMaterialEntity
+        {
+            return Run(dbKey, db => db.From<TEntity>().Where(m => m.UUID.In(uuids)).Distinct().Select(m => m.Planuuid).ToList());
+        }
+
+        public MelrorixEnum.OnlineType? GetTagById<TEntity>(DBKey dbKey, long id)
+            where TEntity : class, IMaterialEntity
+        {
+            return Run(dbKey, db => db.From<TEntity>().Where(m => m.Id == id).Select(m => m.Tag).Cast<MelrorixEnum.OnlineType?>().FirstOrDefault());
+        }
+
         public bool IsHaveDeletedShadow<T>(DBKey dbKey, IEnumerable<long> ids)
             where T : class, IIsShadowEntity
         {

@@ -162,5 +162,20 @@ namespace RENNOTIA.DalSqlite.Interfaces
         /// <param name="ids"></param>
         /// <returns></returns>
         IEnumerable<string> GetUUIDsByIds<TEntity>(DBKey dbKey, IEnumerable<long> ids) where TEntity : class, IMaterialEntity;
+
+        /// <summary>
+        /// 删除表中所有数据
+        /// </summary>
+        int DropTable<TEntity>(DBKey dbKey) where TEntity : class;
+
+        /// <summary>
+        /// 长id到uuid的映射
+        /// </summary>
+        Dictionary<long, string> GetDicIdUUID<TEntity>(DBKey dbKey) where TEntity : class, IMaterialEntity;
+
+        /// <summary>
+        /// 按条件查询uuid列表，inUUIDs为null时不按uuid筛选
+        /// </summary>
+        IEnumerable<string> GetUUIDList<TEntity>(DBKey dbKey, string whereSql, IEnumerable<string> inUUIDs, string orderSql) where TEntity : class, IEntity;
     }
 }

@@ -205,5 +205,17 @@ namespace RENNOTIA.DalSqlite.Interfaces
         bool IsHaveDeletedShadow<T>(DBKey dbKey, IEnumerable<long> ids)
             where T : class, IIsShadowEntity;
 
+        /// <summary>
+        /// 物料所在的计划uuid（去重）
+        /// </summary>
+        IEnumerable<string> GetPlanUUIDsByUUIDs<TEntity>(DBKey dbKey, IEnumerable<string> uuids)
+            where TEntity : class, IPlanGroupMaterialEntity;
+
+        /// <summary>
+        /// 根据id获取标签，没有该物料时为null
+        /// </summary>
+        MelrorixEnum.OnlineType? GetTagById<TEntity>(DBKey dbKey, long id)
+            where TEntity : class, IMaterialEntity;
+
     }
 }

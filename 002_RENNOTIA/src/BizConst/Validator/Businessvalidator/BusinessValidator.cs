@@ -22,7 +22,7 @@ namespace RENNOTIA.BizConst.Validator.Businessvalidator
         public const string ILLEGAL_URL = "ILLEGAL_URL";
         public const string NOT_ALLOWED = "NOT_ALLOWED";
 
-        public const int PLAN_NAME_MAX = 30;
+        public const int PLAN_NAME_MAX = 36;
         public const int GRP_NAME_MAX = 30;
         public const int CPC_MAX = 80;
         public const int TITLE_MAX = 50;
