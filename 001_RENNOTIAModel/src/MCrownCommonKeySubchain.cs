@@ -13,7 +13,7 @@ namespace RENNOTIA.Model
         private string _mbPage1Set;
         private string _mbPage2Set;
         private string _mbPage3Set;
-        private MelrorixEnum.ErrorCode _name;
+        private string _name;
         private string _nameBackup;
         private MelrorixEnum.ColumnState _nameTag;
         private CrownCommonKeySubchainRank _rank;
@@ -86,7 +86,7 @@ namespace RENNOTIA.Model
             }
         }
 
-        public MelrorixEnum.ErrorCode Name
+        public string Name
         {
             get { return _name; }
             set

@@ -86,7 +86,7 @@ namespace RENNOTIA.Bll
                 case MyTools.SortMode.ByDate:
                     sortlist.Add(new SqlSort()
                     {
-                        ColumnName = EAccount.ModifyDate.ToString(),
+                        ColumnName = EAccount.UpdateTime.ToString(),
                         Order = sortAscending == MyTools.SortAscending.Yes
                         ? Order.Asc
                         : Order.Desc
@@ -95,7 +95,7 @@ namespace RENNOTIA.Bll
                 case MyTools.SortMode.ByName:
                     sortlist.Add(new SqlSort()
                     {
-                        ColumnName = EAccount.ModifyDate.ToString(),
+                        ColumnName = EAccount.AccountName.ToString(),
                         Order = sortAscending == MyTools.SortAscending.Yes
                         ? Order.Asc
                         : Order.Desc

@@ -106,7 +106,7 @@ namespace RENNOTIA.Bll
         /// <param name="aMyAuthHeader"></param>
         /// <param name="aDBKey"></param>
         /// <param name="aPlanIDs"></param>
-        public void BeginDownLoadFile(MyAuthHeader aMyAuthHeader, DBKey aDBKey, long[] aPlanIDs, bool isDeleteAccount,string Useruuid,string CompanyName,RENNOTIA.Model.DataDownLoadType dType)
+        public void BeginDownLoadFile(MyAuthHeader aMyAuthHeader, DBKey aDBKey, long[] aPlanIDs, bool isDeleteAccount,string Useruuid,string CompanyName,RENNOTIA.API.Melrorix.DataDownLoadType dType)
         {
             // A pending cancel makes the call return without starting anything and without storing
             // the new arguments.

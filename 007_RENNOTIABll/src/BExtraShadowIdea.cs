@@ -26,7 +26,7 @@ namespace RENNOTIA.Bll
         /// 新增
         /// </summary>
         /// <param name="key"></param>
-        public static MExtraShadowIdea Insert(DBKey key, MExtraShadowIdea model, AsyncCallback InsertAsyncCallbackEvent)
+        public static MExtraShadowIdea Insert(DBKey key, MExtraShadowIdea model, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             // The single model is wrapped in a list for the batch insert. Null is returned when
             // the data layer gives nothing back.
@@ -45,7 +45,7 @@ namespace RENNOTIA.Bll
         /// 新增
         /// </summary>
         /// <param name="key"></param>
-        public static void Insert(DBKey key, List<MExtraShadowIdea> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MExtraShadowIdea> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             // The insert must come first so that the refresh below sees the new shadow rows.
             Setting.iExtraShadowIdea.Insert(key, list, InsertAsyncCallbackEvent);

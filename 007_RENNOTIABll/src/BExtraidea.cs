@@ -123,24 +123,24 @@ namespace RENNOTIA.Bll
             Setting.iExtraidea.Delete(key, where.ToString(), DeleteAsyncCallbackEvnet);
         }
 
-        public static MExtraidea Insert(DBKey key, MExtraidea model, AsyncCallback InsertAsyncCallbackEvent)
+        public static MExtraidea Insert(DBKey key, MExtraidea model, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             List<MExtraidea> insertResultList = Setting.iExtraidea.Insert(key, new List<MExtraidea>() { model }, InsertAsyncCallbackEvent);
 
             return insertResultList != null && insertResultList.Count > 0 ? insertResultList[0] : null;
         }
 
-        public static void Insert(DBKey key, List<MExtraidea> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MExtraidea> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iExtraidea.Insert(key, list, InsertAsyncCallbackEvent);
         }
 
-        public static void Update(DBKey key, MExtraidea model, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, MExtraidea model, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iExtraidea.Update(key, new List<MExtraidea>() { model }, UpdateAsyncCallbackEvent);
         }
 
-        public static void Update(DBKey key, List<MExtraidea> list, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, List<MExtraidea> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iExtraidea.Update(key, list, UpdateAsyncCallbackEvent);
 

@@ -31,8 +31,7 @@ namespace RENNOTIA.Bll
             EGroup.DeepLinkBackup, EGroup.GroupNameTag, EGroup.Planuuid, EGroup.DeepLinkTag,
             EGroup.PauseBackup, EGroup.MaxPriceTag, EGroup.RImpression, EGroup.RClick,
             EGroup.RCost, EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc,
-            EGroup.PauseTag, EGroup.Tag, EGroup.MaxPriceBackup,
-            EGroup.DeletionRecords
+            EGroup.PauseTag, EGroup.Tag, EGroup.MaxPriceBackup
         };
 
         /// <summary>
@@ -91,12 +90,6 @@ namespace RENNOTIA.Bll
                     {
                         ColumnName = EGroup.GroupName.ToString(),
                         Order = sortAscending == MyTools.SortAscending.Ascending ? Order.ASC : Order.DESC
-                    });
-                    //精准搜索下排序需要加上相似关键词排序
-                    sorts.Add(new SqlSort()
-                    {
-                        ColumnName = EGroup.Similarity.ToString(),
-                        Order = sortAscending == MyTools.SortAscending.Ascending ? Order.DESC : Order.ASC
                     });
                     break;
                 case MyTools.SortMode.Name:
@@ -206,12 +199,6 @@ namespace RENNOTIA.Bll
                     {
                         ColumnName = EGroup.GroupName.ToString(),
                         Order = sortAscending == MyTools.SortAscending.Ascending ? Order.ASC : Order.DESC
-                    });
-                    //精准搜索下排序需要加上相似关键词排序
-                    sorts.Add(new SqlSort()
-                    {
-                        ColumnName = EGroup.Similarity.ToString(),
-                        Order = sortAscending == MyTools.SortAscending.Ascending ? Order.DESC : Order.ASC
                     });
                     break;
                 case MyTools.SortMode.Name:

@@ -104,8 +104,8 @@ namespace RENNOTIA.Bll
         /// <returns>当前账户下启用推广组数量</returns>
         public static int EnabledGroupCount(DBKey key)
         {
-            // A group counts as enabled when its ServerState equals ErrorCode.None.
-            SqlWhere sw = new SqlWhere() { ColumnName = EGroup.ServerState.ToString(), Value = (int)MelrorixEnum.ErrorCode.None, Search = SearchSign.Equal };
+            // A group counts as enabled when it is not paused.
+            SqlWhere sw = new SqlWhere() { ColumnName = EGroup.Pause.ToString(), Value = 0, Search = SearchSign.Equal };
             return Convert.ToInt32(Setting.iGroup.ExecuteScalar(key, "count(1)", new List<SqlWhere>() { sw }, null, null, null));
         }
 
@@ -323,7 +323,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">用户数据库Key</param>
         /// <param name="model">推广组Model</param>
         /// <param name="InsertAsyncCallbackEvent">异步插入回调</param>
-        public static void Insert(DBKey key, MGroup model, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, MGroup model, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iGroup.Insert(key, new List<MGroup>() { model }, InsertAsyncCallbackEvent);
         }
@@ -335,7 +335,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">用户数据库Key</param>
         /// <param name="list">推广组列表</param>
         /// <param name="InsertAsyncCallbackEvent">异步插入回调</param>
-        public static void Insert(DBKey key, List<MGroup> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MGroup> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iGroup.Insert(key, list, InsertAsyncCallbackEvent);
         }
@@ -345,7 +345,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">用户数据库Key</param>
         /// <param name="model">推广组Model</param>
         /// <param name="UpdateAsyncCallbackEvnet">异步更新回调</param>
-        public static void Update(DBKey key, MGroup model, AsyncCallback UpdateAsyncCallbackEvnet)
+        public static void Update(DBKey key, MGroup model, AsyncCallback UpdateAsyncCallbackEvnet = null)
         {
             Setting.iGroup.Update(key, new List<MGroup>() { model }, UpdateAsyncCallbackEvnet, true);
         }
@@ -369,7 +369,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">用户数据库Key</param>
         /// <param name="list">推广组列表</param>
         /// <param name="UpdateAsyncCallbackEvnet">异步更新回调</param>
-        public static void Update(DBKey key, List<MGroup> list, AsyncCallback UpdateAsyncCallbackEvnet)
+        public static void Update(DBKey key, List<MGroup> list, AsyncCallback UpdateAsyncCallbackEvnet = null)
         {
             Setting.iGroup.Update(key, list, UpdateAsyncCallbackEvnet, true);
         }
@@ -908,7 +908,7 @@ namespace RENNOTIA.Bll
         {
             List<SqlWhere> eswList = new List<SqlWhere>();
 
-            SqlWhere esw = new SqlWhere() { ColumnName = EGroup.TagTag.ToString(), Search = SearchSign.Unequal, Value = 0 };
+            SqlWhere esw = new SqlWhere() { ColumnName = EGroup.Tag.ToString(), Search = SearchSign.Unequal, Value = 0 };
             eswList.Add(esw);
 
             SqlWhere esw2 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EGroup.Planuuid.ToString(), Search = SearchSign.In, Value = planuuids.ToArray() };

@@ -673,19 +673,7 @@ namespace RENNOTIA.Bll
 			showurlWhere.Value = showurl;
 			wheres.Add(showurlWhere);
 			
-			var oVisitVUrlWhere = new SqlWhere();
-			oVisitVUrlWhere.Connection = ConnectionSign.AND;
-			oVisitVUrlWhere.ColumnName = EIdea.OriginalSnapshotUrl.ToString();
-			oVisitVUrlWhere.Search = SearchSign.Equal;
-			oVisitVUrlWhere.Value = visiturl;
-			wheres.Add(oVisitVUrlWhere);
 
-			var oShowUrlWhere = new SqlWhere();
-			oShowUrlWhere.Connection = ConnectionSign.AND;
-			oShowUrlWhere.ColumnName = EIdea.OriginalDisplayLink.ToString();
-			oShowUrlWhere.Search = SearchSign.Equal;
-			oShowUrlWhere.Value = showurl;
-			wheres.Add(oShowUrlWhere);
 
 			var groupuuidWhere = new SqlWhere();
 			groupuuidWhere.Connection = ConnectionSign.AND;

@@ -191,7 +191,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere
             {
-                ColumnName = EKeyWord.RefreshTime.ToString(),
+                ColumnName = EKeyWord.CpcPlanId.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = cpcPlanIds,
             };
@@ -235,7 +235,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where = new SqlWhere
             {
-                ColumnName = EKeyWord.RefreshStatus.ToString(),
+                ColumnName = EKeyWord.CpcId.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = keywordids,
             };
@@ -386,7 +386,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere
             {
-                ColumnName = EKeyWord.RefreshStatus.ToString(),
+                ColumnName = EKeyWord.CpcId.ToString(),
                 Search = SearchSign.LargeEqual,
                 Value = cpcid,
             };
@@ -455,7 +455,7 @@ namespace RENNOTIA.Bll
             };
             wheres.Add(where);
 
-            return Setting.iKeyWord.GetList(key, wheres, null, null, null, new EKeyWord[] { EKeyWord.RefreshStatus });
+            return Setting.iKeyWord.GetList(key, wheres, null, null, null, new EKeyWord[] { EKeyWord.CpcId });
         }
 
         public static List<long> GetListCpcIdsForSearchTermReport(DBKey key)
@@ -479,7 +479,7 @@ namespace RENNOTIA.Bll
             };
             wheres.Add(where2);
 
-            var kwds = Setting.iKeyWord.GetList(key, wheres, null, null, null, new EKeyWord[] { EKeyWord.RefreshStatus });
+            var kwds = Setting.iKeyWord.GetList(key, wheres, null, null, null, new EKeyWord[] { EKeyWord.CpcId });
 
             List<long> cpcIds = new List<long>();
             foreach (var item in kwds)
@@ -672,7 +672,7 @@ namespace RENNOTIA.Bll
             {
                 SqlWhere where = new SqlWhere
                 {
-                    ColumnName = EKeyWord.RefreshStatus.ToString(),
+                    ColumnName = EKeyWord.CpcId.ToString(),
                     Search = SearchSign.LargeEqual,
                     Value = cpcIDs.ToArray()
                 };
@@ -2711,7 +2711,7 @@ namespace RENNOTIA.Bll
             var where3 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EKeyWord.Groupuuid.ToString(), Search = SearchSign.NotLargeEqual, Value = groupuuids.ToArray() };//不属于groupuuids主键的数组-not in 计划下的部分组中的关键词
             wheres.Add(where3);
             List<SqlSort> sqlSorts = new List<SqlSort>();
-            var sqlSort = new SqlSort { ColumnName = EKeyWord.RefreshStatus.ToString(), Order = Order.Ascending };//按关键词id排序，从小到大上传搜索引擎
+            var sqlSort = new SqlSort { ColumnName = EKeyWord.CpcId.ToString(), Order = Order.Ascending };//按关键词id排序，从小到大上传搜索引擎
             sqlSorts.Add(sqlSort);//加入集合
             keywords = Setting.iKeyWord.GetList(key, wheres, sqlSorts, null, null, new EKeyWord[] { EKeyWord.KeyWorduuid });
 

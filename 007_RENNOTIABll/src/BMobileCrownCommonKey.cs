@@ -198,7 +198,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 插入一条记录
         /// </summary>
-        public static MCrownCommonKey Insert(DBKey key, MCrownCommonKey model, AsyncCallback InsertAsyncCallbackEvent)
+        public static MCrownCommonKey Insert(DBKey key, MCrownCommonKey model, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             List<MCrownCommonKey> list = Setting.iCrownCommonKey.Insert(key, new List<MCrownCommonKey>() { model }, InsertAsyncCallbackEvent);
             if (list == null || list.Count == 0)
@@ -211,7 +211,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 插入多条记录
         /// </summary>
-        public static void Insert(DBKey key, List<MCrownCommonKey> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MCrownCommonKey> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             if (list == null || list.Count <= 0)
             {
@@ -223,7 +223,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 更新一条记录
         /// </summary>
-        public static void Update(DBKey key, MCrownCommonKey model, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, MCrownCommonKey model, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iCrownCommonKey.Update(key, new List<MCrownCommonKey>() { model }, DeviceType.MOBILE, UpdateAsyncCallbackEvent);
         }
@@ -234,7 +234,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <param name="UpdateAsyncCallbackEvent"></param>
-        public static void Update(DBKey key, List<MCrownCommonKey> list, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, List<MCrownCommonKey> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iCrownCommonKey.Update(key, list, DeviceType.MOBILE, UpdateAsyncCallbackEvent);
             foreach (MCrownCommonKey commonKey in list)

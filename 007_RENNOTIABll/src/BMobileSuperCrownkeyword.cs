@@ -207,7 +207,7 @@ namespace RENNOTIA.Bll
             Setting.iSuperCrownkeyword.Delete(key, builder.ToString(), DeleteAsyncCallbackEvnet);
         }
 
-        public static MSuperCrownkeyword Insert(DBKey key, MSuperCrownkeyword model, AsyncCallback InsertAsyncCallbackEvent)
+        public static MSuperCrownkeyword Insert(DBKey key, MSuperCrownkeyword model, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             List<MSuperCrownkeyword> result = Setting.iSuperCrownkeyword.Insert(key, new List<MSuperCrownkeyword>() { model }, InsertAsyncCallbackEvent);
             if (null != result && result.Count > 0)
@@ -220,17 +220,17 @@ namespace RENNOTIA.Bll
             }
         }
 
-        public static void Insert(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iSuperCrownkeyword.Insert(key, list, InsertAsyncCallbackEvent);
         }
 
-        public static void Update(DBKey key, MSuperCrownkeyword model, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, MSuperCrownkeyword model, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iSuperCrownkeyword.Update(key, new List<MSuperCrownkeyword>() { model },MelrorixEnum.DeviceType.MOBILE_TYPE, UpdateAsyncCallbackEvent);
         }
 
-        public static void Update(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             // Evicts the updated uuids so the cache cannot hand back the values as they were
             // before the update.

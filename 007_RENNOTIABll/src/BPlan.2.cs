@@ -32,8 +32,7 @@ namespace RENNOTIA.Bll
             EPlan.ExcludeIps, EPlan.MobilePriceRate,                   EPlan.Budget,                   EPlan.CreateTime,               EPlan.RCost,
             EPlan.RImpression, EPlan.OfflineTime, EPlan.OfflineTime, EPlan.NegativeWords, EPlan.ExactNegativeWords,           EPlan.UntionPrice,              EPlan.Schedule,
             EPlan.RepeatTag, EPlan.Regions, EPlan.Pause, EPlan.Tag,                                       EPlan.ShowProb,                 EPlan.RClick,
-            EPlan.SchedulePriceFactors, EPlan.JoinUnion, EPlan.RCtr, EPlan.RCpc,
-            EPlan.Id
+            EPlan.SchedulePriceFactors, EPlan.JoinUnion, EPlan.RCtr, EPlan.RCpc
         };
         #endregion
         #endregion

@@ -302,7 +302,7 @@ namespace RENNOTIA.Bll
         /// 新增计划
         /// </summary>
         /// <param name="account"></param>
-        public static void Insert(DBKey key, MPlan model, System.AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, MPlan model, System.AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iPlan.Insert(key, new List<MPlan>() { model }, InsertAsyncCallbackEvent);
         }
@@ -315,7 +315,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">索引</param>
         /// <param name="list">对象集合</param>
         /// <param name="InsertAsyncCallbackEvent">回调方法代理</param>
-        public static void Insert(DBKey key, List<MPlan> list, System.AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MPlan> list, System.AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iPlan.Insert(key, list, InsertAsyncCallbackEvent);
         }
@@ -327,7 +327,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">索引</param>
         /// <param name="model">对象</param>
         /// <param name="UpdateAsyncCallbackEvnet">回调方法代理</param>
-        public static void Update(DBKey key, MPlan model, System.AsyncCallback UpdateAsyncCallbackEvnet)
+        public static void Update(DBKey key, MPlan model, System.AsyncCallback UpdateAsyncCallbackEvnet = null)
         {
             Setting.iPlan.Update(key, new List<MPlan>() { model }, UpdateAsyncCallbackEvnet);
         }
@@ -338,7 +338,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">索引</param>
         /// <param name="list">对象集合</param>
         /// <param name="UpdateAsyncCallbackEvnet">回调方法代理</param>
-        public static void Update(DBKey key, List<MPlan> list, System.AsyncCallback UpdateAsyncCallbackEvnet)
+        public static void Update(DBKey key, List<MPlan> list, System.AsyncCallback UpdateAsyncCallbackEvnet = null)
         {
             Setting.iPlan.Update(key, list, UpdateAsyncCallbackEvnet);
         }

@@ -213,7 +213,7 @@ namespace RENNOTIA.Bll
         /// <param name="model"></param>
         /// <param name="InsertAsyncCallbackEvent"></param>
         /// <returns></returns>
-        public static MSuperCrownkeyword Insert(DBKey key, MSuperCrownkeyword model, AsyncCallback InsertAsyncCallbackEvent)
+        public static MSuperCrownkeyword Insert(DBKey key, MSuperCrownkeyword model, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             {
                 // Inserts through the batch path. Returns the first returned element, or null when
@@ -233,7 +233,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <param name="InsertAsyncCallbackEvent"></param>
-        public static void Insert(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iSuperCrownkeyword.Insert(key, list, InsertAsyncCallbackEvent);
         }
@@ -243,7 +243,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="model"></param>
         /// <param name="UpdateAsyncCallbackEvent"></param>
-        public static void Update(DBKey key, MSuperCrownkeyword model, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, MSuperCrownkeyword model, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             // This single-model overload does not remove the row from bindingDataKey. The list
             // overload below does.
@@ -256,7 +256,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <param name="UpdateAsyncCallbackEvent"></param>
-        public static void Update(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             // Saves first. Then the cached rows for these uuids are dropped so the next read comes
             // from the database.

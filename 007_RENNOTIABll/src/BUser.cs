@@ -166,7 +166,7 @@ namespace RENNOTIA.Bll
                 currentUser = value;
                 if (currentUser != null)
                 {
-                    if (currentUser.Use == EUseType.NA || currentUser.AccountID == 0)
+                    if (currentUser.Use == MelrorixEnum.UseType.NA || currentUser.AccountID == 0)
                     {
                         currentUser = UpdateAccountByUser(currentUser);
                     }
@@ -270,7 +270,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere> { 
                 new SqlWhere
                 {
-                    ColumnName = EUser.UseType.ToString(),
+                    ColumnName = EUser.Use.ToString(),
                     Search = SearchSign.IN,
                     Value=new string[] { 
                         RENNOTIA.Common.MyTools.MyToInt32(MelrorixEnum.UseType.Work).ToString(), 
@@ -282,7 +282,7 @@ namespace RENNOTIA.Bll
             List<SqlSort> sorts = new List<SqlSort> { 
                 new SqlSort
                 {
-                    ColumnName=EUser.Order.ToString(),
+                    ColumnName=EUser.CreateTime.ToString(),
                     Order=Order.ASC
                 }
             };
@@ -312,7 +312,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere> { 
                 new SqlWhere
                 {
-                    ColumnName = EUser.UseType.ToString(),
+                    ColumnName = EUser.Use.ToString(),
                     Search = SearchSign.IN,
                     Value=new object[] { 
                         1, 
@@ -323,7 +323,7 @@ namespace RENNOTIA.Bll
             List<SqlSort> sorts = new List<SqlSort>();
             SqlSort sort = new SqlSort
             {
-                ColumnName = EUser.Order.ToString(),
+                ColumnName = EUser.CreateTime.ToString(),
                 Order = Order.ASC
             };
             sorts.Add(sort);
@@ -487,7 +487,7 @@ namespace RENNOTIA.Bll
             if (sort == null)
             {
                 sort = new SqlSort();
-                sort.ColumnName = EUser.Order.ToString();
+                sort.ColumnName = EUser.CreateTime.ToString();
                 sort.Order = Order.ASC;
             }
             List<SqlSort> sorts = new List<SqlSort>();

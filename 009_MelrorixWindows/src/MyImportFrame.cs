@@ -550,8 +550,8 @@ namespace Melrorix.Windows
                 ReportProgresslabelMessage("导入推广计划");
                 // Add and modify read different sheet names from AppLanguage, so each template
                 // must keep its own sheet names.
-                planImp = (_opType == "添加") ? BPlan.ImportPlanFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetPlanImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddWorkbook]), ref result, ImportAsyncCallback) :
-                    BPlan.ModifyPlanFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetPlanImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateFrame]), ref result, ImportAsyncCallback);
+                planImp = (_opType == "添加") ? BPlan.ImportPlanFromExcel(aDbkey, BPlan.GetPlanImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddWorkbook]), ref result, ImportAsyncCallback) :
+                    BPlan.ModifyPlanFromExcel(aDbkey, BPlan.GetPlanImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateFrame]), ref result, ImportAsyncCallback);
                 // This is the first status of the run and liResult is still empty, so the
                 // duplicate check used by later phases is not needed here.
                 liResult.Add(result.OpResult);
@@ -571,8 +571,8 @@ namespace Melrorix.Windows
 
                 //导入推广组
                 ReportProgresslabelMessage("导入推广组");
-                groupImp = (_opType == "添加") ? BGroup.ImportGroupFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetGroupImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddWorkgroup]), ref result, ImportAsyncCallback) :
-                    BGroup.ModifyGroupFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetGroupImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateWorkgroup]), ref result, ImportAsyncCallback);
+                groupImp = (_opType == "添加") ? BGroup.ImportGroupFromExcel(aDbkey, BGroup.GetGroupImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddWorkgroup]), ref result, ImportAsyncCallback) :
+                    BGroup.ModifyGroupFromExcel(aDbkey, BGroup.GetGroupImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateWorkgroup]), ref result, ImportAsyncCallback);
                 if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
                 if (groupImp != null)
                 {
@@ -589,7 +589,7 @@ namespace Melrorix.Windows
 
                 //导入推广创意
                 ReportProgresslabelMessage("导入推广创意");
-                ideaImp = (_opType == "添加") ? BIdea.ImportIdeaFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetIdeaImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddIdea]), ref result, ImportAsyncCallback) :
+                ideaImp = (_opType == "添加") ? BIdea.ImportIdeaFromExcel(aDbkey, BIdea.GetIdeaImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddIdea]), ref result, ImportAsyncCallback) :
                     BIdea.ModifyIdeaFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetIdeaImportUpdateDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateIdea]), ref result, ImportAsyncCallback);
                 if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
                 if (ideaImp != null)
@@ -623,7 +623,7 @@ namespace Melrorix.Windows
 
                 //导入皇冠样式
                 ReportProgresslabelMessage("导入皇冠样式");
-                extraIdeaPCImport = (_opType == "添加") ? BExtraidea.ImportPCExtraideaFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetPCExtraideaImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddExtraidea]), ref result, ImportAsyncCallback) :
+                extraIdeaPCImport = (_opType == "添加") ? BExtraidea.ImportPCExtraideaFromExcel(aDbkey, BExtraidea.GetPCExtraideaImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddExtraidea]), ref result, ImportAsyncCallback) :
                     BExtraidea.ModifyPCExtraideaFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetPCExtraideaImportUpdateDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateExtraidea]), ref result, ImportAsyncCallback);
                 if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
                 if (extraIdeaPCImport != null)
@@ -639,7 +639,7 @@ namespace Melrorix.Windows
 
                 //导入移动皇冠样式
                 ReportProgresslabelMessage("导入移动皇冠样式");
-                extraIdeaMobileImport = (_opType == "添加") ? BExtraidea.ImportMoblieExtraideaFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetMobileExtraideaImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddExtraidea_Mobile]), ref result, ImportAsyncCallback) :
+                extraIdeaMobileImport = (_opType == "添加") ? BExtraidea.ImportMoblieExtraideaFromExcel(aDbkey, BExtraidea.GetMobileExtraideaImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddExtraidea_Mobile]), ref result, ImportAsyncCallback) :
                     BExtraidea.ModifyMobileExtraideaFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetMobileExtraideaImportUpdateDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateExtraidea_Mobile]), ref result, ImportAsyncCallback);
                 if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
                 if (extraIdeaMobileImport != null)
@@ -657,7 +657,7 @@ namespace Melrorix.Windows
                 // Account settings exist only in the add template. For modify, accountImport stays
                 // null and result.OpResult keeps the previous phase's value, so the Contains check
                 // leaves liResult unchanged.
-                accountImport = (_opType.Equals("添加")) ? BAccount.ImportAccountFromExcel(aDbkey, ref _currentAccount, Melrorix.Windows.MyClass.Common.GetAccountImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddAccount])
+                accountImport = (_opType.Equals("添加")) ? BAccount.ImportAccountFromExcel(aDbkey, ref _currentAccount, BAccount.GetAccountImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddAccount])
                     , ref result, ImportAsyncCallback) : null;
                 if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
                 //导入账户

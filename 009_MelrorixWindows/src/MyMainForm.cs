@@ -295,7 +295,7 @@ namespace Melrorix.Windows {
 
 				if (res.data != null) {
 					FormNotify formNotify = new FormNotify();
-					formNotify.SetTitleAndContent(res.data.msgTitle, res.data.msgContent);
+					formNotify.msg = res.data;
 					formNotify.ShowDialog();
 					//标记为已读
 					config.LastMsgId = res.data.msgId;

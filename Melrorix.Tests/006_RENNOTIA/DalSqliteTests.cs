@@ -88,6 +88,8 @@ namespace Melrorix.Tests.DalSqlite
             var keyword = keywords.GetList<KeyWord>(key, m => m.Groupuuid == "g2").Single();
             Assert.Equal("夏装", keyword.Name);
             Assert.False(string.IsNullOrEmpty(keyword.UUID));
+            // CpcLength, registered before the repositories' first connection, counts a Chinese character as 2.
+            Assert.Equal(4L, new SQLiteCommand("select CpcLength('ab中')", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
         }
 
         [Fact]

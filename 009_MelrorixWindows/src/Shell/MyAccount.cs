@@ -182,7 +182,7 @@ namespace Melrorix.Windows.MyControl
         {
             DBKey key = nodeplan.DBKey;
             var list = BGroup.GetListTree(key, nodeplan.NodeID, SortMode, SortAscending);
-            var kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(key, EKeyWord.@default, new string[] { nodeplan.NodeID });
+            var kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(key, EKeyWord.Planuuid, new string[] { nodeplan.NodeID });
             var errors = BOther.GetAllErrorCodeGroup(key, nodeplan.NodeID);
             var tags = BOther.GetAllOnlineTypeGroup(key, nodeplan.NodeID);
             nodeplan.Nodes.Clear();
@@ -609,7 +609,7 @@ namespace Melrorix.Windows.MyControl
                 DBKey key = model.Account.DBKey;
                 var groups = BGroup.GetGroupByUuids(key, groupUuids);
                 var planuuids = new HashSet<string>(groups.Select(g => g.Planuuid));
-                var kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(key, EKeyWord.@default, planuuids.ToArray());
+                var kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(key, EKeyWord.Planuuid, planuuids.ToArray());
                 foreach (var planuuid in planuuids)
                 {
                     var errors = BOther.GetAllErrorCodeGroup(key, planuuid);

@@ -1,0 +1,66 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Melrorix.Windows
+{
+    /// <summary>
+    /// Modal wait window: shows the message, runs the work on a background thread and closes when
+    /// it is done; the completion callback then runs on the UI thread. ReportProgress replaces the
+    /// message with the text it is given.
+    /// </summary>
+    public class ShowStateProgress : Form
+    {
+        public delegate void CallBackEvent();
+
+        private readonly CallBackEvent iDoWork;
+        private readonly CallBackEvent iCompleted;
+        private readonly Label label_message = new Label();
+        private readonly BackgroundWorker backgroundWorker = new BackgroundWorker();
+
+        public ShowStateProgress()
+        {
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.ControlBox = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.ShowInTaskbar = false;
+            this.ClientSize = new Size(320, 60);
+            this.label_message.Dock = DockStyle.Fill;
+            this.label_message.TextAlign = ContentAlignment.MiddleCenter;
+            this.Controls.Add(this.label_message);
+            this.backgroundWorker.WorkerReportsProgress = true;
+            this.backgroundWorker.DoWork += (s, e) => { if (this.iDoWork != null) this.iDoWork(); };
+            this.backgroundWorker.ProgressChanged += (s, e) => this.OnProgress(e.ProgressPercentage, e.UserState);
+            this.backgroundWorker.RunWorkerCompleted += (s, e) =>
+            {
+                if (this.iCompleted != null) this.iCompleted();
+                this.Close();
+            };
+            this.Shown += (s, e) => this.backgroundWorker.RunWorkerAsync();
+        }
+
+        public ShowStateProgress(string message, CallBackEvent CallBackEvent, CallBackEvent completed = null)
+            : this()
+        {
+            this.label_message.Text = message;
+            this.iDoWork = CallBackEvent;
+            this.iCompleted = completed;
+        }
+
+        /// <summary>
+        /// Called from the work; userState, when given, is the new message.
+        /// </summary>
+        public void ReportProgress(int percentProgress, object userState)
+        {
+            this.backgroundWorker.ReportProgress(percentProgress, userState);
+        }
+
+        protected virtual void OnProgress(int percentProgress, object userState)
+        {
+            if (userState != null)
+            {
+                this.label_message.Text = userState.ToString();
+            }
+        }
+    }
+}

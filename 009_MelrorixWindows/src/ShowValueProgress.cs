@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+
+namespace Melrorix.Windows
+{
+    /// <summary>
+    /// The wait window of ShowStateProgress with a bar that ReportProgress moves (0 to 100).
+    /// </summary>
+    public class ShowValueProgress : ShowStateProgress
+    {
+        private readonly ProgressBar progressBar = new ProgressBar();
+
+        public ShowValueProgress(string message, CallBackEvent CallBackEvent, CallBackEvent completed = null)
+            : base(message, CallBackEvent, completed)
+        {
+            this.progressBar.Dock = DockStyle.Bottom;
+            this.Controls.Add(this.progressBar);
+        }
+
+        protected override void OnProgress(int percentProgress, object userState)
+        {
+            base.OnProgress(percentProgress, userState);
+            this.progressBar.Value = System.Math.Max(0, System.Math.Min(100, percentProgress));
+        }
+    }
+}
