@@ -13,3 +13,11 @@ namespace RENNOTIA.Common
     /// </summary>
     public delegate void SubDelegate();
 }
+
+namespace RENNOTIA.Common
+{
+    /// <summary>
+    /// 素材写入后回调，传入已写入的UUID
+    /// </summary>
+    public delegate void UpdateCallback(System.Collections.Generic.IEnumerable<string> uuids);
+}

@@ -16,7 +16,6 @@ namespace Melrorix.Tests.Framework
         public class BigImage : Style
         {
             public string PicUrl { get; set; }
-            public long Status2 { get; set; }
         }
 
         [Fact]

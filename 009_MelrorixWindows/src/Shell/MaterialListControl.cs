@@ -77,7 +77,7 @@ namespace Melrorix.Windows.MyControl
                 Grid.RowCount = 0;
                 return false;
             }
-            aDbkey = new DBKey { Type = DBType.User, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = BAccount.GetDBKey();
             tabSearchListControl1.SearchCondition = MyApplication.C_MainForm == null ? "全部物料" : MyApplication.C_MainForm.SearchCondition;
             tabSearchListControl1.SearchText = MyApplication.C_MainForm == null ? string.Empty : MyApplication.C_MainForm.SearchText;
             tabSearchListControl1.UpdateSearchTabControls();

@@ -272,6 +272,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
+            MyTreeNode target = model.Account;
             _isLoading = true;
             try
             {
@@ -279,7 +280,6 @@ namespace Melrorix.Windows.MyControl
                 {
                     LoadPlanNodes(model);
                 }
-                MyTreeNode target = model.Account;
                 MyTreeNode nodeplan;
                 if (!string.IsNullOrEmpty(planuuid) && model.MyNodesPlan.TryGetValue(planuuid, out nodeplan))
                 {
@@ -307,11 +307,19 @@ namespace Melrorix.Windows.MyControl
                         nodeplan.Expand();
                     }
                 }
-                treeView_plan.SelectedNode = target;
+                if (!expand)
+                {
+                    treeView_plan.SelectedNode = target;
+                }
             }
             finally
             {
                 _isLoading = false;
+            }
+            if (expand && target != model.Account)
+            {
+                // 跳转到计划/组时按用户选中处理，刷新当前tab页
+                treeView_plan.SelectedNode = target;
             }
         }
 

@@ -102,7 +102,7 @@ namespace Melrorix.Windows.MyControl
                 myDGV_group.RowCount = 0;
                 return;
             }
-            aDbkey = new DBKey { Type = DBType.User, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = BAccount.GetDBKey();
             AttachPresenter(new GroupPresenter(this, aDbkey));
             tabSearchListControl1.SearchCondition = MyApplication.C_MainForm == null ? "全部物料" : MyApplication.C_MainForm.SearchCondition;
             tabSearchListControl1.SearchText = MyApplication.C_MainForm == null ? string.Empty : MyApplication.C_MainForm.SearchText;
@@ -163,7 +163,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            DBKey key = new DBKey { Type = DBType.User, Key = BUser.CurrentUser.AccountID.ToString() };
+            DBKey key = BAccount.GetDBKey();
             bool hasError = BGroup.isHaveOtherLocalState(key, ErrorCode.None);
             MyApplication.C_TabBar.UpdateTabError(Melrorix.MyControl.MyControl.TabItem.group, hasError);
         }
@@ -223,7 +223,7 @@ namespace Melrorix.Windows.MyControl
                 MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Pompt, "请先在左侧选择推广计划", DialogType.WARNING, MessageBoxButtons.OK);
                 return false;
             }
-            DBKey key = new DBKey { Type = DBType.User, Key = BUser.CurrentUser.AccountID.ToString() };
+            DBKey key = BAccount.GetDBKey();
             var names = new HashSet<string>(BGroup.GetGroupByPlanuuid(key, BPlan.CurrentPlan.Planuuid).Select(g => g.GroupName));
             int index = 1;
             while (names.Contains("新建推广组" + index))

@@ -76,7 +76,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            DBKey key = new DBKey { Type = DBType.User, Key = BUser.CurrentUser.AccountID.ToString() };
+            DBKey key = BAccount.GetDBKey();
             // 移动超级皇冠关键词没有按本地状态的查询，按列表中各行的本地状态判断
             bool hasError = false;
             if (BMobileSuperCrownkeyword.keywordIndexList != null && BMobileSuperCrownkeyword.keywordIndexList.Count > 0)

@@ -76,7 +76,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            DBKey key = new DBKey { Type = DBType.User, Key = BUser.CurrentUser.AccountID.ToString() };
+            DBKey key = BAccount.GetDBKey();
             MyApplication.C_TabBar.UpdateTabError(Melrorix.MyControl.MyControl.TabItem.PCSuperCrownkeyword, BSuperCrownkeyword.isHaveOtherLocalState(key, ErrorCode.None));
         }
     }
