@@ -75,8 +75,8 @@ namespace RENNOTIA.Bll
                                 MyLog.TimeLog.Print.Info(string.Format("14.获取并插入计算机超级皇冠关键词：{0}个,{1}毫秒", num, this.watcher.ElapsedMilliseconds));
                                 // Monitor times are whole seconds by integer division, so 2999 ms
                                 // is recorded as 2 and anything under 1000 ms as 0.
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.cjsuperkey, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.cjsuperkeyNum, num);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsuperkeywordDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsuperkeywordDataCount, num);
                             }
                             catch (Exception exception2)
                             {
@@ -96,8 +96,8 @@ namespace RENNOTIA.Bll
                                 int num4 = this.GetMobileSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperLogCancel, num4); this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("14.获取并插入移动超级皇冠关键词：{0}个,{1}毫秒", num4, this.watcher.ElapsedMilliseconds));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjsuperkey, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjsuperkeyNum, num4);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsuperkeywordDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsuperkeywordDataCount, num4);
                             }
                             catch (Exception exception3)
                             {
@@ -123,8 +123,8 @@ namespace RENNOTIA.Bll
                                     // failure.
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountSuperCrownIdeaCancel, numArray[0] + numArray[1]); this.watcher.Stop();
                                     MyLog.TimeLog.Print.Info(string.Format("15.获取并插入超级皇冠创意：原{0}个,影{1}个,{2}毫秒", numArray[0], numArray[1], this.watcher.ElapsedMilliseconds));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.cjsuperidea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.cjsuperideaNum, numArray[0] + numArray[1]);
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsupercrownideaDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsupercrownideaDataCount, numArray[0] + numArray[1]);
                                 }
                             }
                             catch (Exception exception4)
@@ -154,8 +154,8 @@ namespace RENNOTIA.Bll
                                 numArray2 = this.GetMobileSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperIdeaCancel, numArray2[0] + numArray2[1]); this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动超级皇冠创意：原{0}个,影{1}个,{2}毫秒", numArray2[0], numArray2[1], this.watcher.ElapsedMilliseconds));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjsuperidea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjsuperideaNum, numArray2[0] + numArray2[1]);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsupercrownideaDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsupercrownideaDataCount, numArray2[0] + numArray2[1]);
                             }
                         }
                         catch (Exception exception5)
@@ -182,8 +182,8 @@ namespace RENNOTIA.Bll
                                     numArray3 = this.GetCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountCrownCommonkeyCancel, numArray3[0] + numArray3[1]); this.watcher.Stop();
                                     MyLog.TimeLog.Print.Info(string.Format("16.获取并插入计算机皇冠通用词：原{0}个,影{1}个,{2}毫秒", numArray3[0], numArray3[1], this.watcher.ElapsedMilliseconds));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.cjzsqt, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.cjzsqtNum, numArray3[0] + numArray3[1]);
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrowncommonkeyDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrowncommonkeyDataCount, numArray3[0] + numArray3[1]);
                                 }
                             }
                             catch (Exception exception6)
@@ -216,8 +216,8 @@ namespace RENNOTIA.Bll
                             this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileCrownCommonkeyCancel, numArray4[0] + numArray4[1]);
                             this.watcher.Stop();
                             MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动皇冠通用词：原{0}个,影{1}个,{2}毫秒", numArray4[0], numArray4[1], this.watcher.ElapsedMilliseconds));
-                            BMonitor.AddMonitoredItem(MonitorFunctionCode.yjzsqt, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                            BMonitor.AddMonitoredItem(MonitorFunctionCode.yjzsqtNum, numArray4[0] + numArray4[1]);
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrowncommonkeyDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrowncommonkeyDataCount, numArray4[0] + numArray4[1]);
                         }
                         catch (Exception exception7)
                         {
@@ -245,7 +245,7 @@ namespace RENNOTIA.Bll
                                 // The download stopwatch is stopped here, so the APIsogou figure
                                 // covers the time up to the arrival of the account file.
                                 downloadWatcher.Stop();
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.APIsogou, (int)(downloadWatcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadFileTime, (int)(downloadWatcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
                                 // A full delete drops the whole database for aDBKey and clears the
                                 // UUID pool of every UUIDGeneratorType value. The other branch
                                 // removes only rows that belong to the plan ids in planIds.
@@ -262,7 +262,7 @@ namespace RENNOTIA.Bll
                                     }
                                     this.watcher.Stop(); 
                                     MyLog.TimeLog.Print.Info(string.Format("6.删除历史数据：{0}毫秒", this.watcher.ElapsedMilliseconds));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.delAccount, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadClearData, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.DeleteAccountCancel);
                                 }
                                 else
@@ -305,7 +305,7 @@ namespace RENNOTIA.Bll
                                     }
                                     this.watcher.Stop();
                                     MyLog.TimeLog.Print.Info(string.Format("6.删除历史数据：{0}毫秒", this.watcher.ElapsedMilliseconds));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.delAccount, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadClearData, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.DeleteAccountCancel);
                                 }
                             }
@@ -403,8 +403,8 @@ namespace RENNOTIA.Bll
                             this.AsyncDownCallbackMethod(null, EnumState.Success, EnumProgressType.ParseAccountPlanCancel, num23);
                             this.watcher.Stop();
                             MyLog.TimeLog.Print.Info(string.Format("10.获取并插入推广计划：{0}个,{1}毫秒", num23, this.watcher.ElapsedMilliseconds));
-                            BMonitor.AddMonitoredItem(MonitorFunctionCode.getPlan, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                            BMonitor.AddMonitoredItem(MonitorFunctionCode.getPlanNum, num23);
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePlanDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePlanDataCount, num23);
                         }
                         catch (Exception exception9)
                         {
@@ -424,8 +424,8 @@ namespace RENNOTIA.Bll
                                 int value = this.GetGroups(file.FileName, this.aEnCoding, this.DicPlans, 0x2710, out this.DicGroups);
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountGroupCancel, value); this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("11.获取并插入推广组：  {0}个, {1} 毫秒", value, this.watcher.ElapsedMilliseconds));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.getGroup, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.getGroupNum, value);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseGroupDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseGroupDataCount, value);
                             }
                             catch (Exception exception10)
                             {
@@ -450,8 +450,8 @@ namespace RENNOTIA.Bll
                                     int[] numArray5 = this.GetIdeas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 0x2710);
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountIdeaCancel, numArray5[0] + numArray5[1]); this.watcher.Stop();
                                     MyLog.TimeLog.Print.Info(string.Format("12.获取并插入创意信息：原{0}个, 影{1}个， {2} 毫秒", numArray5[0], numArray5[1], this.watcher.ElapsedMilliseconds));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.getIdea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.getIdeaNum, numArray5[0] + numArray5[1]);
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseIdeaDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseIdeaDataCount, numArray5[0] + numArray5[1]);
                                 }
                             }
                             catch (Exception exception11)
@@ -487,16 +487,16 @@ namespace RENNOTIA.Bll
                                         // after the branch.
                                         this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountExtraideaCancel, numArray6[0] + numArray6[1]); 
                                         MyLog.TimeLog.Print.Info(string.Format("13.获取并插入皇冠样式：原{0}个,影{1}个,{2}毫秒", numArray6[0], numArray6[1], this.watcher.ElapsedMilliseconds));
-                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.getExtraIdea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.getExtraIdeaNum, numArray6[0] + numArray6[1]);
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataCount, numArray6[0] + numArray6[1]);
                                     }
                                     else
                                     {
                                         numArray7 = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
                                         this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountExtraideaCancel, numArray7[0] + numArray7[1]); 
                                         MyLog.TimeLog.Print.Info(string.Format("13.获取并插入皇冠样式：原{0}个,影{1}个,{2}毫秒", numArray7[0], numArray7[1], this.watcher.ElapsedMilliseconds));
-                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.getExtraIdea, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.getExtraIdeaNum, numArray7[0] + numArray7[1]);
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataCount, numArray7[0] + numArray7[1]);
                                     }
                                     this.watcher.Stop();
                                 }
@@ -526,8 +526,8 @@ namespace RENNOTIA.Bll
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountKeyWordCancel, num16);
                                 this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("14.获取并插入关键词：{0}个,{1}毫秒", num16, this.watcher.ElapsedMilliseconds));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.getKeyWord, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.getKeyWordNum, num16);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseKeywordDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseKeywordDataCount, num16);
                             }
                             catch (Exception exception13)
                             {
@@ -559,8 +559,8 @@ namespace RENNOTIA.Bll
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileCrownListCancel, numArray8[0] + numArray8[1]);
                                 this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动皇冠列表：原{0}个,影{1}个,{2}毫秒", numArray8[0], numArray8[1], this.watcher.ElapsedMilliseconds));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjCrownList, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.yjCrownListNum, numArray8[0] + numArray8[1]);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrownlistDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrownlistDataCount, numArray8[0] + numArray8[1]);
                             }
                             catch (Exception exception14)
                             {
@@ -595,8 +595,8 @@ namespace RENNOTIA.Bll
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountPCCrownListCancel, numArray9[0] + numArray9[1]);
                                 this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("16.获取并插入计算机皇冠列表：原{0}个,影{1}个,{2}毫秒", numArray9[0], numArray9[1], this.watcher.ElapsedMilliseconds));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.cjCrownList, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.cjCrownListNum, numArray9[0] + numArray9[1]);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrownlistDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrownlistDataCount, numArray9[0] + numArray9[1]);
                             }
                             catch (Exception exception15)
                             {
