@@ -22,7 +22,7 @@ namespace RENNOTIA.Model
         public string NavigateUrl { get; set; }
         public bool Pause { get; set; }
         public string PlanName { get; set; }
-        public MelrorixEnum.ColumnState ReaptTag { get; set; }
+        public int ReaptTag { get; set; }
         public MelrorixEnum.StatusAll Status { get; set; }
 
         /// <summary>

@@ -22,10 +22,10 @@ namespace RENNOTIA.Model
         public string PlanBudget { get; set; }
         public string PlanName { get; set; }
         public string PlanRegions { get; set; }
-        public long RegionID { get; set; }
+        public List<int> RegionID { get; set; } = new List<int>();
         public List<MPlan.MSchedule> Schedule { get; set; }
         public List<MPlan.MSchedulePriceFactors> SchedulePriceFactors { get; set; }
-        public MelrorixEnum.StatusAll Status { get; set; }
+        public int Status { get; set; }
 
         /// <summary>
         /// Plan name must be given, the plan's at most 36 bytes.

@@ -384,7 +384,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// 地址属于domains中任一域名时为真；emptyIsValid为真时空地址也通过
         /// </summary>
-        public static bool ValidateDomains(IEnumerable<string> domains, string url, bool emptyIsValid)
+        public static bool ValidateDomains(IEnumerable<string> domains, string url, bool emptyIsValid = false)
         {
             if (string.IsNullOrEmpty(url))
             {
@@ -527,6 +527,38 @@ namespace RENNOTIA.Common
         public static bool ValidateLongSubchainName(string text)
         {
             return ValidateNumEnChCharacter(text);
+        }
+        #endregion
+
+        #region SQL文本
+        /// <summary>
+        /// 数值写入SQL语句的文本
+        /// </summary>
+        public static string SqlIntGetValue(long value)
+        {
+            return value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        public static string SqlDoubleGetValue(double value)
+        {
+            return value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 字符串写入SQL语句的文本：单引号括起，内部单引号成对
+        /// </summary>
+        public static string SqlStringGetValue(string value)
+        {
+            return "'" + (value ?? string.Empty).Replace("'", "''") + "'";
+        }
+
+        /// <summary>
+        /// 星期几的显示文本：1为周一，7为周日
+        /// </summary>
+        public static string GetWeekString(long weekDay)
+        {
+            string[] names = { "周一", "周二", "周三", "周四", "周五", "周六", "周日" };
+            return weekDay >= 1 && weekDay <= 7 ? names[weekDay - 1] : string.Empty;
         }
         #endregion
 

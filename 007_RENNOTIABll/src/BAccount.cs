@@ -269,7 +269,7 @@ namespace RENNOTIA.Bll
                 modeluser.LoginNumber = 0;
                 modeluser.LoginTime = DateTime.Now;
                 modeluser.Name = model.AccountName;
-                modeluser.PlatformType = (short)MyPlatformType.鼠标推广类;
+                modeluser.PlatformType = (short)MelrorixEnum.PlatformType.鼠标推广类;
                 modeluser.Role = role;
                 modeluser.Use = MelrorixEnum.UseType.常用;
                 modeluser.UserType = model.Type;
@@ -299,7 +299,7 @@ namespace RENNOTIA.Bll
                 modeluser.AccountID = model.AccountID;
                 modeluser.Company = model.Company;
                 modeluser.LoginTime = DateTime.Now;
-                modeluser.PlatformType = (short)MyPlatformType.鼠标推广类;
+                modeluser.PlatformType = (short)MelrorixEnum.PlatformType.鼠标推广类;
                 modeluser.Role = role;
                 modeluser.UserType = model.Type;
                 modeluser.Name = model.AccountName;

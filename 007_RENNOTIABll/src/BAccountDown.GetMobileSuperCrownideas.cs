@@ -76,7 +76,7 @@ namespace RENNOTIA.Bll
                         // Column positions are mapped from the header only when deviceType is Apk.
                         // For any other device type every entry of titleIndexArray stays 0, so
                         // every field is read from the first column.
-                        if (deviceType == (int)MyData.DeviceType.Apk)
+                        if (deviceType == (int)MelrorixEnum.DeviceType.Mobile)
                         {
                             for (int i = 0; i < itemArray.Length; i++)
                             {
@@ -492,7 +492,7 @@ namespace RENNOTIA.Bll
                                 aMSuperCrownideaShadow.IsNew = (short)SupercrownideaIsNew.Old;
                                 // Only shadow rows set IsShadow. Published ads keep the default
                                 // value.
-                                aMSuperCrownideaShadow.IsShadow = (short)SupercrownideaIsShadow.Yes;
+                                aMSuperCrownideaShadow.IsShadow = (short)EIsShadow.Yes;
                                 if (itemLenght > 3)
                                 {
                                     Int64 aCpcPlanId = MyConvert.ToLong(itemArray[titleIndexArray[0]]);

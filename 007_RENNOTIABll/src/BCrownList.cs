@@ -302,7 +302,7 @@ namespace RENNOTIA.Bll
                 return;
             }
 
-            Dictionary<string, MCrownList> extraideaDic = GetExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.CpcExtraIdeaId });
+            Dictionary<string, MCrownList> extraideaDic = GetExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.ExtraideaId });
             if (extraideaDic != null && extraideaDic.Count > 0)
             {
                 // statusList, pauseList and auditFailedReasonList are read at the same index as
@@ -346,7 +346,7 @@ namespace RENNOTIA.Bll
                 return;
             }
 
-            Dictionary<string, MCrownList> extraideaDic = GetShadowExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.CpcExtraIdeaId });
+            Dictionary<string, MCrownList> extraideaDic = GetShadowExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.ExtraideaId });
             if (extraideaDic != null && extraideaDic.Count > 0)
             {
                 for (int i = 0; i < cpcExtraideaIdList.Count; i++)
@@ -518,7 +518,7 @@ namespace RENNOTIA.Bll
                     .Append(JoinSql(groupUuids)).Append("')")
                     .Append(" and DeviceType=" + (int)dType);
             //根据组uuid分组
-            SqlGroup group = new SqlGroup() { ColumnName = new string[] { ColumnName.ECrownList.Groupuuid.ToString(), ColumnName.ECrownList.Groupname.ToString() } };
+            SqlGroup group = new SqlGroup() { ColumnName = new string[] { ColumnName.ECrownList.Groupuuid.ToString() } };
             Dictionary<string, List<MCrownList>> planGroupCrownLists = new Dictionary<string, List<MCrownList>>();
 
             IList<MCrownList> groupExtraIdeaList = Setting.iCrownList.GetList(key, sbWhere.ToString(), null, group, null);
@@ -684,7 +684,7 @@ namespace RENNOTIA.Bll
             SqlSort sort = new SqlSort()
             {
                 Order = Order.ACS,
-                ColumnName = ColumnName.ECrownList.CpcExtraIdeaId.ToString()
+                ColumnName = ColumnName.ECrownList.ExtraideaId.ToString()
             };
             sorts.Add(sort);
             return Setting.iCrownList.GetList(key, stringbuilder.ToString(), sorts);
@@ -1046,7 +1046,7 @@ namespace RENNOTIA.Bll
             // Subchain columns are requested alongside the main columns, so the returned models
             // carry their subchain rows.
             return Setting.iCrownList.GetList(key, " Where DeviceType=" + (int)dType, null, null, null, new ColumnName.ECrownList[] { ColumnName.ECrownList.Planuuid, ColumnName.ECrownList.Groupuuid, ColumnName.ECrownList.Tag, ColumnName.ECrownList.Pause },
-                new ColumnName.ECrownListSubchain[] { ColumnName.ECrownListSubchain.Rank, ColumnName.ECrownListSubchain.Extraideauuid, ColumnName.ECrownListSubchain.TargetUrl });
+                new ColumnName.ECrownListSubchain[] { ColumnName.ECrownListSubchain.Rank, ColumnName.ECrownListSubchain.Extraideauuid, ColumnName.ECrownListSubchain.Url });
         }
 
         /// <summary>
@@ -1075,9 +1075,9 @@ namespace RENNOTIA.Bll
                     .Append("') AND IsShadow=0 ");
             // The IsShadow=0 condition keeps shadow copies' subchains out of the result.
             return Setting.iCrownList.GetList(key, sbWhere.ToString(), null, null, null,
-                new ColumnName.ECrownList[] { ColumnName.ECrownList.Groupname }, 
+                new ColumnName.ECrownList[] { ColumnName.ECrownList.Groupuuid }, 
                 new ColumnName.ECrownListSubchain[]{ ColumnName.ECrownListSubchain.Extraideauuid,
-                                                    ColumnName.ECrownListSubchain.TargetUrl });
+                                                    ColumnName.ECrownListSubchain.Url });
         }
 
         /// <summary>

@@ -1693,7 +1693,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 根据给定组合返回输出结果
         /// </summary>
-        public static List<MGroup> GetList(DBKey key, EGroup[] group)
+        public static List<MGroup> GetList(DBKey key, params EGroup[] group)
         {
             return Setting.iGroup.GetList(key, null, null, null, null, group);
         }

@@ -178,7 +178,7 @@ namespace RENNOTIA.Bll
             {
                 var where1 = new SqlWhere()
                 {
-                    ColumnName = EInputStyle.Title.ToString(),
+                    ColumnName = EInputStyle.MainTitle.ToString(),
                     Search = SearchSign.Ciphertext,
                     Value = searchText
                 };
@@ -186,7 +186,7 @@ namespace RENNOTIA.Bll
                 var where2 = new SqlWhere()
                 {
                     Connection = ConnectionSign.Or,
-                    ColumnName = EInputStyle.Url.ToString(),
+                    ColumnName = EInputStyle.SubTitle.ToString(),
                     Search = SearchSign.Ciphertext,
                     Value = searchText
                 };
@@ -412,7 +412,7 @@ namespace RENNOTIA.Bll
         {
             var where = new SqlWhere()
             {
-                ColumnName = EInputStylePic.ImageUuid.ToString(),
+                ColumnName = EInputStylePic.Picuuid.ToString(),
                 Search = SearchSign.In,
                 Value = uuids
             };
@@ -469,7 +469,7 @@ namespace RENNOTIA.Bll
                 var where4 = new SqlWhere()
                 {
                     Connection = ConnectionSign.And,
-                    ColumnName = EIdea.Errorcode.ToString(),
+                    ColumnName = EIdea.LocalState.ToString(),
                     Search = SearchSign.Equal,
                     Value = MelrorixEnum.ErrorCode.Success
                 };
@@ -486,7 +486,7 @@ namespace RENNOTIA.Bll
             var wheres = new List<SqlWhere>();
             var where = new SqlWhere()
             {
-                ColumnName = EShadowExtraidea.ExtraTag.ToString(),
+                ColumnName = EShadowExtraidea.Tag.ToString(),
                 Search = SearchSign.Equal,
                 Value = MelrorixEnum.OnlineType.Square
             };

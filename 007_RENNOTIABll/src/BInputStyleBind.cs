@@ -99,7 +99,7 @@ namespace RENNOTIA.Bll
             SqlWhere where1 = new SqlWhere()
             {
                 Connection = ConnectionSign.And,
-                ColumnName = EInputStyleBind.OnlineType.ToString(),
+                ColumnName = EInputStyleBind.Tag.ToString(),
                 Search = SearchSign.NotEquals,
                 Value = 0
             };
@@ -114,7 +114,7 @@ namespace RENNOTIA.Bll
             // Returns every binding except those marked OnlineType.Drop.
             SqlWhere where1 = new SqlWhere()
             {
-                ColumnName = EInputStyleBind.OnlineType.ToString(),
+                ColumnName = EInputStyleBind.Tag.ToString(),
                 Search = SearchSign.NotEquals,
                 Value = (int)OnlineType.Drop
             };
@@ -297,7 +297,7 @@ namespace RENNOTIA.Bll
             SqlWhere where2 = new SqlWhere()
             {
                 Connection = ConnectionSign.And,
-                ColumnName = EInputStyleBind.OnlineType.ToString(),
+                ColumnName = EInputStyleBind.Tag.ToString(),
                 Search = SearchSign.NotEquals,
                 Value = OnlineType.On
             };
@@ -320,7 +320,7 @@ namespace RENNOTIA.Bll
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where = new SqlWhere()
             {
-                ColumnName = EIdea.OnlineType.ToString(),
+                ColumnName = EIdea.Tag.ToString(),
                 Search = SearchSign.Equal,
                 Value = tag
             };
@@ -497,7 +497,7 @@ namespace RENNOTIA.Bll
             SqlWhere where1 = new SqlWhere()
             {
                 Connection = ConnectionSign.And,
-                ColumnName = EInputStyleBind.OnlineType.ToString(),
+                ColumnName = EInputStyleBind.Tag.ToString(),
                 Search = SearchSign.Equal,
                 Value = (int)tag,
             };

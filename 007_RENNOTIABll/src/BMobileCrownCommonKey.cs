@@ -164,7 +164,7 @@ namespace RENNOTIA.Bll
         public static IList<MCrownCommonKey> GetListRestoreByIndex(DBKey key, string[] indexs)
         {
             //移动端创意只能查询对应明星创意下的创意
-            StringBuilder where = new StringBuilder(" where Extraideauuid in ('").Append(JoinSqlText(indexs)).Append("') and Tag <>").Append((int)TagA.NORMAL);
+            StringBuilder where = new StringBuilder(" where Extraideauuid in ('").Append(JoinSqlText(indexs)).Append("') and Tag <>").Append((int)OnlineType.NORMAL);
 
             where.Append(" and DeviceType=").Append((int)DeviceType.MOBILE);
             return Setting.iCrownCommonKey.GetList(key, where.ToString());
@@ -884,7 +884,7 @@ namespace RENNOTIA.Bll
                 {
                      ECrownCommonKey.Groupuuid,
                      ECrownCommonKey.Extraideauuid,
-                    ECrownCommonKey.CpcGroupId
+                    ECrownCommonKey.GroupId
                 }
                 , null, null);
         }

@@ -336,7 +336,7 @@ namespace RENNOTIA.Bll
         public static List<MSuperCrownidea> GetListAll(DBKey key)
         {
             ColumnName.ESuperCrownidea[] columns = new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.ExtraideaId, ColumnName.ESuperCrownidea.Planuuid, ColumnName.ESuperCrownidea.Groupuuid, ColumnName.ESuperCrownidea.Status, ColumnName.ESuperCrownidea.DeviceType };
-            ColumnName.ESuperCrownideaSubchain[] subchainColumns = new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank, ColumnName.ESuperCrownideaSubchain.Pic_Beauty_State };
+            ColumnName.ESuperCrownideaSubchain[] subchainColumns = new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank };
             ColumnName.ESuperCrownideaPic[] picColumns = new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid };
             return Setting.iSuperCrownidea.GetList(key, null, null, null, null, columns, subchainColumns, picColumns);
         }
@@ -736,7 +736,7 @@ namespace RENNOTIA.Bll
         public static List<MSuperCrownidea> GetSubchainsByUuids(DBKey key, List<string> uuids)
         {
             object[] objArray = new object[] { " WHERE Extraideauuid IN (", QuoteSqlTexts(uuids), ") AND IsShadow=0 ", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null, new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.ExtraideaId }, new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank, ColumnName.ESuperCrownideaSubchain.Pic_Beauty_State }, new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid });
+            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null, new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.ExtraideaId }, new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank }, new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid });
         }
 
         /// <summary>

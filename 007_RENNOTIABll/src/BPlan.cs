@@ -176,11 +176,6 @@ namespace RENNOTIA.Bll
                 case MyTools.SortMode.ByUserDefined:
                     sorts.Add(new SqlSort()
                     {
-                        ColumnName = EPlan.FavoriteList.ToString(),
-                        Order = (sortAscending == MyTools.SortAscending.ASC ? Order.ASC : Order.DESC)
-                    });
-                    sorts.Add(new SqlSort()
-                    {
                         ColumnName = EPlan.CpcPlanName.ToString(),
                         Order = (sortAscending == MyTools.SortAscending.ASC ? Order.ASC : Order.DESC)
                     });
@@ -245,11 +240,6 @@ namespace RENNOTIA.Bll
             wheres.Add(where);
 
             List<SqlSort> sorts = new List<SqlSort>();
-            sorts.Add(new SqlSort()
-            {
-                ColumnName = EPlan.FavoriteList.ToString(),
-                Order = Order.DESC
-            });
             sorts.Add(new SqlSort()
             {
                 ColumnName = EPlan.CpcPlanName.ToString(),

@@ -62,10 +62,10 @@ namespace RENNOTIA.Bll
 
         public static void Delete(DBKey key, string[] indexs, AsyncCallback DeleteAsyncCallbackEvnet)
         {
-            // This deletes every report row whose ReportID is among indexs.
+            // This deletes every report row whose ReportDayuuid is among indexs.
             SqlWhere wheres = new SqlWhere
             {
-                ColumnName = EReportDay.ReportID.ToString(),
+                ColumnName = EReportDay.ReportDayuuid.ToString(),
                 Search = SearchSign.Contains,
                 Value = indexs
             };
@@ -188,7 +188,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere wheres = new SqlWhere
             {
-                ColumnName = EReportDay.ReportID.ToString(),
+                ColumnName = EReportDay.ReportDayuuid.ToString(),
                 Search = SearchSign.Contains,
                 Value = indexs
             };
@@ -199,7 +199,7 @@ namespace RENNOTIA.Bll
         {
             SqlWhere wheres = new SqlWhere
             {
-                ColumnName = EReportDay.ReportID.ToString(),
+                ColumnName = EReportDay.ReportDayuuid.ToString(),
                 Search = SearchSign.Contains,
                 Value = indexs
             };

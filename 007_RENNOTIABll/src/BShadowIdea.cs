@@ -58,7 +58,7 @@ namespace RENNOTIA.Bll
         public static List<MShadowIdea> GetShadowIdeasByUuids(DBKey key, string[] shadowUuids, ColumnName.EShadowIdea[] columns)
         {
             List<SqlWhere> list = new List<SqlWhere>();
-            var sw = new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Uuid.ToString(), Search = SearchSign.Like, Value = shadowUuids };
+            var sw = new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Ideauuid.ToString(), Search = SearchSign.Like, Value = shadowUuids };
             list.Add(sw);
 
             return Setting.iShadowIdea.GetList(key, list, null, null, null, columns);
@@ -242,7 +242,7 @@ namespace RENNOTIA.Bll
             };
             List<SqlWhere> list2 = new List<SqlWhere>();
             // uuids must not be null, or ToArray throws.
-            var sw2 = new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Uuid.ToString(), Search = SearchSign.Like, Value = uuids.ToArray() };
+            var sw2 = new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Ideauuid.ToString(), Search = SearchSign.Like, Value = uuids.ToArray() };
             list2.Add(sw2);
 
             var sw3 = new SqlWhere() { Connection=ConnectionSign.And,ColumnName=ColumnName.EShadowIdea.Status.ToString(),Search=SearchSign.BitXor,Value=MelrorixEnum.OnlineType.编辑中};
@@ -277,7 +277,7 @@ namespace RENNOTIA.Bll
         {
             List<MShadowIdea> list = new List<MShadowIdea>();
             List<SqlWhere> list2 = new List<SqlWhere>();
-            var sw3 = new SqlWhere() { ColumnName = EShadowExtraidea.Status.ToString(), Search = SearchSign.Equal, Value = tag };
+            var sw3 = new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Tag.ToString(), Search = SearchSign.Equal, Value = tag };
             list2.Add(sw3);
             //指定范围
             var sw = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = ColumnName.EShadowIdea.Planuuid.ToString(), Search = SearchSign.Like, Value = planuuids.ToArray() };

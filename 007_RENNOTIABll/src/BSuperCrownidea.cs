@@ -474,7 +474,7 @@ namespace RENNOTIA.Bll
             {
                 ColumnName = new String[]{
                     ESuperCrownidea.Groupuuid.ToString(),
-                    ESuperCrownidea.extraidea_uuid.ToString()
+                    ESuperCrownidea.Extraideauuid.ToString()
                 }
             };
             var tmps = Setting.iSuperCrownidea.GetList(key, sb.ToString(), null, groups);
@@ -707,7 +707,7 @@ namespace RENNOTIA.Bll
             // Only the uuid, Tag and DeviceType columns are loaded. The device type comes from
             // type rather than being fixed to PC.
             ESuperCrownidea[] columns = new ESuperCrownidea[] { 
-                ESuperCrownidea.extraidea_uuid 
+                ESuperCrownidea.Extraideauuid 
                 ,ESuperCrownidea.Tag
                 ,ESuperCrownidea.DeviceType
             };
@@ -1053,7 +1053,7 @@ namespace RENNOTIA.Bll
             sb.Append(" and Extraideauuid IN ('").Append(JoinSqlText(uuids));
             sb.Append("') AND IsShadow=0 ");
             return Setting.iSuperCrownidea.GetList(key, sb.ToString(), null, null, null,
-                new ESuperCrownidea[] { ESuperCrownidea.extraidea_uuid },
+                new ESuperCrownidea[] { ESuperCrownidea.Extraideauuid },
                 new ESuperCrownideaSubchain[] { ESuperCrownideaSubchain.Rank },
                 new ESuperCrownideaPic[] { ESuperCrownideaPic.Extraideauuid }
                 );
@@ -1129,7 +1129,7 @@ namespace RENNOTIA.Bll
             sb.Append("')");
 
             List<SqlSort> sorts = new List<SqlSort>();
-            sorts.Add(new SqlSort() { Order = Order.Desc, ColumnName = ESuperCrownidea.idea_id.ToString() });
+            sorts.Add(new SqlSort() { Order = Order.Desc, ColumnName = ESuperCrownidea.ExtraideaId.ToString() });
             var result = Setting.iSuperCrownidea.GetList(key, sb.ToString(), sorts);
             return result;
         }

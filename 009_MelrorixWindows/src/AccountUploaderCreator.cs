@@ -1,5 +1,4 @@
 using RENNOTIA.Model;
-using Melrorix.Windows.MyClass.Upload_Logic.Checker;
 using Melrorix.Windows.Upload;
 
 namespace Melrorix.Windows

@@ -1,10 +1,9 @@
-using Melrorix.Common;
-using Melrorix.Model;
+using RENNOTIA.Common;
+using RENNOTIA.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.Model.Web;
 using RENNOTIA.Model;
 using RENNOTIA.API.Melrorix.Servers;
 using System.Net;

@@ -11,7 +11,6 @@ using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
-using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 #endregion
 
 namespace Melrorix.Windows

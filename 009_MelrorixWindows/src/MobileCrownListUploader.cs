@@ -1,5 +1,4 @@
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.API.Melrorix.CrownListQueryService;
 using RENNOTIA.API.Melrorix.CrownListService;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
@@ -9,8 +8,8 @@ using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.ColumnName;
 using RENNOTIA.Model.MelrorixEnum;
-using SG.Present.Class;
-using SG.Melrorix.Windows;
+using Melrorix.Present;
+using Melrorix.Windows;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Melrorix.MyControl;
-using Melrorix.Present.SuperCrown;
 using RENNOTIA.Bll;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Bll.ModelService;

@@ -10,8 +10,8 @@ using RENNOTIA.Common;
 using System.Drawing;
 using Melrorix.Windows.Properties;
 
-using Melrorix.Windows.MyControl.Download;
 using Melrorix.Windows.MyClass;
+using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
 
 namespace Melrorix.Windows
 {

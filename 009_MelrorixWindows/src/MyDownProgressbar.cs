@@ -13,6 +13,7 @@ using RENNOTIA.Log;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Common;
 using RENNOTIA.Model.Common;
+using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
 
 namespace Melrorix.Windows
 {

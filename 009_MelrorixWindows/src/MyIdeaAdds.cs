@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Melrorix.Language;
 using Melrorix.MyControl;
-using Melrorix.Present.AccountService;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl;
 using RENNOTIA.Bll;

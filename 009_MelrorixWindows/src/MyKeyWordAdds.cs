@@ -1,11 +1,8 @@
 using Melrorix.MyControl;
 using Melrorix.Windows.MyClass;
-using RENNOTIA.API.Melrorix.MyClass;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
-using RENNOTIA.BizConstants.EnumDataType;
 using RENNOTIA.Common;
-using RENNOTIA.Common.NetMonitor.Model;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;

@@ -2,23 +2,12 @@ namespace Melrorix.Windows
 {
     using RENNOTIA.API.Melrorix;
     using RENNOTIA.API.Melrorix.AccountService;
-    using RENNOTIA.API.Melrorix.ResultDemand;
-    using RENNOTIA.API.Melrorix.TotalService;
-    using RENNOTIA.API.Melrorix.UserService;
     using RENNOTIA.BizConstants;
     using RENNOTIA.Bll;
     using RENNOTIA.Bll.ModelService;
     using RENNOTIA.Common;
-    using RENNOTIA.Common.Communication;
-    using RENNOTIA.Common.Utils.Md5;
-    using RENNOTIA.Common.Utils.VersionHelper;
     using RENNOTIA.Log;
     using RENNOTIA.Model;
-    using RENNOTIA.Model.Result.Api;
-    using RENNOTIA.Model.Result.Api.Crown;
-    using RENNOTIA.Model.Result.Api.Crown.Account;
-    using RENNOTIA.Model.Result.Api.Crown.List;
-    using RENNOTIA.Model.Result.Api.CrownCommonKey;
     using Melrorix.Language;
     using Melrorix.MyControl;
     using Melrorix.Windows;

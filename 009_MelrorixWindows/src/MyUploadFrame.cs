@@ -14,9 +14,6 @@ using Melrorix.MyControl;
 
 using log4net;
 using Melrorix.Windows.Properties;
-using RENNOTIA.Model.SubModel;
-using Melrorix.Present.Windows;
-using RENNOTIA.API.Relevancy;
 
 namespace Melrorix.Windows {
     /// <summary>

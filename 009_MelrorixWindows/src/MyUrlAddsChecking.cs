@@ -11,7 +11,6 @@ using RENNOTIA.Log;
 using RENNOTIA.Model;
 using Melrorix.Language;
 using Melrorix.MyControl;
-using Melrorix.Windows.Adds;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.Properties;
 

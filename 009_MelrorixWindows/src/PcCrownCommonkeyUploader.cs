@@ -12,7 +12,6 @@ using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using System.Data;
-using Melrorix.MyControl.Widget.Toast;
 
 namespace Melrorix.Windows
 {

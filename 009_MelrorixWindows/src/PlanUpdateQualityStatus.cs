@@ -1,6 +1,5 @@
-using Melrorix.Bll;
-using Melrorix.Common;
-using Melrorix.Common.Mycontrol;
+using RENNOTIA.Bll;
+using RENNOTIA.Common;
 using Melrorix.Language;
 using System.Collections.Generic;
 using System.Linq;

@@ -10,7 +10,6 @@ using RENNOTIA.Bll;
 using RENNOTIA.Log;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
-using Melrorix.Windows.MyClass.Speedy;
 
 
 namespace Melrorix.Windows

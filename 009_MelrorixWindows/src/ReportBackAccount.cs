@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.IO;
 using Melrorix.Windows.MyClass;
 using System.Data.OleDb;
-using Melrorix.Windows.ZuJianZuhe;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
-using RENNOTIA.Model.Baobiao;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.ReportService;
 

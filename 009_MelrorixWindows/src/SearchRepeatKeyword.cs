@@ -1,11 +1,9 @@
-using CommonFun;
 using Melrorix.Language;
 using Melrorix.MyControl;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using System;
 using System.ComponentModel;
-using System.DirectoryServices;
 using System.Drawing;
 using System.Windows.Forms;
 

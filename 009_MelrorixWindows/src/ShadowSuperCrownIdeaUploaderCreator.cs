@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using RENNOTIA.Model;
-using Melrorix.Windows.MyClass.Upload_Logic.Checker;
 using Melrorix.Windows.MyClass.Upload_Logic.Uploader;
 
 namespace Melrorix.Windows

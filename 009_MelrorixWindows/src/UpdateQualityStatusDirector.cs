@@ -5,10 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using RENNOTIA.Bll;
-using RENNOTIA.Common.Statistics;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
-using Melrorix.Bll;
+using RENNOTIA.Bll;
 using TraceFramework;
 
 namespace Melrorix.Windows

@@ -1,7 +1,6 @@
-using Melrorix.Bll;
-using Melrorix.Common.Mycontrol;
+using RENNOTIA.Bll;
 using RENNOTIA.Model;
-using Melrorix.Common;
+using RENNOTIA.Common;
 using RENNOTIA.Bll;
 
 namespace Melrorix.Windows

@@ -110,7 +110,7 @@ namespace Melrorix.Tests.Model
         [Fact]
         public void CrownListCell_KnowsItsRowAndColumn()
         {
-            var cell = new CrownListSubchain { Rank = (int)CrownListSubchainRank.Row2Subchain3 };
+            var cell = new CrownListSubchain { Rank = CrownListSubchainRank.Row2Subchain3 };
 
             Assert.Equal(2, cell.RowIndex);
             Assert.Equal(3, cell.ColIndex);

@@ -16,7 +16,7 @@ namespace RENNOTIA.Model.Entity
         public long SubchainId { get; set; }
         public string Name { get; set; }
         public string Url { get; set; }
-        public int Rank { get; set; }
+        public CrownCommonKeySubchainRank Rank { get; set; }
         public string Extraideauuid { get; set; }
         public string UrlBackup { get; set; }
         public string NameBackup { get; set; }

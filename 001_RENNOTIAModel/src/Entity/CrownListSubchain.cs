@@ -16,7 +16,7 @@ namespace RENNOTIA.Model.Entity
         public long SubchainId { get; set; }
         public string Name { get; set; }
         public string Url { get; set; }
-        public int Rank { get; set; }
+        public CrownListSubchainRank Rank { get; set; }
         public string Extraideauuid { get; set; }
         public string UrlBackup { get; set; }
         public string NameBackup { get; set; }
@@ -29,13 +29,13 @@ namespace RENNOTIA.Model.Entity
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public int RowIndex
         {
-            get { return (Rank - 1) / MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW + 1; }
+            get { return ((int)Rank - 1) / MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW + 1; }
         }
 
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public int ColIndex
         {
-            get { return (Rank - 1) % MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW + 1; }
+            get { return ((int)Rank - 1) % MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW + 1; }
         }
 
     }

@@ -1026,7 +1026,10 @@ namespace RENNOTIA.Model.MelrorixEnum
 
     public enum PlatformType
     {
-
+        /// <summary>
+        /// The platform type of an added account; AdminAPI writes the same 3 for an agent's accounts.
+        /// </summary>
+        鼠标推广类 = 3
     }
 
     public enum IsNew
@@ -1200,5 +1203,31 @@ namespace RENNOTIA.Model.MelrorixEnum
     public static class MyKeys
     {
         public static string Popualize;
+    }
+}
+
+namespace RENNOTIA.Model.MelrorixEnum
+{
+    /// <summary>
+    /// Keyword and idea color mark, as stored in the Color column: 0 none, 1 red, 2 blue, 3 yellow, 4 green, 5 gray.
+    /// </summary>
+    public enum KeywordColorType
+    {
+        None = 0,
+        Red = 1,
+        Blue = 2,
+        Yellow = 3,
+        Green = 4,
+        Gray = 5
+    }
+
+    /// <summary>
+    /// Audit status of an input style (Status71String to Status73String).
+    /// </summary>
+    public enum StatusAdd
+    {
+        CheckUnPass = 71,
+        Check = 72,
+        Normal = 73
     }
 }

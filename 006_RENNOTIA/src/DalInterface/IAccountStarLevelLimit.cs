@@ -16,6 +16,6 @@ namespace RENNOTIA.DalInterface
 		/// <summary>
 		/// 获取账户层级限制的数据
 		/// </summary>
-		List<MAccountStarLevelLimit> GetAllLimits(DBKey key, List<SqlWhere> wheres, SqlGroup group, params EAccountStarLevelLimit[] columns);
+		List<MAccountStarLevelLimit> GetAllLimits(DBKey key, List<SqlWhere> wheres = null, SqlGroup group = null, params EAccountStarLevelLimit[] columns);
 	}
 }

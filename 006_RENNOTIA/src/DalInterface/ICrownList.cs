@@ -15,18 +15,18 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// The filter is a raw SQL string written by the caller, not a list of SqlWhere objects.
         /// </summary>
-        List<MCrownList> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        List<MCrownList> GetList(DBKey key, string wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
         /// <summary>
         /// The subchain columns choose which fields of linked subchain rows are read together with
         /// the main row.
         /// </summary>
         List<MCrownList> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, ColumnName.ECrownList[] columns, ColumnName.ECrownListSubchain[] subchainColumns);
-        DataTable GetTableALL(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
-        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        DataTable GetTableALL(DBKey key, string wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
+        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
         object ExecuteScalarCustom(DBKey key, string queryString);
-        List<MCrownList> Insert(DBKey key, List<MCrownList> list, AsyncCallback InsertAsyncCallbackEvent);
-        void Update(DBKey key, List<MCrownList> list, MelrorixEnum.DeviceType deviceType, AsyncCallback UpdateAsyncCallbackEvent);
-        void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        List<MCrownList> Insert(DBKey key, List<MCrownList> list, AsyncCallback InsertAsyncCallbackEvent = null);
+        void Update(DBKey key, List<MCrownList> list, MelrorixEnum.DeviceType deviceType, AsyncCallback UpdateAsyncCallbackEvent = null);
+        void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
         void ExecuteNonQuery(DBKey key, string sqlString);
         HashSet<int> GetCustomQueryLocalState(DBKey dBKey, string sql);
         List<string> GetCustomQuery(DBKey key, string sqlstring);
@@ -34,7 +34,7 @@ namespace RENNOTIA.DalInterface
         /// Checks keyword lists in the given groups for each device type passed.
         /// </summary>
         void DataValidation(DBKey key, string[] groupuuids, params MelrorixEnum.DeviceType[] deviceTypes);
-        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres);
+        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres = null);
         List<MCheckFailedModel> getFailedlist(DBKey dbkey, List<string> planuuids, MelrorixEnum.DeviceType type);
     }
 }

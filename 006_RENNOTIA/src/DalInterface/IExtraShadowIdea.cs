@@ -12,7 +12,7 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// 增加
         /// </summary>
-        List<MExtraShadowIdea> Insert(DBKey key, List<MExtraShadowIdea> list, AsyncCallback InsertAsyncCallbackEvent);
+        List<MExtraShadowIdea> Insert(DBKey key, List<MExtraShadowIdea> list, AsyncCallback InsertAsyncCallbackEvent = null);
 
         /// <summary>
         /// 获取planAndGroup 扩展创意影子列表
@@ -44,11 +44,11 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// 删除
         /// </summary>
-        void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 更新
         /// </summary>
-        void Update(DBKey key, List<MExtraShadowIdea> list, AsyncCallback UpdateAsyncCallbackEvent);
+        void Update(DBKey key, List<MExtraShadowIdea> list, AsyncCallback UpdateAsyncCallbackEvent = null);
     }
 }

@@ -12,9 +12,9 @@ namespace RENNOTIA.DalInterface
 		/// <summary>
 		/// The columns argument limits which group fields are read.
 		/// </summary>
-		List<MGroup> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EGroup[] columns);
-		BindingList<MGroup> GetBindingList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EGroup[] columns);
-		DataTable GetTable(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EGroup[] columns);
+		List<MGroup> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EGroup[] columns);
+		BindingList<MGroup> GetBindingList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EGroup[] columns);
+		DataTable GetTable(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EGroup[] columns);
         /// <summary>
         /// gname is passed next to the structured filters as an extra group-name condition.
         /// </summary>
@@ -22,21 +22,21 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// Takes keyword columns, not group columns.
         /// </summary>
-        DataTable GetTableALL(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EKeyWord[] columns);
+        DataTable GetTableALL(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EKeyWord[] columns);
         DataTable GetTableALL(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, string gname, params EKeyWord[] columns);
 
-        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
-		void Insert(DBKey key, List<MGroup> list, AsyncCallback InsertAsyncCallbackEvent);
+        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
+		void Insert(DBKey key, List<MGroup> list, AsyncCallback InsertAsyncCallbackEvent = null);
 		/// <summary>
 		/// needUpdateTagCount defaults to true; pass false to skip refreshing tag counts on bulk
 		/// updates.
 		/// </summary>
-		void Update(DBKey key, List<MGroup> list, AsyncCallback UpdateAsyncCallbackEvnet ,bool needUpdateTagCount=true );
-		void Delete(DBKey key,List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+		void Update(DBKey key, List<MGroup> list, AsyncCallback UpdateAsyncCallbackEvnet = null ,bool needUpdateTagCount=true );
+		void Delete(DBKey key,List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
 		/// <summary>
 		/// 查询指定planuuids 按指定columns列分组后的行数量
 		/// </summary>
-		Dictionary<string, int> GetCountGroupByColumn(DBKey key, EGroup column, List<SqlWhere> wheres);
+		Dictionary<string, int> GetCountGroupByColumn(DBKey key, EGroup column, List<SqlWhere> wheres = null);
         /// <param name="planuuids">计划UUID列表</param>
         /// <param name="aRepTags">限定只能这些不为空，若为空，则表示不限定</param>
         /// <param name="bRepTags">限定只能这些不为NULL，若为空，则表示不限定</param>
@@ -53,7 +53,7 @@ namespace RENNOTIA.DalInterface
         /// </summary>
         HashSet<int> GetDistinctColumnValuesByUuids(DBKey dBKey, List<string> groupUuids, EGroup column);
 
-        List<string> GetDistinctPlanUuids(DBKey key, List<SqlWhere> wheres);
+        List<string> GetDistinctPlanUuids(DBKey key, List<SqlWhere> wheres = null);
 
         List<MCheckFailedModel> getFailedCheck(DBKey dbkey, List<string> planuuids);
 

@@ -31,20 +31,20 @@ namespace RENNOTIA.DalInterface
         /// Only the columns named in columns are read; an empty columns array leaves the column
         /// choice to the implementation.
         /// </summary>
-        List<MIdea> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EIdea[] columns);
+        List<MIdea> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EIdea[] columns);
 
         /// <summary>
         /// The column list is typed as EKeyWord even though this is the ad-copy contract, so
         /// callers must pass keyword column values here.
         /// </summary>
-        DataTable GetTableALL(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup @group, SqlLimit limit, params EKeyWord[] columns);
+        DataTable GetTableALL(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup @group = null, SqlLimit limit = null, params EKeyWord[] columns);
         /// <summary>
         /// 从0索引，有几个“对象的属性”，就传入几列，不用检查对象属性值是否为空
         /// </summary>
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Insert(DBKey key, List<MIdea> list, AsyncCallback InsertAsyncCallbackEvent, bool ifCountStatus = true);
+        void Insert(DBKey key, List<MIdea> list, AsyncCallback InsertAsyncCallbackEvent = null, bool ifCountStatus = true);
 
         /// <summary>
         /// 修改
@@ -53,7 +53,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Update(DBKey key, List<MIdea> list, AsyncCallback UpdateAsyncCallbackEvnet, bool ifCountStatus = true);
+        void Update(DBKey key, List<MIdea> list, AsyncCallback UpdateAsyncCallbackEvnet = null, bool ifCountStatus = true);
 
         /// <summary>
         /// 同时做创意删除与新增，整体通过事务提交保证数据完整性
@@ -68,7 +68,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 数据验证
@@ -95,7 +95,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="limit"></param>
         /// <param name="columns"></param>
         /// <returns></returns>
-        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
         /// <summary>
         /// Runs queryString exactly as given and returns a single value, so the caller builds the
         /// whole statement.
@@ -114,12 +114,12 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// Returns each matching ad group uuid once, for callers that refresh data per group.
         /// </summary>
-        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres);
+        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Returns each matching campaign uuid once.
         /// </summary>
-        List<string> GetDistinctPlanUuids(DBKey aDBKey, List<SqlWhere> wheres);
+        List<string> GetDistinctPlanUuids(DBKey aDBKey, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Loads the ad copy rows whose uuids are listed in uuids.

@@ -15,7 +15,7 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// Only the columns named in columns are read into each MKeyWord.
         /// </summary>
-        List<MKeyWord> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EKeyWord[] columns);
+        List<MKeyWord> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EKeyWord[] columns);
 
         /// <summary>
         /// 查询出账户下所有的，重复关键词左右
@@ -30,24 +30,24 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="wheres"></param>
         /// <returns></returns>
-        int GetCount(DBKey key, List<SqlWhere> wheres);
+        int GetCount(DBKey key, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Same filter, sort, group and limit arguments as GetList, but returns a DataTable, which
         /// suits grid binding.
         /// </summary>
-        DataTable GetTable(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EKeyWord[] columns);
+        DataTable GetTable(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EKeyWord[] columns);
 
         /// <summary>
         /// Same arguments as GetTable; the name marks a separate query that the implementation
         /// defines.
         /// </summary>
-        DataTable GetTableALL(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup @group, SqlLimit limit, params EKeyWord[] columns);
+        DataTable GetTableALL(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup @group = null, SqlLimit limit = null, params EKeyWord[] columns);
 
         /// <summary>
         /// Returns one value of column for the rows that match the given clauses.
         /// </summary>
-        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
         /// <summary>
         /// 从0索引，有几个“对象的属性”，就传入几列，不用检查对象属性值是否为空
@@ -55,7 +55,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Insert(DBKey key, List<MKeyWord> list, AsyncCallback InsertAsyncCallbackEvent, bool ifCountStatus = true);
+        void Insert(DBKey key, List<MKeyWord> list, AsyncCallback InsertAsyncCallbackEvent = null, bool ifCountStatus = true);
 
         /// <summary>
         /// 修改
@@ -64,7 +64,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Update(DBKey key, List<MKeyWord> list, AsyncCallback UpdateAsyncCallbackEvnet, bool ifCountStatus = true);
+        void Update(DBKey key, List<MKeyWord> list, AsyncCallback UpdateAsyncCallbackEvnet = null, bool ifCountStatus = true);
 
         /// <summary>
         /// 修改关键词后，重新提交 状态修改为待审核
@@ -81,7 +81,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 计数，按status计数时使用
@@ -90,7 +90,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="column">EKeyWord.status</param>
         /// <param name="wheres"></param>
         /// <returns></returns>
-        Dictionary<string, int> GetCountGroupByColumn(DBKey key, EKeyWord column, List<SqlWhere> wheres);
+        Dictionary<string, int> GetCountGroupByColumn(DBKey key, EKeyWord column, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Runs sqlstring as given and returns its values as uuid strings.
@@ -142,17 +142,17 @@ namespace RENNOTIA.DalInterface
         /// startSql is the statement head; the where list is appended to it, so startSql must end
         /// where a WHERE clause can follow.
         /// </summary>
-        void ExecuteNonQuery(DBKey key, string startSql, List<SqlWhere> wheres);
+        void ExecuteNonQuery(DBKey key, string startSql, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Returns each matching campaign uuid once.
         /// </summary>
-        List<string> GetDistinctPlanUuids(DBKey aDBKey, List<SqlWhere> wheres);
+        List<string> GetDistinctPlanUuids(DBKey aDBKey, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Returns each matching ad group uuid once.
         /// </summary>
-        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres);
+        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Keyword uuids are ints here, while the plan overload takes string uuids; the result

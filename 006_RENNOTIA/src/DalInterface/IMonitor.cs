@@ -19,7 +19,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Insert(DBKey key, List<MMonitor> list, AsyncCallback InsertAsyncCallbackEvent);
+        void Insert(DBKey key, List<MMonitor> list, AsyncCallback InsertAsyncCallbackEvent = null);
 
         /// <summary>
         /// 修改
@@ -28,7 +28,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Update(DBKey key, List<MMonitor> list, AsyncCallback UpdateAsyncCallbackEvnet);
+        void Update(DBKey key, List<MMonitor> list, AsyncCallback UpdateAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 删除
@@ -36,7 +36,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 查询列表
@@ -48,7 +48,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="limit"></param>
         /// <param name="columns"></param>
         /// <returns></returns>
-        List<MMonitor> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EMonitor[] columns);
+        List<MMonitor> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EMonitor[] columns);
 
         #endregion
     }

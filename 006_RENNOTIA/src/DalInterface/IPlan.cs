@@ -23,7 +23,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="limit"></param>
         /// <param name="columns"></param>
         /// <returns></returns>
-        List<MPlan> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EPlan[] columns);
+        List<MPlan> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EPlan[] columns);
 
         /// <summary>
         /// 用于表格显示的时候调用
@@ -35,15 +35,15 @@ namespace RENNOTIA.DalInterface
         /// <param name="limit"></param>
         /// <param name="columns"></param>
         /// <returns></returns>
-        BindingList<MPlan> GetBindingList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EPlan[] columns);
+        BindingList<MPlan> GetBindingList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EPlan[] columns);
         /// <summary>
         /// Returns the same rows as GetList, loaded into a DataTable.
         /// </summary>
-        DataTable GetTable(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EPlan[] columns);
+        DataTable GetTable(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EPlan[] columns);
         /// <summary>
         /// Returns one value of column for the rows that match the given clauses.
         /// </summary>
-        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
         /// <summary>
         /// 从0索引，有几个“对象的属性”，就传入几列，不用检查对象属性值是否为空
@@ -51,7 +51,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Insert(DBKey key, List<MPlan> list, AsyncCallback InsertAsyncCallbackEvent);
+        void Insert(DBKey key, List<MPlan> list, AsyncCallback InsertAsyncCallbackEvent = null);
 
         /// <summary>
         /// 修改
@@ -60,7 +60,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Update(DBKey key, List<MPlan> list, AsyncCallback UpdateAsyncCallbackEvnet);
+        void Update(DBKey key, List<MPlan> list, AsyncCallback UpdateAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 删除
@@ -68,7 +68,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 数据验证

@@ -18,19 +18,19 @@ namespace RENNOTIA.DalInterface
         /// GetList, GetBindingList and GetTable run the same query and differ only in the container
         /// they return.
         /// </summary>
-        List<MReportDay> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EReportDay[] columns);
+        List<MReportDay> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EReportDay[] columns);
         /// <summary>
         /// A BindingList can be bound straight to a grid.
         /// </summary>
-        BindingList<MReportDay> GetBindingList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EReportDay[] columns);
+        BindingList<MReportDay> GetBindingList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EReportDay[] columns);
         /// <summary>
         /// Same query, returned as a DataTable.
         /// </summary>
-        DataTable GetTable(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EReportDay[] columns);
+        DataTable GetTable(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EReportDay[] columns);
         /// <summary>
         /// Returns one value of column for the rows that match the given clauses.
         /// </summary>
-        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
         /// <summary>
         /// Runs each statement in strSqlLiist in the order it appears in the list.
         /// </summary>
@@ -41,7 +41,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Insert(DBKey key, List<MReportDay> list, AsyncCallback InsertAsyncCallbackEvent);
+        void Insert(DBKey key, List<MReportDay> list, AsyncCallback InsertAsyncCallbackEvent = null);
 
         /// <summary>
         /// 修改
@@ -50,7 +50,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Update(DBKey key, List<MReportDay> list, AsyncCallback UpdateAsyncCallbackEvnet);
+        void Update(DBKey key, List<MReportDay> list, AsyncCallback UpdateAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 删除
@@ -58,7 +58,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
 
         /// <summary>
         /// Maps the rows of sqlstring into MReportDay objects.

@@ -11,7 +11,7 @@ namespace RENNOTIA.DalInterface
     {
         #region 接口
 
-        void Insert(DBKey key, List<MShadowIdea> list, AsyncCallback InsertAsyncCallbackEvent);
+        void Insert(DBKey key, List<MShadowIdea> list, AsyncCallback InsertAsyncCallbackEvent = null);
 
         /// <summary>
         /// Returns ids as long values, not whole rows.
@@ -31,13 +31,13 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// Only the columns named in columns are read into each MShadowIdea.
         /// </summary>
-        List<MShadowIdea> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params EShadowIdea[] columns);
+        List<MShadowIdea> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params EShadowIdea[] columns);
 
-        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
         /// <summary>
         /// Has no ifCountStatus switch, unlike IIdea.Update.
         /// </summary>
-        void Update(DBKey key, List<MShadowIdea> list, AsyncCallback UpdateAsyncCallbackEvnet);
+        void Update(DBKey key, List<MShadowIdea> list, AsyncCallback UpdateAsyncCallbackEvnet = null);
 
         /// <summary>
         /// Counts shadow rows for each status in statusList.

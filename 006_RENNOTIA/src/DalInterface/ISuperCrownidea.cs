@@ -17,33 +17,33 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// wheres is a raw SQL filter string, not a list of SqlWhere.
         /// </summary>
-        List<MSuperCrownidea> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        List<MSuperCrownidea> GetList(DBKey key, string wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
         /// <summary>
         /// Same query, filtered through a SqlWhere list.
         /// </summary>
-        List<MSuperCrownidea> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        List<MSuperCrownidea> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
         /// <summary>
         /// Filtered through one SqlSelect instead of separate where clauses.
         /// </summary>
-        List<MSuperCrownidea> GetList(DBKey key, SqlSelect select, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        List<MSuperCrownidea> GetList(DBKey key, SqlSelect select, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
         /// <summary>
         /// Reads the main columns, the sub-link columns and the picture columns named in the three
         /// arrays.
         /// </summary>
-        List<MSuperCrownidea> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup @group, SqlLimit limit, ESuperCrownidea[] columns, ESuperCrownideaSubchain[] subChainColumns, ESuperCrownideaPic[] picColumns);
+        List<MSuperCrownidea> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup @group, SqlLimit limit, ESuperCrownidea[] columns, ESuperCrownideaSubchain[] subChainColumns = null, ESuperCrownideaPic[] picColumns = null);
 
         /// <summary>
         /// Same raw filter string as the string GetList overload, returned as a DataTable.
         /// </summary>
-        DataTable GetTableALL(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup @group, SqlLimit limit);
+        DataTable GetTableALL(DBKey key, string wheres = null, List<SqlSort> sorts = null, SqlGroup @group = null, SqlLimit limit = null);
 
         /// <summary>
         /// Returns one value of column for the rows that match the given clauses.
         /// </summary>
-        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
         /// <summary>
         /// Runs queryString exactly as given and returns a single value.
@@ -56,7 +56,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        List<MSuperCrownidea> Insert(DBKey key, List<MSuperCrownidea> list, AsyncCallback InsertAsyncCallbackEvent);
+        List<MSuperCrownidea> Insert(DBKey key, List<MSuperCrownidea> list, AsyncCallback InsertAsyncCallbackEvent = null);
 
         /// <summary>
         /// 修改
@@ -65,7 +65,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Update(DBKey key, List<MSuperCrownidea> list, MelrorixEnum.DeviceType devicetype, AsyncCallback UpdateAsyncCallbackEvent);
+        void Update(DBKey key, List<MSuperCrownidea> list, MelrorixEnum.DeviceType devicetype, AsyncCallback UpdateAsyncCallbackEvent = null);
 
         /// <summary>
         /// 删除
@@ -73,7 +73,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 执行一段SQL语句
@@ -103,7 +103,7 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// Returns each matching ad group uuid once.
         /// </summary>
-        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres);
+        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Failed checks are limited to the listed campaigns and to a single device type.

@@ -16,27 +16,27 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// wheres is a raw SQL filter string, not a list of SqlWhere.
         /// </summary>
-        List<MSuperCrownkeyword> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        List<MSuperCrownkeyword> GetList(DBKey key, string wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
         /// <summary>
         /// Same query, filtered through a SqlWhere list.
         /// </summary>
-        List<MSuperCrownkeyword> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        List<MSuperCrownkeyword> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
         /// <summary>
         /// Raw filter string plus a list of the columns to read.
         /// </summary>
-        List<MSuperCrownkeyword> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup @group, SqlLimit limit, ESuperCrownkeyword[] columns);
+        List<MSuperCrownkeyword> GetList(DBKey key, string wheres = null, List<SqlSort> sorts = null, SqlGroup @group = null, SqlLimit limit = null, params ESuperCrownkeyword[] columns);
 
         /// <summary>
         /// Same raw filter string, returned as a DataTable.
         /// </summary>
-        DataTable GetTableALL(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup @group, SqlLimit limit);
+        DataTable GetTableALL(DBKey key, string wheres = null, List<SqlSort> sorts = null, SqlGroup @group = null, SqlLimit limit = null);
 
         /// <summary>
         /// Returns one value of column for the rows that match the given clauses.
         /// </summary>
-        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
         /// <summary>
         /// Runs queryString exactly as given and returns a single value.
@@ -49,7 +49,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        List<MSuperCrownkeyword> Insert(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback InsertAsyncCallbackEvent);
+        List<MSuperCrownkeyword> Insert(DBKey key, List<MSuperCrownkeyword> list, AsyncCallback InsertAsyncCallbackEvent = null);
         /// <summary>
         /// 修改
         /// 字段顺序...，uuid
@@ -57,7 +57,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Update(DBKey key, List<MSuperCrownkeyword> list, MelrorixEnum.DeviceType devicetype, AsyncCallback UpdateAsyncCallbackEvent);
+        void Update(DBKey key, List<MSuperCrownkeyword> list, MelrorixEnum.DeviceType devicetype, AsyncCallback UpdateAsyncCallbackEvent = null);
 
         /// <summary>
         /// 删除
@@ -65,7 +65,7 @@ namespace RENNOTIA.DalInterface
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <returns></returns>
-        void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
 
         /// <summary>
         /// 执行一段SQL语句
@@ -76,7 +76,7 @@ namespace RENNOTIA.DalInterface
         /// startSql is the statement head; the where list is appended to it, so startSql must end
         /// where a WHERE clause can follow.
         /// </summary>
-        void ExecuteNonQuery(DBKey key, string startSql, List<SqlWhere> wheres);
+        void ExecuteNonQuery(DBKey key, string startSql, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Returns a set, so repeated state values in the result appear once.
@@ -103,7 +103,7 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// Returns each matching ad group uuid once.
         /// </summary>
-        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres);
+        List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres = null);
 
         /// <summary>
         /// Keyword uuids are strings here, unlike the int uuids taken by IKeyWord.

@@ -13,28 +13,28 @@ namespace RENNOTIA.DalSqlite.Interface
         /// Returns the number of stored input styles for this database.
         /// </summary>
         int GetInputStyleCount(DBKey key);
-        List<MInputStyle> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit); 
-        List<MInputStyle> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params ColumnName.EInputStyle[] styleColumns);
+        List<MInputStyle> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null); 
+        List<MInputStyle> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params ColumnName.EInputStyle[] styleColumns);
         /// <summary>
         /// picColumns picks the columns read from the picture table and styleColumns the columns
         /// read from the style table.
         /// </summary>
         List<MInputStyle> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, ColumnName.EInputStylePic[] picColumns, params ColumnName.EInputStyle[] styleColumns);
-        List<MInputStylePic> GetListPic(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit, params ColumnName.EInputStylePic[] columns);
+        List<MInputStylePic> GetListPic(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null, params ColumnName.EInputStylePic[] columns);
         
-        DataTable GetTableALL(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        DataTable GetTableALL(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
                 
         /// <summary>
         /// Returns the list that was inserted, so callers can read values filled in during the
         /// insert.
         /// </summary>
-        List<MInputStyle> Insert(DBKey key, List<MInputStyle> list, AsyncCallback InsertAsyncCallbackEvent);
-        void Update(DBKey key, List<MInputStyle> list, AsyncCallback UpdateAsyncCallbackEvent);
+        List<MInputStyle> Insert(DBKey key, List<MInputStyle> list, AsyncCallback InsertAsyncCallbackEvent = null);
+        void Update(DBKey key, List<MInputStyle> list, AsyncCallback UpdateAsyncCallbackEvent = null);
         /// <summary>
         /// Removes only picture rows that match the filters.
         /// </summary>
-        void DeletePic(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
-        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
+        void DeletePic(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
+        void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
         List<string> GetCustomQuery(DBKey key, string sqlstring);
         List<string> GetCustomQueryByColumnName(DBKey key, string sqlstring, string columnName);
         /// <summary>

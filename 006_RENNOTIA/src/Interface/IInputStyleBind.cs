@@ -10,15 +10,15 @@ namespace RENNOTIA.DalSqlite.Interface
         /// <summary>
         /// Each entry binds a style to an extended creative.
         /// </summary>
-        void Insert(DBKey aDbkey, List<MInputStyleBind> inputStyleBindList, AsyncCallback insertAsyncCallbackEvent);
-        void Delete(DBKey aDbkey, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet);
-        List<MInputStyleBind> GetList(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        void Insert(DBKey aDbkey, List<MInputStyleBind> inputStyleBindList, AsyncCallback insertAsyncCallbackEvent = null);
+        void Delete(DBKey aDbkey, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
+        List<MInputStyleBind> GetList(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
 
-        DataTable GetTabllAll(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit);
+        DataTable GetTabllAll(DBKey key, List<SqlWhere> wheres = null, List<SqlSort> sorts = null, SqlGroup group = null, SqlLimit limit = null);
         /// <summary>
 		/// 更新样式和扩展创意的绑定表
 		/// </summary>
-		void Update(DBKey key, List<MInputStyleBind> bindList, AsyncCallback UpdateAsyncCallbackEvent);
+		void Update(DBKey key, List<MInputStyleBind> bindList, AsyncCallback UpdateAsyncCallbackEvent = null);
         /// <summary>
         /// Runs raw SQL and returns one string per row.
         /// </summary>

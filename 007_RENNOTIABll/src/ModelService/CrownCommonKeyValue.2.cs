@@ -7,6 +7,7 @@ using Melrorix.Language;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Common;
+using RENNOTIA.BizConst.Constants;
 using RENNOTIA.API.Melrorix;
 
 namespace RENNOTIA.Bll.ModelService

@@ -6,6 +6,7 @@ using System.Text;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
 using Melrorix.Language;
+using RENNOTIA.BizConst.Constants;
 
 namespace RENNOTIA.Bll.ModelService
 {

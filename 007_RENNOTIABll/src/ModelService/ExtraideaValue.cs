@@ -725,6 +725,31 @@ namespace RENNOTIA.Bll.ModelService
                 m.Tag = OnlineType.SecondaryOnlineType;
         }
 
+        /// <summary>
+        /// 同上，用于客户端模型
+        /// </summary>
+        public static void UpdateTag(ref MExtraidea m)
+        {
+            bool unchanged = true;
+            foreach (MExtraideaSubchain extraidea in m.SubchainList)
+            {
+                if (extraidea.Name != null)
+                    extraidea.NameTag = extraidea.Name.Equals(extraidea.NameBackup) ? ColumnState.Unchanged : ColumnState.Changed;
+                if (extraidea.Url != null)
+                    extraidea.UrlTag = extraidea.Url.Equals(extraidea.UrlBackup) ? ColumnState.Unchanged : ColumnState.Changed;
+                unchanged = unchanged && extraidea.NameTag == ColumnState.Unchanged && extraidea.UrlTag == ColumnState.Unchanged;
+            }
+            foreach (MExtraideaPic extraideaPic in m.PicList)
+            {
+                if (extraideaPic.Pic != null)
+                    extraideaPic.PicTag = extraideaPic.Pic.Equals(extraideaPic.PicBackup) ? ColumnState.Unchanged : ColumnState.Changed;
+                if (extraideaPic.PicUrl != null)
+                    extraideaPic.PicUrlTag = extraideaPic.PicUrl.Equals(extraideaPic.PicUrlBackup) ? ColumnState.Unchanged : ColumnState.Changed;
+                unchanged = unchanged && extraideaPic.PicTag == ColumnState.Unchanged && extraideaPic.PicUrlTag == ColumnState.Unchanged;
+            }
+            m.Tag = unchanged ? OnlineType.UnchangedOnlineType : OnlineType.SecondaryOnlineType;
+        }
+
         static bool CheckExtraideaPic(Extraidea m, bool unchanged)
         {
             foreach (ExtraideaPic extraideaPic in m.PicList)

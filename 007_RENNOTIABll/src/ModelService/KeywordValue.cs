@@ -578,6 +578,21 @@ namespace RENNOTIA.Bll.ModelService
         #endregion
 
 
+        /// <summary>
+        /// 按备份值标记修改后关键词各列的状态
+        /// </summary>
+        public static void FormartKeywProperty(List<MKeyWord> keywords)
+        {
+            foreach (MKeyWord k in keywords)
+            {
+                k.PriceTag = k.Price != k.PriceBackup ? ColumnState.Changed : ColumnState.Unchanged;
+                k.MatchTypeTag = k.MatchType != k.MatchTypeBackup ? ColumnState.Changed : ColumnState.Unchanged;
+                k.VisitUrlTag = k.VisitUrl != k.VisitUrlBackup ? ColumnState.Changed : ColumnState.Unchanged;
+                k.MobileVisitUrlTag = k.MobileVisitUrl != k.MobileVisitUrlBackup ? ColumnState.Changed : ColumnState.Unchanged;
+                k.IsGroupPriceTag = k.IsGroupPrice != k.IsGroupPriceBackup ? ColumnState.Changed : ColumnState.Unchanged;
+            }
+        }
+
         #region 剪切,拷贝
         /// <summary>
         /// 克隆（克隆list中单元属性值）

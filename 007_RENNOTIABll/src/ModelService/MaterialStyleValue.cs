@@ -15,11 +15,11 @@ namespace RENNOTIA.Bll.ModelService
             {
                 return materialStyle.Tag;
             }
-            else if (materialStyle.PauseTag != RemindStatus.正常)
+            else if (materialStyle.PauseTag != ColumnState.NOCHANGE)
             {
                 return OnlineType.非计划创建;
             }
-            else if (materialStyle.ContentTag != RemindStatus.正常)
+            else if (materialStyle.ContentTag != ColumnState.NOCHANGE)
             {
                 return OnlineType.非计划创建;
             }

@@ -1,3 +1,4 @@
+using RENNOTIA.BizConst.Constants;
 using RENNOTIA.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Language;

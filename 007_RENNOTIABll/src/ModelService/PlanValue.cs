@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System;
+using RENNOTIA.BizConst.Constants;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model;
 using System.Linq;

@@ -9,6 +9,7 @@ using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
 using BaseType=RENNOTIA.Model.MSuperCrownidea;
+using RENNOTIA.BizConst.Constants;
 namespace RENNOTIA.Bll.ModelService
 {
     /// <summary>

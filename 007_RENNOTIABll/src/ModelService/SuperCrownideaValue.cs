@@ -6,6 +6,7 @@ using System.Text;
 using Melrorix.Language;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
+using RENNOTIA.BizConst.Constants;
 
 namespace RENNOTIA.Bll.ModelService
 {

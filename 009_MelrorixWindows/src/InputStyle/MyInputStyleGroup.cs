@@ -1,5 +1,4 @@
 using Melrorix.Language;
-using Melrorix.MyControl.Extention;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl;
 using Melrorix.Windows.MyControl.Filter;
@@ -12,7 +11,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
-using RENNOTIA.Model.ColumnDescription;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -14,7 +14,6 @@ using Melrorix.MyControl;
 
 using RENNOTIA.BizConstants;
 using RENNOTIA.Bll.ModelService;
-using RENNOTIA.Bll.Utils;
 
 namespace Melrorix.Windows.InputStyle
 {

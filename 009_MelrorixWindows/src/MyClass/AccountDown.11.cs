@@ -2,19 +2,13 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using System.IO;
-using SG.FileFormatConv;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
-using RENNOTIA.API.Melrorix.Core;
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.Business;
-using RENNOTIA.Bll.ApiService;
 using RENNOTIA.Bll.ModelService;
 using FileExceptions = SG.Exceptions.FileExceptions;
 using CSVWriter = SG.FileFormatConv.CSVWriter;
 using RENNOTIA.BizConstants;
-using Common;
-using SG.Constants;
 using RENNOTIA.Log;
 using System.Collections.Concurrent;
 using ICSharpCode.SharpZipLib.Zip;
@@ -24,7 +18,6 @@ using LocalAPiService = RENNOTIA.Bll.LocalAPiService;
 using WebAPiService = RENNOTIA.Bll.WebAPiService;
 using Method = RENNOTIA.API.Melrorix.Core.Method;
 using System.Diagnostics;
-using RENNOTIA.DalSqlite.AccessHelper;
 
 namespace Melrorix.Windows.MyClass
 {

@@ -1,13 +1,8 @@
 using Melrorix.MyControl;
-using Melrorix.Windows.AccountHisotry;
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.API.Melrorix.QueryData;
-using RENNOTIA.API.Melrorix.Report;
-using RENNOTIA.API.Melrorix.Type;
 using RENNOTIA.Bll;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
-using RENNOTIA.Common.Pinyin;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
@@ -17,7 +12,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Melrorix.Windows.Wizard;
 
 namespace Melrorix.Windows.MyClass
 {

@@ -1,16 +1,10 @@
 using log4net;
 using Newtonsoft.Json;
-using RENNOTIA.API.Melrorix.myApiEnum;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
-using SG.TraceUtils;
-using SG.TraceUtils.Log;
-using SG.Util.MyCSV;
-using SG.uuCoding;
-using Melrorix.MyClass;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

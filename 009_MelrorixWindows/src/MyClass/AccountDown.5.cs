@@ -8,12 +8,8 @@ using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
 using RENNOTIA.DalSqlite;
-using SG.IBll;
-using SG.IDal;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
-using RENNOTIA.Model.ModelView;
-using RENNOTIA.Model.MResult;
 
 namespace Melrorix.Windows.MyClass
 {

@@ -7,7 +7,6 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
-using RENNOTIA.Model.Report;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Bll;
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Melrorix.Present.Window;
 using ICSharpCode.SharpZipLib.Zip;
 using RENNOTIA.Common;
 using RENNOTIA.Model;

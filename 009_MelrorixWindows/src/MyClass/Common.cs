@@ -7,14 +7,12 @@ using Melrorix.Language;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
-using SGAPI.Util;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using RENNOTIA.Model.Sys;
 
 namespace Melrorix.Windows.MyClass
 {

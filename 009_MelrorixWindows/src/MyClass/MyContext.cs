@@ -1,5 +1,4 @@
 using Melrorix.MyControl;
-using Melrorix.Present.MyClass;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using System;
@@ -9,9 +8,7 @@ using RENNOTIA.Common;
 using Melrorix.Windows.Trace;
 using TraceFramework;
 using RENNOTIA.BizConstants;
-using Melrorix.Demo;
-using RENNOTIA.Model.ToolModels;
-using Melrorix.Windows.Ideas;
+using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
 
 namespace Melrorix.Windows.MyClass
 {

@@ -5,7 +5,7 @@ using System.IO;
 using RENNOTIA.Common;
 using System.Linq;
 using System.Windows.Forms;
-using SG.Present;
+using Melrorix.Present;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
 

@@ -1,4 +1,3 @@
-using Melrorix.Present.Present;
 using Melrorix.Windows.Properties;
 using System;
 

@@ -15,15 +15,12 @@ using RENNOTIA.Model.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.MyControl;
 using Melrorix.MyControl.MyDataGridViewTextAndImageCell;
-using SG.Present;
+using Melrorix.Present;
 using Melrorix.Present.ViewInterface;
-using RENNOTIA.Model.SidebarModel;
 using ResourceFile = SG.Language.Language;
 using RENNOTIA.BizConst.Constants;
-using RENNOTIA.BizConst.BusinessValue;
 using static RENNOTIA.Common.MyTools;
 using RENNOTIA.BizConst.Validator.Businessvalidator;
-using RENNOTIA.BizConst.Utils;
 
 namespace Melrorix.Windows.MyControl
 {

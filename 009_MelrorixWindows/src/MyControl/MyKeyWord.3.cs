@@ -13,11 +13,9 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.SaveSetting;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Model.UrlTraceHistory;
 using Melrorix.Present.ViewInterface;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
-using RENNOTIA.Common.MySystem;
 
 namespace Melrorix.Windows.MyControl
 {

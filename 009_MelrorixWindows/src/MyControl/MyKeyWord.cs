@@ -11,11 +11,7 @@ using RENNOTIA.BizConst.Constants;
 using RENNOTIA.Common;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
-using Melrorix.Present.AppService.Keyword;
-using Melrorix.Present.AppService;
-using Melrorix.Present.Presenter;
 using Melrorix.Present.ViewInterface;
-using Melrorix.Present.AppService.ReportDownload;
 using Melrorix.Windows.MyControl.SearchTermsReport;
 using C = RENNOTIA.BizConst.Constants.CpcConstants;
 

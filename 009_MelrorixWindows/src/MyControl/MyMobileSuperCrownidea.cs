@@ -4,20 +4,12 @@ namespace Melrorix.Windows.MyControl
     using RENNOTIA.Bll;
     using RENNOTIA.BizConstants;
     using RENNOTIA.Common;
-    using RENNOTIA.Common.Interface;
     using RENNOTIA.Log;
     using RENNOTIA.Model;
-    using RENNOTIA.Model.ModelInterface;
-    using RENNOTIA.Model.ModelOld;
     using RENNOTIA.Model.SaveSetting;
     using RENNOTIA.Model.MelrorixEnum;
 
-    using Melrorix.Present.AppService;
     using Melrorix.Present.ViewInterface;
-    using Melrorix.Windows.Dialog;
-    using Melrorix.Windows.MyControl.OtherControl;
-    using Melrorix.Windows.MyControl.UsualControl;
-    using Melrorix.Windows.Present;
 
     using System;
     using System.Collections;
@@ -25,7 +17,6 @@ namespace Melrorix.Windows.MyControl
     using System.Windows.Forms;
 
     using TraceFramework;
-    using UIUtils;
 
     /// <summary>
     /// 超级皇冠创意管理控件

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using RENNOTIA.Bll;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
-using Melrorix.Windows.Helper;
-using Melrorix.Windows.MyClass.Exportclass;
 using Melrorix.Windows.MyClass.ExportLogic;
 using Melrorix.Language;
 using Melrorix.Windows.Properties;

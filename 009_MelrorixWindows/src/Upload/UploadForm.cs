@@ -7,7 +7,6 @@ using Melrorix.MyControl;
 using RENNOTIA.Model;
 using Melrorix.Present;
 using RENNOTIA.Common;
-using RENNOTIA.Model.Constants;
 using Melrorix.Windows.Properties;
 using RENNOTIA.Log;
 using Melrorix.Language;

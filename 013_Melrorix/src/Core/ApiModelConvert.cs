@@ -15,7 +15,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using RENNOTIA.Model.MPlan;
+using static RENNOTIA.Model.MPlan;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.API.Melrorix.Request;
 using RENNOTIA.API.Melrorix.Request.CpcPlan;

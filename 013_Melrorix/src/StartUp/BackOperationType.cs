@@ -2,7 +2,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Melrorix.StartUp.SGApiServices;
 using System.Linq.Expressions;
 
 namespace Melrorix.StartUp

@@ -8,19 +8,15 @@ using Newtonsoft.Json;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Common;
 using RENNOTIA.API.Melrorix.CpcGrpService;
-using RENNOTIA.API.Melrorix.More;
 using RENNOTIA.API.Melrorix.Servers;
-using RENNOTIA.BizConstants.Components;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using Melrorix.Controls;
 using Melrorix.Controls.Extensions;
-using Melrorix.Controls.Extensions.Utils;
 using Melrorix.Framework;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Messages;
-using Melrorix.StartUp.ViewModels;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using System;
@@ -76,69 +72,7 @@ namespace Melrorix.StartUp
 
         private void ConfigureIoc()
         {
-            var builder = new ContainerBuilder();
-
-            builder.RegisterAssemblyTypes(AssemblySource.Instance.ToArray())
-                .Where(type => type.Name.EndsWith("ViewModel"))
-                .Where(type => type.GetInterface(typeof(INotifyPropertyChangedEx).Name) != null)
-                .Where(type => type.GetInterface(typeof(ISingleInstance).Name) == null)
-                .AsSelf()
-                .InstancePerDependency();
-
-            builder.RegisterAssemblyTypes(AssemblySource.Instance.ToArray())
-                .Where(type => type.Name.EndsWith("ViewModel"))
-                .Where(type => type.GetInterface(typeof(INotifyPropertyChangedEx).Name) != null)
-                .Where(type => type.GetInterface(typeof(ISingleInstance).Name) != null)
-                .AsSelf()
-                .AsImplementedInterfaces()
-                .SingleInstance();
-
-            builder.RegisterAssemblyTypes(AssemblySource.Instance.ToArray())
-                .Where(type => type.Name.EndsWith("View"))
-                .AsSelf()
-                .InstancePerDependency();
-
-            builder.RegisterType<WindowManagerExtensions>()
-                .AsImplementedInterfaces()
-                .SingleInstance();
-
-            builder.RegisterType<EventAggregator>()
-                .AsImplementedInterfaces()
-                .SingleInstance();
-
-            builder.RegisterAssemblyTypes(Assembly.Load("SG.Bll"))
-                .Where(type => type.Name.EndsWith("Business"))
-                .AsImplementedInterfaces()
-                .SingleInstance();
-
-            builder.RegisterAssemblyTypes(Assembly.Load("SG.Bll"))
-                .Where(type => type.Name.EndsWith("Service"))
-                .AsImplementedInterfaces()
-                .SingleInstance();
-
-            builder.RegisterAssemblyTypes(Assembly.Load("SG.DalSqlite"))
-                .Where(type => type.Name.EndsWith("Repository"))
-                .AsImplementedInterfaces()
-                .SingleInstance();
-
-            builder.RegisterAssemblyTypes(Assembly.Load("SG.API.Melrorix"))
-                .Where(type => type.Name.EndsWith("API"))
-                .AsImplementedInterfaces()
-                .SingleInstance();
-
-            builder.RegisterType<APIService>()
-                .SingleInstance()
-                .As<IAPIService>();
-
-            builder.RegisterType<LogService>()
-                .SingleInstance()
-                .As<ILogService>();
-
-            builder.RegisterType<MelrorixContext>()
-                .SingleInstance()
-                .AsSelf();
-
-            _container = builder.Build();
+            _container = ContainerConfig.Build(AssemblySource.Instance.ToArray());
         }
 
         protected override object GetInstance(Type service, string key)
@@ -188,7 +122,7 @@ namespace Melrorix.StartUp
                 }
 
                 MainViewModel.Args = e.Args;
-                DisplayRootViewFor<ViewModels.MainViewModel>();
+                DisplayRootViewFor<MainViewModel>();
             }
             catch (Exception ex)
             {

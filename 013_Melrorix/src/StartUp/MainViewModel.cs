@@ -17,10 +17,7 @@ using Melrorix.StartUp.Messages;
 using Melrorix.StartUp.Views;
 using Melrorix.Windows;
 using Melrorix.Windows.MyControl;
-using Melrorix.Windows.MyForm.Views;
-using Melrorix.Windows.ViewModle.Interfaces;
 using RENNOTIA.Model;
-using RENNOTIA.Model.Interfaces;
 using RENNOTIA.Bll;
 using System.Timers;
 using Melrorix.StartUp.Models;
@@ -33,7 +30,6 @@ using Melrorix.StartUp.Views.Feedback;
 using Melrorix.StartUp.Views.Account;
 using Melrorix.StartUp.Views.Search;
 using System.Windows.Controls;
-using RENNOTIA.Bll.Tasks;
 using Melrorix.StartUp.Views.Main;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
@@ -43,7 +39,6 @@ using RENNOTIA.Common;
 using TraceFramework;
 using System.ComponentModel;
 using Melrorix.StartUp.Core.Transfer;
-using Melrorix.StartUp.Controls.Transfer;
 using Melrorix.Language;
 namespace Melrorix.StartUp
 {

@@ -1,17 +1,13 @@
 using Caliburn.Micro;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.AccountService;
-using RENNOTIA.API.Melrorix.CpcCtrService;
-using RENNOTIA.API.Melrorix.More;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using Melrorix.Framework;
 using Melrorix.Controls;
 using System.Collections.Generic;
 using Melrorix.StartUp.Messages;
-using Melrorix.StartUp.ViewModels;
 using RENNOTIA.Common;
-using RENNOTIA.Model.Comparer;
 using System.Windows;
 using Melrorix.Windows;
 using RENNOTIA.Bll;

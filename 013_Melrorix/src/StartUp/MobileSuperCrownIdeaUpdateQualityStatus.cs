@@ -1,11 +1,9 @@
-using Melrorix.Data;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.API.Melrorix.SuperCrownService;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model;
-using RalveDor.StartUp;
 using RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;

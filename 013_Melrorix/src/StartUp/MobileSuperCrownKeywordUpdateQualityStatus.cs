@@ -1,13 +1,10 @@
-using Melrorix.Data;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.API.Melrorix.SuperCrownKeyService;
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.ApiServices;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Model;
-using RalveDor.StartUp;
 using RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using Melrorix.Bll;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.CrownCommonKeyService;
 using RENNOTIA.API.Melrorix.Servers;
@@ -9,7 +8,6 @@ using RENNOTIA.Model;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using MelrorixPresent.Officals;
 using RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp

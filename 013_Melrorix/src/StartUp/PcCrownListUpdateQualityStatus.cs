@@ -1,16 +1,13 @@
 using System.Collections.Generic;
-using Melrorix.Bll;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.CrownListService;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
-using Melrorix.Bll.ModelService;
 using Caliburn.Micro;
 using RENNOTIA.Model;
 using System.Diagnostics;
 using System.Linq;
-using MelrorixPresent.Officals;
 using RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp

@@ -1,4 +1,3 @@
-using Melrorix.Bll;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.API.Melrorix.SuperCrownKeyService;

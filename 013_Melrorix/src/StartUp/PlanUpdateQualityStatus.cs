@@ -1,6 +1,5 @@
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
-using Melrorix.Fairy.Compatible.CpcConvert;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

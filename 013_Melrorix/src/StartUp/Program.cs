@@ -1,8 +1,10 @@
+using Autofac;
 using log4net;
 using log4net.Config;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Common;
 using RENNOTIA.API.Melrorix.Servers;
+using Melrorix.Framework;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using System;
@@ -27,7 +29,7 @@ namespace Melrorix.StartUp
         {
             try
             {
-                XmlConfigurator.Configure(new FileInfo("Melrorix.LogConfig.xml"));
+                XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Melrorix.LogConfig.xml")));
                 MyApplication.logError = LogManager.GetLogger("errorLog");
                 MyApplication.logInfo = LogManager.GetLogger("infoLog");
 
@@ -73,6 +75,11 @@ namespace Melrorix.StartUp
                     Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
                     Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
                     AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+
+                    // The container that IoC.Get resolves from (Bootstrapper fills the same one for the WPF shell).
+                    var container = ContainerConfig.Build(typeof(Program).Assembly);
+                    container.Resolve<IAPIService>().HostUrl = URLConsts.DAPHNE_URL;
+                    Caliburn.Micro.IoC.GetInstance = (service, key) => string.IsNullOrWhiteSpace(key) ? container.Resolve(service) : container.ResolveKeyed(key, service);
 
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);

@@ -1,31 +1,16 @@
 using log4net;
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.API.Melrorix.CreativeService;
-using RENNOTIA.API.Melrorix.FilterWordService;
-using RENNOTIA.API.Melrorix.GroupService;
-using RENNOTIA.API.Melrorix.IdeaService;
-using RENNOTIA.API.Melrorix.PlanService;
-using RENNOTIA.API.Melrorix.Platform;
 using RENNOTIA.API.Melrorix.Servers;
-using RENNOTIA.API.Melrorix.UserService;
-using RENNOTIA.API.Melrorix.Util.Http;
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.Interface.Managers;
-using RENNOTIA.Common.Helper;
 using RENNOTIA.Model;
 using RENNOTIA.BizConstants;
-using Melrorix.Compatible.EasyData;
-using Melrorix.Fairy.Compatible.CpcConvert;
 using System;
 using Melrorix.Framework;
 using Melrorix.Windows;
 using Caliburn.Micro;
-using RENNOTIA.API.Melrorix.Base.API;
 using RENNOTIA.Common;
 using System.Threading;
 using Melrorix.Controls;
-using RENNOTIA.API.Melrorix.Base;
-using RENNOTIA.API.Melrorix.Base.FairyService.QualityService;
 
 namespace Melrorix.StartUp
 {

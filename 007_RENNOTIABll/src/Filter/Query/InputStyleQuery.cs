@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENNOTIA.Model;
+using ColumnName = RENNOTIA.Model.ColumnName;
 
 namespace RENNOTIA.Bll.Filter.Query
 {

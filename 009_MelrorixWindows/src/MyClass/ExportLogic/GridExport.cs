@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using RENNOTIA.Model;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.CopyThread;
 using RENNOTIA.Common;
 using Melrorix.Language;
 using RENNOTIA.Model.Common;

@@ -8,19 +8,14 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RENNOTIA.API.Melrorix.Request;
-using RENNOTIA.API.Melrorix.Response;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using Melrorix.Language;
 using Melrorix.MyControl;
 using Melrorix.Present;
-using Melrorix.Windows.MyControl.GlobalConfig;
-using Melrorix.Windows.MyControl.PCCustomDesc;
-using Melrorix.Windows.MyControl.PCPreview;
 using log4net;
 using RENNOTIA.BizConstants.validator.businessvalidator;
-using RENNOTIA.BizConstants.Constants;
 
 namespace Melrorix.Windows.MyControl.CrownCommonKey
 {

@@ -18,8 +18,6 @@ using Melrorix.Present.ViewInterface;
 using Melrorix.MyControl.MyControl;
 using RENNOTIA.Common;
 using Melrorix.Language;
-using RENNOTIA.API.Melrorix.MyModel;
-using RENNOTIA.API.Melrorix.MyAPI;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;

@@ -11,8 +11,6 @@ using Melrorix.Windows.MyClass;
 using Melrorix.Windows.Properties;
 using System.Threading;
 using Melrorix.Windows.MyControl.Filter;
-using Melrorix.Windows.MyControl.Plan;
-using Melrorix.Windows.MyControl.Setting;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.Bll.ModelService;

@@ -1,5 +1,4 @@
 using Melrorix.MyControl;
-using Melrorix.MyControl.Window;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;

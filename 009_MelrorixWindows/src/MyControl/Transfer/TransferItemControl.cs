@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Melrorix.Windows.MyClass.TransferLogic;
 using Melrorix.Windows.MyClass.TransferLogic.Interfaces;
-using Melrorix.Windows.MyForm.Transfer;
 using Melrorix.Windows.MyClass.TransferLogic.Models;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;

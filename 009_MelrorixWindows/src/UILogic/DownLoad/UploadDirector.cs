@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Melrorix.Windows.Control;
 using System.Windows.Forms;
-using Melrorix.Windows.Control.TransferDataGridView;
-using RENNOTIA.Model.Upload;
 using RENNOTIA.BizConstants;
-using RENNOTIA.Common.WinControl;
 using RENNOTIA.Common;
 using RENNOTIA.API.Melrorix;
 using System.Threading;

@@ -1,4 +1,3 @@
-using Melrorix.StartUp.Core.Resources;
 
 namespace Melrorix.StartUp.Controls
 {

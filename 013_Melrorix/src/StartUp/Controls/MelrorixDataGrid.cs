@@ -13,10 +13,8 @@ using System.Windows.Threading;
 
 using RENNOTIA.Common;
 using Melrorix.Controls.Converters;
-using Melrorix.Controls.Converters.VisibilityConverters;
 using Melrorix.Controls.Helpers;
 using Melrorix.StartUp.Core.Models.Base;
-using StartUpRalveDor.ViewModels;
 
 namespace Melrorix.StartUp.Controls
 {

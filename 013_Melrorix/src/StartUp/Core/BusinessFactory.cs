@@ -2,6 +2,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model;
 using Caliburn.Micro;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core
 {

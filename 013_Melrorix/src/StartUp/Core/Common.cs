@@ -1,7 +1,7 @@
 using Caliburn.Micro;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using RENNOTIA.Common.Setting;
+using static RENNOTIA.Common.Setting;
 using RENNOTIA.Model;
 using Melrorix.StartUp.Views.Login;
 using System;

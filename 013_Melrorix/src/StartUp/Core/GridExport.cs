@@ -7,6 +7,7 @@ namespace Melrorix.StartUp.Core
     using System.Collections.Generic;
     using System.IO;
     using System.Text;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
     /// <summary>
     /// Writes CSV reports of validation and upload failures, with plan and group names.

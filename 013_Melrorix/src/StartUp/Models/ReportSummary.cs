@@ -6,11 +6,10 @@ using System.Windows.Forms;
 using Caliburn.Micro;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
-using RENNOTIA.Model.Service.Interface;
-using RENNOTIA.Model.Service.Container;
 
 using Melrorix.Language;
 using Melrorix.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Models
 {

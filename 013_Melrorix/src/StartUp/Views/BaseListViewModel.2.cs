@@ -11,11 +11,8 @@ using Melrorix.Framework.Database;
 using Melrorix.Language;
 using Melrorix.MyControl;
 using Melrorix.StartUp.Core.DataVirtualization;
-using Melrorix.StartUp.Core.Extends;
 using Melrorix.StartUp.Core.Interfaces;
 using Melrorix.StartUp.Core.Models;
-using Melrorix.StartUp.Core.Util;
-using Melrorix.StartUp.ImportExport;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Models;
 using Melrorix.StartUp.Views.Editor;
@@ -879,7 +876,7 @@ namespace Melrorix.StartUp.Views
 				while (true)
 				{
 					bool getDglist = false;
-					OnUIThread(() =>
+					Execute.OnUIThread(() =>
 					{
 						if (DGList != null)
 						{
@@ -895,7 +892,7 @@ namespace Melrorix.StartUp.Views
 				ListSelectedIndex = -1;
 				Thread.Sleep(200);
 				ListSelectedIndex = index;
-				OnUIThread(() =>
+				Execute.OnUIThread(() =>
 				{
 					// The list was checked for rows above, so Items[index] exists for the default
 					// index 0. A larger index passed in has no bounds check.

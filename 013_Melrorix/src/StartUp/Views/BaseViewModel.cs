@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Interop;
 using System.Windows.Media;
 using Caliburn.Micro;
+using Melrorix.Controls.Extensions;
 using Melrorix.StartUp.Controls;
 using Melrorix.StartUp.Core;
 using Melrorix.StartUp.Models;
@@ -192,7 +193,7 @@ namespace Melrorix.StartUp.Views
         public bool? ShowMessageDialog(string title, string message, MessageDialog.DialogType type)
         {
             bool? rst = null;
-            this.OnUIThread(new System.Action(() =>
+            Execute.OnUIThread(new System.Action(() =>
             {
                 var dlg = new MessageDialog(title, message, type, MessageBoxButtons.OK);
                 rst = dlg.ShowDialog();
@@ -205,7 +206,7 @@ namespace Melrorix.StartUp.Views
             MessageBoxButtons aMessageBoxButtons)
         {
             bool? rst = null;
-            this.OnUIThread(new System.Action(() =>
+            Execute.OnUIThread(new System.Action(() =>
             {
                 var dlg = new MessageDialog(title, message, type, aMessageBoxButtons);
                 rst = dlg.ShowDialog();
@@ -217,7 +218,7 @@ namespace Melrorix.StartUp.Views
             MessageBoxButtons aMessageBoxButtons, string userDefineOkString)
         {
             bool? rst = null;
-            this.OnUIThread(new System.Action(() =>
+            Execute.OnUIThread(new System.Action(() =>
             {
                 var dlg = new MessageDialog(title, message, type, aMessageBoxButtons, userDefineOkString);
                 rst = dlg.ShowDialog();
@@ -230,7 +231,7 @@ namespace Melrorix.StartUp.Views
             MessageBoxButtons aMessageBoxButtons, string userDefineOkString, string userDefineCancelString)
         {
             bool? rst = null;
-            this.OnUIThread(new System.Action(() =>
+            Execute.OnUIThread(new System.Action(() =>
             {
                 var dlg = new MessageDialog(title, message, type, aMessageBoxButtons, userDefineOkString, userDefineCancelString);
                 rst = dlg.ShowDialog();

@@ -8,10 +8,9 @@ using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Common;
-using SG.Language.Core;
+using Melrorix.Language;
 using Melrorix.Language;
 using Melrorix.Windows.MyControl;
-using RENNOTIA.Common.Core.Collections;
 using RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.Windows.MyClass

@@ -9,7 +9,7 @@ using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Common;
-using SG.Language.Core;
+using Melrorix.Language;
 using Melrorix.Language;
 using RENNOTIA.Bll.ModelService;
 namespace Melrorix.Windows.MyClass

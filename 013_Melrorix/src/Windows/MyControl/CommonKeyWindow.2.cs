@@ -4,8 +4,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Melrorix.MyControl;
 using Melrorix.Present.ViewInterface;
-using Melrorix.StartUp.Core.Utility;
-using Melrorix.StartUp.Views.Editor;
 using RENNOTIA.BizConst.Constants;
 using RENNOTIA.BizConstants;
 using RENNOTIA.BizConstants.validator.businessvalidator;

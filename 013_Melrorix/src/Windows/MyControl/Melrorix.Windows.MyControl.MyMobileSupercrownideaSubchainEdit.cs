@@ -5,7 +5,6 @@ namespace Melrorix.Windows.MyControl
     using RENNOTIA.BizConst.Constants;
     using RENNOTIA.Common;
     using RENNOTIA.Model;
-    using RalveDor;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

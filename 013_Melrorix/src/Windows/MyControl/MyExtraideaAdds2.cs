@@ -3,7 +3,6 @@ using Melrorix.Windows.MyClass;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
-using SG.WinForm.Controller;
 using System;
 using System.Collections.Generic;
 using System.Linq;

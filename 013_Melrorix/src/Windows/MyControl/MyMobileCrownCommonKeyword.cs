@@ -12,19 +12,13 @@ using Melrorix.MyControl.MyControl;
 using System.Threading;
 using System.Linq;
 using System.Drawing;
-using TheOld.DataSetSqliteTableAdapters;
-using Melrorix.Present.Data.Sqlite;
 using System.Web;
 using System.Text.RegularExpressions;
-using RENNOTIA.Model.BizModel.Sqlite;
 using RENNOTIA.Common;
 using Melrorix.Windows;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Filter;
 using System.Data;
-using Melrorix.Present.MyPresenter.Sqlite.Model.Update;
-using Melrorix.Windows.Editor;
-using RENNOTIA.Model.BizModel;
 using RENNOTIA.Log;
 
 

@@ -18,7 +18,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using RENNOTIA.BizConst.Types;
 namespace Melrorix.Windows.MyControl
 {
 	/// <summary>

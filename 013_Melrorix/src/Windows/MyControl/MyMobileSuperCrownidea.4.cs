@@ -7,7 +7,6 @@ using System.Linq;
 using System.Windows.Forms;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
-using Melrorix.Present.Present;
 using Melrorix.Present.ViewInterface;
 using RENNOTIA.Common;
 using Melrorix.Windows.MyControl;

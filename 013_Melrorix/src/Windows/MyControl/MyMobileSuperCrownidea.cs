@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.CompilerServices;
 using Melrorix.Present.ViewInterface;
-using Melrorix.Present.Presenter;
 using Melrorix.Windows.MyClass;
 using Melrorix.Language;
 using Melrorix.MyControl;

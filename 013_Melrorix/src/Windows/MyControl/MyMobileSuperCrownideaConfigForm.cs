@@ -9,29 +9,18 @@ using RENNOTIA.Bll.ModelService;
 using Melrorix.Language;
 using System.Linq;
 using RENNOTIA.Common;
-using Melrorix.MyControl.ClassDefine;
 using Melrorix.MyControl;
 using System.Drawing;
 using Melrorix.Windows.MyClass;
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.Common.Extension;
-using Melrorix.MyControl.Filter;
 using RENNOTIA.Bll.Filter;
 using Melrorix.MyControl.MyControl;
-using Melrorix.MyControl.Common;
-using Melrorix.Present.Present;
 using Melrorix.Present.ViewInterface;
-using Melrorix.Present.Event;
 using ew = Melrorix.Present.Event;
 using es = Melrorix.Present.Event.EventDataClass.SuperCrownIdeaEventArgs;
 using StatusAll = RENNOTIA.Model.MelrorixEnum.StatusAll;
-using Melrorix.MyControl.Check;
 using Melrorix.Windows.MyClass;
-using Melrorix.MyControl.ClassDefine;
-using SG.Logic;
 using System.Drawing.Imaging;
-using Melrorix.MyControl.Check;
-using SGMyImageDownloader;
 namespace Melrorix.Windows.MyControl
 {
     public partial class MyMobileSuperCrownidea : UserControl, IMobileSuperCrownideaListView, IMobileSuperCrownideaUpdateView

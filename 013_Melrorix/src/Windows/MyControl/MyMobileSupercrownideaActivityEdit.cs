@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RENNOTIA.BizConst.Constants;
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.ModelConvert;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
 using RENNOTIA.Model;

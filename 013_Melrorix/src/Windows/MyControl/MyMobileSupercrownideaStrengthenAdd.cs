@@ -9,7 +9,6 @@ using RENNOTIA.BizConst.Constants;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.BizConst;
-using SG;
 using RENNOTIA.Bll;
 using Melrorix.Language;
 using Melrorix.MyControl;

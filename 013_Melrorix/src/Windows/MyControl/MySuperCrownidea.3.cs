@@ -12,7 +12,6 @@ using RENNOTIA.BizConst.Validator.Businessvalidator;
 using RENNOTIA.Common;
 using System.Linq;
 using Melrorix.Present.ViewInterface;
-using Melrorix.Present.Model;
 using Melrorix.Present;
 using RENNOTIA.Bll;
 using RENNOTIA.Model.MelrorixEnum;

@@ -6,12 +6,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Melrorix.Model;
+using RENNOTIA.Model;
 using Melrorix.Present;
 using Melrorix.Present.ViewInterface;
-using Melrorix.Windows.HotKeyControl;
 using Melrorix.MyControl.MyControl;
-using Melrorix.Windows.SearchControl;
 using CommonUtil = Melrorix.Present.CommonUtil;
 using InputLogHelper = Melrorix.Windows.LandingPage.InputLogHelper;
 

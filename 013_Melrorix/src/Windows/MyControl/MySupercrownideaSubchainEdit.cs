@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Language.Component;
-using RENNOTIA.API.Melrorix.Entity;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using Melrorix.MyControl;
-using Melrorix.Windows.ResourceSupport;
 using RENNOTIA.BizConstants;
 namespace Melrorix.Windows.MyControl
 {

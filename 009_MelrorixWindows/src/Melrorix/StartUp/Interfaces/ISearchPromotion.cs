@@ -1,5 +1,4 @@
 using RENNOTIA.Model;
-using RENNOTIA.Model.Base;
 using Melrorix.MyControl;
 using Melrorix.StartUp.Models;
 using System;

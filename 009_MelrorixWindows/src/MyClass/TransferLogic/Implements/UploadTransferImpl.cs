@@ -1,12 +1,8 @@
 using Melrorix.Windows.MyClass.TransferLogic.Models;
 using Melrorix.Windows.MyClass.Upload_Logic.Uploader;
-using Melrorix.Windows.MyClass.Upload_Logic.Uploader.Creator;
 using Melrorix.Windows.Upload.Creator;
-using Melrorix.Windows.Upload.Uploader;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using RENNOTIA.Common.Logics;
-using RENNOTIA.Common.Service;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;

@@ -1,7 +1,6 @@
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Windows.MyControl.Transfer;
-using RENNOTIA.Model.Base;
 using Melrorix.Windows.MyClass.TransferLogic.Models;
 using System;
 using System.Collections.Generic;

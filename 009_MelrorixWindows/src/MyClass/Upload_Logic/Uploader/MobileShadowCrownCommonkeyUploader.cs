@@ -1,5 +1,4 @@
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.API.Melrorix.CommonkeyService;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;

@@ -8,7 +8,6 @@ using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.Bll;
 using RENNOTIA.API.Melrorix;
-using MelrorixUR;
 
 namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
 {

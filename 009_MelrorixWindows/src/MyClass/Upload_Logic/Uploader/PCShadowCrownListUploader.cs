@@ -5,12 +5,10 @@ using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using System.Windows.Forms;
-using Melrorix.Windows.MyClass.SGUtils;
 using RENNOTIA.Bll;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Log;
 using RENNOTIA.Common;
-using Melrorix.Windows.MyClass.Speedy;
 namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
 {
     /// <summary>

@@ -7,7 +7,6 @@ using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Present;
 using Melrorix.StartUp.Core.Models.Base;
-using Melrorix.Utility;
 using System.Linq;
 using System.Windows;
 

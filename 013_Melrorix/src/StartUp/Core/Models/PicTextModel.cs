@@ -6,7 +6,6 @@ using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Present;
 using Melrorix.StartUp.Core.Models.Base;
-using Melrorix.Utility;
 using System.Windows;
 
 namespace Melrorix.StartUp.Core.Models

@@ -8,7 +8,6 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.StartUp.Core.Models.Base;
-using Melrorix.StartUp.Core.Utils;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;

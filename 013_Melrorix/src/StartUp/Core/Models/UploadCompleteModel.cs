@@ -1,5 +1,4 @@
 using System.Windows;
-using Melrorix.Controls.MyDataGrid.DataGridControl;
 using Caliburn.Micro;
 
 namespace Melrorix.StartUp.Core.Models

@@ -11,13 +11,9 @@ using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.ErrorModel;
-using RENNOTIA.Model.Global;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Model.Validate;
 using Melrorix.Framework;
-using Melrorix.Present.Models;
-using Melrorix.Windows.MyClass.ReadCSVBase;
+using static Melrorix.Windows.MyClass.ReadCSVBase;
 using Melrorix.StartUp.Core.Transfer.Download;
 
 namespace Melrorix.StartUp.Core.Transfer

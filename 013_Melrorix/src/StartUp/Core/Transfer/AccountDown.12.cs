@@ -5,7 +5,6 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.StartUp.Core.Transfer.Download;
-using CalnetixCommon;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -13,10 +12,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Melrorix.Windows.MyClass;
-using RENNOTIA.Model.ModelDto;
-using CommerceAd.Service.Context;
-using CommerceAd.Service.Models;
-using Melrorix.StartUp.Core.Transfer.BizContext;
 using RENNOTIA.Bll.ModelService;
 using Caliburn.Micro;
 

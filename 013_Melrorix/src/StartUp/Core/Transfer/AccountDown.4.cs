@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using LiveCharts.Charts;
 using Newtonsoft.Json;
 using Melrorix.Framework;
 using Melrorix.StartUp.Core.Transfer.Download;
@@ -13,9 +12,6 @@ using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.Entity.MaterialStyleContent;
 using RENNOTIA.Model.Model;
 using RENNOTIA.Model.MelrorixEnum;
-using SG.Melrorix.Api.Model.Request.AccountRequest;
-using SG.Melrorix.Api.Model.Responses.AccountResponse;
-using SG.Melrorix.Api.UserManager;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

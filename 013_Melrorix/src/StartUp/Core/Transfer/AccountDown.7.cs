@@ -5,7 +5,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using Melrorix.Framework;
-using RENNOTIA.Model.SysEntity;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.StartUp.Core.Transfer.Download;
 using System;

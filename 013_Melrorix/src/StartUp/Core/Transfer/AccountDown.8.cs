@@ -18,7 +18,6 @@ using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Framework;
 using Melrorix.Language;
 using Melrorix.Windows.MyClass;
-using Melrorix.Windows.MyTransfer;
 namespace Melrorix.StartUp.Core.Transfer
 {
     public partial class AccountDown

@@ -13,7 +13,6 @@ using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Bll;
-using RENNOTIA.API.Melrorix.API;
 
 namespace Melrorix.StartUp.Core.Transfer
 {

@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Melrorix.Windows.MyClass.TransferLogic.Models;
-using Melrorix.Windows.MyControlDelegate;
+using static Melrorix.Windows.MyControlDelegate;
 using RENNOTIA.Model;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer
 {

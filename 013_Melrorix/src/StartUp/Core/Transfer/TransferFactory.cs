@@ -3,6 +3,7 @@ using Melrorix.StartUp.Core.Transfer.Models;
 using Melrorix.Windows.MyClass.TransferLogic.Implements;
 using Melrorix.StartUp.Core.Transfer.DownIncrement;
 using System;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer
 {

@@ -4,9 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Melrorix.Windows;
 using Melrorix.StartUp.Core.Transfer.Models;
-using Melrorix.Windows.MyControlDelegate;
+using static Melrorix.Windows.MyControlDelegate;
 using Melrorix.StartUp.Views.Transfer.Transfer;
 using System.Windows.Forms;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer
 {

@@ -7,25 +7,13 @@ using System.Windows.Input;
 using Caliburn.Micro;
 using Melrorix.Framework;
 using Melrorix.Language;
-using Melrorix.Language.ExKeyword;
 using Melrorix.Present;
-using Melrorix.Present.Dialog;
-using Melrorix.Present.Extensions;
 using RENNOTIA.Bll;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
-using SG.Consants;
-using SG.DbConstants;
-using SG.Help;
 using RENNOTIA.Model;
-using SG.Present.Report;
-using Melrorix.Present.Media;
-using Melrorix.StartUp.Core.Infostructure;
-using Melrorix.StartUp.Views.Chart;
-using Melrorix.StartUp.Views.Chart.Effect;
-using Melrorix.StartUp.Views.Core;
-using Melrorix.StartUp.Views.DictionarySetting;
 using Melrorix.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.AccountInfo
 {

@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Melrorix.Controls.Theme;
 using Melrorix.StartUp.Core;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Models;

@@ -1,9 +1,3 @@
-using Melrorix.Biz.Material;
-using Melrorix.Biz.Material.BigImage;
-using Melrorix.Framework.Collections;
-using Melrorix.Helpers;
-using Melrorix.StartUp.ViewModels.BottomTabs;
-using RalveDor.BatchProcessing.Core;
 using System.Windows;
 using System.Windows.Controls;
 using RENNOTIA.Common;

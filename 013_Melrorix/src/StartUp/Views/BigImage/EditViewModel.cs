@@ -24,9 +24,6 @@ using Melrorix.StartUp.Core.Models.Base;
 using Melrorix.StartUp.Core.Models.BigImage;
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;
-using Melrorix.StartUp.Util;
-using Melrorix.StartUp.Views.Batch;
-using RENNOTIA.Bll.StandardStore;
 
 namespace Melrorix.StartUp.Views.BigImage
 {

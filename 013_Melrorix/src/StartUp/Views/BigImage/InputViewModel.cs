@@ -3,7 +3,6 @@ using Melrorix.StartUp.Controls;
 using Melrorix.StartUp.Core.EffectBind;
 using Melrorix.StartUp.Core.Models.Args;
 using Melrorix.StartUp.Core.Models.BigImage;
-using Melrorix.StartUp.Core.Models.PageChangeArg;
 using Melrorix.StartUp.Interfaces;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;

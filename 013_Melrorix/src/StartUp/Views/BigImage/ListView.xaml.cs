@@ -1,9 +1,7 @@
 using System.Windows.Controls;
 using RENNOTIA.Common;
 using System.Windows;
-using Melrorix.Framework.View;
 using Melrorix.StartUp.Controls;
-using Melrorix.StartUp.View;
 using Melrorix.StartUp.Core.Editor;
 using Melrorix.Controls;
 using Melrorix.MyControl;

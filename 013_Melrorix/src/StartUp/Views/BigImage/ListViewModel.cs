@@ -1,11 +1,9 @@
 using Caliburn.Micro;
 using Melrorix.MyControl;
-using Melrorix.MyControl.Filter;
-using Melrorix.StartUp.Controls.MessageDialog;
+using static Melrorix.StartUp.Controls.MessageDialog;
 using Melrorix.StartUp.Core.Models.BigImage;
 using Melrorix.StartUp.Core.Models.ModelTrans;
 using Melrorix.StartUp.Interfaces;
-using Melrorix.StartUp.UiHelper.Filter;
 using Melrorix.StartUp.Views.Base;
 using Melrorix.StartUp.Views.MaterialStyle.BigImage;
 using Melrorix.Windows;

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using Melrorix.Framework;
 using Melrorix.StartUp.Core.EffectBind;
-using Melrorix.StartUp.Core.Global;
 using Melrorix.StartUp.Core.Models.Args;
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Controls;

@@ -7,6 +7,7 @@ using RENNOTIA.Model;
 using RENNOTIA.BizConstants;
 using System.Collections.Generic;
 using System.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.Editor
 {

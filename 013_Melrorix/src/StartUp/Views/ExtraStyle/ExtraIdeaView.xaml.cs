@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows;
 using System.Windows.Controls.Primitives;
-using Melrorix.Windows.Helper;
 using System.Windows.Forms.Integration;
 using Melrorix.Windows.MyControl;
 using Melrorix.Windows;

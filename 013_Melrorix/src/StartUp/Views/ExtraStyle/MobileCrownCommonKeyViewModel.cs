@@ -3,7 +3,7 @@ using Caliburn.Micro;
 using Melrorix.StartUp.Messages;
 using Melrorix.StartUp.Models;
 using RENNOTIA.Bll;
-using RENNOTIA.Common.Setting;
+using static RENNOTIA.Common.Setting;
 
 namespace Melrorix.StartUp.Views.ExtraStyle
 {

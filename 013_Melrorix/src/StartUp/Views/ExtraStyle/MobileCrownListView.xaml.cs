@@ -1,14 +1,12 @@
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Messages;
 using Melrorix.StartUp.Models;
-using Melrorix.Windows.Helper;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using Caliburn.Micro;
-using Melrorix.StartUp.Models.Framework;
 using Melrorix.Windows.MyControl.CrownList;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;

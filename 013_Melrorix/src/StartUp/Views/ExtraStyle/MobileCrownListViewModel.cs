@@ -4,9 +4,7 @@ using Caliburn.Micro;
 using Melrorix.StartUp.Messages;
 using Button = Melrorix.StartUp.Models.Button;
 using ReportSummary = Melrorix.StartUp.Models.ReportSummary;
-using Melrorix.StartUp.Models.Framework;
 using Melrorix.StartUp.Interfaces;
-using Melrorix.StartUp.Constants;
 
 
 namespace Melrorix.StartUp.Views.ExtraStyle

@@ -7,7 +7,6 @@ using System.Windows.Media;
 using Melrorix.Windows;
 using Melrorix.Windows.MyControl.CrownCommonKey;
 using Caliburn.Micro;
-using Melrorix.Windows.MyControl.Common;
 using RENNOTIA.Model;
 
 namespace Melrorix.StartUp.Views.ExtraStyle

@@ -6,7 +6,6 @@ using System.Windows.Controls.Primitives;
 using Melrorix.Windows.MyControl.CrownList;
 using Caliburn.Micro;
 using Melrorix.Windows;
-using Melrorix.Windows.MyControl.Common;
 using RENNOTIA.Model;
 
 namespace Melrorix.StartUp.Views.ExtraStyle

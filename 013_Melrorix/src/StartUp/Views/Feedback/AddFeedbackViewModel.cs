@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 using RENNOTIA.API.Melrorix.Biz;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
-using RENNOTIA.Common.Setting;
+using static RENNOTIA.Common.Setting;
 using RENNOTIA.Model;
 using Melrorix.StartUp.Messages;
 using Melrorix.StartUp.Models;

@@ -12,23 +12,15 @@ using Melrorix.StartUp.Views.Keyword;
 using Melrorix.Windows;
 using Melrorix.Windows.MyControl;
 using Melrorix.Windows.MyControl.Filter;
-using Melrorix.Windows.MyControl.Message;
 using RENNOTIA.API.Melrorix.Biz;
 using RENNOTIA.API.Melrorix.Common;
-using RENNOTIA.API.Melrorix.Inspection;
-using RENNOTIA.API.Melrorix.InspectionRecordManage;
 using RENNOTIA.API.Melrorix.Servers;
-using RENNOTIA.API.Melrorix.Util;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
-using RENNOTIA.Common.FileHandle;
-using RENNOTIA.Common.Setting;
+using static RENNOTIA.Common.Setting;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Model.Suggestion;
 using RENNOTIA.Bll.Interfaces;
-using RENNOTIA.Bll.Implement;
-using Melrorix.StartUp.Models.IncrementalFileOperation;
 using RENNOTIA.API.Melrorix;
 
 namespace Melrorix.StartUp.Views.Idea

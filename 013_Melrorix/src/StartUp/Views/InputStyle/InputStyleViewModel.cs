@@ -1,11 +1,8 @@
 namespace Melrorix.StartUp.Views.InputStyle
 {
     using Caliburn.Micro;
-    using Melrorix.Controls.Text;
     using Melrorix.StartUp.Interfaces;
     using Melrorix.StartUp.Models;
-    using Melrorix.StartUp.Properties;
-    using Melrorix.StartUp.Views.IdeaTemplate;
     using System;
     using Melrorix.Windows;
 

@@ -1,4 +1,3 @@
-using Melrorix.StartUp.DataAccess.Model;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,10 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Melrorix.Common;
 using Melrorix.StartUp.Controls;
-using RENNOTIA.Model.Get;
-using RENNOTIA.Util;
 
 namespace Melrorix.StartUp.Views.Login
 {

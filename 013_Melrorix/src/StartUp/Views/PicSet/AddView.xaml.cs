@@ -2,8 +2,6 @@ using Melrorix.Controls;
 using Melrorix.Framework;
 using Melrorix.StartUp.Controls;
 using Melrorix.StartUp.Core;
-using Melrorix.StartUp.Utils;
-using Melrorix.Windows.Utils;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -1,6 +1,5 @@
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;
-using RENNOTIA.Common.Validate;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll;
@@ -8,9 +7,7 @@ using Melrorix.Windows;
 using Melrorix.StartUp.Models;
 using Melrorix.StartUp.Views.Base;
 using Caliburn.Micro;
-using Melrorix.StartUp.Services;
 using System.Windows;
-using Melrorix.StartUp.Core.Handler;
 using Melrorix.Windows.MyClass;
 using Melrorix.StartUp.Views.Editor;
 

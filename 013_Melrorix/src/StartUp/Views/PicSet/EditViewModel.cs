@@ -20,13 +20,12 @@ using System;
 using Microsoft.Win32;
 using Melrorix.StartUp.Views.Editor;
 using Melrorix.StartUp.Core.Models.ModelTrans;
-using Melrorix.StartUp.Core.Common;
+using static Melrorix.StartUp.Core.Common;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.IO;
 using System.Drawing;
 using Melrorix.StartUp.Core.EffectBind;
-using RENNOTIA.Model.Interface;
 
 namespace Melrorix.StartUp.Views.PicSet
 {

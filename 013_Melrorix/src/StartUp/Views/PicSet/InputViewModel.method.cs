@@ -1,6 +1,5 @@
 using Melrorix.Framework;
 using Melrorix.StartUp.Interfaces;
-using Melrorix.StartUp.Events;
 using Melrorix.StartUp.Controls;
 using Caliburn.Micro;
 using RENNOTIA.Bll;

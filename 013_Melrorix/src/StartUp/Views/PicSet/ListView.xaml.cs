@@ -1,14 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Melrorix.Common;
-using Melrorix.StartUp.Basic.Entities;
 using Melrorix.StartUp.Controls;
 using Melrorix.StartUp.Core.Editor;
-using Melrorix.StartUp.Forms;
 using Melrorix.StartUp.Models;
-using RENNOTIA.Model.Enums;
-using RENNOTIA.Util;
 
 
 

@@ -8,7 +8,6 @@ using System.Windows.Input;
 
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.Export;
 using RENNOTIA.Model.ModelService;
 using RENNOTIA.Model.SaveSetting;
 using RENNOTIA.Model.MelrorixEnum;
@@ -19,7 +18,6 @@ using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Common;
 
 using Melrorix.Windows.MyClass;
-using Melrorix.Windows.MyClass.Data;
 using Melrorix.Framework.Database;
 using Melrorix.StartUp.Core.Models;
 using Melrorix.StartUp.Core.Models.ModelTrans;

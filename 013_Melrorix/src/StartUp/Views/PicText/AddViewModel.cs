@@ -4,8 +4,6 @@ using Melrorix.StartUp.Controls;
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Models;
-using Melrorix.StartUp.ViewModels;
-using Melrorix.StartUp.ViewModels.StyleBrowser;
 using Melrorix.StartUp.Views.Editor;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Bll.ModelService;

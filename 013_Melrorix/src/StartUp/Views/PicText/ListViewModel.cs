@@ -8,17 +8,11 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using Caliburn.Micro;
 using Melrorix.Framework.Database;
-using Melrorix.Framework.Extends;
-using Melrorix.MyControl.SaveSetting;
-using Melrorix.Present.ExtendAttributes;
-using Melrorix.StartUp.Core.Handler;
 using Melrorix.StartUp.Core.Models;
 using Melrorix.StartUp.Core.Models.Base;
 using Melrorix.StartUp.Core.Models.ModelTrans;
-using Melrorix.StartUp.Core.Models.Others;
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;
-using Melrorix.StartUp.Services;
 using Melrorix.StartUp.Views.Base;
 using Melrorix.StartUp.Views.MaterialStyle.PicText;
 using Melrorix.Windows;
@@ -27,14 +21,11 @@ using RENNOTIA.Bll;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.Bll.Implements;
 using RENNOTIA.Bll.Interfaces;
-using RENNOTIA.Common.Validate;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.SaveSetting;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Model.Utils;
 using Melrorix.Windows.MyControl.Filter;
-using Melrorix.StartUp.ViewModels;
 
 namespace Melrorix.StartUp.Views.PicText
 {

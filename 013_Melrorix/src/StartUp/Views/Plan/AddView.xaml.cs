@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Caliburn.Micro;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
-using Melrorix.StartUp.ViewModels.Plan;
 
 namespace Melrorix.StartUp.Views.Plan
 {

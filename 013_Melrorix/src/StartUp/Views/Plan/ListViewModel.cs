@@ -4,7 +4,6 @@ using Melrorix.Framework.Database;
 using Melrorix.MyControl;
 using Melrorix.Present;
 using Melrorix.Present.ViewInterface;
-using Melrorix.Properties;
 using Melrorix.StartUp.Core.Models;
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;

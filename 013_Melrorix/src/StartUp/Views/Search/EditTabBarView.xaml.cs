@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Melrorix.StartUp.Pages;
 using System.Windows.Controls;
 
 namespace Melrorix.StartUp.Views.Search

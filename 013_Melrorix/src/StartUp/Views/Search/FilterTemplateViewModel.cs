@@ -8,7 +8,6 @@ using Melrorix.Windows.MyControl;
 using System.IO;
 using RENNOTIA.Common;
 using Melrorix.Windows.MyControl.Filter;
-using Melrorix.StartUp.Module;
 using RENNOTIA.Bll;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.Windows;

@@ -5,7 +5,6 @@ using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using Melrorix.Framework;
-using Melrorix.StartUp.Common;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Messages;
 using Melrorix.StartUp.Models;

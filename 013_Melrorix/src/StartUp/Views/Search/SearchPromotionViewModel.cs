@@ -43,6 +43,7 @@ using Melrorix.StartUp.Views.IncrementStatus;
 using Melrorix.StartUp.Views.Main;
 using Melrorix.StartUp.Views.UpdateQuality;
 using TraceFramework;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 namespace Melrorix.StartUp.Views.Search
 {
     /// <summary>

@@ -1,15 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Melrorix.Framework.Caches;
 using Melrorix.StartUp.Core.Editor;
-using SgCommon.Entities;
-using Melrorix.StartUp.ViewModels.ModuleControls.Subchain;
-using Melrorix.StartUp.ViewModels.ModuleControls.Search;
 using RENNOTIA.Common;
 using System.Windows.Threading;
-using Melrorix.StartUp.Helpers.Search;
-using Melrorix.StartUp.Helpers;
 using Melrorix.StartUp.Controls;
 using Melrorix.Controls;
 using tabModel = Melrorix.StartUp.Models;

@@ -4,29 +4,17 @@ using RENNOTIA.Bll;
 using RENNOTIA.Bll.Filter;
 using RENNOTIA.Bll.Implements;
 using RENNOTIA.Bll.Interfaces;
-using RENNOTIA.Common.Tcp.Base;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.FilterModel;
 using RENNOTIA.Model.SaveSetting;
 using RENNOTIA.Model.MelrorixEnum;
-using Melrorix.Controls.Global;
 using Melrorix.MyControl;
-using Melrorix.Present.ViewModels;
 using Melrorix.StartUp.Core.Models.Subchain;
-using Melrorix.StartUp.Enums;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Views.Base;
-using Melrorix.StartUp.Views.Controls;
-using Melrorix.StartUp.Views.MarketingStyle.Account.Change;
 using Melrorix.StartUp.Views.MaterialStyle.Subchain.Preview;
 using Melrorix.StartUp.Views.Subchain.Add;
-using Melrorix.StartUp.Views.SubchainCompose;
-using Melrorix.StartUp.Views.SubchainCompose.Preview;
-using Melrorix.StartUp.Views.SubchainModel.Page;
 using Melrorix.Windows;
-using Melrorix.Windows.FilterModel;
-using Melrorix.Windows.FuncControl.Operate.Exp;
 using Melrorix.Windows.MyClass.ExportLogic;
 using Melrorix.Windows.MyControl.Filter;
 using System;
@@ -37,7 +25,6 @@ using System.Windows;
 using System.Windows.Controls;
 using ModelService = RENNOTIA.Model.ModelService;
 using RENNOTIA.Common;
-using Melrorix.StartUp.Views.Checkbox;
 
 namespace Melrorix.StartUp.Views.Subchain
 {

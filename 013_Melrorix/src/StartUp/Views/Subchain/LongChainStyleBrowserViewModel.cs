@@ -1,7 +1,6 @@
 namespace Melrorix.StartUp.Views.Subchain
 {
     using Caliburn.Micro;
-    using Melrorix.StartUp.Core.Models.Plans;
     using Melrorix.StartUp.Interfaces;
     using System;
     using System.Windows;

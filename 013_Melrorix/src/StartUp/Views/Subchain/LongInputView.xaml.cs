@@ -3,7 +3,6 @@ using Melrorix.StartUp.Core.Interfaces;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
-using Melrorix.StartUp.Core.ViewModels;
 
 namespace Melrorix.StartUp.Views.Subchain
 {

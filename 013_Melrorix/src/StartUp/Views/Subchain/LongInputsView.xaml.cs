@@ -2,7 +2,6 @@ namespace Melrorix.StartUp.Views.Subchain
 {
     using Caliburn.Micro;
     using Melrorix.StartUp.Core.Models.Args;
-    using Melrorix.StartUp.Views.PlanEditor.Drawing;
     using System.Windows;
     using System.Windows.Controls;
     using Point = System.Windows.Point;

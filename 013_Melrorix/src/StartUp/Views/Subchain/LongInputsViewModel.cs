@@ -1,5 +1,4 @@
 using Melrorix.StartUp.Core.Models.Subchain;
-using Melrorix.StartUp.Views.KeyWordAdd.KeyWordWordTextbox;
 using Melrorix.StartUp.Core.Models.Args;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +8,6 @@ using System;
 using System.Timers;
 using RENNOTIA.Common;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Common.Extension;
 using RENNOTIA.Bll;
 
 namespace Melrorix.StartUp.Views.Subchain

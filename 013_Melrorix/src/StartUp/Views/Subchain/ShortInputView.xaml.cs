@@ -6,7 +6,6 @@ using System.Windows.Media.Animation;
 using Microsoft.Win32;
 using RENNOTIA.Common;
 using Caliburn.Micro;
-using Melrorix.StartUp.Views.Materialstyle.Subchain.ShortAdd;
 
 namespace Melrorix.StartUp.Views.Subchain
 {

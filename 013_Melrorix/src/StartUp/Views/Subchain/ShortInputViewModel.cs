@@ -16,6 +16,7 @@ using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using System.Windows.Input;
 using System.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.Subchain
 {

@@ -1,24 +1,17 @@
 using Melrorix.StartUp.Core.Models;
-using Melrorix.Language.Subchain;
 using Melrorix.Language;
-using RENNOTIA.API.MelrorixModel.APIMaterialStyle;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
-using Melrorix.Language.Extensions;
 using Caliburn.Micro;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
-using Melrorix.Framework.Kernel;
 using Melrorix.StartUp.Core.Models.Args;
-using Melrorix.StartUp.Core.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
 using Melrorix.StartUp.Core.Models.Subchain;
-using RENNOTIA.Model.Entity.Comparer;
-using Melrorix.StartUp.Core.Utils;
 using Melrorix.StartUp.Views.Subchain.Add;
 
 namespace Melrorix.StartUp.Views.Subchain

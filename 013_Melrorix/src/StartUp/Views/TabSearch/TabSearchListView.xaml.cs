@@ -2,11 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using Melrorix.Framework;
 using RENNOTIA.Common;
-using RENNOTIA.Common.Config;
+using static RENNOTIA.Common.Config;
 using RENNOTIA.API.Melrorix;
-using SG.DataMgr;
 using Melrorix.Present;
-using Managements;
 
 namespace Melrorix.StartUp.Views.TabSearch
 {

@@ -4,7 +4,6 @@ using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll;
 using RENNOTIA.Model.Model;
-using Melrorix.Present.Common;
 
 namespace Melrorix.StartUp.Core.Models.Subchain
 {

@@ -5,8 +5,6 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Interfaces;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
-using RENNOTIA.Common.SysConfig;
-using RENNOTIA.BizConstants.SMasters;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.StartUp.Core.Transfer.Download;
@@ -22,6 +20,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Melrorix.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using HandleDic = System.Collections.Concurrent.ConcurrentDictionary<string, int>;
 
 namespace Melrorix.StartUp.Core.Transfer.DownIncrement

@@ -7,7 +7,6 @@ using RENNOTIA.Model;
 using System.IO;
 using System.Threading;
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.Impl;
 using Melrorix.StartUp.Core.Transfer.Models;
 using RENNOTIA.Model.MelrorixEnum;
 

@@ -5,6 +5,7 @@ using RENNOTIA.Model.Entity;
 using Melrorix.Windows;
 using Melrorix.Windows.Trace;
 using RENNOTIA.Common;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer.Download
 {

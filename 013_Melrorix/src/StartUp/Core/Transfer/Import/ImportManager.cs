@@ -13,9 +13,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using RENNOTIA.Model.Event_;
-using RENNOTIA.Model.SgExceptions;
-using MelrorixSearchAPI.Model.Bean;
 using Application = System.Windows.Forms.Application;
 
 namespace Melrorix.StartUp.Core.Transfer.Import

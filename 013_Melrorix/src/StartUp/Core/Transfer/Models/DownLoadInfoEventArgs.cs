@@ -1,10 +1,8 @@
 using Melrorix.Framework;
-using MelrorixSearchAPI.Model.Bean;
 using System;
 using System.Collections.Generic;
 using RENNOTIA.Model;
-using RENNOTIA.BizConstants.Local;
-using RENNOTIA.Model.Event_;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer.Models
 {

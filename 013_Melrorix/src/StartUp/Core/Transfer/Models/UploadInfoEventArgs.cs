@@ -1,8 +1,8 @@
 using RENNOTIA.Model;
-using MelrorixSearchAPI.Model.Bean;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer.Models
 {

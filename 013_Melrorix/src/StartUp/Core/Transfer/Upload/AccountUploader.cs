@@ -6,7 +6,6 @@ using RENNOTIA.API.Melrorix.Request.Account;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.Helper;
 using RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer.Upload

@@ -4,7 +4,6 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
     using log4net;
     using Melrorix.Core;
     using Melrorix.Framework;
-    using Melrorix.StartUp.Core.ApiModel;
     using RENNOTIA.API.Melrorix.Interfaces;
     using RENNOTIA.API.Melrorix.Request;
     using RENNOTIA.Bll;

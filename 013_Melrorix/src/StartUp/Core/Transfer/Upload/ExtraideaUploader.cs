@@ -9,7 +9,6 @@ using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RalveDor.Core.UserControls;
 using Melrorix.Core;
 
 namespace Melrorix.StartUp.Core.Transfer.Upload

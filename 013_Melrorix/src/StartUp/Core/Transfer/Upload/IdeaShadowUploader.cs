@@ -5,9 +5,7 @@ using RENNOTIA.Bll.Interfaces;
 
 using RENNOTIA.Common;
 using RENNOTIA.Model;
-using RENNOTIA.Model.Task;
 using Melrorix.Framework;
-using Melrorix.Framework.Task;
 using Melrorix.Windows;
 using System;
 using System.Collections.Generic;

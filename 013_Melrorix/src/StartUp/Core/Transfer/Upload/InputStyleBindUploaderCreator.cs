@@ -1,4 +1,3 @@
-using Melrorix.StartUp.Core.Transfer.Check;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;

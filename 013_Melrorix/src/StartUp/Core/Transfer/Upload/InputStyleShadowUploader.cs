@@ -1,12 +1,10 @@
 using Melrorix.Core;
-using Melrorix.Core.Log;
 using RENNOTIA.API;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,9 +1,7 @@
 using Caliburn.Micro;
 using Melrorix.Core;
-using Melrorix.StartUp.Core.Transfer.Check;
 using RENNOTIA.API.Melrorix.Interfaces;
 using RENNOTIA.API.Melrorix.Request;
-using RENNOTIA.BizConstants.MelrorixAPI;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Common;
@@ -11,7 +9,6 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Framework;
-using Melrorix.Framework.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -12,7 +12,6 @@ using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Interfaces;
 using System.Net;
-using RENNOTIA.API.Melrorix.Request.Exption;
 using System.Data;
 using Melrorix.Framework;
 using RENNOTIA.API.Melrorix.Request;

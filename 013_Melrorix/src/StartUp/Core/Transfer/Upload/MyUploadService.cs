@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.Search;
 using RENNOTIA.Model.Model;
 using RENNOTIA.Common;
 using RENNOTIA.Bll.Interfaces;
@@ -11,6 +10,7 @@ using RENNOTIA.Bll.ModelService;
 using System.Linq.Expressions;
 using Caliburn.Micro;
 using RENNOTIA.Bll;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer.Upload
 {

@@ -1,5 +1,4 @@
 using RENNOTIA.API.Melrorix.Interfaces;
-using RENNOTIA.API.Melrorix.Request.Common;
 using RENNOTIA.API.Melrorix.Request.CrownCommonKey;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;

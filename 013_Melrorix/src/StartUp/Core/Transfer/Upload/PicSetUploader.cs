@@ -1,7 +1,6 @@
 namespace Melrorix.StartUp.Core.Transfer.Upload
 {
     using Caliburn.Micro;
-    using Framework;
     using Melrorix.Core;
     using RENNOTIA.API.Melrorix;
     using RENNOTIA.API.Melrorix.Interfaces;

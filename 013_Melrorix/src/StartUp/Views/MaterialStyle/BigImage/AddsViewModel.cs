@@ -1,6 +1,5 @@
 using RENNOTIA.Model;
 using Caliburn.Micro;
-using Melrorix.StartUp.AuthenticationService;
 using Melrorix.StartUp.Core.Models;
 using Melrorix.StartUp.Core.Models.BigImage;
 using Melrorix.StartUp.Core.Utility;

@@ -1,8 +1,6 @@
 using Caliburn.Micro;
 using RENNOTIA.Bll;
-using Melrorix.StartUp.AuthenticationService;
 using Melrorix.StartUp.Core.Models;
-using Melrorix.StartUp.Core.Models.MaterialStyle;
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Messages;

@@ -4,7 +4,6 @@ using Melrorix.StartUp.Models;
 using Melrorix.StartUp.Views.MaterialStyle.ListComponent.Add;
 using System;
 using RENNOTIA.Model;
-using Melrorix.StartUp.Auth;
 using System.Windows;
 using RENNOTIA.Common;
 

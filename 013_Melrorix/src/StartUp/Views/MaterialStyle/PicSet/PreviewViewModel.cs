@@ -1,8 +1,7 @@
-using Melrorix.StartUp.Controls.MessageDialog;
+using static Melrorix.StartUp.Controls.MessageDialog;
 using Melrorix.StartUp.Core;
 using Melrorix.StartUp.Core.Models;
 using Melrorix.StartUp.Interfaces;
-using Melrorix.StartUp.Util;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model;

@@ -2,7 +2,6 @@ using Melrorix.StartUp.Core;
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Models;
-using Melrorix.StartUp.Util;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;

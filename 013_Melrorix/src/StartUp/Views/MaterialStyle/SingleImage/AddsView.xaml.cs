@@ -1,4 +1,3 @@
-using Melrorix.Framework.View;
 using System.Windows;
 using System.Windows.Input;
 

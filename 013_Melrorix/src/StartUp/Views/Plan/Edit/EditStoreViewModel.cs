@@ -6,14 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Common;
-using RENNOTIA.API.Melrorix.EnumType;
-using RENNOTIA.API.Melrorix.Folder;
-using RENNOTIA.API.Melrorix.Helpers;
-using RENNOTIA.API.Melrorix.Keyword;
-using RENNOTIA.API.Melrorix.Material;
-using RENNOTIA.API.Melrorix.Report;
-using RENNOTIA.API.Melrorix.Unit;
-using RENNOTIA.API.Melrorix.View;
 using RENNOTIA.Bll;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
@@ -21,7 +13,6 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using Melrorix.Controls;
 using Melrorix.Framework;
-using Melrorix.Framework.MVVM;
 using Melrorix.Language;
 using Melrorix.StartUp.Controls;
 using Melrorix.StartUp.Core.Models;
@@ -32,7 +23,6 @@ using Melrorix.StartUp.Views.Plan.Edit;
 using Label = System.Windows.Controls.Label;
 using TextBox = System.Windows.Controls.TextBox;
 using CheckBox = System.Windows.Controls.CheckBox;
-using Melrorix.StartUp.Views.Plan.New;
 
 namespace Melrorix.StartUp.Views.Plan.Edit
 {

@@ -1,9 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using Melrorix.StartUp.WebViews;
 using Melrorix.StartUp.Core.Utility;
 using System.Timers;
-using Melrorix.Framework.Caches;
 using System.Windows.Threading;
 
 namespace Melrorix.StartUp.Views.Plan.Edit

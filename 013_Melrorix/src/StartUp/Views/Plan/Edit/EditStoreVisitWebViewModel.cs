@@ -3,21 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Caliburn.Micro;
-using Melrorix.Framework.Kernel;
-using RENNOTIA.API.MelrorixModel;
-using RENNOTIA.API.MelrorixModel.APIMaterialStyle;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
-using Melrorix.Framework.Utils;
 using Melrorix.StartUp.Core.Models;
-using Melrorix.StartUp.Core.ViewModels;
-using Melrorix.Language.Extensions;
 using System.Windows.Controls;
 using Melrorix.Language;
-using Melrorix.StartUp.Shared.Utils;
 
 namespace Melrorix.StartUp.Views.Plan.Edit
 {

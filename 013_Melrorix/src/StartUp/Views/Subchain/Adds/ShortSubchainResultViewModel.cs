@@ -4,7 +4,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
-using Melrorix.Controls.Global;
 using Melrorix.Framework;
 using Melrorix.MyControl;
 using Melrorix.StartUp.Core.EffectBind;

@@ -5,8 +5,6 @@ using System.Windows.Input;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.BizConstants;
-using Melrorix.Windows.Tools;
-using Melrorix.StartUp.Globals;
 
 namespace Melrorix.StartUp.Views.Transfer.Download
 {

@@ -3,7 +3,6 @@ using Caliburn.Micro;
 using Melrorix.StartUp.Core.Models;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
-using RENNOTIA.Model.CustomEntity;
 using Melrorix.StartUp.Core.Transfer;
 using Melrorix.StartUp.Core;
 using Melrorix.Controls;

@@ -11,7 +11,6 @@ using Melrorix.Framework;
 using Melrorix.StartUp.Core.Transfer;
 using Melrorix.StartUp.Core.Transfer.Models;
 using Melrorix.StartUp.Models;
-using Melrorix.StartUp.Views.Transfer.Common;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using System;
@@ -19,6 +18,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 
 

@@ -7,7 +7,6 @@ using Melrorix.StartUp.Interfaces;
 using Caliburn.Micro;
 using Melrorix.Windows;
 using Melrorix.Framework;
-using Melrorix.Windows.Template;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.Model;

@@ -10,12 +10,8 @@ using Melrorix.StartUp.Models;
 using System.Windows;
 using Melrorix.Framework;
 using RENNOTIA.Model;
-using System.Windows.Interactivity;
 using RENNOTIA.Common;
-using Melrorix.StartUp.Helpers;
-using Melrorix.WinForm;
 using RENNOTIA.API.Melrorix;
-using RENNOTIA.API.Melrorix.GetReportID;
 using System.Data;
 using Melrorix.Language;
 

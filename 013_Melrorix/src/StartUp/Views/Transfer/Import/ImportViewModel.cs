@@ -8,6 +8,7 @@ using System.Windows;
 using Button = Melrorix.StartUp.Models.Button;
 using Melrorix.StartUp.Core.Transfer.Import;
 using Melrorix.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.Transfer.Import
 {

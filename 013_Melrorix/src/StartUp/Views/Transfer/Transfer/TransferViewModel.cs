@@ -3,7 +3,6 @@ using RENNOTIA.Model;
 using Melrorix.Language;
 using Melrorix.StartUp.Core.Models;
 using RENNOTIA.Bll;
-using Melrorix.StartUp.Views.Authenticate;
 using Melrorix.StartUp.Views.Login;
 using Melrorix.StartUp.Views.Transfer.Download;
 using Melrorix.Windows;
@@ -11,20 +10,14 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using log4net;
-using Melrorix.StartUp.Core.Web.Models;
-using Melrorix.StartUp.Core.Windows;
-using Melrorix.StartUp.Core.Windows.Implements;
-using Melrorix.StartUp.Views.Transfer.SwitchScheme;
-using RENNOTIA.API.Constants;
 using Melrorix.Windows.MyClass;
-using TraceFramework.Trace;
 using Melrorix.StartUp.Interfaces;
 using Caliburn.Micro;
 using Melrorix.StartUp.Views.Account;
 using Melrorix.StartUp.Views.Transfer.Transfer;
 using Melrorix.StartUp.Core.Transfer;
-using RalveDor2.Presentation.Common;
 using System.Linq;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.Transfer.Transfer
 {

@@ -3,10 +3,10 @@ using System.Windows;
 using Caliburn.Micro;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
-using RalveDor2.Presentation.Common;
 using Melrorix.StartUp.Core.Transfer.Models;
 using Melrorix.StartUp.Views.Transfer.Upload;
 using Melrorix.Windows.MyClass.TransferLogic.Implements;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.Transfer.Upload
 {

@@ -12,7 +12,7 @@ namespace Melrorix.StartUp.Core.Models.ModelTrans.Models
     using RENNOTIA.Common;
     using RENNOTIA.Model;
     using RENNOTIA.Model.Entity;
-    using RENNOTIA.Model.MPlan;
+    using static RENNOTIA.Model.MPlan;
     using RENNOTIA.Model.MelrorixEnum;
 
     using Melrorix.StartUp.Core.Models.Base;

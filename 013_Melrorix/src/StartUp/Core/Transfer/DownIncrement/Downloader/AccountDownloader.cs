@@ -11,12 +11,10 @@ using Melrorix.StartUp.Core.Transfer.Download;
 using Caliburn.Micro;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
-using RENNOTIA.Model.SG_API;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Model;
 using RENNOTIA.BizConstants;
 using RENNOTIA.API.Melrorix;
-using Melrorix.StartUp.Core.Model;
 using RENNOTIA.Model.MelrorixEnum;
 
 

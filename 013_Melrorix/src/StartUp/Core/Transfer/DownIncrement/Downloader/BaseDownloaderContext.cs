@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using RENNOTIA.Bll.BaseService;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Common;
 

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
-using RENNOTIA.Bll.BaseService;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model.Entity;
 using Melrorix.Windows.MyClass;

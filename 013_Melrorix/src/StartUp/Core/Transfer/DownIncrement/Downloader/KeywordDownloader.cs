@@ -12,12 +12,8 @@ using Melrorix.Windows.MyClass;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Bll.ModelService;
 using Melrorix.Controls;
-using Melrorix.StartUp.View.Login;
-using Melrorix.StartUp.ViewModel.SysRes;
-using Melrorix.StartUp.Util;
 using System.Windows;
 using Melrorix.Present;
-using Melrorix.StartUp.ViewModel;
 using System.IO;
 using Melrorix.Framework;
 

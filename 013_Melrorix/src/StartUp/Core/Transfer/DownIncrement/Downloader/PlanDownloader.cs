@@ -6,7 +6,7 @@ using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.MPlan;
+using static RENNOTIA.Model.MPlan;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows;
 using System;
@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
 {

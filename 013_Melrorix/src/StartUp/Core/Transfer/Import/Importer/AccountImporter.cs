@@ -9,10 +9,8 @@ using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model.Entity;
 using Melrorix.StartUp.Core.Models;
 using RENNOTIA.Common;
-using RENNOTIA.Model.MAccount;
+using static RENNOTIA.Model.MAccount;
 using Caliburn.Micro;
-using StartUp.Core.Global;
-using StartUp.Core.Screens;
 using Melrorix.Framework;
 
 namespace Melrorix.StartUp.Core.Transfer.Import.Importer

@@ -14,7 +14,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using System.IO;
-using Melrorix.StartUp.Core.Common;
+using static Melrorix.StartUp.Core.Common;
 using Caliburn.Micro;
 
 namespace Melrorix.StartUp.Core.Transfer.Import.Importer

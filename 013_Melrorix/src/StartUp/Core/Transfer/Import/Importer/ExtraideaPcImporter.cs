@@ -14,7 +14,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
-using RENNOTIA.Model.Visitor;
 using Melrorix.Framework;
 using Melrorix.StartUp.Core.Models;
 

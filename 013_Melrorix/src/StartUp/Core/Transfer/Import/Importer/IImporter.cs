@@ -1,5 +1,4 @@
 using System.Data;
-using RENNOTIA.Bll.Base;
 using RENNOTIA.Model;
 using Melrorix.StartUp.Core.Models;
 using Melrorix.Windows.Trace;

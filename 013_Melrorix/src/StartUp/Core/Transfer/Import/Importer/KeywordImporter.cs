@@ -11,11 +11,8 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Framework;
-using Melrorix.StartUp.Core.Commom;
-using Melrorix.StartUp.Core.Extention;
 using Melrorix.StartUp.Core.Models;
 using System.Data;
-using Res.Melrorix.SEM;
 
 namespace Melrorix.StartUp.Core.Transfer.Import.Importer
 {

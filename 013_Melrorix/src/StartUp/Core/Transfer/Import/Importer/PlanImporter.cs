@@ -7,14 +7,11 @@ using RENNOTIA.Model.Entity;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
 using Caliburn.Micro;
-using RENNOTIA.Model.MAccount;
+using static RENNOTIA.Model.MAccount;
 using Melrorix.StartUp.Core.Models;
 using RENNOTIA.Common;
-using RENNOTIA.Model.MPlan;
+using static RENNOTIA.Model.MPlan;
 using RENNOTIA.Model.MelrorixEnum;
-using Melrorix.StartUp.Core.Extensions;
-using StartUp.Core.Global;
-using StartUp.Core.Screens;
 using System.Diagnostics;
 using Melrorix.Framework;
 

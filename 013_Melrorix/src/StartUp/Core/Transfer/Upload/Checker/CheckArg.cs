@@ -1,5 +1,4 @@
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.Impl;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model.Entity;
 using System;

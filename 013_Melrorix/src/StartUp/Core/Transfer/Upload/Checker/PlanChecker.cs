@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using RENNOTIA.Bll;
-using RENNOTIA.Bll.Impl;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Common;
 using RENNOTIA.Model;

@@ -1,16 +1,9 @@
 using Caliburn.Micro;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
-using RENNOTIA.Bll.IPackager;
-using RENNOTIA.Bll.MsEnum;
-using RENNOTIA.Bll.UiErollment;
 using RENNOTIA.Model.Entity;
-using RENNOTIA.Model.IModel;
-using SG.Present.UiErollment;
 using Melrorix.StartUp.Core.Models;
 using Melrorix.StartUp.Core.Models.BigImage;
-using Melrorix.StartUp.Core.Models.ExceptionMsg;
-using Melrorix.StartUp.Core.Models.Ths;
 using RENNOTIA.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using System;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Windows.Threading;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Views.MaterialStyle;
-using Melrorix.StartUp.AuthenticationService;
 using Melrorix.StartUp.Core.Utility;
 
 namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey.Add

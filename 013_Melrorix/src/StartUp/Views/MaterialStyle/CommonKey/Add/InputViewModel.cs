@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Melrorix.StartUp.AuthenticationService;
 using Melrorix.StartUp.Core.Models;
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;

@@ -1,6 +1,4 @@
 using Caliburn.Micro;
-using Melrorix.Framework.View;
-using Melrorix.StartUp.Views.Home;
 using System.Windows;
 using System.Windows.Input;
 

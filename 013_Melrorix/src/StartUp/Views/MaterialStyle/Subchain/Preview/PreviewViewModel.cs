@@ -1,5 +1,5 @@
 using Caliburn.Micro;
-using Melrorix.StartUp.Controls.MessageDialog;
+using static Melrorix.StartUp.Controls.MessageDialog;
 using Melrorix.StartUp.Core.Models.Subchain;
 using Melrorix.StartUp.Interfaces;
 using RENNOTIA.Bll;

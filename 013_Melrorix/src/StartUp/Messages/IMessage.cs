@@ -1,0 +1,9 @@
+namespace Melrorix.StartUp.Messages
+{
+    /// <summary>
+    /// A message of the event aggregator.
+    /// </summary>
+    public interface IMessage
+    {
+    }
+}
