@@ -10,9 +10,9 @@ namespace Melrorix.Windows {
         }
 
         private void InitializeComponent() {
-            this.btnOk = new MyControl.MyButton();
+            this.btnOk = new Melrorix.MyControl.MyButton();
             this.label2 = new System.Windows.Forms.Label();
-            this.btn_NextMsg = new MyControl.MyButton();
+            this.btn_NextMsg = new Melrorix.MyControl.MyButton();
             this.tb_Content = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             // 
@@ -99,9 +99,9 @@ namespace Melrorix.Windows {
 
         }
 
-        private MyControl.MyButton btnOk;
+        private Melrorix.MyControl.MyButton btnOk;
         private System.Windows.Forms.Label label2;
-        private MyControl.MyButton btn_NextMsg;
+        private Melrorix.MyControl.MyButton btn_NextMsg;
         private System.Windows.Forms.RichTextBox tb_Content;
     }
 }

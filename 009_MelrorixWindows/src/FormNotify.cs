@@ -7,7 +7,7 @@ using RENNOTIA.Log;
 using TraceFramework;
 
 namespace Melrorix.Windows {
-    public partial class FormNotify : MyControl.MyDialogForm {
+    public partial class FormNotify : Melrorix.MyControl.MyDialogForm {
         private ServiceNotify notifyService = new ServiceNotify();
         string deviceId = TraceUtil.GetDeviceId();
         static string pathRalveDor = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "RalveDor");

@@ -11,7 +11,7 @@ using System.Linq;
 
 namespace Melrorix.Windows
 {
-    public partial class Popualize : MyControl.MyDialogForm
+    public partial class Popualize : Melrorix.MyControl.MyDialogForm
     {
         private MyAuthHeader _authHeader;
         private ServicePagePreview pagePriview;

@@ -30,6 +30,10 @@ namespace Melrorix.Tests.Framework
             List<BigImage> list = TransExp<Style, BigImage>.Trans(new[] { new Style { UUID = "a" }, new Style { UUID = "b" } });
             Assert.Equal(new[] { "a", "b" }, list.ConvertAll(i => i.UUID));
             Assert.Null(TransExp<Style, BigImage>.Trans((Style)null));
+
+            Style stored = new BigImage { UUID = "c", PicUrl = "http://cdn/app/a/1.jpg" };
+            Assert.Equal("http://cdn/app/a/1.jpg", stored.Trans<BigImage>().PicUrl);
+            Assert.Equal("c", new[] { stored }.Trans<Style, BigImage>()[0].UUID);
         }
     }
 }

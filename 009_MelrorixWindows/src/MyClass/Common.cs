@@ -440,7 +440,7 @@ namespace Melrorix.Windows.MyClass
         }
 
 
-        public static DataGridViewCell[] GetAllDataGridCells(MyControl.MyDataGirdView girdView)
+        public static DataGridViewCell[] GetAllDataGridCells(Melrorix.MyControl.MyDataGirdView girdView)
         {
             var result = new List<DataGridViewCell>();
             foreach (DataGridViewRow gridRow in girdView.Rows)

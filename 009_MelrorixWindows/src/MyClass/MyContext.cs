@@ -72,7 +72,7 @@ namespace Melrorix.Windows.MyClass
 		/// <summary>
 		/// 编辑区中的切换项
 		/// </summary>
-		public MyControl.MyControl.TabItem EditType { get; set; }
+		public Melrorix.MyControl.MyControl.TabItem EditType { get; set; }
 		/// <summary>
 		/// 判断剪贴板中是否有数据
 		/// </summary>
@@ -238,7 +238,7 @@ namespace Melrorix.Windows.MyClass
 			List<MPlan> plans = BPlan.GetPlanByAccountuuid(curDBkey, account.Accountuuid);
 			switch (EditType)
 			{
-				case MyControl.MyControl.TabItem.PLAN:
+				case Melrorix.MyControl.MyControl.TabItem.PLAN:
 					myStateProgress = new ShowStateProgress(myStateMessage, new ShowStateProgress.CallBackEvent(() =>
 					{
 						// When the operation type has its zero value and the data came from the
@@ -258,7 +258,7 @@ namespace Melrorix.Windows.MyClass
 
 					MyApplication.C_Account.SelectNode();
 					break;
-				case MyControl.MyControl.TabItem.GROUP:
+				case Melrorix.MyControl.MyControl.TabItem.GROUP:
 					// Without a current plan the user must pick one or create one. Any refusal
 					// returns before the progress dialog, which also skips the tab switch at the
 					// end.
@@ -294,7 +294,7 @@ namespace Melrorix.Windows.MyClass
 
 					MyApplication.C_Account.SelectNode();
 					break;
-				case MyControl.MyControl.TabItem.KEYWORD:
+				case Melrorix.MyControl.MyControl.TabItem.KEYWORD:
 					if (BPlan.CurrentPlan == null)
 					{
 						if (plans != null && plans.Count > 0)
@@ -351,7 +351,7 @@ namespace Melrorix.Windows.MyClass
 
 					MyApplication.C_Account.SelectNode();
 					break;
-				case MyControl.MyControl.TabItem.IDEA:
+				case Melrorix.MyControl.MyControl.TabItem.IDEA:
 					if (BPlan.CurrentPlan == null)
 					{
 						if (plans != null && plans.Count > 0)
@@ -410,7 +410,7 @@ namespace Melrorix.Windows.MyClass
 					MyApplication.C_Account.SelectNode();
 					break;
 
-				case MyControl.MyControl.TabItem.EXTRAIDEA:
+				case Melrorix.MyControl.MyControl.TabItem.EXTRAIDEA:
 					if (BPlan.CurrentPlan == null)
 					{
 						if (plans != null && plans.Count > 0)

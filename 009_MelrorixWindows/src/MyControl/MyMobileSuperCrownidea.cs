@@ -24,26 +24,6 @@ namespace Melrorix.Windows.MyControl
     public partial class MyMobileSuperCrownidea : UserControl, IMobileSuperCrownideaListView, IMobileSuperCrownideaUpdateView
     {
         /// <summary>
-        /// 文字替换
-        /// </summary>
-        private static MTextReplace mobileSupercrownideaTextReplace = new MTextReplace(AdvancedEditMaterialType.Supercrownidea);
-
-        /// <summary>
-        /// 前后缀
-        /// </summary>
-        private static MAddFix mobileSupercrownideaAddFix = new MAddFix(AdvancedEditMaterialType.Supercrownidea);
-
-        /// <summary>
-        /// 高级网址设置
-        /// </summary>
-        private static MAdvanceUrl mobileSupercrownideaAdvanceUrl = new MAdvanceUrl(AdvancedEditMaterialType.Supercrownidea);
-
-        /// <summary>
-        /// 表格加载锁
-        /// </summary>
-        private static object tableLoadingLock = "MyMobileSuperCrownidea.tableLoadingLock";
-
-        /// <summary>
         /// 移动超级皇冠的扩展创意标识
         /// </summary>
         /// <param name="r">移动超级皇冠的扩展创意</param>

@@ -12,8 +12,8 @@ namespace Melrorix.Windows
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Label lbTips;
         private System.Windows.Forms.Label lbError;
-        private MyControl.MyButton btCancel;
-        private MyControl.MyButton btNext;
+        private Melrorix.MyControl.MyButton btCancel;
+        private Melrorix.MyControl.MyButton btNext;
         private System.Windows.Forms.Label label_first;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Panel plStep;

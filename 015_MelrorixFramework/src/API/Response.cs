@@ -9,6 +9,11 @@ namespace Melrorix.Framework
     /// </summary>
     public class Response<T>
     {
+        public Response()
+        {
+            failures = new List<ResponseFailure>();
+        }
+
         public int status { get; set; }
 
         public string desc { get; set; }

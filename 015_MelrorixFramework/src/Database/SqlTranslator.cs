@@ -107,6 +107,8 @@ namespace Melrorix.Framework.Database
                     }
                     if (member.Member.Name == "HasValue" && member.Expression != null && IsColumn(member.Expression))
                         return "(" + Visit(member.Expression, map, false) + " IS NOT NULL)";
+                    if (member.Member.Name == "Value" && member.Expression != null && IsColumn(member.Expression))
+                        return Visit(member.Expression, map, predicate);
                     break;
                 case ExpressionType.Call:
                     var call = (MethodCallExpression)node;

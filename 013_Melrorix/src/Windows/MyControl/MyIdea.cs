@@ -211,16 +211,6 @@ namespace Melrorix.Windows.MyControl
             btFilter.Text = BIdea.FilterEnabled ? "隐藏筛选" : "筛选";
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            // components is the designer container. Base disposal still runs when it is null.
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
         #region ViewInterface
         private void SetFilter(FilterEventArgs fe)
         {

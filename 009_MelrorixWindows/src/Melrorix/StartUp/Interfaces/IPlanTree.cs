@@ -12,6 +12,7 @@ namespace Melrorix.StartUp.Interfaces
     /// </summary>
     public delegate void NodeSelectHandler(PlanTreeNode.MelrorixType MelrorixType);
     public delegate void NodeDoubleClickHandler(PlanTreeNode.MelrorixType sType);
+    public delegate void DisplayHandler();
 
     public delegate void UserLoadHandler(int userCount);
 
