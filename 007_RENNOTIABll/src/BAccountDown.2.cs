@@ -633,8 +633,8 @@ namespace RENNOTIA.Bll
                 {
                     // The folder kept is two levels above the file. For C:\t\a\b\f.csv, the first
                     // cut gives C:\t\a\b and the second gives C:\t\a.
-                    string item = file.FileName.Substring(0, file.FileName.LastIndexOf(@"\"));
-                    item = item.Substring(0, item.LastIndexOf(@"\"));
+                    string item = file.FileName.Substring(0, file.FileName.LastIndexOf(Path.DirectorySeparatorChar));
+                    item = item.Substring(0, item.LastIndexOf(Path.DirectorySeparatorChar));
                     // The same folder is added once per file. Later Directory.Delete calls on a
                     // folder that is already gone throw and are swallowed below.
                     this.fileFolders.Add(item);

@@ -181,7 +181,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         static DBKey aDBKey = new DBKey()
         {
-            Type = DBType.File,
+            Type = DBType.User,
             Key = "User"
         };
         /// <summary>
@@ -197,7 +197,7 @@ namespace RENNOTIA.Bll
                 }
                 return new DBKey()
                 {
-                    Type = DBType.Normal,
+                    Type = DBType.Account,
                     Key = CurrentUser.AccountID.ToString()
                 };
             }
@@ -251,7 +251,7 @@ namespace RENNOTIA.Bll
 
                     return BAccount.Insert(new RENNOTIA.Model.DBKey()
                     {
-                        Type = DBType.Normal,
+                        Type = DBType.Account,
                         Key = smallAccount.AccountID.ToString()
                     },
                     smallAccount,
@@ -620,7 +620,7 @@ namespace RENNOTIA.Bll
         public static void DeleteAll(long accountid)
         {
             DBKey key = new DBKey();
-            key.Type = DBType.Normal;
+            key.Type = DBType.Account;
             key.Key = accountid.ToString();
             BAccount.Delete(key, null);
 
@@ -747,7 +747,7 @@ namespace RENNOTIA.Bll
                 //获取响应
                 string jsonString = MyWebClient.DownloadString(url);
 
-                key.Type = DBType.Normal;
+                key.Type = DBType.Account;
 
                 if (String.IsNullOrEmpty(jsonString))
                 {

@@ -170,5 +170,10 @@ namespace Melrorix.Windows
             get { return EnumUpdateQualityProgressType.MobileCrownCommonKey; }
         }
         #endregion
+
+        public override string StatusMessage
+        {
+            get { throw new NotImplementedException(); }
+        }
     }
 }

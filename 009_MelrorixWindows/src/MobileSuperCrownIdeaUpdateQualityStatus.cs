@@ -164,5 +164,10 @@ namespace Melrorix.Windows
             get { return EnumUpdateQualityProgressType.MobileSuperCrownIdea; }
         }
         #endregion
+
+        public override string StatusMessage
+        {
+            get { throw new NotImplementedException(); }
+        }
     }
 }

@@ -124,5 +124,10 @@ namespace Melrorix.Windows
             get { return EnumUpdateQualityProgressType.MobileSuperCrownKeyword; }
         }
         #endregion 
+
+        public override string StatusMessage
+        {
+            get { throw new NotImplementedException(); }
+        }
     }
 }

@@ -15,7 +15,7 @@ using RENNOTIA.Log;
 using Melrorix.MyControl.MyControl;
 using RENNOTIA.BizConstants;
 using System.Text;
-using Console = SG.Log.MyLog;
+using Console = RENNOTIA.Log.MyLog;
 
 
 namespace Melrorix.Windows

@@ -154,5 +154,10 @@ namespace Melrorix.Windows
             get { return EnumUpdateQualityProgressType.PcCrownCommonKey; }
         }
         #endregion
+
+        public override string StatusMessage
+        {
+            get { throw new NotImplementedException(); }
+        }
     }
 }

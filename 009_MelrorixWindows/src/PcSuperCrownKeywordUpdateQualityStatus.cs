@@ -122,5 +122,10 @@ namespace Melrorix.Windows
         {
             get { return EnumUpdateQualityProgressType.SuperCrownKeywordStatus; }
         }
+
+        public override string StatusMessage
+        {
+            get { throw new NotImplementedException(); }
+        }
     }
 }

@@ -95,5 +95,10 @@ namespace Melrorix.Windows
         {
             get { return EnumUpdateQualityProgressType.PlanStatus; }
         }
+
+        public override string StatusMessage
+        {
+            get { throw new NotImplementedException(); }
+        }
     }
 }

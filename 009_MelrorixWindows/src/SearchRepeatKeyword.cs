@@ -29,7 +29,7 @@ namespace Melrorix.Windows
         private RadioButton radioButton_TotalAccount;
         private RadioButton radioButton_SameMatch;
         private RadioButton radioButton_DifferentMatch;
-        private DirectoryEntry directoryEntry1;
+        private System.DirectoryServices.DirectoryEntry directoryEntry1;
         private Panel panel_MatchMethod;
         private Panel panel_MatchPosition;
         private Panel mainPanel;

@@ -84,7 +84,7 @@ namespace Melrorix.Present
         {
             // An account that cannot be loaded yields a blank node, which is still added to the
             // tree.
-            MAccount a = RENNOTIA.Bll.BAccount.GetModelSimple(new DBKey { Type = DBType.AccountItem, Key = u.AccountID.ToString() }, u.AccountID);
+            MAccount a = RENNOTIA.Bll.BAccount.GetAccountByAccountId(new DBKey { Type = DBType.AccountItem, Key = u.AccountID.ToString() }, u.AccountID);
             if (a == null)
             {
                 return new MyTreeNode();
@@ -126,7 +126,7 @@ namespace Melrorix.Present
                 if (tn != null)
                 {
                     // The loaded account is used without a null check, unlike GenerateAccountNode.
-                    MAccount a = RENNOTIA.Bll.BAccount.GetModelSimple(new DBKey { Type = DBType.AccountItem, Key = u.AccountID.ToString() }, u.AccountID);
+                    MAccount a = RENNOTIA.Bll.BAccount.GetAccountByAccountId(new DBKey { Type = DBType.AccountItem, Key = u.AccountID.ToString() }, u.AccountID);
                     tn.MyText = a.AccountName;
                     tn.NodeFont = tree.Font;                    
                     tn.OnlineType = a.Tag;

@@ -124,10 +124,10 @@ namespace Melrorix.Present
                     // Sorting by online problems first puts rows with a nonzero RImpression ahead
                     // of rows where it is zero. Only after that does it sort on the column itself,
                     // so within each group the requested order still applies.
-                    if (sort.ColumnName.Equals(EPlan.ROnlineProblems.ToString()))    //如果是在线问题排序，将其他状态忽略
+                    if (sort.ColumnName.Equals("ROnlineProblems"))    //如果是在线问题排序，将其他状态忽略
                         sb.Append("CASE WHEN RImpression != 0 THEN 0 WHEN RImpression = 0 THEN 1 END, ");
                     sb.Append(sort.ColumnName);
-                    if (sort.ColumnName == EPlan.EPlanName.ToString())
+                    if (sort.ColumnName == EPlan.CpcPlanName.ToString())
                         sb.Append(" COLLATE PinYin ");
                     sb.Append(" ");
                     sb.Append(sort.Order.ToString());
@@ -151,7 +151,7 @@ namespace Melrorix.Present
             // Negative words are merged into each plan's existing list only when more than one
             // plan is selected. With a single plan the edit goes through BackWorker_Update, which
             // replaces the lists outright.
-            if (v.Type == PlanUpdateValue.EType.TagNegativeWord && v.SelectedPlans.Count > 1)
+            if (v.Type == PlanUpdateValue.EType.NegativeWords && v.SelectedPlans.Count > 1)
             {
                 foreach (MPlan plan in v.SelectedPlans)
                 {
@@ -273,7 +273,7 @@ namespace Melrorix.Present
         {
             switch (v.Type)
             {
-                case PlanUpdateValue.EType.TagNegativeWord:
+                case PlanUpdateValue.EType.NegativeWords:
                     // New words are merged into the existing ones instead of replacing them. The
                     // same is done for the exact-match list.
                     aMPlan.NegativeWords = DealNewNegativeWords(aMPlan.NegativeWords, v.NegativeWords);
@@ -312,7 +312,7 @@ namespace Melrorix.Present
         {
             switch (v.Type)
             {
-                case PlanUpdateValue.EType.CPCPlanName:
+                case PlanUpdateValue.EType.Name:
                     // An unchanged name is skipped, so no duplicate check or save happens.
                     if (aMPlan.CpcPlanName == v.Value.ToString()) //和cache相等  更新成功
                         break;
@@ -333,7 +333,7 @@ namespace Melrorix.Present
                     if (AppSetting.DonotLimitAmount.Equals(value))
                         value = "0";
                     
-                    if (aMPlan.Budget == value.MyToDouble() )
+                    if (aMPlan.Budget == MyTools.MyToDouble(value) )
                         break;
                     aMPlan.Budget = MyTools.MyToDouble(v.Value);
                     if (aMPlan.BudgetBackup.Equals(aMPlan.Budget))
@@ -343,7 +343,7 @@ namespace Melrorix.Present
                     GetPlanInfoUpdate(aMPlan);
                     break;
 
-                case PlanUpdateValue.EType.CPCPlanPause:
+                case PlanUpdateValue.EType.Pause:
                     if (aMPlan.Pause == Convert.ToBoolean(v.Value))
                         break;
                     aMPlan.Pause = Convert.ToBoolean(v.Value);
@@ -365,7 +365,7 @@ namespace Melrorix.Present
                     GetPlanInfoUpdate(aMPlan);
                     break;
 
-                case PlanUpdateValue.EType.TagNegativeWord:
+                case PlanUpdateValue.EType.NegativeWords:
                     aMPlan.NegativeWords = v.NegativeWords;
                     aMPlan.NegativeWordsTag = ComparePlanNegativeWords(aMPlan.NegativeWords, aMPlan.NegativeWordsBackup);
                     aMPlan.ExactNegativeWords = v.ExactNegativeWords;
@@ -373,7 +373,7 @@ namespace Melrorix.Present
                     GetPlanInfoUpdate(aMPlan);
                     break;
 
-                case PlanUpdateValue.EType.Region:
+                case PlanUpdateValue.EType.Regions:
                     aMPlan.Regions = v.Regions;
                     aMPlan.IsAccountRegions = Convert.ToInt16(v.IsAccountRegions);
 
@@ -387,7 +387,7 @@ namespace Melrorix.Present
                     GetPlanInfoUpdate(aMPlan);
                     break;
 
-                case PlanUpdateValue.EType.MobilePrice:
+                case PlanUpdateValue.EType.MobilePriceRate:
 
                     // An empty entry resets the mobile bid rate to 1.
                     if (string.IsNullOrEmpty(v.Value.ToString()))
@@ -403,7 +403,7 @@ namespace Melrorix.Present
                         aMPlan.MobilePriceRateTag = ColumnState.ManuallyUpdate;
                     GetPlanInfoUpdate(aMPlan);
                     break;
-                case PlanUpdateValue.EType.CPCSchedule:
+                case PlanUpdateValue.EType.Schedule:
                     aMPlan.Schedule = v.Schedules;
                     // Schedules are compared by their JSON text. Entries holding the same values
                     // in a different order therefore count as a change.
@@ -502,7 +502,7 @@ namespace Melrorix.Present
                 return Words;
             if (Words != null && Words.Length > 0)
             {
-                string str = MyTools.StrsToString(Words) + ";";
+                string str = MyTools.StrsToString(Words, ";") + ";";
                 foreach (string i in array)
                 {
                     // The check looks for the word followed by ';' anywhere in the joined text. A

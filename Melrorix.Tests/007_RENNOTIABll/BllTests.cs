@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using RENNOTIA.Bll;
+using RENNOTIA.Bll.Filter;
 using RENNOTIA.Bll.ModelService;
+using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Xunit;
@@ -23,6 +26,7 @@ namespace Melrorix.Tests.Bll
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
             key = new DBKey { Type = DBType.Account, Key = Guid.NewGuid().ToString("N") };
+            BAccount.CurrentAccount = new MAccount { AccountID = 8000001, Regions = new[] { 1 }, domains = new[] { "example.com" } };
         }
 
         [Fact]
@@ -82,6 +86,75 @@ namespace Melrorix.Tests.Bll
             keyword = BKeyWord.GetKeywordByKeyworduuid(key, 7);
             Assert.Equal(OnlineType.None, keyword.Tag);
             Assert.Equal(1.5, keyword.Price);
+        }
+
+        private static DataTable Sheet(string name, string[] columns, params string[][] rows)
+        {
+            var table = new DataTable(name);
+            foreach (string column in columns)
+            {
+                table.Columns.Add(column);
+            }
+            foreach (string[] row in rows)
+            {
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        [Fact]
+        public void PlansAndKeywords_ImportedFromXlsx()
+        {
+            var account = new DBKey { Type = DBType.Account, Key = "8000001" };
+            new RENNOTIA.DalSqlite.DAccount().Insert(account, new List<MAccount> { new MAccount { AccountID = 8000001, Accountuuid = "a1", AccountName = "user01", Regions = new[] { 1 }, domains = new[] { "example.com" } } }, null);
+            string[] planColumns = { "推广计划名称", "每日预算", "推广地域", "是否参与联盟", "移动出价比例" };
+            string[] keywordColumns = { "推广计划名称", "推广组名称", "关键词", "匹配方式", "访问URL", "移动访问URL", "关键词出价", "使用推广组出价" };
+            string dir = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            string template = Path.Combine(dir, "template.xlsx"), data = Path.Combine(dir, "data.xlsx");
+            var excel = new MyExcel();
+            var blank = new DataSet();
+            blank.Tables.Add(Sheet("计划", planColumns));
+            blank.Tables.Add(Sheet("关键词", keywordColumns));
+            excel.ExportExcelFile(blank, template);
+            var filled = new DataSet();
+            filled.Tables.Add(Sheet("计划", planColumns, new[] { "春季计划", "100", "", "是", "" }));
+            filled.Tables.Add(Sheet("关键词", keywordColumns,
+                new[] { "春季计划", "品牌词", "鲜花速递", "精确匹配", "", "", "2.5", "" },
+                new[] { "春季计划", "不存在的组", "蛋糕", "精确匹配", "", "", "1", "" }));
+            excel.ExportExcelFile(filled, data);
+            DataSet read = excel.GetExcelData(data, template);
+
+            var imp = new ImportResultDTO { AccountID = "8000001" };
+            List<ModelImpPlanDTO> plans = BPlan.ImportPlanFromExcel(account, BPlan.GetPlanImportDTO(read.Tables["计划"]), ref imp, r => { });
+            Assert.True(plans.Single().ImportResult, plans.Single().FailedReason);
+            MPlan plan = BPlan.GetPlansByName(account, new[] { "春季计划" }).Single();
+            Assert.Equal(100, plan.Budget);
+            Assert.Equal(OnlineType.NoSync, plan.Tag);
+
+            BGroup.Insert(account, new MGroup { Groupuuid = "g1", Planuuid = plan.Planuuid, GroupName = "品牌词", MaxPrice = 1 });
+            List<ModelImpKeywordDTO> keywords = BKeyWord.ImportKeywordFromExcel(account, BKeyWord.GetKeywordImportDto(read.Tables["关键词"]), ref imp, r => { });
+            Assert.True(keywords[0].ImportResult, keywords[0].FailedReason);
+            Assert.False(keywords[1].ImportResult);
+            Assert.Equal("推广组名称不存在", keywords[1].FailedReason);
+            MKeyWord keyword = BKeyWord.GetKeywordsByGroupUuids(account, new[] { "g1" }).Single();
+            Assert.Equal("鲜花速递", keyword.Cpc);
+            Assert.Equal(2.5, keyword.Price);
+        }
+
+        [Fact]
+        public void KeywordNameFilter_SelectsMatchesOrTheirComplement()
+        {
+            BKeyWord.Insert(key, new List<MKeyWord>
+            {
+                new MKeyWord { KeyWorduuid = 1, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" },
+                new MKeyWord { KeyWorduuid = 2, Planuuid = "p1", Groupuuid = "g1", Cpc = "同城鲜花" },
+                new MKeyWord { KeyWorduuid = 3, Planuuid = "p1", Groupuuid = "g1", Cpc = "生日蛋糕" }
+            }, null);
+
+            var like = new NameFilter("C_Cpc", SearchSign.Like, new List<string> { "鲜花" }, EMAdvanceSearchType.KeyWord);
+            Assert.Equal(new[] { "1", "2" }, like.Exceute(key).OrderBy(u => u));
+            var notLike = new NameFilter("C_Cpc", SearchSign.NotLike, new List<string> { "鲜花" }, EMAdvanceSearchType.KeyWord);
+            Assert.Equal(new[] { "3" }, notLike.Exceute(key));
         }
     }
 }

@@ -21,7 +21,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using static Melrorix.MyControl.MyControl;
+using Melrorix.MyControl.MyControl;
 using static Melrorix.MyControl.MyDataGirdView;
 using Melrorix.MyControl;
 using OnlineType = RENNOTIA.Model.MelrorixEnum.OnlineType;

@@ -6,17 +6,11 @@ using RENNOTIA.Model;
 using RENNOTIA.Common;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
-using FileExceptions = SG.Exceptions.FileExceptions;
-using CSVWriter = SG.FileFormatConv.CSVWriter;
 using RENNOTIA.BizConstants;
 using RENNOTIA.Log;
 using System.Collections.Concurrent;
 using ICSharpCode.SharpZipLib.Zip;
 using BKeyWord = RENNOTIA.Bll.BKeyWord;
-using BWord = RENNOTIA.Bll.BWord;
-using LocalAPiService = RENNOTIA.Bll.LocalAPiService;
-using WebAPiService = RENNOTIA.Bll.WebAPiService;
-using Method = RENNOTIA.API.Melrorix.Core.Method;
 using System.Diagnostics;
 
 namespace Melrorix.Windows.MyClass

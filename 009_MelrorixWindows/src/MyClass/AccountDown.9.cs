@@ -7,7 +7,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Bll;
 using RENNOTIA.Log;
-using static RENNOTIA.Bll.BAdGroup;
 using RENNOTIA.Bll.ModelService;
 using System.Diagnostics;
 

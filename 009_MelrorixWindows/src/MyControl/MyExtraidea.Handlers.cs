@@ -31,12 +31,12 @@ namespace Melrorix.Windows.MyControl
     {
         #region 设计器控件
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.Panel groupBox_top;
-        private System.Windows.Forms.Label lbCount;
+        public System.Windows.Forms.Panel groupBox_top;
+        public System.Windows.Forms.Label lbCount;
         private Melrorix.MyControl.MyButton myButton1;
-        private Melrorix.MyControl.MyButton button_restore;
+        public Melrorix.MyControl.MyButton button_restore;
         private Melrorix.MyControl.MyButton button_adds;
-        private Melrorix.MyControl.MyButton button_delete;
+        public Melrorix.MyControl.MyButton button_delete;
         private Melrorix.MyControl.MyButton button_add;
         private System.Windows.Forms.Panel panel_info;
         private Melrorix.Windows.MyControl.MyErrorMessagecs myErrorMessagecs_content;
@@ -78,10 +78,10 @@ namespace Melrorix.Windows.MyControl
         private System.Windows.Forms.Panel panel5;
         private Melrorix.MyControl.MyComboBox comboBox_pause;
         private System.Windows.Forms.Label label_Start_Pause;
-        private Melrorix.MyControl.MyButton button_Replace;
+        public Melrorix.MyControl.MyButton button_Replace;
         private Melrorix.MyControl.MyButton btn_preview;
-        private Melrorix.MyControl.MyButton btn_Url;
-        private Melrorix.MyControl.MyButton btn_PreSuf;
+        public Melrorix.MyControl.MyButton btn_Url;
+        public Melrorix.MyControl.MyButton btn_PreSuf;
         private System.Windows.Forms.Panel panel4;
         private Melrorix.MyControl.MyButton button_DeletePic;
         private Melrorix.MyControl.MyButton button_UpdatePic;
@@ -147,8 +147,8 @@ namespace Melrorix.Windows.MyControl
         private Melrorix.MyControl.MyDataGridViewTextBoxColumn C_GroupName;
         private System.Windows.Forms.Panel panel2;
         private Melrorix.MyControl.MyControl.BottomCollapsed bottomCollapsed1;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private Melrorix.Windows.MyControl.TabSearchListControl tabSearchListControl1;
+        public System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private TabSearchListControl tabSearchListControl1;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
@@ -741,7 +741,7 @@ namespace Melrorix.Windows.MyControl
             HoverZoom.Show(this);
         }
 
-        private void btn_PreSuf_Click(object sender, EventArgs e)
+        public void btn_PreSuf_Click(object sender, EventArgs e)
         {
             if (selectedUuids.Count == 0)
             {
@@ -752,7 +752,7 @@ namespace Melrorix.Windows.MyControl
             AfterAdvancedEdit(preSuffix.ShowDialog(this.ParentForm), preSuffix.IsCopy);
         }
 
-        private void button_Replace_Click(object sender, EventArgs e)
+        public void button_Replace_Click(object sender, EventArgs e)
         {
             if (selectedUuids.Count == 0)
             {
@@ -763,7 +763,7 @@ namespace Melrorix.Windows.MyControl
             AfterAdvancedEdit(textReplace.ShowDialog(this.ParentForm), textReplace.IsCopy);
         }
 
-        private void btn_Url_Click(object sender, EventArgs e)
+        public void btn_Url_Click(object sender, EventArgs e)
         {
             if (selectedUuids.Count == 0)
             {
@@ -834,12 +834,12 @@ namespace Melrorix.Windows.MyControl
             UpdateTabErrorInfo();
         }
 
-        private void button_add_Click(object sender, EventArgs e)
+        public void button_add_Click(object sender, EventArgs e)
         {
             ExtraideaAdd();
         }
 
-        private void button_adds_Click(object sender, EventArgs e)
+        public void button_adds_Click(object sender, EventArgs e)
         {
             ExtraideaAdd();
         }
@@ -850,13 +850,13 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 本地新增的附加创意直接删除，其余标记为删除
+        /// 未上传过（没有附加创意ID）的附加创意直接删除，其余标记为删除
         /// </summary>
         private void ExtraideaDelete(List<string> uuids)
         {
             List<MExtraidea> extraideas = BExtraidea.GetExtraideaByIDs(aDbkey, uuids);
-            string[] removeUuids = extraideas.Where(x => x.Tag == OnlineType.Add).Select(x => x.Extraideauuid).ToArray();
-            List<MExtraidea> markList = extraideas.Where(x => x.Tag != OnlineType.Add && x.Tag != OnlineType.Delete).ToList();
+            string[] removeUuids = extraideas.Where(x => x.ExtraideaId <= 0).Select(x => x.Extraideauuid).ToArray();
+            List<MExtraidea> markList = extraideas.Where(x => x.ExtraideaId > 0 && x.Tag != OnlineType.Delete).ToList();
             isDeleteLoading = removeUuids.Length > 0;
             BExtraidea.DeleteById(aDbkey, removeUuids);
             BExtraidea.UpdateStateByIDs(aDbkey, markList, OnlineType.Delete);
@@ -887,18 +887,22 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 本地新增的附加创意删除，修改或删除过的还原为备份值
+        /// 未上传过的附加创意删除，修改或删除过的还原为备份值
         /// </summary>
         private void ExtraideaRestore(string[] uuids)
         {
-            IList<MExtraidea> extraideas = BExtraidea.GetListRestoreByIndex(aDbkey, uuids);
+            List<MExtraidea> extraideas = BExtraidea.GetExtraideaByIDs(aDbkey, uuids.ToList());
             List<string> removeUuids = new List<string>();
             List<MExtraidea> updateList = new List<MExtraidea>();
             foreach (MExtraidea extraidea in extraideas)
             {
-                if (extraidea.Tag == OnlineType.Add)
+                if (extraidea.ExtraideaId <= 0)
                 {
                     removeUuids.Add(extraidea.Extraideauuid);
+                    continue;
+                }
+                if (extraidea.Tag == OnlineType.Default)
+                {
                     continue;
                 }
                 extraidea.Pause = extraidea.PauseBackup;
@@ -970,7 +974,7 @@ namespace Melrorix.Windows.MyControl
             UpdateTabErrorInfo();
         }
 
-        private void button_delete_Click(object sender, EventArgs e)
+        public void button_delete_Click(object sender, EventArgs e)
         {
             DeleteSelected();
         }
@@ -980,7 +984,7 @@ namespace Melrorix.Windows.MyControl
             DeleteSelected();
         }
 
-        private void button_restore_Click(object sender, EventArgs e)
+        public void button_restore_Click(object sender, EventArgs e)
         {
             RestoreSelected();
         }

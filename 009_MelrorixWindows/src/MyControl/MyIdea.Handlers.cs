@@ -87,6 +87,11 @@ namespace Melrorix.Windows.MyControl
 
         public List<MIdea> IdeasToUpdate { get; set; }
 
+        /// <summary>
+        /// 最近一次粘贴进来的创意（MyIdeaEdit.Paste 写入）
+        /// </summary>
+        public MIdea PropertyIdea { get; set; }
+
         public void AttachPresenter(IdeaPresenter ideaPresenter)
         {
             _ideaPresenter = ideaPresenter;
@@ -642,7 +647,7 @@ namespace Melrorix.Windows.MyControl
             }
         }
 
-        private void btn_Export_MenuClicked(object sender, MenuClickedEventArgs e)
+        public void btn_Export_MenuClicked(object sender, MenuClickedEventArgs e)
         {
             // The first item exports the selected ideas, the second their shadow ideas.
             if (e.MenuClickedIndex == 0)
@@ -655,7 +660,7 @@ namespace Melrorix.Windows.MyControl
             }
         }
 
-        private void btn_PreSuf_Click(object sender, EventArgs e)
+        public void btn_PreSuf_Click(object sender, EventArgs e)
         {
             if (selectedUuids.Count == 0)
             {
@@ -666,7 +671,7 @@ namespace Melrorix.Windows.MyControl
             AfterAdvancedEdit(preSuffix.ShowDialog(this.ParentForm), preSuffix.IsCopy);
         }
 
-        private void button_Replace_Click(object sender, EventArgs e)
+        public void button_Replace_Click(object sender, EventArgs e)
         {
             if (selectedUuids.Count == 0)
             {
@@ -677,7 +682,7 @@ namespace Melrorix.Windows.MyControl
             AfterAdvancedEdit(textReplace.ShowDialog(this.ParentForm), textReplace.IsCopy);
         }
 
-        private void btn_Url_Click(object sender, EventArgs e)
+        public void btn_Url_Click(object sender, EventArgs e)
         {
             if (selectedUuids.Count == 0)
             {
@@ -731,7 +736,7 @@ namespace Melrorix.Windows.MyControl
             }
         }
 
-        private void button_add_Click(object sender, EventArgs e)
+        public void button_add_Click(object sender, EventArgs e)
         {
             IdeaAdd();
         }
@@ -741,7 +746,7 @@ namespace Melrorix.Windows.MyControl
             IdeaAdd();
         }
 
-        private void button_adds_Click(object sender, EventArgs e)
+        public void button_adds_Click(object sender, EventArgs e)
         {
             if (BUser.CurrentUser == null)
             {
@@ -756,7 +761,7 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 本地新增的创意直接删除，其余标记为删除
+        /// 未上传过（没有创意ID）的创意直接删除，其余标记为删除
         /// </summary>
         private void IdeaDelete(List<string> uuids)
         {
@@ -766,7 +771,7 @@ namespace Melrorix.Windows.MyControl
             List<string> repeatTags = new List<string>();
             foreach (MIdea idea in BIdea.GetIdeaByIDs(aDbkey, uuids))
             {
-                if (idea.Tag == OnlineType.Add)
+                if (idea.IdeaID <= 0)
                 {
                     removeUuids.Add(idea.Ideauuid);
                 }
@@ -811,7 +816,7 @@ namespace Melrorix.Windows.MyControl
         /// <summary>
         /// 删除选中创意的影子创意：影子标记为删除，上传时从服务器删掉
         /// </summary>
-        private void btDeleteShadow_Click(object sender, EventArgs e)
+        public void btDeleteShadow_Click(object sender, EventArgs e)
         {
             if (selectedUuids.Count == 0)
             {
@@ -839,7 +844,7 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 本地新增的创意删除，修改或删除过的创意还原为备份值
+        /// 未上传过的创意删除，修改或删除过的创意还原为备份值
         /// </summary>
         private void RestoreSelected()
         {
@@ -857,8 +862,8 @@ namespace Melrorix.Windows.MyControl
             iShowStateProgress = new ShowStateProgress("创意还原中...", () =>
             {
                 List<MIdea> ideas = BIdea.GetListRestoreByIndex(aDbkey, uuids);
-                List<MIdea> restoreIdeas = ideas.Where(i => i.Tag != OnlineType.Add).ToList();
-                string[] removeUuids = ideas.Where(i => i.Tag == OnlineType.Add).Select(i => i.Ideauuid).ToArray();
+                List<MIdea> restoreIdeas = ideas.Where(i => i.IdeaID > 0).ToList();
+                string[] removeUuids = BIdea.GetIdeaByIDs(aDbkey, uuids.ToList()).Where(i => i.IdeaID <= 0).Select(i => i.Ideauuid).ToArray();
                 isDeleteLoading = removeUuids.Length > 0;
                 List<string> aRepTags = ideas.Select(i => i.RepeatTag.ToString()).ToList();
                 BIdea.DeleteById(aDbkey, removeUuids);
@@ -877,7 +882,7 @@ namespace Melrorix.Windows.MyControl
             }
         }
 
-        private void button_delete_Click(object sender, EventArgs e)
+        public void button_delete_Click(object sender, EventArgs e)
         {
             DeleteSelected();
         }
@@ -887,7 +892,7 @@ namespace Melrorix.Windows.MyControl
             DeleteSelected();
         }
 
-        private void button_restore_Click(object sender, EventArgs e)
+        public void button_restore_Click(object sender, EventArgs e)
         {
             RestoreSelected();
         }

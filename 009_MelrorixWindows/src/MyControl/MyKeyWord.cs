@@ -31,17 +31,6 @@ namespace Melrorix.Windows.MyControl
         #endregion
 
         #region 设置匹配方式
-        private void UpdateMatchType(MatchType matchtype)
-        {
-            if (SelectedUuids == null || SelectedUuids.Count == 0) return;
-
-            // Match type needs no validation, so OK is passed.
-            ErrorCode aErrorCode = ErrorCode.OK;
-
-            Dictionary<string, object> UpdateParameter = new Dictionary<string, object>();
-            UpdateParameter.Add("matchtype", matchtype);
-            BatchKeywordUpdate(UpdateParameter, aErrorCode, SelectedUuids, k => k.MatchType = matchtype);
-        }
         #endregion
 
         #region 设置颜色标识

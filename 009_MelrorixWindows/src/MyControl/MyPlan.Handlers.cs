@@ -30,10 +30,10 @@ namespace Melrorix.Windows.MyControl
     public partial class MyPlan
     {
         #region 设计器控件
-        private System.Windows.Forms.Panel groupBox_top;
-        private System.Windows.Forms.Label lbCount;
-        private Melrorix.MyControl.MyButton button_restore;
-        private Melrorix.MyControl.MyButton button_delete;
+        public System.Windows.Forms.Panel groupBox_top;
+        public System.Windows.Forms.Label lbCount;
+        public Melrorix.MyControl.MyButton button_restore;
+        public Melrorix.MyControl.MyButton button_delete;
         private Melrorix.MyControl.MyButton button_add;
         private Melrorix.MyControl.MyButton myButton1;
         private System.Windows.Forms.ContextMenuStrip contextMenuPlan;
@@ -85,8 +85,8 @@ namespace Melrorix.Windows.MyControl
         private System.Windows.Forms.Label label_jiange;
         private System.Windows.Forms.Panel panel_info;
         private System.Windows.Forms.Panel panel_edit;
-        private Melrorix.MyControl.MyButton btPreSuf;
-        private Melrorix.MyControl.MyButton btReplace;
+        public Melrorix.MyControl.MyButton btPreSuf;
+        public Melrorix.MyControl.MyButton btReplace;
         private System.Windows.Forms.Label label1_MobilePriceRate;
         private Melrorix.MyControl.MyTextBox textBox_MobilePriceRate;
         private System.Windows.Forms.CheckBox checkBox_IsLimitBudget;
@@ -98,7 +98,7 @@ namespace Melrorix.Windows.MyControl
         private Melrorix.MyControl.MyButton button_negativeWords;
         private Melrorix.MyControl.MyButton button_regions;
         private Melrorix.MyControl.MyButton button_schedule;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        public System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolTip toolTip_Message;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewImageColumn dataGridViewImageColumn1;
@@ -114,7 +114,7 @@ namespace Melrorix.Windows.MyControl
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn11;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn12;
         private Melrorix.Windows.MyControl.MyErrorMessagecs myErrorMessagecs_content;
-        private Melrorix.Windows.MyControl.TabSearchListControl tabSearchListControl1;
+        private TabSearchListControl tabSearchListControl1;
         #endregion
 
         #region 状态
@@ -511,6 +511,8 @@ namespace Melrorix.Windows.MyControl
             value.SelectedPlans = plans;
             PlansToUpdate = plans.ToList();
             AttachPresenter(new PlanPresenter((Melrorix.Present.ViewInterface.IPlanUpdateView)this, aDbKey));
+            // Each updated plan's node in the account tree is refreshed as the presenter reports it.
+            _planPresenter.OnUpdateProgressChanged += (sender, e) => MyApplication.C_Account.NodesPlanUpdate(aDbKey, e.AccountUuid, new List<string> { e.PlanUuid });
             _planPresenter.UpdateByField(value);
             RefreshAfterEdit(plans.Select(p => p.Planuuid).ToList());
         }
@@ -549,7 +551,7 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 本地新增的计划连同其下物料直接删除，其余标记为删除
+        /// 未上传过（没有计划ID）的计划连同其下物料直接删除，其余标记为删除
         /// </summary>
         private void PlanDelete()
         {
@@ -559,7 +561,7 @@ namespace Melrorix.Windows.MyControl
             List<MPlan> markPlans = new List<MPlan>();
             foreach (MPlan plan in plans)
             {
-                if (plan.Tag == OnlineType.Add)
+                if (plan.CpcPlanId <= 0)
                 {
                     removeUuids.Add(plan.Planuuid);
                 }
@@ -607,13 +609,14 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 本地新增的计划删除，修改或删除过的计划还原为备份值
+        /// 未上传过的计划删除，修改或删除过的计划还原为备份值
         /// </summary>
         private void PlanRestore()
         {
-            List<MPlan> plans = BPlan.GetListRestoreByIndex(aDbKey, selectedUuids.ToArray());
-            List<string> addUuids = plans.Where(p => p.Tag == OnlineType.Add).Select(p => p.Planuuid).ToList();
-            List<MPlan> restorePlans = plans.Where(p => p.Tag != OnlineType.Add).ToList();
+            List<MPlan> plans = GetSelectedPlans();
+            List<string> addUuids = plans.Where(p => p.CpcPlanId <= 0).Select(p => p.Planuuid).ToList();
+            string[] onlineUuids = plans.Where(p => p.CpcPlanId > 0).Select(p => p.Planuuid).ToArray();
+            List<MPlan> restorePlans = onlineUuids.Length == 0 ? new List<MPlan>() : BPlan.GetListRestoreByIndex(aDbKey, onlineUuids);
             isDeleteLoading = addUuids.Count > 0;
             if (addUuids.Count > 0)
             {
@@ -653,7 +656,7 @@ namespace Melrorix.Windows.MyControl
             }
         }
 
-        private void button_add_Click(object sender, EventArgs e)
+        public void button_add_Click(object sender, EventArgs e)
         {
             PlanAdd(false);
         }
@@ -663,7 +666,7 @@ namespace Melrorix.Windows.MyControl
             PlanAdd(false);
         }
 
-        private void button_delete_Click(object sender, EventArgs e)
+        public void button_delete_Click(object sender, EventArgs e)
         {
             DeleteSelected();
         }
@@ -673,7 +676,7 @@ namespace Melrorix.Windows.MyControl
             DeleteSelected();
         }
 
-        private void button_restore_Click(object sender, EventArgs e)
+        public void button_restore_Click(object sender, EventArgs e)
         {
             RestoreSelected();
         }
@@ -731,12 +734,12 @@ namespace Melrorix.Windows.MyControl
         #endregion
 
         #region 编辑区
-        private void btPreSuf_Click(object sender, EventArgs e)
+        public void btPreSuf_Click(object sender, EventArgs e)
         {
             SeniorEditorPreSuffix();
         }
 
-        private void btReplace_Click(object sender, EventArgs e)
+        public void btReplace_Click(object sender, EventArgs e)
         {
             if (selectedUuids == null || selectedUuids.Count == 0)
             {

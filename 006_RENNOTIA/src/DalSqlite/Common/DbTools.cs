@@ -138,6 +138,13 @@ namespace RENNOTIA.DalSqlite.Common
             {
                 default:
                     return;
+                case SearchSign.EQUAL:
+                case SearchSign.IsEqual:
+                case SearchSign.Equality:
+                case SearchSign.EQ:
+                case SearchSign.Accurate:
+                case SearchSign.等于:
+                case SearchSign.Contain:
                 case SearchSign.Equal:
                     // For an array, only the first element is compared. An empty array means IS
                     // NULL.
@@ -167,6 +174,14 @@ namespace RENNOTIA.DalSqlite.Common
                         parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
                     }
                     return;
+                case SearchSign.Unequal:
+                case SearchSign.UnEqual:
+                case SearchSign.NoEqual:
+                case SearchSign.NotEquals:
+                case SearchSign.EqualNot:
+                case SearchSign.NotEQ:
+                case SearchSign.NotEqualTo:
+                case SearchSign.不等于:
                 case SearchSign.NotEqual:
                     if (where.Value != null && where.Value.GetType().IsArray)
                     {
@@ -193,6 +208,9 @@ namespace RENNOTIA.DalSqlite.Common
                     return;
                 // Like variants inline quoted literals rather than using parameters. An array
                 // produces OR-joined matches in parentheses.
+                case SearchSign.Contains:
+                case SearchSign.Include:
+                case SearchSign.Ciphertext:
                 case SearchSign.Like:
                     if (where.Value == null)
                     {
@@ -232,6 +250,8 @@ namespace RENNOTIA.DalSqlite.Common
                     return;
                 // Array items are joined with AND and not parenthesized, so surrounding OR
                 // connections bind to them by SQL precedence.
+                case SearchSign.NotContains:
+                case SearchSign.NotInclude:
                 case SearchSign.NotLike:
                     if (where.Value == null)
                     {
@@ -269,6 +289,7 @@ namespace RENNOTIA.DalSqlite.Common
                         sql.Append(tabpre + where.ColumnName + " NOT LIKE " + ToSqlString(where.Value) + " ");
                     }
                     return;
+                case SearchSign.Greater:
                 case SearchSign.GreaterThan:
                     sql.Append(tabpre + where.ColumnName + " > @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
@@ -281,6 +302,7 @@ namespace RENNOTIA.DalSqlite.Common
                     sql.Append(tabpre + where.ColumnName + " >= @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
                     return;
+                case SearchSign.LessOrEqual:
                 case SearchSign.LessThanOrEqual:
                     sql.Append(tabpre + where.ColumnName + " <= @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
@@ -300,6 +322,10 @@ namespace RENNOTIA.DalSqlite.Common
                         parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag + "2", Value = os[1] });
                     }
                     break;
+                case SearchSign.IN:
+                case SearchSign.EqualsIn:
+                case SearchSign.LargeEqual:
+                case SearchSign.BelongTo:
                 case SearchSign.In:
                     {
                         // Accepts any IList, not just object[]. A null Value makes the adapter
@@ -324,6 +350,9 @@ namespace RENNOTIA.DalSqlite.Common
                         sql.Append(tabpre).Append(where.ColumnName).Append(" IN (").Append(sb.ToString()).Append(") ");
                     }
                     break;
+                case SearchSign.NotIn2:
+                case SearchSign.EqualsNotIn:
+                case SearchSign.NotLargeEqual:
                 case SearchSign.NotIn:
                     {
                         object[] os = (object[])where.Value;
@@ -346,6 +375,7 @@ namespace RENNOTIA.DalSqlite.Common
                     break;
                 // Nested conditions are wrapped in parentheses with no prefix. The current tag is
                 // passed down, and each child gets its own index appended.
+                case SearchSign.NULL:
                 case SearchSign.Childs:
                     if (where.Wheres == null || where.Wheres.Count == 0)
                     {
@@ -480,6 +510,13 @@ namespace RENNOTIA.DalSqlite.Common
             string tabpre = string.IsNullOrEmpty(where.TableName) ? string.Empty : "[" + where.TableName + "].";
             switch (where.Search)
             {
+                case SearchSign.EQUAL:
+                case SearchSign.IsEqual:
+                case SearchSign.Equality:
+                case SearchSign.EQ:
+                case SearchSign.Accurate:
+                case SearchSign.等于:
+                case SearchSign.Contain:
                 case SearchSign.Equal:
                     if (where.Value != null && where.Value.GetType().IsArray)
                     {
@@ -502,6 +539,14 @@ namespace RENNOTIA.DalSqlite.Common
                             sb.Append(tabpre + where.ColumnName + " = " + ox + " ");
                     }
                     break;
+                case SearchSign.Unequal:
+                case SearchSign.UnEqual:
+                case SearchSign.NoEqual:
+                case SearchSign.NotEquals:
+                case SearchSign.EqualNot:
+                case SearchSign.NotEQ:
+                case SearchSign.NotEqualTo:
+                case SearchSign.不等于:
                 case SearchSign.NotEqual:
                     if (where.Value != null && where.Value.GetType().IsArray)
                     {
@@ -524,6 +569,9 @@ namespace RENNOTIA.DalSqlite.Common
                             sb.Append(tabpre + where.ColumnName + " != " + ox + " ");
                     }
                     break;
+                case SearchSign.Contains:
+                case SearchSign.Include:
+                case SearchSign.Ciphertext:
                 case SearchSign.Like:
                     if (where.Value != null)
                     {
@@ -559,6 +607,8 @@ namespace RENNOTIA.DalSqlite.Common
                         }
                     }
                     break;
+                case SearchSign.NotContains:
+                case SearchSign.NotInclude:
                 case SearchSign.NotLike:
                     if (where.Value != null)
                     {
@@ -594,6 +644,7 @@ namespace RENNOTIA.DalSqlite.Common
                         }
                     }
                     break;
+                case SearchSign.Greater:
                 case SearchSign.GreaterThan:
                     sb.Append(tabpre + where.ColumnName + " > " + ToSqlLiteral(where.Value) + " ");
                     break;
@@ -603,6 +654,7 @@ namespace RENNOTIA.DalSqlite.Common
                 case SearchSign.GreaterThanOrEqual:
                     sb.Append(tabpre + where.ColumnName + " >= " + ToSqlLiteral(where.Value) + " ");
                     break;
+                case SearchSign.LessOrEqual:
                 case SearchSign.LessThanOrEqual:
                     sb.Append(tabpre + where.ColumnName + " <= " + ToSqlLiteral(where.Value) + " ");
                     break;
@@ -616,6 +668,10 @@ namespace RENNOTIA.DalSqlite.Common
                         }
                     }
                     break;
+                case SearchSign.IN:
+                case SearchSign.EqualsIn:
+                case SearchSign.LargeEqual:
+                case SearchSign.BelongTo:
                 case SearchSign.In:
                     {
                         object[] os = (object[])where.Value;
@@ -635,6 +691,9 @@ namespace RENNOTIA.DalSqlite.Common
                         }
                     }
                     break;
+                case SearchSign.NotIn2:
+                case SearchSign.EqualsNotIn:
+                case SearchSign.NotLargeEqual:
                 case SearchSign.NotIn:
                     {
                         object[] os = (object[])where.Value;

@@ -335,6 +335,7 @@ namespace RENNOTIA.DalSqlite.Common
                 tableAccount.Fields.Add(new ManagerConnection.TableField("LocalState", "SMALLINT(2)"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("BudgetTag", "SMALLINT(1)"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("ExcludeIpsTag", "SMALLINT(1)"));
+                tableAccount.Fields.Add(new ManagerConnection.TableField("RegionsTag", "SMALLINT(1)"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("Tag", "SMALLINT(2)"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("Type", "SMALLINT(2)"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("AccountName", "TEXT(50)"));
@@ -354,6 +355,7 @@ namespace RENNOTIA.DalSqlite.Common
                 tableAccount.Fields.Add(new ManagerConnection.TableField("RegionsBackup", "TEXT"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("ExcludeIpsBackup", "TEXT"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("RCost", "DOUBLE"));
+                tableAccount.Fields.Add(new ManagerConnection.TableField("RCpc", "DOUBLE"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("RClick", "INTEGER"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("RCtr", "INTEGER"));
                 tableAccount.Fields.Add(new ManagerConnection.TableField("RAvgRank", "DOUBLE"));

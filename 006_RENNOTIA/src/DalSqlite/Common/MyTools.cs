@@ -127,6 +127,13 @@ namespace RENNOTIA.DalSqlite.Common
 				string str = string.IsNullOrEmpty(tablename) ? string.Empty : ("[" + tablename + "].");
 				switch (where.Search)
 				{
+				case RENNOTIA.Model.SearchSign.EQUAL:
+				case RENNOTIA.Model.SearchSign.IsEqual:
+				case RENNOTIA.Model.SearchSign.Equality:
+				case RENNOTIA.Model.SearchSign.EQ:
+				case RENNOTIA.Model.SearchSign.Accurate:
+				case RENNOTIA.Model.SearchSign.等于:
+				case RENNOTIA.Model.SearchSign.Contain:
 				case RENNOTIA.Model.SearchSign.Equal:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
@@ -163,6 +170,14 @@ namespace RENNOTIA.DalSqlite.Common
 						}
 					}
 					break;
+				case RENNOTIA.Model.SearchSign.Unequal:
+				case RENNOTIA.Model.SearchSign.UnEqual:
+				case RENNOTIA.Model.SearchSign.NoEqual:
+				case RENNOTIA.Model.SearchSign.NotEquals:
+				case RENNOTIA.Model.SearchSign.EqualNot:
+				case RENNOTIA.Model.SearchSign.NotEQ:
+				case RENNOTIA.Model.SearchSign.NotEqualTo:
+				case RENNOTIA.Model.SearchSign.不等于:
 				case RENNOTIA.Model.SearchSign.NotEqual:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
@@ -199,6 +214,9 @@ namespace RENNOTIA.DalSqlite.Common
 						}
 					}
 					break;
+				case RENNOTIA.Model.SearchSign.Contains:
+				case RENNOTIA.Model.SearchSign.Include:
+				case RENNOTIA.Model.SearchSign.Ciphertext:
 				case RENNOTIA.Model.SearchSign.Like:
 					if (where.Value != null)
 					{
@@ -236,6 +254,8 @@ namespace RENNOTIA.DalSqlite.Common
 						}
 					}
 					break;
+				case RENNOTIA.Model.SearchSign.NotContains:
+				case RENNOTIA.Model.SearchSign.NotInclude:
 				case RENNOTIA.Model.SearchSign.NotLike:
 					if (where.Value != null)
 					{
@@ -322,6 +342,10 @@ namespace RENNOTIA.DalSqlite.Common
 					}
 					break;
 				}
+				case RENNOTIA.Model.SearchSign.IN:
+				case RENNOTIA.Model.SearchSign.EqualsIn:
+				case RENNOTIA.Model.SearchSign.LargeEqual:
+				case RENNOTIA.Model.SearchSign.BelongTo:
 				case RENNOTIA.Model.SearchSign.In:
 				{
 					object[] array8 = (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
@@ -341,6 +365,9 @@ namespace RENNOTIA.DalSqlite.Common
 					}
 					break;
 				}
+				case RENNOTIA.Model.SearchSign.NotIn2:
+				case RENNOTIA.Model.SearchSign.EqualsNotIn:
+				case RENNOTIA.Model.SearchSign.NotLargeEqual:
 				case RENNOTIA.Model.SearchSign.NotIn:
 				{
 					object[] array9 = (object[])where.Value;
@@ -420,6 +447,13 @@ namespace RENNOTIA.DalSqlite.Common
 				string str = string.IsNullOrEmpty(where.TableName) ? string.Empty : ("[" + where.TableName + "].");
 				switch (where.Search)
 				{
+				case RENNOTIA.Model.SearchSign.EQUAL:
+				case RENNOTIA.Model.SearchSign.IsEqual:
+				case RENNOTIA.Model.SearchSign.Equality:
+				case RENNOTIA.Model.SearchSign.EQ:
+				case RENNOTIA.Model.SearchSign.Accurate:
+				case RENNOTIA.Model.SearchSign.等于:
+				case RENNOTIA.Model.SearchSign.Contain:
 				case RENNOTIA.Model.SearchSign.Equal:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
@@ -446,6 +480,14 @@ namespace RENNOTIA.DalSqlite.Common
 						}
 					}
 					break;
+				case RENNOTIA.Model.SearchSign.Unequal:
+				case RENNOTIA.Model.SearchSign.UnEqual:
+				case RENNOTIA.Model.SearchSign.NoEqual:
+				case RENNOTIA.Model.SearchSign.NotEquals:
+				case RENNOTIA.Model.SearchSign.EqualNot:
+				case RENNOTIA.Model.SearchSign.NotEQ:
+				case RENNOTIA.Model.SearchSign.NotEqualTo:
+				case RENNOTIA.Model.SearchSign.不等于:
 				case RENNOTIA.Model.SearchSign.NotEqual:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
@@ -472,6 +514,9 @@ namespace RENNOTIA.DalSqlite.Common
 						}
 					}
 					break;
+				case RENNOTIA.Model.SearchSign.Contains:
+				case RENNOTIA.Model.SearchSign.Include:
+				case RENNOTIA.Model.SearchSign.Ciphertext:
 				case RENNOTIA.Model.SearchSign.Like:
 					if (where.Value != null)
 					{
@@ -509,6 +554,8 @@ namespace RENNOTIA.DalSqlite.Common
 						}
 					}
 					break;
+				case RENNOTIA.Model.SearchSign.NotContains:
+				case RENNOTIA.Model.SearchSign.NotInclude:
 				case RENNOTIA.Model.SearchSign.NotLike:
 					if (where.Value != null)
 					{
@@ -565,6 +612,10 @@ namespace RENNOTIA.DalSqlite.Common
 					}
 					break;
 				}
+				case RENNOTIA.Model.SearchSign.IN:
+				case RENNOTIA.Model.SearchSign.EqualsIn:
+				case RENNOTIA.Model.SearchSign.LargeEqual:
+				case RENNOTIA.Model.SearchSign.BelongTo:
 				case RENNOTIA.Model.SearchSign.In:
 				{
 					object[] array7 = (object[])where.Value;
@@ -584,6 +635,9 @@ namespace RENNOTIA.DalSqlite.Common
 					}
 					break;
 				}
+				case RENNOTIA.Model.SearchSign.NotIn2:
+				case RENNOTIA.Model.SearchSign.EqualsNotIn:
+				case RENNOTIA.Model.SearchSign.NotLargeEqual:
 				case RENNOTIA.Model.SearchSign.NotIn:
 				{
 					object[] array8 = (object[])where.Value;

@@ -13,7 +13,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
     /// <summary>
     /// 搜索词日期控件
     /// </summary>
-    public class SearchTermDateSetting : MyForm1
+    public class SearchTermDateSetting : MyForm
     {
         private IContainer components;
         /// <summary>

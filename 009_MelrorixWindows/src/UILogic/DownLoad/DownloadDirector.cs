@@ -58,5 +58,13 @@ namespace Melrorix.Windows.UILogic.DownLoad
 			msg.MsgType = BackOperationType.Dowload;
 			this.OnUpdate(msg);
 		}
+
+        /// <summary>
+        /// Keeps no handle on the threads it starts, so it cannot stop them.
+        /// </summary>
+        public override bool Cancel()
+        {
+            return false;
+        }
 	}
 }

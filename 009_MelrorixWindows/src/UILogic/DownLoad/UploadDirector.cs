@@ -77,5 +77,13 @@ namespace Melrorix.Windows.UILogic.DownLoad
             OnUpdate(msg);
         }
 
+
+        /// <summary>
+        /// Keeps no handle on the threads it starts, so it cannot stop them.
+        /// </summary>
+        public override bool Cancel()
+        {
+            return false;
+        }
     }
 }

@@ -51,13 +51,13 @@ namespace Melrorix.Windows.MyControl
         private Melrorix.MyControl.MyTextBox textBox_MobileVisitUrl;
         private System.Windows.Forms.CheckBox checkBox_groupprice;
         private System.Windows.Forms.Label label_PlanStatus;
-        private Melrorix.MyControl.MyButton btn_Url;
+        public Melrorix.MyControl.MyButton btn_Url;
         private System.Windows.Forms.Label label_Keyword;
-        private Melrorix.MyControl.MyButton btn_Price;
+        public Melrorix.MyControl.MyButton btn_Price;
         private System.Windows.Forms.Label label_TargetUrl;
-        private Melrorix.MyControl.MyButton btn_PreSuf;
+        public Melrorix.MyControl.MyButton btn_PreSuf;
         private System.Windows.Forms.Label label_status;
-        private Melrorix.MyControl.MyButton button_Replace;
+        public Melrorix.MyControl.MyButton button_Replace;
         private System.Windows.Forms.Label label_KeywordBid;
         private System.Windows.Forms.Label label_jiange;
         private System.Windows.Forms.Label label_KeywordQuality;
@@ -116,15 +116,15 @@ namespace Melrorix.Windows.MyControl
         private Melrorix.MyControl.MyDataGridViewTextBoxColumn C_ClickValue;
         private System.Windows.Forms.Panel panel_bottom;
         private Melrorix.MyControl.MyControl.BottomCollapsed bottomCollapsed1;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
-        private System.Windows.Forms.Label lbCount;
-        private System.Windows.Forms.Panel groupBox_top;
+        public System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        public System.Windows.Forms.Label lbCount;
+        public System.Windows.Forms.Panel groupBox_top;
         private Melrorix.MyControl.MyButton btExport;
         private Melrorix.MyControl.MyButton btPopualize;
         private Melrorix.MyControl.MyButton myButton1;
-        private Melrorix.MyControl.MyButton button_restore;
+        public Melrorix.MyControl.MyButton button_restore;
         private Melrorix.MyControl.MyButton button_adds;
-        private Melrorix.MyControl.MyButtonWithMenu button_delete;
+        public Melrorix.MyControl.MyButtonWithMenu button_delete;
         private Melrorix.MyControl.MyButton button_add;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
@@ -178,6 +178,7 @@ namespace Melrorix.Windows.MyControl
         private string _tempTxt = string.Empty;
         private bool iEditOver;
         private double _keyPrice = 999999;
+        private bool isShowReport;
         private int _rowSelectedCount;
         private string expFilePath = string.Empty;
         private bool exportSuccess;
@@ -265,8 +266,8 @@ namespace Melrorix.Windows.MyControl
             textBox_appPackage.Tag = UpdateValue.EType.AppPackage;
             comboBox_pause.Tag = UpdateValue.EType.Pause;
             comboBox_matchType.Tag = UpdateValue.EType.MatchType;
-            button_delete.MenuNames.Add(new ButtonMenuItem { Text = "删除所选关键词" });
-            button_delete.MenuNames.Add(new ButtonMenuItem { Text = "批量删除关键词" });
+            button_delete.MenuNames.Add(new ButtonMenuItem { Text = "删除" });
+            button_delete.MenuNames.Add(new ButtonMenuItem { Text = "删除并提交" });
             MyClass.Common.InitContextMenuStrip(myDGV_keywords, contextMenuStrip1);
             myErrorMessagecs_content.ParentControl = panel_info;
             myErrorMessagecs_content.ParentControlHeight = 100;
@@ -481,7 +482,7 @@ namespace Melrorix.Windows.MyControl
                 price = keyword.Price.ToString("0.00"),
                 visiturl = keyword.VisitUrl,
                 mobilevisiturl = keyword.MobileVisitUrl,
-                pause = MyTools.MyToInt32(keyword.Pause).ToString(),
+                pause = keyword.Pause ? "1" : "0",
                 matchType = ((int)keyword.MatchType).ToString(),
                 cpcQuality = keyword.CpcQuality.ToString(),
                 cpcMbQuality = keyword.CpcMobileQuality.ToString(),
@@ -623,7 +624,7 @@ namespace Melrorix.Windows.MyControl
             }
             MyKeywordAdd keywordAdd = new MyKeywordAdd();
             // The dialog inserts the keywords and refreshes this grid itself.
-            if (keywordAdd.ShowDialog(MyApplication.C_MainFormOwner) == DialogResult.Yes)
+            if (keywordAdd.ShowDialog(this.ParentForm) == DialogResult.Yes)
             {
                 UpdateButtonState();
                 UpdateTabErrorInfo();
@@ -640,7 +641,7 @@ namespace Melrorix.Windows.MyControl
                 return;
             }
             MyKeyWordAdds keywordAdds = new MyKeyWordAdds();
-            if (keywordAdds.ShowDialog(MyApplication.C_MainFormOwner) == DialogResult.OK)
+            if (keywordAdds.ShowDialog(this.ParentForm) == DialogResult.OK)
             {
                 Loading();
                 UpdateTabErrorInfo();
@@ -673,7 +674,7 @@ namespace Melrorix.Windows.MyControl
 
         #region 删除 还原
         /// <summary>
-        /// 本地新增的关键词直接删除，其余标记为删除；同组关键词重新校验
+        /// 未上传过（没有关键词ID）的关键词直接删除，其余标记为删除；同组关键词重新校验
         /// </summary>
         private void DeleteKeywords(List<int> uuids)
         {
@@ -685,7 +686,7 @@ namespace Melrorix.Windows.MyControl
             {
                 foreach (MKeyWord keyword in BKeyWord.GetListDeleteByIndex(aDbkey, page.ToArray()))
                 {
-                    if (keyword.Tag == OnlineType.Add)
+                    if (keyword.CpcId <= 0)
                     {
                         removeUuids.Add(keyword.KeyWorduuid);
                     }
@@ -769,7 +770,7 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 本地新增的关键词删除，修改或删除过的关键词还原为备份值
+        /// 未上传过的关键词删除，修改或删除过的关键词还原为备份值
         /// </summary>
         public void KeywordRestore()
         {
@@ -796,7 +797,7 @@ namespace Melrorix.Windows.MyControl
                     {
                         groupUuids.Add(keyword.Groupuuid);
                         aRepTags.Add(keyword.RepeatTag.ToString());
-                        if (keyword.Tag == OnlineType.Add)
+                        if (keyword.CpcId <= 0)
                         {
                             removeUuids.Add(keyword.KeyWorduuid);
                         }
@@ -837,43 +838,6 @@ namespace Melrorix.Windows.MyControl
             UpdateTabErrorInfo();
         }
 
-        /// <summary>
-        /// 批量删除：按"计划,推广组,关键词"或在所选计划组下按关键词删除
-        /// </summary>
-        private void KeywordBatchDelete()
-        {
-            if (aDbkey == null)
-            {
-                return;
-            }
-            MyKeyWordDeletes1 deletes = new MyKeyWordDeletes1 { Dock = DockStyle.Fill };
-            Form form = new Form { Text = "批量删除关键词", StartPosition = FormStartPosition.CenterParent, Size = new Size(deletes.Width + 20, deletes.Height + 80) };
-            Button ok = new Button { Text = AppLanguage.Btn_Finish, Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
-            form.Controls.Add(deletes);
-            form.Controls.Add(ok);
-            form.AcceptButton = ok;
-            if (form.ShowDialog(MyApplication.C_MainFormOwner) != DialogResult.OK)
-            {
-                return;
-            }
-            List<int> uuids = new List<int>();
-            foreach (ModelKeywordChecking checking in deletes.KeyWords)
-            {
-                if (string.IsNullOrEmpty(checking.GroupUuid))
-                {
-                    continue;
-                }
-                uuids.AddRange(BKeyWord.GetSameNameKeywords(aDbkey, checking.GroupUuid, checking.Keyword).Select(k => k.KeyWorduuid));
-            }
-            if (uuids.Count == 0)
-            {
-                return;
-            }
-            iShowStateProgress = new ShowStateProgress("关键词删除中...", () => DeleteKeywords(uuids));
-            iShowStateProgress.ShowDialog();
-            AfterRowsChanged();
-        }
-
         public void button_delete_Click(object sender, EventArgs e)
         {
             KeywordDelete();
@@ -887,7 +851,7 @@ namespace Melrorix.Windows.MyControl
             }
             else
             {
-                KeywordBatchDelete();
+                KeywordRecommit();
             }
         }
 
@@ -907,7 +871,7 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 重新提交：本地状态清零后按当前值重新校验
+        /// 删除并提交：选中的已上传关键词标记为删除，同样的关键词作为新增再加入一次
         /// </summary>
         public void KeywordRecommit()
         {
@@ -915,13 +879,30 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            List<MKeyWord> keywords = BKeyWord.GetKeywordByIDs(aDbkey, SelectedUuids.ToList());
-            BKeyWord.Recommit(aDbkey, keywords);
-            lock (BKeyWord.BindingDataKey)
+            MyMessageDialog dialog = new MyMessageDialog(AppErrors.System_Title_Ask, AppErrors.MyMain_IsDeleteAPGKI_Content, DialogType.WARNING, MessageBoxButtons.OKCancel);
+            if (dialog.ShowDialog() != DialogResult.OK)
             {
-                keywords.ForEach(k => BKeyWord.BindingDataKey.Remove(k.KeyWorduuid));
+                return;
             }
-            RefreshGridAndUI();
+            List<int> uuids = SelectedUuids.ToList();
+            iShowStateProgress = new ShowStateProgress("关键词删除并提交中...", () =>
+            {
+                List<MKeyWord> copies = new List<MKeyWord>();
+                foreach (MKeyWord keyword in BKeyWord.GetKeywordByIDs(aDbkey, uuids).Where(k => k.CpcId > 0))
+                {
+                    MKeyWord copy = KeywordValue.Clone(keyword);
+                    copy.CpcId = 0;
+                    copy.KeyWorduuid = MyConvert.ToInt(BKeyWord.NewUuid(aDbkey));
+                    copy.Tag = OnlineType.Add;
+                    copies.Add(copy);
+                }
+                if (copies.Count > 0)
+                {
+                    BKeyWord.Recommit(aDbkey, copies);
+                }
+            });
+            iShowStateProgress.ShowDialog();
+            Loading();
         }
         #endregion
 
@@ -1009,7 +990,7 @@ namespace Melrorix.Windows.MyControl
                 words = BKeyWord.GetKeywordByIDs(aDbkey, SelectedUuids.Take(500).ToList()).Select(k => k.Cpc).ToList();
             }
             Popualize popualize = new Popualize(words, kwdPopulalize);
-            popualize.ShowDialog(MyApplication.C_MainFormOwner);
+            popualize.ShowDialog(this.ParentForm);
         }
         #endregion
 

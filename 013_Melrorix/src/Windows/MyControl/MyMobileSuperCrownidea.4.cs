@@ -14,7 +14,6 @@ using RENNOTIA.Model.SaveSetting;
 using RENNOTIA.Model.MelrorixEnum;
 using DW = System.Drawing;
 using RENNOTIA.Log;
-using CommonMethod = RENNOTIA.Bll.CommonMethod;
 #endregion
 
 namespace Melrorix.Windows.MyControl

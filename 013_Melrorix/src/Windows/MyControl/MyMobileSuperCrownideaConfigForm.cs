@@ -16,8 +16,6 @@ using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll.Filter;
 using Melrorix.MyControl.MyControl;
 using Melrorix.Present.ViewInterface;
-using ew = Melrorix.Present.Event;
-using es = Melrorix.Present.Event.EventDataClass.SuperCrownIdeaEventArgs;
 using StatusAll = RENNOTIA.Model.MelrorixEnum.StatusAll;
 using Melrorix.Windows.MyClass;
 using System.Drawing.Imaging;

@@ -10,8 +10,6 @@ using RENNOTIA.Model;
 using Melrorix.Present;
 using Melrorix.Present.ViewInterface;
 using Melrorix.MyControl.MyControl;
-using CommonUtil = Melrorix.Present.CommonUtil;
-using InputLogHelper = Melrorix.Windows.LandingPage.InputLogHelper;
 
 #endregion
 

@@ -1,6 +1,7 @@
 namespace Melrorix.StartUp.Interfaces
 {
     using Melrorix.Update;
+    using Melrorix.Windows;
     using Melrorix.Windows.MyControl.NegativeWords;
     using RENNOTIA.Model.Common;
 

@@ -19,6 +19,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using TraceFramework;
 using Melrorix.Windows.MyClass.TransferLogic.Implements;
+using Melrorix.StartUp.Core.Models;
+using Melrorix.StartUp.Core.Transfer.Models;
 
 namespace Melrorix.Windows.MyClass.TransferLogic.Implements
 {

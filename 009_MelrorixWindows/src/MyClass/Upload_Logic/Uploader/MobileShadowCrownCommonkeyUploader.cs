@@ -10,7 +10,6 @@ using RENNOTIA.Model.MelrorixEnum;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ExtAPI = RENNOTIA.API.Melrorix.MCrownCommonKeyService;
 
 namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
 {

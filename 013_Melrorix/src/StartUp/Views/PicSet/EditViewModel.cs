@@ -565,7 +565,7 @@ namespace Melrorix.StartUp.Views.PicSet
 
             var dbKey = BAccount.GetDBKey();
             var ampEnities = _business.GetListByUUIDs(dbKey, uuids);
-            IBaseModelTrans transModel = ModelTransFactory.GetModelTrans(MaterialType.PicSet);
+            IModelTrans transModel = ModelTransFactory.GetModelTrans(MaterialType.PicSet);
             var tmpModels = transModel.TransEntitiesToModels(ampEnities).Cast<PicSetModel>();
 
             _models = tmpModels.ToList();

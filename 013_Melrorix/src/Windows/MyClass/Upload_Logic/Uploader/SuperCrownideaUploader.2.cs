@@ -25,6 +25,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
         /// <summary>
         /// 上传失败的侦听器
         /// </summary>
+        public event EventHandler<UploadCompleteEventArgs> OnCompleted;
+        public event EventHandler<RuntimeFailedEventArgs> OnRunTimeFailed;
         public event EventHandler<UploadFailedArgs> OnFailed;
 
         /// <summary>

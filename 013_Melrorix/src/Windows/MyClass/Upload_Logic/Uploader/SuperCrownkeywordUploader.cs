@@ -22,6 +22,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
     {
         //计算机超级皇冠关键词Model
         public List<MSuperCrownkeyword> _superCrownkeywords;
+        public event EventHandler<UploadCompleteEventArgs> OnCompleted;
+        public event EventHandler<RuntimeFailedEventArgs> OnRunTimeFailed;
         private EventHandler<UploadFailedArgs> onFailed;
         public event EventHandler<UploadFailedArgs> OnFailed
         {

@@ -1,0 +1,10 @@
+namespace Melrorix.StartUp.Core.Transfer
+{
+    /// <summary>
+    /// Table names the download's progress labels are keyed by.
+    /// </summary>
+    public enum SqliteTables
+    {
+        pccrowncommon
+    }
+}
