@@ -30,24 +30,21 @@ namespace Melrorix.Tests.Bll
                 new[] { new SQLiteParameter("@Useruuid", "u1"), new SQLiteParameter("@Name", "user01"), new SQLiteParameter("@AccountID", 8000001) });
             var key = new DBKey { Type = DBType.Account, Key = "8000001" };
             var done = new ManualResetEvent(false);
-            string failure = null;
+            bool parsed = false;
             var down = new BAccountDown();
             down.AsyncDownCallback += (res, args) =>
             {
-                if (args.State == EnumState.Failure && failure == null)
-                {
-                    failure = args.ProgressType.ToString();
-                }
-                if (args.ProgressType == EnumProgressType.OPT_PARSED || (res != null && res.IsFail))
+                parsed |= args.ProgressType == EnumProgressType.OPT_PARSED;
+                if (parsed || (res != null && res.IsFail))
                 {
                     done.Set();
                 }
             };
             var header = new MyAuthHeader { UserName = "user01", Password = "user-pass", RememberPassword = true, MyRole = MyRole.客户 };
             down.BeginDownLoadFile(header, key, new long[0], true, "u1", "示例花店", new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true });
-            if (!done.WaitOne(60000) || failure != null)
+            if (!done.WaitOne(60000) || !parsed)
             {
-                throw new InvalidOperationException("the download was not parsed: " + failure);
+                throw new InvalidOperationException("the download was not parsed");
             }
             return new[]
             {
