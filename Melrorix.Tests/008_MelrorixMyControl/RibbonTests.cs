@@ -19,7 +19,9 @@ namespace Melrorix.Tests.MyControls
         [Fact]
         public void UserPicksAPlatformTabAndACommand()
         {
+            MelrorixAdTypes adType = BAccount.CurrentAdType;
             using (var form = new Form { Width = 1024 })
+            try
             {
                 var ribbon = new MyRibbon { Dock = DockStyle.Top, Height = 92 };
                 form.Controls.Add(ribbon);
@@ -45,6 +47,10 @@ namespace Melrorix.Tests.MyControls
                 Assert.Equal(MelrorixAdTypes.CPCAD, BAccount.CurrentAdType);
                 Assert.Equal(2, searchTab);
                 Assert.True(Find(ribbon, "网页搜索推广").Selected);
+            }
+            finally
+            {
+                BAccount.CurrentAdType = adType;
             }
         }
 

@@ -15,7 +15,7 @@ namespace Melrorix.Tests.Present
         public void UploadReportListsCountsAndErrorsAndExportsTheErrorsAsCsv()
         {
             var view = new UploadView();
-            var dgv = new DataGridView();
+            var dgv = new DataGridView { AllowUserToAddRows = false };
             dgv.Columns.Add("C_Message", "消息");
             view.ShowInitItem(ref dgv, "账户A");
             view.ShowListItemCount(ref dgv, 1, 0, 2, 0, 3, 4, 5, 6, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Data.SQLite;
 
 using Melrorix.Framework;
@@ -118,5 +119,114 @@ namespace RENNOTIA.Bll.Implements
             _repository.Delete<MaterialStyleGrp>(dbKey);
             return _repository.Delete<MaterialStyleEntity>(dbKey);
         }
+
+        #region IMaterialBusiness 通用实现（子类可重写）
+        public virtual IEnumerable<IMaterialEntity> GetListByUUIDs(DBKey dbKey, IEnumerable<string> uuids)
+        {
+            return _repository.GetList<TEntity>(dbKey, m => m.UUID.In(uuids)).Cast<IMaterialEntity>();
+        }
+
+        public virtual IEnumerable<IMaterialEntity> GetListByIds(DBKey dbKey, IEnumerable<long> ids)
+        {
+            return _repository.GetList<TEntity>(dbKey, m => m.Id.In(ids)).Cast<IMaterialEntity>();
+        }
+
+        public virtual int DeleteByIds(DBKey dbKey, IEnumerable<long> ids)
+        {
+            return _repository.Delete<TEntity>(dbKey, m => m.Id.In(ids));
+        }
+
+        /// <summary>
+        /// 素材所属的计划uuids（去重）
+        /// </summary>
+        public virtual IEnumerable<string> GetPlanUUIDsByUUIDs(DBKey dbKey, IEnumerable<string> uuids)
+        {
+            return GetListByUUIDs(dbKey, uuids).OfType<IPlanGroupMaterialEntity>().Select(m => m.Planuuid).Distinct().ToList();
+        }
+
+        public virtual bool IsHaveTag(DBKey dbKey, OnlineType tag, IEnumerable<string> uuids)
+        {
+            return _repository.IsHaveTag<TEntity>(dbKey, tag, uuids);
+        }
+
+        /// <summary>
+        /// 选中素材的LocalState集合
+        /// </summary>
+        public virtual HashSet<int> IsHaveOtherLocalState(DBKey dBKey, IEnumerable<string> uuids)
+        {
+            return new HashSet<int>(GetListByUUIDs(dBKey, uuids).Select(m => (int)m.LocalState));
+        }
+
+        /// <summary>
+        /// 存在LocalState大于errorCode的素材时为真
+        /// </summary>
+        public virtual bool IsHaveOtherLocalState(DBKey dBKey, ErrorCode errorCode)
+        {
+            return _repository.Count<TEntity>(dBKey, m => m.LocalState > errorCode) > 0;
+        }
+
+        /// <summary>
+        /// 已上线(None/Update)的标记为删除待上传；本地新增(Add/BackUp)的直接删除。有物理删除时返回真
+        /// </summary>
+        public virtual bool DeleteVirtualByUUIDs(DBKey dbKey, IEnumerable<string> uuids, ref List<string>[] effectPlans)
+        {
+            var list = new List<TEntity>();
+            var delIds = new List<string>();
+            foreach (TEntity entity in GetListByUUIDs(dbKey, uuids))
+            {
+                switch (entity.Tag)
+                {
+                    case OnlineType.None:
+                    case OnlineType.Update:
+                        entity.Tag = OnlineType.Delete;
+                        list.Add(entity);
+                        break;
+                    case OnlineType.BackUp:
+                    case OnlineType.Add:
+                        delIds.Add(entity.UUID);
+                        break;
+                }
+            }
+            if (delIds.Any())
+            {
+                _repository.Delete<TEntity>(dbKey, m => m.UUID.In(delIds));
+            }
+            if (list.Any())
+            {
+                _repository.UpdateList<TEntity>(dbKey, list, m => new { m.Tag });
+            }
+            return delIds.Any();
+        }
+
+        /// <summary>
+        /// 已上线后修改或删除的(Update/Delete)恢复为None；本地新增(Add/BackUp)的直接删除。有物理删除时返回真
+        /// </summary>
+        public virtual bool RestoreByUUIDs(DBKey dbKey, IEnumerable<string> uuids, ref List<string>[] effectPlans)
+        {
+            var list = new List<TEntity>();
+            var delIds = new List<string>();
+            foreach (TEntity entity in GetListByUUIDs(dbKey, uuids))
+            {
+                if (entity.Tag == OnlineType.Update || entity.Tag == OnlineType.Delete)
+                {
+                    entity.Tag = OnlineType.None;
+                    list.Add(entity);
+                }
+                else if (entity.Tag == OnlineType.Add || entity.Tag == OnlineType.BackUp)
+                {
+                    delIds.Add(entity.UUID);
+                }
+            }
+            if (delIds.Any())
+            {
+                _repository.Delete<TEntity>(dbKey, m => m.UUID.In(delIds));
+            }
+            if (list.Any())
+            {
+                _repository.UpdateList<TEntity>(dbKey, list, m => new { m.Tag });
+            }
+            return delIds.Any();
+        }
+        #endregion
     }
 }

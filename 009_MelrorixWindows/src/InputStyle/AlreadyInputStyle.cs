@@ -208,7 +208,7 @@ namespace Melrorix.Windows.InputStyle
                     // An empty status is shown as is rather than mapped.
                     if (e.Value.Equals(""))
                         return;
-                    e.Value = ModelService.GetValue.StatusValue(e.Value);
+                    e.Value = RENNOTIA.Model.ModelService.GetValue.StatusValue(e.Value);
                     break;
             }
 

@@ -1388,7 +1388,7 @@ namespace Melrorix.Windows.MyControl.CrownList
 
             MyApplication.C_TabBar.BeginInvoke(new MyDelegate(() =>
             {
-                MyApplication.C_TabBar.UpdateTabError(TabItem.SuperCrown, BCrownList.isHaveOtherLocalState(this.aDbkey, ErrorCode.ATRE_NoError, DeviceType.Mobile));
+                MyApplication.C_TabBar.UpdateTabError(TabItem.MobileCrownList, BCrownList.isHaveOtherLocalState(this.aDbkey, ErrorCode.ATRE_NoError, DeviceType.Mobile));
             }));
         }
         #endregion

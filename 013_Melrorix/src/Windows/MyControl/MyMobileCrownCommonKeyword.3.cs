@@ -58,9 +58,9 @@ namespace Melrorix.Windows.MyControl
                         // FieldMappings maps display text to stored value. filterDisplayValueMaps
                         // holds the reverse, value to text, and is built only once per column.
                         Dictionary<string, string> isStatus = new Dictionary<string, string>();
-                        isStatus.Add(ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW), ((int)StatusAll.ST_REVIEW).ToString());
-                        isStatus.Add(ModelService.GetValue.StatusValue(StatusAll.ST_REJECT), ((int)StatusAll.ST_REJECT).ToString());
-                        isStatus.Add(ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL), ((int)StatusAll.ST_NORMAL).ToString());
+                        isStatus.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW), ((int)StatusAll.ST_REVIEW).ToString());
+                        isStatus.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REJECT), ((int)StatusAll.ST_REJECT).ToString());
+                        isStatus.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL), ((int)StatusAll.ST_NORMAL).ToString());
                         // Entries added locally carry this value in place of a server status, so
                         // they can be filtered under the "本地新增" label.
                         isStatus.Add("本地新增", "0");
@@ -68,9 +68,9 @@ namespace Melrorix.Windows.MyControl
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
                             Dictionary<string, string> d = new Dictionary<string, string>();
-                            d.Add(((int)StatusAll.ST_REVIEW).ToString(), ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW));
-                            d.Add(((int)StatusAll.ST_REJECT).ToString(), ModelService.GetValue.StatusValue(StatusAll.ST_REJECT));
-                            d.Add(((int)StatusAll.ST_NORMAL).ToString(), ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL));
+                            d.Add(((int)StatusAll.ST_REVIEW).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW));
+                            d.Add(((int)StatusAll.ST_REJECT).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REJECT));
+                            d.Add(((int)StatusAll.ST_NORMAL).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL));
                             d.Add("0", "本地新增");
                             filterDisplayValueMaps.Add(filterMultiSelectType.ColName, d);
                         }
@@ -96,16 +96,16 @@ namespace Melrorix.Windows.MyControl
                         // "(无)" maps to the literal string "NULL", which selects entries with no
                         // sync status.
                         shadowStatus.Add("(无)", "NULL");
-                        shadowStatus.Add(ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW), ((int)StatusAll.ST_REVIEW).ToString());
-                        shadowStatus.Add(ModelService.GetValue.StatusValue(StatusAll.ST_REJECT), ((int)StatusAll.ST_REJECT).ToString());
-                        shadowStatus.Add(ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL), ((int)StatusAll.ST_NORMAL).ToString());
+                        shadowStatus.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW), ((int)StatusAll.ST_REVIEW).ToString());
+                        shadowStatus.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REJECT), ((int)StatusAll.ST_REJECT).ToString());
+                        shadowStatus.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL), ((int)StatusAll.ST_NORMAL).ToString());
                         filterMultiSelectType.FieldMappings = shadowStatus;
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
                             Dictionary<string, string> d = new Dictionary<string, string>();
-                            d.Add(((int)StatusAll.ST_REVIEW).ToString(), ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW));
-                            d.Add(((int)StatusAll.ST_REJECT).ToString(), ModelService.GetValue.StatusValue(StatusAll.ST_REJECT));
-                            d.Add(((int)StatusAll.ST_NORMAL).ToString(), ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL));
+                            d.Add(((int)StatusAll.ST_REVIEW).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW));
+                            d.Add(((int)StatusAll.ST_REJECT).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REJECT));
+                            d.Add(((int)StatusAll.ST_NORMAL).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL));
                             d.Add("NULL", "(无)");
                             filterDisplayValueMaps.Add(filterMultiSelectType.ColName, d);
                         }

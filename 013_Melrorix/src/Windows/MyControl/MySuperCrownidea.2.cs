@@ -669,7 +669,7 @@ namespace Melrorix.Windows.MyControl
 
             MyApplication.C_TabBar.BeginInvoke(new MyDelegate(() =>
             {//错误个数
-                MyApplication.C_TabBar.UpdateTabError(TabItem.SuperCrownidea, BSuperCrownidea.isHaveOtherLocalState(aDbkey, ErrorCode.Normal));
+                MyApplication.C_TabBar.UpdateTabError(TabItem.PCSuperCrownidea, BSuperCrownidea.isHaveOtherLocalState(aDbkey, ErrorCode.Normal));
             }));
         }
 

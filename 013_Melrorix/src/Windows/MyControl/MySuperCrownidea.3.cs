@@ -74,9 +74,9 @@ namespace Melrorix.Windows.MyControl
                         break;
                     case "C_Status":  
                         Dictionary<string, string> statusItems = new Dictionary<string, string>();
-                        statusItems.Add(ModelService.GetValue.StatusValue(StatusAll.Unaudit), ((int)StatusAll.Unaudit).ToString());
-                        statusItems.Add(ModelService.GetValue.StatusValue(StatusAll.Passed), ((int)StatusAll.Passed).ToString());
-                        statusItems.Add(ModelService.GetValue.StatusValue(StatusAll.Failure), ((int)StatusAll.Failure).ToString());
+                        statusItems.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Unaudit), ((int)StatusAll.Unaudit).ToString());
+                        statusItems.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Passed), ((int)StatusAll.Passed).ToString());
+                        statusItems.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Failure), ((int)StatusAll.Failure).ToString());
                         // "0" is the value for locally added rows that have no audit status yet.
                         statusItems.Add("本地新增", "0");
                         // FieldMappings maps display text to stored value; filterDisplayValueMaps
@@ -85,9 +85,9 @@ namespace Melrorix.Windows.MyControl
                         if (!filterDisplayValueMaps.ContainsKey(multiSelectType.ColName))
                         {
                             Dictionary<string, string> displayValues = new Dictionary<string, string>();
-                            displayValues.Add(((int)StatusAll.Unaudit).ToString(), ModelService.GetValue.StatusValue(StatusAll.Unaudit));
-                            displayValues.Add(((int)StatusAll.Passed).ToString(), ModelService.GetValue.StatusValue(StatusAll.Passed));
-                            displayValues.Add(((int)StatusAll.Failure).ToString(), ModelService.GetValue.StatusValue(StatusAll.Failure));
+                            displayValues.Add(((int)StatusAll.Unaudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Unaudit));
+                            displayValues.Add(((int)StatusAll.Passed).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Passed));
+                            displayValues.Add(((int)StatusAll.Failure).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Failure));
                             displayValues.Add("0", "本地新增");
                             filterDisplayValueMaps.Add(multiSelectType.ColName, displayValues);
                         }
@@ -112,17 +112,17 @@ namespace Melrorix.Windows.MyControl
                         // "NULL" is the value for rows with no shadow; the filter runs against
                         // IsShadow.
                         shadowStatusItems.Add("(无)", "NULL");
-                        shadowStatusItems.Add(ModelService.GetValue.StatusValue(StatusAll.Unaudit), ((int)StatusAll.Unaudit).ToString());
-                        shadowStatusItems.Add(ModelService.GetValue.StatusValue(StatusAll.Passed), ((int)StatusAll.Passed).ToString());
-                        shadowStatusItems.Add(ModelService.GetValue.StatusValue(StatusAll.Failure), ((int)StatusAll.Failure).ToString());
+                        shadowStatusItems.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Unaudit), ((int)StatusAll.Unaudit).ToString());
+                        shadowStatusItems.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Passed), ((int)StatusAll.Passed).ToString());
+                        shadowStatusItems.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Failure), ((int)StatusAll.Failure).ToString());
                         multiSelectType.FieldMappings = shadowStatusItems;
                         multiSelectType.DBField = "IsShadow";
                         if (!filterDisplayValueMaps.ContainsKey(multiSelectType.ColName))
                         {
                             Dictionary<string, string> displayValues = new Dictionary<string, string>();
-                            displayValues.Add(((int)StatusAll.Unaudit).ToString(), ModelService.GetValue.StatusValue(StatusAll.Unaudit));
-                            displayValues.Add(((int)StatusAll.Passed).ToString(), ModelService.GetValue.StatusValue(StatusAll.Passed));
-                            displayValues.Add(((int)StatusAll.Failure).ToString(), ModelService.GetValue.StatusValue(StatusAll.Failure));
+                            displayValues.Add(((int)StatusAll.Unaudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Unaudit));
+                            displayValues.Add(((int)StatusAll.Passed).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Passed));
+                            displayValues.Add(((int)StatusAll.Failure).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Failure));
                             displayValues.Add("NULL", "(无)");
                             filterDisplayValueMaps.Add(multiSelectType.ColName, displayValues);
                         }
