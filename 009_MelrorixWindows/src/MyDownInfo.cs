@@ -234,10 +234,10 @@ namespace Melrorix.Windows
             RENNOTIA.API.Melrorix.Servers.ServiceCpcPlan oServiceCpcPlan = new RENNOTIA.API.Melrorix.Servers.ServiceCpcPlan();
             List<RENNOTIA.Model.MPlan> ListCpcPlanType = new List<MPlan>();
 
-            SG.Log.MyLog.APIMelrorix.Print.Info("下载方法:开始获取计划列表");
+            RENNOTIA.Log.MyLog.APIMelrorix.Print.Info("下载方法:开始获取计划列表");
 
             RENNOTIA.API.Melrorix.MyResHeader res = oServiceCpcPlan.GetAllPlan(new RENNOTIA.API.Melrorix.MyAuthHeader(RENNOTIA.Bll.BUser.LoginUserDicsGet(CurrentUser)), out ListCpcPlanType);
-            SG.Log.MyLog.APIMelrorix.Print.Info("下载方法:完成获取计划列表");
+            RENNOTIA.Log.MyLog.APIMelrorix.Print.Info("下载方法:完成获取计划列表");
             if (res.IsFail)
             {
 
@@ -249,7 +249,7 @@ namespace Melrorix.Windows
                 {
                     ex = MyExceptionErrorCode.GetErrorMessage(res.failures[0].code);
                 }
-                SG.Log.MyLog.APIMelrorix.Print.Error("下载全部计划失败：" + ex);
+                RENNOTIA.Log.MyLog.APIMelrorix.Print.Error("下载全部计划失败：" + ex);
 
                 MyControlDelegate.MyMessageDialogShowDialog(this, Melrorix.Language.AppErrors.System_Title_Pompt, ex, DialogType.WARNING);
 
@@ -301,10 +301,10 @@ namespace Melrorix.Windows
             RENNOTIA.API.Melrorix.Servers.ServiceCpcPlan oServiceCpcPlan = new RENNOTIA.API.Melrorix.Servers.ServiceCpcPlan();
             List<RENNOTIA.Model.MPlan> ListCpcPlanType = new List<MPlan>();
 
-            SG.Log.MyLog.APIMelrorix.Print.Info("选择最新更新:开始获取计划列表");
+            RENNOTIA.Log.MyLog.APIMelrorix.Print.Info("选择最新更新:开始获取计划列表");
 
             RENNOTIA.API.Melrorix.MyResHeader res = oServiceCpcPlan.GetAllPlan(new RENNOTIA.API.Melrorix.MyAuthHeader(this.CurrentUser), out ListCpcPlanType);
-            SG.Log.MyLog.APIMelrorix.Print.Info("选择最新更新:完成获取计划列表");
+            RENNOTIA.Log.MyLog.APIMelrorix.Print.Info("选择最新更新:完成获取计划列表");
             if (res.IsFail)
             {
 
@@ -314,7 +314,7 @@ namespace Melrorix.Windows
                 {
                     ex = MyExceptionErrorCode.GetErrorMessage(res.failures[0].code);
                 }
-                SG.Log.MyLog.APIMelrorix.Print.Error("下载更新计划失败：" + ex);
+                RENNOTIA.Log.MyLog.APIMelrorix.Print.Error("下载更新计划失败：" + ex);
 
                 // Unlike Select_Plans_All, a failure does not return here. _listitem stays empty,
                 // so the dialog closes after the loader finishes.

@@ -1,3 +1,4 @@
+using RENNOTIA.Model.MelrorixEnum;
 namespace Melrorix.Windows
 {
     using RENNOTIA.API.Melrorix;

@@ -10,6 +10,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Bll;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.ReportService;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.Windows
 {

@@ -18,7 +18,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         private void InitializeComponent()
         {
             this.label_Group = new System.Windows.Forms.Label();
-            this.ExTreeViewAccount = new Melrorix.Windows.MySuperExtraExportTreeView();
+            this.ExTreeViewAccount = new Melrorix.Windows.MyControl.MySuperExtraExportTreeView();
             this.lbError = new System.Windows.Forms.Label();
             this.btNext = new Melrorix.MyControl.MyButton();
             this.btCancel = new Melrorix.MyControl.MyButton();
@@ -86,7 +86,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         #endregion
 
         private System.Windows.Forms.Label label_Group;
-        private Melrorix.Windows.MySuperExtraExportTreeView ExTreeViewAccount;
+        private Melrorix.Windows.MyControl.MySuperExtraExportTreeView ExTreeViewAccount;
         private System.Windows.Forms.Label lbError;
         private Melrorix.MyControl.MyButton btNext;
         private Melrorix.MyControl.MyButton btCancel;

@@ -196,7 +196,7 @@ namespace Melrorix.Windows.InputStyle
                         }
                         catch (Exception ex)
                         {
-                            SG.Log.MyLog.Windows.Print.Fatal("初始化高级样式列表发生异常:", ex);
+                            RENNOTIA.Log.MyLog.Windows.Print.Fatal("初始化高级样式列表发生异常:", ex);
                         }
                     }
                 }));
@@ -1340,7 +1340,7 @@ namespace Melrorix.Windows.InputStyle
 
         public void UpdateButtonState()
         {
-            SG.Log.MyLog.Windows.Print.Debug("Begin IsButtonState");
+            RENNOTIA.Log.MyLog.Windows.Print.Debug("Begin IsButtonState");
             bool aDel = false, aHaveShadow = false, aRecover = false;
 
             // Each header's filter mark is kept in step with the active filters.
@@ -1642,7 +1642,7 @@ namespace Melrorix.Windows.InputStyle
             }
             catch (Exception ex)
             {
-                SG.Log.MyLog.Windows.Print.Error("myDGV_InputStyle_Scroll", ex);
+                RENNOTIA.Log.MyLog.Windows.Print.Error("myDGV_InputStyle_Scroll", ex);
             }
         }
 

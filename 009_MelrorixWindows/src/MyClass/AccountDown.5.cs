@@ -10,6 +10,7 @@ using RENNOTIA.Common;
 using RENNOTIA.DalSqlite;
 using RENNOTIA.Log;
 using RENNOTIA.Model;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.Windows.MyClass
 {

@@ -9,6 +9,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Log;
 using RENNOTIA.Bll.ModelService;
 using System.Diagnostics;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.Windows.MyClass
 {

@@ -390,7 +390,7 @@ namespace Melrorix.Windows.MyClass
             catch (Exception ex)
             {
                 // Any read error fails validation and hands the exception message back as errMsg.
-                SG.Log.MyLog.Windows.Print.Error("其他平台导入文件格式校验失败:", ex);
+                RENNOTIA.Log.MyLog.Windows.Print.Error("其他平台导入文件格式校验失败:", ex);
                 errMsg = ex.Message;
                 return false;
             }
@@ -606,7 +606,7 @@ namespace Melrorix.Windows.MyClass
                 {
                     // Any exception stops the import of later rows. The lists keep the rows
                     // already added, and the final progress push is skipped.
-                    SG.Log.MyLog.Windows.Print.Error("导入文件异常信息:", exp);
+                    RENNOTIA.Log.MyLog.Windows.Print.Error("导入文件异常信息:", exp);
                 }
             }
             return result;

@@ -575,7 +575,7 @@ namespace Melrorix.Windows.MyControl
             {
                 // Failures are only logged. Rows not prefetched are still loaded one at a time by
                 // CellValueNeeded.
-                SG.Log.MyLog.Windows.Print.Error("myDGV_extraIdeas_Scroll", err);
+                RENNOTIA.Log.MyLog.Windows.Print.Error("myDGV_extraIdeas_Scroll", err);
             }
         }
         #endregion

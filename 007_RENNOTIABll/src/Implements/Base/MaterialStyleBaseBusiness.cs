@@ -636,6 +636,27 @@ namespace RENNOTIA.Bll.Implements.Base
 
         #region IMaterialBusiness 批量接口
         /// <summary>
+        /// 根据id获取影子素材
+        /// </summary>
+        public virtual IEnumerable<IMaterialEntity> GetShadowListByIds(DBKey dbKey, IEnumerable<long> ids)
+        {
+            return _materialStyleRepository.GetList(dbKey, m => m.IsShadow && m.Id.In(ids));
+        }
+
+        /// <summary>
+        /// 本类型待上传的素材
+        /// </summary>
+        public virtual IEnumerable<IMaterialStyleEntity> GetUploadMaterialCount(DBKey dbKey)
+        {
+            return _materialStyleRepository.GetUploadMaterialCount<MaterialStyleEntity>(dbKey, new[] { MaterialType }, null);
+        }
+
+        public virtual bool CheckHasUploadMaterials(DBKey dbKey)
+        {
+            return _materialStyleRepository.CheckHasUploadMaterials<MaterialStyleEntity>(dbKey, MaterialType, null);
+        }
+
+        /// <summary>
         /// 根据uuid获取数据
         /// </summary>
         /// <param name="dbKey"></param>

@@ -11,6 +11,7 @@ using RENNOTIA.Common;
 using Melrorix.Language;
 using RENNOTIA.Model.Common;
 using RENNOTIA.DalSqlite.Common;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.Windows.MyClass.ExportLogic
 {

@@ -907,7 +907,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             catch (Exception ex)
             {
                 // Only the message is logged. The tree may be left partly built.
-                SG.Log.MyLog.Windows.Print.Info(ex.Message);
+                RENNOTIA.Log.MyLog.Windows.Print.Info(ex.Message);
             }
         }
 
