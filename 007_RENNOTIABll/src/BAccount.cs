@@ -416,7 +416,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key"></param>
         /// <returns></returns>
-        public static void Delete(DBKey key, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void Delete(DBKey key, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             Setting.iAccount.Delete(key, null, DeleteAsyncCallbackEvnet);
         }

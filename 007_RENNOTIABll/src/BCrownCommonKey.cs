@@ -905,7 +905,7 @@ namespace RENNOTIA.Bll
                 .Append(" and Groupuuid in (").Append(string.Join(",", cpcGroupuuids)).Append(")");
             Setting.iCrownCommonKey.Delete(key, sb.ToString(), DeleteAsyncCallbackEvnet);
         }
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder sb = new StringBuilder(" where ").Append(" DeviceType=" + (int)DeviceType.CPC)
                 .Append(" and Planuuid in ('").Append(string.Join("','", planuuids)).Append("')");

@@ -1172,7 +1172,7 @@ namespace RENNOTIA.Bll
         /// <param name="planuuids"></param>
         /// <param name="dType"></param>
         /// <param name="DeleteAsyncCallbackEvnet"></param>
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, MelrorixEnum.DeviceType dType, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, MelrorixEnum.DeviceType dType, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             // This deletes every row of the device type under these plans, shadows included.
             StringBuilder stringbuilder = new StringBuilder(" where ")

@@ -207,7 +207,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key"></param>
         /// <param name="planuuids"></param>
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             #region extraShadowIdea的处理
             // Plan uuids are text, so each one is quoted and any single quote is doubled: "a'b"

@@ -185,7 +185,7 @@ namespace RENNOTIA.Bll
             Setting.iExtraidea.Delete(key, where.ToString(), DeleteAsyncCallbackEvnet);
         }
 
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder where = new StringBuilder(" where Planuuid in ('").Append(String.Join("','", planuuids)).Append("')");
             Setting.iExtraidea.Delete(key, where.ToString(), DeleteAsyncCallbackEvnet);

@@ -393,7 +393,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">用户数据库Key</param>
         /// <param name="planuuids">推广计划uuid列表</param>
         /// <param name="DeleteAsyncCallbackEvnet">异步删除回调</param>
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             SqlWhere sw = new SqlWhere() { ColumnName = EGroup.Planuuid.ToString(), Search = SearchSign.In, Value = planuuids };
             Setting.iGroup.Delete(key, new List<SqlWhere>() { sw }, DeleteAsyncCallbackEvnet);

@@ -280,7 +280,7 @@ namespace RENNOTIA.Bll
 			where.Value = cpcPlanIds;
 			Setting.iIdea.Delete(key, new List<SqlWhere>() { where }, DeleteAsyncCallbackEvnet);
 		}
-		public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+		public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
 		{
 			SqlWhere where = new SqlWhere();
 			where.ColumnName = EIdea.Planuuid.ToString();

@@ -199,7 +199,7 @@ namespace RENNOTIA.Bll
             Setting.iKeyWord.Delete(key, new List<SqlWhere> { where }, deleteAsyncCallbackEvnet);
         }
 
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback deleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback deleteAsyncCallbackEvnet = null)
         {
             SqlWhere where = new SqlWhere
             {

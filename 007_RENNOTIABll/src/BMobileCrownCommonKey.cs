@@ -299,7 +299,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="DeleteAsyncCallbackEvnet"></param>
         /// <param name="planuuids"></param>
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder where = new StringBuilder(" where ");
 

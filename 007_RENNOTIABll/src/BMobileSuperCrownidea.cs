@@ -80,7 +80,7 @@ namespace RENNOTIA.Bll
             Setting.iSuperCrownidea.Delete(key, str, DeleteAsyncCallbackEvnet);
         }
 
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             // The values are joined with "','" inside one pair of quotes. An empty array therefore
             // still yields one '' entry, not an empty list.

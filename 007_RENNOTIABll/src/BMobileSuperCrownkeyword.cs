@@ -283,7 +283,7 @@ namespace RENNOTIA.Bll
             Setting.iSuperCrownkeyword.Delete(key, builder.ToString(), DeleteAsyncCallbackEvnet);
         }
 
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder builder = new StringBuilder(" where ")
              .Append(" DeviceType=" + (int)MelrorixEnum.DeviceType.MOBILE_TYPE)

@@ -205,7 +205,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 按计划uuid删除积木照排
         /// </summary>
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             var sw = new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Planuuid.ToString(), Search = SearchSign.Like, Value = planuuids };
             Setting.iShadowIdea.Delete(key, new List<SqlWhere> { sw }, DeleteAsyncCallbackEvnet);

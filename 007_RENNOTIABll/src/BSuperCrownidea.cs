@@ -18,6 +18,11 @@ namespace RENNOTIA.Bll
     /// </summary>
     public partial class BSuperCrownidea
     {
+        /// <summary>
+        /// 超级皇冠创意列表的多选筛选设置，按列名保存
+        /// </summary>
+        public static Dictionary<string, FilterMultiSelectType> FilterMultiSettings = new Dictionary<string, FilterMultiSelectType>();
+
         #region SuperCrownidea Filter
         private static bool filterEnabled = false;
 
@@ -305,7 +310,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="planuuids"></param>
         /// <param name="DeleteAsyncCallbackEvnet"></param>
-        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder showindex = new StringBuilder();
             showindex.Append(" where").Append(" DeviceType=" + (int)DeviceType.pc);

@@ -307,7 +307,7 @@ namespace RENNOTIA.Bll
             Setting.iSuperCrownkeyword.Delete(key, sqlWhere.ToString(), DeleteAsyncCallbackEvnet);
         }
 
-        public static void DeleteByCpcPlanuuid(DBKey key, String[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanuuid(DBKey key, String[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             // The missing trailing space is harmless because the next append starts with one.
             StringBuilder sqlWhere = new StringBuilder(" where");

@@ -15,6 +15,7 @@ using System.Linq;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using Melrorix.Language;
+using RENNOTIA.API.Melrorix.Servers;
 
 namespace Melrorix.Windows
 {

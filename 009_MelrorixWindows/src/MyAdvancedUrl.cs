@@ -671,8 +671,8 @@ namespace Melrorix.Windows
         {
             return matchingSupercrownideas.FindAll(delegate(MSuperCrownidea m)
             {
-                return m.SubchainList.Exists(r => (!string.IsNullOrEmpty(r.Name) && ((((cbSubchain.Checked && (int)r.Rank >= 0 && (int)r.Rank <= (int)SuperCrownideaSubchainRank.Subchain4)
-                    || ((cbActivityUrl.Checked && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Activity && (int)r.Rank <= (int)SuperCrownideaSubchainRank.ColumnsActivity) || (cbColumnsUrl.Checked && ((int)r.Rank >= (int)SuperCrownideaSubchainRank.Columns1)))) && isExistParamName(r.Url, paramName))))
+                return m.SubchainList.Exists(r => (!string.IsNullOrEmpty(r.Name) && ((((cbSubchain.Checked && (int)r.Rank >= 0 && (int)r.Rank <= (int)SupercrownideaSubchainRank.Subchain4)
+                    || ((cbActivityUrl.Checked && (int)r.Rank >= (int)SupercrownideaSubchainRank.Activity1 && (int)r.Rank <= (int)SupercrownideaSubchainRank.Activity2) || (cbColumnsUrl.Checked && ((int)r.Rank >= (int)SupercrownideaSubchainRank.Row1Column1)))) && isExistParamName(r.Url, paramName))))
                     || (cbPic.Checked && !string.IsNullOrEmpty(m.PicList[0].Pic) && isExistParamName(m.PicList[0].PicUrl, paramName)));
             }).Count;
         }
@@ -1299,7 +1299,7 @@ namespace Melrorix.Windows
                 {
                     m.SubchainList.ForEach(r =>
                     {
-                        if ((int)r.Rank <= (int)SuperCrownideaSubchainRank.Subchain4 && (int)r.Rank > 0 && !string.IsNullOrEmpty(r.Name))
+                        if ((int)r.Rank <= (int)SupercrownideaSubchainRank.Subchain4 && (int)r.Rank > 0 && !string.IsNullOrEmpty(r.Name))
                         {
                             r.Url = newUrl;
                         }
@@ -1309,7 +1309,7 @@ namespace Melrorix.Windows
                 {
                     m.SubchainList.ForEach(r =>
                     {
-                        if ((int)r.Rank <= (int)SuperCrownideaSubchainRank.ColumnsActivity && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Activity && !string.IsNullOrEmpty(r.Name))
+                        if ((int)r.Rank <= (int)SupercrownideaSubchainRank.Activity2 && (int)r.Rank >= (int)SupercrownideaSubchainRank.Activity1 && !string.IsNullOrEmpty(r.Name))
                         {
                             r.Url = newUrl;
                         }
@@ -1319,7 +1319,7 @@ namespace Melrorix.Windows
                 {
                     m.SubchainList.ForEach(r =>
                     {
-                        if ((int)r.Rank >= (int)SuperCrownideaSubchainRank.Columns1 && !string.IsNullOrEmpty(r.Name))
+                        if ((int)r.Rank >= (int)SupercrownideaSubchainRank.Row1Column1 && !string.IsNullOrEmpty(r.Name))
                         {
                             r.Url = newUrl;
                         }
@@ -1593,10 +1593,10 @@ namespace Melrorix.Windows
                     {
                         if (!string.IsNullOrEmpty(r.Name))
                         {
-                            if ((cbSubchain.Checked && (int)r.Rank > 0 && (int)r.Rank <= (int)SuperCrownideaSubchainRank.Subchain4)
-                            || ((cbColumnsUrl.Checked && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Columns1)
-                            || (cbActivityUrl.Checked && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Activity
-                            && (int)r.Rank <= (int)SuperCrownideaSubchainRank.ColumnsActivity)))
+                            if ((cbSubchain.Checked && (int)r.Rank > 0 && (int)r.Rank <= (int)SupercrownideaSubchainRank.Subchain4)
+                            || ((cbColumnsUrl.Checked && (int)r.Rank >= (int)SupercrownideaSubchainRank.Row1Column1)
+                            || (cbActivityUrl.Checked && (int)r.Rank >= (int)SupercrownideaSubchainRank.Activity1
+                            && (int)r.Rank <= (int)SupercrownideaSubchainRank.Activity2)))
                             {
                                 r.Url = MyTools.AddHttpHeader(r.Url.Replace(originText, newText));
                             }
@@ -1847,15 +1847,15 @@ namespace Melrorix.Windows
                     {
                         // The branches are else-if, so a subchain matching more than one range
                         // gets the text only once.
-                        if (cbSubchain.Checked && (int)r.Rank > 0 && (int)r.Rank <= (int)SuperCrownideaSubchainRank.Subchain4)
+                        if (cbSubchain.Checked && (int)r.Rank > 0 && (int)r.Rank <= (int)SupercrownideaSubchainRank.Subchain4)
                         {
                             r.Url = MyTools.AddHttpHeader(radioPre.Checked ? dealwithPreSufText(preSufText, r.Url) : r.Url + preSufText);
                         }
-                        else if (cbActivityUrl.Checked && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Activity && (int)r.Rank <= (int)SuperCrownideaSubchainRank.ColumnsActivity)
+                        else if (cbActivityUrl.Checked && (int)r.Rank >= (int)SupercrownideaSubchainRank.Activity1 && (int)r.Rank <= (int)SupercrownideaSubchainRank.Activity2)
                         {
                             r.Url = MyTools.AddHttpHeader(radioPre.Checked ? dealwithPreSufText(preSufText, r.Url) : r.Url + preSufText);
                         }
-                        else if (cbColumnsUrl.Checked && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Columns1)
+                        else if (cbColumnsUrl.Checked && (int)r.Rank >= (int)SupercrownideaSubchainRank.Row1Column1)
                         {
                             r.Url = MyTools.AddHttpHeader(radioPre.Checked ? dealwithPreSufText(preSufText, r.Url) : r.Url + preSufText);
                         }
@@ -2136,9 +2136,9 @@ namespace Melrorix.Windows
                 {
                     if (!string.IsNullOrEmpty(r.Name))
                     {
-                        if (cbSubchain.Checked && (int)r.Rank <= (int)SuperCrownideaSubchainRank.Subchain4 && (int)r.Rank > 0
-                            || (cbActivityUrl.Checked && (int)r.Rank <= (int)SuperCrownideaSubchainRank.ColumnsActivity && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Activity)
-                            || (cbColumnsUrl.Checked && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Columns1))
+                        if (cbSubchain.Checked && (int)r.Rank <= (int)SupercrownideaSubchainRank.Subchain4 && (int)r.Rank > 0
+                            || (cbActivityUrl.Checked && (int)r.Rank <= (int)SupercrownideaSubchainRank.Activity2 && (int)r.Rank >= (int)SupercrownideaSubchainRank.Activity1)
+                            || (cbColumnsUrl.Checked && (int)r.Rank >= (int)SupercrownideaSubchainRank.Row1Column1))
                         {
                             r.Url = MyTools.AddHttpHeader(deleteParam(r.Url, deleteParamName));
                         }
@@ -2346,9 +2346,9 @@ namespace Melrorix.Windows
                 m.SubchainList.ForEach(r =>
                 {
                     // The rank ranges are those of setAllSupercrownideaUrl.
-                    if (cbSubchain.Checked && (int)r.Rank <= (int)SuperCrownideaSubchainRank.Subchain4 && (int)r.Rank > 0
-                        || (cbActivityUrl.Checked && (int)r.Rank <= (int)SuperCrownideaSubchainRank.ColumnsActivity && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Activity)
-                        || (cbColumnsUrl.Checked && (int)r.Rank >= (int)SuperCrownideaSubchainRank.Columns1))
+                    if (cbSubchain.Checked && (int)r.Rank <= (int)SupercrownideaSubchainRank.Subchain4 && (int)r.Rank > 0
+                        || (cbActivityUrl.Checked && (int)r.Rank <= (int)SupercrownideaSubchainRank.Activity2 && (int)r.Rank >= (int)SupercrownideaSubchainRank.Activity1)
+                        || (cbColumnsUrl.Checked && (int)r.Rank >= (int)SupercrownideaSubchainRank.Row1Column1))
                     {
                         r.Url = string.Empty;
                     }

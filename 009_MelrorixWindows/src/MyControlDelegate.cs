@@ -9,7 +9,7 @@ namespace Melrorix.Windows
     /// again through the control's Invoke or BeginInvoke; on the UI thread it acts directly. A
     /// sender that is not of the expected control type is ignored.
     /// </summary>
-    public class MyControlDelegate
+    public static class MyControlDelegate
     {
         #region Delegate
         private delegate void DisplayHandlerControl(object sender);
@@ -399,7 +399,7 @@ namespace Melrorix.Windows
         /// Runs the callback on the control's UI thread and waits for it to finish. A null callback
         /// or a sender that is not a Control does nothing.
         /// </summary>
-        public static void MyDelegateEvent(object sender, DisplayHandler EventCallBack)
+        public static void MyDelegateEvent(this object sender, DisplayHandler EventCallBack)
         {
             if (EventCallBack == null)
             {
@@ -423,7 +423,7 @@ namespace Melrorix.Windows
         /// <summary>
         /// Like MyDelegateEvent, but off the UI thread it queues the callback and returns at once.
         /// </summary>
-        public static void MyDelegateBeginEvent(object sender, DisplayHandler EventCallBack)
+        public static void MyDelegateBeginEvent(this object sender, DisplayHandler EventCallBack)
         {
             if (EventCallBack == null)
             {

@@ -1044,27 +1044,27 @@ namespace Melrorix.Windows
                 }
                 if (keyword == null)
                 {
-                    model.Pause = RENNOTIA.Common.CommonMethod.GetPauseValue(false);
+                    model.Pause = CommonMethod.GetPauseValue(false);
                 }
                 else
                 {
-                    model.Pause = RENNOTIA.Common.CommonMethod.GetPauseValue(keyword.Pause);
+                    model.Pause = CommonMethod.GetPauseValue(keyword.Pause);
                 }
             }
 
             // An unrecognised pause value is reset to the not-paused value. No Reason is set, so
             // the row is still accepted.
-            if (model.Pause == RENNOTIA.Common.CommonMethod.GetPauseValue(true))
+            if (model.Pause == CommonMethod.GetPauseValue(true))
             {
                 result = true;
             }
-            else if (model.Pause == RENNOTIA.Common.CommonMethod.GetPauseValue(false))
+            else if (model.Pause == CommonMethod.GetPauseValue(false))
             {
                 result = true;
             }
             else
             {
-                model.Pause = RENNOTIA.Common.CommonMethod.GetPauseValue(false);
+                model.Pause = CommonMethod.GetPauseValue(false);
                 result = false;
             }
 

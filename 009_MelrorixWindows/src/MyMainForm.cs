@@ -41,6 +41,8 @@ namespace Melrorix.Windows {
 	using System.Web;
 	using System.Windows.Forms;
 	using TraceFramework;
+	using MyTools = RENNOTIA.Common.MyTools;
+	using Setting = RENNOTIA.Common.Setting;
 
 	public partial class MyMainForm : MyForm {
 		[DllImport("user32.dll", EntryPoint="GetWindowLong", CharSet = CharSet.Auto)]

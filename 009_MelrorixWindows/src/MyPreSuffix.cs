@@ -586,11 +586,11 @@ namespace Melrorix.Windows
                         }
                         if (ifCopy)
                         {
-                            int num = BKeyWord.Insert(aDBKey, updates, new AsyncCallback(InsertKeywordAsyncCallback), true);
+                            BKeyWord.Insert(aDBKey, updates, new AsyncCallback(InsertKeywordAsyncCallback), true);
                         }
                         else
                         {
-                            int num = BKeyWord.Update(aDBKey, updates, new AsyncCallback(UpdateKeywordAsyncCallback), true);
+                            BKeyWord.Update(aDBKey, updates, new AsyncCallback(UpdateKeywordAsyncCallback), true);
                         }
                         // Both lists are cleared after each save, so a batch is released before
                         // the next one is fetched.
@@ -623,7 +623,7 @@ namespace Melrorix.Windows
                     return;
                 }
                 //修复关键词创意
-                BKeyWord.DataValidation(aDBKey, aGrpUuids.ToArray(), validateARepTags.ToArray(), validateBRepTags.ToArray(), ModelService.KeywordValue.ValidationColumn.Cpc);
+                BKeyWord.DataValidation(aDBKey, aGrpUuids.ToArray(), validateARepTags.ToArray(), validateBRepTags.ToArray(), EValidationcolumn.Cpc);
 
                 //更新绑定数据链表
                 List<int> keywordIds = new List<int>();
@@ -834,12 +834,12 @@ namespace Melrorix.Windows
                         }
                         if (ifCopy)
                         {
-                            int num = BIdea.Insert(aDBKey, updates, new AsyncCallback(InsertIdeaAsyncCallback), true);
+                            BIdea.Insert(aDBKey, updates, new AsyncCallback(InsertIdeaAsyncCallback), true);
                         }
                         else
                         {
                             // The edited field kind is passed along with the rows.
-                            int num = BIdea.UpdateMisc(aDBKey, updates, editorType, new AsyncCallback(UpdateIdeaAsyncCallback));
+                            BIdea.UpdateMisc(aDBKey, updates, editorType, new AsyncCallback(UpdateIdeaAsyncCallback));
                         }
                         updates.Clear();
                         models.Clear();
@@ -863,7 +863,7 @@ namespace Melrorix.Windows
                     return;
                 }
 
-                BIdea.DataValidation(aDBKey, idPairs.ToArray(), validateARepTags.ToArray(), validateBRepTags.ToArray(), ModelService.IdeaValue.ValidationColumn.Title);
+                BIdea.DataValidation(aDBKey, idPairs.ToArray(), validateARepTags.ToArray(), validateBRepTags.ToArray(), EValidationcolumn.haveTitle);
 
                 //更新绑定数据链表
                 List<string> argUuids = new List<string>();

@@ -11,6 +11,8 @@ using RENNOTIA.Bll;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.ReportService;
 using RENNOTIA.Model.MelrorixEnum;
+using RENNOTIA.API.Melrorix.Servers;
+using MyException = Melrorix.Windows.MyClass.MyException;
 
 namespace Melrorix.Windows
 {

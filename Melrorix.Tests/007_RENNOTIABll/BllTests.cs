@@ -4,7 +4,10 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using RENNOTIA.Bll;
+using Melrorix.Framework;
 using RENNOTIA.Bll.Filter;
+using RENNOTIA.Bll.Implements;
+using RENNOTIA.DalSqlite.Implements;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
@@ -155,6 +158,26 @@ namespace Melrorix.Tests.Bll
             Assert.Equal(new[] { "1", "2" }, like.Exceute(key).OrderBy(u => u));
             var notLike = new NameFilter("C_Cpc", SearchSign.NotLike, new List<string> { "鲜花" }, EMAdvanceSearchType.KeyWord);
             Assert.Equal(new[] { "3" }, notLike.Exceute(key));
+        }
+
+        [Fact]
+        public void GroupBusiness_DeleteVirtualThenRestore_MarksOnlineGroupsAndDropsLocalOnes()
+        {
+            BGroup.Insert(key, new List<MGroup>
+            {
+                new MGroup { Groupuuid = "online", Planuuid = "p1", GroupName = "品牌词", Tag = OnlineType.None },
+                new MGroup { Groupuuid = "local", Planuuid = "p1", GroupName = "新组", Tag = OnlineType.Add }
+            });
+            var business = new GroupBusiness(new LogService(), new GroupRepository(new LogService()));
+            List<string>[] effectPlans = null;
+
+            Assert.True(business.DeleteVirtualByUUIDs(key, new[] { "online", "local" }, ref effectPlans));
+            Assert.Null(BGroup.GetGroupByID(key, "local"));
+            Assert.Equal(OnlineType.Delete, BGroup.GetGroupByID(key, "online").Tag);
+            Assert.Equal(new[] { "p1" }, business.GetPlanUUIDsByUUIDs(key, new[] { "online" }));
+
+            Assert.False(business.RestoreByUUIDs(key, new[] { "online" }, ref effectPlans));
+            Assert.Equal(OnlineType.None, BGroup.GetGroupByID(key, "online").Tag);
         }
     }
 }

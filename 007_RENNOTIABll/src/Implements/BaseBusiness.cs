@@ -60,6 +60,11 @@ namespace RENNOTIA.Bll.Implements
             return _baseRepository.GetList<T>(dbKey, predicate, field, columns);
         }
 
+        public long Count<T>(DBKey dbKey, Expression<Func<T, bool?>> predicate = null) where T : class
+        {
+            return _baseRepository.Count<T>(dbKey, predicate);
+        }
+
         /// <summary>
         /// [无日志] 插入实体列表
         /// </summary>

@@ -499,5 +499,10 @@ namespace RENNOTIA.Bll.Implements
 			}
 			return dic;
 		}
+
+		public int RestoreList(DBKey dbKey, IEnumerable<BigImageEntity> list)
+		{
+			return RestoreList(dbKey, list.Cast<MaterialStyleEntity>());
+		}
 	}
 }

@@ -187,5 +187,18 @@ namespace RENNOTIA.Bll.Implements
             return _repository.Count<Extraidea>(dbKey, m => m.Planuuid == planuuid && m.Groupuuid == groupuuid
                 && m.DeviceType == (int)type) > 0;
         }
+
+        public IEnumerable<IMaterialEntity> GetUploadMaterialBatch(DBKey dbKey, IEnumerable<string> planuuids, IEnumerable<string> groupuuids, OnlineType tag, int batchCount, Action<IEnumerable<IMaterialEntity>> batchEntityCallback)
+        {
+            return _repository.GetUploadMaterialBatch<Extraidea, long>(dbKey, planuuids, groupuuids, tag, batchCount, batchEntityCallback, null);
+        }
+
+        /// <summary>
+        /// 删除上传只需标识字段
+        /// </summary>
+        public IEnumerable<IMaterialEntity> GetUploadMaterialDeletedBatch(DBKey dbKey, IEnumerable<string> planuuids, IEnumerable<string> groupuuids, OnlineType tag, int batchCount, Action<IEnumerable<IMaterialEntity>> batchEntityCallback)
+        {
+            return _repository.GetUploadMaterialBatch<Extraidea, object>(dbKey, planuuids, groupuuids, tag, batchCount, batchEntityCallback, k => new { UUID = k.UUID, Id = k.Id, Groupuuid = k.Groupuuid });
+        }
     }
 }

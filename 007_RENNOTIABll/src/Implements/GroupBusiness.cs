@@ -37,7 +37,7 @@ namespace RENNOTIA.Bll.Implements
                 // A null planuuids means every plan: all groups whose Tag is not Norm are
                 // returned, with only the columns needed for upload.
                 return GetList<Group>(key,
-                    m => m.Tag != (int) EntityTag.Norm,
+                    m => m.Tag != OnlineType.Normal,
                     null,
                     m => new
                         {
@@ -52,7 +52,7 @@ namespace RENNOTIA.Bll.Implements
             // Same projection as above, narrowed to the given plan uuids.
             return GetList<Group>(key,
                                           m => Operator.In(m.Planuuid, planuuids) &&
-                                               m.Tag != (int)EntityTag.Norm,
+                                               m.Tag != OnlineType.Normal,
                                           null,
                                           m => new
                                           {
@@ -72,12 +72,12 @@ namespace RENNOTIA.Bll.Implements
                 // A null planuuids counts pending groups across all plans; this uses the same Tag
                 // != Norm rule as GetUploadMaterials.
                 return Count<Group>(key,
-                    m => m.Tag != (int) EntityTag.Norm);
+                    m => m.Tag != OnlineType.Normal);
             }
 
             return Count<Group>(key,
                 m => Operator.In(m.Planuuid, planuuids) &&
-                     m.Tag != (int) EntityTag.Norm);
+                     m.Tag != OnlineType.Normal);
         }
 
         public IEnumerable<MCheckFailedModel> GetFailedList(DBKey dbKey, IEnumerable<string> planuuids)
@@ -96,7 +96,7 @@ namespace RENNOTIA.Bll.Implements
             return _repository.GetList<Group>(key,
                 m => Operator.In(m.Tag, tagList) &&
                     Operator.In(m.Planuuid, planuuids) &&
-                    m.LocalState == (int)EntityLocalState.Writable );
+                    m.LocalState == ErrorCode.Success );
         }
 
         public IEnumerable<Group> GetListByPlanUUIDs(DBKey dbKey, IEnumerable<string> planuuids)
@@ -188,7 +188,7 @@ namespace RENNOTIA.Bll.Implements
         /// <returns></returns>
         public bool CheckHasUploadMaterials(DBKey dbKey, IEnumerable<string> planuuids)
         {
-            return _repository.CheckHasUploadMaterials<Group>(dbKey, planuuids); ;
+            return Count<Group>(dbKey, m => Operator.In(m.Planuuid, planuuids) && m.Tag != OnlineType.Normal) > 0;
         }
         /// <summary>
         /// 获取本地id和uuid的字典
@@ -207,7 +207,7 @@ namespace RENNOTIA.Bll.Implements
         /// <returns></returns>
         public override IEnumerable<string> GetPlanUUIDsByUUIDs(DBKey dbKey, IEnumerable<string> uuids)
         {
-            return base.GetPlanUUIDsByUUIDs<Group>(dbKey, uuids);
+            return GetList<Group>(dbKey, m => Operator.In(m.UUID, uuids)).Select(m => m.Planuuid).Distinct().ToList();
         }
         #endregion
 

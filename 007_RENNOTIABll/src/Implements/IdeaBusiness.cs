@@ -139,8 +139,7 @@ namespace RENNOTIA.Bll.Implements
         public override IEnumerable<string> GetPlanUUIDsByUUIDs(DBKey dbKey, IEnumerable<string> uuids)
         {
          
-            // Plan uuids are resolved through the Group entity, not Idea.
-            return GetPlanUUIDsByUUIDs<Group>(dbKey,uuids);
+            return GetPlanUUIDsByUUIDs<Idea>(dbKey,uuids);
         }
 
         //------------------计算计划下待上传创意的个数-----------------------------------
@@ -327,6 +326,18 @@ namespace RENNOTIA.Bll.Implements
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// 待上传的素材（Tag不为Norm）；planuuids为null时取全部计划
+        /// </summary>
+        public IEnumerable<IMaterialEntity> GetUploadMaterials(DBKey key, IEnumerable<string> planuuids)
+        {
+            if (planuuids == null)
+            {
+                return GetList<Idea>(key, m => m.Tag != OnlineType.Normal);
+            }
+            return GetList<Idea>(key, m => Operator.In(m.Planuuid, planuuids) && m.Tag != OnlineType.Normal);
         }
     }
 }

@@ -81,17 +81,17 @@ namespace RENNOTIA.Bll.Implements
         public IEnumerable<ShadowIdea> GetListByIds(DBKey dbKey, IEnumerable<long> ids,
             DeviceType deviceType)
         {
-            return _repository.GetList(dbKey, m => Operator.In(m.Id, ids));
+            return _repository.GetList<ShadowIdea>(dbKey, m => Operator.In(m.Id, ids));
         }
 
         public IEnumerable<IMaterialEntity> GetListByIds(DBKey dbKey, IEnumerable<long> ids)
         {
-            return _repository.GetList(dbKey, m => Operator.In(m.Id, ids));
+            return _repository.GetList<ShadowIdea>(dbKey, m => Operator.In(m.Id, ids));
         }
 
         public IEnumerable<IMaterialEntity> GetListByUUIDs(DBKey dbKey, IEnumerable<string> ids)
         {
-            return _repository.GetList(dbKey, m => Operator.In(m.UUID, ids));
+            return _repository.GetList<ShadowIdea>(dbKey, m => Operator.In(m.UUID, ids));
         }
 
         public IEnumerable<IPlanGroupMaterialEntity> GetUploadMaterialCount(DBKey dbKey,
@@ -116,7 +116,7 @@ namespace RENNOTIA.Bll.Implements
         {
             // Any non-zero Tag counts as waiting for upload. Shadows whose group is in groupUuids
             // are left out.
-            return _repository.Count(dbkey, m => Operator.In(m.Planuuid, planuuids) &&
+            return _repository.Count<ShadowIdea>(dbkey, m => Operator.In(m.Planuuid, planuuids) &&
                                                     Operator.NotIn(m.Groupuuid, groupUuids) &&
                                                     m.Tag != 0);
         }
@@ -126,7 +126,7 @@ namespace RENNOTIA.Bll.Implements
         {
             // Returns the ids of the original creatives (IdeaID), not the shadow row ids. The tag
             // must match exactly, unlike the count above, which takes any non-zero tag.
-            return GetList(key, m => (int)m.Tag == (int)tag && Operator.In(m.Planuuid, planuuids) && Operator.NotIn(m.Groupuuid, notGroupuuids), m => m.IdeaID).Select(m => m.IdeaID).ToList();
+            return GetList<ShadowIdea>(key, m => (int)m.Tag == (int)tag && Operator.In(m.Planuuid, planuuids) && Operator.NotIn(m.Groupuuid, notGroupuuids), m => m.IdeaID).Select(m => m.IdeaID).ToList();
         }
 
         public IEnumerable<long> GetShadowMaterialIdsByPlanIds(DBKey dbKey, IEnumerable<long> plandIds = null)

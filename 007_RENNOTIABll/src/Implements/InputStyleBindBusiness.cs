@@ -83,7 +83,7 @@ namespace RENNOTIA.Bll.Implements
         {
             // Only rows whose Tag equals the given OnlineType are matched, and only their Binduuid
             // values are returned.
-            return _repository.GetList<InputStyleBind>(dbkey, m => m.Tag == (int)tag && Operator.In(m.Planuuid, planuuids) && Operator.NotIn(m.Groupuuid, notGroupuuids)).Select(m => m.Binduuid);
+            return _repository.GetList<InputStyleBind>(dbkey, m => m.Tag == tag && Operator.In(m.Planuuid, planuuids) && Operator.NotIn(m.Groupuuid, notGroupuuids)).Select(m => m.Binduuid);
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Data.SQLite;
 
 using Melrorix.Framework;
+using Melrorix.Framework.Database;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.DalSqlite.Interfaces;
 using RENNOTIA.Model;
@@ -226,6 +227,14 @@ namespace RENNOTIA.Bll.Implements
                 _repository.UpdateList<TEntity>(dbKey, list, m => new { m.Tag });
             }
             return delIds.Any();
+        }
+
+        /// <summary>
+        /// 待上传的影子素材：本表不存影子行（创意、附加创意的影子在各自的影子表里，由影子业务上传），所以为空
+        /// </summary>
+        public virtual IEnumerable<string> GetUploadShadowMaterialuuids(DBKey dbKey, IEnumerable<string> planuuids, IEnumerable<string> groupuuids)
+        {
+            return new List<string>();
         }
         #endregion
     }

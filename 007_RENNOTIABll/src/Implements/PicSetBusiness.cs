@@ -643,5 +643,10 @@ namespace RENNOTIA.Bll.Implements
 
             return list;
         }
+
+        public int RestoreList(DBKey dbKey, IEnumerable<PicSetEntity> list)
+        {
+            return RestoreList(dbKey, list.Cast<MaterialStyleEntity>());
+        }
     }
 }

@@ -569,5 +569,10 @@ namespace RENNOTIA.Bll.Implements
             }
             return result;
         }
+
+        public int RestoreList(DBKey dbKey, IEnumerable<PicTextEntity> list)
+        {
+            return RestoreList(dbKey, list.Cast<MaterialStyleEntity>());
+        }
     }
 }

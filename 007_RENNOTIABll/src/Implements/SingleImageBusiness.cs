@@ -556,5 +556,10 @@ namespace RENNOTIA.Bll.Implements
         }
 
         #endregion
+
+        public int RestoreList(DBKey dbKey, IEnumerable<SingleImageEntity> list)
+        {
+            return RestoreList(dbKey, list.Cast<MaterialStyleEntity>());
+        }
     }
 }

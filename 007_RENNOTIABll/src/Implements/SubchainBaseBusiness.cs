@@ -306,7 +306,7 @@ namespace RENNOTIA.Bll.Implements
                 entity.ContentBackup = entity.Content;
             }
             #endregion
-            return _repository.InsertList<MaterialStyleEntity>(dbKey, list, ifCountStatus);
+            return _repository.InsertList(dbKey, list, ifCountStatus);
         }
 
         public int UpdateContent(DBKey dbKey, IEnumerable<SubchainEntity> list)
@@ -470,7 +470,7 @@ namespace RENNOTIA.Bll.Implements
 
         private IEnumerable<SubchainEntity> TransToSubchainList(IEnumerable<MaterialStyleEntity> materialStyles)
         {
-            var subchainEntities = materialStyles.TransList<MaterialStyleEntity, SubchainEntity>();
+            var subchainEntities = materialStyles.Trans<MaterialStyleEntity, SubchainEntity>();
             foreach (var mStyleEntity in subchainEntities)
             {
                 mStyleEntity.TransFromContent();

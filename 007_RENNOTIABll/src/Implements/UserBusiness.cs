@@ -101,7 +101,7 @@ namespace RENNOTIA.Bll.Implements
                     // in turn.
                     BAccount.Delete(dbKey2);
                     //删除图片文件夹
-                    MyPicUtils.DeleteFolder(BAccount.GetLocalPath(dbKey2));
+                    MyPicUtils.DeleteFolder(BAccount.GetLocalPath(dbKey2, string.Empty));
                     DalSqlite.Common.ManagerConnection.DeleteDataBase(dbKey2);
                 }
             }

@@ -399,5 +399,17 @@ namespace RENNOTIA.Bll.Implements
                  dbKey, planuuids, groupuuids, tag, batchCount, (entities) => { batchEntityCallback(entities); }, (k) => new { k.UUID, k.Id, k.Name, k.Groupuuid });
         }
         #endregion
+
+        /// <summary>
+        /// 待上传的素材（Tag不为Norm）；planuuids为null时取全部计划
+        /// </summary>
+        public IEnumerable<IMaterialEntity> GetUploadMaterials(DBKey key, IEnumerable<string> planuuids)
+        {
+            if (planuuids == null)
+            {
+                return GetList<KeyWord>(key, m => m.Tag != OnlineType.Normal);
+            }
+            return GetList<KeyWord>(key, m => Operator.In(m.Planuuid, planuuids) && m.Tag != OnlineType.Normal);
+        }
     }
 }

@@ -1859,7 +1859,7 @@ namespace Melrorix.Windows.MyControl
 
         #endregion
 
-        private MyDataGirdView myDGV_idea;
+        public MyDataGirdView myDGV_idea;
         private System.Windows.Forms.Panel panel_info;
         private Melrorix.MyControl.MyButtonWithMenu btn_Export;
         private System.Windows.Forms.Panel groupBox_top;

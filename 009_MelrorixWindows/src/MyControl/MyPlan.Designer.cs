@@ -108,7 +108,7 @@ namespace Melrorix.Windows.MyControl
             this.dataGridViewTextBoxColumn11 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn12 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.myErrorMessagecs_content = new Melrorix.Windows.MyControl.MyErrorMessagecs();
-            this.tabSearchListControl1 = new Melrorix.Windows.MyControl.TabSearchListControl();
+            this.tabSearchListControl1 = new Melrorix.Windows.TabSearchListControl();
             this.groupBox_top.SuspendLayout();
             this.contextMenuPlan.SuspendLayout();
             this.panel1.SuspendLayout();

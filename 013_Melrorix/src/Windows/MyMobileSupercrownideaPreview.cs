@@ -331,7 +331,7 @@ namespace Melrorix.Windows
                                                      if (!string.IsNullOrEmpty(r.Pic))
                                                      {
                                                          mobileHtml = mobileHtml.Replace("MobileSupercrownideaMainPic",
-                                                                         BAccount.getLocalPath(r.Pic));
+                                                                         BAccount.GetLocalPath(r.Pic));
                                                      }
                                                      break;
                                                  case 1:
@@ -339,7 +339,7 @@ namespace Melrorix.Windows
                                                      {
                                                          mobileHtml = mobileHtml.Replace(
                                                                          "MobileSupercrownideaActivity1Pic",
-                                                                         BAccount.getLocalPath(r.Pic));
+                                                                         BAccount.GetLocalPath(r.Pic));
                                                      }
                                                      break;
                                                  case 2:
@@ -347,7 +347,7 @@ namespace Melrorix.Windows
                                                      {
                                                          mobileHtml = mobileHtml.Replace(
                                                                          "MobileSupercrownideaActivity2Pic",
-                                                                         BAccount.getLocalPath(r.Pic));
+                                                                         BAccount.GetLocalPath(r.Pic));
                                                      }
                                                      break;
                                              }

@@ -14,6 +14,7 @@ using RENNOTIA.Model;
 using Melrorix.Language;
 using Melrorix.MyControl;
 using Melrorix.Windows.MyClass;
+using RENNOTIA.API.Melrorix.Servers;
 
 #endregion
 
@@ -181,6 +182,12 @@ namespace Melrorix.Windows {
 
         /// <summary> 下载报告具体 </summary>
         private void ReportDown() {
+            if (aOperate == Operate.SearchKey) {
+                aThreadKeyword = new Thread(DownReport);
+                aThreadKeyword.SetApartmentState(ApartmentState.STA);
+                aThreadKeyword.Start(MelrorixEnum.ReportType.Search_Key);
+                return;
+            }
             //账户报告下载
             aThreadAccount = new Thread(DownReport);
             // The download threads are STA, and they are created here as foreground threads. An
@@ -234,7 +241,7 @@ namespace Melrorix.Windows {
                 string CreateFilename = String.Empty;
                 string outputDirectory = String.Empty;
                 string outputFilename = String.Empty;
-                ReportRequestType aReportRequestType = aMyReportService.GetReportType(null, aReportType, iDateTimePair, Device);
+                ReportRequestType aReportRequestType = aMyReportService.GetReportType(aOperate == Operate.SearchKey ? KeywordIds.ToArray() : null, aReportType, iDateTimePair, Device);
                 AddMessage(aReportType, "正在发送创建报告请求");
                 string file = aMyReportService.GetReportFilePath(aReportRequestType, ref zipFilename2);
                 AddMessage(aReportType, "准备下载报告");
@@ -264,7 +271,13 @@ namespace Melrorix.Windows {
                     // rows already saved by a faster thread are not wiped.
                     if (isFirst) {
                         isFirst = false;
-                        BReportDay.DeleteAll(aDbkey);
+                        if (aOperate == Operate.SearchKey) {
+                            // Only the previous search-term rows go; the statistics stay.
+                            BReportDay.Delete(aDbkey, new List<SqlWhere> { new SqlWhere { ColumnName = EReportDay.ReportType.ToString(), Search = SearchSign.Equal, Value = (int)MelrorixEnum.ReportType.Search_Key } }, null);
+                        }
+                        else {
+                            BReportDay.DeleteAll(aDbkey);
+                        }
                     }
                 }
 
@@ -343,6 +356,9 @@ namespace Melrorix.Windows {
                     break;
                 case MelrorixEnum.ReportType.KeywordSearch:
                     break;
+                case MelrorixEnum.ReportType.Search_Key:
+                    reportDays = aReadCSV.GetReportSearchKeyDay(outputFilename);
+                    break;
             }
 
             if (IsCancel)
@@ -405,7 +421,13 @@ namespace Melrorix.Windows {
                                                                  }
 
                                                                  
-                                                                 if (aOperate == Operate.Statistics) {
+                                                                 if (aOperate == Operate.SearchKey) {
+                                                                     DialogResult = DialogResult.Yes;
+                                                                     Close();
+                                                                     return;
+                                                                 }
+
+                                                                 if (aOperate == Operate.Statistics || aOperate == Operate.Report) {
                                                                      //统计报告
                                                                      aThreadCreate =
                                                                          new Thread(UpdateReport);
@@ -560,7 +582,8 @@ namespace Melrorix.Windows {
                                                         MyShow(true);
                                                     });
             MyControlDelegate.MyDelegateBeginEvent(this, () => {
-                                                             DialogResult = DialogResult.Yes;
+                                                             // The report summary reads OK as "downloaded".
+                                                             DialogResult = aOperate == Operate.Report ? DialogResult.OK : DialogResult.Yes;
                                                              Close();
                                                          });
         }
@@ -677,12 +700,13 @@ namespace Melrorix.Windows {
         #endregion
 
         private void ReportBack_FormClosed(object sender, FormClosedEventArgs e) {
-            // The callback runs only when the result is Yes and is queued with BeginInvoke-style
+            // The callback runs only when the result is Yes (OK for Operate.Report) and is queued with BeginInvoke-style
             // marshalling, so it runs after this close handler returns.
             MyControlDelegate.MyDelegateBeginEvent(this, () => {
                                                              MyApplication.ReportDown = false;
-                                                             if (DialogResult.Yes.Equals(DialogResult) &&
-                                                                 CompleteCallBack != null) {
+                                                             bool done = DialogResult.Yes.Equals(DialogResult) ||
+                                                                         (aOperate == Operate.Report && DialogResult.OK.Equals(DialogResult));
+                                                             if (done && CompleteCallBack != null) {
                                                                  CompleteCallBack();
                                                              }
                                                          });
@@ -695,7 +719,9 @@ namespace Melrorix.Windows {
             Group, //计划
             GroupAll, //账户
             Statistics, //根据csv文件统计
-            OutLine //根据下载的报告生成离线
+            OutLine, //根据下载的报告生成离线
+            SearchKey, //搜索词报告（选中关键词）
+            Report //统计报告（报告汇总，不生成文件）
         }
     }
 }

@@ -15,7 +15,7 @@ using RENNOTIA.Model.Entity;
 
 namespace RENNOTIA.DalSqlite.Implements
 {
-    public class GroupRepository : BaseRepository, IGroupRepository
+    public class GroupRepository : MaterialBaseRepository, IGroupRepository
     {
         public GroupRepository(ILogService log):base(log)
 		{ } 
@@ -50,6 +50,13 @@ namespace RENNOTIA.DalSqlite.Implements
                 UpdateTagCount(dbKey, planuuids);
             }
             return count;
+        }
+
+        public long InsertIncrementList(DBKey dbKey, IEnumerable<Group> list)
+        {
+            var uuids = list.Select(m => m.UUID).ToList();
+            var existing = new HashSet<string>(GetList<Group>(dbKey, m => m.UUID.In(uuids)).Select(m => m.UUID));
+            return InsertList(dbKey, list.Where(m => !existing.Contains(m.UUID)).ToList());
         }
 
         public IEnumerable<MCheckFailedModel> GetFailedList(DBKey dbKey, IEnumerable<string> planuuids)

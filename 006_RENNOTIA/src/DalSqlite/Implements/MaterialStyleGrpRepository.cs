@@ -78,5 +78,26 @@ namespace RENNOTIA.DalSqlite.Implements
                 context.Close();
             }
         }
+
+        public IEnumerable<MaterialStyleBindCount> GetBindCount(DBKey dbKey, MelrorixEnum.MaterialType materialType, IEnumerable<string> targetUUIDs, IEnumerable<string> notIncludeMaterialStyleUUIDs)
+        {
+            var context = DBKeyHelper.GetDbContext(dbKey);
+            try
+            {
+                return context.Query("select Level, TargetUUID, count(1) as Count from [MaterialStyleGrp] where MaterialType = @type and TargetUUID in @targets and MaterialUUID not in @excluded group by Level, TargetUUID",
+                                     new { type = (int)materialType, targets = (targetUUIDs ?? new string[0]).ToArray(), excluded = (notIncludeMaterialStyleUUIDs ?? new string[0]).ToArray() })
+                              .Select(row => new MaterialStyleBindCount { Level = (MelrorixEnum.MaterialStyleGrpLevel)(int)(long)row.Level, TargetUUID = (string)row.TargetUUID, Count = (int)(long)row.Count })
+                              .ToList();
+            }
+            catch (Exception ex)
+            {
+                OnException(ex);
+                throw;
+            }
+            finally
+            {
+                context.Close();
+            }
+        }
     }
 }

@@ -102,6 +102,11 @@ namespace RENNOTIA.DalSqlite.Implements
             return GetUploadShadowMaterialuuids<MaterialStyle>(dbKey, materialType, null);
         }
 
+        public bool DeleteMaterialStyleList(DBKey dbKey, IEnumerable<string> uuids)
+        {
+            return Delete<MaterialStyleEntity>(dbKey, m => m.UUID.In(uuids)) > 0;
+        }
+
         public long InsertList(DBKey dbKey, IEnumerable<MaterialStyle> list, bool ifCountStatus = true)
         {
             return InsertList<MaterialStyle>(dbKey, list);

@@ -9,7 +9,7 @@ namespace RENNOTIA.DalSqlite.Interfaces
     /// <summary>
     /// 推广组
     /// </summary>
-    public interface IGroupRepository : IBaseRepository
+    public interface IGroupRepository : IMaterialBaseRepository
     {
         /// <summary>
         /// 获取错误日志读取失败列表
@@ -37,5 +37,10 @@ namespace RENNOTIA.DalSqlite.Interfaces
         /// Takes no ifCountStatus flag, unlike InsertList in most material repositories.
         /// </summary>
         long InsertList(DBKey dbKey, IEnumerable<Group> list);
+
+        /// <summary>
+        /// 增量插入：只插入库中还没有的推广组
+        /// </summary>
+        long InsertIncrementList(DBKey dbKey, IEnumerable<Group> list);
     }
 }

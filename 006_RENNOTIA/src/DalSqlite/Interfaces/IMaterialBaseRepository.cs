@@ -144,7 +144,7 @@ namespace RENNOTIA.DalSqlite.Interfaces
         /// <param name="materialTypes">样式类型集合</param>
         /// <param name="deviceType">device</param>
         /// <returns>混合计数列表</returns>
-        IEnumerable<TEntity> GetUploadMaterialCount<TEntity>(DBKey dbKey, MelrorixEnum.MaterialType[] materialTypes, MelrorixEnum.DeviceType? deviceType)
+        IEnumerable<TEntity> GetUploadMaterialCount<TEntity>(DBKey dbKey, MelrorixEnum.MaterialType[] materialTypes, MelrorixEnum.DeviceType? deviceType = null)
                         where TEntity : class, IMaterialStyleEntity;
 
         /// <summary>
@@ -153,14 +153,14 @@ namespace RENNOTIA.DalSqlite.Interfaces
         /// <param name="dbKey">db</param>
         /// <param name="tag">标签,OnlineType.WAIT_UPLOAD/OnlineType.UPLOADING</param>
         /// <returns></returns>
-        IEnumerable<string> GetUploadMaterialuuids<TEntity>(DBKey dbKey, MelrorixEnum.OnlineType tag, MelrorixEnum.MaterialType materialType, MelrorixEnum.DeviceType? deviceType)
+        IEnumerable<string> GetUploadMaterialuuids<TEntity>(DBKey dbKey, MelrorixEnum.OnlineType tag, MelrorixEnum.MaterialType materialType, MelrorixEnum.DeviceType? deviceType = null)
             where TEntity : class, IMaterialStyleEntity;
 
         /// <summary>
         /// This is the style-type variant. It has no tag parameter, and deviceType has no default,
         /// so callers must pass it, even as null.
         /// </summary>
-        IEnumerable<string> GetUploadShadowMaterialuuids<TEntity>(DBKey dbKey, MelrorixEnum.MaterialType materialType, MelrorixEnum.DeviceType? deviceType)
+        IEnumerable<string> GetUploadShadowMaterialuuids<TEntity>(DBKey dbKey, MelrorixEnum.MaterialType materialType, MelrorixEnum.DeviceType? deviceType = null)
             where TEntity : class, IMaterialStyleEntity;
 
         /// <summary>
@@ -175,13 +175,13 @@ namespace RENNOTIA.DalSqlite.Interfaces
         /// </summary>
         bool CheckHasUploadMaterials<TEntity>(DBKey dbKey
                                , IEnumerable<string> planuuids
-                               , IEnumerable<string> notInGroupUuids
+                               , IEnumerable<string> notInGroupUuids = null
                                , MelrorixEnum.DeviceType? deviceType = null) where TEntity : class, IPlanGroupMaterialEntity;
         /// <summary>
         /// This overload is for style entities. It picks rows by MaterialType instead of plan and
         /// group uuids.
         /// </summary>
-        bool CheckHasUploadMaterials<TEntity>(DBKey dbKey, MelrorixEnum.MaterialType materialType, MelrorixEnum.DeviceType? deviceType) where TEntity : class, IMaterialStyleEntity;
+        bool CheckHasUploadMaterials<TEntity>(DBKey dbKey, MelrorixEnum.MaterialType materialType, MelrorixEnum.DeviceType? deviceType = null) where TEntity : class, IMaterialStyleEntity;
 
 
         /// <summary>

@@ -56,5 +56,10 @@ namespace RENNOTIA.DalSqlite.Interfaces
         /// <returns></returns>
         IEnumerable<MaterialStyleBindCount> GetBindCount(DBKey dbKey, MelrorixEnum.MaterialType[] materialTypes);
 
+        /// <summary>
+        /// 给定计划/推广组绑定的某类样式物料数，不计notIncludeMaterialStyleUUIDs中的样式
+        /// </summary>
+        IEnumerable<MaterialStyleBindCount> GetBindCount(DBKey dbKey, MelrorixEnum.MaterialType materialType, IEnumerable<string> targetUUIDs, IEnumerable<string> notIncludeMaterialStyleUUIDs);
+
     }
 }

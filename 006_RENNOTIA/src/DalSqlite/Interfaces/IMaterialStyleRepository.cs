@@ -78,6 +78,11 @@ namespace RENNOTIA.DalSqlite.Interfaces
         IEnumerable<string> GetUploadShadowMaterialuuids(DBKey dbKey, MelrorixEnum.MaterialType materialType);
 
         /// <summary>
+        /// 按uuid物理删除样式物料，有删除时为真
+        /// </summary>
+        bool DeleteMaterialStyleList(DBKey dbKey, IEnumerable<string> uuids);
+
+        /// <summary>
         /// Returns long. UpdateList returns int.
         /// </summary>
         long InsertList(DBKey dbKey, IEnumerable<MaterialStyle> list, bool ifCountStatus = true);

@@ -303,7 +303,7 @@ namespace RENNOTIA.Bll.Implements.Base
             return ids.Any();
         }
 
-        private int RestoreList(DBKey dbKey, IEnumerable<MaterialStyleEntity> list)
+        protected int RestoreList(DBKey dbKey, IEnumerable<MaterialStyleEntity> list)
         {
             foreach (var item in list)
             {

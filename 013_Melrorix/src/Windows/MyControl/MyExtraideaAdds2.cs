@@ -389,7 +389,7 @@ namespace Melrorix.Windows.MyControl
                             ei.Extraideauuid = BExtraidea.NewUUID(aDbkey);
                         }
                         // 预处理图片
-                        ei.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(ei.PicList[0].Pic, BAccount.getLocalPath(ei.Extraideauuid.ToString() + "_" + Path.GetFileName(ei.PicList[0].Pic)), ei.DeviceType == (int)MelrorixEnum.DeviceType.移动);
+                        ei.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(ei.PicList[0].Pic, BAccount.GetLocalPath(ei.Extraideauuid.ToString() + "_" + Path.GetFileName(ei.PicList[0].Pic)), ei.DeviceType == (int)MelrorixEnum.DeviceType.移动);
                     });
                     //保存
                     BExtraidea.Insert(aDbkey, extraideaAddList);

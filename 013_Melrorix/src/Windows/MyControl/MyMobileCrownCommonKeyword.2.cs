@@ -127,7 +127,7 @@ namespace Melrorix.Windows.MyControl
                 else
                 {
                     if(selectedUuids.Count==1)
-                        lbPic1.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(PagePic1Name));
+                        lbPic1.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(PagePic1Name));
                     lbPic1.Text = string.Empty;
                     btDeletePic1.Visible = selectedUuids.Count == 1 && aMCrownCommonKey.PicList != null && aMCrownCommonKey.PicList.Count > 0 && aCrownnewsPICs_1 != null && !String.IsNullOrEmpty(aCrownnewsPICs_1.Pic);//该图片不存在的时候不显示删除按钮
                 }
@@ -144,7 +144,7 @@ namespace Melrorix.Windows.MyControl
                 else
                 {
                     if(selectedUuids.Count==1)
-                        lbPic2.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(PagePic2Name));
+                        lbPic2.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(PagePic2Name));
                     lbPic2.Text = string.Empty;
                     btDeletePic2.Visible = selectedUuids.Count == 1 && aMCrownCommonKey.PicList != null && aMCrownCommonKey.PicList.Count > 0 && aCrownnewsPICs_2 != null && !String.IsNullOrEmpty(aCrownnewsPICs_2.Pic);//该图片不存在的时候不显示删除按钮
                 }
@@ -161,7 +161,7 @@ namespace Melrorix.Windows.MyControl
                 else
                 {
                     if(selectedUuids.Count==1)
-                        lbPic3.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(PagePic3Name));
+                        lbPic3.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(PagePic3Name));
                     lbPic3.Text = string.Empty;
                     btDeletePic3.Visible = selectedUuids.Count == 1 && aMCrownCommonKey.PicList != null && aMCrownCommonKey.PicList.Count > 0 && aCrownnewsPICs_3 != null && !String.IsNullOrEmpty(aCrownnewsPICs_3.Pic);//该图片不存在的时候不显示删除按钮
                 }}));
@@ -516,7 +516,7 @@ namespace Melrorix.Windows.MyControl
                 case "C_Pic3"://显示页面截图
                     // The cell holds an image file name, which is resolved to a local path before
                     // the image is loaded.
-                    e.Value = MyPicUtils.GetImage(BAccount.getLocalPath(e.Value.ToString()));
+                    e.Value = MyPicUtils.GetImage(BAccount.GetLocalPath(e.Value.ToString()));
                     break;
             }
         }

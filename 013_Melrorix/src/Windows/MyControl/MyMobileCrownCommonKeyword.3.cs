@@ -619,7 +619,7 @@ namespace Melrorix.Windows.MyControl
                         // The tag is computed on the bare file name, before Pic is replaced by the
                         // result of copying the file into the account's local folder.
                         crownCommonKeyPic.PicTag = (crownCommonKeyPic.Pic == crownCommonKeyPic.PicBackup) ? ColumnState.NORMAL : ColumnState.UPDATE;
-                        crownCommonKeyPic.Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.getLocalPath(crownCommonKeyPic.Pic), true);
+                        crownCommonKeyPic.Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.GetLocalPath(crownCommonKeyPic.Pic), true);
                     }
                     // Picture changes are validated with ValidateType.ALL, unlike the pause and
                     // link edits.

@@ -70,7 +70,7 @@ namespace Melrorix.Windows.MyControl
                 {
                     if (this.owner.selectedUuids.Count == 1)
                     {
-                        this.owner.lbPic1.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(this.page1Pic));
+                        this.owner.lbPic1.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(this.page1Pic));
                     }
                     this.owner.lbPic1.Text = string.Empty;
                     // Short-circuiting means crownCommonKey and its PicList are only read when
@@ -92,7 +92,7 @@ namespace Melrorix.Windows.MyControl
                 {
                     if (this.owner.selectedUuids.Count == 1)
                     {
-                        this.owner.lbPic2.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(this.page2Pic));
+                        this.owner.lbPic2.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(this.page2Pic));
                     }
                     this.owner.lbPic2.Text = string.Empty;
                     this.owner.btDeletePic2.Visible = ((this.owner.selectedUuids.Count == 1) && (this.crownCommonKey.PicList != null)) && ((this.crownCommonKey.PicList.Count > 0) && ((this.pic2 != null) && !string.IsNullOrEmpty(this.pic2.Pic)));
@@ -111,7 +111,7 @@ namespace Melrorix.Windows.MyControl
                 {
                     if (this.owner.selectedUuids.Count == 1)
                     {
-                        this.owner.lbPic3.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(this.page3Pic));
+                        this.owner.lbPic3.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(this.page3Pic));
                     }
                     this.owner.lbPic3.Text = string.Empty;
                     this.owner.btDeletePic3.Visible = ((this.owner.selectedUuids.Count == 1) && (this.crownCommonKey.PicList != null)) && ((this.crownCommonKey.PicList.Count > 0) && ((this.pic3 != null) && !string.IsNullOrEmpty(this.pic3.Pic)));

@@ -197,7 +197,7 @@ namespace Melrorix.Windows.MyControl
                         }
                         if (selectedUuids.Count == 1)
                         {
-                            lbActivity1Pic.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(activity1Pic));
+                            lbActivity1Pic.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(activity1Pic));
                         }
                         lbActivity1Pic.Text = string.Empty;
                         // The delete button shows only for a single idea with a picture stored at
@@ -216,7 +216,7 @@ namespace Melrorix.Windows.MyControl
                         }
                         if (selectedUuids.Count == 1)
                         {
-                            lbActivity2Pic.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(activity2Pic));
+                            lbActivity2Pic.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(activity2Pic));
                         }
                         lbActivity2Pic.Text = string.Empty;
                         btDeleteActivity2Pic.Visible = selectedUuids.Count == 1 && idea.PicList != null && idea.PicList.Count > 0 && !string.IsNullOrEmpty(idea.PicList[1].Pic);
@@ -233,7 +233,7 @@ namespace Melrorix.Windows.MyControl
                     }
                     if (selectedUuids.Count == 1)
                     {
-                        lbPic.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(pic));
+                        lbPic.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(pic));
                     }
                     lbPic.Text = string.Empty;
                     // The delete button shows only for a single idea with a picture stored at

@@ -322,7 +322,7 @@ namespace Melrorix.Windows.MyControl
                                 // the value that gets saved.
                                 pic.PicTag = pic.Pic == pic.PicBackup ? ColumnState.Unmodified : ColumnState.Modified;
                                 //写入图片文件
-                                pic.Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.getLocalPath(pic.Pic), true);
+                                pic.Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.GetLocalPath(pic.Pic), true);
                             }
                             extraidea.LocalState = MobileSuperCrownideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);
                             MobileSuperCrownideaValue.GetTag(extraidea);

@@ -272,7 +272,7 @@ namespace Melrorix.Windows.MyControl
                 case "C_Pic":
                 case "C_Activity1Pic":
                 case "C_Activity2Pic":
-                    e.Value = MyPicUtils.GetImage(BAccount.getLocalPath(e.Value.ToString()));
+                    e.Value = MyPicUtils.GetImage(BAccount.GetLocalPath(e.Value.ToString()));
                     break;
             }
         }

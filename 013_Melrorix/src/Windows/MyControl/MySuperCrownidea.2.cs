@@ -91,8 +91,8 @@ namespace Melrorix.Windows.MyControl
                 }
                 else if (selectedUuids.Count == 1)
                 {
-                    lbPic.BackgroundImage = MyPicUtils.GetImage(BAccount.getLocalPath(pic));
-                    picPath = !String.IsNullOrEmpty(pic) ? BAccount.getLocalPath(pic) : String.Empty;
+                    lbPic.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(pic));
+                    picPath = !String.IsNullOrEmpty(pic) ? BAccount.GetLocalPath(pic) : String.Empty;
                 }
                 lbPic.Text = String.Empty;
                 // The delete-picture button shows only for a single selected item whose first

@@ -455,7 +455,7 @@ namespace Melrorix.Windows.MyControl
                     superidea.PicList[0].Pic = System.IO.Path.GetFileName(imageLocation);
                     superidea.PicList[0].PicTag = superidea.PicList[0].Pic == superidea.PicList[0].PicBackup ? ColumnState.Same : ColumnState.Updated;
                     // DeviceType 2 is passed as the mobile flag to the copy.
-                    superidea.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.getLocalPath(superidea.PicList[0].Pic), superidea.DeviceType == 2);
+                    superidea.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.GetLocalPath(superidea.PicList[0].Pic), superidea.DeviceType == 2);
                 }
                 //--重新计算校验状态
                 superidea.LocalState = ModelService.SuperCrownideaValue.ValidatePC(superidea, BAccount.CurrentAccount.domains);

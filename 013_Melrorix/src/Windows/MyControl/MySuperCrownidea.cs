@@ -607,7 +607,7 @@ namespace Melrorix.Windows.MyControl
                     e.Value = RENNOTIA.Model.ModelService.GetValue.StatusValue(e.Value);
                     break;
                 case "C_Pic":
-                    e.Value = MyPicUtils.GetImage(BAccount.getLocalPath(e.Value.ToString()));
+                    e.Value = MyPicUtils.GetImage(BAccount.GetLocalPath(e.Value.ToString()));
                     break;
                 default:
                     break;

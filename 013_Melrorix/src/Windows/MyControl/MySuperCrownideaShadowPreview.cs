@@ -58,7 +58,7 @@ namespace Melrorix.Windows.MyControl
                     // This must run before the "ApplicationPath" replacement below. DEFAULT_PIC
                     // itself contains that token, and once it is rewritten the default picture
                     // path no longer matches.
-                    HtmlBody = HtmlBody.Replace(DEFAULT_PIC, BAccount.getLocalPath(crownidea.PicList[0].Pic));
+                    HtmlBody = HtmlBody.Replace(DEFAULT_PIC, BAccount.GetLocalPath(crownidea.PicList[0].Pic));
                     HtmlBody = HtmlBody.Replace("ApplicationPath", MyMainForm.INSTALL_DIRECTORY);
 
                     HtmlBody = HtmlBody.Replace("{SuperCrownideaSubchain1}", string.IsNullOrEmpty(crownidea.SubchainList[0].Name) ? AppSetting.SuperCrownideaSubchain1 : crownidea.SubchainList[0].Name);
