@@ -590,7 +590,7 @@ namespace Melrorix.Windows
                 //导入推广创意
                 ReportProgresslabelMessage("导入推广创意");
                 ideaImp = (_opType == "添加") ? BIdea.ImportIdeaFromExcel(aDbkey, BIdea.GetIdeaImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddIdea]), ref result, ImportAsyncCallback) :
-                    BIdea.ModifyIdeaFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetIdeaImportUpdateDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateIdea]), ref result, ImportAsyncCallback);
+                    BIdea.ModifyIdeaFromExcel(aDbkey, BIdea.GetIdeaImportUpdateDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateIdea]), ref result, ImportAsyncCallback);
                 if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
                 if (ideaImp != null)
                 {
@@ -606,8 +606,8 @@ namespace Melrorix.Windows
 
                 //导入推广关键词
                 ReportProgresslabelMessage("导入关键词");
-                keywordImport = (_opType == "添加") ? BKeyWord.ImportKeywordFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetKeywordImportDto(ds.Tables[AppLanguage.MyImportFrame_Table_AddKeyword]), ref result, ImportAsyncCallback) :
-                    BKeyWord.ModifyKeywordFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetKeywordImportDto(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateKeyword]), ref result, ImportAsyncCallback);
+                keywordImport = (_opType == "添加") ? BKeyWord.ImportKeywordFromExcel(aDbkey, BKeyWord.GetKeywordImportDto(ds.Tables[AppLanguage.MyImportFrame_Table_AddKeyword]), ref result, ImportAsyncCallback) :
+                    BKeyWord.ModifyKeywordFromExcel(aDbkey, BKeyWord.GetKeywordImportDto(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateKeyword]), ref result, ImportAsyncCallback);
                 if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
                 if (keywordImport != null)
                 {
@@ -624,7 +624,7 @@ namespace Melrorix.Windows
                 //导入皇冠样式
                 ReportProgresslabelMessage("导入皇冠样式");
                 extraIdeaPCImport = (_opType == "添加") ? BExtraidea.ImportPCExtraideaFromExcel(aDbkey, BExtraidea.GetPCExtraideaImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddExtraidea]), ref result, ImportAsyncCallback) :
-                    BExtraidea.ModifyPCExtraideaFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetPCExtraideaImportUpdateDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateExtraidea]), ref result, ImportAsyncCallback);
+                    BExtraidea.ModifyPCExtraideaFromExcel(aDbkey, BExtraidea.GetPCExtraideaImportUpdateDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateExtraidea]), ref result, ImportAsyncCallback);
                 if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
                 if (extraIdeaPCImport != null)
                 {
@@ -640,7 +640,7 @@ namespace Melrorix.Windows
                 //导入移动皇冠样式
                 ReportProgresslabelMessage("导入移动皇冠样式");
                 extraIdeaMobileImport = (_opType == "添加") ? BExtraidea.ImportMoblieExtraideaFromExcel(aDbkey, BExtraidea.GetMobileExtraideaImportDTO(ds.Tables[AppLanguage.MyImportFrame_Table_AddExtraidea_Mobile]), ref result, ImportAsyncCallback) :
-                    BExtraidea.ModifyMobileExtraideaFromExcel(aDbkey, Melrorix.Windows.MyClass.Common.GetMobileExtraideaImportUpdateDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateExtraidea_Mobile]), ref result, ImportAsyncCallback);
+                    BExtraidea.ModifyMobileExtraideaFromExcel(aDbkey, BExtraidea.GetMobileExtraideaImportUpdateDTO(ds.Tables[AppLanguage.MyImportFrame_Table_UpdateExtraidea_Mobile]), ref result, ImportAsyncCallback);
                 if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
                 if (extraIdeaMobileImport != null)
                 {

@@ -50,7 +50,7 @@ namespace Melrorix.Windows
         /// <summary>
         /// Called from the work; userState, when given, is the new message.
         /// </summary>
-        public void ReportProgress(int percentProgress, object userState)
+        public void ReportProgress(int percentProgress, object userState = null)
         {
             this.backgroundWorker.ReportProgress(percentProgress, userState);
         }

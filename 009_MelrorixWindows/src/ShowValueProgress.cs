@@ -16,9 +16,21 @@ namespace Melrorix.Windows
             this.Controls.Add(this.progressBar);
         }
 
+        /// <summary>
+        /// True (the start) while the bar runs by itself; the work sets it false before it reports real progress.
+        /// </summary>
+        public bool AutoProgressed { get; set; } = true;
+
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            this.progressBar.Style = this.AutoProgressed ? ProgressBarStyle.Marquee : ProgressBarStyle.Continuous;
+        }
+
         protected override void OnProgress(int percentProgress, object userState)
         {
             base.OnProgress(percentProgress, userState);
+            this.progressBar.Style = this.AutoProgressed ? ProgressBarStyle.Marquee : ProgressBarStyle.Continuous;
             this.progressBar.Value = System.Math.Max(0, System.Math.Min(100, percentProgress));
         }
     }

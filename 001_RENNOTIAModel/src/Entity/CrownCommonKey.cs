@@ -8,7 +8,7 @@ namespace RENNOTIA.Model.Entity
     /// <summary>
     /// CrownCommonKey row of the CrownCommonKey table, with its subchains and pictures.
     /// </summary>
-    public class CrownCommonKey : BaseEntity, IEntity, IMaterialEntity, IPlanGroupMaterialEntity, IDeviceMaterialEntity, IIsShadowEntity
+    public class CrownCommonKey : BaseEntity, IEntity, IMaterialEntity, IPlanGroupMaterialEntity, IDeviceMaterialEntity, IIsShadowEntity, IMaterialStyleEntity
     {
         public static readonly int MOBILE_CHAIN_COUNT = 4;
         public static readonly int MOBILE_PIC_COUNT = 1;
@@ -48,8 +48,8 @@ namespace RENNOTIA.Model.Entity
         public MelrorixEnum.MaterialType MaterialType { get; set; }
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public IEnumerable<MaterialStyleGrp> MaterialStyleGrpList { get; set; }
-        [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public MelrorixEnum.ColumnState MaterialStyleGrpTag { get; set; }
+        public string MaterialStyleGrpBackup { get; set; }
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public bool HasShadow { get; set; }
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
@@ -59,5 +59,21 @@ namespace RENNOTIA.Model.Entity
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public List<CrownCommonKeyPic> PicList { get; set; }
 
+        /// <summary>
+        /// Content is the JSON of ContentComponent (the form the uploader sends); empty content leaves it as it was.
+        /// </summary>
+        public void TransFromContent()
+        {
+            if (string.IsNullOrEmpty(Content))
+            {
+                return;
+            }
+            ContentComponent = JsonUtils.Deserialize<MaterialStyleContent.CommonKeyContent>(Content);
+        }
+
+        public void TransToContent()
+        {
+            Content = JsonUtils.Serialize(ContentComponent);
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace RENNOTIA.Model.Entity
     /// <summary>
     /// CrownList row of the CrownList table, with its subchains.
     /// </summary>
-    public class CrownList : BaseEntity, IEntity, IMaterialEntity, IPlanGroupMaterialEntity, IDeviceMaterialEntity, IIsShadowEntity
+    public class CrownList : BaseEntity, IEntity, IMaterialEntity, IPlanGroupMaterialEntity, IDeviceMaterialEntity, IIsShadowEntity, IMaterialStyleEntity
     {
         public static readonly int MOBILE_MIN_NEED_COL_COUNT = 2;
         public static readonly int MOBILE_MIN_NEED_ROW_COUNT = 2;
@@ -47,8 +47,8 @@ namespace RENNOTIA.Model.Entity
         public MelrorixEnum.MaterialType MaterialType { get; set; }
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public IEnumerable<MaterialStyleGrp> MaterialStyleGrpList { get; set; }
-        [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public MelrorixEnum.ColumnState MaterialStyleGrpTag { get; set; }
+        public string MaterialStyleGrpBackup { get; set; }
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public bool HasShadow { get; set; }
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
@@ -60,5 +60,21 @@ namespace RENNOTIA.Model.Entity
         [Column(null, ColumnKey.None, false, true, IsColumn = false)]
         public int ColCount { get; set; }
 
+        /// <summary>
+        /// Content is the JSON of ContentComponent (the form the uploader sends); empty content leaves it as it was.
+        /// </summary>
+        public void TransFromContent()
+        {
+            if (string.IsNullOrEmpty(Content))
+            {
+                return;
+            }
+            ContentComponent = JsonUtils.Deserialize<MaterialStyleContent.ListComponentContent>(Content);
+        }
+
+        public void TransToContent()
+        {
+            Content = JsonUtils.Serialize(ContentComponent);
+        }
     }
 }

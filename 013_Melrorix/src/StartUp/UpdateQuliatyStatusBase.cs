@@ -40,7 +40,7 @@ namespace Melrorix.StartUp
         /// <summary>
         /// 批量保存质量度时回调返回
         /// </summary>
-        public abstract string StatusMessage { get; }
+        public virtual string StatusMessage { get { return string.Empty; } }
 
         /// <summary>
         /// 更新质量度回调处理

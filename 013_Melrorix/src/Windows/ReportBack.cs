@@ -273,7 +273,7 @@ namespace Melrorix.Windows {
                         isFirst = false;
                         if (aOperate == Operate.SearchKey) {
                             // Only the previous search-term rows go; the statistics stay.
-                            BReportDay.Delete(aDbkey, new List<SqlWhere> { new SqlWhere { ColumnName = EReportDay.ReportType.ToString(), Search = SearchSign.Equal, Value = (int)MelrorixEnum.ReportType.Search_Key } }, null);
+                            BReportDay.Delete(aDbkey, new List<SqlWhere> { new SqlWhere { ColumnName = EReportDay.RType.ToString(), Search = SearchSign.Equal, Value = (int)MelrorixEnum.ReportType.Search_Key } }, null);
                         }
                         else {
                             BReportDay.DeleteAll(aDbkey);

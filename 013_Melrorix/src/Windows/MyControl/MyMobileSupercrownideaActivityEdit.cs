@@ -10,7 +10,6 @@ using System.Linq;
 using System;
 using Melrorix.Language;
 using BAccount = RENNOTIA.Bll.BAccount;
-using MyApplication = RENNOTIA.API.Melrorix.MyApplication;
 
 namespace Melrorix.Windows.MyControl
 {

@@ -39,14 +39,14 @@ namespace Melrorix.Windows.MyControl
         private static string aLocalImgBaseDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"RalveDor\Attach\imgs\");
         public static MyMobileSupercrownideaStrengthenAdd Instance { get; set; }
         private MAccount aAccount;
-        private MyExportTreeView.Model selectModel;
+        private TreeViewModel selectModel;
         private DBKey aDbKey;
-        public MyExportTreeView.Model SelectModel
+        public TreeViewModel SelectModel
         {
             get { return selectModel; }
             set { selectModel = value; }
         }
-        public MyMobileSupercrownideaStrengthenAdd(MyExportTreeView.Model model)
+        public MyMobileSupercrownideaStrengthenAdd(TreeViewModel model)
         {
             InitializeComponent();
             selectModel = model;

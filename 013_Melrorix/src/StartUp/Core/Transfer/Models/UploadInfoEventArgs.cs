@@ -2,7 +2,6 @@ using RENNOTIA.Model;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer.Models
 {
