@@ -37,7 +37,7 @@ namespace RENNOTIA.Bll
         /// Only exceptions thrown while Insert is being called are turned into false. Any failure
         /// reported later through the callback does not affect the result.
         /// </summary>
-        public static bool InsertBoolean(DBKey key, List<MReportDay> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static bool InsertBoolean(DBKey key, List<MReportDay> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             try
             {
@@ -77,7 +77,7 @@ namespace RENNOTIA.Bll
             Setting.iReportDay.Delete(key, wheres, DeleteAsyncCallbackEvnet);
         }
 
-        public static void DeleteAll(DBKey key, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteAll(DBKey key, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             // No condition list is passed, unlike the other Delete overloads.
             Setting.iReportDay.Delete(key, null, DeleteAsyncCallbackEvnet);

@@ -138,6 +138,14 @@ namespace TraceFramework
             Add("event", eventId.ToString(), count, null, null);
         }
 
+        /// <summary>
+        /// An event with the details of what the user chose (sent as its content).
+        /// </summary>
+        public static void TraceEvent(int eventId, object content)
+        {
+            Add("event", eventId.ToString(), 1, null, content);
+        }
+
         public static void TraceDailyActivate(string userId, string agentName, string accountId, string accountName, int role)
         {
             Add("activate", accountId, 1, null, new { userId, agentName, accountId, accountName, role });
