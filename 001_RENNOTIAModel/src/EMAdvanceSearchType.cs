@@ -144,6 +144,8 @@ namespace RENNOTIA.Model
         StyleList = 135,
         StyleBindList = 136,
         图文 = 137,
-        BigPic = 138
+        BigPic = 138,
+        // the mobile crown common keyword tab's name for its search
+        CrownCommonKeyWork = MobileCrownCommonKey
     }
 }

@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
+using System.Runtime.Serialization;
 
 namespace RENNOTIA.Model
 {
     /// <summary>
     /// Crown common key row, with its pictures and subchains. Each setter marks its IsEnabled_ flag.
     /// </summary>
-    public class MCrownCommonKey : INotifyPropertyChanged
+    public class MCrownCommonKey : INotifyPropertyChanged, ICloneable
     {
         public static readonly int MOBILE_CHAIN_COUNT = 4;
         public static readonly int MOBILE_PIC_COUNT = 1;
@@ -467,6 +469,18 @@ namespace RENNOTIA.Model
             {
                 PropertyChanged(this, new PropertyChangedEventArgs(info));
             }
+        }
+
+        /// <summary>
+        /// Deep copy, pictures and subchains included, as MSuperCrownidea.Clone makes it.
+        /// </summary>
+        public object Clone()
+        {
+            MemoryStream stream = new MemoryStream();
+            DataContractSerializer serializer = new DataContractSerializer(typeof(MCrownCommonKey));
+            serializer.WriteObject(stream, this);
+            stream.Position = 0;
+            return serializer.ReadObject(stream);
         }
     }
 }

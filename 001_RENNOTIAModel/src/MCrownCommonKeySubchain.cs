@@ -10,9 +10,6 @@ namespace RENNOTIA.Model
     public class MCrownCommonKeySubchain : INotifyPropertyChanged
     {
         private string _extraideauuid;
-        private string _mbPage1Set;
-        private string _mbPage2Set;
-        private string _mbPage3Set;
         private string _name;
         private string _nameBackup;
         private MelrorixEnum.ColumnState _nameTag;
@@ -47,44 +44,29 @@ namespace RENNOTIA.Model
             }
         }
 
-        public string MbPage1Set
+        /// <summary>
+        /// The ranks of the mobile page 1: its name and its eight subchains.
+        /// </summary>
+        public static HashSet<CrownCommonKeySubchainRank> MbPage1Set { get; } = new HashSet<CrownCommonKeySubchainRank>
         {
-            get { return _mbPage1Set; }
-            set
-            {
-                if (value != _mbPage1Set)
-                {
-                    _mbPage1Set = value;
-                    NotifyPropertyChanged("MbPage1Set");
-                }
-            }
-        }
+            CrownCommonKeySubchainRank.Page1Name, CrownCommonKeySubchainRank.Page1Subchain1, CrownCommonKeySubchainRank.Page1Subchain2, CrownCommonKeySubchainRank.Page1Subchain3, CrownCommonKeySubchainRank.Page1Subchain4, CrownCommonKeySubchainRank.Page1Subchain5, CrownCommonKeySubchainRank.Page1Subchain6, CrownCommonKeySubchainRank.Page1Subchain7, CrownCommonKeySubchainRank.Page1Subchain8
+        };
 
-        public string MbPage2Set
+        /// <summary>
+        /// The ranks of the mobile page 2: its name and its eight subchains.
+        /// </summary>
+        public static HashSet<CrownCommonKeySubchainRank> MbPage2Set { get; } = new HashSet<CrownCommonKeySubchainRank>
         {
-            get { return _mbPage2Set; }
-            set
-            {
-                if (value != _mbPage2Set)
-                {
-                    _mbPage2Set = value;
-                    NotifyPropertyChanged("MbPage2Set");
-                }
-            }
-        }
+            CrownCommonKeySubchainRank.Page2Name, CrownCommonKeySubchainRank.Page2Subchain1, CrownCommonKeySubchainRank.Page2Subchain2, CrownCommonKeySubchainRank.Page2Subchain3, CrownCommonKeySubchainRank.Page2Subchain4, CrownCommonKeySubchainRank.Page2Subchain5, CrownCommonKeySubchainRank.Page2Subchain6, CrownCommonKeySubchainRank.Page2Subchain7, CrownCommonKeySubchainRank.Page2Subchain8
+        };
 
-        public string MbPage3Set
+        /// <summary>
+        /// The ranks of the mobile page 3: its name and its eight subchains.
+        /// </summary>
+        public static HashSet<CrownCommonKeySubchainRank> MbPage3Set { get; } = new HashSet<CrownCommonKeySubchainRank>
         {
-            get { return _mbPage3Set; }
-            set
-            {
-                if (value != _mbPage3Set)
-                {
-                    _mbPage3Set = value;
-                    NotifyPropertyChanged("MbPage3Set");
-                }
-            }
-        }
+            CrownCommonKeySubchainRank.Page3Name, CrownCommonKeySubchainRank.Page3Subchain1, CrownCommonKeySubchainRank.Page3Subchain2, CrownCommonKeySubchainRank.Page3Subchain3, CrownCommonKeySubchainRank.Page3Subchain4, CrownCommonKeySubchainRank.Page3Subchain5, CrownCommonKeySubchainRank.Page3Subchain6, CrownCommonKeySubchainRank.Page3Subchain7, CrownCommonKeySubchainRank.Page3Subchain8
+        };
 
         public string Name
         {

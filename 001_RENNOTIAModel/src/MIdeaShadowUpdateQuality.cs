@@ -3,12 +3,34 @@ using System.Collections.Generic;
 
 namespace RENNOTIA.Model
 {
+    /// <summary>
+    /// Pending creative copies to update and to remove, with their status and pause values.
+    /// </summary>
     public class MIdeaShadowUpdateQuality
     {
-        public bool PauseList { get; set; }
-        public string Removes { get; set; }
-        public string StatusList { get; set; }
-        public string Updates { get; set; }
+        private List<string> updates = new List<string>();
+        private List<string> removes = new List<string>();
+        private List<int> statusList = new List<int>();
+        private List<int> pauseList = new List<int>();
 
+        public List<string> Updates
+        {
+            get { return updates; }
+        }
+
+        public List<string> Removes
+        {
+            get { return removes; }
+        }
+
+        public List<int> StatusList
+        {
+            get { return statusList; }
+        }
+
+        public List<int> PauseList
+        {
+            get { return pauseList; }
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace RENNOTIA.Common
             return value == null || value == DBNull.Value ? string.Empty : value.ToString();
         }
 
-        public static long ToLong(object value)
+        public static long ToLong(this object value)
         {
             string text = ToString(value).Trim();
             long result;
@@ -39,7 +39,7 @@ namespace RENNOTIA.Common
             return 0;
         }
 
-        public static int ToInt(object value)
+        public static int ToInt(this object value)
         {
             long result = ToLong(value);
             return result < int.MinValue || result > int.MaxValue ? 0 : (int)result;
@@ -51,7 +51,7 @@ namespace RENNOTIA.Common
             return result < short.MinValue || result > short.MaxValue ? (short)0 : (short)result;
         }
 
-        public static double ToDouble(object value)
+        public static double ToDouble(this object value)
         {
             double result;
             return double.TryParse(ToString(value).Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : 0d;
@@ -60,7 +60,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// true、True、非0数字为真，其他为假
         /// </summary>
-        public static bool ToBool(object value)
+        public static bool ToBool(this object value)
         {
             if (value is bool)
             {
@@ -88,7 +88,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// 到达预算下线时间："标识**时间"，取**后的时间；无法转换返回null
         /// </summary>
-        public static DateTime? ToDateTimeFlag(string value)
+        public static DateTime? ToDateTimeFlag(this string value)
         {
             string text = ToString(value);
             int index = text.LastIndexOf("**", StringComparison.Ordinal);
@@ -145,7 +145,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// 繁体转简体
         /// </summary>
-        public static string ConvertCHTToCHS(string input)
+        public static string ConvertCHTToCHS(this string input)
         {
             if (string.IsNullOrEmpty(input))
             {
@@ -165,7 +165,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// 中文符号转英文符号：全角转半角，再将中文标点换为英文标点
         /// </summary>
-        public static string ConvertToEn(string input)
+        public static string ConvertToEn(this string input)
         {
             if (string.IsNullOrEmpty(input))
             {

@@ -15,7 +15,7 @@ namespace RENNOTIA.Common
     /// <summary>
     /// 常用工具方法
     /// </summary>
-    public class MyTools
+    public static class MyTools
     {
         /// <summary>
         /// 复制dt的列和非空行到newDt：所有单元格都为空的行不复制
@@ -69,17 +69,17 @@ namespace RENNOTIA.Common
         #endregion
 
         #region 转换
-        public static int MyToInt32(object value)
+        public static int MyToInt32(this object value)
         {
             return MyConvert.ToInt(value);
         }
 
-        public static long MyToInt64(object value)
+        public static long MyToInt64(this object value)
         {
             return MyConvert.ToLong(value);
         }
 
-        public static double MyToDouble(object value)
+        public static double MyToDouble(this object value)
         {
             return MyConvert.ToDouble(value);
         }
@@ -156,7 +156,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// 去掉首尾空白，连续空白（含全角空格、制表符）合为一个半角空格
         /// </summary>
-        public static string ReplaceSpace(string str)
+        public static string ReplaceSpace(this string str)
         {
             if (string.IsNullOrEmpty(str))
             {
@@ -290,7 +290,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// 没有http://或https://的地址加上http://
         /// </summary>
-        public static string AddHttpHeader(string url)
+        public static string AddHttpHeader(this string url)
         {
             if (string.IsNullOrEmpty(url))
             {

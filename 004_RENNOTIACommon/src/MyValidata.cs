@@ -3,12 +3,12 @@ namespace RENNOTIA.Common
     /// <summary>
     /// 字符校验
     /// </summary>
-    public class MyValidata
+    public static class MyValidata
     {
         /// <summary>
         /// 字符串长度：中文等非ASCII字符计2，其他计1
         /// </summary>
-        public static int StrLength(string str)
+        public static int StrLength(this string str)
         {
             if (string.IsNullOrEmpty(str))
             {

@@ -74,7 +74,11 @@ namespace RENNOTIA.API.Melrorix
         {
             Succeed = 0,
             UserIsNull = 1,
-            PwdIsNull = 2
+            PwdIsNull = 2,
+            // The screens' names for a header that can log in.
+            Normal = Succeed,
+            NoError = Succeed,
+            Login = Succeed
         }
 
         /// <summary>

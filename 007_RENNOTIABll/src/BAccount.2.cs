@@ -133,12 +133,12 @@ namespace RENNOTIA.Bll
         {
             // The database key combines the current user's account id with the currently selected
             // ad type. Changing CurrentAdType therefore switches databases.
-            return new DBKey() { Type = DBType.AccountId, AdType = RENNOTIA.Bll.BAccount.CurrentAdType, Key = BUser.CurrentUser.AccountID.ToString() };
+            return new DBKey() { Type = DBType.Account, AdType = RENNOTIA.Bll.BAccount.CurrentAdType, Key = BUser.CurrentUser.AccountID.ToString() };
         }
 
         public static DBKey GetDBKey(long accountId)
         {
-            return new DBKey() { Type = DBType.AccountId, AdType = RENNOTIA.Bll.BAccount.CurrentAdType, Key = accountId.ToString() };
+            return new DBKey() { Type = DBType.Account, AdType = RENNOTIA.Bll.BAccount.CurrentAdType, Key = accountId.ToString() };
         }
         #endregion
 

@@ -126,7 +126,7 @@ namespace RENNOTIA.Bll
         ///<param name="list">list<奶嘴关键词> list</param>
         ///<param name="InsertAsyncCallbackEvent">AsyncCallback InsertAsyncCallbackEvent</param>
         ///</summary>
-        public static void Insert(DBKey key, List<MCrownCommonKey> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MCrownCommonKey> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             if (list == null || list.Count <= 0)
             {
@@ -164,7 +164,7 @@ namespace RENNOTIA.Bll
             Setting.iCrownCommonKey.Update(key, new List<MCrownCommonKey>() { model }, DeviceType.CPC, UpdateAsyncCallbackEvent);
         }
 
-        public static void Update(DBKey key, List<MCrownCommonKey> list, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, List<MCrownCommonKey> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iCrownCommonKey.Update(key, list, DeviceType.CPC, UpdateAsyncCallbackEvent);
             //更新修改之后，根据修改的奶嘴词更新缓存
@@ -899,7 +899,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="cpcGroupuuids"></param>
         /// <param name="DeleteAsyncCallbackEvnet"></param>
-        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder sb = new StringBuilder(" where ").Append(" DeviceType=" + (int)DeviceType.CPC)
                 .Append(" and Groupuuid in (").Append(string.Join(",", cpcGroupuuids)).Append(")");
@@ -911,7 +911,7 @@ namespace RENNOTIA.Bll
                 .Append(" and Planuuid in ('").Append(string.Join("','", planuuids)).Append("')");
             Setting.iCrownCommonKey.Delete(key, sb.ToString(), DeleteAsyncCallbackEvnet);
         }
-        public static void DeleteByCpcPlanId(DBKey key, string[] planids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] planids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder sb = new StringBuilder(" where ").Append(" DeviceType=" + (int)DeviceType.CPC)
                 .Append(" and CpcPlanId in ('").Append(string.Join("','", planids)).Append("')");

@@ -193,7 +193,7 @@ namespace RENNOTIA.Bll
         /// deviceType字段
         /// </summary>
         /// <param name="aDbkey"></param>
-        public static void Insert(DBKey key, List<MCrownList> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MCrownList> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             // A null or empty list returns before the data layer is called.
             if (list == null || list.Count <= 0)
@@ -241,7 +241,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="list"></param>
         /// <param name="UpdateAsyncCallbackEvent"></param>
-        public static void Update(DBKey key, List<MCrownList> list, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, List<MCrownList> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             // The data layer's Update takes a single device type, so the list is split into pc and
             // mobile batches. Rows with any other DeviceType value are never written by this
@@ -369,7 +369,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="ExtraIdeaIds"></param>
         /// <returns></returns>
-        public static Dictionary<string, MCrownList> GetExtraideaByExtraideaIds(DBKey key, string[] ExtraideaIds, ColumnName.ECrownList[] columns)
+        public static Dictionary<string, MCrownList> GetExtraideaByExtraideaIds(DBKey key, string[] ExtraideaIds, ColumnName.ECrownList[] columns = null)
         {
             StringBuilder sbWhere = new StringBuilder(" where ExtraideaId in ('").Append(JoinSql(ExtraideaIds)).Append("')").Append(" and IsShadow=0 ");
             IList<MCrownList> list = Setting.iCrownList.GetList(
@@ -400,7 +400,7 @@ namespace RENNOTIA.Bll
         /// <param name="ExtraIdeaIds"></param>
         /// <param name="columns"></param>
         /// <returns></returns>
-        public static Dictionary<string, MCrownList> GetShadowExtraideaByExtraideaIds(DBKey key, string[] ExtraideaIds, ColumnName.ECrownList[] columns)
+        public static Dictionary<string, MCrownList> GetShadowExtraideaByExtraideaIds(DBKey key, string[] ExtraideaIds, ColumnName.ECrownList[] columns = null)
         {
             StringBuilder sbWhere = new StringBuilder(" where ExtraideaId in ('").Append(JoinSql(ExtraideaIds)).Append("')").Append(" and IsShadow=1 ");
             IList<MCrownList> list = Setting.iCrownList.GetList(
@@ -1154,7 +1154,7 @@ namespace RENNOTIA.Bll
         /// 根据Planid删除创意
         /// </summary>
         /// <param name="cpcPlanIds"></param>
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             // CpcPlanId values are compared as quoted text. Both device types and shadows are
             // deleted.

@@ -172,7 +172,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key"></param>
         /// <param name="exShadowIdeaIds"></param>
-        public static void DeleteById(DBKey key, string[] exShadowIdeaIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteById(DBKey key, string[] exShadowIdeaIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             #region extraShadowIdea的处理
             // The given ids are matched against ExtraideaId, the same column the status reset
@@ -221,7 +221,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key"></param>
         /// <param name="cpcGroupuuids"></param>
-        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             #region extraShadowIdea的处理
             // Group uuids are compared as numbers, so entries that do not parse as a long are
@@ -235,7 +235,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key"></param>
         /// <param name="cpcPlanIds"></param>
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             #region extraShadowIdea的处理
             StringBuilder whereStr = new StringBuilder(" where CpcPlanId in (").Append(String.Join(",", NumericIds(cpcPlanIds))).Append(")");

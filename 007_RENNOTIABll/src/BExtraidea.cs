@@ -117,7 +117,7 @@ namespace RENNOTIA.Bll
             Setting.iExtraidea.DataValidation(key, groupuuids, deviceTypes);
         }
 
-        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder where = new StringBuilder(" where Groupuuid in (").Append(String.Join(",", cpcGroupuuids)).Append(")");
             Setting.iExtraidea.Delete(key, where.ToString(), DeleteAsyncCallbackEvnet);
@@ -179,7 +179,7 @@ namespace RENNOTIA.Bll
             return list != null && list.Count > 0;
         }
 
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder where = new StringBuilder(" where CpcPlanId in (").Append(String.Join(",", cpcPlanIds)).Append(")");
             Setting.iExtraidea.Delete(key, where.ToString(), DeleteAsyncCallbackEvnet);

@@ -380,7 +380,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">用户数据库Key</param>
         /// <param name="cpcPlanIds">推广计划Id列表</param>
         /// <param name="DeleteAsyncCallbackEvnet">异步删除回调</param>
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             SqlWhere sw = new SqlWhere() { ColumnName = EGroup.CpcPlanId.ToString(), Search = SearchSign.In, Value = cpcPlanIds };
             Setting.iGroup.Delete(key, new List<SqlWhere>() { sw }, DeleteAsyncCallbackEvnet);
@@ -674,7 +674,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">用户数据库Key</param>
         /// <param name="cpcGroupIds">CpcGrpId数组</param>
         /// <param name="DeleteAsyncCallbackEvnet">删除回调</param>
-        public static void DeleteByGroupId(DBKey key, string[] cpcGroupIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByGroupId(DBKey key, string[] cpcGroupIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             SqlWhere sw = new SqlWhere() { ColumnName = EGroup.GroupID.ToString(), Search = SearchSign.In, Value = cpcGroupIds };
             Setting.iGroup.Delete(key, new List<SqlWhere>() { sw }, DeleteAsyncCallbackEvnet);
@@ -842,7 +842,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">用户数据库Key</param>
         /// <param name="restoreGroups">需恢复的推广组列表</param>
         /// <param name="RestoreCompleted">恢复回调</param>
-        public static void Restore(DBKey key, List<MGroup> restoreGroups, AsyncCallback RestoreCompleted)
+        public static void Restore(DBKey key, List<MGroup> restoreGroups, AsyncCallback RestoreCompleted = null)
         {
             // Deleted groups get their keywords and ideas restored first. Each is restored with no
             // callback, before this group's own update is queued.

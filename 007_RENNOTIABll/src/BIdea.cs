@@ -249,7 +249,7 @@ namespace RENNOTIA.Bll
 			Setting.iIdea.Insert(key, list, InsertAsyncCallbackEvent, ifCountStatus);
 		}
 
-		public static void Update(DBKey key, MIdea model, AsyncCallback UpdateAsyncCallbackEvnet)
+		public static void Update(DBKey key, MIdea model, AsyncCallback UpdateAsyncCallbackEvnet = null)
 		{
 			Setting.iIdea.Update(key, new List<MIdea>() { model }, UpdateAsyncCallbackEvnet, true);
 		}
@@ -257,7 +257,7 @@ namespace RENNOTIA.Bll
 		/// Writes the list, then evicts every written uuid from bindingDataKey. Paths that call
 		/// Setting.iIdea directly skip this eviction.
 		/// </summary>
-		public static void Update(DBKey key, List<MIdea> list, AsyncCallback UpdateAsyncCallbackEvnet, bool ifCountStatus = true)
+		public static void Update(DBKey key, List<MIdea> list, AsyncCallback UpdateAsyncCallbackEvnet = null, bool ifCountStatus = true)
 		{
 			Setting.iIdea.Update(key, list, UpdateAsyncCallbackEvnet, ifCountStatus);
 
@@ -272,7 +272,7 @@ namespace RENNOTIA.Bll
 			}
 		}
 
-		public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+		public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
 		{
 			SqlWhere where = new SqlWhere();
 			where.ColumnName = EIdea.CpcPlanId.ToString();
@@ -288,7 +288,7 @@ namespace RENNOTIA.Bll
 			where.Value = planuuids;
 			Setting.iIdea.Delete(key, new List<SqlWhere>() { where }, DeleteAsyncCallbackEvnet);
 		}
-		public static void DeleteByGroupuuids(DBKey key, string[] groupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+		public static void DeleteByGroupuuids(DBKey key, string[] groupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
 		{
 			SqlWhere where = new SqlWhere();
 			where.ColumnName = EIdea.Groupuuid.ToString();
@@ -330,7 +330,7 @@ namespace RENNOTIA.Bll
 		/// <param name="ideaids"></param>
 		/// <param name="columns">可指定的字段</param>
 		/// <returns></returns>
-		public static Dictionary<string, MIdea> GetIdeaByIdeaIds(DBKey key, string[] ideaids, EIdea[] columns)
+		public static Dictionary<string, MIdea> GetIdeaByIdeaIds(DBKey key, string[] ideaids, params EIdea[] columns)
 		{
 			List<SqlWhere> wheres = new List<SqlWhere>();
 			var uuidWhere = new SqlWhere();
@@ -696,7 +696,7 @@ namespace RENNOTIA.Bll
 		/// <param name="key"></param>
 		/// <param name="restoreIdeas"></param>
 		/// <param name="RestoreCompleted"></param>
-		public static void Restore(DBKey key, List<MIdea> restoreIdeas, AsyncCallback RestoreCompleted)
+		public static void Restore(DBKey key, List<MIdea> restoreIdeas, AsyncCallback RestoreCompleted = null)
 		{
 			// Each column that differs from its backup is put back, its column tag is set to
 			// Default, and its IsEnabled flag is set so the column is included in the write.
@@ -811,7 +811,7 @@ namespace RENNOTIA.Bll
             Setting.iIdea.ExecuteNonQuery(key, "update Idea set ClickValue = 0");//批量修改点击比为0
         }
 
-		public static void UpdateUrl(DBKey key, List<MIdea> ideas, AsyncCallback updateCallBack)
+		public static void UpdateUrl(DBKey key, List<MIdea> ideas, AsyncCallback updateCallBack = null)
 		{
 			foreach (MIdea m in ideas)
 			{//更新url

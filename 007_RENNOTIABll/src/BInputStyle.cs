@@ -598,7 +598,7 @@ namespace RENNOTIA.Bll
         /// <param name="aDbkey"></param>
         /// <param name="inputStyleList"></param>
         /// <param name="InsertAsyncCallbackEvent"></param>
-        public static void Insert(DBKey aDbkey, List<MInputStyle> inputStyleList, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey aDbkey, List<MInputStyle> inputStyleList, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iInputStyle.Insert(aDbkey, inputStyleList, InsertAsyncCallbackEvent);
         }

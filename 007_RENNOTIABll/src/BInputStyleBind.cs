@@ -46,7 +46,7 @@ namespace RENNOTIA.Bll
             return UUIDGenerator.NewUUID(key, UUIDGeneratorType.StyleBind);
         }
         //绑定方式
-        public static void Insert(DBKey aDbkey, List<MInputStyleBind> inputStyleBindList, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey aDbkey, List<MInputStyleBind> inputStyleBindList, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             // Style uuids are collected before the insert and de-duplicated, so each style is
             // recounted once. The recount runs after the insert so the new bindings are included.

@@ -177,7 +177,7 @@ namespace RENNOTIA.Bll
             return counts;
         }
 
-        public static void Insert(DBKey key, List<MKeyWord> list, AsyncCallback insertAsyncCallbackEvent, bool ifCountStatus = true)
+        public static void Insert(DBKey key, List<MKeyWord> list, AsyncCallback insertAsyncCallbackEvent = null, bool ifCountStatus = true)
         {
             Setting.iKeyWord.Insert(key, list, insertAsyncCallbackEvent, ifCountStatus);
         }
@@ -187,7 +187,7 @@ namespace RENNOTIA.Bll
             return Setting.iKeyWord.Recommit(key, mkeyword);
         }
 
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback deleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback deleteAsyncCallbackEvnet = null)
         {
             SqlWhere where = new SqlWhere
             {
@@ -210,7 +210,7 @@ namespace RENNOTIA.Bll
             Setting.iKeyWord.Delete(key, new List<SqlWhere> { where }, deleteAsyncCallbackEvnet);
         }
 
-        public static void DeleteByGroupuuids(DBKey key, string[] groupuuids, AsyncCallback deleteAsyncCallbackEvnet)
+        public static void DeleteByGroupuuids(DBKey key, string[] groupuuids, AsyncCallback deleteAsyncCallbackEvnet = null)
         {
             SqlWhere where = new SqlWhere
             {
@@ -517,12 +517,12 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key"></param>
         /// <param name="model"></param>
-        public static void Update(DBKey key, MKeyWord model, AsyncCallback updateAsyncCallbackEvnet)
+        public static void Update(DBKey key, MKeyWord model, AsyncCallback updateAsyncCallbackEvnet = null)
         {
             Setting.iKeyWord.Update(key, new List<MKeyWord> { model }, updateAsyncCallbackEvnet);
         }
 
-        public static void Update(DBKey key, List<MKeyWord> list, AsyncCallback updateAsyncCallbackEvnet, bool ifCountStatus = true)
+        public static void Update(DBKey key, List<MKeyWord> list, AsyncCallback updateAsyncCallbackEvnet = null, bool ifCountStatus = true)
         {
             Setting.iKeyWord.Update(key, list, updateAsyncCallbackEvnet, ifCountStatus);
         }
@@ -660,7 +660,7 @@ namespace RENNOTIA.Bll
             return Setting.iKeyWord.GetList(key, wheres, null, null, null, columns);
         }
 
-        public static List<MKeyWord> GetKeywordByCpcIDs(DBKey key, List<long> cpcIDs, EKeyWord[] columns)
+        public static List<MKeyWord> GetKeywordByCpcIDs(DBKey key, List<long> cpcIDs, params EKeyWord[] columns)
         {
             // A null cpcIDs means no WHERE clause at all, so every keyword is returned.
             List<SqlWhere> wheres = new List<SqlWhere>();
@@ -1141,7 +1141,7 @@ namespace RENNOTIA.Bll
             Update(key, keys, updateCallBack, false);
         }
 
-        public static void UpdateUrl(DBKey key, List<MKeyWord> keys, AsyncCallback updateCallBack)
+        public static void UpdateUrl(DBKey key, List<MKeyWord> keys, AsyncCallback updateCallBack = null)
         {
             foreach (MKeyWord key2 in keys)
             {
@@ -1150,7 +1150,7 @@ namespace RENNOTIA.Bll
             Update(key, keys, updateCallBack, false);
         }
 
-        public static void UpdateMobileVisitUrl(DBKey key, List<MKeyWord> keys, AsyncCallback updateCallBack)
+        public static void UpdateMobileVisitUrl(DBKey key, List<MKeyWord> keys, AsyncCallback updateCallBack = null)
         {
             foreach (MKeyWord key2 in keys)
             {
@@ -1180,7 +1180,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="restoreKeywords"></param>
         /// <param name="restoreCompleted"></param>
-        public static void Restore(DBKey key, List<MKeyWord> restoreKeywords, AsyncCallback restoreCompleted)
+        public static void Restore(DBKey key, List<MKeyWord> restoreKeywords, AsyncCallback restoreCompleted = null)
         {
             // Each column that differs from its backup is copied back from the backup, flagged
             // through its IsEnabled_ member and marked Uploaded. Columns already equal to their
@@ -2507,7 +2507,7 @@ namespace RENNOTIA.Bll
         /// <param name="dBKey"></param>
         /// <param name="errorCode"></param>
         /// <returns></returns>
-        public static bool IdHaveOtherLocalState(DBKey dBKey, ErrorCode errorCode)
+        public static bool IdHaveOtherLocalState(DBKey dBKey, ErrorCode errorCode = ErrorCode.OK)
         {
             // The result is true when any keyword has a LocalState numerically greater than
             // errorCode. limit 1 stops at the first such row.

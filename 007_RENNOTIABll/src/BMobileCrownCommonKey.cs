@@ -134,7 +134,7 @@ namespace RENNOTIA.Bll
         /// 该表无对应uuid列 直接查询
         /// </summary>
         /// <returns></returns>
-        public static DataTable GetTableALL(DBKey key, List<SqlSort> sorts, string[] indexs)
+        public static DataTable GetTableALL(DBKey key, List<SqlSort> sorts, params string[] indexs)
         {
             //移动端创意只能查询对应明星创意下的创意
             StringBuilder sb = new StringBuilder(" where Extraideauuid in ('").Append(JoinSqlText(indexs)).Append("')");
@@ -186,7 +186,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="cpcGroupuuids"></param>
         /// <param name="DeleteAsyncCallbackEvnet"></param>
-        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder where = new StringBuilder(" where ");
 
@@ -287,7 +287,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="cpcPlanIds"></param>
         /// <param name="DeleteAsyncCallbackEvnet"></param>
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder where = new StringBuilder(" where CpcPlanId in (").Append(string.Join(",", cpcPlanIds)).Append(")");
             Setting.iCrownCommonKey.Delete(key, where.ToString(), DeleteAsyncCallbackEvnet);
@@ -335,7 +335,7 @@ namespace RENNOTIA.Bll
         /// <param name="ExtraideaIds"></param>
         /// <param name="columns"></param>
         /// <returns></returns>
-        public static Dictionary<string, MCrownCommonKey> GetExtraideaByExtraideaIds(DBKey key, string[] ExtraideaIds, ECrownCommonKey[] columns)
+        public static Dictionary<string, MCrownCommonKey> GetExtraideaByExtraideaIds(DBKey key, string[] ExtraideaIds, ECrownCommonKey[] columns = null)
         {
             StringBuilder where = new StringBuilder(" where ExtraideaId in (").Append(string.Join(",", ExtraideaIds)).Append(")");
 

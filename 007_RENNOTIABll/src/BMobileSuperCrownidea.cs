@@ -73,7 +73,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// CpcPlanId values are written as quoted text literals.
         /// </summary>
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and CpcPlanId in (", QuoteSqlTexts(cpcPlanIds), ")" };
             string str = string.Concat(objArray);
@@ -99,7 +99,7 @@ namespace RENNOTIA.Bll
             Setting.iSuperCrownidea.Delete(key, str, null);
         }
 
-        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Groupuuid in (", QuoteSqlTexts(cpcGroupuuids), ")" };
             string str = string.Concat(objArray);
@@ -563,7 +563,7 @@ namespace RENNOTIA.Bll
             return null;
         }
 
-        public static void Insert(DBKey key, List<MSuperCrownidea> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MSuperCrownidea> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iSuperCrownidea.Insert(key, list, InsertAsyncCallbackEvent);
         }
@@ -784,7 +784,7 @@ namespace RENNOTIA.Bll
         /// After saving, cached DataRows for the updated uuids are evicted, so the next binding
         /// reads fresh data.
         /// </summary>
-        public static void Update(DBKey key, List<MSuperCrownidea> list, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, List<MSuperCrownidea> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iSuperCrownidea.Update(key, list, MelrorixEnum.DeviceType.Mobile, UpdateAsyncCallbackEvent);
             foreach (MSuperCrownidea sc in list)

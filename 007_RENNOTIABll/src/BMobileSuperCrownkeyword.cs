@@ -197,7 +197,7 @@ namespace RENNOTIA.Bll
         /// <param name="cpcGroupuuids"></param>       
         /// <returns></returns>
         public static void DeleteByGroupuuids(DBKey key,
-            string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+            string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder builder = new StringBuilder(" where ")
              .Append(" DeviceType=" + (int)MelrorixEnum.DeviceType.MOBILE_TYPE)
@@ -270,7 +270,7 @@ namespace RENNOTIA.Bll
             return false;
         }
 
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             // Plan ids are parsed as longs and unparsable ones are dropped. For example, {"12", "
             // 7 ", "x"} gives "in (12,7)". If none parse, the IN list is empty and SQLite matches

@@ -339,7 +339,7 @@ namespace RENNOTIA.Bll
         /// <param name="key">索引</param>
         /// <param name="cpcPlanIds">计划id集合</param>
         /// <param name="DeleteAsyncCallbackEvnet">回调方法代理</param>
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, System.AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, System.AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             SqlWhere where = new SqlWhere()
             {
@@ -847,7 +847,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="restorePlans"></param>
         /// <param name="RestoreCompleted"></param>
-        public static void Restore(DBKey key, List<MPlan> restorePlans, System.AsyncCallback RestoreCompleted)
+        public static void Restore(DBKey key, List<MPlan> restorePlans, System.AsyncCallback RestoreCompleted = null)
         {
             foreach (MPlan plan in restorePlans)
             {

@@ -80,7 +80,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 添加积木照排并更改上次标记的创意
         /// </summary>
-        public static void InsertAndUpdate(DBKey key, List<MShadowIdea> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void InsertAndUpdate(DBKey key, List<MShadowIdea> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             //插入数据
             Setting.iShadowIdea.Insert(key, list, InsertAsyncCallbackEvent);
@@ -175,7 +175,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 按创意ID删除积木照排
         /// </summary>
-        public static void DeleteById(DBKey key, string[] ideaids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteById(DBKey key, string[] ideaids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             // Shadow rows are deleted first, then each idea's ShadowStatus is reset to NULL so it
             // no longer shows a review status.
@@ -213,7 +213,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 按分组uuid删除积木照排
         /// </summary>
-        public static void DeleteByGroupuuids(DBKey key, string[] groupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByGroupuuids(DBKey key, string[] groupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             var sw = new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Groupuuid.ToString(), Search = SearchSign.Like, Value = groupuuids };
             Setting.iShadowIdea.Delete(key, new List<SqlWhere> { sw }, DeleteAsyncCallbackEvnet); 
@@ -222,7 +222,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 按cpc计划ID删除积木照排
         /// </summary>
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             // The column name is written as a literal string here, not taken from
             // ColumnName.EShadowIdea.

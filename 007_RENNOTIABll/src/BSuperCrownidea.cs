@@ -200,7 +200,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 删除创意
         /// </summary>
-        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(" where ").Append(" DeviceType=" + (int)DeviceType.pc);
@@ -222,7 +222,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 插入创意
         /// </summary>
-        public static void Insert(DBKey key, List<MSuperCrownidea> list, AsyncCallback InsertAsyncCallbackEvent)
+        public static void Insert(DBKey key, List<MSuperCrownidea> list, AsyncCallback InsertAsyncCallbackEvent = null)
         {
             Setting.iSuperCrownidea.Insert(key, list, InsertAsyncCallbackEvent);
         }
@@ -240,7 +240,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 更新创意
         /// </summary>
-        public static void Update(DBKey key, List<MSuperCrownidea> list, AsyncCallback UpdateAsyncCallbackEvent)
+        public static void Update(DBKey key, List<MSuperCrownidea> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iSuperCrownidea.Update(key, list, DeviceType.pc, UpdateAsyncCallbackEvent);
             //-----------------------创意id更新问题解决开始-----------update时修改代码------
@@ -296,7 +296,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key"></param>
         /// <param name="cpcPlanIds"></param>
-        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet)
+        public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append(" where ").Append(" DeviceType=" + (int)DeviceType.pc);

@@ -636,7 +636,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="model"></param>
         /// <param name="UpdateAsyncCallbackEvnet"></param>
-        public static void Update(MUser model, AsyncCallback UpdateAsyncCallbackEvnet)
+        public static void Update(MUser model, AsyncCallback UpdateAsyncCallbackEvnet = null)
         {
             Setting.iUser.Update(aDBKey, new List<MUser>() { model }, UpdateAsyncCallbackEvnet);
         }

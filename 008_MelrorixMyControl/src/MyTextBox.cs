@@ -19,6 +19,15 @@ namespace Melrorix.MyControl
             All = 3
         }
 
+        public MyTextBox()
+        {
+        }
+
+        public MyTextBox(System.ComponentModel.IContainer container) : this()
+        {
+            container.Add(this);
+        }
+
         private Color backColorEnter = Color.FromArgb(180, 220, 255);
         private Color backColorLeave;
         private string lastValidText = string.Empty;

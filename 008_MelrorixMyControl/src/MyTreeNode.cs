@@ -91,6 +91,10 @@ namespace Melrorix.MyControl
             User,
             Plan,
             Group,
+            // The main window's names for the same levels.
+            root = User,
+            plan = Plan,
+            group = Group,
         }
         private MelrorixType aNodeType;
         public MelrorixType NodeType

@@ -72,7 +72,7 @@ namespace Melrorix.Windows
             this.BatchSaveEvent = new AutoResetEvent(false);
             aDbkey = new DBKey()
             {
-                Type = DBType.UserData,
+                Type = DBType.Account,
                 Key = BAccount.CurrentAccount.AccountID.ToString()
             };
         }

@@ -159,9 +159,9 @@ namespace Melrorix.Windows
         {
             switch (type)
             {
-                case LanguageType.简体中文:
+                case LanguageType.zh_CHS:
                     return "简体中文";
-                case LanguageType.英语:
+                case LanguageType.en_US:
                     return "English";
                 // Any unlisted language falls back to Simplified Chinese.
                 default:

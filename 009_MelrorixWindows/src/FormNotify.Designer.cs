@@ -32,7 +32,7 @@ namespace Melrorix.Windows {
             this.btnOk.MouseOverColor = System.Drawing.Color.FromArgb(156, 211, 250);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(90, 23);
-            this.btnOk.State = MyControl.MyButtonState.Normal;
+            this.btnOk.State = Melrorix.MyControl.MyButtonState.Normal;
             this.btnOk.TabIndex = 9;
             this.btnOk.Text = "我知道了";
             this.btnOk.UseVisualStyleBackColor = true;
@@ -57,7 +57,7 @@ namespace Melrorix.Windows {
             this.btn_NextMsg.MouseOverColor = System.Drawing.Color.FromArgb(156, 211, 250);
             this.btn_NextMsg.Name = "btn_NextMsg";
             this.btn_NextMsg.Size = new System.Drawing.Size(90, 23);
-            this.btn_NextMsg.State = MyControl.MyButtonState.Normal;
+            this.btn_NextMsg.State = Melrorix.MyControl.MyButtonState.Normal;
             this.btn_NextMsg.TabIndex = 9;
             this.btn_NextMsg.Text = "下一条";
             this.btn_NextMsg.UseVisualStyleBackColor = true;

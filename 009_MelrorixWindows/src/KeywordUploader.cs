@@ -68,7 +68,7 @@ namespace Melrorix.Windows
         {
          
             var uploadResult = new UploadCompleteEventArgs();
-            var keywordAddtESend = MyModelConvert.ModelKeywordToCpcType(_keyword, true).ToArray();
+            var keywordAddtESend = MyModelConvert.ModelKeywordToAddCpcType(_keyword).ToArray();
             var failedCpcId = new SortedSet<int>();
             try
             {
@@ -204,7 +204,7 @@ namespace Melrorix.Windows
         /// </summary>
         public void Update()
         {
-            var keywordUpdateSend = MyModelConvert.ModelKeywordToCpcType(_keyword).ToArray();
+            var keywordUpdateSend = MyModelConvert.ModelKeywordToUpdateCpcType(_keyword).ToArray();
             var uploadResult = new UploadCompleteEventArgs();
             var failedCpcId = new SortedSet<int>();
             try

@@ -482,7 +482,7 @@ namespace Melrorix.Windows
             if (string.IsNullOrEmpty(reportName) || string.IsNullOrEmpty(fileFullFileName))
             {
                 MyControlDelegate.MyMessageDialogShowDialog(this,
-                    AppLanguage.System_Title_Pompt,
+                    AppErrors.System_Title_Pompt,
                     "下载报表文件错误", DialogType.MESSAGE, MessageBoxButtons.OK);
             }
             
@@ -494,7 +494,7 @@ namespace Melrorix.Windows
             if (!result)
             {
                 MyControlDelegate.MyMessageDialogShowDialog(this,
-                    AppLanguage.System_Title_Pompt,
+                    AppErrors.System_Title_Pompt,
                     "对不起，数据解压失败", DialogType.MESSAGE, MessageBoxButtons.OK);
             }
             return outputFilename;

@@ -305,7 +305,7 @@ namespace Melrorix.Windows
                     case MelrorixEnum.AdvancedEditMaterialType.Keyword:
                         totalccount = _selectedKwdUuidList.Count;
                         splictUuids = RENNOTIA.Common.MyTools.SplitList<string>(_selectedKwdUuidList, 50000);
-                        where.ColumnName = EKeyWord.Keywordsuuid.ToString();
+                        where.ColumnName = EKeyWord.KeyWorduuid.ToString();
                         where.Search = SearchSign.In;
                         break;
                     case MelrorixEnum.AdvancedEditMaterialType.Idea:
@@ -540,7 +540,7 @@ namespace Melrorix.Windows
             }
             else if (radioPreSuf.Checked)
             {
-                _advanceUrlSetting.Operation = SaveSetting.UrlOperation.AddPrefixOrSuffix;
+                _advanceUrlSetting.Operation = SaveSetting.UrlOperation.PreSuf;
                 // AddPrefix records radioPre; false means suffix.
                 if (radioPre.Checked)
                 {
@@ -3027,7 +3027,7 @@ namespace Melrorix.Windows
                     radioSetAll.Checked = true;
                     tbSetAll.Text = _advanceUrlSetting.Text;
                     break;
-                case SaveSetting.UrlOperation.AddPrefixOrSuffix:
+                case SaveSetting.UrlOperation.PreSuf:
                     radioPreSuf.Checked = true;
                     tbPreSuf.Text = _advanceUrlSetting.Text;
                     if (_advanceUrlSetting.AddPrefix)

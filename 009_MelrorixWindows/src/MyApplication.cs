@@ -30,7 +30,7 @@ namespace Melrorix.Windows
                GetTabItem == TabItem.Ap_crowd_idea_mobile)
             {
                 //界面布局及数据显示更正
-                C_MainForm.UpdateLayoutAccordingToSmallAccount(GetTabItem);
+                C_MainForm.UpdateLayoutAccordingToSmallAccount();
             }
 
             // Reloads only the current tab's control. Tabs with no control, or whose control has

@@ -567,7 +567,7 @@ namespace Melrorix.Windows
             {
                 // The conversions run before measuring, so the byte count applies to the converted
                 // text that is written back into the box.
-                tbShowText = tbShowText.ConvertCHTToCHS().changeCrownCommonKeywordChainName();
+                tbShowText = CrownCommonKeywordValidator.changeCrownCommonKeywordChainName(tbShowText.ConvertCHTToCHS());
                 var bytes = Encoding.Default.GetBytes(tbShowText);
                 int length = bytes.Length;
                 if (length > tb.MaxLength)
@@ -605,7 +605,7 @@ namespace Melrorix.Windows
             }
             else if (tb.Name.IndexOf("Url") != -1)
             {
-                tbShowText = tbShowText.changeCrownCommonKeywordChainUrl();
+                tbShowText = CrownCommonKeywordValidator.changeCrownCommonKeywordChainUrl(tbShowText);
                 // The helper rewrites the URL text by reference, and its return value is the hint
                 // shown in the label.
                 string strCount = MyTools.AddHttpHeaderByByteLength(ref tbShowText, tb.MaxLength);

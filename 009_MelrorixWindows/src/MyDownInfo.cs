@@ -251,7 +251,7 @@ namespace Melrorix.Windows
                 }
                 RENNOTIA.Log.MyLog.APIMelrorix.Print.Error("下载全部计划失败：" + ex);
 
-                MyControlDelegate.MyMessageDialogShowDialog(this, Melrorix.Language.AppErrors.System_Title_Pompt, ex, DialogType.WARNING);
+                MyControlDelegate.MyMessageDialogShowDialog(this, Melrorix.Language.AppErrors.System_Title_Pompt, ex, DialogType.WARNING, MessageBoxButtons.OK);
 
                 return;
 
@@ -318,7 +318,7 @@ namespace Melrorix.Windows
 
                 // Unlike Select_Plans_All, a failure does not return here. _listitem stays empty,
                 // so the dialog closes after the loader finishes.
-                MyControlDelegate.MyMessageDialogShowDialog(this, Melrorix.Language.AppErrors.System_Title_Pompt, ex, DialogType.WARNING);
+                MyControlDelegate.MyMessageDialogShowDialog(this, Melrorix.Language.AppErrors.System_Title_Pompt, ex, DialogType.WARNING, MessageBoxButtons.OK);
 
             }
             else if (ListCpcPlanType != null)

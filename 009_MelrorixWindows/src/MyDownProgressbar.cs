@@ -656,7 +656,7 @@ namespace Melrorix.Windows
             ReportBack.Operate.Statistics,
              dtRange.BeginDate,
             dtRange.EndDate,
-            MelrorixEnum.ReportDevice.Computer);
+            MelrorixEnum.ReportDevice.Computer, null, null);
                 // The report tab dates are updated only when the report dialog returns OK.
                 if (reportBack.ShowDialog(this) == DialogResult.OK)
                 {

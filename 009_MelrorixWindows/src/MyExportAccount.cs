@@ -15,6 +15,7 @@ using Melrorix.Present;
 using RENNOTIA.DalSqlite.Common;
 using Melrorix.Windows.MyControl;
 using Melrorix.Windows.MyClass;
+using Melrorix.StartUp.Core.Transfer.Export;
 using System.Data;
 
 namespace Melrorix.Windows

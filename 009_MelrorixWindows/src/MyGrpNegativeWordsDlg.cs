@@ -106,7 +106,7 @@ namespace Melrorix.Windows
 
         private void button_cancel_Click(object sender, EventArgs e)
         {
-            this.FormClose();
+            MyTools.FormClose(this);
         }
 
 
@@ -126,7 +126,7 @@ namespace Melrorix.Windows
             // 否定关键词列表 
             foreach (var k in textBox_negativeWords.Lines)
             {
-                if (k.Trim().KeyWordValidate())
+                if (ModelService.KeywordValue.ValidateCpcHasSpecialChar(k.Trim()))
                 {
                     MyTools.GetKeyWordSymbol(nEndKeyWord, k);
                     ValidateError1 = true;
@@ -136,7 +136,7 @@ namespace Melrorix.Windows
             // 精确否定关键词列表 
             foreach (var k in textBox_exactNegativeWords.Lines)
             {
-                if (k.Trim().KeyWordValidate())
+                if (ModelService.KeywordValue.ValidateCpcHasSpecialChar(k.Trim()))
                 {
                     MyTools.GetKeyWordSymbol(pEndKeyWord, k);
                     ValidateError2 = true;
@@ -657,7 +657,7 @@ namespace Melrorix.Windows
             GroupsToUpdate.ForEach((MGroup x) => { grpUuids.Add(x.Groupuuid); });
             SqlWhere qry_grpUuids = new SqlWhere();
             qry_grpUuids.Connection = ConnectionSign.AND;
-            qry_grpUuids.ColumnName = EKeyWord.UnitID.ToString();
+            qry_grpUuids.ColumnName = EKeyWord.Groupuuid.ToString();
             qry_grpUuids.Search = SearchSign.In;
             qry_grpUuids.Value = grpUuids.ToArray();
 
@@ -694,7 +694,7 @@ namespace Melrorix.Windows
         }
         private void btAddOk_Click(object sender, EventArgs e)
         {
-            BMonitor.AddMonitoredItem(MonitorFunctionCode.AlterNegativeKeyWordWindow);
+            BMonitor.AddMonitoredItem(MonitorFunctionCode.GroupAddNegativeWords);
 
             // ValidateKeyWord returns true when input is bad, so a true result stops the save.
             if (ValidateKeyWord()) return;
@@ -827,7 +827,7 @@ namespace Melrorix.Windows
                 isSuccess = true;
             }
 
-            this.FormClose();
+            MyTools.FormClose(this);
         }
 
         /// <summary>

@@ -406,7 +406,7 @@ namespace Melrorix.Windows
                     lStopWatch.Start();
 
                     backgroundWorker_keyword.ReportProgress(-1, "关键词保存中");
-                    BKeyWord.UpdateQualityAndStatus(aDbkey, kwdQuality.CpcIds, kwdQuality.Qualities, kwdQuality.MBQualities, kwdQuality.StatusList, kwdQuality.PauseList, kwdQuality.IsShowList, kwdQuality.NotShowReasons, kwdQuality.AudiotFailedReasons, AsyncUpdateQualityCallback);
+                    BKeyWord.UpdateQualityAndStatus(aDbkey, kwdQuality.CpcIds, kwdQuality.Qualities, kwdQuality.MBQualities, kwdQuality.StatusList, kwdQuality.PauseList, kwdQuality.IsShowList, kwdQuality.NotShowReasons, kwdQuality.IsNotInsertList, kwdQuality.NotInsertReasons, kwdQuality.AudiotFailedReasons, AsyncUpdateQualityCallback);
 
                     MyControlDelegate.Control_Text(label_keyWord, string.Format(KeywordMess, kwdQuality.CpcIds.Count, kwdQuality.CpcIds.Count));
                     UpdateProgressBarStatus(100, 100);
@@ -435,7 +435,7 @@ namespace Melrorix.Windows
                 if (null != ideaQuality.CpcIdeas && ideaQuality.CpcIdeas.Count > 0)
                 {
                     backgroundWorker_keyword.ReportProgress(-1, "推广创意保存中");
-                    BIdea.updateStatus(aDbkey, ideaQuality.CpcIdeas, ideaQuality.StatusList, ideaQuality.PauseList, ideaQuality.AuditFailedReasons, ideaQuality.Qualities, AsyncUpdateQualityCallback);
+                    BIdea.UpdateStatus(aDbkey, ideaQuality.CpcIdeas, ideaQuality.StatusList, ideaQuality.PauseList, ideaQuality.AuditFailedReasons, ideaQuality.Qualities, AsyncUpdateQualityCallback);
                                 
                     // The label total includes shadow ideas. For example, 40 live and 10 shadow
                     // give "40/50" after the live save.
@@ -448,7 +448,7 @@ namespace Melrorix.Windows
 
                     if (null != ideaShadowQuality.Updates && ideaShadowQuality.Updates.Count > 0)
                     {
-                        BShadowIdea.updateStatus(aDbkey, ideaShadowQuality.Updates, ideaShadowQuality.StatusList, ideaShadowQuality.PauseList, AsyncUpdateQualityCallback);
+                        BShadowIdea.UpdateStatus(aDbkey, ideaShadowQuality.Updates, ideaShadowQuality.StatusList, ideaShadowQuality.PauseList, AsyncUpdateQualityCallback);
                         // Runs after the shadow status update, so rows the server still reports
                         // are updated first and only the leftovers collected in Removes are
                         // deleted.
@@ -779,7 +779,7 @@ namespace Melrorix.Windows
         /// <summary>
         /// Runs on its own download thread and fills only kwdQuality. Each returned keyword appends
         /// exactly one entry to every list in the same order, so index i in CpcIds, Qualities,
-        /// MBQualities, IsShowList, NotShowReasons, AudiotFailedReasons, StatusList and PauseList
+        /// MBQualities, IsShowList, NotShowReasons, IsNotInsertList, NotInsertReasons, AudiotFailedReasons, StatusList and PauseList
         /// all describe the same keyword.
         /// </summary>
         private void UpdateKeywordQuality(object args)
@@ -804,6 +804,8 @@ namespace Melrorix.Windows
                     kwdQuality.MBQualities.Add(mobileQuality);
                     string notShowReason = ServiceCpc.GetStringOpt(res[i], "offlineReason");
                     kwdQuality.NotShowReasons.Add(notShowReason);
+                    kwdQuality.IsNotInsertList.Add(Convert.ToInt32(bool.Parse(ServiceCpc.GetStringOpt(res[i], "cpcNotFill"))));
+                    kwdQuality.NotInsertReasons.Add(ServiceCpc.GetStringOpt(res[i], "cpcNotFillReason"));
                     string auditFailedReason = ServiceCpc.GetStringOpt(res[i], "refuseReason");
                     kwdQuality.AudiotFailedReasons.Add(auditFailedReason);
                     kwdQuality.StatusList.Add(res[i].status);

@@ -1623,7 +1623,7 @@ namespace Melrorix.Windows {
 
 			bool ConfigShow = Setting.ConfigInfo.SystemSetting.ConfigShow;
 			if (ConfigShow) {
-				StartConfig configbox = new StartConfig();
+				MyControl.StartConfig.StartConfig configbox = new MyControl.StartConfig.StartConfig();
 				configbox.ShowDialog(this);
 			}
 		}

@@ -142,7 +142,7 @@ namespace Melrorix.Windows
             // created.
             aDBKey = new DBKey
             {
-                Type = DBType.Custom,
+                Type = DBType.Account,
                 Key = BAccount.CurrentAccount.AccountID.ToString()
             };
 

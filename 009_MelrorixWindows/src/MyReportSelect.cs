@@ -119,7 +119,7 @@ namespace Melrorix.Windows
                     // so the dialog stays open for another try.
                     if (daycount.TotalDays > 365)
                     {
-                        MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Warning, "对不起，开始和结束日期的跨度不能超过一年，请您再次查询!", Melrorix.Present.DIConfigs.DialogType.WARNING, MessageBoxButtons.OK);
+                        MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Warning, "对不起，开始和结束日期的跨度不能超过一年，请您再次查询!", DialogType.WARNING, MessageBoxButtons.OK);
                         return;
                     }
                     break;

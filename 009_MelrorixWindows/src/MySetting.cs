@@ -365,7 +365,7 @@ namespace Melrorix.Windows
         //写到注册表里
         private bool WriteToReg(bool b)
         {
-            return LinkManager.Link.CreateAutoRun(b);
+            return MyClass.LinkManager.Link.CreateAutoRun(b);
         }
         //Tabcontrol的界面，切换不同界面
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)

@@ -213,11 +213,11 @@ namespace Melrorix.Windows
                 {
                     if (radioPcButton.Checked)
                     {
-                        reshead = pagePriview.GetPagePreview(_authHeader, myComboBox.Text, regionCode, subRegionCode, npage, ref html);
+                        reshead = pagePriview.GetPagePreview(_authHeader, myComboBox.Text, regionCode, subRegionCode, npage, out html);
                     }
                     else
                     {
-                        reshead = pagePriview.GetMobilePagePreview(_authHeader, myComboBox.Text, regionCode, subRegionCode, npage, ref html);
+                        reshead = pagePriview.GetMobilePagePreview(_authHeader, myComboBox.Text, regionCode, subRegionCode, npage, out html);
                     }
 
                     if (reshead.IsFail)

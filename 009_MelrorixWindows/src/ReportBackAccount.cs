@@ -123,12 +123,12 @@ namespace Melrorix.Windows
                 endDate = dateRange.EndDate,//返回数据的结束日期，无默认值。取值为yyyy-mm-dd格式。
                 idOnly = false,//有效值：true、false，指定返回全部报告字段，还是只返回ID性质的字段。默认为false，即返回全部指定的报告数据。所谓ID性质的字段，是指计划ID、组ID、创意ID、关键词ID等字段。
                 idOnlySpecified = true,
-                format = ReportFormatType.GZIP,
+                format = 1,//GZIP
                 formatSpecified = true,//文件压缩标志,返回zip格式
-                reportType = ReportType.ACCOUNT_REPORT, //报告类型。
+                reportType = 1, //报告类型：账户报告。
                 statIds = null,//如果一个数组，数组中存储所有需要拉取报告的对象的ID.如果是账户级别的报告，指定账户ID,
-                statRange = StatRangeType.INDEPENDENT_DAY,
-                unitOfTime = UnitOfTimeType.DAY, //报告统计时间粒度。
+                statRange = 2,
+                unitOfTime = 1, //报告统计时间粒度：天。
                 unitOfTimeSpecified = true
             };
             return request;
@@ -231,7 +231,7 @@ namespace Melrorix.Windows
         private void SaveReportDay(MUser user, MelrorixEnum.ReportType aReportType, string outputFilename, string aFolder)
         {
             DBKey aKey = new DBKey();
-            aKey.Type = DBType.Longyong;
+            aKey.Type = DBType.Account;
             // The balance row is keyed by the account ID, not by the user uuid.
             aKey.Key = user.AccountID.ToString();
 

@@ -32,7 +32,7 @@ namespace Melrorix.Windows
             InitializeComponent();
 
             // Every read and write in this dialog targets the current account through this key.
-            aDbkey = new DBKey { Type = DBType.MELRORIX, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
 
             importControl = new UrlResolveStepImportControl();
             resultControl = new UrlResolveStepResultControl();
@@ -189,7 +189,7 @@ namespace Melrorix.Windows
 
                     foreach (var tempIDs in spiltCpcIDs)
                     {
-                        List<MKeyWord> model = BKeyWord.GetKeywordByCpcIDs(aDbkey, tempIDs, EKeyWord.CpcId, EKeyWord.ClickValue, EKeyWord.Pv);
+                        List<MKeyWord> model = BKeyWord.GetKeywordByCpcIDs(aDbkey, tempIDs, EKeyWord.CpcId, EKeyWord.ClickValue, EKeyWord.KeyWorduuid);
                         foreach (MKeyWord m in model)
                         {
                             if (modeselect.NumMode)
@@ -214,7 +214,7 @@ namespace Melrorix.Windows
 
                     foreach (var temp in spiltIdeaIDs)
                     {
-                        var model = BIdea.GetIdeaByIdeaIds(aDbkey, temp.ToArray(), EIdea.IdeaID, EIdea.ClickValue, EIdea.Pv).Values.ToList();
+                        var model = BIdea.GetIdeaByIdeaIds(aDbkey, temp.ToArray(), EIdea.IdeaID, EIdea.ClickValue, EIdea.Ideauuid).Values.ToList();
                         foreach (MIdea m in model)
                         {
                             if (modeselect.NumMode)//添加模式将原点击量加上URL中出现数量

@@ -60,6 +60,21 @@ namespace Melrorix.Language
         public static string MyImportFrame_Cus_Operate { get { return getValue("MyImportFrame_Cus_Operate"); } }
         public static string MyImportFrame_Cus_TargetAccount { get { return getValue("MyImportFrame_Cus_TargetAccount"); } }
         public static string MyImportFrame_Label_SelImportAccount { get { return getValue("MyImportFrame_Label_SelImportAccount"); } }
+        // The sheet names of the add and modify templates (批量新增.xlsx, 批量修改.xlsx) and the account step text.
+        public static string MyImportFrame_Table_AddWorkbook { get { return getValue("MyImportFrame_Table_AddWorkbook"); } }
+        public static string MyImportFrame_Table_UpdateFrame { get { return getValue("MyImportFrame_Table_UpdateFrame"); } }
+        public static string MyImportFrame_Table_AddWorkgroup { get { return getValue("MyImportFrame_Table_AddWorkgroup"); } }
+        public static string MyImportFrame_Table_UpdateWorkgroup { get { return getValue("MyImportFrame_Table_UpdateWorkgroup"); } }
+        public static string MyImportFrame_Table_AddIdea { get { return getValue("MyImportFrame_Table_AddIdea"); } }
+        public static string MyImportFrame_Table_UpdateIdea { get { return getValue("MyImportFrame_Table_UpdateIdea"); } }
+        public static string MyImportFrame_Table_AddKeyword { get { return getValue("MyImportFrame_Table_AddKeyword"); } }
+        public static string MyImportFrame_Table_UpdateKeyword { get { return getValue("MyImportFrame_Table_UpdateKeyword"); } }
+        public static string MyImportFrame_Table_AddExtraidea { get { return getValue("MyImportFrame_Table_AddExtraidea"); } }
+        public static string MyImportFrame_Table_UpdateExtraidea { get { return getValue("MyImportFrame_Table_UpdateExtraidea"); } }
+        public static string MyImportFrame_Table_AddExtraidea_Mobile { get { return getValue("MyImportFrame_Table_AddExtraidea_Mobile"); } }
+        public static string MyImportFrame_Table_UpdateExtraidea_Mobile { get { return getValue("MyImportFrame_Table_UpdateExtraidea_Mobile"); } }
+        public static string MyImportFrame_Table_AddAccount { get { return getValue("MyImportFrame_Table_AddAccount"); } }
+        public static string MyImportFrame_Tip_ImportAccount { get { return getValue("MyImportFrame_Tip_ImportAccount"); } }
         public static string MyImportFrame_Label_ImportFile { get { return getValue("MyImportFrame_Label_ImportFile"); } }
 
         #endregion
@@ -324,6 +339,22 @@ namespace Melrorix.Language
         public static string MyIdeaAdds1_Button_Browse { get { return getValue("MyIdeaAdds1_Button_Browse"); } }
         public static string MyIdeaAdds1_Button_Import { get { return getValue("MyIdeaAdds1_Button_Import"); } }
         public static string MyIdeaAdds1_Checkbox_IdeaContent { get { return getValue("MyIdeaAdds1_Checkbox_IdeaContent"); } }
+        public static string MyIdeaAdds1_Label_InputContent { get { return getValue("MyIdeaAdds1_Label_InputContent"); } }
+        public static string MyIdeaAdds1_Label_CheckData { get { return getValue("MyIdeaAdds1_Label_CheckData"); } }
+        public static string MyIdeaAdds1_Label_IdeaTarget { get { return getValue("MyIdeaAdds1_Label_IdeaTarget"); } }
+        public static string MyIdeaAdds1_Label_IdeaInfo { get { return getValue("MyIdeaAdds1_Label_IdeaInfo"); } }
+        public static string MyIdeaAdds1_Label_PromotionGroup { get { return getValue("MyIdeaAdds1_Label_PromotionGroup"); } }
+        public static string MyIdeaAdds1_Label_Format { get { return getValue("MyIdeaAdds1_Label_Format"); } }
+        public static string MyIdeaAdds1_Label_Des { get { return getValue("MyIdeaAdds1_Label_Des"); } }
+        public static string MyIdeaAdds1_Label_Example { get { return getValue("MyIdeaAdds1_Label_Example"); } }
+        public static string MyIdeaAdds1_RadioButton_PromotionPlan { get { return getValue("MyIdeaAdds1_RadioButton_PromotionPlan"); } }
+        public static string MyIdeaAdds1_RadioButton_Contain_Plan_Group { get { return getValue("MyIdeaAdds1_RadioButton_Contain_Plan_Group"); } }
+        public static string MyIdeaAdds1_Label_Format1 { get { return getValue("MyIdeaAdds1_Label_Format1"); } }
+        public static string MyIdeaAdds1_Label_Example1 { get { return getValue("MyIdeaAdds1_Label_Example1"); } }
+        public static string MyKeyWordAdds1_Label_first { get { return getValue("MyKeyWordAdds1_Label_first"); } }
+        public static string MyKeyWordAdds1_Label_second { get { return getValue("MyKeyWordAdds1_Label_second"); } }
+        public static string MyKeyWordDeletes1_Label_first { get { return getValue("MyKeyWordDeletes1_Label_first"); } }
+        public static string MyKeyWordDeletes1_Label_second { get { return getValue("MyKeyWordDeletes1_Label_second"); } }
         /// <summary>
         /// The key is spelled "Keyworlds". Keep it in step with the resource file.
         /// </summary>
@@ -538,6 +569,8 @@ namespace Melrorix.Language
         public static string ShowKeywords_Label_mess { get { return getValue("ShowKeywords_Label_mess"); } }
         public static string ShowKeywords_Label_NegativeWords_top { get { return getValue("ShowKeywords_Label_NegativeWords_top"); } }
         public static string ShowKeywords_Label_exactNegativeWords_top { get { return getValue("ShowKeywords_Label_exactNegativeWords_top"); } }
+        public static string ShowKeywords_Label_NegativeWords_down { get { return getValue("ShowKeywords_Label_NegativeWords_down"); } }
+        public static string ShowKeywords_Label_exactNegativeWords_down { get { return getValue("ShowKeywords_Label_exactNegativeWords_down"); } }
 
         #endregion
 

@@ -148,5 +148,19 @@ namespace Melrorix.Tests.Model
             Assert.True(new ModelImpPlanDTO { PlanName = "p", PlanBudget = "100" }.InsertValidate(ref errors));
             Assert.Equal(2, errors.Count);
         }
+
+        [Fact]
+        public void CrownCommonKeyClone_SharesNoSubchainWithTheOriginal()
+        {
+            var key = new MCrownCommonKey { Groupuuid = "g1", SubchainList = new List<MCrownCommonKeySubchain> { new MCrownCommonKeySubchain { Name = "n", Rank = CrownCommonKeySubchainRank.Page1Name } } };
+
+            var copy = (MCrownCommonKey)key.Clone();
+            copy.Groupuuid = "g2";
+            copy.SubchainList[0].Name = "m";
+
+            Assert.Equal("g1", key.Groupuuid);
+            Assert.Equal("n", key.SubchainList[0].Name);
+            Assert.Equal(CrownCommonKeySubchainRank.Page1Name, copy.SubchainList[0].Rank);
+        }
     }
 }

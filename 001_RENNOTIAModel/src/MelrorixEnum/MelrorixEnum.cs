@@ -270,7 +270,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         SuperCrownKeywordPc = 34,
         SuperCrownkeywordPc = 34,
         Tips = 35,
-        After = 36,
+        // the crown-list repository reads the mobile list's style groups (written as CrownListMobile) under this name
+        After = CrownListMobile,
         BusinessModal = 37,
         CalendarModal = 38,
         CommonKeyPC = 39,
@@ -391,7 +392,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         超级皇冠创意语言 = 152,
         超级皇冠创意语言手机 = 153,
         长子链_不定 = 154,
-        附加素材Friend = 155
+        // the crown-keyword repository reads the mobile keyword's style groups (written as CrownCommonKeyMobile) under this name
+        附加素材Friend = CrownCommonKeyMobile
     }
 
     public enum MaterialStyleGrpLevel

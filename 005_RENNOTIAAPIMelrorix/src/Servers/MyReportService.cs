@@ -19,6 +19,38 @@ namespace RENNOTIA.API.Melrorix.Servers
         }
 
         /// <summary>
+        /// The report request of one report type: daily rows (unit of time 1) of the objects in ids (all of the
+        /// account when null) on the device's platform, as a GZip file (format 1). The numbers are the service's
+        /// codes, as MyAccountReport sends them (statRange 2, plan report 2).
+        /// </summary>
+        public ReportRequestType GetReportType(long[] ids, RENNOTIA.Model.MelrorixEnum.ReportType reportType, DateTimePair dateRange, RENNOTIA.Model.MelrorixEnum.ReportDevice device)
+        {
+            return new ReportRequestType
+            {
+                performanceData = new string[] { "cost", "cpc", "click", "impression", "ctr" },
+                startDate = dateRange.BeginDate,
+                endDate = dateRange.EndDate,
+                idOnly = false,
+                idOnlySpecified = true,
+                format = 1,
+                formatSpecified = true,
+                reportType = reportTypeCodes[reportType],
+                statIds = ids,
+                statRange = 2,
+                statRangeSpecified = true,
+                unitOfTime = 1,
+                unitOfTimeSpecified = true,
+                platform = (int)device
+            };
+        }
+
+        private static readonly System.Collections.Generic.Dictionary<RENNOTIA.Model.MelrorixEnum.ReportType, int> reportTypeCodes = new System.Collections.Generic.Dictionary<RENNOTIA.Model.MelrorixEnum.ReportType, int>
+        {
+            { RENNOTIA.Model.MelrorixEnum.ReportType.Account, 1 }, { RENNOTIA.Model.MelrorixEnum.ReportType.Plan, 2 }, { RENNOTIA.Model.MelrorixEnum.ReportType.Group, 3 },
+            { RENNOTIA.Model.MelrorixEnum.ReportType.Keyword, 4 }, { RENNOTIA.Model.MelrorixEnum.ReportType.Idea, 5 }, { RENNOTIA.Model.MelrorixEnum.ReportType.Search_Key, 6 }
+        };
+
+        /// <summary>
         /// Returns the report's download address, or an empty string when the service fails;
         /// fileName gets the report id.
         /// </summary>

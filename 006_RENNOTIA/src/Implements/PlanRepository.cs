@@ -341,6 +341,39 @@ where localstate<>0 and tag <>0 and  Planuuid in @uuidList";
             return new DPlan().GetDistinctColumnValuesByUuids(dBKey, planUuids.ToList(), column);
         }
 
+        /// <summary>
+        /// 计划uuid与推广类型的字典
+        /// </summary>
+        public Dictionary<string, MelrorixEnum.PlanType> GetPlanTypeDic(DBKey dbKey)
+        {
+            return GetList<Plan>(dbKey).ToDictionary(m => m.UUID, m => m.PlanType);
+        }
+
+        /// <summary>
+        /// 推广类型由sourcePlanType改为plan.PlanType：写入计划（类型与随之改写的名称、标记）
+        /// </summary>
+        public int UpdatePlanType(DBKey dbKey, Plan plan, MelrorixEnum.PlanType sourcePlanType)
+        {
+            return Update(dbKey, plan);
+        }
+
+        /// <summary>
+        /// 撤销推广类型的修改：库中该计划的类型由sourcePlanType改回备份的类型
+        /// </summary>
+        public int RestorePlanType(DBKey dbKey, Plan plan, MelrorixEnum.PlanType sourcePlanType)
+        {
+            var restored = new Plan { UUID = plan.UUID, PlanType = plan.PlanTypeBackup, PlanTypeTag = MelrorixEnum.ColumnState.NotModified };
+            return UpdateList(dbKey, new[] { restored }, m => new { m.PlanType, m.PlanTypeTag });
+        }
+
+        /// <summary>
+        /// 还原后重新校验计划名称重复：repeatTags为还原前的重复标记，resetedRepeatTags为还原后的，由 DPlan 执行
+        /// </summary>
+        public void ResetPlanRepeatTag(DBKey dbKey, string[] planuuids, string[] repeatTags, string[] resetedRepeatTags)
+        {
+            new DPlan().DataValidation(dbKey, planuuids, repeatTags, resetedRepeatTags, EValidationcolumn.RepeatTag);
+        }
+
         #endregion
     }
 }

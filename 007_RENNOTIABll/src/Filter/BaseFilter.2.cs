@@ -5,7 +5,7 @@ using RENNOTIA.Model.MelrorixEnum;
 
 namespace RENNOTIA.Bll.Filter
 {
-    public abstract class BaseFilter
+    public abstract class BaseFilter : IFilter
     {
         private static Dictionary<EMAdvanceSearchType, BaseQuery> s_shadowQueryDic;
 

@@ -104,7 +104,7 @@ namespace RENNOTIA.Bll.Implements
         {
             // The count is limited to this single material type, so PC crown keywords are never
             // counted here.
-            return _repository.GetUploadMaterialCount<CrownCommonKey>(dbKey, new List<MelrorixEnum.MaterialType>() { this.MaterialType });
+            return _repository.GetUploadMaterialCount<CrownCommonKey>(dbKey, new List<MelrorixEnum.MaterialType>() { this.MaterialType }.ToArray());
         }
 
         public override bool CheckHasUploadMaterials(DBKey dbKey)

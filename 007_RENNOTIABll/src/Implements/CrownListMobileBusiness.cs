@@ -98,7 +98,7 @@ namespace RENNOTIA.Bll.Implements
 
         public override IEnumerable<IMaterialStyleEntity> GetUploadMaterialCount(DBKey dbKey)
         {
-            return _repository.GetUploadMaterialCount<CrownList>(dbKey, new List<MelrorixEnum.MaterialType>() { this.MaterialType });
+            return _repository.GetUploadMaterialCount<CrownList>(dbKey, new List<MelrorixEnum.MaterialType>() { this.MaterialType }.ToArray());
         }
 
         public override bool CheckHasUploadMaterials(DBKey dbKey)

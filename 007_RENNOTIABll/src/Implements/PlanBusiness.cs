@@ -251,7 +251,7 @@ namespace RENNOTIA.Bll.Implements
         public bool CheckHasUploadMaterials(DBKey dbKey, IEnumerable<string> planuuids)
         {
 
-            return _repository.CheckHasUploadMaterials(dbKey, planuuids);
+            return Count<PlanEntity>(dbKey, m => Operator.In(m.UUID, planuuids) && m.Tag != OnlineType.Normal) > 0;
         }
 
         /// <summary>

@@ -17,7 +17,17 @@ namespace Melrorix.MyControl.MyControl
         // The main window's names: False while the left panel shows (arrow left), Ture once it
         // is collapsed (arrow right).
         False = Left,
-        Ture = Right
+        Ture = Right,
+        // The info panels' names (BottomCollapsed.State): Down while the panel shows, Up once it is hidden.
+        Expand = Down,
+        Expanded = Down,
+        ExpandUp = Down,
+        ExpandedSplitter = Down,
+        Colaspe = Up,
+        Collapsed = Up,
+        ExpandDown = Up,
+        Retract = Up,
+        ExpandedOut = Up
     }
 
     public enum ButtonState
@@ -132,6 +142,46 @@ namespace Melrorix.MyControl.MyControl
         MobileSuperCrownidea = TabMobileSuperCrownidea,
         PCSuperCrownkeyword = TabPcSuperCrownkeyword,
         MobileSuperCrownkeyword = TabMobileSuperCrownkeyword,
+        // MyApplication's names for the same tabs; the ones without a tab of their own keep values of their own.
+        Tab_Account = TabAccount,
+        Plan = TabPlan,
+        Ad_group = TabGroup,
+        AP_KeyWord_Pc = TabKeyword,
+        Ad_Idea_Pc = TabIdea,
+        AP_KeyWord_Mobile = TabExtraidea,
+        Ap_crowd_keyword_pc = TabPCCrownCommonKey,
+        Ap_crowd_keyword_mobile = TabMobileCrownCommonKey,
+        Ap_crowd_idea_pc = TabPCCrownList,
+        Ap_crowd_idea_mobile = TabMobileCrownList,
+        Ap_supercrown_keyword_pc = TabPcSuperCrownkeyword,
+        Ap_supercrown_keyword_mobile = TabMobileSuperCrownkeyword,
+        Ap_supercrown_idea_pc = TabPcSuperCrownidea,
+        Ap_supercrown_idea_mobile = TabMobileSuperCrownidea,
+        Input_Painting_Switch = TabInputStyle,
+        None = -1,
+        AP_crowdorient = 17,
+        Re_Keyword_Pc = 18,
+        Re_Crowd_Pc = 19,
+        Re_Word_Pc = 20,
+        Input_Painting = 21,
+        Custom = 22,
+        // The editing dialogs' names (MyPreSuffix, MyContext, the tab-error calls).
+        Account = TabAccount,
+        Group = TabGroup,
+        Keyword = TabKeyword,
+        Idea = TabIdea,
+        ExtraIdea = TabExtraidea,
+        PCCrownCommonKeyword = TabPCCrownCommonKey,
+        MobileCrownCommonKeyword = TabMobileCrownCommonKey,
+        PCCrownlist = TabPCCrownList,
+        InputStyle = TabInputStyle,
+        PLAN = TabPlan,
+        GROUP = TabGroup,
+        KEYWORD = TabKeyword,
+        IDEA = TabIdea,
+        EXTRAIDEA = TabExtraidea,
+        Extraidea = TabExtraidea,
+        MobileSupercrownidea = TabMobileSuperCrownidea,
         // The blank place of the main window's sub-tab bar; no tab of this bar.
         extraBlank = 16,
     }

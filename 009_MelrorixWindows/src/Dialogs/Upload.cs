@@ -14,6 +14,7 @@ using Melrorix.MyControl;
 using Melrorix.Windows.MyClass.ExportLogic;
 using Melrorix.Windows.MyClass.TransferLogic.Implements;
 using Melrorix.Windows.MyClass.TransferLogic.Models;
+using Melrorix.StartUp.Core.Transfer.Models;
 
 namespace Melrorix.Windows.Upload
 {

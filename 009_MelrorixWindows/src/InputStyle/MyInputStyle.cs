@@ -577,7 +577,7 @@ namespace Melrorix.Windows.InputStyle
                 {
                     case "C_MainTitle":
                     case "C_SubTitle":
-                        popup = new Melrorix.MyControl.FilterNameTextPopupForm(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, colName, multiSelectType);
+                        popup = new Melrorix.Windows.FilterNameTextPopupForm(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, colName, multiSelectType);
                         break;
                     case "C_Status":
                         Dictionary<string, string> statusDic = new Dictionary<string, string>();
@@ -588,7 +588,7 @@ namespace Melrorix.Windows.InputStyle
                         statusDic.Add("本地新增","0");
                         multiSelectType.FieldMappings = statusDic;
 
-                        popup = new Melrorix.MyControl.FilterMultiSelectPopupForm(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, colName, multiSelectType, true);
+                        popup = new Melrorix.Windows.FilterMultiSelectPopupForm(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, colName, multiSelectType, true);
                         break;
                     case "C_ShadowStatus":
 
@@ -600,7 +600,7 @@ namespace Melrorix.Windows.InputStyle
                         shadowStatusDic.Add(RENNOTIA.Model.ModelService.GetValue.StatusValue(RENNOTIA.Model.MelrorixEnum.StatusAll.AggregatorAuditFailure), ((int)RENNOTIA.Model.MelrorixEnum.StatusAll.AggregatorAuditFailure).ToString());
                         multiSelectType.FieldMappings = shadowStatusDic;
 
-                        popup = new Melrorix.MyControl.FilterMultiSelectPopupForm(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, colName, multiSelectType, true);
+                        popup = new Melrorix.Windows.FilterMultiSelectPopupForm(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, colName, multiSelectType, true);
                         break;
                     default:
                         break;

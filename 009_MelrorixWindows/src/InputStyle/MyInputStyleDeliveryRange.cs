@@ -46,8 +46,8 @@ namespace Melrorix.Windows.InputStyle
             DBKey dbkey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
             if (this.InputStyleExportTreeView != null)
             {
-                // This call fills the four lists by ref. They stay null until this load runs.
-                BInputStyle.GetNoInputStylePlanAndGroup(dbkey, styleuuid, ref treePlans, ref treeGroups, ref treeCheckedPlans, ref treeCheckedGroups);
+                // This call fills the four lists (out parameters). They stay null until this load runs.
+                BInputStyle.GetNoInputStylePlanAndGroup(dbkey, styleuuid, out treePlans, out treeGroups, out treeCheckedPlans, out treeCheckedGroups);
                 this.InputStyleExportTreeView.AccountId = BAccount.CurrentAccount.AccountID;
                 // A new scope shows only the plans and groups without this style. A revised scope
                 // also shows the bound ones and starts with them checked.

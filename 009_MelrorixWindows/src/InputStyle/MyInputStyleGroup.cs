@@ -688,7 +688,7 @@ namespace Melrorix.Windows.InputStyle
             switch (myDGV_InputStyleBind.Columns[e.ColumnIndex].DataPropertyName)
             {
                 case "MainTitle":
-                    sqlSorts.Add(new SqlSort { ColumnName = ColumnName.EInputStyle.Title.ToString(), Order = tempOrder });
+                    sqlSorts.Add(new SqlSort { ColumnName = ColumnName.EInputStyle.MainTitle.ToString(), Order = tempOrder });
                     break;
                 case "SubTitle":
                     sqlSorts.Add(new SqlSort { ColumnName = ColumnName.EInputStyle.SubTitle.ToString(), Order = tempOrder });
@@ -1245,7 +1245,7 @@ public void UpdateTabErrorInfo()
                                 {
                                     // This reads the reason from bindingDataKey and relies on the
                                     // row having been cached when it was painted.
-                                    dialog = new MyTipDialog("审核未通过", BInputStyleBind.bindingDataKey[targetInputStyleBindKey][ColumnName.EInputStyleBind.AuditFailedReason.ToString()].ToString());
+                                    dialog = new MyTipDialog("审核未通过", BInputStyleBind.bindingDataKey[targetInputStyleBindKey][ColumnName.EInputStyle.AuditFailedReason.ToString()].ToString());
                                     dialog.Show(Control.MousePosition);
                                     break;
                                 }

@@ -255,7 +255,7 @@ namespace Melrorix.Windows.MyClass
                     case MyRole.ROLE_USER:
                         {
                             string password = string.Format(@"{0}@@@{1}", BUser.CurrentUser.Password, UpdateConfig.GetTimestamp());
-                            var ecrypted = MyEncrypt.EncryptDesECB(password, MyKeys.Popualize);
+                            var ecrypted = RENNOTIA.Common.MyEncrypt.EncryptDesECB(password, MyKeys.Popualize);
                             resHeader = service.GetUserRedirectInfo(auth, (int)MelrorixAdTypes.sem_360, specialUrl, ecrypted, out redirectUrl);
                         }
                         break;

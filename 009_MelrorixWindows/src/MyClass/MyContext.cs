@@ -3,6 +3,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using RENNOTIA.Common;
 using Melrorix.Windows.Trace;
@@ -188,7 +189,7 @@ namespace Melrorix.Windows.MyClass
 					ideaIdsToUpdate.UnionWith(ideas);
 				}
                 // Validation runs once, after the ideas have been copied into every chosen group.
-                BIdea.DataValidation(targetKey, groupIdsToUpdate.ToArray(), null, ideaIdsToUpdate.ToArray(), EValidationcolumn.Groupuuid);
+                BIdea.DataValidation(targetKey, groupIdsToUpdate.ToArray(), null, ideaIdsToUpdate.ToArray(), EValidationcolumn.Text);
 				MyApplication.C_Account.NodesGroupUpdate(targetKey,account.Accountuuid, groupIdsToUpdate);
 				MyApplication.C_Account.NodesPlanUpdate(targetKey,account.Accountuuid, planIdsToUpdate);
 

@@ -11,7 +11,22 @@ namespace Melrorix.Windows.MyClass
     /// </summary>
     public class ReadCSVBase
     {
-        private static readonly ReadCSV reader = new ReadCSV();
+        private static readonly RENNOTIA.Bll.ReadCSV reader = new RENNOTIA.Bll.ReadCSV();
+
+        /// <summary>
+        /// The account the file is read into (the importers of other platforms' files).
+        /// </summary>
+        protected long AccountID;
+
+        protected ReadCSVBase(long accid, string accname)
+        {
+            AccountID = accid;
+        }
+
+        protected string[] getReadLine(string line)
+        {
+            return GetReadLine(line);
+        }
 
         public static string[] GetReadLine(string line)
         {

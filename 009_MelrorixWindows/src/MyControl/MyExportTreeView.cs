@@ -271,7 +271,7 @@ namespace Melrorix.Windows.MyControl
                 planUuids.Add(tagmodel.UUID);
             }
             //获取分组
-            List<MGroup> mGroups = BGroup.GetGroupByPlanuuids(aDbkey, planUuids.ToArray(), EGroup.Disable, EGroup.Normal);
+            List<MGroup> mGroups = BGroup.GetGroupByPlanuuids(aDbkey, planUuids.ToArray(), new EGroup[] { EGroup.Planuuid, EGroup.Groupuuid });
             planGrpUuids.Clear();
             mGroups.ForEach(m =>
             {

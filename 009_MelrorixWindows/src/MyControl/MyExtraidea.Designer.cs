@@ -128,7 +128,7 @@ namespace Melrorix.Windows.MyControl
             this.panel2 = new System.Windows.Forms.Panel();
             this.bottomCollapsed1 = new Melrorix.MyControl.MyControl.BottomCollapsed();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.tabSearchListControl1 = new Melrorix.Windows.MyControl.TabSearchListControl();
+            this.tabSearchListControl1 = new Melrorix.Windows.TabSearchListControl();
             this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.dataGridViewTextBoxColumn3 = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -444,7 +444,7 @@ namespace Melrorix.Windows.MyControl
             else //从数据库查询
             {
                 // On a cache miss, only this one key is queried.
-                DataTable datatable = BExtraidea.GetTableALL(aDbkey, null, key);
+                DataTable datatable = BExtraidea.GetTableALL(aDbkey, null, new string[] { key });
                 if (datatable != null)
                 {
                     if (datatable.Rows.Count > 0)

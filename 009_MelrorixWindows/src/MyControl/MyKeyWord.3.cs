@@ -45,6 +45,8 @@ namespace Melrorix.Windows.MyControl
                 Cpc,
                 Url,
                 MobileVisitUrl,
+                AppInvokeUrl,
+                AppPackage,
                 Price,
                 Pause,
                 MatchType,
@@ -59,13 +61,13 @@ namespace Melrorix.Windows.MyControl
         /// <summary>
         /// These four editors are static, so every instance of this control shares them.
         /// </summary>
-        private static MAddFix kwdAddFix = new MAddFix(AdvancedEditMaterialType.NONE);
+        private static MAddFix kwdAddFix = new MAddFix(AdvancedEditMaterialType.Keyword);
 
-        private static MAdvancePrice kwdAdvancePrice = new MAdvancePrice(AdvancedEditMaterialType.NONE);
+        private static MAdvancePrice kwdAdvancePrice = new MAdvancePrice(AdvancedEditMaterialType.Keyword);
 
-        private static MAdvanceUrl kwdAdvanceUrl = new MAdvanceUrl(AdvancedEditMaterialType.NONE);
+        private static MAdvanceUrl kwdAdvanceUrl = new MAdvanceUrl(AdvancedEditMaterialType.Keyword);
 
-        private static MTextReplace kwdTextReplace = new MTextReplace(AdvancedEditMaterialType.NONE);
+        private static MTextReplace kwdTextReplace = new MTextReplace(AdvancedEditMaterialType.Keyword);
         #endregion
 
         #region 类——系统使用变量

@@ -37,7 +37,7 @@ namespace Melrorix.Windows
         /// Built filters are kept by column name. Dictionary.Add throws when the same ColName is
         /// added twice, so each instance stores at most one filter per column.
         /// </summary>
-        Dictionary<string, IFilter> ExceuteFilters = new Dictionary<string, IFilter>();
+        Dictionary<string, BaseFilter> ExceuteFilters = new Dictionary<string, BaseFilter>();
 
         #region Construction
 
@@ -211,7 +211,7 @@ namespace Melrorix.Windows
                 return;
             }
 
-            IFilter filter = SetFilter(values, search);          
+            BaseFilter filter = SetFilter(values, search);          
             
             if (filter != null)
             {
@@ -227,12 +227,24 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
+        /// The ranks a mobile page column of the crown common key grid shows: the page title and its 8 links.
+        /// </summary>
+        private static IEnumerable<CrownCommonKeySubchainRank> MbPageSet(CrownCommonKeySubchainRank title, CrownCommonKeySubchainRank firstSubchain)
+        {
+            yield return title;
+            for (int i = 0; i < 8; i++)
+            {
+                yield return firstSubchain + i;
+            }
+        }
+
+        /// <summary>
         /// Chooses the filter type from the tab and column. Columns that are not listed leave
         /// filter null, and nothing is stored.
         /// </summary>
-        private IFilter SetFilter(List<string> values, SearchSign search)
+        private BaseFilter SetFilter(List<string> values, SearchSign search)
         {
-            IFilter filter = null;
+            BaseFilter filter = null;
             //设置Idea、Keyword列的筛选功能
             List<string> scValues = new List<string>();
             switch (this.tabType)
@@ -281,21 +293,21 @@ namespace Melrorix.Windows
                     switch (filterSettings.ColName)
                     {
                         case "C_Page1":
-                            foreach (CrownCommonKeySubchainRank mark in MCrownCommonKeySubchain.MbPage1Set)
+                            foreach (CrownCommonKeySubchainRank mark in MbPageSet(CrownCommonKeySubchainRank.Page1Title, CrownCommonKeySubchainRank.Page1Subchain1))
                             {
                                 scValues.Add(((int)mark).ToString());
                             }
                             filter = new SubchainNameFilter(values, search, scValues, SearchSign.EQ, tabType);
                             break;
                         case "C_Page2":
-                            foreach (CrownCommonKeySubchainRank mark in MCrownCommonKeySubchain.MbPage2Set)
+                            foreach (CrownCommonKeySubchainRank mark in MbPageSet(CrownCommonKeySubchainRank.Page2Title, CrownCommonKeySubchainRank.Page2Subchain1))
                             {
                                 scValues.Add(((int)mark).ToString());
                             }
                             filter = new SubchainNameFilter(values, search, scValues, SearchSign.EQ, tabType);
                             break;
                         case "C_Page3":
-                            foreach (CrownCommonKeySubchainRank mark in MCrownCommonKeySubchain.MbPage3Set)
+                            foreach (CrownCommonKeySubchainRank mark in MbPageSet(CrownCommonKeySubchainRank.Page3Title, CrownCommonKeySubchainRank.Page3Subchain1))
                             {
                                 scValues.Add(((int)mark).ToString());
                             }

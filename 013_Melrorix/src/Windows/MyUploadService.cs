@@ -16,7 +16,7 @@ namespace Melrorix.Windows {
   /// and saves the records to the local database. Every member is static and keeps no state between
   /// calls.
   /// </summary>
-  public class MyUploadService {
+  public partial class MyUploadService {
     #region 成员变量
       private static string _pattern = "\x0003|\x000d|｜|＠|@|\\|＼|●|♥|♦|▉|【|】|『|』|○|●|△|▲|◎|☆|★|◇|◆|□|■|▽|▼|⊙|¤";
       private static string _urlPattern = @"http://([\w-]+\.)+[\w-]+(/[\w- ./?%&=]*)?";
@@ -108,7 +108,7 @@ namespace Melrorix.Windows {
       if (account != null && account.domains != null) {
       
         //创意访问URL域名验证
-        if (!Common.ValidateDomain(account.domains, idea.VisitUrl, false)) {
+        if (!MyTools.ValidateDomains(account.domains, idea.VisitUrl, false)) {
           nResult = false;
           errMsg = "访问URL连接主域名和绑定的URL的主域名不一致";
         }
@@ -168,12 +168,12 @@ namespace Melrorix.Windows {
       if (account != null && account.domains != null) {
         
         //关键词访问URL域名验证
-        if (!Common.ValidateDomain(account.domains, key.VisitUrl, true)) {
+        if (!MyTools.ValidateDomains(account.domains, key.VisitUrl, true)) {
           nResult = false;
           errMsg += "访问URL连接主域名和注册推广的URL的主域名不一致;";
         }
         //关键词移动访问URL域名验证
-        if (!Common.ValidateDomain(account.domains, key.MobileVisitUrl, true)) {
+        if (!MyTools.ValidateDomains(account.domains, key.MobileVisitUrl, true)) {
           nResult = false;
           errMsg += "访问URL连接主域名和注册推广的移动访问URL的主域名不一致;";
         }

@@ -98,7 +98,7 @@ namespace Melrorix.Windows {
             : this() {
             // targetDbKey is set from the account passed in. ReportBack_Load later picks between
             // this key and the current account's key.
-            targetDbKey = new DBKey() {Type = DBType.Master, Key = aUser.AccountID.ToString()};
+            targetDbKey = new DBKey() {Type = DBType.Account, Key = aUser.AccountID.ToString()};
             aUserReport = aUser;
             this.aOperate = aOperate;
             BegintDate = aBeginDate;
@@ -123,7 +123,7 @@ namespace Melrorix.Windows {
         #region 窗口事件
 
         private void ReportBack_Load(object sender, EventArgs e) {
-            aDbkey = new DBKey() {Type = DBType.Master, Key = BAccount.CurrentAccount.AccountID.ToString()};
+            aDbkey = new DBKey() {Type = DBType.Account, Key = BAccount.CurrentAccount.AccountID.ToString()};
 
             // Reports are written to the target account's database when it differs from the
             // current account, so the delete and insert below never touch the active desk

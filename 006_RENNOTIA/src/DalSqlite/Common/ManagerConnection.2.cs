@@ -474,6 +474,10 @@ namespace RENNOTIA.DalSqlite.Common
                 tablePlan.Fields.Add(new TableField("MobilePriceRate", "DOUBLE"));
                 tablePlan.Fields.Add(new TableField("MobilePriceRateBackup", "DOUBLE"));
                 tablePlan.Fields.Add(new TableField("MobilePriceRateTag", "SMALLINT"));
+                // the plan type that PlanEntity and PlanBusiness (GetPlanType, UpdatePlanType, restore) read and write
+                tablePlan.Fields.Add(new TableField("PlanType", "INT"));
+                tablePlan.Fields.Add(new TableField("PlanTypeBackup", "INT"));
+                tablePlan.Fields.Add(new TableField("PlanTypeTag", "SMALLINT"));
                 tablePlan.KeyStringList.Add("PRIMARY KEY ([Planuuid] ASC)");
                 tablePlan.KeyStringList.Add("CONSTRAINT fkey0 FOREIGN KEY ([Accountuuid]) REFERENCES [Account] ([Accountuuid])");
                 tablePlan.IndexStringList.Add("CREATE INDEX IF NOT EXISTS plan_index_cpcplanid  ON [Plan] (CpcPlanId DESC);");
@@ -892,6 +896,8 @@ namespace RENNOTIA.DalSqlite.Common
                 tbSuperCrownKeyword.Fields.Add(new TableField("LocalState", "SMALLINT(1)"));
                 tbSuperCrownKeyword.Fields.Add(new TableField("CreateTime", "TIMESTAMP"));
                 tbSuperCrownKeyword.Fields.Add(new TableField("UpdateTime", "TIMESTAMP"));
+                // DSuperCrownkeyword and the Pc/Mobile businesses read and filter the keywords by device type
+                tbSuperCrownKeyword.Fields.Add(new TableField("DeviceType", "INT"));
                 tbSuperCrownKeyword.KeyStringList.Add("PRIMARY KEY ([Keyworduuid] ASC)");
                 CheckTable(key, tbSuperCrownKeyword);
 

@@ -103,5 +103,19 @@ namespace RENNOTIA.DalSqlite.Interfaces
         /// Unlike the generic IsHaveTag, uuids has no default here and must be passed.
         /// </summary>
         bool IsHaveTag(DBKey dbKey, MelrorixEnum.OnlineType tag, IEnumerable<string> uuids);
+
+        /// <summary>
+        /// 计划uuid与推广类型的字典
+        /// </summary>
+        Dictionary<string, MelrorixEnum.PlanType> GetPlanTypeDic(DBKey dbKey);
+
+        int UpdatePlanType(DBKey dbKey, Plan plan, MelrorixEnum.PlanType sourcePlanType);
+
+        int RestorePlanType(DBKey dbKey, Plan plan, MelrorixEnum.PlanType sourcePlanType);
+
+        /// <summary>
+        /// 还原后重新校验计划名称重复（还原前与还原后的重复标记）
+        /// </summary>
+        void ResetPlanRepeatTag(DBKey dbKey, string[] planuuids, string[] repeatTags, string[] resetedRepeatTags);
     }
 }

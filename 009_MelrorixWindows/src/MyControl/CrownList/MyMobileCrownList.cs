@@ -1583,10 +1583,10 @@ namespace Melrorix.Windows.MyControl.CrownList
                     this.sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ECrownList.Pause.ToString(), Order = tempOrder });
                     break;
                 // Only Status and Pause sort by their own field. Every other column, including the
-                // four list columns, sorts by AccountId and then ExtraideaId in the chosen
+                // four list columns, sorts by CreateTime and then ExtraideaId in the chosen
                 // direction.
                 default:
-                    this.sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ECrownList.AccountId.ToString(), Order = tempOrder });
+                    this.sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ECrownList.CreateTime.ToString(), Order = tempOrder });
                     this.sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ECrownList.ExtraideaId.ToString(), Order = tempOrder });
                     break;
             }

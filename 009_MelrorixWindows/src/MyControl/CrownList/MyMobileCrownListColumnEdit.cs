@@ -96,8 +96,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                             // The lookup asks whether any selected ad holds a different value at
                             // this rank. If one does, the box shows the placeholder instead of the
                             // first ad's value.
-                            isSubchainNameDifferent = RENNOTIA.Bll.BCrownList.isHaveOtherValueForSubchain(this.aDbkey, ((ColumnName.ECrownListSubchain)(ColumnName.ECrownListSubchain.RankName)).ToString(), ch.Name, (int)ch.Rank, columnExtraidList);
-                            isSubchainUrlDifferent = RENNOTIA.Bll.BCrownList.isHaveOtherValueForSubchain(this.aDbkey, ((ColumnName.ECrownListSubchain)(ColumnName.ECrownListSubchain.RankUrl)).ToString(), ch.Url, (int)ch.Rank, columnExtraidList);
+                            isSubchainNameDifferent = RENNOTIA.Bll.BCrownList.isHaveOtherValueForSubchain(this.aDbkey, ((ColumnName.ECrownListSubchain)(ColumnName.ECrownListSubchain.Name)).ToString(), ch.Name, (int)ch.Rank, columnExtraidList);
+                            isSubchainUrlDifferent = RENNOTIA.Bll.BCrownList.isHaveOtherValueForSubchain(this.aDbkey, ((ColumnName.ECrownListSubchain)(ColumnName.ECrownListSubchain.Url)).ToString(), ch.Url, (int)ch.Rank, columnExtraidList);
 
                             if (isSubchainNameDifferent)
                                 subchainName = iDifferent;

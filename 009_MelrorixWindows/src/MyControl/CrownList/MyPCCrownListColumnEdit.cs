@@ -130,11 +130,11 @@ namespace Melrorix.Windows.MyControl.CrownList
                             // so one can show the marker while the other shows the first list's
                             // value.
                             isChainNameDifferent = BCrownList.isHaveOtherValueForSubchain(aDbkey,
-                                ColumnName.ECrownListSubchain.SUBCHAIN_NAME.ToString(),
+                                ColumnName.ECrownListSubchain.Name.ToString(),
                                 chain.Name, (int)chain.Rank, aListExtrauuid);
 
                             isChainUrlDifferent = BCrownList.isHaveOtherValueForSubchain(aDbkey,
-                                ColumnName.ECrownListSubchain.SUBCHAIN_URL.ToString(),
+                                ColumnName.ECrownListSubchain.Url.ToString(),
                                 chain.Url, (int)chain.Rank, aListExtrauuid);
 
                             if (isChainNameDifferent) { temp_chainName = iDifferent; }

@@ -17,10 +17,10 @@ namespace Melrorix.Windows.MyControl.CrownList
         private void tbText_TextChanged(object sender, EventArgs e)
         {
             //事件句柄有效
-            if (aiv != null)
+            if (textChangedHandler != null)
             {
                 //触发事件
-                aiv(sender, e);
+                textChangedHandler(sender, e);
             }
         }
 
@@ -30,10 +30,10 @@ namespace Melrorix.Windows.MyControl.CrownList
         private void tbUrl_TextChanged(object sender, EventArgs e)
         {
             //事件句柄有效
-            if (aiv != null)
+            if (textChangedHandler != null)
             {
                 //触发事件
-                aiv(sender, e);
+                textChangedHandler(sender, e);
             }
         }
 

@@ -32,51 +32,51 @@ namespace Melrorix.Windows.MyControl.Filter
 
         private static void InitFilterItemMeta()
         {
-            filterItemMetaDic.Add("启用/暂停", new FilterItemMeta(EKeyWord.WordStatus.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.SingleSelect));
-            filterItemMetaDic.Add("关键词名称", new FilterItemMeta(EKeyWord.Word.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.NameText));
+            filterItemMetaDic.Add("启用/暂停", new FilterItemMeta(EKeyWord.Pause.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.SingleSelect));
+            filterItemMetaDic.Add("关键词名称", new FilterItemMeta(EKeyWord.Cpc.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.NameText));
             // This entry gives a column and a separate field expression, where most entries pass a
             // single name.
             filterItemMetaDic.Add("关键词长度", new FilterItemMeta("CpcLength", "CpcLength([KeyWord].cpc)", EMAdvanceSearchType.Keyword, FilterControlType.NumberRange));
-            filterItemMetaDic.Add("关键词状态", new FilterItemMeta(EKeyWord.AuditStatus.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.MultiSelect));
+            filterItemMetaDic.Add("关键词状态", new FilterItemMeta(EKeyWord.Status.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.MultiSelect));
             filterItemMetaDic.Add("关键词能否展现", new FilterItemMeta(EKeyWord.IsShow.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.MultiSelect));
-            filterItemMetaDic.Add("关键词出价", new FilterItemMeta(EKeyWord.CpcPrice.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.PriceRange));
+            filterItemMetaDic.Add("关键词出价", new FilterItemMeta(EKeyWord.Price.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.PriceRange));
             filterItemMetaDic.Add("关键词匹配方式", new FilterItemMeta(EKeyWord.MatchType.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.MultiSelect));
-            filterItemMetaDic.Add("关键词默认访问URL", new FilterItemMeta("C_destinationUrl", EKeyWord.DestinationUrl.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.UrlText));
-            filterItemMetaDic.Add("关键词移动访问URL", new FilterItemMeta(EKeyWord.MobileDestinationUrl.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.UrlText));
-            filterItemMetaDic.Add("关键词转化", new FilterItemMeta(EKeyWord.Conversion.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.NumberRange));
-            filterItemMetaDic.Add("创意标题", new FilterItemMeta(EIdea.CpcTitle.ToString(), EMAdvanceSearchType.Idea, FilterControlType.NameText));
-            filterItemMetaDic.Add("创意描述1", new FilterItemMeta(EIdea.CpcDescription1.ToString(), EMAdvanceSearchType.Idea, FilterControlType.NameText));
-            filterItemMetaDic.Add("创意描述2", new FilterItemMeta(EIdea.CpcDescription2.ToString(), EMAdvanceSearchType.Idea, FilterControlType.NameText));
-            filterItemMetaDic.Add("创意默认访问URL", new FilterItemMeta(EIdea.DestinationUrl.ToString(), EMAdvanceSearchType.Idea, FilterControlType.UrlText));
+            filterItemMetaDic.Add("关键词默认访问URL", new FilterItemMeta("C_destinationUrl", EKeyWord.VisitUrl.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.UrlText));
+            filterItemMetaDic.Add("关键词移动访问URL", new FilterItemMeta(EKeyWord.MobileVisitUrl.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.UrlText));
+            filterItemMetaDic.Add("关键词转化", new FilterItemMeta(EKeyWord.ClickValue.ToString(), EMAdvanceSearchType.Keyword, FilterControlType.NumberRange));
+            filterItemMetaDic.Add("创意标题", new FilterItemMeta(EIdea.Title.ToString(), EMAdvanceSearchType.Idea, FilterControlType.NameText));
+            filterItemMetaDic.Add("创意描述1", new FilterItemMeta(EIdea.Description1.ToString(), EMAdvanceSearchType.Idea, FilterControlType.NameText));
+            filterItemMetaDic.Add("创意描述2", new FilterItemMeta(EIdea.Description2.ToString(), EMAdvanceSearchType.Idea, FilterControlType.NameText));
+            filterItemMetaDic.Add("创意默认访问URL", new FilterItemMeta(EIdea.VisitUrl.ToString(), EMAdvanceSearchType.Idea, FilterControlType.UrlText));
             filterItemMetaDic.Add("创意显示访问URL", new FilterItemMeta(EIdea.ShowUrl.ToString(), EMAdvanceSearchType.Idea, FilterControlType.UrlText));
-            filterItemMetaDic.Add("创意移动访问URL", new FilterItemMeta(EIdea.MobileDestinationUrl.ToString(), EMAdvanceSearchType.Idea, FilterControlType.UrlText));
+            filterItemMetaDic.Add("创意移动访问URL", new FilterItemMeta(EIdea.MobileVisitUrl.ToString(), EMAdvanceSearchType.Idea, FilterControlType.UrlText));
             filterItemMetaDic.Add("创意移动显示URL", new FilterItemMeta(EIdea.MobileShowUrl.ToString(), EMAdvanceSearchType.Idea, FilterControlType.UrlText));
-            filterItemMetaDic.Add("创意偏好", new FilterItemMeta(EIdea.IdeaPrefer.ToString(), EMAdvanceSearchType.Idea, FilterControlType.MultiSelect));
-            filterItemMetaDic.Add("创意状态", new FilterItemMeta(EIdea.IdeaStatus.ToString(), EMAdvanceSearchType.Idea, FilterControlType.MultiSelect));
+            filterItemMetaDic.Add("创意偏好", new FilterItemMeta(EIdea.Preference.ToString(), EMAdvanceSearchType.Idea, FilterControlType.MultiSelect));
+            filterItemMetaDic.Add("创意状态", new FilterItemMeta(EIdea.Status.ToString(), EMAdvanceSearchType.Idea, FilterControlType.MultiSelect));
             filterItemMetaDic.Add("创意影子创意", new FilterItemMeta("ShadowIdea", EMAdvanceSearchType.Idea, FilterControlType.MultiSelect));
-            filterItemMetaDic.Add("创意质量", new FilterItemMeta(EIdea.AuditStatus.ToString(), EMAdvanceSearchType.Idea, FilterControlType.MultiSelect));
-            filterItemMetaDic.Add("创意转化", new FilterItemMeta(EIdea.Conversion.ToString(), EMAdvanceSearchType.Idea, FilterControlType.NumberRange));
+            filterItemMetaDic.Add("创意质量", new FilterItemMeta(EIdea.Quality.ToString(), EMAdvanceSearchType.Idea, FilterControlType.MultiSelect));
+            filterItemMetaDic.Add("创意转化", new FilterItemMeta(EIdea.ClickValue.ToString(), EMAdvanceSearchType.Idea, FilterControlType.NumberRange));
             filterItemMetaDic.Add("推广组名称", new FilterItemMeta("GroupName", EMAdvanceSearchType.Adgroup, FilterControlType.NameText));
             filterItemMetaDic.Add("推广组状态", new FilterItemMeta("GroupStatus", EMAdvanceSearchType.Adgroup, FilterControlType.MultiSelect));
-            filterItemMetaDic.Add("组出价", new FilterItemMeta(EGroup.GroupCpcPrice.ToString(), EMAdvanceSearchType.Group, FilterControlType.NumberRange));
+            filterItemMetaDic.Add("组出价", new FilterItemMeta(EGroup.MaxPrice.ToString(), EMAdvanceSearchType.Group, FilterControlType.NumberRange));
             // Group and plan both filter on "NegativeWordsStates" under different labels and
             // levels, so the label, not the column, is what tells them apart.
             filterItemMetaDic.Add("推广组否定词", new FilterItemMeta("NegativeWordsStates", EMAdvanceSearchType.Group, FilterControlType.MultiSelect));
             filterItemMetaDic.Add("推广计划名称", new FilterItemMeta("C_PlanName", "CpcPlanName", EMAdvanceSearchType.Adgroup, FilterControlType.NameText));
-            filterItemMetaDic.Add("推广计划状态", new FilterItemMeta(EPlan.CpcPlanStatus.ToString(), EMAdvanceSearchType.Plan, FilterControlType.MultiSelect));
+            filterItemMetaDic.Add("推广计划状态", new FilterItemMeta(EPlan.Status.ToString(), EMAdvanceSearchType.Plan, FilterControlType.MultiSelect));
             filterItemMetaDic.Add("每日预算", new FilterItemMeta(EPlan.Budget.ToString(), EMAdvanceSearchType.Plan, FilterControlType.SingleSelect));
             filterItemMetaDic.Add("投放时段", new FilterItemMeta("C_ScheduleStates", "Schedule", EMAdvanceSearchType.Plan, FilterControlType.SingleSelect));
             filterItemMetaDic.Add("投放地区", new FilterItemMeta("C_RegionsStates", "Regions", EMAdvanceSearchType.Plan, FilterControlType.SingleSelect));
-            filterItemMetaDic.Add("移动出价比例", new FilterItemMeta(EPlan.MobileBidModifier.ToString(), EMAdvanceSearchType.Plan, FilterControlType.PercentRange));
+            filterItemMetaDic.Add("移动出价比例", new FilterItemMeta(EPlan.MobilePriceRate.ToString(), EMAdvanceSearchType.Plan, FilterControlType.PercentRange));
             filterItemMetaDic.Add("推广计划否定词", new FilterItemMeta("NegativeWordsStates", EMAdvanceSearchType.Plan, FilterControlType.MultiSelect));
             filterItemMetaDic.Add("内容关联", new FilterItemMeta("joinUnion", EMAdvanceSearchType.Plan, FilterControlType.SingleSelect));
-            filterItemMetaDic.Add("消耗", new FilterItemMeta(EKeyWord.Cost.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.NumberRange));
+            filterItemMetaDic.Add("消耗", new FilterItemMeta(EKeyWord.RCost.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.NumberRange));
             // The extra string argument is passed through to the provider as its Parameter; "点击率"
             // passes the same value.
-            filterItemMetaDic.Add("点击均价", new FilterItemMeta(EKeyWord.ClickPrice.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.NumberRange, "1000000"));
-            filterItemMetaDic.Add("点击数", new FilterItemMeta(EKeyWord.Click.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.NumberRange));
-            filterItemMetaDic.Add("展示数", new FilterItemMeta(EKeyWord.Impression.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.NumberRange));
-            filterItemMetaDic.Add("点击率", new FilterItemMeta(EKeyWord.Ctr.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.PercentRange, "1000000"));
+            filterItemMetaDic.Add("点击均价", new FilterItemMeta(EKeyWord.RCpc.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.NumberRange, "1000000"));
+            filterItemMetaDic.Add("点击数", new FilterItemMeta(EKeyWord.RClick.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.NumberRange));
+            filterItemMetaDic.Add("展示数", new FilterItemMeta(EKeyWord.RImpression.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.NumberRange));
+            filterItemMetaDic.Add("点击率", new FilterItemMeta(EKeyWord.RCtr.ToString(), EMAdvanceSearchType.Adgroup, FilterControlType.PercentRange, "1000000"));
         }
 
         private static void InitCommonItemDic()

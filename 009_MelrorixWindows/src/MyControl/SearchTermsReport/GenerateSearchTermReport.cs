@@ -97,7 +97,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
         {
             // Every BLL call in this form uses aDbKey, so Load must run before any other handler;
             // the key is the admin user database type for the current account id.
-            aDbKey = new DBKey { Type = (DBType)((int)RENNOTIA.Model.MelrorixEnum.UserDBType.Admin), Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbKey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
             // The negative-word limit comes from the account's star level; 100 holds only until
             // Load.
             PLAN_NEGATIVEWORDS_COUNT_LIMIT = UpdateConfig.GetLimitCount(aDbKey, BAccount.CurrentAccount.StarLevel, LimitType.MaxNegativewordsOfPlan);
@@ -216,7 +216,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             // Only rows of the Search_Key report type are read; every call in this form passes
             // null sorts.
             List<SqlWhere> wheres = new List<SqlWhere>();
-            SqlWhere searchWhere = new SqlWhere { ColumnName = EReportDay.ReportType.ToString(), Search = SearchSign.Equal, Value = (int)MelrorixEnum.ReportType.Search_Key };
+            SqlWhere searchWhere = new SqlWhere { ColumnName = EReportDay.RType.ToString(), Search = SearchSign.Equal, Value = (int)MelrorixEnum.ReportType.Search_Key };
             wheres.Add(searchWhere);
             List<MReportDay> mReportDays = BReportDay.GetSearchReport(aDbKey, wheres, sorts);
             DataTable dT = new DataTable();

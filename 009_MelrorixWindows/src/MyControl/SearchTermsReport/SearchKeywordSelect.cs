@@ -51,7 +51,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
         /// </summary>
         private DBKey aDbkey = new DBKey()
         {
-            Type = DBType.USERACCOUNT,
+            Type = DBType.Account,
             Key = BUser.CurrentUser.AccountID.ToString()
         };
 
@@ -129,7 +129,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 ColumnName = "rowid",
                 Order = Order.ASC
             });
-            // Online rows and rows with KeywordStatus Add are left out. Sorting by rowid keeps the
+            // Online rows and rows tagged Add (not uploaded yet) are left out. Sorting by rowid keeps the
             // list order stable from one open to the next.
             SqlWhere swTag = new SqlWhere()
             {
@@ -141,8 +141,8 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
 
             SqlWhere swKeywordStatus = new SqlWhere()
             {
-                ColumnName = EKeyWord.KeywordStatus.ToString(),
-                Value = ((int)CpcModifyStatus.Add).ToString(),
+                ColumnName = EKeyWord.Tag.ToString(),
+                Value = ((int)OnlineType.Add).ToString(),
                 Search = SearchSign.Different,
                 Connection = ConnectionSign.And
             };
@@ -152,10 +152,10 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             System.Collections.Generic.List<global::RENNOTIA.Model.MKeyWord> results = RENNOTIA.Bll.BKeyWord.GetList(dbkey, plSqlWhere, plSqlSort1, (SqlGroup)null, (SqlLimit)null, new EKeyWord[]
             {
                 EKeyWord.KeyWorduuid,
-                EKeyWord.GroupName,
-                EKeyWord.CpcJumpUrl,
-                EKeyWord.CpcPlanName,
-                EKeyWord.PcShowUrl
+                EKeyWord.Groupuuid,
+                EKeyWord.Planuuid,
+                EKeyWord.CpcId,
+                EKeyWord.Cpc
             });
             return results;
         }
@@ -1114,9 +1114,9 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             List<MKeyWord> mkeyWords = BKeyWord.GetKeywordByIDs(aDbkey,selectedUuids,new EKeyWord[]
             {
                 EKeyWord.KeyWorduuid,
-                EKeyWord.GroupName,
-                EKeyWord.CpcJumpUrl,
-                EKeyWord.KeywordStatus
+                EKeyWord.CpcId,
+                EKeyWord.Cpc,
+                EKeyWord.Tag
             });
             foreach (MKeyWord keyword in mkeyWords)
             {

@@ -85,7 +85,7 @@ namespace Melrorix.Windows.MyClass
                 _myIdea = new MyIdeaEdit(BIdea.GetIdeaByGroupuuid(aDbkey, oldGroup.Groupuuid));
 
                 MGroup group = new MGroup();
-                GroupValue.Copy(oldGroup, ref group);
+                GroupValue.CopyWithNoNegativeWords(oldGroup, ref group);
                 newGroups.Add(group);
 
                 _myKey.Copy(ref newKeywords);

@@ -83,7 +83,7 @@ namespace Melrorix.Windows.MyClass
                     if (oldKeys[i].CpcId > 0)
                         BKeyWord.Update(aDbKey,oldKeys[i]);
                     else
-                        BKeyWord.DeleteById(aDbKey,new string[] { oldKeys[i].KeyWorduuid });
+                        BKeyWord.DeleteById(aDbKey,new int[] { oldKeys[i].KeyWorduuid });
                 }
                 key.Tag = OnlineType.NewAdd;
                 key.CpcPlanId = newPlanID;
@@ -108,7 +108,7 @@ namespace Melrorix.Windows.MyClass
         public void Delete()
         {
             List<MKeyWord> updatedKeyWords = new List<MKeyWord>();
-            List<string> deleteUuid = new List<string>();
+            List<int> deleteUuid = new List<int>();
             foreach (MKeyWord key in KeyWords)
             {
                 if (key.CpcId > 0)

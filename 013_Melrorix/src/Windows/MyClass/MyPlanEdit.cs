@@ -46,7 +46,7 @@ namespace Melrorix.Windows.MyClass
                 _myGroup.Copy(ref newGroups,ref newIdeas, ref newKeywords, ref oldKeywords, ref oldIdeas);
 
                 MPlan newPlan = new MPlan();
-                PlanValue.Copy(plan, ref newPlan);
+                PlanValue.CopyWithNoNegativeWords(plan, ref newPlan);
                 newPlans.Add(newPlan);
 
                 SelectedPlanToString.Append(plan.ToString());

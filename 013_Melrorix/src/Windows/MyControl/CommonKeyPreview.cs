@@ -661,7 +661,7 @@ namespace Melrorix.Windows.MyControl
             htmlPattern = htmlPattern.Replace("{MobileCrownCommonKeywordTab3}", GetMobileCrownCommonKeyTab3Html(crownCommonKey));
             htmlPattern = String.IsNullOrEmpty(tab3Name) ? htmlPattern.Replace("{MobileCrownCommonKeywordTab3Name}", AppSetting.MobileCrownCommonKeywordTab3Name) : htmlPattern.Replace("{MobileCrownCommonKeywordTab3Name}", WebUtility.HtmlEncode(tab3Name));
 
-            htmlPattern = htmlPattern.Replace("ApplicationPath", Melrorix.Windows.MyApplication.C_MainForm.INSTALL_DIRECTORY);
+            htmlPattern = htmlPattern.Replace("ApplicationPath", Melrorix.Windows.MyMainForm.INSTALL_DIRECTORY);
 
             refreshWebBrowser(webBrowser1, htmlPattern.Replace("\\", "/"));
         }

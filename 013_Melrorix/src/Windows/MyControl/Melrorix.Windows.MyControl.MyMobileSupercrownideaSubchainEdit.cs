@@ -622,8 +622,8 @@ namespace Melrorix.Windows.MyControl
             {
                 foreach (MSuperCrownideaSubchain subchain3 in item)
                 {
-                    bool flag = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.name.ToString(), subchain3.Name, (int) subchain3.Rank, seuuids);
-                    bool flag2 = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.url.ToString(), subchain3.Url, (int) subchain3.Rank, seuuids);
+                    bool flag = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.Name.ToString(), subchain3.Name, (int) subchain3.Rank, seuuids);
+                    bool flag2 = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.Url.ToString(), subchain3.Url, (int) subchain3.Rank, seuuids);
                     if (flag)
                     {
                         // This marker is written straight into the text boxes, and btOK_Click

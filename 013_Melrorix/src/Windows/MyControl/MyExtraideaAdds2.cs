@@ -389,7 +389,7 @@ namespace Melrorix.Windows.MyControl
                             ei.Extraideauuid = BExtraidea.NewUUID(aDbkey);
                         }
                         // 预处理图片
-                        ei.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(ei.PicList[0].Pic, BAccount.GetLocalPath(ei.Extraideauuid.ToString() + "_" + Path.GetFileName(ei.PicList[0].Pic)), ei.DeviceType == (int)MelrorixEnum.DeviceType.移动);
+                        ei.PicList[0].Pic = MyPicUtils.CopyPicWithMobileEnabled(ei.PicList[0].Pic, BAccount.GetLocalPath(ei.Extraideauuid.ToString() + "_" + Path.GetFileName(ei.PicList[0].Pic)), ei.DeviceType == (int)MelrorixEnum.DeviceType.移动);
                     });
                     //保存
                     BExtraidea.Insert(aDbkey, extraideaAddList);
@@ -411,7 +411,7 @@ namespace Melrorix.Windows.MyControl
                 stateProgressBar.ShowDialog(this.Parent);
                 // Finishing closes both wizard pages, this one and the first page.
                 MyTools.FormClose(this);
-                MyTools.FormClose(MyExtraideaAdds.instance);
+                MyTools.FormClose(Application.OpenForms.OfType<MyExtraideasChecking>().FirstOrDefault());
             }
             catch (Exception)
             {
@@ -440,7 +440,7 @@ namespace Melrorix.Windows.MyControl
         private void button_cancel_Click(object sender, EventArgs e)
         {
             MyTools.FormClose(this);
-            MyTools.FormClose(MyExtraideaAdds.instance);
+            MyTools.FormClose(Application.OpenForms.OfType<MyExtraideasChecking>().FirstOrDefault());
         }
 
         private void button_complete_Click(object sender, EventArgs e)
@@ -453,7 +453,7 @@ namespace Melrorix.Windows.MyControl
             // The page is hidden rather than closed so the first page can return to it through
             // resetParams.
             this.Hide();
-            MyExtraideaAdds.instance.Show();
+            Application.OpenForms.OfType<MyExtraideasChecking>().FirstOrDefault()?.Show();
         }
 
         /// <summary>

@@ -204,11 +204,10 @@ namespace Melrorix.Windows.MyControl
 
         private void btFilter_Click(object sender, EventArgs e)
         {
-            // This toggles the shared BIdea flag, so the grid's filter row and the button caption
-            // always follow that flag and not any local state.
+            // This toggles the shared BIdea flag, so the grid's filter row
+            // always follows that flag and not any local state.
             BIdea.FilterEnabled = !BIdea.FilterEnabled;
             myDGV_idea.SetFilter(BIdea.FilterEnabled);
-            btFilter.Text = BIdea.FilterEnabled ? "隐藏筛选" : "筛选";
         }
 
         #region ViewInterface
@@ -245,7 +244,7 @@ namespace Melrorix.Windows.MyControl
 
         }
 
-        private void SetSearchTabListFilters(Dictionary<string, RENNOTIA.Bll.Filter.IFilter> filters)
+        private void SetSearchTabListFilters(Dictionary<string, RENNOTIA.Bll.Filter.BaseFilter> filters)
         {
             // With no active filters the tab strip is cleared rather than updated with an empty
             // map.
@@ -258,7 +257,7 @@ namespace Melrorix.Windows.MyControl
                 List<string> keysNeedRemove = new List<string>();
                 Dictionary<string, string> filterShowTextMap = new Dictionary<string, string>();
                 int i = 0;
-                foreach (KeyValuePair<string, RENNOTIA.Bll.Filter.IFilter> filter in filters)
+                foreach (KeyValuePair<string, RENNOTIA.Bll.Filter.BaseFilter> filter in filters)
                 {
                     // Every filter key must exist in columnNameTextDic; an unknown key throws
                     // KeyNotFoundException here.

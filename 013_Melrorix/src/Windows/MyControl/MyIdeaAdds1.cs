@@ -93,6 +93,27 @@ namespace Melrorix.Windows.MyControl
                 return null;
             }
         }
+
+        /// <summary>
+        /// 选中的推广计划uuid（未选推广计划时为空）
+        /// </summary>
+        public List<string> Planuuids
+        {
+            get { return PlanInfo == null ? new List<string>() : new List<string> { PlanInfo.Planuuid }; }
+        }
+
+        /// <summary>
+        /// 选中的推广组uuid（未选推广组时为空）
+        /// </summary>
+        public List<string> Groupuuids
+        {
+            get { return GroupInfo == null ? new List<string>() : new List<string> { GroupInfo.Groupuuid }; }
+        }
+
+        /// <summary>
+        /// 导入的CSV文件（未导入文件时为空）
+        /// </summary>
+        public string CsvFileName { get; set; }
         /// <summary>
         /// 创意文本框信息
         /// </summary>

@@ -42,7 +42,7 @@ namespace Melrorix.Windows.MyControl
             iShowStateProgress = new ShowStateProgress("关键词修改中...", () =>
             {
                 var model = new UpdateAsyncCallbackEvnetResult();
-                model.State = MyAsyncCallbackModel.StateType.Pressing;
+                model.State = MyAsyncCallbackModel.StateType.Processing;
                 model.Totality = uuids.Count;
                 model.CurrentNumber = 0;
                 // Work is done in pages of 50,000 ids. For example, 120,000 ids give three pages
@@ -567,7 +567,7 @@ namespace Melrorix.Windows.MyControl
                 var eunmlists = new HashSet<int>();
                 foreach (var ids in totalidlist) //拆分获取状态
                 {
-                    eunmlists.UnionWith(BKeyWord.GetDistinctColumnValuesByUuids(aDbkey, ids, EKeyWord.AuditFailCode));
+                    eunmlists.UnionWith(BKeyWord.GetDistinctColumnValuesByUuids(aDbkey, ids, EKeyWord.LocalState));
                 }
                 foreach (int i in eunmlists)
                 {
@@ -583,7 +583,7 @@ namespace Melrorix.Windows.MyControl
                 foreach (var aKeywords in totalidlist) //拆分状态
                 {
                     var eunmlist = BKeyWord.GetDistinctColumnValuesByUuids(aDbkey, aKeywords,
-                        EKeyWord.OnlineStatus);
+                        EKeyWord.Tag);
                     // Flags are only ever set to true, never cleared. An action is offered if any
                     // selected keyword's status allows it.
                     foreach (OnlineType onlinetype in eunmlist)

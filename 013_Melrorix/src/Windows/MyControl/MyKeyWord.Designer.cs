@@ -1291,7 +1291,7 @@ namespace Melrorix.Windows.MyControl
 			//
 			// bottomCollapsed1
 			//
-			this.bottomCollapsed1.ArcWidth = 20F;
+			this.bottomCollapsed1.ArcWidth = 20;
 			this.bottomCollapsed1.ArrowColor = System.Drawing.Color.FromArgb(31, 33, 35);
 			this.bottomCollapsed1.BackGroundColor = System.Drawing.Color.FromArgb(233, 238, 240);
 			this.bottomCollapsed1.BorderColor = System.Drawing.Color.FromArgb(233, 238, 240);

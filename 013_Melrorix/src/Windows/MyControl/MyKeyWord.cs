@@ -58,7 +58,7 @@ namespace Melrorix.Windows.MyControl
                                                             List<List<int>> lstKwdPage = MyTools.SplitList(SelectedUuids, 50000);
                                                             int iCurrCount = 0;
 
-                                                            SqlWhere wKwduuids = new SqlWhere() { ColumnName = EKeyWord.keyworduuid.ToString(), Search = SearchSign.EqualExt };
+                                                            SqlWhere wKwduuids = new SqlWhere() { ColumnName = EKeyWord.KeyWorduuid.ToString(), Search = SearchSign.EqualsIn };
 
                                                             iShowStateProgress.ReportProgress(0, string.Format(UpdateProgress, iCurrCount, SelectedUuids.Count));
                                                             foreach (var selectIndex in lstKwdPage)
@@ -143,7 +143,7 @@ namespace Melrorix.Windows.MyControl
             if (SelectedUuids == null || SelectedUuids.Count == 0)
             {
                 new MyMessageDialog(AppErrors.System_Title_Ask, AppErrors.MyPreSuffix_SelContentLocaIsRight_Content,
-                                    DialogType.Right, MessageBoxButtons.OK).Show(this);
+                                    DialogType.WARNING, MessageBoxButtons.OK).Show(this);
                 return;
             }
 
@@ -173,7 +173,7 @@ namespace Melrorix.Windows.MyControl
             if (SelectedUuids == null || SelectedUuids.Count == 0)
             {
                 new MyMessageDialog(AppErrors.System_Title_Ask,
-                                    AppErrors.MyTextReplace_NotSelChangeKeyword_Content, DialogType.Right,
+                                    AppErrors.MyTextReplace_NotSelChangeKeyword_Content, DialogType.WARNING,
                                     MessageBoxButtons.OK).Show(this);
                 return;
             }
@@ -203,7 +203,7 @@ namespace Melrorix.Windows.MyControl
             if (SelectedUuids == null || SelectedUuids.Count == 0)
             {
                 new MyMessageDialog(AppErrors.System_Title_Ask,
-                                    AppErrors.MyTextReplace_NotSelChangeKeyword_Content, DialogType.Right,
+                                    AppErrors.MyTextReplace_NotSelChangeKeyword_Content, DialogType.WARNING,
                                     MessageBoxButtons.OK).Show(this);
                 return;
             }
@@ -780,7 +780,7 @@ namespace Melrorix.Windows.MyControl
                     BKeyWord.Update(aDbkey, update, InsertPartAsyncCallback, false);
                 }
 
-                UpdateKeywordData(lstGroupUuids.ToList(), lstGROld.ToList(), lstGRNew.ToList(), new[] { EValidationcolumn.locastate });
+                UpdateKeywordData(lstGroupUuids.ToList(), lstGROld.ToList(), lstGRNew.ToList(), new[] { EValidationcolumn.LocalState });
 
                 // The lambda runs off the UI thread, so grid and button updates are passed through
                 // MyDelegateEvent.

@@ -17,7 +17,7 @@ namespace Melrorix.Windows.MyControl
     /// Wizard step that collects keyword rows and their target plan and group; raises NextEvent to
     /// tell the wizard whether it may advance.
     /// </summary>
-    public class MyKeyWordAdds1 : UserControl
+    public partial class MyKeyWordAdds1 : UserControl
     {
         #region 变量
         private const int maxKeywordsCount = 10000;
@@ -83,6 +83,27 @@ namespace Melrorix.Windows.MyControl
                 return null;
             }
         }
+
+        /// <summary>
+        /// 选中的推广计划uuid（未选推广计划时为空）
+        /// </summary>
+        public List<string> Planuuids
+        {
+            get { return PlanInfo == null ? new List<string>() : new List<string> { PlanInfo.Planuuid }; }
+        }
+
+        /// <summary>
+        /// 选中的推广组uuid（未选推广组时为空）
+        /// </summary>
+        public List<string> Groupuuids
+        {
+            get { return GroupInfo == null ? new List<string>() : new List<string> { GroupInfo.Groupuuid }; }
+        }
+
+        /// <summary>
+        /// 导入的CSV文件（未导入文件时为空）
+        /// </summary>
+        public string CsvFileName { get; set; }
 
         /// <summary>
         /// Blank and whitespace-only lines are skipped, so this array can be shorter than

@@ -98,9 +98,9 @@ namespace Melrorix.Windows.MyControl
             // enough to mark a field as different.
             if (selectedUuids.Count > 1)//选中多行，计算值是否相同
             {
-                isUrl1Different = BMobileCrownCommonKey.isHaveOtherValue(aDbkey,ColumnName.ECrownCommonKeyPic.PageIcon.ToString(), PagePic1Url, (int)CrownCommonKeyPicType.Page1, selectedUuids);
-                isUrl2Different = BMobileCrownCommonKey.isHaveOtherValue(aDbkey,ColumnName.ECrownCommonKeyPic.PageIcon.ToString(), PagePic2Url, (int)CrownCommonKeyPicType.Page2, selectedUuids);
-                isUrl3Different = BMobileCrownCommonKey.isHaveOtherValue(aDbkey,ColumnName.ECrownCommonKeyPic.PageIcon.ToString(), PagePic3Url, (int)CrownCommonKeyPicType.Page3, selectedUuids);
+                isUrl1Different = BMobileCrownCommonKey.isHaveOtherValue(aDbkey,ColumnName.ECrownCommonKeyPic.PicUrl.ToString(), PagePic1Url, (int)CrownCommonKeyPicType.Page1, selectedUuids);
+                isUrl2Different = BMobileCrownCommonKey.isHaveOtherValue(aDbkey,ColumnName.ECrownCommonKeyPic.PicUrl.ToString(), PagePic2Url, (int)CrownCommonKeyPicType.Page2, selectedUuids);
+                isUrl3Different = BMobileCrownCommonKey.isHaveOtherValue(aDbkey,ColumnName.ECrownCommonKeyPic.PicUrl.ToString(), PagePic3Url, (int)CrownCommonKeyPicType.Page3, selectedUuids);
                 // Pause and Status are compared as the text of their integer form. They pass -1
                 // where the picture comparisons pass a page type.
                 isPauseDifferent = BMobileCrownCommonKey.isHaveOtherValue(aDbkey,ColumnName.ECrownCommonKey.Pause.ToString(), MyTools.MyToInt32(IsPause).ToString(), -1, selectedUuids);
@@ -166,7 +166,7 @@ namespace Melrorix.Windows.MyControl
                     btDeletePic3.Visible = selectedUuids.Count == 1 && aMCrownCommonKey.PicList != null && aMCrownCommonKey.PicList.Count > 0 && aCrownnewsPICs_3 != null && !String.IsNullOrEmpty(aCrownnewsPICs_3.Pic);//该图片不存在的时候不显示删除按钮
                 }}));
         
-            MyControlDelegate.Control_Text(lbDeviceType, RENNOTIA.Bll.ModelService.MobileCrownCommonKeyValue.DeviceTypeStr(tag_OnlineType));
+            MyControlDelegate.Control_Text(lbDeviceType, RENNOTIA.Bll.ModelService.MobileCrownCommonKeyValue.DeviceTypeStr(aMCrownCommonKey.DeviceType));
 
             cbPause.BeginInvoke(new RENNOTIA.Common.MyDelegate(() =>
             {
@@ -353,9 +353,9 @@ namespace Melrorix.Windows.MyControl
             if (aRow != null)
             {
                 OnlineType tag = (OnlineType)RENNOTIA.Common.MyConvert.ToInt(aRow["Tag"]);
-                // The row font is set from the row's Tag, using 12 pixels with a style chosen per
+                // The row font is set from the row's Tag, with a style chosen per
                 // tag.
-                myDGV_CommonKeywords.Rows[e.RowIndex].DefaultCellStyle.Font = new Font("宋体", 12f, Melrorix.Windows.MyClass.Common.GetTreeViewFontStyle(tag), GraphicsUnit.Pixel);//改变状态显示形式
+                myDGV_CommonKeywords.Rows[e.RowIndex].DefaultCellStyle.Font = Melrorix.Windows.MyClass.Common.GetTreeViewFontStyle(tag);//改变状态显示形式
             }
         }
       
@@ -587,7 +587,7 @@ namespace Melrorix.Windows.MyControl
                             }
                             break;
                         case "C_ShadowStatus":
-                            MMobileCrownCommonKeyPreview aMMobileCrownCommonKeyPreview = BMobileCrownCommonKey.GetMobileCrownCommonKeyShadowByUuid(aDbkey,Extraideauuid);
+                            MCrownCommonKey aMMobileCrownCommonKeyPreview = BMobileCrownCommonKey.GetMobileCrownCommonKeyShadowByUuid(aDbkey,Extraideauuid);
                             Melrorix.Windows.MyControl.MyMobileCrownCommonKeyPreview win = new Melrorix.Windows.MyControl.MyMobileCrownCommonKeyPreview(aMMobileCrownCommonKeyPreview);
                             win.ShowDialog();
                             break;

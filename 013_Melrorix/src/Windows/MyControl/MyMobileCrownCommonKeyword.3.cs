@@ -172,7 +172,7 @@ namespace Melrorix.Windows.MyControl
             }
             Dictionary<OnlineType, int> keys = new Dictionary<OnlineType, int>();
             myErrorMessagecs_content.ListMessageClear();
-            var checkedArr = BMobileCrownCommonKey.isHaveOtherLocalState(aDbkey, ErrorCode.EMPTY, selectedUuids);
+            var checkedArr = BMobileCrownCommonKey.isHaveOtherLocalState(aDbkey, selectedUuids);
             // An error code of 0 means no error and adds no message.
             foreach (int errCode in checkedArr)
             {
@@ -244,90 +244,14 @@ namespace Melrorix.Windows.MyControl
             {
                 using (MyLog.Windows.Monitor.PerformanceCounter(LoggerCategory.PERFORMANCE_COUNTER_UI_ACTION))
                 {
-                    // This starts false and becomes true only when an existing entry is marked
-                    // DELETE. The flag decides whether an upload is queued.
-                    this.IsDeleteLoading = false;
-                    int selectedCount = this.myDGV_CommonKeywords.SelectedRows.Count;
-                    List<DataGridViewRow> dataGridViewRowsArr = new List<DataGridViewRow>(selectedCount);
-                    string[] uuids = new string[selectedCount];
-                    for (int i = 0; i < selectedCount; i++)
-                    {
-                        dataGridViewRowsArr.Add(this.myDGV_CommonKeywords.SelectedRows[i]);
-                        uuids[i] = dataGridViewRowsArr[i].Cells["C_ID"].Value.ToString();
-                    }
-                    MCrownCommonKey crownCommonKey;
-                    List<MCrownCommonKey> updateExtraideas = new List<MCrownCommonKey>();
-                    List<Picture> uploadPictures = (List<Picture>)BMobileCrownCommonKey.GetIdeaUploadPic(aDbkey);
-                    string groupuuid;
-                    string planuuid;
-                    HashSet<string> grps = new HashSet<string>();
-                    HashSet<string> plans = new HashSet<string>();
-                    List<SqlSort> selectSqlSorts = new List<SqlSort>();
-                    // Rows are fetched paused first, then by Page1 ascending.
-                    selectSqlSorts.Add(new SqlSort() { ColumnName = EExtraidea.Pause.ToString(), Order = Order.DESC });
-                    selectSqlSorts.Add(new SqlSort() { ColumnName = EExtraidea.Page1.ToString(), Order = Order.ASC });
-                    List<MCrownCommonKey> crownCommonKeysShow = BMobileCrownCommonKey.GetListByIndex(aDbkey, null, selectSqlSorts, uuids);
-                    for (int i = 0; i < crownCommonKeysShow.Count; i++)
-                    {
-                        crownCommonKey = crownCommonKeysShow[i];
-                        switch (crownCommonKey.Tag)
-                        {
-                            case OnlineType.EMPTY:
-                                crownCommonKey.Tag = OnlineType.DELETE;
-                                crownCommonKey.UpdateTime = DateTime.Now;
-                                MyApplication.Thread_proc.Add(BMobileCrownCommonKey.UpdateMobileCrownCommonKeyTag, this.aDbkey, crownCommonKey.Extraideauuid, OnlineType.DELETE);
-                                this.IsDeleteLoading = true;
-                                break;
-                            case OnlineType.SET:
-                                #region 本地新增->删除
-                                foreach (Picture pic in uploadPictures)
-                                {
-                                    if (pic.Picuuid == crownCommonKey.Page1Picuuid ||
-                                        pic.Picuuid == crownCommonKey.Page2Picuuid ||
-                                        pic.Picuuid == crownCommonKey.Page3Picuuid)
-                                    {
-                                        pic.Delete();
-                                    }
-                                }
-                                crownCommonKey.Delete();
-                                break;
-                            #endregion
-                            case OnlineType.UPDATE:
-                                crownCommonKey.Tag = OnlineType.DELETE;
-                                crownCommonKey.UpdateTime = DateTime.Now;
-                                MyApplication.Thread_proc.Add(BMobileCrownCommonKey.UpdateMobileCrownCommonKeyTag, this.aDbkey, crownCommonKey.Extraideauuid, OnlineType.DELETE);
-                                this.IsDeleteLoading = true;
-                                break;
-                            case OnlineType.DELETE:
-                                // Entries already tagged DELETE are skipped entirely. They are not
-                                // re-saved and do not add their group or plan to the tag reset.
-                                continue;
-                        }
-                        updateExtraideas.Add(crownCommonKey);
-                        groupuuid = crownCommonKey.Groupuuid;
-                        planuuid = crownCommonKey.Planuuid;
-                        if (!grps.Contains(groupuuid))
-                            grps.Add(groupuuid);
-                        if (!plans.Contains(planuuid))
-                            plans.Add(planuuid);
-                    }
-                    // The group tag reset, plan tag reset, entry update and optional upload are
-                    // queued in this order.
-                    MyApplication.Thread_proc.Add((new PListTagReset(MyApplication, aDbkey, new List<string>(grps), DateTime.Now)).GroupListTagResetEvent);
-                    MyApplication.Thread_proc.Add((new PListTagReset(MyApplication, aDbkey, new List<string>(plans), DateTime.Now)).PlanListTagResetEvent);
-                    MyApplication.Thread_proc.Add(BMobileCrownCommonKey.IdeaUpdate, aDbkey, updateExtraideas, new List<string>(grps));
-                    // The upload job is queued only when an existing entry was marked DELETE.
-                    // Removing local SET entries needs no upload.
-                    if (this.IsDeleteLoading)
-                        MyApplication.Thread_proc.Add(BMobileCrownCommonKey.IdeaUploadAdd, this.aDbkey);
-                    // This overwrites the flag set in the loop. After the dialog closes, a reload
-                    // happens whenever anything was changed, including purely local SET removals.
-                    this.IsDeleteLoading = (updateExtraideas.Count > 0);
+                    // Local drafts are deleted, published entries marked for deletion (DeleteSelectedKeys);
+                    // IsDeleteLoading tells whether the list is reloaded afterwards.
+                    DeleteSelectedKeys();
                 }
             });
             this.iShowStateProgress.ShowDialog();
             // When a reload follows, it redraws the grid. The local refresh below runs only when
-            // nothing was changed.
+            // the delete changed nothing the list must reload.
             if (this.IsDeleteLoading)
             {
                 Loading();
@@ -361,10 +285,10 @@ namespace Melrorix.Windows.MyControl
             {
                 this.sqlSorts = new List<SqlSort>();
             }
-            // The shared sort list is reset to paused first, then Page1 ascending.
+            // The shared sort list is reset to paused first, then by creation time.
             this.sqlSorts.Clear();
             sqlSorts.Add(new SqlSort() { ColumnName = EExtraidea.Pause.ToString(), Order = Order.DESC });
-            sqlSorts.Add(new SqlSort() { ColumnName = EExtraidea.Page1.ToString(), Order = Order.ASC });
+            sqlSorts.Add(new SqlSort() { ColumnName = ColumnName.ECrownCommonKey.CreateTime.ToString(), Order = Order.ASC });
             // The progress dialog is shown only for batches larger than MaxCountShowMessage.
             // Smaller batches run directly on the UI thread.
             if (uuids.Length > MyMobileCrownCommonKeyword.MaxCountShowMessage)
@@ -619,11 +543,11 @@ namespace Melrorix.Windows.MyControl
                         // The tag is computed on the bare file name, before Pic is replaced by the
                         // result of copying the file into the account's local folder.
                         crownCommonKeyPic.PicTag = (crownCommonKeyPic.Pic == crownCommonKeyPic.PicBackup) ? ColumnState.NORMAL : ColumnState.UPDATE;
-                        crownCommonKeyPic.Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.GetLocalPath(crownCommonKeyPic.Pic), true);
+                        crownCommonKeyPic.Pic = MyPicUtils.CopyPicWithMobileEnabled(imageLocation, BAccount.GetLocalPath(crownCommonKeyPic.Pic), true);
                     }
-                    // Picture changes are validated with ValidateType.ALL, unlike the pause and
+                    // Picture changes are validated with ValidateType.All, unlike the pause and
                     // link edits.
-                    crownCommonKey.LocalState = MobileCrownCommonKeyValue.Validate(crownCommonKey, BAccount.CurrentAccount.domains, MobileCrownCommonKeyValue.ValidateType.ALL);
+                    crownCommonKey.LocalState = MobileCrownCommonKeyValue.Validate(crownCommonKey, BAccount.CurrentAccount.domains, MobileCrownCommonKeyValue.ValidateType.All);
                     MobileCrownCommonKeyValue.GetTag(crownCommonKey);
                     if (!groupuuids.Contains(crownCommonKey.Groupuuid))
                         groupuuids.Add(crownCommonKey.Groupuuid);

@@ -165,11 +165,11 @@ namespace Melrorix.Windows.MyControl
 				case "Pause":
 					sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ECrownCommonKey.Pause.ToString(), Order = tempOrder });
 					break;
-				// Any column other than Status or Pause sorts by group name and then by id, both
+				// Any column other than Status or Pause sorts by group and then by id, both
 				// in the same direction.
 				default:
-					sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ECrownCommonKey.GroupName.ToString(), Order = tempOrder });
-					sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ECrownCommonKey.Id.ToString(), Order = tempOrder });
+					sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ECrownCommonKey.Groupuuid.ToString(), Order = tempOrder });
+					sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ECrownCommonKey.ExtraideaId.ToString(), Order = tempOrder });
 					break;
 			}
 			// Firing the timer at once with no repeat starts one reload with the new sort.

@@ -233,7 +233,7 @@ namespace Melrorix.Windows.MyControl
                 this.IsRecovLoading = true;
             }
             BMobileCrownCommonKey.DeleteById(this.aDbkey, list3.ToArray());
-            BMobileCrownCommonKey.UpdateStateByIDs(this.aDbkey, list, OnlineType.ToDelete, null);
+            BMobileCrownCommonKey.UpdateStateByIDs(this.aDbkey, list, OnlineType.ToDelete);
             // Validation runs after the delete and the state change, so it checks the groups as
             // they are left. The list may name a group more than once.
             BMobileCrownCommonKey.DataValidation(this.aDbkey, source.ToArray(), new DeviceType[0]);

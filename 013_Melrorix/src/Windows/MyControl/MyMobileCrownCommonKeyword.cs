@@ -180,13 +180,13 @@ namespace Melrorix.Windows.MyControl
             // display text.
             cbPause.Items.Add(new MyItem() { Value = false, Text = CommonMethod.GetPauseValue(false) });
             cbPause.Items.Add(new MyItem() { Value = true, Text = CommonMethod.GetPauseValue(true) });
-            myDGV_CommonKeywords.InitContextMenuStrip(contextMenuStrip1);
+            Melrorix.Windows.MyClass.Common.InitContextMenuStrip(myDGV_CommonKeywords, contextMenuStrip1);
             myErrorMessagecs_content.ParentControl = panel_info;
             myErrorMessagecs_content.ParentControlHeight = 156;
             // The tag tells a shared handler which picture URL field an edit updates.
-            tbPic1Url.Tag = MobileCrownCommonKeywordUpdateValue.EType.Pic1Url;
-            tbPic2Url.Tag = MobileCrownCommonKeywordUpdateValue.EType.Pic2Url;
-            tbPic3Url.Tag = MobileCrownCommonKeywordUpdateValue.EType.Pic3Url;
+            tbPic1Url.Tag = MobileCrownCommonKeywordUpdateValue.EType.Page1PicUrl;
+            tbPic2Url.Tag = MobileCrownCommonKeywordUpdateValue.EType.Page2PicUrl;
+            tbPic3Url.Tag = MobileCrownCommonKeywordUpdateValue.EType.Page3PicUrl;
 
             m_Warning = new MyMessageDialog(AppErrors.System_Title_Warning, DialogType.WARNING);
 
@@ -333,7 +333,7 @@ namespace Melrorix.Windows.MyControl
         /// 设置搜索和筛选栏目标题
         /// </summary>
         /// <param name="filters"></param>
-        private void SetSearchTabListFilters(Dictionary<string, IFilter> filters)
+        private void SetSearchTabListFilters(Dictionary<string, BaseFilter> filters)
         {
             // With no filters left, every tag is cleared and nothing else is done.
             if (filters.Count <= 0)
@@ -347,7 +347,7 @@ namespace Melrorix.Windows.MyControl
             //界面显示的筛选项
             Dictionary<string, string> filterKeyValueMaps = new Dictionary<string, string>();
             int filterCount = 0;
-            foreach (KeyValuePair<string, IFilter> item in filters)
+            foreach (KeyValuePair<string, BaseFilter> item in filters)
             {
                 // Every filter key must be a grid column that has both a name and a header text,
                 // otherwise this indexer throws.
@@ -371,9 +371,9 @@ namespace Melrorix.Windows.MyControl
 
             foreach (string delKey in delFilerList)
             {
-                if (BExtraidea.CurrentFilters.ContainsKey(delKey))
+                if (BMobileCrownCommonKey.CurrentFilters.ContainsKey(delKey))
                 {
-                    BExtraidea.CurrentFilters.Remove(delKey);
+                    BMobileCrownCommonKey.CurrentFilters.Remove(delKey);
                 }
             }
             tabSearchListControl1.UpdateFilters(filterKeyValueMaps);
@@ -448,7 +448,7 @@ namespace Melrorix.Windows.MyControl
 
         private void contextMenuStrip1_Closing(object sender, ToolStripDropDownClosingEventArgs e)
         {
-            myDGV_CommonKeywords.SaveDataGridViewSettings(contextMenuStrip1);
+            Melrorix.Windows.MyClass.Common.SaveDataGridViewSettings(myDGV_CommonKeywords, contextMenuStrip1);
             // Column settings are saved on every close attempt. A click on an item keeps the menu
             // open, so several columns can be toggled in one go.
             if (e.CloseReason == ToolStripDropDownCloseReason.ItemClicked) e.Cancel = true;

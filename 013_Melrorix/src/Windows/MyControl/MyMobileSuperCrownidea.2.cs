@@ -90,14 +90,14 @@ namespace Melrorix.Windows.MyControl
                 statusvalue = idea.Status;
                 style = idea.Style;
                 // A missing picture or subchain gives empty strings for its fields.
-                MSuperCrownideaPic pic1 = idea.PicList.Find(p => p.PicType == MMobileSuperCrownideaPicType.Pic);
+                MSuperCrownideaPic pic1 = idea.PicList.Find(p => p.PicType == (int)SupercrownideaPicRank.Pic);
                 pic = pic1 == null ? string.Empty : pic1.Pic;
                 picurl = pic1 == null ? string.Empty : pic1.PicUrl;
                 // C5 feeds activity 1 and C6 feeds activity 2, here and in the difference checks.
                 MSuperCrownideaSubchain chain = idea.SubchainList.Find(ch => ch.Rank == SupercrownideaSubchainRank.C5);
-                MSuperCrownideaPic pic2 = idea.PicList.Find(p => p.PicType == MMobileSuperCrownideaPicType.Activity1);
+                MSuperCrownideaPic pic2 = idea.PicList.Find(p => p.PicType == (int)SupercrownideaPicRank.Activity1);
                 MSuperCrownideaSubchain chain2 = idea.SubchainList.Find(ch => ch.Rank == SupercrownideaSubchainRank.C6);
-                MSuperCrownideaPic pic3 = idea.PicList.Find(p => p.PicType == MMobileSuperCrownideaPicType.Activity2);
+                MSuperCrownideaPic pic3 = idea.PicList.Find(p => p.PicType == (int)SupercrownideaPicRank.Activity2);
                 activity1Name = chain == null ? string.Empty : chain.Name;
                 activity1Url = chain == null ? string.Empty : chain.Url;
                 activity1Pic = pic2 == null ? string.Empty : pic2.Pic;
@@ -115,7 +115,7 @@ namespace Melrorix.Windows.MyControl
             if (this.selectedUuids.Count > 1)
             {
                 statusDifferent = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownidea.Status.ToString(), MyTools.MyToInt32(statusvalue).ToString(), 1, selectedUuids);
-                styleDifferent = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownidea.MobileStyle.ToString(), MyTools.MyToInt32(style).ToString(), 1, selectedUuids);
+                styleDifferent = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownidea.Style.ToString(), MyTools.MyToInt32(style).ToString(), 1, selectedUuids);
                 picDifferent = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaPic.PicUrl.ToString(), picurl, 1, selectedUuids);
                 activity1NameDifferent = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.Name.ToString(), activity1Name, (int)SupercrownideaSubchainRank.C5, selectedUuids);
                 activity1UrlDifferent = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.Url.ToString(), activity1Url, (int)SupercrownideaSubchainRank.C5, selectedUuids);
@@ -423,7 +423,7 @@ namespace Melrorix.Windows.MyControl
                 // Any other column sorts by group and then by name, both in the clicked direction.
                 default:
                     this.sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ESuperCrownidea.Groupuuid.ToString(), Order = this.tempOrder });
-                    this.sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ESuperCrownidea.Name.ToString(), Order = this.tempOrder });
+                    this.sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ESuperCrownidea.Description.ToString(), Order = this.tempOrder });
                     break;
             }
 
@@ -720,19 +720,19 @@ namespace Melrorix.Windows.MyControl
             {
                 switch (e_type)
                 {
-                    case MobilecrownideaUpdateValue.EType.Activity1Name: //wap活动1描述
+                    case MobilecrownideaUpdateValue.EType.Activity1DesName: //wap活动1描述
                         this.UpdateSubchainName(SupercrownideaSubchainRank.C5, value);
                         break;
-                    case MobilecrownideaUpdateValue.EType.Activity2Name: //wap活动2描述
+                    case MobilecrownideaUpdateValue.EType.Activity2DesName: //wap活动2描述
                         this.UpdateSubchainName(SupercrownideaSubchainRank.C6, value);
                         break;
-                    case MobilecrownideaUpdateValue.EType.Activity1Url: //wap活动1URL  
+                    case MobilecrownideaUpdateValue.EType.Activity1DesUrl: //wap活动1URL  
                         this.UpdateSubchainUrl(SupercrownideaSubchainRank.C5, value);
                         break;
-                    case MobilecrownideaUpdateValue.EType.Activity2Url: //wap活动2URL  
+                    case MobilecrownideaUpdateValue.EType.Activity2DesUrl: //wap活动2URL  
                         this.UpdateSubchainUrl(SupercrownideaSubchainRank.C6, value);
                         break;
-                    case MobilecrownideaUpdateValue.EType.PicUrl: //WAP推广图跳转URL
+                    case MobilecrownideaUpdateValue.EType.MainPicUrl: //WAP推广图跳转URL
                         this.UpdatePicUrl((int)SupercrownideaPicRank.Pic, value);
                         break;
                     case MobilecrownideaUpdateValue.EType.Activity1PicUrl: //WAP活动1推广图跳转URL

@@ -3,6 +3,7 @@ using Melrorix.MyControl;
 using Melrorix.Present;
 using Melrorix.Present.ViewInterface;
 using RENNOTIA.BizConst.Constants;
+using Constants = RENNOTIA.BizConst.Constants;
 using RENNOTIA.BizConst.Validator.Businessvalidator;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
@@ -322,7 +323,7 @@ namespace Melrorix.Windows.MyControl
                                 // the value that gets saved.
                                 pic.PicTag = pic.Pic == pic.PicBackup ? ColumnState.Unmodified : ColumnState.Modified;
                                 //写入图片文件
-                                pic.Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.GetLocalPath(pic.Pic), true);
+                                pic.Pic = MyPicUtils.CopyPicWithMobileEnabled(imageLocation, BAccount.GetLocalPath(pic.Pic), true);
                             }
                             extraidea.LocalState = MobileSuperCrownideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);
                             MobileSuperCrownideaValue.GetTag(extraidea);
@@ -562,7 +563,7 @@ namespace Melrorix.Windows.MyControl
                             editTextBox.Name = "tbPicVisitUrl";
                             editTextBox.MaxLength = tbPicVisitUrl.MaxLength;
                             // Tag records which picture field the edited text belongs to.
-                            editTextBox.Tag = MobilecrownideaUpdateValue.EType.PicUrl;
+                            editTextBox.Tag = MobilecrownideaUpdateValue.EType.MainPicUrl;
                             // A TextChanged handler is added each time a URL cell starts editing.
                             editTextBox.TextChanged += new EventHandler(tbUrl_TextChanged);
                             break;
@@ -572,7 +573,7 @@ namespace Melrorix.Windows.MyControl
                             editTextBox = (MyTextBox)e.Control;
                             editTextBox.Name = "tbActivity1VisitUrl";
                             editTextBox.MaxLength = tbActivity1VisitUrl.MaxLength;
-                            editTextBox.Tag = MobilecrownideaUpdateValue.EType.SpecialActivity1PicUrl;
+                            editTextBox.Tag = MobilecrownideaUpdateValue.EType.Activity1PicUrl;
                             editTextBox.TextChanged += new EventHandler(tbUrl_TextChanged);
                             break;
                         }
@@ -581,7 +582,7 @@ namespace Melrorix.Windows.MyControl
                             editTextBox = (MyTextBox)e.Control;
                             editTextBox.Name = "tbActivity2VisitUrl";
                             editTextBox.MaxLength = tbActivity2VisitUrl.MaxLength;
-                            editTextBox.Tag = MobilecrownideaUpdateValue.EType.SpecialActivity2PicUrl;
+                            editTextBox.Tag = MobilecrownideaUpdateValue.EType.Activity2PicUrl;
                             editTextBox.TextChanged += new EventHandler(tbUrl_TextChanged);
                             break;
                         }

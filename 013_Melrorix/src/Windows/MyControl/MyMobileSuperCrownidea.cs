@@ -54,7 +54,7 @@ namespace Melrorix.Windows.MyControl
             {
                 // On a cache miss the row is loaded on its own, by uuid, and is then cached in
                 // bindingDataKey.
-                DataTable dt = BMobileSuperCrownidea.GetTableALL(aDbkey, null, aSupercrownideaUuid);
+                DataTable dt = BMobileSuperCrownidea.GetTableALL(aDbkey, null, new string[] { aSupercrownideaUuid });
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     row = dt.Rows[0];
@@ -153,7 +153,7 @@ namespace Melrorix.Windows.MyControl
                 // the creative even after an edit.
                 OnlineType aRowState = (OnlineType)MyConvert.ToInt(row["Tag"]);
                 //根据创意所在的备选/暂停/推广的状态设置字符颜色，2017-02-07
-                myDGV_mobileSuperCrownidea.Rows[e.RowIndex].DefaultCellStyle.Font = new Font("宋体", 12, Melrorix.Windows.MyClass.Common.GetTreeViewFontStyle(aRowState), GraphicsUnit.Pixel);
+                myDGV_mobileSuperCrownidea.Rows[e.RowIndex].DefaultCellStyle.Font = Melrorix.Windows.MyClass.Common.GetTreeViewFontStyle(aRowState);
             }
         }
         private void myDGV_mobileSuperCrownidea_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -305,7 +305,7 @@ namespace Melrorix.Windows.MyControl
             sqlSorts.Clear();
             // The sort order is reset to paused-first, descending, for any reload that happens
             // after the restore.
-            sqlSorts.Add(new SqlSort { ColumnName = EExtraidea.ShowPause.ToString(), Order = Order.ByDESC});
+            sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ESuperCrownidea.Pause.ToString(), Order = Order.ByDESC});
             // Only batches above MaxCountShowMessage run inside the modal progress dialog. Smaller
             // batches run inline on the UI thread.
             if (uuids.Length > MaxCountShowMessage)
@@ -463,7 +463,7 @@ namespace Melrorix.Windows.MyControl
             }
             // Deletion always runs inside the progress dialog, whatever the batch size, unlike
             // restore.
-            iShowStateProgress = new ShowStateProgress("移动超级皇冠创意删除中...", SupercrownideaDelete);
+            iShowStateProgress = new ShowStateProgress("移动超级皇冠创意删除中...", DelOrRecover);
             iShowStateProgress.ShowDialog();
             if (IsDeleteLoading)
             {
@@ -507,7 +507,7 @@ namespace Melrorix.Windows.MyControl
             // added once, so Add cannot hit a duplicate key.
             Dictionary<OnlineType, int> aMapOnlineState = new Dictionary<OnlineType, int>();
             myErrorMessagecs_content.ListMessageClear();
-            HashSet<int> s1 = BMobileSuperCrownidea.isHaveOtherLocalState(aDbkey, ErrorCode.OK, selectedUuids);
+            HashSet<int> s1 = BMobileSuperCrownidea.isHaveOtherLocalState(aDbkey, selectedUuids);
             foreach (var item in s1)
             {
                 if (item != (int)(ErrorCode.OK))

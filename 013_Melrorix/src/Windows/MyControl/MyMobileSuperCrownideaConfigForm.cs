@@ -388,7 +388,7 @@ namespace Melrorix.Windows.MyControl
                 UpdateSearchAndFilterTabs();
                 // The header shows as filtered only if at least one key from this popup is still
                 // among the current filters. A filter that was cleared leaves the icon unmarked.
-                foreach (KeyValuePair<string, IFilter> kp in fe.ExcuteFilter)
+                foreach (KeyValuePair<string, BaseFilter> kp in fe.ExcuteFilter)
                     {
                         if (BMobileSuperCrownidea.CurrentFilters.ContainsKey(kp.Key))
                         {
@@ -528,12 +528,12 @@ namespace Melrorix.Windows.MyControl
             if (panel_info.Visible)
             {
                 panel_info.Visible = false;
-                bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.COLLAPSED;
+                bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.Collapsed;
                 return;
             }
 
             panel_info.Visible = true;
-            bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.OPENED;
+            bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.Expanded;
 
             return;
         }

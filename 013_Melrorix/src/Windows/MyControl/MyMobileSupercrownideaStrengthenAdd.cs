@@ -293,7 +293,7 @@ namespace Melrorix.Windows.MyControl
             string mainPicPath = aLocalImgBaseDirectory + BAccount.CurrentAccount.AccountID + @"\" + (string.IsNullOrEmpty(pbMainImg.ImageLocation) ? null : Path.GetFileName(pbMainImg.ImageLocation));
             // The picture is copied into the account image folder on every build. Both validation
             // and each per-group build in the save loop perform this copy.
-            mainImg.Pic = string.IsNullOrEmpty(pbMainImg.ImageLocation) ? null : MyPicUtils.copyPicWithMobileEnabled(pbMainImg.ImageLocation, mainPicPath);
+            mainImg.Pic = string.IsNullOrEmpty(pbMainImg.ImageLocation) ? null : MyPicUtils.CopyPicWithMobileEnabled(pbMainImg.ImageLocation, mainPicPath);
             mainImg.PicBackup = mainImg.Pic;
             mainImg.PicTag = ColumnState.Initial;
             mainImg.PicType = 0; //0:主图，1：活动一，2：活动二           
@@ -304,7 +304,7 @@ namespace Melrorix.Windows.MyControl
             act1.PicUrlBackup = tbActivity1ImgUrl.Text;
             act1.PicUrlTag = ColumnState.Initial;
             string act1PicPath = aLocalImgBaseDirectory + BAccount.CurrentAccount.AccountID + @"\" + (string.IsNullOrEmpty(pbActivity1Img.ImageLocation) ? null : Path.GetFileName(pbActivity1Img.ImageLocation));
-            act1.Pic = string.IsNullOrEmpty(pbActivity1Img.ImageLocation) ? null : MyPicUtils.copyPicWithMobileEnabled(pbActivity1Img.ImageLocation, act1PicPath);
+            act1.Pic = string.IsNullOrEmpty(pbActivity1Img.ImageLocation) ? null : MyPicUtils.CopyPicWithMobileEnabled(pbActivity1Img.ImageLocation, act1PicPath);
             act1.PicBackup = act1.Pic;
             act1.PicTag = ColumnState.Initial;
             act1.PicType = 1; //0:主图，1：活动一，2：活动二 
@@ -315,7 +315,7 @@ namespace Melrorix.Windows.MyControl
             act2.PicUrlBackup = tbActivity2ImgUrl.Text;
             act2.PicUrlTag = ColumnState.Initial;
             string act2PicPath = aLocalImgBaseDirectory +  BAccount.CurrentAccount.AccountID + @"\" + (string.IsNullOrEmpty(pbActivity2Img.ImageLocation) ? null : Path.GetFileName(pbActivity2Img.ImageLocation));
-            act2.Pic = string.IsNullOrEmpty(pbActivity2Img.ImageLocation) ? null : MyPicUtils.copyPicWithMobileEnabled(pbActivity2Img.ImageLocation, act2PicPath);
+            act2.Pic = string.IsNullOrEmpty(pbActivity2Img.ImageLocation) ? null : MyPicUtils.CopyPicWithMobileEnabled(pbActivity2Img.ImageLocation, act2PicPath);
             act2.PicBackup = act2.Pic;
             act2.PicTag = ColumnState.Initial;
             act2.PicType = 2; //0:主图，1：活动一，2：活动二

@@ -231,7 +231,7 @@ namespace Melrorix.Windows.MyControl
 
 
             myErrorMessagecs_content.ListMessageClear();
-            HashSet<int> codes = BSuperCrownidea.isHaveOtherLocalState(this.aDbkey, ErrorCode.Normal, this.selectedUuids);
+            HashSet<int> codes = BSuperCrownidea.isHaveOtherLocalState(this.aDbkey, this.selectedUuids);
             // Code 0 is skipped and not listed as an error message.
             foreach (int code in codes)
             {
@@ -614,7 +614,7 @@ namespace Melrorix.Windows.MyControl
             // IsDeleteLoading is read only after the dialog closes.
             this.iShowStateProgress = new ShowStateProgress("超级皇冠创意删除中...", () =>
             {
-                ahi();
+                CommitSelectedExtraideas();
             });
 
             this.iShowStateProgress.ShowDialog();
@@ -697,7 +697,7 @@ namespace Melrorix.Windows.MyControl
                 UpdateSearchAndFilterTabs();
                 // The header is marked filtered only if one of its filters is still in
                 // CurrentFilters after the six-filter trimming.
-                foreach (KeyValuePair<String, IFilter> kvp in fe.ExcuteFilter)
+                foreach (KeyValuePair<String, BaseFilter> kvp in fe.ExcuteFilter)
                 {
                     if (BSuperCrownidea.CurrentFilters.ContainsKey(kvp.Key))
                     {
@@ -718,7 +718,7 @@ namespace Melrorix.Windows.MyControl
         /// CurrentFilters and shows its own FilterMoreTip dialog, so three extra filters open three
         /// dialogs. Filters on the same column name are shown once.
         /// </summary>
-        private void SetSearchTabListFilters(Dictionary<String, IFilter> filters)
+        private void SetSearchTabListFilters(Dictionary<String, BaseFilter> filters)
         {
             if (filters.Count <= 0)
             {
@@ -728,7 +728,7 @@ namespace Melrorix.Windows.MyControl
             List<String> removeFilterNameList = new List<string>();
             Dictionary<String, String> forShow = new Dictionary<string, string>();
             int i = 0;
-            foreach (KeyValuePair<String, IFilter> kvp in filters)
+            foreach (KeyValuePair<String, BaseFilter> kvp in filters)
             {
                 // Every filter key must exist in columnHeaderNameTextDic, or the lookup throws.
                 String filterName = columnHeaderNameTextDic[kvp.Key];//列名

@@ -187,7 +187,7 @@ namespace Melrorix.Windows.MyControl
                         // - 7) % 5 is the column and (Rank - 7) / 5 the entry within it. For
                         // example, Rank 13 gives column 1 (the second) and entry 1; Rank 7 gives
                         // column 0 and entry 0.
-                        if (r.Rank >= 7 && ((r.Rank - 7) % 5) == colindex)
+                        if ((int)r.Rank >= 7 && (((int)r.Rank - 7) % 5) == colindex)
                         {
                             edit.SubchainColumns.Add(r);
                         }
@@ -200,12 +200,12 @@ namespace Melrorix.Windows.MyControl
                     List<MSuperCrownideaSubchain> subchains = superCrownidea.SubchainList;
                     subchains.ForEach((r) =>
                     {
-                        if (r.Rank >= 7 && ((r.Rank - 7) % 5) == colindex)
+                        if ((int)r.Rank >= 7 && (((int)r.Rank - 7) % 5) == colindex)
                         {
                             // This is the same rank layout, so the entry's position in the dialog
                             // list is its row within the column. It assumes the dialog returns at
                             // least that many entries for the column.
-                            int saveindex = (r.Rank - 7) / 5;
+                            int saveindex = ((int)r.Rank - 7) / 5;
                             if (r.Name != edit.SubchainColumns[saveindex].Name)
                             {
                                 r.Name = edit.SubchainColumns[saveindex].Name;
@@ -249,7 +249,7 @@ namespace Melrorix.Windows.MyControl
                     (r) =>
                     {
                         // Ranks 1 to 4 are the sub-links, stored at dialog positions 0 to 3.
-                        if (r.Rank <= 4 && r.Rank >= 1)
+                        if ((int)r.Rank <= 4 && (int)r.Rank >= 1)
                         {
                             edit.Subchains.Add(r);
                         }
@@ -262,11 +262,11 @@ namespace Melrorix.Windows.MyControl
                     List<MSuperCrownideaSubchain> subchains = superCrownidea.SubchainList;
                     subchains.ForEach((r) =>
                     {
-                        if (r.Rank <= 4 && r.Rank >= 1)
+                        if ((int)r.Rank <= 4 && (int)r.Rank >= 1)
                         {
                             // Rank 1 maps to entry 0 and Rank 4 to entry 3, matching the order
                             // they were added to the dialog.
-                            int saveindex = r.Rank - 1;
+                            int saveindex = (int)r.Rank - 1;
                             if (r.Name != edit.Subchains[saveindex].Name)
                             {
                                 r.Name = edit.Subchains[saveindex].Name;
@@ -303,7 +303,7 @@ namespace Melrorix.Windows.MyControl
                     (r) =>
                     {
                         // Ranks 5 and 6 are the two activities.
-                        if (r.Rank <= 6 && r.Rank >= 5)
+                        if ((int)r.Rank <= 6 && (int)r.Rank >= 5)
                         {
                             edit.Activities.Add(r);
                         }
@@ -316,10 +316,10 @@ namespace Melrorix.Windows.MyControl
                     List<MSuperCrownideaSubchain> subchains = superCrownidea.SubchainList;
                     subchains.ForEach((r) =>
                     {
-                        if (r.Rank >= 5 && r.Rank <= 6)
+                        if ((int)r.Rank >= 5 && (int)r.Rank <= 6)
                         {
                             // Rank 5 maps to entry 0 and Rank 6 to entry 1.
-                            int saveindex = r.Rank - 5;
+                            int saveindex = (int)r.Rank - 5;
                             if (r.Name != edit.Activities[saveindex].Name)
                             {
                                 r.Name = edit.Activities[saveindex].Name;
@@ -455,7 +455,7 @@ namespace Melrorix.Windows.MyControl
                     superidea.PicList[0].Pic = System.IO.Path.GetFileName(imageLocation);
                     superidea.PicList[0].PicTag = superidea.PicList[0].Pic == superidea.PicList[0].PicBackup ? ColumnState.Same : ColumnState.Updated;
                     // DeviceType 2 is passed as the mobile flag to the copy.
-                    superidea.PicList[0].Pic = MyPicUtils.copyPicWithMobileEnabled(imageLocation, BAccount.GetLocalPath(superidea.PicList[0].Pic), superidea.DeviceType == 2);
+                    superidea.PicList[0].Pic = MyPicUtils.CopyPicWithMobileEnabled(imageLocation, BAccount.GetLocalPath(superidea.PicList[0].Pic), superidea.DeviceType == 2);
                 }
                 //--重新计算校验状态
                 superidea.LocalState = ModelService.SuperCrownideaValue.ValidatePC(superidea, BAccount.CurrentAccount.domains);

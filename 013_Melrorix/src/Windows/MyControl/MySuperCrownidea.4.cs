@@ -347,7 +347,7 @@ namespace Melrorix.Windows.MyControl
                 default:
                     sqlSorts.Add(new SqlSort
                         {
-                            ColumnName = ColumnName.ESuperCrownidea.Subchainuuid.ToString(),
+                            ColumnName = ColumnName.ESuperCrownidea.Groupuuid.ToString(),
                             Order = tempOrder
                         });
                     sqlSorts.Add(new SqlSort

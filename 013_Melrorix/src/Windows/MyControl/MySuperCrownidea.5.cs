@@ -47,7 +47,7 @@ namespace Melrorix.Windows.MyControl
             this.panel2 = new System.Windows.Forms.Panel();
             this.bottomCollapsed1 = new Melrorix.MyControl.MyControl.BottomCollapsed();
             this.panel_info = new System.Windows.Forms.Panel();
-            this.myErrorMessagecs_content = new Melrorix.MyControl.MyErrorMessagecs();
+            this.myErrorMessagecs_content = new Melrorix.Windows.MyControl.MyErrorMessagecs();
             this.panel_edit = new System.Windows.Forms.Panel();
             this.panel3 = new System.Windows.Forms.Panel();
             this.tbPicUrl = new Melrorix.MyControl.MyTextBox(this.components);
@@ -117,7 +117,7 @@ namespace Melrorix.Windows.MyControl
             this.myDataGridViewTextAndImageColumn1 = new Melrorix.MyControl.MyDataGridViewTextAndImageColumn();
             this.myDataGridViewImageDropDownColumn1 = new Melrorix.MyControl.MyDataGridViewImageDropDownColumn();
             this.myDataGridViewTextAndImageColumn2 = new Melrorix.MyControl.MyDataGridViewTextAndImageColumn();
-            this.tabSearchListControl1 = new Melrorix.Windows.SearchControl.TabSearchListControl();
+            this.tabSearchListControl1 = new Melrorix.Windows.TabSearchListControl();
             this.panel2.SuspendLayout();
             this.panel_info.SuspendLayout();
             this.panel_edit.SuspendLayout();

@@ -256,7 +256,7 @@ namespace Melrorix.Windows.MyControl
             // is loaded.
             aDbkey = new DBKey { Type = DBType.Users, Key = BUser.CurrentUser.AccountID.ToString() };
             _superCrownideaPresenter = null;
-            AttachPresenter(new SuperCrownideaPresenter(this, aDbkey));
+            AttachPresenter(new SuperCrownideaPresenter((ISuperCrownideaListView)this, aDbkey));
             SetSearchTabListFilters(BSuperCrownidea.CurrentFilters);
             // Search conditions in this list do not apply to these ads, so the tab falls back to
             // showing all items. Any other condition from the main form is carried over as it is.
@@ -461,7 +461,7 @@ namespace Melrorix.Windows.MyControl
                     switch (columnName)
                     {
                         case "Status":
-                            cell.ShowImage = MyConvert.ToInt(e.Value) == (int)EStatus.Continue;
+                            cell.ShowImage = MyConvert.ToInt(e.Value) == (int)StatusAll.IdeaAuditFail;
                             break;
                         case "ShadowStatus":
                             cell.ShowImage = string.Empty != e.Value.ToString() ? true : false;
@@ -507,7 +507,7 @@ namespace Melrorix.Windows.MyControl
                 // The row font style follows the row's sync tag, so rows waiting for upload look
                 // different in the grid.
                 OnlineType Tag = (OnlineType)MyConvert.ToInt(drExtraide["Tag"]);
-                myDGV_superCrownidea.Rows[e.RowIndex].DefaultCellStyle.Font = new Font("宋体", 12, Common.GetTreeViewFontStyle(Tag), System.Drawing.GraphicsUnit.Pixel);
+                myDGV_superCrownidea.Rows[e.RowIndex].DefaultCellStyle.Font = Common.GetTreeViewFontStyle(Tag);
             }
         }
 

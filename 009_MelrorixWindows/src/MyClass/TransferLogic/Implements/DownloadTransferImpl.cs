@@ -886,14 +886,14 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     Total += pc_crown_idea_total + mobile_crown_idea_total + pc_crown_keyword_total + mobile_crown_keyword_total;
                 }
 
-                if (downargs.DataType.isCrownCommonKeyDown)    // 如果获取皇冠创意通用词
+                if (downargs.DataType.IsCrownCommonKeyDown)    // 如果获取皇冠创意通用词
                 {
                     pc_crown_common_keyword_total = Convert.ToInt32(pj["CROWNCOMMON_PC"]);
                     mobile_crown_common_keyword_total = Convert.ToInt32(pj["CROWNCOMMON_MOBILE"]);
                     Total += pc_crown_common_keyword_total + mobile_crown_common_keyword_total;
                 }
 
-                if (downargs.DataType.isCrownListDown)    // 如果获取皇冠关键词列表   
+                if (downargs.DataType.IsCrownListDown)    // 如果获取皇冠关键词列表   
                 {
                     pc_crownlist_total = Convert.ToInt32(pj["CROWNLIST_PC"]);
                     mobile_crownlist_total = Convert.ToInt32(pj["CROWNLIST_MOBILE"]);
@@ -1039,11 +1039,11 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 AddTransferData("lbl_crownIdea", string.Format(lbl_crownIdea_text, 0, 0, pc_crown_idea_total, mobile_crown_idea_total), State, true);
                 AddTransferData("lbl_crown_Keyword", string.Format(lbl_crown_Keyword_text, 0, 0, pc_crown_keyword_total, mobile_crown_keyword_total), State, true);
             }
-            if (downargs.DataType.isCrownCommonKeyDown)    // 如果获取皇冠通用词   
+            if (downargs.DataType.IsCrownCommonKeyDown)    // 如果获取皇冠通用词   
             {
                 AddTransferData("lbl_crown_commonKeyword", string.Format(lbl_crown_commonKeyword_text, 0, 0, pc_crown_common_keyword_total, mobile_crown_common_keyword_total), State, true);
             }
-            if (downargs.DataType.isCrownListDown)    // 如果获取皇冠列表   
+            if (downargs.DataType.IsCrownListDown)    // 如果获取皇冠列表   
             {
                 AddTransferData("lbl_crownList", string.Format(lbl_crownList_text, 0, 0, pc_crownlist_total, mobile_crownlist_total), State, true);
             }

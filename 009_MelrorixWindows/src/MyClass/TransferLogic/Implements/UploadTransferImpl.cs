@@ -414,7 +414,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 {
                     return;
                 }
-                var uploader = new AccountUploaderCreator(this.AccountState, apiAccount).CreateUploader(true);
+                var uploader = new AccountUploaderCreator(apiAccount).CreateUploader(true);
                 uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                 uploader.OnCompleted += this.OnCompleteHandler;
                 uploader.Update();
@@ -442,7 +442,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 {
                     return;
                 }
-                var uploader = new PlanUploadCreator(this.AccountState, deleteplans[i]).CreateUploader(isFirst);
+                var uploader = new PlanUploadCreator(deleteplans[i]).CreateUploader(isFirst);
                 uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                 uploader.OnCompleted += this.OnCompleteHandler;
                 uploader.Delete();
@@ -456,7 +456,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 {
                     return;
                 }
-                var uploader = new PlanUploadCreator(this.AccountState, updateplans[i]).CreateUploader(isFirst);
+                var uploader = new PlanUploadCreator(updateplans[i]).CreateUploader(isFirst);
 
                 uploader.OnCompleted += this.OnCompleteHandler;
                 uploader.OnRunTimeFailed += this.OnRunTimeFailed;
@@ -471,7 +471,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 {
                     return;
                 }
-                var uploader = new PlanUploadCreator(this.AccountState, addplans[i]).CreateUploader(isFirst);
+                var uploader = new PlanUploadCreator(addplans[i]).CreateUploader(isFirst);
 
                 uploader.OnCompleted += this.OnCompleteHandler;
                 uploader.OnRunTimeFailed += this.OnRunTimeFailed;
@@ -521,7 +521,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new GroupUploaderCreator(this.AccountState, grouplist).CreateUploader(isFirst);
+                    var uploader = new GroupUploaderCreator(grouplist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
 
@@ -546,7 +546,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new GroupUploaderCreator(this.AccountState, grouplist).CreateUploader(isFirst);
+                    var uploader = new GroupUploaderCreator(grouplist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -569,7 +569,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new GroupUploaderCreator(this.AccountState, grouplist).CreateUploader(isFirst);
+                    var uploader = new GroupUploaderCreator(grouplist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -615,7 +615,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new KeywordUploaderCreator(this.AccountState, keywordlist).CreateUploader(isFirst);
+                    var uploader = new KeywordUploaderCreator(keywordlist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -648,7 +648,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                         return;
                     }
 
-                    var uploader = new KeywordUploaderCreator(this.AccountState, keywordlist).CreateUploader(isFirst);
+                    var uploader = new KeywordUploaderCreator(keywordlist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -682,7 +682,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                         return;
                     }
 
-                    var uploader = new KeywordUploaderCreator(this.AccountState, keywordlist).CreateUploader(isFirst);
+                    var uploader = new KeywordUploaderCreator(keywordlist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -723,7 +723,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new SuperCrownkeywordUploaderCreator(this.AccountState, ToDeleteModelList).CreateUploader(isFirst);
+                    var uploader = new SuperCrownkeywordUploaderCreator(ToDeleteModelList).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -756,7 +756,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new SuperCrownkeywordUploaderCreator(this.AccountState, ToAddModeList).CreateUploader(isFirst);
+                    var uploader = new SuperCrownkeywordUploaderCreator(ToAddModeList).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -786,7 +786,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new SuperCrownkeywordUploaderCreator(this.AccountState, ToUpdateModeList).CreateUploader(isFirst);
+                    var uploader = new SuperCrownkeywordUploaderCreator(ToUpdateModeList).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -826,7 +826,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileSuperCrownKeywordUploaderCreator(this.AccountState, ToDeleteModelList).CreateUploader(isFirst);
+                    var uploader = new MobileSuperCrownKeywordUploaderCreator(ToDeleteModelList).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -857,7 +857,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileSuperCrownKeywordUploaderCreator(this.AccountState, ToAddModeList).CreateUploader(isFirst);
+                    var uploader = new MobileSuperCrownKeywordUploaderCreator(ToAddModeList).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -886,7 +886,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileSuperCrownKeywordUploaderCreator(this.AccountState, ToUpdateModeList).CreateUploader(isFirst);
+                    var uploader = new MobileSuperCrownKeywordUploaderCreator(ToUpdateModeList).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -924,7 +924,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new IdeaUploaderCreator(this.AccountState, ToDeleteModelist).CreateUploader(isFirst);
+                    var uploader = new IdeaUploaderCreator(ToDeleteModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -949,7 +949,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new IdeaShadowUploaderCreator(this.AccountState, ToDeleteModelShadowlist).CreateUploader(isFirst);
+                    var uploader = new IdeaShadowUploaderCreator(ToDeleteModelShadowlist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -972,7 +972,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new IdeaUploaderCreator(this.AccountState, ToAddModelist).CreateUploader(isFirst);
+                    var uploader = new IdeaUploaderCreator(ToAddModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -995,7 +995,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new IdeaUploaderCreator(this.AccountState, ToUpdateModelist).CreateUploader(isFirst);
+                    var uploader = new IdeaUploaderCreator(ToUpdateModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -1028,7 +1028,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new ExtraIdeaUploaderCreator(this.AccountState, ToDeleteModelist).CreateUploader(isFirst);
+                    var uploader = new ExtraIdeaUploaderCreator(ToDeleteModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1052,7 +1052,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new ExtraIdeaUploaderCreator(this.AccountState, ToAddModelist).CreateUploader(isFirst);
+                    var uploader = new ExtraIdeaUploaderCreator(ToAddModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -1075,7 +1075,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new ExtraIdeaUploaderCreator(this.AccountState, ToUpdateModelist).CreateUploader(isFirst);
+                    var uploader = new ExtraIdeaUploaderCreator(ToUpdateModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -1111,7 +1111,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new PCCrownListUploader(this.AccountState, ToDeleteModelist, isFirst);
+                    var uploader = new PCCrownListUploader(ToDeleteModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1138,7 +1138,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new PCCrownlistShadowCreator(this.AccountState, ToDeleteModelShadowlist).CreateUploader(isFirst);
+                    var uploader = new PCCrownlistShadowCreator(ToDeleteModelShadowlist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1162,7 +1162,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new PCCrownListUploader(this.AccountState, ToAddModelist, isFirst);
+                    var uploader = new PCCrownListUploader(ToAddModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -1185,7 +1185,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new PCCrownListUploader(this.AccountState, ToUpdateModelist, isFirst);
+                    var uploader = new PCCrownListUploader(ToUpdateModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -1219,7 +1219,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                         return;
                     }
 
-                    var uploader = new MobileCrownListUploader(this.AccountState, ToDeleteModelist, isFirst);
+                    var uploader = new MobileCrownListUploader(ToDeleteModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1243,7 +1243,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileShadowCrownListUploader(this.AccountState, ToDeleteModelShadowlist, isFirst);
+                    var uploader = new MobileShadowCrownListUploader(ToDeleteModelShadowlist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1267,7 +1267,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileCrownListUploader(this.AccountState, ToAddModelist, isFirst);
+                    var uploader = new MobileCrownListUploader(ToAddModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -1289,7 +1289,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileCrownListUploader(this.AccountState, ToUpdateModelist, isFirst);
+                    var uploader = new MobileCrownListUploader(ToUpdateModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -1319,7 +1319,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new SuperCrownideaUploaderCreator(this.AccountState, ToDeleteModelist).CreateUploader(isFirst);
+                    var uploader = new SuperCrownideaUploaderCreator(ToDeleteModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1342,7 +1342,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new ShadowSuperCrownIdeaUploaderCreator(this.AccountState, ToDeleteModelShadowlist).CreateUploader(isFirst);
+                    var uploader = new ShadowSuperCrownIdeaUploaderCreator(ToDeleteModelShadowlist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1364,7 +1364,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new SuperCrownideaUploaderCreator(this.AccountState, ToAddModelist).CreateUploader(isFirst);
+                    var uploader = new SuperCrownideaUploaderCreator(ToAddModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -1385,7 +1385,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new SuperCrownideaUploaderCreator(this.AccountState, ToUpdateModelist).CreateUploader(isFirst);
+                    var uploader = new SuperCrownideaUploaderCreator(ToUpdateModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -1416,7 +1416,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileSuperCrownideaUploader(this.AccountState, ToDeleteModelist, true);
+                    var uploader = new MobileSuperCrownideaUploader(ToDeleteModelist, true);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1439,7 +1439,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new ShadowSuperCrownIdeaUploaderCreator(this.AccountState, ToDeleteModelShadowlist).CreateUploader(true);
+                    var uploader = new ShadowSuperCrownIdeaUploaderCreator(ToDeleteModelShadowlist).CreateUploader(true);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1462,7 +1462,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileSuperCrownideaUploader(this.AccountState, ToAddModelist, isFirst);
+                    var uploader = new MobileSuperCrownideaUploader(ToAddModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -1484,7 +1484,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileSuperCrownideaUploader(this.AccountState, ToUpdateModelist, isFirst);
+                    var uploader = new MobileSuperCrownideaUploader(ToUpdateModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -1517,7 +1517,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new PcCrownCommonkeyUploader(this.AccountState, ToDeleteModelist, isFirst);
+                    var uploader = new PcCrownCommonkeyUploader(ToDeleteModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1541,7 +1541,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new PcShadowCrownCommonkeyUploader(this.AccountState, ToDeleteModelShadowlist, isFirst);
+                    var uploader = new PcShadowCrownCommonkeyUploader(ToDeleteModelShadowlist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1564,7 +1564,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new PcCrownCommonkeyUploader(this.AccountState, ToAddModelist, isFirst);
+                    var uploader = new PcCrownCommonkeyUploader(ToAddModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -1586,7 +1586,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new PcCrownCommonkeyUploader(this.AccountState, ToUpdateModelist, isFirst);
+                    var uploader = new PcCrownCommonkeyUploader(ToUpdateModelist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -1618,7 +1618,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileCrownCommonkeyUploaderCreator(this.AccountState, ToDeleteModelist).CreateUploader(isFirst);
+                    var uploader = new MobileCrownCommonkeyUploaderCreator(ToDeleteModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1642,7 +1642,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                         return;
                     }
 
-                    var uploader = new MobileShadowCrownCommonkeyUploader(this.AccountState, ToDeleteModelShadowlist, isFirst);
+                    var uploader = new MobileShadowCrownCommonkeyUploader(ToDeleteModelShadowlist, isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1666,7 +1666,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileCrownCommonkeyUploaderCreator(this.AccountState, ToAddModelist).CreateUploader(isFirst);
+                    var uploader = new MobileCrownCommonkeyUploaderCreator(ToAddModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -1687,7 +1687,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new MobileCrownCommonkeyUploaderCreator(this.AccountState, ToUpdateModelist).CreateUploader(isFirst);
+                    var uploader = new MobileCrownCommonkeyUploaderCreator(ToUpdateModelist).CreateUploader(isFirst);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -1723,7 +1723,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new InputStyleBindUploaderCreator(this.AccountState, ToDeleteModelist).CreateUploader(true);
+                    var uploader = new InputStyleBindUploaderCreator(ToDeleteModelist).CreateUploader(true);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1748,7 +1748,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new InputStyleBindUploaderCreator(this.AccountState, ToAddModelist).CreateUploader(true);
+                    var uploader = new InputStyleBindUploaderCreator(ToAddModelist).CreateUploader(true);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -1771,7 +1771,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new InputStyleBindUploaderCreator(this.AccountState, ToUpdateModelist).CreateUploader(true);
+                    var uploader = new InputStyleBindUploaderCreator(ToUpdateModelist).CreateUploader(true);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();
@@ -1809,7 +1809,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new InputStyleUploaderCreator(this.AccountState, ToDeleteModelist).CreateUploader(true);
+                    var uploader = new InputStyleUploaderCreator(ToDeleteModelist).CreateUploader(true);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1834,7 +1834,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new InputStyleShadowUploaderCreator(this.AccountState, ToDeleteModelist).CreateUploader(true);
+                    var uploader = new InputStyleShadowUploaderCreator(ToDeleteModelist).CreateUploader(true);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Delete();
@@ -1860,7 +1860,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new InputStyleUploaderCreator(this.AccountState, ToAddModelist).CreateUploader(true);
+                    var uploader = new InputStyleUploaderCreator(ToAddModelist).CreateUploader(true);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Add();
@@ -1882,7 +1882,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    var uploader = new InputStyleUploaderCreator(this.AccountState, ToUpdateModelist).CreateUploader(true);
+                    var uploader = new InputStyleUploaderCreator(ToUpdateModelist).CreateUploader(true);
                     uploader.OnCompleted += this.OnCompleteHandler;
                     uploader.OnRunTimeFailed += this.OnRunTimeFailed;
                     uploader.Update();

@@ -8,7 +8,6 @@ using RENNOTIA.Model.Entity;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Core.Transfer.Export
 {

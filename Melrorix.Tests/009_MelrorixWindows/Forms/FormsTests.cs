@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Melrorix.MyControl;
+using Melrorix.MyControl.MyControl;
+using Melrorix.Windows;
+using Melrorix.Windows.MyClass;
+using Melrorix.Windows.MyControl;
+using RENNOTIA.Bll;
+using RENNOTIA.Model;
+using RENNOTIA.Model.MelrorixEnum;
+using RENNOTIA.Model.SaveSetting;
+using Xunit;
+
+namespace Melrorix.Tests.Windows.Forms
+{
+    /// <summary>
+    /// The plan grid and the prefix dialog of the main window, on a test database of one account
+    /// (added the way MyUserLogin adds it). Runs under Xvfb.
+    /// </summary>
+    public class FormsTests
+    {
+        private const long AccountId = 8000001;
+
+        private static void RunSta(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() => { try { action(); } catch (Exception ex) { error = ex; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+            {
+                throw new Exception(error.ToString());
+            }
+        }
+
+        private static DBKey Seed(params string[] keywords)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "forms011_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
+                new MAccount { AccountID = AccountId, AccountName = "user01", Budget = 100 }, MyRole.User, string.Empty, false, "pwd", null);
+            DBKey key = BAccount.GetDBKey(AccountId);
+            BPlan.Insert(key, new List<MPlan>
+            {
+                new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "春季计划", Budget = 100 },
+                new MPlan { Planuuid = "p2", CpcPlanId = 12, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "夏季计划", Budget = 50 }
+            });
+            BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
+            int id = 1;
+            BKeyWord.Insert(key, keywords.Select(k => new MKeyWord { KeyWorduuid = id++, CpcId = id, CpcPlanId = 11, GroupID = 21, Planuuid = "p1", Groupuuid = "g1", Cpc = k }).ToList(), null);
+            return key;
+        }
+
+        private static MyMainForm OpenMainForm()
+        {
+            MyApplication.EditModel = new MyEdit();
+            var form = new MyMainForm(new string[0]);
+            form.Show();
+            MyApplication.C_Account.LoadingMain();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        [Fact]
+        public void PlanGridShowsThePlansOfTheAccount()
+        {
+            RunSta(() =>
+            {
+                Seed();
+                MyMainForm form = OpenMainForm();
+                MyPlan tab = MyApplication.C_Plan;
+                form.SetTabContent(TabItem.plan);
+                tab.Loading();
+                WaitFor(() => tab.myDGV_plans.RowCount == 2);
+                var names = Enumerable.Range(0, 2).Select(i => tab.myDGV_plans.Rows[i].Cells["C_CpcPlanName"].Value as string).ToList();
+                Assert.Equal(new[] { "夏季计划", "春季计划" }.OrderBy(n => n), names.OrderBy(n => n));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void PreSuffixCopiesTheSelectedKeywordsWithThePrefix()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed("鲜花速递", "蛋糕预订", "空调");
+                MyMainForm form = OpenMainForm();
+                List<string> selected = BKeyWord.GetListAll(key).Where(k => k.Cpc != "空调").Select(k => k.KeyWorduuid.ToString()).ToList();
+
+                var confirm = new System.Windows.Forms.Timer { Interval = 50 };
+                confirm.Tick += (s, e) =>
+                {
+                    foreach (MyMessageDialog open in Application.OpenForms.OfType<MyMessageDialog>().Where(f => f.Visible).ToList())
+                    {
+                        open.DialogResult = DialogResult.OK;
+                    }
+                };
+                confirm.Start();
+                var dialog = new MyPreSuffix(selected, new MAddFix { MaterialType = AdvancedEditMaterialType.Keyword });
+                Field<TextBox>(dialog, "tbAdd").Text = "新";
+                Field<RadioButton>(dialog, "radioPre").Checked = true;
+                Field<CheckBox>(dialog, "cbIsCopy").Checked = true;
+                Field<Button>(dialog, "button_Add").PerformClick();
+                confirm.Dispose();
+
+                List<string> words = BKeyWord.GetListAll(key).Select(k => k.Cpc).OrderBy(c => c).ToList();
+                Assert.Equal(new[] { "新蛋糕预订", "新鲜花速递", "空调", "蛋糕预订", "鲜花速递" }.OrderBy(c => c), words);
+                Assert.All(BKeyWord.GetListAll(key).Where(k => k.Cpc.StartsWith("新")), k => Assert.Equal(OnlineType.Added, k.Tag));
+                dialog.Dispose();
+                form.Dispose();
+            });
+        }
+    }
+}
