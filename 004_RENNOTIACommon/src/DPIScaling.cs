@@ -51,14 +51,14 @@ namespace RENNOTIA.Common
         {
             Graphics g = Graphics.FromHwnd(IntPtr.Zero);
             IntPtr desktop = g.GetHdc();
-            return GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSX);
+            return (int)g.DpiX;
         }
 
         public static int GetYdpi()
         {
             Graphics g = Graphics.FromHwnd(IntPtr.Zero);
             IntPtr desktop = g.GetHdc();
-            return GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSY);
+            return (int)g.DpiY;
         }
 
         public static Font GetSiteFont(Font designFont)

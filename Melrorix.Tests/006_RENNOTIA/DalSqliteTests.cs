@@ -18,6 +18,7 @@ namespace Melrorix.Tests.DalSqlite
     /// The account database of one user project, created by ManagerConnection in a temp folder
     /// (DBKey puts it under the local application data folder, which Mono takes from XDG_DATA_HOME).
     /// </summary>
+    [Collection("AccountDatabase")]
     public class DalSqliteTests
     {
         private readonly DBKey key;

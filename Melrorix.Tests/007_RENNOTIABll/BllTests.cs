@@ -19,6 +19,7 @@ namespace Melrorix.Tests.Bll
     /// <summary>
     /// The business layer over a real account database in a temp folder (see the 006 tests).
     /// </summary>
+    [Collection("AccountDatabase")]
     public class BllTests
     {
         private readonly DBKey key;

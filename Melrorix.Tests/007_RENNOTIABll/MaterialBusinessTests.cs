@@ -14,8 +14,10 @@ using Xunit;
 namespace Melrorix.Tests.Bll
 {
     /// <summary>
-    /// The crown, super crown and plan business classes over a real account database in a temp folder.
+    /// The crown, super crown and plan business classes over a real account database in a temp folder
+    /// (one collection with the other classes that point XDG_DATA_HOME at their own folder).
     /// </summary>
+    [Collection("AccountDatabase")]
     public class MaterialBusinessTests
     {
         private readonly DBKey key;
@@ -23,14 +25,9 @@ namespace Melrorix.Tests.Bll
 
         public MaterialBusinessTests()
         {
-            // The database path is read from XDG_DATA_HOME, which the other database test classes set while
-            // running beside this one: it is set here only when none is, and the new key keeps the file apart.
-            if (Environment.GetEnvironmentVariable("XDG_DATA_HOME") == null)
-            {
-                string dir = Path.Combine(Path.GetTempPath(), "bll007m_" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(dir);
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-            }
+            string dir = Path.Combine(Path.GetTempPath(), "bll007m_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
             key = new DBKey { Type = DBType.Account, Key = Guid.NewGuid().ToString("N") };
         }
 

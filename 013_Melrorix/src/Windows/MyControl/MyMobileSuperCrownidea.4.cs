@@ -62,10 +62,8 @@ namespace Melrorix.Windows.MyControl
             {
                 switch (item.Tag)//判断是否已经删除
                 {
-                    // The switch matches exact flag combinations only, so any other tag, such as
-                    // plain Delete or None, leaves the idea untouched.
+                    // Deleted ideas are removed from the local store; any other tag is restored to None.
                     case (OnlineType.Delete | OnlineType.PreDelete)://已删除+预删除
-                    case (OnlineType.Delete | OnlineType.Modify):
                         // An idea that is both deleted and pre-deleted or modified is removed from
                         // the local store, and its group is revalidated below.
                         valueUuids.Add(item.Extraideauuid);
@@ -75,8 +73,9 @@ namespace Melrorix.Windows.MyControl
                         // holding the branch of the last matched one.
                         IsDeleteLoading = true;
                         break;
-                    case (OnlineType.PreDelete | OnlineType.Modify)://预删除
-                    case OnlineType.PreDelete:
+                    // PreDelete shares Delete's value in OnlineType, so the pre-delete tags reach the case
+                    // above; the restore below is left for the other tags.
+                    default://预删除
                         keyUuids.Add(item.Extraideauuid);
                         needRecovers.Add(item);
                         // The tag is reset on the in-memory object before UpdateStateByIDs, so a
