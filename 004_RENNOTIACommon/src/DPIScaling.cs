@@ -50,14 +50,12 @@ namespace RENNOTIA.Common
         public static int GetXdpi()
         {
             Graphics g = Graphics.FromHwnd(IntPtr.Zero);
-            IntPtr desktop = g.GetHdc();
             return (int)g.DpiX;
         }
 
         public static int GetYdpi()
         {
             Graphics g = Graphics.FromHwnd(IntPtr.Zero);
-            IntPtr desktop = g.GetHdc();
             return (int)g.DpiY;
         }
 

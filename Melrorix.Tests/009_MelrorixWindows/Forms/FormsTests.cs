@@ -20,8 +20,9 @@ namespace Melrorix.Tests.Windows.Forms
 {
     /// <summary>
     /// The plan grid and the prefix dialog of the main window, on a test database of one account
-    /// (added the way MyUserLogin adds it). Runs under Xvfb.
+    /// (added the way MyUserLogin adds it), with the P4P host on the local test server. Runs under Xvfb.
     /// </summary>
+    [Collection("LocalServer")]
     public class FormsTests
     {
         private const long AccountId = 8000001;
@@ -41,6 +42,7 @@ namespace Melrorix.Tests.Windows.Forms
 
         private static DBKey Seed(params string[] keywords)
         {
+            Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
             string dir = Path.Combine(Path.GetTempPath(), "forms011_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);

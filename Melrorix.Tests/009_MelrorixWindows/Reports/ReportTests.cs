@@ -18,6 +18,7 @@ namespace Melrorix.Tests.Windows.Reports
     /// The report download's local half as ReportBack runs it: the service's GZip file is unpacked, read into
     /// report_day rows and saved in a real account database in a temp folder.
     /// </summary>
+    [Collection("AccountDatabase")]
     public class ReportTests
     {
         private const string Csv = "日期,推广计划ID,推广计划名称,展现量,点击量,消费,点击率\r\n" +

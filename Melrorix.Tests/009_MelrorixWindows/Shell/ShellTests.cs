@@ -18,6 +18,7 @@ namespace Melrorix.Tests.Windows.Shell
     /// The main window on a test database with two accounts (added the way MyUserLogin adds them),
     /// driven through the account tree and the search bar. Runs under Xvfb.
     /// </summary>
+    [Collection("LocalServer")]
     public class ShellTests
     {
         private static void RunSta(Action action)
@@ -35,6 +36,7 @@ namespace Melrorix.Tests.Windows.Shell
 
         private static void Seed(long accountId, string name, string plan, string group, params string[] keywords)
         {
+            LocalApi.Start();
             var user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
                 new MAccount { AccountID = accountId, AccountName = name, Budget = 100 }, MyRole.User, string.Empty, false, "pwd", null);
             DBKey key = BAccount.GetDBKey(accountId);

@@ -22,6 +22,7 @@ namespace Melrorix.Tests.Windows.Tabs
     /// through the handlers their designers wire. Confirmations are answered OK as they open.
     /// Runs under Xvfb.
     /// </summary>
+    [Collection("LocalServer")]
     public class TabHandlerTests
     {
         private const long AccountId = 8000001;
@@ -47,6 +48,7 @@ namespace Melrorix.Tests.Windows.Tabs
             string dir = Path.Combine(Path.GetTempPath(), "tabs013_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            LocalApi.Start();
             MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
                 new MAccount { AccountID = AccountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
             DBKey key = BAccount.GetDBKey(AccountId);
