@@ -16,7 +16,7 @@ namespace Melrorix.Windows.InputStyle
     {
         private InputStyleSelectTab selectTab;
         private MyInputStyleDeliveryRange inputStyleDeliveryRange;
-        private DBKey aDbkey = new DBKey { Type = DBType.Melrorix, Key = BUser.CurrentUser.AccountID.ToString() };
+        private DBKey aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
         private MInputStyle selectInputStyle;
         private MAccount aAccount;
         private IContainer components;

@@ -43,7 +43,7 @@ namespace Melrorix.Windows.InputStyle
 
         private void MyInputStyleDeliveryRange_Load(object sender, EventArgs e)
         {
-            DBKey dbkey = new DBKey { Type = DBType.Melrorix, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            DBKey dbkey = new DBKey { Type = DBType.Account, Key = BAccount.CurrentAccount.AccountID.ToString() };
             if (this.InputStyleExportTreeView != null)
             {
                 // This call fills the four lists (out parameters). They stay null until this load runs.

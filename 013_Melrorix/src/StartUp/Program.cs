@@ -4,6 +4,7 @@ using log4net.Config;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Common;
 using RENNOTIA.API.Melrorix.Servers;
+using RENNOTIA.Common;
 using Melrorix.Framework;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;

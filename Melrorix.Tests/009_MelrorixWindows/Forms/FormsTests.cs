@@ -27,6 +27,8 @@ namespace Melrorix.Tests.Windows.Forms
     {
         private const long AccountId = 8000001;
 
+        private static MUser user;
+
         private static void RunSta(Action action)
         {
             Exception error = null;
@@ -46,7 +48,7 @@ namespace Melrorix.Tests.Windows.Forms
             string dir = Path.Combine(Path.GetTempPath(), "forms011_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-            MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
+            user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
                 new MAccount { AccountID = AccountId, AccountName = "user01", Budget = 100 }, MyRole.User, string.Empty, false, "pwd", null);
             DBKey key = BAccount.GetDBKey(AccountId);
             BPlan.Insert(key, new List<MPlan>
@@ -60,14 +62,21 @@ namespace Melrorix.Tests.Windows.Forms
             return key;
         }
 
-        private static MyMainForm OpenMainForm()
+        /// <summary>
+        /// The current account as the account tree sets it, and the main window state the tabs read.
+        /// MyMainForm itself cannot be built here: its constructor asks the native token library
+        /// (x64\RENNOTIA.Security.dll), which is not in the tree; its search fields stay empty.
+        /// </summary>
+        private static void SelectAccount(DBKey key)
         {
-            MyApplication.EditModel = new MyEdit();
-            var form = new MyMainForm(new string[0]);
-            form.Show();
-            MyApplication.C_Account.LoadingMain();
-            Application.DoEvents();
-            return form;
+            BUser.CurrentUser = user;
+            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, AccountId);
+            var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+            GC.SuppressFinalize(main);
+            main.SearchCondition = "全部物料";
+            main.SearchText = string.Empty;
+            MyApplication.C_MainForm = main;
+            MyApplication.C_Search = new MySearch();
         }
 
         private static void WaitFor(Func<bool> done)
@@ -91,10 +100,12 @@ namespace Melrorix.Tests.Windows.Forms
         {
             RunSta(() =>
             {
-                Seed();
-                MyMainForm form = OpenMainForm();
-                MyPlan tab = MyApplication.C_Plan;
-                form.SetTabContent(TabItem.plan);
+                SelectAccount(Seed());
+                var form = new Form();
+                MyPlan tab = new MyPlan { Dock = DockStyle.Fill };
+                MyApplication.C_Plan = tab;
+                form.Controls.Add(tab);
+                form.Show();
                 tab.Loading();
                 WaitFor(() => tab.myDGV_plans.RowCount == 2);
                 var names = Enumerable.Range(0, 2).Select(i => tab.myDGV_plans.Rows[i].Cells["C_CpcPlanName"].Value as string).ToList();
@@ -109,7 +120,12 @@ namespace Melrorix.Tests.Windows.Forms
             RunSta(() =>
             {
                 DBKey key = Seed("鲜花速递", "蛋糕预订", "空调");
-                MyMainForm form = OpenMainForm();
+                SelectAccount(key);
+                var form = new Form();
+                MyApplication.C_KeyWord = new MyKeyWord();
+                MyApplication.C_Account = new MyAccount();
+                form.Controls.Add(MyApplication.C_KeyWord);
+                form.Show();
                 List<string> selected = BKeyWord.GetListAll(key).Where(k => k.Cpc != "空调").Select(k => k.KeyWorduuid.ToString()).ToList();
 
                 var confirm = new System.Windows.Forms.Timer { Interval = 50 };

@@ -36,7 +36,7 @@ namespace Melrorix.Tests.Windows.Shell
 
         private static void Seed(long accountId, string name, string plan, string group, params string[] keywords)
         {
-            LocalApi.Start();
+            Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
             var user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
                 new MAccount { AccountID = accountId, AccountName = name, Budget = 100 }, MyRole.User, string.Empty, false, "pwd", null);
             DBKey key = BAccount.GetDBKey(accountId);

@@ -48,8 +48,8 @@ namespace Melrorix.Tests.Windows.Tabs
             string dir = Path.Combine(Path.GetTempPath(), "tabs013_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-            LocalApi.Start();
-            MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
+            Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
+            user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
                 new MAccount { AccountID = AccountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
             DBKey key = BAccount.GetDBKey(AccountId);
             BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "春季计划", CpcPlanNameBackup = "春季计划", Budget = 100, BudgetBackup = 100 } });
@@ -61,12 +61,29 @@ namespace Melrorix.Tests.Windows.Tabs
             return key;
         }
 
-        private static MyMainForm OpenMainForm()
+        private static MUser user;
+
+        /// <summary>
+        /// The tab in a window of its own, with the current account and the main window state the tabs read
+        /// (the account tree sets them). MyMainForm itself cannot be built here: its constructor asks the native
+        /// token library (x64\RENNOTIA.Security.dll), which is not in the tree.
+        /// </summary>
+        private static Form OpenTab(DBKey key, Control tab)
         {
+            BUser.CurrentUser = user;
+            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, AccountId);
+            var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+            GC.SuppressFinalize(main);
+            main.SearchCondition = "全部物料";
+            main.SearchText = string.Empty;
+            MyApplication.C_MainForm = main;
             MyApplication.EditModel = new MyEdit();
-            var form = new MyMainForm(new string[0]);
+            MyApplication.C_Search = new MySearch();
+            MyApplication.C_Account = new MyAccount();
+            var form = new Form();
+            tab.Dock = DockStyle.Fill;
+            form.Controls.Add(tab);
             form.Show();
-            MyApplication.C_Account.LoadingMain();
             Application.DoEvents();
             return form;
         }
@@ -137,11 +154,11 @@ namespace Melrorix.Tests.Windows.Tabs
             RunSta(() =>
             {
                 DBKey key = Seed();
-                MyMainForm form = OpenMainForm();
+                MyPlan tab = new MyPlan();
+                MyApplication.C_Plan = tab;
+                Form form = OpenTab(key, tab);
                 using (AnswerDialogs())
                 {
-                    MyPlan tab = MyApplication.C_Plan;
-                    form.SetTabContent(TabItem.plan);
                     tab.Loading();
                     WaitFor(() => tab.myDGV_plans.RowCount == 1);
 
@@ -200,11 +217,11 @@ namespace Melrorix.Tests.Windows.Tabs
                     new MKeyWord { KeyWorduuid = 1, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递", Price = 1.5, PriceBackup = 1.5 },
                     new MKeyWord { KeyWorduuid = 2, Planuuid = "p1", Groupuuid = "g1", Cpc = "蛋糕预订", Price = 1, PriceBackup = 1, Tag = OnlineType.Add }
                 }, null);
-                MyMainForm form = OpenMainForm();
+                MyKeyWord tab = new MyKeyWord();
+                MyApplication.C_KeyWord = tab;
+                Form form = OpenTab(key, tab);
                 using (AnswerDialogs())
                 {
-                    MyKeyWord tab = MyApplication.C_KeyWord;
-                    form.SetTabContent(TabItem.keyword);
                     tab.Loading();
                     WaitFor(() => tab.myDGV_keywords.RowCount == 2);
 
@@ -242,9 +259,9 @@ namespace Melrorix.Tests.Windows.Tabs
                     new MKeyWord { KeyWorduuid = 1, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" },
                     new MKeyWord { KeyWorduuid = 2, CpcId = 32, Planuuid = "p1", Groupuuid = "g1", Cpc = "蛋糕预订" }
                 }, null);
-                MyMainForm form = OpenMainForm();
-                MyKeyWord tab = MyApplication.C_KeyWord;
-                form.SetTabContent(TabItem.keyword);
+                MyKeyWord tab = new MyKeyWord();
+                MyApplication.C_KeyWord = tab;
+                Form form = OpenTab(key, tab);
                 tab.Loading();
                 WaitFor(() => tab.myDGV_keywords.RowCount == 2);
 
@@ -271,11 +288,11 @@ namespace Melrorix.Tests.Windows.Tabs
             {
                 DBKey key = Seed();
                 BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花", TitleBackup = "同城鲜花", Description1 = "鲜花速递", Description1Backup = "鲜花速递", VisitUrl = "http://www.example.com", VisitUrlBackup = "http://www.example.com", ShowUrl = "www.example.com", ShowUrlBackup = "www.example.com" }, null);
-                MyMainForm form = OpenMainForm();
+                MyIdea tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                Form form = OpenTab(key, tab);
                 using (AnswerDialogs())
                 {
-                    MyIdea tab = MyApplication.C_Idea;
-                    form.SetTabContent(TabItem.idea);
                     tab.Loading();
                     WaitFor(() => Field<DataGridView>(tab, "myDGV_idea").RowCount == 1);
                     Select(Field<DataGridView>(tab, "myDGV_idea"), 0);
@@ -304,11 +321,11 @@ namespace Melrorix.Tests.Windows.Tabs
                 DBKey key = Seed();
                 var subchains = Enumerable.Range(1, 5).Select(r => new MExtraideaSubchain { Extraideauuid = "e1", Rank = r, Name = "子链" + r, NameBackup = "子链" + r, Url = "http://www.example.com/" + r, UrlBackup = "http://www.example.com/" + r }).ToList();
                 BExtraidea.Insert(key, new MExtraidea { Extraideauuid = "e1", ExtraideaId = 51, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1, SubchainList = subchains, PicList = new List<MExtraideaPic> { new MExtraideaPic { Extraideauuid = "e1" } } });
-                MyMainForm form = OpenMainForm();
+                MyExtraidea tab = new MyExtraidea();
+                MyApplication.C_Extraidea = tab;
+                Form form = OpenTab(key, tab);
                 using (AnswerDialogs())
                 {
-                    MyExtraidea tab = MyApplication.C_Extraidea;
-                    form.SetTabContent(TabItem.extraIdea);
                     tab.Loading();
                     WaitFor(() => tab.myDGV_extraIdea.RowCount == 1);
                     Select(tab.myDGV_extraIdea, 0);

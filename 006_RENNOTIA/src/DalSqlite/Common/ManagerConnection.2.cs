@@ -297,7 +297,7 @@ namespace RENNOTIA.DalSqlite.Common
             // skip the work on later calls.
             schemaValidatedDatabases.Add(key.GetHashCode());
             //如果表不存在则建表，已存在检查新添加的列，如果不存在则验证表；
-            if (key.Type == DBType.User)
+            if (key.Key == "User")
             {
                 TableStructure tableUser = new TableStructure() { TableName = "User" };
                 tableUser.Fields.Add(new TableField("Useruuid", "TEXT(32) NOT NULL DEFAULT NULL"));

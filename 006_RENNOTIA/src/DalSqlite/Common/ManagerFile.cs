@@ -45,7 +45,6 @@ namespace RENNOTIA.DalSqlite.Common
                 case DBType.Sougou:
                     sour = aMelrorixDataFilePath;
                     break;
-                case DBType.User:
                 case DBType.Account:
                     // 用户库与账户库没有模板文件：建一个空库，表结构由 ManagerConnection 校验时建立
                     Directory.CreateDirectory(Path.GetDirectoryName(key.GetDataBasePath()));
