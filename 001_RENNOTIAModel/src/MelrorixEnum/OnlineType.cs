@@ -80,7 +80,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         add = 1,
         addOffline = 1,
         local = 1,
-        renew = 1,
+        renew = 2,
         Alter = 2,
         Changed = 2,
         EDITED = 2,
