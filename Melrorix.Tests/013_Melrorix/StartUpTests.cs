@@ -57,7 +57,14 @@ namespace Melrorix.Tests.StartUp
         [Fact]
         public void ProgramMainOpensTheMainWindowAndEndsWhenItCloses()
         {
-            AppDomain domain = AppDomain.CreateDomain("melrorix", null, AppDomain.CurrentDomain.SetupInformation);
+            // The exe's files in a folder of its own: other tests rewrite Setting.xml and 20180209.XMl beside them.
+            string exeDir = Path.Combine(Path.GetTempPath(), "melrorix-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(exeDir);
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                File.Copy(file, Path.Combine(exeDir, Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(exeDir, "Setting.xml"), "<Config><VersionCode>1.0.0.0</VersionCode><SystemSetting><CloseType>radio_Close</CloseType></SystemSetting></Config>");
+            File.WriteAllText(Path.Combine(exeDir, "20180209.XMl"), "<cfg><P4PUri>http://127.0.0.1:9</P4PUri><MobileUri>http://127.0.0.1:9/sdk</MobileUri></cfg>");
+            AppDomain domain = AppDomain.CreateDomain("melrorix", null, new AppDomainSetup { ApplicationBase = exeDir });
             try
             {
                 var runner = (ProgramRunner)domain.CreateInstanceAndUnwrap(typeof(ProgramRunner).Assembly.FullName, typeof(ProgramRunner).FullName);
@@ -69,9 +76,9 @@ namespace Melrorix.Tests.StartUp
             {
                 AppDomain.Unload(domain);
             }
-            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
-            Assert.True(File.Exists(Path.Combine(baseDir, "Log", "info.log")));
-            Assert.True(File.Exists(Path.Combine(baseDir, "DB", "Template", "批量新增.xlsx")));
+            Assert.True(File.Exists(Path.Combine(exeDir, "Log", "info.log")));
+            Assert.True(File.Exists(Path.Combine(exeDir, "DB", "Template", "批量新增.xlsx")));
+            Assert.False(File.Exists(Path.Combine(exeDir, "批量新增.xlsx")));
         }
     }
 }

@@ -98,7 +98,19 @@ namespace Melrorix.StartUp
                 {
                     return ex.Types.Where(type => type != null).ToArray();
                 }
-            }).ToArray();
+            }).Where(Loads).ToArray();
+        }
+
+        private static bool Loads(Type type)
+        {
+            try
+            {
+                return typeof(object).IsAssignableFrom(type);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
     }
 }

@@ -110,7 +110,7 @@ namespace Melrorix.Tests.Windows.Forms
                 WaitFor(() => tab.myDGV_plans.RowCount == 2);
                 var names = Enumerable.Range(0, 2).Select(i => tab.myDGV_plans.Rows[i].Cells["C_CpcPlanName"].Value as string).ToList();
                 Assert.Equal(new[] { "夏季计划", "春季计划" }.OrderBy(n => n), names.OrderBy(n => n));
-                form.Dispose();
+                form.Hide();
             });
         }
 
@@ -141,14 +141,14 @@ namespace Melrorix.Tests.Windows.Forms
                 Field<TextBox>(dialog, "tbAdd").Text = "新";
                 Field<RadioButton>(dialog, "radioPre").Checked = true;
                 Field<CheckBox>(dialog, "cbIsCopy").Checked = true;
+                dialog.Show();
                 Field<Button>(dialog, "button_Add").PerformClick();
                 confirm.Dispose();
 
                 List<string> words = BKeyWord.GetListAll(key).Select(k => k.Cpc).OrderBy(c => c).ToList();
                 Assert.Equal(new[] { "新蛋糕预订", "新鲜花速递", "空调", "蛋糕预订", "鲜花速递" }.OrderBy(c => c), words);
                 Assert.All(BKeyWord.GetListAll(key).Where(k => k.Cpc.StartsWith("新")), k => Assert.Equal(OnlineType.Added, k.Tag));
-                dialog.Dispose();
-                form.Dispose();
+                form.Hide();
             });
         }
     }
