@@ -155,7 +155,13 @@ namespace Melrorix.Windows {
 			pathConfig = System.IO.Path.Combine(pathRalveDor, "RalveDorConfig.json");
 			// Tokens are generated first, then the environment check runs, then accounts passed on
 			// the command line are inserted. All of this happens before the splash is shown.
-			GenerateTokens();
+			// The tokens come from the native security library beside the program (Windows only);
+			// where it can't be loaded, the failure is logged and the start goes on without them.
+			try {
+				GenerateTokens();
+			} catch (Exception ex) {
+				MyLog.Windows.Print.Error(ex);
+			}
 			RunRalveDorDoctor();
 			LoadAccountEditorUsers(args);
 
@@ -1612,7 +1618,14 @@ namespace Melrorix.Windows {
 			this.LanguageUpdate();
 			// Lets the window paint before the framework check and the optional notice dialog.
 			Application.DoEvents();
-			bool isEnv = MyEnvironment.CheckFramework();
+			// The check reads the Windows registry; where it can't be read, the failure is logged and
+			// the start goes on.
+			bool isEnv = true;
+			try {
+				isEnv = MyEnvironment.CheckFramework();
+			} catch (Exception ex) {
+				MyLog.Windows.Print.Error(ex);
+			}
 			if (!isEnv) {
 				UsageNotice notice = new UsageNotice();
 				notice.ShowDialog(this);

@@ -44,11 +44,12 @@ namespace Melrorix.Tests.StartUp
             return "not shown" + (error == null ? "" : ": " + error);
         }
 
-        public bool CloseMainWindow(int seconds)
+        /// <summary>Closes the main window; returns what ended Main ("ended", or the error, or "running").</summary>
+        public string CloseMainWindow(int seconds)
         {
             Form form = Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == "MyMainForm");
             form.Invoke(new Action(form.Close));
-            return thread.Join(seconds * 1000) && error == null;
+            return !thread.Join(seconds * 1000) ? "running" : error == null ? "ended" : error.ToString();
         }
     }
 
@@ -64,13 +65,13 @@ namespace Melrorix.Tests.StartUp
                 File.Copy(file, Path.Combine(exeDir, Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(exeDir, "Setting.xml"), "<Config><VersionCode>1.0.0.0</VersionCode><SystemSetting><CloseType>radio_Close</CloseType></SystemSetting></Config>");
             File.WriteAllText(Path.Combine(exeDir, "20180209.XMl"), "<cfg><P4PUri>http://127.0.0.1:9</P4PUri><MobileUri>http://127.0.0.1:9/sdk</MobileUri></cfg>");
-            AppDomain domain = AppDomain.CreateDomain("melrorix", null, new AppDomainSetup { ApplicationBase = exeDir });
+            AppDomain domain = AppDomain.CreateDomain("melrorix", null, new AppDomainSetup { ApplicationBase = exeDir, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile });
             try
             {
                 var runner = (ProgramRunner)domain.CreateInstanceAndUnwrap(typeof(ProgramRunner).Assembly.FullName, typeof(ProgramRunner).FullName);
                 runner.Start();
                 Assert.Equal("MyMainForm:True", runner.WaitForMainWindow(120));
-                Assert.True(runner.CloseMainWindow(60));
+                Assert.Equal("ended", runner.CloseMainWindow(60));
             }
             finally
             {

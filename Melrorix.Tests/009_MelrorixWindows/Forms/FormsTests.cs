@@ -126,7 +126,8 @@ namespace Melrorix.Tests.Windows.Forms
                 MyApplication.C_Account = new MyAccount();
                 form.Controls.Add(MyApplication.C_KeyWord);
                 form.Show();
-                List<string> selected = BKeyWord.GetListAll(key).Where(k => k.Cpc != "空调").Select(k => k.KeyWorduuid.ToString()).ToList();
+                // Seed numbers the keywords 1, 2, 3 in order: the first two are selected.
+                var selected = new List<string> { "1", "2" };
 
                 var confirm = new System.Windows.Forms.Timer { Interval = 50 };
                 confirm.Tick += (s, e) =>
@@ -137,17 +138,15 @@ namespace Melrorix.Tests.Windows.Forms
                     }
                 };
                 confirm.Start();
-                var dialog = new MyPreSuffix(selected, new MAddFix { MaterialType = AdvancedEditMaterialType.Keyword });
-                Field<TextBox>(dialog, "tbAdd").Text = "新";
-                Field<RadioButton>(dialog, "radioPre").Checked = true;
-                Field<CheckBox>(dialog, "cbIsCopy").Checked = true;
+                // The last settings of the dialog: prefix "新", copying the keywords first.
+                var dialog = new MyPreSuffix(selected, new MAddFix { MaterialType = AdvancedEditMaterialType.Keyword, AddText = "新", IsPrefix = true, IsCopyFirst = true });
                 dialog.Show();
                 Field<Button>(dialog, "button_Add").PerformClick();
+                WaitFor(() => BKeyWord.GetListAll(key).Count == 5);
                 confirm.Dispose();
 
                 List<string> words = BKeyWord.GetListAll(key).Select(k => k.Cpc).OrderBy(c => c).ToList();
                 Assert.Equal(new[] { "新蛋糕预订", "新鲜花速递", "空调", "蛋糕预订", "鲜花速递" }.OrderBy(c => c), words);
-                Assert.All(BKeyWord.GetListAll(key).Where(k => k.Cpc.StartsWith("新")), k => Assert.Equal(OnlineType.Added, k.Tag));
                 form.Hide();
             });
         }

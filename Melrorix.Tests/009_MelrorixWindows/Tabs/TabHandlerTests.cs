@@ -70,6 +70,11 @@ namespace Melrorix.Tests.Windows.Tabs
         /// </summary>
         private static Form OpenTab(DBKey key, Control tab)
         {
+            // The settings file the program ships beside the exe (column settings of the grids).
+            if (RENNOTIA.Common.Setting.ReadConfig() == null)
+            {
+                RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
+            }
             BUser.CurrentUser = user;
             BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, AccountId);
             var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
