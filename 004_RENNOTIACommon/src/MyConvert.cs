@@ -121,7 +121,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// 全角转半角
         /// </summary>
-        public static string ConvertFullToHalf(string input)
+        public static string ConvertFullToHalf(this string input)
         {
             if (string.IsNullOrEmpty(input))
             {
@@ -180,7 +180,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// 去掉导入数据中的控制字符（制表、换行等）
         /// </summary>
-        public static string ReplaceChar(string input)
+        public static string ReplaceChar(this string input)
         {
             if (string.IsNullOrEmpty(input))
             {

@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace RENNOTIA.Common
 {
-    public class MyJson
+    public static class MyJson
     {
         /// <summary>
         /// Any parse error returns default(T), which is null for classes and 0 for int, so bad
@@ -26,7 +26,7 @@ namespace RENNOTIA.Common
         /// <summary>
         /// A null object gives null, not the text "null".
         /// </summary>
-        public static String SerializeObject(Object obj)
+        public static String SerializeObject(this Object obj)
         {
             if (obj == null)
                 return null;

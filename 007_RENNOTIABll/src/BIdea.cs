@@ -702,6 +702,12 @@ namespace RENNOTIA.Bll
 			// Default, and its IsEnabled flag is set so the column is included in the write.
 			foreach (MIdea m in restoreIdeas)
 			{//当修改了后台数据或者导出的ExcelIdea文件的值，与修改过数据库中的值。不相等时，把期改为默认值TagBackup
+				if (m.Title != m.TitleBackup)
+				{
+					m.Title = m.TitleBackup;
+					m.IsEnabled_Title = true;
+					m.TitleTag = ColumnState.Default;
+				}
 				if (m.Description1 != m.Description1Backup)
 				{
 					m.Description1 = m.Description1Backup;

@@ -9,7 +9,7 @@ namespace Melrorix.MyControl
     /// Text box that takes BackColorEnter while it has focus and refuses any edit after which the
     /// text no longer matches Format. Leaving it empty puts DefaultValue back.
     /// </summary>
-    public class MyTextBox : TextBox
+    public class MyTextBox : MyBaseTextBox
     {
         public enum ValidataType
         {

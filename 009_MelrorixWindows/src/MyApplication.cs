@@ -17,7 +17,8 @@ namespace Melrorix.Windows
     /// Static application-wide state: the current tab, the selected user, plan, group, keyword and
     /// creative, filter settings, and the control hosting each tab.
     /// </summary>
-    public class MyApplication
+    public partial class MyApplication
+
     {
         public static void Loading()
         {

@@ -152,10 +152,11 @@ namespace Melrorix.Windows
             Control mb = sender as Control;
             // The Tag always holds the DialogResult that CreateButton stored, so this cast relies
             // on the sender being one of those buttons.
-            DialogResult = (DialogResult)mb.Tag;
-            // The flag is cleared before closing so that FormClosed keeps the result of the
-            // clicked button instead of replacing it with the default.
+            // The flag is cleared before the result is set (Mono closes a modal form as soon as its
+            // result is set) so that FormClosed keeps the result of the clicked button instead of
+            // replacing it with the default.
             aDialogResultNone = false;
+            DialogResult = (DialogResult)mb.Tag;
             MyTools.FormClose(this);
         }
 

@@ -22,7 +22,9 @@ namespace Melrorix.Tests.Updater
             listener.Stop();
             string baseDir = AppDomain.CurrentDomain.BaseDirectory;
             File.WriteAllText(Path.Combine(baseDir, "20180209.XMl"), "<Config><MobileUri>http://127.0.0.1:" + port + "/sdk</MobileUri></Config>");
-            File.WriteAllText(Path.Combine(baseDir, "Setting.xml"), "<Config><VersionCode>1.0.0.5</VersionCode></Config>", Encoding.Default);
+            string settingPath = Path.Combine(baseDir, "Setting.xml");
+            string shippedSetting = File.Exists(settingPath) ? File.ReadAllText(settingPath, Encoding.Default) : null;
+            File.WriteAllText(settingPath, "<Config><VersionCode>1.0.0.5</VersionCode></Config>", Encoding.Default);
             byte[] package = Encoding.ASCII.GetBytes("MSCF package bytes");
             string form = null;
             var http = new HttpListener();
@@ -69,7 +71,14 @@ namespace Melrorix.Tests.Updater
             finally
             {
                 http.Stop();
-                File.Delete(Path.Combine(baseDir, "Setting.xml"));
+                if (shippedSetting == null)
+                {
+                    File.Delete(settingPath);
+                }
+                else
+                {
+                    File.WriteAllText(settingPath, shippedSetting, Encoding.Default);
+                }
             }
         }
     }

@@ -88,6 +88,37 @@ namespace RENNOTIA.Bll.Filter
                 case EMAdvanceSearchType.PlanInfo:
                     return new PlanQuery();
 
+                // The types of the WinForms tabs (the older copy BaseFilter.cs maps them).
+                case EMAdvanceSearchType.Plan:
+                    return new PlanQuery();
+                case EMAdvanceSearchType.Group:
+                    return new GroupQuery();
+                case EMAdvanceSearchType.Keyword:
+                    return new KeywordQuery();
+                case EMAdvanceSearchType.Idea:
+                    return new IdeaQuery();
+                case EMAdvanceSearchType.Extraidea:
+                case EMAdvanceSearchType.ExtraIdea:
+                    return new ExtraIdeaQuery();
+                case EMAdvanceSearchType.PCCrownList:
+                case EMAdvanceSearchType.PcCrownList:
+                    return new PcCrownListQuery();
+                case EMAdvanceSearchType.MobileCrownList:
+                    return new MobileCrownListQuery();
+                case EMAdvanceSearchType.PCCrownCommonKey:
+                case EMAdvanceSearchType.PcCrownCommonKey:
+                    return new PcCrownCommonKeyQuery();
+                case EMAdvanceSearchType.MobileCrownCommonKey:
+                    return new MobileCrownCommonKeyQuery();
+                case EMAdvanceSearchType.PcSuperCrownKeyword:
+                    return new PcSuperCrownKeywordQuery();
+                case EMAdvanceSearchType.MobileSuperCrownKeyword:
+                    return new MobileSuperCrownKeywordQuery();
+                case EMAdvanceSearchType.Style:
+                    return new InputStyleQuery();
+                case EMAdvanceSearchType.StyleBind:
+                    return new InputStyleBindQuery();
+
                 default:
                     return null;
             }
@@ -128,6 +159,17 @@ namespace RENNOTIA.Bll.Filter
             s_shadowQueryDic.Add(EMAdvanceSearchType.MobileSuperCrownIdea, new MobileSuperCrownIdeaShadowQuery());
 
             s_shadowQueryDic.Add(EMAdvanceSearchType.InputStyle, new InputStyleShadowQuery());
+            // The WinForms tabs' types, as the older copy BaseFilter.cs maps them.
+            s_shadowQueryDic.Add(EMAdvanceSearchType.Idea, new IdeaShadowQuery());
+            s_shadowQueryDic.Add(EMAdvanceSearchType.Extraidea, new ExtraIdeaShadowQuery());
+            s_shadowQueryDic.Add(EMAdvanceSearchType.ExtraIdea, new ExtraIdeaShadowQuery());
+            s_shadowQueryDic.Add(EMAdvanceSearchType.PCCrownList, new PcCrownListShadowQuery());
+            s_shadowQueryDic.Add(EMAdvanceSearchType.PcCrownList, new PcCrownListShadowQuery());
+            s_shadowQueryDic.Add(EMAdvanceSearchType.MobileCrownList, new MobileCrownListShadowQuery());
+            s_shadowQueryDic.Add(EMAdvanceSearchType.PCCrownCommonKey, new PcCrownCommonKeyShadowQuery());
+            s_shadowQueryDic.Add(EMAdvanceSearchType.PcCrownCommonKey, new PcCrownCommonKeyShadowQuery());
+            s_shadowQueryDic.Add(EMAdvanceSearchType.MobileCrownCommonKey, new MobileCrownCommonKeyShadowQuery());
+            s_shadowQueryDic.Add(EMAdvanceSearchType.Style, new InputStyleShadowQuery());
             s_shadowQueryDic.Add(EMAdvanceSearchType.ModalStyle, new MaterialStyleShadowQuery()
             {
                 MaterialTypes = new[]

@@ -47,17 +47,22 @@ namespace RENNOTIA.Bll.Filter
             List<string> sqls = new List<string>();
             isNegSearch = false;
             // Negative signs map to their positive form here; the negation is applied later in
-            // Exceute. Other signs fall back to IN.
+            // Exceute. Contains/EQ/Unlike/NotEQ (the name filter popups' signs) are Like/IsEqual/NotLike/NotEqual.
+            // Other signs fall back to IN.
             SearchSign tmpSign = SearchSign.IN;
             switch (nameSearch)
             {
                 case SearchSign.IN: tmpSign = SearchSign.IN; break;
+                case SearchSign.EQ:
                 case SearchSign.IsEqual: tmpSign = SearchSign.IsEqual; break;
 
                 case SearchSign.NotIn: isNegSearch = true; tmpSign = SearchSign.IN; break;
+                case SearchSign.NotEQ:
                 case SearchSign.NotEqual: isNegSearch = true; tmpSign = SearchSign.IsEqual; break;
 
+                case SearchSign.Contains:
                 case SearchSign.Like: tmpSign = SearchSign.Like; break;
+                case SearchSign.Unlike:
                 case SearchSign.NotLike: isNegSearch = true; tmpSign = SearchSign.Like; break;
             }
             int valueCount = values.Count;

@@ -47,7 +47,7 @@ namespace Melrorix.Windows.InputStyle
             {
                 aDbkey = new DBKey
                 {
-                    Type = DBType.User,
+                    Type = DBType.Account,
                     Key = BUser.CurrentUser.AccountID.ToString()
                 };
             }

@@ -56,7 +56,7 @@ namespace Melrorix.Windows.InputStyle
             {
                 aDbkey = new RENNOTIA.Model.DBKey
                 {
-                    Type = RENNOTIA.Model.DBType.AccountDB,
+                    Type = RENNOTIA.Model.DBType.Account,
                     Key = RENNOTIA.Bll.BUser.CurrentUser.AccountID.ToString()
                 };
             }
@@ -258,7 +258,7 @@ namespace Melrorix.Windows.InputStyle
 
             this.aDbkey = new RENNOTIA.Model.DBKey
             {
-                Type = RENNOTIA.Model.DBType.AccountDB,
+                Type = RENNOTIA.Model.DBType.Account,
                 Key = RENNOTIA.Bll.BUser.CurrentUser.AccountID.ToString()
             };
 
@@ -539,7 +539,7 @@ namespace Melrorix.Windows.InputStyle
             {
                 aDbkey = new RENNOTIA.Model.DBKey
                 {
-                    Type = RENNOTIA.Model.DBType.AccountDB,
+                    Type = RENNOTIA.Model.DBType.Account,
                     Key = RENNOTIA.Bll.BUser.CurrentUser.AccountID.ToString()
                 };
             }

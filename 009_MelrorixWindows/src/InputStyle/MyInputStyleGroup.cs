@@ -92,7 +92,7 @@ namespace Melrorix.Windows.InputStyle
         {
             if (BUser.CurrentUser != null)
             {
-                aDbkey = new DBKey { Type = DBType.ACCOUNT_DB, Key = BUser.CurrentUser.AccountID.ToString() };
+                aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
             }
             BInputStyleBind.FilterEnabled = true;
             myDGV_InputStyleBind.SetFilter(BInputStyleBind.FilterEnabled);
@@ -135,7 +135,7 @@ namespace Melrorix.Windows.InputStyle
                 myDGV_InputStyleBind.DataSource = null;
                 return;
             }
-            aDbkey = new DBKey { Type = DBType.ACCOUNT_DB, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
             SetSearchTabListFilters();
             // Search conditions listed in _inpitStyleNoSearchConditionList have no meaning for
             // this list, so the tab shows "全部物料" instead.
@@ -826,7 +826,7 @@ public void UpdateTabErrorInfo()
         {
             if (BUser.CurrentUser != null)
             {
-                aDbkey = new DBKey { Type = DBType.ACCOUNT_DB, Key = BUser.CurrentUser.AccountID.ToString() };
+                aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
             }
             if (aDbkey == null)
             {

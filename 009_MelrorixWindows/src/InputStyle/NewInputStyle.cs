@@ -51,7 +51,7 @@ namespace Melrorix.Windows.InputStyle
         /// </summary>
         private DBKey aDbkey = new DBKey
         {
-            Type = DBType.UserKey,
+            Type = DBType.Account,
             Key = BUser.CurrentUser.AccountID.ToString()
         };
         public NewInputStyle()

@@ -162,7 +162,7 @@ namespace Melrorix.Windows.MyControl
             if (_accountid == 0 && BUser.CurrentUser != null)
             {
                 _accountid = BUser.CurrentUser.AccountID;
-                this.aDbkey = new DBKey() { Type = DBType.MainDB, Key = _accountid.ToString() };
+                this.aDbkey = new DBKey() { Type = DBType.Account, Key = _accountid.ToString() };
                 _account = BAccount.GetAccountByAccountId(aDbkey, _accountid);
             }
         }

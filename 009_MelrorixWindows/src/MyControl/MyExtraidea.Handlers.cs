@@ -286,7 +286,8 @@ namespace Melrorix.Windows.MyControl
             {
                 sqlSorts = new List<SqlSort> { new SqlSort { ColumnName = "rowid", Order = Order.desc } };
             }
-            ShowValueProgress progress = new ShowValueProgress("加载附加创意", () =>
+            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread.
+            myDGV_extraIdea.Invoke(new MyDelegate(() => new ShowValueProgress("加载附加创意", () =>
             {
                 myDGV_extraIdea.Invoke(new MyDelegate(() =>
                 {
@@ -303,8 +304,7 @@ namespace Melrorix.Windows.MyControl
                         }
                     }
                 }));
-            });
-            progress.ShowDialog();
+            }).ShowDialog()));
         }
 
         /// <summary>

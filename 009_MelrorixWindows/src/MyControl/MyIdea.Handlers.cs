@@ -161,7 +161,8 @@ namespace Melrorix.Windows.MyControl
             {
                 sqlSorts = new List<SqlSort> { new SqlSort { ColumnName = "rowid", Order = Order.desc } };
             }
-            ShowValueProgress progress = new ShowValueProgress("加载创意", () =>
+            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread.
+            myDGV_idea.Invoke(new MyDelegate(() => new ShowValueProgress("加载创意", () =>
             {
                 myDGV_idea.Invoke(new MyDelegate(() =>
                 {
@@ -178,8 +179,7 @@ namespace Melrorix.Windows.MyControl
                         }
                     }
                 }));
-            });
-            progress.ShowDialog();
+            }).ShowDialog()));
         }
 
         /// <summary>

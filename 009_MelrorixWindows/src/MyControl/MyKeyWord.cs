@@ -279,7 +279,7 @@ namespace Melrorix.Windows.MyControl
                 // existing key is kept, and the method returns if there is none.
                 aDbkey = new DBKey
                 {
-                    Type = RENNOTIA.Model.DBType.User,
+                    Type = RENNOTIA.Model.DBType.Account,
                     Key = BUser.CurrentUser.AccountID.ToString()
                 };
             }

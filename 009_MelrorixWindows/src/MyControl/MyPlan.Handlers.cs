@@ -219,7 +219,8 @@ namespace Melrorix.Windows.MyControl
             {
                 sqlSorts = new List<SqlSort> { new SqlSort { ColumnName = "rowid", Order = Order.desc } };
             }
-            ShowValueProgress progress = new ShowValueProgress("加载推广计划", () =>
+            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread.
+            myDGV_plans.Invoke(new MyDelegate(() => new ShowValueProgress("加载推广计划", () =>
             {
                 myDGV_plans.Invoke(new MyDelegate(() =>
                 {
@@ -229,8 +230,7 @@ namespace Melrorix.Windows.MyControl
                         SetDisplayDataCount();
                     }
                 }));
-            });
-            progress.ShowDialog();
+            }).ShowDialog()));
         }
 
         /// <summary>

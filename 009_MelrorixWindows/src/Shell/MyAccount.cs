@@ -543,6 +543,12 @@ namespace Melrorix.Windows.MyControl
         {
             foreach (var planuuid in planuuids)
             {
+                // A removed plan is no longer the current one, whether or not its node was loaded.
+                if (BPlan.CurrentPlan != null && BPlan.CurrentPlan.Planuuid == planuuid)
+                {
+                    BPlan.CurrentPlan = null;
+                    BGroup.CurrentGroup = null;
+                }
                 MyTreeNode nodeplan;
                 if (!model.MyNodesPlan.TryGetValue(planuuid, out nodeplan))
                 {
@@ -557,11 +563,6 @@ namespace Melrorix.Windows.MyControl
                 }
                 nodeplan.Remove();
                 model.MyNodesPlan.Remove(planuuid);
-                if (BPlan.CurrentPlan != null && BPlan.CurrentPlan.Planuuid == planuuid)
-                {
-                    BPlan.CurrentPlan = null;
-                    BGroup.CurrentGroup = null;
-                }
             }
             model.Account.Count = model.MyNodesPlan.Count;
         }

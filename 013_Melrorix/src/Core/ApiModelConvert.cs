@@ -27,7 +27,7 @@ namespace Melrorix.Core
     /// <summary>
     /// API Model Convert
     /// </summary>
-    public class ApiModelConvert
+    public static partial class ApiModelConvert
     {
         /// <summary>
         /// Builds update requests for ideas. The list holds optional preference and color options.
@@ -54,16 +54,16 @@ namespace Melrorix.Core
                 idea.mobileShowUrl = model.MobileShowUrlTag == ColumnState.Change ? model.MobileShowUrl : null;
                 idea.pause = model.PauseTag == ColumnState.Change ? model.Pause : (bool?)null;
 
-                List<IntMapItemType> opts = new List<IntMapItemType>();
+                List<RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType> opts = new List<RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType>();
                 AddOpts(model, opts);
 
                 // The color option is always sent, edited or not, after any preference tag.
-                IntMapItemType color = new IntMapItemType();
+                RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType color = new RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType();
                 color.key = "colorTagValue";
                 color.value = model.Color;
                 opts.Add(color);
 
-                idea.opt = new OptType();
+                idea.opt = new RENNOTIA.API.Melrorix.Request.CpcIdea.OptType();
                 idea.opt.optInt = opts.ToArray();
 
                 idea.cpcIdeaId = Convert.ToInt64(model.Id);
@@ -75,14 +75,14 @@ namespace Melrorix.Core
             return result;
         }
 
-        private static void AddOpts(Idea model, List<IntMapItemType> opts)
+        private static void AddOpts(Idea model, List<RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType> opts)
         {
             // The preference tag is added only when the account passes the "normal_idea_sample"
             // check and the preference was edited.
             if (BAccount.IsSmallAccountOrFullAccount(BAccount.CurrentAccount.AccountID, "normal_idea_sample") &&
                 model.PreferenceTag == ColumnState.Change)
             {
-                IntMapItemType pre = new IntMapItemType();
+                RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType pre = new RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType();
                 pre.key = "tag";
                 pre.value = (int)model.Preference;
                 opts.Add(pre);
@@ -113,23 +113,23 @@ namespace Melrorix.Core
                 idea.mobileShowUrl = model.MobileShowUrl;
                 idea.pause = model.Pause;
 
-                List<IntMapItemType> opts = new List<IntMapItemType>();
+                List<RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType> opts = new List<RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType>();
                 // New ideas send the preference whenever the account passes the sample check,
                 // without looking at its tag.
                 if (BAccount.IsSmallAccountOrFullAccount(BAccount.CurrentAccount.AccountID, "normal_idea_sample"))
                 {
-                    IntMapItemType pre = new IntMapItemType();
+                    RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType pre = new RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType();
                     pre.key = "tag";
                     pre.value = (int)model.Preference;
                     opts.Add(pre);
                 }
 
-                IntMapItemType color = new IntMapItemType();
+                RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType color = new RENNOTIA.API.Melrorix.Request.CpcIdea.IntMapItemType();
                 color.key = "colorTagValue";
                 color.value = model.Color;
                 opts.Add(color);
 
-                idea.opt = new OptType();
+                idea.opt = new RENNOTIA.API.Melrorix.Request.CpcIdea.OptType();
                 idea.opt.optInt = opts.ToArray();
 
                 idea.cpcIdeaId = Convert.ToInt64(model.Id);
@@ -263,7 +263,7 @@ namespace Melrorix.Core
             return result;
         }
 
-        public static List<AInputStyle> MInputStyleToAInputStyle(List<InputStyle> models, bool isAdd)
+        public static List<AInputStyle> MInputStyleToAInputStyle(this List<InputStyle> models, bool isAdd)
         {
             if (models == null) return null;
 
@@ -365,7 +365,7 @@ namespace Melrorix.Core
                         // with a name qualifies even without a url.
                         if ((!String.IsNullOrEmpty(subchain.Name) && !String.IsNullOrEmpty(subchain.Url) && subchain.Rank != 0) ||
                             (subchain.SubchainId != 0 && String.IsNullOrEmpty(subchain.Name) && String.IsNullOrEmpty(subchain.Url) ||
-                            subchain.Rank.IsPCRowName() && !String.IsNullOrEmpty(subchain.Name)))
+                            MCrownCommonKeySubchain.IsPCRowName(subchain.Rank) && !String.IsNullOrEmpty(subchain.Name)))
                         {
                             if (model.Id == 0 || subchain.NameTag != ColumnState.None || subchain.UrlTag != ColumnState.None)
                             {
@@ -836,7 +836,7 @@ namespace Melrorix.Core
         /// <summary>
         /// Builds list-component requests with six fixed rows.
         /// </summary>
-        public static List<CrownListType> ModelCrownListToCrownListType(List<CrownList> models, bool isUpdate)
+        public static List<CrownListType> ModelCrownListToCrownListType(this List<CrownList> models, bool isUpdate)
         {
             if (models == null) return null;
             var result = new List<CrownListType>();
@@ -1042,7 +1042,7 @@ namespace Melrorix.Core
         /// <summary>
         /// Builds super crown requests. ExtraideaId 0 marks a new item.
         /// </summary>
-        public static List<CpcSuperCrownType> ModelSuperCrownideaToCpcSuperCrownideaType(List<SuperCrownidea> models, bool isUpdate)
+        public static List<CpcSuperCrownType> ModelSuperCrownideaToCpcSuperCrownideaType(this List<SuperCrownidea> models, bool isUpdate)
         {
             if (models == null) return null;
 
@@ -1551,7 +1551,7 @@ namespace Melrorix.Core
         /// <summary>
         /// Copies every keyword field with no change tracking.
         /// </summary>
-        public static List<CpcSuperCrownKeyType> ModelSuperCrownkeywordToCpcSuperCrownkeywordType(List<SuperCrownkeyword> models)
+        public static List<CpcSuperCrownKeyType> ModelSuperCrownkeywordToCpcSuperCrownkeywordType(this List<SuperCrownkeyword> models)
         {
             if (models == null) return null;
 
@@ -1596,12 +1596,12 @@ namespace Melrorix.Core
                 tmp.matchType = model.MatchTypeTag == ColumnState.Change ? Convert.ToInt32(model.MatchType) : (int?)null;
                 tmp.pause = model.PauseTag == ColumnState.Change ? model.Pause : (bool?)null;
 
-                IntMapItemType color = new IntMapItemType();
+                RENNOTIA.API.Melrorix.Request.Cpc.IntMapItemType color = new RENNOTIA.API.Melrorix.Request.Cpc.IntMapItemType();
                 color.key = "colorTagValue";
                 color.value = model.Color;
 
-                tmp.opt = new OptType();
-                tmp.opt.optInt = new IntMapItemType[1];
+                tmp.opt = new RENNOTIA.API.Melrorix.Request.Cpc.OptType();
+                tmp.opt.optInt = new RENNOTIA.API.Melrorix.Request.Cpc.IntMapItemType[1];
                 tmp.opt.optInt[0] = color;
                 tmp.cpcId = Convert.ToInt64(model.Id);
 
@@ -1655,12 +1655,12 @@ namespace Melrorix.Core
                 tmp.matchType = Convert.ToInt32(model.MatchType);
                 tmp.pause = model.Pause;
 
-                IntMapItemType color = new IntMapItemType();
+                RENNOTIA.API.Melrorix.Request.Cpc.IntMapItemType color = new RENNOTIA.API.Melrorix.Request.Cpc.IntMapItemType();
                 color.key = "colorTagValue";
                 color.value = model.Color;
 
-                tmp.opt = new OptType();
-                tmp.opt.optInt = new IntMapItemType[1];
+                tmp.opt = new RENNOTIA.API.Melrorix.Request.Cpc.OptType();
+                tmp.opt.optInt = new RENNOTIA.API.Melrorix.Request.Cpc.IntMapItemType[1];
                 tmp.opt.optInt[0] = color;
                 tmp.cpcId = Convert.ToInt64(model.Id);
 
@@ -1871,9 +1871,9 @@ namespace Melrorix.Core
                     {
                         // The price factors are also folded back into the plain schedule field, so
                         // a reader of either field sees the same hours.
-                        tmp.schedulePriceFactors = MyModelConvert.ConvertUploadSchedule(model.SchedulePriceFactorsArray);
+                        tmp.schedulePriceFactors = ConvertUploadSchedule(model.SchedulePriceFactorsArray);
                         //增加兼容老代码
-                        tmp.schedule = MyModelConvert.PriceFactorConvertSchedule(tmp.schedulePriceFactors);
+                        tmp.schedule = PriceFactorConvertSchedule(tmp.schedulePriceFactors);
                     }
                     else
                     {
@@ -2004,9 +2004,9 @@ namespace Melrorix.Core
                     // the factors are untagged.
                     if (model.SchedulePriceFactorsTag == ColumnState.Change || OnlineType.OnlineOffLine == model.Tag)
                     {
-                        tmp.schedulePriceFactors = MyModelConvert.ConvertUploadSchedule(model.SchedulePriceFactorsArray);
+                        tmp.schedulePriceFactors = ConvertUploadSchedule(model.SchedulePriceFactorsArray);
                         //增加兼容老代码
-                        tmp.schedule = MyModelConvert.PriceFactorConvertSchedule(tmp.schedulePriceFactors);
+                        tmp.schedule = PriceFactorConvertSchedule(tmp.schedulePriceFactors);
                     }
                     else
                     {
@@ -2050,18 +2050,18 @@ namespace Melrorix.Core
         /// <summary>
         /// Builds the account update. Unchanged fields are sent as null.
         /// </summary>
-        public static AccountInfoType ModelAccountToCpcAccountType(Account account)
+        public static RENNOTIA.API.Melrorix.Request.Account.AccountInfoType ModelAccountToCpcAccountType(Account account)
         {
             if (account == null) return null;
 
             //更新方法
-            AccountInfoType item = new AccountInfoType();
+            RENNOTIA.API.Melrorix.Request.Account.AccountInfoType item = new RENNOTIA.API.Melrorix.Request.Account.AccountInfoType();
 
             item.budget = account.BudgetTag == ColumnState.Change ? account.Budget : (double?)null;
             item.regions = account.RegionsTag == ColumnState.Change ? account.RegionsArray : null;
             item.excludeIps = account.ExcludeIpsTag == ColumnState.Change ? account.ExcludeIpsArray : null;
 
-            AccountInfoType result = item;
+            RENNOTIA.API.Melrorix.Request.Account.AccountInfoType result = item;
             if (account.ExcludeIpsTag == ColumnState.Change)
             {
                 // When the excluded IPs change, a null array, an empty first entry, or a first
@@ -2192,7 +2192,7 @@ namespace Melrorix.Core
         }
 
         #region dto转换
-        public static List<AddMaterialStyleForm> ModelMaterialStyleToAddType<T>(List<T> materialStyles) where T : MaterialStyleEntity
+        public static List<AddMaterialStyleForm> ModelMaterialStyleToAddType<T>(this List<T> materialStyles) where T : MaterialStyleEntity
         {
             if (materialStyles == null) return null;
             List<AddMaterialStyleForm> dtos = new List<AddMaterialStyleForm>();
@@ -2223,7 +2223,7 @@ namespace Melrorix.Core
             return dtos;
         }
 
-        public static List<UpdateMaterialStyleForm> ModelMaterialStyleToUpdateType<T>(List<T> materialStyles) where T : MaterialStyleEntity
+        public static List<UpdateMaterialStyleForm> ModelMaterialStyleToUpdateType<T>(this List<T> materialStyles) where T : MaterialStyleEntity
         {
             if (materialStyles == null) return null;
             List<UpdateMaterialStyleForm> dtos = new List<UpdateMaterialStyleForm>();

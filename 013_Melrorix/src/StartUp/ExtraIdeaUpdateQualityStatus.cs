@@ -89,8 +89,8 @@ namespace Melrorix.StartUp
             {
                 // A null or empty plan list means every extension in the account database.
                 List<long> extraideaIDs = planidList == null || planidList.Count == 0
-                    ? Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IExtraideaBusiness>().GetMaterialIdsByPlanIds(aDbkey, null)
-                    : Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IExtraideaBusiness>().GetMaterialIdsByPlanIds(aDbkey, planidList);
+                    ? Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IExtraideaBusiness>().GetMaterialIdsByPlanIds(aDbkey, null).ToList()
+                    : Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IExtraideaBusiness>().GetMaterialIdsByPlanIds(aDbkey, planidList).ToList();
                 if (extraideaIDs == null || extraideaIDs.Count == 0)
                 {
                     return;
@@ -137,8 +137,8 @@ namespace Melrorix.StartUp
                         // The shadow id list is re-read from the database for every chunk, not
                         // once.
                         List<long> extraideaShadowIDs = planidList == null || planidList.Count == 0
-                                 ? Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IExtraShadowIdeaBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, null)
-                                 : Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IExtraShadowIdeaBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, planidList);
+                                 ? Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IExtraShadowIdeaBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, null).ToList()
+                                 : Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IExtraShadowIdeaBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, planidList).ToList();
 
                         for (int j = 0; j < extraShadowIdeaWork.Length; ++j)
                         {

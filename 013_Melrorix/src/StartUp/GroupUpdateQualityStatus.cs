@@ -119,7 +119,7 @@ namespace Melrorix.StartUp
             if (planidList == null || planidList.Count == 0)
                 return BGroup.GetGroupIDsServer(aDbkey);
 
-            return Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IGroupBusiness>().GetIdsByPlanIds(aDbkey, planidList);
+            return Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IGroupBusiness>().GetIdsByPlanIds(aDbkey, planidList).ToList();
         }
 
         public override string DownloadCompleteTip

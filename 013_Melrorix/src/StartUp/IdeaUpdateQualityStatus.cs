@@ -58,8 +58,8 @@ namespace Melrorix.StartUp
             watcher.Start();
             // Null or empty plan list means all ideas in the database.
             var ideaIDs = planidList == null || planidList.Count == 0
-                ? Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IIdeaBusiness>().GetMaterialIdsByPlanIds(aDbkey, null)
-                : Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IIdeaBusiness>().GetMaterialIdsByPlanIds(aDbkey, planidList);
+                ? Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IIdeaBusiness>().GetMaterialIdsByPlanIds(aDbkey, null).ToList()
+                : Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IIdeaBusiness>().GetMaterialIdsByPlanIds(aDbkey, planidList).ToList();
             if (ideaIDs == null || ideaIDs.Count == 0)
             {
                 return;
@@ -98,8 +98,8 @@ namespace Melrorix.StartUp
                         // Reloaded from the database on every chunk where shadow records came
                         // back.
                         List<long> ideaShadowIDs = planidList == null || planidList.Count == 0
-                                                       ? Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IIdeaShadowBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, null)
-                                                       : Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IIdeaShadowBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, planidList);
+                                                       ? Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IIdeaShadowBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, null).ToList()
+                                                       : Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.IIdeaShadowBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, planidList).ToList();
 
                         for (int j = 0; j < shadowIdeaWork.Length; ++j)
                         {

@@ -137,9 +137,9 @@ namespace Melrorix.StartUp
         private List<long> GetaKeywordIDs()
         {
             if (planidList == null || planidList.Count == 0)
-                return Caliburn.Micro.IoC.Get<IKeyWordBusiness>().GetMaterialIdsByPlanIds(aDbkey, null);
+                return Caliburn.Micro.IoC.Get<IKeyWordBusiness>().GetMaterialIdsByPlanIds(aDbkey, null).ToList();
 
-            return  Caliburn.Micro.IoC.Get<IKeyWordBusiness>().GetMaterialIdsByPlanIds(aDbkey, planidList);
+            return  Caliburn.Micro.IoC.Get<IKeyWordBusiness>().GetMaterialIdsByPlanIds(aDbkey, planidList).ToList();
         }
 
         #region GetUpdatedCpcs

@@ -40,6 +40,7 @@ using TraceFramework;
 using System.ComponentModel;
 using Melrorix.StartUp.Core.Transfer;
 using Melrorix.Language;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 namespace Melrorix.StartUp
 {
     /// <summary>
@@ -418,7 +419,7 @@ namespace Melrorix.StartUp
             //检查磁盘是否已经满了
             if (MyEnvironment.IfDiskFull())
             {
-                MyMessageDialog dialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "C盘空间不足，管家无法启动，请清理磁盘空间！", DialogType.NormalStyle, MessageBoxButtons.OK);
+                MyMessageDialog dialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "C盘空间不足，管家无法启动，请清理磁盘空间！", DialogType.MESSAGE, MessageBoxButtons.OK);
                 dialog.ShowDialog();
             }
         }
@@ -927,7 +928,7 @@ namespace Melrorix.StartUp
             if (BUser.CurrentUser == null)
             {
                 //提示先添加用户
-                MyMessageDialog dialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "请先添加一个账户，然后再试！", DialogType.NormalStyle, System.Windows.Forms.MessageBoxButtons.OK);
+                MyMessageDialog dialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "请先添加一个账户，然后再试！", DialogType.MESSAGE, System.Windows.Forms.MessageBoxButtons.OK);
                 dialog.ShowDialog();
                 return;
             }
@@ -1017,7 +1018,7 @@ namespace Melrorix.StartUp
                     }
                     else
                     {
-                        var dialog = new MyMessageDialog("提示", "软件发现新的版本，是否更新", DialogType.NormalStyle, MessageBoxButtons.OKCancel);
+                        var dialog = new MyMessageDialog("提示", "软件发现新的版本，是否更新", DialogType.MESSAGE, MessageBoxButtons.OKCancel);
                         if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             runUpdate = true;
@@ -1026,13 +1027,13 @@ namespace Melrorix.StartUp
                 }
                 else
                 {
-                    var dialog = new MyMessageDialog("提示", "软件已是最新版本。", DialogType.NormalStyle, MessageBoxButtons.OK);
+                    var dialog = new MyMessageDialog("提示", "软件已是最新版本。", DialogType.MESSAGE, MessageBoxButtons.OK);
                     dialog.ShowDialog();
                 }
             }
             else
             {
-                var dialog = new MyMessageDialog("提示", "软件已是最新版本。", DialogType.NormalStyle, MessageBoxButtons.OK);
+                var dialog = new MyMessageDialog("提示", "软件已是最新版本。", DialogType.MESSAGE, MessageBoxButtons.OK);
                 dialog.ShowDialog();
             }
 

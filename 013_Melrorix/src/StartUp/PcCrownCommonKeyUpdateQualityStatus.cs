@@ -50,11 +50,11 @@ namespace Melrorix.StartUp
             // shadow ids, so both lookups always cover the same scope.
             if (planidList == null || planidList.Count == 0)
             {
-                materialIdList = Caliburn.Micro.IoC.Get<ICrownCommonKeyPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey);
+                materialIdList = Caliburn.Micro.IoC.Get<ICrownCommonKeyPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey).ToList();
             }
             else
             {
-                materialIdList = Caliburn.Micro.IoC.Get<ICrownCommonKeyPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey, planidList);
+                materialIdList = Caliburn.Micro.IoC.Get<ICrownCommonKeyPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey, planidList).ToList();
             }
             // Nothing stored locally means there is nothing to ask the platform for, so no request
             // is sent and nothing is logged.
@@ -97,11 +97,11 @@ namespace Melrorix.StartUp
                         System.Collections.Generic.List<long> removes = null;
                         if (planidList == null || planidList.Count == 0)
                         {
-                            removes = Caliburn.Micro.IoC.Get<ICrownCommonKeyPcBusiness>() .GetShadowMaterialIdsByPlanIds(aDbkey);
+                            removes = Caliburn.Micro.IoC.Get<ICrownCommonKeyPcBusiness>() .GetShadowMaterialIdsByPlanIds(aDbkey).ToList();
                         }
                         else
                         {
-                            removes = Caliburn.Micro.IoC.Get<ICrownCommonKeyPcBusiness>() .GetShadowMaterialIdsByPlanIds(aDbkey, planidList);
+                            removes = Caliburn.Micro.IoC.Get<ICrownCommonKeyPcBusiness>() .GetShadowMaterialIdsByPlanIds(aDbkey, planidList).ToList();
                         }
 
                         for (int j = 0; j < crowncommonkeyShdowLst.Length; j++)
@@ -157,7 +157,7 @@ namespace Melrorix.StartUp
         {
             CrownCommonKeyType[] crowncommonkeyLst = new CrownCommonKeyType[] { };
             Log.Info("根据ID获取计算机皇冠通用词:开始获取 生效皇冠通用词");
-            this._resHeader = this._CpcCrownCommonkeyService.GetCrownCommonKeysById(_authHeader, aExtraIdeaIDs.ToArray(), (int)CrownCommonKeyOfflineState.Available, (int)devicetype, out crowncommonkeyLst);
+            this._resHeader = this._CpcCrownCommonkeyService.GetCrownCommonKeysById(_authHeader, aExtraIdeaIDs.ToArray(), (int)CrownCommonKeyOfflineState.Available, (int)devicetype, ref crowncommonkeyLst);
             Log.Info("根据ID获取计算机皇冠通用词:完成获取 生效皇冠通用词");
             return crowncommonkeyLst;
         }
@@ -168,7 +168,7 @@ namespace Melrorix.StartUp
         {
             CrownCommonKeyType[] crowncommonkeyLst = new CrownCommonKeyType[] { };
             Log.Info("根据ID获取计算机皇冠通用词:开始获取 未生效皇冠通用词");
-            this._resHeader = _CpcCrownCommonkeyService.GetCrownCommonKeysById(_authHeader, aExtraShadowIdeaIDs.ToArray(), (int)CrownCommonKeyOfflineState.Unavailable, (int)devicetype, out crowncommonkeyLst);
+            this._resHeader = _CpcCrownCommonkeyService.GetCrownCommonKeysById(_authHeader, aExtraShadowIdeaIDs.ToArray(), (int)CrownCommonKeyOfflineState.Unavailable, (int)devicetype, ref crowncommonkeyLst);
             Log.Info("根据ID获取计算机皇冠通用词:完成获取 未生效皇冠通用词");
             return crowncommonkeyLst;
         }

@@ -48,11 +48,11 @@ namespace Melrorix.StartUp
             // test so both cover the same plans.
             if (planidList == null || planidList.Count == 0)
             {
-                materialIdList = Caliburn.Micro.IoC.Get<ICrownListPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey);
+                materialIdList = Caliburn.Micro.IoC.Get<ICrownListPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey).ToList();
             }
             else
             {
-                materialIdList = Caliburn.Micro.IoC.Get<ICrownListPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey, planidList);
+                materialIdList = Caliburn.Micro.IoC.Get<ICrownListPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey, planidList).ToList();
             }
             if (null == materialIdList || materialIdList.Count == 0)
             {
@@ -90,11 +90,11 @@ namespace Melrorix.StartUp
                         System.Collections.Generic.List<long> removes = null;
                         if (planidList == null || planidList.Count == 0)
                         {
-                            removes = Caliburn.Micro.IoC.Get<ICrownListPcBusiness>() .GetShadowMaterialIdsByPlanIds(aDbkey);
+                            removes = Caliburn.Micro.IoC.Get<ICrownListPcBusiness>() .GetShadowMaterialIdsByPlanIds(aDbkey).ToList();
                         }
                         else
                         {
-                            removes = Caliburn.Micro.IoC.Get<ICrownListPcBusiness>() .GetShadowMaterialIdsByPlanIds(aDbkey, planidList);
+                            removes = Caliburn.Micro.IoC.Get<ICrownListPcBusiness>() .GetShadowMaterialIdsByPlanIds(aDbkey, planidList).ToList();
                         }
 
                         for (int j = 0; j < crownlistShdowLst.Length; j++)
@@ -148,7 +148,7 @@ namespace Melrorix.StartUp
         {
             CrownListType[] crownlistLst = new CrownListType[] { };
             Log.Info("根据ID获取计算机皇冠列表:开始获取 生效皇冠列表");
-            this._resHeader = this._CpcCrownListService.GetCrownListsById(_authHeader, aExtraIdeaIDs.ToArray(), (int)CrownListOfflineState.Available, (int)devicetype, out crownlistLst);
+            this._resHeader = this._CpcCrownListService.GetCrownListsById(_authHeader, aExtraIdeaIDs.ToArray(), (int)CrownListOfflineState.Available, (int)devicetype, ref crownlistLst);
             Log.Info("根据ID获取计算机皇冠列表:完成获取 生效皇冠列表");
             return crownlistLst;
         }
@@ -159,7 +159,7 @@ namespace Melrorix.StartUp
         {
             CrownListType[] crownlistLst = new CrownListType[] { };
             Log.Info("根据ID获取计算机皇冠列表:开始获取 未生效皇冠列表");
-            this._resHeader = _CpcCrownListService.GetCrownListsById(_authHeader, aExtraShadowIdeaIDs.ToArray(), (int)CrownListOfflineState.Unavailable, (int)devicetype, out crownlistLst);
+            this._resHeader = _CpcCrownListService.GetCrownListsById(_authHeader, aExtraShadowIdeaIDs.ToArray(), (int)CrownListOfflineState.Unavailable, (int)devicetype, ref crownlistLst);
             Log.Info("根据ID获取计算机皇冠列表:完成获取 未生效皇冠列表");
             return crownlistLst;
         }

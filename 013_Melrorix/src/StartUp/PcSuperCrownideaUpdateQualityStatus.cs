@@ -46,11 +46,11 @@ namespace Melrorix.StartUp
             List<long> materialIdList = null;
             if (planidList == null || planidList.Count == 0)
             {
-                materialIdList = Caliburn.Micro.IoC.Get<ISuperCrownideaPcBusiness>() .GetMaterialIds(aDbkey);
+                materialIdList = Caliburn.Micro.IoC.Get<ISuperCrownideaPcBusiness>() .GetMaterialIds(aDbkey).ToList();
             }
             else
             {
-                materialIdList = Caliburn.Micro.IoC.Get<ISuperCrownideaPcBusiness>() .GetMaterialIds(aDbkey, planidList);
+                materialIdList = Caliburn.Micro.IoC.Get<ISuperCrownideaPcBusiness>() .GetMaterialIds(aDbkey, planidList).ToList();
             }
             if (null == materialIdList || materialIdList.Count == 0)
             {
@@ -94,11 +94,11 @@ namespace Melrorix.StartUp
                         List<long> removeIds = null;
                         if (planidList == null || planidList.Count == 0)
                         {
-                            removeIds = Caliburn.Micro.IoC.Get<ISuperCrownideaPcBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey);
+                            removeIds = Caliburn.Micro.IoC.Get<ISuperCrownideaPcBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey).ToList();
                         }
                         else
                         {
-                            removeIds = Caliburn.Micro.IoC.Get<ISuperCrownideaPcBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, planidList);
+                            removeIds = Caliburn.Micro.IoC.Get<ISuperCrownideaPcBusiness>().GetShadowMaterialIdsByPlanIds(aDbkey, planidList).ToList();
                         }
                         //保存到队列中
                         foreach (var item in shadowIdeaAll)
@@ -154,7 +154,7 @@ namespace Melrorix.StartUp
             CpcSuperCrownType[] lstCpcSupercrownidea = new CpcSuperCrownType[] { };
             Log.Info("根据ID获取超级皇冠创意:开始获取 生效计算机超级皇冠创意");
             // Requests the live (Available) ideas for these ids.
-            this._resHeader = this._cpcSuperCrownIdeaService.GetCpcSupercrownideaByCpcSupercrownideaId(_authHeader, aExtraIdeaIDs.ToArray(), (int)SuperCrownOfflineState.Available, out lstCpcSupercrownidea);
+            this._resHeader = this._cpcSuperCrownIdeaService.GetCpcSupercrownideaByCpcSupercrownideaId(_authHeader, aExtraIdeaIDs.ToArray(), (int)SuperCrownOfflineState.Available, ref lstCpcSupercrownidea);
             Log.Info("根据ID获取超级皇冠创意:完成获取 生效计算机超级皇冠创意");
             return lstCpcSupercrownidea;
         }
@@ -164,7 +164,7 @@ namespace Melrorix.StartUp
             CpcSuperCrownType[] lstCpcSupercrownidea = new CpcSuperCrownType[] { };
             Log.Info("根据ID获取超级皇冠创意:开始获取 未生效计算机超级皇冠创意");
             // Requests the pending (Unavailable) ideas for the same ids.
-            this._resHeader = this._cpcSuperCrownIdeaService.GetCpcSupercrownideaByCpcSupercrownideaId(_authHeader, aExtraShadowIdeaIDs.ToArray(), (int)SuperCrownOfflineState.Unavailable, out lstCpcSupercrownidea);
+            this._resHeader = this._cpcSuperCrownIdeaService.GetCpcSupercrownideaByCpcSupercrownideaId(_authHeader, aExtraShadowIdeaIDs.ToArray(), (int)SuperCrownOfflineState.Unavailable, ref lstCpcSupercrownidea);
             Log.Info("根据ID获取超级皇冠创意:完成获取 未生效计算机超级皇冠创意");
             return lstCpcSupercrownidea;
         }

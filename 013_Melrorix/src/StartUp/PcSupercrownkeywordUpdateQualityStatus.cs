@@ -40,11 +40,11 @@ namespace Melrorix.StartUp
             List<long> materialIdList = null;
             if (planidList == null || planidList.Count == 0)
             {
-                materialIdList = Caliburn.Micro.IoC.Get<ISuperCrownkeywordPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey);
+                materialIdList = Caliburn.Micro.IoC.Get<ISuperCrownkeywordPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey).ToList();
             }
             else
             {
-                materialIdList = Caliburn.Micro.IoC.Get<ISuperCrownkeywordPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey, planidList);
+                materialIdList = Caliburn.Micro.IoC.Get<ISuperCrownkeywordPcBusiness>() .GetMaterialIdsByPlanIds(aDbkey, planidList).ToList();
             }
             if (null == materialIdList || materialIdList.Count == 0)
             {
@@ -121,7 +121,7 @@ namespace Melrorix.StartUp
 
             Log.Info("根据ID获取超级皇冠创意:开始获取 生效超级皇冠关键词");
             // The request carries no offline-state filter, unlike the idea and list fetches.
-            this._resHeader = this._cpcSupercrownkeywordService.GetSuperCrownKeysById(_authHeader, keywordIds.ToArray(), deviceType, out lstSupercrownkeynord);
+            this._resHeader = this._cpcSupercrownkeywordService.GetSuperCrownKeysById(_authHeader, keywordIds.ToArray(), deviceType, ref lstSupercrownkeynord);
             Log.Info("根据ID获取超级皇冠创意:完成获取 生效超级皇冠关键词");
             return lstSupercrownkeynord;
         }

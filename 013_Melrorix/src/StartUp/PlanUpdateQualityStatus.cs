@@ -54,7 +54,7 @@ namespace Melrorix.StartUp
                     Log.Info("根据ID获取计划:开始获取");
                     // cpcPalns is overwritten by the out parameter, so the empty array above only
                     // matters if the call throws before assigning it.
-                    _resHeader = _planService.GetCpcPlanByCpcPlanId(_authHeader, reqIds.ToArray(), out cpcPalns);
+                    _resHeader = _planService.GetCpcPlanByCpcPlanId(_authHeader, reqIds.ToArray(), ref cpcPalns);
                     Log.Info("根据ID获取计划:完成获取");
                     if (cpcPalns != null)
                     {
@@ -75,9 +75,9 @@ namespace Melrorix.StartUp
 						Totality = planIds.Count,
 						CurrentNumber = i * 10000 + cpcPalns.Length,
 						State = MyAsyncCallbackModel.StateType.SUCCESS,
-						Tip = "推广计划获取完成",
+						UpdateTip = "推广计划获取完成",
 					};
-					AsyncUpdateQualityCallback(new AsyncResult(asyncCallback));
+					AsyncUpdateQualityCallback(new RENNOTIA.Model.Common.MyAsyncResult(asyncCallback));
                 }
                 // The save runs only after every batch has been fetched, and it reports its own
                 // progress through the same callback.

@@ -43,5 +43,9 @@ namespace Melrorix.Framework
         public int code { get; set; }
 
         public string message { get; set; }
+
+        public string position { get; set; }
+
+        public string content { get; set; }
     }
 }

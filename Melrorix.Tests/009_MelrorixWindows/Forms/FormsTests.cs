@@ -32,7 +32,17 @@ namespace Melrorix.Tests.Windows.Forms
         private static void RunSta(Action action)
         {
             Exception error = null;
-            var thread = new Thread(() => { try { action(); } catch (Exception ex) { error = ex; } });
+            // The steps run inside the thread's message loop, as the program's handlers do.
+            var thread = new Thread(() =>
+            {
+                var host = new Form { ShowInTaskbar = false };
+                host.Shown += (s, e) =>
+                {
+                    try { action(); } catch (Exception ex) { error = ex; }
+                    host.Close();
+                };
+                Application.Run(host);
+            });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             thread.Join();
@@ -57,8 +67,8 @@ namespace Melrorix.Tests.Windows.Forms
                 new MPlan { Planuuid = "p2", CpcPlanId = 12, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "夏季计划", Budget = 50 }
             });
             BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
-            int id = 1;
-            BKeyWord.Insert(key, keywords.Select(k => new MKeyWord { KeyWorduuid = id++, CpcId = id, CpcPlanId = 11, GroupID = 21, Planuuid = "p1", Groupuuid = "g1", Cpc = k }).ToList(), null);
+            // Downloaded keywords: their ids come from the account's id generator, as the download's do.
+            BKeyWord.Insert(key, keywords.Select((k, i) => new MKeyWord { CpcId = 31 + i, CpcPlanId = 11, GroupID = 21, Planuuid = "p1", Groupuuid = "g1", Cpc = k }).ToList(), null);
             return key;
         }
 
@@ -107,10 +117,13 @@ namespace Melrorix.Tests.Windows.Forms
                 form.Controls.Add(tab);
                 form.Show();
                 tab.Loading();
-                WaitFor(() => tab.myDGV_plans.RowCount == 2);
+                WaitFor(() => tab.myDGV_plans.RowCount == 2 && !Application.OpenForms.OfType<ShowValueProgress>().Any());
                 var names = Enumerable.Range(0, 2).Select(i => tab.myDGV_plans.Rows[i].Cells["C_CpcPlanName"].Value as string).ToList();
                 Assert.Equal(new[] { "夏季计划", "春季计划" }.OrderBy(n => n), names.OrderBy(n => n));
-                form.Hide();
+                // The grid goes first: on Mono disposing it changes the selection, which fills the edit boxes.
+                tab.myDGV_plans.Dispose();
+                form.Dispose();
+                MyApplication.C_Plan = null;
             });
         }
 
@@ -126,15 +139,16 @@ namespace Melrorix.Tests.Windows.Forms
                 MyApplication.C_Account = new MyAccount();
                 form.Controls.Add(MyApplication.C_KeyWord);
                 form.Show();
-                // Seed numbers the keywords 1, 2, 3 in order: the first two are selected.
-                var selected = new List<string> { "1", "2" };
+                List<string> ids = BKeyWord.GetALlkeywordUUids(key).Select(k => k.KeyWorduuid.ToString()).ToList();
+                List<string> selected = BKeyWord.GetKeywordByBatch(key, null, ids, -1, -1).Where(k => k.Cpc != "空调").Select(k => k.KeyWorduuid.ToString()).ToList();
 
                 var confirm = new System.Windows.Forms.Timer { Interval = 50 };
                 confirm.Tick += (s, e) =>
                 {
                     foreach (MyMessageDialog open in Application.OpenForms.OfType<MyMessageDialog>().Where(f => f.Visible).ToList())
                     {
-                        open.DialogResult = DialogResult.OK;
+                        // The dialog keeps the answer of the button clicked (closing it otherwise answers Cancel).
+                        open.Controls.Find("OK", true).OfType<Button>().First().PerformClick();
                     }
                 };
                 confirm.Start();
@@ -144,7 +158,6 @@ namespace Melrorix.Tests.Windows.Forms
                 Field<Button>(dialog, "button_Add").PerformClick();
                 WaitFor(() => BKeyWord.GetListAll(key).Count == 5);
                 confirm.Dispose();
-
                 List<string> words = BKeyWord.GetListAll(key).Select(k => k.Cpc).OrderBy(c => c).ToList();
                 Assert.Equal(new[] { "新蛋糕预订", "新鲜花速递", "空调", "蛋糕预订", "鲜花速递" }.OrderBy(c => c), words);
                 form.Hide();

@@ -27,13 +27,28 @@ namespace Melrorix.Tests.Windows.Tabs
     {
         private const long AccountId = 8000001;
 
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = new System.Collections.Concurrent.BlockingCollection<Action>();
+        private static Thread uiThread;
+
+        /// <summary>
+        /// Runs the test body on one STA thread kept for all these tests (Mono's Windows Forms does
+        /// not take windows made on a second UI thread after the first one).
+        /// </summary>
         private static void RunSta(Action action)
         {
+            lock (uiWork)
+            {
+                if (uiThread == null)
+                {
+                    uiThread = new Thread(() => { foreach (Action work in uiWork.GetConsumingEnumerable()) work(); }) { IsBackground = true };
+                    uiThread.SetApartmentState(ApartmentState.STA);
+                    uiThread.Start();
+                }
+            }
             Exception error = null;
-            var thread = new Thread(() => { try { action(); } catch (Exception ex) { error = ex; } });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            var done = new ManualResetEventSlim();
+            uiWork.Add(() => { try { action(); } catch (Exception ex) { error = ex; } finally { done.Set(); } });
+            done.Wait();
             if (error != null)
             {
                 throw new Exception(error.ToString());
@@ -77,6 +92,8 @@ namespace Melrorix.Tests.Windows.Tabs
             }
             BUser.CurrentUser = user;
             BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, AccountId);
+            BPlan.CurrentPlan = null;
+            BGroup.CurrentGroup = null;
             var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
             GC.SuppressFinalize(main);
             main.SearchCondition = "全部物料";
@@ -86,15 +103,20 @@ namespace Melrorix.Tests.Windows.Tabs
             MyApplication.C_Search = new MySearch();
             MyApplication.C_Account = new MyAccount();
             var form = new Form();
+            MyApplication.C_TabBar = new TabControlBar { Dock = DockStyle.Top };
             tab.Dock = DockStyle.Fill;
             form.Controls.Add(tab);
+            form.Controls.Add(MyApplication.C_TabBar);
+            MyApplication.C_Account.Dock = DockStyle.Left;
+            form.Controls.Add(MyApplication.C_Account);
             form.Show();
+            MyApplication.C_Account.LoadingMain();
             Application.DoEvents();
             return form;
         }
 
         /// <summary>
-        /// Answers every confirmation that opens with OK while the work runs.
+        /// Answers every confirmation that opens with its OK button while the work runs.
         /// </summary>
         private static System.Windows.Forms.Timer AnswerDialogs()
         {
@@ -105,7 +127,7 @@ namespace Melrorix.Tests.Windows.Tabs
                 {
                     if (open is MyMessageDialog && open.Visible)
                     {
-                        open.DialogResult = DialogResult.OK;
+                        open.Controls.Find("OK", true).OfType<Button>().FirstOrDefault()?.PerformClick();
                     }
                 }
             };

@@ -112,7 +112,7 @@ namespace RENNOTIA.API.Melrorix.Request
         public int source { get; set; }
         public string content { get; set; }
         public int ispause { get; set; }
-        public int status { get; set; }
+        public StatusAll status { get; set; }
         public MaterialStyleVo materialStyleModify { get; set; }
     }
 

@@ -233,7 +233,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             // Without a signed-in user, the handler returns before aDbKey and aAccount are set and
             // before the first preview.
             if (BUser.CurrentUser == null) return;
-            aDbKey = new DBKey { Type = DBType.SubAccount, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbKey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
             aAccount = BAccount.GetAccountByAccountId(aDbKey, BUser.CurrentUser.AccountID);
 
             BringToFront();

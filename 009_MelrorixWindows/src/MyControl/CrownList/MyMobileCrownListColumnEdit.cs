@@ -45,7 +45,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             this.crownLists = crownLists;
             this.columnType = columnType;
             // The account key scopes the cross-ad lookups in Load to the current user.
-            this.aDbkey = new DBKey() { Type = DBType.ACCOUNT, Key = BUser.CurrentUser.AccountID.ToString() };
+            this.aDbkey = new DBKey() { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
 
             isContainsUrls = new bool[6];
         }

@@ -260,7 +260,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                 return;
             }
 
-            aDbkey = new DBKey { Type = DBType.ByUser, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
 
 
             //设置顶部主条件 和 筛选条件
@@ -1239,7 +1239,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         {
             if (BUser.CurrentUser != null)
             {
-                this.aDbkey = new DBKey { Type = DBType.ByUser, Key = BUser.CurrentUser.AccountID.ToString() };
+                this.aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
             }
 
             if (aDbkey == null)

@@ -50,7 +50,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             // Key for the current user's account, passed to the cross-list lookups during Load.
             this.aDbkey = new RENNOTIA.Model.DBKey()
             {
-                Type = RENNOTIA.Model.DBType.Separation,
+                Type = RENNOTIA.Model.DBType.Account,
                 Key = BUser.CurrentUser.AccountID.ToString()
             };
             this.isContainUrls = new bool[6];

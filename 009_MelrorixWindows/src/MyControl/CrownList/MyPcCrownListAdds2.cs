@@ -102,7 +102,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             }
             aDbKey = new DBKey()
             {
-                Type = DBType.AccountID,
+                Type = DBType.Account,
                 Key = BUser.CurrentUser.AccountID.ToString(),
             };
             aAccount = BAccount.GetAccountByAccountId(aDbKey, BUser.CurrentUser.AccountID);

@@ -7,7 +7,9 @@ namespace Melrorix.StartUp.Core
     using System.Collections.Generic;
     using System.IO;
     using System.Text;
-using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+    using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+    using ModelService = RENNOTIA.Bll.ModelService;
+    using Melrorix.Windows.MyClass.ExportLogic;
 
     /// <summary>
     /// Writes CSV reports of validation and upload failures, with plan and group names.

@@ -10,6 +10,7 @@ using RENNOTIA.Bll;
 using Melrorix.Language;
 using Melrorix.Windows;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using ModelService = RENNOTIA.Model.ModelService;
 
 namespace Melrorix.StartUp.Models
 {
@@ -184,7 +185,7 @@ namespace Melrorix.StartUp.Models
                                                           date.EndDate.ToShortDateString(),
                                                           ModelService.GetValue.DeviceTypeValue(device),
                                                           range == MelrorixEnum.ReportRange.Today ? System.Environment.NewLine + System.Environment.NewLine + "注：今日数据只支持账户、计划层级的数据，且无法提供今日展示、点击率数据，若需要获取全部数据请到后台查询" : "")),
-                                              Windows.DialogType.Message, MessageBoxButtons.YesNo))
+                                              Windows.DialogType.MESSAGE, MessageBoxButtons.YesNo))
                 {
                     return;
                 }

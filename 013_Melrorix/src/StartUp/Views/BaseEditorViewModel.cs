@@ -12,6 +12,7 @@ using Melrorix.MyControl;
 using RENNOTIA.Model;
 using Melrorix.StartUp.Models;
 using Melrorix.Windows;
+using Melrorix.Controls.Extensions;
 
 namespace Melrorix.StartUp.Views
 {
@@ -108,7 +109,7 @@ namespace Melrorix.StartUp.Views
             {
                 bool isAsc = true;
                
-                var columnParent = ((ContentPresenter) sender).GetVisualParent<DataGrid>();
+                var columnParent = ((ContentPresenter) sender).ParentOfType<DataGrid>();
                 if (columnParent == null)
                     return;
 

@@ -337,7 +337,7 @@ namespace Melrorix.StartUp.Views
 				MyMessageDialog msg = new MyMessageDialog
 					(AppErrors.System_Title_Pompt,
 					"请选择想要导出的" + MaterialName,
-					DialogType.Information,
+					DialogType.MESSAGE,
 					System.Windows.Forms.MessageBoxButtons.OK);
 				msg.ShowDialog();
 				return;
@@ -389,7 +389,7 @@ namespace Melrorix.StartUp.Views
 				MyMessageDialog msg = new MyMessageDialog
 					   (AppErrors.System_Title_Pompt,
 					   AppErrors.MyExportAccount_ExportSuccess_Content,
-					   DialogType.Success,
+					   DialogType.SUCCESS,
 					   System.Windows.Forms.MessageBoxButtons.OK);
 				msg.ShowDialog();
 				exportSuccess = false;

@@ -94,19 +94,19 @@ namespace Melrorix.StartUp.Views
             set { dataGrid = value; }
         }
 
-        public Button BtmAdd { get; set; } = new Button();
+        public Button BtmAdd { get; set; } = new Button("BtmAdd");
 
-        public Button BtmDelete { get; set; } = new Button();
+        public Button BtmDelete { get; set; } = new Button("BtmDelete");
 
-        public Button BtmRestore { get; set; } = new Button();
+        public Button BtmRestore { get; set; } = new Button("BtmRestore");
 
-        public Button BtmReplace { get; set; } = new Button();
+        public Button BtmReplace { get; set; } = new Button("BtmReplace");
 
-        public Button BtmPreSuf { get; set; } = new Button();
+        public Button BtmPreSuf { get; set; } = new Button("BtmPreSuf");
 
-        public Button BtmAdvancedFilter { get; set; } = new Button();
+        public Button BtmAdvancedFilter { get; set; } = new Button("BtmAdvancedFilter");
 
-        public Button BtmExport { get; set; } = new Button();
+        public Button BtmExport { get; set; } = new Button("BtmExport");
 
         /// <summary>
         /// Writes are ignored. The value always comes from EditViewModel.
@@ -334,7 +334,7 @@ namespace Melrorix.StartUp.Views
             if (!HasSelected())
             {
                 var dialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "请选择想要导出的" + MaterialName,
-                    DialogType.Warning);
+                    DialogType.WARNING);
                 dialog.ShowDialog();
                 return;
             }
@@ -383,7 +383,7 @@ namespace Melrorix.StartUp.Views
             // Reached only when the retry loop ended with a successful export.
             if (exportSuccess)
             {
-                var msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.Success);
+                var msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.SUCCESS);
                 msgDialog.ShowDialog();
                 exportSuccess = false;
             }
@@ -399,7 +399,7 @@ namespace Melrorix.StartUp.Views
         {
             if (MyApplication.IsClipboardUsing())
             {
-                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Warning, "剪切板正在被另一个程序使用，请稍后再试。");
+                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Warning, "剪切板正在被另一个程序使用，请稍后再试。", Melrorix.Windows.DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 return;
             }
             TraceFramework.TraceUtil.TracePerformanceStart("Copy" + MaterialType.ToString());
@@ -437,7 +437,7 @@ namespace Melrorix.StartUp.Views
         {
             if (MyApplication.IsClipboardUsing())
             {
-                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Warning, "剪切板正在被另一个程序使用，请稍后再试。");
+                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Warning, "剪切板正在被另一个程序使用，请稍后再试。", Melrorix.Windows.DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 return;
             }
             StringBuilder clipboardText = new StringBuilder();
@@ -673,7 +673,7 @@ namespace Melrorix.StartUp.Views
                     {
                         planUUID = currMaterial.UUID;
                     }
-                    PlanTree.ExpandPlan(CurrentAccountUUID, planUUID);
+                    PlanTree.ExpandPlan(CurrentAccountUUID, planUUID, null);
                     break;
                 }
                 dobj = System.Windows.Media.VisualTreeHelper.GetParent(dobj);

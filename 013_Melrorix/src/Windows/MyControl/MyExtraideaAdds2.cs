@@ -105,7 +105,7 @@ namespace Melrorix.Windows.MyControl
             this.affectedGroupUuidSet = affectedGroupUuidSet;
             this.replaceAll = replaceAll;
             // All reads and writes on this page go to the current account's database.
-            aDbkey = new DBKey() { Type = DBType.账户数据库, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Account, Key = BAccount.CurrentAccount.AccountID.ToString() };
 
             instance = this;
         }

@@ -204,7 +204,7 @@ namespace Melrorix.Windows.MyControl
         {
             // Without a user, aDbkey stays null and no plans are loaded.
             if (BUser.CurrentUser == null) return;
-            aDbkey = new DBKey { Type = DBType.BaiduAccount, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
             MAccount account = BAccount.GetAccountByAccountId(aDbkey, BUser.CurrentUser.AccountID);
             List<MPlan> list = BPlan.GetPlanByAccountuuid(aDbkey, account.Accountuuid);
             //添加选择项

@@ -331,7 +331,8 @@ namespace Melrorix.Windows.MyControl
             {
                 SqlSorts = new List<SqlSort> { new SqlSort { ColumnName = "rowid", Order = Order.desc } };
             }
-            ShowValueProgress progress = new ShowValueProgress("加载关键词", () =>
+            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread.
+            myDGV_keywords.Invoke(new MyDelegate(() => new ShowValueProgress("加载关键词", () =>
             {
                 myDGV_keywords.Invoke(new MyDelegate(() =>
                 {
@@ -348,8 +349,7 @@ namespace Melrorix.Windows.MyControl
                         }
                     }
                 }));
-            });
-            progress.ShowDialog();
+            }).ShowDialog()));
         }
 
         /// <summary>

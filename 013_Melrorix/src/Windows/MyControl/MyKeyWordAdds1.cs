@@ -197,7 +197,7 @@ namespace Melrorix.Windows.MyControl
             }
             // aDbkey is set here and reused when loading groups. When no user is logged in it
             // stays unset and both handlers return early.
-            aDbkey = new DBKey() { Type = DBType.MSSQL, Key = BAccount.CurrentAccount.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Account, Key = BAccount.CurrentAccount.AccountID.ToString() };
             MAccount aMAccount = BAccount.GetAccountByAccountId(aDbkey, BUser.CurrentUser.AccountID);
             List<MPlan> aList = BPlan.GetPlanByAccountuuid(aDbkey, aMAccount.Accountuuid);
             // The placeholder has an empty Planuuid. The matching below skips empty uuids, so it

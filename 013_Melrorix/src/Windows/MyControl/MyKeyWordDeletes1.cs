@@ -54,7 +54,7 @@ namespace Melrorix.Windows.MyControl
             _groupPresenter = new GroupPresenter();
             LanguageUpdate();
             // The local SQLite store is selected by the current user's AccountID.
-            aDbkey = new DBKey { Type = DBType.Sqlite, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
         }
 
         /// <summary>

@@ -223,7 +223,7 @@ namespace Melrorix.Windows.MyControl
         {
             // The key is rebuilt from the current user on every call. Without a user, the previous
             // key is reused, and if there is none the call returns.
-            if (RENNOTIA.Bll.BUser.CurrentUser != null) aDbkey = new DBKey() { Type = DBType.MOBILE, Key = RENNOTIA.Bll.BUser.CurrentUser.AccountID.ToString() };
+            if (RENNOTIA.Bll.BUser.CurrentUser != null) aDbkey = new DBKey() { Type = DBType.Account, Key = RENNOTIA.Bll.BUser.CurrentUser.AccountID.ToString() };
             if (aDbkey == null) return;
             MyApplication.C_TabBar.BeginInvoke(new MyDelegate(delegate
             {

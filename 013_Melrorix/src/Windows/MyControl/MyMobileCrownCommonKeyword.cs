@@ -285,7 +285,7 @@ namespace Melrorix.Windows.MyControl
                 return;
             }
             // The data key follows the current user's account id; every later query uses it.
-            aDbkey = new DBKey() { Type = DBType.User, Key = BUser.CurrentUser.AccountID.ToString() };
+            aDbkey = new DBKey() { Type = DBType.Account, Key = BUser.CurrentUser.AccountID.ToString() };
             _crownCommonKeywordPresenter = null;
             AttachPresenter(new MobileCrownCommonKeyPresenter(this, aDbkey));
             #region 修改

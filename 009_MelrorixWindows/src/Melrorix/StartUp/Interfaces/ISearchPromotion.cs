@@ -27,13 +27,16 @@ namespace Melrorix.StartUp.Interfaces
         bool IsOnlyResetText { get; set; }
         bool IfRepeatKeyword();
         void ResetSearchText(object sender, EventArgs e);
+        void ResetSearchIncrementState(object sender, EventArgs e);
+        bool IsExactSearch { get; set; }
+        string SearchMergeState { get; set; }
+        string GetMergeState();
         void SetCommboBoxSelected(RENNOTIA.Model.MelrorixEnum.SearchConType aSearchConType);
         string Sqlwhere(EMAdvanceSearchType type, DBKey key);
 
         /// <summary>
         /// These members manage the transfer form and its floating button.
         /// </summary>
-        void InitTransferForm();
         void ShowFormIfHasTransfers();
         void BtnTransferFloat_Click();
     }

@@ -10,7 +10,7 @@ namespace Melrorix.StartUp.Models
     /// constructor; the parameterless one leaves it null, so Count and IsFirstLoading throw on such
     /// a node.
     /// </summary>
-    public class PlanTreeNode : PropertyChangedBase
+    public partial class PlanTreeNode : PropertyChangedBase
     {
         /// <summary>账户id</summary>
         public DBKey DBKey { get; set; }
@@ -180,9 +180,10 @@ namespace Melrorix.StartUp.Models
         /// <summary>节点类型</summary>
         public enum MelrorixType
         {
-            User,
+            Account,
             Plan,
-            Group
+            Group,
+            None
         }
 
         private bool isPause;
@@ -366,7 +367,8 @@ namespace Melrorix.StartUp.Models
         private void SetTreeNode(PlanTreeNode aNode)
         {
             // Propagation stops at the account node, which never takes the child's flags.
-            if (aNode.NodeType == PlanTreeNode.MelrorixType.User)
+            if (aNode.NodeType == PlanTreeNode.MelrorixType.Account)
+
                 return;
 
             // Only ancestors in Sync or Update state take this node's IsUpdate; an ancestor in Add

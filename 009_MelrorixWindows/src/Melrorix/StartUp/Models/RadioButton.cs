@@ -1,5 +1,6 @@
 using Caliburn.Micro;
 using Melrorix.MyControl.MyControl;
+using RENNOTIA.Model;
 using System.Windows;
 
 namespace Melrorix.StartUp.Models
@@ -11,9 +12,9 @@ namespace Melrorix.StartUp.Models
     public class EditTabButton : RadioButton
     {
         /// <summary>整合页面名称</summary>
-        private TabItem tabItem;
+        private EditTabItem tabItem;
         /// <summary>整合页面名称</summary>
-        public TabItem TabItem
+        public EditTabItem TabItem
         {
             get { return tabItem; }
             set
@@ -24,7 +25,7 @@ namespace Melrorix.StartUp.Models
         }
 
         /// <summary>构造函数</summary>
-        public EditTabButton(TabItem tabItem, string text, bool isChecked = false)
+        public EditTabButton(EditTabItem tabItem, string text, bool isChecked = false)
             : base(false)
         {
             TabItem = tabItem;

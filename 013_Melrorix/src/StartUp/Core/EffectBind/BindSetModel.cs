@@ -120,7 +120,7 @@ namespace Melrorix.StartUp.Core.EffectBind
                 int count = GetBindedCount(item.Level, item.UUID) + (_materialStyleUUIDs == null ? 0 : _materialStyleUUIDs.Count());
                 if (count > max)
                 {
-                    msg = string.Format("该{0}将绑定{1}个{2}，最多可绑定{3}个，无法继续添加", item.Level.GetEnumDescription(), count, MaterialType.GetMaterial().TypeChName, max);
+                    msg = string.Format("该{0}将绑定{1}个{2}，最多可绑定{3}个，无法继续添加", MyTools.GetEnumDescription(item.Level), count, Materials.GetMaterial(MaterialType).TypeChName, max);
                     // Stops at the first target over its limit, so msg names only that one.
                     return false;
                 }

@@ -11,6 +11,7 @@ using Melrorix.StartUp.Core.Models.Base;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
+using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Core.Models
 {
@@ -651,11 +652,11 @@ namespace Melrorix.StartUp.Core.Models
                     // NSCPC plan has no prefix, so one is prepended. In any other case the name is
                     // left unchanged.
                     if (Entity.CpcPlanName.Substring(0, 3).ToString().Equals("【商】")
-                        && this.PlanTypeStates.Equals(PlanType.SearchPlan.GetEnumDescription())) //新加门店前缀
+                        && this.PlanTypeStates.Equals(MyTools.GetEnumDescription(PlanType.SearchPlan))) //新加门店前缀
                     {
                         Entity.CpcPlanName = "【店】" + Entity.CpcPlanName.Substring(3);
                     }
-                    else if (this.PlanTypeStates.Equals(PlanType.NSCPCPlan.GetEnumDescription())) //新加门店前缀
+                    else if (this.PlanTypeStates.Equals(MyTools.GetEnumDescription(PlanType.NSCPCPlan))) //新加门店前缀
                     {
                         Entity.CpcPlanName = "【店】" + Entity.CpcPlanName;
                     }
@@ -669,18 +670,18 @@ namespace Melrorix.StartUp.Core.Models
                 Entity.StoreArray = new List<PlanStore>();
                 Entity.StoreCount = 0;
             }
-            else if (planTypeStates == PlanType.SearchPlan.GetEnumDescription())
+            else if (planTypeStates == MyTools.GetEnumDescription(PlanType.SearchPlan))
             {
 
                 Entity.PlanType = PlanType.SearchPlan;
                 if (Entity.CpcPlanName.Length >= 3)
                 {
                     if (Entity.CpcPlanName.Substring(0, 3).ToString().Equals("【店】")
-                        && this.PlanTypeStates.Equals(PlanType.StorePromotionPlan.GetEnumDescription()))  //转成搜索推广
+                        && this.PlanTypeStates.Equals(MyTools.GetEnumDescription(PlanType.StorePromotionPlan)))  //转成搜索推广
                     {
                         Entity.CpcPlanName = "【商】" + Entity.CpcPlanName.Substring(3);
                     }
-                    else if (this.PlanTypeStates.Equals(PlanType.NSCPCPlan.GetEnumDescription())) //新加搜索推广前缀
+                    else if (this.PlanTypeStates.Equals(MyTools.GetEnumDescription(PlanType.NSCPCPlan))) //新加搜索推广前缀
                     {
                         Entity.CpcPlanName = "【商】" + Entity.CpcPlanName;
                     }

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
+using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Core.Models
 {

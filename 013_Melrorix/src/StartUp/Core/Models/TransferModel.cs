@@ -5,6 +5,8 @@ using System.Windows;
 using Caliburn.Micro;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
+using Melrorix.Windows.MyClass.TransferLogic.Interfaces;
+using Melrorix.Windows.MyClass.TransferLogic;
 
 namespace Melrorix.StartUp.Core.Models
 {

@@ -15,6 +15,7 @@ using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Framework;
 using static Melrorix.Windows.MyClass.ReadCSVBase;
 using Melrorix.StartUp.Core.Transfer.Download;
+using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Core.Transfer
 {
@@ -63,7 +64,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 while ((line = sr.ReadLine()) != null)
                 {
                     // Blank or unparsable lines are skipped and do not count as the header line.
-                    read = ReadCSVBase.GetReadLine(line);
+                    read = GetReadLine(line);
                     if (read == null || read.Length == 0)
                         continue;
 

@@ -257,7 +257,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                         }
                                     }
 
-                                    plan.SchedulePriceFactorsArray = Melrorix.Windows.MyModelConvert.ConvertDownloadSchedule(schedulePriceFactorsArray);
+                                    plan.SchedulePriceFactorsArray = Melrorix.Core.ApiModelConvert.ConvertDownloadSchedule(schedulePriceFactorsArray);
                                 }
                                 else
                                 {

@@ -19,6 +19,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using DownLoadInfoEventArgs = Melrorix.StartUp.Core.Transfer.Models.DownLoadInfoEventArgs;
+using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Core.Transfer
 {

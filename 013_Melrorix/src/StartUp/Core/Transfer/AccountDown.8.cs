@@ -18,6 +18,7 @@ using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Framework;
 using Melrorix.Language;
 using Melrorix.Windows.MyClass;
+using ModelService = RENNOTIA.Bll.ModelService;
 namespace Melrorix.StartUp.Core.Transfer
 {
     public partial class AccountDown

@@ -4,6 +4,8 @@ using Melrorix.Windows.MyClass.TransferLogic.Implements;
 using Melrorix.StartUp.Core.Transfer.DownIncrement;
 using System;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using Melrorix.Windows.MyClass.TransferLogic.Interfaces;
+using Melrorix.Windows.MyClass.TransferLogic;
 
 namespace Melrorix.StartUp.Core.Transfer
 {

@@ -8,6 +8,8 @@ using static Melrorix.Windows.MyControlDelegate;
 using Melrorix.StartUp.Views.Transfer.Transfer;
 using System.Windows.Forms;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using Melrorix.Windows.MyClass.TransferLogic.Interfaces;
+using Melrorix.Windows.MyClass.TransferLogic;
 
 namespace Melrorix.StartUp.Core.Transfer
 {

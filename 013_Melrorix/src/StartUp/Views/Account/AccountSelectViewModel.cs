@@ -174,11 +174,11 @@ namespace Melrorix.StartUp.Views.Account
         private void SwitchAccount(MUser user, MelrorixAdTypes adType)
         {
             //切换物料主框
-            MyApplication.C_MainForm.SwitchAdTab(adType);
+            IoC.Get<Melrorix.StartUp.Interfaces.IMainView>().SwitchAdTab(adType);
             //切换帐户
-            MyApplication.C_Search.SwitchAccount(user);
+            MyApplication.C_SearchPromotion.SwitchAccount(user);
             //隐藏文件操作
-            MyApplication.C_TabBar.SwitchEditTab(EditTabItem.金融首页信息流);
+            IoC.Get<Melrorix.StartUp.Interfaces.IEditTabBar>().SwitchEditTab(EditTabItem.金融首页信息流);
         }
     }
 }

@@ -11,6 +11,7 @@ using Melrorix.Controls;
 using Melrorix.Language;
 using Melrorix.Present;
 using static Melrorix.StartUp.Controls.MessageDialog;
+using DialogType = Melrorix.StartUp.Controls.MessageDialog.DialogType;
 using Melrorix.StartUp.Core;
 using Melrorix.StartUp.Core.EffectBind;
 using Melrorix.StartUp.Core.Models;
@@ -177,6 +178,6 @@ namespace Melrorix.StartUp.Views.Base
 
         }
 
-        public Melrorix.StartUp.Models.Button BtmShadowDelete { get; set; } = new Melrorix.StartUp.Models.Button();
+        public Melrorix.StartUp.Models.Button BtmShadowDelete { get; set; } = new Melrorix.StartUp.Models.Button("BtmShadowDelete");
     }
 }

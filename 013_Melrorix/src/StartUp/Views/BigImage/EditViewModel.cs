@@ -24,6 +24,7 @@ using Melrorix.StartUp.Core.Models.Base;
 using Melrorix.StartUp.Core.Models.BigImage;
 using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;
+using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Views.BigImage
 {

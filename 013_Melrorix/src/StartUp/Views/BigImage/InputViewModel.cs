@@ -16,6 +16,7 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Caliburn.Micro;
+using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Views.BigImage
 {

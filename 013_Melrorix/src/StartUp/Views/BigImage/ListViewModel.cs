@@ -24,6 +24,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Melrorix.StartUp.Views.MaterialStyle;
 
 namespace Melrorix.StartUp.Views.BigImage
 {
@@ -208,10 +209,16 @@ namespace Melrorix.StartUp.Views.BigImage
             IoC.Get<IWindowManager>().ShowDialog(viewModel);
         }
 
+        public override void DoExport(string expFilePath)
+        {
+            List<BigImageEntity> entityList = _business.GetListByUUIDs(DbKey, SelectedUUIDs.Select(m => m)).Cast<BigImageEntity>().ToList();
+            MaterialStyleExport.Export(expFilePath, MaterialType, entityList);
+        }
+
         public override void DoCopy(StringBuilder clipboardText)
         {
-            MyApplication.EditModel.OperateType = OperateType.Viaual;
-            MyApplication.EditModel.EditType = EditTabItem.BigImage;
+            MyApplication.EditModel.OperateType = OperateType.Copy;
+            MyApplication.EditModel.EditType = (Melrorix.MyControl.MyControl.TabItem)EditTabItem.BigImage;
 
             // Entities are taken from the store rather than from grid rows, so the copy reflects
             // saved data.

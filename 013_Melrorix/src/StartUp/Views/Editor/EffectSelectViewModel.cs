@@ -1212,7 +1212,7 @@ namespace Melrorix.StartUp.Views.Editor
         /// 带loading
         /// </summary>
         /// <param name="action"></param>
-        private void StartTaskWithLoading(Action action)
+        private void StartTaskWithLoading(System.Action action)
         {
             // Re-entrant calls made while a loading task is already running execute inline on the
             // current thread instead of starting another task, so the loading indicator is shown

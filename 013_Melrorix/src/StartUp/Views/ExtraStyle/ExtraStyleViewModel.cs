@@ -193,7 +193,7 @@ namespace Melrorix.StartUp.Views.ExtraStyle
         private void SetTabContent(EditTabItem editType)
         {
             // Publishes the active tab globally before the content changes.
-            MyApplication.GetTabItem = editType;
+            MyApplication.GetEditTabItem = editType;
             switch (editType)
             {
                 case EditTabItem.ExtraIdea:

@@ -109,14 +109,14 @@ namespace Melrorix.StartUp.Views.Keyword
             Windows.SearchRepeatKeyword frm = new Windows.SearchRepeatKeyword();
             if (frm.ShowDialog() == DialogResult.OK)
             {
-                if (MyApplication.C_Search.IfRepeatKeyword())
+                if (MyApplication.C_SearchPromotion.IfRepeatKeyword())
                 {
                     // Builds an argument object that is never stored or passed on, then returns
                     // without switching the search combo to the duplicate search.
                     new RENNOTIA.Model.Common.MyCommonArgs() { Num = 24 };
                     return;
                 }
-                MyApplication.C_Search.SetCommboBoxSelected(SearchConType.FindRepeatKeyword);
+                MyApplication.C_SearchPromotion.SetCommboBoxSelected(SearchConType.FindRepeatKeyword);
             }
         }
 
@@ -190,7 +190,7 @@ namespace Melrorix.StartUp.Views.Keyword
             // opened without keywords.
             if (MyApplication.C_KeyWord.SelectedUuids.Count == 0)
             {
-                MyMessageDialog msgBox = new MyMessageDialog(AppErrors.System_Title_Pompt, "请选择要追踪的关键词", DialogType.Error, MessageBoxButtons.OK);
+                MyMessageDialog msgBox = new MyMessageDialog(AppErrors.System_Title_Pompt, "请选择要追踪的关键词", DialogType.WARNING, MessageBoxButtons.OK);
                 msgBox.ShowDialog();
                 return;
             }
@@ -198,7 +198,7 @@ namespace Melrorix.StartUp.Views.Keyword
             // and the dialog is not opened.
             if (!MyApplication.C_KeyWord.UrlTrace)
             {
-                MyMessageDialog msgBox = new MyMessageDialog(AppErrors.System_Title_Pompt, "关键词状态不能全部为删除", DialogType.Error, MessageBoxButtons.OK);
+                MyMessageDialog msgBox = new MyMessageDialog(AppErrors.System_Title_Pompt, "关键词状态不能全部为删除", DialogType.WARNING, MessageBoxButtons.OK);
                 msgBox.ShowDialog();
                 return;
             }

@@ -252,7 +252,7 @@ namespace Melrorix.StartUp.Views.Login
                     Melrorix.Windows.MyControlDelegate.MyMessageDialogShowDialog(MainWindowOwner,
                         Melrorix.Language.AppErrors.System_Title_Pompt,
                         errorMessage,
-                        Melrorix.Windows.DialogType.Ok);
+                        Melrorix.Windows.DialogType.MESSAGE, System.Windows.Forms.MessageBoxButtons.OK);
                     return;
                 }
                 // An empty or null user list skips the managed-account check, so the login
@@ -266,7 +266,7 @@ namespace Melrorix.StartUp.Views.Login
                     {
                         Melrorix.Windows.MyControlDelegate.MyMessageDialogShowDialog(MainWindowOwner,
                             Melrorix.Language.AppErrors.System_Title_Pompt, "此账户已不在该代理商账户下代管",
-                            Melrorix.Windows.DialogType.Ok);
+                            Melrorix.Windows.DialogType.MESSAGE, System.Windows.Forms.MessageBoxButtons.OK);
                         return;
                     }
                     // The company from the agent's list is carried into the account before the
@@ -292,7 +292,7 @@ namespace Melrorix.StartUp.Views.Login
                 Melrorix.Windows.MyControlDelegate.MyMessageDialogShowDialog(MainWindowOwner,
                     Melrorix.Language.AppErrors.System_Title_Pompt,
                     errorMessage,
-                    Melrorix.Windows.DialogType.Ok);
+                    Melrorix.Windows.DialogType.MESSAGE, System.Windows.Forms.MessageBoxButtons.OK);
                 return;
             }
 

@@ -26,6 +26,7 @@ using System.Windows.Input;
 using System.IO;
 using System.Drawing;
 using Melrorix.StartUp.Core.EffectBind;
+using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Views.PicSet
 {
@@ -502,7 +503,7 @@ namespace Melrorix.StartUp.Views.PicSet
             // Skip the save and reload when no set changed.
             if (entities.Any())
             {
-                _business.UpdateContent(dbKey, entities);
+                _business.UpdateContent(dbKey, entities, null);
                 this.ListViewModel.LoadingSelected();
             }
         }
@@ -546,7 +547,7 @@ namespace Melrorix.StartUp.Views.PicSet
                     ampEntity.LocalState = error;
                 }
                 //end foreach
-                _business.UpdateContent(dbKey, entities);
+                _business.UpdateContent(dbKey, entities, null);
 
             }
             catch (Exception ex)

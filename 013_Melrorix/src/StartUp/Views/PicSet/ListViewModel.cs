@@ -28,13 +28,14 @@ using Melrorix.MyControl;
 
 using Caliburn.Micro;
 using Melrorix.StartUp.Views.MaterialStyle.PicSet;
+using Melrorix.StartUp.Views.MaterialStyle;
 
 namespace Melrorix.StartUp.Views.PicSet
 {
     /// <summary>
     /// 图集列表页
     /// </summary>
-    public class ListViewModel : BaseMaterialStyleListViewModel<PicSetModel>, ISingleInstance, IPicSetViewModel
+    public class ListViewModel : BaseMaterialStyleListViewModel<PicSetModel>, ISingleInstance, IPicSetViewModel, IListViewModel
     {
         private IPicSetBusiness _business;
 
@@ -225,13 +226,19 @@ namespace Melrorix.StartUp.Views.PicSet
             IoC.Get<IWindowManager>().ShowDialog(model);
         }
 
+        public override void DoExport(string expFilePath)
+        {
+            List<PicSetEntity> entityList = _business.GetListByUUIDs(DbKey, SelectedUUIDs.Select(m => m)).Cast<PicSetEntity>().ToList();
+            MaterialStyleExport.Export(expFilePath, MaterialType, entityList);
+        }
+
         /// <summary>
         /// 复制图集
         /// </summary>
         public override void DoCopy(StringBuilder clipboardText)
         {
             MyApplication.EditModel.OperateType = OperateType.Copy;
-            MyApplication.EditModel.EditType = EditTabItem.PicSet;
+            MyApplication.EditModel.EditType = (Melrorix.MyControl.MyControl.TabItem)EditTabItem.PicSet;
             // The entities are fetched again by UUID instead of taken from the grid rows, so the
             // copy reflects what is stored.
             var entitys = this._business.GetListByUUIDs(DbKey, this.SelectedUUIDs)
@@ -295,7 +302,7 @@ namespace Melrorix.StartUp.Views.PicSet
                     type.FieldMappings = dicStatus;
                     type.DBField = "Status";
                     filterPopup = new FilterMultiSelectPopupForm(
-                        this.EMAdvanceSearchType, title, type, isDataFilter: true);
+                        this.EMAdvanceSearchType, title, type, true);
                     break;
 
                 // No DBField is set for the shadow filter; it relies only on the mappings, where
@@ -308,7 +315,7 @@ namespace Melrorix.StartUp.Views.PicSet
 
                     type.FieldMappings = dicShadow;
                     filterPopup = new FilterMultiSelectPopupForm(
-                        this.EMAdvanceSearchType, title, type, isDataFilter: true);
+                        this.EMAdvanceSearchType, title, type, true);
                     break;
                 case "投放设备":
                     var dicDevice = new Dictionary<string, string>();
@@ -318,7 +325,7 @@ namespace Melrorix.StartUp.Views.PicSet
                     type.FieldMappings = dicDevice;
                     type.DBField = "DeviceType";
                     filterPopup = new FilterMultiSelectPopupForm(
-                        this.EMAdvanceSearchType, title, type, isDataFilter: true);
+                        this.EMAdvanceSearchType, title, type, true);
                     break;
                 case "启用/暂停":
                     var dicPause = new Dictionary<string, string>();
@@ -327,7 +334,7 @@ namespace Melrorix.StartUp.Views.PicSet
                     type.FieldMappings = dicPause;
                     type.DBField = "Pause";
                     filterPopup = new Windows.MyControl.Filter.FilterSingleSelectPopupForm(
-                        this.EMAdvanceSearchType, title, type, isDataFilter: true);
+                        this.EMAdvanceSearchType, title, type, true);
                     break;
                 case "展示数":
                     type.DBField = "RImpression";

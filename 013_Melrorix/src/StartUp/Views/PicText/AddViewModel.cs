@@ -11,6 +11,7 @@ using RENNOTIA.BizConstants;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using System.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.PicText
 {

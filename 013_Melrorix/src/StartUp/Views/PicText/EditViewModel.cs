@@ -25,6 +25,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Drawing;
 using System.IO;
+using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Views.PicText
 {
@@ -226,7 +227,7 @@ namespace Melrorix.StartUp.Views.PicText
                 return;
             }
             var selector = Caliburn.Micro.IoC.Get<EffectSelectorViewModel>();
-            selector.SetAvailableLevels(MaterialStyleGrpLevel.LGRP3);
+            selector.SetAvailableLevels(new[] { MaterialStyleGrpLevel.LGRP3 });
             selector.SelecteEffectCallback = arg =>
             {
                 // The UUIDs are read from _models when the callback runs, so they follow the

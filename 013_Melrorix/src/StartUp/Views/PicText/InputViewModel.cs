@@ -17,6 +17,7 @@ using System.IO;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.PicText
 {

@@ -26,6 +26,8 @@ using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.SaveSetting;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.Windows.MyControl.Filter;
+using ModelService = RENNOTIA.Model.ModelService;
+using Melrorix.StartUp.Views.MaterialStyle;
 
 namespace Melrorix.StartUp.Views.PicText
 {
@@ -184,12 +186,18 @@ namespace Melrorix.StartUp.Views.PicText
             IoC.Get<IWindowManager>().ShowDialog(model);
         }
 
+        public override void DoExport(string expFilePath)
+        {
+            List<PicTextEntity> entityList = _business.GetListByUUIDs(DbKey, SelectedUUIDs.Select(m => m)).Cast<PicTextEntity>().ToList();
+            MaterialStyleExport.Export(expFilePath, MaterialType, entityList);
+        }
+
         public override void DoCopy(StringBuilder clipboardText)
         {
             // Marks the shared edit model as a copy of picture-text items, so a later paste knows
             // what the stored list holds.
             MyApplication.EditModel.OperateType = OperateType.Copy;
-            MyApplication.EditModel.EditType = EditTabItem.图文编辑;
+            MyApplication.EditModel.EditType = (Melrorix.MyControl.MyControl.TabItem)EditTabItem.图文编辑;
 
             var list =_business.GetListByUUIDs(DbKey, SelectedUUIDs).Cast<PicTextEntity>().ToList();
             var iTrans = ModelTransFactory.GetModelTrans(MaterialType);

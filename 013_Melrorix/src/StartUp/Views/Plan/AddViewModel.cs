@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using ErrorCodeMessage = RENNOTIA.Bll.ModelService.ErrorCodeMessage;
 using Melrorix.Framework;
 using Melrorix.Language;
 using Melrorix.StartUp.Core;
@@ -57,8 +58,8 @@ namespace Melrorix.StartUp.Views.Plan
             }
         }
         #region 属性
-        public Button BtmContinue { get; set; } = new Button();//继续提交
-        public Button BtmAdd { get; set; } = new Button();//提交
+        public Button BtmContinue { get; set; } = new Button("BtmContinue");//继续提交
+        public Button BtmAdd { get; set; } = new Button("BtmAdd");//提交
         public ControlModel CmMobilePriceRate { get; set; }=new ControlModel();
         public ControlModel CmJoinUnion { get; set; } = new ControlModel();
 
@@ -617,8 +618,8 @@ namespace Melrorix.StartUp.Views.Plan
                 // cleared and the node is added to the account tree and expanded.
                 BPlan.CurrentPlan = BPlan.GetPlanByUuid(_dbKey, entity.UUID);
                 BGroup.CurrentGroup = null;
-                MyApplication.C_Account.NodesPlanAppend(_dbKey, entity.Accountuuid, new List<string> { entity.UUID });
-                MyApplication.C_Account.ExpendLeftPlan();
+                MyApplication.C_PlanTree.NodesPlanAppend(_dbKey, entity.Accountuuid, new List<string> { entity.UUID });
+                MyApplication.C_PlanTree.ExpendLeftPlan();
             }
             return flag;
         }

@@ -140,7 +140,7 @@ namespace Melrorix.StartUp.Views.Plan
         }
         public void BtModifyClicked(object sender, RoutedEventArgs e)
         {
-            Button sender_Button = sender as Button;
+            System.Windows.Controls.Button sender_Button = sender as System.Windows.Controls.Button;
             string click = sender_Button.Tag.ToString();
             // The cast assumes the list is the concrete ListViewModel. The schedule editor is told
             // whether the selected plans have differing schedules.
@@ -207,7 +207,7 @@ namespace Melrorix.StartUp.Views.Plan
                 _business.UpdateList(key, updates);
                 
                 //更新UI
-                MyApplication.C_Account.NodesPlanUpdate(key, BAccount.CurrentAccount.Accountuuid, updates.Select(m => m.UUID).ToList());
+                MyApplication.C_PlanTree.NodesPlanUpdate(key, BAccount.CurrentAccount.Accountuuid, updates.Select(m => m.UUID).ToList());
 
                 this.ListViewModel.LoadingSelected();
                 TraceFramework.TraceUtil.TraceEvent(this.GetTraceType(type), updates.Count);

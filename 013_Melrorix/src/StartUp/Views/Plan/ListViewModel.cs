@@ -586,7 +586,7 @@ namespace Melrorix.StartUp.Views.Plan
             //连续建立-启动推广组的新增
             if (addViewModel.Continue)
             {
-                MyApplication.C_Group.GroupAdd();
+                MyApplication.C_Group.GroupAdd(false);
             }
 
             return true;
@@ -607,7 +607,7 @@ namespace Melrorix.StartUp.Views.Plan
             //连续建立-启动推广组的新增
             if (addViewModel.Continue)
             {
-                MyApplication.C_Group.GroupAdd();
+                MyApplication.C_Group.GroupAdd(false);
             }
         }
 
@@ -617,7 +617,7 @@ namespace Melrorix.StartUp.Views.Plan
             // The operation type and the source tab are recorded in the global edit model before
             // the data, because Paste later decides what to do from them.
             MyApplication.EditModel.OperateType = OperateType.Copy;
-            MyApplication.EditModel.EditType = EditTabItem.EditPlan;
+            MyApplication.EditModel.EditType = Melrorix.MyControl.MyControl.TabItem.plan;
             //加入全局编辑对象
             List<MPlan> clips = new List<MPlan>();
 
@@ -787,7 +787,7 @@ namespace Melrorix.StartUp.Views.Plan
         public override void DoCut(StringBuilder clipboardText)
         {
             MyApplication.EditModel.OperateType = OperateType.Cut;
-            MyApplication.EditModel.EditType = EditTabItem.EditPlan;
+            MyApplication.EditModel.EditType = Melrorix.MyControl.MyControl.TabItem.plan;
             //加入全局编辑对象
             List<MPlan> clips = new List<MPlan>();
             AddPlanTabHeader(clipboardText);
@@ -1295,7 +1295,7 @@ namespace Melrorix.StartUp.Views.Plan
                 // negative or exact negative word.
                 if (NegativeWordsCheck(PlansToUpdate, c.NegativeWords, c.ExactNegativeWords))
                 {
-                    MyMessageDialog msg = new MyMessageDialog(Language.AppErrors.System_Title_Warning, "否定关键词与精确否定关键词不能设置账户中已经购买的关键词，请重新设置！", DialogType.Warning, MessageBoxButtons.OK);
+                    MyMessageDialog msg = new MyMessageDialog(Language.AppErrors.System_Title_Warning, "否定关键词与精确否定关键词不能设置账户中已经购买的关键词，请重新设置！", DialogType.WARNING, MessageBoxButtons.OK);
                     msg.Show(MainWindowOwner);
                     return;
                 }

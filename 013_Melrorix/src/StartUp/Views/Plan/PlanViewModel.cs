@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Messages;
 using Melrorix.StartUp.Models;

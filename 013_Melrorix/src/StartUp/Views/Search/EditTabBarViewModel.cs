@@ -417,7 +417,7 @@ namespace Melrorix.StartUp.Views.Search
             _selectIndex = editType;
             // Published on MyApplication so code outside this view model can read which tab is
             // active.
-            MyApplication.GetTabItem = _selectIndex;
+            MyApplication.GetEditTabItem = _selectIndex;
             switch (_selectIndex)
             {
                 case EditTabItem.账户:
@@ -573,11 +573,11 @@ namespace Melrorix.StartUp.Views.Search
                 {
                     var msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt,
                         "本平台和“网页搜索推广平台”共享账户设置内容，点击确认按钮，将跳转到“网页搜索推广平台”，您可以在搜索推广平台修改相关设置。",
-                        DialogType.OkAndCancel, MessageBoxButtons.OKCancel);
+                        DialogType.QUESTION, MessageBoxButtons.OKCancel);
 
                     if (msgDialog.ShowDialog() == DialogResult.OK)
                     {
-                        MyApplication.C_MainForm.SwitchAdTab(MelrorixAdTypes.SearchAd);
+                        IoC.Get<Melrorix.StartUp.Interfaces.IMainView>().SwitchAdTab(MelrorixAdTypes.SearchAd);
                     }
                     else
                     {

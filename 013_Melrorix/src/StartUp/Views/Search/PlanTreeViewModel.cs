@@ -374,11 +374,11 @@ namespace Melrorix.StartUp.Views.Search
         /// </summary>
         public void TSMI_AddGroup_Click()
         {
-            if (!IsShowSelect(PasteType.Group))
+            if (!IsShowSelect(PasteType.SelectPlan))
             {
                 return;
             }
-            MyApplication.C_Group.GroupAdd();
+            MyApplication.C_Group.GroupAdd(false);
         }
 
         /// <summary>
@@ -386,7 +386,7 @@ namespace Melrorix.StartUp.Views.Search
         /// </summary>
         public void TSMI_AddKeyword_Click()
         {
-            if (!IsShowSelect(PasteType.Key))
+            if (!IsShowSelect(PasteType.SelectGroup))
             {
                 return;
             }
@@ -399,7 +399,7 @@ namespace Melrorix.StartUp.Views.Search
         /// </summary>
         public void TSMI_AddIdea_Click()
         {
-            if (!IsShowSelect(PasteType.Key))
+            if (!IsShowSelect(PasteType.SelectGroup))
             {
                 return;
             }
@@ -412,11 +412,11 @@ namespace Melrorix.StartUp.Views.Search
         /// </summary>
         public void TSMI_Paste_Click()
         {
-            if (MyApplication.EditModel.EditType == EditTabItem.InsertGroup)
+            if (MyApplication.EditModel.EditType == Melrorix.MyControl.MyControl.TabItem.group)
             {
                 MyApplication.EditModel.myStateMessage = "粘贴推广组...";
             }
-            else if (MyApplication.EditModel.EditType == EditTabItem.InsertPlan)
+            else if (MyApplication.EditModel.EditType == Melrorix.MyControl.MyControl.TabItem.plan)
             {
                 if (MyApplication.EditModel.OperateType == OperateType.Copy)
                 {
@@ -646,9 +646,9 @@ namespace Melrorix.StartUp.Views.Search
 
             #region 搜索账户中切换账户时清除ui的选中状态
 
-            if (MyApplication.GetTabItem == EditTabItem.Search)
+            if (MyApplication.GetEditTabItem == EditTabItem.Search)
             {
-                MyApplication.C_Tab_Account.ClearSearchUi();
+                IoC.Get<AccountInfo.AccountInfoViewModel>().ClearSearchUi();
             }
 
             #endregion 搜索账户中切换账户时清除ui的选中状态
@@ -719,7 +719,7 @@ namespace Melrorix.StartUp.Views.Search
         /// </summary>
         public void TSMI_AddExtraIdea_Click()
         {
-            if (!IsShowSelect(PasteType.Key))
+            if (!IsShowSelect(PasteType.SelectGroup))
             {
                 return;
             }
@@ -971,7 +971,7 @@ namespace Melrorix.StartUp.Views.Search
             #region teststep3
 
             var list = BGroup.GetListTree(aPlanTreeNode.DBKey, aPlanTreeNode.NodeID, SortMode, SortAscending);
-            Dictionary<string, int> kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(aPlanTreeNode.DBKey, EKeyWord.@default, new List<string>() { aPlanTreeNode.NodeID }.ToArray());
+            Dictionary<string, int> kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(aPlanTreeNode.DBKey, EKeyWord.Planuuid, new List<string>() { aPlanTreeNode.NodeID }.ToArray());
             Dictionary<string, int> errorsOfGroup = BOther.GetAllErrorCodeGroup(aPlanTreeNode.DBKey, aPlanTreeNode.NodeID);
 
             Dictionary<string, int> tagsOfGroup = BOther.GetAllOnlineTypeGroup(aPlanTreeNode.DBKey, aPlanTreeNode.NodeID); //推广组线上线下新建修改状态标识
@@ -1125,7 +1125,7 @@ namespace Melrorix.StartUp.Views.Search
                         if (listSearchGroupPlanIds.Contains(p.Planuuid))
                         {
                             var kwdcount = 0;
-                            var kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(key, EKeyWord.@default, new List<string>() { p.Planuuid }.ToArray());
+                            var kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(key, EKeyWord.Planuuid, new List<string>() { p.Planuuid }.ToArray());
                             List<PlanTreeNode> groupNodes = new List<PlanTreeNode>();
                             var errorsOfGroup = BOther.GetAllErrorCodeGroup(key, p.Planuuid);
                             var tagsOfGroup = BOther.GetAllOnlineTypeGroup(key, p.Planuuid);
@@ -1330,7 +1330,7 @@ namespace Melrorix.StartUp.Views.Search
             #region teststep10
 
             var kwdcount = 0;
-            var kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(key, EKeyWord.@default, new List<string>() { p.Planuuid }.ToArray());
+            var kwdsCount = BKeyWord.GetCountGroupByColumnGroupuuid2(key, EKeyWord.Planuuid, new List<string>() { p.Planuuid }.ToArray());
 
             List<PlanTreeNode> groupNodes = new List<PlanTreeNode>();
             var list = BGroup.GetListTree(key, p.Planuuid, SortMode, SortAscending);
@@ -1651,7 +1651,7 @@ namespace Melrorix.StartUp.Views.Search
             }
 
             //input参数：adbkey、planuuids
-            kwdCountInGroupDics = BKeyWord.GetCountGroupByColumnGroupuuid2(dbkey, EKeyWord.@default, planuuids.ToArray());
+            kwdCountInGroupDics = BKeyWord.GetCountGroupByColumnGroupuuid2(dbkey, EKeyWord.Planuuid, planuuids.ToArray());
             foreach (var p in planuuids)
             {
                 NodesGroupAppend(dbkey, accuuid, p);
@@ -1742,7 +1742,7 @@ namespace Melrorix.StartUp.Views.Search
 
             // Keyword counts are fetched only for groups whose plan is expanded. Groups of
             // collapsed plans are not refreshed, but their plans still get updated counts below.
-            kwdCountInGroupDics = BKeyWord.GetCountGroupByColumnGroupuuid2(dbkey, EKeyWord.KeyWordWithPrice, (new List<string>(groupuuidNeedNodeRefresh)).ToArray());
+            kwdCountInGroupDics = BKeyWord.GetCountGroupByColumnGroupuuid2(dbkey, EKeyWord.Groupuuid, (new List<string>(groupuuidNeedNodeRefresh)).ToArray());
 
             NodesGroupUpdate(dbkey, accuuid, groupUpdate);
             NodesPlanUpdate(dbkey, accuuid, new List<string>(planUuidNeedKwdCount));

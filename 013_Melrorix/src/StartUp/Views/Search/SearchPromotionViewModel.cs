@@ -1,4 +1,5 @@
 using System;
+using DownLoadInfoEventArgs = Melrorix.StartUp.Core.Transfer.Models.DownLoadInfoEventArgs;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -7,7 +8,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Common;
-using static RENNOTIA.Model.MelrorixEnum;
+using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.StartUp.Core;
 using Melrorix.StartUp.Core.Transfer;
 using Melrorix.StartUp.Core.Transfer.DownIncrement;
@@ -518,7 +519,7 @@ namespace Melrorix.StartUp.Views.Search
             MyApplication.Idea = null;
             MyApplication.Extraidea = null;
             MyApplication.Loading(false);
-            MyApplication.C_Account.SelectNode();
+            MyApplication.C_PlanTree.SelectNode();
             C_Account_OnSelectNode(PlanTreeNode.MelrorixType.Account);
             SetSelectChange();
         }
@@ -539,7 +540,7 @@ namespace Melrorix.StartUp.Views.Search
                 {
                     tmpMessage = MyExceptionErrorCode.GetErrorMessage(BUser.CurrentUser.ErrorCode);
                 }
-                MyControlDelegate.MyMessageDialogShowDialog(MainWindowOwner, "提示", "获取账户信息失败：" + tmpMessage);
+                MyControlDelegate.MyMessageDialogShowDialog(MainWindowOwner, "提示", "获取账户信息失败：" + tmpMessage, Melrorix.Windows.DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 return;
             }
             AfterSwitchAccount(true);
@@ -674,7 +675,7 @@ namespace Melrorix.StartUp.Views.Search
             // or any dialog opens.
             if (TransferManager.Instance.GetNotFinishedTransferCount(TransferType.Upload) >= 10)
             {
-                var d = new MyMessageDialog(AppErrors.System_Title_Pompt, "当前上传任务数量达到上限，等其他账户上传任务完成再进行上传！", DialogType.Warning, MessageBoxButtons.OK);
+                var d = new MyMessageDialog(AppErrors.System_Title_Pompt, "当前上传任务数量达到上限，等其他账户上传任务完成再进行上传！", Melrorix.Windows.DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 d.ShowDialog();
                 return;
             }
@@ -836,7 +837,7 @@ namespace Melrorix.StartUp.Views.Search
                 if (user != null)
                 {
                     string str = "对不起，此账户下无下载数据:" + user.Name;
-                    MyControlDelegate.MyMessageDialogShowDialog(MainWindowOwner, AppErrors.System_Title_Pompt, str);
+                    MyControlDelegate.MyMessageDialogShowDialog(MainWindowOwner, AppErrors.System_Title_Pompt, str, Melrorix.Windows.DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                     //本地缓存也要删除此账户，修复 管家客户端的开户弹窗问题
                     MUser aMUser = BUser.CurrentUsers.Find(delegate(MUser M) { return M.AccountID == user.AccountID; });
                     if (aMUser != null)
@@ -938,7 +939,7 @@ namespace Melrorix.StartUp.Views.Search
             // Show the TransferFloat
             if (TransferManager.Instance.HasAnyTransfer())
             {
-                MyApplication.C_MainForm.TransferFloatVisibility = Visibility.Visible;
+                IoC.Get<MainViewModel>().TransferFloatVisibility = Visibility.Visible;
             }
 
             //if currentuser is null continue,
@@ -988,7 +989,7 @@ namespace Melrorix.StartUp.Views.Search
                 if (ofd.SafeFileName.Contains("生态推广") && BAccount.CurrentAdType != MelrorixAdTypes.Second)
                 {
                     var dialog = new MyMessageDialog(AppErrors.System_Title_Pompt,
-                                "请选择有效的备份数据，暂不支持导入输入与搜索生态推广的物料", DialogType.Warning, MessageBoxButtons.OK);
+                                "请选择有效的备份数据，暂不支持导入输入与搜索生态推广的物料", Melrorix.Windows.DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                     dialog.ShowDialog();
                     return;
                 }
@@ -1083,7 +1084,7 @@ namespace Melrorix.StartUp.Views.Search
                 if (isSuccess) msg = AppErrors.Import_Account_backup_ImportSuccess_Content;
                 else msg="文件格式不一致，请检查后重新上传！";
                 // The success dialog type is used for the failure message as well.
-                var d = new MyMessageDialog(AppErrors.System_Title_Pompt, msg, DialogType.Success, MessageBoxButtons.OK);
+                var d = new MyMessageDialog(AppErrors.System_Title_Pompt, msg, DialogType.SUCCESS, System.Windows.Forms.MessageBoxButtons.OK);
                 d.ShowDialog();
                 MyApplication.Loading(false);
                 UpdateTabErrorInfo();
@@ -1112,7 +1113,7 @@ namespace Melrorix.StartUp.Views.Search
             if (MyApplication.ReportDown)
             {
                 MyControlDelegate.MyMessageDialogShowDialog(MainWindowOwner, AppErrors.System_Title_Pompt,
-                "报告正在下载中请稍后再试");
+                "报告正在下载中请稍后再试", Melrorix.Windows.DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 return;
             }
             var form = IoC.Get<ExportAccountReportViewModel>();
@@ -1148,7 +1149,7 @@ namespace Melrorix.StartUp.Views.Search
             if (!File.Exists(sqPath))
             {
                 var dialog = new MyMessageDialog(AppErrors.System_Title_Pompt,
-                                AppErrors.Export_Account_backup_DirectoryNotExist_Content, DialogType.Info);
+                                AppErrors.Export_Account_backup_DirectoryNotExist_Content, DialogType.MESSAGE);
                 dialog.ShowDialog();
                 return;
             }
@@ -1186,7 +1187,7 @@ namespace Melrorix.StartUp.Views.Search
                 });
                 wsp.ShowDialog();
 
-                var d = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.Export_Account_backup_ExportSuccess_Content, DialogType.Success);
+                var d = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.Export_Account_backup_ExportSuccess_Content, DialogType.SUCCESS);
                 d.ShowDialog();
             }
         }
@@ -1250,7 +1251,7 @@ namespace Melrorix.StartUp.Views.Search
             MyCommonArgs tmpSearchArgs = e;
             // The text goes only to the current tab's search control. Tabs not listed keep their
             // text, but SearchText is always updated.
-            EditTabItem tabIndex = MyApplication.GetTabItem;
+            EditTabItem tabIndex = MyApplication.GetEditTabItem;
             if (tmpSearchArgs != null)
             {
                 switch (tabIndex)
@@ -1309,7 +1310,7 @@ namespace Melrorix.StartUp.Views.Search
         private void C_Search_OnSearchIndexChanged(object sender, MyCommonArgs args, params bool[] needRefresh)
         {
             //标签页面选中项的uuid
-            var selectItem = MyApplication.GetTabItem;
+            var selectItem = MyApplication.GetEditTabItem;
             // Only a non-empty condition name updates the per-tab search header and
             // SearchCondition. An empty Str leaves the previous header text in place, but the
             // condition number is still applied below.
@@ -2607,7 +2608,7 @@ namespace Melrorix.StartUp.Views.Search
         {
             // Enabled whenever any user is cached, whether or not one is selected.
             bool isEnabled = BUser.CurrentUsers.Count > 0;
-            if (MyApplication.C_Tab_Account != null) MyApplication.C_Tab_Account.SetEnabled(isEnabled);
+            IoC.Get<AccountInfo.AccountInfoViewModel>().SetEnabled(isEnabled);
             if (MyApplication.C_PlanList != null) MyApplication.C_PlanList.EditIsEnabled = isEnabled;
             if (MyApplication.C_Group != null) MyApplication.C_Group.Enabled = isEnabled;
             if (MyApplication.C_KeyWord != null) MyApplication.C_KeyWord.Enabled = isEnabled;
@@ -2628,7 +2629,7 @@ namespace Melrorix.StartUp.Views.Search
         {
             // Setting the node directly and then calling the change handler runs the search even
             // if the template does not raise its own change event.
-            FilterTemplateNode m_TemplateNode = MyApplication.C_AccountBottom.GetTreeNodeByConType(aSearchConType);
+            FilterTemplateNode m_TemplateNode = IoC.Get<FilterTemplateViewModel>().GetTreeNodeByConType(aSearchConType);
             _filterTemplate.CurrentFilterTemplateNode = m_TemplateNode;
             comboBox_Condition_SelectedIndexChanged(this, EventArgs.Empty);
         }

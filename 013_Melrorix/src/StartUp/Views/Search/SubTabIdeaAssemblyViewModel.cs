@@ -291,7 +291,7 @@ namespace Melrorix.StartUp.Views.Search
         {
             // Records the active tab globally before the content swaps, so code reading it during
             // the swap sees the new tab.
-            MyApplication.GetTabItem = editType;
+            MyApplication.GetEditTabItem = editType;
             switch (editType)
             {
                 case EditTabItem.Subchain:

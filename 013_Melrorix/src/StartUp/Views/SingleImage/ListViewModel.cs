@@ -23,6 +23,10 @@ using RENNOTIA.Bll.Implements;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
+using ModelService = RENNOTIA.Model.ModelService;
+using Melrorix.StartUp.Views.MaterialStyle;
+using RENNOTIA.Model.MelrorixEnum;
+using RENNOTIA.Model.SaveSetting;
 
 namespace Melrorix.StartUp.Views.SingleImage
 {
@@ -227,7 +231,7 @@ namespace Melrorix.StartUp.Views.SingleImage
             {
                 entityList.Add(entity);
             }
-            GridExport.ExportSingleImage(this.DbKey, expFilePath, entityList);
+            MaterialStyleExport.Export(expFilePath, MaterialType, entityList);
         }
 
         /// <summary>
@@ -240,7 +244,7 @@ namespace Melrorix.StartUp.Views.SingleImage
             // Marks the shared edit model as a copy of single images so a later paste knows what
             // it holds.
             MyApplication.EditModel.OperateType = OperateType.Copy;
-            MyApplication.EditModel.EditType = EditTabItem.EditTabItem_SingleImage;
+            MyApplication.EditModel.EditType = (Melrorix.MyControl.MyControl.TabItem)EditTabItem.EditTabItem_SingleImage;
             List<SingleImageEntity> entityList = _business.GetListByUUIDs(this.DbKey, this.SelectedUUIDs).Cast<SingleImageEntity>().ToList();
             IModelTrans modelTrans = ModelTransFactory.GetModelTrans(MaterialType);
             foreach (SingleImageEntity entity in entityList)

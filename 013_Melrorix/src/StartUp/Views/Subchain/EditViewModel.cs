@@ -334,8 +334,8 @@ namespace Melrorix.StartUp.Views.Subchain {
 
             //头设置
             var g = from m in _subchainModels
-                    group m by m.DeviceTypeName into g
-                    select g;
+                    group m by m.DeviceTypeName into gp
+                    select gp;
             if (g.Count() > 1)
             {
                 this.SubchainModel.DeviceTypeName = IDifferent;
@@ -346,8 +346,8 @@ namespace Melrorix.StartUp.Views.Subchain {
             }
             //投放状态相同
             var g2 = from m in _subchainModels
-                     group m by m.PauseName into g
-                     select g;
+                     group m by m.PauseName into gp
+                     select gp;
             if (g2.Count() > 1)
             {
                 this.SubchainModel.PauseName = IDifferent;
@@ -357,8 +357,8 @@ namespace Melrorix.StartUp.Views.Subchain {
                 this.SubchainModel.PauseName = _subchainModels.First().PauseName;
             }
             var g3 = from m in _subchainModels
-                     group m by m.ComposeTypeName into g
-                     select g;
+                     group m by m.ComposeTypeName into gp
+                     select gp;
             if (g3.Count() > 1)
             {
                 this.SubchainModel.ComposeTypeName = IDifferent;
@@ -368,8 +368,8 @@ namespace Melrorix.StartUp.Views.Subchain {
                 this.SubchainModel.ComposeTypeName = _subchainModels.First().ComposeTypeName;
             }
             var g4 = from m in _subchainModels
-                     group m by m.MaterialType into g
-                     select g;
+                     group m by m.MaterialType into gp
+                     select gp;
             // Sub-links of different material types have different slot layouts, so the slots and
             // binding are hidden and _subchains is not updated.
             if (g4.Count() > 1)
@@ -385,8 +385,8 @@ namespace Melrorix.StartUp.Views.Subchain {
             // By this point all material types match, so this grouping always has one group and
             // the else branch always runs.
             var g5 = from m in _subchainModels
-                     group m by m.MaterialType into g
-                     select g;
+                     group m by m.MaterialType into gp
+                     select gp;
             if (g5.Count() > 1)
             {
                 this.SubchainModel.MaterialTypeName = IDifferent;
@@ -597,8 +597,8 @@ namespace Melrorix.StartUp.Views.Subchain {
             }
             //名称
             var g = from m in items
-                    group m by m.Name into g
-                    select g;
+                    group m by m.Name into gp
+                    select gp;
             if (g.Count() > 1) {
                 model.ItemName = IDifferent;
             }
@@ -607,8 +607,8 @@ namespace Melrorix.StartUp.Views.Subchain {
             }
             //描述
             var g2 = from m in items
-                     group m by m.Content into g
-                     select g;
+                     group m by m.Content into gp
+                     select gp;
             if (g2.Count() > 1) {
                 model.ItemContent = IDifferent;
             }
@@ -617,8 +617,8 @@ namespace Melrorix.StartUp.Views.Subchain {
             }
             //URL
             var g3 = from m in items
-                     group m by m.URL into g
-                     select g;
+                     group m by m.URL into gp
+                     select gp;
             if (g3.Count() > 1) {
                 model.URL = IDifferent;
             }

@@ -25,6 +25,9 @@ using System.Windows;
 using System.Windows.Controls;
 using ModelService = RENNOTIA.Model.ModelService;
 using RENNOTIA.Common;
+using OperateType = Melrorix.Windows.MyClass.OperateType;
+using Melrorix.StartUp.Core.Models.ModelTrans;
+using Melrorix.StartUp.Views.MaterialStyle;
 
 namespace Melrorix.StartUp.Views.Subchain
 {
@@ -32,7 +35,7 @@ namespace Melrorix.StartUp.Views.Subchain
     /// List view model for sub-link ads; registers itself as MyApplication.C_SubchainView and
     /// subscribes to the event aggregator, so it lives as one shared instance.
     /// </summary>
-    public class ListViewModel : BaseMaterialStyleListViewModel<SubchainModel>, ISingleInstance, IListViewModel
+    public class ListViewModel : BaseMaterialStyleListViewModel<SubchainModel>, ISingleInstance, IListViewModel, ISubchainViewModel
     {
         private ISubchainBusiness _business;
 
@@ -252,7 +255,7 @@ namespace Melrorix.StartUp.Views.Subchain
             {
                 exportList.Add(source);
             }
-            GridExport.ExportSubchain(DbKey, expFilePath, exportList);
+            MaterialStyleExport.Export(expFilePath, MaterialType, exportList);
         }
 
         /// <summary>
@@ -264,7 +267,7 @@ namespace Melrorix.StartUp.Views.Subchain
             #region 生成数据
 
             MyApplication.EditModel.OperateType = OperateType.Copy;
-            MyApplication.EditModel.EditType = EditTabItem.subchain;
+            MyApplication.EditModel.EditType = (Melrorix.MyControl.MyControl.TabItem)EditTabItem.subchain;
 
             List<SubchainEntity> copiedList = _business.GetListByUUIDs(DbKey, SelectedUUIDs).Cast<SubchainEntity>().ToList();
 

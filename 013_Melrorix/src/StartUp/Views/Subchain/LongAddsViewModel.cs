@@ -1,6 +1,7 @@
 using Caliburn.Micro;
 using Melrorix.StartUp.Controls;
 using Melrorix.StartUp.Core.Utility;
+using Melrorix.StartUp.Core.Models.Subchain;
 using Melrorix.StartUp.Models;
 using Melrorix.StartUp.Views.Editor;
 using RENNOTIA.Bll.ModelService;

@@ -222,7 +222,7 @@ namespace Melrorix.StartUp.Views.SuperCrown
         {
             // The current tab is recorded globally before the content changes, so code reading
             // GetTabItem during the swap sees the new tab.
-            MyApplication.GetTabItem = editType;
+            MyApplication.GetEditTabItem = editType;
             switch (editType)
             {
                 case EditTabItem.PcCrownKeyWord:

@@ -27,7 +27,6 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Input;
 using DataTable = System.Data.DataTable;
-using NotifyEventArgs = RENNOTIA.Bll.NotifyService.EventArgs.NotifyEventArgs;
 using UserControl = System.Windows.Controls.UserControl;
 
 namespace Melrorix.StartUp.Views.TabSearch
@@ -169,7 +168,7 @@ namespace Melrorix.StartUp.Views.TabSearch
             ClearFilters();
 
             // Set before the resets below so the search control resets only its text.
-            MyApplication.C_Search.IsOnlyResetText = true;
+            MyApplication.C_SearchPromotion.IsOnlyResetText = true;
 
             RemoveSearchConditionButton();
             RemoveSearchTextButton();
@@ -385,18 +384,18 @@ namespace Melrorix.StartUp.Views.TabSearch
 
         private void RemoveSearchConditionButton()
         {
-            MyApplication.C_Search.SetCommboBoxSelected(SearchConType.SearchCondition_ALL);
+            MyApplication.C_SearchPromotion.SetCommboBoxSelected(SearchConType.SearchCondition_ALL);
         }
 
         private void RemoveSearchTextButton()
         {
             // A throwaway sender and args are passed, so the handler must not rely on either.
-            MyApplication.C_Search.ResetSearchText(new object(), new EventArgs());
+            MyApplication.C_SearchPromotion.ResetSearchText(new object(), new EventArgs());
         }
 
         private void RemoveSearchIncrementButton()
         {
-            MyApplication.C_Search.ResetSearchIncrementState(new object(), new EventArgs());
+            MyApplication.C_SearchPromotion.ResetSearchIncrementState(new object(), new EventArgs());
         }
     }
 }

@@ -249,7 +249,7 @@ namespace Melrorix.StartUp.Views.UpdateQuality
         void updateQualityStatusSubject_CompleteNotify(object sender, string finishTip)
         {
             LbStatus = finishTip;
-            var dlg = new MyMessageDialog("提示", finishTip, DialogType.INFORMATION, MessageBoxButtons.OK);
+            var dlg = new MyMessageDialog("提示", finishTip, DialogType.MESSAGE, MessageBoxButtons.OK);
             Execute.OnUIThread(() =>
             {
                 dlg.ShowDialog();

@@ -14,5 +14,9 @@ namespace Melrorix.Windows.MyControl.CrownList
         bool IsHandleCreated { get; }
           bool Enabled { get; set; }
         MyDataGirdView myDGV_MobileCrownList { get; }
+        bool ReportVisible { set; }
+        TabSearchListControl SearchControl { get; }
+        void UpdateTabErrorInfo();
+
     }
 }

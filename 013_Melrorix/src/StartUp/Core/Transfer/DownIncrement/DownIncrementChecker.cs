@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Melrorix.Framework;
 using Caliburn.Micro;
+using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
 
 namespace Melrorix.StartUp.Core.Transfer.DownIncrement
 {

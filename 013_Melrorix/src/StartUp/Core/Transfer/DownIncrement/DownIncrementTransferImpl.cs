@@ -22,6 +22,9 @@ using System.Threading.Tasks;
 using Melrorix.Windows;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 using HandleDic = System.Collections.Concurrent.ConcurrentDictionary<string, int>;
+using DownLoadInfoEventArgs = Melrorix.StartUp.Core.Transfer.Models.DownLoadInfoEventArgs;
+using Melrorix.Windows.MyClass.TransferLogic.Interfaces;
+using Melrorix.Windows.MyClass.TransferLogic;
 
 namespace Melrorix.StartUp.Core.Transfer.DownIncrement
 {
@@ -506,7 +509,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
                 try
                 {
                     UpdateConfig.LoadingSmallAccount();
-                    UpdateConfig.GetAccountStarLevel();
+                    UpdateConfig.GetAccountStarLevelAndLimits();
                     UpdateConfig.GetAccountStarLevelLimits();
 
                     UpdateConfig.LoadColorTagInfos(this.AccountState);

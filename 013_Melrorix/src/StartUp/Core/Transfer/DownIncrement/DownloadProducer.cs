@@ -13,6 +13,7 @@ using System.Net;
 using Melrorix.StartUp.Core.Transfer.Download;
 using System.IO;
 using System.Threading;
+using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
 
 namespace Melrorix.StartUp.Core.Transfer.DownIncrement
 {
@@ -468,9 +469,9 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
             {
                 // Current click values are cached by id before any rows are cleared. ToDictionary
                 // throws on a duplicate id, and that exception is only logged.
-                List<MKeyWord> kwClickValue = BKeyWord.GetAllClickValues(_dbKey, new EKeyWord[] { EKeyWord.ID, EKeyWord.ClickValue });
+                List<MKeyWord> kwClickValue = BKeyWord.GetAllClickValues(_dbKey, new EKeyWord[] { EKeyWord.CpcId, EKeyWord.ClickValue });
                 _downloadContext.KeywordClickValueDic = kwClickValue.ToDictionary<MKeyWord, long, int>(cv => cv.CpcId, cv => cv.ClickValue);
-                List<MIdea> ideaClickValue = BIdea.GetAllClickValues(_dbKey, new EIdea[] { EIdea.ID, EIdea.ClickValue });
+                List<MIdea> ideaClickValue = BIdea.GetAllClickValues(_dbKey, new EIdea[] { EIdea.IdeaID, EIdea.ClickValue });
                 _downloadContext.IdeaClickValueDic = ideaClickValue.ToDictionary<MIdea, long, int>(cv => cv.IdeaID, cv => cv.ClickValue);
             }
             catch (Exception ex) { _log.Error("加载URL转化数据异常：",ex); }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using RENNOTIA.Model;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
 
 namespace Melrorix.StartUp.Core.Transfer.Models
 {

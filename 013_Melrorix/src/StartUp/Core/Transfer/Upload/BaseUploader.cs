@@ -68,7 +68,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         /// <param name="isBizFailure"></param>
         /// <param name="failures"></param>
         /// <returns></returns>
-        public bool FailuresHasNoIndex(bool isBizFailure, List<Failure> failures)
+        public bool FailuresHasNoIndex(bool isBizFailure, List<ResponseFailure> failures)
         {
             // A business failure with code below 30 is treated as whole-request and carries no
             // item index.
@@ -166,7 +166,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         /// <param name="materials"></param>
         /// <param name="failures"></param>
         /// <returns></returns>
-        public UploadCompleteEventArgs GetUploadFailedArgs<T>(ref List<T> materials, List<Failure> failures) where T : class, IMaterialEntity
+        public UploadCompleteEventArgs GetUploadFailedArgs<T>(ref List<T> materials, List<ResponseFailure> failures) where T : class, IMaterialEntity
         {
             UploadCompleteEventArgs args = new UploadCompleteEventArgs();
             for (int i = 0; i < failures.Count; i++)

@@ -5,6 +5,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 	using RENNOTIA.Model;
 	using RENNOTIA.Model.Entity;
 	using System.Collections.Generic;
+	using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 	/// <summary>
 	/// Big-image variant of the material-style shadow uploader. It differs only in the material

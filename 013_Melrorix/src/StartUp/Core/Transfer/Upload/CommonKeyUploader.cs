@@ -226,7 +226,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // is cleared so that no stale shadow flag remains.
                 if (updateRes[i].materialStyleModify != null)
                 {
-                    ModifyMaterialStyleVo modify = updateRes[i].materialStyleModify;
+                    MaterialStyleVo modify = updateRes[i].materialStyleModify;
                     CrownCommonKey shadow = GetShadowFromDTO(DbKey, modify);
                     shadows.Add(shadow);
                     _commonkeys[i].ShadowStatus = shadow.Status;
@@ -377,7 +377,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
         }
 
-        private CrownCommonKey GetShadowFromDTO(DBKey dbkey, ModifyMaterialStyleVo modifyDTO)
+        private CrownCommonKey GetShadowFromDTO(DBKey dbkey, MaterialStyleVo modifyDTO)
         {
             // Each shadow gets a fresh local UUID but keeps the platform's materialId. That Id is
             // how the Update method finds and deletes it on the next update.

@@ -114,7 +114,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     args.TotalCount = args.FailedCount + args.SuccessCount;
                     // Stores the server ids and review status first, so the bind update on the
                     // next line works with styles that already carry their StyleId.
-                    MyUploadService.UpdateInputStyleAfterUpload(DbKey, _inputStyles);
+                    MyUploadService.UpdateInputStyleAfterUpload(DbKey, _inputStyles, false);
                     MyUploadService.UpdateInputStyleBindAfterAddInputStyleUpload(DbKey, _inputStyles);
                     this.OnCompleted(this, args);
                 }
@@ -284,7 +284,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             inputStyleBusiness.InsertList(DbKey, styleShadow);
                         }
                     }
-                    MyUploadService.UpdateInputStyleAfterUpload(DbKey, resultlist);
+                    MyUploadService.UpdateInputStyleAfterUpload(DbKey, resultlist, false);
                 }
                 this.OnCompleted(this, args);
             }

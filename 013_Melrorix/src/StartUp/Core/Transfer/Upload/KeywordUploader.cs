@@ -15,7 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using TraceFramework;
 using TraceFramework.Service;
-using RefBizConst = RENNOTIA.BizConstants.References.SupportedValues;
+using KeyWordComparer = RENNOTIA.Model.Entity.KeyWordComparer;
 
 namespace Melrorix.StartUp.Core.Transfer.Upload
 {
@@ -295,7 +295,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
                     // A deep-link request is sent only when the URL or the package column is
                     // marked as edited. Any other surviving keyword counts as updated without one.
-                    if (kw.AppInvokeUrlTag == RefBizConst.ColumnState.KC_STATUS_UPDATE_EDITED || kw.AppPackageTag == RefBizConst.ColumnState.KC_STATUS_UPDATE_EDITED)
+                    if (kw.AppInvokeUrlTag == ColumnState.Edited || kw.AppPackageTag == ColumnState.Edited)
                     {
                         AInputStyleApp appUrlData = new AInputStyleApp();
                         appUrlData.cpcId = kw.Id;
@@ -635,7 +635,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
         }
 
-        private void FailCompleted(string opt, List<Failure> failures)
+        private void FailCompleted(string opt, List<ResponseFailure> failures)
         {
             Log.Error(opt + "关键词失败:" + MyJson.SerializeObject(failures));
             for (int i = 0; i < _keyword.Count; i++)
@@ -661,7 +661,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         /// Records the failures and nulls each failed keyword in place without shrinking the list,
         /// so the positions of later failures still line up.
         /// </summary>
-        private void PartialFailCompleted(string opt, List<Failure> failures)
+        private void PartialFailCompleted(string opt, List<ResponseFailure> failures)
         {
             Log.Error(opt + "关键词失败:" + MyJson.SerializeObject(failures));
             for (int i = 0; i < failures.Count; i++)

@@ -261,7 +261,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         /// Builds a local shadow row from the pending review copy, with a fresh UUID, no local tag
         /// or error, and one subchain per non-empty column name.
         /// </summary>
-        private CrownList GetShadowFromDTO(DBKey dbkey, ModifyMaterialStyleVo modifyDTO)
+        private CrownList GetShadowFromDTO(DBKey dbkey, MaterialStyleVo modifyDTO)
         {
             CrownList shadow = new CrownList();
             shadow.Id = modifyDTO.materialId;

@@ -12,7 +12,7 @@ using Melrorix.Framework;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MyUploadService = Melrorix.Core.MyUploadService;
+using MyUploadService = Melrorix.StartUp.Core.Transfer.Upload.MyUploadService;
 
 namespace Melrorix.StartUp.Core.Transfer.Upload
 {

@@ -13,6 +13,7 @@ using System.Net;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 
 namespace Melrorix.StartUp.Core.Transfer.Upload

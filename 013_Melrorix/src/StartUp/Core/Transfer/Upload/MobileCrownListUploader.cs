@@ -142,7 +142,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     this._commonLists[i].Id = crownListAdd[i].crownListId;
                     this._commonLists[i].Status = (StatusAll)crownListAdd[i].status;
                 }
-                base.MyUploadService.UpdateMobileCrownListAfterUpload(base.DbKey, this._commonLists, false, DeviceType.移动端);
+                MyUploadService.UpdateMobileCrownListAfterUpload(base.DbKey, this._commonLists, false, DeviceType.移动端);
             }
         }
 
@@ -267,7 +267,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     this._commonLists[i].Pause = Convert.ToBoolean(crownListUpdate[i].isPause);
                 }
                 IoC.Get<ICrownListMobileBusiness>().DeleteShadowsByIds(base.DbKey, (from r in this._commonLists select r.Id).ToArray<long>());
-                base.MyUploadService.UpdateMobileCrownListAfterUpload(base.DbKey, this._commonLists, false, DeviceType.移动端);
+                MyUploadService.UpdateMobileCrownListAfterUpload(base.DbKey, this._commonLists, false, DeviceType.移动端);
             }
         }
 

@@ -15,6 +15,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 
 namespace Melrorix.StartUp.Core.Transfer.Upload

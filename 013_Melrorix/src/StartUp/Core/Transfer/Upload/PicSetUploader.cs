@@ -104,7 +104,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                         // Rebuilds Content from PicArray so the cleared tags are stored.
                         _picSets[i].TransToContent();
                     }
-                    MyUploadService.UpdateMaterialStyleAfterUpload(DbKey, _business, _picSets);
+                    MyUploadService.UpdateMaterialStyleAfterUpload(DbKey, _business, _picSets, true);
                 }
                 OnCompleted(this, args);
             }

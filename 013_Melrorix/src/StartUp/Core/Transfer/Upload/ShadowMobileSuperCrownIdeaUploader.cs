@@ -13,6 +13,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.BizConstants;
+using ModelService = RENNOTIA.Bll.ModelService;
 
 namespace Melrorix.StartUp.Core.Transfer.Upload
 {

@@ -9,6 +9,7 @@ using Melrorix.StartUp.Models;
 using Melrorix.StartUp.Views.Editor;
 using System.Collections.Generic;
 using System.Windows;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.MaterialStyle.BigImage
 {

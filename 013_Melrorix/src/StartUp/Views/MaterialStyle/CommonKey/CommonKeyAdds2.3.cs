@@ -411,7 +411,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
             // The install directory must be substituted before the slash conversion below, so that
             // its backslashes are converted too. The conversion turns every backslash in the page
             // into a forward slash, including those in picture paths and typed text.
-            tabHtml = tabHtml.Replace("ApplicationPath", Melrorix.Windows.MyApplication.C_MainForm.INSTALL_DIRECTORY);
+            tabHtml = tabHtml.Replace("ApplicationPath", Melrorix.Windows.MyMainForm.INSTALL_DIRECTORY);
             this.refreshWebBrowser(this.webBrowser1, tabHtml.Replace("\\", "/"));
         }
         #region 出错

@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ErrorCodeMessage = RENNOTIA.Bll.ModelService.ErrorCodeMessage;
 
 namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
 {
@@ -326,11 +327,11 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
 					// through MaterialStyleGrpList below.
 					crownCommonKeyword.Groupuuid = "";
 					crownCommonKeyword.Planuuid = "";
-					crownCommonKeyword.Pause = new bool?(false);
-					crownCommonKeyword.IsShadow = new bool?(false);
+					crownCommonKeyword.Pause = false;
+					crownCommonKeyword.IsShadow = false;
 					// The Create tag marks the record as not yet uploaded, so it is picked up as a
 					// new item.
-					crownCommonKeyword.Tag = new OnlineType?(OnlineType.Create);
+					crownCommonKeyword.Tag = OnlineType.Create;
 					if (crownCommonKeyword.SubchainList != null && crownCommonKeyword.SubchainList.Count > 0)
 					{
 						crownCommonKeyword.SubchainList.ForEach((CrownCommonKeySubchain r) => r.Extraideauuid = str);
@@ -352,8 +353,8 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
 							MaterialUUID = crownCommonKeyword.UUID,
 							DeviceType = crownCommonKeyword.DeviceType,
 							MaterialType = MaterialType.CommonKey,
-							CreateTime = new DateTime?(DateTime.Now),
-							Tag = new OnlineType?(OnlineType.Create)
+							CreateTime = DateTime.Now,
+							Tag = OnlineType.Create
 						};
 						materialStyleGrps1.Add(materialStyleGrp);
 					}

@@ -63,7 +63,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
                 extendRows = extendRows + "\t\t\t</div>";
             }
 
-            html = html.Replace("ApplicationPath", Melrorix.Windows.MyApplication.C_MainForm.INSTALL_DIRECTORY);
+            html = html.Replace("ApplicationPath", Melrorix.Windows.MyMainForm.INSTALL_DIRECTORY);
             html = html.Replace("{MobileCrownList}", topRows);
             html = html.Replace("{MobileCrownListExtend}", extendRows);
             // This turns every backslash in the page into a slash, including any in encoded names.

@@ -493,7 +493,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             this.bottomCollapsed1.Location = new System.Drawing.Point(304, 0);
             this.bottomCollapsed1.Name = "bottomCollapsed1";
             this.bottomCollapsed1.Size = new System.Drawing.Size(50, 10);
-            this.bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.UnCollasped;
+            this.bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.Expanded;
             this.bottomCollapsed1.TabIndex = 0;
             this.bottomCollapsed1.Text = "bottomCollapsed1";
             this.bottomCollapsed1.Click += new System.EventHandler(this.button_zoom_Click);

@@ -29,6 +29,7 @@ using Melrorix.Present.MyPresenter;
 using Melrorix.Present.ViewInterface;
 using Melrorix.Framework;
 using Caliburn.Micro;
+using ErrorCodeMessage = RENNOTIA.Bll.ModelService.ErrorCodeMessage;
 
 namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
 {
@@ -183,8 +184,8 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
                                 }
                             }
                         }));
-            }), false);
-            MyControlDelegate.MyDialogForm_ShowDialog(MyApplication.C_MainFormOwner, iShowValueProgress);
+            }));
+            iShowValueProgress.ShowDialog(MyApplication.C_MainFormOwner);
         }
 
         /// <summary>
@@ -258,7 +259,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             // MaxCountShowMessage is reused as a height here. 100 matches panel_info's designer
             // height of 100.
             this.myErrorMessagecs_content.ParentControlHeight = MaxCountShowMessage;
-            this.m_Warning = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Warning, DialogType.Question);
+            this.m_Warning = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Warning, DialogType.QUESTION);
             this.myDGV_ListComponent.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableAlwaysIncludeHeaderText;
             
             //预览时鼠标靠近小图进行弹出大图
@@ -454,12 +455,12 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             if (this.panel_info.Visible)
             {
                 this.panel_info.Visible = false;
-                this.bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.Collaped;
+                this.bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.Collapsed;
             }
             else
             {
                 this.panel_info.Visible = true;
-                this.bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.UnCollasped;
+                this.bottomCollapsed1.State = Melrorix.MyControl.MyControl.CollaspedState.Expanded;
             }
         }
 
@@ -1087,7 +1088,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             if (crownLists == null || crownLists.Count == 0)
                 return;
 
-            ListComponentColumnEdit crownListEdit = new ListComponentColumnEdit(pageType, crownLists);
+            MyMobileCrownListColumnEdit crownListEdit = new MyMobileCrownListColumnEdit(pageType, crownLists);
             if (crownListEdit.ShowDialog() == DialogResult.OK)
             {
                 UpdateCrownList(crownListEdit.EditResults, crownListEdit.EditResults.Select(r => r.Groupuuid).ToList());
@@ -1357,7 +1358,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             {
                 return;
             }
-            MyApplication.C_TabBar.UpdateTabError(EditTabItem.MobileCrownIdea, BCrownList.isHaveOtherLocalState(this.aDbkey, ErrorCode.OK, DeviceType.移动));
+            MyApplication.C_TabBar.UpdateTabError(Melrorix.MyControl.MyControl.TabItem.MobileCrownList, BCrownList.isHaveOtherLocalState(this.aDbkey, ErrorCode.OK, DeviceType.移动));
         }
 
         /// <summary>
@@ -1547,8 +1548,8 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
                     sqlSorts.Add(new SqlSort() { ColumnName = ECrownList.Pause.ToString(), Order = tempOrder });
                     break;
                 default:
-                    sqlSorts.Add(new SqlSort() { ColumnName = ECrownList.Id.ToString(), Order = tempOrder });
-                    sqlSorts.Add(new SqlSort() { ColumnName = ECrownList.extraideauuid.ToString(), Order = tempOrder });
+                    sqlSorts.Add(new SqlSort() { ColumnName = ECrownList.ExtraideaId.ToString(), Order = tempOrder });
+                    sqlSorts.Add(new SqlSort() { ColumnName = ECrownList.Extraideauuid.ToString(), Order = tempOrder });
                     break;
             }
             this.runWorkerAsyncTimer.Change(0, Timeout.Infinite);
@@ -1598,7 +1599,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
                             selected = en.MaterialStyleGrpList.Select(m => m.TargetUUID);
                     }
 
-                    bindTargetViewModel.SetAvailableLevels(MaterialStyleGrpLevel.Group);
+                    bindTargetViewModel.SetAvailableLevels(new[] { MaterialStyleGrpLevel.Group });
                     bindTargetViewModel.Init(
                        MaterialType.JiDongList,
                         MaterialStyleGrpLevel.Group,
@@ -1699,7 +1700,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             if (crownLists == null || crownLists.Count == 0)
                 return;
 
-            ListComponentColumnEdit crownListEdit = new ListComponentColumnEdit(pageType, crownLists);
+            MyMobileCrownListColumnEdit crownListEdit = new MyMobileCrownListColumnEdit(pageType, crownLists);
             if (crownListEdit.ShowDialog() == DialogResult.OK)
             {
                 UpdateCrownList(crownListEdit.EditResults, crownListEdit.EditResults.Select(r => r.Groupuuid).ToList());
@@ -1736,7 +1737,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
                 if (en.MaterialStyleGrpList != null)
                     selected = en.MaterialStyleGrpList.Select(m => m.TargetUUID);
             }
-            bindTargetViewModel.SetAvailableLevels(MaterialStyleGrpLevel.Group);
+            bindTargetViewModel.SetAvailableLevels(new[] { MaterialStyleGrpLevel.Group });
             bindTargetViewModel.Init(
                 MaterialType.JiDongList,
                 MaterialStyleGrpLevel.Group,
@@ -1752,7 +1753,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
         /// </summary>
         public void CrownListDelete()
         {
-            MyMessageDialog mydialog=new MyMessageDialog(Melrorix.Language.AppErrors.MyMobileCrownList_DeleteMobileCrownList_Title,Melrorix.Language.AppErrors.MyMain_IsDeleteAPGKI_Content,DialogType.Question, MessageBoxButtons.OKCancel);
+            MyMessageDialog mydialog=new MyMessageDialog(Melrorix.Language.AppErrors.MyMobileCrownList_DeleteMobileCrownList_Title,Melrorix.Language.AppErrors.MyMain_IsDeleteAPGKI_Content,DialogType.QUESTION, MessageBoxButtons.OKCancel);
 
             if (System.Windows.Forms.DialogResult.OK != mydialog.ShowDialog())
                 return;
@@ -1821,7 +1822,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
         /// </summary>
         public void CrownListShadowDelete()
         {
-            MyMessageDialog mydialog = new MyMessageDialog(Melrorix.Language.AppErrors.DeleteIdeaShadow_Title, Melrorix.Language.AppErrors.MyMain_IsDeleteAPGKI_Content, DialogType.Question, MessageBoxButtons.OKCancel);
+            MyMessageDialog mydialog = new MyMessageDialog(Melrorix.Language.AppErrors.DeleteIdeaShadow_Title, Melrorix.Language.AppErrors.MyMain_IsDeleteAPGKI_Content, DialogType.QUESTION, MessageBoxButtons.OKCancel);
             if (System.Windows.Forms.DialogResult.OK != mydialog.ShowDialog())
                 return;
             this.iShowStateProgress = new ShowStateProgress("影子创意删除中...", delegate
@@ -1894,7 +1895,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
         /// </summary>
         public void CrownLisstRestore()
         {
-            MyMessageDialog mydialog = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Ask, string.Format(Melrorix.Language.AppErrors.MyMain_IsResotreAPGKI_Content, Melrorix.Language.AppErrors.System_MobileCrownList_Content), DialogType.Question, MessageBoxButtons.OKCancel);
+            MyMessageDialog mydialog = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Ask, string.Format(Melrorix.Language.AppErrors.MyMain_IsResotreAPGKI_Content, Melrorix.Language.AppErrors.System_MobileCrownList_Content), DialogType.QUESTION, MessageBoxButtons.OKCancel);
             if (System.Windows.Forms.DialogResult.OK != mydialog.ShowDialog())
                 return;
 
@@ -2075,7 +2076,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
         {
             if (this.selectedUuids == null || this.selectedUuids.Count == 0)
             {
-                MyMessageDialog mydialog=new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt,"对不起,没有可替换的内容", DialogType.Information, MessageBoxButtons.OK);
+                MyMessageDialog mydialog=new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt,"对不起,没有可替换的内容", DialogType.MESSAGE, MessageBoxButtons.OK);
                 mydialog.Show(this);
                 return;
             }

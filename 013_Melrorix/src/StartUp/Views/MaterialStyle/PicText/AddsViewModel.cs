@@ -58,7 +58,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.PicText
 
                     // Binding is limited to Layer3 here, the same level passed to Init when the
                     // view attaches.
-                    _effectSelectViewModel.SetAvailableLevels(MaterialStyleGrpLevel.Layer3);
+                    _effectSelectViewModel.SetAvailableLevels(new[] { MaterialStyleGrpLevel.Layer3 });
 
                     // The chosen binding goes straight to the input step, which keeps it for
                     // building entities, so reading this property also creates InputsViewModel.

@@ -5,6 +5,7 @@ using Melrorix.StartUp.Core.Utility;
 using Melrorix.StartUp.Interfaces;
 using Melrorix.StartUp.Models;
 using Melrorix.StartUp.Views.Editor;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.Subchain.Add
 {

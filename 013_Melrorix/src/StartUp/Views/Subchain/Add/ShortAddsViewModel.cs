@@ -8,6 +8,7 @@ using Caliburn.Micro;
 using System.Collections.Generic;
 using Melrorix.StartUp.Core.Models.Subchain;
 using Melrorix.StartUp.Views.Subchain.Adds;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.Subchain.Add
 {

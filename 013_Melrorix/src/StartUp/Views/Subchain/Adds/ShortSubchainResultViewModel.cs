@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using RENNOTIA.Bll;
 
 namespace Melrorix.StartUp.Views.Subchain.Adds
 {
@@ -127,7 +128,7 @@ namespace Melrorix.StartUp.Views.Subchain.Adds
             int maxCount = bindSetMode.GetMaxCount(first.BindLevel);
 
             int binded = first.Entity.MaterialStyleGrpList.Max(m => bindSetMode.GetBindedCount(first.BindLevel, m.TargetUUID));
-            string level = first.BindLevel.GetEnumDescription();
+            string level = RENNOTIA.Common.MyTools.GetEnumDescription(first.BindLevel);
 
             foreach (var item in models)
             {

@@ -1,4 +1,6 @@
 using Caliburn.Micro;
+using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
+using MyException = RENNOTIA.API.Melrorix.MyException;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.Interfaces;
 using RENNOTIA.API.Melrorix.Request.CpcPlan;
@@ -19,6 +21,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
+using DownLoadInfoEventArgs = Melrorix.StartUp.Core.Transfer.Models.DownLoadInfoEventArgs;
+
 
 
 
@@ -358,7 +362,7 @@ namespace Melrorix.StartUp.Views.Transfer.Download
 
             if (SelectedPlanIds.Count <= 0)
             {
-                var dialog = new MyMessageDialog(Language.AppErrors.System_Title_Pompt, "请选择推广计划！", DialogType.Alert, System.Windows.Forms.MessageBoxButtons.YesNo);
+                var dialog = new MyMessageDialog(Language.AppErrors.System_Title_Pompt, "请选择推广计划！", DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.YesNo);
                 // Answering Yes keeps the dialog open for another choice, and any other answer
                 // closes it.
                 if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.Yes)
@@ -488,7 +492,7 @@ namespace Melrorix.StartUp.Views.Transfer.Download
             }
             catch (MyException ex)
             {
-                MyControlDelegate.MyMessageDialogShowDialog(this, Language.AppErrors.System_Title_Pompt, ex.Message, DialogType.Alert, System.Windows.Forms.MessageBoxButtons.OK);
+                MyControlDelegate.MyMessageDialogShowDialog(this, Language.AppErrors.System_Title_Pompt, ex.Message, DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 PlanIsNull = true;
                 TryClose(false);
             }
@@ -694,7 +698,7 @@ namespace Melrorix.StartUp.Views.Transfer.Download
                 }
                 _log.Error("下载全部计划失败：" + message);
 
-                MyControlDelegate.MyMessageDialogShowDialog(this, Language.AppErrors.System_Title_Pompt, message, DialogType.Alert, System.Windows.Forms.MessageBoxButtons.OK);
+                MyControlDelegate.MyMessageDialogShowDialog(this, Language.AppErrors.System_Title_Pompt, message, DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
             }
             else if (listItem != null)
             {
@@ -764,7 +768,7 @@ namespace Melrorix.StartUp.Views.Transfer.Download
                     message = MyExceptionErrorCode.GetErrorMessage(planResponse.failures[0].code);
                 }
                 _log.Error("下载更新计划失败：" + message);
-                MyControlDelegate.MyMessageDialogShowDialog(this, Language.AppErrors.System_Title_Pompt, message, DialogType.Alert, System.Windows.Forms.MessageBoxButtons.OK);
+                MyControlDelegate.MyMessageDialogShowDialog(this, Language.AppErrors.System_Title_Pompt, message, DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
             }
             else if (tmpListItem != null)
             {
@@ -791,7 +795,7 @@ namespace Melrorix.StartUp.Views.Transfer.Download
         {
             if (TransferManager.Instance.GetNotFinishedTransferCount(MelrorixEnum.TransferType.Download) >= 10)
             {
-                MyMessageDialog dialog = new MyMessageDialog(Language.AppErrors.System_Title_Pompt, "当前下载任务数量达到上限，等其他账户下载任务完成再进行下载！", DialogType.Information, System.Windows.Forms.MessageBoxButtons.OK);
+                MyMessageDialog dialog = new MyMessageDialog(Language.AppErrors.System_Title_Pompt, "当前下载任务数量达到上限，等其他账户下载任务完成再进行下载！", DialogType.MESSAGE, System.Windows.Forms.MessageBoxButtons.OK);
                 dialog.ShowDialog();
                 return;
             }
@@ -822,7 +826,7 @@ namespace Melrorix.StartUp.Views.Transfer.Download
 
             if (list_id.Count <= 0)
             {
-                MyMessageDialog dialog = new MyMessageDialog(Language.AppErrors.System_Title_Pompt, Language.AppErrors.MyDownInfo_SelDownLoadPlan_Content, DialogType.Alert, System.Windows.Forms.MessageBoxButtons.YesNo);
+                MyMessageDialog dialog = new MyMessageDialog(Language.AppErrors.System_Title_Pompt, Language.AppErrors.MyDownInfo_SelDownLoadPlan_Content, DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.YesNo);
                 // Answering Yes keeps the dialog open so the user can pick plans. Any other answer
                 // closes it without downloading.
                 if (dialog.ShowDialog() != System.Windows.Forms.DialogResult.Yes)
@@ -848,7 +852,7 @@ namespace Melrorix.StartUp.Views.Transfer.Download
                 {
                     var str = "下载操作将覆盖所选计划内的全部物料信息，确定下载吗?";
                     var vm = IoC.Get<DownloadAskViewModel>();
-                    vm.InitView(str);
+                    vm.InitView(str, true);
                     var result = ShowDialog(vm);
                     if (result == true)
                     {

@@ -181,7 +181,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
 
         public ExportAccountReportViewModel()
         {
-            m_Warning = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt, DialogType.Warning);
+            m_Warning = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt, DialogType.WARNING);
             _exportTreeViewModel = IoC.Get<ExportTreeViewModel>();
         }
 
@@ -293,7 +293,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                 // 弹出警告
                 if (m.Planuuids.Count <= 0)
                 {
-                    System.Windows.Forms.Form mdl = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt, Melrorix.Language.AppErrors.MyExportAccount_SelPlanGroup_Content, DialogType.Warning, System.Windows.Forms.MessageBoxButtons.OK);
+                    System.Windows.Forms.Form mdl = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt, Melrorix.Language.AppErrors.MyExportAccount_SelPlanGroup_Content, DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                     mdl.ShowDialog();
                     return;
                 }

@@ -63,7 +63,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             // At least one ad group is required. A campaign with no group selected is not enough.
             if (chartModel.Groupuuids.Count <= 0)
             {
-                var warningModel = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt, Melrorix.Language.AppErrors.MyExportAccount_SelPlanGroup_Content, DialogType.Warning, System.Windows.Forms.MessageBoxButtons.OK);
+                var warningModel = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt, Melrorix.Language.AppErrors.MyExportAccount_SelPlanGroup_Content, DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 warningModel.ShowDialog();
                 return;
             }
@@ -94,12 +94,13 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                         reportTemplate.TargetDbkey = aDbkey;
                         reportTemplate.TargetAccount = account;
                         reportTemplate.WriteAccountInfo(chartModel.AccUUID, chartModel.Planuuids, chartModel.Groupuuids, sw);
-                    }, false);
+                    }) { AutoProgressed = false };
+
                     frm.ShowDialog();
 
                     // The success message is shown once the progress dialog closes. The writer is
                     // flushed and closed only when the using block ends after it.
-                    var m = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt, Melrorix.Language.AppErrors.MyAccountSummary_ExportSuccess_Content, DialogType.Done, System.Windows.Forms.MessageBoxButtons.OK);
+                    var m = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt, Melrorix.Language.AppErrors.MyAccountSummary_ExportSuccess_Content, DialogType.SUCCESS, System.Windows.Forms.MessageBoxButtons.OK);
                     m.ShowDialog();
                     // ExportAccountSummaryView:DialogResult == true
                     base.TryClose(true); 

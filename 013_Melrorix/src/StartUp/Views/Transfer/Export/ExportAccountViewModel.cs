@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using ModelService = RENNOTIA.Bll.ModelService;
 using Melrorix.Framework;
 using Melrorix.Language;
 using Melrorix.StartUp.Core.Transfer.Export;
@@ -17,9 +18,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Melrorix.Windows;
+using RadioButton = Melrorix.StartUp.Models.RadioButton;
 
 namespace Melrorix.StartUp.Views.Transfer.Export
 {
+    using Group = RENNOTIA.Model.Entity.Group;
+    using Idea = RENNOTIA.Model.Entity.Idea;
     /// <summary>
     /// View model for the export dialog. It writes the selected plans and groups as a basic,
     /// structural or full text list, or as an Excel workbook with six sheets.
@@ -77,7 +81,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             expModel = ExportTreeViewModel.GetModel();
             if (expModel.Planuuids.Count <= 0)
             {
-                MyMessageDialog cancelDlg = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_SelPlanGroup_Content, DialogType.Warning, MessageBoxButtons.OK);
+                MyMessageDialog cancelDlg = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_SelPlanGroup_Content, DialogType.WARNING, MessageBoxButtons.OK);
                 cancelDlg.ShowDialog();
                 return;
             }
@@ -108,7 +112,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                 // left unreported and the window stays open.
                 if (succeed)
                 {
-                    MyMessageDialog doneDlg = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.Pormpt, MessageBoxButtons.OK);
+                    MyMessageDialog doneDlg = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.MESSAGE, MessageBoxButtons.OK);
                     doneDlg.ShowDialog();
 
                     // fInfo is set only by the Excel export and points at the temporary template
@@ -130,11 +134,11 @@ namespace Melrorix.StartUp.Views.Transfer.Export
         /// </summary>
         private void SetShowValueProgress()
         {
-            show = new ShowValueProgress("导出中...", Dowork, false);
+            show = new ShowValueProgress("导出中...", Dowork) { AutoProgressed = false };
             if (ExportStruct.IsChecked)
-                show = new ShowValueProgress("导出中...", DoworkSimple, false);
+                show = new ShowValueProgress("导出中...", DoworkSimple) { AutoProgressed = false };
             if (ExportInfo.IsChecked)
-                show = new ShowValueProgress("导出中...", DowrkAll, false);
+                show = new ShowValueProgress("导出中...", DowrkAll) { AutoProgressed = false };
 
             if (ExportImport.IsChecked)
             {
@@ -147,7 +151,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                 }
                 //导入模版文件路径,用于更改后导出到目标文件
                 expTempFilePath = dir + @"\ExportTemplate.xlsx";
-                show = new ShowValueProgress("导出中...", DowrkImp, false);
+                show = new ShowValueProgress("导出中...", DowrkImp) { AutoProgressed = false };
             }
             show.ShowDialog();
         }
@@ -220,7 +224,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             }
         }
 
-        MyMessageDialog m_Warning = new MyMessageDialog(AppErrors.System_Title_Pompt, DialogType.Warning);
+        MyMessageDialog m_Warning = new MyMessageDialog(AppErrors.System_Title_Pompt, DialogType.WARNING);
         private string expFilePath = string.Empty;///导出文件路径
         private string expTempFilePath = string.Empty;
         private FileInfo fInfo;
@@ -246,7 +250,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             // is read even when the export is then refused.
             if (dtKey.Rows.Count > excelSheetNum)
             {
-                Form f = new MyMessageDialog(AppErrors.System_Title_Pompt, "关键词数量超过100万，请分批导出", DialogType.Warning, MessageBoxButtons.OK);
+                Form f = new MyMessageDialog(AppErrors.System_Title_Pompt, "关键词数量超过100万，请分批导出", DialogType.WARNING, MessageBoxButtons.OK);
                 f.ShowDialog();
                 if (f.DialogResult == DialogResult.OK)
                 {

@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using ReadOtherCSV = Melrorix.StartUp.Core.Transfer.Import.ReadOtherCSV;
 using log4net;
 using Melrorix.StartUp.Controls;
 using Melrorix.StartUp.Core.Models;
@@ -163,7 +164,7 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                     reason = "文件物料量过大，导入发生异常，请减少物料后重试";
                 }
                 new MyMessageDialog(AppErrors.System_Title_Warning,
-                                    "导入发生异常:" + reason, DialogType.Warning, System.Windows.Forms.MessageBoxButtons.OK)
+                                    "导入发生异常:" + reason, DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK)
                     .ShowDialog();
             }
         }
@@ -267,7 +268,7 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                         {
                             // When parsing fails, the hint is shown and DoWork returns. OpResult
                             // is still empty at that point, and _iResult keeps its previous value.
-                            new MyMessageDialog(AppErrors.System_Title_Pompt, hint, DialogType.Pompt).ShowDialog();
+                            new MyMessageDialog(AppErrors.System_Title_Pompt, hint, DialogType.MESSAGE).ShowDialog();
                             return;
                         }
 
@@ -399,19 +400,19 @@ namespace Melrorix.StartUp.Views.Transfer.Import
             if (System.IO.File.Exists(filePath))
             {
                 isFileExist = true;
-                dialog = new MyMessageDialog(AppErrors.System_Title_Pompt, msg, DialogType.Pompt
+                dialog = new MyMessageDialog(AppErrors.System_Title_Pompt, msg, DialogType.MESSAGE
                                             , System.Windows.Forms.MessageBoxButtons.OKCancel, "查看结果", "关闭");
             }
             else
             {
-                dialog = new MyMessageDialog(AppErrors.System_Title_Pompt, msg, DialogType.Pompt);
+                dialog = new MyMessageDialog(AppErrors.System_Title_Pompt, msg, DialogType.MESSAGE);
             }
             var dbKey = BUser.CurrentDBKey;
             var account = BAccount.CurrentAccount;
             // The account tree is refreshed before the modal dialog opens, so imported material is
             // already visible while the message is shown.
-            MyApplication.C_Account.NodesPlanUpdateAll(dbKey, account.Accountuuid);
-            MyApplication.C_Account.Loading();
+            MyApplication.C_PlanTree.NodesPlanUpdateAll(dbKey, account.Accountuuid);
+            MyApplication.C_PlanTree.Loading();
             MyApplication.Loading();
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK && isFileExist)
             {
@@ -478,7 +479,7 @@ namespace Melrorix.StartUp.Views.Transfer.Import
 
             if (!File.Exists(_importMaterialModel.ResultFilePath))
             {
-                new MyMessageDialog(AppErrors.System_Title_Pompt,DialogType.Pompt){Message="导入结果文件不存在"}.ShowDialog();
+                new MyMessageDialog(AppErrors.System_Title_Pompt,DialogType.MESSAGE){Message="导入结果文件不存在"}.ShowDialog();
             }
             else
             {

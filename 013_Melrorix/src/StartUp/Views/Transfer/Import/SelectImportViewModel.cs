@@ -1,4 +1,5 @@
 using System;
+using ReadOtherCSV = Melrorix.StartUp.Core.Transfer.Import.ReadOtherCSV;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -205,7 +206,7 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                     //提示失败
                     Melrorix.Windows.MyMessageDialog msg = new Melrorix.Windows.MyMessageDialog(AppErrors.System_Title_Pompt,
                         AppErrors.SaveTemplate_Fail,
-                        Windows.DialogType.ERROR, MessageBoxButtons.OK);
+                        Windows.DialogType.WARNING, MessageBoxButtons.OK);
                     msg.ShowDialog();
                 }
             }

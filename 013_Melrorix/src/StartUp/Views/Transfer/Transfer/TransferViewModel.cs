@@ -1,4 +1,5 @@
 using Melrorix.StartUp.Controls;
+using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model;
 using Melrorix.Language;
 using Melrorix.StartUp.Core.Models;
@@ -344,7 +345,7 @@ namespace Melrorix.StartUp.Views.Transfer.Transfer
             bool removeResult = _transferManager.RemoveTransfer(type, accountName);
             if (!removeResult)
             {
-                new MyMessageDialog(AppErrors.System_Title_Pompt, "中止操作执行失败，请稍后重试！", DialogType.Error).ShowDialog();
+                new MyMessageDialog(AppErrors.System_Title_Pompt, "中止操作执行失败，请稍后重试！", DialogType.WARNING).ShowDialog();
                 return;
             }
 

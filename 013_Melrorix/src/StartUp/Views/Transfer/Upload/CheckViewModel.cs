@@ -20,6 +20,9 @@ using TraceFramework;
 
 namespace Melrorix.StartUp.Views.Transfer.Upload
 {
+    using Group = RENNOTIA.Model.Entity.Group;
+    using Account = RENNOTIA.Model.Entity.Account;
+    using InputStyle = RENNOTIA.Model.Entity.InputStyle;
     public class CheckViewModel : BaseViewModel
     {
         private ILogService _log;
@@ -162,7 +165,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
         /// </summary>
         public void LblAllErrorInfoMouseUp()
         {
-            Owner.ErrorInfoViewModel.InitCheck(dbkey, selectedPlanuuids, _checkFailedModels);
+            Owner.ErrorInfoViewModel.InitCheck(dbkey, selectedPlanuuids, _checkFailedModels, null);
             Owner.ShowErrorInfoView();
         }
 

@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using ModelService = RENNOTIA.Bll.ModelService;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -200,7 +201,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                 expFilePath = sfd.FileName;
                 // The export runs inside this modal progress dialog, which returns only after
                 // DoworkExportCheckFailed ends.
-                show = new ShowValueProgress("导出中...", new ShowValueProgress.CallBackEvent(DoworkExportCheckFailed), false);
+                show = new ShowValueProgress("导出中...", new ShowValueProgress.CallBackEvent(DoworkExportCheckFailed)) { AutoProgressed = false };
                 show.ShowDialog();
             }
 
@@ -208,7 +209,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
             // stale success notice.
             if (exportSuccess == true)
             {
-                MyMessageDialog msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.OK, MessageBoxButtons.OK);
+                MyMessageDialog msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.SUCCESS, MessageBoxButtons.OK);
                 msgDialog.ShowDialog();
                 exportSuccess = false;
             }
@@ -260,13 +261,13 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 expFilePath = sfd.FileName;
-                ShowValueProgress vp = new ShowValueProgress("导出中...", new ShowValueProgress.CallBackEvent(Dowork), false);
+                ShowValueProgress vp = new ShowValueProgress("导出中...", new ShowValueProgress.CallBackEvent(Dowork)) { AutoProgressed = false };
                 vp.ShowDialog();
             }
 
             if (exportSuccess == true)
             {
-                MyMessageDialog msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.OK, MessageBoxButtons.OK);
+                MyMessageDialog msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.SUCCESS, MessageBoxButtons.OK);
                 msgDialog.ShowDialog();
                 exportSuccess = false;
             }

@@ -128,7 +128,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
         {
             if (Transfer.ShadowFailed)
             {
-                MyMessageDialog dialog = new MyMessageDialog("提示", "部分创意状态与后台不一致，建议重新下载", DialogType.Warning, System.Windows.Forms.MessageBoxButtons.OK);
+                MyMessageDialog dialog = new MyMessageDialog("提示", "部分创意状态与后台不一致，建议重新下载", DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 dialog.ShowDialog();
             }
 
@@ -149,13 +149,13 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
             if (sfd.ShowDialog() == DialogResult.OK)
             {
                 expFilePath = sfd.FileName;
-                ShowValueProgress vp = new ShowValueProgress("导出中...", new ShowValueProgress.CallBackEvent(Dowork), false);
+                ShowValueProgress vp = new ShowValueProgress("导出中...", new ShowValueProgress.CallBackEvent(Dowork)) { AutoProgressed = false };
                 vp.ShowDialog();
             }
             //提示文件是否导出成功
             if (exportSuccess == true)
             {
-                MyMessageDialog msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.OK, MessageBoxButtons.OK);
+                MyMessageDialog msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.SUCCESS, MessageBoxButtons.OK);
                 msgDialog.ShowDialog();
                 exportSuccess = false;
             }

@@ -13,6 +13,7 @@ using Caliburn.Micro;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Bll.ModelService;
+using Group = RENNOTIA.Model.Entity.Group;
 
 namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
 {

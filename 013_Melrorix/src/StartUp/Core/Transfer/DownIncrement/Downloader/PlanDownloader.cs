@@ -56,7 +56,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
             {
                 while (!reader.EndOfStream)
                 {
-                    var item = MyClass.ReadCSVBase.GetReadLine(reader.ReadLine());
+                    var item = ReadCSVBase.GetReadLine(reader.ReadLine());
                     // Null or empty rows are skipped. They count toward neither the header nor the
                     // batch total.
                     if (CheckItem(item))
@@ -552,7 +552,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
                     }
                 }
                 // The collected factors go through ConvertDownloadSchedule before being stored.
-                schedulefactorArray = MyModelConvert.ConvertDownloadSchedule(schedulefactorArrNew);
+                schedulefactorArray = Melrorix.Core.ApiModelConvert.ConvertDownloadSchedule(schedulefactorArrNew);
             }
             else
             {

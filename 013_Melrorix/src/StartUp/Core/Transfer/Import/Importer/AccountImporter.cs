@@ -12,6 +12,7 @@ using RENNOTIA.Common;
 using static RENNOTIA.Model.MAccount;
 using Caliburn.Micro;
 using Melrorix.Framework;
+using RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer.Import.Importer
 {

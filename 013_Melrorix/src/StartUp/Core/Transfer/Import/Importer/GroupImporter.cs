@@ -12,6 +12,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using Melrorix.Framework;
 using Melrorix.StartUp.Core.Models;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Core.Transfer.Import.Importer
 {

@@ -233,7 +233,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                 };
 
                 MatchType m = default(MatchType);
-                if (!KeywordValue.StringToMatchType(keyImp.MatchType, ref m))
+                if (!KeywordValue.StringToMatchType(keyImp.MatchType, out m))
                 {
                     result = false;
                     keyImp.ImportResult = false;
@@ -485,7 +485,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                             if (IsImport("MatchType"))
                             {
                                 MatchType m = default(MatchType);
-                                if (!KeywordValue.StringToMatchType(keyImp.MatchType, ref m))
+                                if (!KeywordValue.StringToMatchType(keyImp.MatchType, out m))
                                 {
                                     result = false;
                                     keyImp.ImportResult = false;
@@ -553,7 +553,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                             }
 
 
-                            ErrorCode localState = KeywordValue.Validate(kw);
+                            ErrorCode localState = KeywordValue.Validate(kw, keyImp.DomainUrls);
                             // The group's local-state counters move from the keyword's old state
                             // to its new one before the state is overwritten, so the old value is
                             // needed first.

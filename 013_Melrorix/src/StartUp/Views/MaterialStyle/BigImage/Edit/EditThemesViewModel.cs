@@ -4,6 +4,7 @@ using RENNOTIA.Bll.Interfaces;
 using RENNOTIA.Model.Entity;
 using Melrorix.StartUp.Core.Models;
 using Melrorix.StartUp.Core.Models.BigImage;
+using Melrorix.StartUp.Interfaces;
 using RENNOTIA.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using System;

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RENNOTIA.Model;
 using RENNOTIA.BizConst.Constants;
+using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent.Add
 {
