@@ -25,46 +25,51 @@ namespace Melrorix.Tests.Windows.Forms
     [Collection("LocalServer")]
     public class FormsTests
     {
-        private const long AccountId = 8000001;
-
         private static MUser user;
 
+        private static Form uiHost;
+
+        /// <summary>
+        /// Runs the steps on one UI thread for the whole class, inside its message loop, as the
+        /// program's handlers run (the screens keep static state between tests, as in one session).
+        /// </summary>
         private static void RunSta(Action action)
         {
-            Exception error = null;
-            // The steps run inside the thread's message loop, as the program's handlers do.
-            var thread = new Thread(() =>
+            if (uiHost == null)
             {
-                var host = new Form { ShowInTaskbar = false };
-                host.Shown += (s, e) =>
+                var ready = new ManualResetEvent(false);
+                var thread = new Thread(() =>
                 {
-                    try { action(); } catch (Exception ex) { error = ex; }
-                    host.Close();
-                };
-                Application.Run(host);
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+                    uiHost = new Form { ShowInTaskbar = false };
+                    uiHost.Shown += (s, e) => ready.Set();
+                    Application.Run(uiHost);
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                ready.WaitOne();
+            }
+            Exception error = null;
+            uiHost.Invoke(new Action(() => { try { action(); } catch (Exception ex) { error = ex; } }));
             if (error != null)
             {
                 throw new Exception(error.ToString());
             }
         }
 
-        private static DBKey Seed(params string[] keywords)
+        private static DBKey Seed(long accountId, params string[] keywords)
         {
             Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
             string dir = Path.Combine(Path.GetTempPath(), "forms011_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-            user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
-                new MAccount { AccountID = AccountId, AccountName = "user01", Budget = 100 }, MyRole.User, string.Empty, false, "pwd", null);
-            DBKey key = BAccount.GetDBKey(AccountId);
+            user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
+                new MAccount { AccountID = accountId, AccountName = "user01", Budget = 100 }, MyRole.User, string.Empty, false, "pwd", null);
+            DBKey key = BAccount.GetDBKey(accountId);
             BPlan.Insert(key, new List<MPlan>
             {
-                new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "春季计划", Budget = 100 },
-                new MPlan { Planuuid = "p2", CpcPlanId = 12, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "夏季计划", Budget = 50 }
+                new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "春季计划", Budget = 100 },
+                new MPlan { Planuuid = "p2", CpcPlanId = 12, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "夏季计划", Budget = 50 }
             });
             BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
             // Downloaded keywords: their ids come from the account's id generator, as the download's do.
@@ -80,7 +85,7 @@ namespace Melrorix.Tests.Windows.Forms
         private static void SelectAccount(DBKey key)
         {
             BUser.CurrentUser = user;
-            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, AccountId);
+            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, user.AccountID);
             var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
             GC.SuppressFinalize(main);
             main.SearchCondition = "全部物料";
@@ -110,7 +115,7 @@ namespace Melrorix.Tests.Windows.Forms
         {
             RunSta(() =>
             {
-                SelectAccount(Seed());
+                SelectAccount(Seed(8000011));
                 var form = new Form();
                 MyPlan tab = new MyPlan { Dock = DockStyle.Fill };
                 MyApplication.C_Plan = tab;
@@ -132,7 +137,7 @@ namespace Melrorix.Tests.Windows.Forms
         {
             RunSta(() =>
             {
-                DBKey key = Seed("鲜花速递", "蛋糕预订", "空调");
+                DBKey key = Seed(8000012, "鲜花速递", "蛋糕预订", "空调");
                 SelectAccount(key);
                 var form = new Form();
                 MyApplication.C_KeyWord = new MyKeyWord();
