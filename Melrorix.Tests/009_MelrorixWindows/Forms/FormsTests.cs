@@ -27,36 +27,6 @@ namespace Melrorix.Tests.Windows.Forms
     {
         private static MUser user;
 
-        private static Form uiHost;
-
-        /// <summary>
-        /// Runs the steps on one UI thread for the whole class, inside its message loop, as the
-        /// program's handlers run (the screens keep static state between tests, as in one session).
-        /// </summary>
-        private static void RunSta(Action action)
-        {
-            if (uiHost == null)
-            {
-                var ready = new ManualResetEvent(false);
-                var thread = new Thread(() =>
-                {
-                    uiHost = new Form { ShowInTaskbar = false };
-                    uiHost.Shown += (s, e) => ready.Set();
-                    Application.Run(uiHost);
-                });
-                thread.SetApartmentState(ApartmentState.STA);
-                thread.IsBackground = true;
-                thread.Start();
-                ready.WaitOne();
-            }
-            Exception error = null;
-            uiHost.Invoke(new Action(() => { try { action(); } catch (Exception ex) { error = ex; } }));
-            if (error != null)
-            {
-                throw new Exception(error.ToString());
-            }
-        }
-
         private static DBKey Seed(long accountId, params string[] keywords)
         {
             Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
@@ -113,7 +83,7 @@ namespace Melrorix.Tests.Windows.Forms
         [Fact]
         public void PlanGridShowsThePlansOfTheAccount()
         {
-            RunSta(() =>
+            UiThread.Run(() =>
             {
                 SelectAccount(Seed(8000011));
                 var form = new Form();
@@ -135,7 +105,7 @@ namespace Melrorix.Tests.Windows.Forms
         [Fact]
         public void PreSuffixCopiesTheSelectedKeywordsWithThePrefix()
         {
-            RunSta(() =>
+            UiThread.Run(() =>
             {
                 DBKey key = Seed(8000012, "鲜花速递", "蛋糕预订", "空调");
                 SelectAccount(key);
