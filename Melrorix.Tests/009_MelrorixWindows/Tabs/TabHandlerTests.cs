@@ -25,7 +25,7 @@ namespace Melrorix.Tests.Windows.Tabs
     [Collection("LocalServer")]
     public class TabHandlerTests
     {
-        private const long AccountId = 8000001;
+        private const long AccountId = 8000021;
 
         private static void RunSta(Action action)
         {
