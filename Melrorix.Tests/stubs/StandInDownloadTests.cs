@@ -1,5 +1,6 @@
 // Tests of the ad platform stand-in (stubs/AdPlatformStandIn, not the real service): a split
-// account download through the client's own API classes, and an upload that the next download returns.
+// account download through the client's own API classes, an upload that the next download returns, a report, keyword
+// research and a feedback picture.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -94,6 +95,39 @@ namespace Melrorix.Tests.Stubs
             return !new ServiceCpc().UpdateCpc(User(password), ref keywords).IsFail;
         }
 
+        /// <summary>A plan report of yesterday and today as the report screens fetch, unpack and read it: "date plan" per row.</summary>
+        public List<string> PlanReport(string password)
+        {
+            var report = new MyReportService(new MUser { Name = "user01", Password = password, RememberPassword = true, Role = MyRole.客户 });
+            var request = report.GetReportType(null, ReportType.Plan, new DateTimePair { BeginDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today }, ReportDevice.All);
+            string name = string.Empty, folder, csv = string.Empty;
+            string gz = report.SaveReportFile(report.GetReportFilePath(request, ref name), name, out folder);
+            if (!RENNOTIA.Common.MyZipCode.UnMakeGZipFile(gz, Path.Combine(folder, name), name, ref csv, true))
+            {
+                throw new InvalidOperationException("the report is not a GZip file");
+            }
+            return new global::Melrorix.Windows.ReadCSV(8000001, "user01").GetReportPlanDay(csv).Select(r => r.RDateTime.ToString("yyyy-MM-dd") + " " + r.PlanName).ToList();
+        }
+
+        /// <summary>The words keyword research by seed word gives, as the recommendation dialog asks for them.</summary>
+        public List<string> SeedWords(string seed, string excluded)
+        {
+            var filter = new RENNOTIA.Model.Common.MyKRQueryModel { ExcludeKeywords = new List<string> { excluded } };
+            return new global::Melrorix.Windows.MyClass.SeedWordsKR(User("user-pass"), filter, new List<string> { seed }).GetKRWordsModel().Select(w => w.Word).ToList();
+        }
+
+        /// <summary>Uploads a feedback picture and fetches it back from the address the upload gives.</summary>
+        public byte[] FeedbackPicture(byte[] picture)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            File.WriteAllBytes(file, picture);
+            var result = new ServiceFeedback().UploadFeedbackPic(file);
+            using (var web = new WebClient())
+            {
+                return result.success ? web.DownloadData(result.data.cdnUrl) : null;
+            }
+        }
+
         public int FileIdFailureCode(string password)
         {
             string fileId = null;
@@ -130,6 +164,26 @@ namespace Melrorix.Tests.Stubs
 
             files = client.Download("user-pass");
             Assert.Equal("3.3", Row(files["KeyWord"], "110111")[price]);
+        }
+
+        [Fact]
+        public void Plan_report_unpacks_into_a_row_per_plan_and_day()
+        {
+            string today = DateTime.Today.ToString("yyyy-MM-dd"), yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
+            Assert.Equal(new[] { yesterday + " 鲜花速递", yesterday + " 绿植租摆", today + " 鲜花速递", today + " 绿植租摆" }, client.PlanReport("user-pass"));
+        }
+
+        [Fact]
+        public void Seed_word_research_leaves_out_the_excluded_words()
+        {
+            Assert.Equal(new[] { "玫瑰花速递", "红玫瑰" }, client.SeedWords("玫瑰", "价格"));
+        }
+
+        [Fact]
+        public void An_uploaded_feedback_picture_is_served_at_its_address()
+        {
+            var picture = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x00, 0xFF };
+            Assert.Equal(picture, client.FeedbackPicture(picture));
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json.Linq;
 
@@ -225,11 +226,52 @@ namespace AdPlatformStandIn
             };
         }
 
-        /// <summary>A report file: one row per plan of the account (the stand-in keeps no traffic, so counts are 0).</summary>
-        public static byte[] Report(Store store, JObject account, string reportId)
+        /// <summary>
+        /// A report file as the client reads it (ReadCSV of the screens): one GZip'd GB2312 CSV, a row per object of the
+        /// report type (1 account, 2 plan, 3 group, 4 keyword, 5 idea, 6 search term) in statIds (all when none) and per day
+        /// of the range (unitOfTime 1; otherwise one row for the range). The stand-in keeps no traffic, so counts are 0.
+        /// </summary>
+        public static byte[] Report(Store store, JObject account, JObject request)
         {
-            var columns = new[] { K("日期", DateTime.Today.ToString("yyyy-MM-dd")), C("推广计划ID", "cpcPlanId"), C("推广计划名称", "cpcPlanName"), K("展现量", "0"), K("点击量", "0"), K("消费", "0") };
-            return Zip(store, reportId + ".csv", Csv(columns, store.Items(account, Store.Plan)));
+            int type = (int?)request["reportType"] ?? 2;
+            var ids = Api.Ids(request["statIds"]);
+            Func<JToken, DateTime> date = t => t == null ? DateTime.Today : t.Type == JTokenType.Date ? (DateTime)t : DateTime.Parse((string)t);
+            DateTime start = date(request["startDate"]).Date, end = date(request["endDate"]).Date;
+            var days = new List<DateTime>();
+            for (var day = start; day <= end && (days.Count == 0 || ((int?)request["unitOfTime"] ?? 1) == 1); day = day.AddDays(1)) days.Add(day);
+
+            Kind kind = type == 1 ? null : type == 2 ? Store.Plan : type == 3 ? Store.Group : type == 5 ? Store.Idea : Store.Keyword;
+            var columns = new List<Column> { new Column("日期", o => V(o["日期"])) };
+            if (type == 1) columns.AddRange(new[] { C("账户ID", "accountid"), C("账户", "username") });
+            if (type >= 2)
+            {
+                columns.Add(new Column("推广计划ID", o => store.PlanIdOf(account, kind, o).ToString()));
+                columns.Add(new Column("推广计划名称", o => V(store.Find(account, Store.Plan, store.PlanIdOf(account, kind, o))?["cpcPlanName"])));
+            }
+            if (type >= 3) columns.AddRange(new[] { C("推广组ID", "cpcGrpId"), new Column("推广组名称", o => V(store.Find(account, Store.Group, (long)o["cpcGrpId"])?["cpcGrpName"])) });
+            if (type == 4 || type == 6) columns.AddRange(new[] { C("关键词ID", "cpcId"), C("关键词", "cpc") });
+            if (type == 6) columns.Add(C("搜索词", "cpc"));
+            if (type == 5)
+            {
+                columns.AddRange(new[] { C("创意ID", "cpcIdeaId"), C("创意标题", "title"), C("创意描述1", "description1"), C("创意描述2", "description2"), C("访问URL", "visitUrl"),
+                    C("显示URL", "showUrl"), C("移动访问URL", "mobileVisitUrl"), C("移动显示URL", "mobileShowUrl") });
+            }
+            columns.AddRange(new[] { K("展现量", "0"), K("点击量", "0"), K("消费", "0"), K("点击率", "0%"), K("平均点击价格", "0") });
+
+            var objects = kind == null ? new List<JObject> { account } : store.Items(account, kind).Where(o => ids.Count == 0 || ids.Contains((long)o[kind.IdField])).ToList();
+            var rows = days.SelectMany(day => objects.Select(o =>
+            {
+                var row = (JObject)o.DeepClone();
+                row["日期"] = day.ToString("yyyy-MM-dd");
+                return row;
+            }));
+            var buffer = new MemoryStream();
+            using (var gzip = new GZipOutputStream(buffer))
+            {
+                byte[] csv = Csv(columns.ToArray(), rows);
+                gzip.Write(csv, 0, csv.Length);
+            }
+            return buffer.ToArray();
         }
     }
 }

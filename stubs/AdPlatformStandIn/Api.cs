@@ -263,10 +263,10 @@ namespace AdPlatformStandIn
             R("keywordrecommend/getKRBySeedWords", c =>
             {
                 var seeds = c.Body["seedWords"] is JArray ? c.Body["seedWords"].Values<string>().ToList() : new List<string> { (string)c.Body["seedWords"] ?? "" };
-                var words = Words(c.Account);
+                var words = Words(c.Account, c.Body["filterType"]);
                 return Out(new JArray(seeds.Select(seed => new JObject { ["seedWord"] = seed, ["krResultTypes"] = new JArray(words.Where(w => ((string)w["word"]).Contains(seed))) })), "seedWordKRResultType", "seedWordKRResultTypes");
             });
-            R("keywordrecommend/getKRCustom", c => Out(new JArray(Words(c.Account).Where(w => w["cpcGrpName"] != null)), "kRResultType", "krResultTypes"));
+            R("keywordrecommend/getKRCustom", c => Out(new JArray(Words(c.Account, c.Body["filterType"]).Where(w => w["cpcGrpName"] != null)), "kRResultType", "krResultTypes"));
             R("keywordrecommend/getKRFileId", c => new JObject { ["string1"] = "kr" + store.NewId() });
             R("keywordrecommend/getKRFileStatus", c => new JObject { ["isGenerated"] = 1 });
             R("keywordrecommend/getKRFilePath", c => new JObject { ["krFilePath"] = c.Host + "/files?fileId=" + (string)c.Body["krFileId"] + "&fid=kr.zip" });
@@ -274,7 +274,9 @@ namespace AdPlatformStandIn
             Func<Call, JObject> preview = c =>
             {
                 string key = (string)c.Body["adQueryRequest"]?["adKey"] ?? (string)c.Body["adKey"] ?? "";
-                var ideas = store.Items(c.Account, Store.Idea).Where(i => ((string)i["title"] ?? "").Contains(key) || ((string)i["description1"] ?? "").Contains(key));
+                // The ads of the groups whose keywords match the query, and ideas that name it.
+                var groups = new HashSet<long>(store.Items(c.Account, Store.Keyword).Where(k => key.Length > 0 && (((string)k["cpc"]).Contains(key) || key.Contains((string)k["cpc"]))).Select(k => (long)k["cpcGrpId"]));
+                var ideas = store.Items(c.Account, Store.Idea).Where(i => groups.Contains((long)i["cpcGrpId"]) || ((string)i["title"] ?? "").Contains(key) || ((string)i["description1"] ?? "").Contains(key));
                 string html = "<html><body><h3>" + System.Net.WebUtility.HtmlEncode(key) + "</h3>" + string.Concat(ideas.Select(i =>
                     "<div><b>" + System.Net.WebUtility.HtmlEncode((string)i["title"]) + "</b><br/>" + System.Net.WebUtility.HtmlEncode((string)i["description1"]) + "<br/><i>" + System.Net.WebUtility.HtmlEncode((string)i["showUrl"]) + "</i></div>")) + "</body></html>";
                 return Out(html, "pagePreviewContent", "return");
@@ -288,11 +290,11 @@ namespace AdPlatformStandIn
             R("report/getReportId", c =>
             {
                 string id = "report" + store.NewId();
-                store.Files[id] = new Dictionary<string, byte[]> { { "report.zip", AccountFiles.Report(store, c.Account, id) } };
+                store.Files[id] = new Dictionary<string, byte[]> { { "report.gz", AccountFiles.Report(store, c.Account, c.Body["reportRequestType"] as JObject ?? c.Body) } };
                 return new JObject { ["reportId"] = id };
             });
             R("report/getReportState", c => new JObject { ["isGenerated"] = store.Files.ContainsKey((string)c.Body["reportId"] ?? "") ? 1 : 0, ["isExist"] = true });
-            R("report/getReportPath", c => new JObject { ["reportPath"] = c.Host + "/files?fileId=" + (string)c.Body["reportId"] + "&fid=report.zip" });
+            R("report/getReportPath", c => new JObject { ["reportPath"] = c.Host + "/files?fileId=" + (string)c.Body["reportId"] + "&fid=report.gz" });
 
             // Batch upload (BatchService): the file is kept as the task's result file.
             R("batch/uploadFile", c =>
@@ -340,9 +342,27 @@ namespace AdPlatformStandIn
             InputStyles();
         }
 
-        /// <summary>Keyword ideas: the research words of the data file and the account's own keywords.</summary>
-        private List<JObject> Words(JObject account)
+        /// <summary>The back office page a redirect URL opens: the account (or the agent's accounts) as held now.</summary>
+        public string BackOffice(string accountId, string agentName)
         {
+            Func<object, string> h = o => System.Net.WebUtility.HtmlEncode(Convert.ToString(o));
+            var account = store.FindAccount(accountId ?? "");
+            var agent = store.Agents.FirstOrDefault(a => (string)a["name"] == agentName);
+            string body = account != null
+                ? "<h3>" + h(account["company"]) + " (" + h(account["username"]) + ")</h3><p>余额 " + h(account["balance"]) + " 预算 " + h(account["budget"]) + "</p><ul>"
+                  + string.Concat(store.Items(account, Store.Plan).Select(p => "<li>" + h(p["cpcPlanName"]) + " 预算 " + h(p["budget"]) + ((bool?)p["pause"] == true ? " 暂停" : "") + "</li>")) + "</ul>"
+                : agent != null ? "<h3>" + h(agent["company"]) + "</h3><ul>" + string.Concat(agent["accounts"].Values<string>().Select(n => "<li>" + h(n) + "</li>")) + "</ul>" : "";
+            return "<html><head><meta charset=\"utf-8\"/></head><body>" + body + "</body></html>";
+        }
+
+        /// <summary>
+        /// Keyword ideas: the research words of the data file and the account's own keywords, holding one of the filter's
+        /// inclusiveWords (when it has any) and none of its exclusiveWords.
+        /// </summary>
+        private List<JObject> Words(JObject account, JToken filter)
+        {
+            var include = (filter?["inclusiveWords"] as JArray ?? new JArray()).Values<string>().ToList();
+            var exclude = (filter?["exclusiveWords"] as JArray ?? new JArray()).Values<string>().ToList();
             var words = store.Data["krWords"].Select(w => new JObject { ["word"] = w["word"], ["broadPV"] = w["broadPV"], ["competition"] = w["competition"], ["flags"] = new JArray() }).ToList();
             foreach (var k in store.Items(account, Store.Keyword))
             {
@@ -350,7 +370,7 @@ namespace AdPlatformStandIn
                 var plan = group == null ? null : store.Find(account, Store.Plan, (long)group["cpcPlanId"]);
                 words.Add(new JObject { ["word"] = k["cpc"], ["broadPV"] = 0, ["competition"] = 0, ["flags"] = new JArray(), ["cpcGrpName"] = group?["cpcGrpName"], ["cpcPlanName"] = plan?["cpcPlanName"] });
             }
-            return words;
+            return words.Where(w => (include.Count == 0 || include.Any(((string)w["word"]).Contains)) && !exclude.Any(((string)w["word"]).Contains)).ToList();
         }
 
         /// <summary>The input style calls of ServiceInputStyle (/api/v2/inputStyle/...): data is a list.</summary>

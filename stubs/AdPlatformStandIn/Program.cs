@@ -66,11 +66,9 @@ namespace AdPlatformStandIn
         {
             var req = ctx.Request;
             string path = req.Url.AbsolutePath;
-            string body;
-            using (var reader = new StreamReader(req.InputStream, Encoding.UTF8))
-            {
-                body = reader.ReadToEnd();
-            }
+            var raw = new MemoryStream();
+            req.InputStream.CopyTo(raw);
+            string body = Encoding.UTF8.GetString(raw.ToArray());
             string host = "http://" + req.Url.Authority;
             try
             {
@@ -84,6 +82,10 @@ namespace AdPlatformStandIn
                     {
                         Reply(ctx, "application/json;charset=utf-8", api.HandleJson(host, path.Substring(8), body));
                     }
+                    else if (path == "/sdk/util/upload.do")
+                    {
+                        Reply(ctx, "application/json;charset=utf-8", Sdk.Upload(store, host, req.ContentType, raw.ToArray()));
+                    }
                     else if (path.StartsWith("/sdk/"))
                     {
                         Reply(ctx, "application/json;charset=utf-8", Sdk.Handle(store, path.Substring(4), body));
@@ -92,7 +94,11 @@ namespace AdPlatformStandIn
                     {
                         byte[] zip = store.GetFile(req.QueryString["fileId"], req.QueryString["fid"]);
                         if (zip == null) { ctx.Response.StatusCode = 404; ctx.Response.Close(); return; }
-                        Reply(ctx, "application/zip", zip);
+                        Reply(ctx, "application/octet-stream", zip);
+                    }
+                    else if (path == "/redirect")
+                    {
+                        Reply(ctx, "text/html; charset=utf-8", api.BackOffice(req.QueryString["account"], req.QueryString["agent"]));
                     }
                     else if (path.StartsWith("/app/a/"))
                     {

@@ -2,6 +2,8 @@
 // feedback, monitor and the update check. Replies are {success, errorCode, errorMsg, data}.
 using System;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -13,6 +15,21 @@ namespace AdPlatformStandIn
         private static string Ok(JToken data)
         {
             return new JObject { ["success"] = true, ["errorCode"] = 0, ["errorMsg"] = "", ["data"] = data }.ToString(Formatting.None);
+        }
+
+        /// <summary>/util/upload.do: keeps the file of the multipart form WebClient.UploadFile sends; cdnUrl points at it.</summary>
+        public static string Upload(Store store, string host, string contentType, byte[] raw)
+        {
+            // ISO-8859-1 keeps one char per byte, so the offsets found in the text are the bytes' offsets.
+            var bytes = Encoding.GetEncoding(28591);
+            string text = bytes.GetString(raw), boundary = "--" + (contentType ?? "").Split(new[] { "boundary=" }, StringSplitOptions.None).Last().Trim('"');
+            int head = text.IndexOf(boundary, StringComparison.Ordinal), start = head < 0 ? -1 : text.IndexOf("\r\n\r\n", head, StringComparison.Ordinal);
+            int end = start < 0 ? -1 : text.IndexOf("\r\n" + boundary, start + 4, StringComparison.Ordinal);
+            if (end < 0) return new JObject { ["success"] = false, ["errorCode"] = 1, ["errorMsg"] = "no file" }.ToString(Formatting.None);
+            var name = Regex.Match(text.Substring(head, start - head), "filename=\"([^\"]*)\"").Groups[1].Value;
+            var file = new byte[end - start - 4];
+            Array.Copy(raw, start + 4, file, 0, file.Length);
+            return Ok(new JObject { ["cdnUrl"] = store.SavePicture(host, file), ["name"] = Encoding.UTF8.GetString(bytes.GetBytes(name)) });
         }
 
         public static string Handle(Store store, string path, string text)
