@@ -38,7 +38,17 @@ namespace Melrorix.Tests.StartUp
             {
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MyMainForm" && f.Visible);
                 if (form != null)
+                {
+                    // The start is done once the data loading that Shown starts has run (closing the window from
+                    // within Shown's own DoEvents is no user's step).
+                    var worker = (System.ComponentModel.BackgroundWorker)form.GetType().GetField("worker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    DateTime busyBy = DateTime.Now.AddSeconds(10);
+                    while (!worker.IsBusy && DateTime.Now < busyBy)
+                        Thread.Sleep(20);
+                    while (worker.IsBusy && DateTime.Now < end)
+                        Thread.Sleep(100);
                     return form.GetType().Name + ":" + (Caliburn.Micro.IoC.Get<Melrorix.Framework.ILogService>() != null);
+                }
                 Thread.Sleep(200);
             }
             return "not shown" + (error == null ? "" : ": " + error);
@@ -55,7 +65,7 @@ namespace Melrorix.Tests.StartUp
 
     public class StartUpTests
     {
-        [Fact(Skip = "Program.Main keeps running after the main window closes under Mono (found at the end of the session; the window opening is checked by hand, see the closing note)")]
+        [Fact]
         public void ProgramMainOpensTheMainWindowAndEndsWhenItCloses()
         {
             // The exe's files in a folder of its own: other tests rewrite Setting.xml and 20180209.XMl beside them.
