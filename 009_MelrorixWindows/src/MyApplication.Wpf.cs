@@ -67,6 +67,8 @@ namespace Melrorix.Windows
         }
 
 
+        /// <summary>The WPF shell's window as the owner of dialogs (C_MainFormOwner); unset, the Windows Forms main form is.</summary>
+        private static System.Windows.Forms.IWin32Window c_MainFormOwner;
         public static IPlanTree C_PlanTree { get; set; }
         public static ISearchPromotion C_SearchPromotion { get; set; }
         public static IPlanListViewModel C_PlanList { get; set; }

@@ -433,7 +433,7 @@ namespace Melrorix.Windows
         /// </summary>
         public static MyMainForm C_MainForm { get; set; }
         /// <summary>The main window as the owner of the dialogs the tabs open.</summary>
-        public static System.Windows.Forms.IWin32Window C_MainFormOwner { get { return C_MainForm; } }
+        public static System.Windows.Forms.IWin32Window C_MainFormOwner { get { return c_MainFormOwner ?? C_MainForm; } set { c_MainFormOwner = value; } }
 
         public static InputStyle.MyInputStyleGroup C_InputStyleGroup { get; set; }
         public static InputStyle.MyInputStyleSwitch C_InputStyleSwitch { get; set; }

@@ -1147,6 +1147,33 @@ namespace RENNOTIA.Model.MelrorixEnum
         Uploading = 2
     }
 
+    public enum PlanStatus
+    {
+        Normal = 0
+    }
+
+    public enum GroupStatus
+    {
+        Normal = 0
+    }
+
+    public enum KeywordStatus
+    {
+        AuditFail = 0,
+        DontHaveLanding = 1,
+        Normal = 2,
+        RepeatGroup = 3,
+        RepeatPlan = 4,
+        Uploading = 5
+    }
+
+    public enum IdeaStatus
+    {
+        AuditFail = 0,
+        Normal = 1,
+        Uploading = 2
+    }
+
     public enum SubchainPauseStatus
     {
         PAUSE = 0

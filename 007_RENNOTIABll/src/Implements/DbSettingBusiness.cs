@@ -10,6 +10,7 @@ namespace RENNOTIA.Bll.Implements
     using RENNOTIA.Model.Entity;
     using RENNOTIA.Model.MelrorixEnum;
     using Melrorix.Framework;
+    using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
     /// <summary>
     /// 筛选业务
     /// </summary>

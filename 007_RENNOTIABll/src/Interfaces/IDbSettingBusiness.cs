@@ -4,6 +4,7 @@ using System.Linq.Expressions;
 using RENNOTIA.Model;
 using RENNOTIA.Model.Entity;
 using RENNOTIA.Model.MelrorixEnum;
+using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
 
 namespace RENNOTIA.Bll.Interfaces
 {

@@ -14,7 +14,7 @@ namespace RENNOTIA.Bll.Interfaces
     {
         long InsertList(DBKey dbKey, IEnumerable<Extraidea> models);
 
-        int UpdateList(DBKey dbKey, IEnumerable<Extraidea> extraideas, Expression<Func<Extraidea, object>> updateColumns,bool ifCountStatus = true);
+        int UpdateList(DBKey dbKey, IEnumerable<Extraidea> extraideas, Expression<Func<Extraidea, object>> updateColumns = null,bool ifCountStatus = true);
 
         #region Task Start
 

@@ -23,6 +23,11 @@ namespace Melrorix.Windows
         /// <summary> 正在编辑的推广计划 </summary>
         public List<MPlan> CurrentPlans { get; set; }
 
+        /// <summary> 所选计划共有的否定关键词、精确否定关键词（调用方填写） </summary>
+        public List<string> SharedNegative { get; set; }
+
+        public List<string> SharedExcatNegative { get; set; }
+
         public MyPlanNegativeWordsDlg()
         {
             InitializeComponent();

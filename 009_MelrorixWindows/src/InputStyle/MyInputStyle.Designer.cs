@@ -854,10 +854,10 @@ namespace Melrorix.Windows.InputStyle
         private System.Windows.Forms.ToolStripMenuItem SelectToolStripMenuItem;
         private System.Windows.Forms.Panel panel_bottom;
         private System.Windows.Forms.Panel panel_info;
-        private System.Windows.Forms.Panel groupBox_operation;
+        internal System.Windows.Forms.Panel groupBox_operation;
         private Melrorix.MyControl.MyControl.BottomCollapsed bottomCollapsed1;
         private MyControl.MyErrorMessagecs myErrorMessagecs_content;
-        private System.Windows.Forms.Label lbCount;
+        internal System.Windows.Forms.Label lbCount;
         private Melrorix.MyControl.MyButton myButton1;
         private Melrorix.MyControl.MyButton btAdd;
         public Melrorix.MyControl.MyDataGirdView myDGV_InputStyle;

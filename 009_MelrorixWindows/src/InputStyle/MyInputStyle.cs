@@ -280,7 +280,7 @@ namespace Melrorix.Windows.InputStyle
 
         #region 添加样式
 
-        private void btAdd_Click(object sender, EventArgs e)
+        internal void btAdd_Click(object sender, EventArgs e)
         {
             InputStyleAdd();
         }
@@ -300,7 +300,7 @@ namespace Melrorix.Windows.InputStyle
 
         #region 删除样式
 
-        private void btDel_Click(object sender, EventArgs e)
+        internal void btDel_Click(object sender, EventArgs e)
         {
             InputStyleDelete();
         }
@@ -1725,7 +1725,7 @@ namespace Melrorix.Windows.InputStyle
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
-        private void btDeleteShadow_Click(object sender, EventArgs e)
+        internal void btDeleteShadow_Click(object sender, EventArgs e)
         {
 			MyMessageDialog deleteMyDialog = new MyMessageDialog("删除高级样式影子", Melrorix.Language.AppErrors.MyMain_IsDeleteAPGKI_Content,
 				DialogType.WARNING, MessageBoxButtons.OKCancel);
@@ -1772,7 +1772,7 @@ namespace Melrorix.Windows.InputStyle
 			this.myDGV_InputStyle.Refresh();
 		}
 
-        private void btRestore_Click(object sender, EventArgs e)
+        internal void btRestore_Click(object sender, EventArgs e)
         {
             InputStyleRestore();
         }

@@ -656,7 +656,7 @@ namespace Melrorix.Windows.InputStyle
         }
 
         private System.Windows.Forms.Label label_PlanStatus;
-        private System.Windows.Forms.Label lbCount;
+        internal System.Windows.Forms.Label lbCount;
         private System.Windows.Forms.Panel panel_DGV;
         private System.Windows.Forms.DataGridViewImageColumn dataGridViewImageColumn1;
         private System.Windows.Forms.DataGridViewImageColumn dataGridViewImageColumn2;
@@ -681,7 +681,7 @@ namespace Melrorix.Windows.InputStyle
         private global::Melrorix.Windows.MyControl.MyErrorMessagecs myErrorMessagecs_content;
         private System.Windows.Forms.Panel panel_info;
         private System.Windows.Forms.Panel panel_edit;
-        private System.Windows.Forms.Panel groupBox_operation;
+        internal System.Windows.Forms.Panel groupBox_operation;
         private global::Melrorix.MyControl.MyButton btAdd;
         public global::Melrorix.MyControl.MyDataGirdView myDGV_InputStyleBind;
         public TabSearchListControl tabSearchListControl1;

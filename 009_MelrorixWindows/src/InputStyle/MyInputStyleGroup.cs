@@ -292,7 +292,7 @@ namespace Melrorix.Windows.InputStyle
             }
         }
 
-        private void btAdd_Click(object sender, EventArgs e)
+        internal void btAdd_Click(object sender, EventArgs e)
         {
             InputStyleAdd();
         }
@@ -1095,7 +1095,7 @@ public void UpdateTabErrorInfo()
 
         #region TSM_Function
 
-        private void btDel_Click(object sender, EventArgs e)
+        internal void btDel_Click(object sender, EventArgs e)
         {
             InputStyleBindDelete();
         }
@@ -1411,7 +1411,7 @@ public void UpdateTabErrorInfo()
             curEditingTextbox = textBox;
         }
         #endregion
-        private void btRestore_Click(object sender, EventArgs e)
+        internal void btRestore_Click(object sender, EventArgs e)
         {
             InputStyleBindRestore();
         }

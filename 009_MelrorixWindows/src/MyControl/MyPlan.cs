@@ -247,7 +247,7 @@ namespace Melrorix.Windows.MyControl
         #endregion
 
         #region 计划导出
-        void TSMI_ExportALL_Click(object sender, System.EventArgs e)
+        internal void TSMI_ExportALL_Click(object sender, System.EventArgs e)
         {
             if (selectedUuids == null || selectedUuids.Count == 0)
             {

@@ -13,6 +13,9 @@ namespace Melrorix.Windows.InputStyle
         private readonly MyInputStyle inputStyle;
         private readonly MyInputStyleGroup inputStyleGroup;
 
+        internal MyInputStyle myInputStyle { get { return inputStyle; } }
+        internal MyInputStyleGroup myInputStyleGroup { get { return inputStyleGroup; } }
+
         public MyInputStyleSwitch()
         {
             inputStyle = new MyInputStyle { Dock = DockStyle.Fill };
@@ -36,6 +39,9 @@ namespace Melrorix.Windows.InputStyle
             MyApplication.C_InputStyle = tabControl.SelectedIndex == 0 ? (ILoadAble)inputStyle : inputStyleGroup;
             Loading();
         }
+
+        internal void tabStyle_Click(object sender, EventArgs e) { tabControl.SelectedIndex = 0; }
+        internal void tabGroup_Click(object sender, EventArgs e) { tabControl.SelectedIndex = 1; }
 
         /// <summary>
         /// 加载当前页

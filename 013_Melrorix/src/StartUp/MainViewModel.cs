@@ -186,7 +186,7 @@ namespace Melrorix.StartUp
             _planTree = planTree;
             _editTabBar = editTabBar;
             _accountInfo = accountInfo;
-            MyApplication.C_Tab_Account = _accountInfo;
+            MyApplication.C_Tab_Account = _accountInfo as MyTabAccount;
             // Start runs before the Material-style windows below are created, so nothing in Start
             // may use those MyApplication members.
             Start();
@@ -201,7 +201,7 @@ namespace Melrorix.StartUp
             // 附加创意
             MyApplication.C_Extraidea = new MyExtraidea();
             // 通用关键词组
-            MyApplication.C_CommonKey = new CommonKeyWindow();
+            // CommonKeyWindow is left out of the build (its designer, fields and most of IMyMobileCrownCommonKeyword stand in no file), so C_CommonKey stays unset.
             // 列表组件
             MyApplication.C_ListComponent = new Melrorix.StartUp.Views.MaterialStyle.ListComponent.ListComponentWindow();
         }
@@ -247,14 +247,14 @@ namespace Melrorix.StartUp
         public void SwitchToWebPromotion()
         {
             this.SwitchAdTab(MelrorixAdTypes.web);
-            _searchPromotion.AfterSwitchAccount();
+            _searchPromotion.AfterSwitchAccount(true);
             _editTabBar.SwitchEditTab();
             _searchPromotion.ShowFormIfHasTransfers();
         }
         public void SwitchToInputPromotion()
         {
             this.SwitchAdTab(MelrorixAdTypes.input);
-            _searchPromotion.AfterSwitchAccount();
+            _searchPromotion.AfterSwitchAccount(true);
             _editTabBar.SwitchEditTab();
             _searchPromotion.ShowFormIfHasTransfers();
         }
@@ -373,15 +373,15 @@ namespace Melrorix.StartUp
         {
             MyApplication.C_MainFormOwner = MainWindowOwner;
 
-            MyApplication.C_MainForm = this;
+            // C_MainForm is the Windows Forms main form; this shell is reached as IMainView through IoC.
             MyApplication.C_SearchPromotion = _searchPromotion;
-            MyApplication.C_AccountHeader = _planTree;
-            MyApplication.C_Account = _planTree;
-            MyApplication.C_AccountBottom = IoC.Get<FilterTemplateViewModel>();
-            MyApplication.C_Search = _searchPromotion;
-            MyApplication.C_TabBar = _editTabBar;
+            MyApplication.C_PlanTree = _planTree;
+            MyApplication.C_Account = _planTree as MyAccount;
+            // C_AccountBottom is the Windows Forms MyAccountBottom; FilterTemplateViewModel is a single instance of the container.
+            MyApplication.C_Search = _searchPromotion as MySearch;
+            MyApplication.C_TabBar = _editTabBar as Melrorix.MyControl.MyControl.TabControlBar;
 
-            MyApplication.C_TabBar = _editTabBar;
+            MyApplication.C_TabBar = _editTabBar as Melrorix.MyControl.MyControl.TabControlBar;
         }
 
         /// <summary>

@@ -884,8 +884,8 @@ namespace Melrorix.Windows.MyControl.CrownList
 
         #endregion
 
-        private System.Windows.Forms.Panel groupBox_top;
-        private System.Windows.Forms.Label lbCount;
+        internal System.Windows.Forms.Panel groupBox_top;
+        internal System.Windows.Forms.Label lbCount;
         private Melrorix.MyControl.MyButton myButton1;
         public Melrorix.MyControl.MyButton button_restore;
         public Melrorix.MyControl.MyButton button_delete;
@@ -913,12 +913,12 @@ namespace Melrorix.Windows.MyControl.CrownList
         private System.Windows.Forms.Panel panel5;
         private Melrorix.MyControl.MyComboBox cbPause;
         private System.Windows.Forms.Label label_Start_Pause;
-        private Melrorix.MyControl.MyButton button_Replace;
+        internal Melrorix.MyControl.MyButton button_Replace;
         private Melrorix.MyControl.MyButton btn_preview;
-        private Melrorix.MyControl.MyButton btn_Url;
-        private Melrorix.MyControl.MyButton btn_PreSuf;
+        internal Melrorix.MyControl.MyButton btn_Url;
+        internal Melrorix.MyControl.MyButton btn_PreSuf;
         private System.Windows.Forms.Label label_jiange;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        internal System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private TabSearchListControl tabSearchListControl1;
         private System.Windows.Forms.DataGridViewTextBoxColumn C_ID;
         private System.Windows.Forms.DataGridViewTextBoxColumn C_PID;

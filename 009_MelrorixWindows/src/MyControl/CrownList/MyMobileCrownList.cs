@@ -650,7 +650,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// <summary>
         /// 基本模板添加移动皇冠列表
         /// </summary>
-        private void btAdd_Click(object sender, EventArgs e)
+        internal void btAdd_Click(object sender, EventArgs e)
         {
             MyMobileCrownListAdds crownListAdd = new MyMobileCrownListAdds();
 
@@ -1902,7 +1902,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// <summary>
         /// 删除按钮处理
         /// </summary>
-        private void button_delete_Click(object sender, EventArgs e)
+        internal void button_delete_Click(object sender, EventArgs e)
         {
             this.CrownListDelete();
         }
@@ -1910,7 +1910,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// <summary>
         /// 删除影子创意
         /// </summary>
-        private void btShadowDelete_Click(object sender, EventArgs e)
+        internal void btShadowDelete_Click(object sender, EventArgs e)
         {
             this.CrownListShadowDelete();
         }
@@ -2109,7 +2109,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// <summary>
         /// 行还原按钮处理
         /// </summary>
-        private void button_restore_Click(object sender, EventArgs e)
+        internal void button_restore_Click(object sender, EventArgs e)
         {
             this.CrownLisstRestore();
         }
@@ -2163,7 +2163,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// <summary>
         /// 文字替换
         /// </summary>
-        private void button_Replace_Click(object sender, EventArgs e)
+        internal void button_Replace_Click(object sender, EventArgs e)
         {
             SeniorEditorReplace();
         }
@@ -2201,7 +2201,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// <summary>
         /// 前后缀添加
         /// </summary>
-        private void btn_PreSuf_Click(object sender, EventArgs e)
+        internal void btn_PreSuf_Click(object sender, EventArgs e)
         {
             SeniorEditorPreSuffix();
         }
@@ -2232,7 +2232,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// <summary>
         /// 高级网址
         /// </summary>
-        private void btn_Url_Click(object sender, EventArgs e)
+        internal void btn_Url_Click(object sender, EventArgs e)
         {
             SeniorEditorUrl();
         }

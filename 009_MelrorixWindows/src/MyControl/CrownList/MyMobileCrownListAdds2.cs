@@ -237,8 +237,8 @@ namespace Melrorix.Windows.MyControl.CrownList
             aAccount = BAccount.GetAccountByAccountId(aDbKey, BUser.CurrentUser.AccountID);
 
             BringToFront();
-            // Hides the step-1 dialog while this one is open; btPriv_Click shows it again.
-            MyMobileCrownListAdds.Instance.Hide();
+            // Hides the step-1 dialog (when one opened this step) while this one is open; btPriv_Click shows it again.
+            MyMobileCrownListAdds.Instance?.Hide();
             SetCrownListViewHtml();
         }
 
@@ -898,7 +898,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// </summary>
         private void btPriv_Click(object sender, EventArgs e)
         {
-            MyMobileCrownListAdds.Instance.Show();
+            MyMobileCrownListAdds.Instance?.Show();
             // This form is only hidden, so its input stays.
             Hide();
         }

@@ -538,7 +538,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             );
         }
 
-        private void btAdd_Click(object sender, EventArgs e)
+        internal void btAdd_Click(object sender, EventArgs e)
         {
             MyPcCrownListAdds m_PcCrownListAdds = new MyPcCrownListAdds();
             m_PcCrownListAdds.ShowDialog(this);
@@ -1686,7 +1686,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             MyApplication.C_Account.NodesGroupUpdate(aDbkey, BUser.CurrentUser.Useruuid, grpUuids.ToList());
         }
 
-        private void button_delete_Click(object sender, EventArgs e)
+        internal void button_delete_Click(object sender, EventArgs e)
         {
             MyMessageDialog mydlg = new MyMessageDialog(AppErrors.MyMobileCrownList_DeleteMobileCrownList_Title, AppErrors.MyMain_IsDeleteAPGKI_Content, DialogType.WARNING, MessageBoxButtons.OKCancel);
             if (DialogResult.OK != mydlg.ShowDialog())
@@ -1712,7 +1712,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             }
         }
 
-        private void btShadowDelete_Click(object sender, EventArgs e)
+        internal void btShadowDelete_Click(object sender, EventArgs e)
         {
             MyMessageDialog mydlg = new MyMessageDialog(AppErrors.DeleteIdeaShadow_Title, AppErrors.MyMain_IsDeleteAPGKI_Content, DialogType.WARNING, MessageBoxButtons.OKCancel);
             if (DialogResult.OK != mydlg.ShowDialog())
@@ -1851,7 +1851,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         }
 
 
-        private void button_restore_Click(object sender, EventArgs e)
+        internal void button_restore_Click(object sender, EventArgs e)
         {
             MyMessageDialog mydlg = new MyMessageDialog(AppErrors.System_Title_Ask, string.Format(AppErrors.MyMain_IsResotreAPGKI_Content, AppErrors.System_PCCrownList_Content), DialogType.WARNING, MessageBoxButtons.OKCancel);
             if (DialogResult.OK != mydlg.ShowDialog())
@@ -1922,7 +1922,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                 this.UpdateTabErrorInfo();
             }
         }
-        private void button_Replace_Click(object sender, EventArgs e)
+        internal void button_Replace_Click(object sender, EventArgs e)
         {
             SeniorEditorReplace();
 
@@ -1972,7 +1972,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             }
 
         }
-        private void btn_PreSuf_Click(object sender, EventArgs e)
+        internal void btn_PreSuf_Click(object sender, EventArgs e)
         {
             SeniorEditorPreSuffix();
 
@@ -1998,7 +1998,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             }
         }
 
-        private void btn_Url_Click(object sender, EventArgs e)
+        internal void btn_Url_Click(object sender, EventArgs e)
         {
             SeniorEditorUrl();
 

@@ -47,7 +47,7 @@ namespace Melrorix.StartUp.Controls
             ClearColumns();
             // Headers and widths are indexed by the built column keys, so both arrays need at
             // least as many entries as the expression yields.
-            var keys =  ExpressionUtil.BuildColumns(columns ,null,null, true).Select(m => m.Value).ToArray();
+            var keys =  ExpressionUtil.BuildColumns(columns).Select(m => m.Key).ToArray();
             for (int i = 0; i < keys.Length; i++)
             {
                 var bindingPath = keys[i];

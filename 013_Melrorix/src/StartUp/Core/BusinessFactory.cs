@@ -84,6 +84,7 @@ namespace Melrorix.StartUp.Core
                 case MelrorixEnum.MaterialType.组图创意:
                     return IoC.Get<IPicSetBusiness>();
                 case MelrorixEnum.MaterialType.大图创意:
+                case MelrorixEnum.MaterialType.BigImage:
                     return IoC.Get<IBigImageBusiness>();
 
                 default:

@@ -44,7 +44,7 @@ namespace Melrorix.StartUp.Interfaces
     {
         event EventHandler OnFilterTemplateChanged;
 
-        FilterTemplateNode CurrentFilterTemplateNode { get; }
+        FilterTemplateNode CurrentFilterTemplateNode { get; set; }
 
         void RefreshFilterTemplateTree();
 

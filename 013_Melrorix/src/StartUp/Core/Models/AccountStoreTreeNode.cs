@@ -197,7 +197,7 @@ namespace Melrorix.StartUp.Core.Models
         /// Nodes always starts as an empty collection, so children can be added without a null
         /// check.
         /// </summary>
-        public AccountStoreTreeNode(long aNodeID, string name, string text, bool isVisibility)
+        public AccountStoreTreeNode(long aNodeID, string name, string text, bool isVisibility = true)
         {
             this.NodeID = aNodeID;
             this.Name = name;

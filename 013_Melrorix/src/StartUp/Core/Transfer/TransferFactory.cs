@@ -56,7 +56,8 @@ namespace Melrorix.StartUp.Core.Transfer
                     // Every DataDown value other than DownLoad produces an incremental download.
                     if ((args as DownLoadInfoEventArgs).DataDown == MelrorixEnum.DataDown.DownLoad)
                     {//普通下载
-                        task = new DownloadTransferImpl(accountState, args as DownLoadInfoEventArgs);
+                        var down = args as DownLoadInfoEventArgs;
+                        task = new DownloadTransferImpl(accountState, new Melrorix.Windows.MyClass.DownLoadInfoEventArgs(down.User, down.Ids, down.DataDown, down.IsDeleteAccount, down.DataType) { DtRange = down.DtRange });
                     }
                     else
                     {//增量下载

@@ -129,7 +129,7 @@ namespace Melrorix.StartUp.Views.Account
                         BUser.CurrentUser.AccountID = account.AccountID;
                     }
                 }
-                BAccount.Insert(BAccount.GetDBKey(selUser.AccountID), account);
+                BAccount.Insert(BAccount.GetDBKey(selUser.AccountID), account, null);
             }
             if (selUser != null)
             {
@@ -161,7 +161,7 @@ namespace Melrorix.StartUp.Views.Account
             //获取查询条件
             string filter = SearchText;
             //获取业务数据
-            List<MUser> list = BUser.GetList(filter);
+            List<MUser> list = BUser.GetList(filter, null);
             //绘制表格
             Users.Clear();
             Users.AddRange(list);

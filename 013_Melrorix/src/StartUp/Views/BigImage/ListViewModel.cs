@@ -46,7 +46,7 @@ namespace Melrorix.StartUp.Views.BigImage
             this.MaterialStyleBusiness = _business;
             this.MaterialName = "大图";
             this.EditTabItem = EditTabItem.BigImage;
-            this.MaterialType = MaterialType.BigPic;
+            this.MaterialType = MaterialType.BigImage;
             this.EMAdvanceSearchType = EMAdvanceSearchType.BigPic;
 
             // The edit view model gets a back reference so its edits can refresh this list.

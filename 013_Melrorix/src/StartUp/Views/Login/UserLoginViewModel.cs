@@ -309,7 +309,7 @@ namespace Melrorix.StartUp.Views.Login
             }
 
             //保存账户使用记录
-            CurrentUser = RENNOTIA.Bll.BAccount.Insert(key, account, CurrentUser.Role, CurrentUser.AgentName, CbmRemberPassword.IsChecked, pwd);
+            CurrentUser = RENNOTIA.Bll.BAccount.Insert(key, account, CurrentUser.Role, CurrentUser.AgentName, CbmRemberPassword.IsChecked, pwd, null);
 
             // The global current user is only replaced when none is set or the uuid differs, which
             // keeps an existing instance for the same user.

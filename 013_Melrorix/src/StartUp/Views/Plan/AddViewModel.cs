@@ -260,7 +260,7 @@ namespace Melrorix.StartUp.Views.Plan
 
             // The plan limit depends on the account's star level. Once it is reached, both submit
             // buttons are disabled before the form is filled.
-            int maxPlanCount = Melrorix.Windows.MyClass.UpdateConfig.GetLimitCount(_dbKey, BAccount.CurrentAccount.StarLevel, Melrorix.Windows.MyClass.LimitType.PLAN_MAX_INSERT_COUNT);
+            int maxPlanCount = Melrorix.Windows.MyClass.UpdateConfig.GetLimitCount(_dbKey, BAccount.CurrentAccount.StarLevel, Melrorix.Windows.MyClass.LimitType.MaxPlanCount);
             BtmContinue.IsEnabled = true;
             BtmAdd.IsEnabled = true;
             if (list.Count >= maxPlanCount)
@@ -628,7 +628,7 @@ namespace Melrorix.StartUp.Views.Plan
         {
             bool checkmaxplanIsValid = false;
             var planIDList = BPlan.GetPlanIDsServer(_dbKey);
-            maxPlanCount = Melrorix.Windows.MyClass.UpdateConfig.GetLimitCount(_dbKey, BAccount.CurrentAccount.StarLevel, Melrorix.Windows.MyClass.LimitType.PLAN_MAX_INSERT_COUNT);
+            maxPlanCount = Melrorix.Windows.MyClass.UpdateConfig.GetLimitCount(_dbKey, BAccount.CurrentAccount.StarLevel, Melrorix.Windows.MyClass.LimitType.MaxPlanCount);
             if (planIDList != null && planIDList.Count >= maxPlanCount)
             {
                 checkmaxplanIsValid = true;

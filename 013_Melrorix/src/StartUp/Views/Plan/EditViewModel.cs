@@ -204,7 +204,7 @@ namespace Melrorix.StartUp.Views.Plan
             }
             if (updates.Any())
             {
-                _business.UpdateList(key, updates);
+                _business.UpdateList(key, updates, null);
                 
                 //更新UI
                 MyApplication.C_PlanTree.NodesPlanUpdate(key, BAccount.CurrentAccount.Accountuuid, updates.Select(m => m.UUID).ToList());
@@ -283,7 +283,7 @@ namespace Melrorix.StartUp.Views.Plan
             }
             if (updates.Any())
             {
-                _business.UpdateList(key, updates);
+                _business.UpdateList(key, updates, null);
                 this.ListViewModel.LoadingSelected();
                 TraceFramework.TraceUtil.TraceEvent(2201, updates.Count);
             }

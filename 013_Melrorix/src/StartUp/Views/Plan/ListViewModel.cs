@@ -207,7 +207,7 @@ namespace Melrorix.StartUp.Views.Plan
             if (propertyName.Equals("PlanTypeStates"))
             {
                 if (model.StatusName.Equals("本地新增") ||
-                    model.PlanTypeStates.Equals(PlanType.Web.GetEnumDescription()))
+                    model.PlanTypeStates.Equals(ReflectionHelper.GetEnumDescription(PlanType.Web)))
                 {
                     if (!ShowConfirmDialog("切换推广目标", "切换推广目标后，管家将删除原推广目标与现推广目标不适配的内容，确定切换推广目标吗？"))
                     {
@@ -838,7 +838,7 @@ namespace Melrorix.StartUp.Views.Plan
             // The state message is set before Paste so that the paste progress shows which
             // material is being pasted.
             MyApplication.EditModel.myStateMessage = "粘贴" + MaterialName;
-            MyApplication.EditModel.Paste();
+            MyApplication.EditModel.Paste(null);
             // Any stored search condition is cleared after pasting, so the next load does not keep
             // filtering out the pasted rows.
             if (MyApplication.SearchModel.Sqlwhere != null)
@@ -1117,7 +1117,7 @@ namespace Melrorix.StartUp.Views.Plan
                     if (t.ck_ReplaceAll.Checked)
                     {
                         PlanUpdateValue v = new PlanUpdateValue();
-                        v.Type = PlanUpdateValue.EType.ptSchedule;
+                        v.Type = PlanUpdateValue.EType.Schedule;
                         v.Schedules = t.ListPlanScheduleType;
                         v.SelectedPlans = PlansToUpdate;
                         this.UpdateSetting(v);
@@ -1128,7 +1128,7 @@ namespace Melrorix.StartUp.Views.Plan
                         {
                             var updateList = new List<MPlan> { kvp.Key };
                             PlanUpdateValue v = new PlanUpdateValue();
-                            v.Type = PlanUpdateValue.EType.ptSchedule;
+                            v.Type = PlanUpdateValue.EType.Schedule;
                             v.Schedules = kvp.Value;
                             v.SelectedPlans = updateList;
                             this.UpdateSetting(v);
@@ -1164,8 +1164,8 @@ namespace Melrorix.StartUp.Views.Plan
             if (b != null && b.Value == true)
             {
                 PlanUpdateValue v = new PlanUpdateValue();
-                // Schedule price factors are saved under the ptConsume update type.
-                v.Type = PlanUpdateValue.EType.ptConsume;
+                // Schedule price factors are saved under the SchedulePriceFactors update type.
+                v.Type = PlanUpdateValue.EType.SchedulePriceFactors;
                 if (model is EditScheduleViewModel)
                 {
                     // SchedulePriceFactors is set only when the dialog is an
@@ -1209,7 +1209,7 @@ namespace Melrorix.StartUp.Views.Plan
                     AccountRegionFlagPlans.Add(plan);
                 }
             }
-            ShowRegions showRegions = new ShowRegions(selectedPlans.Count(), isAccountRegions);//区域修改
+            ShowRegions showRegions = new ShowRegions(selectedPlans.Count(), isAccountRegions, true);//区域修改
             if (isAccountRegions)
             {
                 // When all plans use account regions the whole selection is edited. Otherwise the
@@ -1233,7 +1233,7 @@ namespace Melrorix.StartUp.Views.Plan
                         PlanList.Add(plan);
                         this.UpdateSetting(new PlanUpdateValue
                         {
-                            Type = PlanUpdateValue.EType.ptRegions,
+                            Type = PlanUpdateValue.EType.Regions,
                             Regions = PlanList[0].Regions,
                             SelectedPlans = PlanList,
                             IsAccountRegions = showRegions.IsAccountRegions,
@@ -1245,7 +1245,7 @@ namespace Melrorix.StartUp.Views.Plan
 
                     this.UpdateSetting(new PlanUpdateValue
                     {
-                        Type = PlanUpdateValue.EType.ptRegions,
+                        Type = PlanUpdateValue.EType.Regions,
                         Regions = showRegions.Values,
                         SelectedPlans = selectedPlans,
                         IsAccountRegions = showRegions.IsAccountRegions,
@@ -1272,7 +1272,7 @@ namespace Melrorix.StartUp.Views.Plan
             {
                 this.UpdateSetting(new PlanUpdateValue
                 {
-                    Type = PlanUpdateValue.EType.ptJoinUnion,
+                    Type = PlanUpdateValue.EType.JoinUnion,
                     Value = f.IsUnion,
                     SelectedPlans = PlansToUpdate
                 });
@@ -1301,7 +1301,7 @@ namespace Melrorix.StartUp.Views.Plan
                 }
                 this.UpdateSetting(new PlanUpdateValue
                 {
-                    Type = PlanUpdateValue.EType.ptNegativeWord,
+                    Type = PlanUpdateValue.EType.NegativeWords,
                     SelectedPlans = PlansToUpdate,
                     NegativeWords = c.NegativeWords,
                     ExactNegativeWords = c.ExactNegativeWords
@@ -1364,7 +1364,7 @@ namespace Melrorix.StartUp.Views.Plan
                     updatePlanList.Add(plan);
                     var planValue = new PlanUpdateValue //更新Store
                     {
-                        Type = PlanUpdateValue.EType.ptStore,
+                        Type = PlanUpdateValue.EType.Store,
                         SelectedPlans = updatePlanList,
                         Stores = planStore
                     };
@@ -1512,7 +1512,7 @@ namespace Melrorix.StartUp.Views.Plan
             opSW2.Value = planUuids.ToArray();
 
             // Only the Cpc and UUID fields are loaded, which is all that the match needs.
-            var kws = BKeyWord.GetList(DbKey,new List<SqlWhere>() { opSW2 }, null, null, null, new EKeyWord[] { EKeyWord.Cpc, EKeyWord.UUID });
+            var kws = BKeyWord.GetList(DbKey,new List<SqlWhere>() { opSW2 }, null, null, null, new EKeyWord[] { EKeyWord.Cpc, EKeyWord.KeyWorduuid });
 
 
             HashSet<string> negativeWord = new HashSet<string>();

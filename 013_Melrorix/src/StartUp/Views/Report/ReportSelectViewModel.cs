@@ -143,9 +143,7 @@ namespace Melrorix.StartUp.Views.Report
             _reportRange = ReportRange.Yesterday;
             CbEnabled = true;
             Visibility = Visibility.Visible;
-            // The period options depend on reportAuthority, so SetReportAuthority must be called
-            // before the view attaches.
-            Time = CommonMethod.GetTime(reportAuthority);
+            Time = CommonMethod.GetTime();
             DeviceType = new List<MyItem>();
             // The Value numbers are cast straight to ReportDevice in DeviceTypeSelectionChanged,
             // so they must match that enum's underlying values.

@@ -11,6 +11,7 @@ using RENNOTIA.Model.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using Melrorix.StartUp.Core;
 using Melrorix.StartUp.Core.Transfer;
+using Melrorix.Windows.MyClass.TransferLogic.Interfaces;
 using Melrorix.StartUp.Core.Transfer.DownIncrement;
 using Melrorix.StartUp.Core.Transfer.Models;
 using Melrorix.StartUp.Interfaces;
@@ -727,8 +728,8 @@ namespace Melrorix.StartUp.Views.Search
             var emptylist = new List<MUser>();
             var openWindow = IoC.Get<DownloadViewModel>();
             openWindow.CurrentUser = BUser.CurrentUser;
-            openWindow.DownType = DataDown.All;
-            openWindow.SelectType = SelectType.Checked;
+            openWindow.DownType = DataDown.Download;
+            openWindow.SelectType = SelectType.DOWN;
             openWindow.AutoDown = false;
 
             var dr = ShowDialog(openWindow);
@@ -794,7 +795,7 @@ namespace Melrorix.StartUp.Views.Search
             }
        
             var eventArgs = new DownLoadInfoEventArgs(state.AdType, BUser.CurrentUser,
-               checkIncre.GetPlanIdList(), DataDown.Part, false,checkIncre.GetDataDownLoadType());
+               checkIncre.GetPlanIdList(), DataDown.OnLine, false,checkIncre.GetDataDownLoadType());
             if (TransferManager.Instance.AddTransfer(BAccount.GetAccountState(), TransferType.Download, eventArgs))
             {
                 var viewModel = IoC.Get<TransferViewModel>();
@@ -1022,7 +1023,7 @@ namespace Melrorix.StartUp.Views.Search
                         }
                         Directory.CreateDirectory(fileDic);
                         string s = ofd.FileName;
-                        MyFileCompress.UnMakeZipFile(s, fileDic);
+                        MyFileCompress.UnMakeZipFile(s, fileDic, "");
 
                         // If the folder vanished, the delegate returns while isSuccess is still
                         // true.
@@ -1122,12 +1123,12 @@ namespace Melrorix.StartUp.Views.Search
             var result=screenWin.ShowDialog(form);
             if (result == true)
             {
-                var opt = ReportBack.Operate.None;
-                // Summary export picks summary-only, or summary plus properties. Without the
-                // summary box the operation stays None.
+                var opt = ReportBack.Operate.ADay;
+                // Summary export picks the account summary, or the summary by plan with its
+                // properties. Without the summary box the report stays by day.
                 if (form.ExportSummary.IsChecked)
                 {
-                    opt = form.MaterialProperty.IsChecked ? ReportBack.Operate.SummaryAndProperty : ReportBack.Operate.SummaryOnly;
+                    opt = form.MaterialProperty.IsChecked ? ReportBack.Operate.Group : ReportBack.Operate.GroupAll;
                 }
                 var f = new ReportBack(BUser.LoginUserDicsGet(form.aUserReport), opt, form.StartDatePicker,
                                                form.EndDatePicker,
@@ -1906,10 +1907,10 @@ namespace Melrorix.StartUp.Views.Search
                     var cpcList = new List<int>();
                     switch (MyApplication.SearchModel.Repeat)
                     {
-                        case SearchRepeat.PlanRepeat:
+                        case SearchRepeat.SamePlan:
                             cpcList = BKeyWord.GetPlanRepeateKeywords(key, MyApplication.SearchModel.Matching);
                             break;
-                        case SearchRepeat.GroupRepeat:
+                        case SearchRepeat.SameGroup:
                             cpcList = BKeyWord.GetGroupRepeateKeywords(key, MyApplication.SearchModel.Matching);
                             break;
                         default:

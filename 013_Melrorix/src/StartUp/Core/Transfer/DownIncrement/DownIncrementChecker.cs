@@ -72,10 +72,11 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
 
             // Pending local edits block the download, because an incremental download would
             // overwrite them. The checks stop at the first type that reports changes.
-            if (_planBusiness.CheckHasUploadMaterials(_dbKey) ||
-               _groupBusiness.CheckHasUploadMaterials(_dbKey) ||
-               _keyWordBusiness.CheckHasUploadMaterials(_dbKey) ||
-               _ideaBusiness.CheckHasUploadMaterials(_dbKey))
+            var planuuids = _planBusiness.GetDicIdUUID(_dbKey).Values;
+            if (_planBusiness.CheckHasUploadMaterials(_dbKey, planuuids) ||
+               _groupBusiness.CheckHasUploadMaterials(_dbKey, planuuids) ||
+               _keyWordBusiness.CheckHasUploadMaterials(_dbKey, planuuids) ||
+               _ideaBusiness.CheckHasUploadMaterials(_dbKey, planuuids))
             {
                 errMsg = "本地有物料变更，请及时上传或还原后，再进行下载更新";
                 return false;

@@ -7,6 +7,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
     using RENNOTIA.API.Melrorix.Interfaces;
     using RENNOTIA.API.Melrorix.Request;
     using RENNOTIA.Bll;
+    using ComponentService = RENNOTIA.Bll.ComponentService;
     using RENNOTIA.Bll.Interfaces;
     using RENNOTIA.Bll.ModelService;
     using RENNOTIA.Common;

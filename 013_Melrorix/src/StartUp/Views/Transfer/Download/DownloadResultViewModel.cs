@@ -4,6 +4,7 @@ using Melrorix.StartUp.Core.Models;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
 using Melrorix.StartUp.Core.Transfer;
+using Melrorix.Windows.MyClass.TransferLogic.Interfaces;
 using Melrorix.StartUp.Core;
 using Melrorix.Controls;
 using System.Linq.Expressions;

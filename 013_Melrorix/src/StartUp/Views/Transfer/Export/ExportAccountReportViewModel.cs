@@ -204,7 +204,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
 
             // The range choices come from the account-report option list; TimeSelectionChanged
             // maps each item's Value back to a ReportRange.
-            this.Time = CommonMethod.GetTime(RENNOTIA.Model.MelrorixEnum.ReportAuthority.账户报告);
+            this.Time = CommonMethod.GetTime();
 
             // Initial picker values before any range is chosen. If today is the 10th, the start is
             // the 8th and the end is the 9th, both at midnight.

@@ -416,7 +416,7 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                     ReadOtherCSV readcsv = new ReadOtherCSV(BAccount.CurrentAccount.AccountID, BAccount.CurrentAccount.AccountName);
 
                     string res = "";
-                    if (!readcsv.ValidateStruct(excelFilePath, Encoding.Default, out res))
+                    if (!readcsv.ValidateStruct(excelFilePath, Encoding.Default, ref res))
                     {
                         //提示
                         ShowMessageDialog(AppErrors.System_Title_Warning, res, MessageDialog.DialogType.WARNING, MessageBoxButtons.OK);
@@ -424,6 +424,7 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                     }
 
                     ImportMaterialDTOContainer DTObj = new ImportMaterialDTOContainer();
+                    List<ImportColumnSelectModel> importColumnSelectModels = null;
                     // The model is created before GetOtherDTO so its ExcelFilePath can be passed
                     // in. ImportColumnSelectModels is replaced further down with the columns the
                     // reader returns.
@@ -438,14 +439,14 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                     };
 
                     if (!readcsv.GetOtherDTO(_importMaterialModel.ExcelFilePath, System.Text.Encoding.Default,
-                        out DTObj.ModelImpPlanDTOs, out DTObj.ModelImpGroupDTOs, out DTObj.ModelImpKeywordDTOs, out DTObj.ModelImpIdeaDTOs,
-                        out res, new AsyncCallback(ImportAsyncCallback),
-                        out List<ImportColumnSelectModel> importColumnSelectModels))
+                        ref DTObj.ModelImpPlanDTOs, ref DTObj.ModelImpGroupDTOs, ref DTObj.ModelImpKeywordDTOs, ref DTObj.ModelImpIdeaDTOs,
+                        ref res, new AsyncCallback(ImportAsyncCallback),
+                        ref importColumnSelectModels))
                     {
                         ShowMessageDialog(AppErrors.System_Title_Pompt, res, MessageDialog.DialogType.MESSAGE);
                         return;
                     }
-                    // DTO lists are filled through out fields of DTObj, so the container is
+                    // DTO lists are filled through ref fields of DTObj, so the container is
                     // attached only after a successful parse.
                     _importMaterialModel.MaterialDTOContainer = DTObj;
                     _importMaterialModel.ImportColumnSelectModels = importColumnSelectModels;

@@ -17,6 +17,7 @@ using Caliburn.Micro;
 using Melrorix.StartUp.Views.Account;
 using Melrorix.StartUp.Views.Transfer.Transfer;
 using Melrorix.StartUp.Core.Transfer;
+using Melrorix.Windows.MyClass.TransferLogic.Interfaces;
 using System.Linq;
 using MelrorixEnum = RENNOTIA.Model.MelrorixEnum;
 

@@ -126,7 +126,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
         /// </summary>
         public void Closing(CancelEventArgs e)
         {
-            if (Transfer.ShadowFailed)
+            if (Melrorix.Windows.Upload.UploadForm.ShadowFailed)
             {
                 MyMessageDialog dialog = new MyMessageDialog("提示", "部分创意状态与后台不一致，建议重新下载", DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 dialog.ShowDialog();

@@ -278,7 +278,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
             // would be handled in this order.
             if (downloaderData.DeleteIds.Any())
             {
-                businessKeywordForDown.DeleteByIds(CurrentDBKey, downloaderData.DeleteIds, isVerify: true);
+                businessKeywordForDown.DeleteByIds(CurrentDBKey, downloaderData.DeleteIds, ifCountStatus: true);
                 downloaderData.DeleteIds.Clear();
             }
             #endregion
@@ -292,7 +292,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
                           select m.Id;
 
                 //先删除后插入
-                businessKeywordForDown.DeleteByIds(CurrentDBKey, ids, isVerify: true);
+                businessKeywordForDown.DeleteByIds(CurrentDBKey, ids, ifCountStatus: true);
                 businessKeywordForDown.InsertList(CurrentDBKey, downloaderData.Updates, true);
 
                 downloaderData.Updates.Clear();
@@ -305,7 +305,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
                 // Rows with local edits keep their working values. Only the *Backup columns,
                 // TagBackup and IsMerged are written, so the downloaded state lands beside the
                 // user's edits without overwriting them.
-                businessKeywordForDown.UpdateList(CurrentDBKey, downloaderData.UpdateBackups, m => new { m.AppInvokeUrlBackup, m.AppPackageBackup, m.ColorBackup, m.IsGroupPriceBackup, m.MatchTypeBackup, m.MobileVisitUrlBackup, m.PauseBackup, m.PriceBackup, m.TagBackup, m.VisitUrlBackup, m.IsMerged }, isVerify: true);
+                businessKeywordForDown.UpdateList(CurrentDBKey, downloaderData.UpdateBackups, m => new { m.AppInvokeUrlBackup, m.AppPackageBackup, m.ColorBackup, m.IsGroupPriceBackup, m.MatchTypeBackup, m.MobileVisitUrlBackup, m.PauseBackup, m.PriceBackup, m.TagBackup, m.VisitUrlBackup, m.IsMerged }, ifCountStatus: true);
                 downloaderData.UpdateBackups.Clear();
             }
             #endregion

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using Autofac;
+using Caliburn.Micro;
+using Melrorix.StartUp;
+using Melrorix.StartUp.Core.Transfer.DownIncrement;
+using RENNOTIA.Bll;
+using RENNOTIA.Bll.Interfaces;
+using RENNOTIA.Model;
+using RENNOTIA.Model.Entity;
+using RENNOTIA.Model.MelrorixEnum;
+using Xunit;
+
+namespace Melrorix.Tests.StartUp.Core
+{
+    /// <summary>
+    /// Whether an account's local data may take an incremental download: the checker reads the
+    /// account's plans, groups, keywords and ideas through the container the program's start fills.
+    /// </summary>
+    [Collection("LocalServer")]
+    public class DownIncrementCheckerTests
+    {
+        /// <summary>One account with the uploaded plan p1 (group g1) in a fresh data folder (the folder is read once per process,
+        /// so each test takes an account of its own).</summary>
+        internal static DBKey Seed(long AccountId)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "incr013_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            var container = ContainerConfig.Build(typeof(ContainerConfig).Assembly);
+            IoC.GetInstance = (service, key) => string.IsNullOrWhiteSpace(key) ? container.Resolve(service) : container.ResolveKeyed(key, service);
+            Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
+
+            MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
+                new MAccount { AccountID = AccountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
+            DBKey key = BAccount.GetDBKey(AccountId);
+            IoC.Get<IPlanBusiness>().Insert(key, new PlanEntity { UUID = "p1", Id = 11, Accountuuid = user.Useruuid, CpcPlanName = "春季计划", Tag = OnlineType.Normal });
+            return key;
+        }
+
+        [Fact]
+        public void AccountWithoutLocalEditsMayDownloadIncrementally()
+        {
+            const long AccountId = 8000131;
+            Seed(AccountId);
+
+            string errMsg;
+            bool ok = new DownIncrementChecker(new MAccountState(AccountId, BAccount.CurrentAdType)).CheckLocalIncrement(out errMsg);
+
+            Assert.True(ok);
+            Assert.Equal(string.Empty, errMsg);
+        }
+
+        [Fact]
+        public void KeywordWaitingForUploadBlocksTheIncrement()
+        {
+            const long AccountId = 8000132;
+            DBKey key = Seed(AccountId);
+            IoC.Get<IKeyWordBusiness>().InsertList(key, new[] { new KeyWord { UUID = "k1", Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, Name = "鲜花", Tag = OnlineType.Add } });
+
+            string errMsg;
+            bool ok = new DownIncrementChecker(new MAccountState(AccountId, BAccount.CurrentAdType)).CheckLocalIncrement(out errMsg);
+
+            Assert.False(ok);
+            Assert.Equal("本地有物料变更，请及时上传或还原后，再进行下载更新", errMsg);
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Linq;
+using Caliburn.Micro;
+using Melrorix.StartUp.Core.Models;
+using Melrorix.StartUp.Core.Transfer.Import.Importer;
+using NPOI.XSSF.UserModel;
+using RENNOTIA.Bll.Interfaces;
+using RENNOTIA.Common;
+using RENNOTIA.Model;
+using Xunit;
+
+namespace Melrorix.Tests.StartUp.Core
+{
+    /// <summary>
+    /// Adding plans from the bulk-add workbook: the sheet is read as the import view reads it (checked against
+    /// the template the program ships) and the plan importer stores its rows in the account.
+    /// </summary>
+    [Collection("LocalServer")]
+    public class PlanImporterTests
+    {
+        [Fact]
+        public void PlanRowOfTheWorkbookIsAddedToTheAccount()
+        {
+            const long AccountId = 8000151;
+            DBKey key = DownIncrementCheckerTests.Seed(AccountId);
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "批量新增.xlsx");
+            string file = Path.Combine(Path.GetTempPath(), "plans013_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            XSSFWorkbook workbook;
+            using (var stream = File.OpenRead(template))
+                workbook = new XSSFWorkbook(stream);
+            var row = workbook.GetSheet("添加新计划").CreateRow(1);
+            row.CreateCell(0).SetCellValue("夏季计划");
+            row.CreateCell(1).SetCellValue("200");
+            using (var stream = File.Create(file))
+                workbook.Write(stream);
+
+            var model = new ImportMaterialModel { DbKey = key, OpType = "新增", DataSet = new MyExcel().GetExcelData(file, template) };
+            var result = new ImportResultDTO { AccountID = AccountId.ToString() };
+            new PlanImporter(model) { Import_Callback = progress => { } }.ImportMaterialFromExcel(key, ref result);
+
+            Assert.Equal("导入成功", result.OpResult);
+            var plan = IoC.Get<IPlanBusiness>().GetPlansByName(key, new[] { "夏季计划" }).Single();
+            Assert.Equal(200, plan.Budget);
+        }
+    }
+}
