@@ -13,7 +13,7 @@ namespace RENNOTIA.Bll
     /// <summary>
     /// 数据库升级
     /// </summary>
-    public class BUpdateDB
+    public partial class BUpdateDB
     {
         /// <summary>
         /// 升级数据库
@@ -23,16 +23,16 @@ namespace RENNOTIA.Bll
         /// <param name="asyncUpdateCallback"></param>
         public static void UpdateDb(DBKey key, List<string> listSql, AsyncCallback asyncUpdateCallback)
         {
-            Interface.DUpdateDB.UpdateDB(key, listSql, asyncUpdateCallback);
+            DalSqlite.Interface.DUpdateDB.UpdateDB(key, listSql, asyncUpdateCallback);
         }
         public static int SelectCount(DBKey key, string sql)
         {
-            return Interface.DUpdateDB.SelectCount(key, sql);
+            return DalSqlite.Interface.DUpdateDB.SelectCount(key, sql);
         }
 
         public static Dictionary<string, string> GetDistinctPlanuuidAndGrpuuid(DBKey key)
         {
-            return Interface.DUpdateDB.GetDistinctPlanuuidAndGrpuuid(key);
+            return DalSqlite.Interface.DUpdateDB.GetDistinctPlanuuidAndGrpuuid(key);
         }
 
         /// <summary>

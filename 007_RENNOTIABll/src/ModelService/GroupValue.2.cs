@@ -11,7 +11,7 @@ namespace RENNOTIA.Bll.ModelService
     /// Static rules for ad groups: validation, status and pause labels, change tags, and the clone,
     /// cut, copy, paste and delete steps that set a group's tag.
     /// </summary>
-    public class GroupValue
+    public partial class GroupValue
     {
         /// <summary>
         /// 获取重复性分组标记
@@ -222,19 +222,6 @@ namespace RENNOTIA.Bll.ModelService
             // tag until Paste sets it to New.
             originGroup.Tag = OnlineType.Delete;
             groupNew = GroupValue.Clone(originGroup);
-        }
-        /// <summary>
-        /// 复制无否定词分组
-        /// </summary>
-        /// <param name="originGroup"></param>
-        /// <returns></returns>
-        public static void CopyWithNoNegativeWords(MGroup originGroup, ref MGroup groupNew)
-        {
-            groupNew = GroupValue.Clone(originGroup);
-            // Clearing the ID and issuing a fresh uuid keeps the copy from pointing at the source
-            // group's record. All other fields, the tag included, are copied from the source.
-            groupNew.GroupID = 0;
-            groupNew.Groupuuid = BGroup.NewUUID(BUser.CurrentDBKey);
         }
         /// <summary>
         /// 粘贴分组

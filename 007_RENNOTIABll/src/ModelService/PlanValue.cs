@@ -15,7 +15,7 @@ namespace RENNOTIA.Bll.ModelService
     /// <summary>
     /// Display text, validation, edit tracking and copy helpers for campaign plans.
     /// </summary>
-    public class PlanValue
+    public partial class PlanValue
     {
         public static int GetPlanRepeatTag(string cpcplanname)
         {
@@ -360,15 +360,6 @@ namespace RENNOTIA.Bll.ModelService
 
             //原对象
             originPlan.Tag = OnlineType.Deleted;
-        }
-        public static void CopyWithNoNegativeWords(RENNOTIA.Model.MPlan originPlan, ref RENNOTIA.Model.MPlan newModel)
-        {
-            //新对象
-            newModel = Clone(originPlan);
-            // Clearing the id and assigning a fresh uuid makes the copy a distinct new plan
-            // instead of an alias of the source.
-            newModel.CpcPlanId = 0;
-            newModel.Planuuid = BPlan.NewUUID(BUser.CurrentDBKey);
         }
         public static void Paste(ref MPlan newPlan)
         {

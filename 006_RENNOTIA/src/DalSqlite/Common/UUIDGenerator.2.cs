@@ -12,7 +12,7 @@ namespace RENNOTIA.DalSqlite.Common
     /// Hands out sequential numeric IDs as strings, keeping one pool per ID type and per database
     /// key, so two databases never share a counter.
     /// </summary>
-    public struct UUIDGenerator
+    public partial struct UUIDGenerator
     {
         /// <summary>
         /// Keyed first by ID type, then by database; both levels are concurrent so pools can be
