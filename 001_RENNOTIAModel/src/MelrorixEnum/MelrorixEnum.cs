@@ -163,8 +163,9 @@ namespace RENNOTIA.Model.MelrorixEnum
         CrownCommonKeyExtraideauuid = 12,
         CrownCommonKeyword = 13,
         IdeaShadow = 14,
-        Input = 15,
-        InputBind = 16,
+        // The input style and its bind under other names: one pool each.
+        Input = 4,
+        InputBind = 24,
         Crown = 17,
         ExtraShadowIdea = 18,
         ExtraideaUUID = 19,
@@ -180,7 +181,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         MaterialStyleGrp = 28,
         PAC = 29,
         PromotionGroup = 30,
-        StyleBind = 31,
+        StyleBind = 24,
         后期材料款式组成 = 32
     }
 
