@@ -201,7 +201,7 @@ namespace Melrorix.StartUp
             // 附加创意
             MyApplication.C_Extraidea = new MyExtraidea();
             // 通用关键词组
-            // CommonKeyWindow is left out of the build (its designer, fields and most of IMyMobileCrownCommonKeyword stand in no file), so C_CommonKey stays unset.
+            MyApplication.C_CommonKey = new MyMobileCrownCommonKeyword();
             // 列表组件
             MyApplication.C_ListComponent = new Melrorix.StartUp.Views.MaterialStyle.ListComponent.ListComponentWindow();
         }

@@ -255,6 +255,8 @@ namespace RENNOTIA.DalSqlite.Common
                 // _close leaves the entry in place, so it is removed here. Otherwise a later
                 // lookup would hand back the disposed connection for a deleted file.
                 dicConnections.Remove(key.GetHashCode());
+                // A new file in its place gets its tables again.
+                schemaValidatedDatabases.Remove(key.GetHashCode());
                 return RENNOTIA.Common.MyTools.DeleteFile(key.GetDataBasePath());
             }
             catch (Exception e)
@@ -898,6 +900,8 @@ namespace RENNOTIA.DalSqlite.Common
                 tbSuperCrownKeyword.Fields.Add(new TableField("UpdateTime", "TIMESTAMP"));
                 // DSuperCrownkeyword and the Pc/Mobile businesses read and filter the keywords by device type
                 tbSuperCrownKeyword.Fields.Add(new TableField("DeviceType", "INT"));
+                // DSuperCrownKeyword reads and writes IsNew, as the other material tables hold it
+                tbSuperCrownKeyword.Fields.Add(new TableField("IsNew", "INT"));
                 tbSuperCrownKeyword.KeyStringList.Add("PRIMARY KEY ([Keyworduuid] ASC)");
                 CheckTable(key, tbSuperCrownKeyword);
 

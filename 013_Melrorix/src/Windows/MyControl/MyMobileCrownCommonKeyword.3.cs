@@ -206,12 +206,15 @@ namespace Melrorix.Windows.MyControl
                         break;
                 }
             }
+            // Shadow deletion needs a deletable row and at least one selected row that has a shadow.
+            bool aHaveShadow = BMobileCrownCommonKey.isHaveShadow(aDbkey, BMobileCrownCommonKey.GetExtraideaByIDs(aDbkey, selectedUuids).Select(i => i.ExtraideaId.ToString()).ToArray());
             // The flags are computed on the calling thread. Only the control changes are
             // marshalled to the UI thread.
             this.BeginInvoke(new MyDelegate(delegate
             {
                 button_delete.Enabled = aDel;
                 button_restore.Enabled = aRecover;
+                btShadowDelete.Enabled = aDel && aHaveShadow;
                 // Preview needs exactly one selected entry.
                 btn_preview.Enabled = (selectedUuids.Count == 1);
                 myErrorMessagecs_content.RefreshErrorMessage();
@@ -262,11 +265,11 @@ namespace Melrorix.Windows.MyControl
             this.UpdateTabErrorInfo();
         }
 
-        private void button_delete_Click(object sender, EventArgs e)
+        public void button_delete_Click(object sender, EventArgs e)
         {
             MobileCrownCommonKeyDelete();
         }
-        private void button_restore_Click(object sender, EventArgs e)
+        public void button_restore_Click(object sender, EventArgs e)
         {
             MobileCrownCommonKeyRestore();
         }

@@ -389,7 +389,7 @@ namespace Melrorix.Windows.MyControl
 			}
 		}
 
-		private void button_Replace_Click(object sender, EventArgs e)
+		public void button_Replace_Click(object sender, EventArgs e)
 		{
 			SeniorEditorReplace();
 		}
@@ -416,7 +416,7 @@ namespace Melrorix.Windows.MyControl
 			}
 		}
 
-		private void btn_PreSuf_Click(object sender, EventArgs e)
+		public void btn_PreSuf_Click(object sender, EventArgs e)
 		{
 			SeniorEditorPreSuffix();
 		}
@@ -436,7 +436,7 @@ namespace Melrorix.Windows.MyControl
 			}
 		}
 
-		private void btn_Url_Click(object sender, EventArgs e)
+		public void btn_Url_Click(object sender, EventArgs e)
 		{
 			SeniorEditorUrl();
 		}

@@ -21,6 +21,7 @@ namespace Melrorix.Windows.MyControl
             this.lbCount = new Label();
             this.myButton1 = new MyButton();
             this.button_restore = new MyButton();
+            this.btShadowDelete = new MyButton();
             this.button_delete = new MyButton();
             this.button_add = new MyButton();
             this.panel1 = new Panel();
@@ -113,6 +114,7 @@ namespace Melrorix.Windows.MyControl
             this.groupBox_top.Controls.Add(this.btSplitter);
             this.groupBox_top.Controls.Add(this.btFilter);
             this.groupBox_top.Controls.Add(this.myButton1);
+            this.groupBox_top.Controls.Add(this.btShadowDelete);
             this.groupBox_top.Controls.Add(this.button_restore);
             this.groupBox_top.Controls.Add(this.button_delete);
             this.groupBox_top.Controls.Add(this.button_add);
@@ -135,12 +137,17 @@ namespace Melrorix.Windows.MyControl
             this.button_restore.Size = new Size(60, 23);
             this.button_restore.Text = "还原";
             this.button_restore.Click += new System.EventHandler(this.button_restore_Click);
-            this.btFilter.Location = new Point(212, 1);
+            this.btShadowDelete.Location = new Point(212, 1);
+            this.btShadowDelete.Name = "btShadowDelete";
+            this.btShadowDelete.Size = new Size(100, 23);
+            this.btShadowDelete.Text = " 删除影子创意";
+            this.btShadowDelete.Click += new System.EventHandler(this.btShadowDelete_Click);
+            this.btFilter.Location = new Point(316, 1);
             this.btFilter.Name = "btFilter";
             this.btFilter.Size = new Size(70, 23);
             this.btFilter.Text = "筛选";
             this.btFilter.Click += new System.EventHandler(this.btFilter_Click);
-            this.btSplitter.Location = new Point(286, 1);
+            this.btSplitter.Location = new Point(390, 1);
             this.btSplitter.Name = "btSplitter";
             this.btSplitter.Size = new Size(10, 23);
             this.btSplitter.Visible = false;
@@ -150,7 +157,7 @@ namespace Melrorix.Windows.MyControl
             this.myButton1.Text = "列设置";
             this.myButton1.Click += new System.EventHandler(this.myButton1_Click);
             this.lbCount.AutoSize = true;
-            this.lbCount.Location = new Point(300, 6);
+            this.lbCount.Location = new Point(404, 6);
             this.lbCount.Name = "lbCount";
             //
             // tabSearchListControl1
@@ -381,5 +388,7 @@ namespace Melrorix.Windows.MyControl
         }
 
         #endregion
+
+        internal MyButton btShadowDelete;
     }
 }

@@ -24,7 +24,7 @@ using RENNOTIA.Log;
 
 namespace Melrorix.Windows.MyControl
 {
-    public partial class MyMobileCrownCommonKeyword : UserControl, IMobileCrownCommonKeyListView
+    public partial class MyMobileCrownCommonKeyword : UserControl, IMobileCrownCommonKeyListView, IMyMobileCrownCommonKeyword
     {
         private int rightClickRowIndex = -1;
         private Dictionary<string, Dictionary<string, string>> filterDisplayValueMaps = new Dictionary<string, Dictionary<string, string>>();
@@ -90,10 +90,10 @@ namespace Melrorix.Windows.MyControl
         #endregion
 
         private System.ComponentModel.IContainer components;
-        private Panel groupBox_top;
+        internal Panel groupBox_top;
         public MyButton btFilter;
         public MyButton btSplitter;
-        private Label lbCount;
+        internal Label lbCount;
         private MyButton myButton1;
         public MyButton button_restore;
         public MyButton button_delete;
@@ -108,10 +108,10 @@ namespace Melrorix.Windows.MyControl
         private Panel panel5;
         private MyComboBox cbPause;
         private Label label_Start_Pause;
-        private MyButton button_Replace;
+        internal MyButton button_Replace;
         private MyButton btn_preview;
-        private MyButton btn_Url;
-        private MyButton btn_PreSuf;
+        internal MyButton btn_Url;
+        internal MyButton btn_PreSuf;
         private Label label_jiange;
         private Label lbStatusTip;
         private Label lbStatus;
@@ -148,7 +148,7 @@ namespace Melrorix.Windows.MyControl
         private Panel panel3;
         private MyTextBox tbPic1Url;
         private Label lbPic1Url;
-        private ContextMenuStrip contextMenuStrip1;
+        internal ContextMenuStrip contextMenuStrip1;
         private TabSearchListControl tabSearchListControl1;
         public ContextMenuStrip contextMenuCrownidea;
         public ToolStripMenuItem TSMI_All;
@@ -454,7 +454,7 @@ namespace Melrorix.Windows.MyControl
             if (e.CloseReason == ToolStripDropDownCloseReason.ItemClicked) e.Cancel = true;
         }
 
-        private void button_add_Click(object sender, EventArgs e)
+        public void button_add_Click(object sender, EventArgs e)
         {
             MyMobileCrownCommonKeywordAdds fmr = new MyMobileCrownCommonKeywordAdds();
             fmr.ShowDialog();
@@ -565,7 +565,8 @@ namespace Melrorix.Windows.MyControl
                     {
                         try
                         {
-                            _crownCommonKeywordPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.CrownCommonKeyWork, aDbkey), sqlSorts);
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            _crownCommonKeywordPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.CrownCommonKeyWork, aDbkey, out parameters), sqlSorts, parameters);
                             SetDisplayDataCount();
                         }
                         catch (Exception ex)

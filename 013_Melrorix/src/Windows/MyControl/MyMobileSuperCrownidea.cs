@@ -280,6 +280,10 @@ namespace Melrorix.Windows.MyControl
         {
             contextMenuStrip1.Show(this, new Point(myButton1.Location.X + myButton1.Width - contextMenuStrip1.Width, myButton1.Location.Y + myButton1.Height));
         }
+        internal void btAdd_Click(object sender, EventArgs e)
+        {
+            new MyMobileSuperextraideaAdds().ShowDialog(this);
+        }
         private void btDel_Click(object sender, EventArgs e)
         {
             MobileSupercrownideaDelete();

@@ -156,7 +156,7 @@ namespace Melrorix.Windows.MyControl
         {
             MSuperCrownidea supercrownidea = new MSuperCrownidea();
             supercrownidea.DeviceType = 2;
-            supercrownidea.Tag = OnlineType.MIDCompany;
+            supercrownidea.Tag = OnlineType.Add;
             supercrownidea.Style = SuperCrownideaStyle.Strengthen;
             supercrownidea.SubchainList = new List<MSuperCrownideaSubchain>();
             supercrownidea.PicList = new List<MSuperCrownideaPic>();

@@ -278,11 +278,13 @@ namespace Melrorix.Windows.MyControl
                         break;
                 }
             }
+            bool aHaveShadow = HaveShadow();
             // The button states and error list are applied on the UI thread.
             this.BeginInvoke(new MyDelegate(() =>
             {
                 this.btDel.Enabled = aDel;
                 this.btRestore.Enabled = aRecover;
+                this.btDeleteShadow.Enabled = aDel && aHaveShadow;
                 myErrorMessagecs_content.RefreshErrorMessage();
             }
             ));
@@ -342,7 +344,7 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btAdd_Click(object sender, EventArgs e)
+        internal void btAdd_Click(object sender, EventArgs e)
         {
             //弹出新建超级皇创意的表格
             MySuperextraideaAdds superextraideaAdd = new MySuperextraideaAdds();
@@ -427,7 +429,7 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btReplace_Click(object sender, EventArgs e)
+        internal void btReplace_Click(object sender, EventArgs e)
         {
             SeniorEditorReplace();
         }
@@ -436,7 +438,7 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btPreSuf_Click(object sender, EventArgs e)
+        internal void btPreSuf_Click(object sender, EventArgs e)
         {
             SeniorEditorPreSuffix();
         }
@@ -445,7 +447,7 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btUrl_Click(object sender, EventArgs e)
+        internal void btUrl_Click(object sender, EventArgs e)
         {
             SeniorEditorUrl();
         }
@@ -598,7 +600,7 @@ namespace Melrorix.Windows.MyControl
         /// <summary>
         /// 超级皇冠创意还原
         /// </summary>
-        private void btRestore_Click(object sender, EventArgs e)
+        internal void btRestore_Click(object sender, EventArgs e)
         {
             SupercrownideaRestore();
         }
@@ -673,7 +675,7 @@ namespace Melrorix.Windows.MyControl
             }));
         }
 
-        private void btDel_Click(object sender, EventArgs e)
+        internal void btDel_Click(object sender, EventArgs e)
         {
             SupercrownideaDelete();
         }

@@ -86,6 +86,7 @@ namespace Melrorix.Windows.MyControl
             this.myButton1 = new Melrorix.MyControl.MyButton();
             this.btRestore = new Melrorix.MyControl.MyButton();
             this.btDel = new Melrorix.MyControl.MyButton();
+            this.btDeleteShadow = new Melrorix.MyControl.MyButton();
             this.btAdd = new Melrorix.MyControl.MyButton();
             this.panel1 = new System.Windows.Forms.Panel();
             this.myDGV_superCrownidea = new Melrorix.MyControl.MyDataGirdView();
@@ -649,6 +650,7 @@ namespace Melrorix.Windows.MyControl
             this.groupBox_operation.Controls.Add(this.lbCount);
             this.groupBox_operation.Controls.Add(this.myButton1);
             this.groupBox_operation.Controls.Add(this.btRestore);
+            this.groupBox_operation.Controls.Add(this.btDeleteShadow);
             this.groupBox_operation.Controls.Add(this.btDel);
             this.groupBox_operation.Controls.Add(this.btAdd);
             this.groupBox_operation.Dock = System.Windows.Forms.DockStyle.Top;
@@ -773,6 +775,28 @@ namespace Melrorix.Windows.MyControl
             this.btDel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.btDel.UseVisualStyleBackColor = true;
             this.btDel.Click += new System.EventHandler(this.btDel_Click);
+            // 
+            // btDeleteShadow
+            // 
+            this.btDeleteShadow.AutoSize = true;
+            this.btDeleteShadow.BackGroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(250)))), ((int)(((byte)(255)))));
+            this.btDeleteShadow.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(250)))), ((int)(((byte)(255)))));
+            this.btDeleteShadow.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btDeleteShadow.Dock = System.Windows.Forms.DockStyle.Left;
+            this.btDeleteShadow.FlatAppearance.BorderSize = 0;
+            this.btDeleteShadow.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btDeleteShadow.Image = global::Melrorix.Windows.Properties.Resources.icon_delete;
+            this.btDeleteShadow.Location = new System.Drawing.Point(170, 0);
+            this.btDeleteShadow.MouseOverColor = System.Drawing.Color.FromArgb(((int)(((byte)(156)))), ((int)(((byte)(211)))), ((int)(((byte)(250)))));
+            this.btDeleteShadow.Name = "btDeleteShadow";
+            this.btDeleteShadow.Padding = new System.Windows.Forms.Padding(3);
+            this.btDeleteShadow.Size = new System.Drawing.Size(113, 25);
+            this.btDeleteShadow.State = Melrorix.MyControl.MyButtonState.Normal;
+            this.btDeleteShadow.TabIndex = 11;
+            this.btDeleteShadow.Text = " 删除影子创意";
+            this.btDeleteShadow.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this.btDeleteShadow.UseVisualStyleBackColor = true;
+            this.btDeleteShadow.Click += new System.EventHandler(this.btDeleteShadow_Click);
             // 
             // btAdd
             // 

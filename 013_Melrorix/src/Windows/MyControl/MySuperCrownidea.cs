@@ -101,10 +101,10 @@ namespace Melrorix.Windows.MyControl
         private MyErrorMessagecs myErrorMessagecs_content;
         private System.Windows.Forms.Panel panel_edit;
         private System.Windows.Forms.Label label_jiange;
-        private System.Windows.Forms.Panel groupBox_operation;
+        internal System.Windows.Forms.Panel groupBox_operation;
         public MyButton btFilter;
         public MyButton myButton3;
-        private System.Windows.Forms.Label lbCount;
+        internal System.Windows.Forms.Label lbCount;
         private MyButton myButton1;
         public MyButton btRestore;
         public MyButton btDel;
@@ -130,16 +130,16 @@ namespace Melrorix.Windows.MyControl
         private MyButton btColumn1Edit;
         private MyComboBox cbPause;
         private System.Windows.Forms.Label label_Start_Pause;
-        private MyButton btReplace;
-        private MyButton btUrl;
-        private MyButton btPreSuf;
+        internal MyButton btReplace;
+        internal MyButton btUrl;
+        internal MyButton btPreSuf;
         private System.Windows.Forms.Label lbStatus;
         private System.Windows.Forms.Label lbPic;
         private MyTextBox tbPicUrl;
         private System.Windows.Forms.Label label29;
         private MyButton btActivity;
         private MyButton btSubchain;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        internal System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private TabSearchListControl tabSearchListControl1;
         private System.Windows.Forms.Label lbPicUrl;
         private System.Windows.Forms.Panel panel3;
@@ -307,7 +307,8 @@ namespace Melrorix.Windows.MyControl
                     {
                         try
                         {
-                            _superCrownideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere( EMAdvanceSearchType.SuperCrownIdea, aDbkey), sqlSorts);
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            _superCrownideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere( EMAdvanceSearchType.SuperCrownIdea, aDbkey, out parameters), sqlSorts, parameters);
                             SetDisplayDataCount();
                         }
                         catch (Exception e)

@@ -66,7 +66,7 @@ namespace Melrorix.StartUp.Core.Models
             {
                 failedCount = value;
                 // Shows failure details only when something failed. Zero collapses them.
-                Visibility = FailedCount > 0 ? Visibility.Visible : Visibility.Collapsed;
+                NotifyOfPropertyChange("Visibility");
                 NotifyOfPropertyChange(() => FailedCount);
             }
         }
@@ -85,17 +85,13 @@ namespace Melrorix.StartUp.Core.Models
             }
         }
 
-        private Visibility visibility = Visibility.Collapsed;
+        // Read from FailedCount, so that the model holds no WPF value: the Windows Forms upload fills it
+        // where WPF is not there (Mono).
         public Visibility Visibility
         {
             get
             {
-                return visibility;
-            }
-            set
-            {
-                visibility = value;
-                NotifyOfPropertyChange(() => Visibility);
+                return FailedCount > 0 ? Visibility.Visible : Visibility.Collapsed;
             }
         }
     }

@@ -29,14 +29,14 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
         /// The grid editor is one shared instance taken from MyApplication, so every view hosts the
         /// same control rather than building its own.
         /// </summary>
-        CommonKeyWindow winEditor;//确保只实例化一次
+        MyMobileCrownCommonKeyword winEditor;//确保只实例化一次
         public CommonKeyView()
         {
             this.InitializeComponent();
 
             // The cast fails at runtime if C_CommonKey holds anything other than a
-            // CommonKeyWindow, and a null here leaves the host empty and the handlers below throw.
-            winEditor = (CommonKeyWindow)MyApplication.C_CommonKey;
+            // MyMobileCrownCommonKeyword, and a null here leaves the host empty and the handlers below throw.
+            winEditor = (MyMobileCrownCommonKeyword)MyApplication.C_CommonKey;
             this.winHost.Child = winEditor;
 
             // Written back so the application-wide slot keeps pointing at the control now parented

@@ -171,7 +171,8 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
                                     // Rebuilds the uuid index list from the mobile-list search
                                     // condition and the current sort. SetDisplayDataCount then
                                     // resizes the virtual grid to match.
-                                    _crownListPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.移动列表, aDbkey), sqlSorts);
+                                    System.Data.SQLite.SQLiteParameter[] parameters;
+                                    _crownListPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.移动列表, aDbkey, out parameters), sqlSorts, parameters);
                                     //显示查询IDEA数量
                                     this.SetDisplayDataCount();
                                 }
