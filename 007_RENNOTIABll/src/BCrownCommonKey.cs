@@ -71,7 +71,7 @@ namespace RENNOTIA.Bll
         ///<param name="key">DBKey key</param>
         ///<param name="sql">string sql</param>
         ///</summary>
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex CrownCommonKey");
 
@@ -93,7 +93,7 @@ namespace RENNOTIA.Bll
             if (BCrownCommonKey.CurrentFilters.Count > 0)
             {
                 HashSet<string> filterUuids = GetUuidsByFilter();
-                List<string> queryUuids = Setting.iCrownCommonKey.GetCustomQuery(key, sql);
+                List<string> queryUuids = Setting.iCrownCommonKey.GetCustomQuery(key, sql, parameters);
                 if (queryUuids != null && queryUuids.Count > 0 && filterUuids.Count > 0)
                 {
                     foreach (var queryUuid in queryUuids)
@@ -107,7 +107,7 @@ namespace RENNOTIA.Bll
             }
             else
             {
-                BCrownCommonKey.extraIdeaIndexList = Setting.iCrownCommonKey.GetCustomQuery(key, sql);
+                BCrownCommonKey.extraIdeaIndexList = Setting.iCrownCommonKey.GetCustomQuery(key, sql, parameters);
             }
 
             MyLog.Bll.Print.Debug("End GetBindingDataIndex CrownCommonKey");

@@ -88,7 +88,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key"></param>
         /// <param name="sql"></param>
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex CrownList");
             SqlLimit sqlLimit = new SqlLimit();
@@ -112,7 +112,7 @@ namespace RENNOTIA.Bll
                 // filter set is used only for membership. If the filters match nothing, the index
                 // stays empty even when the query returns rows.
                 HashSet<string> uuidsByFilters = GetUuidsByFilter(key);
-                List<string> datatable = Setting.iCrownList.GetCustomQuery(key, sql);
+                List<string> datatable = Setting.iCrownList.GetCustomQuery(key, sql, parameters);
                 if (datatable != null && datatable.Count > 0 && uuidsByFilters.Count > 0)
                 {
                     foreach (string extraIdeaUuid in datatable)
@@ -128,7 +128,7 @@ namespace RENNOTIA.Bll
             {
                 // Without filters, the field is replaced by the list the query returns rather than
                 // filled in place. Code holding the old list reference will not see the new index.
-                extraIdeaIndexList = Setting.iCrownList.GetCustomQuery(key, sql);
+                extraIdeaIndexList = Setting.iCrownList.GetCustomQuery(key, sql, parameters);
             }
            
             MyLog.Bll.Print.Debug("End GetBindingDataIndex CrownList");

@@ -55,7 +55,7 @@ namespace RENNOTIA.Bll
             }
         }
          
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex Extraidea");
             if (bindingDataKey != null && bindingDataKey.Count > 0)
@@ -73,7 +73,7 @@ namespace RENNOTIA.Bll
             if (CurrentFilters.Count > 0)
             {
                 HashSet<string> uuids = GetUuidsByFilter(key);
-                List<string> indexLists = Setting.iExtraidea.GetCustomQuery(key, sql);
+                List<string> indexLists = Setting.iExtraidea.GetCustomQuery(key, sql, parameters);
                 if (indexLists != null && indexLists.Count > 0 && uuids.Count > 0)
                 {
                     foreach (string s in indexLists)
@@ -87,7 +87,7 @@ namespace RENNOTIA.Bll
             }
             else
             {
-                extraIdeaIndexList = Setting.iExtraidea.GetCustomQuery(key, sql);
+                extraIdeaIndexList = Setting.iExtraidea.GetCustomQuery(key, sql, parameters);
             }
             MyLog.Bll.Print.Debug("End GetBindingDataIndex Extraidea");
         }

@@ -114,7 +114,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key">用户数据库key</param>
         /// <param name="sql">sql语句</param>
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex Group");
             // Both indexes are rebuilt from scratch on every call; stale entries from the previous
@@ -134,7 +134,7 @@ namespace RENNOTIA.Bll
             {
                 HashSet<string> uuids = GetUuidsByFilter(key);
 
-                List<string> list = Setting.iGroup.GetCustomQuery(key, sql);
+                List<string> list = Setting.iGroup.GetCustomQuery(key, sql, parameters);
 
                 // If the filters match nothing, the index list is left empty rather than falling
                 // back to the unfiltered query, so the grid shows no rows.
@@ -159,7 +159,7 @@ namespace RENNOTIA.Bll
             }
             else
             {
-                groupIndexList = Setting.iGroup.GetCustomQuery(key, sql);
+                groupIndexList = Setting.iGroup.GetCustomQuery(key, sql, parameters);
             }
 
             MyLog.Bll.Print.Debug("End GetBindingDataIndex Group");

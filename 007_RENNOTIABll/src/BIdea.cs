@@ -76,7 +76,7 @@ namespace RENNOTIA.Bll
 		/// Rebuilds ideaIndexList, the ordered uuid list the grid binds to, and empties the row
 		/// cache.
 		/// </summary>
-		public static void GetBindingDataIndex(DBKey key,string sql)//绑定sql数据 存下index
+		public static void GetBindingDataIndex(DBKey key,string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)//绑定sql数据 存下index
 		{
 			MyLog.Bll.Print.Debug("Begin GetBindingDataIndex Idea");
 			if (bindingDataKey != null && bindingDataKey.Count > 0)
@@ -92,7 +92,7 @@ namespace RENNOTIA.Bll
 			if (BIdea.CurrentFilters.Count > 0 || BAccount.HasSpecialSearchTypeFilterTemplate(EMAdvanceSearchType.QualityStatusIsApproved))
 			{
 				HashSet< string> uuids = GetUuidsByFilter(key);
-				List<string> sqluuids = Setting.iIdea.GetCustomQuery(key, sql);
+				List<string> sqluuids = Setting.iIdea.GetCustomQuery(key, sql, parameters);
 				// An empty filter result or an empty query gives an empty list, not the unfiltered
 				// query.
 				if (sqluuids != null && sqluuids.Count > 0 && uuids.Count > 0)
@@ -114,7 +114,7 @@ namespace RENNOTIA.Bll
 			{
 				// This assigns a new list object, so callers must re-read ideaIndexList instead of
 				// holding the previous reference.
-				ideaIndexList = Setting.iIdea.GetCustomQuery(key, sql);
+				ideaIndexList = Setting.iIdea.GetCustomQuery(key, sql, parameters);
 			}
 			MyLog.Bll.Print.Debug("End GetBindingDataIndex Idea");
 		}

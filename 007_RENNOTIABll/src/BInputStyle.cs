@@ -104,7 +104,7 @@ namespace RENNOTIA.Bll
         /// first. With filters active, only uuids that the query returns and that pass every filter
         /// are kept, in query order. If the filters match nothing, the list stays empty.
         /// </summary>
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex InputStyle");
 
@@ -122,7 +122,7 @@ namespace RENNOTIA.Bll
             if (CurrentFilters.Count > 0)
             {
                 var filterHash = GetUuidsByFilter(key);
-                var indexList = Setting.iInputStyle.GetCustomQuery(key, sql);
+                var indexList = Setting.iInputStyle.GetCustomQuery(key, sql, parameters);
                 if (indexList != null && indexList.Count > 0 && filterHash.Count > 0)
                 {
                     foreach (var index in indexList)
@@ -138,7 +138,7 @@ namespace RENNOTIA.Bll
             {
                 // The list object is replaced here, not refilled. A reference taken to the old
                 // list before this call will not see the new uuids.
-                inputStyleIndexList = Setting.iInputStyle.GetCustomQuery(key, sql);
+                inputStyleIndexList = Setting.iInputStyle.GetCustomQuery(key, sql, parameters);
             }
 
             MyLog.Bll.Print.Debug("End GetBindingDataIndex InputStyle");

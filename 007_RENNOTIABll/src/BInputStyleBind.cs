@@ -366,7 +366,7 @@ namespace RENNOTIA.Bll
         /// <param name="key"></param>
         /// <param name="sql"></param>
         /// <returns></returns>
-        public static void GetBindingDataIndex(DBKey key, String sql)
+        public static void GetBindingDataIndex(DBKey key, String sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex InputStyleBind");
             SqlLimit limit = new SqlLimit();
@@ -389,7 +389,7 @@ namespace RENNOTIA.Bll
             if (BInputStyleBind.CurrentFilters.Count > 0)
             {
                 HashSet<String> selectFilter = BInputStyleBind.GetUuidsByFilter(key);
-                List<String> dtAllfilter = Setting.iInputStyleBind.GetCustomQuery(key, sql);
+                List<String> dtAllfilter = Setting.iInputStyleBind.GetCustomQuery(key, sql, parameters);
                 if (dtAllfilter != null && dtAllfilter.Count > 0 && selectFilter.Count > 0)
                 {
                     foreach (String index in dtAllfilter)
@@ -404,7 +404,7 @@ namespace RENNOTIA.Bll
             else
             {
                 // Without filters, the list is replaced by whatever GetCustomQuery returns.
-                inputStyleBindIndexList = Setting.iInputStyleBind.GetCustomQuery(key, sql);
+                inputStyleBindIndexList = Setting.iInputStyleBind.GetCustomQuery(key, sql, parameters);
             }
             MyLog.Bll.Print.Debug("End GetBindingDataIndex InputStyleBind");
         }

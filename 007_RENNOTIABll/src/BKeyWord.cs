@@ -93,7 +93,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 获取数据源,暂时以Uuid作为主键
         /// </summary>
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex KeyWord");
             // The unfiltered branch below assigns a new list instead of refilling this one.
@@ -118,7 +118,7 @@ namespace RENNOTIA.Bll
 
                 // The base query runs on its own. Its uuids are then kept only where the filter
                 // set has them, in the order the query returned.
-                List<int> uuids = Setting.iKeyWord.GetCustomQueryString(key, sql);
+                List<int> uuids = Setting.iKeyWord.GetCustomQueryString(key, sql, parameters);
 
                 // If either side is empty the list stays empty. An active filter that matches
                 // nothing therefore shows no rows.
@@ -137,7 +137,7 @@ namespace RENNOTIA.Bll
             }
             else
             {
-                UuidIndexList = Setting.iKeyWord.GetCustomQueryString(key, sql);
+                UuidIndexList = Setting.iKeyWord.GetCustomQueryString(key, sql, parameters);
             }
             MyLog.Bll.Print.Debug("End GetBindingDataIndex KeyWord");
         }

@@ -94,7 +94,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 从数据库中获得所有可绑定的数据 并存入内存中
         /// </summary>
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex CrownCommonKey");
             if (bindingDataKey != null && bindingDataKey.Count > 0)
@@ -110,7 +110,7 @@ namespace RENNOTIA.Bll
             {
                 //取得当前用户的筛选条件结果集uuid
                 HashSet<string> currentUuids = GetUuidsByFilter(key);
-                List<string> result = Setting.iCrownCommonKey.GetCustomQuery(key, sql);
+                List<string> result = Setting.iCrownCommonKey.GetCustomQuery(key, sql, parameters);
                 if (result != null && result.Count > 0 && currentUuids.Count > 0)
                 {
                     foreach (string id in result)
@@ -124,7 +124,7 @@ namespace RENNOTIA.Bll
             }
             else
             {
-                extraIdeaIndexList = Setting.iCrownCommonKey.GetCustomQuery(key, sql);
+                extraIdeaIndexList = Setting.iCrownCommonKey.GetCustomQuery(key, sql, parameters);
             }
 
             MyLog.Bll.Print.Debug("End GetBindingDataIndex CrownCommonKey");

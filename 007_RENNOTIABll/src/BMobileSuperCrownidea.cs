@@ -458,7 +458,7 @@ namespace RENNOTIA.Bll
             return Setting.iSuperCrownidea.GetList(key, sqlWhere, null, null, null);
         }
 
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex MobileSuperCrownidea");
             // The cached rows and the index list are cleared first, so a rebuild never mixes
@@ -477,7 +477,7 @@ namespace RENNOTIA.Bll
             if (CurrentFilters.Count > 0)
             {
                 HashSet<string> uuidsByFilter = GetUuidsByFilter(key);
-                List<string> customQuery = Setting.iSuperCrownidea.GetCustomQuery(key, sql);
+                List<string> customQuery = Setting.iSuperCrownidea.GetCustomQuery(key, sql, parameters);
                 if (((customQuery != null) && (customQuery.Count > 0)) && (uuidsByFilter.Count > 0))
                 {
                     foreach (string str in customQuery)
@@ -493,7 +493,7 @@ namespace RENNOTIA.Bll
             {
                 // This branch replaces the list instance instead of refilling it, so a reference
                 // taken before this call keeps the old contents.
-                superCrownIdeaIndexList = Setting.iSuperCrownidea.GetCustomQuery(key, sql);
+                superCrownIdeaIndexList = Setting.iSuperCrownidea.GetCustomQuery(key, sql, parameters);
             }
             MyLog.Bll.Print.Debug("End GetBindingDataIndex MobileSuperCrownidea");
         }

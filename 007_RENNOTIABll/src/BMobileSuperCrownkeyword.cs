@@ -85,7 +85,7 @@ namespace RENNOTIA.Bll
         /// 通过sql的筛选，绑定数据
         /// 无banding
         /// </summary>
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             // Rebuilds keywordIndexList from sql. With filters active, it keeps only uuids that
             // are both in the query result and in every filter, in query order. If either side is
@@ -111,7 +111,7 @@ namespace RENNOTIA.Bll
                 // This set is the intersection of all current filters, computed before the query
                 // runs.
                 HashSet<string> vIDs = BMobileSuperCrownkeyword.GetUuidsByFilter(key);
-                List<string> uuidsLst = Setting.iSuperCrownkeyword.GetCustomQuery(key, sql);
+                List<string> uuidsLst = Setting.iSuperCrownkeyword.GetCustomQuery(key, sql, parameters);
                 if (uuidsLst != null && uuidsLst.Count > 0 && vIDs.Count > 0)
                 {                    
                     foreach (string j in uuidsLst)
@@ -127,7 +127,7 @@ namespace RENNOTIA.Bll
             {
                 // Assigns the query's list object itself, so any code still holding the previous
                 // list reference does not see the new contents.
-                keywordIndexList = Setting.iSuperCrownkeyword.GetCustomQuery(key, sql);
+                keywordIndexList = Setting.iSuperCrownkeyword.GetCustomQuery(key, sql, parameters);
             }
 
             MyLog.Bll.Print.Debug("End GetBindingDataIndex MobileSuperCrownkeyword");

@@ -87,7 +87,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         /// <param name="key"></param>
         /// <param name="sql"></param>
-        public static void GetBindingDataIndex(DBKey key,string sql)
+        public static void GetBindingDataIndex(DBKey key,string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             // This rebuilds planIndexList from the custom SQL and, when any filter or platform
             // template is active, narrows it with the filter result. bindingDataKey is only
@@ -105,7 +105,7 @@ namespace RENNOTIA.Bll
             {
                 // 因为检索条件存在Task,async模式下，当此方法执行时，条件查询还没有全部执行完毕
                 var uuids = GetUuidsByFilter(key);
-                var tmp = Setting.iPlan.GetCustomQuery(key, sql);
+                var tmp = Setting.iPlan.GetCustomQuery(key, sql, parameters);
                 // Only uuids that are in both the custom query result and the filter set are kept,
                 // in the order of the custom query. If either side is empty, the index list ends
                 // up empty.
@@ -131,7 +131,7 @@ namespace RENNOTIA.Bll
             }
             else
             {
-                planIndexList = Setting.iPlan.GetCustomQuery(key, sql);
+                planIndexList = Setting.iPlan.GetCustomQuery(key, sql, parameters);
             }
             MyLog.Bll.Print.Debug("End GetBindingDataIndex Group");
         }

@@ -87,7 +87,7 @@ namespace RENNOTIA.Bll
         /// <summary>
         /// 获取分页 PCSuperCrownidea
         /// </summary>
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             Log.MyLog.Bll.Print.Debug("Begin GetBindingDataIndex PCSuperCrownidea");
 
@@ -110,7 +110,7 @@ namespace RENNOTIA.Bll
             if (BSuperCrownidea.CurrentFilters.Count > 0)
             {
                 var ids = GetUuidsByFilter(key);
-                var tmp = Setting.iSuperCrownidea.GetCustomQuery(key, sql);
+                var tmp = Setting.iSuperCrownidea.GetCustomQuery(key, sql, parameters);
                 if (tmp != null && tmp.Count > 0 && ids.Count > 0)
                 {
                     foreach (var item in tmp)
@@ -126,7 +126,7 @@ namespace RENNOTIA.Bll
             {
                 // The list object is replaced rather than refilled, so any reference taken to the
                 // old list keeps the old contents.
-                superCrownIdeaIndexList = Setting.iSuperCrownidea.GetCustomQuery(key, sql);
+                superCrownIdeaIndexList = Setting.iSuperCrownidea.GetCustomQuery(key, sql, parameters);
             }
 
             Log.MyLog.Bll.Print.Debug("End GetBindingDataIndex PCSuperCrownidea");

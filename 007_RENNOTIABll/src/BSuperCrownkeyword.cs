@@ -96,7 +96,7 @@ namespace RENNOTIA.Bll
         /// Rebuilds keywordIndexList from the given query. Both shared collections are emptied
         /// first, so readers never see entries from the previous query.
         /// </summary>
-        public static void GetBindingDataIndex(DBKey key, string sql)
+        public static void GetBindingDataIndex(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             MyLog.Bll.Print.Debug("Begin GetBindingDataIndex PCSuperCrownkeyword");
             SqlLimit sqlLimit = new SqlLimit { EndLine = 1000 };
@@ -115,7 +115,7 @@ namespace RENNOTIA.Bll
                     // nothing is added and the view stays empty.
                     HashSet<string> uuids = GetUuidsByFilter(key);
 
-                    List<string> keywordList = Setting.iSuperCrownkeyword.GetCustomQuery(key, sql);
+                    List<string> keywordList = Setting.iSuperCrownkeyword.GetCustomQuery(key, sql, parameters);
                     if (keywordList != null && keywordList.Count > 0)
                     {
                         if (uuids.Count > 0)
@@ -134,7 +134,7 @@ namespace RENNOTIA.Bll
             {
                 // Assigns a new list instance. Code still holding the old list will not see the
                 // new contents, and the field is null if the query returns null.
-                keywordIndexList = Setting.iSuperCrownkeyword.GetCustomQuery(key, sql);
+                keywordIndexList = Setting.iSuperCrownkeyword.GetCustomQuery(key, sql, parameters);
             }
             MyLog.Bll.Print.Debug("End GetBindingDataIndex PCSuperCrownkeyword");    
         }

@@ -50,7 +50,7 @@ namespace Melrorix.Present
         /// </summary>
         /// <param name="_sql"></param>
         /// <param name="_sorts"></param>
-        public void BindingDataIndex(string _sql, List<SqlSort> _sorts)
+        public void BindingDataIndex(string _sql, List<SqlSort> _sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
 
             StringBuilder _strSql = new StringBuilder(_sql);
@@ -94,7 +94,7 @@ namespace Melrorix.Present
             }
             // Filters first, then the order by text, giving for example "... and sc.Rank=2 order
             // by sc.Title Asc".
-            BExtraidea.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString());
+            BExtraidea.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString(), parameters);
         }
     }
 }

@@ -84,7 +84,7 @@ namespace Melrorix.Present
         /// </summary>
         /// <param name="_sql"></param>
         /// <param name="_sorts"></param>
-        public void BindingDataIndex(string _sql, List<SqlSort> _sorts)
+        public void BindingDataIndex(string _sql, List<SqlSort> _sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
 
             StringBuilder _strSql = new StringBuilder(_sql);
@@ -114,7 +114,7 @@ namespace Melrorix.Present
                     }
                 }
             }
-            BGroup.GetBindingDataIndex(this._key, _strSql.ToString());
+            BGroup.GetBindingDataIndex(this._key, _strSql.ToString(), parameters);
         }
 
         /// <summary>

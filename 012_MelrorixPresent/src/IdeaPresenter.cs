@@ -49,7 +49,7 @@ namespace Melrorix.Present
         /// </summary>
         /// <param name="_sql"></param>
         /// <param name="_sorts"></param>
-        public void BindingDataIndex(string _sql, List<SqlSort> _sorts)
+        public void BindingDataIndex(string _sql, List<SqlSort> _sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
 
             StringBuilder _strSql = new StringBuilder(_sql);
@@ -80,7 +80,7 @@ namespace Melrorix.Present
                 }
             }
 
-            BIdea.GetBindingDataIndex(this._key, _strSql.ToString());
+            BIdea.GetBindingDataIndex(this._key, _strSql.ToString(), parameters);
         }
     }
 }

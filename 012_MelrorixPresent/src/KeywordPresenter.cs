@@ -46,7 +46,7 @@ namespace Melrorix.Present
         /// </summary>
         /// <param name="_sql"></param>
         /// <param name="_sorts"></param>
-        public void BindingDataIndex(string _sql, List<SqlSort> _sorts)
+        public void BindingDataIndex(string _sql, List<SqlSort> _sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
 
             StringBuilder _strSql = new StringBuilder(_sql);
@@ -76,7 +76,7 @@ namespace Melrorix.Present
                     }
                 }
             }
-            BKeyWord.GetBindingDataIndex(this._key, _strSql.ToString());
+            BKeyWord.GetBindingDataIndex(this._key, _strSql.ToString(), parameters);
         }
 
         /// <summary>

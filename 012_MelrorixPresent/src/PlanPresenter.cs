@@ -110,7 +110,7 @@ namespace Melrorix.Present
         /// </summary>
         /// <param name="sql">查询语句</param>
         /// <param name="sorts">排序</param>
-        public void BindingDataIndex(string sql, List<SqlSort> sorts)
+        public void BindingDataIndex(string sql, List<SqlSort> sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             StringBuilder sb = new StringBuilder(sql);
             // With a null or empty sort list the statement is passed through unchanged, with no
@@ -137,7 +137,7 @@ namespace Melrorix.Present
                         sb.Append(",");
                 }
             }
-            BPlan.GetBindingDataIndex(_key, sb.ToString());
+            BPlan.GetBindingDataIndex(_key, sb.ToString(), parameters);
         }
 
         # region 更新

@@ -29,7 +29,7 @@ namespace RENNOTIA.DalInterface
         void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
         void ExecuteNonQuery(DBKey key, string sqlString);
         HashSet<int> GetCustomQueryLocalState(DBKey dBKey, string sql);
-        List<string> GetCustomQuery(DBKey key, string sqlstring);
+        List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null);
         /// <summary>
         /// Checks keyword lists in the given groups for each device type passed.
         /// </summary>

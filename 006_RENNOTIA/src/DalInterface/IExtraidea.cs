@@ -25,7 +25,7 @@ namespace RENNOTIA.DalInterface
         void Delete(DBKey key, string wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
         void ExecuteNonQuery(DBKey key, string sqlString);
         HashSet<int> GetCustomQueryLocalState(DBKey dBKey, string sql);
-        List<string> GetCustomQuery(DBKey key, string sqlstring);
+        List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null);
         void DataValidation(DBKey key, string[] groupuuids, params MelrorixEnum.DeviceType[] deviceTypes);
         List<string> GetDistinctGroupUuids(DBKey aDBKey, List<SqlWhere> wheres = null);
         /// <summary>

@@ -46,7 +46,7 @@ namespace RENNOTIA.DalInterface
 
 		List<MGroup> ExecuteQueryGroup(DBKey key, string sql);
 
-        List<string> GetCustomQuery(DBKey key, string sqlstring);
+        List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null);
 
         /// <summary>
         /// Returns the distinct integer values of one column for the given groups.

@@ -109,7 +109,7 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// Runs sqlstring as given and returns each row's value as a string.
         /// </summary>
-        List<string> GetCustomQuery(DBKey key, string sqlstring);
+        List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null);
 
         /// <summary>
         /// Returns each matching ad group uuid once, for callers that refresh data per group.

@@ -163,7 +163,7 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// Runs sqlstring and reads every value in the result as an int.
         /// </summary>
-        List<int> GetCustomQueryString(DBKey key, string sqlstring);
+        List<int> GetCustomQueryString(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null);
 
         /// <summary>
         /// searchSql supplies the base query, wheres filters it, and pageNo with pageSize choose

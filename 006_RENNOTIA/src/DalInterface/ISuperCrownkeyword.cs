@@ -86,7 +86,7 @@ namespace RENNOTIA.DalInterface
         /// <summary>
         /// Runs sqlstring as given and returns its values as strings.
         /// </summary>
-        List<string> GetCustomQuery(DBKey key, string sqlstring);
+        List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null);
 
         /// <summary>
         /// Runs sqlstring as given and returns its values as uuid strings.

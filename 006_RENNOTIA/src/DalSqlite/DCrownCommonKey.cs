@@ -2620,10 +2620,10 @@ namespace RENNOTIA.DalSqlite
 		/// <param name="key"></param>
 		/// <param name="sqlstring"></param>
 		/// <returns></returns>
-		public List<string> GetCustomQuery(DBKey key, string sqlstring)
+		public List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null)
 		{
 			List<string> list = new List<string>();
-			using(SQLiteDataReader objReader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring))
+			using(SQLiteDataReader objReader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters))
 			{
 				while(objReader.Read())
 				{

@@ -1795,10 +1795,10 @@ namespace RENNOTIA.DalSqlite
         #endregion
 
 
-        public List<string> GetCustomQuery(DBKey key, string sqlstring)
+        public List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             List<string> results = new List<string>();
-            using (SQLiteDataReader dataSqlite = ManagerSqlite.GetSQLiteDataReader(key, sqlstring))
+            using (SQLiteDataReader dataSqlite = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters))
             {
                 while (dataSqlite.Read())
                 {

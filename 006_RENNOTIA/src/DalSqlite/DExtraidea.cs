@@ -1732,10 +1732,10 @@ namespace RENNOTIA.DalSqlite
         /// </summary>
         /// <param name="key"></param>
         /// <param name="sqlstring"></param>
-        public List<string> GetCustomQuery(DBKey key, string sqlstring)
+        public List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             List<string> list = new List<string>();
-            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, null))
+            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters))
             {
                 while (reader.Read())
                 {

@@ -1277,11 +1277,11 @@ namespace RENNOTIA.DalSqlite
         /// 按照自定义Sql查询，结果只有一列groupUUid
         /// </summary>
         /// <returns></returns>
-        public List<string> GetCustomQuery(DBKey key, string sqlstring)
+        public List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             List<string> res = new List<string>();
 
-            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, null))
+            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters))
             {
                 while (reader.Read())
                 {

@@ -1862,7 +1862,7 @@ namespace RENNOTIA.DalSqlite
         /// <summary>
         /// 执行sql语名（所有字段，所有筛选）
         /// </summary>
-        public List<string> GetCustomQuery(DBKey key, string sqlstring)
+        public List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             #region 检测自定义查询
 
@@ -1870,7 +1870,7 @@ namespace RENNOTIA.DalSqlite
 
             // The query must return a column named Planuuid; any other shape fails on the column
             // lookup below.
-            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, null))
+            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters))
                 while (reader.Read())
                 {
                     plannames.Add(reader[EPlan.Planuuid.ToString()].ToString());

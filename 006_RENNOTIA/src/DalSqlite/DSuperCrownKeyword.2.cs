@@ -1224,10 +1224,10 @@ namespace RENNOTIA.DalSqlite
             }
             return _result;
         }
-        public List<String> GetCustomQuery(DBKey key, String sqlstring)
+        public List<String> GetCustomQuery(DBKey key, String sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             List<String> _result = new List<String>();
-            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, null))
+            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters))
             {
                 while (reader.Read())
                 {

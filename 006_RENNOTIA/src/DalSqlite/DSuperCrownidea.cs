@@ -2878,10 +2878,10 @@ namespace RENNOTIA.DalSqlite
             return localState;
         }
 
-        public List<string> GetCustomQuery(DBKey key, string sqlstring)
+        public List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             List<string> extraideauuid = new List<string>();
-            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, null)
+            using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters)
                 )
             {
                 while (reader.Read())

@@ -47,20 +47,20 @@ namespace RENNOTIA.DalSqlite.Interface
         /// <summary>
         /// 根据sql获取styleUUid
         /// </summary>
-        public List<string> GetCustomQuery(DBKey key, string sqlstring)
+        public List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             // The caller's SQL must return a column named Styleuuid, or the reader indexer throws.
-            return GetCustomQueryByColumnName(key, sqlstring, EInputStyle.Styleuuid.ToString());
+            return GetCustomQueryByColumnName(key, sqlstring, EInputStyle.Styleuuid.ToString(), parameters);
         }
 
         /// <summary>
         /// Returns one string per result row, in reader order, from the named column. Duplicates
         /// are kept, and a DBNull value comes back as an empty string.
         /// </summary>
-        public List<string> GetCustomQueryByColumnName(DBKey key, string sqlstring, string columnName)
+        public List<string> GetCustomQueryByColumnName(DBKey key, string sqlstring, string columnName, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             var styleIds = new List<string>();
-            using (SQLiteDataReader dr = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, null))
+            using (SQLiteDataReader dr = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters))
             {
                 // The caller's SQL must select the named column.
                 while (dr.Read())

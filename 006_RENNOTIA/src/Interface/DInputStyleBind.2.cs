@@ -30,11 +30,11 @@ namespace RENNOTIA.DalSqlite.Interface
 		/// <param name="key"></param>
 		/// <param name="sqlstring"></param>
 		/// <returns></returns>
-		public List<string> GetCustomQuery(DBKey key, string sqlstring)
+		public List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null)
 		{
 			// This reads the Binduuid column, so the supplied SQL should select a column with that
 			// name.
-			return GetCustomQueryByColumnName(key, sqlstring, EInputStyleBind.Binduuid.ToString());
+			return GetCustomQueryByColumnName(key, sqlstring, EInputStyleBind.Binduuid.ToString(), parameters);
 		}
 
 		/// <summary>
@@ -44,10 +44,10 @@ namespace RENNOTIA.DalSqlite.Interface
 		/// <param name="sqlstring">Sql语句</param>
 		/// <param name="columnName">返回列名</param>
 		/// <returns></returns>
-		public List<string> GetCustomQueryByColumnName(DBKey key, string sqlstring, string columnName)
+		public List<string> GetCustomQueryByColumnName(DBKey key, string sqlstring, string columnName, System.Data.SQLite.SQLiteParameter[] parameters = null)
 		{
 			List<string> values = new List<string>();
-			using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, null))
+			using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters))
 			{
 				while (reader.Read())
 				{

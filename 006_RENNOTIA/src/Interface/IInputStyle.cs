@@ -35,8 +35,8 @@ namespace RENNOTIA.DalSqlite.Interface
         /// </summary>
         void DeletePic(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
         void Delete(DBKey key, List<SqlWhere> wheres, AsyncCallback DeleteAsyncCallbackEvnet = null);
-        List<string> GetCustomQuery(DBKey key, string sqlstring);
-        List<string> GetCustomQueryByColumnName(DBKey key, string sqlstring, string columnName);
+        List<string> GetCustomQuery(DBKey key, string sqlstring, System.Data.SQLite.SQLiteParameter[] parameters = null);
+        List<string> GetCustomQueryByColumnName(DBKey key, string sqlstring, string columnName, System.Data.SQLite.SQLiteParameter[] parameters = null);
         /// <summary>
         /// Runs raw SQL and collects integer state values into a set, so duplicate values appear
         /// once.

@@ -22,7 +22,7 @@ namespace RENNOTIA.DalSqlite.Interface
         /// <summary>
         /// Runs raw SQL and returns one string per row.
         /// </summary>
-        List<string> GetCustomQuery(DBKey key, string sql);
+        List<string> GetCustomQuery(DBKey key, string sql, System.Data.SQLite.SQLiteParameter[] parameters = null);
         /// <summary>
         /// 根据样式uuid获取所有inputList 更改样式时需要
         /// </summary>

@@ -191,7 +191,8 @@ namespace Melrorix.Windows.InputStyle
                     {
                         try
                         {
-                            BindingDataIndex(MyApplication.C_Search.Sqlwhere(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, this.aDbkey), this.sqlSorts);
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            BindingDataIndex(MyApplication.C_Search.Sqlwhere(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, this.aDbkey, out parameters), this.sqlSorts, parameters);
                             this.SetDisplayDataCount();
                         }
                         catch (Exception ex)
@@ -209,7 +210,7 @@ namespace Melrorix.Windows.InputStyle
         /// [MainTitle ASC, StyleId DESC] gives "&lt;sql&gt; order by MainTitle ASC,StyleId DESC". A
         /// null or empty list adds no ORDER BY at all.
         /// </summary>
-        public void BindingDataIndex(string sql, List<RENNOTIA.Model.SqlSort> sorts)
+        public void BindingDataIndex(string sql, List<RENNOTIA.Model.SqlSort> sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
 
             StringBuilder bandingDatasqlStr = new StringBuilder(sql);
@@ -226,7 +227,7 @@ namespace Melrorix.Windows.InputStyle
                 }
             }
 
-            RENNOTIA.Bll.BInputStyle.GetBindingDataIndex(this.aDbkey, bandingDatasqlStr.ToString());
+            RENNOTIA.Bll.BInputStyle.GetBindingDataIndex(this.aDbkey, bandingDatasqlStr.ToString(), parameters);
 
         }
         /// <summary>

@@ -235,7 +235,8 @@ namespace Melrorix.Windows.InputStyle
                     {
                         try
                         {
-                            BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.InputStyleBind, aDbkey), sqlSorts);
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.InputStyleBind, aDbkey, out parameters), sqlSorts, parameters);
                             SetDisplayDataCount();
                         }
                         catch (Exception ex)
@@ -249,7 +250,7 @@ namespace Melrorix.Windows.InputStyle
             iShowValueProgress.ShowDialog();
         }
 
-        public void BindingDataIndex(string sql, List<SqlSort> sorts)       //select排序
+        public void BindingDataIndex(string sql, List<SqlSort> sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)       //select排序
         {
             StringBuilder condition = new StringBuilder(sql);
             if (sorts != null && sorts.Count > 0)
@@ -272,7 +273,7 @@ namespace Melrorix.Windows.InputStyle
             }
             // This call only fills the list of binding ids in display order. Row data is fetched
             // later, page by page, as the grid asks for cells.
-            BInputStyleBind.GetBindingDataIndex(aDbkey, condition.ToString());
+            BInputStyleBind.GetBindingDataIndex(aDbkey, condition.ToString(), parameters);
         }
 
 

@@ -295,7 +295,8 @@ namespace Melrorix.Windows.MyControl
                     {
                         try
                         {
-                            _extraideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Extraidea, aDbkey), sqlSorts);
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            _extraideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Extraidea, aDbkey, out parameters), sqlSorts, parameters);
                             SetDisplayDataCount();
                         }
                         catch (Exception ex)
@@ -356,32 +357,7 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         private void SetSearchTabListFilters(Dictionary<string, BaseFilter> filters)
         {
-            if (filters.Count <= 0)
-            {
-                tabSearchListControl1.ClearFilters();
-                return;
-            }
-            List<string> removeKeys = new List<string>();
-            Dictionary<string, string> showNameTextDic = new Dictionary<string, string>();
-            int i = 0;
-            foreach (var filter in filters)
-            {
-                if (i >= 6)
-                {
-                    removeKeys.Add(filter.Key);
-                    new FilterMoreTip().ShowDialog();
-                }
-                else if (!showNameTextDic.ContainsKey(columnNameTextDic[filter.Key]))
-                {
-                    showNameTextDic.Add(columnNameTextDic[filter.Key], filter.Value.FilterShowText);
-                }
-                i++;
-            }
-            foreach (string key in removeKeys)
-            {
-                BExtraidea.CurrentFilters.Remove(key);
-            }
-            tabSearchListControl1.UpdateFilters(showNameTextDic);
+            MyPlan.SetSearchTabListFilters(tabSearchListControl1, columnNameTextDic, filters);
         }
 
         public bool ReportVisible

@@ -170,7 +170,8 @@ namespace Melrorix.Windows.MyControl
                     {
                         try
                         {
-                            _ideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Idea, aDbkey), sqlSorts);
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            _ideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Idea, aDbkey, out parameters), sqlSorts, parameters);
                             SetDisplayDataCount();
                         }
                         catch (Exception ex)

@@ -163,7 +163,8 @@ namespace Melrorix.Windows.MyControl
                     {
                         try
                         {
-                            _mobileSuperCrownideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.MobileSuperCrownidea, aDbkey), sqlSorts);
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            _mobileSuperCrownideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.MobileSuperCrownidea, aDbkey, out parameters), sqlSorts, parameters);
                             SetDisplayDataCount();
                         }
                         catch (Exception e)

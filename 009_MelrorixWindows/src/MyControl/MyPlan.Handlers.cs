@@ -226,7 +226,8 @@ namespace Melrorix.Windows.MyControl
                 {
                     lock (tableLoadingLock)
                     {
-                        _planPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Plan, aDbKey), sqlSorts);
+                        System.Data.SQLite.SQLiteParameter[] parameters;
+                        _planPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Plan, aDbKey, out parameters), sqlSorts, parameters);
                         SetDisplayDataCount();
                     }
                 }));
@@ -281,10 +282,15 @@ namespace Melrorix.Windows.MyControl
             runWorkerAsyncTimer.Change(0, Timeout.Infinite);
         }
 
-        /// <summary>
-        /// 筛选标签最多显示6个，多出的提示后去掉
-        /// </summary>
         private void SetSearchTabListFilters(Dictionary<string, BaseFilter> filters)
+        {
+            SetSearchTabListFilters(tabSearchListControl1, columnNameTextDic, filters);
+        }
+
+        /// <summary>
+        /// 筛选标签最多显示6个，多出的提示后去掉（计划、关键词、附加创意页共用）
+        /// </summary>
+        internal static void SetSearchTabListFilters(TabSearchListControl tabSearchListControl1, Dictionary<string, string> columnNameTextDic, Dictionary<string, BaseFilter> filters)
         {
             if (filters.Count <= 0)
             {
@@ -309,7 +315,7 @@ namespace Melrorix.Windows.MyControl
             }
             foreach (string key in removeKeys)
             {
-                BPlan.CurrentFilters.Remove(key);
+                filters.Remove(key);
             }
             tabSearchListControl1.UpdateFilters(showNameTextDic);
         }

@@ -107,7 +107,8 @@ namespace Melrorix.Windows.MyControl
             tabSearchListControl1.SearchCondition = MyApplication.C_MainForm == null ? "全部物料" : MyApplication.C_MainForm.SearchCondition;
             tabSearchListControl1.SearchText = MyApplication.C_MainForm == null ? string.Empty : MyApplication.C_MainForm.SearchText;
             tabSearchListControl1.UpdateSearchTabControls();
-            _groupPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Group, aDbkey), null);
+            System.Data.SQLite.SQLiteParameter[] parameters;
+            _groupPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Group, aDbkey, out parameters), null, parameters);
             myDGV_group.Rows.Clear();
             myDGV_group.RowCount = BGroup.groupIndexList == null ? 0 : BGroup.groupIndexList.Count;
             myDGV_group.Refresh();

@@ -29,6 +29,7 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
             AddColumn("C_Status", "Status", "状态", true);
             AddColumn("C_GroupCount", "GroupCount", "推广组数", true);
             AddColumn("C_UpdateTime", "UpdateTime", "修改时间", true);
+            AddButton("添加", btAdd_Click);
             button_delete = AddButton("删除", (s, e) => CrownCommonKeyDelete());
             Grid.SelectionChanged += (s, e) => UpdateButtonState();
             CrownCommonKeyword = new MCrownCommonKey();
@@ -73,9 +74,15 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
                 return;
             }
             AttachPresenter(new PCCrownCommonKeyPresenter(this, aDbkey));
-            _crownCommonKeyPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.PCCrownCommonKey, aDbkey), null);
+            System.Data.SQLite.SQLiteParameter[] parameters;
+            _crownCommonKeyPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.PCCrownCommonKey, aDbkey, out parameters), null, parameters);
             SetDisplayDataCount();
             UpdateButtonState();
+        }
+
+        internal void btAdd_Click(object sender, EventArgs e)
+        {
+            new MyPCCrownCommonKeywordAdds().ShowDialog(this);
         }
 
         /// <summary>

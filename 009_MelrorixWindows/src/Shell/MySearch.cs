@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
@@ -279,9 +280,31 @@ namespace Melrorix.Windows.MyControl
         #region 查询语句
 
         /// <summary>
-        /// 生成列表页的查询语句：当前计划、组、搜索内容和搜索条件。
+        /// Where 写成参数的计划、组和搜索内容的值
         /// </summary>
-        public string Sqlwhere(EMAdvanceSearchType type, DBKey key)
+        private List<SQLiteParameter> whereParameters;
+
+        /// <summary>
+        /// 生成列表页的查询语句：当前计划、组、搜索内容和搜索条件；计划、组和搜索内容以参数（parameters）传给查询。
+        /// </summary>
+        public string Sqlwhere(EMAdvanceSearchType type, DBKey key, out SQLiteParameter[] parameters)
+        {
+            whereParameters = new List<SQLiteParameter>();
+            string sql = Sqlwhere(type, key);
+            parameters = whereParameters.ToArray();
+            return sql;
+        }
+
+        /// <summary>
+        /// 加参数并返回参数名
+        /// </summary>
+        private string Value(string name, string value)
+        {
+            whereParameters.Add(new SQLiteParameter(name, value));
+            return name;
+        }
+
+        private string Sqlwhere(EMAdvanceSearchType type, DBKey key)
         {
             switch (type)
             {
@@ -394,16 +417,16 @@ namespace Melrorix.Windows.MyControl
             var sb = new StringBuilder(select);
             if (byPlan && BPlan.CurrentPlan != null)
             {
-                sb.Append(" and " + alias + "Planuuid='" + MyTools.SqlFilter(BPlan.CurrentPlan.Planuuid) + "' ");
+                sb.Append(" and " + alias + "Planuuid=" + Value("@Planuuid", BPlan.CurrentPlan.Planuuid) + " ");
             }
             if (byGroup && BGroup.CurrentGroup != null)
             {
-                sb.Append(" and " + alias + "Groupuuid='" + MyTools.SqlFilter(BGroup.CurrentGroup.Groupuuid) + "' ");
+                sb.Append(" and " + alias + "Groupuuid=" + Value("@Groupuuid", BGroup.CurrentGroup.Groupuuid) + " ");
             }
             string text = SearchText;
             if (!string.IsNullOrEmpty(text))
             {
-                string like = " like '%" + MyTools.SqlFilter(text) + "%' ";
+                string like = " like " + Value("@SearchText", "%" + text + "%") + " ";
                 var parts = new List<string>();
                 foreach (string c in columns)
                 {

@@ -49,7 +49,7 @@ namespace Melrorix.Present.MyPresenter
         /// </summary>
         /// <param name="_sql"></param>
         /// <param name="_sorts"></param>
-        public void BindingDataIndex(string _sql, List<SqlSort> _sorts)
+        public void BindingDataIndex(string _sql, List<SqlSort> _sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
 
             StringBuilder _strSql = new StringBuilder(_sql);
@@ -75,7 +75,7 @@ namespace Melrorix.Present.MyPresenter
                 }
             }
             // The order by text must come last, so the base SQL must not already contain one.
-            BMobileCrownCommonKey.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString());
+            BMobileCrownCommonKey.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString(), parameters);
         }
 
     }

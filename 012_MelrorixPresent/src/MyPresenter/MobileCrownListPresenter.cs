@@ -49,7 +49,7 @@ namespace Melrorix.Present.MyPresenter
         /// </summary>
         /// <param name="_sql"></param>
         /// <param name="_sorts"></param>
-        public void BindingDataIndex(string _sql, List<SqlSort> _sorts)
+        public void BindingDataIndex(string _sql, List<SqlSort> _sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
 
             // The caller's SQL is used as the prefix and must end where an order by clause may
@@ -78,7 +78,7 @@ namespace Melrorix.Present.MyPresenter
                 }
             }
             // The sort text is appended after the base SQL, so any filter must already be in _sql.
-            BCrownList.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString());
+            BCrownList.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString(), parameters);
         }
 
     }

@@ -41,7 +41,7 @@ namespace Melrorix.Present.MyPresenter
         /// <summary>
         /// 绑定数据索引
         /// </summary>
-        public void BindingDataIndex(string sql, List<SqlSort> sorts)
+        public void BindingDataIndex(string sql, List<SqlSort> sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             StringBuilder sqlBuilder = new StringBuilder(sql);
             StringBuilder orderBy = new StringBuilder();
@@ -84,7 +84,7 @@ namespace Melrorix.Present.MyPresenter
             }
             // All rank filters come before the order by, because the clause is appended only after
             // the loop.
-            BMobileSuperCrownidea.GetBindingDataIndex(_key, sqlBuilder.Append(orderBy.ToString()).ToString());
+            BMobileSuperCrownidea.GetBindingDataIndex(_key, sqlBuilder.Append(orderBy.ToString()).ToString(), parameters);
         }
     }
 }

@@ -49,7 +49,7 @@ namespace Melrorix.Present.MyPresenter
         /// </summary>
         /// <param name="_sql"></param>
         /// <param name="_sorts"></param>
-        public void BindingDataIndex(string _sql, List<SqlSort> _sorts)
+        public void BindingDataIndex(string _sql, List<SqlSort> _sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
 
             StringBuilder _strSql = new StringBuilder(_sql);
@@ -74,7 +74,7 @@ namespace Melrorix.Present.MyPresenter
                     }
                 }
             }
-            BMobileSuperCrownkeyword.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString());
+            BMobileSuperCrownkeyword.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString(), parameters);
         }
 
     }

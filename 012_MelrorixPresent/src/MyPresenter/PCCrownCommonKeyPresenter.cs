@@ -49,7 +49,7 @@ namespace Melrorix.Present.MyPresenter
         /// </summary>
         /// <param name="_sql"></param>
         /// <param name="_sorts"></param>
-        public void BindingDataIndex(string _sql, List<SqlSort> _sorts)
+        public void BindingDataIndex(string _sql, List<SqlSort> _sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
 
             StringBuilder _strSql = new StringBuilder(_sql);
@@ -75,7 +75,7 @@ namespace Melrorix.Present.MyPresenter
                     }
                 }
             }
-            BCrownCommonKey.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString());
+            BCrownCommonKey.GetBindingDataIndex(this._key, _strSql.Append(_strTempSql.ToString()).ToString(), parameters);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace Melrorix.Present.MyPresenter
         /// Appends an order-by built from the sorts to the given query and hands the result to the
         /// data layer; null or empty sorts leave the query unchanged.
         /// </summary>
-        public void BindingDataIndex(string sql, List<SqlSort> sorts)
+        public void BindingDataIndex(string sql, List<SqlSort> sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             StringBuilder sqlBuilder = new StringBuilder(sql);
             StringBuilder orderBuilder = new StringBuilder();
@@ -89,7 +89,7 @@ namespace Melrorix.Present.MyPresenter
             // The order-by is appended after any rank filters, so filters always precede it in the
             // final text.
             sql = sqlBuilder.Append(orderBuilder.ToString()).ToString();
-            BSuperCrownidea.GetBindingDataIndex(_key, sql);
+            BSuperCrownidea.GetBindingDataIndex(_key, sql, parameters);
         }
         #endregion Binding Data 
     }

@@ -45,7 +45,7 @@ namespace Melrorix.Present.MyPresenter
         /// Same scheme as the creative query but every sort column is on "k." and there is no
         /// sub-chain rank filter.
         /// </summary>
-        public void BindingDataIndex(string sql, List<SqlSort> sorts)
+        public void BindingDataIndex(string sql, List<SqlSort> sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             StringBuilder sqlBuilder = new StringBuilder(sql);
             StringBuilder orderBuilder = new StringBuilder();
@@ -70,7 +70,7 @@ namespace Melrorix.Present.MyPresenter
             }
             // With null or empty sorts the query is passed on unchanged.
             sql = sqlBuilder.Append(orderBuilder.ToString()).ToString();
-            BSuperCrownkeyword.GetBindingDataIndex(_key, sql);
+            BSuperCrownkeyword.GetBindingDataIndex(_key, sql, parameters);
         }
         #endregion Binding Data 
     }

@@ -2330,10 +2330,10 @@ namespace RENNOTIA.DalSqlite.Interface
     /// <param name="key"></param>
     /// <param name="sqlstring">sql语句</param>
     /// <returns></returns>
-    public List<int> GetCustomQueryString(DBKey key, string sqlstring)
+    public List<int> GetCustomQueryString(DBKey key, string sqlstring, SQLiteParameter[] parameters = null)
     {
         List<int> list = new List<int>();
-        using (SQLiteDataReader sdr = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, null))
+        using (SQLiteDataReader sdr = ManagerSqlite.GetSQLiteDataReader(key, sqlstring, parameters))
         {
             // The query must return a column named KeyWorduuid, or GetOrdinal throws before any
             // row is read.

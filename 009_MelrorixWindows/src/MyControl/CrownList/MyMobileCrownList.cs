@@ -109,7 +109,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                                     {
                                         // This runs first because SetDisplayDataCount reads
                                         // BCrownList.extraIdeaIndexList right after it.
-                                        _crownListPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.SuperCrown, aDbkey), this.sqlSorts);
+                                        System.Data.SQLite.SQLiteParameter[] parameters;
+                                        _crownListPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.SuperCrown, aDbkey, out parameters), this.sqlSorts, parameters);
                                         this.SetDisplayDataCount();
                                     }
                                     catch (Exception err)

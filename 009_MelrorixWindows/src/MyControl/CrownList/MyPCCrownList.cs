@@ -109,7 +109,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                     {
                         try
                         {
-                            BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.PCCrownList, aDbkey), sqlSorts);
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.PCCrownList, aDbkey, out parameters), sqlSorts, parameters);
                             SetDisplayDataCount();
                         }
                         catch (Exception ex)
@@ -129,7 +130,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// build the binding index. Sorts [{CreateTime, asc}, {Extraideauuid, asc}] give " order by
         /// c.CreateTime asc,c.Extraideauuid asc". A null or empty list adds no ORDER BY.
         /// </summary>
-        public void BindingDataIndex(string sql, List<SqlSort> sorts)
+        public void BindingDataIndex(string sql, List<SqlSort> sorts, System.Data.SQLite.SQLiteParameter[] parameters = null)
         {
             StringBuilder sb = new StringBuilder(sql);
             StringBuilder sbOrderBy = new StringBuilder();
@@ -153,7 +154,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     }
                 }
             }
-            BCrownList.GetBindingDataIndex(aDbkey, sb.Append(sbOrderBy.ToString()).ToString());
+            BCrownList.GetBindingDataIndex(aDbkey, sb.Append(sbOrderBy.ToString()).ToString(), parameters);
 
 
         }
