@@ -863,20 +863,23 @@ namespace RENNOTIA.Model.MelrorixEnum
 
     public enum UseType
     {
-        Use = 0,
+        // Names of one state share its value: BUser.LoadingUsers lists the users in use (Work), the
+        // sub accounts (Slave) and those whose account is not read yet (NA); login and download write
+        // the in-use state under its other names.
+        None = 0,
+        NA = 0,
+        Work = 1,
         常用 = 1,
-        Have = 2,
-        Success = 3,
-        UnSelected = 4,
-        Unused = 5,
-        Current = 6,
-        NA = 7,
-        None = 8,
-        Slave = 9,
-        Sub = 10,
-        Using = 11,
-        Work = 12,
-        已删除 = 13
+        Use = 1,
+        Using = 1,
+        Success = 1,
+        Current = 1,
+        Have = 1,
+        Slave = 2,
+        Sub = 2,
+        UnSelected = 3,
+        Unused = 4,
+        已删除 = 5
     }
 
     public enum ItemType

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Autofac;
 using Melrorix.MyControl;
 using Melrorix.MyControl.MyControl;
 using Melrorix.Windows;
@@ -25,7 +26,10 @@ namespace Melrorix.Tests.Windows.Tabs
     [Collection("LocalServer")]
     public class TabHandlerTests
     {
-        private const long AccountId = 8000021;
+        /// <summary>
+        /// The seeded account: each test has one of its own, as its database stays open for the run.
+        /// </summary>
+        private static long AccountId;
 
         private static void RunSta(Action action)
         {
@@ -35,11 +39,15 @@ namespace Melrorix.Tests.Windows.Tabs
         /// <summary>
         /// One account with plan 春季计划 (uploaded, id 11) holding groups 品牌词 and 通用词.
         /// </summary>
-        private static DBKey Seed()
+        private static DBKey Seed(long accountId)
         {
+            AccountId = accountId;
             string dir = Path.Combine(Path.GetTempPath(), "tabs013_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            // The container that Program.Main sets up (the keyword tab's edits ask it for the plan business).
+            var container = Melrorix.StartUp.ContainerConfig.Build(typeof(Melrorix.StartUp.ContainerConfig).Assembly);
+            Caliburn.Micro.IoC.GetInstance = (service, name) => string.IsNullOrWhiteSpace(name) ? container.Resolve(service) : container.ResolveKeyed(name, service);
             Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
             user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
                 new MAccount { AccountID = AccountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
@@ -57,8 +65,8 @@ namespace Melrorix.Tests.Windows.Tabs
 
         /// <summary>
         /// The tab in a window of its own, with the current account and the main window state the tabs read
-        /// (the account tree sets them). MyMainForm itself cannot be built here: its constructor asks the native
-        /// token library (x64\RENNOTIA.Security.dll), which is not in the tree.
+        /// (the account tree sets them). The main window itself is left out: under Mono its keyword tab's
+        /// loading window stays open. What a paste calls back in it, the switch of its tab bar, is given.
         /// </summary>
         private static Form OpenTab(DBKey key, Control tab)
         {
@@ -68,6 +76,8 @@ namespace Melrorix.Tests.Windows.Tabs
                 RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
             }
             BUser.CurrentUser = user;
+            // The account tree lists the logged-in user, as after login.
+            BUser.CurrentUsers = new List<MUser> { user };
             BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, AccountId);
             BPlan.CurrentPlan = null;
             BGroup.CurrentGroup = null;
@@ -81,6 +91,7 @@ namespace Melrorix.Tests.Windows.Tabs
             MyApplication.C_Account = new MyAccount();
             var form = new Form();
             MyApplication.C_TabBar = new TabControlBar { Dock = DockStyle.Top };
+            MyApplication.SetTabContent_Click = item => MyApplication.C_TabBar.SelectedIndex = item;
             tab.Dock = DockStyle.Fill;
             form.Controls.Add(tab);
             form.Controls.Add(MyApplication.C_TabBar);
@@ -90,6 +101,42 @@ namespace Melrorix.Tests.Windows.Tabs
             MyApplication.C_Account.LoadingMain();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>
+        /// Fills the dialog of the given type as it opens, as the user does; saving closes it.
+        /// </summary>
+        private static System.Windows.Forms.Timer FillWhenOpen<T>(Action<T> fill) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    fill(dialog);
+                    // A refused save leaves it open: it is closed, so that the test fails rather than waits.
+                    if (dialog.Visible)
+                    {
+                        dialog.Close();
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// Types the values into the named boxes (name, value, ...) and presses the save button.
+        /// </summary>
+        private static void Save(Form dialog, string button, params string[] boxValues)
+        {
+            for (int i = 0; i < boxValues.Length; i += 2)
+            {
+                dialog.Controls.Find(boxValues[i], true)[0].Text = boxValues[i + 1];
+            }
+            dialog.Controls.Find(button, true).OfType<Button>().First().PerformClick();
         }
 
         /// <summary>
@@ -152,12 +199,12 @@ namespace Melrorix.Tests.Windows.Tabs
             Application.DoEvents();
         }
 
-        [Fact(Skip = "Open: after the never-uploaded plan is deleted, BPlan.CurrentPlan still names it (MyAccount.NodesPlanRemove finds no account node under BAccount.CurrentAccount.Accountuuid), so the reloaded grid shows no plans")]
+        [Fact]
         public void Plan_AddEditDeleteRestore()
         {
             RunSta(() =>
             {
-                DBKey key = Seed();
+                DBKey key = Seed(8000021);
                 MyPlan tab = new MyPlan();
                 MyApplication.C_Plan = tab;
                 Form form = OpenTab(key, tab);
@@ -167,20 +214,10 @@ namespace Melrorix.Tests.Windows.Tabs
                     WaitFor(() => tab.myDGV_plans.RowCount == 1);
 
                     // 添加: the new-plan dialog opens; it is filled and saved as the user does.
-                    var fill = new System.Windows.Forms.Timer { Interval = 50 };
-                    fill.Tick += (s, e) =>
+                    using (FillWhenOpen<MyPlanAdd>(add => Save(add, "mybutton_add", "textBox_cpcPlanName", "夏季计划")))
                     {
-                        MyPlanAdd add = Application.OpenForms.OfType<MyPlanAdd>().FirstOrDefault(f => f.Visible);
-                        if (add != null)
-                        {
-                            fill.Stop();
-                            add.Controls.Find("textBox_cpcPlanName", true)[0].Text = "夏季计划";
-                            add.Controls.Find("mybutton_add", true).OfType<Button>().First().PerformClick();
-                        }
-                    };
-                    fill.Start();
-                    Handler(tab, "button_add_Click", tab, EventArgs.Empty);
-                    fill.Dispose();
+                        Handler(tab, "button_add_Click", tab, EventArgs.Empty);
+                    }
                     WaitFor(() => tab.myDGV_plans.RowCount == 2);
                     MPlan added = BPlan.GetListAll(key).Single(p => p.CpcPlanName == "夏季计划");
                     Assert.Equal(0, added.CpcPlanId);
@@ -205,49 +242,86 @@ namespace Melrorix.Tests.Windows.Tabs
                     Handler(tab, "TSMI_Del_Click", tab, EventArgs.Empty);
                     Assert.Null(BPlan.GetPlanByID(key, added.Planuuid));
                     WaitFor(() => tab.myDGV_plans.RowCount == 1);
+                    // Mono's grid clears its selection while it is disposed, after the edit panel is gone.
+                    tab.myDGV_plans.ClearSelection();
                 }
                 form.Dispose();
             });
         }
 
-        [Fact(Skip = "Open: delete and restore pass; the paste step (MyEdit.PasteInvoke) throws a NullReferenceException without the main window")]
-        public void Keyword_DeleteRestoreAndCutToAnotherGroup()
+        [Fact]
+        public void Keyword_AddEditDeleteRestore()
         {
             RunSta(() =>
             {
-                DBKey key = Seed();
-                BKeyWord.Insert(key, new List<MKeyWord>
-                {
-                    new MKeyWord { KeyWorduuid = 1, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递", Price = 1.5, PriceBackup = 1.5 },
-                    new MKeyWord { KeyWorduuid = 2, Planuuid = "p1", Groupuuid = "g1", Cpc = "蛋糕预订", Price = 1, PriceBackup = 1, Tag = OnlineType.Add }
-                }, null);
+                DBKey key = Seed(8000022);
+                // Its uuid comes from the generator, as a downloaded keyword's does.
+                int uploaded = int.Parse(BKeyWord.NewUuid(key));
+                BKeyWord.Insert(key, new List<MKeyWord> { new MKeyWord { KeyWorduuid = uploaded, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递", Price = 1.5, PriceBackup = 1.5 } }, null);
                 MyKeyWord tab = new MyKeyWord();
                 MyApplication.C_KeyWord = tab;
                 Form form = OpenTab(key, tab);
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g1");
                 using (AnswerDialogs())
                 {
                     tab.Loading();
-                    WaitFor(() => tab.myDGV_keywords.RowCount == 2);
+                    WaitFor(() => tab.myDGV_keywords.RowCount == 1);
 
-                    // A keyword never uploaded is deleted outright; an uploaded one is marked.
-                    Select(tab.myDGV_keywords, BKeyWord.UuidIndexList.IndexOf(2));
+                    // 添加 into the current group, through the add dialog.
+                    using (FillWhenOpen<MyKeywordAdd>(add => Save(add, "btn_SaveKeyword", "richTextBox_Keyword", "蛋糕预订")))
+                    {
+                        tab.button_add_Click(tab, EventArgs.Empty);
+                    }
+                    WaitFor(() => tab.myDGV_keywords.RowCount == 2);
+                    MKeyWord added = BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g1" }).Single(k => k.Cpc == "蛋糕预订");
+                    Assert.Equal(0, added.CpcId);
+
+                    // 编辑: the price of the uploaded keyword, as typed into the edit panel.
+                    Select(tab.myDGV_keywords, BKeyWord.UuidIndexList.IndexOf(uploaded));
+                    Edit(tab, "textBox_price", "TextBox_Leave", "2.5");
+                    MKeyWord keyword = BKeyWord.GetKeywordByKeyworduuid(key, uploaded);
+                    Assert.Equal(2.5, keyword.Price);
+                    Assert.Equal(ColumnState.Modified, keyword.PriceTag);
+
+                    // A keyword never uploaded is deleted outright; an uploaded one is marked, and 还原 brings it back.
+                    Select(tab.myDGV_keywords, BKeyWord.UuidIndexList.IndexOf(added.KeyWorduuid));
                     tab.button_delete_Click(tab, EventArgs.Empty);
-                    Assert.Null(BKeyWord.GetKeywordByKeyworduuid(key, 2));
+                    Assert.Null(BKeyWord.GetKeywordByKeyworduuid(key, added.KeyWorduuid));
                     Assert.Equal(1, tab.myDGV_keywords.RowCount);
                     Select(tab.myDGV_keywords, 0);
                     tab.button_delete_Click(tab, EventArgs.Empty);
-                    Assert.Equal(OnlineType.Delete, BKeyWord.GetKeywordByKeyworduuid(key, 1).Tag);
+                    Assert.Equal(OnlineType.Delete, BKeyWord.GetKeywordByKeyworduuid(key, uploaded).Tag);
                     tab.button_restore_Click(tab, EventArgs.Empty);
-                    Assert.Equal(OnlineType.Default, BKeyWord.GetKeywordByKeyworduuid(key, 1).Tag);
-
-                    // 剪切, then 粘贴 with 通用词 as the current group moves the keyword there.
-                    Select(tab.myDGV_keywords, 0);
-                    Handler(tab, "TSMI_Cut_Click", tab, EventArgs.Empty);
-                    BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
-                    BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g2");
-                    Handler(tab, "TSMI_Paste_Click", tab, EventArgs.Empty);
-                    WaitFor(() => BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g2" }).Any(k => k.Cpc == "鲜花速递"));
+                    keyword = BKeyWord.GetKeywordByKeyworduuid(key, uploaded);
+                    Assert.Equal(OnlineType.Default, keyword.Tag);
+                    Assert.Equal(1.5, keyword.Price);
                 }
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void Keyword_CutToAnotherGroup()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000023);
+                BKeyWord.Insert(key, new List<MKeyWord> { new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" } }, null);
+                MyKeyWord tab = new MyKeyWord();
+                MyApplication.C_KeyWord = tab;
+                Form form = OpenTab(key, tab);
+                tab.Loading();
+                WaitFor(() => tab.myDGV_keywords.RowCount == 1);
+
+                // 剪切, then 粘贴 with 通用词 as the current group moves the keyword there.
+                Select(tab.myDGV_keywords, 0);
+                Handler(tab, "TSMI_Cut_Click", tab, EventArgs.Empty);
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g2");
+                Handler(tab, "TSMI_Paste_Click", tab, EventArgs.Empty);
+                WaitFor(() => BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g2" }).Any(k => k.Cpc == "鲜花速递"));
+                Assert.Equal(TabItem.keyword, MyApplication.C_TabBar.SelectedIndex);
                 form.Dispose();
             });
         }
@@ -257,7 +331,7 @@ namespace Melrorix.Tests.Windows.Tabs
         {
             RunSta(() =>
             {
-                DBKey key = Seed();
+                DBKey key = Seed(8000024);
                 BKeyWord.Insert(key, new List<MKeyWord>
                 {
                     new MKeyWord { KeyWorduuid = 1, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" },
@@ -286,20 +360,35 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
-        public void Idea_EditDeleteRestore()
+        public void Idea_AddEditDeleteRestore()
         {
             RunSta(() =>
             {
-                DBKey key = Seed();
+                DBKey key = Seed(8000025);
                 BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花", TitleBackup = "同城鲜花", Description1 = "鲜花速递", Description1Backup = "鲜花速递", VisitUrl = "http://www.example.com", VisitUrlBackup = "http://www.example.com", ShowUrl = "www.example.com", ShowUrlBackup = "www.example.com" }, null);
                 MyIdea tab = new MyIdea();
                 MyApplication.C_Idea = tab;
                 Form form = OpenTab(key, tab);
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g1");
+                DataGridView grid = Field<DataGridView>(tab, "myDGV_idea");
                 using (AnswerDialogs())
                 {
                     tab.Loading();
-                    WaitFor(() => Field<DataGridView>(tab, "myDGV_idea").RowCount == 1);
-                    Select(Field<DataGridView>(tab, "myDGV_idea"), 0);
+                    WaitFor(() => grid.RowCount == 1);
+
+                    // 添加 into the current group, through the add dialog.
+                    using (FillWhenOpen<MyIdeaAdd>(add => Save(add, "btn_Save", "textBox_IdeaName", "同城鲜花预订当日送达", "textBox_DescOne", "同城鲜花当日送达多种花束可选", "textBox_DescTwo", "网上订花送花上门全城配送",
+                        "textBox_VisitUrl", "http://www.example.com/a", "textBox_ShowUrl", "www.example.com")))
+                    {
+                        tab.button_add_Click(tab, EventArgs.Empty);
+                    }
+                    WaitFor(() => grid.RowCount == 2);
+                    // The tab reloads after the dialog closes (on its timer); let it finish.
+                    for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(20); }
+                    MIdea added = BIdea.GetIdeaByGroupuuid(key, "g1").Single(i => i.Title == "同城鲜花预订当日送达");
+                    Assert.Equal(0, added.IdeaID);
+                    Select(grid, BIdea.ideaIndexList.IndexOf("i1"));
 
                     Edit(tab, "tbTitle", "TextBox_Leave", "同城鲜花速递");
                     MIdea idea = BIdea.GetIdeaByID(key, "i1");
@@ -322,7 +411,7 @@ namespace Melrorix.Tests.Windows.Tabs
         {
             RunSta(() =>
             {
-                DBKey key = Seed();
+                DBKey key = Seed(8000026);
                 var subchains = Enumerable.Range(1, 5).Select(r => new MExtraideaSubchain { Extraideauuid = "e1", Rank = r, Name = "子链" + r, NameBackup = "子链" + r, Url = "http://www.example.com/" + r, UrlBackup = "http://www.example.com/" + r }).ToList();
                 BExtraidea.Insert(key, new MExtraidea { Extraideauuid = "e1", ExtraideaId = 51, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1, SubchainList = subchains, PicList = new List<MExtraideaPic> { new MExtraideaPic { Extraideauuid = "e1" } } });
                 MyExtraidea tab = new MyExtraidea();

@@ -447,6 +447,8 @@ namespace RENNOTIA.DalSqlite.Common
                 tablePlan.Fields.Add(new TableField("ExactNegativeWords", "TEXT"));
                 tablePlan.Fields.Add(new TableField("OfflineTime", "TEXT"));
                 tablePlan.Fields.Add(new TableField("Schedule", "TEXT"));
+                // BPlan's plan lookups select it with the schedule
+                tablePlan.Fields.Add(new TableField("SchedulePriceFactors", "TEXT"));
                 tablePlan.Fields.Add(new TableField("IsAccountRegions", "SMALLINT(1)"));
 
 

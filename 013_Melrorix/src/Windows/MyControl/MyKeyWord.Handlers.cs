@@ -625,11 +625,14 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 推荐新词：推荐的词经"添加/更新多个关键词"加入账户
+        /// 推荐新词：关键词推荐界面选中的词（放在剪贴板上）经"添加/更新多个关键词"加入账户
         /// </summary>
         public void KeywordRecommend()
         {
-            KeywordAdds();
+            if (new MyKeywordRecommend().ShowDialog(this.ParentForm) == DialogResult.OK)
+            {
+                KeywordAdds();
+            }
         }
 
         public void button_add_Click(object sender, EventArgs e)
