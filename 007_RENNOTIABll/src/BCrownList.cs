@@ -683,7 +683,7 @@ namespace RENNOTIA.Bll
             List<SqlSort> sorts = new List<SqlSort>();
             SqlSort sort = new SqlSort()
             {
-                Order = Order.ACS,
+                Order = Order.Asc,
                 ColumnName = ColumnName.ECrownList.ExtraideaId.ToString()
             };
             sorts.Add(sort);

@@ -1256,13 +1256,13 @@ namespace RENNOTIA.Bll
         public static List<MKeyWord> GetUploadLKeywordCount(DBKey dbkey, List<string> planUUids, List<string> NotInGroupUUids)
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
-            // These are keywords of the given plans outside NotInGroupUUids, tested against Synced
-            // with the Contain search. Only the uuid, Tag and LocalState columns are loaded.
+            // These are keywords of the given plans outside NotInGroupUUids whose Tag is not
+            // Synced, that is, changed locally. Only the uuid, Tag and LocalState columns are loaded.
             var where1 = new SqlWhere { ColumnName = EIdea.Planuuid.ToString(), Search = SearchSign.LargeEqual, Value = planUUids.ToArray() };
             wheres.Add(where1);
             var where2 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EIdea.Groupuuid.ToString(), Search = SearchSign.NotLargeEqual, Value = NotInGroupUUids.ToArray() };
             wheres.Add(where2);
-            var where3 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EIdea.Tag.ToString(), Search = SearchSign.Contain, Value = OnlineType.Synced };
+            var where3 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EIdea.Tag.ToString(), Search = SearchSign.NotEqual, Value = OnlineType.Synced };
             wheres.Add(where3);
             List<MKeyWord> list = Setting.iKeyWord.GetList(dbkey, wheres, null, null, null, new EKeyWord[] { EKeyWord.KeyWorduuid, EKeyWord.Tag, EKeyWord.LocalState });
 
@@ -1277,7 +1277,7 @@ namespace RENNOTIA.Bll
             wheres.Add(where1);
             var where2 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EIdea.Groupuuid.ToString(), Search = SearchSign.LargeEqual, Value = NotInGroupUUids.ToArray() };
             wheres.Add(where2);
-            var where3 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EIdea.Tag.ToString(), Search = SearchSign.Contain, Value = OnlineType.Synced };
+            var where3 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EIdea.Tag.ToString(), Search = SearchSign.NotEqual, Value = OnlineType.Synced };
             wheres.Add(where3);
             List<MKeyWord> list = Setting.iKeyWord.GetList(dbkey, wheres, null, null, null, new EKeyWord[] { EKeyWord.KeyWorduuid, EKeyWord.Tag, EKeyWord.LocalState });
 
@@ -2711,7 +2711,7 @@ namespace RENNOTIA.Bll
             var where3 = new SqlWhere { Connection = ConnectionSign.AND, ColumnName = EKeyWord.Groupuuid.ToString(), Search = SearchSign.NotLargeEqual, Value = groupuuids.ToArray() };//不属于groupuuids主键的数组-not in 计划下的部分组中的关键词
             wheres.Add(where3);
             List<SqlSort> sqlSorts = new List<SqlSort>();
-            var sqlSort = new SqlSort { ColumnName = EKeyWord.CpcId.ToString(), Order = Order.Ascending };//按关键词id排序，从小到大上传搜索引擎
+            var sqlSort = new SqlSort { ColumnName = EKeyWord.CpcId.ToString(), Order = Order.Asc };//按关键词id排序，从小到大上传搜索引擎
             sqlSorts.Add(sqlSort);//加入集合
             keywords = Setting.iKeyWord.GetList(key, wheres, sqlSorts, null, null, new EKeyWord[] { EKeyWord.KeyWorduuid });
 

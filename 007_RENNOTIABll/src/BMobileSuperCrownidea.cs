@@ -539,7 +539,7 @@ namespace RENNOTIA.Bll
             sqlWhere.Append(" and Extraideauuid in (").Append(string.Join(",", (from r in uuids select r.ToString()).ToArray<string>())).Append(")");
             List<SqlSort> orderby = new List<SqlSort>();
             orderby.Add(new SqlSort {
-                Order = Order.Ascending,
+                Order = Order.Asc,
                 ColumnName = ColumnName.ESuperCrownidea.Extraideauuid.ToString()
             });
             return Setting.iSuperCrownidea.GetList(key, sqlWhere.ToString(), orderby, null, null);

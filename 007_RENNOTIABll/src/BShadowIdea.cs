@@ -283,7 +283,7 @@ namespace RENNOTIA.Bll
             var sw = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = ColumnName.EShadowIdea.Planuuid.ToString(), Search = SearchSign.Like, Value = planuuids.ToArray() };
             list2.Add(sw);
             //排除
-            var sw2 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = ColumnName.EShadowIdea.Groupuuid.ToString(), Search = SearchSign.NotLike, Value = notGroupuuids.ToArray() };
+            var sw2 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = ColumnName.EShadowIdea.Groupuuid.ToString(), Search = SearchSign.NotIn, Value = notGroupuuids.ToArray() };
             list2.Add(sw2);
             List<SqlSort> list3 = new List<SqlSort>();
             var s = new SqlSort() { ColumnName = ColumnName.EShadowIdea.IdeaID.ToString(), Order = Order.Desc };

@@ -309,7 +309,7 @@ namespace Melrorix.Windows.MyControl
             sqlSorts.Clear();
             // The sort order is reset to paused-first, descending, for any reload that happens
             // after the restore.
-            sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ESuperCrownidea.Pause.ToString(), Order = Order.ByDESC});
+            sqlSorts.Add(new SqlSort { ColumnName = ColumnName.ESuperCrownidea.Pause.ToString(), Order = Order.Desc});
             // Only batches above MaxCountShowMessage run inside the modal progress dialog. Smaller
             // batches run inline on the UI thread.
             if (uuids.Length > MaxCountShowMessage)
