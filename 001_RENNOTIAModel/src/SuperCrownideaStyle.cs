@@ -25,6 +25,6 @@ namespace RENNOTIA.Model
         SUBJECT = 12,
         go = 13,
         strong = 14,
-        Strengthen = 15
+        Strengthen = StrongStyle
     }
 }

@@ -33,13 +33,17 @@ namespace Melrorix.Windows.MyClass
             return reader.GetReadLine(line);
         }
 
+        /// <summary>
+        /// Splits a line of the batch dialogs, whose fields "♥" separates (typed-in lines, Excel rows, and
+        /// the file lines that ImportCsv gives).
+        /// </summary>
         public static string[] GetLineItem(string line)
         {
-            return reader.GetReadLine(line);
+            return line.Split('♥');
         }
 
         /// <summary>
-        /// Appends the file's non-empty lines to lines.
+        /// Appends the file's non-empty lines to lines, each line's CSV fields joined with "♥".
         /// </summary>
         public static void ImportCsv(string fileName, ref List<string> lines)
         {
@@ -47,7 +51,7 @@ namespace Melrorix.Windows.MyClass
             {
                 if (!string.IsNullOrEmpty(line))
                 {
-                    lines.Add(line);
+                    lines.Add(string.Join("♥", reader.GetReadLine(line)));
                 }
             }
         }

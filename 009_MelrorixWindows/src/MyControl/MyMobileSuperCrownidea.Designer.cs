@@ -72,6 +72,7 @@ namespace Melrorix.Windows.MyControl
             this.btUrl = new Melrorix.MyControl.MyButton();
             this.btMobileSupercrownPreview = new Melrorix.MyControl.MyButton();
             this.btFilter = new Melrorix.MyControl.MyButton();
+            this.btAdd = new Melrorix.MyControl.MyButton();
             this.btDel = new Melrorix.MyControl.MyButton();
             this.btRestore = new Melrorix.MyControl.MyButton();
             this.lbCount = new System.Windows.Forms.Label();
@@ -337,8 +338,14 @@ namespace Melrorix.Windows.MyControl
             this.btRestore.Size = new System.Drawing.Size(60, 23);
             this.btRestore.Text = "恢复";
             this.btRestore.Click += new System.EventHandler(this.btRestore_Click);
+            this.groupBox_operation.Controls.Add(this.btAdd);
+            this.btAdd.Location = new System.Drawing.Point(206, 4);
+            this.btAdd.Name = "btAdd";
+            this.btAdd.Size = new System.Drawing.Size(60, 23);
+            this.btAdd.Text = "添加";
+            this.btAdd.Click += new System.EventHandler(this.btAdd_Click);
             this.groupBox_operation.Controls.Add(this.lbCount);
-            this.lbCount.Location = new System.Drawing.Point(210, 8);
+            this.lbCount.Location = new System.Drawing.Point(274, 8);
             this.lbCount.Name = "lbCount";
             this.lbCount.Size = new System.Drawing.Size(80, 20);
             this.lbCount.Text = "0/0";
@@ -613,6 +620,7 @@ namespace Melrorix.Windows.MyControl
         private Melrorix.MyControl.MyButton btUrl;
         private Melrorix.MyControl.MyButton btMobileSupercrownPreview;
         public Melrorix.MyControl.MyButton btFilter;
+        private Melrorix.MyControl.MyButton btAdd;
         public Melrorix.MyControl.MyButton btDel;
         public Melrorix.MyControl.MyButton btRestore;
         private System.Windows.Forms.Label lbCount;

@@ -407,6 +407,60 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
+        public void Extraidea_AddFromFile()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000027);
+                // The import file: plan, group, five sub-links (name, URL), picture, picture URL, 启用/暂停, device.
+                string file = Path.Combine(Path.GetTempPath(), "extraidea_" + Guid.NewGuid().ToString("N") + ".csv");
+                string line = "春季计划,品牌词," + string.Join(",", Enumerable.Range(1, 5).Select(r => "子链" + r + ",http://example.com/" + r)) + ",,,启用,计算机";
+                File.WriteAllLines(file, new[] { line }, System.Text.Encoding.GetEncoding("GB2312"));
+                MyExtraidea tab = new MyExtraidea();
+                MyApplication.C_Extraidea = tab;
+                Form form = OpenTab(key, tab);
+                using (AnswerDialogs())
+                {
+                    tab.Loading();
+                    WaitFor(() => tab.myDGV_extraIdea.RowCount == 0);
+
+                    // 添加: the file dialog is answered in its own file name box; the second page is saved.
+                    using (AnswerFileDialog(file))
+                    using (FillWhenOpen<MyExtraideaAdds2>(adds => adds.Controls.Find("button_complete", true).OfType<Button>().First().PerformClick()))
+                    {
+                        Handler(tab, "button_add_Click", tab, EventArgs.Empty);
+                    }
+                    WaitFor(() => tab.myDGV_extraIdea.RowCount == 1);
+                    MExtraidea added = BExtraidea.GetExtraideaByGroupuuids(key, new[] { "g1" }).Single();
+                    Assert.Equal(OnlineType.Add, added.Tag);
+                    Assert.Equal("子链1", added.SubchainList.Single(s => s.Rank == 1).Name);
+                }
+                form.Dispose();
+            });
+        }
+
+        /// <summary>
+        /// While the open-file dialog (Mono's form of it) is open, types the path into its file name box and presses its
+        /// open button; a press while the tab's loading window still shows is not taken, so it is pressed again.
+        /// </summary>
+        private static System.Windows.Forms.Timer AnswerFileDialog(string path)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
+                if (dialog != null)
+                {
+                    object fileDialog = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog)).Text = path;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fileDialog)).PerformClick();
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        [Fact]
         public void Extraidea_EditDeleteRestore()
         {
             RunSta(() =>

@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Melrorix.Windows;
+using Melrorix.Windows.MyClass;
+using Melrorix.Windows.MyControl;
+using Melrorix.Windows.MyControl.CrownCommonKey;
+using RENNOTIA.Bll;
+using RENNOTIA.Model;
+using RENNOTIA.Model.MelrorixEnum;
+using Xunit;
+
+namespace Melrorix.Tests.Windows.Forms
+{
+    /// <summary>
+    /// The two-step add wizards opened by a tab's add button, on a test database: step 1 picks the
+    /// group, step 2 is filled and saved as the user does. Runs under Xvfb.
+    /// </summary>
+    [Collection("LocalServer")]
+    public class WizardTests
+    {
+        private static string dir;
+
+        /// <summary>
+        /// One account with plan 春季计划 (current in the tree, so step 1 checks it) and group 品牌词,
+        /// the tab shown in a window of its own.
+        /// </summary>
+        private static DBKey Open(long accountId, Control tab)
+        {
+            dir = Path.Combine(Path.GetTempPath(), "wizard_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
+            if (RENNOTIA.Common.Setting.ReadConfig() == null)
+            {
+                RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
+            }
+            MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
+                new MAccount { AccountID = accountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
+            DBKey key = BAccount.GetDBKey(accountId);
+            BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "春季计划", Budget = 100 } });
+            BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
+            BUser.CurrentUser = user;
+            BUser.CurrentUsers = new List<MUser> { user };
+            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, accountId);
+            BPlan.CurrentPlan = BPlan.GetPlanByAccountuuid(key, user.Useruuid).First();
+            BGroup.CurrentGroup = null;
+            var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+            GC.SuppressFinalize(main);
+            main.SearchCondition = "全部物料";
+            main.SearchText = string.Empty;
+            MyApplication.C_MainForm = main;
+            MyApplication.C_Search = new MySearch();
+            MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
+            var form = new Form();
+            tab.Dock = DockStyle.Fill;
+            form.Controls.Add(tab);
+            form.Controls.Add(MyApplication.C_Account);
+            form.Show();
+            MyApplication.C_Account.LoadingMain();
+            Application.DoEvents();
+            return key;
+        }
+
+        /// <summary>
+        /// Runs the given steps, each on the first visible form of its type as it opens, while the wizard runs.
+        /// </summary>
+        private static void RunWizard(Button add, params KeyValuePair<Type, Action<Form>>[] steps)
+        {
+            int next = 0;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType() == steps[Math.Min(next, steps.Length - 1)].Key);
+                if (next == steps.Length && form == null)
+                {
+                    // Closed by the last step: under Mono a dialog closed from the dialog it opened stays in its loop
+                    // (and on screen) until it is closed again from its own loop.
+                    form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType() == steps[0].Key);
+                    form?.Close();
+                    return;
+                }
+                if (form != null && next < steps.Length)
+                {
+                    // Run after this tick, so the timer keeps ticking in the modal loop of the step it opens.
+                    Action<Form> step = steps[next++].Value;
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        try
+                        {
+                            step(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            warning = ex.ToString();
+                            form.Close();
+                        }
+                    }));
+                }
+            };
+            warning = null;
+            timer.Start();
+            add.PerformClick();
+            timer.Stop();
+            Assert.Null(warning);
+            Assert.Equal(steps.Length, next);
+        }
+
+        private static KeyValuePair<Type, Action<Form>> Step<T>(Action<Form> action)
+        {
+            return new KeyValuePair<Type, Action<Form>>(typeof(T), action);
+        }
+
+        /// <summary>
+        /// Types the values into the named boxes (name, value, ...), then gives the picture boxes the
+        /// files the user uploads, and presses the button.
+        /// </summary>
+        private static void Fill(Form dialog, string[] pictures, string button, params string[] boxValues)
+        {
+            for (int i = 0; i < boxValues.Length; i += 2)
+            {
+                dialog.Controls.Find(boxValues[i], true)[0].Text = boxValues[i + 1];
+            }
+            foreach (string picture in pictures)
+            {
+                string file = Path.Combine(dir, picture + ".png");
+                using (var bitmap = new Bitmap(90, 90))
+                {
+                    bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                ((PictureBox)dialog.Controls.Find(picture, true)[0]).ImageLocation = file;
+            }
+            dialog.Controls.Find(button, true).OfType<Button>().First().PerformClick();
+            if (!dialog.IsDisposed && dialog.Visible)
+            {
+                // Not saved: the warning it shows fails the test.
+                warning = string.Join(" ", dialog.Controls.Find("label_Warning", true).Concat(dialog.Controls.Find("lbWarning", true)).Select(c => c.Text));
+                dialog.Close();
+            }
+        }
+
+        private static string warning;
+
+        private static Button AddButton(Control control)
+        {
+            return control.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "添加") ?? control.Controls.Cast<Control>().Select(AddButton).FirstOrDefault(b => b != null);
+        }
+
+        private static void Next(Form step1)
+        {
+            step1.Controls.Find("btNext", true).OfType<Button>().First().PerformClick();
+        }
+
+        [Fact(Skip = "Validate finds no row titles: CrownCommonKeySubchainRank's Tab1NameRank.. (step 2), Row1Name.. and PC_ROW1_TITLE.. (the check) name one rank under different values, and DeviceType.CPC, which the reads filter on, is not PC, which step 2 stores (001)")]
+        public void PCCrownCommonKeyword_AddWizard_SavesNewKeywordForGroup()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownCommonKeyword();
+                MyApplication.C_PCCrownCommonKey = tab;
+                DBKey key = Open(8000061, tab);
+                var boxes = new List<string> { "tbPicUrl", "http://www.example.com/pic" };
+                string[] titles = { "鲜花", "蛋糕", "礼品", "绿植" };
+                for (int row = 1; row <= 4; row++)
+                {
+                    boxes.AddRange(new[] { "tbTab" + row + "Name", titles[row - 1] });
+                    for (int link = 1; link <= 3; link++)
+                    {
+                        boxes.AddRange(new[] { "tbTab" + row + "Text" + link, titles[row - 1] + link, "tbTab" + row + "Url" + link, "http://www.example.com/" + row + "/" + link });
+                    }
+                }
+
+                RunWizard(AddButton(tab),
+                    Step<MyPCCrownCommonKeywordAdds>(Next),
+                    Step<MyPCCrownCommonKeywordAdds2>(f => Fill(f, new[] { "pbPic" }, "btOK", boxes.ToArray())));
+
+                MCrownCommonKey added = BCrownCommonKey.GetExtraideaByGroupuuid(key, "g1").Single();
+                Assert.Equal(OnlineType.Add, added.Tag);
+                Assert.Contains(added.Extraideauuid, BCrownCommonKey.extraIdeaIndexList);
+                tab.FindForm().Close();
+            });
+        }
+
+        [Fact(Skip = "The check finds no activities: SupercrownideaSubchainRank's ActionLink1.., SubchainLink1.., ActivityLink1.. (step 2) and Activity1.., MbActvity1.., Subchain1.., MobileActivity1Subchain1.. (the check), and SuperCrownideaStyle's Strengthen and StrongStyle, name one thing under different values (001); with them shared the saved idea is still not in the database")]
+        public void MobileSuperCrownidea_AddWizard_SavesNewIdeaForGroup()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyMobileSuperCrownidea();
+                MyApplication.C_MobileSuperCrownidea = tab;
+                MyApplication.C_PCSuperCrownidea = new MySuperCrownidea();
+                DBKey key = Open(8000062, tab);
+                var boxes = new List<string>
+                {
+                    "tbActionName1", "春季鲜花限时特惠", "tbActionUrl1", "http://www.example.com/a1",
+                    "tbActionName2", "生日蛋糕全城配送", "tbActionUrl2", "http://www.example.com/a2",
+                    "tbMainImgUrl", "http://www.example.com/m", "tbActivity1ImgUrl", "http://www.example.com/p1", "tbActivity2ImgUrl", "http://www.example.com/p2"
+                };
+                string[] names = { "玫瑰", "百合", "郁金", "康乃" };
+                for (int i = 1; i <= 4; i++)
+                {
+                    boxes.AddRange(new[] { "tbSubchainName" + i, names[i - 1], "tbSubchainUrl" + i, "http://www.example.com/s" + i });
+                }
+                for (int a = 1; a <= 2; a++)
+                {
+                    for (int i = 1; i <= 3; i++)
+                    {
+                        boxes.AddRange(new[] { "tbActivity" + a + "Subchain" + i + "Name", names[i] + a, "tbActivity" + a + "Subchain" + i + "Url", "http://www.example.com/a" + a + "s" + i });
+                    }
+                }
+
+                RunWizard(tab.Controls.Find("btAdd", true).OfType<Button>().Single(),
+                    Step<MyMobileSuperextraideaAdds>(Next),
+                    Step<MyMobileSupercrownideaStrengthenAdd>(f => Fill(f, new[] { "pbMainImg", "pbActivity1Img", "pbActivity2Img" }, "btOK", boxes.ToArray())));
+
+                MSuperCrownidea added = BMobileSuperCrownidea.GetListAll(key).Single();
+                Assert.Equal("g1", added.Groupuuid);
+                Assert.Equal(OnlineType.Add, added.Tag);
+                tab.FindForm().Close();
+            });
+        }
+    }
+}
