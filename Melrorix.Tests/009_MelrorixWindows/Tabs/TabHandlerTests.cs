@@ -445,6 +445,8 @@ namespace Melrorix.Tests.Windows.Tabs
         /// </summary>
         private static System.Windows.Forms.Timer AnswerFileDialog(string path)
         {
+            // Mono's dialog opens in the desktop folder and refuses every file while that folder is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.DoNotVerify));
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
