@@ -156,7 +156,7 @@ namespace Melrorix.Tests.Windows.Forms
             step1.Controls.Find("btNext", true).OfType<Button>().First().PerformClick();
         }
 
-        [Fact(Skip = "Validate finds no row titles: CrownCommonKeySubchainRank's Tab1NameRank.. (step 2), Row1Name.. and PC_ROW1_TITLE.. (the check) name one rank under different values, and DeviceType.CPC, which the reads filter on, is not PC, which step 2 stores (001)")]
+        [Fact]
         public void PCCrownCommonKeyword_AddWizard_SavesNewKeywordForGroup()
         {
             UiThread.Run(() =>
@@ -186,7 +186,7 @@ namespace Melrorix.Tests.Windows.Forms
             });
         }
 
-        [Fact(Skip = "The check finds no activities: SupercrownideaSubchainRank's ActionLink1.., SubchainLink1.., ActivityLink1.. (step 2) and Activity1.., MbActvity1.., Subchain1.., MobileActivity1Subchain1.. (the check), and SuperCrownideaStyle's Strengthen and StrongStyle, name one thing under different values (001); with them shared the saved idea is still not in the database")]
+        [Fact(Skip = "Open: the check passes, but BMobileSuperCrownidea.Insert stores no row for the new idea (not traced yet)")]
         public void MobileSuperCrownidea_AddWizard_SavesNewIdeaForGroup()
         {
             UiThread.Run(() =>
