@@ -141,26 +141,7 @@ namespace Melrorix.Windows.MyControl
         internal void button_restore_Click(object sender, EventArgs e)
         {
             var updates = new List<MSuperCrownkeyword>();
-            var adds = new List<string>();
-            foreach (MSuperCrownkeyword keyword in BMobileSuperCrownkeyword.GetListRestoreByIndex(aDbkey, SelectedUuids().ToArray()))
-            {
-                switch (keyword.Tag)
-                {
-                    case OnlineType.Update:
-                    case OnlineType.Delete:
-                        keyword.Price = keyword.PriceBackup;
-                        keyword.PriceTag = ColumnState.Normal;
-                        keyword.Pause = keyword.PauseBackup;
-                        keyword.PauseTag = ColumnState.Normal;
-                        keyword.Tag = OnlineType.Online;
-                        keyword.UpdateTime = DateTime.Now;
-                        updates.Add(keyword);
-                        break;
-                    case OnlineType.Add:
-                        adds.Add(keyword.Keyworduuid);
-                        break;
-                }
-            }
+            List<string> adds = MySupercrownkeyword.RestoreBackups(BMobileSuperCrownkeyword.GetListRestoreByIndex(aDbkey, SelectedUuids().ToArray()), updates);
             BMobileSuperCrownkeyword.DeleteByUuids(aDbkey, adds.ToArray());
             BMobileSuperCrownkeyword.Update(aDbkey, updates);
             Loading();

@@ -141,8 +141,19 @@ namespace Melrorix.Windows.MyControl
         internal void button_restore_Click(object sender, EventArgs e)
         {
             var updates = new List<MSuperCrownkeyword>();
+            List<string> adds = RestoreBackups(BSuperCrownkeyword.GetListRestoreByIndex(aDbkey, SelectedUuids().ToArray()), updates);
+            BSuperCrownkeyword.DeleteByUuids(aDbkey, adds.ToArray());
+            BSuperCrownkeyword.Update(aDbkey, updates);
+            Loading();
+        }
+
+        /// <summary>
+        /// 修改、删除的恢复备份值并回到已上线（放入 updates），返回新增的（待删除）；计算机与移动的 tab 共用
+        /// </summary>
+        internal static List<string> RestoreBackups(IEnumerable<MSuperCrownkeyword> keywords, List<MSuperCrownkeyword> updates)
+        {
             var adds = new List<string>();
-            foreach (MSuperCrownkeyword keyword in BSuperCrownkeyword.GetListRestoreByIndex(aDbkey, SelectedUuids().ToArray()))
+            foreach (MSuperCrownkeyword keyword in keywords)
             {
                 switch (keyword.Tag)
                 {
@@ -161,9 +172,7 @@ namespace Melrorix.Windows.MyControl
                         break;
                 }
             }
-            BSuperCrownkeyword.DeleteByUuids(aDbkey, adds.ToArray());
-            BSuperCrownkeyword.Update(aDbkey, updates);
-            Loading();
+            return adds;
         }
 
         public void UpdateTabErrorInfo()
