@@ -1,4 +1,7 @@
 using System;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
 
 namespace Melrorix.Tests.Windows
 {
@@ -12,6 +15,20 @@ namespace Melrorix.Tests.Windows
         public static void Run(Action action)
         {
             action();
+        }
+
+        /// <summary>
+        /// Lets the windows work until done holds, 30 seconds at most.
+        /// </summary>
+        public static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
         }
     }
 }

@@ -13,6 +13,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Xunit;
+using static Melrorix.Tests.Windows.UiThread;
 
 namespace Melrorix.Tests.Windows.Forms
 {
@@ -70,17 +71,6 @@ namespace Melrorix.Tests.Windows.Forms
             tab.Loading();
             WaitFor(() => tab.myDGV_keywords.RowCount == 3);
             return tab;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static void SelectKeywords(MyKeyWord tab, params int[] uuids)

@@ -15,6 +15,7 @@ using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Model.SaveSetting;
 using Xunit;
+using static Melrorix.Tests.Windows.UiThread;
 
 namespace Melrorix.Tests.Windows.Forms
 {
@@ -62,17 +63,6 @@ namespace Melrorix.Tests.Windows.Forms
             main.SearchText = string.Empty;
             MyApplication.C_MainForm = main;
             MyApplication.C_Search = new MySearch();
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static T Field<T>(object owner, string name)

@@ -12,6 +12,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Xunit;
+using static Melrorix.Tests.Windows.UiThread;
 
 namespace Melrorix.Tests.Windows.Shell
 {
@@ -43,17 +44,6 @@ namespace Melrorix.Tests.Windows.Shell
             int id = 1;
             BKeyWord.Insert(key, keywords.Select(k => new MKeyWord { KeyWorduuid = id++, Planuuid = plan, Groupuuid = group, Cpc = k }).ToList(), null);
             return user;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Xunit;
+using static Melrorix.Tests.Windows.UiThread;
 
 namespace Melrorix.Tests.Windows.Tabs
 {
@@ -157,17 +158,6 @@ namespace Melrorix.Tests.Windows.Tabs
             };
             timer.Start();
             return timer;
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         private static void Handler(Control control, string name, object sender, EventArgs e)
