@@ -75,6 +75,7 @@ namespace Melrorix.Windows.MyControl
             this.btAdd = new Melrorix.MyControl.MyButton();
             this.btDel = new Melrorix.MyControl.MyButton();
             this.btRestore = new Melrorix.MyControl.MyButton();
+            this.btDeleteShadow = new Melrorix.MyControl.MyButton();
             this.lbCount = new System.Windows.Forms.Label();
             this.myButton1 = new Melrorix.MyControl.MyButton();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -344,8 +345,14 @@ namespace Melrorix.Windows.MyControl
             this.btAdd.Size = new System.Drawing.Size(60, 23);
             this.btAdd.Text = "添加";
             this.btAdd.Click += new System.EventHandler(this.btAdd_Click);
+            this.groupBox_operation.Controls.Add(this.btDeleteShadow);
+            this.btDeleteShadow.Location = new System.Drawing.Point(270, 4);
+            this.btDeleteShadow.Name = "btDeleteShadow";
+            this.btDeleteShadow.Size = new System.Drawing.Size(100, 23);
+            this.btDeleteShadow.Text = "删除影子创意";
+            this.btDeleteShadow.Click += new System.EventHandler(this.btDeleleShadow_Click);
             this.groupBox_operation.Controls.Add(this.lbCount);
-            this.lbCount.Location = new System.Drawing.Point(274, 8);
+            this.lbCount.Location = new System.Drawing.Point(378, 8);
             this.lbCount.Name = "lbCount";
             this.lbCount.Size = new System.Drawing.Size(80, 20);
             this.lbCount.Text = "0/0";
@@ -565,7 +572,7 @@ namespace Melrorix.Windows.MyControl
         private System.Windows.Forms.Panel panel_info;
         private Melrorix.Windows.MyControl.MyErrorMessagecs myErrorMessagecs_content;
         private System.Windows.Forms.Panel panel_edit;
-        private System.Windows.Forms.Panel groupBox_operation;
+        internal System.Windows.Forms.Panel groupBox_operation;
         private System.Windows.Forms.Panel panel1;
         public Melrorix.MyControl.MyDataGirdView myDGV_mobileSuperCrownidea;
         private Melrorix.Windows.TabSearchListControl tabSearchListControl1;
@@ -615,17 +622,18 @@ namespace Melrorix.Windows.MyControl
         private Melrorix.MyControl.MyButton btDeleteActivity2Pic;
         private Melrorix.MyControl.MyButton btEditNormalStyleSubchains;
         private Melrorix.MyControl.MyButton btEditStrongStyleSubchains;
-        private Melrorix.MyControl.MyButton btReplace;
-        private Melrorix.MyControl.MyButton btPreSuf;
-        private Melrorix.MyControl.MyButton btUrl;
+        internal Melrorix.MyControl.MyButton btReplace;
+        internal Melrorix.MyControl.MyButton btPreSuf;
+        internal Melrorix.MyControl.MyButton btUrl;
         private Melrorix.MyControl.MyButton btMobileSupercrownPreview;
         public Melrorix.MyControl.MyButton btFilter;
         private Melrorix.MyControl.MyButton btAdd;
         public Melrorix.MyControl.MyButton btDel;
         public Melrorix.MyControl.MyButton btRestore;
-        private System.Windows.Forms.Label lbCount;
+        internal Melrorix.MyControl.MyButton btDeleteShadow;
+        internal System.Windows.Forms.Label lbCount;
         private Melrorix.MyControl.MyButton myButton1;
-        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        internal System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         public System.Windows.Forms.ContextMenuStrip contextMenuCrownidea;
         public System.Windows.Forms.ToolStripMenuItem TSMI_All;
     }

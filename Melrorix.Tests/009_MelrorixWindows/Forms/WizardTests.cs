@@ -186,7 +186,7 @@ namespace Melrorix.Tests.Windows.Forms
             });
         }
 
-        [Fact(Skip = "Open: the check passes, but BMobileSuperCrownidea.Insert stores no row for the new idea (not traced yet)")]
+        [Fact]
         public void MobileSuperCrownidea_AddWizard_SavesNewIdeaForGroup()
         {
             UiThread.Run(() =>
@@ -218,7 +218,8 @@ namespace Melrorix.Tests.Windows.Forms
                     Step<MyMobileSuperextraideaAdds>(Next),
                     Step<MyMobileSupercrownideaStrengthenAdd>(f => Fill(f, new[] { "pbMainImg", "pbActivity1Img", "pbActivity2Img" }, "btOK", boxes.ToArray())));
 
-                MSuperCrownidea added = BMobileSuperCrownidea.GetListAll(key).Single();
+                // GetListAll reads a few columns and no uuid, so its rows have no key: the group's ideas are read whole.
+                MSuperCrownidea added = BMobileSuperCrownidea.GetExtraideaByGroupuuid(key, "g1").Single();
                 Assert.Equal("g1", added.Groupuuid);
                 Assert.Equal(OnlineType.Add, added.Tag);
                 tab.FindForm().Close();

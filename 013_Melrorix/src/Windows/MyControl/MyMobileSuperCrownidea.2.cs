@@ -434,18 +434,18 @@ namespace Melrorix.Windows.MyControl
         #endregion 排序
 
         //强势文案替换
-        private void btReplace_Click(object sender, EventArgs e)
+        internal void btReplace_Click(object sender, EventArgs e)
         {
             this.SeniorEditorReplace();
         }
         //强势文案增减
-        private void btPreSuf_Click(object sender, EventArgs e)
+        internal void btPreSuf_Click(object sender, EventArgs e)
         {
             this.SeniorEditorPreSuffix();
         }
 
         //强势URL文案批量编辑
-        private void btUrl_Click(object sender, EventArgs e)
+        internal void btUrl_Click(object sender, EventArgs e)
         {
             this.SeniorEditorUrl();
         }

@@ -284,7 +284,7 @@ namespace Melrorix.Windows.MyControl
         {
             new MyMobileSuperextraideaAdds().ShowDialog(this);
         }
-        private void btDel_Click(object sender, EventArgs e)
+        internal void btDel_Click(object sender, EventArgs e)
         {
             MobileSupercrownideaDelete();
         }
@@ -428,7 +428,7 @@ namespace Melrorix.Windows.MyControl
                     new List<string>(grpUuids));
             }));
         }
-        private void btRestore_Click(object sender, EventArgs e)
+        internal void btRestore_Click(object sender, EventArgs e)
         {
             MobileSupercrownideaRestore();
         }
@@ -557,12 +557,14 @@ namespace Melrorix.Windows.MyControl
                         break;
                 }
             }
+            bool aHaveShadow = HaveShadow();
             // The button and message updates are posted to the UI thread because this method can
             // be called off it.
             BeginInvoke(new MyDelegate(delegate
             {
                 btDel.Enabled = aDel;
                 btRestore.Enabled = aRecover;
+                btDeleteShadow.Enabled = aDel && aHaveShadow;
                 myErrorMessagecs_content.RefreshErrorMessage();
             }
             ));

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Melrorix.MyControl;
+using Melrorix.MyControl.MyControl;
+using Melrorix.Windows;
+using Melrorix.Windows.MyClass;
+using Melrorix.Windows.MyControl;
+using RENNOTIA.Bll;
+using RENNOTIA.Model;
+using RENNOTIA.Model.MelrorixEnum;
+using Xunit;
+using static Melrorix.Tests.Windows.UiThread;
+
+namespace Melrorix.Tests.Windows.Tabs
+{
+    /// <summary>
+    /// The mobile super crown idea tab on a test database (as TabHandlerTests seeds and opens a tab),
+    /// driven through the handler its shadow delete button runs. Runs under Xvfb.
+    /// </summary>
+    [Collection("LocalServer")]
+    public class MobileSuperCrownIdeaTabTests
+    {
+        [Fact]
+        public void ShadowDelete_MarksShadowForDeleteAndIdeaForUpdate()
+        {
+            UiThread.Run(() =>
+            {
+                const long accountId = 8000071;
+                string dir = Path.Combine(Path.GetTempPath(), "msci_" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+                Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
+                if (RENNOTIA.Common.Setting.ReadConfig() == null)
+                {
+                    RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
+                }
+                MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
+                    new MAccount { AccountID = accountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
+                DBKey key = BAccount.GetDBKey(accountId);
+                BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "春季计划", Budget = 100 } });
+                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
+                // An uploaded idea (id 41) and the shadow of its pending edit, which shares the id.
+                Func<short, MSuperCrownidea> idea = shadow => new MSuperCrownidea
+                {
+                    Extraideauuid = BMobileSuperCrownidea.NewUUID(key), ExtraideaId = 41, Planuuid = "p1", CpcPlanId = 11, Groupuuid = "g1", GroupId = 21,
+                    IsShadow = shadow, DeviceType = (int)DeviceType.Mobile, Tag = OnlineType.Normal,
+                    SubchainList = new List<MSuperCrownideaSubchain> { new MSuperCrownideaSubchain { Rank = SupercrownideaSubchainRank.C5, Name = "玫瑰", Url = "http://www.example.com/s1" } },
+                    PicList = new List<MSuperCrownideaPic> { new MSuperCrownideaPic { PicType = (int)SupercrownideaPicRank.Pic, Pic = "m.png", PicUrl = "http://www.example.com/m" } }
+                };
+                MSuperCrownidea online = idea(0), shadowIdea = idea(1);
+                BMobileSuperCrownidea.Insert(key, new List<MSuperCrownidea> { online, shadowIdea });
+
+                BUser.CurrentUser = user;
+                BUser.CurrentUsers = new List<MUser> { user };
+                BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, accountId);
+                BPlan.CurrentPlan = null;
+                BGroup.CurrentGroup = null;
+                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+                GC.SuppressFinalize(main);
+                main.SearchCondition = "全部物料";
+                main.SearchText = string.Empty;
+                MyApplication.C_MainForm = main;
+                MyApplication.EditModel = new MyEdit();
+                MyApplication.C_Search = new MySearch();
+                MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
+                MyApplication.C_TabBar = new TabControlBar { Dock = DockStyle.Top };
+                var tab = new MyMobileSuperCrownidea { Dock = DockStyle.Fill };
+                MyApplication.C_MobileSuperCrownidea = tab;
+                var form = new Form();
+                form.Controls.Add(tab);
+                form.Controls.Add(MyApplication.C_TabBar);
+                form.Controls.Add(MyApplication.C_Account);
+                form.Show();
+                MyApplication.C_Account.LoadingMain();
+                Application.DoEvents();
+
+                // Confirmations are answered OK as they open.
+                var answer = new System.Windows.Forms.Timer { Interval = 50 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (MyMessageDialog open in Application.OpenForms.OfType<MyMessageDialog>().Where(f => f.Visible).ToList())
+                    {
+                        open.Controls.Find("OK", true).OfType<Button>().FirstOrDefault()?.PerformClick();
+                    }
+                };
+                answer.Start();
+                tab.Loading();
+                WaitFor(() => tab.myDGV_mobileSuperCrownidea.RowCount > 0);
+                tab.myDGV_mobileSuperCrownidea.ClearSelection();
+                tab.myDGV_mobileSuperCrownidea.Rows[BMobileSuperCrownidea.superCrownIdeaIndexList.IndexOf(online.Extraideauuid)].Selected = true;
+                Application.DoEvents();
+
+                typeof(MyMobileSuperCrownidea).GetMethod("btDeleleShadow_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { tab, EventArgs.Empty });
+                answer.Stop();
+
+                Assert.Equal(OnlineType.NEED_DELETE, BMobileSuperCrownidea.GetSuperCrownideaShadowByUuid(key, online.Extraideauuid).Tag);
+                Assert.Equal(OnlineType.NEED_UPDATE, BMobileSuperCrownidea.GetExtraideaByID(key, online.Extraideauuid).Tag);
+                tab.myDGV_mobileSuperCrownidea.ClearSelection();
+                form.Dispose();
+            });
+        }
+    }
+}
