@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Melrorix.Windows;
+using Melrorix.Windows.MyClass;
+using Melrorix.Windows.MyControl;
+using Melrorix.Windows.MyControl.CrownCommonKey;
+using RENNOTIA.Bll;
+using RENNOTIA.Model;
+using RENNOTIA.Model.MelrorixEnum;
+using Xunit;
+
+namespace Melrorix.Tests.Windows.Tabs
+{
+    /// <summary>
+    /// The PC crown common keyword tab on a test database, driven through its own handlers. Runs under Xvfb.
+    /// </summary>
+    [Collection("LocalServer")]
+    public class PcCrownCommonKeyTabTests
+    {
+        /// <summary>
+        /// A PC crown common key with its four row titles; the first title's name is given with its backup.
+        /// </summary>
+        private static MCrownCommonKey Key(string uuid, long id, OnlineType tag, string name, string nameBackup)
+        {
+            var titles = new[] { CrownCommonKeySubchainRank.PC_ROW1_TITLE, CrownCommonKeySubchainRank.PC_ROW2_TITLE, CrownCommonKeySubchainRank.PC_ROW3_TITLE, CrownCommonKeySubchainRank.PC_ROW4_TITLE };
+            return new MCrownCommonKey
+            {
+                Extraideauuid = uuid, ExtraideaId = id, Planuuid = "p1", Groupuuid = "g1", CpcPlanId = 11, GroupId = 21,
+                DeviceType = (int)DeviceType.CPC, Tag = tag, Pause = true, PauseBackup = false, CreateTime = DateTime.Now, UpdateTime = DateTime.Now, PicList = new List<MCrownCommonKeyPic>(),
+                SubchainList = titles.Select((rank, i) => new MCrownCommonKeySubchain
+                {
+                    Extraideauuid = uuid, Subchainuuid = uuid + i, Rank = rank, Name = i == 0 ? name : "行标题" + i, NameBackup = i == 0 ? nameBackup : "行标题" + i
+                }).ToList()
+            };
+        }
+
+        [Fact]
+        public void Restore_RevertsEditedKeyAndRemovesAddedOne()
+        {
+            UiThread.Run(() =>
+            {
+                long accountId = 8000071;
+                string dir = Path.Combine(Path.GetTempPath(), "pccrown_" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+                Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
+                if (RENNOTIA.Common.Setting.ReadConfig() == null)
+                {
+                    RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
+                }
+                MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
+                    new MAccount { AccountID = accountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
+                DBKey key = BAccount.GetDBKey(accountId);
+                BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "春季计划", Budget = 100 } });
+                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
+                // 已上线后改过的（暂停、子链名称）和本地新增的
+                BCrownCommonKey.Insert(key, new List<MCrownCommonKey> { Key("c1", 31, OnlineType.Update, "新的名称", "原来名称"), Key("c2", 0, OnlineType.Add, "新增", "新增") });
+                BUser.CurrentUser = user;
+                BUser.CurrentUsers = new List<MUser> { user };
+                BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, accountId);
+                BPlan.CurrentPlan = null;
+                BGroup.CurrentGroup = null;
+                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+                GC.SuppressFinalize(main);
+                main.SearchCondition = "全部物料";
+                main.SearchText = string.Empty;
+                MyApplication.C_MainForm = main;
+                MyApplication.C_Search = new MySearch();
+                MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
+                var tab = new MyPCCrownCommonKeyword { Dock = DockStyle.Fill };
+                MyApplication.C_PCCrownCommonKey = tab;
+                var form = new Form();
+                form.Controls.Add(tab);
+                form.Controls.Add(MyApplication.C_Account);
+                form.Show();
+                MyApplication.C_Account.LoadingMain();
+                tab.Loading();
+                Application.DoEvents();
+                Assert.Equal(2, tab.myDGV_PCCommonKeywords.RowCount);
+                tab.myDGV_PCCommonKeywords.SelectAll();
+                Application.DoEvents();
+                Button restore = (Button)typeof(MyPCCrownCommonKeyword).GetField("button_restore", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
+                Assert.True(restore.Enabled);
+
+                // 确认框按确定
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (MyMessageDialog dialog in Application.OpenForms.OfType<MyMessageDialog>().Where(f => f.Visible).ToList())
+                    {
+                        dialog.Controls.Find("OK", true).OfType<Button>().FirstOrDefault()?.PerformClick();
+                    }
+                };
+                timer.Start();
+                restore.PerformClick();
+                timer.Stop();
+
+                MCrownCommonKey restored = BCrownCommonKey.GetExtraideaByID(key, "c1");
+                Assert.Equal(OnlineType.EMPTY, restored.Tag);
+                Assert.False(restored.Pause);
+                Assert.Equal("原来名称", restored.SubchainList.Single(c => c.Rank == CrownCommonKeySubchainRank.PC_ROW1_TITLE).Name);
+                Assert.Null(BCrownCommonKey.GetExtraideaByID(key, "c2"));
+                Assert.Equal(new[] { "c1" }, BCrownCommonKey.extraIdeaIndexList);
+                form.Close();
+            });
+        }
+    }
+}
