@@ -40,12 +40,12 @@ namespace RENNOTIA.Model
 
             string key = this.Key;
 
-            // Ad type and suffix are appended only for Melrorix databases. For example, Key "123"
-            // with suffix "t" gives "Melrorix_123_<AdType>_t".
+            // The ad type is appended only for Melrorix databases; a suffix names a file of its own
+            // for any type. For example, Key "123" with suffix "bak" gives "<Type>_123_bak".
             if (Type == DBType.Melrorix && AdType != MelrorixAdTypes.None)
                 key = key + "_" + AdType.ToString();
 
-            if (Type == DBType.Melrorix && !string.IsNullOrEmpty(this.Suffix))
+            if (!string.IsNullOrEmpty(this.Suffix))
                 key = key + "_" + this.Suffix;
 
             return this.Type.ToString() + "_" + key;

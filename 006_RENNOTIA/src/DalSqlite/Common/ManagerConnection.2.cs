@@ -1115,6 +1115,14 @@ namespace RENNOTIA.DalSqlite.Common
 
                 CheckTable(key, tableMentor);
 
+                // DAccount.Delete clears [Report] and [AdvanceSearch] with the other tables; nothing else reads or writes them
+                TableStructure tableReport = new TableStructure() { TableName = "Report" };
+                tableReport.Fields.Add(new TableField("Reportuuid", "TEXT"));
+                CheckTable(key, tableReport);
+                TableStructure tableAdvanceSearch = new TableStructure() { TableName = "AdvanceSearch" };
+                tableAdvanceSearch.Fields.Add(new TableField("AdvanceSearchuuid", "TEXT"));
+                CheckTable(key, tableAdvanceSearch);
+
                 //账户库设置（DbSettingRepository）
                 TableStructure tableDbSetting = new TableStructure { TableName = "DbSetting" };
                 tableDbSetting.Fields.Add(new TableField("UUID", "TEXT NOT NULL"));
