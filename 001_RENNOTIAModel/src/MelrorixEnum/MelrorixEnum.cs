@@ -524,7 +524,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         Step1 = 10,
         Step5 = 11,
         SelectPlan = 12,
-        Complete = 13,
+        Complete = UploadSelect,
         EndUpload = 14,
         上传 = 15,
         成功 = 16
