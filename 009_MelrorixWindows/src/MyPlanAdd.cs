@@ -394,7 +394,7 @@ namespace Melrorix.Windows
             }
             this.modelPlan.JoinUnion = this.radioButton_Yes.Checked;
             this.modelPlan.UntionPrice = 0;
-            this.modelPlan.Tag = OnlineType.Online;
+            this.modelPlan.Tag = OnlineType.New;
             this.modelPlan.Status = StatusAll.Normal;
             this.modelPlan.CreateTime = DateTime.Now;
             this.modelPlan.UpdateTime = DateTime.Now;

@@ -422,7 +422,6 @@ namespace RENNOTIA.Bll.Implements
                 OnlineType picTextType = ((MaterialStyleEntity)item).Tag;
                 switch (picTextType)
                 {
-                    case OnlineType.None:
                     case OnlineType.New: //本地新增,则物理删除
                         physicalDelete.Add(((MaterialStyleEntity)item).UUID);
                         break;

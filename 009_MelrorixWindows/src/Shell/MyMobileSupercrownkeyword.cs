@@ -111,7 +111,7 @@ namespace Melrorix.Windows.MyControl
             bool any = uuids.Count > 0;
             bool added = any && BMobileSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.Add, uuids);
             bool updated = any && BMobileSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.Update, uuids);
-            button_delete.Enabled = added || updated || (any && BMobileSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.Online, uuids));
+            button_delete.Enabled = added || updated || (any && BMobileSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.None, uuids));
             button_restore.Enabled = added || updated || (any && BMobileSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.Delete, uuids));
         }
 

@@ -111,7 +111,7 @@ namespace Melrorix.Windows.MyControl
             bool any = uuids.Count > 0;
             bool added = any && BSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.Add, uuids);
             bool updated = any && BSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.Update, uuids);
-            button_delete.Enabled = added || updated || (any && BSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.Online, uuids));
+            button_delete.Enabled = added || updated || (any && BSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.None, uuids));
             button_restore.Enabled = added || updated || (any && BSuperCrownkeyword.isHaveTag(aDbkey, OnlineType.Delete, uuids));
         }
 
@@ -163,7 +163,7 @@ namespace Melrorix.Windows.MyControl
                         keyword.PriceTag = ColumnState.Normal;
                         keyword.Pause = keyword.PauseBackup;
                         keyword.PauseTag = ColumnState.Normal;
-                        keyword.Tag = OnlineType.Online;
+                        keyword.Tag = OnlineType.None;
                         keyword.UpdateTime = DateTime.Now;
                         updates.Add(keyword);
                         break;
