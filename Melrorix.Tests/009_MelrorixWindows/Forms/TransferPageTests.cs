@@ -20,14 +20,32 @@ namespace Melrorix.Tests.Windows.Forms
     /// <summary>
     /// The download page (AccountDownPage) and the upload step (Check, then Upload, as UploadForm runs them)
     /// against the ad platform stand-in. The client runs in an application domain of its own per test, whose
-    /// address file points at the stand-in (see StandInFixture). Runs under Xvfb.
+    /// address file points at the stand-in (see InClient). Runs under Xvfb.
     /// </summary>
     [Collection("LocalServer")]
     public class TransferPageTests : IClassFixture<StandInFixture>
     {
-        private static void InClient(Action<TransferPageRunner> test)
+        private readonly StandInFixture standIn;
+
+        public TransferPageTests(StandInFixture standIn)
         {
-            AppDomain domain = AppDomain.CreateDomain("transfer", null, AppDomain.CurrentDomain.SetupInformation);
+            this.standIn = standIn;
+        }
+
+        /// <summary>
+        /// The client's files in a folder of its own, with the address file of this fixture's stand-in: test runs
+        /// of other groups rewrite 20180209.XMl and Setting.xml beside the shared ones, which sent the upload to
+        /// another server now and then.
+        /// </summary>
+        private void InClient(Action<TransferPageRunner> test)
+        {
+            string clientDir = Path.Combine(Path.GetTempPath(), "transferclient_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(clientDir);
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                File.Copy(file, Path.Combine(clientDir, Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(clientDir, "20180209.XMl"),
+                "<cfg><P4PUri>" + standIn.Server.BaseUrl + "</P4PUri><MobileUri>" + standIn.Server.BaseUrl + "/sdk</MobileUri></cfg>");
+            AppDomain domain = AppDomain.CreateDomain("transfer", null, new AppDomainSetup { ApplicationBase = clientDir, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile });
             try
             {
                 test((TransferPageRunner)domain.CreateInstanceAndUnwrap(typeof(TransferPageRunner).Assembly.FullName, typeof(TransferPageRunner).FullName));
@@ -35,6 +53,7 @@ namespace Melrorix.Tests.Windows.Forms
             finally
             {
                 AppDomain.Unload(domain);
+                Directory.Delete(clientDir, true);
             }
         }
 
@@ -174,11 +193,13 @@ namespace Melrorix.Tests.Windows.Forms
             List<string> plans = BPlan.GetListAll(key).Select(p => p.Planuuid).ToList();
             using (var form = new Form())
             {
+                // Shown first, as UploadForm's panel is: Check's worker starts in its constructor and adds each
+                // row through Invoke, which throws (and ends the check early) while the control has no handle.
+                form.Show();
                 var check = new Check(plans, false);
                 bool checkedAll = false;
                 check.completeloading += count => checkedAll = true;
                 form.Controls.Add(check);
-                form.Show();
                 WaitFor(() => checkedAll);
 
                 int uploaded = -1;
