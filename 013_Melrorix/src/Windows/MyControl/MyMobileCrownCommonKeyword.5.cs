@@ -198,7 +198,7 @@ namespace Melrorix.Windows.MyControl
                     // These states are drafts that were never uploaded, so their rows are deleted
                     // outright.
                     case OnlineType.Unknown:
-                    case OnlineType.Edited:
+                    case OnlineType.New:
                         list3.Add(key2.Extraideauuid);
                         source.Add(key2.Groupuuid);
                         if (!list6.Contains((DeviceType)key2.DeviceType))
@@ -210,7 +210,7 @@ namespace Melrorix.Windows.MyControl
 
                     // These are published items. They are kept but marked ToDelete so the removal
                     // can be sent online later.
-                    case OnlineType.Online:
+                    case OnlineType.None:
                     case OnlineType.EditedOnline:
                         list2.Add(key2.Extraideauuid);
                         list.Add(key2);

@@ -68,17 +68,17 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 arg.SuccessCount = _shadows.Count;
                 arg.TotalCount = arg.FailedCount + arg.SuccessCount;
                 // Local rows are deleted only for accepted ids. The related ideas for those ids
-                // are then loaded, and any offline idea whose tag now validates as online is
-                // switched to online before all loaded entries are saved.
+                // are then loaded, and an idea marked Update by the shadow delete whose content
+                // matches its backup is unchanged again before all loaded entries are saved.
                 BMobileCrownCommonKey.DeleteById(aDbkey, extraids.Select(r => r.ToString()).ToArray());
                 var extraCommonkeyDic = BMobileCrownCommonKey.GetExtraideaByExtraideaIds(aDbkey, extraids.Select(r => r.ToString()).ToArray());
                 if (extraCommonkeyDic.Count > 0)
                 {
                     foreach (var item in extraCommonkeyDic)
                     {
-                        if (item.Value.Tag == OnlineType.Offline && CrownCommonKeyValue.ValidateTag(item.Value) == OnlineType.Online)
+                        if (item.Value.Tag == OnlineType.Update && CrownCommonKeyValue.ValidateTag(item.Value) == OnlineType.Default)
                         {
-                            item.Value.Tag = OnlineType.Online;
+                            item.Value.Tag = OnlineType.Default;
                         }
                     }
                     BMobileCrownCommonKey.Update(aDbkey, extraCommonkeyDic.Values.ToList());

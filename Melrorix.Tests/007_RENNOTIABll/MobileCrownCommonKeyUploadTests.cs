@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using RENNOTIA.Bll;
+using RENNOTIA.Bll.ModelService;
+using RENNOTIA.Model;
+using RENNOTIA.Model.MelrorixEnum;
+using Xunit;
+
+namespace Melrorix.Tests.Bll
+{
+    /// <summary>
+    /// A mobile crown common key tagged as the download tags it, edited as its tab does it, then selected by the upload.
+    /// </summary>
+    [Collection("AccountDatabase")]
+    public class MobileCrownCommonKeyUploadTests
+    {
+        [Fact]
+        public void EditedKey_IsUploadedAsUpdate_ThenUnchanged()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "bll007mc_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            var key = new DBKey { Type = DBType.Account, Key = Guid.NewGuid().ToString("N") };
+            BMobileCrownCommonKey.Insert(key, new MCrownCommonKey
+            {
+                Extraideauuid = "m1", ExtraideaId = 41, Planuuid = "p1", Groupuuid = "g1", DeviceType = (int)DeviceType.Mobile,
+                Tag = OnlineType.LocalCreated, LocalState = ErrorCode.OK, Pause = false, PauseBackup = false, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
+                SubchainList = new List<MCrownCommonKeySubchain> { new MCrownCommonKeySubchain { Extraideauuid = "m1", Subchainuuid = "s1", Rank = CrownCommonKeySubchainRank.Page1Name, Name = "鲜花", NameBackup = "鲜花" } },
+                PicList = new List<MCrownCommonKeyPic>()
+            });
+
+            // the tab's pause edit (UpdatePause)
+            MCrownCommonKey edited = BMobileCrownCommonKey.GetExtraideaByID(key, "m1");
+            edited.Pause = true;
+            edited.PauseTag = (edited.Pause == edited.PauseBackup) ? ColumnState.NORMAL : ColumnState.UPDATE;
+            MobileCrownCommonKeyValue.GetTag(edited);
+            BMobileCrownCommonKey.Update(key, new List<MCrownCommonKey> { edited });
+
+            var plans = new List<MPlan> { new MPlan { Planuuid = "p1" } };
+            Assert.Equal(new[] { "m1" }, BCrownCommonKey.GetUploaduuids(key, new List<string> { "p1" }, new List<string>(), OnlineType.更新, DeviceType.Mobile, 0));
+            Assert.Single(BMobileCrownCommonKey.GetUploadExtraideas(key, plans, new List<string>(), new List<string>()));
+
+            Melrorix.Windows.MyUploadService.UpdateCrownCommonKeywordAfterUpload(key, BCrownCommonKey.GetUploadExtraideas(key, new List<string> { "m1" }), DeviceType.Mobile, false);
+            Assert.Equal(OnlineType.UNCHANGED, BMobileCrownCommonKey.GetExtraideaByID(key, "m1").Tag);
+            Assert.Empty(BMobileCrownCommonKey.GetUploadExtraideas(key, plans, new List<string>(), new List<string>()));
+        }
+    }
+}
