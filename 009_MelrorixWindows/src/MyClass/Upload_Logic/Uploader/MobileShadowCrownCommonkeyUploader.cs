@@ -70,7 +70,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 // Local rows are deleted only for accepted ids. The related ideas for those ids
                 // are then loaded, and an idea marked Update by the shadow delete whose content
                 // matches its backup is unchanged again before all loaded entries are saved.
-                BMobileCrownCommonKey.DeleteById(aDbkey, extraids.Select(r => r.ToString()).ToArray());
+                BMobileCrownCommonKey.DeleteById(aDbkey, _shadows.Where(r => extraids.Contains(r.ExtraideaId)).Select(r => r.Extraideauuid).ToArray());
                 var extraCommonkeyDic = BMobileCrownCommonKey.GetExtraideaByExtraideaIds(aDbkey, extraids.Select(r => r.ToString()).ToArray());
                 if (extraCommonkeyDic.Count > 0)
                 {
