@@ -168,7 +168,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         Exported = 20,
         ON_LINE = 21,
         OnlineOffLine = 22,
-        SET = 23,
+        SET = 1,
         本地 = 24,
         IsSetOnline = 25,
         NoSync = 26,
