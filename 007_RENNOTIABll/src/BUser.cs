@@ -743,7 +743,7 @@ namespace RENNOTIA.Bll
                 RENNOTIA.API.Melrorix.Common.CertificateUtils.SetCertificatePolicy();
                 #endregion
                 //发送请求
-                MyWebClient.OpenRead(url);
+                MyWebClient.OpenRead(url).Close();
                 //获取响应
                 string jsonString = MyWebClient.DownloadString(url);
 

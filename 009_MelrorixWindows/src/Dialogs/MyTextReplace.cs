@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using RENNOTIA.Common;
+using RENNOTIA.BizConst.Validator.Domain.Util;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Model;
@@ -65,6 +67,48 @@ namespace Melrorix.Windows
                 case AdvancedEditMaterialType.Plan:
                     AddField(ComBoxValue4AdvancedEditor.PlanName, AppLanguage.MyTextReplace_Combox_PlanName, "推广计划名称");
                     cmbField.Enabled = false;
+                    break;
+                case AdvancedEditMaterialType.Extraidea:
+                    AddField(ComBoxValue4AdvancedEditor.ExtraideaSubchainName, AppLanguage.MyTextReplace_Combox_SubchainName, "子链名称");
+                    AddField(ComBoxValue4AdvancedEditor.ExtraideaSubchainUrl, AppLanguage.MyTextReplace_Combox_SubchainUrl, "子链地址");
+                    break;
+                case AdvancedEditMaterialType.PCCrownCommonKey:
+                case AdvancedEditMaterialType.MobileCrownCommonKey:
+                    if (textReplaceSetting.MaterialType == AdvancedEditMaterialType.PCCrownCommonKey)
+                    {
+                        AddField(ComBoxValue4AdvancedEditor.PCCrownCommonKey_RowName, AppLanguage.MyTextReplace_Combox_PCCrownCommonKey_RowName, "文字标题");
+                    }
+                    else
+                    {
+                        AddField(ComBoxValue4AdvancedEditor.MobileCrownCommonKey_PageName, AppLanguage.MyTextReplace_Combox_MobileCrownCommonKey_PageName, "页面名称");
+                    }
+                    AddField(ComBoxValue4AdvancedEditor.ExtraideaSubchainName, AppLanguage.MyTextReplace_Combox_SubchainName, "子链名称");
+                    AddField(ComBoxValue4AdvancedEditor.ExtraideaSubchainUrl, AppLanguage.MyTextReplace_Combox_SubchainUrl, "子链地址");
+                    cbIsCopy.Visible = false;
+                    break;
+                case AdvancedEditMaterialType.PCCrownList:
+                case AdvancedEditMaterialType.MobileCrownList:
+                    AddField(ComBoxValue4AdvancedEditor.ExtraideaSubchainName, AppLanguage.MyTextReplace_Combox_CrownList_Text, "文字标题");
+                    AddField(ComBoxValue4AdvancedEditor.ExtraideaSubchainUrl, AppLanguage.MyTextReplace_Combox_CrownList_TextUrl, "文字链接");
+                    cbIsCopy.Visible = false;
+                    break;
+                case AdvancedEditMaterialType.PCSupercrownidea:
+                    AddField(ComBoxValue4AdvancedEditor.PCSupercrownidea_Description, AppLanguage.MyTextReplace_Combox_Supercrownidea_Des, "描述");
+                    AddField(ComBoxValue4AdvancedEditor.PCSupercrownidea_Subchain, AppLanguage.MyTextReplace_Combox_Supercrownidea_Subchain, "子链");
+                    AddField(ComBoxValue4AdvancedEditor.PCSupercrownidea_Activity, AppLanguage.MyTextReplace_Combox_Supercrownidea_Activity, "活动");
+                    AddField(ComBoxValue4AdvancedEditor.PCSupercrownidea_Columns, AppLanguage.MyTextReplace_Combox_Supercrownidea_Columns, "备注");
+                    cbIsCopy.Visible = false;
+                    break;
+                case AdvancedEditMaterialType.MobileSupercrownidea:
+                    AddField(ComBoxValue4AdvancedEditor.MobileSupercrownidea_Description, AppLanguage.MyTextReplace_Combox_MobileSupercrownidea_Des, "描述");
+                    AddField(ComBoxValue4AdvancedEditor.MobileSupercrownidea_Subchain, AppLanguage.MyTextReplace_Combox_MobileSupercrownidea_Subchain, "子链");
+                    // 所选全是普通样式时不能替换活动子链（同 MyPreSuffix）
+                    SuperCrownideaStyle style = SuperCrownideaStyle.Gif;
+                    if (BMobileSuperCrownidea.isHaveOtherStyle(aDBKey, selectedUuidList, ref style) || style != SuperCrownideaStyle.Normal)
+                    {
+                        AddField(ComBoxValue4AdvancedEditor.MobileSupercrownidea_ActivitySubchain, AppLanguage.MyTextReplace_Combox_MobileSupercrownidea_Activity_Subchain, "活动+子链");
+                    }
+                    cbIsCopy.Visible = false;
                     break;
                 default:
                     // No replace is known for this material: the button stays off.
@@ -145,6 +189,9 @@ namespace Melrorix.Windows
                         break;
                     case AdvancedEditMaterialType.Plan:
                         save = PlanReplace(replace, ref changed);
+                        break;
+                    default:
+                        save = SubchainMaterialReplace(replace, field, ref changed);
                         break;
                 }
             }).ShowDialog(this);
@@ -399,6 +446,198 @@ namespace Melrorix.Windows
                     BPlan.Update(aDBKey, updates);
                 }
             };
+        }
+
+        /// <summary>
+        /// 附加创意和皇冠类物料的替换：字段、长度上限和校验同 MyPreSuffix；只有附加创意可以先复制
+        /// </summary>
+        private Action SubchainMaterialReplace(Func<string, string> replace, ComBoxValue4AdvancedEditor field, ref int changed)
+        {
+            string[] domains = BAccount.CurrentAccount.domains;
+            bool ifCopy = IsCopy;
+            bool name = field == ComBoxValue4AdvancedEditor.ExtraideaSubchainName;
+            // 有替换的文字才整理：超长的按上限截断，超级皇冠还去掉多余空格
+            Func<int, bool, Func<string, string>> fit = (max, space) => text =>
+            {
+                string value = replace(text);
+                return value == text ? text : StringUtils.Substring(space ? MyTools.ReplaceSpace(value) : value, max);
+            };
+            Action<Dictionary<string, DataRow>> unbind = keys => _selectedUuidList.ForEach(uuid => keys.Remove(uuid));
+            switch (_textReplaceSetting.MaterialType)
+            {
+                case AdvancedEditMaterialType.Extraidea:
+                    // 子链地址只换有子链名称的
+                    return RowsReplace(BExtraidea.GetExtraideaByIDs(aDBKey, _selectedUuidList), m => m.Tag, m => m.Groupuuid,
+                        m => m.SubchainList.Count(sc => name
+                            ? ReplaceColumn(fit(50, false), sc.Name, sc.NameBackup, v => sc.Name = v, () => sc.NameTag = ColumnState.Updated)
+                            : !string.IsNullOrEmpty(sc.Name) && ReplaceColumn(fit(1024, false), sc.Url, sc.UrlBackup, v => sc.Url = v, () => sc.UrlTag = ColumnState.Updated)) > 0,
+                        (m, tag) =>
+                        {
+                            m.LocalState = ExtraideaValue.Validate(m, domains);
+                            m.Tag = tag;
+                            if (ifCopy)
+                            {
+                                m.Tag = OnlineType.Added;
+                                m.ExtraideaId = 0;
+                                m.SubchainStatus = StatusAll.Qualified;
+                                m.PicStatus = StatusAll.Qualified;
+                                m.Extraideauuid = BExtraidea.NewUUID(aDBKey);
+                                m.SubchainList.ForEach(sc => sc.Subchainuuid = MyTools.NewGuid());
+                                m.PicList[0].Picuuid = MyTools.NewGuid();
+                            }
+                        },
+                        list =>
+                        {
+                            if (ifCopy)
+                            {
+                                BExtraidea.Insert(aDBKey, list);
+                                BExtraidea.DataValidation(aDBKey, list.Select(m => m.Groupuuid).Distinct().ToArray(), DeviceType.PC, DeviceType.Mobile);
+                            }
+                            else
+                            {
+                                BExtraidea.Update(aDBKey, list);
+                                unbind(BExtraidea.bindingDataKey);
+                            }
+                        }, ref changed);
+                case AdvancedEditMaterialType.PCCrownCommonKey:
+                case AdvancedEditMaterialType.MobileCrownCommonKey:
+                    // 第一项是 PC 的文字标题（8）或移动的页面名称（10），其余两项是其他子链的名称（PC 44、移动 8）和地址
+                    bool pc = _textReplaceSetting.MaterialType == AdvancedEditMaterialType.PCCrownCommonKey;
+                    bool title = field == ComBoxValue4AdvancedEditor.PCCrownCommonKey_RowName || field == ComBoxValue4AdvancedEditor.MobileCrownCommonKey_PageName;
+                    Func<string, string> nameFit = fit(title ? (pc ? 8 : 10) : (pc ? 44 : 8), false);
+                    return RowsReplace(pc ? BCrownCommonKey.GetExtraideaByIDs(aDBKey, _selectedUuidList) : BMobileCrownCommonKey.GetExtraideaByIDs(aDBKey, _selectedUuidList), m => m.Tag, m => m.Groupuuid,
+                        m => m.SubchainList.Count(sc => (pc ? MCrownCommonKeySubchain.IsPCRowName(sc.Rank) : MCrownCommonKeySubchain.IsMbPageName(sc.Rank)) == title
+                            && (field != ComBoxValue4AdvancedEditor.ExtraideaSubchainUrl
+                                ? ReplaceColumn(nameFit, sc.Name, sc.NameBackup, v => sc.Name = v, () => sc.NameTag = ColumnState.Updated)
+                                : !string.IsNullOrEmpty(sc.Name) && ReplaceColumn(fit(1024, false), sc.Url, sc.UrlBackup, v => sc.Url = v, () => sc.UrlTag = ColumnState.Updated))) > 0,
+                        (m, tag) =>
+                        {
+                            m.LocalState = pc ? CrownCommonKeyValue.Validate(m, domains) : MobileCrownCommonKeyValue.Validate(m, domains);
+                            m.Tag = tag;
+                        },
+                        list =>
+                        {
+                            if (pc)
+                            {
+                                BCrownCommonKey.Update(aDBKey, list);
+                                unbind(BCrownCommonKey.bindingDataKey);
+                            }
+                            else
+                            {
+                                BMobileCrownCommonKey.Update(aDBKey, list);
+                                unbind(BMobileCrownCommonKey.bindingDataKey);
+                            }
+                        }, ref changed);
+                case AdvancedEditMaterialType.PCCrownList:
+                case AdvancedEditMaterialType.MobileCrownList:
+                    bool pcList = _textReplaceSetting.MaterialType == AdvancedEditMaterialType.PCCrownList;
+                    return RowsReplace(BCrownList.GetExtraideaByIDs(aDBKey, _selectedUuidList), m => m.Tag, m => m.Groupuuid,
+                        m => m.SubchainList.Count(sc => name
+                            ? ReplaceColumn(fit(30, false), sc.Name, sc.NameBackup, v => sc.Name = v, () => sc.NameTag = ColumnState.Updated)
+                            : !string.IsNullOrEmpty(sc.Name) && ReplaceColumn(fit(1024, false), sc.Url, sc.UrlBackup, v => sc.Url = v, () => sc.UrlTag = ColumnState.Updated)) > 0,
+                        (m, tag) =>
+                        {
+                            m.LocalState = pcList ? PcCrownListValue.Validate(m, domains) : CrownListValue.Validate(m, domains);
+                            m.Tag = tag;
+                        },
+                        list =>
+                        {
+                            BCrownList.Update(aDBKey, list);
+                            unbind(BCrownList.bindingDataKey);
+                        }, ref changed);
+                case AdvancedEditMaterialType.PCSupercrownidea:
+                    // 子链是 1~4 级（14），活动 5~6 级（60），备注 7 级起（14）
+                    int low = field == ComBoxValue4AdvancedEditor.PCSupercrownidea_Subchain ? 1 : field == ComBoxValue4AdvancedEditor.PCSupercrownidea_Activity ? 5 : 7;
+                    int high = field == ComBoxValue4AdvancedEditor.PCSupercrownidea_Subchain ? 4 : field == ComBoxValue4AdvancedEditor.PCSupercrownidea_Activity ? 6 : int.MaxValue;
+                    Func<string, string> subFit = fit(field == ComBoxValue4AdvancedEditor.PCSupercrownidea_Activity ? 60 : 14, true);
+                    return RowsReplace(BSuperCrownidea.GetExtraideaByIDs(aDBKey, _selectedUuidList), m => m.Tag, m => m.Groupuuid,
+                        m => field == ComBoxValue4AdvancedEditor.PCSupercrownidea_Description
+                            ? ReplaceColumn(fit(120, true), m.Description, m.DescriptionBackup, v => m.Description = v, () => m.DescriptionTag = ColumnState.Updated)
+                            : m.SubchainList.Count(sc => (int)sc.Rank >= low && (int)sc.Rank <= high
+                                && ReplaceColumn(subFit, sc.Name, sc.NameBackup, v => sc.Name = v, () => sc.NameTag = ColumnState.Updated)) > 0,
+                        (m, tag) =>
+                        {
+                            m.LocalState = SuperCrownideaValue.ValidatePC(m, domains);
+                            m.Tag = tag;
+                        },
+                        list =>
+                        {
+                            BSuperCrownidea.Update(aDBKey, list);
+                            unbind(BSuperCrownidea.bindingDataKey);
+                        }, ref changed);
+                case AdvancedEditMaterialType.MobileSupercrownidea:
+                    return RowsReplace(BMobileSuperCrownidea.GetExtraideaByIDs(aDBKey, _selectedUuidList), m => m.Tag, m => m.Groupuuid,
+                        m =>
+                        {
+                            // 普通样式：活动内容 32、子链 12，不换活动子链；其他样式 30、8；活动子链 8
+                            bool normal = m.Style == SuperCrownideaStyle.Normal;
+                            if (field == ComBoxValue4AdvancedEditor.MobileSupercrownidea_Description)
+                            {
+                                return m.SubchainList.Count(sc => MSuperCrownideaSubchain.IsMbActivityDes(sc.Rank)
+                                    && ReplaceColumn(fit(normal ? 32 : 30, true), sc.Name, sc.NameBackup, v => sc.Name = v, () => sc.NameTag = ColumnState.Updated)) > 0;
+                            }
+                            if (field == ComBoxValue4AdvancedEditor.MobileSupercrownidea_Subchain)
+                            {
+                                return m.SubchainList.Count(sc => MSuperCrownideaSubchain.IsMbSubchain(sc.Rank)
+                                    && ReplaceColumn(fit(normal ? 12 : 8, true), sc.Name, sc.NameBackup, v => sc.Name = v, () => sc.NameTag = ColumnState.Updated)) > 0;
+                            }
+                            return !normal && m.SubchainList.Count(sc => MSuperCrownideaSubchain.IsMbActivitySubchain(sc.Rank)
+                                && ReplaceColumn(fit(8, true), sc.Name, sc.NameBackup, v => sc.Name = v, () => sc.NameTag = ColumnState.Updated)) > 0;
+                        },
+                        (m, tag) =>
+                        {
+                            m.LocalState = MobileSuperCrownideaValue.Validate(m, domains);
+                            m.Tag = tag;
+                        },
+                        list =>
+                        {
+                            BMobileSuperCrownidea.Update(aDBKey, list);
+                            unbind(BMobileSuperCrownidea.bindingDataKey);
+                        }, ref changed);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 替换未删除的行（edit 返回是否有文字被替换），改过的重新校验并标记：新增的仍为新增，否则为修改；
+        /// 保存后刷新所属推广组节点
+        /// </summary>
+        private Action RowsReplace<T>(IList<T> models, Func<T, OnlineType> tag, Func<T, string> groupUuid, Func<T, bool> edit,
+            Action<T, OnlineType> mark, Action<List<T>> save, ref int changed)
+        {
+            List<T> updates = new List<T>();
+            foreach (T model in models)
+            {
+                if (tag(model) != OnlineType.Deleted && edit(model))
+                {
+                    mark(model, tag(model) == OnlineType.Added ? OnlineType.Added : OnlineType.Updated);
+                    updates.Add(model);
+                }
+            }
+            changed = updates.Count;
+            return () =>
+            {
+                save(updates);
+                MyApplication.C_Account.NodesGroupUpdate(aDBKey, BAccount.CurrentAccount.Accountuuid, updates.Select(groupUuid).Distinct().ToList());
+            };
+        }
+
+        /// <summary>
+        /// 替换一个文字：有变化时写回，与备份不同时标记该列已修改
+        /// </summary>
+        private static bool ReplaceColumn(Func<string, string> replace, string text, string backup, Action<string> set, Action updated)
+        {
+            string value = replace(text);
+            if (value == text)
+            {
+                return false;
+            }
+            set(value);
+            if (value != backup)
+            {
+                updated();
+            }
+            return true;
         }
 
         private void button_Cancel_Click(object sender, EventArgs e)
