@@ -18,6 +18,8 @@ namespace Melrorix.Tests.Bll
         [Fact]
         public void EditedKey_IsUploadedAsUpdate_ThenUnchanged()
         {
+            // MyUploadService builds the API clients, which keep the P4P host they first see: the local server first.
+            Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
             string dir = Path.Combine(Path.GetTempPath(), "bll007mc_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
