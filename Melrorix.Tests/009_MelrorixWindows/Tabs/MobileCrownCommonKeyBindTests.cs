@@ -31,28 +31,14 @@ namespace Melrorix.Tests.Windows.Tabs
             UiThread.Run(() =>
             {
                 const long accountId = 8000031;
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Path.GetTempPath(), "ccbind_" + Guid.NewGuid().ToString("N")));
-                Directory.CreateDirectory(Environment.GetEnvironmentVariable("XDG_DATA_HOME"));
                 // The container that Program.Main sets up (the tab asks it for the mobile crown common key business).
                 var container = Melrorix.StartUp.ContainerConfig.Build(typeof(Melrorix.StartUp.ContainerConfig).Assembly);
                 Caliburn.Micro.IoC.GetInstance = (service, name) => string.IsNullOrWhiteSpace(name) ? container.Resolve(service) : container.ResolveKeyed(name, service);
-                // BAccount.Insert asks the stand-in API on 127.0.0.1 for the account.
-                Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
-                MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
-                    new MAccount { AccountID = accountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
-                DBKey key = BAccount.GetDBKey(accountId);
-                BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "春季计划" } });
-                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
+                DBKey key = TabAccount.Seed(accountId);
                 Caliburn.Micro.IoC.Get<ICrownCommonKeyMobileBusiness>().InsertList(key, new[] { new CrownCommonKey { UUID = "k1", Id = 31, Planuuid = "p1", Groupuuid = "g1",
                     DeviceType = RENNOTIA.Model.MelrorixEnum.DeviceType.Mobile, SubchainList = new List<CrownCommonKeySubchain>(), PicList = new List<CrownCommonKeyPic>() } });
 
                 // The state the account tree and the main window give the tab.
-                if (RENNOTIA.Common.Setting.ReadConfig() == null)
-                {
-                    RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
-                }
-                BUser.CurrentUser = user;
-                BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, accountId);
                 var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
                 GC.SuppressFinalize(main);
                 main.SearchCondition = "全部物料";

@@ -30,19 +30,7 @@ namespace Melrorix.Tests.Windows.Tabs
             UiThread.Run(() =>
             {
                 const long accountId = 8000071;
-                string dir = Path.Combine(Path.GetTempPath(), "msci_" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(dir);
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-                Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
-                if (RENNOTIA.Common.Setting.ReadConfig() == null)
-                {
-                    RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
-                }
-                MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
-                    new MAccount { AccountID = accountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
-                DBKey key = BAccount.GetDBKey(accountId);
-                BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "春季计划", Budget = 100 } });
-                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
+                DBKey key = TabAccount.Seed(accountId);
                 // An uploaded idea (id 41) and the shadow of its pending edit, which shares the id.
                 Func<short, MSuperCrownidea> idea = shadow => new MSuperCrownidea
                 {
@@ -54,11 +42,6 @@ namespace Melrorix.Tests.Windows.Tabs
                 MSuperCrownidea online = idea(0), shadowIdea = idea(1);
                 BMobileSuperCrownidea.Insert(key, new List<MSuperCrownidea> { online, shadowIdea });
 
-                BUser.CurrentUser = user;
-                BUser.CurrentUsers = new List<MUser> { user };
-                BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, accountId);
-                BPlan.CurrentPlan = null;
-                BGroup.CurrentGroup = null;
                 var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
                 GC.SuppressFinalize(main);
                 main.SearchCondition = "全部物料";

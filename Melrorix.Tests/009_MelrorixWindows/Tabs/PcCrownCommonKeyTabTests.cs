@@ -44,26 +44,9 @@ namespace Melrorix.Tests.Windows.Tabs
             UiThread.Run(() =>
             {
                 long accountId = 8000071;
-                string dir = Path.Combine(Path.GetTempPath(), "pccrown_" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(dir);
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-                Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
-                if (RENNOTIA.Common.Setting.ReadConfig() == null)
-                {
-                    RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
-                }
-                MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
-                    new MAccount { AccountID = accountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
-                DBKey key = BAccount.GetDBKey(accountId);
-                BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "春季计划", Budget = 100 } });
-                BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
+                DBKey key = TabAccount.Seed(accountId);
                 // 已上线后改过的（暂停、子链名称）和本地新增的
                 BCrownCommonKey.Insert(key, new List<MCrownCommonKey> { Key("c1", 31, OnlineType.Update, "新的名称", "原来名称"), Key("c2", 0, OnlineType.Add, "新增", "新增") });
-                BUser.CurrentUser = user;
-                BUser.CurrentUsers = new List<MUser> { user };
-                BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, accountId);
-                BPlan.CurrentPlan = null;
-                BGroup.CurrentGroup = null;
                 var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
                 GC.SuppressFinalize(main);
                 main.SearchCondition = "全部物料";

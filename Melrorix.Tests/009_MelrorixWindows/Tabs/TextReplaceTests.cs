@@ -25,32 +25,6 @@ namespace Melrorix.Tests.Windows.Tabs
     public class TextReplaceTests
     {
         /// <summary>
-        /// One account with plan 春季计划 and group 品牌词 (g1), current as after login.
-        /// </summary>
-        private static DBKey Seed(long accountId)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "textreplace_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-            Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
-            if (RENNOTIA.Common.Setting.ReadConfig() == null)
-            {
-                RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
-            }
-            MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
-                new MAccount { AccountID = accountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
-            DBKey key = BAccount.GetDBKey(accountId);
-            BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "春季计划", Budget = 100 } });
-            BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
-            BUser.CurrentUser = user;
-            BUser.CurrentUsers = new List<MUser> { user };
-            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, accountId);
-            BPlan.CurrentPlan = null;
-            BGroup.CurrentGroup = null;
-            return key;
-        }
-
-        /// <summary>
         /// The tab in a window of its own with the account tree, as the tab tests show one.
         /// </summary>
         private static Form Show(Control tab)
@@ -124,7 +98,7 @@ namespace Melrorix.Tests.Windows.Tabs
         {
             UiThread.Run(() =>
             {
-                DBKey key = Seed(8000093);
+                DBKey key = TabAccount.Seed(8000093);
                 // An uploaded extra idea and a locally added one, each with five subchains, the first 鲜花….
                 Func<string, long, OnlineType, string, MExtraidea> extraidea = (uuid, id, tag, first) => new MExtraidea
                 {
@@ -165,7 +139,7 @@ namespace Melrorix.Tests.Windows.Tabs
         {
             UiThread.Run(() =>
             {
-                DBKey key = Seed(8000094);
+                DBKey key = TabAccount.Seed(8000094);
                 // Four row titles, the first 鲜花标题, and a first-row subchain 鲜花速递.
                 var ranks = new[] { CrownCommonKeySubchainRank.PC_ROW1_TITLE, CrownCommonKeySubchainRank.PC_ROW2_TITLE, CrownCommonKeySubchainRank.PC_ROW3_TITLE, CrownCommonKeySubchainRank.PC_ROW4_TITLE, CrownCommonKeySubchainRank.Row1Subchain1 };
                 var names = new[] { "鲜花标题", "行标题二", "行标题三", "行标题四", "鲜花速递" };
