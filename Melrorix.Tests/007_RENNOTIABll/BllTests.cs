@@ -34,6 +34,17 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void User_StoredWithItsPasswordEncrypted_IsLoadedWithIt()
+        {
+            BUser.Insert(new MUser { Useruuid = "u1", Name = "user01", Password = "user-pass", RememberPassword = true, AccountID = 8000001, Use = UseType.Work }, null);
+
+            object stored = RENNOTIA.DalSqlite.Common.ManagerSqlite.ExecuteScalar(new DBKey { Type = DBType.User, Key = "User" }, "SELECT Password FROM [User]");
+            Assert.False(string.IsNullOrEmpty(stored as string));
+            Assert.NotEqual("user-pass", stored);
+            Assert.Equal("user-pass", BUser.LoadingUsers().Single(u => u.Name == "user01").Password);
+        }
+
+        [Fact]
         public void Plan_EditDeleteRestore_TracksLocalState()
         {
             BPlan.Insert(key, new MPlan
