@@ -1835,6 +1835,8 @@ namespace Melrorix.Windows {
 				my.OnHelpUpdateClicked += new EventHandler(MyMenu_HelpCheckUpdateEvent);
 				my.OnHelpAgreementClicked += new EventHandler(TSMI_Noticeofuse_Click);
 
+				// The control scales for the popup's font before the host takes its size.
+				my.Font = systemSettingPopup.Font;
 				ToolStripControlHost Systemhost = new ToolStripControlHost(my);
 				Systemhost.Padding = Padding.Empty;
 				Systemhost.Margin = Padding.Empty;

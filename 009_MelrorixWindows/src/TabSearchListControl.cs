@@ -371,9 +371,9 @@ namespace Melrorix.Windows
 
             int lineWidth = this.lbLine.Visible ? 175 : 0;
             int width = this.Width - (showFilterWidth - filterTxtWidth) - this.pictureBox1.Width - lineWidth;
-            Graphics g = this.CreateGraphics();
             if (count > 0)
             {
+                Graphics g = this.CreateGraphics();
                 SizeF sizef = g.MeasureString("测", this.Font);
                 TabSearchLabel.TextShowLen = (int)(width / count / (int)(sizef.Width + 1)) - 1;
                 foreach (Control c in this.flowLayoutPanel1.Controls)

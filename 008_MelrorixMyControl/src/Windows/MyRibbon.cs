@@ -91,6 +91,16 @@ namespace Melrorix.Windows.MyControl
             AddButton("链接自助解析", () => TabResolveUrlEvent);
         }
 
+        /// <summary>
+        /// The tab row and the command buttons as they wrap at the given width (or the ribbon's own), so that the
+        /// window's AutoSize gives the ribbon the height its buttons take.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            int width = proposedSize.Width > 1 && proposedSize.Width < int.MaxValue ? proposedSize.Width : Width;
+            return new Size(width, tabs.Height + buttons.GetPreferredSize(new Size(width, 0)).Height);
+        }
+
         private MyRibbonButton AddTab(string text, EventHandler click)
         {
             MyRibbonButton tab = new MyRibbonButton();

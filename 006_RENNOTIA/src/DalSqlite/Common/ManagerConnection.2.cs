@@ -1450,7 +1450,14 @@ namespace RENNOTIA.DalSqlite.Common
                 return;
             }
             GC.Collect();
-            GC.WaitForFullGCComplete();
+            try
+            {
+                GC.WaitForFullGCComplete();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no full-collection notification; the collection above has run.
+            }
             // The fetched connection is not used. The call exists for its side effect:
             // GetSQLiteConnection calls ReleaseMemory on the cached connection.
             ManagerConnection.GetSQLiteConnection(key);

@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Melrorix.MyControl.Ribbon;
+using Melrorix.Tests.MyControls;
+using Melrorix.Tests.Windows.Tabs;
+using Melrorix.Windows;
+using Melrorix.Windows.MyControl;
+using RENNOTIA.Bll;
+using RENNOTIA.Model;
+using Xunit;
+using static Melrorix.Tests.Windows.UiThread;
+
+namespace Melrorix.Tests.Windows.Shell
+{
+    /// <summary>
+    /// The main window as the program builds it, on a test account with keywords, driven through its ribbon,
+    /// settings button and keyword tab. Runs under Xvfb.
+    /// </summary>
+    [Collection("LocalServer")]
+    public class MainWindowTests
+    {
+        /// <summary>
+        /// The main window after its start's loading, on an account with keywords in group 品牌词 that may use
+        /// every feature.
+        /// </summary>
+        private static MyMainForm Open(long accountId, params string[] keywords)
+        {
+            DBKey key = TabAccount.Seed(accountId);
+            int id = 1;
+            BKeyWord.Insert(key, keywords.Select(k => new MKeyWord { KeyWorduuid = id++, Planuuid = "p1", Groupuuid = "g1", Cpc = k }).ToList(), null);
+            BAccount.AddSmallAccount(accountId.ToString(), new Dictionary<string, bool>());
+            MyApplication.EditModel = new Melrorix.Windows.MyClass.MyEdit();
+            // As Program.Main does, a UI exception is logged and the window goes on.
+            Application.ThreadException += (s, e) => RENNOTIA.Log.MyLog.Windows.Print.Error(e.Exception);
+            var form = new MyMainForm(new string[0]);
+            form.Show();
+            var worker = (System.ComponentModel.BackgroundWorker)typeof(MyMainForm).GetField("worker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            WaitFor(() => !worker.IsBusy);
+            return form;
+        }
+
+        private static IEnumerable<T> All<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T) yield return (T)c;
+                foreach (T t in All<T>(c)) yield return t;
+            }
+        }
+
+        private static MyRibbonButton RibbonButton(Form form, string text)
+        {
+            return All<MyRibbonButton>(form).Single(b => b.Text == text);
+        }
+
+        /// <summary>
+        /// Whether inner lies whole within outer's client area on the screen.
+        /// </summary>
+        private static bool Within(Control outer, Control inner)
+        {
+            return outer.RectangleToScreen(outer.ClientRectangle).Contains(inner.RectangleToScreen(inner.ClientRectangle));
+        }
+
+        [Fact]
+        public void RibbonShowsItsButtonsAndOneOpensItsDialog()
+        {
+            Run(() =>
+            {
+                var form = Open(8002401);
+                Click(RibbonButton(form, "网页搜索推广"), 5, 5);
+                MyRibbon ribbon = All<MyRibbon>(form).Single();
+                MyRibbonButton repeated = RibbonButton(form, "重复关键词");
+                Assert.True(Within(ribbon, repeated));
+                Assert.True(Within(ribbon, RibbonButton(form, "链接自助解析")));
+
+                bool opened = false;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (SearchRepeatKeyword dialog in Application.OpenForms.OfType<SearchRepeatKeyword>().Where(f => f.Visible).ToList())
+                    {
+                        opened = true;
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                Click(repeated, 5, 5);
+                timer.Stop();
+                Assert.True(opened);
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void SettingsDropDownHoldsItsOkButton()
+        {
+            Run(() =>
+            {
+                var form = Open(8002402);
+                Click(form.Controls.Find("settingButton", true).Single(), 5, 5);
+                Application.DoEvents();
+                var popup = (ToolStripDropDown)typeof(MyMainForm).GetField("systemSettingPopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Control ok = popup.Controls.Find("btBasicOk", true).Single();
+                Assert.True(Within(popup, ok));
+                popup.Close();
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void KeywordSearchShowsItsChipAndTheKeywordsText()
+        {
+            Run(() =>
+            {
+                var form = Open(8002403, "rose", "tulip", "rosemary");
+                Click(RibbonButton(form, "网页搜索推广"), 5, 5);
+                var keywords = MyApplication.C_KeyWord.myDGV_keywords;
+                Click(MyApplication.C_TabBar.Controls.Find("tabKeyword", true).Single(), 5, 5);
+                WaitFor(() => keywords.RowCount == 3);
+
+                MyApplication.C_Search.SearchText = "rose";
+                MyApplication.C_Search.Controls.Find("button_Search", true).OfType<Button>().Single().PerformClick();
+                WaitFor(() => keywords.RowCount == 2);
+                Assert.Equal(new[] { "rose", "rosemary" }, keywords.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["C_Cpc"].FormattedValue).OrderBy(k => k));
+                // The chip's text lies on the screen inside the keyword tab (its window was left outside the window's).
+                Label chip = All<Label>(All<TabSearchListControl>(form).Single()).Single(l => l.Text == "rose");
+                Assert.True(Within(MyApplication.C_KeyWord, chip));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void InputSearchPlatformTabShowsTheInputStyleTab()
+        {
+            Run(() =>
+            {
+                var form = Open(8002404);
+                Control inputStyle = MyApplication.C_TabBar.Controls.Find("tabInputStyle", true).Single();
+                Click(RibbonButton(form, "网页搜索推广"), 5, 5);
+                Assert.False(inputStyle.Visible);
+                Click(RibbonButton(form, "输入与搜索生态推广"), 5, 5);
+                Assert.True(inputStyle.Visible);
+                form.Dispose();
+            });
+        }
+
+        private static void Click(Control c, int x, int y)
+        {
+            BaseControlsTests.Click(c, x, y);
+        }
+    }
+}
