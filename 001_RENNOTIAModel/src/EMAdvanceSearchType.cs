@@ -27,9 +27,11 @@ namespace RENNOTIA.Model
         PicSet = 18,
         Common = 19,
         BigImage = 20,
-        KeywordFilter = 21,
+        // BKeyWord reads the keyword filters of the advanced filter template under these names; the filter form stores
+        // them under Keyword.
+        KeywordFilter = Keyword,
         EMPlatformType = 22,
-        Region = 23,
+        Region = Keyword,
         Serach = 24,
         QualityStatusIsApproved = 25,
         IMEPhraseClassify = 26,

@@ -170,6 +170,20 @@ namespace Melrorix.Tests.Bll
             Assert.Equal(new[] { "1", "2" }, like.Exceute(key).OrderBy(u => u));
             var notLike = new NameFilter("C_Cpc", SearchSign.NotLike, new List<string> { "鲜花" }, EMAdvanceSearchType.KeyWord);
             Assert.Equal(new[] { "3" }, notLike.Exceute(key));
+
+            // The advanced filter form stores the filter under Keyword; the keyword grid keeps its matches.
+            var template = new FilterTemplate();
+            template.AddFilter(EMAdvanceSearchType.Keyword, like);
+            BAccount.FilterTemplate = template;
+            try
+            {
+                BKeyWord.GetBindingDataIndex(key, "select Keyworduuid from KeyWord");
+                Assert.Equal(new[] { 1, 2 }, BKeyWord.UuidIndexList.OrderBy(u => u));
+            }
+            finally
+            {
+                BAccount.FilterTemplate = null;
+            }
         }
 
         [Fact]
