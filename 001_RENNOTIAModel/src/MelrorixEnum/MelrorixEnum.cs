@@ -866,9 +866,9 @@ namespace RENNOTIA.Model.MelrorixEnum
     {
         // Names of one state share its value: BUser.LoadingUsers lists the users in use (Work), the
         // sub accounts (Slave) and those whose account is not read yet (NA); login and download write
-        // the in-use state under its other names.
+        // the in-use state under its other names. NA is not the default: a user read without its Use
+        // column (BUser.GetUserByName) is set as BUser.CurrentUser, which reads the account again for NA.
         None = 0,
-        NA = 0,
         Work = 1,
         常用 = 1,
         Use = 1,
@@ -880,7 +880,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         Sub = 2,
         UnSelected = 3,
         Unused = 4,
-        已删除 = 5
+        已删除 = 5,
+        NA = 6
     }
 
     public enum ItemType
