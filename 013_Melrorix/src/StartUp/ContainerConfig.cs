@@ -80,17 +80,6 @@ namespace Melrorix.StartUp
                 .SingleInstance()
                 .AsSelf();
 
-            // The mobile crown common keyword tab (Melrorix.Windows, which can't name the view model) opens its
-            // group-bind dialog so; WPF is loaded only when the dialog opens.
-            Melrorix.Windows.MyControl.MyMobileCrownCommonKeyword.ShowBindDialog = (selected, bind) =>
-            {
-                var selector = IoC.Get<Views.Editor.EffectSelectorViewModel>();
-                selector.SelecteEffectCallback = arg => bind(arg.Binders);
-                selector.SetAvailableLevels(new[] { RENNOTIA.Model.MelrorixEnum.MaterialStyleGrpLevel.Group });
-                selector.Init(RENNOTIA.Model.MelrorixEnum.MaterialType.MOBILE_CROWN_COMMON_KEYWORD, RENNOTIA.Model.MelrorixEnum.MaterialStyleGrpLevel.Group, selected);
-                IoC.Get<IWindowManager>().ShowDialog(selector);
-            };
-
             return builder.Build();
         }
 

@@ -167,9 +167,6 @@ namespace Melrorix.Windows.MyControl
                 }}));
         
             MyControlDelegate.Control_Text(lbDeviceType, RENNOTIA.Bll.ModelService.MobileCrownCommonKeyValue.DeviceTypeStr(aMCrownCommonKey.DeviceType));
-            // The group count is shown, and the bind button opens, only for a single selection.
-            MyControlDelegate.Control_Text(btBind, selectedUuids.Count > 1 ? iDifferent : aMCrownCommonKey.GroupCount + "个推广组");
-            btBind.BeginInvoke(new RENNOTIA.Common.MyDelegate(() => btBind.Enabled = selectedUuids.Count == 1));
 
             cbPause.BeginInvoke(new RENNOTIA.Common.MyDelegate(() =>
             {
@@ -331,7 +328,6 @@ namespace Melrorix.Windows.MyControl
                         case "Page1PicUrl":
                         case "Page2PicUrl":
                         case "Page3PicUrl":
-                        case "GroupCount":
                             // Edit icons on page and picture URL cells show only on the selected
                             // cell, and only while exactly one row is selected, so an icon click
                             // always acts on a single record.
@@ -522,11 +518,6 @@ namespace Melrorix.Windows.MyControl
                     // the image is loaded.
                     e.Value = MyPicUtils.GetImage(BAccount.GetLocalPath(e.Value.ToString()));
                     break;
-                case "C_GroupCount":
-                    // The raw count gets the group-count suffix, for example 3 becomes "3个推广组".
-                    e.Value = $"{myDGV_CommonKeywords["C_GroupCount", e.RowIndex].Value}个推广组";
-                    e.FormattingApplied = true;
-                    break;
             }
         }
 
@@ -561,7 +552,6 @@ namespace Melrorix.Windows.MyControl
                         case "C_Pic1Url":
                         case "C_Pic2Url":
                         case "C_Pic3Url":
-                        case "C_GroupCount":
                             myDGV_CommonKeywords.CurrentCell = textandImageCell;
                             myDGV_CommonKeywords.BeginEdit(true);
                             break;

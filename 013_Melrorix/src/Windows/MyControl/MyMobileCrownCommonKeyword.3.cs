@@ -388,11 +388,10 @@ namespace Melrorix.Windows.MyControl
             if (exIDs.Count > 0)
                 IsRecovLoading = true;
 
-            // The order is: remove local additions, save the reverted entries and their group binds, then re-validate
+            // The order is: remove local additions, save the reverted entries, then re-validate
             // only the groups that lost rows.
             BMobileCrownCommonKey.DeleteById(aDbkey, exIDs.ToArray());
             BMobileCrownCommonKey.Update(aDbkey, updateCrownCommonKeys);
-            Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.ICrownCommonKeyMobileBusiness>().RestoreBindList(aDbkey, uuids);
             BMobileCrownCommonKey.DataValidation(this.aDbkey, restoreWordDelGrpList.ToArray());
 
             // Tree nodes are refreshed for every group touched, including groups whose entries

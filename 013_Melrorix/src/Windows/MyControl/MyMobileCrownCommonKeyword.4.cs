@@ -233,13 +233,6 @@ namespace Melrorix.Windows.MyControl
 					editTextBox.Tag = MobileCrownCommonKeywordUpdateValue.EType.Page3PicUrl;
 					editTextBox.TextChanged += new EventHandler(tbUrl_TextChanged);
 					break;
-				case "GroupCount":
-					// Editing the group count opens the modal group-bind dialog instead of an inline
-					// editor. UpdateBind receives the choice, and the display is restored once the
-					// dialog closes.
-					ShowBindDialog(GetGroupUUIDs(null), UpdateBind);
-					recoverDispalyAfterEdit();
-					break;
 			}
 		}
 

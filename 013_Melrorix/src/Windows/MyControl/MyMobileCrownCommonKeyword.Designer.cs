@@ -44,7 +44,6 @@ namespace Melrorix.Windows.MyControl
             this.C_Status = new MyDataGridViewTextAndImageColumn();
             this.C_Pause = new MyDataGridViewImageDropDownColumn();
             this.C_ShadowStatus = new MyDataGridViewTextAndImageColumn();
-            this.C_GroupCount = new MyDataGridViewTextAndImageColumn();
             this.C_PlanName = new MyDataGridViewTextBoxColumn();
             this.C_GroupName = new MyDataGridViewTextBoxColumn();
             this.contextMenuCrownidea = new ContextMenuStrip(this.components);
@@ -68,7 +67,6 @@ namespace Melrorix.Windows.MyControl
             this.lbStatus = new Label();
             this.lbDeviceTypeTip = new Label();
             this.lbDeviceType = new Label();
-            this.btBind = new MyButton();
             this.lbTab1Tip = new Label();
             this.btTab1 = new MyButton();
             this.btAddPic1 = new MyButton();
@@ -180,7 +178,7 @@ namespace Melrorix.Windows.MyControl
             this.myDGV_CommonKeywords.Columns.AddRange(new DataGridViewColumn[] {
             this.C_ID, this.C_PID, this.C_GID, this.C_ExtraideaId, this.C_Img, this.C_LocalState,
             this.C_Page1, this.C_Pic1, this.C_Pic1Url, this.C_Page2, this.C_Pic2, this.C_Pic2Url,
-            this.C_Page3, this.C_Pic3, this.C_Pic3Url, this.C_Status, this.C_Pause, this.C_ShadowStatus, this.C_GroupCount,
+            this.C_Page3, this.C_Pic3, this.C_Pic3Url, this.C_Status, this.C_Pause, this.C_ShadowStatus,
             this.C_PlanName, this.C_GroupName});
             this.myDGV_CommonKeywords.ContextMenuStrip = this.contextMenuCrownidea;
             this.myDGV_CommonKeywords.Dock = DockStyle.Fill;
@@ -222,8 +220,6 @@ namespace Melrorix.Windows.MyControl
             SetColumn(this.C_Status, "C_Status", "Status", "状态", true);
             SetColumn(this.C_Pause, "C_Pause", "Pause", "启用/暂停", true);
             SetColumn(this.C_ShadowStatus, "C_ShadowStatus", "ShadowStatus", "影子状态", true);
-            SetColumn(this.C_GroupCount, "C_GroupCount", "GroupCount", "绑定关系", true);
-            this.C_GroupCount.Image = Melrorix.Windows.Properties.Resources.editable;
             SetColumn(this.C_PlanName, "C_PlanName", "CpcPlanName", "推广计划", true);
             SetColumn(this.C_GroupName, "C_GroupName", "GroupName", "推广组", true);
             this.C_Img.Width = 24;
@@ -280,7 +276,7 @@ namespace Melrorix.Windows.MyControl
             this.lbPic1Tip, this.lbPic1, this.btAddPic1, this.btDeletePic1, this.lbPic1UrlTip, this.panel3,
             this.label2, this.lbPic2, this.btAddPic2, this.btDeletePic2, this.label3, this.panel2,
             this.label6, this.lbPic3, this.btAddPic3, this.btDeletePic3, this.label7, this.panel4,
-            this.label4, this.panel5, this.label_jiange, this.btBind});
+            this.label4, this.panel5, this.label_jiange});
             this.panel_edit.Dock = DockStyle.Left;
             this.panel_edit.Name = "panel_edit";
             this.panel_edit.Size = new Size(560, 156);
@@ -314,9 +310,6 @@ namespace Melrorix.Windows.MyControl
             SetButton(this.btn_Url, "btn_Url", "网址", 84, 0, this.btn_Url_Click);
             SetButton(this.button_Replace, "button_Replace", "文字替换", 0, 30, this.button_Replace_Click);
             SetButton(this.btn_preview, "btn_preview", "预览", 84, 30, this.btn_preview_Click);
-            // 绑定关系: the group count of the selected key, which opens the group-bind dialog.
-            SetButton(this.btBind, "btBind", "", 380, 98, this.btBind_Click);
-            this.btBind.Size = new Size(100, 23);
             //
             // MyMobileCrownCommonKeyword
             //
@@ -397,7 +390,5 @@ namespace Melrorix.Windows.MyControl
         #endregion
 
         internal MyButton btShadowDelete;
-        private MyDataGridViewTextAndImageColumn C_GroupCount;
-        private MyButton btBind;
     }
 }
