@@ -19,6 +19,7 @@ namespace Melrorix.Tests.Windows.Forms
     [Collection("LocalServer")]
     public class LoginTests : IClassFixture<StandInFixture>
     {
+        /// <summary>The local databases in a folder of their own (the first test's: the user database stays open).</summary>
         public LoginTests(StandInFixture standIn)
         {
             string dir = Path.Combine(Path.GetTempPath(), "login_" + Guid.NewGuid().ToString("N"));
@@ -82,7 +83,7 @@ namespace Melrorix.Tests.Windows.Forms
         public void PlainAccountSignsInWithItsPasswordAndIsStored()
         {
             Assert.Empty(AddAccount("user01", string.Empty, "user-pass"));
-            MUser stored = BUser.LoadingUsers().Single();
+            MUser stored = BUser.LoadingUsers().Single(u => u.Name == "user01");
             Assert.Equal(new object[] { "user01", 8000001L, "user-pass" }, new object[] { stored.Name, stored.AccountID, stored.Password });
         }
 
@@ -90,15 +91,16 @@ namespace Melrorix.Tests.Windows.Forms
         public void AgentsClientSignsInWithTheAgentPasswordAndIsStored()
         {
             Assert.Empty(AddAccount("user02", "agent01", "agent-pass"));
-            MUser stored = BUser.LoadingUsers().Single();
+            MUser stored = BUser.LoadingUsers().Single(u => u.Name == "user02");
             Assert.Equal(new object[] { "user02", "agent01", 8000002L }, new object[] { stored.Name, stored.AgentName, stored.AccountID });
         }
 
         [Fact]
         public void WrongPasswordShowsTheServersErrorAndStoresNothing()
         {
+            int users = (BUser.LoadingUsers() ?? new List<MUser>()).Count;
             Assert.Equal(new[] { "密码错误" }, AddAccount("user01", string.Empty, "wrong"));
-            Assert.Empty(BUser.LoadingUsers() ?? new List<MUser>());
+            Assert.Equal(users, (BUser.LoadingUsers() ?? new List<MUser>()).Count);
         }
     }
 }
