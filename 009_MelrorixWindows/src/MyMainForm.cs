@@ -1130,7 +1130,7 @@ namespace Melrorix.Windows {
 					MyTools.RemoveFile(zipFile);
 				});
 				progress.ShowDialog();
-				MyMessageDialog dlg = new MyMessageDialog(AppErrors.System_Title_Pompt , AppErrors.Export_Account_backup_ExportSuccess_Content , DialogType.SUCCESS);
+				MyMessageDialog dlg = new MyMessageDialog(AppErrors.System_Title_Pompt , string.Format(AppErrors.Export_Account_backup_ExportSuccess_Content , sfd.FileName) , DialogType.SUCCESS);
 				dlg.ShowDialog();
 			}
 		}
