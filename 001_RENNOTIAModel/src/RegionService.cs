@@ -5,16 +5,15 @@ using System.Linq;
 namespace RENNOTIA.Model
 {
     /// <summary>
-    /// Region names and codes. ALL_REG (1) is "所有地区"; each province has the code of its place in
-    /// PopualizeRegion's order plus one (北京 2, 上海 3, ...). No city table ships with the client, so
-    /// the city lists are empty and a city name is not a known region.
+    /// Region names and codes, as the region service (MyConfig.GetCityCode) gives them and
+    /// UpdateConfig.LoadingCityCode loads them at start: one flat list in which a province's ParentID
+    /// is its area (ShowRegions' area nodes 1 to 8) and a city's ParentID is its province's Code.
+    /// ALL_REG (1) is "所有地区". Until the table is loaded it is empty.
     /// </summary>
     public static class RegionService
     {
         public const int ALL_REG = 1;
         public const string AllRegionName = "所有地区";
-
-        private static readonly string[] provinces = { "北京", "上海", "天津", "重庆", "安徽", "福建", "甘肃", "广东", "广西", "贵州", "海南", "河北", "河南", "黑龙江", "湖北", "湖南", "吉林", "江苏", "江西", "辽宁", "内蒙古", "宁夏", "青海", "山东", "山西", "陕西", "四川", "西藏", "新疆", "云南", "浙江", "无地区", "港澳台及其他地区" };
 
         public static readonly string[] huabei = { "北京", "天津", "河北", "山西", "内蒙古" };
         public static readonly string[] dongbei = { "辽宁", "吉林", "黑龙江" };
@@ -24,46 +23,62 @@ namespace RENNOTIA.Model
         public static readonly string[] xinan = { "重庆", "四川", "贵州", "云南", "西藏" };
         public static readonly string[] xibei = { "陕西", "甘肃", "青海", "宁夏", "新疆" };
         public static readonly string[] qita = { "港澳台及其他地区", "无地区" };
-        public static readonly string[] shenghui = { "石家庄", "太原", "呼和浩特", "沈阳", "长春", "哈尔滨", "南京", "杭州", "合肥", "福州", "南昌", "济南", "郑州", "武汉", "长沙", "广州", "南宁", "海口", "成都", "贵阳", "昆明", "拉萨", "西安", "兰州", "西宁", "银川", "乌鲁木齐" };
+        // ShowRegions looks a city up as "<name>市".
+        public static readonly string[] shenghui = { "石家庄市", "太原市", "呼和浩特市", "沈阳市", "长春市", "哈尔滨市", "南京市", "杭州市", "合肥市", "福州市", "南昌市", "济南市", "郑州市", "武汉市", "长沙市", "广州市", "南宁市", "海口市", "成都市", "贵阳市", "昆明市", "拉萨市", "西安市", "兰州市", "西宁市", "银川市", "乌鲁木齐市" };
 
-        public static readonly ModelRegion Regions = new ModelRegion
+        public static readonly ModelRegion Regions = new ModelRegion { ID = 0, Code = ALL_REG, Name = AllRegionName, ModelRegions = new List<ModelRegion>() };
+
+        /// <summary>
+        /// Takes the region table the region service gave.
+        /// </summary>
+        public static void Load(List<ModelRegion> regions)
         {
-            ID = 0,
-            Code = ALL_REG,
-            Name = AllRegionName,
-            ModelRegions = provinces.Select((name, i) => new ModelRegion { ID = i + 1, ParentID = ALL_REG, Code = i + 2, Name = name, ModelRegions = new List<ModelRegion>() }).ToList()
-        };
+            Regions.ModelRegions = regions;
+        }
+
+        private static List<ModelRegion> Provinces()
+        {
+            var all = Regions.ModelRegions;
+            return all.Where(r => !all.Any(p => p.Code == r.ParentID)).ToList();
+        }
+
+        private static List<ModelRegion> Cities(ModelRegion province)
+        {
+            return Regions.ModelRegions.Where(r => r.ParentID == province.Code).ToList();
+        }
 
         public static Dictionary<string, int> getRegionsCodeDic()
         {
             var dic = new Dictionary<string, int> { { AllRegionName, ALL_REG } };
-            foreach (ModelRegion region in Regions.ModelRegions)
+            // Cities first, so that a province keeps its name where a city shares it.
+            var provinces = Provinces();
+            foreach (ModelRegion region in Regions.ModelRegions.OrderBy(r => provinces.Contains(r)))
                 dic[region.Name] = region.Code;
             return dic;
         }
 
         public static Dictionary<int, List<int>> getProviceCodeCityCodeDic()
         {
-            return Regions.ModelRegions.ToDictionary(m => m.Code, m => m.ModelRegions.Select(c => c.Code).ToList());
+            return Provinces().ToDictionary(m => m.Code, m => Cities(m).Select(c => c.Code).ToList());
         }
 
         public static Dictionary<string, List<int>> getProvinceStrCityCodeDic()
         {
-            return Regions.ModelRegions.ToDictionary(m => m.Name, m => m.ModelRegions.Select(c => c.Code).ToList());
+            return Provinces().ToDictionary(m => m.Name, m => Cities(m).Select(c => c.Code).ToList());
         }
 
         public static Dictionary<string, List<string>> GetProvinceStrCityStrDic()
         {
-            return Regions.ModelRegions.ToDictionary(m => m.Name, m => m.ModelRegions.Select(c => c.Name).ToList());
+            return Provinces().ToDictionary(m => m.Name, m => Cities(m).Select(c => c.Name).ToList());
         }
 
         public static bool IsProvince(int code)
         {
-            return Regions.ModelRegions.Any(m => m.Code == code);
+            return Provinces().Any(m => m.Code == code);
         }
 
         /// <summary>
-        /// Names of the regions, joined by ","; no regions, or ALL_REG among them, is "所有地区".
+        /// Names of the regions (provinces and cities), joined by ","; no regions, or ALL_REG among them, is "所有地区".
         /// </summary>
         public static string GetAreaToString(int[] regions)
         {
@@ -74,7 +89,7 @@ namespace RENNOTIA.Model
         }
 
         /// <summary>
-        /// A small account's cities shown by province; with no city table these are the province names.
+        /// A small account's regions by name, its cities' names among them.
         /// </summary>
         public static string SmallAccountCitiesToProvince(int[] regions)
         {
@@ -118,7 +133,7 @@ namespace RENNOTIA.Model
         {
             if (string.IsNullOrEmpty(name))
                 return name;
-            foreach (string province in provinces)
+            foreach (string province in Provinces().Select(p => p.Name))
             {
                 if (name != province && name.StartsWith(province))
                     return province;

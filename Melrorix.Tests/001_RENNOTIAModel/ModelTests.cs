@@ -129,11 +129,12 @@ namespace Melrorix.Tests.Model
         public void Regions_ShowAsNamesOrAllRegions()
         {
             var codes = new List<int>();
+            RegionService.Load(new List<ModelRegion> { new ModelRegion { Code = 200, ParentID = 1, Name = "北京" }, new ModelRegion { Code = 300, ParentID = 3, Name = "上海" }, new ModelRegion { Code = 800, ParentID = 5, Name = "广西" } });
 
             Assert.Equal("所有地区", RegionService.GetAreaToString(null));
-            Assert.Equal("北京,上海", RegionService.GetAreaToString(new[] { 2, 3 }));
+            Assert.Equal("北京,上海", RegionService.GetAreaToString(new[] { 200, 300 }));
             Assert.True(RegionService.MyRegionValidata(ref codes, "北京，上海"));
-            Assert.Equal(new[] { 2, 3 }, codes);
+            Assert.Equal(new[] { 200, 300 }, codes);
             Assert.False(RegionService.MyRegionValidata(ref codes, "火星"));
             Assert.Equal("广西", RegionService.UnifyOtherPlatCityName("广西壮族自治区"));
         }

@@ -175,36 +175,56 @@ namespace AdPlatformStandIn
             return buffer.ToArray();
         }
 
-        /// <summary>The rows of one download by file type, in the order the client wants them (account first).</summary>
-        private static List<KeyValuePair<int, byte[]>> Files(Store store, JObject account, List<long> planIds, string downloadType)
+        /// <summary>
+        /// The rows of one download by file type, in the order the client wants them (account first). An incremental
+        /// download (since given) carries only what changed after that time, with an 操作 column: 2 for deleted, 1 else.
+        /// </summary>
+        private static List<KeyValuePair<int, byte[]>> Files(Store store, JObject account, List<long> planIds, string downloadType, DateTime? since)
         {
             var plans = store.Items(account, Store.Plan).Where(p => planIds.Count == 0 || planIds.Contains((long)p["cpcPlanId"])).ToList();
             var groups = store.Items(account, Store.Group).Where(g => plans.Any(p => (long)p["cpcPlanId"] == (long)g["cpcPlanId"])).ToList();
             Func<JObject, JObject> groupOf = o => groups.FirstOrDefault(g => (long)g["cpcGrpId"] == (long)o["cpcGrpId"]);
             Func<Kind, List<JObject>> under = kind => store.Items(account, kind).Where(i => groupOf(i) != null).ToList();
             Func<int, bool> wanted = i => downloadType.Length > i && downloadType[i] == '1';
+            Func<Kind, List<JObject>, List<JObject>> changed = (kind, all) => since == null ? all : store.ChangedSince(account, kind, since.Value, planIds);
+            Func<Column[], Column[]> opt = columns => since == null ? columns
+                : columns.Concat(new[] { new Column("操作", o => store.Deleted.Any(d => d.Item == o) ? "2" : "1") }).ToArray();
             var files = new List<KeyValuePair<int, byte[]>>
             {
-                new KeyValuePair<int, byte[]>(0, Csv(AccountColumns(), new[] { account })),
-                new KeyValuePair<int, byte[]>(1, Csv(PlanColumns(), plans)),
-                new KeyValuePair<int, byte[]>(2, Csv(GroupColumns(), groups))
+                new KeyValuePair<int, byte[]>(0, Csv(opt(AccountColumns()), new[] { account })),
+                new KeyValuePair<int, byte[]>(1, Csv(opt(PlanColumns()), changed(Store.Plan, plans))),
+                new KeyValuePair<int, byte[]>(2, Csv(opt(GroupColumns()), changed(Store.Group, groups)))
             };
-            if (wanted(0)) files.Add(new KeyValuePair<int, byte[]>(10, Csv(KeywordColumns(groupOf), under(Store.Keyword))));
-            if (wanted(1)) files.Add(new KeyValuePair<int, byte[]>(3, Csv(IdeaColumns(groupOf), under(Store.Idea))));
+            if (wanted(0)) files.Add(new KeyValuePair<int, byte[]>(10, Csv(opt(KeywordColumns(groupOf)), changed(Store.Keyword, under(Store.Keyword)))));
+            if (wanted(1)) files.Add(new KeyValuePair<int, byte[]>(3, Csv(opt(IdeaColumns(groupOf)), changed(Store.Idea, under(Store.Idea)))));
             if (wanted(2))
             {
                 var extra = under(Store.ExtraIdea);
                 files.Add(new KeyValuePair<int, byte[]>(40, Csv(ExtraIdeaColumns(groupOf, false), extra.Where(e => ((int?)e["cpcExtraIdeaDeviceType"] ?? 1) != 2))));
                 files.Add(new KeyValuePair<int, byte[]>(41, Csv(ExtraIdeaColumns(groupOf, true), extra.Where(e => ((int?)e["cpcExtraIdeaDeviceType"] ?? 1) == 2))));
             }
+            if (wanted(6))
+            {
+                // Input styles (a style's review copy, when it has one, as a row of its own) and their group binds.
+                var styles = store.Items(account, Store.InputStyle).SelectMany(i => i["modi"] is JObject ? new[] { i, (JObject)i["modi"] } : new[] { i });
+                files.Add(new KeyValuePair<int, byte[]>(12, Csv(new[]
+                {
+                    C("输入流样式ID", "styleId"), C("输入流加密ID", "styleId"), C("主标题", "mainTitle"), C("副标题", "subtitle"), C("图片", "picUrl"),
+                    new Column("输入流样式状态", o => V(o["checkStatus"] ?? 0)), new Column("是否为修改未生效物料", o => o.Parent is JProperty ? "true" : "false"), K("审核不通过原因", "")
+                }, styles)));
+                files.Add(new KeyValuePair<int, byte[]>(13, Csv(new[]
+                {
+                    new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("输入流样式ID", "styleId"), C("输入流样式加密ID", "styleId"), C("取消暂停/暂停", "isPause")
+                }, under(Store.InputStyleBind))));
+            }
             return files;
         }
 
         /// <summary>Builds the zips of a download now, from the data as it stands; names are "<fileId>_<type>_.zip".</summary>
-        public static Dictionary<string, byte[]> Build(Store store, JObject account, List<long> planIds, string downloadType, string fileId)
+        public static Dictionary<string, byte[]> Build(Store store, JObject account, List<long> planIds, string downloadType, string fileId, DateTime? since)
         {
             var zips = new Dictionary<string, byte[]>();
-            foreach (var file in Files(store, account, planIds, downloadType))
+            foreach (var file in Files(store, account, planIds, downloadType, since))
             {
                 string name = fileId + "_" + file.Key + "_";
                 zips[name + ".zip"] = Zip(store, name + ".csv", file.Value);
@@ -229,7 +249,9 @@ namespace AdPlatformStandIn
         /// <summary>
         /// A report file as the client reads it (ReadCSV of the screens): one GZip'd GB2312 CSV, a row per object of the
         /// report type (1 account, 2 plan, 3 group, 4 keyword, 5 idea, 6 search term) in statIds (all when none) and per day
-        /// of the range (unitOfTime 1; otherwise one row for the range). The stand-in keeps no traffic, so counts are 0.
+        /// of the range (unitOfTime 1; otherwise one row for the range). The figures are the sums of the data file's per-day
+        /// figures of the keywords under the object (of the idea itself in an idea report): 点击率 = clicks/impressions in %,
+        /// 平均点击价格 = cost/clicks.
         /// </summary>
         public static byte[] Report(Store store, JObject account, JObject request)
         {
@@ -238,7 +260,8 @@ namespace AdPlatformStandIn
             Func<JToken, DateTime> date = t => t == null ? DateTime.Today : t.Type == JTokenType.Date ? (DateTime)t : DateTime.Parse((string)t);
             DateTime start = date(request["startDate"]).Date, end = date(request["endDate"]).Date;
             var days = new List<DateTime>();
-            for (var day = start; day <= end && (days.Count == 0 || ((int?)request["unitOfTime"] ?? 1) == 1); day = day.AddDays(1)) days.Add(day);
+            bool daily = ((int?)request["unitOfTime"] ?? 1) == 1;
+            for (var day = start; day <= end && (days.Count == 0 || daily); day = day.AddDays(1)) days.Add(day);
 
             Kind kind = type == 1 ? null : type == 2 ? Store.Plan : type == 3 ? Store.Group : type == 5 ? Store.Idea : Store.Keyword;
             var columns = new List<Column> { new Column("日期", o => V(o["日期"])) };
@@ -256,13 +279,27 @@ namespace AdPlatformStandIn
                 columns.AddRange(new[] { C("创意ID", "cpcIdeaId"), C("创意标题", "title"), C("创意描述1", "description1"), C("创意描述2", "description2"), C("访问URL", "visitUrl"),
                     C("显示URL", "showUrl"), C("移动访问URL", "mobileVisitUrl"), C("移动显示URL", "mobileShowUrl") });
             }
-            columns.AddRange(new[] { K("展现量", "0"), K("点击量", "0"), K("消费", "0"), K("点击率", "0%"), K("平均点击价格", "0") });
+            columns.AddRange(new[] { C("展现量", "展现量"), C("点击量", "点击量"), C("消费", "消费"), C("点击率", "点击率"), C("平均点击价格", "平均点击价格") });
+            // The ids whose figures make up an object's: an idea's own, else the keywords under it.
+            Func<JObject, HashSet<long>> under = o => new HashSet<long>(kind == Store.Idea ? new[] { (long)o["cpcIdeaId"] }
+                : store.Items(account, Store.Keyword).Where(k => kind == null || (kind == Store.Keyword ? k == o : kind == Store.Group ? (long)k["cpcGrpId"] == (long)o["cpcGrpId"]
+                    : store.PlanIdOf(account, Store.Keyword, k) == (long)o["cpcPlanId"])).Select(k => (long)k["cpcId"]));
 
             var objects = kind == null ? new List<JObject> { account } : store.Items(account, kind).Where(o => ids.Count == 0 || ids.Contains((long)o[kind.IdField])).ToList();
             var rows = days.SelectMany(day => objects.Select(o =>
             {
                 var row = (JObject)o.DeepClone();
                 row["日期"] = day.ToString("yyyy-MM-dd");
+                var ids = under(o);
+                var figures = (store.Data["figures"] ?? new JArray()).Where(f => ids.Contains((long)f["id"]))
+                    .Where(f => { var at = DateTime.Today.AddDays(-(int)f["daysAgo"]); return daily ? at == day : at >= start && at <= end; }).ToList();
+                long shown = figures.Sum(f => (long)f["impression"]), clicks = figures.Sum(f => (long)f["click"]);
+                double cost = Math.Round(figures.Sum(f => (double)f["cost"]), 2);
+                row["展现量"] = shown;
+                row["点击量"] = clicks;
+                row["消费"] = cost;
+                row["点击率"] = (shown == 0 ? 0 : Math.Round(clicks * 100.0 / shown, 2)).ToString(CultureInfo.InvariantCulture) + "%";
+                row["平均点击价格"] = clicks == 0 ? 0 : Math.Round(cost / clicks, 2);
                 return row;
             }));
             var buffer = new MemoryStream();

@@ -230,13 +230,27 @@ namespace AdPlatformStandIn
                 var request = c.Body["cpcPlanIds"] != null || c.Body["opt"] != null ? c.Body : c.Body.Properties().Select(p => p.Value).OfType<JObject>().FirstOrDefault() ?? c.Body;
                 string downloadType = Objects(request["opt"]?["optString"]).Where(o => (string)o["key"] == "downloadType").Select(o => (string)o["value"]).FirstOrDefault() ?? "";
                 string id = Guid.NewGuid().ToString("N");
-                store.Files[id] = AccountFiles.Build(store, c.Account, Ids(request["cpcPlanIds"]), downloadType, id);
+                // getChangedAccountFileId sends startTime: the files carry what changed after it.
+                DateTime? since = (request["startTime"]?.Type ?? JTokenType.Null) == JTokenType.Null ? (DateTime?)null : (DateTime)request["startTime"];
+                store.Files[id] = AccountFiles.Build(store, c.Account, Ids(request["cpcPlanIds"]), downloadType, id, since);
                 return new JObject { ["accountFileId"] = id };
             };
             R("accountsplitdownload/getAccountFileId", fileId);
-            // Incremental files are not kept: getChangedScale answers isSupport=false, so the client does a full download.
             R("accountsplitdownload/getChangedAccountFileId", fileId);
-            R("accountsplitdownload/getChangedScale", c => new JObject { ["isSupport"] = false, ["lastChangeTime"] = DateTime.Now });
+            // [changed after startTime (deleted ones too), all] of each level asked for.
+            R("accountsplitdownload/getChangedScale", c =>
+            {
+                var plans = Ids(c.Body["cpcPlanIds"]);
+                var since = (DateTime)c.Body["startTime"];
+                var scale = new JObject { ["isSupport"] = true, ["lastChangeTime"] = DateTime.Now };
+                foreach (var level in new[] { Tuple.Create("Plan", Store.Plan), Tuple.Create("Group", Store.Group), Tuple.Create("Cpc", Store.Keyword), Tuple.Create("Idea", Store.Idea) })
+                {
+                    if ((bool?)c.Body["query" + level.Item1 + "ChangedScale"] != true) continue;
+                    int all = store.Items(c.Account, level.Item2).Count(i => plans.Count == 0 || plans.Contains(store.PlanIdOf(c.Account, level.Item2, i)));
+                    scale[level.Item1.ToLower() + "ChangedScale"] = new JArray(store.ChangedSince(c.Account, level.Item2, since, plans).Count, all);
+                }
+                return scale;
+            });
             R("accountsplitdownload/getWaitingCount", c => new JObject { ["waitingCount"] = 0 });
             R("accountsplitdownload/getMaterialCount", c => new JObject
             {
@@ -306,12 +320,13 @@ namespace AdPlatformStandIn
             R("batch/queryTaskStatus", c => new JObject { ["status"] = store.Files.ContainsKey("batch" + (string)c.Body["taskId"]) ? 1 : 2, ["isFinish"] = true });
             R("batch/getDownloadFilePath", c => new JObject { ["filePath"] = c.Host + "/files?fileId=batch" + (string)c.Body["taskId"] + "&fid=result.zip" });
 
-            R("colortag/getUserColorTagInfo", c => Out(new JArray(), "colorTagType"));
+            R("colortag/getUserColorTagInfo", c => Out(store.Data["colorTags"] ?? new JArray(), "colorTagType"));
             // Material styles and the CDN: the body and the data are lists.
             R("materialstyle/add", c => Out(new JArray(Objects(c.Body["list"]).Select(m => store.Add(c.Account, Store.MaterialStyle, m))), "list"));
             R("materialstyle/update", c => Out(new JArray(Objects(c.Body["list"]).Select(m => store.Update(c.Account, Store.MaterialStyle, m))), "list"));
             R("materialstyle/delete", c => Out(new JArray(Ids(c.Body["list"]).Where(id => store.Delete(c.Account, Store.MaterialStyle, new[] { id }) > 0)), "list"));
-            R("materialstyle/deleteShadow", c => Out(new JArray(), "list"));
+            // A style's review copy is held as its "modi".
+            R("materialstyle/deleteShadow", c => Out(new JArray(Ids(c.Body["list"]).Where(id => store.Find(c.Account, Store.MaterialStyle, id)?.Remove("modi") == true)), "list"));
             R("upload/uploadCdn", c => Out(new JArray((c.Body["picbytes"] ?? new JArray()).Select(b =>
             {
                 string url = store.SavePicture(c.Host, Convert.FromBase64String((string)b));
@@ -388,13 +403,38 @@ namespace AdPlatformStandIn
                 return style;
             };
             R("inputStyle/addInputStyle", c => Out(new JArray(Objects(c.Body["list"]).Select(s => view(c, store.Add(c.Account, Store.InputStyle, keep(c, s))))), "list"));
-            R("inputStyle/updateInputStyle", c => Out(new JArray(Objects(c.Body["list"]).Select(s => view(c, store.Update(c.Account, Store.InputStyle, keep(c, s))))), "list"));
-            R("inputStyle/getModis", c => Out(new JArray(), "list"));
+            // A changed style goes to review: the change is kept as the style's review copy ("modi"), which getModis gives.
+            R("inputStyle/updateInputStyle", c => Out(new JArray(Objects(c.Body["list"]).Select(s =>
+            {
+                var style = store.Find(c.Account, Store.InputStyle, (long?)s["styleId"] ?? 0);
+                if (style == null) throw new Fault(2, "用户操作没权限");
+                var modi = (JObject)style.DeepClone();
+                modi.Remove("modi");
+                foreach (var p in keep(c, s).Properties().Where(p => p.Value.Type != JTokenType.Null)) modi[p.Name] = p.Value;
+                modi["checkStatus"] = 0;
+                style["modi"] = modi;
+                store.Changed[style] = DateTime.Now;
+                return view(c, modi);
+            })), "list"));
+            R("inputStyle/getModis", c => Out(new JArray(Ids(c.Body["list"]).Select(id => store.Find(c.Account, Store.InputStyle, id)?["modi"]).OfType<JObject>().Select(m => view(c, m))), "list"));
             R("inputStyle/deleteInputStyle", c => Out(new JArray(store.Delete(c.Account, Store.InputStyle, Ids(c.Body["inputStyleIds"]))), "list"));
-            Func<Call, JObject> binds = c => Out(new JArray(Objects(c.Body["inputGrps"]).Select(g => new JObject { ["id"] = store.NewId(), ["styleId"] = g["styleId"] ?? c.Body["styleId"], ["isPause"] = c.Body["isPause"] ?? g["isPause"] })), "list");
-            R("inputStyle/createInputStyleGroup", binds);
-            R("inputStyle/updatePauseForInputGroup", binds);
-            R("inputStyle/deleteInputGroups", binds);
+            // Binds of a style to groups: {id, cpcGrpId, styleId, isPause}; update and delete name them by group and style.
+            Func<JObject, JObject> bindView = b => new JObject { ["id"] = b["id"], ["styleId"] = b["styleId"], ["isPause"] = b["isPause"] };
+            Func<Call, JObject, JObject> bound = (c, g) => store.Items(c.Account, Store.InputStyleBind)
+                .FirstOrDefault(b => (long)b["cpcGrpId"] == ((long?)g["cpcGrpId"] ?? 0) && (long)b["styleId"] == ((long?)g["styleId"] ?? 0)) ?? throw new Fault(2, "用户操作没权限");
+            R("inputStyle/createInputStyleGroup", c => Out(new JArray(Objects(c.Body["inputGrps"]).Select(g =>
+            {
+                if (store.Find(c.Account, Store.InputStyle, (long?)c.Body["styleId"] ?? 0) == null) throw new Fault(2, "用户操作没权限");
+                return bindView(store.Add(c.Account, Store.InputStyleBind, new JObject { ["cpcGrpId"] = g["cpcGrpId"], ["styleId"] = c.Body["styleId"], ["isPause"] = g["isPause"] ?? 0 }));
+            })), "list"));
+            R("inputStyle/updatePauseForInputGroup", c => Out(new JArray(Objects(c.Body["inputGrps"]).Select(g =>
+                bindView(store.Update(c.Account, Store.InputStyleBind, new JObject { ["id"] = bound(c, g)["id"], ["isPause"] = c.Body["isPause"] })))), "list"));
+            R("inputStyle/deleteInputGroups", c => Out(new JArray(Objects(c.Body["inputGrps"]).Select(g =>
+            {
+                var bind = bound(c, g);
+                store.Delete(c.Account, Store.InputStyleBind, new[] { (long)bind["id"] });
+                return bindView(bind);
+            })), "list"));
             R("cpc/updateCpcInput", c =>
             {
                 foreach (var app in Objects(c.Body["list"]))

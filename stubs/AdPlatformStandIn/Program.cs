@@ -3,6 +3,7 @@
 // from standin-data.json, every reply built from what it holds.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -137,14 +138,14 @@ namespace AdPlatformStandIn
                         return new JArray(all).ToString();
                     }
                 case "/accountLevelInfo.do":
+                    // The limits of each kind (type) by star level, as the data file holds them.
+                    return new JObject((store.Data["levelLimits"] ?? new JArray()).Select(l => new JProperty((string)l["type"], l))).ToString();
+                case "/getAllRegionCityDesc.do":
                     {
-                        var levels = new JObject();
-                        foreach (var account in store.Accounts)
-                        {
-                            string level = (string)account["accountLevel"];
-                            levels[level] = new JObject { ["type"] = (int)account["accountLevel"], ["memo"] = level + "星", ["starLevelLimits"] = new JArray((int)account["accountLevel"]) };
-                        }
-                        return levels.ToString();
+                        // The data file nests cities in their provinces; the reply is flat: a province's parent is its area, a city's its province.
+                        Func<JToken, JToken, JObject> region = (r, parent) => new JObject { ["id"] = r["code"], ["parentId"] = parent, ["code"] = r["code"], ["name"] = r["name"] };
+                        return new JArray((store.Data["regions"] ?? new JArray()).SelectMany(p => new[] { region(p, p["area"]) }
+                            .Concat((p["cities"] ?? new JArray()).Select(c => region(c, p["code"]))))).ToString();
                     }
                 case "/accountLevelByIds.do":
                     {

@@ -78,7 +78,12 @@ namespace AdPlatformStandIn
                 case "/feedback/queryUnreadCount.do":
                     return Ok(store.Feedbacks.Count(f => (string)f["username"] == (string)body["username"] && ((JArray)f["replies"]).Count > 0 && f["read"] == null));
                 case "/feedback/hotList.do":
-                    return Ok(new JObject { ["totalNumber"] = 0, ["totalPages"] = 0, ["list"] = new JArray() });
+                    {
+                        // The data file's frequent questions of the category, a page of them.
+                        int size = (int?)body["pageSize"] ?? 10, page = Math.Max((int?)body["pageNo"] ?? 1, 1);
+                        var hot = (store.Data["feedbackHot"] ?? new JArray()).Where(h => (int)h["cateId"] == ((int?)body["cateId"] ?? 0)).ToList();
+                        return Ok(new JObject { ["totalNumber"] = hot.Count, ["totalPages"] = (hot.Count + size - 1) / size, ["list"] = new JArray(hot.Skip((page - 1) * size).Take(size)) });
+                    }
                 case "/feedback/replay.do":
                     {
                         var feedback = store.Feedbacks.FirstOrDefault(f => (string)f["feedbackId"] == (string)body["feedbackId"]);

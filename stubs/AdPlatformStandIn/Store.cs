@@ -59,7 +59,17 @@ namespace AdPlatformStandIn
         public static readonly Kind SuperCrownKey = new Kind("superCrownKeys", "cpcId", Group, "cpcGrpId");
         public static readonly Kind InputStyle = new Kind("inputStyles", "styleId", null, null);
         public static readonly Kind MaterialStyle = new Kind("materialStyles", "materialId", null, null);
-        public static readonly Kind[] Kinds = { Plan, Group, Keyword, Idea, ExtraIdea, CrownCommonKey, CrownList, SuperCrown, SuperCrownKey, InputStyle, MaterialStyle };
+        public static readonly Kind InputStyleBind = new Kind("inputStyleBinds", "id", Group, "cpcGrpId");
+        public static readonly Kind[] Kinds = { Plan, Group, Keyword, Idea, ExtraIdea, CrownCommonKey, CrownList, SuperCrown, SuperCrownKey, InputStyle, MaterialStyle, InputStyleBind };
+
+        /// <summary>A deleted material as it was, with its plan and the time it went.</summary>
+        public class Removed
+        {
+            public Kind Kind;
+            public JObject Account, Item;
+            public long PlanId;
+            public DateTime At;
+        }
 
         /// <summary>Fields the platform sets itself; an update does not overwrite them.</summary>
         private static readonly HashSet<string> ReadOnly = new HashSet<string> { "status", "cpcQuality", "isShow", "picCheckStatus", "subChainCheckStatus", "picModiCheckStatus", "subChainModiCheckStatus", "checkStatus" };
@@ -71,6 +81,9 @@ namespace AdPlatformStandIn
         public Dictionary<string, byte[]> Pictures = new Dictionary<string, byte[]>();
         /// <summary>Account file id to the zips of that download, by their fid names.</summary>
         public Dictionary<string, Dictionary<string, byte[]>> Files = new Dictionary<string, Dictionary<string, byte[]>>();
+        /// <summary>When each material was last added or changed; the data file's own are older than any time asked.</summary>
+        public Dictionary<JObject, DateTime> Changed = new Dictionary<JObject, DateTime>();
+        public List<Removed> Deleted = new List<Removed>();
         private readonly Dictionary<string, List<string>> keys = new Dictionary<string, List<string>>();
         private long nextId;
 
@@ -124,7 +137,7 @@ namespace AdPlatformStandIn
             }
         }
 
-        /// <summary>True when sent is md5(md5(password)+key) for a key issued to user; clear text is taken as well (agent admin).</summary>
+        /// <summary>True when sent is md5(md5(password)+key) for a key issued to user; clear text only where the client sends it so (an agent admin).</summary>
         private bool PasswordMatches(string user, string password, string sent, bool clearAllowed)
         {
             if (clearAllowed && sent == password) return true;
@@ -143,7 +156,7 @@ namespace AdPlatformStandIn
             {
                 caller.Agent = Agents.FirstOrDefault(a => (string)a["name"] == agentName);
                 if (caller.Agent == null) throw new Fault(6, "无效的用户名");
-                if (!PasswordMatches(agentName, (string)caller.Agent["password"], agentPassword, true)) throw new Fault(8, "密码错误");
+                if (!PasswordMatches(agentName, (string)caller.Agent["password"], agentPassword, (bool?)caller.Agent["admin"] == true)) throw new Fault(8, "密码错误");
                 if (string.IsNullOrEmpty(userName)) return caller;
                 if (!caller.Agent["accounts"].Values<string>().Contains(userName)) throw new Fault(6, "无效的用户名");
                 caller.Account = Accounts.FirstOrDefault(a => (string)a["username"] == userName);
@@ -188,6 +201,7 @@ namespace AdPlatformStandIn
             added[kind.IdField] = nextId++;
             if (added["status"] == null || (int)added["status"] == 0) added["status"] = 0;
             ((JArray)account[kind.Name]).Add(added);
+            Changed[added] = DateTime.Now;
             return added;
         }
 
@@ -201,6 +215,7 @@ namespace AdPlatformStandIn
                 if (p.Name == kind.ParentField && ((long)p.Value == 0 || Find(account, kind.Parent, (long)p.Value) == null)) continue;
                 stored[p.Name] = p.Value.DeepClone();
             }
+            Changed[stored] = DateTime.Now;
             return stored;
         }
 
@@ -209,12 +224,24 @@ namespace AdPlatformStandIn
         {
             var set = new HashSet<long>(ids);
             var gone = Items(account, kind).Where(i => set.Contains((long)i[kind.IdField])).ToList();
-            foreach (var item in gone) item.Remove();
             foreach (var child in Kinds.Where(k => k.Parent == kind))
             {
                 Delete(account, child, Items(account, child).Where(i => set.Contains((long)i[child.ParentField])).Select(i => (long)i[child.IdField]).ToList());
             }
+            foreach (var item in gone)
+            {
+                Deleted.Add(new Removed { Kind = kind, Account = account, Item = item, PlanId = kind == Plan || kind.Parent != null ? PlanIdOf(account, kind, item) : 0, At = DateTime.Now });
+                item.Remove();
+            }
             return gone.Count;
+        }
+
+        /// <summary>The materials of a kind added or changed after the time, and the deleted ones (as they were) of the plans (all when none).</summary>
+        public List<JObject> ChangedSince(JObject account, Kind kind, DateTime since, List<long> planIds)
+        {
+            DateTime at;
+            return Items(account, kind).Where(i => Changed.TryGetValue(i, out at) && at > since)
+                .Concat(Deleted.Where(d => d.Kind == kind && d.Account == account && d.At > since && (planIds.Count == 0 || planIds.Contains(d.PlanId))).Select(d => d.Item)).ToList();
         }
 
         public byte[] GetFile(string fileId, string fid)

@@ -13,8 +13,8 @@ namespace Melrorix.Windows.MyClass
 {
     /// <summary>
     /// The update check of the screens (the version in Setting.xml against the update service) and
-    /// the account data loaded after start-up and download: small-account flags, star levels and
-    /// their limits, colour tags.
+    /// the account data loaded after start-up and download: small-account flags, the region table,
+    /// star levels and their limits, colour tags.
     /// </summary>
     public static class UpdateConfig
     {
@@ -89,10 +89,19 @@ namespace Melrorix.Windows.MyClass
         }
 
         /// <summary>
-        /// The region table is RegionService's (RENNOTIA.Model), built in; nothing is loaded.
+        /// Loads the region and city table of the region service into RegionService; when the
+        /// service cannot be reached the table stays as it was.
         /// </summary>
         public static void LoadingCityCode()
         {
+            try
+            {
+                RegionService.Load(HttpUtil.Get<List<ModelRegion>>(MyConfig.GetCityCode));
+            }
+            catch (Exception ex)
+            {
+                MyLog.APIMelrorix.Print.Error("获取地域信息异常:", ex);
+            }
         }
 
         /// <summary>
