@@ -425,7 +425,7 @@ namespace AdPlatformStandIn
             R("inputStyle/createInputStyleGroup", c => Out(new JArray(Objects(c.Body["inputGrps"]).Select(g =>
             {
                 if (store.Find(c.Account, Store.InputStyle, (long?)c.Body["styleId"] ?? 0) == null) throw new Fault(2, "用户操作没权限");
-                return bindView(store.Add(c.Account, Store.InputStyleBind, new JObject { ["cpcGrpId"] = g["cpcGrpId"], ["styleId"] = c.Body["styleId"], ["isPause"] = g["isPause"] ?? 0 }));
+                return bindView(store.Add(c.Account, Store.InputStyleBind, new JObject { ["cpcGrpId"] = g["cpcGrpId"], ["styleId"] = c.Body["styleId"], ["isPause"] = (int?)g["isPause"] ?? 0 }));
             })), "list"));
             R("inputStyle/updatePauseForInputGroup", c => Out(new JArray(Objects(c.Body["inputGrps"]).Select(g =>
                 bindView(store.Update(c.Account, Store.InputStyleBind, new JObject { ["id"] = bound(c, g)["id"], ["isPause"] = c.Body["isPause"] })))), "list"));

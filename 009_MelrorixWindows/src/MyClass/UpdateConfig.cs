@@ -90,13 +90,17 @@ namespace Melrorix.Windows.MyClass
 
         /// <summary>
         /// Loads the region and city table of the region service into RegionService; when the
-        /// service cannot be reached the table stays as it was.
+        /// service cannot be reached or gives nothing the table stays as it was.
         /// </summary>
         public static void LoadingCityCode()
         {
             try
             {
-                RegionService.Load(HttpUtil.Get<List<ModelRegion>>(MyConfig.GetCityCode));
+                List<ModelRegion> regions = HttpUtil.Get<List<ModelRegion>>(MyConfig.GetCityCode);
+                if (regions != null)
+                {
+                    RegionService.Load(regions);
+                }
             }
             catch (Exception ex)
             {
