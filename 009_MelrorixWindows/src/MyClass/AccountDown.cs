@@ -36,8 +36,8 @@ namespace Melrorix.Windows.MyClass
         /// Set by SaveAccount, including on failure, and polled by GetPlans. Plans wait for this
         /// flag so they are never parsed before the account row exists.
         /// </summary>
-        private bool isAccountDown = false;
-        private bool isInputDown = false;
+        internal bool isAccountDown = false;
+        internal bool isInputDown = false;
 
         /// <summary>
         /// The exported CSV files are read as GB2312. Chinese header names only match the switch

@@ -57,7 +57,7 @@ namespace Melrorix.Tests.Windows.Forms
             }
         }
 
-        [Fact(Skip = "Blocked here: the transfer reads the stored user (DownloadTransferImpl, AccountDown.SaveAccount), whose Password column is read through MySecurity.Decrypt, the native x64\\RENNOTIA.Security.dll that is not in the tree and gets no stand-in")]
+        [Fact]
         public void DownloadPageSavesThePlansGroupsAndKeywordsOfTheAccount()
         {
             InClient(client =>
@@ -110,8 +110,7 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
-        /// The account as the login adds it. Its password stays in memory (BUser.LoginUserDics): storing it
-        /// needs the native security library, which is not in the tree.
+        /// The account as the login adds it, its user stored with the password.
         /// </summary>
         public void Seed()
         {

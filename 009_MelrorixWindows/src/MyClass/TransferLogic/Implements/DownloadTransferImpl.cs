@@ -399,7 +399,9 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 Task.Factory.StartNew(ProducerThread);
                 // Runs until the producer marks the listing done and every queued file has been
                 // handed out. With an empty queue it waits 5 seconds before looking again. Each
-                // file gets its own task, and the thread-pool limit caps how many run at once.
+                // file gets its own task on a thread of its own: the download of a file waits on
+                // pool threads under Mono, and the pool capped above ran out with every thread
+                // blocked in one.
                 while (!isdown || taskQueqe.Count > 0)
                 {
                     //Task数量控制
@@ -429,7 +431,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                                     exceptioncatch.Invoke(ex);
                                 }
                             }
-                        });
+                        }, TaskCreationOptions.LongRunning);
                         tasks.Add(task);
                     }
                     else
@@ -1503,6 +1505,15 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
         /// <param name="model">模型</param>
         private void InsertSqlite(ref SGmodel model)
         {
+            // The saves share the account database's one connection, whose transactions must not
+            // overlap: one save at a time, and the plans and style bindings only once what they
+            // wait for is saved (they wait inside it).
+            while (model.filetype == 1 && !ac.isAccountDown || model.filetype == 13 && !ac.isInputDown)
+            {
+                if (threadFailedCount > 0) return;
+                Thread.Sleep(100);
+            }
+            Monitor.Enter(saveLocker);
             try
             {
                 //2.2通过类型判断需要插入的数据库
@@ -1596,8 +1607,14 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 MyLog.DalSqlite.Print.Error(ex.ToString());
                 throw ex;
             }
+            finally
+            {
+                Monitor.Exit(saveLocker);
+            }
         }
         #endregion
+
+        private readonly object saveLocker = new object();
 
         /// <summary>
         /// Guards every saved-count field and Process against the parallel consumers.
