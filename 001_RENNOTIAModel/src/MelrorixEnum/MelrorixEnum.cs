@@ -469,40 +469,42 @@ namespace RENNOTIA.Model.MelrorixEnum
 
     public enum MyRole
     {
-        Platform = 0,
+        // Names of one role share its value (the two copies of MyAuthHeader, MyMainForm.GenerateTokens,
+        // the account link and the two login screens); the other numbers are guesses.
+        Platform = 1,
         Agent = 1,
         ROLE_AGENT = 1,
+        代理商账户 = 1,
+        CommonUser = 1,
         AgentCS = 2,
+        客户服务 = 2,
         ROLE_USER = 3,
         User = 3,
+        客户 = 3,
         AdminCS = 4,
+        代理商企业管理员 = 4,
         AccountManager = 5,
+        客户经理 = 5,
         AccountManagerCS = 6,
-        客户 = 7,
+        销售支持 = 6,
         Advanced = 8,
+        Department = 8,
+        UserFlow = 8,
         PlatformAdmin = 9,
-        Professional = 10,
-        UserFlow = 11,
-        代理商企业管理员 = 12,
-        代理商账户 = 13,
-        客户服务 = 14,
-        客户经理 = 15,
-        销售支持 = 16,
-        Admin = 17,
+        Professional = 9,
+        Admin = 9,
         Adv = 18,
+        PopulizeUser = 18,
         Agency = 19,
         AgentUser = 20,
-        CommonUser = 21,
         Customer = 22,
-        Department = 23,
         MelrorixManager = 24,
+        Mobile_Platform = 24,
         MelrorixService = 25,
+        Person = 25,
         MelrorixUser = 26,
-        Mobile_Platform = 27,
-        Mobile_Professional = 28,
+        Mobile_Professional = 26,
         OperatingAgent = 29,
-        Person = 30,
-        PopulizeUser = 31,
         ROLE_ADMIN = 32,
         ROLE_AGENT_USER_QUERY = 33,
         ROLE_MOBILE_USER = 34,
@@ -866,9 +868,9 @@ namespace RENNOTIA.Model.MelrorixEnum
     {
         // Names of one state share its value: BUser.LoadingUsers lists the users in use (Work), the
         // sub accounts (Slave) and those whose account is not read yet (NA); login and download write
-        // the in-use state under its other names.
+        // the in-use state under its other names. NA is not the default: a user read without its Use
+        // column (BUser.GetUserByName) is set as BUser.CurrentUser, which reads the account again for NA.
         None = 0,
-        NA = 0,
         Work = 1,
         常用 = 1,
         Use = 1,
@@ -880,7 +882,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         Sub = 2,
         UnSelected = 3,
         Unused = 4,
-        已删除 = 5
+        已删除 = 5,
+        NA = 6
     }
 
     public enum ItemType
