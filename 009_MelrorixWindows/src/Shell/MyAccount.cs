@@ -131,6 +131,8 @@ namespace Melrorix.Windows.MyControl
                     {
                         var node = new MyTreeNode(MyTreeNode.MelrorixType.User, user.Useruuid, false, user.AccountID);
                         node.NodeFont = treeView_plan.Font;
+                        // MyTreeView draws a selected node in its ForeColor, which only LocalType sets otherwise.
+                        node.ForeColor = System.Drawing.Color.Black;
                         node.MyText = user.Name;
                         node.Text = user.Name;
                         // 计划在展开时才读取，先放一个空子节点显示展开符号
