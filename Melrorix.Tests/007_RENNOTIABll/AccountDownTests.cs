@@ -50,7 +50,8 @@ namespace Melrorix.Tests.Bll
             {
                 BAccount.GetAccountByAccountId(key, 8000001).Company,
                 string.Join(",", BPlan.GetListTree(key, RENNOTIA.Common.MyTools.SortMode.ByCpcPlanName, RENNOTIA.Common.MyTools.SortAscending.ASC).Select(p => p.CpcPlanName)),
-                BKeyWord.GetKeywordIDsServer(key).Count.ToString()
+                BKeyWord.GetKeywordIDsServer(key).Count.ToString(),
+                string.Join(",", BPlan.GetListTree(key, RENNOTIA.Common.MyTools.SortMode.ByCpcPlanName, RENNOTIA.Common.MyTools.SortAscending.ASC).Select(p => (int)p.LocalState).Distinct())
             };
         }
     }
@@ -93,6 +94,8 @@ namespace Melrorix.Tests.Bll
             Assert.Equal("示例花店", result[0]);
             Assert.Equal("绿植租摆,鲜花速递", result[1]);
             Assert.NotEqual("0", result[2]);
+            // Downloaded rows carry no local error (the account tree shows a plan with one in the error colour).
+            Assert.Equal("0", result[3]);
         }
     }
 }
