@@ -11,13 +11,11 @@ namespace RENNOTIA.Model
     {
         public static readonly int SUBCHAIN_COUNT_ONE_ROW = 6;
 
-        private int _colIndex;
         private string _extraideauuid;
         private string _name;
         private string _nameBackup;
         private MelrorixEnum.ColumnState _nameTag;
         private CrownListSubchainRank _rank;
-        private int _rowIndex;
         private long _subchainId;
         private string _subchainuuid;
         private string _url;
@@ -34,17 +32,12 @@ namespace RENNOTIA.Model
         private bool _isenabled_urlbackup;
         private bool _isenabled_urltag;
 
+        /// <summary>
+        /// Column (from 1) of the cell, from its rank, as the CrownListSubchain entity gives it.
+        /// </summary>
         public int ColIndex
         {
-            get { return _colIndex; }
-            set
-            {
-                if (value != _colIndex)
-                {
-                    _colIndex = value;
-                    NotifyPropertyChanged("ColIndex");
-                }
-            }
+            get { return ((int)Rank - 1) % SUBCHAIN_COUNT_ONE_ROW + 1; }
         }
 
         public string Extraideauuid
@@ -117,17 +110,12 @@ namespace RENNOTIA.Model
             }
         }
 
+        /// <summary>
+        /// Row (from 1) of the cell, from its rank.
+        /// </summary>
         public int RowIndex
         {
-            get { return _rowIndex; }
-            set
-            {
-                if (value != _rowIndex)
-                {
-                    _rowIndex = value;
-                    NotifyPropertyChanged("RowIndex");
-                }
-            }
+            get { return ((int)Rank - 1) / SUBCHAIN_COUNT_ONE_ROW + 1; }
         }
 
         public long SubchainId

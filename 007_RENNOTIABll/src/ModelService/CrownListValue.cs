@@ -440,12 +440,12 @@ namespace RENNOTIA.Bll.ModelService
             // The URL flags come from the data itself rather than from the caller, and only four
             // columns are tracked.
             var columnHasUrl = new bool[4];
-            var cloumnRanks = new List<CrownListSubchainRank>() { CrownListSubchainRank.Rank1, CrownListSubchainRank.Rank7, CrownListSubchainRank.Rank13, CrownListSubchainRank.Rank19 };
+            var cloumnRanks = new List<CrownListSubchainRank>() { CrownListSubchainRank.Row1Subchain1, CrownListSubchainRank.Row2Subchain1, CrownListSubchainRank.Row3Subchain1, CrownListSubchainRank.Row4Subchain1 };
             for (int i = 0; i < columnHasUrl.Length; i++)
             {
                 // Column i counts as carrying URLs when any of its four slots holds one, however
                 // many rows are in use. The four ranks start at the first slot of rows 1 to 4
-                // (Rank1, Rank7, Rank13, Rank19).
+                // (Row1Subchain1 to Row4Subchain1).
                 Predicate<MCrownListSubchain> namePredic = r => !string.IsNullOrEmpty(r.Url) && cloumnRanks.Contains(r.Rank);
                 var tmp = crownList.SubchainList.Find(namePredic);
                 if (tmp != null)
@@ -453,8 +453,8 @@ namespace RENNOTIA.Bll.ModelService
                     columnHasUrl[i] = true;
                 }
                 // Each rank steps to the next enum value, so the next pass looks at the same four
-                // rows one column to the right. After pass 0 the list is Rank2, Rank8, Rank14,
-                // Rank20.
+                // rows one column to the right. After pass 0 the list is Row1Subchain2 to
+                // Row4Subchain2.
                 for (int j = 0; j < cloumnRanks.Count; j++)
                 {
                     cloumnRanks[j] = cloumnRanks[j] + 1;

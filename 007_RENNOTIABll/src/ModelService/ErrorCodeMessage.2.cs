@@ -162,6 +162,7 @@ namespace RENNOTIA.Bll.ModelService
             dictionary.Add(ErrorCode.横版多文字活动描述重复验证, "活动描述不能重复，请修改。");
             dictionary.Add(ErrorCode.横版多文字活动url与主域名不匹配验证, "活动URL主域名与推广主域名不一致，请修改。");
             dictionary.Add(ErrorCode.横版多文字列表文本为空验证, "列表文字不能为空，请填写。");
+            dictionary.Add(ErrorCode.SuperCrownideaValidateColNullError, "列表文字不能为空，请填写。");
             dictionary.Add(ErrorCode.横版多文字列表文本长度小于验证, "文字不能少于4个字节，请修改。");
             dictionary.Add(ErrorCode.横版多文字列表Url为空验证, "请将列表URL补充完整。");
             dictionary.Add(ErrorCode.横版多文字列表文字链的访问URL缺少主域名验证, "列表文字链的访问URL主域名与推广主域名不一致，请修改。");

@@ -611,7 +611,7 @@ namespace RENNOTIA.Bll.ModelService
             bool[] cloumns = new bool[6];
             // These ranks form the first column, one rank per row, 6 apart. Each pass adds 1 to
             // every rank to move to the next column, so on pass m they cover column m+1.
-            List<CrownListSubchainRank> cloumnRanks = new List<CrownListSubchainRank> { CrownListSubchainRank.Rank1, CrownListSubchainRank.Rank7, CrownListSubchainRank.Rank13, CrownListSubchainRank.Rank19, CrownListSubchainRank.Rank25, CrownListSubchainRank.Rank31 };
+            List<CrownListSubchainRank> cloumnRanks = new List<CrownListSubchainRank> { CrownListSubchainRank.Row1Subchain1, CrownListSubchainRank.Row2Subchain1, CrownListSubchainRank.Row3Subchain1, CrownListSubchainRank.Row4Subchain1, CrownListSubchainRank.Row5Subchain1, CrownListSubchainRank.Row6Subchain1 };
             for (int m = 0; m < cloumns.Length; m++)
             {
                 // A single URL anywhere in the column, in any row, marks the whole column. Step

@@ -10,6 +10,7 @@ using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl;
 using Melrorix.Windows.MyControl.CrownCommonKey;
+using Melrorix.Windows.MyControl.CrownList;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
@@ -222,6 +223,77 @@ namespace Melrorix.Tests.Windows.Forms
                 MSuperCrownidea added = BMobileSuperCrownidea.GetExtraideaByGroupuuid(key, "g1").Single();
                 Assert.Equal("g1", added.Groupuuid);
                 Assert.Equal(OnlineType.Add, added.Tag);
+                tab.FindForm().Close();
+            });
+        }
+
+        [Fact]
+        public void PcCrownList_AddWizard_SavesFourRowsOfThreeCells()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownList();
+                MyApplication.C_PCCrownList = tab;
+                DBKey key = Open(8002601, tab);
+                // Rows of 48 bytes: 40 to 60 are allowed.
+                var boxes = new List<string>();
+                for (int row = 1; row <= 4; row++)
+                {
+                    for (int col = 1; col <= 3; col++)
+                    {
+                        boxes.AddRange(new[] { "tbText" + row + col, "flower-shop-" + row + "-" + col });
+                    }
+                }
+
+                RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(),
+                    Step<MyPcCrownListAdds>(Next),
+                    Step<MyPcCrownListAdds2>(f => Fill(f, new string[0], "btOK", boxes.ToArray())));
+
+                MCrownList added = BCrownList.GetExtraideaByGroupuuid(key, "g1", DeviceType.PC).Single();
+                Assert.Equal(4, added.RowCount);
+                Assert.Equal(3, added.ColCount);
+                Assert.Equal("flower-shop-2-3", added.SubchainList.Single(c => c.Rank == CrownListSubchainRank.Row2Subchain3).Name);
+                tab.FindForm().Close();
+            });
+        }
+
+        [Fact]
+        public void PcCrownList_AddWizard_CancelInStep2EndsStep1()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownList();
+                MyApplication.C_PCCrownList = tab;
+                Open(8002602, tab);
+                bool stuck = false, next = false;
+                DateTime cancelled = DateTime.MaxValue;
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    Form step1 = Application.OpenForms.OfType<MyPcCrownListAdds>().FirstOrDefault();
+                    Form step2 = Application.OpenForms.OfType<MyPcCrownListAdds2>().FirstOrDefault(f => f.Visible);
+                    if (cancelled == DateTime.MaxValue && step2 != null)
+                    {
+                        cancelled = DateTime.Now;
+                        step2.BeginInvoke(new Action(() => step2.Controls.Find("btCancel", true).OfType<Button>().First().PerformClick()));
+                    }
+                    else if (!next && step1 != null && step1.Visible)
+                    {
+                        next = true;
+                        step1.BeginInvoke(new Action(() => Next(step1)));
+                    }
+                    else if (step1 != null && DateTime.Now - cancelled > TimeSpan.FromSeconds(3))
+                    {
+                        // Still in its loop, the main window disabled: closed from here so that the test fails rather than waits.
+                        stuck = true;
+                        step1.Close();
+                    }
+                };
+                timer.Start();
+                tab.Controls.Find("button_add", true).OfType<Button>().First().PerformClick();
+                timer.Stop();
+                Assert.False(stuck);
+                Assert.NotEqual(DateTime.MaxValue, cancelled);
                 tab.FindForm().Close();
             });
         }

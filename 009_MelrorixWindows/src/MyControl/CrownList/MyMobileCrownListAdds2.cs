@@ -380,7 +380,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             isContainUrls = new bool[] { rbText1.Checked ? false : true, rbText2.Checked ? false : true, rbText3.Checked ? false : true, rbText4.Checked ? false : true, false, false };
             if (cbCol.SelectedItem != null) aCrownList.ColCount = int.Parse(cbCol.SelectedItem.ToString());
             if (cbRow.SelectedItem != null) aCrownList.RowCount = int.Parse(cbRow.SelectedItem.ToString());
-            // Always 36 subchains, six per row for six rows, in Rank order Row1Col1 to Row6Col6;
+            // Always 36 subchains, six per row for six rows, in Rank order Row1Subchain1 to Row6Subchain6;
             // rows 5–6 and columns 5–6 stay empty. Name is blanked for cells outside the chosen
             // rows or columns, while Url depends only on the column's radio button. Rows 1–2 and
             // columns 1–2 are never blanked, since the minimum count is 2. Extraideauuid copies
@@ -397,7 +397,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText1.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl11.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row1Col1
+                    Rank = CrownListSubchainRank.Row1Subchain1
                 },
                 new MCrownListSubchain 
                 { 
@@ -408,7 +408,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText2.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl12.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row1Col2
+                    Rank = CrownListSubchainRank.Row1Subchain2
                 },
                 new MCrownListSubchain 
                 { 
@@ -419,7 +419,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText3.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl13.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row1Col3
+                    Rank = CrownListSubchainRank.Row1Subchain3
                 },
                 new MCrownListSubchain 
                 { 
@@ -430,7 +430,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText4.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl14.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row1Col4
+                    Rank = CrownListSubchainRank.Row1Subchain4
                 },
                 new MCrownListSubchain 
                 { 
@@ -441,7 +441,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row1Col5
+                    Rank = CrownListSubchainRank.Row1Subchain5
                 },
                 new MCrownListSubchain 
                 { 
@@ -452,7 +452,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row1Col6
+                    Rank = CrownListSubchainRank.Row1Subchain6
                 },
                 //row2
                 new MCrownListSubchain 
@@ -464,7 +464,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText1.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl21.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row2Col1
+                    Rank = CrownListSubchainRank.Row2Subchain1
                 },
                 new MCrownListSubchain 
                 { 
@@ -475,7 +475,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText2.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl22.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row2Col2
+                    Rank = CrownListSubchainRank.Row2Subchain2
                 },
                 new MCrownListSubchain 
                 { 
@@ -486,7 +486,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText3.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl23.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row2Col3
+                    Rank = CrownListSubchainRank.Row2Subchain3
                 },
                 new MCrownListSubchain 
                 { 
@@ -497,7 +497,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText4.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl24.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row2Col4
+                    Rank = CrownListSubchainRank.Row2Subchain4
                 },
                 new MCrownListSubchain 
                 { 
@@ -508,7 +508,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row2Col5
+                    Rank = CrownListSubchainRank.Row2Subchain5
                 },
                 new MCrownListSubchain 
                 { 
@@ -519,7 +519,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row2Col6
+                    Rank = CrownListSubchainRank.Row2Subchain6
                 },
                 //row3
                 new MCrownListSubchain 
@@ -531,7 +531,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText1.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl31.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row3Col1
+                    Rank = CrownListSubchainRank.Row3Subchain1
                 },
                 new MCrownListSubchain 
                 { 
@@ -542,7 +542,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText2.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl32.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row3Col2
+                    Rank = CrownListSubchainRank.Row3Subchain2
                 },
                 new MCrownListSubchain 
                 { 
@@ -553,7 +553,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText3.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl33.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row3Col3
+                    Rank = CrownListSubchainRank.Row3Subchain3
                 },
                 new MCrownListSubchain 
                 { 
@@ -564,7 +564,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText4.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl34.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row3Col4
+                    Rank = CrownListSubchainRank.Row3Subchain4
                 },
                 new MCrownListSubchain 
                 { 
@@ -575,7 +575,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row3Col5
+                    Rank = CrownListSubchainRank.Row3Subchain5
                 },
                 new MCrownListSubchain 
                 { 
@@ -586,7 +586,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row3Col6
+                    Rank = CrownListSubchainRank.Row3Subchain6
                 },
                 //row4
                 new MCrownListSubchain 
@@ -598,7 +598,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText1.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl41.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row4Col1
+                    Rank = CrownListSubchainRank.Row4Subchain1
                 },
                 new MCrownListSubchain 
                 { 
@@ -609,7 +609,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText2.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl42.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row4Col2
+                    Rank = CrownListSubchainRank.Row4Subchain2
                 },
                 new MCrownListSubchain 
                 { 
@@ -620,7 +620,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText3.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl43.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row4Col3
+                    Rank = CrownListSubchainRank.Row4Subchain3
                 },
                 new MCrownListSubchain 
                 { 
@@ -631,7 +631,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = rbText4.Checked ? string.Empty : MyTools.AddHttpHeader(tbUrl44.Text.Trim()),
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row4Col4
+                    Rank = CrownListSubchainRank.Row4Subchain4
                 },
                 new MCrownListSubchain 
                 { 
@@ -642,7 +642,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row4Col5
+                    Rank = CrownListSubchainRank.Row4Subchain5
                 },
                 new MCrownListSubchain 
                 { 
@@ -653,7 +653,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row4Col6
+                    Rank = CrownListSubchainRank.Row4Subchain6
                 },
                 new MCrownListSubchain 
                 { 
@@ -664,7 +664,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row5Col1
+                    Rank = CrownListSubchainRank.Row5Subchain1
                 },
                 new MCrownListSubchain 
                 { 
@@ -675,7 +675,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row5Col2
+                    Rank = CrownListSubchainRank.Row5Subchain2
                 },
                 new MCrownListSubchain 
                 { 
@@ -686,7 +686,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row5Col3
+                    Rank = CrownListSubchainRank.Row5Subchain3
                 },
                 new MCrownListSubchain 
                 { 
@@ -697,7 +697,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row5Col4
+                    Rank = CrownListSubchainRank.Row5Subchain4
                 },
                 new MCrownListSubchain 
                 { 
@@ -708,7 +708,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row5Col5
+                    Rank = CrownListSubchainRank.Row5Subchain5
                 },
                 new MCrownListSubchain 
                 { 
@@ -719,7 +719,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row5Col6
+                    Rank = CrownListSubchainRank.Row5Subchain6
                 },
                 new MCrownListSubchain 
                 { 
@@ -730,7 +730,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row6Col1
+                    Rank = CrownListSubchainRank.Row6Subchain1
                 },
                 new MCrownListSubchain 
                 { 
@@ -741,7 +741,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row6Col2
+                    Rank = CrownListSubchainRank.Row6Subchain2
                 },
                 new MCrownListSubchain 
                 { 
@@ -752,7 +752,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row6Col3
+                    Rank = CrownListSubchainRank.Row6Subchain3
                 },
                 new MCrownListSubchain 
                 { 
@@ -763,7 +763,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row6Col4
+                    Rank = CrownListSubchainRank.Row6Subchain4
                 },
                 new MCrownListSubchain 
                 { 
@@ -774,7 +774,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row6Col5
+                    Rank = CrownListSubchainRank.Row6Subchain5
                 },
                 new MCrownListSubchain 
                 { 
@@ -785,7 +785,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     UrlBackup = string.Empty,
                     UrlTag = MelrorixEnum.ColumnState.Normal,
                     Extraideauuid = aCrownList.Extraideauuid, 
-                    Rank = CrownListSubchainRank.Row6Col6
+                    Rank = CrownListSubchainRank.Row6Subchain6
                 },
             };
             aCrownList.Tag = MelrorixEnum.OnlineType.NotSend;
