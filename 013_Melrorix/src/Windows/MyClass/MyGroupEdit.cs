@@ -151,7 +151,7 @@ namespace Melrorix.Windows.MyClass
 
         /// <summary>
         /// Groups with a positive id are tagged Deleted and kept for an update; the others are
-        /// deleted outright by id. Their keywords and ideas are handled the same way through their
+        /// deleted outright by uuid. Their keywords and ideas are handled the same way through their
         /// own editors.
         /// </summary>
         public void Delete()
@@ -171,7 +171,7 @@ namespace Melrorix.Windows.MyClass
                 else
                 {
                     deleteGroup.Add(group);
-                    deleteUid.Add(group.GroupID.ToString());
+                    deleteUid.Add(group.Groupuuid);
                 }
 
                 _myKey = new MyKeywordEdit(BKeyWord.GetKeywordsByGroupId(aDbkey, group));
@@ -183,7 +183,7 @@ namespace Melrorix.Windows.MyClass
             
             // Runs once for all groups after the loop, so an empty array can be passed when every
             // group has a positive id.
-            BGroup.DeleteByGroupId(aDbkey, deleteUid.ToArray());
+            BGroup.DeleteByGroupuuid(aDbkey, deleteUid.ToArray());
 
             BGroup.Update(aDbkey, updatedRemoteGroup);
         }

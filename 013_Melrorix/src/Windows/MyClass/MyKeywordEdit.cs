@@ -23,13 +23,13 @@ namespace Melrorix.Windows.MyClass
         public List<MKeyWord> KeyWords { get; private set; }
         public StringBuilder SelectedKeyToString { get; private set; }
         /// <summary>
-        /// aDbKey is never set in this class, so every store call here gets the field's default
-        /// value.
+        /// The account of the user signed in when the object is built, as in MyGroupEdit.
         /// </summary>
         private DBKey aDbKey;
         public event EventHandler<EditProgressArgs> OnProgressChanged;
         public MyKeywordEdit (List<MKeyWord> keyWords)
         {
+            aDbKey = new DBKey() { Type = DBType.Account, Key = RENNOTIA.Bll.BUser.CurrentUser.AccountID.ToString() };
             KeyWords = keyWords;
             SelectedKeyToString = new StringBuilder("关键词\t关键词出价\t访问Url\t匹配方式\t暂停状态\t关键词状态\r\n");
         }

@@ -1,0 +1,67 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Melrorix.Windows;
+using Melrorix.Windows.MyClass;
+using Melrorix.Windows.MyControl;
+using RENNOTIA.Bll;
+using RENNOTIA.Model;
+using Xunit;
+
+namespace Melrorix.Tests.Windows.Tabs
+{
+    /// <summary>
+    /// The group tab (推广组管理) on a test database, driven through its own buttons. Runs under Xvfb.
+    /// </summary>
+    [Collection("LocalServer")]
+    public class GroupTabTests
+    {
+        [Fact]
+        public void DeleteOneOfTwoNewGroups_KeepsTheOther()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8002621);
+                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+                GC.SuppressFinalize(main);
+                main.SearchCondition = "全部物料";
+                main.SearchText = string.Empty;
+                MyApplication.C_MainForm = main;
+                MyApplication.C_Search = new MySearch();
+                MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
+                var tab = new MyGroup { Dock = DockStyle.Fill };
+                MyApplication.C_Group = tab;
+                var form = new Form();
+                form.Controls.Add(tab);
+                form.Controls.Add(MyApplication.C_Account);
+                form.Show();
+                MyApplication.C_Account.LoadingMain();
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                Assert.True(tab.GroupAdd(false));
+                Assert.True(tab.GroupAdd(false));
+                BGroup.CurrentGroup = null;
+                tab.Loading();
+                Assert.Equal(3, tab.myDGV_group.RowCount);
+
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (MyMessageDialog dialog in Application.OpenForms.OfType<MyMessageDialog>().Where(f => f.Visible).ToList())
+                    {
+                        dialog.Controls.Find("OK", true).OfType<Button>().FirstOrDefault()?.PerformClick();
+                    }
+                };
+                timer.Start();
+                string deleted = BGroup.GetGroupByPlanuuid(key, "p1").Single(g => g.GroupName == "新建推广组2").Groupuuid;
+                tab.myDGV_group.ClearSelection();
+                tab.myDGV_group.Rows[BGroup.groupIndexList.IndexOf(deleted)].Selected = true;
+                // The second button of the edit panel: 删除.
+                tab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().ElementAt(1).PerformClick();
+                timer.Stop();
+
+                Assert.Equal(new[] { "品牌词", "新建推广组1" }, BGroup.GetGroupByPlanuuid(key, "p1").Select(g => g.GroupName).OrderBy(n => n).ToArray());
+                form.Close();
+            });
+        }
+    }
+}
