@@ -265,35 +265,41 @@ namespace Melrorix.Tests.Windows.Forms
                 var tab = new MyPCCrownList();
                 MyApplication.C_PCCrownList = tab;
                 Open(8002602, tab);
-                bool stuck = false, next = false;
-                DateTime cancelled = DateTime.MaxValue;
+                bool stuck = false, next = false, returned = false;
+                Form step1 = null;
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) =>
                 {
-                    Form step1 = Application.OpenForms.OfType<MyPcCrownListAdds>().FirstOrDefault();
+                    step1 = Application.OpenForms.OfType<MyPcCrownListAdds>().FirstOrDefault() ?? step1;
                     Form step2 = Application.OpenForms.OfType<MyPcCrownListAdds2>().FirstOrDefault(f => f.Visible);
-                    if (cancelled == DateTime.MaxValue && step2 != null)
+                    if (step2 != null)
                     {
-                        cancelled = DateTime.Now;
+                        // From here on no timer wakes the windows: as on screen, nothing comes until the user clicks.
+                        timer.Stop();
                         step2.BeginInvoke(new Action(() => step2.Controls.Find("btCancel", true).OfType<Button>().First().PerformClick()));
+                        new Thread(() =>
+                        {
+                            Thread.Sleep(3000);
+                            if (!returned)
+                            {
+                                // Step 1 still in its loop, the main window disabled: closed, so that the test fails rather than waits.
+                                stuck = true;
+                                step1.BeginInvoke(new Action(step1.Close));
+                            }
+                        }) { IsBackground = true }.Start();
                     }
                     else if (!next && step1 != null && step1.Visible)
                     {
                         next = true;
                         step1.BeginInvoke(new Action(() => Next(step1)));
                     }
-                    else if (step1 != null && DateTime.Now - cancelled > TimeSpan.FromSeconds(3))
-                    {
-                        // Still in its loop, the main window disabled: closed from here so that the test fails rather than waits.
-                        stuck = true;
-                        step1.Close();
-                    }
                 };
                 timer.Start();
                 tab.Controls.Find("button_add", true).OfType<Button>().First().PerformClick();
+                returned = true;
                 timer.Stop();
+                Assert.True(next);
                 Assert.False(stuck);
-                Assert.NotEqual(DateTime.MaxValue, cancelled);
                 tab.FindForm().Close();
             });
         }
