@@ -118,6 +118,42 @@ namespace Melrorix.Present
         }
 
         /// <summary>
+        /// 依次更新选中推广组的名称、出价或暂停状态：与备份不同的列标为修改，推广组随之标为修改或未改
+        /// （新增、删除的不变），校验后保存
+        /// </summary>
+        public void UpdateByField(GroupUpdateValue v)
+        {
+            foreach (MGroup group in v.SelectedGroups)
+            {
+                switch (v.Type)
+                {
+                    case GroupUpdateValue.EType.Name:
+                        group.GroupName = v.Value.ToString();
+                        group.GroupNameTag = group.GroupName == group.GroupNameBackup ? MelrorixEnum.ColumnState.Default : MelrorixEnum.ColumnState.ManuallyUpdate;
+                        break;
+                    case GroupUpdateValue.EType.Price:
+                        group.MaxPrice = Convert.ToDouble(v.Value);
+                        group.MaxPriceTag = group.MaxPrice == group.MaxPriceBackup ? MelrorixEnum.ColumnState.Default : MelrorixEnum.ColumnState.ManuallyUpdate;
+                        break;
+                    case GroupUpdateValue.EType.Pause:
+                        group.Pause = Convert.ToBoolean(v.Value);
+                        group.PauseTag = group.Pause == group.PauseBackup ? MelrorixEnum.ColumnState.Default : MelrorixEnum.ColumnState.ManuallyUpdate;
+                        break;
+                    default:
+                        return;
+                }
+                if (group.Tag != MelrorixEnum.OnlineType.New && group.Tag != MelrorixEnum.OnlineType.Delete)
+                {
+                    bool unchanged = group.GroupNameTag == MelrorixEnum.ColumnState.Default && group.MaxPriceTag == MelrorixEnum.ColumnState.Default && group.PauseTag == MelrorixEnum.ColumnState.Default
+                        && group.DeepLinkTag == MelrorixEnum.ColumnState.Default && group.NegativeWordsTag == MelrorixEnum.ColumnState.Default && group.ExactNegativeWordsTag == MelrorixEnum.ColumnState.Default;
+                    group.Tag = unchanged ? MelrorixEnum.OnlineType.Default : MelrorixEnum.OnlineType.Update;
+                }
+                GetGroupValidate(group);
+                BGroup.Update(_key, group);
+            }
+        }
+
+        /// <summary>
         /// 验证是否符合在线规范
         /// </summary>
         /// <param name="aModelGroup"></param>

@@ -11,18 +11,22 @@ using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl.Group;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
+using RENNOTIA.Model.Common;
 using RENNOTIA.Model.MelrorixEnum;
 
 namespace Melrorix.Windows.MyControl
 {
     /// <summary>
-    /// 推广组tab页：当前账户/计划下推广组的列表，可添加、删除、还原，编辑否定关键词和深度链接。
+    /// 推广组tab页：当前账户/计划下推广组的列表，可添加、删除、还原，编辑名称、出价、暂停状态、否定关键词和深度链接。
     /// </summary>
     public class MyGroup : UserControl, IGroupListView
     {
         public MyDataGirdView myDGV_group;
         private readonly TabSearchListControl tabSearchListControl1;
         private readonly FlowLayoutPanel panel_edit;
+        private readonly TextBox textBox_groupName;
+        private readonly TextBox textBox_maxPrice;
+        private readonly CheckBox checkBox_pause;
         private GroupPresenter _groupPresenter;
         private DBKey aDbkey;
 
@@ -67,6 +71,12 @@ namespace Melrorix.Windows.MyControl
             AddButton("还原", (s, e) => GroupRestore());
             AddButton("否定关键词", (s, e) => NegativeWords());
             AddButton("深度链接", (s, e) => DeepLink());
+            textBox_groupName = AddBox(AppLanguage.MyGroupAdd_GroupName);
+            textBox_maxPrice = AddBox(AppLanguage.MyGroupAdd_MostPrice);
+            checkBox_pause = new CheckBox { Text = AppLanguage.MyExport_GroupPause, AutoSize = true };
+            checkBox_pause.Click += (s, e) => UpdateGroups(GroupUpdateValue.EType.Pause, checkBox_pause.Checked);
+            panel_edit.Controls.Add(checkBox_pause);
+            myDGV_group.SelectionChanged += (s, e) => ShowSelected();
             this.Controls.Add(myDGV_group);
             this.Controls.Add(panel_edit);
             this.Controls.Add(tabSearchListControl1);
@@ -83,6 +93,15 @@ namespace Melrorix.Windows.MyControl
             var button = new Button { Text = text, AutoSize = true, FlatStyle = FlatStyle.Flat };
             button.Click += click;
             panel_edit.Controls.Add(button);
+        }
+
+        private TextBox AddBox(string label)
+        {
+            panel_edit.Controls.Add(new Label { Text = label, AutoSize = true, Margin = new Padding(6, 8, 0, 0) });
+            var box = new TextBox { Width = 120 };
+            box.Leave += (s, e) => BoxLeave(box);
+            panel_edit.Controls.Add(box);
+            return box;
         }
 
         public void AttachPresenter(GroupPresenter groupPresenter)
@@ -303,6 +322,53 @@ namespace Melrorix.Windows.MyControl
             {
                 AfterEdit(GroupToList);
             }
+        }
+
+        /// <summary>
+        /// 编辑区显示第一个选中推广组的名称、出价和暂停状态
+        /// </summary>
+        private void ShowSelected()
+        {
+            MGroup group = SelectedGroups().FirstOrDefault();
+            textBox_groupName.Text = group == null ? string.Empty : group.GroupName;
+            textBox_maxPrice.Text = group == null ? string.Empty : RENNOTIA.Bll.ModelService.GroupValue.MaxPriceStr(group.MaxPrice);
+            checkBox_pause.Checked = group != null && group.Pause;
+        }
+
+        /// <summary>
+        /// 名称或出价框失焦时写入选中的推广组；值未变时不写，不合规时提示
+        /// </summary>
+        private void BoxLeave(TextBox box)
+        {
+            MGroup group = SelectedGroups().FirstOrDefault();
+            string value = box.Text.Trim();
+            double price;
+            if (group == null || value == (box == textBox_groupName ? group.GroupName : RENNOTIA.Bll.ModelService.GroupValue.MaxPriceStr(group.MaxPrice)))
+            {
+                return;
+            }
+            if (box == textBox_groupName && (string.IsNullOrEmpty(value) || RENNOTIA.Bll.ModelService.GroupValue.ValidateGroupNameLengthError(value)))
+            {
+                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Pompt, RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(ErrorCode.推广组名称长度不合法), DialogType.WARNING, MessageBoxButtons.OK);
+                return;
+            }
+            if (box == textBox_maxPrice && (!double.TryParse(value, out price) || price <= 0 || price > 999.99))
+            {
+                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Pompt, RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(ErrorCode.推广组出价范围错误), DialogType.WARNING, MessageBoxButtons.OK);
+                return;
+            }
+            UpdateGroups(box == textBox_groupName ? GroupUpdateValue.EType.Name : GroupUpdateValue.EType.Price, value);
+        }
+
+        private void UpdateGroups(GroupUpdateValue.EType type, object value)
+        {
+            var groups = SelectedGroups();
+            if (groups.Count == 0)
+            {
+                return;
+            }
+            _groupPresenter.UpdateByField(new GroupUpdateValue { Type = type, Value = value, SelectedGroups = groups });
+            AfterEdit(groups);
         }
 
         private void AfterEdit(List<MGroup> groups)

@@ -1,11 +1,13 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
+using RENNOTIA.Model.MelrorixEnum;
 using Xunit;
 
 namespace Melrorix.Tests.Windows.Tabs
@@ -60,6 +62,43 @@ namespace Melrorix.Tests.Windows.Tabs
                 timer.Stop();
 
                 Assert.Equal(new[] { "品牌词", "新建推广组1" }, BGroup.GetGroupByPlanuuid(key, "p1").Select(g => g.GroupName).OrderBy(n => n).ToArray());
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void EditMaxPriceOfUploadedGroup_MarksItChanged()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8002622);
+                MyApplication.C_MainForm = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+                GC.SuppressFinalize(MyApplication.C_MainForm);
+                MyApplication.C_MainForm.SearchCondition = "全部物料";
+                MyApplication.C_MainForm.SearchText = string.Empty;
+                MyApplication.C_Search = new MySearch();
+                MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
+                var tab = new MyGroup { Dock = DockStyle.Fill };
+                MyApplication.C_Group = tab;
+                var form = new Form();
+                form.Controls.Add(tab);
+                form.Controls.Add(MyApplication.C_Account);
+                form.Show();
+                tab.Loading();
+                tab.myDGV_group.Rows[0].Selected = true;
+                Application.DoEvents();
+
+                // 最高出价 typed into the edit panel and left, as the user does.
+                TextBox price = tab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().ElementAt(1);
+                Assert.Equal("0.00", price.Text);
+                price.Text = "2.5";
+                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(price, new object[] { EventArgs.Empty });
+
+                MGroup group = BGroup.GetGroupByPlanuuid(key, "p1").Single();
+                Assert.Equal(2.5, group.MaxPrice);
+                Assert.Equal(ColumnState.Modified, group.MaxPriceTag);
+                Assert.Equal(OnlineType.Update, group.Tag);
+                Assert.Equal(ErrorCode.NoError, group.LocalState);
                 form.Close();
             });
         }
