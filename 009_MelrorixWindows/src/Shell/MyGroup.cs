@@ -65,7 +65,7 @@ namespace Melrorix.Windows.MyControl
             myDGV_group.CellValueNeeded += new DataGridViewCellValueEventHandler(myDGV_group_CellValueNeeded);
 
             tabSearchListControl1 = new TabSearchListControl { Dock = DockStyle.Top };
-            panel_edit = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
+            panel_edit = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             AddButton(AppLanguage.MyGroup_Button_Add, (s, e) => { if (GroupAdd(false)) Loading(); });
             AddButton(AppLanguage.MyGroup_Button_Delete, (s, e) => GroupDelete());
             AddButton("还原", (s, e) => GroupRestore());
