@@ -10,6 +10,7 @@ using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.MyControl;
 using Melrorix.Windows.MyControl.CrownCommonKey;
+using Melrorix.Windows.MyControl.CrownList;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
@@ -222,6 +223,83 @@ namespace Melrorix.Tests.Windows.Forms
                 MSuperCrownidea added = BMobileSuperCrownidea.GetExtraideaByGroupuuid(key, "g1").Single();
                 Assert.Equal("g1", added.Groupuuid);
                 Assert.Equal(OnlineType.Add, added.Tag);
+                tab.FindForm().Close();
+            });
+        }
+
+        [Fact]
+        public void PcCrownList_AddWizard_SavesFourRowsOfThreeCells()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownList();
+                MyApplication.C_PCCrownList = tab;
+                DBKey key = Open(8002601, tab);
+                // Rows of 48 bytes: 40 to 60 are allowed.
+                var boxes = new List<string>();
+                for (int row = 1; row <= 4; row++)
+                {
+                    for (int col = 1; col <= 3; col++)
+                    {
+                        boxes.AddRange(new[] { "tbText" + row + col, "flower-shop-" + row + "-" + col });
+                    }
+                }
+
+                RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(),
+                    Step<MyPcCrownListAdds>(Next),
+                    Step<MyPcCrownListAdds2>(f => Fill(f, new string[0], "btOK", boxes.ToArray())));
+
+                MCrownList added = BCrownList.GetExtraideaByGroupuuid(key, "g1", DeviceType.PC).Single();
+                Assert.Equal(4, added.RowCount);
+                Assert.Equal(3, added.ColCount);
+                Assert.Equal("flower-shop-2-3", added.SubchainList.Single(c => c.Rank == CrownListSubchainRank.Row2Subchain3).Name);
+                tab.FindForm().Close();
+            });
+        }
+
+        [Fact]
+        public void PcCrownList_AddWizard_CancelInStep2EndsStep1()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownList();
+                MyApplication.C_PCCrownList = tab;
+                Open(8002602, tab);
+                bool stuck = false, next = false, returned = false;
+                Form step1 = null;
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    step1 = Application.OpenForms.OfType<MyPcCrownListAdds>().FirstOrDefault() ?? step1;
+                    Form step2 = Application.OpenForms.OfType<MyPcCrownListAdds2>().FirstOrDefault(f => f.Visible);
+                    if (step2 != null)
+                    {
+                        // From here on no timer wakes the windows: as on screen, nothing comes until the user clicks.
+                        timer.Stop();
+                        step2.BeginInvoke(new Action(() => step2.Controls.Find("btCancel", true).OfType<Button>().First().PerformClick()));
+                        new Thread(() =>
+                        {
+                            Thread.Sleep(3000);
+                            if (!returned)
+                            {
+                                // Step 1 still in its loop, the main window disabled: closed, so that the test fails rather than waits.
+                                stuck = true;
+                                step1.BeginInvoke(new Action(step1.Close));
+                            }
+                        }) { IsBackground = true }.Start();
+                    }
+                    else if (!next && step1 != null && step1.Visible)
+                    {
+                        next = true;
+                        step1.BeginInvoke(new Action(() => Next(step1)));
+                    }
+                };
+                timer.Start();
+                tab.Controls.Find("button_add", true).OfType<Button>().First().PerformClick();
+                returned = true;
+                timer.Stop();
+                Assert.True(next);
+                Assert.False(stuck);
                 tab.FindForm().Close();
             });
         }
