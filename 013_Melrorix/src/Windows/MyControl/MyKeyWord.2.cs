@@ -111,7 +111,8 @@ namespace Melrorix.Windows.MyControl
                     new SqlWhere
                     {
                         ColumnName = EKeyWord.KeyWorduuid.ToString(),
-                        Search = SearchSign.Equal,
+                        // A list of ids goes through In, as the advanced price update's list does.
+                        Search = SearchSign.In,
                         Value = uuids.ToArray()
                     }
                 };
