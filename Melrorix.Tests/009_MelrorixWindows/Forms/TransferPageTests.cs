@@ -190,6 +190,8 @@ namespace Melrorix.Tests.Windows.Forms
         public int Upload()
         {
             List<string> plans = BPlan.GetListAll(key).Select(p => p.Planuuid).ToList();
+            // UploadForm's first step builds (its designer reads the plan tree's image list from the resources).
+            new SelectPlan(key).Dispose();
             using (var form = new Form())
             {
                 // Shown first, as UploadForm's panel is: Check's worker starts in its constructor and adds each
