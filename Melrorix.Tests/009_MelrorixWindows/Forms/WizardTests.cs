@@ -33,24 +33,9 @@ namespace Melrorix.Tests.Windows.Forms
         /// </summary>
         private static DBKey Open(long accountId, Control tab)
         {
-            dir = Path.Combine(Path.GetTempPath(), "wizard_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-            Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
-            if (RENNOTIA.Common.Setting.ReadConfig() == null)
-            {
-                RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
-            }
-            MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = accountId.ToString() },
-                new MAccount { AccountID = accountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
-            DBKey key = BAccount.GetDBKey(accountId);
-            BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 11, Accountuuid = user.Useruuid, AccountID = accountId, CpcPlanName = "春季计划", Budget = 100 } });
-            BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词" } }, null);
-            BUser.CurrentUser = user;
-            BUser.CurrentUsers = new List<MUser> { user };
-            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, accountId);
-            BPlan.CurrentPlan = BPlan.GetPlanByAccountuuid(key, user.Useruuid).First();
-            BGroup.CurrentGroup = null;
+            DBKey key = Melrorix.Tests.Windows.Tabs.TabAccount.Seed(accountId);
+            dir = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            BPlan.CurrentPlan = BPlan.GetPlanByAccountuuid(key, BUser.CurrentUser.Useruuid).First();
             var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
             GC.SuppressFinalize(main);
             main.SearchCondition = "全部物料";

@@ -24,19 +24,9 @@ namespace Melrorix.Tests.Windows.Tabs
             UiThread.Run(() =>
             {
                 DBKey key = TabAccount.Seed(8002621);
-                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
-                GC.SuppressFinalize(main);
-                main.SearchCondition = "全部物料";
-                main.SearchText = string.Empty;
-                MyApplication.C_MainForm = main;
-                MyApplication.C_Search = new MySearch();
-                MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
                 var tab = new MyGroup { Dock = DockStyle.Fill };
                 MyApplication.C_Group = tab;
-                var form = new Form();
-                form.Controls.Add(tab);
-                form.Controls.Add(MyApplication.C_Account);
-                form.Show();
+                var form = TabAccount.Show(tab);
                 MyApplication.C_Account.LoadingMain();
                 BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
                 Assert.True(tab.GroupAdd(false));
@@ -72,18 +62,9 @@ namespace Melrorix.Tests.Windows.Tabs
             UiThread.Run(() =>
             {
                 DBKey key = TabAccount.Seed(8002622);
-                MyApplication.C_MainForm = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
-                GC.SuppressFinalize(MyApplication.C_MainForm);
-                MyApplication.C_MainForm.SearchCondition = "全部物料";
-                MyApplication.C_MainForm.SearchText = string.Empty;
-                MyApplication.C_Search = new MySearch();
-                MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
                 var tab = new MyGroup { Dock = DockStyle.Fill };
                 MyApplication.C_Group = tab;
-                var form = new Form();
-                form.Controls.Add(tab);
-                form.Controls.Add(MyApplication.C_Account);
-                form.Show();
+                var form = TabAccount.Show(tab);
                 tab.Loading();
                 tab.myDGV_group.Rows[0].Selected = true;
                 Application.DoEvents();

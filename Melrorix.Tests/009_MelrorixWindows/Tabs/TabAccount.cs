@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
+using Melrorix.Windows;
+using Melrorix.Windows.MyClass;
+using Melrorix.Windows.MyControl;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
@@ -38,6 +42,26 @@ namespace Melrorix.Tests.Windows.Tabs
             BPlan.CurrentPlan = null;
             BGroup.CurrentGroup = null;
             return key;
+        }
+
+        /// <summary>
+        /// The parts of the main window that a tab calls (MyMainForm's search state, the search bar, the account tree),
+        /// and a shown window that holds the tab and the tree.
+        /// </summary>
+        public static Form Show(Control tab)
+        {
+            var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+            GC.SuppressFinalize(main);
+            main.SearchCondition = "全部物料";
+            main.SearchText = string.Empty;
+            MyApplication.C_MainForm = main;
+            MyApplication.C_Search = new MySearch();
+            MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
+            var form = new Form();
+            form.Controls.Add(tab);
+            form.Controls.Add(MyApplication.C_Account);
+            form.Show();
+            return form;
         }
     }
 }
