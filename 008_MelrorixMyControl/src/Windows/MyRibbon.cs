@@ -98,7 +98,7 @@ namespace Melrorix.Windows.MyControl
         public override Size GetPreferredSize(Size proposedSize)
         {
             int width = proposedSize.Width > 1 && proposedSize.Width < int.MaxValue ? proposedSize.Width : Width;
-            return new Size(width, tabs.Height + buttons.GetPreferredSize(new Size(width, 0)).Height);
+            return new Size(width, tabs.Height + (accountTab.Selected ? 0 : buttons.GetPreferredSize(new Size(width, 0)).Height));
         }
 
         private MyRibbonButton AddTab(string text, EventHandler click)
@@ -137,6 +137,7 @@ namespace Melrorix.Windows.MyControl
             foreach (MyRibbonButton t in tabs.Controls)
                 t.Selected = t == tab;
             buttons.Visible = tab != accountTab;
+            if (AutoSize && Parent != null) Parent.PerformLayout(this, "Bounds");
             if (activated != null) activated(this, EventArgs.Empty);
         }
 
