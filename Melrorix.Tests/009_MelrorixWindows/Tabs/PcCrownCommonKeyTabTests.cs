@@ -47,19 +47,9 @@ namespace Melrorix.Tests.Windows.Tabs
                 DBKey key = TabAccount.Seed(accountId);
                 // 已上线后改过的（暂停、子链名称）和本地新增的
                 BCrownCommonKey.Insert(key, new List<MCrownCommonKey> { Key("c1", 31, OnlineType.Update, "新的名称", "原来名称"), Key("c2", 0, OnlineType.Add, "新增", "新增") });
-                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
-                GC.SuppressFinalize(main);
-                main.SearchCondition = "全部物料";
-                main.SearchText = string.Empty;
-                MyApplication.C_MainForm = main;
-                MyApplication.C_Search = new MySearch();
-                MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
                 var tab = new MyPCCrownCommonKeyword { Dock = DockStyle.Fill };
                 MyApplication.C_PCCrownCommonKey = tab;
-                var form = new Form();
-                form.Controls.Add(tab);
-                form.Controls.Add(MyApplication.C_Account);
-                form.Show();
+                var form = TabAccount.Show(tab);
                 MyApplication.C_Account.LoadingMain();
                 tab.Loading();
                 Application.DoEvents();
