@@ -155,13 +155,7 @@ namespace Melrorix.Windows {
 			pathConfig = System.IO.Path.Combine(pathRalveDor, "RalveDorConfig.json");
 			// Tokens are generated first, then the environment check runs, then accounts passed on
 			// the command line are inserted. All of this happens before the splash is shown.
-			// The tokens come from the native security library beside the program (Windows only);
-			// where it can't be loaded, the failure is logged and the start goes on without them.
-			try {
-				GenerateTokens();
-			} catch (Exception ex) {
-				MyLog.Windows.Print.Error(ex);
-			}
+			GenerateTokens();
 			RunRalveDorDoctor();
 			LoadAccountEditorUsers(args);
 

@@ -51,8 +51,8 @@ namespace Melrorix.Tests.Windows.Forms
             BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, AccountId);
             BPlan.CurrentPlan = null;
             BGroup.CurrentGroup = null;
-            // MyMainForm's constructor asks the native token library, which is not in the tree: the main window
-            // is built as a bare Form, the owner of the tab's dialogs.
+            // MyMainForm's constructor runs the whole start (tokens, splash, loading): the main window is built
+            // as a bare Form, the owner of the tab's dialogs.
             var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
             typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(main, null);
             main.SearchCondition = "全部物料";

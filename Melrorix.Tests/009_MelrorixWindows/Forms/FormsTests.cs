@@ -50,8 +50,7 @@ namespace Melrorix.Tests.Windows.Forms
 
         /// <summary>
         /// The current account as the account tree sets it, and the main window state the tabs read.
-        /// MyMainForm itself cannot be built here: its constructor asks the native token library
-        /// (x64\RENNOTIA.Security.dll), which is not in the tree; its search fields stay empty.
+        /// MyMainForm is not constructed (its constructor runs the whole start); its search fields stay empty.
         /// </summary>
         private static void SelectAccount(DBKey key)
         {

@@ -29,9 +29,8 @@ namespace Melrorix.Tests.Windows.Shell
         }
 
         /// <summary>
-        /// The account and its plan, group and keywords, added as MyUserLogin adds them. The user row itself
-        /// can't be stored or read here (its password column goes through the native security library, which
-        /// is not in the tree), so the seeded user is returned for the list the program loads at start.
+        /// The account and its plan, group and keywords, added as MyUserLogin adds them; the seeded user is
+        /// returned for the users list that the test hands the main window.
         /// </summary>
         private static MUser Seed(long accountId, string name, string plan, string group, params string[] keywords)
         {
@@ -80,7 +79,7 @@ namespace Melrorix.Tests.Windows.Shell
                 ThreadExceptionEventHandler onError = (s, e) => RENNOTIA.Log.MyLog.Windows.Print.Error(e.Exception);
                 Application.ThreadException += onError;
                 var form = new MyMainForm(new string[0]);
-                // The splash's MyClass.Common.LoadingUsers found no stored user rows: the users list it loads.
+                // The users list, set as the splash's MyClass.Common.LoadingUsers sets it.
                 BUser.CurrentUsers = users;
                 BUser.CurrentUser = users[0];
                 BAccount.CurrentAccount = BAccount.GetAccountByAccountId(BAccount.GetDBKey(8001201), 8001201);
