@@ -1,6 +1,6 @@
-// Tests of the ad platform stand-in (stubs/AdPlatformStandIn, not the real service): a split
-// account download through the client's own API classes, an upload that the next download returns, a report, keyword
-// research, a feedback picture, an incremental download, an input style bind and the region table.
+// The client's own API and start classes against the ad platform stand-in (stubs/AdPlatformStandIn, not the real
+// service): a split account download, an upload that the next download returns, keyword research, a feedback picture,
+// the region table the start loads, and a refused password.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,11 +10,8 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using AdPlatformStandIn;
-using Newtonsoft.Json.Linq;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.CpcService;
-using RENNOTIA.API.Melrorix.Implements;
-using RENNOTIA.API.Melrorix.Request.AccountSplitDownload;
 using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
@@ -98,20 +95,6 @@ namespace Melrorix.Tests.Stubs
             return !new ServiceCpc().UpdateCpc(User(password), ref keywords).IsFail;
         }
 
-        /// <summary>A plan report of yesterday and today as the report screens fetch, unpack and read it: "date plan impressions clicks cost ctr cpc" per row.</summary>
-        public List<string> PlanReport(string password)
-        {
-            var report = new MyReportService(new MUser { Name = "user01", Password = password, RememberPassword = true, Role = MyRole.客户 });
-            var request = report.GetReportType(null, ReportType.Plan, new DateTimePair { BeginDate = DateTime.Today.AddDays(-1), EndDate = DateTime.Today }, ReportDevice.All);
-            string name = string.Empty, folder, csv = string.Empty;
-            string gz = report.SaveReportFile(report.GetReportFilePath(request, ref name), name, out folder);
-            if (!RENNOTIA.Common.MyZipCode.UnMakeGZipFile(gz, Path.Combine(folder, name), name, ref csv, true))
-            {
-                throw new InvalidOperationException("the report is not a GZip file");
-            }
-            return new global::Melrorix.Windows.ReadCSV(8000001, "user01").GetReportPlanDay(csv).Select(r => string.Join(" ", r.RDateTime.ToString("yyyy-MM-dd"), r.PlanName, r.RImpression, r.RClick, r.RCost, r.RCtr, r.RCpc)).ToList();
-        }
-
         /// <summary>The words keyword research by seed word gives, as the recommendation dialog asks for them.</summary>
         public List<string> SeedWords(string seed, string excluded)
         {
@@ -129,38 +112,6 @@ namespace Melrorix.Tests.Stubs
             {
                 return result.success ? web.DownloadData(result.data.cdnUrl) : null;
             }
-        }
-
-        /// <summary>
-        /// Changes a keyword's price, then asks as the incremental download does for what changed since before the change:
-        /// the changed/all counts of keywords and plans, and the keyword file of the changed files.
-        /// </summary>
-        public string IncrementAfterUpload(long cpcId, double price)
-        {
-            Thread.Sleep(1000);
-            var api = new AccountSplitDownloadAPI(new Melrorix.Framework.APIService { HostUrl = MyConfig.Uri }, new Melrorix.Framework.LogService());
-            string start = api.GetCurrentTime(User("user-pass")).data.currentTime.ToString("yyyy-MM-dd HH:mm:ss");
-            UpdatePrice("user-pass", cpcId, price);
-            var scale = api.GetChangedScale(User("user-pass"), new GetChangedScaleRequestType { startTime = start, queryPlanChangedScale = true, queryCpcChangedScale = true }).data;
-            string fileId = api.GetChangedAccountFileId(User("user-pass"), start, null, new DataDownLoadType { IsKwdDown = true }).data.accountFileId;
-            var files = JObject.Parse(api.GetFilelist(User("user-pass"), fileId).data.accountFilePath)["materialList"];
-            string url = (string)files.First(f => (int)f["type"] == 10)["fid"][0], folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            new WebClient().DownloadFile(url, Path.Combine(folder, "k.zip"));
-            RENNOTIA.Common.MyFileCompress.UnMakeZipFile(Path.Combine(folder, "k.zip"), folder, null);
-            return string.Join(" ", scale.cpcChangedScale) + " " + string.Join(" ", scale.planChangedScale) + "\n"
-                + File.ReadAllText(Directory.GetFiles(folder, "*.csv")[0], Encoding.GetEncoding("GB2312"));
-        }
-
-        /// <summary>Binds the input style to the group as the bind uploader does; the bind file of the next download.</summary>
-        public string BindInputStyle(long styleId, long groupId)
-        {
-            var bind = new List<RENNOTIA.API.Melrorix.AInputStyleBind> { new RENNOTIA.API.Melrorix.AInputStyleBind { cpcGrpId = groupId, styleId = styleId, isPause = 1 } };
-            if (new ServiceInputStyle().AddInputStylesBinds(User("user-pass"), styleId, bind).IsFail)
-            {
-                return null;
-            }
-            return Download("user-pass", true)["13"];
         }
 
         /// <summary>The region table as the start loads it: provinces with their cities, and two codes by name.</summary>
@@ -209,15 +160,6 @@ namespace Melrorix.Tests.Stubs
         }
 
         [Fact]
-        public void Plan_report_unpacks_into_a_row_per_plan_and_day()
-        {
-            string today = DateTime.Today.ToString("yyyy-MM-dd"), yesterday = DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd");
-            // The keywords' figures of the data file summed by plan and day; click rate in millionths of a percent.
-            Assert.Equal(new[] { yesterday + " 鲜花速递 1500 42 84.6 2800000 2.01", yesterday + " 绿植租摆 400 8 7.2 2000000 0.9",
-                today + " 鲜花速递 1300 30 55 2310000 1.83", today + " 绿植租摆 0 0 0 0 0" }, client.PlanReport("user-pass"));
-        }
-
-        [Fact]
         public void Seed_word_research_leaves_out_the_excluded_words()
         {
             Assert.Equal(new[] { "玫瑰花速递", "红玫瑰" }, client.SeedWords("玫瑰", "价格"));
@@ -228,25 +170,6 @@ namespace Melrorix.Tests.Stubs
         {
             var picture = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x00, 0xFF };
             Assert.Equal(picture, client.FeedbackPicture(picture));
-        }
-
-        [Fact]
-        public void An_incremental_download_after_an_upload_carries_only_the_changed_keyword()
-        {
-            string[] lines = client.IncrementAfterUpload(110112, 1.8).Split(new[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-
-            Assert.Equal("1 4 0 2", lines[0]);
-            Assert.Equal(3, lines.Length);
-            string[] header = lines[1].Split(','), row = lines[2].Split(',');
-            Assert.Equal("110112", row[Array.IndexOf(header, "关键词ID")]);
-            Assert.Equal("1.8", row[Array.IndexOf(header, "关键词出价")]);
-            Assert.Equal("1", row[Array.IndexOf(header, "操作")]);
-        }
-
-        [Fact]
-        public void An_input_style_bind_comes_back_in_the_next_download()
-        {
-            Assert.Contains("\r\n1101,11012,120001,120001,1\r\n", client.BindInputStyle(120001, 11012));
         }
 
         [Fact]

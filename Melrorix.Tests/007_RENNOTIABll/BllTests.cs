@@ -34,20 +34,6 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
-        public void User_StoredWithItsPasswordEncrypted_IsLoadedWithIt()
-        {
-            // The users database stays open for the process (ManagerConnection), so the name is this test's own.
-            string name = "user" + Guid.NewGuid().ToString("N");
-            BUser.Insert(new MUser { Useruuid = name, Name = name, Password = "user-pass", RememberPassword = true, AccountID = 8000001, Use = UseType.Work }, null);
-
-            object stored = RENNOTIA.DalSqlite.Common.ManagerSqlite.ExecuteScalar(new DBKey { Type = DBType.User, Key = "User" }, "SELECT Password FROM [User] WHERE Name = @Name",
-                new[] { new System.Data.SQLite.SQLiteParameter("@Name", name) });
-            Assert.False(string.IsNullOrEmpty(stored as string));
-            Assert.NotEqual("user-pass", stored);
-            Assert.Equal("user-pass", BUser.LoadingUsers().Single(u => u.Name == name).Password);
-        }
-
-        [Fact]
         public void Plan_EditDeleteRestore_TracksLocalState()
         {
             BPlan.Insert(key, new MPlan

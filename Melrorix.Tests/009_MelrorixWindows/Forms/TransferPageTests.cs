@@ -184,20 +184,23 @@ namespace Melrorix.Tests.Windows.Forms
             keyword.Price = price;
             ErrorCode localState = RENNOTIA.Bll.ModelService.KeywordValue.Validate(keyword, BAccount.CurrentAccount.domains);
             BKeyWord.UpdateByIndexes(key, new Dictionary<string, object> { { "price", price } }, localState, new List<int> { keyword.KeyWorduuid });
+            // The group's change count is recounted, as the keyword tab's edit does after it.
+            BOther.UpdateTagCount(key, new List<string> { keyword.Groupuuid });
         }
 
-        /// <summary>The check and upload steps of UploadForm for every plan; returns the count the upload reports.</summary>
+        /// <summary>The steps of UploadForm with the plans its first step lists; returns the count the upload reports.</summary>
         public int Upload()
         {
-            List<string> plans = BPlan.GetListAll(key).Select(p => p.Planuuid).ToList();
-            // UploadForm's first step builds (its designer reads the plan tree's image list from the resources).
-            new SelectPlan(key).Dispose();
             using (var form = new Form())
             {
                 // Shown first, as UploadForm's panel is: Check's worker starts in its constructor and adds each
                 // row through Invoke, which throws (and ends the check early) while the control has no handle.
                 form.Show();
-                var check = new Check(plans, false);
+                // The first step lists the changed plans, all checked, when it loads.
+                var select = new SelectPlan(key);
+                select.AfterCheck += count => { };
+                form.Controls.Add(select);
+                var check = new Check(select.PlanUUids, select.IfUploadInputStyle);
                 bool checkedAll = false;
                 check.completeloading += count => checkedAll = true;
                 form.Controls.Add(check);
