@@ -118,8 +118,7 @@ namespace Melrorix.Present
         }
 
         /// <summary>
-        /// 依次更新选中推广组的名称、出价或暂停状态：与备份不同的列标为修改，推广组随之标为修改或未改
-        /// （新增、删除的不变），校验后保存
+        /// 依次更新选中推广组的名称、出价或暂停状态：与备份不同的列标为修改，推广组的标记由 GroupValue.GetTag 定，校验后保存
         /// </summary>
         public void UpdateByField(GroupUpdateValue v)
         {
@@ -142,12 +141,7 @@ namespace Melrorix.Present
                     default:
                         return;
                 }
-                if (group.Tag != MelrorixEnum.OnlineType.New && group.Tag != MelrorixEnum.OnlineType.Delete)
-                {
-                    bool unchanged = group.GroupNameTag == MelrorixEnum.ColumnState.Default && group.MaxPriceTag == MelrorixEnum.ColumnState.Default && group.PauseTag == MelrorixEnum.ColumnState.Default
-                        && group.DeepLinkTag == MelrorixEnum.ColumnState.Default && group.NegativeWordsTag == MelrorixEnum.ColumnState.Default && group.ExactNegativeWordsTag == MelrorixEnum.ColumnState.Default;
-                    group.Tag = unchanged ? MelrorixEnum.OnlineType.Default : MelrorixEnum.OnlineType.Update;
-                }
+                ModelService.GroupValue.GetTag(group);
                 GetGroupValidate(group);
                 BGroup.Update(_key, group);
             }

@@ -336,7 +336,7 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 名称或出价框失焦时写入选中的推广组；值未变时不写，不合规时提示
+        /// 名称或出价框失焦时写入选中的推广组；值未变时不写，不合 GroupValue.Validate 时提示
         /// </summary>
         private void BoxLeave(TextBox box)
         {
@@ -347,14 +347,19 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            if (box == textBox_groupName && (string.IsNullOrEmpty(value) || RENNOTIA.Bll.ModelService.GroupValue.ValidateGroupNameLengthError(value)))
+            MGroup edited = RENNOTIA.Bll.ModelService.GroupValue.Clone(group);
+            if (box == textBox_groupName)
             {
-                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Pompt, RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(ErrorCode.推广组名称长度不合法), DialogType.WARNING, MessageBoxButtons.OK);
-                return;
+                edited.GroupName = value;
             }
-            if (box == textBox_maxPrice && (!double.TryParse(value, out price) || price <= 0 || price > 999.99))
+            else
             {
-                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Pompt, RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(ErrorCode.推广组出价范围错误), DialogType.WARNING, MessageBoxButtons.OK);
+                edited.MaxPrice = double.TryParse(value, out price) ? price : 0;
+            }
+            ErrorCode error = RENNOTIA.Bll.ModelService.GroupValue.Validate(edited);
+            if (error != 0)
+            {
+                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Pompt, RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(error), DialogType.WARNING, MessageBoxButtons.OK);
                 return;
             }
             UpdateGroups(box == textBox_groupName ? GroupUpdateValue.EType.Name : GroupUpdateValue.EType.Price, value);
