@@ -778,8 +778,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         MOBILE = 2,
         Mobile = 2,
         MobileDevices = 2,
-        移动设备 = 3,
-        计算机 = 4
+        移动设备 = 2,
+        计算机 = 1
     }
 
     public enum CommonPaste
@@ -823,24 +823,28 @@ namespace RENNOTIA.Model.MelrorixEnum
         LandPagePreference = 12
     }
 
+    /// <summary>
+    /// The stored and sent match type, 0 精确, 1 广泛, 2/4/5 短语 (AppSetting's KeywordMatchTypeString
+    /// keys); the search-term report's names of the same choices share their values.
+    /// </summary>
     public enum MatchType
     {
-        广泛 = 0,
+        精确 = 0,
+        EXACT = 0,
+        ContainAll = 0,
+        广泛 = 1,
         BROAD = 1,
         Broad = 1,
-        ConsistentWith = 2,
+        ConsistentWith = 1,
+        短语核心包含 = 2,
+        OneWordContain = 2,
         DEFAULT = 3,
-        EXACT = 4,
-        NEGATIVE = 5,
+        短语精确包含 = 4,
+        ContainAll_JINGQUE = 4,
+        短语同义包含 = 5,
+        Brief = 5,
         PHRASE = 6,
-        短语同义包含 = 7,
-        短语核心包含 = 8,
-        短语精确包含 = 9,
-        精确 = 10,
-        Brief = 11,
-        ContainAll = 12,
-        ContainAll_JINGQUE = 13,
-        OneWordContain = 14
+        NEGATIVE = 7
     }
 
     public enum SearchMatching

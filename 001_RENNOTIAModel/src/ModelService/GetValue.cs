@@ -21,12 +21,18 @@ namespace RENNOTIA.Model.ModelService
             int number;
             if (value == null || !int.TryParse(value.ToString(), out number))
                 return value == null ? string.Empty : value.ToString();
-            return StatusValue((StatusAll)number);
+            // The code names its text, AppSetting's Status{code}String (11-15 plans, 21-23 groups,
+            // 31-37 keywords and ideas, ...); a code without one shows nothing.
+            return Melrorix.Language.AppConfig.GetValue(Melrorix.Language.AppSetting.Language, "Status" + number + "String") ?? string.Empty;
         }
 
+        /// <summary>
+        /// The Chinese member names: 计算机, 移动设备, and 全部 (DeviceType's name of 0) for the rest.
+        /// </summary>
         public static string DeviceTypeValue(ReportDevice device)
         {
-            return device.ToString();
+            if (device == ReportDevice.计算机) return nameof(ReportDevice.计算机);
+            return device == ReportDevice.移动设备 ? nameof(ReportDevice.移动设备) : nameof(DeviceType.全部);
         }
 
         public static string PreferenceTypeValue(IdeaPreferenceType preference)
@@ -36,7 +42,7 @@ namespace RENNOTIA.Model.ModelService
 
         public static string SearchTermReportSelectionRange(SearchTermReportKeywordsSelectionRange range)
         {
-            return range.ToString();
+            return range == SearchTermReportKeywordsSelectionRange.All ? Melrorix.Language.AppSetting.SearchTermReportKeywordsRangeAll : Melrorix.Language.AppSetting.SearchTermReportKeywordsRangeSelfDefined;
         }
     }
 }

@@ -1131,9 +1131,10 @@ namespace Melrorix.Windows.MyControl
                     break;
                 case "C_Status":
                     Dictionary<string, string> statusMaps = new Dictionary<string, string>();
-                    foreach (StatusAll status in new[] { StatusAll.Normal, StatusAll.Pause, StatusAll.InAudit })
+                    // A plan's status codes are 11-15, as the WPF plan list and the advanced filter give them.
+                    foreach (int status in new[] { 11, 12, 13, 14, 15 })
                     {
-                        statusMaps[RENNOTIA.Model.ModelService.GetValue.StatusValue(status)] = ((int)status).ToString();
+                        statusMaps[RENNOTIA.Model.ModelService.GetValue.StatusValue(status)] = status.ToString();
                     }
                     statusMaps["本地新增"] = "0";
                     filter.FieldMappings = statusMaps;
