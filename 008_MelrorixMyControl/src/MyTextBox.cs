@@ -6,8 +6,9 @@ using System.Windows.Forms;
 namespace Melrorix.MyControl
 {
     /// <summary>
-    /// Text box that takes BackColorEnter while it has focus and refuses any edit after which the
-    /// text no longer matches Format. Leaving it empty puts DefaultValue back.
+    /// Text box that takes BackColorEnter while it has focus and refuses any edit of the user's after
+    /// which the text no longer matches Format; a text the code sets (a budget of "50.0", 不限定额度)
+    /// is shown as given. Leaving it empty puts DefaultValue back.
     /// </summary>
     public class MyTextBox : MyBaseTextBox
     {
@@ -31,6 +32,7 @@ namespace Melrorix.MyControl
         private Color backColorEnter = Color.FromArgb(180, 220, 255);
         private Color backColorLeave;
         private string lastValidText = string.Empty;
+        private bool settingText;
 
         public Color BackColorEnter
         {
@@ -51,6 +53,12 @@ namespace Melrorix.MyControl
         public string DefaultValue { get; set; }
 
         public ValidataType ValidataFormat { get; set; }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set { settingText = true; try { base.Text = value; } finally { settingText = false; } }
+        }
 
         /// <summary>
         /// Gives the box focus from any thread.
@@ -80,7 +88,7 @@ namespace Melrorix.MyControl
 
         protected override void OnTextChanged(EventArgs e)
         {
-            if (!string.IsNullOrEmpty(Format) && !Regex.IsMatch(Text, Format))
+            if (!settingText && !string.IsNullOrEmpty(Format) && !Regex.IsMatch(Text, Format))
             {
                 int caret = Math.Max(0, SelectionStart - (Text.Length - lastValidText.Length));
                 Text = lastValidText;

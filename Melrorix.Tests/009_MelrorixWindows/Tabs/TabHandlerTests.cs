@@ -212,8 +212,18 @@ namespace Melrorix.Tests.Windows.Tabs
                     MPlan added = BPlan.GetListAll(key).Single(p => p.CpcPlanName == "夏季计划");
                     Assert.Equal(0, added.CpcPlanId);
 
-                    // 编辑: the budget of the uploaded plan, as typed into the edit panel.
+                    // The edit panel shows the budget as the grid does, and entering and leaving its box keeps it
+                    // (the box refused that text, so leaving it empty put 0).
                     Select(tab.myDGV_plans, BPlan.planIndexList.IndexOf("p1"));
+                    TextBox budget = Field<TextBox>(tab, "textBox_budget");
+                    Assert.Equal(RENNOTIA.Bll.ModelService.PlanValue.BudgetValue(100), budget.Text);
+                    budget.Focus();
+                    Application.DoEvents();
+                    tab.myDGV_plans.Focus();
+                    Application.DoEvents();
+                    Assert.Equal(100, BPlan.GetPlanByID(key, "p1").Budget);
+
+                    // 编辑: the budget of the uploaded plan, as typed into the edit panel.
                     Edit(tab, "textBox_budget", "textBox_Leave", "200");
                     MPlan plan = BPlan.GetPlanByID(key, "p1");
                     Assert.Equal(200, plan.Budget);
@@ -325,7 +335,7 @@ namespace Melrorix.Tests.Windows.Tabs
                 BKeyWord.Insert(key, new List<MKeyWord>
                 {
                     new MKeyWord { KeyWorduuid = 1, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" },
-                    new MKeyWord { KeyWorduuid = 2, CpcId = 32, Planuuid = "p1", Groupuuid = "g1", Cpc = "蛋糕预订" }
+                    new MKeyWord { KeyWorduuid = 2, CpcId = 32, Planuuid = "p1", Groupuuid = "g1", Cpc = "蛋糕预订", Pause = true }
                 }, null);
                 MyKeyWord tab = new MyKeyWord();
                 MyApplication.C_KeyWord = tab;
@@ -344,6 +354,18 @@ namespace Melrorix.Tests.Windows.Tabs
                 tab.GetType().GetMethod("SetFilter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { result });
                 WaitFor(() => tab.myDGV_keywords.RowCount == 1);
                 Assert.Equal(new[] { 1 }, BKeyWord.UuidIndexList.ToArray());
+                BKeyWord.CurrentFilters.Clear();
+
+                // 启用/暂停 offers the keyword's two pause texts (both empty, they were one key twice and it threw); 暂停 keeps the paused one.
+                column = tab.myDGV_keywords.Columns["C_Pause"].Index;
+                Handler(tab, "myDGV_keywords_FilterClicked", tab.myDGV_keywords, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                var pauses = new Dictionary<string, string> { { RENNOTIA.Bll.ModelService.KeywordValue.PauseValue(false), "0" }, { RENNOTIA.Bll.ModelService.KeywordValue.PauseValue(true), "1" } };
+                var pausePopup = new Melrorix.Windows.MyControl.Filter.FilterSingleSelectPopupForm(EMAdvanceSearchType.Keyword, "启用/暂停:", new FilterMultiSelectType { ColName = "C_Pause", DBField = "Pause", FieldMappings = pauses });
+                pausePopup.Controls.Find("rdbtSencond", true).OfType<RadioButton>().First().Checked = true;
+                pausePopup.SetFilterEvent += fe => result = fe;
+                pausePopup.Controls.Find("btConfirm", true).OfType<Button>().First().PerformClick();
+                tab.GetType().GetMethod("SetFilter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { result });
+                WaitFor(() => BKeyWord.UuidIndexList.SequenceEqual(new[] { 2 }) && tab.myDGV_keywords.RowCount == 1);
                 BKeyWord.CurrentFilters.Clear();
                 form.Dispose();
             });
