@@ -255,11 +255,12 @@ namespace RENNOTIA.Model
         }
 
         /// <summary>
-        /// The rank's Description text (for example "第1行第2列"), or its name when it has none.
+        /// The rank's Description text (for example "第1行第2列"), or its name when it has none. The
+        /// field is found by value: a twin name (PC_ROW2_TITLE of Row2Name) may be what ToString gives.
         /// </summary>
         public static string GetRankDes(CrownCommonKeySubchainRank rank)
         {
-            var field = typeof(CrownCommonKeySubchainRank).GetField(rank.ToString());
+            var field = Array.Find(typeof(CrownCommonKeySubchainRank).GetFields(), f => f.IsLiteral && rank.Equals(f.GetValue(null)) && f.IsDefined(typeof(DescriptionAttribute), false));
             var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
             return attribute == null ? rank.ToString() : attribute.Description;
         }

@@ -160,6 +160,49 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void Keyword_ExportedForModify_IsReadBackWithItsMatchType()
+        {
+            BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "春季计划", Regions = new[] { 1 }, Schedule = new List<MPlan.MSchedule>() });
+            BGroup.Insert(key, new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "品牌词", MaxPrice = 1 });
+            BKeyWord.Insert(key, new List<MKeyWord> { new MKeyWord { KeyWorduuid = 1, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递", MatchType = MatchType.精确, MatchTypeBackup = MatchType.精确, Price = 2.5 } }, null);
+
+            // The keyword row of 导出账户's importable file, written into the 批量修改 template it is checked against.
+            MKeyWord exported = BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g1" }).Single();
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "批量修改.xlsx");
+            string file = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "modify.xlsx");
+            NPOI.XSSF.UserModel.XSSFWorkbook workbook;
+            using (var stream = File.OpenRead(template))
+                workbook = new NPOI.XSSF.UserModel.XSSFWorkbook(stream);
+            var row = workbook.GetSheet("修改关键词设置").CreateRow(1);
+            string[] cells = { "春季计划", "品牌词", exported.Cpc, KeywordValue.MatchTypeValue(exported.MatchType), "", "", exported.Price.ToString("0.00"), "否" };
+            for (int i = 0; i < cells.Length; i++)
+                row.CreateCell(i).SetCellValue(cells[i]);
+            using (var stream = File.Create(file))
+                workbook.Write(stream);
+
+            DataSet read = new MyExcel().GetExcelData(file, template);
+            var imp = new ImportResultDTO { AccountID = "8000001" };
+            List<ModelImpKeywordDTO> rows = BKeyWord.ModifyKeywordFromExcel(key, BKeyWord.GetKeywordImportDto(read.Tables["修改关键词设置"]), ref imp, r => { });
+            Assert.True(rows.Single().ImportResult, rows.Single().FailedReason);
+            Assert.Equal(MatchType.精确, BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g1" }).Single().MatchType);
+        }
+
+        [Fact]
+        public void CrownCommonKeyword_RefusedForm_NamesItsReasonAndRow()
+        {
+            // The PC add wizard shows the code's text and, after 出错处, the rows of ErrorDetail.
+            var titles = new[] { CrownCommonKeySubchainRank.PC_ROW1_TITLE, CrownCommonKeySubchainRank.PC_ROW2_TITLE, CrownCommonKeySubchainRank.PC_ROW3_TITLE, CrownCommonKeySubchainRank.PC_ROW4_TITLE };
+            var crown = new MCrownCommonKey
+            {
+                DeviceType = (int)DeviceType.CPC, PicList = new List<MCrownCommonKeyPic>(),
+                SubchainList = titles.Select((rank, i) => new MCrownCommonKeySubchain { Rank = rank, Name = i == 1 ? "" : "行标题" + i }).ToList()
+            };
+            ErrorCode code = CrownCommonKeyValue.Validate(crown, new[] { "example.com" });
+            Assert.Equal("行名称不能为空，请填写。", ErrorCodeMessage.GetMessage(code));
+            Assert.Equal("第2行名称", CrownCommonKeyValue.ErrorDetail);
+        }
+
+        [Fact]
         public void KeywordNameFilter_SelectsMatchesOrTheirComplement()
         {
             BKeyWord.Insert(key, new List<MKeyWord>
