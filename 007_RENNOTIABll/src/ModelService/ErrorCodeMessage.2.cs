@@ -323,9 +323,12 @@ namespace RENNOTIA.Bll.ModelService
             dictionary.Add(ErrorCode.标签长度限制错误, "标签长度不可超过40字节");
             dictionary.Add(ErrorCode.单图组图没有图片, "请导入图片");
             dictionary.Add(ErrorCode.单图组图图片格式错误, "图片格式错误，请重新导入");
-            // The plan page's, PC crown common keyword's and PC super crown idea's codes read the texts of
+            // The plan and group pages', PC crown common keyword's and PC super crown idea's codes read the texts of
             // their twins above.
             dictionary.Add(ErrorCode.Plan_Name_IsNull, "推广计划名未填写");
+            dictionary.Add(ErrorCode.GROUP_NAME_IS_NULL, "请填写推广组名称");
+            dictionary.Add(ErrorCode.GROUP_NAME_LENGHT_IS_INVALID, "推广组名称长度不对");
+            dictionary.Add(ErrorCode.GROUP_MAXPRICE_IS_INVALID, "推广组最大值出价范围错误");
             dictionary.Add(ErrorCode.Plan_Name_LengthError, "推广计划名称长度超过36字节");
             dictionary.Add(ErrorCode.Plan_BudgetError, "预算取值不能小于50元或者大于1000万元");
             dictionary.Add(ErrorCode.Plan_MobilePriceRateError, "移动出价比例需在0.10~10.00之间");
