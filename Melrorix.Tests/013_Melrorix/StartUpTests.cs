@@ -1,9 +1,14 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using AdPlatformStandIn;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Melrorix.Tests.StartUp
@@ -54,6 +59,28 @@ namespace Melrorix.Tests.StartUp
             return "not shown" + (error == null ? "" : ": " + error);
         }
 
+        /// <summary>Answers 确定 to the splash's update offer; returns what ended Main ("ended", or the error, or the forms left open, then closed).</summary>
+        public string AcceptUpdate(int seconds)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            Form offer = null;
+            while (offer == null && DateTime.Now < end && thread.IsAlive)
+            {
+                Thread.Sleep(200);
+                offer = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MyMessageDialog" && f.Visible);
+            }
+            if (offer == null)
+                return "no offer" + (error == null ? "" : ": " + error);
+            offer.Invoke(new Action(() => offer.Controls.Find("OK", true).OfType<Button>().First().PerformClick()));
+            if (thread.Join(seconds * 1000))
+                return error == null ? "ended" : error.ToString();
+            Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+            foreach (Form form in open)
+                form.Invoke(new Action(form.Close));
+            thread.Join(seconds * 1000);
+            return "running: " + string.Join(",", open.Select(f => f.GetType().Name + " " + f.Size));
+        }
+
         /// <summary>Closes the main window; returns what ended Main ("ended", or the error, or "running").</summary>
         public string CloseMainWindow(int seconds)
         {
@@ -65,21 +92,34 @@ namespace Melrorix.Tests.StartUp
 
     public class StartUpTests
     {
-        [Fact]
-        public void ProgramMainOpensTheMainWindowAndEndsWhenItCloses()
+        /// <summary>The exe's files in a folder of their own (other tests rewrite Setting.xml and 20180209.XMl beside them), its addresses at url.</summary>
+        private static string ExeDir(string url)
         {
-            // The exe's files in a folder of its own: other tests rewrite Setting.xml and 20180209.XMl beside them.
             string exeDir = Path.Combine(Path.GetTempPath(), "melrorix-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(exeDir);
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
                 File.Copy(file, Path.Combine(exeDir, Path.GetFileName(file)));
             File.WriteAllText(Path.Combine(exeDir, "Setting.xml"), "<Config><VersionCode>1.0.0.0</VersionCode><SystemSetting><CloseType>radio_Close</CloseType></SystemSetting></Config>");
-            File.WriteAllText(Path.Combine(exeDir, "20180209.XMl"), "<cfg><P4PUri>http://127.0.0.1:9</P4PUri><MobileUri>http://127.0.0.1:9/sdk</MobileUri></cfg>");
-            AppDomain domain = AppDomain.CreateDomain("melrorix", null, new AppDomainSetup { ApplicationBase = exeDir, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile });
+            File.WriteAllText(Path.Combine(exeDir, "20180209.XMl"), "<cfg><P4PUri>" + url + "</P4PUri><MobileUri>" + url + "/sdk</MobileUri></cfg>");
+            return exeDir;
+        }
+
+        private static ProgramRunner Start(string exeDir, out AppDomain domain)
+        {
+            domain = AppDomain.CreateDomain("melrorix", null, new AppDomainSetup { ApplicationBase = exeDir, ConfigurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile });
+            var runner = (ProgramRunner)domain.CreateInstanceAndUnwrap(typeof(ProgramRunner).Assembly.FullName, typeof(ProgramRunner).FullName);
+            runner.Start();
+            return runner;
+        }
+
+        [Fact]
+        public void ProgramMainOpensTheMainWindowAndEndsWhenItCloses()
+        {
+            string exeDir = ExeDir("http://127.0.0.1:9");
+            AppDomain domain = null;
             try
             {
-                var runner = (ProgramRunner)domain.CreateInstanceAndUnwrap(typeof(ProgramRunner).Assembly.FullName, typeof(ProgramRunner).FullName);
-                runner.Start();
+                var runner = Start(exeDir, out domain);
                 Assert.Equal("MyMainForm:True", runner.WaitForMainWindow(120));
                 Assert.Equal("ended", runner.CloseMainWindow(60));
             }
@@ -90,6 +130,44 @@ namespace Melrorix.Tests.StartUp
             Assert.True(File.Exists(Path.Combine(exeDir, "Log", "info.log")));
             Assert.True(File.Exists(Path.Combine(exeDir, "DB", "Template", "批量新增.xlsx")));
             Assert.False(File.Exists(Path.Combine(exeDir, "批量新增.xlsx")));
+        }
+
+        [Fact]
+        public void AcceptingTheUpdateOfferedAtStartEndsMainAndStartsTheUpdater()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var store = Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.json"));
+            store.Data["release"] = new JObject { ["appVersion"] = "1.0.0.1", ["versionCode"] = 1, ["releaseNote"] = "notes", ["downloadUrl"] = "http://127.0.0.1:" + port + "/melrorix.cab" };
+            string exeDir = ExeDir("http://127.0.0.1:" + port);
+            string updater = Path.Combine(exeDir, "Update.exe");
+            AppDomain domain = null;
+            string ended;
+            Process started = null;
+            using (var server = new StandInServer(port, store))
+            {
+                server.Start();
+                try
+                {
+                    ended = Start(exeDir, out domain).AcceptUpdate(60);
+                }
+                finally
+                {
+                    AppDomain.Unload(domain);
+                }
+                // Main starts Update.exe beside it; under Mono it runs as "mono <exeDir>/Update.exe".
+                for (int i = 0; i < 100 && started == null; i++)
+                {
+                    Thread.Sleep(100);
+                    started = Process.GetProcesses().FirstOrDefault(p => { try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(updater); } catch (Exception) { return false; } });
+                }
+                if (started != null)
+                    started.Kill();
+            }
+            Assert.Equal("ended", ended);
+            Assert.NotNull(started);
         }
     }
 }

@@ -85,7 +85,11 @@ namespace Melrorix.StartUp
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
                     var mf = new MyMainForm(args);
-                    Application.Run(mf);
+                    // An update accepted on the splash ends the form's construction before its window is built.
+                    if (!mf.RunUpdate)
+                    {
+                        Application.Run(mf);
+                    }
                     StopTrace();
                     if (mf.RunUpdate)
                     {
