@@ -33,8 +33,8 @@ namespace Melrorix.Update.Line
             this.Controls.AddRange(new Control[] { this.versionControl, this.updateControl, this.buttonOk, this.buttonCancel });
             this.buttonOk.Click += this.ButtonOk_Click;
             this.buttonCancel.Click += (s, e) => this.Close();
-            this.updateControl.SuccessEvent += (s, e) => this.Finish();
-            this.updateControl.ErrorEvent += (s, e) => this.Finish();
+            this.updateControl.SuccessEvent += (s, e) => this.Finish(null);
+            this.updateControl.ErrorEvent += (s, e) => this.Finish(e.ErrorInfo);
         }
 
         protected override void OnShown(EventArgs e)
@@ -65,14 +65,18 @@ namespace Melrorix.Update.Line
         }
 
         /// <summary>
-        /// Raised on the download thread; the buttons change on the window's thread.
+        /// Raised on the download thread; the buttons change on the window's thread, and an error's text is shown there.
         /// </summary>
-        private void Finish()
+        private void Finish(string error)
         {
             this.BeginInvoke(new Action(() =>
             {
                 this.buttonOk.Text = "完成";
                 this.buttonOk.Enabled = this.buttonCancel.Enabled = true;
+                if (error != null)
+                {
+                    MessageBox.Show(this, error, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }));
         }
     }

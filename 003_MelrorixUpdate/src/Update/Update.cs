@@ -230,8 +230,11 @@ namespace Melrorix.Update.Update {
                     return;
                 }
                 Array.Clear(state.Buffer, 0, state.BufferSize);
+                // Each read gets a handle of its own, set by its callback: on one shared handle the signal of a read
+                // that came before the previous callback waited was lost, and that callback waited out the timeout.
+                AutoResetEvent readHandle = state.ReadHandle = new AutoResetEvent(false);
                 state.HttpStream.BeginRead(state.Buffer, 0, state.BufferSize, AsyncReadCallback, state);
-                if (!state.ReadHandle.WaitOne(new TimeSpan(0, 2, 0), true)) {
+                if (!readHandle.WaitOne(new TimeSpan(0, 2, 0), true)) {
                     this._success = false;
                     state.CompleteHandle.Set();
                     if (this.ErrorEvent != null) {
