@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Melrorix.Framework;
 using Newtonsoft.Json.Linq;
@@ -7,6 +8,7 @@ using RENNOTIA.API.Melrorix.CpcPlanService;
 using RENNOTIA.API.Melrorix.KRService;
 using RENNOTIA.API.Melrorix.Request.Account;
 using RENNOTIA.API.Melrorix.Servers;
+using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Xunit;
 
@@ -96,6 +98,28 @@ namespace Melrorix.Tests.APIMelrorix
             Assert.Null(sent["budget"]);
             Assert.Equal(30.5, plans[0].budget);
             Assert.True(plans[0].budgetSpecified);
+        }
+
+        [Fact]
+        public void PlanList_CarriesEachPlansPause()
+        {
+            LocalServer.Reply("/api/v2/cpcplan/getAllCpcPlan", "{\"status\":0,\"failures\":[],\"data\":{\"cpcPlanTypes\":[{\"cpcPlanId\":1,\"cpcPlanName\":\"a\",\"pause\":false},{\"cpcPlanId\":2,\"cpcPlanName\":\"b\",\"pause\":true}]}}");
+
+            new ServiceCpcPlan().GetAllPlan(Header(), out List<MPlan> plans);
+
+            Assert.Equal(new[] { false, true }, plans.Select(p => p.Pause));
+        }
+
+        [Fact]
+        public void AgentAccounts_FailedReply_KeepsTheFailure()
+        {
+            LocalServer.Reply("/api/v2/admin/getAccountsByAgent", "{\"status\":2,\"desc\":\"密码错误\",\"failures\":[{\"code\":8,\"message\":\"密码错误\"}],\"data\":null}");
+            List<MUser> users = null;
+
+            MyResHeader header = new ServiceAdmin().GetUserInfo(new MyAuthHeader() { AgentName = "a1", Password = "pw", MyRole = MyRole.Agent }, ref users);
+
+            Assert.True(header.IsFail);
+            Assert.Equal(8, header.failures.Single().code);
         }
     }
 }

@@ -93,6 +93,8 @@ namespace RENNOTIA.API.Melrorix.Implements
                                 pageNo = PageNo
                             }
                         });
+                        // A failed reply carries no data: the loop ends with the failure in ret.
+                        if (ret.data == null) break;
                         temp = ret.data.accountTypeVos;
                         totalCount = ret.data.totalCount;
                         // PageNo is taken from the server and then incremented. If the server
@@ -112,6 +114,8 @@ namespace RENNOTIA.API.Melrorix.Implements
                                 pageNo = PageNo
                             }
                         });
+                        // A failed reply carries no data: the loop ends with the failure in ret.
+                        if (ret.data == null) break;
                         temp = ret.data.accountTypeVos;
                         totalCount = ret.data.totalCount;
                         PageNo = ret.data.pageNo;

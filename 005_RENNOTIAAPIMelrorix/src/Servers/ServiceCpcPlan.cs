@@ -78,7 +78,7 @@ namespace RENNOTIA.API.Melrorix.Servers
         }
 
         /// <summary>
-        /// 获取账户下全部推广计划（只带计划ID和名称）
+        /// 获取账户下全部推广计划（带计划ID、名称和暂停状态）
         /// </summary>
         public MyResHeader GetAllPlan(MyAuthHeader aMyAuthHeader, out List<MPlan> plans)
         {
@@ -94,7 +94,7 @@ namespace RENNOTIA.API.Melrorix.Servers
                 {
                     foreach (Api.CpcPlanType item in response.data.cpcPlanTypes)
                     {
-                        plans.Add(new MPlan() { CpcPlanId = item.cpcPlanId, CpcPlanName = item.cpcPlanName });
+                        plans.Add(new MPlan() { CpcPlanId = item.cpcPlanId, CpcPlanName = item.cpcPlanName, Pause = item.pause == true });
                     }
                 }
                 return GetMyResHeader(response);
