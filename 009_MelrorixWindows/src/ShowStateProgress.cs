@@ -34,7 +34,9 @@ namespace Melrorix.Windows
             this.backgroundWorker.RunWorkerCompleted += (s, e) =>
             {
                 if (this.iCompleted != null) this.iCompleted();
-                this.Close();
+                // Ends the modal loop even while a later wait window is open above this one: Mono ignores a Close
+                // of a window that the later one has disabled, and this one then stayed open for good.
+                this.DialogResult = DialogResult.OK;
             };
             this.Shown += (s, e) => this.backgroundWorker.RunWorkerAsync();
         }
