@@ -392,10 +392,18 @@ namespace Melrorix.Windows
                     kword.Price = Convert.ToDouble(myKeyWordModel.OldPrice);
                 }
                 kword.PriceTag = kword.Price == kword.PriceBackup ? ColumnState.NULL : ColumnState.NotNull;
-                kword.VisitUrl = myKeyWordModel.VisitorURL;
-                kword.VisitUrlTag = myKeyWordModel.VisitorURL == kword.VisitUrlBackup ? ColumnState.NULL : ColumnState.NotNull;
-                kword.MobileVisitUrl = myKeyWordModel.MobileVisitUrl;
-                kword.MobileVisitUrlTag = myKeyWordModel.MobileVisitUrl == kword.MobileVisitUrlBackup ? ColumnState.NULL : ColumnState.NotNull;
+                // A line that leaves out the URLs or the match type keeps the keyword's own, as with the colour
+                // below: the upload sends only what the line changes.
+                if (!string.IsNullOrEmpty(myKeyWordModel.VisitorURL))
+                {
+                    kword.VisitUrl = myKeyWordModel.VisitorURL;
+                }
+                kword.VisitUrlTag = kword.VisitUrl == kword.VisitUrlBackup ? ColumnState.NULL : ColumnState.NotNull;
+                if (!string.IsNullOrEmpty(myKeyWordModel.MobileVisitUrl))
+                {
+                    kword.MobileVisitUrl = myKeyWordModel.MobileVisitUrl;
+                }
+                kword.MobileVisitUrlTag = kword.MobileVisitUrl == kword.MobileVisitUrlBackup ? ColumnState.NULL : ColumnState.NotNull;
                 kword.Pause = myKeyWordModel.Pause == CommonMethod.GetPauseValue(true) ? true : false;
                 kword.PauseTag = kword.Pause == kword.PauseBackup ? ColumnState.NULL : ColumnState.NotNull;
                 // Empty color input keeps the stored color.
@@ -404,7 +412,10 @@ namespace Melrorix.Windows
                     kword.Color = KeywordValue.GetColorValue(myKeyWordModel.Color);
                 }
                 kword.ColorTag = kword.Color == kword.ColorBackup ? ColumnState.NULL : ColumnState.NotNull;
-                kword.MatchType = KeywordValue.StringToMatchType(myKeyWordModel.MatchType);
+                if (!string.IsNullOrEmpty(myKeyWordModel.MatchType))
+                {
+                    kword.MatchType = KeywordValue.StringToMatchType(myKeyWordModel.MatchType);
+                }
                 kword.MatchTypeTag = kword.MatchType == kword.MatchTypeBackup ? ColumnState.NULL : ColumnState.NotNull;
                 kword.UpdateTime = DateTime.Now;
                 // Keywords still tagged New stay New. Any other keyword becomes Update.

@@ -1011,8 +1011,13 @@ namespace Melrorix.Windows
         {
             MelrorixEnum.MatchType type;
             bool result = true;
-            // Normalises MatchType to its canonical text, which the unchanged-keyword comparison
-            // relies on.
+            // Normalises a given MatchType to its canonical text, which the unchanged-keyword comparison
+            // relies on. A line without one keeps it empty: an update keeps the keyword's own (MyKeyWordAdds),
+            // a new keyword is saved as broad.
+            if (string.IsNullOrEmpty(model.MatchType))
+            {
+                return result;
+            }
             if (!RENNOTIA.Bll.ModelService.KeywordValue.StringToMatchType(model.MatchType, out type))
             {
                 result = false;

@@ -825,22 +825,22 @@ namespace RENNOTIA.Model.MelrorixEnum
 
     public enum MatchType
     {
-        广泛 = 0,
+        广泛 = 1,
         BROAD = 1,
         Broad = 1,
-        ConsistentWith = 2,
+        ConsistentWith = 1,
         DEFAULT = 3,
-        EXACT = 4,
-        NEGATIVE = 5,
-        PHRASE = 6,
-        短语同义包含 = 7,
-        短语核心包含 = 8,
-        短语精确包含 = 9,
-        精确 = 10,
-        Brief = 11,
-        ContainAll = 12,
-        ContainAll_JINGQUE = 13,
-        OneWordContain = 14
+        EXACT = 0,
+        NEGATIVE = 6,
+        PHRASE = 7,
+        短语同义包含 = 5,
+        短语核心包含 = 2,
+        短语精确包含 = 4,
+        精确 = 0,
+        Brief = 5,
+        ContainAll = 0,
+        ContainAll_JINGQUE = 4,
+        OneWordContain = 2
     }
 
     public enum SearchMatching

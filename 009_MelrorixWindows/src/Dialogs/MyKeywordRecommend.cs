@@ -14,8 +14,8 @@ namespace Melrorix.Windows
     /// <summary>
     /// 推荐新词: asks the keyword research service for words — from seed words (SeedWordsKR) or
     /// made for the account (CustomWordsKR) — and lists them with their daily searches and
-    /// competition. 添加为关键词 closes with the checked words in SelectedWords (also put on the
-    /// clipboard, one a line, for the "添加/更新多个关键词" dialog).
+    /// competition. 添加为关键词 closes with the checked words in SelectedWords, which the keyword
+    /// tab puts into the "添加/更新多个关键词" dialog, one a line.
     /// </summary>
     public partial class MyKeywordRecommend : MyDialogForm
     {
@@ -81,7 +81,6 @@ namespace Melrorix.Windows
                 lbError.Text = "请勾选要添加的关键词";
                 return;
             }
-            Clipboard.SetText(string.Join(Environment.NewLine, SelectedWords.ToArray()));
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -291,6 +291,98 @@ namespace Melrorix.Tests.Windows.Tabs
             });
         }
 
+        /// <summary>
+        /// 推荐新词: the words chosen open in 添加/更新多个关键词; the one the group holds stays as it is but for what its
+        /// line gives, the new one is added with its URL, and the upload sends only that.
+        /// </summary>
+        [Fact]
+        public void Keyword_RecommendedWordsAreAddedAndUploaded()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000025);
+                BKeyWord.Insert(key, new List<MKeyWord> { new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 31, GroupID = 21, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递",
+                    Price = 1.5, PriceBackup = 1.5, VisitUrl = "http://www.example.com/a", VisitUrlBackup = "http://www.example.com/a", MatchType = MatchType.精确, MatchTypeBackup = MatchType.精确 } }, null);
+                // The keyword research service's words for 鲜花.
+                Melrorix.Tests.APIMelrorix.LocalServer.Reply("/sem/sms/v1/KRService", Melrorix.Tests.APIMelrorix.LocalServer.Soap("<desc>success</desc><status>0</status>",
+                    "<ns:getKRBySeedWordsResponse xmlns:ns=\"https://api.melrorix.com/sem/sms/v1\"><seedWordKRResultTypes><seedWord>鲜花</seedWord>"
+                    + "<krResultTypes><word>鲜花速递</word><broadPV>10</broadPV></krResultTypes><krResultTypes><word>鲜花礼盒</word><broadPV>20</broadPV></krResultTypes></seedWordKRResultTypes></ns:getKRBySeedWordsResponse>"));
+                MyKeyWord tab = new MyKeyWord();
+                MyApplication.C_KeyWord = tab;
+                Form form = OpenTab(key, tab);
+                // 添加/更新多个关键词 takes its owner for the main window: the tab in a main window built as a bare Form.
+                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(main, null);
+                main.Controls.Add(tab);
+                main.Show();
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g1");
+                BAccount.RememberCurrentUserLogin();
+                string[] offered = null;
+                string next = null;
+                // 添加/更新多个关键词 is filled once its modal loop runs: a tick can come while it is still being shown.
+                var fillAdds = new System.Windows.Forms.Timer { Interval = 100 };
+                int seen = 0;
+                fillAdds.Tick += (o, a) =>
+                {
+                    MyKeyWordAdds adds = Application.OpenForms.OfType<MyKeyWordAdds>().FirstOrDefault(f => f.Visible);
+                    if (adds == null || ++seen < 3)
+                    {
+                        return;
+                    }
+                    fillAdds.Stop();
+                    TextBox box = (TextBox)adds.Controls.Find("textBox_content", true)[0];
+                    offered = box.Lines;
+                    next = adds.Controls.Find("button_next", true)[0].Text;
+                    // The new word gets its price and visit URL.
+                    box.Text = "鲜花速递" + Environment.NewLine + "鲜花礼盒,,1.8,www.example.com/b";
+                    adds.Controls.Find("button_next", true).OfType<Button>().First().PerformClick();
+                    adds.Controls.Find("button_sueecccd", true).OfType<Button>().First().PerformClick();
+                };
+                fillAdds.Start();
+                using (fillAdds)
+                using (AnswerDialogs())
+                using (FillWhenOpen<MyKeywordRecommend>(recommend =>
+                {
+                    recommend.Controls.Find("tbSeedWords", true)[0].Text = "鲜花";
+                    recommend.Controls.Find("btQuery", true).OfType<Button>().First().PerformClick();
+                    foreach (DataGridViewRow row in ((DataGridView)recommend.Controls.Find("dgvWords", true)[0]).Rows)
+                    {
+                        row.Cells["C_Check"].Value = true;
+                    }
+                    recommend.Controls.Find("btAdd", true).OfType<Button>().First().PerformClick();
+                }))
+                {
+                    tab.KeywordRecommend();
+                }
+                Assert.Equal(new[] { "鲜花速递", "鲜花礼盒" }, offered);
+                Assert.Equal("下一页", next);
+                List<MKeyWord> keywords = BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g1" });
+                MKeyWord kept = keywords.Single(k => k.Cpc == "鲜花速递"), added = keywords.Single(k => k.Cpc == "鲜花礼盒");
+                Assert.Equal("http://www.example.com/a", kept.VisitUrl);
+                Assert.Equal(MatchType.精确, kept.MatchType);
+                Assert.Equal("http://www.example.com/b", added.VisitUrl);
+
+                // The upload of both: the update leaves URL and match type out, the add sends its URL and broad match.
+                Melrorix.Tests.APIMelrorix.LocalServer.Reply("/api/v2/cpc/updateCpc", "{\"status\":0,\"failures\":[],\"data\":{\"cpcTypes\":[{\"cpcId\":31}]}}");
+                Melrorix.Tests.APIMelrorix.LocalServer.Reply("/api/v2/cpc/addCpc", "{\"status\":0,\"failures\":[],\"data\":{\"cpcTypes\":[{\"cpcId\":32}]}}");
+                foreach (MKeyWord keyword in new[] { kept, added })
+                {
+                    IUploader uploader = new KeywordUploaderCreator(new List<MKeyWord> { keyword }).CreateUploader(true);
+                    uploader.OnCompleted += (o, a) => { };
+                    uploader.OnRunTimeFailed += (o, a) => { };
+                    if (keyword.CpcId > 0) uploader.Update(); else uploader.Add();
+                }
+                var sent = Melrorix.Tests.APIMelrorix.LocalServer.Requests.Select(r => (Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.Linq.JObject.Parse(r.Body)["body"]["cpcTypes"][0]).ToList();
+                Assert.Null(sent[0]["visitUrl"]);
+                Assert.Null(sent[0]["matchType"]);
+                Assert.Equal("http://www.example.com/b", (string)sent[1]["visitUrl"]);
+                Assert.Equal(1, (int)sent[1]["matchType"]);
+                main.Dispose();
+                form.Dispose();
+            });
+        }
+
         [Fact]
         public void Keyword_CutToAnotherGroup()
         {

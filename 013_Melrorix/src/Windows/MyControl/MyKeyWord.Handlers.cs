@@ -612,11 +612,20 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         public void KeywordAdds()
         {
+            KeywordAdds(new List<string>());
+        }
+
+        /// <summary>
+        /// 添加/更新多个关键词, its input box holding the given words, one a line
+        /// </summary>
+        private void KeywordAdds(List<string> words)
+        {
             if (BUser.CurrentUser == null)
             {
                 return;
             }
             MyKeyWordAdds keywordAdds = new MyKeyWordAdds();
+            keywordAdds.Controls.Find("textBox_content", true)[0].Text = string.Join(Environment.NewLine, words.ToArray());
             if (keywordAdds.ShowDialog(this.ParentForm) == DialogResult.OK)
             {
                 Loading();
@@ -625,13 +634,14 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 推荐新词：关键词推荐界面选中的词（放在剪贴板上）经"添加/更新多个关键词"加入账户
+        /// 推荐新词：关键词推荐界面选中的词经"添加/更新多个关键词"加入账户
         /// </summary>
         public void KeywordRecommend()
         {
-            if (new MyKeywordRecommend().ShowDialog(this.ParentForm) == DialogResult.OK)
+            MyKeywordRecommend recommend = new MyKeywordRecommend();
+            if (recommend.ShowDialog(this.ParentForm) == DialogResult.OK)
             {
-                KeywordAdds();
+                KeywordAdds(recommend.SelectedWords);
             }
         }
 
