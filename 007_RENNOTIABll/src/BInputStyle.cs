@@ -449,7 +449,7 @@ namespace RENNOTIA.Bll
             var wheres = new List<SqlWhere>();
             var where = new SqlWhere()
             {
-                ColumnName = EInputStyle.LocalState.ToString(),
+                ColumnName = EInputStyle.Tag.ToString(),
                 Search = SearchSign.Equal,
                 Value = (int)tag
             };

@@ -2280,9 +2280,9 @@ namespace RENNOTIA.Bll
             {
                 return;
             }
-            // Only the uuid and RefreshStatus columns are loaded. The models are then filled in
-            // and written back.
-            Dictionary<string, MKeyWord> keywords = GetKeywordByKeywordIds(aDbkey, cpcIdList.ToArray(), new EKeyWord[] { EKeyWord.KeyWorduuid });
+            // Only the uuid and the keyword id (the key of the result) are loaded. The models are
+            // then filled in and written back.
+            Dictionary<string, MKeyWord> keywords = GetKeywordByKeywordIds(aDbkey, cpcIdList.ToArray(), new EKeyWord[] { EKeyWord.KeyWorduuid, EKeyWord.CpcId });
             if (keywords != null && keywords.Count > 0)
             {
                 for (int i = 0; i < cpcIdList.Count; i++)

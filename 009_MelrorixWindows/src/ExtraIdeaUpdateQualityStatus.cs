@@ -134,8 +134,10 @@ namespace Melrorix.Windows
                     {
                         BExtraShadowIdea.updateStatus(aDbkey, extraideaShadowQuality.Updates, extraideaShadowQuality.SubchainStatusList, extraideaShadowQuality.PicStatusList, extraideaShadowQuality.PauseList, AsyncUpdateQualityCallback);
                         // Removal runs only after the pending update, and only when live IDs were
-                        // collected.
-                        BExtraShadowIdea.DeleteById(aDbkey, extraideaShadowQuality.Removes.ToArray(), null);
+                        // collected and some pending copy is gone: with none, its status reset is an
+                        // empty batch, which SQLite fails with a NullReferenceException.
+                        if (extraideaShadowQuality.Removes.Count > 0)
+                            BExtraShadowIdea.DeleteById(aDbkey, extraideaShadowQuality.Removes.ToArray(), null);
                     }
                 }
                 watcher.Stop();

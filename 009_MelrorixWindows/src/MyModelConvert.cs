@@ -2035,6 +2035,8 @@ namespace Melrorix.Windows
                         type.schedule = new ScheduleType[] { new ScheduleType() { endHour = 0, startHour = 0, weekDay = 0 } };
                     }
                 }
+                // showProb has no "left out" form: the plan's own show mode goes with every update.
+                type.showProb = item.ShowProb;
                 type.pause = item.Pause;
                 type.pauseSpecified = item.PauseTag == ColumnState.Modified;
                 type.joinUnion = item.JoinUnion;
@@ -2125,6 +2127,7 @@ namespace Melrorix.Windows
                         type.schedule = new ScheduleType[] { new ScheduleType() { endHour = 0, startHour = 0, weekDay = 0 } };
                     }
                 }
+                type.showProb = item.ShowProb;
                 type.pause = item.Pause;
                 type.pauseSpecified = true;
                 type.joinUnion = item.JoinUnion;

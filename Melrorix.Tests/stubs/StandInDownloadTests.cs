@@ -31,6 +31,8 @@ namespace Melrorix.Tests.Stubs
     public class StandInFixture : IDisposable
     {
         public StandInServer Server { get; private set; }
+        /// <summary>What the stand-in holds, which a test changes as the platform would.</summary>
+        public Store Store { get; private set; }
         public ClientRunner Client { get; private set; }
         private readonly AppDomain domain;
 
@@ -43,7 +45,8 @@ namespace Melrorix.Tests.Stubs
             string url = "http://127.0.0.1:" + port;
             File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "20180209.XMl"),
                 "<cfg><P4PUri>" + url + "</P4PUri><MobileUri>" + url + "/sdk</MobileUri></cfg>");
-            Server = new StandInServer(port, Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.json")));
+            Store = Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.json"));
+            Server = new StandInServer(port, Store);
             Server.Start();
             domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
             Client = (ClientRunner)domain.CreateInstanceAndUnwrap(typeof(ClientRunner).Assembly.FullName, typeof(ClientRunner).FullName);

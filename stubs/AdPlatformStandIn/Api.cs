@@ -115,6 +115,24 @@ namespace AdPlatformStandIn
             });
         }
 
+        /// <summary>Gives each material of an op's reply its opt, made from the material.</summary>
+        private void WithOpt(string op, Func<JObject, JObject> opt)
+        {
+            var get = ops[op];
+            R(op, c =>
+            {
+                var result = get(c);
+                foreach (var item in result.Properties().SelectMany(p => Objects(p.Value))) item["opt"] = opt(item);
+                return result;
+            });
+        }
+
+        /// <summary>An opt list of {key, value} from key, value, key, value...</summary>
+        private static JArray Map(params object[] pairs)
+        {
+            return new JArray(Enumerable.Range(0, pairs.Length / 2).Select(i => new JObject { ["key"] = (string)pairs[2 * i], ["value"] = JToken.FromObject(pairs[2 * i + 1]) }));
+        }
+
         /// <summary>Materials grouped under their parents: [{parentField: id, listField: [...]}, ...].</summary>
         private void ByParent(string op, Kind kind, string parentIdsField, string outField, string listField, bool idsOnly)
         {
@@ -183,12 +201,28 @@ namespace AdPlatformStandIn
             R("cpcplan/getAllCpcPlan", c => Out(new JArray(store.Items(c.Account, Store.Plan)), "cpcPlanTypes"));
             R("cpcplan/getAllCpcPlanId", c => Out(new JArray(store.Items(c.Account, Store.Plan).Select(p => p["cpcPlanId"])), "cpcPlanIds"));
 
+            // One all-zero slot is the schedule of a plan with no paused hours (the client sends it for an empty schedule).
+            foreach (string op in new[] { "cpcplan/addCpcPlan", "cpcplan/updateCpcPlan" })
+            {
+                var save = ops[op];
+                R(op, c =>
+                {
+                    foreach (var plan in Objects(c.Body["cpcPlanTypes"]).Where(p => Objects(p["schedule"]).Count == 1 && Objects(p["schedule"])[0].Properties().All(h => (long)h.Value == 0)))
+                    {
+                        plan["schedule"] = new JArray();
+                    }
+                    return save(c);
+                });
+            }
+
             Crud("cpcgrp", Store.Group, "addCpcGrp", "updateCpcGrp", "deleteCpcGrp", "cpcGrpTypes", "cpcGrpIds", "getCpcGrpByCpcGrpId", "cpcGrpType", "cpcGrpTypes");
             ByParent("cpcgrp/getCpcGrpByCpcPlanId", Store.Group, "cpcPlanIds", "cpcPlanGrp", "cpcGrpTypes", false);
             ByParent("cpcgrp/getCpcGrpIdByCpcPlanId", Store.Group, "cpcPlanIds", "cpcPlanGrpId", "cpcGrpIds", true);
             ByParent("cpcgrp/getAllCpcGrpId", Store.Group, "cpcPlanIds", "cpcPlanGrpId", "cpcGrpIds", true);
 
             Crud("cpc", Store.Keyword, "addCpc", "updateCpc", "deleteCpc", "cpcTypes", "cpcIds", "getCpcByCpcId", "cpcType", "cpcTypes");
+            // The review details that the quality sync reads from opt, as the download file gives them.
+            WithOpt("cpc/getCpcByCpcId", k => new JObject { ["optString"] = Map("cpcNotFill", "false", "offlineReason", "", "cpcNotFillReason", "", "refuseReason", ""), ["optDouble"] = Map("CpcMobileQuality", k["cpcQuality"] ?? 0) });
             ByParent("cpc/getCpcByCpcGrpId", Store.Keyword, "cpcGrpIds", "cpcGrpCpcs", "cpcTypes", false);
             ByParent("cpc/getCpcIdByCpcGrpId", Store.Keyword, "cpcGrpIds", "cpcGrpCpcId", "cpcIds", true);
 
@@ -201,6 +235,7 @@ namespace AdPlatformStandIn
             ByParent("cpcidea/getCpcIdeaIdByCpcGrpId", Store.Idea, "cpcGrpIds", "cpcGrpIdeaId", "cpcIdeaIds", true);
 
             Crud("cpcextraidea", Store.ExtraIdea, "addExtraIdea", "updateExtraIdea", "deleteExtraIdea", "extraIdeas", "exIdeaIds", "getExtraIdeaByExIdeaId", "cpcExIdeaType", "cpcExIdeaTypes");
+            WithOpt("cpcextraidea/getExtraIdeaByExIdeaId", e => new JObject { ["optInt"] = Map("status", 1), ["optString"] = Map("subChainRefuseReason", "", "picRefuseReason", "") });
             arrayData["cpcextraidea/addExtraIdea"] = "extraIdeas";
             arrayData["cpcextraidea/updateExtraIdea"] = "extraIdeas";
             ByParent("cpcextraidea/getExtraIdeaByCpcGrpId", Store.ExtraIdea, "cpcGrpIds", "cpcGrpExIdeaType", "cpcExIdeaTypes", false);

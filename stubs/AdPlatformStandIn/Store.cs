@@ -240,7 +240,7 @@ namespace AdPlatformStandIn
         public List<JObject> ChangedSince(JObject account, Kind kind, DateTime since, List<long> planIds)
         {
             DateTime at;
-            return Items(account, kind).Where(i => Changed.TryGetValue(i, out at) && at > since)
+            return Items(account, kind).Where(i => Changed.TryGetValue(i, out at) && at > since && (planIds.Count == 0 || planIds.Contains(kind == Plan || kind.Parent != null ? PlanIdOf(account, kind, i) : 0)))
                 .Concat(Deleted.Where(d => d.Kind == kind && d.Account == account && d.At > since && (planIds.Count == 0 || planIds.Contains(d.PlanId))).Select(d => d.Item)).ToList();
         }
 

@@ -97,8 +97,9 @@ namespace Melrorix.Windows.Upload
             bgworker.WorkerSupportsCancellation = true;
             bgworker.DoWork += new DoWorkEventHandler(Bgworker_DoWork);
             bgworker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(Bgworker_RunWorkerCompleted);
-            // Counting starts in the constructor, before the control is shown.
-            bgworker.RunWorkerAsync();
+            // Counting starts once the control is shown: each row is added through the grid's Invoke,
+            // which needs its window handle.
+            Load += (s, e) => bgworker.RunWorkerAsync();
         }
         /// <summary>
         /// Round-trips the object through DataContractSerializer to get an independent copy. The

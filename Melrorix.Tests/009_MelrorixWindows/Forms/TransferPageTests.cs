@@ -9,11 +9,14 @@ using Melrorix.Windows;
 using Melrorix.Windows.MyClass;
 using Melrorix.Windows.Upload;
 using RENNOTIA.API.Melrorix;
+using RENNOTIA.API.Melrorix.Servers;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using DataDownLoadType = RENNOTIA.API.Melrorix.DataDownLoadType;
+using Store = AdPlatformStandIn.Store;
 
 namespace Melrorix.Tests.Windows.Forms
 {
@@ -86,6 +89,62 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal("4.4", client.DownloadedPrice("110111"));
             });
         }
+
+        [Fact]
+        public void PlanBudgetChangeUploadsThePlansShowModeAndScheduleAsStored()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.ChangeBudget(1101, 150);
+                client.ChangeBudget(1102, 60);
+
+                Assert.Equal(2, client.Upload());
+                // 鲜花速递 keeps show mode 1 and its paused hours, 绿植租摆 show mode 2 and no paused hours.
+                Assert.Equal(new[] { "1101:150:1:7-0-8", "1102:60:2:" }, client.PlansOnline(1101, 1102));
+            });
+        }
+
+        [Fact]
+        public void UploadStepListsAndSendsANewExtraIdeaCrownCommonKeyAndInputStyle()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.AddNewMaterials();
+
+                // 网页搜索推广: the extra idea and the crown common key; 输入与搜索生态推广: the style and its bind.
+                Assert.Equal(2, client.Upload(RENNOTIA.Model.MelrorixAdTypes.CPCAD));
+                Assert.Equal(new[] { "皇冠样式 1/0", "计算机皇冠通用词 1/0" }, client.CheckedRows());
+                Assert.Equal(new[] { "皇冠样式 1/1/0", "计算机皇冠通用词 1/1/0" }, client.UploadedRows());
+                Assert.Equal(2, client.Upload(RENNOTIA.Model.MelrorixAdTypes.CPS));
+                Assert.Equal(new[] { "高级样式 1/0", "高级样式绑定 1/0" }, client.CheckedRows());
+                Assert.Equal(new[] { "高级样式 1/1/0", "高级样式绑定 1/1/0" }, client.UploadedRows());
+            });
+        }
+
+        [Fact]
+        public void QualitySyncStoresTheKeywordAndExtraIdeaStatesOfThePlatform()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                // The platform reviews keyword 玫瑰花速递 and the picture of extra idea 110131.
+                JObject account = standIn.Store.FindAccount("8000001");
+                JObject keyword = standIn.Store.Find(account, Store.Keyword, 110111);
+                keyword["cpcQuality"] = 5;
+                keyword["status"] = 44;
+                standIn.Store.Find(account, Store.ExtraIdea, 110131)["picCheckStatus"] = 1;
+
+                client.SyncQualityAndStatus();
+                Assert.Contains("110111:5:44", client.KeywordStates());
+                // picture, sub-links and validity
+                Assert.Contains("110131:1:1:1", client.ExtraIdeaStates());
+            });
+        }
     }
 
     /// <summary>The client's windows, run inside the test's application domain.</summary>
@@ -148,7 +207,7 @@ namespace Melrorix.Tests.Windows.Forms
         public string Download()
         {
             var args = new DownLoadInfoEventArgs(user, new List<long> { 1101, 1102 }, DataDown.OnLine, true,
-                new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true });
+                new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true, IsExtraideaDown = true });
             using (var page = new AccountDownPage(args))
             {
                 page.Show();
@@ -186,18 +245,19 @@ namespace Melrorix.Tests.Windows.Forms
             BKeyWord.UpdateByIndexes(key, new Dictionary<string, object> { { "price", price } }, localState, new List<int> { keyword.KeyWorduuid });
         }
 
-        /// <summary>The check and upload steps of UploadForm for every plan; returns the count the upload reports.</summary>
-        public int Upload()
+        /// <summary>The check and upload steps of UploadForm for every plan on the ad type's tab; returns the count the upload reports.</summary>
+        public int Upload(MelrorixAdTypes adType = MelrorixAdTypes.CPCAD)
         {
+            BAccount.CurrentAdType = adType;
             List<string> plans = BPlan.GetListAll(key).Select(p => p.Planuuid).ToList();
             // UploadForm's first step builds (its designer reads the plan tree's image list from the resources).
             new SelectPlan(key).Dispose();
             using (var form = new Form())
             {
-                // Shown first, as UploadForm's panel is: Check's worker starts in its constructor and adds each
-                // row through Invoke, which throws (and ends the check early) while the control has no handle.
+                // Shown first, as UploadForm's panel is.
                 form.Show();
-                var check = new Check(plans, false);
+                // Every plan and the 高级样式 node of the first step checked.
+                var check = new Check(plans, true);
                 bool checkedAll = false;
                 check.completeloading += count => checkedAll = true;
                 form.Controls.Add(check);
@@ -208,8 +268,89 @@ namespace Melrorix.Tests.Windows.Forms
                 upload.completeloading += count => uploaded = count;
                 form.Controls.Add(upload);
                 WaitFor(() => uploaded >= 0);
+                checkedRows = check.results.Select(r => r.CpcType + " " + r.PassedCount + "/" + r.FailedCount).ToArray();
+                uploadedRows = ((DataGridView)upload.Controls.Find("DGV_Upload", true)[0]).Rows.Cast<DataGridViewRow>()
+                    .Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + "/" + r.Cells[2].Value + "/" + r.Cells[3].Value).ToArray();
                 return uploaded;
             }
+        }
+
+        private string[] checkedRows, uploadedRows;
+
+        /// <summary>The rows of the last check step: "type passed/failed".</summary>
+        public string[] CheckedRows()
+        {
+            return checkedRows;
+        }
+
+        /// <summary>The rows of the last upload step: "type total/succeeded/failed".</summary>
+        public string[] UploadedRows()
+        {
+            return uploadedRows;
+        }
+
+        /// <summary>The budget edit of the plan tab: the new budget, marked changed, the plan tagged for update.</summary>
+        public void ChangeBudget(long cpcPlanId, double budget)
+        {
+            MPlan plan = BPlan.GetPlanByUuids(key, null).Single(p => p.CpcPlanId == cpcPlanId);
+            plan.Budget = budget;
+            plan.BudgetTag = ColumnState.ManuallyUpdate;
+            plan.Tag = OnlineType.Update;
+            BPlan.Update(key, plan);
+        }
+
+        /// <summary>The plans as the platform holds them (the client's own call): "id:budget:show mode:weekday-start-end".</summary>
+        public string[] PlansOnline(params long[] ids)
+        {
+            var plans = new RENNOTIA.API.Melrorix.CpcPlanService.CpcPlanType[0];
+            new ServiceCpcPlan().GetCpcPlanByCpcPlanId(new MyAuthHeader(BUser.LoginUserDicsGet(user)), ids, ref plans);
+            return plans.Select(p => p.cpcPlanId + ":" + p.budget + ":" + p.showProb + ":" + string.Join(",", (p.schedule ?? new RENNOTIA.API.Melrorix.CpcPlanService.ScheduleType[0]).Select(h => h.weekDay + "-" + h.startHour + "-" + h.endHour))).ToArray();
+        }
+
+        /// <summary>
+        /// In group 玫瑰: a PC extra idea as the import adds it, a PC crown common key as its wizard saves it, an input
+        /// style with its bind as the style wizard saves them.
+        /// </summary>
+        public void AddNewMaterials()
+        {
+            MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == 11011);
+            string e = BExtraidea.NewUUID(key);
+            BExtraidea.Insert(key, new List<MExtraidea> { new MExtraidea { Extraideauuid = e, Planuuid = g.Planuuid, Groupuuid = g.Groupuuid, CpcPlanId = g.CpcPlanId, GroupId = g.GroupID,
+                DeviceType = (int)DeviceType.PC, Tag = OnlineType.Add, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
+                SubchainList = new List<MExtraideaSubchain> { new MExtraideaSubchain { Extraideauuid = e, Subchainuuid = "s1", Rank = 1, Name = "新品", Url = "http://flowers.example/new" } },
+                PicList = new List<MExtraideaPic> { new MExtraideaPic { Extraideauuid = e, PicUrl = string.Empty, PicUrlBackup = string.Empty } } } });
+            string c = BCrownCommonKey.NewUUID(key);
+            BCrownCommonKey.Insert(key, new List<MCrownCommonKey> { new MCrownCommonKey { Extraideauuid = c, Planuuid = g.Planuuid, Groupuuid = g.Groupuuid, CpcPlanId = g.CpcPlanId, GroupId = g.GroupID,
+                DeviceType = (int)DeviceType.PC, Tag = OnlineType.Add, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
+                SubchainList = new List<MCrownCommonKeySubchain> { new MCrownCommonKeySubchain { Extraideauuid = c, Subchainuuid = "c1", Rank = CrownCommonKeySubchainRank.Tab1NameRank, Name = "玫瑰", NameBackup = "玫瑰", Url = "", UrlBackup = "" } },
+                PicList = new List<MCrownCommonKeyPic> { new MCrownCommonKeyPic { Extraideauuid = c } } } });
+            string s = BInputStyle.NewUUID(key);
+            BInputStyle.Insert(key, new List<MInputStyle> { new MInputStyle { Styleuuid = s, MainTitle = "鲜花", MainTitleBackup = "鲜花", SubTitle = "当日达", SubTitleBackup = "当日达", Tag = OnlineType.New,
+                CreateTime = DateTime.Now, UpdateTime = DateTime.Now, PicList = new List<MInputStylePic> { new MInputStylePic() } } });
+            BInputStyleBind.Insert(key, new List<MInputStyleBind> { new MInputStyleBind { Binduuid = BInputStyleBind.NewUUID(key), Styleuuid = s, Planuuid = g.Planuuid, PlanId = g.CpcPlanId,
+                Groupuuid = g.Groupuuid, GroupId = g.GroupID, Tag = OnlineType.New } });
+        }
+
+        /// <summary>同步质量度和状态 of the keywords and extra ideas, as the ribbon's UpdateQualityStatusSubject runs its updaters.</summary>
+        public void SyncQualityAndStatus()
+        {
+            var director = new UpdateQualityStatusDirector();
+            new KeywordUpdateQualityStatus(director).BatchUpdateStatus();
+            new ExtraIdeaUpdateQualityStatus(director).BatchUpdateStatus();
+        }
+
+        /// <summary>"id:quality:status" of each keyword.</summary>
+        public string[] KeywordStates()
+        {
+            List<string> ids = BKeyWord.GetALlkeywordUUids(key).Select(k => k.KeyWorduuid.ToString()).ToList();
+            return BKeyWord.GetKeywordByBatch(key, null, ids, -1, -1).Select(k => k.CpcId + ":" + k.CpcQuality + ":" + (int)k.Status).ToArray();
+        }
+
+        /// <summary>"id:picture status:sub-link status:validity" of each extra idea.</summary>
+        public string[] ExtraIdeaStates()
+        {
+            return BExtraidea.GetExtraideaByExtraideaIds(key, BExtraidea.GetExtraideaIdsServer(key).Select(i => i.ToString()).ToArray()).Values
+                .Select(e => e.ExtraideaId + ":" + (int)e.PicStatus + ":" + (int)e.SubchainStatus + ":" + e.Validity).ToArray();
         }
     }
 }
