@@ -68,8 +68,9 @@ namespace RENNOTIA.Model
         MobileSuperCrownKeyword = 57,
         Style = 58,
         StyleBind = 59,
-        KEYWORD = 60,
-        IDEA = 61,
+        // The column filter popup's names of the keyword and idea tabs, which pass Keyword and Idea.
+        KEYWORD = Keyword,
+        IDEA = Idea,
         CrownCommonKey = 62,
         MobileCrwonCommonKey = 63,
         Mobilecrownlist = 64,

@@ -39,6 +39,11 @@ namespace RENNOTIA.Model.MelrorixEnum
         SuperCrown = 13
     }
 
+    /// <summary>
+    /// The names that the filter lists offer for a stored status carry its code (groups US_/Group_ 21-23,
+    /// keywords KS_ and ideas IS_/Idea_ 31-37, whose text is AppSetting's Status{code}String); names whose
+    /// guessed number fell on such a code without standing for it sit beyond them (99 on).
+    /// </summary>
     public enum StatusAll
     {
         NORMAL = 0,
@@ -53,53 +58,53 @@ namespace RENNOTIA.Model.MelrorixEnum
         DELETED = 8,
         ExamineFailed = 9,
         Failure = 10,
-        ISNORMAL = 11,
-        Idea_Changed = 12,
-        Idea_Delete = 13,
-        InAudit = 14,
-        Passed = 15,
+        ISNORMAL = 99,
+        Idea_Changed = 37,
+        Idea_Delete = 36,
+        InAudit = 100,
+        Passed = 101,
         Pause = 16,
         ST_NORMAL = 17,
         ST_REJECT = 18,
         ST_REVIEW = 19,
         Unaudit = 20,
-        WaitingForReview = 21,
-        dracut = 22,
-        ready = 23,
+        WaitingForReview = 102,
+        dracut = 103,
+        ready = 104,
         reject = 24,
         AggregatorAuditFailure = 25,
         Audit_failed_InputStyle = 26,
         CrownAccepted = 27,
         CrownWaitingAccept = 28,
-        Group_Create = 29,
-        Group_Delete = 30,
-        Group_Normal = 31,
-        IS_Normal = 32,
-        IS_Pause = 33,
+        Group_Create = 22,
+        Group_Delete = 23,
+        Group_Normal = 21,
+        IS_Normal = 35,
+        IS_Pause = 31,
         Idea_Create = 34,
-        Idea_Err = 35,
-        Idea_Normal = 36,
-        FailedAudit = 37,
+        Idea_Err = 32,
+        Idea_Normal = 35,
+        FailedAudit = 105,
         Normal_InputStyle = 38,
         一审中 = 39,
         一审失败 = 40,
         一审通过 = 41,
         AUDIT_NOT_PASS = 42,
-        IS_Audit = 43,
-        IS_Hold = 44,
-        IS_Suspend = 45,
-        KS_Hold = 46,
-        KS_New = 47,
-        KS_Normal = 48,
-        KS_Pause = 49,
-        KS_Refuse = 50,
-        KS_Stop = 51,
-        KS_Untreat = 52,
+        IS_Audit = 37,
+        IS_Hold = 36,
+        IS_Suspend = 33,
+        KS_Hold = 36,
+        KS_New = 37,
+        KS_Normal = 35,
+        KS_Pause = 31,
+        KS_Refuse = 32,
+        KS_Stop = 33,
+        KS_Untreat = 34,
         Page = 53,
         SeeSuggestion = 54,
-        US_Normal = 55,
-        US_Pause = 56,
-        US_Suspend = 57,
+        US_Normal = 21,
+        US_Pause = 22,
+        US_Suspend = 23,
         审核中 = 58,
         AuditFail = 59,
         Available = 60,
@@ -800,6 +805,10 @@ namespace RENNOTIA.Model.MelrorixEnum
         修改计划UUID = 13
     }
 
+    /// <summary>
+    /// The stored 创意偏好 is 0 普通创意 or 1 八准创意 (IdeaValue.PreferenceStr gives 八准创意 for 1 and for
+    /// EightCriterion); the advanced filter's PC and Mobile offer these two.
+    /// </summary>
     public enum IdeaPreferenceType
     {
         Average = 0,
@@ -816,16 +825,17 @@ namespace RENNOTIA.Model.MelrorixEnum
         DISABLED = 5,
         ENABLED = 6,
         EightCriteria = 7,
-        Mobile = 8,
-        PC = 9,
+        Mobile = 1,
+        PC = 0,
         八准创意 = 10,
-        EightCriterion = 11,
+        EightCriterion = 1,
         LandPagePreference = 12
     }
 
     /// <summary>
     /// The stored and sent match type, 0 精确, 1 广泛, 2/4/5 短语 (AppSetting's KeywordMatchTypeString
-    /// keys); the search-term report's names of the same choices share their values.
+    /// keys); the search-term report's names of the same choices share their values, and the advanced
+    /// filter's PHRASE shares 短语核心包含's 2.
     /// </summary>
     public enum MatchType
     {
@@ -843,7 +853,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         ContainAll_JINGQUE = 4,
         短语同义包含 = 5,
         Brief = 5,
-        PHRASE = 6,
+        PHRASE = 2,
         NEGATIVE = 7
     }
 

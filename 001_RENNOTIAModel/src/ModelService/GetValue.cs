@@ -8,9 +8,13 @@ namespace RENNOTIA.Model.ModelService
     /// </summary>
     public static class GetValue
     {
+        /// <summary>
+        /// The text of the name's code (KS_Normal, 35: 有效); a name whose code has no text shows its name.
+        /// </summary>
         public static string StatusValue(StatusAll status)
         {
-            return status.ToString();
+            string text = StatusValue((object)(int)status);
+            return text.Length > 0 ? text : status.ToString();
         }
 
         /// <summary>
@@ -35,9 +39,12 @@ namespace RENNOTIA.Model.ModelService
             return device == ReportDevice.移动设备 ? nameof(ReportDevice.移动设备) : nameof(DeviceType.全部);
         }
 
+        /// <summary>
+        /// IdeaValue.PreferenceStr's texts: 八准创意 for EightCriterion, 普通创意 for the rest.
+        /// </summary>
         public static string PreferenceTypeValue(IdeaPreferenceType preference)
         {
-            return preference.ToString();
+            return preference == IdeaPreferenceType.EightCriterion ? Melrorix.Language.AppSetting.IdeaEightCriterionString : Melrorix.Language.AppSetting.IdeaNormalString;
         }
 
         public static string SearchTermReportSelectionRange(SearchTermReportKeywordsSelectionRange range)

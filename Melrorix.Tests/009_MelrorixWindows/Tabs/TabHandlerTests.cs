@@ -372,6 +372,58 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
+        public void Keyword_AdvancedFilterListsTextsAndNarrowsTheGrid()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000028);
+                BKeyWord.Insert(key, new List<MKeyWord>
+                {
+                    new MKeyWord { KeyWorduuid = 1, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递", Status = (StatusAll)35, MatchType = MatchType.精确 },
+                    new MKeyWord { KeyWorduuid = 2, CpcId = 32, Planuuid = "p1", Groupuuid = "g1", Cpc = "蛋糕预订", Status = (StatusAll)31, MatchType = MatchType.短语核心包含 }
+                }, null);
+                MyKeyWord tab = new MyKeyWord();
+                MyApplication.C_KeyWord = tab;
+                Form form = OpenTab(key, tab);
+                tab.Loading();
+                WaitFor(() => tab.myDGV_keywords.RowCount == 2);
+
+                // A condition row of 高级筛选 (its multi-select threw on the match types' two empty texts and listed KS_Normal, PC);
+                // the checked text's stored code is what the keyword grid keeps.
+                var item = new Melrorix.Windows.MyControl.Filter.FilterListBoxItem();
+                item.InitByFieldDescription("关键词状态", EMAdvanceSearchType.Keyword);
+                var filterForm = new Form();
+                filterForm.Controls.Add(item);
+                filterForm.Show();
+                // Each list with the text checked and the keyword kept (0: the list is only looked at).
+                foreach (var list in new[]
+                {
+                    Tuple.Create("关键词状态", new[] { "有效", "暂停", "余额不足", "审核中", "审核待修改", "审核失败", "待审核", "本地新增" }, "有效", 1),
+                    Tuple.Create("关键词匹配方式", new[] { "精确匹配", "短语（核心包含）", "广泛匹配" }, "短语（核心包含）", 2),
+                    Tuple.Create("推广组状态", new[] { "正常", "暂停", "挂起" }, "", 0),
+                    Tuple.Create("创意偏好", new[] { "普通创意", "八准创意" }, "", 0)
+                })
+                {
+                    Field<ComboBox>(item, "cbTypes").SelectedItem = list.Item1;
+                    CheckBox[] boxes = Field<Panel>(item, "panel_ControlHold").Controls[0].Controls.Find("pnItems", true)[0].Controls.OfType<CheckBox>().ToArray();
+                    Assert.Equal(list.Item2, boxes.Select(b => b.Text).ToArray());
+                    if (list.Item4 > 0)
+                    {
+                        boxes.Single(b => b.Text == list.Item3).Checked = true;
+                        var template = new RENNOTIA.Bll.Filter.FilterTemplate { Name = "临时模板" };
+                        template.AddFilter(EMAdvanceSearchType.Keyword, item.GetFilter());
+                        MyApplication.SetFilterTemplate(template);
+                        tab.Loading();
+                        WaitFor(() => BKeyWord.UuidIndexList.SequenceEqual(new[] { list.Item4 }) && tab.myDGV_keywords.RowCount == 1);
+                    }
+                }
+                BAccount.FilterTemplate = null;
+                filterForm.Dispose();
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void Idea_AddEditDeleteRestore()
         {
             RunSta(() =>
@@ -413,6 +465,46 @@ namespace Melrorix.Tests.Windows.Tabs
                     idea = BIdea.GetIdeaByID(key, "i1");
                     Assert.Equal("同城鲜花", idea.Title);
                     Assert.NotEqual(OnlineType.Delete, idea.Tag);
+                }
+                form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void Idea_StatusAndPreferenceColumnFiltersNarrowTheGrid()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000029);
+                BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花", Status = (StatusAll)35, Preference = IdeaPreferenceType.Idea_Superiority }, null);
+                BIdea.Insert(key, new MIdea { Ideauuid = "i2", IdeaID = 42, Planuuid = "p1", Groupuuid = "g1", Title = "蛋糕预订", Status = (StatusAll)32 }, null);
+                MyIdea tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                Form form = OpenTab(key, tab);
+                DataGridView grid = Field<DataGridView>(tab, "myDGV_idea");
+                tab.Loading();
+                WaitFor(() => grid.RowCount == 2);
+
+                // The header's filter lists the stored codes under their texts (they were Idea_Normal, Idea_Superiority), and the
+                // popup's filter (it made none for the idea tab) keeps the idea of the checked text.
+                var displayMaps = Field<Dictionary<string, Dictionary<string, string>>>(tab, "filterDisplayValueMaps");
+                foreach (var column in new[]
+                {
+                    Tuple.Create("C_Status", new[] { "有效", "待审核", "审核待修改", "审核中", "审核失败", "本地新增" }, "审核失败", "i2"),
+                    Tuple.Create("C_Preference", new[] { "普通创意", "八准创意" }, "八准创意", "i1")
+                })
+                {
+                    Handler(tab, "myDGV_idea_FilterClicked", grid, new DataGridViewCellMouseEventArgs(grid.Columns[column.Item1].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                    Assert.Equal(column.Item2, displayMaps[column.Item1].Values.ToArray());
+                    var mappings = displayMaps[column.Item1].ToDictionary(p => p.Value, p => p.Key);
+                    var popup = new FilterMultiSelectPopupForm(EMAdvanceSearchType.Idea, column.Item1, new FilterMultiSelectType { ColName = column.Item1, DBField = column.Item1.Replace("C_", ""), FieldMappings = mappings });
+                    popup.Controls.Find("pnItems", true)[0].Controls.OfType<CheckBox>().Single(b => (string)b.Tag == column.Item3).Checked = true;
+                    FilterEventArgs result = null;
+                    popup.SetFilterEvent += fe => result = fe;
+                    popup.Controls.Find("btConfirm", true).OfType<Button>().First().PerformClick();
+                    tab.GetType().GetMethod("SetFilter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { result });
+                    WaitFor(() => BIdea.ideaIndexList.SequenceEqual(new[] { column.Item4 }) && grid.RowCount == 1);
+                    BIdea.CurrentFilters.Clear();
                 }
                 form.Dispose();
             });

@@ -58,9 +58,8 @@ namespace Melrorix.Windows.MyControl.Filter
             // "-100" is a sentinel for low search volume and sits outside the 0–5 star values.
             statusValues_KQ.Add("搜索量过低", "-100");
 
+            // The stored match types that MatchTypeValue names (it has no text for NEGATIVE and DEFAULT, which no keyword carries).
             Dictionary<string, string> statusValues_KMatch = new Dictionary<string, string>();
-            statusValues_KMatch.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(RENNOTIA.Model.MelrorixEnum.MatchType.NEGATIVE), ((int)RENNOTIA.Model.MelrorixEnum.MatchType.NEGATIVE).ToString());
-            statusValues_KMatch.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(RENNOTIA.Model.MelrorixEnum.MatchType.DEFAULT), ((int)RENNOTIA.Model.MelrorixEnum.MatchType.DEFAULT).ToString());
             statusValues_KMatch.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(RENNOTIA.Model.MelrorixEnum.MatchType.EXACT), ((int)RENNOTIA.Model.MelrorixEnum.MatchType.EXACT).ToString());
             statusValues_KMatch.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(RENNOTIA.Model.MelrorixEnum.MatchType.PHRASE), ((int)RENNOTIA.Model.MelrorixEnum.MatchType.PHRASE).ToString());
             statusValues_KMatch.Add(RENNOTIA.Bll.ModelService.KeywordValue.MatchTypeValue(RENNOTIA.Model.MelrorixEnum.MatchType.BROAD), ((int)RENNOTIA.Model.MelrorixEnum.MatchType.BROAD).ToString());

@@ -184,6 +184,9 @@ namespace Melrorix.Windows.MyControl.Filter
                         case "C_Status": //>推广关键词状态，FieldName = Status
                             filter = new StatusFilter(FieldName, values, searchType);
                             break;
+                        case "C_MatchType": //>关键词匹配方式，FieldName = MatchType (FilterParse offers it under Keyword)
+                            filter = new MutiSelectFilter(FieldName, SearchSign.Include, values, searchType);
+                            break;
                         case "C_ShadowStatus": //>影子关键词,FieldName = ShadowIdeaState
                             filter = new ShadowFilter("Status", values, searchType);
                             break;
