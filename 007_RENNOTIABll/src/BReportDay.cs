@@ -129,13 +129,13 @@ namespace RENNOTIA.Bll
         }
 
         public static List<MReportDay> GetReportByDatePlan(DBKey key, DateTime beginDate, DateTime endDate,
-            long[] PlanId)
+            ReportDevice device, long[] PlanId)
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
             SqlWhere where1 = new SqlWhere()
             {
                 ColumnName = EReportDay.RDateTime.ToString(),
-                Search = SearchSign.Greater,
+                Search = SearchSign.GreaterThanOrEqual,
                 Value = beginDate,
             };
             wheres.Add(where1);
@@ -152,7 +152,7 @@ namespace RENNOTIA.Bll
                 Connection = ConnectionSign.AND,
                 ColumnName = EReportDay.RDevice.ToString(),
                 Search = SearchSign.Equal,
-                Value = endDate,
+                Value = device,
             };
             wheres.Add(where3);
             SqlWhere where5 = new SqlWhere()
@@ -257,7 +257,7 @@ namespace RENNOTIA.Bll
                 {
                     // Report rows are read one plan at a time, and group, keyword and idea data is
                     // loaded only for plans that have rows.
-                    List<MReportDay> reportdays = GetReportByDatePlan(key, aBeginDatetime, aEndDatetime, new long[] { plan.CpcPlanId });
+                    List<MReportDay> reportdays = GetReportByDatePlan(key, aBeginDatetime, aEndDatetime, device, new long[] { plan.CpcPlanId });
                     if (reportdays != null && reportdays.Count >= 1)
                     {
                         // AllGroups keeps growing across plans, so each row is checked against the
@@ -431,7 +431,7 @@ namespace RENNOTIA.Bll
             string GroupName = string.Empty;
             // A nonzero group, keyword or idea ID that is not found in the plan's lists drops the
             // whole row. An ID of 0 means that level does not apply, and its column is left empty.
-            if (groups.Exists(group => group.GroupID.Equals(GroupID)))
+            if (!0L.Equals(GroupID) && groups.Exists(group => group.GroupID.Equals(GroupID)))
             {
                 GroupName = groups.Find(group => group.GroupID.Equals(GroupID)).GroupName;
             }
@@ -445,7 +445,7 @@ namespace RENNOTIA.Bll
             }
 
             string Keyword = string.Empty;
-            if (keywords.Exists(key => key.CpcId.Equals(CpcID)))
+            if (!0L.Equals(CpcID) && keywords.Exists(key => key.CpcId.Equals(CpcID)))
             {
                 Keyword = keywords.Find(key => key.CpcId.Equals(CpcID)).Cpc;
             }
@@ -459,7 +459,7 @@ namespace RENNOTIA.Bll
             }
 
             string IdeaTitle = string.Empty;
-            if (ideas.Exists(idea => idea.IdeaID.Equals(IdeaID)))
+            if (!0L.Equals(IdeaID) && ideas.Exists(idea => idea.IdeaID.Equals(IdeaID)))
             {
                 IdeaTitle = ideas.Find(idea => idea.IdeaID.Equals(IdeaID)).Title;
             }
@@ -630,7 +630,7 @@ namespace RENNOTIA.Bll
             // The numbers of blank columns (4 for the group, 10 for the keyword, 9 for the idea)
             // match the header columns for each level. They must change together with the header
             // so later columns stay aligned.
-            if (!groups.Exists(g => g.GroupID.Equals(GroupID)))
+            if (0L.Equals(GroupID) || !groups.Exists(g => g.GroupID.Equals(GroupID)))
             {
                 for (int i = 0; i < 4; i++)
                 {
@@ -646,7 +646,7 @@ namespace RENNOTIA.Bll
                 builder.Append(getValue(ModelService.GroupValue.StatusStr(group.Tag, Convert.ToInt32(group.Status))));
             }
 
-            if (!keywords.Exists(k => k.CpcId.Equals(CpcID)))
+            if (0L.Equals(CpcID) || !keywords.Exists(k => k.CpcId.Equals(CpcID)))
             {
                 for (int i = 0; i < 10; i++)
                 {
@@ -689,7 +689,7 @@ namespace RENNOTIA.Bll
                 builder.Append(getValue(ModelService.KeywordValue.IsShowValue(keyword.IsShow)));
             }
 
-            if (!ideas.Exists(i => i.IdeaID.Equals(IdeaID)))
+            if (0L.Equals(IdeaID) || !ideas.Exists(i => i.IdeaID.Equals(IdeaID)))
             {
                 for (int i = 0; i < 9; i++)
                 {
@@ -727,9 +727,7 @@ namespace RENNOTIA.Bll
             double value4 = reportday.RImpression;
             builder.Append(getValue(value4.ToString("0.00")));
 
-            // TrimEnd removes the CSV separator so the percent sign follows the value directly.
-            // With the Txt separator there is no comma to remove.
-            builder.Append(getValue((reportday.RCtr / 10000).ToString("0.00")).TrimEnd(',') + "%");
+            builder.Append(getValue((reportday.RCtr / 10000).ToString("0.00") + "%"));
             aStreamWriter.WriteLine(builder.ToString());
         }
 

@@ -93,13 +93,13 @@ namespace Melrorix.Windows
                     _reportRange = MelrorixEnum.ReportRange.Last7Days;
                     break;
                 case 4:
-                    _reportRange = MelrorixEnum.ReportRange.Last30Days;
+                    _reportRange = MelrorixEnum.ReportRange.ThisMonth;
                     break;
                 case 5:
-                    _reportRange = MelrorixEnum.ReportRange.LastWeek;
+                    _reportRange = MelrorixEnum.ReportRange.LastMonth;
                     break;
                 case 6:
-                    _reportRange = MelrorixEnum.ReportRange.LastMonth;
+                    _reportRange = MelrorixEnum.ReportRange.Custom;
                     // Only value 6 fills customerRange from the pickers. For the other choices it
                     // keeps whatever it held before.
                     customerRange.BeginDate = dateTimePicker1.Value;
@@ -124,7 +124,7 @@ namespace Melrorix.Windows
                     }
                     break;
                 case 7:
-                    _reportRange = MelrorixEnum.ReportRange.CurrentMonth;
+                    _reportRange = MelrorixEnum.ReportRange.LastWeek;
                     break;
                 default:
                     _reportRange = MelrorixEnum.ReportRange.Yesterday;

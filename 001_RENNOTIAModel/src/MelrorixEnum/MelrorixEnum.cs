@@ -763,7 +763,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         lastSevenDays = 11,
         AYear = 12,
         Last30Days = 13,
-        Last7Days = 14,
+        // MyReportSelect's 最近7天, which the main window reads as RecentSevenDays
+        Last7Days = 8,
         SevenDays = 15,
         SixMonth = 16,
         ThirdMonth = 17
@@ -828,7 +829,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         广泛 = 0,
         BROAD = 1,
         Broad = 1,
-        ConsistentWith = 2,
+        // The search-term report's match types share the values of the keyword page's of the same text.
+        ConsistentWith = 0,
         DEFAULT = 3,
         EXACT = 4,
         NEGATIVE = 5,
@@ -837,10 +839,10 @@ namespace RENNOTIA.Model.MelrorixEnum
         短语核心包含 = 8,
         短语精确包含 = 9,
         精确 = 10,
-        Brief = 11,
-        ContainAll = 12,
-        ContainAll_JINGQUE = 13,
-        OneWordContain = 14
+        Brief = 7,
+        ContainAll = 10,
+        ContainAll_JINGQUE = 9,
+        OneWordContain = 8
     }
 
     public enum SearchMatching
@@ -852,16 +854,18 @@ namespace RENNOTIA.Model.MelrorixEnum
 
     public enum ReportType
     {
-        Account = 0,
-        Group = 1,
-        Idea = 2,
-        Keyword = 3,
-        Plan = 4,
+        // A report row's RType holds the level under which BReportDay.UpdateReportDay sums it: ItemType's value of the
+        // same name; the account report's other names share Account's.
+        Account = 4,
+        Group = 6,
+        Idea = 7,
+        Keyword = 8,
+        Plan = 9,
         CrownCommonKeyword = 5,
-        KeywordSearch = 6,
-        ACCOUNT_REPORT = 7,
-        Search_Key = 8,
-        账户报告 = 9
+        KeywordSearch = 0,
+        ACCOUNT_REPORT = 4,
+        Search_Key = 1,
+        账户报告 = 4
     }
 
     public enum UseType

@@ -3,8 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using Melrorix.Windows;
+using Melrorix.Windows.MyControl;
+using Melrorix.Windows.MyControl.SearchTermsReport;
 using RENNOTIA.Bll;
 using RENNOTIA.Common;
 using RENNOTIA.Model;
@@ -70,6 +74,144 @@ namespace Melrorix.Tests.Windows.Reports
             Assert.True(BReportDay.InsertBoolean(key, rows));
             var plans = new List<SqlWhere> { new SqlWhere { ColumnName = EReportDay.RType.ToString(), Search = SearchSign.Equal, Value = (int)ReportType.Plan } };
             Assert.Equal(new[] { "春季计划", "夏季,计划" }, BReportDay.GetSearchReport(key, plans, null).OrderBy(r => r.PlanID).Select(r => r.PlanName));
+        }
+
+        /// <summary>
+        /// A day's plan, group, keyword and idea report rows of TabAccount's plan 11 / group 21 / keyword 31 / idea 41, read
+        /// by each type's ReadCSV method and saved with the device as ReportBack's SaveReportDay does; the day before the
+        /// range too. The plan also holds a group, a keyword and an idea not uploaded yet (ID 0), named 新….
+        /// </summary>
+        private DBKey SeedReport(long accountId)
+        {
+            DBKey key = Melrorix.Tests.Windows.Tabs.TabAccount.Seed(accountId);
+            BKeyWord.Insert(key, new List<MKeyWord> { new MKeyWord { KeyWorduuid = 1, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" },
+                new MKeyWord { KeyWorduuid = 2, Planuuid = "p1", Groupuuid = "g1", Cpc = "新词", Tag = OnlineType.New } }, null);
+            BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g2", CpcPlanId = 11, Planuuid = "p1", GroupName = "新组", Tag = OnlineType.New } }, null);
+            BIdea.Insert(key, new List<MIdea> { new MIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花" },
+                new MIdea { Ideauuid = "i2", Planuuid = "p1", Groupuuid = "g1", Title = "新创意", Tag = OnlineType.New } }, null);
+            var reader = new ReadCSV(accountId, "user01");
+            var reads = new Dictionary<string, Func<string, List<MReportDay>>> { { "11,0,0,0", reader.GetReportPlanDay }, { "11,21,0,0", reader.GetReportGroupDay },
+                { "11,21,31,0", reader.GetReportKeywordDay }, { "11,21,0,41", reader.GetReportIdeaDay } };
+            foreach (var read in reads)
+            {
+                string file = Path.Combine(dir, read.Value.Method.Name + ".csv");
+                File.WriteAllText(file, "日期,推广计划ID,推广组ID,关键词ID,创意ID,展现量,点击量,消费,点击率,平均点击价格\r\n" +
+                    DateTime.Today.AddDays(-2).ToString("yyyy-MM-dd") + "," + read.Key + ",1000,100,100,10%,1\r\n" +
+                    DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd") + "," + read.Key + ",300,6,9,2%,1.5\r\n", Encoding.GetEncoding("GB2312"));
+                List<MReportDay> rows = read.Value(file);
+                rows.ForEach(r => r.RDevice = ReportDevice.All);
+                Assert.True(BReportDay.InsertBoolean(key, rows));
+            }
+            return key;
+        }
+
+        [Fact]
+        public void Statistics_SumTheRangeIntoPlanGroupKeywordAndIdea()
+        {
+            DBKey key = SeedReport(9100000 + new Random().Next(100000));
+            DateTimePair yesterday = ReportDateRange.Yesterday;
+            BReportDay.UpdateReportDay(key, yesterday.BeginDate, yesterday.EndDate, ReportDevice.All);
+
+            MPlan plan = BPlan.GetPlanByIDs(key, new List<string> { "11" }).Single();
+            Assert.Equal(new double[] { 300, 6, 9 }, new double[] { plan.RImpression, plan.RClick, plan.RCost });
+            Assert.Equal(6, BGroup.GetGroupByPlanuuid(key, "p1").Single(g => g.GroupID == 21).RClick);
+            Assert.Equal(6, BKeyWord.GetKeywordsByPlan(key, plan).Single(k => k.CpcId == 31).RClick);
+            Assert.Equal(6, BIdea.GetIdeaByPlanuuid(key, "p1").Single(i => i.IdeaID == 41).RClick);
+        }
+
+        /// <summary>
+        /// 导出报告 of yesterday as ReportBack.WriteReport writes it: 分天 a row per report row of the day; 汇总 a row per
+        /// plan, group, keyword and idea, where only the keyword row names the keyword and no row a material not
+        /// uploaded, and with the materials' properties every row a well-formed CSV line as long as the header, the rate
+        /// ending in %.
+        /// </summary>
+        [Fact]
+        public void Export_DailyAndSummaryFilesHoldTheDayWellFormed()
+        {
+            DBKey key = SeedReport(9200000 + new Random().Next(100000));
+            DateTimePair yesterday = ReportDateRange.Yesterday;
+            var planIds = new List<string> { "11" };
+            Func<Action<StreamWriter>, List<string[]>> write = run =>
+            {
+                string file = Path.Combine(dir, Guid.NewGuid().ToString("N") + ".csv");
+                using (var writer = new StreamWriter(file, false, Encoding.UTF8))
+                {
+                    run(writer);
+                }
+                return File.ReadAllLines(file).Skip(1).Select(l => new RENNOTIA.Bll.ReadCSV().GetReadLine(l)).ToList();
+            };
+
+            List<string[]> daily = write(w => BReportDay.WriteTypeDay(key, yesterday.BeginDate, yesterday.EndDate, ReportDevice.All, planIds, w, EnumWriteType.Csv));
+            Assert.Equal(5, daily.Count);
+            Assert.All(daily.Skip(1), r => Assert.Equal(new[] { DateTime.Today.AddDays(-1).ToString("yyyy/MM/dd"), "user01" }, r.Take(2)));
+            Assert.All(daily.Skip(1), r => Assert.Equal("6.00", r[14]));
+
+            List<string[]> summary = write(w => BReportDay.WriteTypeSumarize(key, "user01", yesterday.BeginDate, yesterday.EndDate, ReportDevice.All, planIds, w, EnumWriteType.Csv));
+            Assert.Equal(new[] { string.Empty, string.Empty, string.Empty, "鲜花速递" }, summary.Skip(1).Select(r => r[3]).OrderBy(n => n));
+
+            List<string[]> all = write(w => BReportDay.WriteTypeSumarizeAll(key, "user01", yesterday.BeginDate, yesterday.EndDate, ReportDevice.All, planIds, w, EnumWriteType.Csv));
+            Assert.Equal(5, all.Count);
+            Assert.All(all.Skip(1), r => Assert.Equal(all[0].Length, r.Length));
+            Assert.All(all.Skip(1), r => Assert.Equal("2.00%", r[all[0].Length - 2]));
+            Assert.Single(all, r => r[10] == "鲜花速递");
+            Assert.DoesNotContain(summary.Concat(all).SelectMany(r => r), field => field.StartsWith("新"));
+        }
+
+        /// <summary>
+        /// 统计报告's choice of range as the main window reads it: each item of the time list gives the range of its text.
+        /// </summary>
+        [Fact]
+        public void ReportSelect_EachTimeItemGivesItsRange()
+        {
+            var ranges = new List<ReportRange>();
+            foreach (string text in new[] { "昨日", "最近7天", "上周", "本月", "上月", "自定义" })
+            {
+                using (var select = new MyReportSelect())
+                {
+                    select.Show();
+                    var time = (ComboBox)select.Controls.Find("cbTime", true).Single();
+                    time.SelectedItem = time.Items.Cast<MyItem>().Single(i => i.Text == text);
+                    select.Controls.Find("btn_Ok", true).OfType<Button>().Single().PerformClick();
+                    ranges.Add(select.ReportRange);
+                }
+            }
+            Assert.Equal(new List<ReportRange> { ReportRange.Yesterday, ReportRange.RecentSevenDays, ReportRange.LastWeek, ReportRange.ThisMonth, ReportRange.LastMonth, ReportRange.Custom }, ranges);
+        }
+
+        /// <summary>
+        /// 搜索词报告 → 添加为关键词 with each item of its match type list, saved into group 品牌词 as the user does: the
+        /// keyword gets the keyword page's match type of the same text.
+        /// </summary>
+        [Fact]
+        public void SearchTerm_AddedAsKeywordWithTheKeywordPagesMatchType()
+        {
+            DBKey key = Melrorix.Tests.Windows.Tabs.TabAccount.Seed(9300000 + new Random().Next(100000));
+            MyApplication.C_KeyWord = new MyKeyWord();
+            Form main = Melrorix.Tests.Windows.Tabs.TabAccount.Show(MyApplication.C_KeyWord);
+            var answer = new Timer { Interval = 50 };
+            answer.Tick += (s, e) => Application.OpenForms.OfType<MyMessageDialog>().Where(f => f.Visible).ToList()
+                .ForEach(f => f.Controls.Find("OK", true).OfType<Button>().FirstOrDefault()?.PerformClick());
+            answer.Start();
+            using (var report = new GenerateSearchTermReport())
+            {
+                report.Show();
+                // The report's side panel with the save buttons, as 生成报告 shows it.
+                typeof(GenerateSearchTermReport).GetMethod("ShowReportContent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(report, null);
+                Func<string, Control> find = name => report.Controls.Find(name, true).Single();
+                for (int i = 0; i < 5; i++)
+                {
+                    find("tbKeywords").Text = "鲜花" + i;
+                    ((Button)find("btSaveToAccount")).PerformClick();
+                    ((ComboBox)find("cbKeywordsPlan")).SelectedIndex = 1;
+                    ((ComboBox)find("cbKeywordGroup")).SelectedIndex = 1;
+                    ((ComboBox)find("cbMatchType")).SelectedIndex = i;
+                    ((Button)find("btSaveKeywords")).PerformClick();
+                }
+            }
+            answer.Dispose();
+            main.Dispose();
+            Assert.Equal(new List<MatchType> { MatchType.精确, MatchType.短语精确包含, MatchType.短语同义包含, MatchType.短语核心包含, MatchType.广泛 },
+                BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g1" }).OrderBy(k => k.Cpc).Select(k => k.MatchType));
         }
 
         [Fact]
