@@ -279,9 +279,10 @@ namespace Melrorix.Windows {
                             BReportDay.DeleteAll(aDbkey);
                         }
                     }
+                    // Each thread saves under it too: the account database has one connection, on which two saves
+                    // at once (or the first report_day ids' pool, made in the first save) break each other's transaction.
+                    SaveReportDay(aReportType, Device, outputFilename, folder);
                 }
-
-                SaveReportDay(aReportType, Device, outputFilename, folder);
             }
             catch (ThreadAbortException ex) {
                 MyLog.Windows.Print.Error("多线程错误：", ex);
