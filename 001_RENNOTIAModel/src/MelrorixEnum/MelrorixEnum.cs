@@ -768,7 +768,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         lastSevenDays = 11,
         AYear = 12,
         Last30Days = 13,
-        Last7Days = 14,
+        // MyReportSelect's 最近7天, which the main window reads as RecentSevenDays
+        Last7Days = 8,
         SevenDays = 15,
         SixMonth = 16,
         ThirdMonth = 17
@@ -866,16 +867,18 @@ namespace RENNOTIA.Model.MelrorixEnum
 
     public enum ReportType
     {
-        Account = 0,
-        Group = 1,
-        Idea = 2,
-        Keyword = 3,
-        Plan = 4,
+        // A report row's RType holds the level under which BReportDay.UpdateReportDay sums it: ItemType's value of the
+        // same name; the account report's other names share Account's.
+        Account = 4,
+        Group = 6,
+        Idea = 7,
+        Keyword = 8,
+        Plan = 9,
         CrownCommonKeyword = 5,
-        KeywordSearch = 6,
-        ACCOUNT_REPORT = 7,
-        Search_Key = 8,
-        账户报告 = 9
+        KeywordSearch = 0,
+        ACCOUNT_REPORT = 4,
+        Search_Key = 1,
+        账户报告 = 4
     }
 
     public enum UseType
