@@ -808,7 +808,7 @@ namespace RENNOTIA.Model.MelrorixEnum
 
     /// <summary>
     /// The stored 创意偏好 is 0 普通创意 or 1 八准创意 (IdeaValue.PreferenceStr gives 八准创意 for 1 and for
-    /// EightCriterion); the advanced filter's PC and Mobile offer these two.
+    /// EightCriterion); the imports' 普通创意/Normal and 八准创意/EightCriteria store these, and the advanced filter's PC and Mobile offer them.
     /// </summary>
     public enum IdeaPreferenceType
     {
@@ -822,13 +822,13 @@ namespace RENNOTIA.Model.MelrorixEnum
         Idea_Superiority = 1,
         InvestIn = 2,
         不显示在无线 = 3,
-        普通创意 = 4,
+        普通创意 = 0,
         DISABLED = 5,
         ENABLED = 6,
-        EightCriteria = 7,
+        EightCriteria = 1,
         Mobile = 1,
         PC = 0,
-        八准创意 = 10,
+        八准创意 = 1,
         EightCriterion = 1,
         LandPagePreference = 12
     }
