@@ -627,8 +627,8 @@ namespace RENNOTIA.Bll
         /// <returns></returns>
         public static bool IsHaveTag(DBKey key, MelrorixEnum.OnlineType tag, List<string> uuids)
         {
-            // True when at least one of the given styles has Localstate equal to tag. At most one
-            // row is read.
+            // True when at least one of the given styles has the given Tag. At most one row is
+            // read.
             var page = new SqlLimit() { EndLine = 1 };
             var where = new SqlWhere()
             {
@@ -639,7 +639,7 @@ namespace RENNOTIA.Bll
             var where1 = new SqlWhere()
             {
                 Connection = ConnectionSign.And,
-                ColumnName = EInputStyle.LocalState.ToString(),
+                ColumnName = EInputStyle.Tag.ToString(),
                 Search = SearchSign.Equal,
                 Value = (int)tag
             };

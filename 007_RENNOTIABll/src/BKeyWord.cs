@@ -561,7 +561,7 @@ namespace RENNOTIA.Bll
                 sql.AppendFormat(",VisitUrl='{0}'", SqlText(visitUrl));
                 sql.AppendFormat(",VisitUrlTag=(case '{0}' when VisitUrlBackup then {1} else {2} end)", SqlText(visitUrl), (int)ColumnState.Uploaded, (int)ColumnState.Edited);
                 var whereLand = new SqlWhere { ColumnName = EKeyWord.VisitUrl.ToString(), Search = SearchSign.Contain, Value = visitUrl };
-                // The condition is the URL matched against the new value, OR the URL being null.
+                // The condition is the URL differing from the new value, OR the URL being null.
                 // The two parts are wrapped in one SqlWhere through Wheres, so they enter the
                 // outer list as a single entry.
                 var whereNull = new SqlWhere { ColumnName = EKeyWord.VisitUrl.ToString(), Search = SearchSign.Equal, Value = null, Connection = ConnectionSign.OR };

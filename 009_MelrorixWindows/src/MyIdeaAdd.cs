@@ -389,7 +389,7 @@ namespace Melrorix.Windows
             // checks skip them.
             aModelIdea.MobileVisitUrl = string.IsNullOrEmpty(this.textBox_MobileVisitUrl.Text) ? string.Empty : (this.textBox_MobileVisitUrl.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) || this.textBox_MobileVisitUrl.Text.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL)) ? MyTools.ReplaceSpace(textBox_MobileVisitUrl.Text.Trim()) : CpcConstants.HTTP_URL_PROTOCOL + MyTools.ReplaceSpace(textBox_MobileVisitUrl.Text.Trim());
             aModelIdea.MobileShowUrl = string.IsNullOrEmpty(this.textBox_MobileShowUrl.Text) ? string.Empty : (this.textBox_MobileShowUrl.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) || this.textBox_MobileShowUrl.Text.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL)) ? MyTools.ReplaceSpace(textBox_MobileShowUrl.Text.Trim()) : CpcConstants.HTTP_URL_PROTOCOL + MyTools.ReplaceSpace(textBox_MobileShowUrl.Text.Trim());
-            aModelIdea.Tag = OnlineType.ONLINE;
+            aModelIdea.Tag = OnlineType.Add;
             aModelIdea.CreateTime = DateTime.Now;
             aModelIdea.UpdateTime = DateTime.Now;
         }

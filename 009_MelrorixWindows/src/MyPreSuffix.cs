@@ -507,9 +507,9 @@ namespace Melrorix.Windows
                     {
                         if (model.Tag != OnlineType.Deleted)
                         {
-                            // Rows already tagged Added are edited only when copying, which
-                            // matches the label saying added keywords cannot be changed.
-                            if (ifCopy || model.Tag != OnlineType.Added)
+                            // In place only the new rows that GetModifiableKeywordCount counted
+                            // are edited; uploaded ones only when copying, as the label says.
+                            if (ifCopy || model.Tag == OnlineType.Added)
                             {
                                 if (radioPreFix)
                                 {

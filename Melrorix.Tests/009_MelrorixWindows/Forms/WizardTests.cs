@@ -228,6 +228,42 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal(4, added.RowCount);
                 Assert.Equal(3, added.ColCount);
                 Assert.Equal("flower-shop-2-3", added.SubchainList.Single(c => c.Rank == CrownListSubchainRank.Row2Subchain3).Name);
+                Assert.Equal(OnlineType.Add, added.Tag);
+                tab.FindForm().Close();
+            });
+        }
+
+        [Fact]
+        public void InputStyle_AddWizard_SavesNewStyleThatCanBeDeleted()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new Melrorix.Windows.InputStyle.MyInputStyle();
+                MyApplication.C_InputStyle = tab;
+                DBKey key = Open(8003206, tab);
+                string picture = Path.Combine(dir, "style.png");
+                using (var bitmap = new Bitmap(330, 330))
+                {
+                    bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+                }
+
+                RunWizard(tab.Controls.Find("btAdd", true).OfType<Button>().First(), Step<Melrorix.Windows.InputStyle.MyInputStyleAdd>(f =>
+                {
+                    ((PictureBox)f.Controls.Find("pictureBox", true)[0]).ImageLocation = picture;
+                    f.Controls.Find("textBox_MainTitle", true)[0].Text = "鲜花速递";
+                    f.Controls.Find("textBox_SubTitle", true)[0].Text = "同城鲜花当日送达";
+                    f.Controls.Find("btnCommit", true).OfType<Button>().First().PerformClick();
+                    Fill(f, new string[0], "btnSave");
+                }));
+
+                tab.Loading();
+                UiThread.WaitFor(() => tab.myDGV_InputStyle.RowCount == 1);
+                MInputStyle added = BInputStyle.GetInputStyleByUuids(key, BInputStyle.inputStyleIndexList).Single();
+                Assert.Equal(ErrorCode.Success, added.LocalState);
+                tab.myDGV_InputStyle.Rows[0].Selected = true;
+                tab.UpdateButtonState();
+                Application.DoEvents();
+                Assert.True(tab.btDel.Enabled);
                 tab.FindForm().Close();
             });
         }

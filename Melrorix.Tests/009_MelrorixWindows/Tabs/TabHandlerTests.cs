@@ -316,6 +316,145 @@ namespace Melrorix.Tests.Windows.Tabs
             });
         }
 
+        /// <summary>
+        /// The keyword tab of plan 春季计划 with the given keywords of 品牌词, its current group.
+        /// </summary>
+        private static MyKeyWord OpenKeywords(DBKey key, params MKeyWord[] keywords)
+        {
+            foreach (MKeyWord keyword in keywords)
+            {
+                keyword.KeyWorduuid = int.Parse(BKeyWord.NewUuid(key));
+                keyword.Planuuid = "p1";
+                keyword.Groupuuid = "g1";
+            }
+            BKeyWord.Insert(key, keywords.ToList(), null);
+            MyKeyWord tab = new MyKeyWord();
+            MyApplication.C_KeyWord = tab;
+            OpenTab(key, tab);
+            BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+            BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g1");
+            tab.Loading();
+            WaitFor(() => tab.myDGV_keywords.RowCount == keywords.Length);
+            return tab;
+        }
+
+        [Fact]
+        public void Keyword_DownloadedOneOffersItsActions_DeletedOneItsRestore()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8003201);
+                MyKeyWord tab = OpenKeywords(key, new MKeyWord { CpcId = 31, Cpc = "鲜花速递" });
+                int uuid = BKeyWord.UuidIndexList[0];
+                using (AnswerDialogs())
+                {
+                    Select(tab.myDGV_keywords, 0);
+                    tab.UpdateButtonState();
+                    Application.DoEvents();
+                    Assert.True(tab.button_delete.Enabled);
+                    Assert.False(tab.button_restore.Enabled);
+                    foreach (string item in new[] { "TSMI_Del", "TSMI_Cut", "TSMI_Copy", "TSMI_ExportALL", "TSMI_SearchReport", "TSMI_TraceUrl" })
+                    {
+                        Assert.True(Field<ToolStripItem>(tab, item).Available, item);
+                    }
+                    Assert.True(tab.UrlTrace);
+
+                    tab.button_delete_Click(tab, EventArgs.Empty);
+                    Assert.Equal(OnlineType.Delete, BKeyWord.GetKeywordByKeyworduuid(key, uuid).Tag);
+                    tab.UpdateButtonState();
+                    Application.DoEvents();
+                    Assert.False(tab.button_delete.Enabled);
+                    Assert.True(tab.button_restore.Enabled);
+                    Assert.False(tab.UrlTrace);
+                    tab.button_restore_Click(tab, EventArgs.Empty);
+                    Assert.Equal(OnlineType.Default, BKeyWord.GetKeywordByKeyworduuid(key, uuid).Tag);
+                }
+                tab.FindForm().Dispose();
+            });
+        }
+
+        [Fact]
+        public void Keyword_EditsOfADownloadedOneAreStored()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8003202);
+                MyKeyWord tab = OpenKeywords(key, new MKeyWord
+                {
+                    CpcId = 31, Cpc = "鲜花速递", Price = 1.5, PriceBackup = 1.5, MatchType = MatchType.广泛, MatchTypeBackup = MatchType.广泛,
+                    MobileVisitUrl = "http://m.example.com/a", MobileVisitUrlBackup = "http://m.example.com/a"
+                });
+                int uuid = BKeyWord.UuidIndexList[0];
+                using (AnswerDialogs())
+                {
+                    Select(tab.myDGV_keywords, 0);
+                    Edit(tab, "textBox_MobileVisitUrl", "TextBox_Leave", "http://m.example.com/b");
+                    foreach (string box in new[] { "comboBox_matchType", "comboBox_pause" })
+                    {
+                        // 精确 and 暂停, as picked from the drop-down.
+                        ComboBox combo = Field<ComboBox>(tab, box);
+                        combo.SelectedIndex = box == "comboBox_pause" ? 1 : 0;
+                        Handler(tab, "comboBox_SelectionChangeCommitted", combo, EventArgs.Empty);
+                    }
+                    // 使用组价格 ticked.
+                    CheckBox groupPrice = Field<CheckBox>(tab, "checkBox_groupprice");
+                    groupPrice.Checked = true;
+                    Handler(tab, "checkBox_groupprice_Click", groupPrice, EventArgs.Empty);
+                }
+                MKeyWord keyword = BKeyWord.GetKeywordByKeyworduuid(key, uuid);
+                Assert.Equal("http://m.example.com/b", keyword.MobileVisitUrl);
+                Assert.Equal(MatchType.精确, keyword.MatchType);
+                Assert.True(keyword.Pause);
+                Assert.True(keyword.IsGroupPrice);
+                Assert.Equal(OnlineType.Update, keyword.Tag);
+                tab.FindForm().Dispose();
+            });
+        }
+
+        [Fact]
+        public void Keyword_PreSuffixInPlaceChangesTheSelectedNewOnes()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8003203);
+                MyKeyWord tab = OpenKeywords(key, new MKeyWord { Cpc = "鲜花", Tag = OnlineType.Add }, new MKeyWord { Cpc = "蛋糕", Tag = OnlineType.Add });
+                MyApplication.C_MainFormOwner = tab.FindForm();
+                tab.myDGV_keywords.SelectAll();
+                Application.DoEvents();
+                using (AnswerDialogs())
+                using (FillWhenOpen<MyPreSuffix>(dialog =>
+                {
+                    dialog.Controls.Find("radioPre", true).OfType<RadioButton>().First().Checked = true;
+                    dialog.Controls.Find("cbIsCopy", true).OfType<CheckBox>().First().Checked = false;
+                    Save(dialog, "button_Add", "tbAdd", "新");
+                }))
+                {
+                    tab.SeniorEditorPreSuffix();
+                }
+                MyApplication.C_MainFormOwner = null;
+                Assert.Equal(new[] { "新蛋糕", "新鲜花" }, BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g1" }).Select(k => k.Cpc).OrderBy(c => c).ToArray());
+                Assert.All(BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g1" }), k => Assert.Equal(OnlineType.Add, k.Tag));
+                tab.FindForm().Dispose();
+            });
+        }
+
+        [Fact]
+        public void Keyword_SearchTermReportOfAllKeywordsTakesTheDownloadedOnes()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8003204);
+                MyKeyWord tab = OpenKeywords(key, new MKeyWord { CpcId = 31, Cpc = "鲜花速递" }, new MKeyWord { Cpc = "蛋糕预订", Tag = OnlineType.Add });
+                // 搜索词报告 of the ribbon: the report of all keywords.
+                var report = new Melrorix.Windows.MyControl.SearchTermsReport.GenerateSearchTermReport();
+                report.Show();
+                Application.DoEvents();
+                Assert.Equal(new[] { 31L }, ((List<long>)report.GetType().GetField("keywordsIds", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(report)).ToArray());
+                report.Close();
+                tab.FindForm().Dispose();
+            });
+        }
+
         [Fact]
         public void Keyword_ColumnFilterNarrowsTheGrid()
         {
@@ -378,6 +517,7 @@ namespace Melrorix.Tests.Windows.Tabs
                     for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(20); }
                     MIdea added = BIdea.GetIdeaByGroupuuid(key, "g1").Single(i => i.Title == "同城鲜花预订当日送达");
                     Assert.Equal(0, added.IdeaID);
+                    Assert.Equal(OnlineType.Add, added.Tag);
                     Select(grid, BIdea.ideaIndexList.IndexOf("i1"));
 
                     Edit(tab, "tbTitle", "TextBox_Leave", "同城鲜花速递");

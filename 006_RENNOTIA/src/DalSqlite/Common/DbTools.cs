@@ -144,7 +144,6 @@ namespace RENNOTIA.DalSqlite.Common
                 case SearchSign.EQ:
                 case SearchSign.Accurate:
                 case SearchSign.等于:
-                case SearchSign.Contain:
                 case SearchSign.Equal:
                     // For an array, only the first element is compared. An empty array means IS
                     // NULL.
@@ -182,6 +181,7 @@ namespace RENNOTIA.DalSqlite.Common
                 case SearchSign.NotEQ:
                 case SearchSign.NotEqualTo:
                 case SearchSign.不等于:
+                case SearchSign.Contain:
                 case SearchSign.NotEqual:
                     if (where.Value != null && where.Value.GetType().IsArray)
                     {
@@ -516,7 +516,6 @@ namespace RENNOTIA.DalSqlite.Common
                 case SearchSign.EQ:
                 case SearchSign.Accurate:
                 case SearchSign.等于:
-                case SearchSign.Contain:
                 case SearchSign.Equal:
                     if (where.Value != null && where.Value.GetType().IsArray)
                     {
@@ -547,6 +546,7 @@ namespace RENNOTIA.DalSqlite.Common
                 case SearchSign.NotEQ:
                 case SearchSign.NotEqualTo:
                 case SearchSign.不等于:
+                case SearchSign.Contain:
                 case SearchSign.NotEqual:
                     if (where.Value != null && where.Value.GetType().IsArray)
                     {

@@ -133,7 +133,6 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.EQ:
 				case RENNOTIA.Model.SearchSign.Accurate:
 				case RENNOTIA.Model.SearchSign.等于:
-				case RENNOTIA.Model.SearchSign.Contain:
 				case RENNOTIA.Model.SearchSign.Equal:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
@@ -178,6 +177,7 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.NotEQ:
 				case RENNOTIA.Model.SearchSign.NotEqualTo:
 				case RENNOTIA.Model.SearchSign.不等于:
+				case RENNOTIA.Model.SearchSign.Contain:
 				case RENNOTIA.Model.SearchSign.NotEqual:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
@@ -453,7 +453,6 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.EQ:
 				case RENNOTIA.Model.SearchSign.Accurate:
 				case RENNOTIA.Model.SearchSign.等于:
-				case RENNOTIA.Model.SearchSign.Contain:
 				case RENNOTIA.Model.SearchSign.Equal:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
@@ -488,6 +487,7 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.NotEQ:
 				case RENNOTIA.Model.SearchSign.NotEqualTo:
 				case RENNOTIA.Model.SearchSign.不等于:
+				case RENNOTIA.Model.SearchSign.Contain:
 				case RENNOTIA.Model.SearchSign.NotEqual:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
