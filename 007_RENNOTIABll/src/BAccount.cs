@@ -278,6 +278,7 @@ namespace RENNOTIA.Bll
                 modeluser.Useruuid = RENNOTIA.DalSqlite.Common.MyTools.NewGuid();
                 BUser.Insert(modeluser, null);
                 //添加到登陆列表
+                BUser.LoginUserDics.Remove(modeluser.Name);
                 BUser.LoginUserDicsAdd(modeluser);
             }
             else

@@ -36,11 +36,31 @@ namespace Melrorix.Tests.Windows.Forms
         /// Types the account (and agent) on the page, adds it and signs in with the password through the dialog's OK
         /// button; returns the texts of the messages shown.
         /// </summary>
-        private static List<string> AddAccount(string name, string agent, string password)
+        internal static List<string> AddAccount(string name, string agent, string password)
         {
             var messages = new List<string>();
+            Timer answer = SignIn(password, messages);
+            using (var form = new Form())
+            {
+                var tab = new MyAccountTab { Dock = DockStyle.Fill };
+                form.Controls.Add(tab);
+                form.Show();
+                tab.Controls.Find("tb_AccountName", true)[0].Text = name;
+                tab.Controls.Find("tb_AgentName", true)[0].Text = agent;
+                tab.btn_AddAccount_Click(tab, EventArgs.Empty);
+                answer.Stop();
+            }
+            return messages;
+        }
+
+        /// <summary>
+        /// Answers each sign-in dialog (MyUserLogin) that opens: types the password and clicks OK, answers the messages
+        /// shown (their texts go to messages), the rest as AddAccount. Started.
+        /// </summary>
+        internal static Timer SignIn(string password, List<string> messages)
+        {
             var answer = new Timer { Interval = 50 };
-            bool typed = false;
+            MyUserLogin typed = null;
             answer.Tick += (s, e) =>
             {
                 MyMessageDialog message = Application.OpenForms.OfType<MyMessageDialog>().FirstOrDefault(f => f.Visible);
@@ -52,31 +72,21 @@ namespace Melrorix.Tests.Windows.Forms
                 }
                 // A refused sign-in leaves the dialog open: it is closed once its message is answered.
                 MyUserLogin login = Application.OpenForms.OfType<MyUserLogin>().FirstOrDefault(f => f.Visible);
-                if (login != null && typed)
+                if (login != null && login == typed)
                 {
                     login.Close();
                 }
                 else if (login != null)
                 {
-                    typed = true;
+                    typed = login;
                     login.Controls.Find("txt_Password", true)[0].Text = password;
                     // Clicked after this tick, so that the timer answers the messages the sign-in shows.
                     Button ok = login.Controls.Find("btn_AdminAdd", true).OfType<Button>().First();
                     login.BeginInvoke(new Action(ok.PerformClick));
                 }
             };
-            using (var form = new Form())
-            {
-                var tab = new MyAccountTab { Dock = DockStyle.Fill };
-                form.Controls.Add(tab);
-                form.Show();
-                tab.Controls.Find("tb_AccountName", true)[0].Text = name;
-                tab.Controls.Find("tb_AgentName", true)[0].Text = agent;
-                answer.Start();
-                tab.btn_AddAccount_Click(tab, EventArgs.Empty);
-                answer.Stop();
-            }
-            return messages;
+            answer.Start();
+            return answer;
         }
 
         [Fact]

@@ -71,6 +71,17 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void FirstDownloadAfterTheAccountIsAddedStoresTheAccountAndItsPlans()
+        {
+            InClient(client =>
+            {
+                Assert.Equal("下载完成", client.AddAndDownload());
+                Assert.True(client.AccountStored());
+                Assert.Equal(new[] { "绿植租摆", "鲜花速递" }, client.Plans());
+            });
+        }
+
+        [Fact]
         public void UploadStepSendsAChangedKeywordAndClearsItsLocalState()
         {
             InClient(client =>
@@ -114,6 +125,16 @@ namespace Melrorix.Tests.Windows.Forms
         /// </summary>
         public void Seed()
         {
+            DataFolder();
+            user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
+                new MAccount { AccountID = AccountId, AccountName = "user01" }, MyRole.客户, string.Empty, false, "user-pass", null);
+            key = BAccount.GetDBKey(AccountId);
+            BUser.CurrentUser = user;
+            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, AccountId);
+        }
+
+        private static void DataFolder()
+        {
             string dir = Path.Combine(Path.GetTempPath(), "transfer014_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
@@ -121,11 +142,6 @@ namespace Melrorix.Tests.Windows.Forms
             {
                 RENNOTIA.Common.Setting.WriteConfig(new RENNOTIA.Common.Config { SystemSetting = new RENNOTIA.Common.SystemSetting() });
             }
-            user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
-                new MAccount { AccountID = AccountId, AccountName = "user01" }, MyRole.客户, string.Empty, false, "user-pass", null);
-            key = BAccount.GetDBKey(AccountId);
-            BUser.CurrentUser = user;
-            BAccount.CurrentAccount = BAccount.GetAccountByAccountId(key, AccountId);
         }
 
         /// <summary>Plan 鲜花速递, its group 玫瑰 and keyword 玫瑰花速递 as the stand-in holds them, as if downloaded.</summary>
@@ -147,8 +163,61 @@ namespace Melrorix.Tests.Windows.Forms
         /// <summary>Opens the download page for both plans of the account, as MyDownInfo hands it on; returns its end state.</summary>
         public string Download()
         {
-            var args = new DownLoadInfoEventArgs(user, new List<long> { 1101, 1102 }, DataDown.OnLine, true,
-                new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true });
+            return Download(new DownLoadInfoEventArgs(user, new List<long> { 1101, 1102 }, DataDown.OnLine, true,
+                new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true }));
+        }
+
+        /// <summary>
+        /// The account added on the account page (its password dialog), then 账户下载 as the main window runs it: MyDownInfo
+        /// with 全部 plans, OK and Yes, then the download page with the user the dialog hands on; returns its end state.
+        /// </summary>
+        public string AddAndDownload()
+        {
+            DataFolder();
+            LoginTests.AddAccount("user01", string.Empty, "user-pass");
+            key = BAccount.GetDBKey(AccountId);
+            // The dialog first asks to sign in again (the account's password is typed in), then 全部, OK and Yes.
+            var messages = new List<string>();
+            System.Windows.Forms.Timer signIn = LoginTests.SignIn("user-pass", messages), answer = new System.Windows.Forms.Timer { Interval = 50 };
+            bool shown = false, chosen = false;
+            answer.Tick += (s, e) =>
+            {
+                DownloadMessageDialog confirm = Application.OpenForms.OfType<DownloadMessageDialog>().FirstOrDefault(f => f.Visible);
+                MyDownInfo info = Application.OpenForms.OfType<MyDownInfo>().FirstOrDefault(f => f.Visible);
+                if (confirm != null)
+                {
+                    confirm.Controls.Find("button_OK", true).OfType<Button>().First().PerformClick();
+                }
+                else if (shown && !chosen)
+                {
+                    chosen = true;
+                    // After this tick: choosing 全部 loads the plans in a window of its own, OK asks to confirm.
+                    info.BeginInvoke(new Action(() =>
+                    {
+                        ((RadioButton)info.Controls.Find("RB_plans_all", true)[0]).Checked = true;
+                        info.Controls.Find("Btn_Ok", true).OfType<Button>().First().PerformClick();
+                    }));
+                }
+            };
+            using (var info = new MyDownInfo(BUser.CurrentUser) { DownType = DataDown.OnLine, SelectType = SelectType.Account })
+            {
+                // Shown once its load (and the sign-in it asks for) is done.
+                info.Shown += (s, e) => shown = true;
+                answer.Start();
+                info.ShowDialog();
+                answer.Stop();
+                signIn.Stop();
+                return Download(info.DownLoadEventArgs);
+            }
+        }
+
+        public bool AccountStored()
+        {
+            return BAccount.GetAccountByAccountId(key, AccountId) != null;
+        }
+
+        private static string Download(DownLoadInfoEventArgs args)
+        {
             using (var page = new AccountDownPage(args))
             {
                 page.Show();
