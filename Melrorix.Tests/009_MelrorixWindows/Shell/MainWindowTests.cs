@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Melrorix.MyControl.MyControl;
 using Melrorix.MyControl.Ribbon;
 using Melrorix.Tests.MyControls;
 using Melrorix.Tests.Windows.Tabs;
@@ -145,6 +146,28 @@ namespace Melrorix.Tests.Windows.Shell
                 Click(RibbonButton(form, "输入与搜索生态推广"), 5, 5);
                 Assert.True(inputStyle.Visible);
                 form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void DoubleClickOnAPlanNodeSelectsThePlanTab()
+        {
+            Run(() =>
+            {
+                var form = Open(8002405);
+                Click(MyApplication.C_TabBar.Controls.Find("tabKeyword", true).Single(), 5, 5);
+                var tree = MyApplication.C_Account.treeView_plan;
+                tree.Nodes[0].Expand();
+                Rectangle plan = tree.Nodes[0].Nodes[0].Bounds;
+                // A double-click as the window system sends it: down and up, then the second press as a double-click.
+                Click(tree, plan.X + 5, plan.Y + 5);
+                Assert.Equal(TabItem.keyword, form.SelectedIndex);
+                BaseControlsTests.Send(tree, 0x0203, 1, plan.X + 5, plan.Y + 5);
+                BaseControlsTests.Send(tree, 0x0202, 0, plan.X + 5, plan.Y + 5);
+                Assert.Equal(TabItem.plan, form.SelectedIndex);
+                // Not disposed: under Mono the plan tab's grid, disposed, raises its selection change into text boxes
+                // already disposed.
+                form.Hide();
             });
         }
 
