@@ -106,6 +106,20 @@ namespace Melrorix.Tests.Bll
             Assert.Equal(1.5, keyword.Price);
         }
 
+        [Fact]
+        public void Idea_GridRowAndExport_ReadItsShadowsAuditReason()
+        {
+            BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanName = "春季计划" });
+            BGroup.Insert(key, new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "品牌词" });
+            BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 5, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花" }, null);
+            BShadowIdea.InsertShadows(key, new List<MShadowIdea> { new MShadowIdea { Ideauuid = "i1", IdeaID = 5, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花速递", AuditFailedReason = "标题重复" } });
+
+            DataRow row = BIdea.GetTableALL(key, null, new[] { "i1" }).Rows.Cast<DataRow>().Single();
+            Assert.Equal("同城鲜花", row["Title"]);
+            Assert.Equal("标题重复", row["shadowFailedReason"]);
+            Assert.Equal("标题重复", BIdea.ExportIdeas(key, new List<string> { "i1" }).Single().ShadowFailedReason);
+        }
+
         private static DataTable Sheet(string name, string[] columns, params string[][] rows)
         {
             var table = new DataTable(name);

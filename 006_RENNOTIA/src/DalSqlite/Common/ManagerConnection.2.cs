@@ -767,6 +767,7 @@ namespace RENNOTIA.DalSqlite.Common
                 tbShadowIdea.Fields.Add(new TableField("MobileVisitUrl", "TEXT"));
                 tbShadowIdea.Fields.Add(new TableField("MobileShowUrl", "TEXT"));
                 tbShadowIdea.Fields.Add(new TableField("Preference", "SMALLINT"));
+                tbShadowIdea.Fields.Add(new TableField("auditFailedReason", "TEXT"));
                 tbShadowIdea.KeyStringList.Add("PRIMARY KEY ([Ideauuid] DESC)");
                 tbShadowIdea.KeyStringList.Add("CONSTRAINT fkey0 FOREIGN KEY ([Groupuuid]) REFERENCES [Group] ([Groupuuid])");
                 tbShadowIdea.KeyStringList.Add("CONSTRAINT fkey1 FOREIGN KEY ([Planuuid]) REFERENCES [] ([])");
