@@ -1148,8 +1148,11 @@ namespace Melrorix.Windows.MyControl
                     popup = new FilterSingleSelectPopupForm(EMAdvanceSearchType.Plan, title, filter);
                     break;
                 case "C_Budget":
+                    filter.FieldMappings = new Dictionary<string, string> { { "不限定额度", "0" }, { "限定额度", "1" } };
+                    popup = new FilterSingleSelectPopupForm(EMAdvanceSearchType.Plan, title, filter);
+                    break;
                 case "C_MobilePriceRate":
-                    popup = new FilterPriceRangePopupForm(EMAdvanceSearchType.Plan, title, filter);
+                    popup = new FilterReportRangePopupForm2(EMAdvanceSearchType.Plan, title, filter);
                     break;
                 case "C_RImpression":
                 case "C_RClick":

@@ -350,6 +350,39 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
+        public void Plan_BudgetFilterNarrowsTheGrid()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000028);
+                BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p2", CpcPlanId = 12, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "夏季计划", Budget = 0 } });
+                MyPlan tab = new MyPlan();
+                MyApplication.C_Plan = tab;
+                Form form = OpenTab(key, tab);
+                tab.Loading();
+                WaitFor(() => tab.myDGV_plans.RowCount == 2);
+
+                // The 每日预算 header's filter button offers 不限定额度 (budget 0) or 限定额度; the choice goes back through SetFilter.
+                int column = tab.myDGV_plans.Columns["C_Budget"].Index;
+                Handler(tab, "myDGV_plans_FilterClicked", tab.myDGV_plans, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                foreach (var choice in new[] { Tuple.Create("rdbtFirst", "p2"), Tuple.Create("rdbtSencond", "p1") })
+                {
+                    var popup = new Melrorix.Windows.MyControl.Filter.FilterSingleSelectPopupForm(EMAdvanceSearchType.Plan, "每日预算:",
+                        new FilterMultiSelectType { ColName = "C_Budget", DBField = "Budget", FieldMappings = new Dictionary<string, string> { { "不限定额度", "0" }, { "限定额度", "1" } } });
+                    popup.Controls.Find(choice.Item1, true).OfType<RadioButton>().Single().Checked = true;
+                    FilterEventArgs result = null;
+                    popup.SetFilterEvent += fe => result = fe;
+                    popup.Controls.Find("btConfirm", true).OfType<Button>().First().PerformClick();
+                    tab.GetType().GetMethod("SetFilter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { result });
+                    WaitFor(() => tab.myDGV_plans.RowCount == 1 && BPlan.planIndexList.SequenceEqual(new[] { choice.Item2 }));
+                }
+                BPlan.CurrentFilters.Clear();
+                tab.myDGV_plans.ClearSelection();
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void Idea_AddEditDeleteRestore()
         {
             RunSta(() =>

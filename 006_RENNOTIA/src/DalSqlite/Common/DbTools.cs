@@ -139,7 +139,6 @@ namespace RENNOTIA.DalSqlite.Common
                 default:
                     return;
                 case SearchSign.EQUAL:
-                case SearchSign.IsEqual:
                 case SearchSign.Equality:
                 case SearchSign.EQ:
                 case SearchSign.Accurate:
@@ -289,7 +288,6 @@ namespace RENNOTIA.DalSqlite.Common
                         sql.Append(tabpre + where.ColumnName + " NOT LIKE " + ToSqlString(where.Value) + " ");
                     }
                     return;
-                case SearchSign.Greater:
                 case SearchSign.GreaterThan:
                     sql.Append(tabpre + where.ColumnName + " > @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
@@ -511,7 +509,6 @@ namespace RENNOTIA.DalSqlite.Common
             switch (where.Search)
             {
                 case SearchSign.EQUAL:
-                case SearchSign.IsEqual:
                 case SearchSign.Equality:
                 case SearchSign.EQ:
                 case SearchSign.Accurate:
@@ -644,7 +641,6 @@ namespace RENNOTIA.DalSqlite.Common
                         }
                     }
                     break;
-                case SearchSign.Greater:
                 case SearchSign.GreaterThan:
                     sb.Append(tabpre + where.ColumnName + " > " + ToSqlLiteral(where.Value) + " ");
                     break;

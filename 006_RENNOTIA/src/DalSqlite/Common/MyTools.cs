@@ -128,7 +128,6 @@ namespace RENNOTIA.DalSqlite.Common
 				switch (where.Search)
 				{
 				case RENNOTIA.Model.SearchSign.EQUAL:
-				case RENNOTIA.Model.SearchSign.IsEqual:
 				case RENNOTIA.Model.SearchSign.Equality:
 				case RENNOTIA.Model.SearchSign.EQ:
 				case RENNOTIA.Model.SearchSign.Accurate:
@@ -448,7 +447,6 @@ namespace RENNOTIA.DalSqlite.Common
 				switch (where.Search)
 				{
 				case RENNOTIA.Model.SearchSign.EQUAL:
-				case RENNOTIA.Model.SearchSign.IsEqual:
 				case RENNOTIA.Model.SearchSign.Equality:
 				case RENNOTIA.Model.SearchSign.EQ:
 				case RENNOTIA.Model.SearchSign.Accurate:
