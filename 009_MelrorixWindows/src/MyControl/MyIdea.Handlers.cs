@@ -115,7 +115,7 @@ namespace Melrorix.Windows.MyControl
             textboxWordCountMapping[tbMobileShowUrl] = lbMobileShowURLWordCount;
             MyClass.Common.InitContextMenuStrip(myDGV_idea, contextMenuStrip1);
             myErrorMessagecs_content.ParentControl = panel_info;
-            myErrorMessagecs_content.ParentControlHeight = MaxCountShowMessage;
+            myErrorMessagecs_content.ParentControlHeight = panel_info.Height;
             m_Warning = new MyMessageDialog(AppErrors.System_Title_Warning, DialogType.WARNING);
             foreach (DataGridViewColumn column in myDGV_idea.Columns)
             {

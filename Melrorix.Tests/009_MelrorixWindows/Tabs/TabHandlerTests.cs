@@ -412,6 +412,8 @@ namespace Melrorix.Tests.Windows.Tabs
                     MIdea added = BIdea.GetIdeaByGroupuuid(key, "g1").Single(i => i.Title == "同城鲜花预订当日送达");
                     Assert.Equal(0, added.IdeaID);
                     Select(grid, BIdea.ideaIndexList.IndexOf("i1"));
+                    // The detail panel keeps its height when the selection is shown: the title box lies within it.
+                    Assert.True(Field<Panel>(tab, "panel_edit").Top + Field<Control>(tab, "tbTitle").Top >= 0);
 
                     Edit(tab, "tbTitle", "TextBox_Leave", "同城鲜花速递");
                     MIdea idea = BIdea.GetIdeaByID(key, "i1");
