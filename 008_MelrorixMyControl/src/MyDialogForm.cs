@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using RENNOTIA.Common;
 using System.Windows.Forms;
 using Melrorix.MyControl.MyControl;
 
@@ -35,6 +36,22 @@ namespace Melrorix.MyControl
         {
             get { return dialogHeader1.CloseBox; }
             set { dialogHeader1.CloseBox = value; }
+        }
+
+        /// <summary>
+        /// Shows a wizard's next step over this one. When that step closes (saved or cancelled; 上一步 only hides it),
+        /// this step ends too, closed here from its own loop: under Mono a close from the next step (its FormClosed or
+        /// its save) leaves this hidden step modal and the main window disabled.
+        /// </summary>
+        public void ShowNextStep(Form next)
+        {
+            bool closed = false;
+            next.FormClosed += (s, e) => closed = true;
+            next.ShowDialog();
+            if (closed)
+            {
+                MyTools.FormClose(this);
+            }
         }
     }
 }

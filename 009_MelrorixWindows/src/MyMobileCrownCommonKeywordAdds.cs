@@ -57,7 +57,7 @@ namespace Melrorix.Windows
                 // window.
                 if (MyCrownCommonKeywordAdds2.Instance == null)
                 {
-                    new MyCrownCommonKeywordAdds2(group).ShowDialog();
+                    ShowNextStep(new MyCrownCommonKeywordAdds2(group));
                     return;
                 }
                 else

@@ -81,8 +81,7 @@ namespace Melrorix.Windows
             // stacking another copy. ShowDialog blocks here until that step closes; Show does not.
             if (MySuperextraideaAdds2.Instance == null)
             {
-                var frm = new MySuperextraideaAdds2(model);
-                frm.ShowDialog();
+                ShowNextStep(new MySuperextraideaAdds2(model));
             }
             else
             {

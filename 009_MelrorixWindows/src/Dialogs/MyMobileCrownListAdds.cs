@@ -43,12 +43,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             }
             if (MyMobileCrownListAdds2.Instance == null)
             {
-                new MyMobileCrownListAdds2(model).ShowDialog();
-                // Step 2 closed (saved or cancelled): this step ends too, closed again from its own loop, where Mono ends it.
-                if (MyMobileCrownListAdds2.Instance == null)
-                {
-                    MyTools.FormClose(this);
-                }
+                ShowNextStep(new MyMobileCrownListAdds2(model));
             }
             else
             {

@@ -55,7 +55,7 @@ namespace Melrorix.Windows
             }
             if (MyMobileSupercrownideaStrengthenAdd.Instance == null)
             {
-                new MyMobileSupercrownideaStrengthenAdd(model).ShowDialog();
+                ShowNextStep(new MyMobileSupercrownideaStrengthenAdd(model));
             }
             else
             {

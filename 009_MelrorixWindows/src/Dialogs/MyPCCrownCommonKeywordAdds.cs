@@ -43,7 +43,7 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
             }
             if (MyPCCrownCommonKeywordAdds2.Instance == null)
             {
-                new MyPCCrownCommonKeywordAdds2(model).ShowDialog();
+                ShowNextStep(new MyPCCrownCommonKeywordAdds2(model));
             }
             else
             {

@@ -45,46 +45,59 @@ namespace Melrorix.Tests.Windows.Forms
 
         /// <summary>
         /// Runs the given steps, each on the first visible form of its type as it opens, while the wizard runs.
+        /// The last step ends the wizard (save or cancel): from then on no timer wakes the windows, as on screen,
+        /// and the add button's dialog has to return by itself, the first step closed and the main window usable.
         /// </summary>
         private static void RunWizard(Button add, params KeyValuePair<Type, Action<Form>>[] steps)
         {
             int next = 0;
+            bool returned = false;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType() == steps[Math.Min(next, steps.Length - 1)].Key);
-                if (next == steps.Length && form == null)
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType() == steps[next].Key);
+                if (form == null)
                 {
-                    // Closed by the last step: under Mono a dialog closed from the dialog it opened stays in its loop
-                    // (and on screen) until it is closed again from its own loop.
-                    form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType() == steps[0].Key);
-                    form?.Close();
                     return;
                 }
-                if (form != null && next < steps.Length)
+                Action<Form> step = steps[next++].Value;
+                if (next == steps.Length)
                 {
-                    // Run after this tick, so the timer keeps ticking in the modal loop of the step it opens.
-                    Action<Form> step = steps[next++].Value;
-                    form.BeginInvoke(new Action(() =>
+                    timer.Stop();
+                    new Thread(() =>
                     {
-                        try
+                        Thread.Sleep(5000);
+                        if (!returned)
                         {
-                            step(form);
+                            // Still in a step's loop, the main window disabled: closed, so that the test fails rather than waits.
+                            warning = warning ?? "the wizard stayed open";
+                            add.BeginInvoke(new Action(() => Application.OpenForms.Cast<Form>().Where(f => steps.Any(t => t.Key == f.GetType())).ToList().ForEach(f => f.Close())));
                         }
-                        catch (Exception ex)
-                        {
-                            warning = ex.ToString();
-                            form.Close();
-                        }
-                    }));
+                    }) { IsBackground = true }.Start();
                 }
+                // Run after this tick, so the timer keeps ticking in the modal loop of the step it opens.
+                form.BeginInvoke(new Action(() =>
+                {
+                    try
+                    {
+                        step(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        warning = ex.ToString();
+                        form.Close();
+                    }
+                }));
             };
             warning = null;
             timer.Start();
             add.PerformClick();
+            returned = true;
             timer.Stop();
             Assert.Null(warning);
             Assert.Equal(steps.Length, next);
+            // No step is left behind, hidden and modal.
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => steps.Any(t => t.Key == f.GetType()));
         }
 
         private static KeyValuePair<Type, Action<Form>> Step<T>(Action<Form> action)
@@ -232,50 +245,36 @@ namespace Melrorix.Tests.Windows.Forms
             });
         }
 
+        private static void Cancel(Form step2)
+        {
+            step2.Controls.Find("btCancel", true).OfType<Button>().First().PerformClick();
+        }
+
+        /// <summary>
+        /// 取消 in step 2 ends the wizard: step 1 closes and the tab's add button returns.
+        /// </summary>
         [Fact]
-        public void PcCrownList_AddWizard_CancelInStep2EndsStep1()
+        public void AddWizards_CancelInStep2EndsStep1()
         {
             UiThread.Run(() =>
             {
-                var tab = new MyPCCrownList();
-                MyApplication.C_PCCrownList = tab;
-                Open(8002602, tab);
-                bool stuck = false, next = false, returned = false;
-                Form step1 = null;
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    step1 = Application.OpenForms.OfType<MyPcCrownListAdds>().FirstOrDefault() ?? step1;
-                    Form step2 = Application.OpenForms.OfType<MyPcCrownListAdds2>().FirstOrDefault(f => f.Visible);
-                    if (step2 != null)
-                    {
-                        // From here on no timer wakes the windows: as on screen, nothing comes until the user clicks.
-                        timer.Stop();
-                        step2.BeginInvoke(new Action(() => step2.Controls.Find("btCancel", true).OfType<Button>().First().PerformClick()));
-                        new Thread(() =>
-                        {
-                            Thread.Sleep(3000);
-                            if (!returned)
-                            {
-                                // Step 1 still in its loop, the main window disabled: closed, so that the test fails rather than waits.
-                                stuck = true;
-                                step1.BeginInvoke(new Action(step1.Close));
-                            }
-                        }) { IsBackground = true }.Start();
-                    }
-                    else if (!next && step1 != null && step1.Visible)
-                    {
-                        next = true;
-                        step1.BeginInvoke(new Action(() => Next(step1)));
-                    }
-                };
-                timer.Start();
-                tab.Controls.Find("button_add", true).OfType<Button>().First().PerformClick();
-                returned = true;
-                timer.Stop();
-                Assert.True(next);
-                Assert.False(stuck);
-                tab.FindForm().Close();
+                var crownList = new MyPCCrownList();
+                MyApplication.C_PCCrownList = crownList;
+                Open(8002602, crownList);
+                RunWizard(crownList.Controls.Find("button_add", true).OfType<Button>().First(), Step<MyPcCrownListAdds>(Next), Step<MyPcCrownListAdds2>(Cancel));
+                crownList.FindForm().Close();
+
+                var commonKeyword = new MyMobileCrownCommonKeyword();
+                MyApplication.C_MobileCrownCommonKey = commonKeyword;
+                Open(8002603, commonKeyword);
+                RunWizard(commonKeyword.Controls.Find("button_add", true).OfType<Button>().First(), Step<MyMobileCrownCommonKeywordAdds>(Next), Step<MyCrownCommonKeywordAdds2>(Cancel));
+                commonKeyword.FindForm().Close();
+
+                var superCrown = new MySuperCrownidea();
+                MyApplication.C_PCSuperCrownidea = superCrown;
+                Open(8002604, superCrown);
+                RunWizard(superCrown.Controls.Find("btAdd", true).OfType<Button>().First(), Step<MySuperextraideaAdds>(Next), Step<MySuperextraideaAdds2>(Cancel));
+                superCrown.FindForm().Close();
             });
         }
     }
