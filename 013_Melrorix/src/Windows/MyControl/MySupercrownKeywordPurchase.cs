@@ -90,7 +90,7 @@ namespace Melrorix.Windows.MyControl
             myDgvAddedKeywords.DataSource = null;
             myCustomWordDataGV.DataSource = null;
             cpcAllTable.Columns.Add("ID");
-            cpcAllTable.Columns.Add("Checked");
+            cpcAllTable.Columns.Add("Checked", typeof(bool));
             cpcAllTable.Columns.Add("Word");
             cpcAllTable.Columns.Add("CpcPlanId");
             cpcAllTable.Columns.Add("CpcPlanName");
@@ -654,7 +654,7 @@ namespace Melrorix.Windows.MyControl
             DataRow[] rows = cpcAllTable.Select(cmdText);
             DataTable tb = new DataTable();
             tb.Columns.Add("ID");
-            tb.Columns.Add("Checked");
+            tb.Columns.Add("Checked", typeof(bool));
             tb.Columns.Add("Word");
             tb.Columns.Add("CpcPlanId");
             tb.Columns.Add("CpcPlanName");
