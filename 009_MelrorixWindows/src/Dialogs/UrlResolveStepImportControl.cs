@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Melrorix.Windows.MyClass;
 using Melrorix.Windows.UrlTrace;
 
 namespace Melrorix.Windows
@@ -22,10 +23,10 @@ namespace Melrorix.Windows
             AbsoluteFileName = string.Empty;
         }
 
-        /// <summary> 粘贴的行 </summary>
+        /// <summary> 粘贴的行, each line's CSV fields joined with "♥" as the file import joins them </summary>
         public List<string> UrlInputs
         {
-            get { return tbUrls.Lines.Where(l => l.Trim().Length > 0).ToList(); }
+            get { return tbUrls.Lines.Where(l => l.Trim().Length > 0).Select(l => string.Join("♥", ReadCSVBase.GetReadLine(l))).ToList(); }
         }
 
         public int AddLineNum
