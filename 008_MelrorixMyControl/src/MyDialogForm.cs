@@ -24,6 +24,16 @@ namespace Melrorix.MyControl
             Controls.Add(dialogHeader1);
         }
 
+        /// <summary>
+        /// The header docks first, so it takes the top edge and the dialog's own docked panels come under it: the
+        /// designers put it at child index 0, which docks it last, under their top panels and over their filled ones.
+        /// </summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            dialogHeader1.SendToBack();
+            base.OnLoad(e);
+        }
+
         [Category("Appearance")]
         public string HeaderText
         {

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using RENNOTIA.Bll.ModelService;
@@ -8,8 +10,8 @@ namespace Melrorix.Windows.MyControl
 {
     /// <summary>
     /// List of the error messages of the selected rows, one line each, above the edit panel.
-    /// ErrorMessageAdd collects codes, RefreshErrorMessage shows them and grows ParentControl
-    /// from ParentControlHeight by the height of the list.
+    /// ErrorMessageAdd collects codes, RefreshErrorMessage shows them and makes ParentControl
+    /// as tall as its other controls (the edit panel; ParentControlHeight at least) and the list.
     /// </summary>
     public class MyErrorMessagecs : UserControl
     {
@@ -43,7 +45,7 @@ namespace Melrorix.Windows.MyControl
         public void RefreshErrorMessage()
         {
             if (ParentControl != null)
-                ParentControl.Height = ParentControlHeight + messages.Count * LineHeight;
+                ParentControl.Height = Math.Max(ParentControlHeight, ParentControl.Controls.Cast<Control>().Where(c => c != this).Sum(c => c.Height)) + messages.Count * LineHeight;
             Invalidate();
         }
 
