@@ -52,6 +52,7 @@ namespace Melrorix.Tests.Windows.Forms
         {
             int next = 0;
             bool returned = false;
+            var before = Application.OpenForms.Cast<Form>().ToList();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -71,7 +72,7 @@ namespace Melrorix.Tests.Windows.Forms
                         {
                             // Still in a step's loop, the main window disabled: closed, so that the test fails rather than waits.
                             warning = warning ?? "the wizard stayed open";
-                            add.BeginInvoke(new Action(() => Application.OpenForms.Cast<Form>().Where(f => steps.Any(t => t.Key == f.GetType())).ToList().ForEach(f => f.Close())));
+                            add.BeginInvoke(new Action(() => Application.OpenForms.Cast<Form>().Except(before).Reverse().ToList().ForEach(f => f.Dispose())));
                         }
                     }) { IsBackground = true }.Start();
                 }
@@ -97,7 +98,7 @@ namespace Melrorix.Tests.Windows.Forms
             Assert.Null(warning);
             Assert.Equal(steps.Length, next);
             // No step is left behind, hidden and modal.
-            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => steps.Any(t => t.Key == f.GetType()));
+            Assert.Empty(Application.OpenForms.Cast<Form>().Except(before));
         }
 
         private static KeyValuePair<Type, Action<Form>> Step<T>(Action<Form> action)
@@ -251,7 +252,7 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
-        /// 取消 in step 2 ends the wizard: step 1 closes and the tab's add button returns.
+        /// 取消 in step 2 (上一步 in the extra idea import's review) ends the wizard: step 1 closes and the tab's add button returns.
         /// </summary>
         [Fact]
         public void AddWizards_CancelInStep2EndsStep1()
@@ -275,6 +276,16 @@ namespace Melrorix.Tests.Windows.Forms
                 Open(8002604, superCrown);
                 RunWizard(superCrown.Controls.Find("btAdd", true).OfType<Button>().First(), Step<MySuperextraideaAdds>(Next), Step<MySuperextraideaAdds2>(Cancel));
                 superCrown.FindForm().Close();
+
+                // 附加创意 import: the checking page, then the review, whose 上一步 goes back to the tab's file choice.
+                var page = new Panel();
+                Open(8002605, page);
+                var import = new Button();
+                import.Click += (s, e) => new MyExtraideasChecking(true, new List<string> { "p1" }, new List<string> { "g1" },
+                    new List<string> { "春季计划♥品牌词♥礼盒♥http://www.example.com/1♥♥♥♥♥♥♥♥♥♥♥启用♥计算机" }, false, null).ShowDialog();
+                page.Controls.Add(import);
+                RunWizard(import, Step<Melrorix.Windows.MyControl.MyExtraideaAdds2>(f => f.Controls.Find("button_previous", true).OfType<Button>().First().PerformClick()));
+                page.FindForm().Close();
             });
         }
     }

@@ -450,10 +450,10 @@ namespace Melrorix.Windows.MyControl
 
         private void button_previous_Click(object sender, EventArgs e)
         {
-            // The page is hidden rather than closed so the first page can return to it through
-            // resetParams.
-            this.Hide();
-            Application.OpenForms.OfType<MyExtraideasChecking>().FirstOrDefault()?.Show();
+            // The first page is the tab's file choice (MyExtraideasChecking only checks the file, and closes once this
+            // page returns): this page closes, so the user is back where the import began. Hidden, it stayed modal under
+            // Mono with the finished checking page shown over the disabled main window.
+            MyTools.FormClose(this);
         }
 
         /// <summary>
