@@ -66,6 +66,8 @@ namespace Melrorix.Windows.InputStyle
             // The grid is cleared before the query result is checked, so an empty result leaves no
             // stale rows.
             myDGV_AlreadyStyle.DataSource = null;
+            // The "暂无可选样式" placeholder lies over the grid: shown only when there is no style to choose.
+            panel_nullStyle.Visible = aDataSource == null || aDataSource.Rows.Count == 0;
             if (aDataSource != null && aDataSource.Rows.Count > 0)
             {
                 myDGV_AlreadyStyle.DataSource = aDataSource;

@@ -344,6 +344,7 @@ namespace Melrorix.Windows.MyControl
                     return Where("select s.Styleuuid from InputStyle s where 1=1 and s.IsShadow = 0 ", "s.", false, false, "MainTitle", "SubTitle");
                 case EMAdvanceSearchType.InputBind:
                 case EMAdvanceSearchType.InputStyleBindList:
+                case EMAdvanceSearchType.InputStyleBind:
                     return Where("select b.rowid as rowid, b.Binduuid, b.Tag as BindTag from InputStyleBind As b Inner Join InputStyle As s where s.Styleuuid = b.Styleuuid ", "b.", true, true, "s.MainTitle", "s.SubTitle");
                 default:
                     return string.Empty;
