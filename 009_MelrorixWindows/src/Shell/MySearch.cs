@@ -345,7 +345,6 @@ namespace Melrorix.Windows.MyControl
                 case EMAdvanceSearchType.InputBind:
                 case EMAdvanceSearchType.InputStyleBind:
                 case EMAdvanceSearchType.InputStyleBindList:
-                case EMAdvanceSearchType.InputStyleBind:
                     return Where("select b.rowid as rowid, b.Binduuid, b.Tag as BindTag from InputStyleBind As b Inner Join InputStyle As s where s.Styleuuid = b.Styleuuid ", "b.", true, true, "s.MainTitle", "s.SubTitle");
                 default:
                     return string.Empty;
