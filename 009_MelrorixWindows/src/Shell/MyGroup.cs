@@ -152,9 +152,30 @@ namespace Melrorix.Windows.MyControl
                 BGroup.bindingDataKey[uuid] = dr;
             }
             string property = myDGV_group.Columns[e.ColumnIndex].DataPropertyName;
-            if (dr.Table.Columns.Contains(property))
+            if (!dr.Table.Columns.Contains(property) || dr.IsNull(property))
             {
-                e.Value = dr[property];
+                return;
+            }
+            // Price, pause, status and negative words show as GroupValue words them (the export's texts).
+            switch (property)
+            {
+                case "MaxPrice":
+                    e.Value = RENNOTIA.Bll.ModelService.GroupValue.MaxPriceStr(Convert.ToDouble(dr[property]));
+                    break;
+                case "Pause":
+                    e.Value = RENNOTIA.Bll.ModelService.GroupValue.PauseStr(Convert.ToBoolean(dr[property]));
+                    break;
+                case "Status":
+                    e.Value = RENNOTIA.Bll.ModelService.GroupValue.StatusStr((OnlineType)Convert.ToInt32(dr["Tag"]), Convert.ToInt32(dr[property]));
+                    break;
+                case "NegativeWords":
+                case "ExactNegativeWords":
+                    // Stored as a JSON list, where no words is one empty word.
+                    e.Value = RENNOTIA.Bll.ModelService.GroupValue.ExactNegativeWordsStates(Newtonsoft.Json.JsonConvert.DeserializeObject<string[]>(dr[property].ToString()).Where(w => w != string.Empty).ToArray());
+                    break;
+                default:
+                    e.Value = dr[property];
+                    break;
             }
         }
 

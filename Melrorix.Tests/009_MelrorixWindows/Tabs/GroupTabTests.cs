@@ -80,6 +80,9 @@ namespace Melrorix.Tests.Windows.Tabs
                 Assert.Equal(ColumnState.Modified, group.MaxPriceTag);
                 Assert.Equal(OnlineType.Update, group.Tag);
                 Assert.Equal(ErrorCode.NoError, group.LocalState);
+                // The grid words the row as the export does.
+                tab.Loading();
+                Assert.Equal(new object[] { "2.50", "未设置", "启用" }, new[] { "C_MaxPrice", "C_NegativeWords", "C_Pause" }.Select(c => tab.myDGV_group.Rows[0].Cells[c].Value));
                 form.Close();
             });
         }
