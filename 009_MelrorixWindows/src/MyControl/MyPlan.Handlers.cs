@@ -122,6 +122,7 @@ namespace Melrorix.Windows.MyControl
         private static MAddFix planAddFix = new MAddFix(AdvancedEditMaterialType.Plan);
         private static MTextReplace planTextReplace = new MTextReplace(AdvancedEditMaterialType.Plan);
         private static object tableLoadingLock = "MyPlan.tableLoadingLock";
+        private static object reloadLock = "MyPlan.reloadLock";
 
         private DBKey aDbKey;
         private PlanPresenter _planPresenter;
@@ -219,19 +220,24 @@ namespace Melrorix.Windows.MyControl
             {
                 sqlSorts = new List<SqlSort> { new SqlSort { ColumnName = "rowid", Order = Order.desc } };
             }
-            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread.
-            myDGV_plans.Invoke(new MyDelegate(() => new ShowValueProgress("加载推广计划", () =>
+            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread, one reload at a
+            // time: a reload asked for while one runs waits here until that one's wait window has closed (opened inside
+            // it, under Mono the first window now and then stayed open for good and the main window disabled).
+            lock (reloadLock)
             {
-                myDGV_plans.Invoke(new MyDelegate(() =>
+                myDGV_plans.Invoke(new MyDelegate(() => new ShowValueProgress("加载推广计划", () =>
                 {
-                    lock (tableLoadingLock)
+                    myDGV_plans.Invoke(new MyDelegate(() =>
                     {
-                        System.Data.SQLite.SQLiteParameter[] parameters;
-                        _planPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Plan, aDbKey, out parameters), sqlSorts, parameters);
-                        SetDisplayDataCount();
-                    }
-                }));
-            }).ShowDialog()));
+                        lock (tableLoadingLock)
+                        {
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            _planPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Plan, aDbKey, out parameters), sqlSorts, parameters);
+                            SetDisplayDataCount();
+                        }
+                    }));
+                }).ShowDialog()));
+            }
         }
 
         /// <summary>

@@ -833,6 +833,53 @@ namespace Melrorix.Tests.Windows.Tabs
             return timer;
         }
 
+        /// <summary>
+        /// A reload asked for while one runs (after 添加, the tree's selection of the group and the add itself both reload
+        /// the tab) opens its wait window once the first one's has closed, on the plan, keyword, idea and extra idea tabs:
+        /// opened inside it, under Mono the first 加载创意/加载关键词 window now and then stayed open for good.
+        /// </summary>
+        [Fact]
+        public void ReloadWhileOneRuns_WaitsForTheFirstWaitWindow()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000031);
+                BKeyWord.Insert(key, new List<MKeyWord> { new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" } }, null);
+                BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花" }, null);
+                BExtraidea.Insert(key, new MExtraidea { Extraideauuid = "e1", ExtraideaId = 51, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1, SubchainList = new List<MExtraideaSubchain>(), PicList = new List<MExtraideaPic>() });
+                var plan = MyApplication.C_Plan = new MyPlan();
+                var keyword = MyApplication.C_KeyWord = new MyKeyWord();
+                var idea = MyApplication.C_Idea = new MyIdea();
+                var extraidea = MyApplication.C_Extraidea = new MyExtraidea();
+                var tabs = new List<Tuple<Control, DataGridView, Action>>
+                {
+                    Tuple.Create<Control, DataGridView, Action>(plan, Field<DataGridView>(plan, "myDGV_plans"), plan.Loading),
+                    Tuple.Create<Control, DataGridView, Action>(keyword, keyword.myDGV_keywords, keyword.Loading),
+                    Tuple.Create<Control, DataGridView, Action>(idea, idea.myDGV_idea, idea.Loading),
+                    Tuple.Create<Control, DataGridView, Action>(extraidea, extraidea.myDGV_extraIdea, extraidea.Loading)
+                };
+                foreach (var tab in tabs)
+                {
+                    Form form = OpenTab(key, tab.Item1);
+                    // Each load fills the grid's one row; the wait windows open at that moment are counted.
+                    int loads = 0, open = 0;
+                    tab.Item2.RowsAdded += (s, e) =>
+                    {
+                        loads++;
+                        open = Math.Max(open, Application.OpenForms.OfType<ShowStateProgress>().Count(f => f.Visible));
+                    };
+                    // The second is asked for once the first one's timer has fired, while the window is busy (as while
+                    // 添加's dialog closes), so that both wait to open their wait windows.
+                    tab.Item3();
+                    Thread.Sleep(300);
+                    tab.Item3();
+                    WaitFor(() => loads >= 2 && !Application.OpenForms.OfType<ShowStateProgress>().Any(f => f.Visible));
+                    Assert.Equal(1, open);
+                    form.Hide();
+                }
+            });
+        }
+
         [Fact]
         public void Extraidea_EditDeleteRestore()
         {

@@ -161,6 +161,7 @@ namespace Melrorix.Windows.MyControl
         private const string updateProgress = UpdateProgress;
         private static MPopulalize kwdPopulalize = new MPopulalize();
         private static object tableLoadingLock = "MyKeyWord.tableLoadingLock";
+        private static object reloadLock = "MyKeyWord.reloadLock";
 
         private readonly log4net.ILog _log = MyLog.Windows.Print;
         private DBKey aDbkey;
@@ -331,26 +332,31 @@ namespace Melrorix.Windows.MyControl
             {
                 SqlSorts = new List<SqlSort> { new SqlSort { ColumnName = "rowid", Order = Order.desc } };
             }
-            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread.
-            myDGV_keywords.Invoke(new MyDelegate(() => new ShowValueProgress("加载关键词", () =>
+            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread, one reload at a
+            // time: a reload asked for while one runs waits here until that one's wait window has closed (opened inside
+            // it, under Mono the first window now and then stayed open for good and the main window disabled).
+            lock (reloadLock)
             {
-                myDGV_keywords.Invoke(new MyDelegate(() =>
+                myDGV_keywords.Invoke(new MyDelegate(() => new ShowValueProgress("加载关键词", () =>
                 {
-                    lock (tableLoadingLock)
+                    myDGV_keywords.Invoke(new MyDelegate(() =>
                     {
-                        try
+                        lock (tableLoadingLock)
                         {
-                            System.Data.SQLite.SQLiteParameter[] parameters;
-                            _keywordPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Keyword, aDbkey, out parameters), SqlSorts, parameters);
-                            SetDisplayDataCount();
+                            try
+                            {
+                                System.Data.SQLite.SQLiteParameter[] parameters;
+                                _keywordPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Keyword, aDbkey, out parameters), SqlSorts, parameters);
+                                SetDisplayDataCount();
+                            }
+                            catch (Exception ex)
+                            {
+                                _log.Error("加载关键词发生异常", ex);
+                            }
                         }
-                        catch (Exception ex)
-                        {
-                            _log.Error("加载关键词发生异常", ex);
-                        }
-                    }
-                }));
-            }).ShowDialog()));
+                    }));
+                }).ShowDialog()));
+            }
         }
 
         /// <summary>
