@@ -154,7 +154,9 @@ namespace Melrorix.Windows {
             }
             label_message.Text = String.Format("正在下载({0})统计报告", aUserReport.Name);
 
-            ReportDown();
+            // The downloads start once the window is shown: their messages reach its list through its BeginInvoke, and
+            // during Load, under Mono, no invoke is required yet, so a message was listed from the download thread.
+            Shown += (s, a) => ReportDown();
         }
 
         #endregion

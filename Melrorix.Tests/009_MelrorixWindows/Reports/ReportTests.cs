@@ -158,6 +158,33 @@ namespace Melrorix.Tests.Windows.Reports
         }
 
         /// <summary>
+        /// 导出报告's download window adds its download threads' messages to its list on its own thread. The threads
+        /// started in its Load, where under Mono the window did not count as made yet (InvokeRequired false), so that a
+        /// message then added its row from the download thread; the window's Load is slow here, as a busy one is.
+        /// </summary>
+        [Fact]
+        public void ExportReport_MessagesAreListedOnTheWindowsThread()
+        {
+            Melrorix.Tests.Windows.Tabs.TabAccount.Seed(9400000 + new Random().Next(100000));
+            DateTimePair yesterday = ReportDateRange.Yesterday;
+            using (var report = new ReportBack(BUser.LoginUserDicsGet(BUser.CurrentUser), ReportBack.Operate.ADay, yesterday.BeginDate, yesterday.EndDate, ReportDevice.All, new List<string> { "p1" }, null, null))
+            {
+                var rows = new List<int>();
+                ((DataGridView)report.Controls.Find("dgv_message", true).Single()).RowsAdded += (s, e) => { lock (rows) rows.Add(System.Threading.Thread.CurrentThread.ManagedThreadId); };
+                report.Load += (s, e) => System.Threading.Thread.Sleep(500);
+                // The local server has no reports: the downloads fail, and the save dialog that then opens is cancelled.
+                var cancel = new Timer { Interval = 50 };
+                cancel.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Assembly == typeof(Form).Assembly).ToList()
+                    .ForEach(f => f.DialogResult = DialogResult.Cancel);
+                cancel.Start();
+                report.ShowDialog();
+                cancel.Stop();
+                Assert.NotEmpty(rows);
+                Assert.All(rows, t => Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, t));
+            }
+        }
+
+        /// <summary>
         /// 统计报告's choice of range as the main window reads it: each item of the time list gives the range of its text.
         /// </summary>
         [Fact]
