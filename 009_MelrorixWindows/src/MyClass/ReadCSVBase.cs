@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using RENNOTIA.Bll;
 
@@ -43,11 +44,11 @@ namespace Melrorix.Windows.MyClass
         }
 
         /// <summary>
-        /// Appends the file's non-empty lines to lines, each line's CSV fields joined with "♥".
+        /// Appends the file's non-empty lines after its first (the column titles) to lines, each line's CSV fields joined with "♥".
         /// </summary>
         public static void ImportCsv(string fileName, ref List<string> lines)
         {
-            foreach (string line in File.ReadAllLines(fileName, Encoding.GetEncoding("GB2312")))
+            foreach (string line in File.ReadAllLines(fileName, Encoding.GetEncoding("GB2312")).Skip(1))
             {
                 if (!string.IsNullOrEmpty(line))
                 {

@@ -783,10 +783,13 @@ namespace Melrorix.Tests.Windows.Tabs
             RunSta(() =>
             {
                 DBKey key = Seed(8000027);
-                // The import file: plan, group, five sub-links (name, URL), picture, picture URL, 启用/暂停, device.
+                // The import file: its column titles, then plan, group, five sub-links (name, URL), picture, picture URL, 启用/暂停,
+                // device; the 通用词 row's sub-links are outside the account's domain.
                 string file = Path.Combine(Path.GetTempPath(), "extraidea_" + Guid.NewGuid().ToString("N") + ".csv");
-                string line = "春季计划,品牌词," + string.Join(",", Enumerable.Range(1, 5).Select(r => "子链" + r + ",http://example.com/" + r)) + ",,,启用,计算机";
-                File.WriteAllLines(file, new[] { line }, System.Text.Encoding.GetEncoding("GB2312"));
+                string header = "推广计划,推广组," + string.Join(",", Enumerable.Range(1, 5).Select(r => "子链" + r + "名称,子链" + r + "访问URL")) + ",图片,图片访问URL,启用/暂停,投放设备";
+                Func<string, string, string> line = (group, site) => "春季计划," + group + "," + string.Join(",", Enumerable.Range(1, 5).Select(r => "子链" + r + ",http://" + site + "/" + r)) + ",,,启用,计算机";
+                File.WriteAllLines(file, new[] { header, line("品牌词", "example.com"), line("通用词", "www.other.com") }, System.Text.Encoding.GetEncoding("GB2312"));
+                List<MyExtraideaModel> refused = null, newGroups = null;
                 MyExtraidea tab = new MyExtraidea();
                 MyApplication.C_Extraidea = tab;
                 Form form = OpenTab(key, tab);
@@ -797,11 +800,20 @@ namespace Melrorix.Tests.Windows.Tabs
 
                     // 添加: the file dialog is answered in its own file name box; the second page is saved.
                     using (AnswerFileDialog(file))
-                    using (FillWhenOpen<MyExtraideaAdds2>(adds => adds.Controls.Find("button_complete", true).OfType<Button>().First().PerformClick()))
+                    using (FillWhenOpen<MyExtraideaAdds2>(adds =>
+                    {
+                        refused = Field<List<MyExtraideaModel>>(adds, "_error_List");
+                        newGroups = Field<List<MyExtraideaModel>>(adds, "_newGroup_List");
+                        adds.Controls.Find("button_complete", true).OfType<Button>().First().PerformClick();
+                    }))
                     {
                         Handler(tab, "button_add_Click", tab, EventArgs.Empty);
                     }
                     WaitFor(() => tab.myDGV_extraIdea.RowCount == 1);
+                    // The title line is no row (it was refused with 缺少投放设备 and offered as a new plan and group); the refused
+                    // row carries the text of its check (it had none).
+                    Assert.Empty(newGroups);
+                    Assert.Equal("子链访问url的主域名与推广主域名不一致", refused.Single().Reason);
                     MExtraidea added = BExtraidea.GetExtraideaByGroupuuids(key, new[] { "g1" }).Single();
                     Assert.Equal(OnlineType.Add, added.Tag);
                     Assert.Equal("子链1", added.SubchainList.Single(s => s.Rank == 1).Name);
