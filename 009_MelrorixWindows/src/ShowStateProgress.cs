@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Melrorix.Windows
@@ -13,6 +14,8 @@ namespace Melrorix.Windows
     {
         public delegate void CallBackEvent();
 
+        // Read before any control of the window is made (see ShowDialog).
+        private readonly SynchronizationContext threadContext = SynchronizationContext.Current;
         private readonly CallBackEvent iDoWork;
         private readonly CallBackEvent iCompleted;
         private readonly Label label_message = new Label();
@@ -47,6 +50,24 @@ namespace Melrorix.Windows
             this.label_message.Text = message;
             this.iDoWork = CallBackEvent;
             this.iCompleted = completed;
+        }
+
+        /// <summary>
+        /// Shows the window until its work is done. A tab's loading timer shows it on a pool thread, where its controls
+        /// install a WindowsFormsSynchronizationContext for good; Mono's HttpWebRequest runs its awaits on pool threads and
+        /// posted a later request's steps to that context, so to the UI thread, which was waiting for that request, and
+        /// the request timed out after 100 s. The thread gets its own context back when the window is done.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            try
+            {
+                return base.ShowDialog();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(this.threadContext);
+            }
         }
 
         /// <summary>

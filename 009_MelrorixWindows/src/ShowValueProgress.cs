@@ -7,11 +7,13 @@ namespace Melrorix.Windows
     /// </summary>
     public class ShowValueProgress : ShowStateProgress
     {
-        private readonly ProgressBar progressBar = new ProgressBar();
+        private readonly ProgressBar progressBar;
 
         public ShowValueProgress(string message, CallBackEvent CallBackEvent, CallBackEvent completed = null)
             : base(message, CallBackEvent, completed)
         {
+            // Made here, not in a field initializer, which would run before the base class reads the thread's context.
+            this.progressBar = new ProgressBar();
             this.progressBar.Dock = DockStyle.Bottom;
             this.Controls.Add(this.progressBar);
         }
