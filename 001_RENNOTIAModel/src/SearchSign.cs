@@ -113,7 +113,7 @@ namespace RENNOTIA.Model
         LessEqual = 63,
         Including = 64,
         NotEqualTo = 65,
-        Different = 66,
+        Different = NotEqual,
         小于等于 = 67,
         大于等于 = 68,
         范围 = 69,

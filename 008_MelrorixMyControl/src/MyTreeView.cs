@@ -266,13 +266,14 @@ namespace Melrorix.MyControl
 
         protected override void WndProc(ref Message m)
         {
-            // The double-clicked node is still reported through NodeMouseDoubleClick; only the
-            // default handling (expand or collapse) is suppressed below.
+            // The double-click is still reported through NodeMouseDoubleClick and MouseDoubleClick;
+            // only the default handling (expand or collapse) is suppressed below.
             if (m.Msg == 0x0203)
             {
                 Point point = new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16);
                 if (GetNodeAt(point) != null)
                     OnNodeMouseDoubleClick(new TreeNodeMouseClickEventArgs(GetNodeAt(point), MouseButtons.Left, 2, point.X, point.Y));
+                OnMouseDoubleClick(new MouseEventArgs(MouseButtons.Left, 2, point.X, point.Y, 0));
             }
             // Suppress WM_LBUTTONDBLCLK and WM_ERASEBKGND
             if (m.Msg == 0x0203 || m.Msg == 0x14)

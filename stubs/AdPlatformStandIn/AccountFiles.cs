@@ -111,7 +111,7 @@ namespace AdPlatformStandIn
                 new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("创意ID", "cpcIdeaId"), C("加密创意ID", "cpcIdeaId"),
                 C("创意标题", "title"), C("创意描述第一行", "description1"), C("创意描述第二行", "description2"), C("访问URL", "visitUrl"), C("显示URL", "showUrl"),
                 C("创意移动访问URL", "mobileVisitUrl"), C("创意移动显示URL", "mobileShowUrl"), C("暂停/取消暂停创意", "pause"), C("创意状态", "status"),
-                K("是否为修改未生效物料", "false"), K("创意审核不通过原因", ""), K("创意质量", "0"), K("创意偏好", "0"), K("颜色", "0")
+                new Column("是否为修改未生效物料", o => o.Parent is JProperty ? "true" : "false"), K("创意审核不通过原因", ""), K("创意质量", "0"), K("创意偏好", "0"), K("颜色", "0")
             };
         }
 
@@ -196,7 +196,8 @@ namespace AdPlatformStandIn
                 new KeyValuePair<int, byte[]>(2, Csv(opt(GroupColumns()), changed(Store.Group, groups)))
             };
             if (wanted(0)) files.Add(new KeyValuePair<int, byte[]>(10, Csv(opt(KeywordColumns(groupOf)), changed(Store.Keyword, under(Store.Keyword)))));
-            if (wanted(1)) files.Add(new KeyValuePair<int, byte[]>(3, Csv(opt(IdeaColumns(groupOf)), changed(Store.Idea, under(Store.Idea)))));
+            // Ideas, each followed by its review copy when it has one.
+            if (wanted(1)) files.Add(new KeyValuePair<int, byte[]>(3, Csv(opt(IdeaColumns(groupOf)), changed(Store.Idea, under(Store.Idea)).SelectMany(i => i["modi"] is JObject ? new[] { i, (JObject)i["modi"] } : new[] { i }))));
             if (wanted(2))
             {
                 var extra = under(Store.ExtraIdea);

@@ -227,6 +227,27 @@ namespace AdPlatformStandIn
             ByParent("cpc/getCpcIdByCpcGrpId", Store.Keyword, "cpcGrpIds", "cpcGrpCpcId", "cpcIds", true);
 
             Crud("cpcidea", Store.Idea, "addCpcIdea", "updateCpcIdea", "deleteCpcIdea", "cpcIdeaTypes", "cpcIdeaIds", "getCpcIdeaByCpcIdeaId", "cpcIdeaTypes");
+            // A change of an idea's text goes to review (审核中): it is held as the idea's review copy ("modi"), which getTemp=1
+            // gives and a delete with temp=1 drops; the idea keeps its text meanwhile.
+            string[] texts = { "title", "description1", "description2", "visitUrl", "showUrl", "mobileVisitUrl", "mobileShowUrl" };
+            R("cpcidea/updateCpcIdea", c => Out(new JArray(Objects(c.Body["cpcIdeaTypes"]).Select(i =>
+            {
+                var idea = store.Update(c.Account, Store.Idea, new JObject(i.Properties().Where(p => !texts.Contains(p.Name))));
+                var sent = i.Properties().Where(p => texts.Contains(p.Name) && p.Value.Type != JTokenType.Null && (string)p.Value != (string)idea[p.Name]).ToList();
+                if (sent.Count == 0) return idea;
+                var modi = (JObject)(idea["modi"] ?? idea).DeepClone();
+                modi.Remove("modi");
+                foreach (var p in sent) modi[p.Name] = p.Value;
+                modi["status"] = 37;
+                idea["modi"] = modi;
+                return modi;
+            })), "cpcIdeaTypes"));
+            var ideasById = ops["cpcidea/getCpcIdeaByCpcIdeaId"];
+            R("cpcidea/getCpcIdeaByCpcIdeaId", c => !Temp(c) ? ideasById(c)
+                : Out(new JArray(Ids(c.Body["cpcIdeaIds"]).Select(id => store.Find(c.Account, Store.Idea, id)?["modi"]).OfType<JObject>()), "cpcIdeaTypes"));
+            var deleteIdeas = ops["cpcidea/deleteCpcIdea"];
+            R("cpcidea/deleteCpcIdea", c => ((int?)c.Body["temp"] ?? 0) != 1 ? deleteIdeas(c)
+                : new JObject { ["response"] = Ids(c.Body["cpcIdeaIds"]).Count(id => store.Find(c.Account, Store.Idea, id)?.Remove("modi") == true).ToString() });
             R("cpcidea/getCpcIdeaByCpcGrpId", c =>
             {
                 var groups = new HashSet<long>(Ids(c.Body["cpcGrpIds"]));

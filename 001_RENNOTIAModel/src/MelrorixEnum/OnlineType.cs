@@ -185,7 +185,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         Ignore = 37,
         MelrorixOnline = 38,
         NOT_SYNC = 39,
-        OnlineNoLocal = 40,
+        OnlineNoLocal = 0,
         Paused = 41,
         Tagd2CPause = 42,
         UPLOADING = 43,

@@ -214,6 +214,40 @@ namespace Melrorix.Tests.Windows.Reports
                 BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g1" }).OrderBy(k => k.Cpc).Select(k => k.MatchType));
         }
 
+        /// <summary>
+        /// 搜索词报告 → 自定义关键词 opens the keyword choice with the downloaded keywords (its query ended in a bare "And"); a
+        /// double-click on a plan of its account tree makes the plan the filter that its search (the magnifier) applies.
+        /// </summary>
+        [Fact]
+        public void SearchTermKeywordChoice_DoubleClickedPlanFiltersTheKeywords()
+        {
+            DBKey key = Melrorix.Tests.Windows.Tabs.TabAccount.Seed(9500000 + new Random().Next(100000));
+            BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p2", CpcPlanId = 12, Accountuuid = BUser.CurrentUser.Useruuid, AccountID = BUser.CurrentUser.AccountID, CpcPlanName = "夏季计划" } });
+            BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g2", GroupID = 22, CpcPlanId = 12, Planuuid = "p2", GroupName = "花篮" } }, null);
+            BKeyWord.Insert(key, new List<MKeyWord>
+            {
+                new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" },
+                new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 32, Planuuid = "p2", Groupuuid = "g2", Cpc = "开业花篮" }
+            }, null);
+            using (var choice = new SearchKeywordSelect())
+            {
+                choice.Show();
+                Application.DoEvents();
+                Func<string, object> field = name => typeof(SearchKeywordSelect).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(choice);
+                var tree = (Melrorix.MyControl.MyTreeView)field("myAccountTreeView");
+                var grid = (DataGridView)field("myDGVSrcKeywords");
+                Assert.Equal(2, grid.RowCount);
+                tree.Nodes[0].Expand();
+                Application.DoEvents();
+                System.Drawing.Rectangle plan = tree.Nodes[0].Nodes.Cast<Melrorix.MyControl.MyTreeNode>().Single(n => n.NodeID == "p2").Bounds;
+                // The double-click's own message (WM_LBUTTONDBLCLK): the clicks around it record the plan as well.
+                Melrorix.Tests.MyControls.BaseControlsTests.Send(tree, 0x0203, 1, plan.X + 5, plan.Y + 5);
+                typeof(SearchKeywordSelect).GetMethod("label_search_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(choice, new object[] { choice, EventArgs.Empty });
+                Assert.Equal(1, grid.RowCount);
+                Assert.Equal("开业花篮", grid.Rows[0].Cells["C_Cpc"].Value);
+            }
+        }
+
         [Fact]
         public void PlanReportExport_WithoutMaterialProperties_LeavesIdColumnsOut()
         {

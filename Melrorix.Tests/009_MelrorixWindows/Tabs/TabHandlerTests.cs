@@ -738,6 +738,33 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
+        public void Idea_DeleteShadowMarksTheShadowOfTheSelectedIdea()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000034);
+                BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花" }, null);
+                // The edit of idea 41 that the platform holds under review, as the upload stores it.
+                BShadowIdea.InsertShadows(key, new List<MShadowIdea> { new MShadowIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花速递", Status = (StatusAll)37 } });
+                MyIdea tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                Form form = OpenTab(key, tab);
+                DataGridView grid = Field<DataGridView>(tab, "myDGV_idea");
+                using (AnswerDialogs())
+                {
+                    tab.Loading();
+                    WaitFor(() => grid.RowCount == 1);
+                    // 删除影子创意 is offered for the idea (its query ended in a bare "And") and marks the shadow for the upload's delete.
+                    Select(grid, 0);
+                    WaitFor(() => Field<Control>(tab, "btDeleteShadow").Enabled);
+                    Handler(tab, "btDeleteShadow_Click", tab, EventArgs.Empty);
+                    Assert.Equal(OnlineType.Delete, BShadowIdea.GetShadowIdeasByUuids(key, new[] { "i1" }, null).Single().Tag);
+                }
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void Idea_StatusAndPreferenceColumnFiltersNarrowTheGrid()
         {
             RunSta(() =>

@@ -288,6 +288,11 @@ namespace RENNOTIA.DalSqlite.Common
                         sql.Append(tabpre + where.ColumnName + " NOT LIKE " + ToSqlString(where.Value) + " ");
                     }
                     return;
+                // The value's bits XORed with the column's (SQLite has no ^): true where they differ.
+                case SearchSign.BitXor:
+                    sql.Append("((" + tabpre + where.ColumnName + " | @" + where.ColumnName + tag + ") - (" + tabpre + where.ColumnName + " & @" + where.ColumnName + tag + ")) != 0 ");
+                    parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });
+                    return;
                 case SearchSign.GreaterThan:
                     sql.Append(tabpre + where.ColumnName + " > @" + where.ColumnName + tag + " ");
                     parameters.Add(new SQLiteParameter() { ParameterName = where.ColumnName + tag, Value = where.Value });

@@ -290,6 +290,15 @@ namespace RENNOTIA.DalSqlite.Common
 						}
 					}
 					break;
+				// The value's bits XORed with the column's (SQLite has no ^): true where they differ.
+				case RENNOTIA.Model.SearchSign.BitXor:
+					sql.Append("((" + str + where.ColumnName + " | @" + where.ColumnName + tag + ") - (" + str + where.ColumnName + " & @" + where.ColumnName + tag + ")) != 0 ");
+					parameters.Add(new SQLiteParameter
+					{
+						ParameterName = where.ColumnName + tag,
+						Value = where.Value
+					});
+					break;
 				case RENNOTIA.Model.SearchSign.MoreThan:
 					sql.Append(str + where.ColumnName + " > @" + where.ColumnName + tag + " ");
 					parameters.Add(new SQLiteParameter
