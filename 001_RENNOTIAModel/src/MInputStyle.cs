@@ -19,7 +19,7 @@ namespace RENNOTIA.Model
         private string _mainTitleBackup;
         private MelrorixEnum.ColumnState _mainTitleTag;
         private string _mainTitltBackup;
-        private List<MInputStylePic> _picList;
+        private List<MInputStylePic> _picList = new List<MInputStylePic>();
         private int _planCount;
         private MelrorixEnum.StatusAll _status;
         private long _styleId;

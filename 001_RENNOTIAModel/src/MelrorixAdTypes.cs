@@ -13,7 +13,7 @@ namespace RENNOTIA.Model
         PC = Pc,
         SEM = 4,
         SMARTWEB = 5,
-        Mobile = 6,
+        Mobile = CPS,
         PCType = 7,
         AdTypePc = 8,
         AdTypeWap = 9,

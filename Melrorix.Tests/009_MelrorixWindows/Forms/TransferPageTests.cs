@@ -81,6 +81,9 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal("下载完成", client.AddAndDownload());
                 Assert.True(client.AccountStored());
                 Assert.Equal(new[] { "绿植租摆", "鲜花速递" }, client.Plans());
+                // The same download on the 输入与搜索生态推广 tab also fetches the account's input styles.
+                Assert.Equal("下载完成", client.DownloadFromDialog(MelrorixAdTypes.CPS));
+                Assert.Equal(new[] { "玫瑰花束" }, client.InputStyles());
             });
         }
 
@@ -235,6 +238,13 @@ namespace Melrorix.Tests.Windows.Forms
             DataFolder();
             LoginTests.AddAccount("user01", string.Empty, "user-pass");
             key = BAccount.GetDBKey(AccountId);
+            return DownloadFromDialog(MelrorixAdTypes.CPCAD);
+        }
+
+        /// <summary>账户下载 on the ad type's tab as the main window runs it: MyDownInfo with 全部 plans, OK and Yes, then the download page.</summary>
+        public string DownloadFromDialog(MelrorixAdTypes adType)
+        {
+            BAccount.CurrentAdType = adType;
             // The dialog first asks to sign in again (the account's password is typed in), then 全部, OK and Yes.
             var messages = new List<string>();
             System.Windows.Forms.Timer signIn = LoginTests.SignIn("user-pass", messages), answer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -286,6 +296,11 @@ namespace Melrorix.Tests.Windows.Forms
                 page.Close();
                 return text;
             }
+        }
+
+        public string[] InputStyles()
+        {
+            return BInputStyle.GetTableBySearchText(key, new List<SqlSort>(), string.Empty).Rows.Cast<System.Data.DataRow>().Select(r => r["MainTitle"].ToString()).ToArray();
         }
 
         public string[] Plans()
