@@ -118,6 +118,11 @@ namespace Melrorix.Windows.MyControl
             if (dr != null && dr.Table.Columns.Contains(property))
             {
                 e.Value = dr[property];
+                // 暂停、状态列按 CrownCommonKeyValue 显示为文字
+                if (property == "Pause" && !dr.IsNull(property))
+                    e.Value = RENNOTIA.Bll.ModelService.CrownCommonKeyValue.PauseStr(Convert.ToBoolean(dr[property]));
+                else if (property == "Status" && !dr.IsNull(property) && dr.Table.Columns.Contains("Tag"))
+                    e.Value = RENNOTIA.Bll.ModelService.CrownCommonKeyValue.StatusStr((RENNOTIA.Model.MelrorixEnum.OnlineType)Convert.ToInt32(dr["Tag"]), Convert.ToInt32(dr[property]));
             }
         }
 

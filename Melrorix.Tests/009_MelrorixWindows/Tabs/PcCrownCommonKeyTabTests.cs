@@ -54,6 +54,8 @@ namespace Melrorix.Tests.Windows.Tabs
                 tab.Loading();
                 Application.DoEvents();
                 Assert.Equal(2, tab.myDGV_PCCommonKeywords.RowCount);
+                // 暂停列显示文字（c1 已暂停）
+                Assert.Contains("暂停", tab.myDGV_PCCommonKeywords.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["C_Pause"].Value));
                 tab.myDGV_PCCommonKeywords.SelectAll();
                 Application.DoEvents();
                 Button restore = (Button)typeof(MyPCCrownCommonKeyword).GetField("button_restore", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tab);
