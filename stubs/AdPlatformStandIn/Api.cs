@@ -467,7 +467,7 @@ namespace AdPlatformStandIn
                 var modi = (JObject)style.DeepClone();
                 modi.Remove("modi");
                 foreach (var p in keep(c, s).Properties().Where(p => p.Value.Type != JTokenType.Null)) modi[p.Name] = p.Value;
-                modi["checkStatus"] = 0;
+                modi["checkStatus"] = 72;
                 style["modi"] = modi;
                 store.Changed[style] = DateTime.Now;
                 return view(c, modi);

@@ -110,6 +110,8 @@ namespace AdPlatformStandIn
                 }
             }
             store.nextId = max + 1;
+            // Pictures the data's materials name (.../app/a/name), as base64.
+            foreach (var picture in (JObject)store.Data["pictures"] ?? new JObject()) store.Pictures[picture.Key] = Convert.FromBase64String((string)picture.Value);
             return store;
         }
 

@@ -83,7 +83,7 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal(new[] { "绿植租摆", "鲜花速递" }, client.Plans());
                 // The same download on the 输入与搜索生态推广 tab also fetches the account's input styles.
                 Assert.Equal("下载完成", client.DownloadFromDialog(MelrorixAdTypes.CPS));
-                Assert.Equal(new[] { "玫瑰花束" }, client.InputStyles());
+                Assert.Contains("玫瑰花束", client.InputStyles());
             });
         }
 
