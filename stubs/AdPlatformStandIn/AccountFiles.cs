@@ -186,6 +186,8 @@ namespace AdPlatformStandIn
             Func<JObject, JObject> groupOf = o => groups.FirstOrDefault(g => (long)g["cpcGrpId"] == (long)o["cpcGrpId"]);
             Func<Kind, List<JObject>> under = kind => store.Items(account, kind).Where(i => groupOf(i) != null).ToList();
             Func<int, bool> wanted = i => downloadType.Length > i && downloadType[i] == '1';
+            // A material followed by its review copy ("modi", a row of its own) when it has one.
+            Func<JObject, JObject[]> withReviewCopy = i => i["modi"] is JObject ? new[] { i, (JObject)i["modi"] } : new[] { i };
             Func<Kind, List<JObject>, List<JObject>> changed = (kind, all) => since == null ? all : store.ChangedSince(account, kind, since.Value, planIds);
             Func<Column[], Column[]> opt = columns => since == null ? columns
                 : columns.Concat(new[] { new Column("操作", o => store.Deleted.Any(d => d.Item == o) ? "2" : "1") }).ToArray();
@@ -196,8 +198,7 @@ namespace AdPlatformStandIn
                 new KeyValuePair<int, byte[]>(2, Csv(opt(GroupColumns()), changed(Store.Group, groups)))
             };
             if (wanted(0)) files.Add(new KeyValuePair<int, byte[]>(10, Csv(opt(KeywordColumns(groupOf)), changed(Store.Keyword, under(Store.Keyword)))));
-            // Ideas, each followed by its review copy when it has one.
-            if (wanted(1)) files.Add(new KeyValuePair<int, byte[]>(3, Csv(opt(IdeaColumns(groupOf)), changed(Store.Idea, under(Store.Idea)).SelectMany(i => i["modi"] is JObject ? new[] { i, (JObject)i["modi"] } : new[] { i }))));
+            if (wanted(1)) files.Add(new KeyValuePair<int, byte[]>(3, Csv(opt(IdeaColumns(groupOf)), changed(Store.Idea, under(Store.Idea)).SelectMany(withReviewCopy))));
             if (wanted(2))
             {
                 var extra = under(Store.ExtraIdea);
@@ -207,7 +208,7 @@ namespace AdPlatformStandIn
             if (wanted(6))
             {
                 // Input styles (a style's review copy, when it has one, as a row of its own) and their group binds.
-                var styles = store.Items(account, Store.InputStyle).SelectMany(i => i["modi"] is JObject ? new[] { i, (JObject)i["modi"] } : new[] { i });
+                var styles = store.Items(account, Store.InputStyle).SelectMany(withReviewCopy);
                 files.Add(new KeyValuePair<int, byte[]>(12, Csv(new[]
                 {
                     C("输入流样式ID", "styleId"), C("输入流加密ID", "styleId"), C("主标题", "mainTitle"), C("副标题", "subtitle"), C("图片", "picUrl"),
