@@ -4,6 +4,8 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Windows.Forms;
 using Melrorix.Windows;
@@ -278,6 +280,96 @@ namespace Melrorix.Tests.Windows.Forms
                 tab.UpdateButtonState();
                 Application.DoEvents();
                 Assert.True(tab.btDel.Enabled);
+                tab.FindForm().Close();
+            });
+        }
+
+        /// <summary>
+        /// Mono's WebBrowser keeps no page (README): its engine is swapped for one that keeps what the screen writes.
+        /// </summary>
+        private class PageKeeper : RealProxy
+        {
+            public string Page;
+            private readonly PageKeeper root;
+
+            private PageKeeper(Type type, PageKeeper root) : base(type)
+            {
+                this.root = root ?? this;
+            }
+
+            public static PageKeeper Into(Control browser)
+            {
+                FieldInfo host = typeof(WebBrowserBase).GetField("webHost", BindingFlags.Instance | BindingFlags.NonPublic);
+                var keeper = new PageKeeper(host.FieldType, null);
+                host.SetValue(browser, keeper.GetTransparentProxy());
+                return keeper;
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                Type type = ((MethodInfo)call.MethodBase).ReturnType;
+                object value = null;
+                if (call.MethodName == "set_OuterHTML" || call.MethodName == "Write")
+                {
+                    root.Page = (string)call.Args[0];
+                }
+                else if (type.IsInterface)
+                {
+                    value = new PageKeeper(type, root).GetTransparentProxy();
+                }
+                else if (type.IsValueType && type != typeof(void))
+                {
+                    value = Activator.CreateInstance(type);
+                }
+                return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        /// <summary>
+        /// The preview beside the boxes: the typed title, the default texts of the empty boxes, no placeholder left.
+        /// </summary>
+        [Fact]
+        public void IdeaAdd_PreviewPageHoldsTypedTitleAndDefaultTexts()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                Open(8002606, tab);
+                string page = null;
+                RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(), Step<MyIdeaAdd>(f =>
+                {
+                    PageKeeper preview = PageKeeper.Into(f.Controls.Find("webBrowser_ideahtml", true)[0]);
+                    f.Controls.Find("textBox_IdeaName", true)[0].Text = "同城鲜花";
+                    page = preview.Page;
+                    f.Controls.Find("btn_Cancel", true).OfType<Button>().First().PerformClick();
+                }));
+                Assert.Contains(">同城鲜花<", page);
+                Assert.Contains(">创意描述1<", page);
+                Assert.DoesNotContain("{", page);
+                tab.FindForm().Close();
+            });
+        }
+
+        [Fact]
+        public void PcCrownList_AddWizard_PreviewPageHoldsTypedCells()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownList();
+                MyApplication.C_PCCrownList = tab;
+                Open(8002607, tab);
+                string page = null;
+                RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(), Step<MyPcCrownListAdds>(Next), Step<MyPcCrownListAdds2>(f =>
+                {
+                    PageKeeper preview = PageKeeper.Into(f.Controls.Find("webBrowser1", true)[0]);
+                    f.Controls.Find("tbText11", true)[0].Text = "鲜花速递";
+                    page = preview.Page;
+                    Cancel(f);
+                }));
+                Assert.Contains(">鲜花速递</a>", page);
+                Assert.DoesNotContain("{", page);
                 tab.FindForm().Close();
             });
         }
