@@ -203,15 +203,15 @@ namespace RENNOTIA.Bll
 			ideauuidWhere.Search = SearchSign.IN;
 			ideauuidWhere.Value =indexs ;
 			wheres.Add(ideauuidWhere);
-			// Only ideas with a non-zero Tag are returned. The selected columns are the backup
-			// fields Restore reads.
+			// Only ideas with a non-zero Tag are returned, whole rows: Restore compares each column
+			// with its backup.
 			var tagWhere = new SqlWhere();
 			tagWhere.Connection = ConnectionSign.AND;
 			tagWhere.ColumnName = EIdea.Tag.ToString();
 			tagWhere.Search = SearchSign.NotEqual;
 			tagWhere.Value = 0;
 			wheres.Add(tagWhere);
-			return Setting.iIdea.GetList(key, wheres, null, null, null, EIdea.Ideauuid, EIdea.Planuuid, EIdea.Tag, EIdea.Groupuuid, EIdea.TitleBackup, EIdea.IdeaID, EIdea.Description1Backup, EIdea.Description2Backup, EIdea.PauseBackup, EIdea.ColorBackup, EIdea.ShowUrlBackup, EIdea.VisitUrlBackup, EIdea.MobileShowUrlBackup, EIdea.MobileVisitUrlBackup, EIdea.PreferenceBackup, EIdea.TagBackup, EIdea.RepeatTag);
+			return Setting.iIdea.GetList(key, wheres, null, null, null);
 		}
 
 		public static void DataValidation(DBKey key, string[] groupuuids, string[] aRepTags, string[] bRepTags, params EValidationcolumn[] columns)

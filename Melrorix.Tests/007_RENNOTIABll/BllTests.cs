@@ -93,6 +93,17 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void Idea_Restore_PutsBackPauseAndColour()
+        {
+            BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 5, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花", TitleBackup = "同城鲜花",
+                Pause = true, PauseTag = ColumnState.Modified, Color = 2, ColorTag = ColumnState.Modified, Tag = OnlineType.Updated }, null);
+
+            BIdea.Restore(key, BIdea.GetListRestoreByIndex(key, new[] { "i1" }), null);
+            MIdea idea = BIdea.GetIdeaByID(key, "i1");
+            Assert.Equal(new object[] { false, 0, ColumnState.Default, ColumnState.Default }, new object[] { idea.Pause, (int)idea.Color, idea.PauseTag, idea.ColorTag });
+        }
+
+        [Fact]
         public void Idea_GridRowAndExport_ReadItsShadowsAuditReason()
         {
             BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanName = "春季计划" });

@@ -332,7 +332,8 @@ namespace Melrorix.Windows
                 }
                 else
                 {
-                    BIdea.Update(aDBKey, updates, null, true);
+                    // Tags the replaced columns against their backups, as 前后缀 does: the upload sends a column only when its tag says changed.
+                    BIdea.UpdateMisc(aDBKey, updates, field, null);
                 }
                 BIdea.DataValidation(aDBKey, grpUuids.ToArray(), aRepTags.ToArray(), bRepTags.ToArray(), EValidationcolumn.Text);
                 HashSet<string> repTags = new HashSet<string>(bRepTags);

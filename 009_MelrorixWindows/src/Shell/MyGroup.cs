@@ -357,7 +357,7 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 名称或出价框失焦时写入选中的推广组；值未变时不写，不合 GroupValue.Validate 时提示
+        /// 名称或出价框失焦时写入选中的推广组；值未变时不写，不合 GroupValue.Validate 时提示（名称框只看名称的错误）
         /// </summary>
         private void BoxLeave(TextBox box)
         {
@@ -378,7 +378,8 @@ namespace Melrorix.Windows.MyControl
                 edited.MaxPrice = double.TryParse(value, out price) ? price : 0;
             }
             ErrorCode error = RENNOTIA.Bll.ModelService.GroupValue.Validate(edited);
-            if (error != 0)
+            // Validate checks the name first; a new group has no price yet, and its name can be edited before one is set.
+            if (box == textBox_groupName ? error == ErrorCode.GROUP_NAME_IS_NULL || error == ErrorCode.GROUP_NAME_LENGHT_IS_INVALID : error != 0)
             {
                 MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Pompt, RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(error), DialogType.WARNING, MessageBoxButtons.OK);
                 return;

@@ -112,5 +112,23 @@ namespace Melrorix.Tests.Windows.Forms
             Assert.Equal(new[] { "密码错误" }, AddAccount("user01", string.Empty, "wrong"));
             Assert.Equal(users, (BUser.LoadingUsers() ?? new List<MUser>()).Count);
         }
+
+        [Fact]
+        public void AccountFromTheStartLinkSignsInWithItsPassword()
+        {
+            // The link Program.Main hands the main window, as the agent's back office starts the program.
+            var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+            GC.SuppressFinalize(main);
+            typeof(MyMainForm).GetMethod("LoadAccountEditorUsers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(main, new object[] { new[] { "melrorix:?AccountId=8000001&Role=3&AgentName=agent01&AccountName=user01&Company=示例公司" } });
+            MUser user = BUser.LoadingUsers().Single(u => u.Name == "user01");
+
+            var messages = new List<string>();
+            Timer answer = SignIn("user-pass", messages);
+            DialogResult result = new MyUserLogin(user).ShowDialog();
+            answer.Stop();
+            Assert.Empty(messages);
+            Assert.Equal(DialogResult.OK, result);
+        }
     }
 }

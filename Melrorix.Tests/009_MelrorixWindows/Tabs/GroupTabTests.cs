@@ -86,5 +86,47 @@ namespace Melrorix.Tests.Windows.Tabs
                 form.Close();
             });
         }
+
+        [Fact]
+        public void RenameANewGroup_StoresTheName()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8002623);
+                var tab = new MyGroup { Dock = DockStyle.Fill };
+                MyApplication.C_Group = tab;
+                var form = TabAccount.Show(tab);
+                MyApplication.C_Account.LoadingMain();
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                Assert.True(tab.GroupAdd(false));
+                BGroup.CurrentGroup = null;
+                tab.Loading();
+                string added = BGroup.GetGroupByPlanuuid(key, "p1").Single(g => g.GroupName == "新建推广组1").Groupuuid;
+                tab.myDGV_group.ClearSelection();
+                tab.myDGV_group.Rows[BGroup.groupIndexList.IndexOf(added)].Selected = true;
+                Application.DoEvents();
+
+                var messages = new System.Collections.Generic.List<string>();
+                var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (MyMessageDialog dialog in Application.OpenForms.OfType<MyMessageDialog>().Where(f => f.Visible).ToList())
+                    {
+                        messages.Add(dialog.Controls.Find("label_Text", true)[0].Text);
+                        dialog.Controls.Find("OK", true).OfType<Button>().FirstOrDefault()?.PerformClick();
+                    }
+                };
+                timer.Start();
+                // 推广组名称 typed into the edit panel and left, as the user does, before any price is set.
+                TextBox name = tab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().First();
+                name.Text = "鲜花礼盒";
+                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(name, new object[] { EventArgs.Empty });
+                timer.Stop();
+
+                Assert.Empty(messages);
+                Assert.Equal("鲜花礼盒", BGroup.GetGroupByID(key, added).GroupName);
+                form.Close();
+            });
+        }
     }
 }

@@ -170,5 +170,29 @@ namespace Melrorix.Tests.Windows.Tabs
                 form.Dispose();
             });
         }
+
+        [Fact]
+        public void IdeaReplace_TheUploadSendsTheNewTitle()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8000095);
+                BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = "鲜花速递", TitleBackup = "鲜花速递", Description1 = "同城配送", Description1Backup = "同城配送",
+                    VisitUrl = "http://www.example.com", VisitUrlBackup = "http://www.example.com", ShowUrl = "www.example.com", ShowUrlBackup = "www.example.com" }, null);
+                var tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                Form form = Show(tab);
+                tab.Loading();
+                WaitFor(() => tab.myDGV_idea.RowCount == 1);
+                tab.myDGV_idea.SelectAll();
+                Application.DoEvents();
+
+                Replace(() => tab.button_Replace_Click(tab, EventArgs.Empty));
+
+                // The idea upload's request, made from the stored idea.
+                Assert.Equal("玫瑰速递", MyModelConvert.ModelIdeaToCpcIdeaType(new List<MIdea> { BIdea.GetIdeaByID(key, "i1") }).Single().title);
+                form.Dispose();
+            });
+        }
     }
 }
