@@ -14,7 +14,7 @@ namespace RENNOTIA.Model
         /// </summary>
         Equal = 1,
         /// <summary>
-        /// 包含
+        /// 不等于 (the query builders build it as "!=", as NotEqual)
         /// </summary>
         Contain = 2,
         /// <summary>

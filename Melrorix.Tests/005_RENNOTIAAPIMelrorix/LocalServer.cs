@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using AdPlatformStandIn;
 using RENNOTIA.API.Melrorix.Common;
 
 namespace Melrorix.Tests.APIMelrorix
@@ -28,11 +29,7 @@ namespace Melrorix.Tests.APIMelrorix
 
         static LocalServer()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            Url = "http://127.0.0.1:" + port;
+            Url = "http://127.0.0.1:" + StandIn.FreePort();
             URLConsts.DAPHNE_URL = Url;
             listener.Prefixes.Add(Url + "/");
             listener.Start();
@@ -86,6 +83,38 @@ namespace Melrorix.Tests.APIMelrorix
             return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">"
                 + "<soap:Header><ResHeader xmlns=\"http://api.melrorix.com/sem/common/v1\">" + resHeader + "</ResHeader></soap:Header>"
                 + "<soap:Body>" + body + "</soap:Body></soap:Envelope>";
+        }
+    }
+
+    /// <summary>The ad platform stand-in (stubs/AdPlatformStandIn) on a free port of 127.0.0.1.</summary>
+    public static class StandIn
+    {
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>What the data file beside the tests holds.</summary>
+        public static Store Data()
+        {
+            return Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.json"));
+        }
+
+        /// <summary>Starts the stand-in on store; with pointClient, the client's address file beside the tests names it.</summary>
+        public static StandInServer Start(Store store, bool pointClient)
+        {
+            var server = new StandInServer(FreePort(), store);
+            if (pointClient)
+            {
+                File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "20180209.XMl"),
+                    "<cfg><P4PUri>" + server.BaseUrl + "</P4PUri><MobileUri>" + server.BaseUrl + "/sdk</MobileUri></cfg>");
+            }
+            server.Start();
+            return server;
         }
     }
 }

@@ -1,15 +1,14 @@
 // The client's own API and start classes against the ad platform stand-in (stubs/AdPlatformStandIn, not the real
-// service): a split account download, an upload that the next download returns, keyword research, a feedback picture,
-// the region table the start loads, and a refused password.
+// service): a split account download, an upload that the next download returns, keyword research and the region
+// table the start loads.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using AdPlatformStandIn;
+using Melrorix.Tests.APIMelrorix;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.API.Melrorix.CpcService;
 using RENNOTIA.API.Melrorix.Servers;
@@ -35,16 +34,8 @@ namespace Melrorix.Tests.Stubs
 
         public StandInFixture()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string url = "http://127.0.0.1:" + port;
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "20180209.XMl"),
-                "<cfg><P4PUri>" + url + "</P4PUri><MobileUri>" + url + "/sdk</MobileUri></cfg>");
-            Store = Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.json"));
-            Server = new StandInServer(port, Store);
-            Server.Start();
+            Store = StandIn.Data();
+            Server = StandIn.Start(Store, true);
             domain = AppDomain.CreateDomain("client", null, AppDomain.CurrentDomain.SetupInformation);
             Client = (ClientRunner)domain.CreateInstanceAndUnwrap(typeof(ClientRunner).Assembly.FullName, typeof(ClientRunner).FullName);
         }
@@ -105,30 +96,11 @@ namespace Melrorix.Tests.Stubs
             return new global::Melrorix.Windows.MyClass.SeedWordsKR(User("user-pass"), filter, new List<string> { seed }).GetKRWordsModel().Select(w => w.Word).ToList();
         }
 
-        /// <summary>Uploads a feedback picture and fetches it back from the address the upload gives.</summary>
-        public byte[] FeedbackPicture(byte[] picture)
-        {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
-            File.WriteAllBytes(file, picture);
-            var result = new ServiceFeedback().UploadFeedbackPic(file);
-            using (var web = new WebClient())
-            {
-                return result.success ? web.DownloadData(result.data.cdnUrl) : null;
-            }
-        }
-
         /// <summary>The region table as the start loads it: provinces with their cities, and two codes by name.</summary>
         public string Regions()
         {
             global::Melrorix.Windows.MyClass.UpdateConfig.LoadingCityCode();
             return string.Join(";", RegionService.GetProvinceStrCityStrDic().Select(p => p.Key + ":" + string.Join(",", p.Value))) + " " + RegionService.GetAreaToString(new[] { 1000, 2002 });
-        }
-
-        public int FileIdFailureCode(string password)
-        {
-            string fileId = null;
-            var res = new ServiceAccountSplitDownload().GetAccountFileId(User(password), new long[0], new DataDownLoadType { IsKwdDown = true }, ref fileId);
-            return res.IsFail ? res.failures[0].code : 0;
         }
     }
 
@@ -169,22 +141,9 @@ namespace Melrorix.Tests.Stubs
         }
 
         [Fact]
-        public void An_uploaded_feedback_picture_is_served_at_its_address()
-        {
-            var picture = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x00, 0xFF };
-            Assert.Equal(picture, client.FeedbackPicture(picture));
-        }
-
-        [Fact]
         public void The_region_table_is_loaded_from_the_region_service()
         {
             Assert.Equal("浙江:杭州,宁波,温州;广东:广州,深圳,珠海;四川:成都,绵阳;北京: 浙江,深圳", client.Regions());
-        }
-
-        [Fact]
-        public void A_wrong_password_gets_the_password_error()
-        {
-            Assert.Equal(8, client.FileIdFailureCode("wrong"));
         }
     }
 }

@@ -1,11 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Data.SQLite;
 using System.Threading;
 using AdPlatformStandIn;
+using Melrorix.Tests.APIMelrorix;
 using RENNOTIA.API.Melrorix;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
@@ -64,15 +63,7 @@ namespace Melrorix.Tests.Bll
 
         public AccountDownTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string url = "http://127.0.0.1:" + port;
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "20180209.XMl"),
-                "<cfg><P4PUri>" + url + "</P4PUri><MobileUri>" + url + "/sdk</MobileUri></cfg>");
-            server = new StandInServer(port, Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.json")));
-            server.Start();
+            server = StandIn.Start(StandIn.Data(), true);
             domain = AppDomain.CreateDomain("bll", null, AppDomain.CurrentDomain.SetupInformation);
         }
 

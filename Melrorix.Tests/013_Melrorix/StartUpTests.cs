@@ -2,12 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using AdPlatformStandIn;
+using Melrorix.Tests.APIMelrorix;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -135,20 +133,15 @@ namespace Melrorix.Tests.StartUp
         [Fact]
         public void AcceptingTheUpdateOfferedAtStartEndsMainAndStartsTheUpdater()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var store = Store.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.json"));
-            store.Data["release"] = new JObject { ["appVersion"] = "1.0.0.1", ["versionCode"] = 1, ["releaseNote"] = "notes", ["downloadUrl"] = "http://127.0.0.1:" + port + "/melrorix.cab" };
-            string exeDir = ExeDir("http://127.0.0.1:" + port);
-            string updater = Path.Combine(exeDir, "Update.exe");
+            var store = StandIn.Data();
             AppDomain domain = null;
             string ended;
             Process started = null;
-            using (var server = new StandInServer(port, store))
+            using (var server = StandIn.Start(store, false))
             {
-                server.Start();
+                store.Data["release"] = new JObject { ["appVersion"] = "1.0.0.1", ["versionCode"] = 1, ["releaseNote"] = "notes", ["downloadUrl"] = server.BaseUrl + "/melrorix.cab" };
+                string exeDir = ExeDir(server.BaseUrl);
+                string updater = Path.Combine(exeDir, "Update.exe");
                 try
                 {
                     ended = Start(exeDir, out domain).AcceptUpdate(60);

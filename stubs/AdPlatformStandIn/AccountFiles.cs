@@ -100,7 +100,7 @@ namespace AdPlatformStandIn
                 C("访问URL", "visitUrl"), C("关键词移动访问URL", "mobileVisitUrl"), C("匹配方式", "matchType"), C("暂停/取消暂停关键词", "pause"),
                 C("关键词状态", "status"), C("关键词质量度", "cpcQuality"), K("是否为修改未生效物料", "false"), new Column("能否展现", o => V(o["isShow"] ?? 0)),
                 new Column("是否使用组出价", o => o["price"] == null || o["price"].Type == JTokenType.Null ? "1" : "0"), C("关键词移动质量度", "cpcQuality"),
-                K("关键词不能展示原因", ""), K("审核不通过原因", ""), K("是否不回插", "0"), K("不回插原因", ""), K("颜色", "0"), C("APP URL", "appUrl"), C("APP 包名", "appPackageName")
+                C("关键词不能展示原因", "offlineReason"), C("审核不通过原因", "refuseReason"), new Column("是否不回插", o => (bool?)o["cpcNotFill"] == true ? "1" : "0"), C("不回插原因", "cpcNotFillReason"), K("颜色", "0"), C("APP URL", "appUrl"), C("APP 包名", "appPackageName")
             };
         }
 
@@ -122,7 +122,7 @@ namespace AdPlatformStandIn
             var columns = new List<Column>
             {
                 new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C(m + "附加创意ID", "cpcExtraIdeaId"), C(m + "附加创意加密ID", "cpcExtraIdeaId"),
-                C(m + "附加创意子链状态", "subChainCheckStatus"), C(m + "附加创意图片状态", "picCheckStatus"), K(m + "附加创意有效性", "1"), C("取消暂停/暂停", "pause")
+                C(m + "附加创意子链状态", "subChainCheckStatus"), C(m + "附加创意图片状态", "picCheckStatus"), C(m + "附加创意有效性", "status"), C("取消暂停/暂停", "pause")
             };
             for (int n = 1; n <= 5; n++)
             {
@@ -136,8 +136,8 @@ namespace AdPlatformStandIn
             columns.Add(new Column(mobile ? "移动图片" : "图片", o => V(o["exIdeaPic"]?["picUploadUrl"])));
             columns.Add(new Column(mobile ? "图片移动访问URL" : "图片访问URL", o => V(o["exIdeaPic"]?["picVisitUrl"])));
             columns.Add(K("是否为修改未生效物料", "false"));
-            columns.Add(K("子链审核不通过原因", ""));
-            columns.Add(K("图片审核不通过原因", ""));
+            columns.Add(C("子链审核不通过原因", "subChainRefuseReason"));
+            columns.Add(C("图片审核不通过原因", "picRefuseReason"));
             return columns.ToArray();
         }
 

@@ -115,7 +115,7 @@ namespace AdPlatformStandIn
             });
         }
 
-        /// <summary>Gives each material of an op's reply its opt, made from the material.</summary>
+        /// <summary>Gives each material of an op's reply its opt, made from the material's fields (a field it lacks is none).</summary>
         private void WithOpt(string op, Func<JObject, JObject> opt)
         {
             var get = ops[op];
@@ -222,7 +222,7 @@ namespace AdPlatformStandIn
 
             Crud("cpc", Store.Keyword, "addCpc", "updateCpc", "deleteCpc", "cpcTypes", "cpcIds", "getCpcByCpcId", "cpcType", "cpcTypes");
             // The review details that the quality sync reads from opt, as the download file gives them.
-            WithOpt("cpc/getCpcByCpcId", k => new JObject { ["optString"] = Map("cpcNotFill", "false", "offlineReason", "", "cpcNotFillReason", "", "refuseReason", ""), ["optDouble"] = Map("CpcMobileQuality", k["cpcQuality"] ?? 0) });
+            WithOpt("cpc/getCpcByCpcId", k => new JObject { ["optString"] = Map("cpcNotFill", k["cpcNotFill"] ?? false, "offlineReason", k["offlineReason"] ?? "", "cpcNotFillReason", k["cpcNotFillReason"] ?? "", "refuseReason", k["refuseReason"] ?? ""), ["optDouble"] = Map("CpcMobileQuality", k["cpcQuality"] ?? 0) });
             ByParent("cpc/getCpcByCpcGrpId", Store.Keyword, "cpcGrpIds", "cpcGrpCpcs", "cpcTypes", false);
             ByParent("cpc/getCpcIdByCpcGrpId", Store.Keyword, "cpcGrpIds", "cpcGrpCpcId", "cpcIds", true);
 
@@ -256,7 +256,7 @@ namespace AdPlatformStandIn
             ByParent("cpcidea/getCpcIdeaIdByCpcGrpId", Store.Idea, "cpcGrpIds", "cpcGrpIdeaId", "cpcIdeaIds", true);
 
             Crud("cpcextraidea", Store.ExtraIdea, "addExtraIdea", "updateExtraIdea", "deleteExtraIdea", "extraIdeas", "exIdeaIds", "getExtraIdeaByExIdeaId", "cpcExIdeaType", "cpcExIdeaTypes");
-            WithOpt("cpcextraidea/getExtraIdeaByExIdeaId", e => new JObject { ["optInt"] = Map("status", 1), ["optString"] = Map("subChainRefuseReason", "", "picRefuseReason", "") });
+            WithOpt("cpcextraidea/getExtraIdeaByExIdeaId", e => new JObject { ["optInt"] = Map("status", e["status"]), ["optString"] = Map("subChainRefuseReason", e["subChainRefuseReason"] ?? "", "picRefuseReason", e["picRefuseReason"] ?? "") });
             arrayData["cpcextraidea/addExtraIdea"] = "extraIdeas";
             arrayData["cpcextraidea/updateExtraIdea"] = "extraIdeas";
             ByParent("cpcextraidea/getExtraIdeaByCpcGrpId", Store.ExtraIdea, "cpcGrpIds", "cpcGrpExIdeaType", "cpcExIdeaTypes", false);

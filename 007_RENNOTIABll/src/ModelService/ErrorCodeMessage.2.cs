@@ -323,51 +323,6 @@ namespace RENNOTIA.Bll.ModelService
             dictionary.Add(ErrorCode.标签长度限制错误, "标签长度不可超过40字节");
             dictionary.Add(ErrorCode.单图组图没有图片, "请导入图片");
             dictionary.Add(ErrorCode.单图组图图片格式错误, "图片格式错误，请重新导入");
-            // The plan and group pages', PC crown common keyword's and PC super crown idea's codes read the texts of
-            // their twins above.
-            dictionary.Add(ErrorCode.Plan_Name_IsNull, "推广计划名未填写");
-            dictionary.Add(ErrorCode.GROUP_NAME_IS_NULL, "请填写推广组名称");
-            dictionary.Add(ErrorCode.GROUP_NAME_LENGHT_IS_INVALID, "推广组名称长度不对");
-            dictionary.Add(ErrorCode.GROUP_MAXPRICE_IS_INVALID, "推广组最大值出价范围错误");
-            dictionary.Add(ErrorCode.Plan_Name_LengthError, "推广计划名称长度超过36字节");
-            dictionary.Add(ErrorCode.Plan_BudgetError, "预算取值不能小于50元或者大于1000万元");
-            dictionary.Add(ErrorCode.Plan_MobilePriceRateError, "移动出价比例需在0.10~10.00之间");
-            dictionary.Add(ErrorCode.Plan_MobilePriceRateFormatError, "移动出价比例小数位不正确");
-            dictionary.Add(ErrorCode.Plan_Store_IsNull, "门店数为0");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainNameIsEmpty, "行名称不能为空，请填写。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainNameBytesIsLess4, "行名称不能少于4个字节，请修改。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainNameRepeat, "行名称之间不能有重复，请修改。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainRowCount, "文字链不能为空，请修改。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainRow1NameIsEmpty, "每行的前3条文字内容不能为空，请填写。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainRow1UrlIsEmpty, "每行的前3条文字访问URL不能为空，请填写。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChaintlenError, "第{0}行的文字字节数之和不在30~48个之间，请修改。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainRowNotFill, "以下文字链填写不完整，请填写。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainNotAllowed, "一行内的文字内容不能有重复，请修改。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainUrlIsEmpty, "请将文字链的访问URL补充完整。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_ChainUrlInvalid, "文字链的访问URL主域名与推广主域名不一致，请修改。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_PicIsEmpty, "请添加图片。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_PicUrlIsEmpty, "请补充图片的访问URL。");
-            dictionary.Add(ErrorCode.CrownCommonKeyword_PicUrlInvalid, "图片的访问URL主域名与推广主域名不一致，请修改。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCDescriptionIsNull, "描述不能为空，请填写");
-            dictionary.Add(ErrorCode.SupercrowniedaPCDescriptionLenError, "描述不能少于72字节，请修改");
-            dictionary.Add(ErrorCode.SupercrowniedaPCDescriptionTextError, "超级皇冠创意描述1通配符必须成对出现，且不能嵌套。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCDescriptionNoWordError, "超级皇冠创意通配符中没有关键词");
-            dictionary.Add(ErrorCode.SupercrowniedaDefaultKeyError, "超级皇冠创意描述默认关键词含有特殊字符");
-            dictionary.Add(ErrorCode.SupercrowniedaPCSubChainNameError, "以下文字链填写不完整，请填写。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCSubChainError, "文字链不能少于4个字节，请修改。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCSubChainRepeat, "文字链内容不能重复，请修改。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCSubChainDomainError, "文字链的访问URL主域名与推广主域名不一致，请修改。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCActivityIsNull, "活动描述不能为空，请填写。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCActivityError, "活动描述不能少于12个字节，请修改。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCActivityDumplicate, "活动描述不能重复，请修改。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCActivityUrlIsNull, "活动URL不能为空，请填写。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCActivityUrlDomainError, "活动URL主域名与推广主域名不一致，请修改。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCColumnNameIsNull, "列表文字不能为空，请填写。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCColumnError, "文字不能少于4个字节，请修改。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCColumnUrlDomainError, "列表文字链的访问URL主域名与推广主域名不一致，请修改。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCPicIsNull, "图片不能为空。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCPicColumn3UrlIsNull, "请补充图片的访问URL。");
-            dictionary.Add(ErrorCode.SupercrowniedaPCPicColumn3UrlDomainError, "图片的访问URL主域名与推广主域名不一致，请修改。");
             // The field is assigned only after all entries succeed. From then on, the same
             // Dictionary instance is shared and changed in place by SetMessage.
             _dicErrMsgs = dictionary;

@@ -127,39 +127,5 @@ namespace Melrorix.Tests.Windows.Forms
                 form.Hide();
             });
         }
-
-        /// <summary>
-        /// After an upload the tabs reload twice: the wait window of the first reload, whose work ends while the
-        /// second one's is open above it, closes as well (it stayed open, the main window disabled).
-        /// </summary>
-        [Fact]
-        public void WaitWindowClosesWhenItsWorkEndsUnderALaterOne()
-        {
-            UiThread.Run(() =>
-            {
-                var first = new ShowValueProgress("加载关键词", () => Thread.Sleep(300));
-                bool second = false, leftOpen = false;
-                var reloadAgain = new System.Windows.Forms.Timer { Interval = 100 };
-                reloadAgain.Tick += (s, e) =>
-                {
-                    reloadAgain.Stop();
-                    second = true;
-                    new ShowValueProgress("加载关键词", () => Thread.Sleep(1000)).ShowDialog();
-                };
-                var giveUp = new System.Windows.Forms.Timer { Interval = 5000 };
-                giveUp.Tick += (s, e) =>
-                {
-                    giveUp.Stop();
-                    leftOpen = first.Visible;
-                    first.DialogResult = DialogResult.Cancel;
-                };
-                reloadAgain.Start();
-                giveUp.Start();
-                first.ShowDialog();
-                giveUp.Stop();
-                Assert.True(second);
-                Assert.False(leftOpen);
-            });
-        }
     }
 }

@@ -146,17 +146,18 @@ namespace Melrorix.Tests.Windows.Forms
             {
                 client.Seed();
                 Assert.Equal("下载完成", client.Download());
-                // The platform reviews keyword 玫瑰花速递 and the picture of extra idea 110131.
+                // The platform reviews keyword 玫瑰花速递 and the picture of extra idea 110131, leaving it 仅图片有效 (4).
                 JObject account = standIn.Store.FindAccount("8000001");
-                JObject keyword = standIn.Store.Find(account, Store.Keyword, 110111);
+                JObject keyword = standIn.Store.Find(account, Store.Keyword, 110111), extra = standIn.Store.Find(account, Store.ExtraIdea, 110131);
                 keyword["cpcQuality"] = 5;
                 keyword["status"] = 44;
-                standIn.Store.Find(account, Store.ExtraIdea, 110131)["picCheckStatus"] = 1;
+                extra["picCheckStatus"] = 1;
+                extra["status"] = 4;
 
                 client.SyncQualityAndStatus();
                 Assert.Contains("110111:5:44", client.KeywordStates());
                 // picture, sub-links and validity
-                Assert.Contains("110131:1:1:1", client.ExtraIdeaStates());
+                Assert.Contains("110131:1:1:4", client.ExtraIdeaStates());
             });
         }
     }

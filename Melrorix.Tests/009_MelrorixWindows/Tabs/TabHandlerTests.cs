@@ -178,6 +178,19 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         /// <summary>
+        /// Clicks a column header's filter button, sets the popup that the tab opens (Mono lists its drop-down in
+        /// ToolStripManager's tool strips) and confirms it, which hands the filter to the tab.
+        /// </summary>
+        private static void FilterColumn<T>(Control tab, DataGridView grid, string column, Action<T> choose) where T : FilterPopupForm
+        {
+            Handler(tab, grid.Name + "_FilterClicked", grid, new DataGridViewCellMouseEventArgs(grid.Columns[column].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            T popup = ((List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+                .Select(w => w.Target as ToolStripDropDown).Where(d => d != null && d.Visible).SelectMany(d => d.Items.OfType<ToolStripControlHost>()).Select(h => h.Control).OfType<T>().Single();
+            choose(popup);
+            popup.Controls.Find("btConfirm", true).OfType<Button>().First().PerformClick();
+        }
+
+        /// <summary>
         /// Types a value into an edit panel box and leaves it, as the user does.
         /// </summary>
         private static void Edit(Control tab, string box, string leaveHandler, string value)
@@ -574,28 +587,14 @@ namespace Melrorix.Tests.Windows.Tabs
                 tab.Loading();
                 WaitFor(() => tab.myDGV_keywords.RowCount == 2);
 
-                // The header's filter button opens the name filter; its result goes back through SetFilter.
-                int column = tab.myDGV_keywords.Columns["C_Cpc"].Index;
-                Handler(tab, "myDGV_keywords_FilterClicked", tab.myDGV_keywords, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-                var popup = new FilterNameTextPopupForm(EMAdvanceSearchType.Keyword, "关键词:", new FilterMultiSelectType { ColName = "C_Cpc", DBField = "Cpc" });
-                popup.tbText.Text = "鲜花";
-                FilterEventArgs result = null;
-                popup.SetFilterEvent += fe => result = fe;
-                popup.Controls.Find("btConfirm", true).OfType<Button>().First().PerformClick();
-                tab.GetType().GetMethod("SetFilter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { result });
+                // The header's filter button opens the name filter.
+                FilterColumn<FilterNameTextPopupForm>(tab, tab.myDGV_keywords, "C_Cpc", p => p.tbText.Text = "鲜花");
                 WaitFor(() => tab.myDGV_keywords.RowCount == 1);
                 Assert.Equal(new[] { 1 }, BKeyWord.UuidIndexList.ToArray());
                 BKeyWord.CurrentFilters.Clear();
 
                 // 启用/暂停 offers the keyword's two pause texts (both empty, they were one key twice and it threw); 暂停 keeps the paused one.
-                column = tab.myDGV_keywords.Columns["C_Pause"].Index;
-                Handler(tab, "myDGV_keywords_FilterClicked", tab.myDGV_keywords, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-                var pauses = new Dictionary<string, string> { { RENNOTIA.Bll.ModelService.KeywordValue.PauseValue(false), "0" }, { RENNOTIA.Bll.ModelService.KeywordValue.PauseValue(true), "1" } };
-                var pausePopup = new Melrorix.Windows.MyControl.Filter.FilterSingleSelectPopupForm(EMAdvanceSearchType.Keyword, "启用/暂停:", new FilterMultiSelectType { ColName = "C_Pause", DBField = "Pause", FieldMappings = pauses });
-                pausePopup.Controls.Find("rdbtSencond", true).OfType<RadioButton>().First().Checked = true;
-                pausePopup.SetFilterEvent += fe => result = fe;
-                pausePopup.Controls.Find("btConfirm", true).OfType<Button>().First().PerformClick();
-                tab.GetType().GetMethod("SetFilter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { result });
+                FilterColumn<Melrorix.Windows.MyControl.Filter.FilterSingleSelectPopupForm>(tab, tab.myDGV_keywords, "C_Pause", p => p.Controls.Find("rdbtSencond", true).OfType<RadioButton>().First().Checked = true);
                 WaitFor(() => BKeyWord.UuidIndexList.SequenceEqual(new[] { 2 }) && tab.myDGV_keywords.RowCount == 1);
                 BKeyWord.CurrentFilters.Clear();
                 form.Dispose();
@@ -668,17 +667,9 @@ namespace Melrorix.Tests.Windows.Tabs
                 WaitFor(() => tab.myDGV_plans.RowCount == 2);
 
                 // The 每日预算 header's filter button offers 不限定额度 (budget 0) or 限定额度; the choice goes back through SetFilter.
-                int column = tab.myDGV_plans.Columns["C_Budget"].Index;
-                Handler(tab, "myDGV_plans_FilterClicked", tab.myDGV_plans, new DataGridViewCellMouseEventArgs(column, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                 foreach (var choice in new[] { Tuple.Create("rdbtFirst", "p2"), Tuple.Create("rdbtSencond", "p1") })
                 {
-                    var popup = new Melrorix.Windows.MyControl.Filter.FilterSingleSelectPopupForm(EMAdvanceSearchType.Plan, "每日预算:",
-                        new FilterMultiSelectType { ColName = "C_Budget", DBField = "Budget", FieldMappings = new Dictionary<string, string> { { "不限定额度", "0" }, { "限定额度", "1" } } });
-                    popup.Controls.Find(choice.Item1, true).OfType<RadioButton>().Single().Checked = true;
-                    FilterEventArgs result = null;
-                    popup.SetFilterEvent += fe => result = fe;
-                    popup.Controls.Find("btConfirm", true).OfType<Button>().First().PerformClick();
-                    tab.GetType().GetMethod("SetFilter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { result });
+                    FilterColumn<Melrorix.Windows.MyControl.Filter.FilterSingleSelectPopupForm>(tab, tab.myDGV_plans, "C_Budget", p => p.Controls.Find(choice.Item1, true).OfType<RadioButton>().Single().Checked = true);
                     WaitFor(() => tab.myDGV_plans.RowCount == 1 && BPlan.planIndexList.SequenceEqual(new[] { choice.Item2 }));
                 }
                 BPlan.CurrentFilters.Clear();
@@ -788,15 +779,8 @@ namespace Melrorix.Tests.Windows.Tabs
                     Tuple.Create("C_Preference", new[] { "普通创意", "八准创意" }, "八准创意", "i1")
                 })
                 {
-                    Handler(tab, "myDGV_idea_FilterClicked", grid, new DataGridViewCellMouseEventArgs(grid.Columns[column.Item1].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                    FilterColumn<FilterMultiSelectPopupForm>(tab, grid, column.Item1, p => p.Controls.Find("pnItems", true)[0].Controls.OfType<CheckBox>().Single(b => (string)b.Tag == column.Item3).Checked = true);
                     Assert.Equal(column.Item2, displayMaps[column.Item1].Values.ToArray());
-                    var mappings = displayMaps[column.Item1].ToDictionary(p => p.Value, p => p.Key);
-                    var popup = new FilterMultiSelectPopupForm(EMAdvanceSearchType.Idea, column.Item1, new FilterMultiSelectType { ColName = column.Item1, DBField = column.Item1.Replace("C_", ""), FieldMappings = mappings });
-                    popup.Controls.Find("pnItems", true)[0].Controls.OfType<CheckBox>().Single(b => (string)b.Tag == column.Item3).Checked = true;
-                    FilterEventArgs result = null;
-                    popup.SetFilterEvent += fe => result = fe;
-                    popup.Controls.Find("btConfirm", true).OfType<Button>().First().PerformClick();
-                    tab.GetType().GetMethod("SetFilter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { result });
                     WaitFor(() => BIdea.ideaIndexList.SequenceEqual(new[] { column.Item4 }) && grid.RowCount == 1);
                     BIdea.CurrentFilters.Clear();
                 }
