@@ -19,9 +19,16 @@ namespace RENNOTIA.Model
         public DBType Type { get; set; }
 
         /// <summary>
-        /// 广告类型
+        /// 广告类型。A key that sets none takes CurrentAdType when it is first read, so it names the database of
+        /// the platform its caller works on.
         /// </summary>
-        public MelrorixAdTypes AdType { get; set; }
+        public MelrorixAdTypes AdType { get { return (adType = adType ?? CurrentAdType).Value; } set { adType = value; } }
+        private MelrorixAdTypes? adType;
+
+        /// <summary>
+        /// 当前广告类型（ManagerConnection.CurrentAdType 设置）
+        /// </summary>
+        public static MelrorixAdTypes CurrentAdType { get; set; }
 
         /// <summary>
         /// 表后缀
@@ -40,9 +47,11 @@ namespace RENNOTIA.Model
 
             string key = this.Key;
 
-            // The ad type is appended only for Melrorix databases; a suffix names a file of its own
-            // for any type. For example, Key "123" with suffix "bak" gives "<Type>_123_bak".
-            if (Type == DBType.Melrorix && AdType != MelrorixAdTypes.None)
+            // Of the ad types only the 输入与搜索生态推广 platform's (InPut) is appended, and only for Melrorix
+            // (account) databases: the 网页搜索推广 platform (Web) and the ad types that name neither share the
+            // plain file. A suffix names a file of its own for any type. For example, Key "123" with suffix
+            // "bak" gives "<Type>_123_bak".
+            if (Type == DBType.Melrorix && AdType == MelrorixAdTypes.InPut)
                 key = key + "_" + AdType.ToString();
 
             if (!string.IsNullOrEmpty(this.Suffix))

@@ -59,10 +59,11 @@ namespace RENNOTIA.Model
         QH360 = 0x0C,
         /// <summary>
         /// 账户库。The callers name the local database under many names (the users database, keyed "User",
-        /// and each account's database, keyed by its id): they are one kind of database, so they share this value
-        /// and a key names the same file whichever name its caller used.
+        /// and each account's database, keyed by its id): they are one kind of database, so they share Melrorix's value
+        /// (the first commit's account database, whose key names a file per ad type) and a key names the same file
+        /// whichever name its caller used.
         /// </summary>
-        Account = 13,
+        Account = Melrorix,
         JysBase = Account,
         PGood = Account,
         AccountData = Account,

@@ -351,9 +351,10 @@ namespace RENNOTIA.Bll
                 {
                     //修改了账户信息的user字段，所以再次赋值给上一级变量
                     model.Accountuuid = modeluser.Useruuid;
-                    // A first login writes the account into the database of every ad type, so that
-                    // each ad type has its own copy.
-                    foreach (int item in Enum.GetValues(typeof(MelrorixAdTypes)))
+                    // A first login writes the account into the database of each platform, so that
+                    // each has its own copy (every other ad type names one of the two, and a second
+                    // insert of the account into one fails).
+                    foreach (int item in new[] { MelrorixAdTypes.Web, MelrorixAdTypes.InPut })
                     {
                         DBKey dbKey = new DBKey();
                         dbKey.Type = key.Type;

@@ -182,7 +182,9 @@ namespace RENNOTIA.Bll
         static DBKey aDBKey = new DBKey()
         {
             Type = DBType.User,
-            Key = "User"
+            Key = "User",
+            // one users database for both platforms
+            AdType = MelrorixAdTypes.None
         };
         /// <summary>
         /// 当前数据库连接

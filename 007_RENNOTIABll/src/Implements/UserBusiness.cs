@@ -83,9 +83,9 @@ namespace RENNOTIA.Bll.Implements
         }
 
         /// <summary>
-        /// All user lookups and updates share this single key, so they go to one store.
+        /// All user lookups and updates share this single key, so they go to one store (of no ad type, for both platforms).
         /// </summary>
-        private static DBKey aDBKey = new DBKey { Type = DBType.User, Key = "User" };
+        private static DBKey aDBKey = new DBKey { Type = DBType.User, Key = "User", AdType = MelrorixAdTypes.None };
 
 
         public void DeleteDataBase(long accountId)

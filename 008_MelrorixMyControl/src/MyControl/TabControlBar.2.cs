@@ -417,16 +417,15 @@ namespace Melrorix.MyControl.MyControl
             {
                 return;
             }
-            // The 输入与搜索生态推广 platform, which the ribbon's tab of that name selects (MyMainForm names it CPS).
-            var isSougou = BAccount.CurrentAdType == MelrorixAdTypes.CPS;
-            // Extra-idea and super crown tabs are hidden on that platform. Otherwise they
+            var isSougou = BAccount.CurrentAdType == MelrorixAdTypes.Melrorix;
+            // Extra-idea and super crown tabs are hidden for the Melrorix ad type. Otherwise they
             // show only when the account passes one of the listed sample checks.
             tabExtraidea.Visible = !isSougou && (BAccount.IsSmallAccountOrFullAccount(BUser.CurrentUser.AccountID, "extraidea_industry_sample")
                 || BAccount.IsSmallAccountOrFullAccount(BUser.CurrentUser.AccountID, "crown_commonkey_sample")
                 || BAccount.IsSmallAccountOrFullAccount(BUser.CurrentUser.AccountID, "crown_list_industry_sample"));
             tabSuperCrown.Visible = !isSougou && BAccount.IsSmallAccountOrFullAccount(BUser.CurrentUser.AccountID, "super_crown_industry_sample");
             var isShow = BAccount.IsSmallAccountOrFullAccount("input_stream_report_sample");
-            // tabInputStyle is the reverse: it shows only on that platform and only when
+            // tabInputStyle is the reverse: it shows only for the Melrorix ad type and only when
             // its sample check passes.
             tabInputStyle.Visible = isSougou&&isShow;
             // The selection cannot stay on a hidden tab, so it moves to the keyword tab, which

@@ -81,9 +81,13 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal("下载完成", client.AddAndDownload());
                 Assert.True(client.AccountStored());
                 Assert.Equal(new[] { "绿植租摆", "鲜花速递" }, client.Plans());
-                // The same download on the 输入与搜索生态推广 tab also fetches the account's input styles.
+                client.AddNewMaterials();
+                string[] extraIdeas = client.ExtraIdeas();
+                // The same download on the 输入与搜索生态推广 tab also fetches the account's input styles, into a database
+                // of its own: the 网页搜索推广 side keeps its materials, the new extra idea too.
                 Assert.Equal("下载完成", client.DownloadFromDialog(MelrorixAdTypes.CPS));
                 Assert.Contains("玫瑰花束", client.InputStyles());
+                Assert.Equal(extraIdeas, client.ExtraIdeas());
             });
         }
 
@@ -127,7 +131,9 @@ namespace Melrorix.Tests.Windows.Forms
             {
                 client.Seed();
                 Assert.Equal("下载完成", client.Download());
+                Assert.Equal("下载完成", client.Download(RENNOTIA.Model.MelrorixAdTypes.CPS));
                 client.AddNewMaterials();
+                client.AddNewInputStyle();
 
                 // 网页搜索推广: the extra idea and the crown common key; 输入与搜索生态推广: the style and its bind.
                 Assert.Equal(2, client.Upload(RENNOTIA.Model.MelrorixAdTypes.CPCAD));
@@ -222,9 +228,10 @@ namespace Melrorix.Tests.Windows.Forms
             return lines.Select(l => l.Split(',')).First(r => r.Contains(cpcId))[price];
         }
 
-        /// <summary>Opens the download page for both plans of the account, as MyDownInfo hands it on; returns its end state.</summary>
-        public string Download()
+        /// <summary>Opens the download page for both plans of the account on the ad type's tab, as MyDownInfo hands it on; returns its end state.</summary>
+        public string Download(MelrorixAdTypes adType = MelrorixAdTypes.CPCAD)
         {
+            BAccount.CurrentAdType = adType;
             return Download(new DownLoadInfoEventArgs(user, new List<long> { 1101, 1102 }, DataDown.OnLine, true,
                 new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true, IsExtraideaDown = true }));
         }
@@ -300,7 +307,12 @@ namespace Melrorix.Tests.Windows.Forms
 
         public string[] InputStyles()
         {
-            return BInputStyle.GetTableBySearchText(key, new List<SqlSort>(), string.Empty).Rows.Cast<System.Data.DataRow>().Select(r => r["MainTitle"].ToString()).ToArray();
+            return BInputStyle.GetTableBySearchText(BAccount.GetDBKey(AccountId), new List<SqlSort>(), string.Empty).Rows.Cast<System.Data.DataRow>().Select(r => r["MainTitle"].ToString()).ToArray();
+        }
+
+        public string[] ExtraIdeas()
+        {
+            return BExtraidea.GetListAll(key).Select(e => e.Extraideauuid).OrderBy(u => u).ToArray();
         }
 
         public string[] Plans()
@@ -340,7 +352,7 @@ namespace Melrorix.Tests.Windows.Forms
                 // Shown first, as UploadForm's panel is.
                 form.Show();
                 // The first step lists the changed plans and the 高级样式 node, all checked, when it loads.
-                var select = new SelectPlan(key);
+                var select = new SelectPlan(BAccount.GetDBKey(AccountId));
                 select.AfterCheck += count => { };
                 form.Controls.Add(select);
                 var check = new Check(select.PlanUUids, select.IfUploadInputStyle);
@@ -394,8 +406,7 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
-        /// In group 玫瑰: a PC extra idea as the import adds it, a PC crown common key as its wizard saves it, an input
-        /// style with its bind as the style wizard saves them.
+        /// In group 玫瑰: a PC extra idea as the import adds it, a PC crown common key as its wizard saves it.
         /// </summary>
         public void AddNewMaterials()
         {
@@ -410,10 +421,17 @@ namespace Melrorix.Tests.Windows.Forms
                 DeviceType = (int)DeviceType.PC, Tag = OnlineType.Add, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
                 SubchainList = new List<MCrownCommonKeySubchain> { new MCrownCommonKeySubchain { Extraideauuid = c, Subchainuuid = "c1", Rank = CrownCommonKeySubchainRank.Tab1NameRank, Name = "玫瑰", NameBackup = "玫瑰", Url = "", UrlBackup = "" } },
                 PicList = new List<MCrownCommonKeyPic> { new MCrownCommonKeyPic { Extraideauuid = c } } } });
-            string s = BInputStyle.NewUUID(key);
-            BInputStyle.Insert(key, new List<MInputStyle> { new MInputStyle { Styleuuid = s, MainTitle = "鲜花", MainTitleBackup = "鲜花", SubTitle = "当日达", SubTitleBackup = "当日达", Tag = OnlineType.New,
+        }
+
+        /// <summary>On the 输入与搜索生态推广 side, in group 玫瑰 as downloaded there: an input style with its bind as the style wizard saves them.</summary>
+        public void AddNewInputStyle()
+        {
+            DBKey input = new DBKey { Type = key.Type, Key = key.Key, AdType = MelrorixAdTypes.CPS };
+            MGroup g = BGroup.GetListAll(input).Single(x => x.GroupID == 11011);
+            string s = BInputStyle.NewUUID(input);
+            BInputStyle.Insert(input, new List<MInputStyle> { new MInputStyle { Styleuuid = s, MainTitle = "鲜花", MainTitleBackup = "鲜花", SubTitle = "当日达", SubTitleBackup = "当日达", Tag = OnlineType.New,
                 CreateTime = DateTime.Now, UpdateTime = DateTime.Now, PicList = new List<MInputStylePic> { new MInputStylePic() } } });
-            BInputStyleBind.Insert(key, new List<MInputStyleBind> { new MInputStyleBind { Binduuid = BInputStyleBind.NewUUID(key), Styleuuid = s, Planuuid = g.Planuuid, PlanId = g.CpcPlanId,
+            BInputStyleBind.Insert(input, new List<MInputStyleBind> { new MInputStyleBind { Binduuid = BInputStyleBind.NewUUID(input), Styleuuid = s, Planuuid = g.Planuuid, PlanId = g.CpcPlanId,
                 Groupuuid = g.Groupuuid, GroupId = g.GroupID, Tag = OnlineType.New } });
         }
 

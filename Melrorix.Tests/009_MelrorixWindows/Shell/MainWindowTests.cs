@@ -30,6 +30,8 @@ namespace Melrorix.Tests.Windows.Shell
         /// </summary>
         private static MyMainForm Open(long accountId, params string[] keywords)
         {
+            // On 网页搜索推广, as the program starts (an earlier test may have left the other platform's database chosen).
+            BAccount.CurrentAdType = MelrorixAdTypes.CPCAD;
             DBKey key = TabAccount.Seed(accountId);
             int id = 1;
             BKeyWord.Insert(key, keywords.Select(k => new MKeyWord { KeyWorduuid = id++, Planuuid = "p1", Groupuuid = "g1", Cpc = k }).ToList(), null);

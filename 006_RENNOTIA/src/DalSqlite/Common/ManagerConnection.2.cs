@@ -24,9 +24,9 @@ namespace RENNOTIA.DalSqlite.Common
         private static HashSet<int> schemaValidatedDatabases = new HashSet<int>();
         private static object diclock = new object();
         /// <summary>
-        /// 当前推广类型（BAccount.CurrentAdType 设置）
+        /// 当前推广类型（BAccount.CurrentAdType 设置）；a key that sets no ad type takes it
         /// </summary>
-        public static MelrorixAdTypes CurrentAdType { get; set; }
+        public static MelrorixAdTypes CurrentAdType { get { return DBKey.CurrentAdType; } set { DBKey.CurrentAdType = value; } }
         /// <summary>
         /// Returns the cached connection for the key, reopening it if it is closed or broken.
         /// Otherwise it creates the database file if needed, opens and caches a new connection, and
