@@ -1073,6 +1073,9 @@ namespace Melrorix.Windows.MyControl
                     e.Value = MyConvert.ToInt(text) == (int)ErrorCode.Default ? Melrorix.Windows.Properties.Resources.gridview_none : Melrorix.Windows.Properties.Resources.gridview_error;
                     e.FormattingApplied = true;
                     break;
+                case "C_Pic":
+                    e.Value = MyPicUtils.GetImage(BAccount.GetLocalPath(text));
+                    break;
                 case "C_Pause":
                     e.Value = ExtraideaValue.PauseStr(MyConvert.ToBool(text));
                     break;

@@ -903,6 +903,29 @@ namespace Melrorix.Tests.Windows.Tabs
             });
         }
 
+        /// <summary>
+        /// The picture column of a downloaded extra idea formats its stored file name as the picture (none, its file not here),
+        /// as when the grid is scrolled sideways to it: the name reached the image cell as text, and the grid turned into a red X.
+        /// </summary>
+        [Fact]
+        public void Extraidea_PictureColumnFormatsAsAPicture()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000035);
+                BExtraidea.Insert(key, new MExtraidea { Extraideauuid = "e1", ExtraideaId = 51, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1,
+                    SubchainList = new List<MExtraideaSubchain> { new MExtraideaSubchain { Extraideauuid = "e1", Rank = 1, Name = "玫瑰礼盒", Url = "http://www.example.com/box" } },
+                    PicList = new List<MExtraideaPic> { new MExtraideaPic { Extraideauuid = "e1", Pic = "rose.jpg" } } });
+                MyExtraidea tab = new MyExtraidea();
+                MyApplication.C_Extraidea = tab;
+                Form form = OpenTab(key, tab);
+                tab.Loading();
+                WaitFor(() => tab.myDGV_extraIdea.RowCount == 1);
+                Assert.Null(tab.myDGV_extraIdea["C_Pic", 0].FormattedValue);
+                form.Dispose();
+            });
+        }
+
         [Fact]
         public void Extraidea_EditDeleteRestore()
         {
