@@ -9,7 +9,7 @@ namespace RENNOTIA.Model
     /// </summary>
     public class MExtraidea : INotifyPropertyChanged
     {
-        public static readonly int PC_CHAIN_COUNT = 26;
+        public static readonly int PC_CHAIN_COUNT = 5;
         public static readonly int PC_PIC_COUNT = 1;
 
         private long _cpcPlanId;

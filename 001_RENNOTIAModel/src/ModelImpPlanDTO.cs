@@ -59,9 +59,21 @@ namespace RENNOTIA.Model
             return true;
         }
 
+        /// <summary>
+        /// The regions are read into RegionID as the account row's are (ModelImpAccountDTO).
+        /// </summary>
+        private bool ValidateRegions(List<string> errMsg)
+        {
+            ModelImpAccountDTO regions = new ModelImpAccountDTO { Regions = PlanRegions, IsSmallAccount = IsSmallAccount };
+            if (!regions.InsertValidate(ref errMsg))
+                return false;
+            RegionID.AddRange(regions.RegionID);
+            return true;
+        }
+
         public bool InsertValidate(ref List<string> errMsg)
         {
-            return ValidateNames(errMsg) && ValidateBudget(errMsg);
+            return ValidateNames(errMsg) && ValidateBudget(errMsg) && ValidateRegions(errMsg);
         }
 
         public bool UpdateValidate(ref List<string> errMsg)

@@ -1318,7 +1318,8 @@ namespace RENNOTIA.Bll
 
                     // Unlike the insert path, only the placeholder text is replaced here; an empty
                     // regions cell is passed to validation unchanged.
-                    if (planImp.PlanRegions == "使用账户投放地区")
+                    bool accountRegions = planImp.PlanRegions == "使用账户投放地区";
+                    if (accountRegions)
                     {
                         planImp.PlanRegions = RegionService.GetAreaToString(accountData.Regions);
                     }
@@ -1340,12 +1341,12 @@ namespace RENNOTIA.Bll
                     model.Budget = MyTools.MyToDouble(planImp.PlanBudget.Equals("不限定额度") ? "0" : planImp.PlanBudget);
                     model.JoinUnion = (planImp.JoinUnion == "否" ? false : true);
                     model.UpdateTime = DateTime.Now;
-                    model.Regions = planImp.RegionID.ToArray();
                     model.MobilePriceRate = planImp.MobilePriceRate;
                     // IsAccountRegions is only ever cleared here. A row that uses the placeholder
-                    // keeps the flag the plan already had.
-                    if (planImp.PlanRegions != "使用账户投放地区")
+                    // keeps the regions and the flag the plan already had.
+                    if (!accountRegions)
                     {
+                        model.Regions = planImp.RegionID.ToArray();
                         model.IsAccountRegions = Convert.ToInt16(false);
                     }
                     // NoSync plans keep their tag, and only plans that end up NeedUpdate are

@@ -146,7 +146,7 @@ namespace Melrorix.Tests.Model
 
             Assert.False(new ModelImpPlanDTO().InsertValidate(ref errors));
             Assert.False(new ModelImpPlanDTO { PlanName = "p", PlanBudget = "x" }.InsertValidate(ref errors));
-            Assert.True(new ModelImpPlanDTO { PlanName = "p", PlanBudget = "100" }.InsertValidate(ref errors));
+            Assert.True(new ModelImpPlanDTO { PlanName = "p", PlanBudget = "100", PlanRegions = "所有地区" }.InsertValidate(ref errors));
             Assert.Equal(2, errors.Count);
         }
 

@@ -11,7 +11,7 @@ namespace RENNOTIA.Model.Entity
     public class Extraidea : BaseEntity, IEntity, IMaterialEntity, IPlanGroupMaterialEntity
     {
         public static readonly int MOBILE_CHAIN_COUNT = 4;
-        public static readonly int PC_CHAIN_COUNT = 26;
+        public static readonly int PC_CHAIN_COUNT = 5;
         public static readonly int PC_PIC_COUNT = 1;
         [Column("Extraideauuid", ColumnKey.Primary, false, true)]
         public string UUID { get; set; }

@@ -88,6 +88,38 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void ImportableExportOfTheDownloadedAccountHoldsEveryRow()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                // The rows below each sheet's titles: plans, groups, ideas, keywords, then PC and mobile extra ideas (an
+                // upload test of this class adds one to the stand-in).
+                int[] rows = client.SheetRows(client.ExportForImport());
+                Assert.Equal(new[] { 2, 3, 2, 4 }, rows.Take(4));
+                Assert.DoesNotContain(0, rows);
+            });
+        }
+
+        [Fact]
+        public void ModifyWithTheImportableExportKeepsEachPlansRegions()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                client.LoadRegions();
+                Assert.Equal("下载完成", client.Download());
+                string file = client.ExportForImport();
+                string[] downloaded = client.PlanRegions();
+                Assert.Equal(downloaded, client.ModifyPlans(file));
+                // A row with other regions stores those.
+                client.SetPlanRegions(file, "绿植租摆", "广州,深圳");
+                Assert.Contains("绿植租摆:2001,2002:" + (int)OnlineType.Modified, client.ModifyPlans(file));
+            });
+        }
+
+        [Fact]
         public void UploadStepSendsAChangedKeywordAndClearsItsLocalState()
         {
             InClient(client =>
@@ -296,6 +328,67 @@ namespace Melrorix.Tests.Windows.Forms
                 page.Close();
                 return text;
             }
+        }
+
+        /// <summary>The region table, as the program's start loads it.</summary>
+        public void LoadRegions()
+        {
+            UpdateConfig.LoadingCityCode();
+        }
+
+        /// <summary>导出账户 of all plans as an importable .xlsx, its save dialog answered with a new file; the file.</summary>
+        public string ExportForImport()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "export_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            BUser.CurrentUsers = new List<MUser> { BUser.CurrentUser };
+            using (var export = new MyExportAccount())
+            using (Tabs.TabHandlerTests.AnswerDialogs())
+            using (Tabs.TabHandlerTests.AnswerFileDialog(file))
+            {
+                export.Show();
+                foreach (TreeNode plan in ((TreeView)export.Controls.Find("TV_AccountSummary", true)[0]).Nodes[0].Nodes)
+                    plan.Checked = true;
+                ((RadioButton)export.Controls.Find("radioButton_ExportImport", true)[0]).Checked = true;
+                export.Controls.Find("button_okay", true).OfType<Button>().First().PerformClick();
+            }
+            return file;
+        }
+
+        /// <summary>The rows below each sheet's titles.</summary>
+        public int[] SheetRows(string file)
+        {
+            using (var stream = File.OpenRead(file))
+            {
+                var workbook = new NPOI.XSSF.UserModel.XSSFWorkbook(stream);
+                return Enumerable.Range(0, workbook.NumberOfSheets).Select(i => workbook.GetSheetAt(i).LastRowNum).ToArray();
+            }
+        }
+
+        /// <summary>The region cell of a plan's row in the file.</summary>
+        public void SetPlanRegions(string file, string plan, string regions)
+        {
+            NPOI.XSSF.UserModel.XSSFWorkbook workbook;
+            using (var stream = File.OpenRead(file))
+                workbook = new NPOI.XSSF.UserModel.XSSFWorkbook(stream);
+            NPOI.SS.UserModel.ISheet sheet = workbook.GetSheetAt(0);
+            Enumerable.Range(1, sheet.LastRowNum).Select(sheet.GetRow).Single(r => r.GetCell(0).StringCellValue == plan).GetCell(2).SetCellValue(regions);
+            using (var stream = File.Create(file))
+                workbook.Write(stream);
+        }
+
+        /// <summary>批量修改's plan step with the file, as MyImportFrame reads it against its template; the plans' regions.</summary>
+        public string[] ModifyPlans(string file)
+        {
+            System.Data.DataSet read = new RENNOTIA.Common.MyExcel().GetExcelData(file, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "批量修改.xlsx"));
+            var imp = new ImportResultDTO { AccountID = AccountId.ToString() };
+            BPlan.ModifyPlanFromExcel(key, BPlan.GetPlanImportDTO(read.Tables[Melrorix.Language.AppLanguage.MyImportFrame_Table_UpdateFrame]), ref imp, r => { });
+            return PlanRegions();
+        }
+
+        /// <summary>"name:regions:tag" of each plan.</summary>
+        public string[] PlanRegions()
+        {
+            return BPlan.GetPlanByUuids(key, null).OrderBy(p => p.CpcPlanName).Select(p => p.CpcPlanName + ":" + string.Join(",", p.Regions) + ":" + (int)p.Tag).ToArray();
         }
 
         public string[] InputStyles()

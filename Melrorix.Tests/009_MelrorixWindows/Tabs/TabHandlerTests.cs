@@ -143,7 +143,7 @@ namespace Melrorix.Tests.Windows.Tabs
         /// <summary>
         /// Answers every confirmation that opens with its OK button while the work runs.
         /// </summary>
-        private static System.Windows.Forms.Timer AnswerDialogs()
+        internal static System.Windows.Forms.Timer AnswerDialogs()
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -850,10 +850,10 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         /// <summary>
-        /// While the open-file dialog (Mono's form of it) is open, types the path into its file name box and presses its
-        /// open button; a press while the tab's loading window still shows is not taken, so it is pressed again.
+        /// While the open- or save-file dialog (Mono's form of it) is open, types the path into its file name box and presses
+        /// its open (save) button; a press while the tab's loading window still shows is not taken, so it is pressed again.
         /// </summary>
-        private static System.Windows.Forms.Timer AnswerFileDialog(string path)
+        internal static System.Windows.Forms.Timer AnswerFileDialog(string path)
         {
             // Mono's dialog opens in the desktop folder and refuses every file while that folder is missing.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.DoNotVerify));
