@@ -2122,7 +2122,9 @@ namespace RENNOTIA.Bll
                             MyConvert.ConvertCHTToCHS(
                                 MyConvert.ConvertFullToHalf(
                                     MyTools.ReplaceSpace(dr[2].ToString().Trim())))),
-                    KeywordPrice =
+                    // A price in angle brackets is the group's, as the export writes it for a keyword on group
+                    // price: it is no price of the keyword's own.
+                    KeywordPrice = dr[6].ToString().Trim().StartsWith("<") ? string.Empty :
                         MyConvert.ReplaceChar(
                             MyConvert.ConvertFullToHalf(
                                 dr[6].ToString().Replace("<", "").Replace(">", ""))),

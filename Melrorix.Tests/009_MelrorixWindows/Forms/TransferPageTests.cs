@@ -117,6 +117,10 @@ namespace Melrorix.Tests.Windows.Forms
                 string file = client.ExportForImport();
                 string[] downloaded = client.PlanRegions();
                 Assert.Equal(downloaded, client.ModifyPlans(file));
+                // A keyword on group price (its price written as "<group price>") stays on it, unchanged.
+                string[] keywords = client.Keywords();
+                client.ModifyKeywords(file);
+                Assert.Equal(keywords, client.Keywords());
                 // A row with other regions stores those.
                 client.SetPlanRegions(file, "绿植租摆", "广州,深圳");
                 Assert.Contains("绿植租摆:2001,2002:" + (int)OnlineType.Modified, client.ModifyPlans(file));
@@ -391,6 +395,14 @@ namespace Melrorix.Tests.Windows.Forms
             var imp = new ImportResultDTO { AccountID = AccountId.ToString() };
             BPlan.ModifyPlanFromExcel(key, BPlan.GetPlanImportDTO(read.Tables[Melrorix.Language.AppLanguage.MyImportFrame_Table_UpdateFrame]), ref imp, r => { });
             return PlanRegions();
+        }
+
+        /// <summary>批量修改's keyword step with the file.</summary>
+        public void ModifyKeywords(string file)
+        {
+            System.Data.DataSet read = new RENNOTIA.Common.MyExcel().GetExcelData(file, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "批量修改.xlsx"));
+            var imp = new ImportResultDTO { AccountID = AccountId.ToString() };
+            BKeyWord.ModifyKeywordFromExcel(key, BKeyWord.GetKeywordImportDto(read.Tables[Melrorix.Language.AppLanguage.MyImportFrame_Table_UpdateKeyword]), ref imp, r => { });
         }
 
         /// <summary>"name:regions:tag" of each plan.</summary>
