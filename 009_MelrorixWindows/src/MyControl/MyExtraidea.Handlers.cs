@@ -685,10 +685,11 @@ namespace Melrorix.Windows.MyControl
         }
 
         /// <summary>
-        /// 把第一张图片改为给定文件（空串即删除图片），重新校验并标记修改
+        /// 把第一张图片改为给定文件（空串即删除图片），重新校验并标记修改；文件拷进账户的图片目录，存其文件名
         /// </summary>
         private void UpdatePicFile(string fileName)
         {
+            fileName = MyPicUtils.CopyPicWithMobileEnabled(fileName, BAccount.GetLocalPath(Path.GetFileName(fileName)));
             List<MExtraidea> updateList = new List<MExtraidea>();
             HashSet<string> groupuuids = new HashSet<string>();
             foreach (MExtraidea extraidea in BExtraidea.GetExtraideaByIDs(aDbkey, selectedUuids))
@@ -699,7 +700,7 @@ namespace Melrorix.Windows.MyControl
                 }
                 extraidea.PicList[0].Pic = fileName;
                 extraidea.PicList[0].PicTag = extraidea.PicList[0].Pic == extraidea.PicList[0].PicBackup ? ColumnState.Normal : ColumnState.Modified;
-                extraidea.LocalState = ExtraideaValue.Validate(extraidea, BAccount.CurrentAccount.domains, true);
+                extraidea.LocalState = ExtraideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);
                 ExtraideaValue.GetTag(extraidea);
                 groupuuids.Add(extraidea.Groupuuid);
                 updateList.Add(extraidea);
@@ -718,7 +719,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            HoverZoom.LoadImage(extraidea.PicList[0].Pic);
+            HoverZoom.LoadImage(BAccount.GetLocalPath(extraidea.PicList[0].Pic));
             HoverZoom.Location = btn_preview.PointToScreen(new Point(0, btn_preview.Height));
             HoverZoom.Show(this);
         }
@@ -1159,7 +1160,7 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            string path = MyTools.MyToString(myDGV_extraIdea[e.ColumnIndex, e.RowIndex].Value);
+            string path = BAccount.GetLocalPath(MyTools.MyToString(myDGV_extraIdea[e.ColumnIndex, e.RowIndex].Value));
             if (string.IsNullOrEmpty(path) || !File.Exists(path))
             {
                 return;

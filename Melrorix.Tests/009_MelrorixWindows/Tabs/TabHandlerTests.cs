@@ -926,6 +926,35 @@ namespace Melrorix.Tests.Windows.Tabs
             });
         }
 
+        /// <summary>
+        /// A picture chosen in the edit panel (重新添加) is copied into the account's picture folder and stored by its file name,
+        /// which the grid's picture column and the upload look up there: the chosen file's full path was stored.
+        /// </summary>
+        [Fact]
+        public void Extraidea_ChosenPictureIsStoredInTheAccountFolder()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000036);
+                BExtraidea.Insert(key, new MExtraidea { Extraideauuid = "e1", ExtraideaId = 51, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1,
+                    SubchainList = new List<MExtraideaSubchain>(), PicList = new List<MExtraideaPic> { new MExtraideaPic { Extraideauuid = "e1" } } });
+                string file = Path.Combine(Path.GetTempPath(), "rose_" + Guid.NewGuid().ToString("N") + ".jpg");
+                File.WriteAllBytes(file, new byte[] { 0xFF, 0xD8 });
+                MyExtraidea tab = new MyExtraidea();
+                MyApplication.C_Extraidea = tab;
+                Form form = OpenTab(key, tab);
+                tab.Loading();
+                WaitFor(() => tab.myDGV_extraIdea.RowCount == 1);
+                Select(tab.myDGV_extraIdea, 0);
+                using (AnswerFileDialog(file))
+                {
+                    Handler(tab, "button_UpdatePic_Click", tab, EventArgs.Empty);
+                }
+                Assert.True(File.Exists(BAccount.GetLocalPath(BExtraidea.GetExtraideaByID(key, "e1").PicList[0].Pic)));
+                form.Dispose();
+            });
+        }
+
         [Fact]
         public void Extraidea_EditDeleteRestore()
         {
