@@ -75,7 +75,8 @@ namespace RENNOTIA.Model
         MobileCrwonCommonKey = 63,
         Mobilecrownlist = 64,
         Crownlist = 65,
-        SuperCrown = 66,
+        // The mobile crown list tab's name of its list (MyMobileCrownList loads and filters under it).
+        SuperCrown = MobileCrownList,
         推广计划 = 67,
         无 = 68,
         Word = 69,

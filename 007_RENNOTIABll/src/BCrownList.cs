@@ -605,6 +605,7 @@ namespace RENNOTIA.Bll
                     .Append(" And DeviceType=" + (int)type);
 
             ColumnName.ECrownList[] columns = new ColumnName.ECrownList[]{
+                                                                ColumnName.ECrownList.Extraideauuid,
                                                                 ColumnName.ECrownList.CpcPlanId,
                                                                 ColumnName.ECrownList.GroupId};
             return Setting.iCrownList.GetList(key, stringbuilder.ToString(), null, null, null, columns, null);

@@ -200,7 +200,8 @@ namespace AdPlatformStandIn
             var added = (JObject)item.DeepClone();
             // Nulls and the SOAP types' xxxSpecified flags are not material fields.
             foreach (var p in added.Properties().Where(p => p.Value.Type == JTokenType.Null || p.Name.EndsWith("Specified")).ToList()) p.Remove();
-            added[kind.IdField] = nextId++;
+            // A super crown key is a bought keyword: it keeps the keyword's id.
+            added[kind.IdField] = kind == SuperCrownKey ? (long)item[kind.IdField] : nextId++;
             if (added["status"] == null || (int)added["status"] == 0) added["status"] = 0;
             ((JArray)account[kind.Name]).Add(added);
             Changed[added] = DateTime.Now;

@@ -1252,11 +1252,11 @@ namespace Melrorix.Windows {
     #endregion
     #region 上传 超级皇冠关键词
     /// <summary>
-    /// In batch mode, the uuid list must be parallel to keywordArray by index.
+    /// In batch mode, the uuid list must be parallel to keywordArray by index. Returns the number of keywords written back.
     /// </summary>
-    public static void SetUploadSuperCrownkeyword(DBKey dbkey, SuperCrownKeyService.CpcSuperCrownKeyType[] keywordArray, List<MSuperCrownkeyword> superCrownkeywords, bool isBatch, List<string> superCrownkeywordUuids) {
+    public static int SetUploadSuperCrownkeyword(DBKey dbkey, SuperCrownKeyService.CpcSuperCrownKeyType[] keywordArray, List<MSuperCrownkeyword> superCrownkeywords, bool isBatch, List<string> superCrownkeywordUuids) {
       if (keywordArray == null) {
-        return;
+        return 0;
       }
 
       var uploadedKeys = new List<MSuperCrownkeyword>();
@@ -1298,6 +1298,7 @@ namespace Melrorix.Windows {
         }
       }
       BSuperCrownkeyword.Update(dbkey, uploadedKeys);
+      return uploadedKeys.Count;
     }
 
     public static void SetUploadMobileSuperCrownkeyword(DBKey dbkey, SuperCrownKeyService.CpcSuperCrownKeyType[] keywordArray, List<MSuperCrownkeyword> superCrownkeywords, bool isBatch, List<string> superCrownkeywordUuids) {

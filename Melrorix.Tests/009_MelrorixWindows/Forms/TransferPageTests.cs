@@ -159,6 +159,37 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Contains("110131:1:1:1", client.ExtraIdeaStates());
             });
         }
+
+        [Fact]
+        public void TwoBoughtSuperCrownKeywordsUploadAndThePlatformHoldsThem()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.BuySuperCrownKeywords(110111, 110112);
+
+                Assert.Equal(2, client.Upload());
+                Assert.Equal(new[] { "计算机超级皇冠关键词 2/2/0" }, client.UploadedRows());
+                JObject account = standIn.Store.FindAccount("8000001");
+                Assert.Equal(new long[] { 110111, 110112 }, standIn.Store.Items(account, Store.SuperCrownKey).Select(k => (long)k["cpcId"]).OrderBy(i => i));
+            });
+        }
+
+        [Fact]
+        public void UploadStepListsAndSendsANewPcCrownList()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.AddPcCrownList();
+
+                Assert.Equal(1, client.Upload());
+                Assert.Equal(new[] { "计算机皇冠列表 1/0" }, client.CheckedRows());
+                Assert.Equal(new[] { "计算机皇冠列表 1/1/0" }, client.UploadedRows());
+            });
+        }
     }
 
     /// <summary>The client's windows, run inside the test's application domain.</summary>
@@ -437,6 +468,32 @@ namespace Melrorix.Tests.Windows.Forms
         {
             return BExtraidea.GetExtraideaByExtraideaIds(key, BExtraidea.GetExtraideaIdsServer(key).Select(i => i.ToString()).ToArray()).Values
                 .Select(e => e.ExtraideaId + ":" + (int)e.PicStatus + ":" + (int)e.SubchainStatus + ":" + e.Validity).ToArray();
+        }
+
+        /// <summary>超级皇冠关键词 → 购买 of the account's keywords, saved as the purchase dialog saves them.</summary>
+        public void BuySuperCrownKeywords(params long[] cpcIds)
+        {
+            List<string> ids = BKeyWord.GetALlkeywordUUids(key).Select(k => k.KeyWorduuid.ToString()).ToList();
+            var bought = BKeyWord.GetKeywordByBatch(key, null, ids, -1, -1).Where(k => cpcIds.Contains(k.CpcId)).Select(k => new MSuperCrownkeyword
+            {
+                Keyworduuid = BSuperCrownkeyword.NewUUID(key), Cpc = k.Cpc, KeywordId = k.CpcId, CpcPlanId = k.CpcPlanId, Planuuid = k.Planuuid, GroupId = k.GroupID, Groupuuid = k.Groupuuid,
+                Tag = OnlineType.WaitAdd, DeviceType = (int)DeviceType.PC, LocalState = ErrorCode.ModelCorrect, PriceTag = ColumnState.NoEdit, PauseTag = ColumnState.NoEdit,
+                RepeatTag = RENNOTIA.Bll.ModelService.SuperCrownKeywordValue.GetKeywordRepeatTag(k.CpcId.ToString(), (int)DeviceType.PC), CreateTime = DateTime.Now, UpdateTime = DateTime.Now
+            }).ToList();
+            BSuperCrownkeyword.Insert(key, bought, null);
+            BSuperCrownkeyword.DataValidation(key, bought.Select(k => k.Groupuuid).Distinct().ToArray(), bought.Select(k => k.RepeatTag.ToString()).ToArray());
+        }
+
+        /// <summary>In group 玫瑰: a PC crown list of 4 rows of 3 texts, as its wizard saves it.</summary>
+        public void AddPcCrownList()
+        {
+            MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == 11011);
+            string c = BCrownList.NewUUID(key);
+            BCrownList.Insert(key, new List<MCrownList> { new MCrownList { Extraideauuid = c, Planuuid = g.Planuuid, Groupuuid = g.Groupuuid, CpcPlanId = g.CpcPlanId, GroupId = g.GroupID,
+                DeviceType = (int)DeviceType.PC, Tag = OnlineType.WillOnline, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
+                SubchainList = Enumerable.Range(0, 12).Select(i => new MCrownListSubchain { Extraideauuid = c, Rank = (CrownListSubchainRank)(i / 3 * 6 + i % 3 + 1),
+                    Name = "flower-shop-" + (i / 3 + 1) + "-" + (i % 3 + 1), NameBackup = "flower-shop-" + (i / 3 + 1) + "-" + (i % 3 + 1), Url = string.Empty, UrlBackup = string.Empty }).ToList() } });
+            BCrownList.DataValidation(key, new[] { g.Groupuuid });
         }
     }
 }

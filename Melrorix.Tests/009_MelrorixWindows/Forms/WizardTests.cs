@@ -324,5 +324,40 @@ namespace Melrorix.Tests.Windows.Forms
                 page.FindForm().Close();
             });
         }
+
+        /// <summary>
+        /// The mobile crown list wizard saves and closes, and the tab's reload draws the new row's texts.
+        /// </summary>
+        [Fact]
+        public void MobileCrownList_AddWizard_SavesAndTheTabShowsTheTexts()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyMobileCrownList();
+                MyApplication.C_MobileCrownList = tab;
+                DBKey key = Open(8004603, tab);
+                // Rows of 39 bytes: 20 to 40 are allowed.
+                var boxes = new List<string>();
+                for (int row = 1; row <= 3; row++)
+                {
+                    for (int col = 1; col <= 3; col++)
+                    {
+                        boxes.AddRange(new[] { "tbText" + row + col, "rose-shop-" + row + "-" + col });
+                    }
+                }
+
+                RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(),
+                    Step<MyMobileCrownListAdds>(Next),
+                    Step<MyMobileCrownListAdds2>(f => Fill(f, new string[0], "btOK", boxes.ToArray())));
+
+                Assert.Equal(OnlineType.Add, BCrownList.GetExtraideaByGroupuuid(key, "g1", DeviceType.Mobile).Single().Tag);
+                List<string> shown = BCrownList.extraIdeaIndexList;
+                tab.Loading();
+                // A reload that ends gives the tab a new index.
+                UiThread.WaitFor(() => BCrownList.extraIdeaIndexList != shown && tab.myDGV_MobileCrownList.RowCount == 1);
+                Assert.StartsWith("rose-shop-1-1", (string)tab.myDGV_MobileCrownList.Rows[0].Cells["C_Col1"].Value);
+                tab.FindForm().Close();
+            });
+        }
     }
 }

@@ -125,12 +125,14 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             }
 
             //更新数据库
+            int succeeded;
             lock (updatedatalock)
             {
                 // Runs even after failures, with the returned array, which may be shorter than
                 // _superCrownkeywords.
-                MyUploadService.SetUploadSuperCrownkeyword(aDbkey, cpcSuperCrownKeyType, _superCrownkeywords, false, null);
+                succeeded = MyUploadService.SetUploadSuperCrownkeyword(aDbkey, cpcSuperCrownKeyType, _superCrownkeywords, false, null);
             }
+            Completed(succeeded);
         }
 
         /// <summary>
@@ -178,11 +180,12 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             }
 
             //更新数据库
+            int succeeded;
             lock (updatedatalock)
             {
-                MyUploadService.SetUploadSuperCrownkeyword(aDbkey, cpcSuperCrownKeyType, _superCrownkeywords, false, null);
+                succeeded = MyUploadService.SetUploadSuperCrownkeyword(aDbkey, cpcSuperCrownKeyType, _superCrownkeywords, false, null);
             }
-
+            Completed(succeeded);
         }
 
         /// <summary>
@@ -245,7 +248,15 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 // Deletes locally only the uuids the server did not report as failed.
                 BSuperCrownkeyword.DeleteByUuids(aDbkey, SuperCrownkeywordIds.ToArray());
             }
+            Completed(SuperCrownkeywordIds.Count);
+        }
 
+        /// <summary>
+        /// 回调完成事件：成功数为本地已按服务器结果更新（删除）的关键词数
+        /// </summary>
+        private void Completed(int succeeded)
+        {
+            OnCompleted(this, new UploadCompleteEventArgs { CpcType = "计算机超级皇冠关键词", SuccessCount = succeeded, FailedCount = _superCrownkeywords.Count - succeeded, TotalCount = _superCrownkeywords.Count });
         }
 
         /// <summary>
