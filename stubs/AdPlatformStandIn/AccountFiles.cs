@@ -141,6 +141,36 @@ namespace AdPlatformStandIn
             return columns.ToArray();
         }
 
+        /// <summary>PC super crown keys (type 51): bought keywords with their super crown price.</summary>
+        private static Column[] SuperCrownKeyColumns(Func<JObject, JObject> groupOf)
+        {
+            return new[]
+            {
+                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("计算机超级皇冠关键词ID", "cpcId"), C("计算机超级皇冠关键词加密ID", "cpcId"),
+                C("计算机超级皇冠关键词", "cpc"), C("出价", "maxPrice"), C("暂停/取消暂停", "isPause"), C("计算机超级皇冠关键词状态", "status"), C("质量度", "cpcQuality"),
+                new Column("能否展现", o => V(o["isShow"] ?? 0)), C("不能展示原因", "offlineReason"), C("审核不通过原因", "refuseReason")
+            };
+        }
+
+        /// <summary>PC crown lists (type 9): 列表样式列n holds the names (and URLs) of the list's row n, joined by &lt;分隔&gt;, as the client ranks them.</summary>
+        private static Column[] CrownListColumns(Func<JObject, JObject> groupOf)
+        {
+            var columns = new List<Column>
+            {
+                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("计算机皇冠列表ID", "crownListId"), C("计算机皇冠列表加密ID", "crownListId")
+            };
+            for (int n = 1; n <= 6; n++)
+            {
+                int row = n;
+                Func<JObject, string, string> cells = (o, field) => string.Join("<分隔>", Api.Objects(o["crownListRowList"]).Skip(row - 1).Take(1)
+                    .SelectMany(r => Enumerable.Range(1, 6).Where(c => V(r["col" + c + "Name"]) != "").Select(c => V(r["col" + c + field]))));
+                columns.Add(new Column("列表样式列" + n, o => cells(o, "Name")));
+                columns.Add(new Column("列表样式列" + n + "URL", o => cells(o, "Url")));
+            }
+            columns.AddRange(new[] { C("皇冠列表状态", "status"), C("取消暂停/暂停", "isPause"), K("是否为修改未生效物料", "false"), C("审核不通过原因", "refuseReason") });
+            return columns.ToArray();
+        }
+
         private static string Cell(string text)
         {
             return text.IndexOfAny(new[] { ',', '"' }) < 0 ? text : "\"" + text.Replace("\"", "\"\"") + "\"";
@@ -205,6 +235,8 @@ namespace AdPlatformStandIn
                 files.Add(new KeyValuePair<int, byte[]>(40, Csv(ExtraIdeaColumns(groupOf, false), extra.Where(e => ((int?)e["cpcExtraIdeaDeviceType"] ?? 1) != 2))));
                 files.Add(new KeyValuePair<int, byte[]>(41, Csv(ExtraIdeaColumns(groupOf, true), extra.Where(e => ((int?)e["cpcExtraIdeaDeviceType"] ?? 1) == 2))));
             }
+            if (wanted(3)) files.Add(new KeyValuePair<int, byte[]>(51, Csv(SuperCrownKeyColumns(groupOf), under(Store.SuperCrownKey).Where(k => ((int?)k["deviceType"] ?? 1) != 2))));
+            if (wanted(5)) files.Add(new KeyValuePair<int, byte[]>(9, Csv(CrownListColumns(groupOf), under(Store.CrownList).Where(l => ((int?)l["deviceType"] ?? 1) != 2))));
             if (wanted(6))
             {
                 // Input styles (a style's review copy, when it has one, as a row of its own) and their group binds.

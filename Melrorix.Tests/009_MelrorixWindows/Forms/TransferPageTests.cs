@@ -215,7 +215,34 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal(2, client.Upload());
                 Assert.Equal(new[] { "计算机超级皇冠关键词 2/2/0" }, client.UploadedRows());
                 JObject account = standIn.Store.FindAccount("8000001");
-                Assert.Equal(new long[] { 110111, 110112 }, standIn.Store.Items(account, Store.SuperCrownKey).Select(k => (long)k["cpcId"]).OrderBy(i => i));
+                Assert.Equal(new long[] { 110111, 110112 }, standIn.Store.Items(account, Store.SuperCrownKey).Where(k => (long)k["cpcGrpId"] == 11011).Select(k => (long)k["cpcId"]).OrderBy(i => i));
+            });
+        }
+
+        [Fact]
+        public void SecondUploadListsNoUploadedSuperCrownKeywordOrCrownList()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.BuySuperCrownKeywords(110121);
+                client.AddPcCrownList();
+                Assert.Equal(2, client.Upload());
+                client.Upload();
+                Assert.Empty(client.CheckedRows());
+            });
+        }
+
+        [Fact]
+        public void DownloadStoresTheSuperCrownKeywordAndCrownListOfThePlatform()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.DownloadCrowns());
+                Assert.Contains("110211:11021", client.SuperCrownKeywords());
+                Assert.Contains("110141:香水百合,百合花束,同城配送,节日花礼", client.PcCrownLists());
             });
         }
 
@@ -302,6 +329,26 @@ namespace Melrorix.Tests.Windows.Forms
             BAccount.CurrentAdType = adType;
             return Download(new DownLoadInfoEventArgs(user, new List<long> { 1101, 1102 }, DataDown.OnLine, true,
                 new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true, IsExtraideaDown = true }));
+        }
+
+        /// <summary>The download page for both plans with 超级皇冠 and 皇冠列表 ticked; its end state.</summary>
+        public string DownloadCrowns()
+        {
+            BAccount.CurrentAdType = MelrorixAdTypes.CPCAD;
+            return Download(new DownLoadInfoEventArgs(user, new List<long> { 1101, 1102 }, DataDown.OnLine, true, new DataDownLoadType { IsSuperCrownDown = true, IsCrownListDown = true }));
+        }
+
+        /// <summary>"id:group id" of each super crown keyword.</summary>
+        public string[] SuperCrownKeywords()
+        {
+            return BSuperCrownkeyword.GetListAll(key).Select(k => k.KeywordId + ":" + k.GroupId).ToArray();
+        }
+
+        /// <summary>"id:names by rank" of each PC crown list.</summary>
+        public string[] PcCrownLists()
+        {
+            return BCrownList.GetExtraideaByExtraideaIds(key, BCrownList.GetExtraideaIdsServer(key, DeviceType.PC).Select(i => i.ToString()).ToArray()).Values
+                .Select(l => l.ExtraideaId + ":" + string.Join(",", l.SubchainList.Where(c => !string.IsNullOrEmpty(c.Name)).OrderBy(c => c.Rank).Select(c => c.Name))).ToArray();
         }
 
         /// <summary>
