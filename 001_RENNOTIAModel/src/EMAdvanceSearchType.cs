@@ -130,7 +130,8 @@ namespace RENNOTIA.Model
         MSuperCrownkeyword = 118,
         MCrownCommonKey = 119,
         Groups = 120,
-        SuperCrownIdea = 121,
+        // The PC super crown idea tab's name of SuperCrownidea, whose query MySearch gives.
+        SuperCrownIdea = SuperCrownidea,
         Crowd = 122,
         MobileCrowd = 123,
         keyWord = 124,

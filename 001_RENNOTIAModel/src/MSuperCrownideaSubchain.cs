@@ -337,17 +337,16 @@ namespace RENNOTIA.Model
 
         #region 静态方法
         /// <summary>
-        /// Returns the rank's Description text. It returns an empty string when the rank has no
-        /// such attribute or matches no defined member. The scan stops at the first defined value
-        /// equal to rank.
+        /// Returns the rank's Description text. It returns an empty string when no member of the
+        /// rank's value has such an attribute. Members are read by field, not by the value's name,
+        /// as twin names share a value and the name a value prints as is any of them.
         /// </summary>
         public static string GetRankDes(SupercrownideaSubchainRank rank)
         {
-            foreach (var rankEnum in Enum.GetValues(typeof(SupercrownideaSubchainRank)))
+            foreach (var rankType in typeof(SupercrownideaSubchainRank).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
             {
-                if((SupercrownideaSubchainRank)rankEnum == rank)
+                if((SupercrownideaSubchainRank)rankType.GetValue(null) == rank)
                 {
-                    var rankType = rankEnum.GetType().GetField(rankEnum.ToString());
                     // Only the first DescriptionAttribute is used.
                     var des = rankType.GetCustomAttributes(typeof(DescriptionAttribute), true);
                     if (des != null && des.Length > 0)

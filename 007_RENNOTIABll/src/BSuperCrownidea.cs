@@ -1149,7 +1149,7 @@ namespace RENNOTIA.Bll
             // Collects, per plan uuid, the groups that have no PC creative. Find scans all
             // creatives for every group, so the cost grows with groups times creatives.
             var superCrownGroups = GetGroupUuids(key);
-            var groups = BGroup.GetList(key, new EGroup[] { EGroup.Planuuid });
+            var groups = BGroup.GetList(key, new EGroup[] { EGroup.Groupuuid, EGroup.Planuuid });
 
             var planGroups = new Dictionary<string, List<string>>();
             foreach (var group in groups)

@@ -302,7 +302,7 @@ namespace Melrorix.Windows
             // open so the input can be corrected.
             if (validateTag != ErrorCode.Success)
             {
-                label_Warning.Text = ErrorCodeMessage.GetMessage(validateTag);
+                label_Warning.Text = RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(validateTag);
                 // The error location is appended only when validation reported one.
                 if (!string.IsNullOrEmpty(MobileCrownCommonKeyValue.ErrorDetail))
                     label_Warning.Text += " 出错处:" + MobileCrownCommonKeyValue.ErrorDetail;

@@ -81,6 +81,8 @@ namespace Melrorix.Windows.MyControl
             aSupercrownidea.CreateTime = DateTime.Now;
             aSupercrownidea.UpdateTime = DateTime.Now;
             aSupercrownidea.DeviceType = (int)DeviceType.PC;
+            // A style of its own (the enum has no 0): Clone, which copies the idea to each group, serializes it.
+            aSupercrownidea.Style = SuperCrownideaStyle.NormalStyle;
             return aSupercrownidea;
         }
 

@@ -140,6 +140,24 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void UploadStepSendsANewPcSuperCrownIdeaWithItsSubChainsActivitiesAndList()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.AddSuperCrownidea();
+
+                Assert.Equal(1, client.Upload());
+                Assert.Equal(new[] { "计算机超级皇冠创意 1/1/0" }, client.UploadedRows());
+                JObject held = standIn.Store.Items(standIn.Store.FindAccount("8000001"), Store.SuperCrown).Single();
+                Assert.Equal("花品第1号", (string)held["scTextSubChainType"]["subChain1"]["TextSubChainName"]);
+                Assert.Equal("花品第6号", (string)held["scActivityType"][1]["activityDesc"]);
+                Assert.Equal("花品第26号", (string)held["scSublistType"][3]["column5"]["colName"]);
+            });
+        }
+
+        [Fact]
         public void QualitySyncStoresTheKeywordAndExtraIdeaStatesOfThePlatform()
         {
             InClient(client =>
@@ -415,6 +433,17 @@ namespace Melrorix.Tests.Windows.Forms
                 CreateTime = DateTime.Now, UpdateTime = DateTime.Now, PicList = new List<MInputStylePic> { new MInputStylePic() } } });
             BInputStyleBind.Insert(key, new List<MInputStyleBind> { new MInputStyleBind { Binduuid = BInputStyleBind.NewUUID(key), Styleuuid = s, Planuuid = g.Planuuid, PlanId = g.CpcPlanId,
                 Groupuuid = g.Groupuuid, GroupId = g.GroupID, Tag = OnlineType.New } });
+        }
+
+        /// <summary>In group 玫瑰: a PC super crown idea with the ranks its add wizard gives (1-26: sub-chains, activities, the list's rows), no picture file.</summary>
+        public void AddSuperCrownidea()
+        {
+            MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == 11011);
+            string u = BSuperCrownidea.NewUUID(key);
+            BSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = u, Planuuid = g.Planuuid, Groupuuid = g.Groupuuid, CpcPlanId = g.CpcPlanId, GroupId = g.GroupID,
+                DeviceType = (int)DeviceType.PC, Style = SuperCrownideaStyle.NormalStyle, Tag = OnlineType.Offline, Description = "鲜花速递当日送达品质保证欢迎选购各种鲜花礼品花篮蛋糕", CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
+                SubchainList = Enumerable.Range(1, 26).Select(i => new MSuperCrownideaSubchain { Extraideauuid = u, Rank = (SupercrownideaSubchainRank)i, Name = "花品第" + i + "号", Url = i >= 7 && i <= 11 ? string.Empty : "http://flowers.example/" + i }).ToList(),
+                PicList = new List<MSuperCrownideaPic> { new MSuperCrownideaPic { Extraideauuid = u, PicUrl = "http://flowers.example/pic" } } } });
         }
 
         /// <summary>同步质量度和状态 of the keywords and extra ideas, as the ribbon's UpdateQualityStatusSubject runs its updaters.</summary>

@@ -54,11 +54,15 @@ namespace Melrorix.Tests.Windows.Forms
             bool returned = false;
             var before = Application.OpenForms.Cast<Form>().ToList();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            Form seen = null;
             timer.Tick += (s, e) =>
             {
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType() == steps[next].Key);
-                if (form == null)
+                // Taken at the tick after the one that first sees it: a step whose Load pumps messages (hiding step 1)
+                // is not in its modal loop yet, and closing it there disposed it before its loop began.
+                if (form == null || form != seen)
                 {
+                    seen = form;
                     return;
                 }
                 Action<Form> step = steps[next++].Value;
@@ -322,6 +326,91 @@ namespace Melrorix.Tests.Windows.Forms
                 page.Controls.Add(import);
                 RunWizard(import, Step<Melrorix.Windows.MyControl.MyExtraideaAdds2>(f => f.Controls.Find("button_previous", true).OfType<Button>().First().PerformClick()));
                 page.FindForm().Close();
+            });
+        }
+
+        private static bool refusalFits;
+
+        /// <summary>
+        /// 确定 on an empty step 2: the refusal's text (and whether its label may grow as wide as it), read before the step is cancelled.
+        /// </summary>
+        private static string Refusal(Control tab, Button add, KeyValuePair<Type, Action<Form>> step1, Type step2)
+        {
+            string shown = null;
+            RunWizard(add, step1, new KeyValuePair<Type, Action<Form>>(step2, f =>
+            {
+                f.Controls.Find("btOK", true).OfType<Button>().First().PerformClick();
+                Control label = f.Controls.Find("label_Warning", true)[0];
+                shown = label.Text;
+                refusalFits = TextRenderer.MeasureText(label.Text, label.Font).Width <= label.MaximumSize.Width;
+                Cancel(f);
+            }));
+            tab.FindForm().Close();
+            return shown;
+        }
+
+        [Fact]
+        public void PCCrownCommonKeyword_AddWizard_RefusalShowsItsMessage()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownCommonKeyword();
+                MyApplication.C_PCCrownCommonKey = tab;
+                Open(8002606, tab);
+                Assert.StartsWith("行名称不能为空，请填写。 出错处:第1行名称", Refusal(tab, AddButton(tab), Step<MyPCCrownCommonKeywordAdds>(Next), typeof(MyPCCrownCommonKeywordAdds2)));
+                Assert.True(refusalFits);
+            });
+        }
+
+        [Fact]
+        public void MobileCrownList_AddWizard_RefusalShowsItsMessage()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyMobileCrownList();
+                MyApplication.C_MobileCrownList = tab;
+                Open(8002607, tab);
+                Assert.StartsWith("请填写文字部分 出错处:", Refusal(tab, tab.Controls.Find("button_add", true).OfType<Button>().First(), Step<MyMobileCrownListAdds>(Next), typeof(MyMobileCrownListAdds2)));
+            });
+        }
+
+        /// <summary>
+        /// A complete PC idea as the check wants it: a description of at least 72 bytes, sub-chains 1-3 (4 may stay empty)
+        /// and both activities with name and URL, the list's first row names only, rows 2-4 name and URL, the picture and
+        /// its URL. Saved, and its grid row shows its texts.
+        /// </summary>
+        [Fact]
+        public void PcSuperCrownidea_AddWizard_SavesCompleteIdeaTheGridShows()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MySuperCrownidea();
+                MyApplication.C_PCSuperCrownidea = tab;
+                DBKey key = Open(8002608, tab);
+                var boxes = new List<string> { "tbDescription", "鲜花速递当日送达品质保证欢迎选购各种鲜花礼品花篮蛋糕", "tbPicUrl", "http://www.example.com/pic" };
+                for (int i = 1; i <= 26; i++)
+                {
+                    boxes.AddRange(new[] { "tbName" + i, "花品第" + i + "号", "tbUrl" + i, i >= 7 && i <= 11 ? string.Empty : "http://www.example.com/" + i });
+                }
+
+                RunWizard(tab.Controls.Find("btAdd", true).OfType<Button>().Single(),
+                    Step<MySuperextraideaAdds>(Next),
+                    Step<MySuperextraideaAdds2>(f => Fill(f, new[] { "pbPic" }, "btOK", boxes.ToArray())));
+
+                Assert.Single(BSuperCrownidea.GetExtraideaByGroupuuid(key, "g1"));
+                tab.FindForm().Close();
+
+                // The tab opened again loads it into its grid.
+                var grid = new MySuperCrownidea();
+                MyApplication.C_PCSuperCrownidea = grid;
+                Melrorix.Tests.Windows.Tabs.TabAccount.Show(grid);
+                grid.Loading();
+                UiThread.WaitFor(() => grid.myDGV_superCrownidea.RowCount == 1);
+                System.Data.DataRow row = BSuperCrownidea.GetTableALL(key, new List<SqlSort>(), BSuperCrownidea.superCrownIdeaIndexList.ToArray()).Rows[0];
+                Assert.Equal("花品第1号", row["Subchain1Name"]);
+                Assert.Equal("花品第6号", row["Activity2Name"]);
+                Assert.Equal("花品第26号", row["Row4Column5Name"]);
+                grid.FindForm().Close();
             });
         }
     }

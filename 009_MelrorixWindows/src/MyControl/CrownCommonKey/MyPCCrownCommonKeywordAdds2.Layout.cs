@@ -23,7 +23,8 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
             this.components = new System.ComponentModel.Container();
             this.SuspendLayout();
             this.plContent = new Panel { Name = "plContent", Dock = DockStyle.Fill };
-            this.panel_warning = new Panel { Name = "panel_warning", Dock = DockStyle.Bottom, Height = 24, Visible = false };
+            // As wide as the step: a hidden panel is not docked yet, and the warning label takes its width as its own maximum.
+            this.panel_warning = new Panel { Name = "panel_warning", Dock = DockStyle.Bottom, Size = new Size(900, 24), Visible = false };
             this.label_Warning = new Label { Name = "label_Warning", Dock = DockStyle.Fill, ForeColor = Color.Red };
             this.label_Warning.TextChanged += new EventHandler(this.label_Warning_TextChanged);
             this.panel_warning.Controls.Add(this.label_Warning);

@@ -363,7 +363,7 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
 
             if (errorCode != MelrorixEnum.ErrorCode.None)
             {
-                label_Warning.Text = string.IsNullOrEmpty(CrownCommonKeyValue.ErrPosition) ? ErrorCodeMessage.GetMessage(errorCode) : string.Format(ErrorCodeMessage.GetMessage(errorCode), CrownCommonKeyValue.ErrPosition);
+                label_Warning.Text = string.IsNullOrEmpty(CrownCommonKeyValue.ErrPosition) ? RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(errorCode) : string.Format(RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(errorCode), CrownCommonKeyValue.ErrPosition);
                 if (!string.IsNullOrEmpty(CrownCommonKeyValue.ErrorDetail))
                 
                     label_Warning.Text += " 出错处:" + CrownCommonKeyValue.ErrorDetail + "。";

@@ -272,13 +272,13 @@ namespace Melrorix.Windows.MyControl.CrownList
             if (error != MelrorixEnum.ErrorCode.NoError)
             {
                 //定位出错误元素定位
-                label_Warning.Text = ErrorCodeMessage.GetMessage(error);
+                label_Warning.Text = ModelService.ErrorCodeMessage.GetMessage(error);
 
                 if (!string.IsNullOrEmpty(ModelService.PcCrownListValue.ErrPosition))
                 {
                     // The error message is used as a format string with the position filled in.
                     // Any detail is appended after it.
-                    label_Warning.Text = String.Format(ErrorCodeMessage.GetMessage(error), ModelService.PcCrownListValue.ErrPosition);
+                    label_Warning.Text = String.Format(ModelService.ErrorCodeMessage.GetMessage(error), ModelService.PcCrownListValue.ErrPosition);
                 }
 
                 if (!string.IsNullOrEmpty(ModelService.PcCrownListValue.ErrorDetail))

@@ -118,6 +118,12 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             {
                 MyUploadService.SetUploadSuperCrownidea(aDbkey, superCrownType, this._superCrownideas, false, null);
             }
+            // The upload step counts the row's successes by this event: the ideas that came back with an id.
+            if (this.OnCompleted != null)
+            {
+                int added = superCrownType == null ? 0 : superCrownType.Count(t => t.scId > 0);
+                this.OnCompleted(this, new UploadCompleteEventArgs { CpcType = "计算机超级皇冠创意", SuccessCount = added, FailedCount = this._superCrownideas.Count - added, TotalCount = this._superCrownideas.Count });
+            }
         }
 
         /// <summary>
