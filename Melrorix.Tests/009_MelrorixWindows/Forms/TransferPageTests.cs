@@ -196,6 +196,10 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal("花品第1号", (string)held["scTextSubChainType"]["subChain1"]["TextSubChainName"]);
                 Assert.Equal("花品第6号", (string)held["scActivityType"][1]["activityDesc"]);
                 Assert.Equal("花品第26号", (string)held["scSublistType"][3]["column5"]["colName"]);
+                // Paused as the tab's 暂停 does, it uploads as an update, counted too.
+                client.PauseSuperCrownidea();
+                Assert.Equal(1, client.Upload());
+                Assert.Equal(new[] { "计算机超级皇冠创意 1/1/0" }, client.UploadedRows());
             });
         }
 
@@ -638,6 +642,15 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>In group 玫瑰: a PC super crown idea with the ranks its add wizard gives (1-26: sub-chains, activities, the list's rows), no picture file.</summary>
+        public void PauseSuperCrownidea()
+        {
+            MSuperCrownidea paused = BSuperCrownidea.GetListPauseByIndex(key, BSuperCrownidea.GetExtraideaByGroupuuid(key, BGroup.GetListAll(key).Single(x => x.GroupID == 11011).Groupuuid).Select(i => i.Extraideauuid).ToArray(), true).Single();
+            paused.Pause = true;
+            paused.PauseTag = ColumnState.Edited;
+            RENNOTIA.Bll.ModelService.SuperCrownideaValue.GetTag(paused);
+            BSuperCrownidea.Update(key, paused, null);
+        }
+
         public void AddSuperCrownidea()
         {
             MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == 11011);

@@ -119,10 +119,14 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 MyUploadService.SetUploadSuperCrownidea(aDbkey, superCrownType, this._superCrownideas, false, null);
             }
             // The upload step counts the row's successes by this event: the ideas that came back with an id.
+            this.Completed(superCrownType == null ? 0 : superCrownType.Count(t => t.scId > 0));
+        }
+
+        private void Completed(int succeeded)
+        {
             if (this.OnCompleted != null)
             {
-                int added = superCrownType == null ? 0 : superCrownType.Count(t => t.scId > 0);
-                this.OnCompleted(this, new UploadCompleteEventArgs { CpcType = "计算机超级皇冠创意", SuccessCount = added, FailedCount = this._superCrownideas.Count - added, TotalCount = this._superCrownideas.Count });
+                this.OnCompleted(this, new UploadCompleteEventArgs { CpcType = "计算机超级皇冠创意", SuccessCount = succeeded, FailedCount = this._superCrownideas.Count - succeeded, TotalCount = this._superCrownideas.Count });
             }
         }
 
@@ -173,6 +177,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             {
                 MyUploadService.SetUploadSuperCrownidea(aDbkey, superCrownType, this._superCrownideas, false, null);
             }
+            this.Completed(superCrownType == null ? 0 : this._superCrownideas.Count - failIndex.Count);
         }
 
         /// <summary>
@@ -237,6 +242,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             {
                 BSuperCrownidea.DeleteById(aDbkey, ids.ToArray());
             }
+            this.Completed(ids.Count);
         }
 
         /// <summary>
