@@ -265,6 +265,8 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal("下载完成", client.DownloadCrowns());
                 Assert.Contains("110211:11021", client.SuperCrownKeywords());
                 Assert.Contains("110141:香水百合,百合花束,同城配送,节日花礼", client.PcCrownLists());
+                // A keyword bought or a list added next takes a uuid of its own.
+                Assert.Equal(new[] { false, false }, client.NewUuidsTaken());
             });
         }
 
@@ -364,6 +366,14 @@ namespace Melrorix.Tests.Windows.Forms
         public string[] SuperCrownKeywords()
         {
             return BSuperCrownkeyword.GetListAll(key).Select(k => k.KeywordId + ":" + k.GroupId).ToArray();
+        }
+
+        /// <summary>Whether the uuid that a bought keyword and an added crown list take next is held by a stored one.</summary>
+        public bool[] NewUuidsTaken()
+        {
+            string keyword = BSuperCrownkeyword.NewUUID(key), list = BCrownList.NewUUID(key);
+            return new[] { BSuperCrownkeyword.GetListAll(key).Any(k => k.Keyworduuid == keyword),
+                BCrownList.GetExtraideaByExtraideaIds(key, BCrownList.GetExtraideaIdsServer(key, DeviceType.PC).Select(i => i.ToString()).ToArray()).Values.Any(l => l.Extraideauuid == list) };
         }
 
         /// <summary>"id:names by rank" of each PC crown list.</summary>
