@@ -174,9 +174,6 @@ namespace AdPlatformStandIn
         private static void Reply(HttpListenerContext ctx, string type, byte[] bytes)
         {
             ctx.Response.ContentType = type;
-            // Each answer closes its connection: Mono's listener drops an idle kept-alive connection, and a Mono client that
-            // sent its next request on it waited for good.
-            ctx.Response.KeepAlive = false;
             ctx.Response.ContentLength64 = bytes.Length;
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.Close();
