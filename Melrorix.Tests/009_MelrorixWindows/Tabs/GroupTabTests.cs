@@ -23,36 +23,19 @@ namespace Melrorix.Tests.Windows.Tabs
         {
             UiThread.Run(() =>
             {
-                DBKey key = TabAccount.Seed(8002621);
-                var tab = new MyGroup { Dock = DockStyle.Fill };
-                MyApplication.C_Group = tab;
-                var form = TabAccount.Show(tab);
-                MyApplication.C_Account.LoadingMain();
-                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
-                Assert.True(tab.GroupAdd(false));
-                Assert.True(tab.GroupAdd(false));
-                BGroup.CurrentGroup = null;
-                tab.Loading();
+                DBKey key;
+                MyGroup tab = OpenWithNewGroups(8002621, 2, out key);
                 Assert.Equal(3, tab.myDGV_group.RowCount);
 
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
+                using (TabHandlerTests.AnswerDialogs())
                 {
-                    foreach (MyMessageDialog dialog in Application.OpenForms.OfType<MyMessageDialog>().Where(f => f.Visible).ToList())
-                    {
-                        dialog.Controls.Find("OK", true).OfType<Button>().FirstOrDefault()?.PerformClick();
-                    }
-                };
-                timer.Start();
-                string deleted = BGroup.GetGroupByPlanuuid(key, "p1").Single(g => g.GroupName == "新建推广组2").Groupuuid;
-                tab.myDGV_group.ClearSelection();
-                tab.myDGV_group.Rows[BGroup.groupIndexList.IndexOf(deleted)].Selected = true;
-                // The second button of the edit panel: 删除.
-                tab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().ElementAt(1).PerformClick();
-                timer.Stop();
+                    SelectGroup(tab, key, "新建推广组2");
+                    // The second button of the edit panel: 删除.
+                    tab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().ElementAt(1).PerformClick();
+                }
 
                 Assert.Equal(new[] { "品牌词", "新建推广组1" }, BGroup.GetGroupByPlanuuid(key, "p1").Select(g => g.GroupName).OrderBy(n => n).ToArray());
-                form.Close();
+                tab.FindForm().Close();
             });
         }
 
@@ -73,7 +56,7 @@ namespace Melrorix.Tests.Windows.Tabs
                 TextBox price = tab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().ElementAt(1);
                 Assert.Equal("0.00", price.Text);
                 price.Text = "2.5";
-                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(price, new object[] { EventArgs.Empty });
+                Leave(price);
 
                 MGroup group = BGroup.GetGroupByPlanuuid(key, "p1").Single();
                 Assert.Equal(2.5, group.MaxPrice);
@@ -92,41 +75,57 @@ namespace Melrorix.Tests.Windows.Tabs
         {
             UiThread.Run(() =>
             {
-                DBKey key = TabAccount.Seed(8002623);
-                var tab = new MyGroup { Dock = DockStyle.Fill };
-                MyApplication.C_Group = tab;
-                var form = TabAccount.Show(tab);
-                MyApplication.C_Account.LoadingMain();
-                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
-                Assert.True(tab.GroupAdd(false));
-                BGroup.CurrentGroup = null;
-                tab.Loading();
-                string added = BGroup.GetGroupByPlanuuid(key, "p1").Single(g => g.GroupName == "新建推广组1").Groupuuid;
-                tab.myDGV_group.ClearSelection();
-                tab.myDGV_group.Rows[BGroup.groupIndexList.IndexOf(added)].Selected = true;
+                DBKey key;
+                MyGroup tab = OpenWithNewGroups(8002623, 1, out key);
+                string added = SelectGroup(tab, key, "新建推广组1");
                 Application.DoEvents();
 
                 var messages = new System.Collections.Generic.List<string>();
-                var timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
+                using (TabHandlerTests.AnswerDialogs(messages))
                 {
-                    foreach (MyMessageDialog dialog in Application.OpenForms.OfType<MyMessageDialog>().Where(f => f.Visible).ToList())
-                    {
-                        messages.Add(dialog.Controls.Find("label_Text", true)[0].Text);
-                        dialog.Controls.Find("OK", true).OfType<Button>().FirstOrDefault()?.PerformClick();
-                    }
-                };
-                timer.Start();
-                // 推广组名称 typed into the edit panel and left, as the user does, before any price is set.
-                TextBox name = tab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().First();
-                name.Text = "鲜花礼盒";
-                typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(name, new object[] { EventArgs.Empty });
-                timer.Stop();
+                    // 推广组名称 typed into the edit panel and left, as the user does, before any price is set.
+                    TextBox name = tab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().First();
+                    name.Text = "鲜花礼盒";
+                    Leave(name);
+                }
 
                 Assert.Empty(messages);
                 Assert.Equal("鲜花礼盒", BGroup.GetGroupByID(key, added).GroupName);
-                form.Close();
+                tab.FindForm().Close();
             });
+        }
+
+        /// <summary>The tab on a seeded account, with groups added to plan p1 by its 添加 and the grid reloaded.</summary>
+        private static MyGroup OpenWithNewGroups(int accountId, int added, out DBKey key)
+        {
+            key = TabAccount.Seed(accountId);
+            var tab = new MyGroup { Dock = DockStyle.Fill };
+            MyApplication.C_Group = tab;
+            TabAccount.Show(tab);
+            MyApplication.C_Account.LoadingMain();
+            BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+            for (int i = 0; i < added; i++)
+            {
+                Assert.True(tab.GroupAdd(false));
+            }
+            BGroup.CurrentGroup = null;
+            tab.Loading();
+            return tab;
+        }
+
+        /// <summary>Selects the named group's row alone; its uuid.</summary>
+        private static string SelectGroup(MyGroup tab, DBKey key, string name)
+        {
+            string uuid = BGroup.GetGroupByPlanuuid(key, "p1").Single(g => g.GroupName == name).Groupuuid;
+            tab.myDGV_group.ClearSelection();
+            tab.myDGV_group.Rows[BGroup.groupIndexList.IndexOf(uuid)].Selected = true;
+            return uuid;
+        }
+
+        /// <summary>Leaving the box, as the user does.</summary>
+        private static void Leave(TextBox box)
+        {
+            typeof(Control).GetMethod("OnLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
         }
     }
 }

@@ -143,7 +143,7 @@ namespace Melrorix.Tests.Windows.Tabs
         /// <summary>
         /// Answers every confirmation that opens with its OK button while the work runs.
         /// </summary>
-        internal static System.Windows.Forms.Timer AnswerDialogs()
+        internal static System.Windows.Forms.Timer AnswerDialogs(List<string> shown = null)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -152,6 +152,7 @@ namespace Melrorix.Tests.Windows.Tabs
                 {
                     if (open is MyMessageDialog && open.Visible)
                     {
+                        shown?.Add(open.Controls.Find("label_Text", true)[0].Text);
                         open.Controls.Find("OK", true).OfType<Button>().FirstOrDefault()?.PerformClick();
                     }
                 }
@@ -913,14 +914,9 @@ namespace Melrorix.Tests.Windows.Tabs
             RunSta(() =>
             {
                 DBKey key = Seed(8000035);
-                BExtraidea.Insert(key, new MExtraidea { Extraideauuid = "e1", ExtraideaId = 51, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1,
-                    SubchainList = new List<MExtraideaSubchain> { new MExtraideaSubchain { Extraideauuid = "e1", Rank = 1, Name = "玫瑰礼盒", Url = "http://www.example.com/box" } },
-                    PicList = new List<MExtraideaPic> { new MExtraideaPic { Extraideauuid = "e1", Pic = "rose.jpg" } } });
-                MyExtraidea tab = new MyExtraidea();
-                MyApplication.C_Extraidea = tab;
-                Form form = OpenTab(key, tab);
-                tab.Loading();
-                WaitFor(() => tab.myDGV_extraIdea.RowCount == 1);
+                Form form;
+                MyExtraidea tab = OpenExtraidea(key, new List<MExtraideaSubchain> { new MExtraideaSubchain { Extraideauuid = "e1", Rank = 1, Name = "玫瑰礼盒", Url = "http://www.example.com/box" } },
+                    new MExtraideaPic { Extraideauuid = "e1", Pic = "rose.jpg" }, out form);
                 Assert.Null(tab.myDGV_extraIdea["C_Pic", 0].FormattedValue);
                 form.Dispose();
             });
@@ -936,15 +932,10 @@ namespace Melrorix.Tests.Windows.Tabs
             RunSta(() =>
             {
                 DBKey key = Seed(8000036);
-                BExtraidea.Insert(key, new MExtraidea { Extraideauuid = "e1", ExtraideaId = 51, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1,
-                    SubchainList = new List<MExtraideaSubchain>(), PicList = new List<MExtraideaPic> { new MExtraideaPic { Extraideauuid = "e1" } } });
                 string file = Path.Combine(Path.GetTempPath(), "rose_" + Guid.NewGuid().ToString("N") + ".jpg");
                 File.WriteAllBytes(file, new byte[] { 0xFF, 0xD8 });
-                MyExtraidea tab = new MyExtraidea();
-                MyApplication.C_Extraidea = tab;
-                Form form = OpenTab(key, tab);
-                tab.Loading();
-                WaitFor(() => tab.myDGV_extraIdea.RowCount == 1);
+                Form form;
+                MyExtraidea tab = OpenExtraidea(key, new List<MExtraideaSubchain>(), new MExtraideaPic { Extraideauuid = "e1" }, out form);
                 Select(tab.myDGV_extraIdea, 0);
                 using (AnswerFileDialog(file))
                 {
@@ -953,6 +944,19 @@ namespace Melrorix.Tests.Windows.Tabs
                 Assert.True(File.Exists(BAccount.GetLocalPath(BExtraidea.GetExtraideaByID(key, "e1").PicList[0].Pic)));
                 form.Dispose();
             });
+        }
+
+        /// <summary>The extra idea tab showing the one extra idea "e1" of group g1, stored with these sub-links and picture.</summary>
+        private static MyExtraidea OpenExtraidea(DBKey key, List<MExtraideaSubchain> subchains, MExtraideaPic pic, out Form form)
+        {
+            BExtraidea.Insert(key, new MExtraidea { Extraideauuid = "e1", ExtraideaId = 51, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1,
+                SubchainList = subchains, PicList = new List<MExtraideaPic> { pic } });
+            MyExtraidea tab = new MyExtraidea();
+            MyApplication.C_Extraidea = tab;
+            form = OpenTab(key, tab);
+            tab.Loading();
+            WaitFor(() => tab.myDGV_extraIdea.RowCount == 1);
+            return tab;
         }
 
         [Fact]
