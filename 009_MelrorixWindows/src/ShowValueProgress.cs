@@ -19,6 +19,20 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
+        /// A tab's reload of its grid: the wait window is made and shown on the grid's own (UI) thread, not on the calling pool
+        /// thread, and the load runs there, one reload of the tab at a time: a reload asked for while one runs waits here until
+        /// that one's wait window has closed (opened inside it, under Mono the first window now and then stayed open for good
+        /// and the main window disabled).
+        /// </summary>
+        public static void Reload(Control grid, object reloadLock, string message, MethodInvoker load)
+        {
+            lock (reloadLock)
+            {
+                grid.Invoke(new MethodInvoker(() => new ShowValueProgress(message, () => grid.Invoke(load)).ShowDialog()));
+            }
+        }
+
+        /// <summary>
         /// True (the start) while the bar runs by itself; the work sets it false before it reports real progress.
         /// </summary>
         public bool AutoProgressed { get; set; } = true;

@@ -162,31 +162,22 @@ namespace Melrorix.Windows.MyControl
             {
                 sqlSorts = new List<SqlSort> { new SqlSort { ColumnName = "rowid", Order = Order.desc } };
             }
-            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread, one reload at a
-            // time: a reload asked for while one runs waits here until that one's wait window has closed (opened inside
-            // it, under Mono the first window now and then stayed open for good and the main window disabled).
-            lock (reloadLock)
+            ShowValueProgress.Reload(myDGV_idea, reloadLock, "加载创意", () =>
             {
-                myDGV_idea.Invoke(new MyDelegate(() => new ShowValueProgress("加载创意", () =>
+                lock (tableLoadingLock)
                 {
-                    myDGV_idea.Invoke(new MyDelegate(() =>
+                    try
                     {
-                        lock (tableLoadingLock)
-                        {
-                            try
-                            {
-                                System.Data.SQLite.SQLiteParameter[] parameters;
-                                _ideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Idea, aDbkey, out parameters), sqlSorts, parameters);
-                                SetDisplayDataCount();
-                            }
-                            catch (Exception ex)
-                            {
-                                MyLog.Windows.Print.Error("加载创意发生异常", ex);
-                            }
-                        }
-                    }));
-                }).ShowDialog()));
-            }
+                        System.Data.SQLite.SQLiteParameter[] parameters;
+                        _ideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Idea, aDbkey, out parameters), sqlSorts, parameters);
+                        SetDisplayDataCount();
+                    }
+                    catch (Exception ex)
+                    {
+                        MyLog.Windows.Print.Error("加载创意发生异常", ex);
+                    }
+                }
+            });
         }
 
         /// <summary>

@@ -220,24 +220,15 @@ namespace Melrorix.Windows.MyControl
             {
                 sqlSorts = new List<SqlSort> { new SqlSort { ColumnName = "rowid", Order = Order.desc } };
             }
-            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread, one reload at a
-            // time: a reload asked for while one runs waits here until that one's wait window has closed (opened inside
-            // it, under Mono the first window now and then stayed open for good and the main window disabled).
-            lock (reloadLock)
+            ShowValueProgress.Reload(myDGV_plans, reloadLock, "加载推广计划", () =>
             {
-                myDGV_plans.Invoke(new MyDelegate(() => new ShowValueProgress("加载推广计划", () =>
+                lock (tableLoadingLock)
                 {
-                    myDGV_plans.Invoke(new MyDelegate(() =>
-                    {
-                        lock (tableLoadingLock)
-                        {
-                            System.Data.SQLite.SQLiteParameter[] parameters;
-                            _planPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Plan, aDbKey, out parameters), sqlSorts, parameters);
-                            SetDisplayDataCount();
-                        }
-                    }));
-                }).ShowDialog()));
-            }
+                    System.Data.SQLite.SQLiteParameter[] parameters;
+                    _planPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Plan, aDbKey, out parameters), sqlSorts, parameters);
+                    SetDisplayDataCount();
+                }
+            });
         }
 
         /// <summary>

@@ -332,31 +332,22 @@ namespace Melrorix.Windows.MyControl
             {
                 SqlSorts = new List<SqlSort> { new SqlSort { ColumnName = "rowid", Order = Order.desc } };
             }
-            // The wait window is made and shown on the grid's own (UI) thread, not on this pool thread, one reload at a
-            // time: a reload asked for while one runs waits here until that one's wait window has closed (opened inside
-            // it, under Mono the first window now and then stayed open for good and the main window disabled).
-            lock (reloadLock)
+            ShowValueProgress.Reload(myDGV_keywords, reloadLock, "加载关键词", () =>
             {
-                myDGV_keywords.Invoke(new MyDelegate(() => new ShowValueProgress("加载关键词", () =>
+                lock (tableLoadingLock)
                 {
-                    myDGV_keywords.Invoke(new MyDelegate(() =>
+                    try
                     {
-                        lock (tableLoadingLock)
-                        {
-                            try
-                            {
-                                System.Data.SQLite.SQLiteParameter[] parameters;
-                                _keywordPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Keyword, aDbkey, out parameters), SqlSorts, parameters);
-                                SetDisplayDataCount();
-                            }
-                            catch (Exception ex)
-                            {
-                                _log.Error("加载关键词发生异常", ex);
-                            }
-                        }
-                    }));
-                }).ShowDialog()));
-            }
+                        System.Data.SQLite.SQLiteParameter[] parameters;
+                        _keywordPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.Keyword, aDbkey, out parameters), SqlSorts, parameters);
+                        SetDisplayDataCount();
+                    }
+                    catch (Exception ex)
+                    {
+                        _log.Error("加载关键词发生异常", ex);
+                    }
+                }
+            });
         }
 
         /// <summary>
