@@ -4,7 +4,7 @@ namespace RENNOTIA.Model.MelrorixEnum
     /// Result of a local check; 0 means no error. Names that callers use for no error share 0.
     /// The extra idea checks' names (ExtraideaValue) share the values of their Extension twins, whose texts ErrorCodeMessage gives.
     /// So do the plan, group, PC crown common keyword and PC super crown idea checks' names with their Chinese-named twins,
-    /// the crown list checks' (CrownListSubchain*, PC SuperCrownideaValidate*, TotalByteCountLimitError) with their 评论列表/帖子示例
+    /// the crown list checks' (CrownListSubchain*, PC SuperCrownideaValidate* but ColNullError and UrlColError, TotalByteCountLimitError) with their 评论列表/帖子示例
     /// twins and the mobile crown common key checks' (MOBILE_*, LINK_NAME_INVALID) with their 目录 twins.
     /// </summary>
     public enum ErrorCode

@@ -651,7 +651,7 @@ namespace Melrorix.Tests.Windows.Forms
                 Groupuuid = g.Groupuuid, GroupId = g.GroupID, Tag = OnlineType.New } });
         }
 
-        /// <summary>In group 玫瑰: a PC super crown idea with the ranks its add wizard gives (1-26: sub-chains, activities, the list's rows), no picture file.</summary>
+        /// <summary>暂停 of group 玫瑰's PC super crown idea.</summary>
         public void PauseSuperCrownidea()
         {
             MSuperCrownidea paused = BSuperCrownidea.GetListPauseByIndex(key, BSuperCrownidea.GetExtraideaByGroupuuid(key, BGroup.GetListAll(key).Single(x => x.GroupID == 11011).Groupuuid).Select(i => i.Extraideauuid).ToArray(), true).Single();
@@ -661,6 +661,7 @@ namespace Melrorix.Tests.Windows.Forms
             BSuperCrownidea.Update(key, paused, null);
         }
 
+        /// <summary>In group 玫瑰: a PC super crown idea with the ranks its add wizard gives (1-26: sub-chains, activities, the list's rows), no picture file.</summary>
         public void AddSuperCrownidea()
         {
             MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == 11011);

@@ -456,20 +456,17 @@ namespace Melrorix.Tests.Windows.Forms
             });
         }
 
-        private static bool refusalFits;
-
         /// <summary>
         /// 确定 on an empty step 2: the refusal's text (and whether its label may grow as wide as it), read before the step is cancelled.
         /// </summary>
-        private static string Refusal(Control tab, Button add, KeyValuePair<Type, Action<Form>> step1, Type step2)
+        private static (string Text, bool Fits) Refusal(Control tab, Button add, KeyValuePair<Type, Action<Form>> step1, Type step2)
         {
-            string shown = null;
+            (string Text, bool Fits) shown = (null, false);
             RunWizard(add, step1, new KeyValuePair<Type, Action<Form>>(step2, f =>
             {
                 f.Controls.Find("btOK", true).OfType<Button>().First().PerformClick();
                 Control label = f.Controls.Find("label_Warning", true)[0];
-                shown = label.Text;
-                refusalFits = TextRenderer.MeasureText(label.Text, label.Font).Width <= label.MaximumSize.Width;
+                shown = (label.Text, TextRenderer.MeasureText(label.Text, label.Font).Width <= label.MaximumSize.Width);
                 Cancel(f);
             }));
             tab.FindForm().Close();
@@ -484,8 +481,9 @@ namespace Melrorix.Tests.Windows.Forms
                 var tab = new MyPCCrownCommonKeyword();
                 MyApplication.C_PCCrownCommonKey = tab;
                 Open(8002606, tab);
-                Assert.StartsWith("行名称不能为空，请填写。 出错处:第1行名称", Refusal(tab, AddButton(tab), Step<MyPCCrownCommonKeywordAdds>(Next), typeof(MyPCCrownCommonKeywordAdds2)));
-                Assert.True(refusalFits);
+                var refusal = Refusal(tab, AddButton(tab), Step<MyPCCrownCommonKeywordAdds>(Next), typeof(MyPCCrownCommonKeywordAdds2));
+                Assert.StartsWith("行名称不能为空，请填写。 出错处:第1行名称", refusal.Text);
+                Assert.True(refusal.Fits);
             });
         }
 
@@ -497,7 +495,7 @@ namespace Melrorix.Tests.Windows.Forms
                 var tab = new MyMobileCrownList();
                 MyApplication.C_MobileCrownList = tab;
                 Open(8002607, tab);
-                Assert.StartsWith("请填写文字部分 出错处:", Refusal(tab, tab.Controls.Find("button_add", true).OfType<Button>().First(), Step<MyMobileCrownListAdds>(Next), typeof(MyMobileCrownListAdds2)));
+                Assert.StartsWith("请填写文字部分 出错处:", Refusal(tab, tab.Controls.Find("button_add", true).OfType<Button>().First(), Step<MyMobileCrownListAdds>(Next), typeof(MyMobileCrownListAdds2)).Text);
             });
         }
 

@@ -906,7 +906,7 @@ namespace Melrorix.Tests.Windows.Tabs
 
         /// <summary>
         /// The picture column of a downloaded extra idea formats its stored file name as the picture (none, its file not here),
-        /// as when the grid is scrolled sideways to it: the name reached the image cell as text, and the grid turned into a red X.
+        /// as when the grid is scrolled sideways to it.
         /// </summary>
         [Fact]
         public void Extraidea_PictureColumnFormatsAsAPicture()
@@ -924,7 +924,7 @@ namespace Melrorix.Tests.Windows.Tabs
 
         /// <summary>
         /// A picture chosen in the edit panel (重新添加) is copied into the account's picture folder and stored by its file name,
-        /// which the grid's picture column and the upload look up there: the chosen file's full path was stored.
+        /// which the grid's picture column and the upload look up there.
         /// </summary>
         [Fact]
         public void Extraidea_ChosenPictureIsStoredInTheAccountFolder()
