@@ -19,12 +19,14 @@ namespace RENNOTIA.Model
     }
 
     /// <summary>
-    /// Marks in an input style's LocalState column outside the validation codes it otherwise holds.
+    /// Deleted: a mark in an input style's LocalState column outside the validation codes it otherwise holds. Restored: the
+    /// unchanged Tag that a download stores and a restore sets (OnlineType.None), which its callers (the upload list, the
+    /// restore's list) compare with Tag, as their copies in BInputStyle.2.cs compare Online with 0.
     /// </summary>
     public enum EStyleLocalState
     {
         Deleted = -1,
-        Restored = -2
+        Restored = 0
     }
 
     /// <summary>

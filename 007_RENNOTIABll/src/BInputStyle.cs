@@ -295,8 +295,8 @@ namespace RENNOTIA.Bll
         }
 
         /// <summary>
-        /// Null or empty input returns an empty list without a query. Styles in the Restored state
-        /// are left out.
+        /// Null or empty input returns an empty list without a query. Styles whose Tag is Restored
+        /// (unchanged) are left out.
         /// </summary>
         public static List<MInputStyle> GetListRestoreByUuids(DBKey key, List<string> uuids)
         {
@@ -313,7 +313,7 @@ namespace RENNOTIA.Bll
             var where2 = new SqlWhere()
             {
                 Connection = ConnectionSign.And,
-                ColumnName = EInputStyle.LocalState.ToString(),
+                ColumnName = EInputStyle.Tag.ToString(),
                 Search = SearchSign.NotEqual,
                 Value = (int)EStyleLocalState.Restored
             };
@@ -420,13 +420,13 @@ namespace RENNOTIA.Bll
         }
 
         /// <summary>
-        /// Upload candidates are non-shadow styles that are not in the Restored state.
+        /// Upload candidates are non-shadow styles whose Tag is not Restored (unchanged: downloaded, uploaded or restored).
         /// </summary>
         public static List<MInputStyle> GetUploadInputStyles(DBKey dbkey)
         {
             var where1 = new SqlWhere()
             {
-                ColumnName = EInputStyle.LocalState.ToString(),
+                ColumnName = EInputStyle.Tag.ToString(),
                 Search = SearchSign.NotEqual,
                 Value = (int)EStyleLocalState.Restored
             };

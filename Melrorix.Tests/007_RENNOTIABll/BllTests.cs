@@ -104,6 +104,18 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void InputStyle_UploadList_HoldsOnlyChangedStyles()
+        {
+            // One style as the download stores it (unchanged, validated), one edited.
+            BInputStyle.Insert(key, new List<MInputStyle>
+            {
+                new MInputStyle { Styleuuid = "s1", StyleId = 51, MainTitle = "鲜花速递", Tag = OnlineType.NoChange, LocalState = ErrorCode.OK, PicList = new List<MInputStylePic>() },
+                new MInputStyle { Styleuuid = "s2", StyleId = 52, MainTitle = "同城送达", Tag = OnlineType.Update, LocalState = ErrorCode.OK, PicList = new List<MInputStylePic>() }
+            });
+            Assert.Equal(new[] { "s2" }, BInputStyle.GetUploadInputStyles(key).Select(s => s.Styleuuid));
+        }
+
+        [Fact]
         public void Idea_GridRowAndExport_ReadItsShadowsAuditReason()
         {
             BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanName = "春季计划" });

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using Melrorix.Language;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Model;
@@ -36,7 +37,7 @@ namespace Melrorix.Windows.Template
                 sw.WriteLine("<h2>推广计划：{0}</h2>", H(plan.CpcPlanName));
                 sw.WriteLine("<p>每日预算：{0}；状态：{1}；推广地域：{2}</p>",
                     plan.Budget > 0 ? plan.Budget.ToString("0.00") : "不限定额度",
-                    H(PlanValue.StatusStr(plan.Status, plan.Tag)), H(PlanValue.RegionsToString(plan.Regions)));
+                    H(PlanValue.StatusStr(plan.Status, plan.Tag)), H(plan.IsAccountRegions != 0 ? AppSetting.UseAccountRegions : RegionService.GetAreaToString(plan.Regions)));
                 List<string> uuids;
                 if (!groupuuids.TryGetValue(plan.Planuuid, out uuids) || uuids.Count == 0)
                 {

@@ -677,19 +677,20 @@ namespace Melrorix.Windows.MyControl
 
         /// <summary>
         /// 把第一张图片改为给定文件（空串即删除图片），重新校验并标记修改；文件拷进账户的图片目录，存其文件名
+        /// （每个附加创意一份，如添加向导命名为 uuid_文件名，同名的另一张图片不会顶掉它）
         /// </summary>
         private void UpdatePicFile(string fileName)
         {
-            fileName = MyPicUtils.CopyPicWithMobileEnabled(fileName, BAccount.GetLocalPath(Path.GetFileName(fileName)));
             List<MExtraidea> updateList = new List<MExtraidea>();
             HashSet<string> groupuuids = new HashSet<string>();
             foreach (MExtraidea extraidea in BExtraidea.GetExtraideaByIDs(aDbkey, selectedUuids))
             {
-                if (extraidea.PicList == null || extraidea.PicList.Count == 0 || extraidea.PicList[0].Pic == fileName)
+                string pic = MyPicUtils.CopyPicWithMobileEnabled(fileName, BAccount.GetLocalPath(extraidea.Extraideauuid + "_" + Path.GetFileName(fileName)));
+                if (extraidea.PicList == null || extraidea.PicList.Count == 0 || extraidea.PicList[0].Pic == pic)
                 {
                     continue;
                 }
-                extraidea.PicList[0].Pic = fileName;
+                extraidea.PicList[0].Pic = pic;
                 extraidea.PicList[0].PicTag = extraidea.PicList[0].Pic == extraidea.PicList[0].PicBackup ? ColumnState.Normal : ColumnState.Modified;
                 extraidea.LocalState = ExtraideaValue.Validate(extraidea, BAccount.CurrentAccount.domains);
                 ExtraideaValue.GetTag(extraidea);

@@ -401,6 +401,15 @@ namespace Melrorix.Windows.MyControl
         private void AfterEdit(List<MGroup> groups)
         {
             Loading();
+            // The reload puts the selection on the first row; the edited groups still listed are selected again, as the
+            // plan and keyword tabs keep theirs after an edit, so that the next edit lands on them.
+            List<int> rows = groups.Select(g => BGroup.groupIndexList.IndexOf(g.Groupuuid)).Where(i => i >= 0).ToList();
+            if (rows.Count > 0)
+            {
+                myDGV_group.CurrentCell = myDGV_group.Rows[rows[0]].Cells[0];
+                myDGV_group.ClearSelection();
+                rows.ForEach(i => myDGV_group.Rows[i].Selected = true);
+            }
             MyApplication.C_Account.NodesGroupUpdate(aDbkey, BUser.CurrentUser.Useruuid, groups.Select(g => g.Groupuuid).ToList());
             UpdateTabErrorInfo();
         }

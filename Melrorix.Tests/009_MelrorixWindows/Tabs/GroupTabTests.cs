@@ -95,6 +95,30 @@ namespace Melrorix.Tests.Windows.Tabs
             });
         }
 
+        [Fact]
+        public void NameThenPriceOfOneGroup_BothLandOnIt()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key;
+                MyGroup tab = OpenWithNewGroups(8002624, 2, out key);
+                string edited = SelectGroup(tab, key, "新建推广组2");
+                Application.DoEvents();
+
+                // 推广组名称, then 最高出价, each typed into the edit panel and left, as the user does.
+                TextBox[] boxes = tab.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<TextBox>().ToArray();
+                boxes[0].Text = "鲜花礼盒";
+                Leave(boxes[0]);
+                boxes[1].Text = "2.5";
+                Leave(boxes[1]);
+
+                MGroup group = BGroup.GetGroupByID(key, edited);
+                Assert.Equal("鲜花礼盒", group.GroupName);
+                Assert.Equal(2.5, group.MaxPrice);
+                tab.FindForm().Close();
+            });
+        }
+
         /// <summary>The tab on a seeded account, with groups added to plan p1 by its 添加 and the grid reloaded.</summary>
         private static MyGroup OpenWithNewGroups(int accountId, int added, out DBKey key)
         {

@@ -924,7 +924,8 @@ namespace Melrorix.Tests.Windows.Tabs
 
         /// <summary>
         /// A picture chosen in the edit panel (重新添加) is copied into the account's picture folder and stored by its file name,
-        /// which the grid's picture column and the upload look up there: the chosen file's full path was stored.
+        /// which the grid's picture column and the upload look up there: the chosen file's full path was stored. The copy is
+        /// the extra idea's own (its uuid before the chosen file's name, as the add wizard names it).
         /// </summary>
         [Fact]
         public void Extraidea_ChosenPictureIsStoredInTheAccountFolder()
@@ -942,6 +943,7 @@ namespace Melrorix.Tests.Windows.Tabs
                     Handler(tab, "button_UpdatePic_Click", tab, EventArgs.Empty);
                 }
                 Assert.True(File.Exists(BAccount.GetLocalPath(BExtraidea.GetExtraideaByID(key, "e1").PicList[0].Pic)));
+                Assert.Equal("e1_" + Path.GetFileName(file), BExtraidea.GetExtraideaByID(key, "e1").PicList[0].Pic);
                 form.Dispose();
             });
         }
