@@ -50,9 +50,10 @@ namespace RENNOTIA.Model
             // Of the ad types only the 输入与搜索生态推广 platform's (InPut) is appended, and only for Melrorix
             // (account) databases: the 网页搜索推广 platform (Web) and the ad types that name neither share the
             // plain file. A suffix names a file of its own for any type. For example, Key "123" with suffix
-            // "bak" gives "<Type>_123_bak".
+            // "bak" gives "<Type>_123_bak". The name is written as InPut: the platform's value has other names too,
+            // and ToString gives any one of them.
             if (Type == DBType.Melrorix && AdType == MelrorixAdTypes.InPut)
-                key = key + "_" + AdType.ToString();
+                key = key + "_" + nameof(MelrorixAdTypes.InPut);
 
             if (!string.IsNullOrEmpty(this.Suffix))
                 key = key + "_" + this.Suffix;

@@ -7,8 +7,11 @@ namespace RENNOTIA.API.Melrorix
     {
         public MyAuthHeader() { }
 
+        /// <summary>
+        /// The header of the platform the user works on (BAccount sets it on the service layer).
+        /// </summary>
         public MyAuthHeader(MUser user)
-            : this(user, default(MelrorixAdTypes))
+            : this(user, Servers.ServiceBase.CurrentAdType)
         {
         }
 

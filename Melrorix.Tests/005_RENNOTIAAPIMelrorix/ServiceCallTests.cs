@@ -80,7 +80,8 @@ namespace Melrorix.Tests.APIMelrorix
             Assert.Equal(100, response.data.accountInfoType.budget);
             JObject sent = JObject.Parse(LocalServer.Requests.Single().Body);
             Assert.Equal("u1", (string)sent["header"]["username"]);
-            Assert.Equal(1, (int)sent["header"]["adType"]);
+            // A header of 网页搜索推广 (Web, the ad type a header holds unset) says 2.
+            Assert.Equal(2, (int)sent["header"]["adType"]);
         }
     
         [Fact]

@@ -161,6 +161,21 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void PlanMobilePriceRateChangedOnTheWebSearchTabIsUploaded()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.ChangeMobilePriceRate(1102, 0.8);
+
+                Assert.Equal(1, client.Upload());
+                JObject held = standIn.Store.Items(standIn.Store.FindAccount("8000001"), Store.Plan).Single(p => (long)p["cpcPlanId"] == 1102);
+                Assert.Equal(0.8, (double)held["mobilePriceRate"]);
+            });
+        }
+
+        [Fact]
         public void UploadStepListsAndSendsANewExtraIdeaCrownCommonKeyAndInputStyle()
         {
             InClient(client =>
@@ -609,6 +624,16 @@ namespace Melrorix.Tests.Windows.Forms
             MPlan plan = BPlan.GetPlanByUuids(key, null).Single(p => p.CpcPlanId == cpcPlanId);
             plan.Budget = budget;
             plan.BudgetTag = ColumnState.ManuallyUpdate;
+            plan.Tag = OnlineType.Update;
+            BPlan.Update(key, plan);
+        }
+
+        /// <summary>The 移动出价比例 edit of the plan tab: the new rate, marked changed, the plan tagged for update.</summary>
+        public void ChangeMobilePriceRate(long cpcPlanId, double rate)
+        {
+            MPlan plan = BPlan.GetPlanByUuids(key, null).Single(p => p.CpcPlanId == cpcPlanId);
+            plan.MobilePriceRate = rate;
+            plan.MobilePriceRateTag = ColumnState.ManuallyUpdate;
             plan.Tag = OnlineType.Update;
             BPlan.Update(key, plan);
         }
