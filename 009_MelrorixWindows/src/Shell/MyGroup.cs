@@ -173,6 +173,13 @@ namespace Melrorix.Windows.MyControl
                     // Stored as a JSON list, where no words is one empty word.
                     e.Value = RENNOTIA.Bll.ModelService.GroupValue.ExactNegativeWordsStates(Newtonsoft.Json.JsonConvert.DeserializeObject<string[]>(dr[property].ToString()).Where(w => w != string.Empty).ToArray());
                     break;
+                case "RCtr":
+                    // Stored scaled as the plan tab reads them: the rate by 10000, the cost per click in millionths.
+                    e.Value = (Convert.ToDouble(dr[property]) / 10000.0).ToString("0.00") + "%";
+                    break;
+                case "RCpc":
+                    e.Value = (Convert.ToDouble(dr[property]) / 1000000.0).ToString("0.00");
+                    break;
                 default:
                     e.Value = dr[property];
                     break;
