@@ -26,7 +26,8 @@ namespace RENNOTIA.Model
         public MelrorixEnum.StatusAll Status { get; set; }
 
         /// <summary>
-        /// Plan and group name must be given, the plan's at most 36 bytes, the group's at most 30.
+        /// Plan name, group name and keyword must be given, the plan's at most 36 bytes, the group's
+        /// at most 30.
         /// </summary>
         private bool ValidateNames(List<string> errMsg)
         {
@@ -38,6 +39,11 @@ namespace RENNOTIA.Model
             if (string.IsNullOrEmpty(GroupName))
             {
                 errMsg.Add("推广组未填写");
+                return false;
+            }
+            if (string.IsNullOrEmpty(Keyword))
+            {
+                errMsg.Add(Melrorix.Language.AppErrors.MyKeywordAdd_KeywordIsEmpty_Ver);
                 return false;
             }
             if (Encoding.Default.GetByteCount(PlanName) > 36)

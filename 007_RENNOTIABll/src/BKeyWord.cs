@@ -1619,6 +1619,14 @@ namespace RENNOTIA.Bll
 
                 keyImp.DomainUrls = account.domains;
 
+                if (!keyImp.InsertValidate(ref failedReasons))
+                {
+                    result = false;
+                    keyImp.ImportResult = false;
+                    keyImp.FailedReason = string.Join(";", failedReasons.ToArray());
+                    continue;
+                }
+
                 if (groupsDic.ContainsKey(plan.Planuuid))
                 {
                     // Group names match exactly and case-sensitively. Find returns null when there

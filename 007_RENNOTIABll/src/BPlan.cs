@@ -786,8 +786,8 @@ namespace RENNOTIA.Bll
             };
             wheres.Add(where);
 
-            // Only plans whose Tag is not 0 are loaded. The columns selected are the backups plus
-            // Tag, TagBackup and RepeatTag, which are what Restore reads.
+            // Only plans whose Tag is not 0 are loaded, whole rows: Restore compares each column
+            // with its backup.
             SqlWhere where1 = new SqlWhere()
             {
                 Connection = ConnectionSign.And,
@@ -796,12 +796,7 @@ namespace RENNOTIA.Bll
                 Value = 0
             };
             wheres.Add(where1);
-            return Setting.iPlan.GetList(key, wheres, null, null, null, EPlan.Planuuid,
-                EPlan.BudgetBackup, EPlan.ExcludeIpsBackup, EPlan.RegionsBackup, EPlan.MobilePriceRateBackUp,
-                EPlan.Tag, EPlan.TagBackup, EPlan.PauseBackup, EPlan.CpcPlanNameBackup, EPlan.JoinUnionBackup,
-                EPlan.OfflineTimeBackup, EPlan.NegativeWordsBackup, EPlan.ExactNegativeWordsBackup,
-                EPlan.RepeatTag, EPlan.ScheduleBackup, EPlan.ShowProbBackup
-                 );
+            return Setting.iPlan.GetList(key, wheres, null, null, null);
         }
 
 

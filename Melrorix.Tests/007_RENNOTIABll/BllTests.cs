@@ -104,6 +104,17 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void Plan_RestoreAfterPause_PutsBackPause()
+        {
+            BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "春季计划", CpcPlanNameBackup = "春季计划",
+                Pause = true, PauseTag = ColumnState.Modified, Tag = OnlineType.Modified });
+
+            BPlan.Restore(key, BPlan.GetListRestoreByIndex(key, new[] { "p1" }), null);
+            MPlan plan = BPlan.GetPlanByID(key, "p1");
+            Assert.Equal(new object[] { false, ColumnState.NotModified }, new object[] { plan.Pause, plan.PauseTag });
+        }
+
+        [Fact]
         public void Idea_GridRowAndExport_ReadItsShadowsAuditReason()
         {
             BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanName = "春季计划" });
@@ -196,6 +207,29 @@ namespace Melrorix.Tests.Bll
             List<ModelImpKeywordDTO> rows = BKeyWord.ModifyKeywordFromExcel(key, BKeyWord.GetKeywordImportDto(read.Tables["修改关键词设置"]), ref imp, r => { });
             Assert.True(rows.Single().ImportResult, rows.Single().FailedReason);
             Assert.Equal(MatchType.精确, BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g1" }).Single().MatchType);
+        }
+
+        [Fact]
+        public void KeywordRowWithoutKeyword_IsRefusedByAddAndModify()
+        {
+            var account = new DBKey { Type = DBType.Account, Key = "8000053" };
+            new RENNOTIA.DalSqlite.DAccount().Insert(account, new List<MAccount> { new MAccount { AccountID = 8000053, Accountuuid = "a1", AccountName = "user01", Regions = new[] { 1 }, domains = new[] { "example.com" } } }, null);
+            BPlan.Insert(account, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "春季计划", Regions = new[] { 1 }, Schedule = new List<MPlan.MSchedule>() });
+            BGroup.Insert(account, new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "品牌词", MaxPrice = 1 });
+            BKeyWord.Insert(account, new List<MKeyWord> { new MKeyWord { KeyWorduuid = 41, CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递", Price = 2.5, PriceBackup = 2.5 } }, null);
+            string[] columns = { "推广计划名称", "推广组名称", "关键词", "匹配方式", "访问URL", "移动访问URL", "关键词出价", "使用推广组出价" };
+            string[] blank = { "春季计划", "品牌词", "", "精确匹配", "", "", "1", "否" };
+            var imp = new ImportResultDTO { AccountID = "8000053" };
+
+            // 批量新增 of a new keyword and a row without one: the row is listed with its reason, the keyword stored.
+            List<ModelImpKeywordDTO> added = BKeyWord.ImportKeywordFromExcel(account, BKeyWord.GetKeywordImportDto(Sheet("关键词", columns,
+                new[] { "春季计划", "品牌词", "玫瑰花", "精确匹配", "", "", "2", "否" }, blank)), ref imp, r => { });
+            Assert.Equal(new[] { "", "关键词不能为空！" }, added.Select(k => k.FailedReason));
+            // 批量修改 of a new price beside that row stores the price.
+            List<ModelImpKeywordDTO> modified = BKeyWord.ModifyKeywordFromExcel(account, BKeyWord.GetKeywordImportDto(Sheet("关键词", columns,
+                new[] { "春季计划", "品牌词", "鲜花速递", "精确匹配", "", "", "3.5", "否" }, blank)), ref imp, r => { });
+            Assert.Equal(new[] { "", "关键词不能为空！" }, modified.Select(k => k.FailedReason));
+            Assert.Equal(new[] { "玫瑰花:2", "鲜花速递:3.5" }, BKeyWord.GetKeywordsByGroupUuids(account, new[] { "g1" }).Select(k => k.Cpc + ":" + k.Price).OrderBy(k => k));
         }
 
         [Fact]

@@ -145,6 +145,22 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void PastedPlanUploadsWithItsGroupsKeywordsAndIdeas()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.CopyAndPastePlan(1101);
+
+                client.Upload();
+                Assert.Subset(new HashSet<string>(client.UploadedRows()), new HashSet<string> { "推广计划 1/1/0", "推广组 2/2/0", "创意 2/2/0", "关键词 3/3/0" });
+                // Each pasted keyword and idea holds the id the platform gave its new group.
+                Assert.All(client.PastedGroupIds(), ids => Assert.NotEqual(0L, Assert.Single(ids)));
+            });
+        }
+
+        [Fact]
         public void PlanBudgetChangeUploadsThePlansShowModeAndScheduleAsStored()
         {
             InClient(client =>
@@ -601,6 +617,26 @@ namespace Melrorix.Tests.Windows.Forms
         public string[] UploadedRows()
         {
             return uploadedRows;
+        }
+
+        /// <summary>复制 and 粘贴 of a plan on the plan tab, as MyEdit pastes a copied plan into its account.</summary>
+        public void CopyAndPastePlan(long cpcPlanId)
+        {
+            // The container that Program.Main sets up (the paste copies the plan's style binds through it).
+            var container = Melrorix.StartUp.ContainerConfig.Build(typeof(Melrorix.StartUp.ContainerConfig).Assembly);
+            Caliburn.Micro.IoC.GetInstance = (service, name) => string.IsNullOrWhiteSpace(name) ? Autofac.ResolutionExtensions.Resolve(container, service) : Autofac.ResolutionExtensions.ResolveKeyed(container, name, service);
+            BCommon.PlanCopy(key, key, BPlan.GetPlanByUuids(key, null).Where(p => p.CpcPlanId == cpcPlanId).ToList(), AccountId);
+        }
+
+        /// <summary>Of each group of the pasted plan: the distinct ids it and its keywords and ideas hold as its group id.</summary>
+        public long[][] PastedGroupIds()
+        {
+            List<string> ids = BKeyWord.GetALlkeywordUUids(key).Select(k => k.KeyWorduuid.ToString()).ToList();
+            List<MKeyWord> keywords = BKeyWord.GetKeywordByBatch(key, null, ids, -1, -1);
+            var pasted = new HashSet<string>(BPlan.GetPlanByUuids(key, null).Where(p => p.CpcPlanId != 1101 && p.CpcPlanId != 1102).Select(p => p.Planuuid));
+            return BGroup.GetListAll(key).Where(g => pasted.Contains(g.Planuuid)).Select(g => new[] { g.GroupID }
+                .Concat(keywords.Where(k => k.Groupuuid == g.Groupuuid).Select(k => k.GroupID))
+                .Concat(BIdea.GetIdeasByGroupId(key, new[] { g.Groupuuid }).SelectMany(i => i.Value).Select(i => i.GroupID)).Distinct().ToArray()).ToArray();
         }
 
         /// <summary>The budget edit of the plan tab: the new budget, marked changed, the plan tagged for update.</summary>

@@ -28,6 +28,14 @@ namespace RENNOTIA.DalSqlite.Common
         /// </summary>
         public static MelrorixAdTypes CurrentAdType { get { return DBKey.CurrentAdType; } set { DBKey.CurrentAdType = value; } }
         /// <summary>
+        /// Every command of the process matches its parameters to the SQL's names without case, as
+        /// the given SQL expects (UploadGroupIDs binds GroupID to "@GroupID" and "@GroupId").
+        /// </summary>
+        static ManagerConnection()
+        {
+            SQLiteConnection.Changed += (sender, e) => { if (e.EventType == SQLiteConnectionEventType.NewCommand) ((SQLiteCommand)e.Command).Parameters.NoCase = true; };
+        }
+        /// <summary>
         /// Returns the cached connection for the key, reopening it if it is closed or broken.
         /// Otherwise it creates the database file if needed, opens and caches a new connection, and
         /// validates the schema once. It throws only for a null key and returns null on any other
