@@ -32,10 +32,9 @@ namespace Melrorix.Windows.MyControl
                 var tag = ii.Tag;
                 switch (tag)
                 {
-                    case OnlineType.无变化:
-                    // Creatives tagged 无变化 take the same path as 删除, so they are deleted locally
-                    // along with removed ones.
-                    case OnlineType.删除:
+                    // Creatives never uploaded are deleted locally; unchanged and edited ones are tagged
+                    // 删除 for the upload (and 还原), as the other tabs' deletes do.
+                    case OnlineType.新增:
                         chokyu.Add(ii.Extraideauuid);
                         grousds.Add(ii.Groupuuid);
                         // Each device type is recorded once, however many creatives share it.
@@ -44,13 +43,13 @@ namespace Melrorix.Windows.MyControl
                         // the batch as a whole.
                         this.IsDeleteLoading = true;
                         break;
+                    case OnlineType.无变化:
                     case OnlineType.修改:
-                    case OnlineType.新增:
                         xt.Add(ii.Extraideauuid);
                         xs.Add(ii);
-                        // The tag is reset on the in-memory object as well as through
+                        // The tag is set on the in-memory object as well as through
                         // UpdateStateByIDs.
-                        ii.Tag = OnlineType.正常;
+                        ii.Tag = OnlineType.删除;
                         // The shared bindingDataKey collection is modified under its own lock.
                         lock (BSuperCrownidea.bindingDataKey)
                         {
@@ -60,10 +59,10 @@ namespace Melrorix.Windows.MyControl
                         break;
                 }
             }
-            // Removed creatives are deleted before the remaining ones are marked current and their
-            // groups re-validated, so validation only sees rows that still exist.
+            // New creatives are deleted before the others are tagged 删除 and the deleted ones' groups
+            // re-validated, so validation only sees rows that still exist.
             BSuperCrownidea.DeleteById(this.aDbkey, chokyu.ToArray());
-            BSuperCrownidea.UpdateStateByIDs(this.aDbkey, xs, OnlineType.正常);
+            BSuperCrownidea.UpdateStateByIDs(this.aDbkey, xs, OnlineType.删除);
             BSuperCrownidea.DataValidation(aDbkey, grousds.ToArray());
             MyApplication.C_Account.NodesGroupUpdate(aDbkey, BUser.CurrentUser.Useruuid, new List<string>(hash));
         }
@@ -71,6 +70,7 @@ namespace Melrorix.Windows.MyControl
     public partial class MySuperCrownidea
     {
         static object tableLoadingLock = "MyExtraidea.tableLoadingLock";
+        static object reloadLock = "MySuperCrownidea.reloadLock";
         static MTextReplace supercrownideaTextReplace = new MTextReplace(AdvancedEditMaterialType.超链接);
         static MAddFix supercrownideaAddFix = new MAddFix(AdvancedEditMaterialType.超链接);
         static MAdvanceUrl supercrownideaAdvanceUrl = new MAdvanceUrl(AdvancedEditMaterialType.超链接);

@@ -297,28 +297,24 @@ namespace Melrorix.Windows.MyControl
                 sqlSorts.Add(new SqlSort() { ColumnName = "rowid", Order = Order.Asc });
             }
             
-            iShowValueProgress = new ShowValueProgress("加载超级皇冠创意列表", () =>
+            // The wait window on the grid's thread, one reload of the tab at a time (see ShowValueProgress.Reload), under
+            // tableLoadingLock, so two overlapping loads cannot rebuild the index list at the same time.
+            ShowValueProgress.Reload(myDGV_superCrownidea, reloadLock, "加载超级皇冠创意列表", () =>
             {
-                // All grid binding runs on the UI thread through Invoke, under tableLoadingLock,
-                // so two overlapping loads cannot rebuild the index list at the same time.
-                myDGV_superCrownidea.Invoke((MyDelegate)delegate
+                lock (tableLoadingLock)
                 {
-                    lock (tableLoadingLock)
+                    try
                     {
-                        try
-                        {
-                            System.Data.SQLite.SQLiteParameter[] parameters;
-                            _superCrownideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere( EMAdvanceSearchType.SuperCrownIdea, aDbkey, out parameters), sqlSorts, parameters);
-                            SetDisplayDataCount();
-                        }
-                        catch (Exception e)
-                        {
-                            MyLog.Windows.Print.Fatal("初始化附加创意列表发生异常:",e);
-                        }
+                        System.Data.SQLite.SQLiteParameter[] parameters;
+                        _superCrownideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere( EMAdvanceSearchType.SuperCrownIdea, aDbkey, out parameters), sqlSorts, parameters);
+                        SetDisplayDataCount();
                     }
-                });
+                    catch (Exception e)
+                    {
+                        MyLog.Windows.Print.Fatal("初始化附加创意列表发生异常:",e);
+                    }
+                }
             });
-            iShowValueProgress.ShowDialog();
         }
         #endregion
 
