@@ -694,7 +694,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         public static List<MSuperCrownidea> GetUploadSuperCrownideasCount(DBKey key, List<string> planuuids, List<string> NotinGroupuuids, DeviceType type)
         {
-            //Where Planuuid in ('','') and Groupuuid not in ('','') and Tag<>未上线 and IsShadow=0 and DeviceType=type 限定字段查询
+            //Where Planuuid in ('','') and Groupuuid not in ('','') and Tag<>无变化 and IsShadow=0 and DeviceType=type 限定字段查询
             StringBuilder planwhere = new StringBuilder(" where ")
                                     .Append(" Planuuid")
                                     .Append(" in ('")
@@ -706,7 +706,7 @@ namespace RENNOTIA.Bll
                                     .Append("')")
                                     .Append(" and Tag")
                                     .Append(" <>")
-                                    .Append(MyTools.MyToInt32(OnlineType.未上线))
+                                    .Append(MyTools.MyToInt32(OnlineType.无变化))
                                     .Append(" And IsShadow=0 ")
                                     .Append(" And DeviceType=" + (int)type);
             // Only the uuid, Tag and DeviceType columns are loaded. The device type comes from
@@ -1032,14 +1032,14 @@ namespace RENNOTIA.Bll
         }
 
         /// <summary>
-        /// 查询创意所在的计划和推广组uuids
+        /// 查询创意所在的计划和推广组uuids (the uuid too: the read keys its rows by it)
         /// </summary>
         /// <param name="key"></param>
         /// <returns></returns>
         public static List<MSuperCrownidea> GetGroupUuids(DBKey key)
         {
             return Setting.iSuperCrownidea.GetList(key, string.Format(" Where DeviceType={0}", (int)DeviceType.pc), null, null, null,
-                new ESuperCrownidea[] { ESuperCrownidea.Groupuuid, ESuperCrownidea.Planuuid },
+                new ESuperCrownidea[] { ESuperCrownidea.Extraideauuid, ESuperCrownidea.Groupuuid, ESuperCrownidea.Planuuid },
                 null,
                 null);
         }

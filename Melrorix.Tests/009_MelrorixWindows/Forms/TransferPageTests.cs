@@ -200,6 +200,13 @@ namespace Melrorix.Tests.Windows.Forms
                 client.PauseSuperCrownidea();
                 Assert.Equal(1, client.Upload());
                 Assert.Equal(new[] { "计算机超级皇冠创意 1/1/0" }, client.UploadedRows());
+                // A second one uploaded beside it, the first deleted as the tab's 删除 does: the upload sends and counts the delete alone.
+                client.AddSuperCrownidea(11012);
+                client.Upload();
+                client.DeleteSuperCrownidea(11011);
+                Assert.Equal(1, client.Upload());
+                Assert.Equal(new[] { "计算机超级皇冠创意 1/1/0" }, client.UploadedRows());
+                Assert.Equal(new long[] { 11012 }, standIn.Store.Items(standIn.Store.FindAccount("8000001"), Store.SuperCrown).Select(i => (long)i["cpcGrpId"]));
             });
         }
 
@@ -651,7 +658,6 @@ namespace Melrorix.Tests.Windows.Forms
                 Groupuuid = g.Groupuuid, GroupId = g.GroupID, Tag = OnlineType.New } });
         }
 
-        /// <summary>In group 玫瑰: a PC super crown idea with the ranks its add wizard gives (1-26: sub-chains, activities, the list's rows), no picture file.</summary>
         public void PauseSuperCrownidea()
         {
             MSuperCrownidea paused = BSuperCrownidea.GetListPauseByIndex(key, BSuperCrownidea.GetExtraideaByGroupuuid(key, BGroup.GetListAll(key).Single(x => x.GroupID == 11011).Groupuuid).Select(i => i.Extraideauuid).ToArray(), true).Single();
@@ -661,9 +667,16 @@ namespace Melrorix.Tests.Windows.Forms
             BSuperCrownidea.Update(key, paused, null);
         }
 
-        public void AddSuperCrownidea()
+        /// <summary>删除 of the group's uploaded PC super crown idea, as the tab does: tagged 删除 for the upload.</summary>
+        public void DeleteSuperCrownidea(long groupId)
         {
-            MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == 11011);
+            BSuperCrownidea.UpdateStateByIDs(key, BSuperCrownidea.GetExtraideaByGroupuuid(key, BGroup.GetListAll(key).Single(x => x.GroupID == groupId).Groupuuid).ToList(), OnlineType.删除);
+        }
+
+        /// <summary>In group 玫瑰 (or the given one): a PC super crown idea with the ranks its add wizard gives (1-26: sub-chains, activities, the list's rows), no picture file.</summary>
+        public void AddSuperCrownidea(long groupId = 11011)
+        {
+            MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == groupId);
             string u = BSuperCrownidea.NewUUID(key);
             BSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = u, Planuuid = g.Planuuid, Groupuuid = g.Groupuuid, CpcPlanId = g.CpcPlanId, GroupId = g.GroupID,
                 DeviceType = (int)DeviceType.PC, Style = SuperCrownideaStyle.NormalStyle, Tag = OnlineType.Offline, Description = "鲜花速递当日送达品质保证欢迎选购各种鲜花礼品花篮蛋糕", CreateTime = DateTime.Now, UpdateTime = DateTime.Now,

@@ -502,6 +502,32 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
+        /// Step 1 of the PC idea wizard leaves out the groups that hold a PC idea: plan 春季计划, whose one group has one,
+        /// is not offered.
+        /// </summary>
+        [Fact]
+        public void PcSuperCrownidea_AddWizard_Step1LeavesOutGroupsWithAnIdea()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MySuperCrownidea();
+                MyApplication.C_PCSuperCrownidea = tab;
+                DBKey key = Open(8002609, tab);
+                BSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = BSuperCrownidea.NewUUID(key), Planuuid = "p1", CpcPlanId = 11,
+                    Groupuuid = "g1", GroupId = 21, DeviceType = (int)DeviceType.PC, Style = SuperCrownideaStyle.NormalStyle, Tag = OnlineType.Add,
+                    SubchainList = new List<MSuperCrownideaSubchain>(), PicList = new List<MSuperCrownideaPic>() } });
+                int plans = -1;
+                RunWizard(tab.Controls.Find("btAdd", true).OfType<Button>().Single(), Step<MySuperextraideaAdds>(f =>
+                {
+                    plans = ((TreeView)f.Controls.Find("TV_AccountSummary", true)[0]).Nodes[0].Nodes.Count;
+                    Cancel(f);
+                }));
+                Assert.Equal(0, plans);
+                tab.FindForm().Close();
+            });
+        }
+
+        /// <summary>
         /// A complete PC idea as the check wants it: a description of at least 72 bytes, sub-chains 1-3 (4 may stay empty)
         /// and both activities with name and URL, the list's first row names only, rows 2-4 name and URL, the picture and
         /// its URL. Saved, and its grid row shows its texts.
