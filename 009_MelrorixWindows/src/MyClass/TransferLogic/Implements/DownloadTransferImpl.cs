@@ -1233,7 +1233,10 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         return;
                     }
-                    DownloadFile(ref model);
+                    // Under Mono a synchronous request waits on pool threads, and more: at most half the capped pool's
+                    // threads fetch at once, or every one of them could wait for another (the download stayed at 0%).
+                    downloadSlots.Wait();
+                    try { DownloadFile(ref model); } finally { downloadSlots.Release(); }
                     if (threadFailedCount > 0)                                  //如果遇到错误则取消线程
                     {
                         return;
@@ -1615,6 +1618,8 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
         #endregion
 
         private readonly object saveLocker = new object();
+
+        private readonly SemaphoreSlim downloadSlots = new SemaphoreSlim(threadpoolLimit / 2);
 
         /// <summary>
         /// Guards every saved-count field and Process against the parallel consumers.
