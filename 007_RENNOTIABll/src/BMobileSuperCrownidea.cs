@@ -343,7 +343,7 @@ namespace RENNOTIA.Bll
 
         public static List<MSuperCrownidea> GetGroupUuids(DBKey key)
         {
-            ColumnName.ESuperCrownidea[] columns = new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.ExtraideaId, ColumnName.ESuperCrownidea.Groupuuid };
+            ColumnName.ESuperCrownidea[] columns = new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.Extraideauuid, ColumnName.ESuperCrownidea.ExtraideaId, ColumnName.ESuperCrownidea.Groupuuid };
             object[] objArray = new object[] { " Where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
             return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null, columns, null, null);
         }

@@ -500,29 +500,32 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
-        /// Step 1 of the PC idea wizard leaves out the groups that hold a PC idea: plan 春季计划, whose one group has one,
-        /// is not offered.
+        /// Step 1 of the PC and the mobile idea wizard leaves out the groups that hold an idea of its device: plan 春季计划,
+        /// whose one group has one, is not offered.
         /// </summary>
         [Fact]
-        public void PcSuperCrownidea_AddWizard_Step1LeavesOutGroupsWithAnIdea()
+        public void SuperCrownidea_AddWizards_Step1LeaveOutGroupsWithAnIdea()
         {
-            UiThread.Run(() =>
+            foreach (DeviceType device in new[] { DeviceType.PC, DeviceType.Mobile })
             {
-                var tab = new MySuperCrownidea();
-                MyApplication.C_PCSuperCrownidea = tab;
-                DBKey key = Open(8002609, tab);
-                BSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = BSuperCrownidea.NewUUID(key), Planuuid = "p1", CpcPlanId = 11,
-                    Groupuuid = "g1", GroupId = 21, DeviceType = (int)DeviceType.PC, Style = SuperCrownideaStyle.NormalStyle, Tag = OnlineType.Add,
-                    SubchainList = new List<MSuperCrownideaSubchain>(), PicList = new List<MSuperCrownideaPic>() } });
-                int plans = -1;
-                RunWizard(tab.Controls.Find("btAdd", true).OfType<Button>().Single(), Step<MySuperextraideaAdds>(f =>
+                UiThread.Run(() =>
                 {
-                    plans = ((TreeView)f.Controls.Find("TV_AccountSummary", true)[0]).Nodes[0].Nodes.Count;
-                    Cancel(f);
-                }));
-                Assert.Equal(0, plans);
-                tab.FindForm().Close();
-            });
+                    Control tab = device == DeviceType.PC ? (Control)(MyApplication.C_PCSuperCrownidea = new MySuperCrownidea()) : MyApplication.C_MobileSuperCrownidea = new MyMobileSuperCrownidea();
+                    DBKey key = Open(device == DeviceType.PC ? 8002609 : 8002610, tab);
+                    BSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = BSuperCrownidea.NewUUID(key), Planuuid = "p1", CpcPlanId = 11,
+                        Groupuuid = "g1", GroupId = 21, DeviceType = (int)device, Style = SuperCrownideaStyle.NormalStyle, Tag = OnlineType.Add,
+                        SubchainList = new List<MSuperCrownideaSubchain>(), PicList = new List<MSuperCrownideaPic>() } });
+                    int plans = -1;
+                    Action<Form> step1 = f =>
+                    {
+                        plans = ((TreeView)f.Controls.Find("TV_AccountSummary", true)[0]).Nodes[0].Nodes.Count;
+                        Cancel(f);
+                    };
+                    RunWizard(tab.Controls.Find("btAdd", true).OfType<Button>().Single(), device == DeviceType.PC ? Step<MySuperextraideaAdds>(step1) : Step<MyMobileSuperextraideaAdds>(step1));
+                    Assert.Equal(0, plans);
+                    tab.FindForm().Close();
+                });
+            }
         }
 
         /// <summary>
