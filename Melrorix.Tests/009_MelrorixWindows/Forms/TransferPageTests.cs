@@ -167,8 +167,8 @@ namespace Melrorix.Tests.Windows.Forms
             {
                 client.Seed();
                 Assert.Equal("下载完成", client.Download());
-                client.ChangeBudget(1101, 150);
-                client.ChangeBudget(1102, 60);
+                client.EditPlan(1101, p => { p.Budget = 150; p.BudgetTag = ColumnState.ManuallyUpdate; });
+                client.EditPlan(1102, p => { p.Budget = 60; p.BudgetTag = ColumnState.ManuallyUpdate; });
 
                 Assert.Equal(2, client.Upload());
                 // 鲜花速递 keeps show mode 1 and its paused hours, 绿植租摆 show mode 2 and no paused hours.
@@ -183,7 +183,7 @@ namespace Melrorix.Tests.Windows.Forms
             {
                 client.Seed();
                 Assert.Equal("下载完成", client.Download());
-                client.ChangeMobilePriceRate(1102, 0.8);
+                client.EditPlan(1102, p => { p.MobilePriceRate = 0.8; p.MobilePriceRateTag = ColumnState.ManuallyUpdate; });
 
                 Assert.Equal(1, client.Upload());
                 JObject held = standIn.Store.Items(standIn.Store.FindAccount("8000001"), Store.Plan).Single(p => (long)p["cpcPlanId"] == 1102);
@@ -661,22 +661,11 @@ namespace Melrorix.Tests.Windows.Forms
                 .Concat(BIdea.GetIdeasByGroupId(key, new[] { g.Groupuuid }).SelectMany(i => i.Value).Select(i => i.GroupID)).Distinct().ToArray()).ToArray();
         }
 
-        /// <summary>The budget edit of the plan tab: the new budget, marked changed, the plan tagged for update.</summary>
-        public void ChangeBudget(long cpcPlanId, double budget)
+        /// <summary>An edit of the plan tab: the plan's column changed and marked changed by the edit, the plan tagged for update.</summary>
+        public void EditPlan(long cpcPlanId, Action<MPlan> edit)
         {
             MPlan plan = BPlan.GetPlanByUuids(key, null).Single(p => p.CpcPlanId == cpcPlanId);
-            plan.Budget = budget;
-            plan.BudgetTag = ColumnState.ManuallyUpdate;
-            plan.Tag = OnlineType.Update;
-            BPlan.Update(key, plan);
-        }
-
-        /// <summary>The 移动出价比例 edit of the plan tab: the new rate, marked changed, the plan tagged for update.</summary>
-        public void ChangeMobilePriceRate(long cpcPlanId, double rate)
-        {
-            MPlan plan = BPlan.GetPlanByUuids(key, null).Single(p => p.CpcPlanId == cpcPlanId);
-            plan.MobilePriceRate = rate;
-            plan.MobilePriceRateTag = ColumnState.ManuallyUpdate;
+            edit(plan);
             plan.Tag = OnlineType.Update;
             BPlan.Update(key, plan);
         }
