@@ -645,8 +645,7 @@ namespace Melrorix.Tests.Windows.Forms
         public void CopyAndPastePlan(long cpcPlanId)
         {
             // The container that Program.Main sets up (the paste copies the plan's style binds through it).
-            var container = Melrorix.StartUp.ContainerConfig.Build(typeof(Melrorix.StartUp.ContainerConfig).Assembly);
-            Caliburn.Micro.IoC.GetInstance = (service, name) => string.IsNullOrWhiteSpace(name) ? Autofac.ResolutionExtensions.Resolve(container, service) : Autofac.ResolutionExtensions.ResolveKeyed(container, name, service);
+            Melrorix.Tests.StartUp.ProgramContainer.Use();
             BCommon.PlanCopy(key, key, BPlan.GetPlanByUuids(key, null).Where(p => p.CpcPlanId == cpcPlanId).ToList(), AccountId);
         }
 

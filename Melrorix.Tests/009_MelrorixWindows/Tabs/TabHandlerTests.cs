@@ -47,8 +47,7 @@ namespace Melrorix.Tests.Windows.Tabs
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
             // The container that Program.Main sets up (the keyword tab's edits ask it for the plan business).
-            var container = Melrorix.StartUp.ContainerConfig.Build(typeof(Melrorix.StartUp.ContainerConfig).Assembly);
-            Caliburn.Micro.IoC.GetInstance = (service, name) => string.IsNullOrWhiteSpace(name) ? container.Resolve(service) : container.ResolveKeyed(name, service);
+            Melrorix.Tests.StartUp.ProgramContainer.Use();
             Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
             user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
                 new MAccount { AccountID = AccountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Autofac;
 using Caliburn.Micro;
 using Melrorix.StartUp;
 using Melrorix.StartUp.Core.Transfer.DownIncrement;
@@ -27,8 +26,7 @@ namespace Melrorix.Tests.StartUp.Core
             string dir = Path.Combine(Path.GetTempPath(), "incr013_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
-            var container = ContainerConfig.Build(typeof(ContainerConfig).Assembly);
-            IoC.GetInstance = (service, key) => string.IsNullOrWhiteSpace(key) ? container.Resolve(service) : container.ResolveKeyed(key, service);
+            ProgramContainer.Use();
             Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
 
             MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Autofac;
 using Caliburn.Micro;
 using Melrorix.StartUp;
 using Melrorix.StartUp.Core.Models.Args;
@@ -33,8 +32,7 @@ namespace Melrorix.Tests.StartUp.MaterialStyle
             Directory.CreateDirectory(dir);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
             Assert.NotNull(Melrorix.Tests.APIMelrorix.LocalServer.Url);
-            var container = ContainerConfig.Build(typeof(ContainerConfig).Assembly);
-            IoC.GetInstance = (service, key) => string.IsNullOrWhiteSpace(key) ? container.Resolve(service) : container.ResolveKeyed(key, service);
+            Melrorix.Tests.StartUp.ProgramContainer.Use();
 
             MUser user = BAccount.Insert(new DBKey { Type = DBType.Account, Key = AccountId.ToString() },
                 new MAccount { AccountID = AccountId, AccountName = "user01", Budget = 100, domains = new[] { "example.com" } }, MyRole.User, string.Empty, false, "pwd", null);
