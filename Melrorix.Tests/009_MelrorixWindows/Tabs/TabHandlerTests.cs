@@ -315,6 +315,34 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         /// <summary>
+        /// 保存并继续添加创意: the keywords are saved and 添加创意 opens on their group.
+        /// </summary>
+        [Fact]
+        public void Keyword_SaveAndContinueOpensTheIdeaAddOnTheGroup()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000097);
+                MyKeyWord tab = new MyKeyWord();
+                MyApplication.C_KeyWord = tab;
+                MyApplication.C_Idea = new MyIdea();
+                Form form = OpenTab(key, tab);
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g2");
+                string group = null;
+                using (AnswerDialogs())
+                using (FillWhenOpen<MyKeywordAdd>(add => Save(add, "myButton_SaveContinue", "richTextBox_Keyword", "蛋糕预订")))
+                using (FillWhenOpen<MyIdeaAdd>(add => group = add.Groupuuid))
+                {
+                    tab.button_add_Click(tab, EventArgs.Empty);
+                }
+                Assert.Single(BKeyWord.GetKeywordsByGroupUuids(key, new[] { "g2" }));
+                Assert.Equal("g2", group);
+                form.Dispose();
+            });
+        }
+
+        /// <summary>
         /// 推荐新词: the words chosen open in 添加/更新多个关键词; the one the group holds stays as it is but for what its
         /// line gives, the new one is added with its URL, and the upload sends only that.
         /// </summary>

@@ -601,6 +601,11 @@ namespace Melrorix.Windows.MyControl
             {
                 UpdateButtonState();
                 UpdateTabErrorInfo();
+                // 保存并继续添加创意: the dialog left its plan and group current, on which 添加创意 opens.
+                if (keywordAdd.IsContinue)
+                {
+                    MyApplication.C_Idea.IdeaAdd();
+                }
             }
         }
 
