@@ -475,12 +475,13 @@ namespace RENNOTIA.Model.MelrorixEnum
     public enum MyRole
     {
         // Names of one role share its value (the two copies of MyAuthHeader, MyMainForm.GenerateTokens,
-        // the account link and the two login screens); the other numbers are guesses.
+        // the account link, the two login screens and the ribbon's agent-only 推广助手); the other numbers are guesses.
         Platform = 1,
         Agent = 1,
         ROLE_AGENT = 1,
         代理商账户 = 1,
         CommonUser = 1,
+        AgentUser = 1,
         AgentCS = 2,
         客户服务 = 2,
         ROLE_USER = 3,
@@ -501,7 +502,6 @@ namespace RENNOTIA.Model.MelrorixEnum
         Professional = 9,
         Admin = 9,
         Agency = 19,
-        AgentUser = 20,
         Customer = 22,
         MelrorixManager = 24,
         Mobile_Platform = 24,

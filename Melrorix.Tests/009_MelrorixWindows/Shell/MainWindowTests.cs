@@ -173,6 +173,23 @@ namespace Melrorix.Tests.Windows.Shell
             });
         }
 
+        /// <summary>
+        /// 推广助手 is for an account logged in through its agent (a 代理商账户's login), not for an account's own.
+        /// </summary>
+        [Fact]
+        public void PopulizeShowsForAnAgentsLogin()
+        {
+            Run(() =>
+            {
+                var form = Open(8002406);
+                Assert.False(RibbonButton(form, "推广助手").Visible);
+                BUser.CurrentUser.Role = RENNOTIA.Model.MelrorixEnum.MyRole.Platform;
+                form.RefreshSmallAccountUI();
+                Assert.True(RibbonButton(form, "推广助手").Visible);
+                form.Dispose();
+            });
+        }
+
         private static void Click(Control c, int x, int y)
         {
             BaseControlsTests.Click(c, x, y);
