@@ -413,6 +413,11 @@ namespace Melrorix.Windows.MyControl
             }
             if (MyApplication.C_MainForm != null)
             {
+                if (accountChanged)
+                {
+                    // The ribbon follows the new account's role and size, as the account selector's switch does.
+                    MyApplication.C_MainForm.RefreshSmallAccountUI();
+                }
                 MyApplication.C_MainForm.UpdateTabErrorInfo();
             }
         }
