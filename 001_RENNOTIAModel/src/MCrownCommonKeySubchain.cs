@@ -265,6 +265,16 @@ namespace RENNOTIA.Model
             return attribute == null ? rank.ToString() : attribute.Description;
         }
 
+        /// <summary>
+        /// The rank's name among the described ones (Row2Name): ToString may give any name of its value (PC_ROW2_TITLE,
+        /// Pc2RowName ...), and the readers that take the row and column from the name want that one.
+        /// </summary>
+        public static string GetRankName(CrownCommonKeySubchainRank rank)
+        {
+            var field = Array.Find(typeof(CrownCommonKeySubchainRank).GetFields(), f => f.IsLiteral && rank.Equals(f.GetValue(null)) && f.IsDefined(typeof(DescriptionAttribute), false));
+            return field == null ? rank.ToString() : field.Name;
+        }
+
         // Mobile ranks: page n (1 to 3) is PagenName followed by its 8 links. PC ranks: row n (1 to
         // 4) is RownName followed by its 8 links.
         private static bool InRange(CrownCommonKeySubchainRank rank, CrownCommonKeySubchainRank first, CrownCommonKeySubchainRank last)

@@ -253,9 +253,19 @@ namespace RENNOTIA.Model
         /// </summary>
         public static string GetRankDes(CrownListSubchainRank rank)
         {
-            var field = typeof(CrownListSubchainRank).GetField(rank.ToString());
+            var field = typeof(CrownListSubchainRank).GetField(GetRankName(rank));
             var attribute = field == null ? null : (DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(DescriptionAttribute));
             return attribute == null ? rank.ToString() : attribute.Description;
+        }
+
+        /// <summary>
+        /// The rank's name among the described ones (Row2Subchain3): ToString may give any name of its value (RP9,
+        /// Row2Col3Name ...), and the readers that take the row and column from the name want that one.
+        /// </summary>
+        public static string GetRankName(CrownListSubchainRank rank)
+        {
+            var field = Array.Find(typeof(CrownListSubchainRank).GetFields(), f => f.IsLiteral && rank.Equals(f.GetValue(null)) && f.IsDefined(typeof(DescriptionAttribute), false));
+            return field == null ? rank.ToString() : field.Name;
         }
 
 

@@ -302,7 +302,8 @@ namespace RENNOTIA.Bll
                 return;
             }
 
-            Dictionary<string, MCrownList> extraideaDic = GetExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.ExtraideaId });
+            // The uuid is read too: the read keys its rows by it, and the update writes by it.
+            Dictionary<string, MCrownList> extraideaDic = GetExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(), new ColumnName.ECrownList[] { ColumnName.ECrownList.Extraideauuid, ColumnName.ECrownList.ExtraideaId });
             if (extraideaDic != null && extraideaDic.Count > 0)
             {
                 // statusList, pauseList and auditFailedReasonList are read at the same index as
@@ -1056,7 +1057,9 @@ namespace RENNOTIA.Bll
         /// <returns></returns>
         public static List<MCrownList> GetGroupUuids(DBKey key, MelrorixEnum.DeviceType dType)
         {
+            // The uuid is read too: the read keys its rows by it.
             return Setting.iCrownList.GetList(key, string.Format(" Where DeviceType={0}", (int)dType), null, null, null, new ColumnName.ECrownList[]{
+                                                                ColumnName.ECrownList.Extraideauuid,
                                                                 ColumnName.ECrownList.Groupuuid,
                                                                 ColumnName.ECrownList.Planuuid},
                                                                 null);

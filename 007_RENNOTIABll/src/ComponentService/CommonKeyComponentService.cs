@@ -49,10 +49,10 @@ namespace RENNOTIA.Bll.ComponentService
                         || (item.SubchainId != 0 && string.IsNullOrEmpty(item.Name) && string.IsNullOrEmpty(item.Url))
                          || (MCrownCommonKeySubchain.IsMbPageName(item.Rank) && !string.IsNullOrEmpty(item.Name)))
                     {
-                        // Each row takes nine consecutive ranks: 34, 43 and 52 are the titles, the
-                        // next seven fill named columns, and the last fills only Col8Url. If two
-                        // items share a rank, the later one overwrites. Ranks outside 34 to 60 are
-                        // ignored.
+                        // Each row takes a page's nine ranks: its name (Page1Name, Page2Name and
+                        // Page3Name) is the title, the next seven fill named columns, and the last
+                        // fills only Col8Url. If two items share a rank, the later one overwrites.
+                        // Ranks outside the three pages are ignored.
                         switch (item.Rank)
                         {
                             case CrownCommonKeySubchainRank.Subchain34:

@@ -408,7 +408,7 @@ namespace RENNOTIA.Bll.ModelService
                 totalBytes += System.Text.Encoding.Default.GetByteCount(title1);
                 if (totalBytes < CpcConstants.PC_CROWN_COMMON_KEYWORD_MIN_TOTAL_BYTECOUNT || totalBytes > CpcConstants.PC_CROWN_COMMON_KEYWORD_MAX_TOTAL_BYTECOUNT)
                 {
-                    errPosition = int.Parse(item.Key.Rank.ToString()[3].ToString());
+                    errPosition = int.Parse(MCrownCommonKeySubchain.GetRankName(item.Key.Rank)[3].ToString());
                     return MelrorixEnum.ErrorCode.CrownCommonKeyword_ChaintlenError;
                 }
             }

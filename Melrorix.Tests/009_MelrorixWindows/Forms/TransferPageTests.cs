@@ -206,6 +206,8 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal(2, client.Upload(RENNOTIA.Model.MelrorixAdTypes.CPCAD));
                 Assert.Equal(new[] { "皇冠样式 1/0", "计算机皇冠通用词 1/0" }, client.CheckedRows());
                 Assert.Equal(new[] { "皇冠样式 1/1/0", "计算机皇冠通用词 1/1/0" }, client.UploadedRows());
+                JObject row = (JObject)standIn.Store.Items(standIn.Store.FindAccount("8000001"), Store.CrownCommonKey).Last()["crownCommonKeyRowList"][0];
+                Assert.Equal("玫瑰 玫瑰花束 http://flowers.example/bouquet", row["title"] + " " + row["col1Name"] + " " + row["col1Url"]);
                 Assert.Equal(2, client.Upload(RENNOTIA.Model.MelrorixAdTypes.CPS));
                 Assert.Equal(new[] { "高级样式 1/0", "高级样式绑定 1/0" }, client.CheckedRows());
                 Assert.Equal(new[] { "高级样式 1/1/0", "高级样式绑定 1/1/0" }, client.UploadedRows());
@@ -320,6 +322,24 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal(1, client.Upload());
                 Assert.Equal(new[] { "计算机皇冠列表 1/0" }, client.CheckedRows());
                 Assert.Equal(new[] { "计算机皇冠列表 1/1/0" }, client.UploadedRows());
+                JToken rows = standIn.Store.Items(standIn.Store.FindAccount("8000001"), Store.CrownList).Last()["crownListRowList"];
+                Assert.Equal("flower-shop-1-1 flower-shop-4-3", rows[0]["col1Name"] + " " + rows[3]["col3Name"]);
+            });
+        }
+
+        [Fact]
+        public void QualitySyncStoresThePausedPcCrownListOfThePlatform()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.DownloadCrowns());
+                JObject list = standIn.Store.Find(standIn.Store.FindAccount("8000001"), Store.CrownList, 110141);
+                list["isPause"] = 1;
+                list["status"] = 4;
+
+                client.SyncPcCrownLists();
+                Assert.Contains("110141:True:4", client.PcCrownListStates());
             });
         }
     }
@@ -691,7 +711,8 @@ namespace Melrorix.Tests.Windows.Forms
             string c = BCrownCommonKey.NewUUID(key);
             BCrownCommonKey.Insert(key, new List<MCrownCommonKey> { new MCrownCommonKey { Extraideauuid = c, Planuuid = g.Planuuid, Groupuuid = g.Groupuuid, CpcPlanId = g.CpcPlanId, GroupId = g.GroupID,
                 DeviceType = (int)DeviceType.PC, Tag = OnlineType.Add, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
-                SubchainList = new List<MCrownCommonKeySubchain> { new MCrownCommonKeySubchain { Extraideauuid = c, Subchainuuid = "c1", Rank = CrownCommonKeySubchainRank.Tab1NameRank, Name = "玫瑰", NameBackup = "玫瑰", Url = "", UrlBackup = "" } },
+                SubchainList = new List<MCrownCommonKeySubchain> { new MCrownCommonKeySubchain { Extraideauuid = c, Subchainuuid = "c1", Rank = CrownCommonKeySubchainRank.Tab1NameRank, Name = "玫瑰", NameBackup = "玫瑰", Url = "", UrlBackup = "" },
+                    new MCrownCommonKeySubchain { Extraideauuid = c, Subchainuuid = "c2", Rank = CrownCommonKeySubchainRank.Tab1Url1Rank, Name = "玫瑰花束", NameBackup = "玫瑰花束", Url = "http://flowers.example/bouquet", UrlBackup = "http://flowers.example/bouquet" } },
                 PicList = new List<MCrownCommonKeyPic> { new MCrownCommonKeyPic { Extraideauuid = c } } } });
         }
 
@@ -740,6 +761,19 @@ namespace Melrorix.Tests.Windows.Forms
             var director = new UpdateQualityStatusDirector();
             new KeywordUpdateQualityStatus(director).BatchUpdateStatus();
             new ExtraIdeaUpdateQualityStatus(director).BatchUpdateStatus();
+        }
+
+        /// <summary>同步质量度和状态 of the PC crown lists, as the ribbon's UpdateQualityStatusSubject runs its updater.</summary>
+        public void SyncPcCrownLists()
+        {
+            new PcCrownListUpdateQualityStatus(new UpdateQualityStatusDirector()).BatchUpdateStatus();
+        }
+
+        /// <summary>"id:paused:status" of each PC crown list.</summary>
+        public string[] PcCrownListStates()
+        {
+            return BCrownList.GetExtraideaByExtraideaIds(key, BCrownList.GetExtraideaIdsServer(key, DeviceType.PC).Select(i => i.ToString()).ToArray()).Values
+                .Select(l => l.ExtraideaId + ":" + l.Pause + ":" + (int)l.Status).ToArray();
         }
 
         /// <summary>"id:quality:status" of each keyword.</summary>

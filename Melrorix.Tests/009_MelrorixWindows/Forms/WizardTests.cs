@@ -529,6 +529,34 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
+        /// Step 1 of the PC and the mobile crown list wizard leaves out the groups that hold a list of its device: plan
+        /// 春季计划, whose one group has one, is not offered.
+        /// </summary>
+        [Fact]
+        public void CrownList_AddWizards_Step1LeaveOutGroupsWithAList()
+        {
+            foreach (DeviceType device in new[] { DeviceType.PC, DeviceType.Mobile })
+            {
+                UiThread.Run(() =>
+                {
+                    Control tab = device == DeviceType.PC ? (Control)(MyApplication.C_PCCrownList = new MyPCCrownList()) : MyApplication.C_MobileCrownList = new MyMobileCrownList();
+                    DBKey key = Open(device == DeviceType.PC ? 8002611 : 8002612, tab);
+                    BCrownList.Insert(key, new List<MCrownList> { new MCrownList { Extraideauuid = BCrownList.NewUUID(key), Planuuid = "p1", CpcPlanId = 11, Groupuuid = "g1", GroupId = 21,
+                        DeviceType = (int)device, Tag = OnlineType.Add, SubchainList = new List<MCrownListSubchain>() } });
+                    int plans = -1;
+                    Action<Form> step1 = f =>
+                    {
+                        plans = ((TreeView)f.Controls.Find("TV_AccountSummary", true)[0]).Nodes[0].Nodes.Count;
+                        Cancel(f);
+                    };
+                    RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(), device == DeviceType.PC ? Step<MyPcCrownListAdds>(step1) : Step<MyMobileCrownListAdds>(step1));
+                    Assert.Equal(0, plans);
+                    tab.FindForm().Close();
+                });
+            }
+        }
+
+        /// <summary>
         /// A complete PC idea as the check wants it: a description of at least 72 bytes, sub-chains 1-3 (4 may stay empty)
         /// and both activities with name and URL, the list's first row names only, rows 2-4 name and URL, the picture and
         /// its URL. Saved, and its grid row shows its texts.

@@ -139,7 +139,7 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
                 Control[] ctrs = null;
                 foreach (MCrownCommonKeySubchain kv in cServicesEntryConfig.SubchainList)
                 {
-                    rank = kv.Rank.ToString();
+                    rank = MCrownCommonKeySubchain.GetRankName(kv.Rank);
 
                     tb = null;
                     ctrs = null;

@@ -198,7 +198,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// </summary>
         private void SetChainText(CrownListSubchainRank rank, string name, string url)
         {
-            string rankName = ((CrownListSubchainRank)rank).ToString();
+            string rankName = MCrownListSubchain.GetRankName(rank);
             MyTextBox tb = null;
             Control[] fs = null;
 

@@ -229,7 +229,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         private void SetChainText(CrownListSubchainRank rank, string name, string url)
         {
             // The rank's enum name carries row and column, e.g. Row4Subchain2 = row 4, column 2.
-            string chainName = rank.ToString(); //如：Row1Subchain1
+            string chainName = MCrownListSubchain.GetRankName(rank); //如：Row1Subchain1
             MyTextBox tempMyTextBox = null;
             Control[] controls = null;
             Regex regex = new Regex(@"Row\d+Subchain", RegexOptions.IgnoreCase);

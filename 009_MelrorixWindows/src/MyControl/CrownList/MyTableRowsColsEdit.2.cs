@@ -148,7 +148,7 @@ namespace Melrorix.Windows.MyControl.CrownList
 
                 foreach (MCrownListSubchain crownSubchain in crownList.SubchainList)
                 {
-                    controlPart = crownSubchain.Rank.ToString();
+                    controlPart = MCrownListSubchain.GetRankName(crownSubchain.Rank);
                     // Both are reset for each entry so that a box found for an earlier entry is
                     // not written again.
                     control = null;
