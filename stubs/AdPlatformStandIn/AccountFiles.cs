@@ -47,9 +47,16 @@ namespace AdPlatformStandIn
                 : Api.Objects(list).Select(o => string.Join("**", fields.Select(f => V(o[f])))));
         }
 
+        /// <summary>A column of one field, given by its JSON path (a sub-field as a.b, an item as a[0]).</summary>
         private static Column C(string header, string field)
         {
-            return new Column(header, o => V(o[field]));
+            return new Column(header, o => V(o.SelectToken(field)));
+        }
+
+        /// <summary>A column of several fields, each in its place (an empty one too) and joined by &lt;分隔&gt;: the client ranks them by place.</summary>
+        private static Column J(string header, string format, int from, int to)
+        {
+            return new Column(header, o => string.Join("<分隔>", Enumerable.Range(from, to - from + 1).Select(n => V(o.SelectToken(string.Format(format, n))))));
         }
 
         private static Column K(string header, string text)
@@ -91,15 +98,21 @@ namespace AdPlatformStandIn
             };
         }
 
+        /// <summary>A keyword with no price, or with the price 0 the client sends for one that follows its group's, uses its group's price.</summary>
+        private static bool GroupPrice(JObject keyword)
+        {
+            return ((double?)keyword["price"] ?? 0) == 0;
+        }
+
         private static Column[] KeywordColumns(Func<JObject, JObject> groupOf)
         {
             return new[]
             {
                 new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("关键词ID", "cpcId"), C("关键词", "cpc"),
-                new Column("关键词出价", o => V(o["price"] != null && o["price"].Type != JTokenType.Null ? o["price"] : groupOf(o)?["maxPrice"])),
+                new Column("关键词出价", o => V(GroupPrice(o) ? groupOf(o)?["maxPrice"] : o["price"])),
                 C("访问URL", "visitUrl"), C("关键词移动访问URL", "mobileVisitUrl"), C("匹配方式", "matchType"), C("暂停/取消暂停关键词", "pause"),
                 C("关键词状态", "status"), C("关键词质量度", "cpcQuality"), K("是否为修改未生效物料", "false"), new Column("能否展现", o => V(o["isShow"] ?? 0)),
-                new Column("是否使用组出价", o => o["price"] == null || o["price"].Type == JTokenType.Null ? "1" : "0"), C("关键词移动质量度", "cpcQuality"),
+                new Column("是否使用组出价", o => GroupPrice(o) ? "1" : "0"), C("关键词移动质量度", "cpcQuality"),
                 C("关键词不能展示原因", "offlineReason"), C("审核不通过原因", "refuseReason"), new Column("是否不回插", o => (bool?)o["cpcNotFill"] == true ? "1" : "0"), C("不回插原因", "cpcNotFillReason"), K("颜色", "0"), C("APP URL", "appUrl"), C("APP 包名", "appPackageName")
             };
         }
@@ -141,25 +154,27 @@ namespace AdPlatformStandIn
             return columns.ToArray();
         }
 
-        /// <summary>PC super crown keys (type 51): bought keywords with their super crown price.</summary>
-        private static Column[] SuperCrownKeyColumns(Func<JObject, JObject> groupOf)
+        /// <summary>PC (type 51) or mobile (type 61) super crown keys: bought keywords with their super crown price.</summary>
+        private static Column[] SuperCrownKeyColumns(Func<JObject, JObject> groupOf, bool mobile)
         {
+            string m = mobile ? "移动" : "计算机";
             return new[]
             {
-                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("计算机超级皇冠关键词ID", "cpcId"), C("计算机超级皇冠关键词加密ID", "cpcId"),
-                C("计算机超级皇冠关键词", "cpc"), C("出价", "maxPrice"), C("暂停/取消暂停", "isPause"), C("计算机超级皇冠关键词状态", "status"), C("质量度", "cpcQuality"),
+                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C(m + "超级皇冠关键词ID", "cpcId"), C(m + "超级皇冠关键词加密ID", "cpcId"),
+                C(m + "超级皇冠关键词", "cpc"), C("出价", "maxPrice"), C("暂停/取消暂停", "isPause"), C(m + "超级皇冠关键词状态", "status"), C("质量度", "cpcQuality"),
                 new Column("能否展现", o => V(o["isShow"] ?? 0)), C("不能展示原因", "offlineReason"), C("审核不通过原因", "refuseReason")
             };
         }
 
-        /// <summary>PC crown lists (type 9): 列表样式列n holds the names (and URLs) of the list's row n, joined by &lt;分隔&gt;, as the client ranks them.</summary>
-        private static Column[] CrownListColumns(Func<JObject, JObject> groupOf)
+        /// <summary>PC (type 9, 6 rows) or mobile (type 8, 4 rows) crown lists: 列表样式列n holds the names (and URLs) of the list's row n, joined by &lt;分隔&gt;, as the client ranks them.</summary>
+        private static Column[] CrownListColumns(Func<JObject, JObject> groupOf, bool mobile)
         {
+            string m = mobile ? "移动" : "计算机";
             var columns = new List<Column>
             {
-                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("计算机皇冠列表ID", "crownListId"), C("计算机皇冠列表加密ID", "crownListId")
+                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C(m + "皇冠列表ID", "crownListId"), C(m + "皇冠列表加密ID", "crownListId")
             };
-            for (int n = 1; n <= 6; n++)
+            for (int n = 1; n <= (mobile ? 4 : 6); n++)
             {
                 int row = n;
                 Func<JObject, string, string> cells = (o, field) => string.Join("<分隔>", Api.Objects(o["crownListRowList"]).Skip(row - 1).Take(1)
@@ -168,6 +183,71 @@ namespace AdPlatformStandIn
                 columns.Add(new Column("列表样式列" + n + "URL", o => cells(o, "Url")));
             }
             columns.AddRange(new[] { C("皇冠列表状态", "status"), C("取消暂停/暂停", "isPause"), K("是否为修改未生效物料", "false"), C("审核不通过原因", "refuseReason") });
+            return columns.ToArray();
+        }
+
+        /// <summary>
+        /// PC super crown ideas (type 50): the picture, the description, 4 sub-chains, 2 activities and the list's 4 rows of 5
+        /// (names only in row 1); mobile ones (type 60): the main picture, 2 activities (picture, text, 3 sub-chains) and 4 sub-chains.
+        /// </summary>
+        private static Column[] SuperCrownColumns(Func<JObject, JObject> groupOf, bool mobile)
+        {
+            string m = mobile ? "" : "计算机";
+            var columns = new List<Column>
+            {
+                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C(m + "超级皇冠创意ID", "scId"), C(m + "超级皇冠创意加密ID", "scId"),
+                C(mobile ? "主图" : "图片", "scPicure.picUploadUrl"), C(mobile ? "主图访问URL" : "图片访问URL", "scPicure.picVisitUrl")
+            };
+            if (mobile)
+            {
+                for (int n = 1; n <= 2; n++)
+                {
+                    string a = "scActivityType[" + (n - 1) + "].";
+                    columns.AddRange(new[] { C("活动" + n + "图片", a + "activityPicure.picUploadUrl"), C("活动" + n + "图片访问URL", a + "activityPicure.picVisitUrl"), C("活动" + n + "描述", a + "activityDesc"),
+                        C("活动" + n + "URL", a + "activityUrl"), J("活动" + n + "子链", a + "activitySubChainType{0}.activitySubChainName", 1, 3), J("活动" + n + "子链URL", a + "activitySubChainType{0}.activitySubChainUrl", 1, 3) });
+                }
+                columns.Add(J("子链", "scTextSubChainType.subChain{0}.TextSubChainName", 1, 4));
+                columns.Add(J("子链URL", "scTextSubChainType.subChain{0}.TextSubChainUrl", 1, 4));
+                columns.Add(C("样式", "scType"));
+            }
+            else
+            {
+                columns.AddRange(new[] { C("创意描述", "scDesc"), J("子链文字", "scTextSubChainType.subChain{0}.TextSubChainName", 1, 4), J("子链URL", "scTextSubChainType.subChain{0}.TextSubChainUrl", 1, 4),
+                    J("活动文字", "scActivityType[{0}].activityDesc", 0, 1), J("活动URL", "scActivityType[{0}].activityUrl", 0, 1), J("表格第1行文字", "scSublistType[0].column{0}.colName", 1, 5) });
+                for (int n = 2; n <= 4; n++)
+                {
+                    columns.Add(J("表格第" + n + "行文字", "scSublistType[" + (n - 1) + "].column{0}.colName", 1, 5));
+                    columns.Add(J("表格第" + n + "行URL", "scSublistType[" + (n - 1) + "].column{0}.colUrl", 1, 5));
+                }
+            }
+            columns.AddRange(new[] { C("超级皇冠创意状态", "status"), C("取消暂停/暂停", "isPause"), K("是否为修改未生效物料", "false"), C("审核不通过原因", "refuseReason") });
+            return columns.ToArray();
+        }
+
+        /// <summary>
+        /// PC crown common keys (type 70): the picture (row 1's), the names of 4 rows and each row's 8 sub-chains; mobile ones
+        /// (type 71): 3 tabs (页签), each with its name, picture and 8 sub-chains.
+        /// </summary>
+        private static Column[] CrownCommonKeyColumns(Func<JObject, JObject> groupOf, bool mobile)
+        {
+            string[] nth = { "一", "二", "三", "四" };
+            var columns = new List<Column>
+            {
+                new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("皇冠通用词ID", "crownCommonKeyId"), C("皇冠通用词加密ID", "crownCommonKeyId")
+            };
+            for (int n = 1; n <= (mobile ? 3 : 4); n++)
+            {
+                string row = "crownCommonKeyRowList[" + (n - 1) + "].", name = mobile ? "页签" + n : "列表第" + nth[n - 1] + "行";
+                columns.Add(C(name + "名称", row + "title"));
+                if (mobile || n == 1)
+                {
+                    columns.Add(C(mobile ? name + "图片" : "图片", row + "picUploadUrl"));
+                    columns.Add(C(mobile ? name + "图片访问URL" : "图片访问URL", row + "picVisitUrl"));
+                }
+                columns.Add(J(name + "子链文字", row + "col{0}Name", 1, 8));
+                columns.Add(J(name + "子链URL", row + "col{0}Url", 1, 8));
+            }
+            columns.AddRange(new[] { C("皇冠通用词状态", "status"), C("取消暂停/暂停", "isPause"), K("是否为修改未生效物料", "false"), C("审核不通过原因", "refuseReason") });
             return columns.ToArray();
         }
 
@@ -235,8 +315,25 @@ namespace AdPlatformStandIn
                 files.Add(new KeyValuePair<int, byte[]>(40, Csv(ExtraIdeaColumns(groupOf, false), extra.Where(e => ((int?)e["cpcExtraIdeaDeviceType"] ?? 1) != 2))));
                 files.Add(new KeyValuePair<int, byte[]>(41, Csv(ExtraIdeaColumns(groupOf, true), extra.Where(e => ((int?)e["cpcExtraIdeaDeviceType"] ?? 1) == 2))));
             }
-            if (wanted(3)) files.Add(new KeyValuePair<int, byte[]>(51, Csv(SuperCrownKeyColumns(groupOf), under(Store.SuperCrownKey).Where(k => ((int?)k["deviceType"] ?? 1) != 2))));
-            if (wanted(5)) files.Add(new KeyValuePair<int, byte[]>(9, Csv(CrownListColumns(groupOf), under(Store.CrownList).Where(l => ((int?)l["deviceType"] ?? 1) != 2))));
+            // Super crown ideas and keys, crown common keys and crown lists: PC ones, then mobile ones (device type 2).
+            Func<Kind, string, bool, List<JObject>> byDevice = (kind, field, mobile) => under(kind).Where(i => (((int?)i[field] ?? 1) == 2) == mobile).ToList();
+            if (wanted(3))
+            {
+                files.Add(new KeyValuePair<int, byte[]>(50, Csv(SuperCrownColumns(groupOf, false), byDevice(Store.SuperCrown, "scDeviceType", false))));
+                files.Add(new KeyValuePair<int, byte[]>(60, Csv(SuperCrownColumns(groupOf, true), byDevice(Store.SuperCrown, "scDeviceType", true))));
+                files.Add(new KeyValuePair<int, byte[]>(51, Csv(SuperCrownKeyColumns(groupOf, false), byDevice(Store.SuperCrownKey, "deviceType", false))));
+                files.Add(new KeyValuePair<int, byte[]>(61, Csv(SuperCrownKeyColumns(groupOf, true), byDevice(Store.SuperCrownKey, "deviceType", true))));
+            }
+            if (wanted(4))
+            {
+                files.Add(new KeyValuePair<int, byte[]>(70, Csv(CrownCommonKeyColumns(groupOf, false), byDevice(Store.CrownCommonKey, "deviceType", false))));
+                files.Add(new KeyValuePair<int, byte[]>(71, Csv(CrownCommonKeyColumns(groupOf, true), byDevice(Store.CrownCommonKey, "deviceType", true))));
+            }
+            if (wanted(5))
+            {
+                files.Add(new KeyValuePair<int, byte[]>(9, Csv(CrownListColumns(groupOf, false), byDevice(Store.CrownList, "deviceType", false))));
+                files.Add(new KeyValuePair<int, byte[]>(8, Csv(CrownListColumns(groupOf, true), byDevice(Store.CrownList, "deviceType", true))));
+            }
             if (wanted(6))
             {
                 // Input styles (a style's review copy, when it has one, as a row of its own) and their group binds.

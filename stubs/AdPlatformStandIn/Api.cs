@@ -127,6 +127,24 @@ namespace AdPlatformStandIn
             });
         }
 
+        /// <summary>Keeps the pictures that the ops' materials send as bytes (picBytes, anywhere in them) and names each by its CDN-like URL (picUploadUrl) instead.</summary>
+        private void KeepPictures(params string[] names)
+        {
+            foreach (string op in names)
+            {
+                var save = ops[op];
+                R(op, c =>
+                {
+                    foreach (var pic in c.Body.Descendants().OfType<JObject>().Where(o => o["picBytes"]?.Type == JTokenType.String).ToList())
+                    {
+                        if (((string)pic["picBytes"]).Length > 0) pic["picUploadUrl"] = store.SavePicture(c.Host, Convert.FromBase64String((string)pic["picBytes"]));
+                        pic.Remove("picBytes");
+                    }
+                    return save(c);
+                });
+            }
+        }
+
         /// <summary>An opt list of {key, value} from key, value, key, value...</summary>
         private static JArray Map(params object[] pairs)
         {
@@ -269,6 +287,8 @@ namespace AdPlatformStandIn
 
             Crud("supercrown", Store.SuperCrown, "addSuperCrown", "updateSuperCrown", "deleteSuperCrown", "cpcSuperCrownTypes", "superCrownIds", "getSuperCrownByScId", "cpcSuperCrownType", "cpcSuperCrownTypes");
             ByParent("supercrown/getSuperCrownByCpcGrpId", Store.SuperCrown, "cpcGrpIds", "cpcGrpSuperCrowns", "cpcSuperCrownTypes", false);
+
+            KeepPictures("crowncommonkey/addCrownCommonKey", "crowncommonkey/updateCrownCommonKey", "supercrown/addSuperCrown", "supercrown/updateSuperCrown");
 
             Crud("supercrownkey", Store.SuperCrownKey, "addSuperCrownKey", "updateSuperCrownKey", "deleteSuperCrownKey", "cpcSuperCrownKeyTypes", "cpcIds", "getSuperCrownKeysById", "cpcSuperCrownKeyType", "cpcSuperCrownKeyTypes");
             // Recommended super crown keys: the account's own keywords.

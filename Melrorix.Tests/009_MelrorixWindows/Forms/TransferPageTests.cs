@@ -309,6 +309,38 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void FullDownloadBringsBackTheUploadedCrownMaterialsAndAGroupPriceKeyword()
+        {
+            JObject account = standIn.Store.FindAccount("8000001");
+            List<JObject> held = standIn.Store.Items(account, Store.SuperCrown).ToList();
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.Download());
+                    client.AddSuperCrownidea();
+                    client.AddMobileSuperCrownidea();
+                    client.AddNewMaterials();
+                    client.AddPcCrownList(DeviceType.Mobile);
+                    // 红玫瑰 uses its group's price (1.5); paused, it uploads as an update.
+                    client.PauseKeyword(110112);
+                    client.Upload();
+                    string[] uploaded = client.CrownMaterials();
+
+                    Assert.Equal("下载完成", client.DownloadCrowns());
+                    Assert.Subset(new HashSet<string>(client.CrownMaterials()), new HashSet<string>(uploaded));
+                    Assert.Equal("1.5", client.DownloadedPrice("110112"));
+                });
+            }
+            finally
+            {
+                // Another test of this class counts the super crown ideas the stand-in holds.
+                standIn.Store.Delete(account, Store.SuperCrown, standIn.Store.Items(account, Store.SuperCrown).Except(held).Select(i => (long)i["scId"]).ToList());
+            }
+        }
+
+        [Fact]
         public void UploadStepListsAndSendsANewPcCrownList()
         {
             InClient(client =>
@@ -393,11 +425,26 @@ namespace Melrorix.Tests.Windows.Forms
                 new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true, IsExtraideaDown = true }));
         }
 
-        /// <summary>The download page for both plans with 超级皇冠 and 皇冠列表 ticked; its end state.</summary>
+        /// <summary>The download page for both plans with every type of 网页搜索推广 ticked (超级皇冠, 皇冠通用词 and 皇冠列表 too); its end state.</summary>
         public string DownloadCrowns()
         {
             BAccount.CurrentAdType = MelrorixAdTypes.CPCAD;
-            return Download(new DownLoadInfoEventArgs(user, new List<long> { 1101, 1102 }, DataDown.OnLine, true, new DataDownLoadType { IsSuperCrownDown = true, IsCrownListDown = true }));
+            return Download(new DownLoadInfoEventArgs(user, new List<long> { 1101, 1102 }, DataDown.OnLine, true, new DataDownLoadType { IsKwdDown = true, IsIdeaDown = true,
+                IsExtraideaDown = true, IsSuperCrownDown = true, IsCrownCommonKeyDown = true, IsCrownListDown = true }));
+        }
+
+        /// <summary>
+        /// Each super crown idea as "device:id:description:rank=name of each typed text:pictures it names", each crown
+        /// common key and crown list (whose texts depend on the enums their upload reads) by device and id.
+        /// </summary>
+        public string[] CrownMaterials()
+        {
+            string[] groups = BGroup.GetListAll(key).Select(g => g.Groupuuid).ToArray();
+            return BSuperCrownidea.GetExtraideaByGroupuuids(key, groups).Concat(BMobileSuperCrownidea.GetExtraideaByGroupuuids(key, groups))
+                .Select(i => i.DeviceType + ":" + i.ExtraideaId + ":" + i.Description + ":" + string.Join(",", i.SubchainList.Where(c => !string.IsNullOrEmpty(c.Name)).OrderBy(c => c.Rank).Select(c => (int)c.Rank + "=" + c.Name))
+                    + ":" + i.PicList.Count(p => !string.IsNullOrEmpty(p.Pic)))
+                .Concat(BCrownCommonKey.GetExtraideaIdsServer(key).Select(id => "皇冠通用词 PC:" + id))
+                .Concat(new[] { DeviceType.PC, DeviceType.Mobile }.SelectMany(d => BCrownList.GetExtraideaIdsServer(key, d).Select(id => "皇冠列表 " + d + ":" + id))).ToArray();
         }
 
         /// <summary>"id:group id" of each super crown keyword.</summary>
@@ -597,6 +644,16 @@ namespace Melrorix.Tests.Windows.Forms
             BOther.UpdateTagCount(key, new List<string> { keyword.Groupuuid });
         }
 
+        /// <summary>暂停 of a keyword on the keyword tab (MyKeyWord.BatchKeywordUpdate), as ChangePrice edits its price.</summary>
+        public void PauseKeyword(long cpcId)
+        {
+            List<string> ids = BKeyWord.GetALlkeywordUUids(key).Select(k => k.KeyWorduuid.ToString()).ToList();
+            MKeyWord keyword = BKeyWord.GetKeywordByBatch(key, null, ids, -1, -1).Single(k => k.CpcId == cpcId);
+            keyword.Pause = true;
+            BKeyWord.UpdateByIndexes(key, new Dictionary<string, object> { { "pause", true } }, RENNOTIA.Bll.ModelService.KeywordValue.Validate(keyword, BAccount.CurrentAccount.domains), new List<int> { keyword.KeyWorduuid });
+            BOther.UpdateTagCount(key, new List<string> { keyword.Groupuuid });
+        }
+
         /// <summary>The steps of UploadForm on the ad type's tab, with the plans its first step lists; returns the count the upload reports.</summary>
         public int Upload(MelrorixAdTypes adType = MelrorixAdTypes.CPCAD)
         {
@@ -734,6 +791,21 @@ namespace Melrorix.Tests.Windows.Forms
                 PicList = new List<MSuperCrownideaPic> { new MSuperCrownideaPic { Extraideauuid = u, PicUrl = "http://flowers.example/pic" } } } });
         }
 
+        /// <summary>In group 百合: a mobile super crown idea as its wizard saves it, its 2 activities and 4 sub-chains typed, with a main picture file.</summary>
+        public void AddMobileSuperCrownidea()
+        {
+            MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == 11012);
+            string u = BSuperCrownidea.NewUUID(key), picture = BAccount.GetLocalPath(key, "lily.jpg");
+            Directory.CreateDirectory(Path.GetDirectoryName(picture));
+            File.WriteAllText(picture, "lily");
+            var ranks = new[] { SupercrownideaSubchainRank.ActionLink1, SupercrownideaSubchainRank.ActionLink2, SupercrownideaSubchainRank.SubchainLink1, SupercrownideaSubchainRank.SubchainLink2,
+                SupercrownideaSubchainRank.SubchainLink3, SupercrownideaSubchainRank.SubchainLink4 };
+            BSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = u, Planuuid = g.Planuuid, Groupuuid = g.Groupuuid, CpcPlanId = g.CpcPlanId, GroupId = g.GroupID,
+                DeviceType = (int)DeviceType.Mobile, Style = SuperCrownideaStyle.Strengthen, Tag = OnlineType.Add, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
+                SubchainList = ranks.Select(r => new MSuperCrownideaSubchain { Extraideauuid = u, Rank = r, Name = "百合" + (int)r, Url = "http://flowers.example/lily" + (int)r }).ToList(),
+                PicList = new List<MSuperCrownideaPic> { new MSuperCrownideaPic { Extraideauuid = u, Pic = "lily.jpg", PicUrl = "http://flowers.example/lily" } } } });
+        }
+
         /// <summary>同步质量度和状态 of the keywords and extra ideas, as the ribbon's UpdateQualityStatusSubject runs its updaters.</summary>
         public void SyncQualityAndStatus()
         {
@@ -770,13 +842,13 @@ namespace Melrorix.Tests.Windows.Forms
             BSuperCrownkeyword.DataValidation(key, bought.Select(k => k.Groupuuid).Distinct().ToArray(), bought.Select(k => k.RepeatTag.ToString()).ToArray());
         }
 
-        /// <summary>In group 玫瑰: a PC crown list of 4 rows of 3 texts, as its wizard saves it.</summary>
-        public void AddPcCrownList()
+        /// <summary>In group 玫瑰: a PC (or mobile) crown list of 4 rows of 3 texts, as its wizard saves it.</summary>
+        public void AddPcCrownList(DeviceType device = DeviceType.PC)
         {
             MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == 11011);
             string c = BCrownList.NewUUID(key);
             BCrownList.Insert(key, new List<MCrownList> { new MCrownList { Extraideauuid = c, Planuuid = g.Planuuid, Groupuuid = g.Groupuuid, CpcPlanId = g.CpcPlanId, GroupId = g.GroupID,
-                DeviceType = (int)DeviceType.PC, Tag = OnlineType.WillOnline, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
+                DeviceType = (int)device, Tag = OnlineType.WillOnline, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
                 SubchainList = Enumerable.Range(0, 12).Select(i => new MCrownListSubchain { Extraideauuid = c, Rank = (CrownListSubchainRank)(i / 3 * 6 + i % 3 + 1),
                     Name = "flower-shop-" + (i / 3 + 1) + "-" + (i % 3 + 1), NameBackup = "flower-shop-" + (i / 3 + 1) + "-" + (i % 3 + 1), Url = string.Empty, UrlBackup = string.Empty }).ToList() } });
             BCrownList.DataValidation(key, new[] { g.Groupuuid });
