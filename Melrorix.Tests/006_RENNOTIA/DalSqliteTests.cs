@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Melrorix.Framework;
 using RENNOTIA.DalSqlite;
 using RENNOTIA.DalSqlite.Common;
@@ -109,6 +110,35 @@ namespace Melrorix.Tests.DalSqlite
             Assert.Contains("ColorTag", columns);
             Assert.Contains("RepeatTag", columns);
             Assert.Equal("旧词", new SQLiteCommand("select Cpc from [KeyWord] where KeyWorduuid='9'", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
+        }
+
+        [Fact]
+        public void ShadowIdeaInsertAndTagCount_OnTwoThreadsOfOneConnection_EachCommitsItsOwn()
+        {
+            new DGroup().Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "品牌词" } }, null);
+            var conn = ManagerConnection.GetSQLiteConnection(key);
+            new SQLiteCommand("update [Group] set TagCount=2", conn).ExecuteNonQuery();
+            object seen = null;
+            Thread keywords = null;
+            // At the idea uploader's 5000th shadow row, before its commit, the keyword uploader's
+            // tag count runs on another thread; once that returns, another connection must see it.
+            AsyncCallback halfway = r =>
+            {
+                if (keywords != null) return;
+                keywords = new Thread(() =>
+                {
+                    DOther.UpdateTagCount(key, new Dictionary<string, int> { { "g1", -1 } });
+                    using (var other = new SQLiteConnection("data source=" + key.GetDataBasePath()).OpenAndReturn())
+                        seen = new SQLiteCommand("select TagCount from [Group]", other).ExecuteScalar();
+                });
+                keywords.Start();
+                keywords.Join(300);
+            };
+            new DShadowIdea().Insert(key, Enumerable.Range(1, 5000).Select(i => new MShadowIdea { Ideauuid = "i" + i, Groupuuid = "g1", Planuuid = "p1", IdeaID = i }).ToList(), halfway);
+            keywords.Join();
+
+            Assert.Equal(1L, seen);
+            Assert.Equal(5000L, new SQLiteCommand("select count(*) from IdeaShadow", conn).ExecuteScalar());
         }
     }
 }

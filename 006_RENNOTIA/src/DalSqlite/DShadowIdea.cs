@@ -35,7 +35,10 @@ namespace RENNOTIA.DalSqlite
             ICAEResult.Totality = list.Count;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             // Every row is inserted inside a single transaction, so a failure on any row rolls
-            // back the whole batch. Nothing is committed partway through.
+            // back the whole batch. Nothing is committed partway through. The transaction holds the
+            // shared connection's monitor, as a DbContext's does, so another thread's transaction
+            // neither joins it nor ends it.
+            lock (conn)
             using (DbTransaction tran = conn.BeginTransaction())
             {
                 StringBuilder insertsql = new StringBuilder(2048);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
+using System.Threading;
 using Dapper;
 
 namespace Melrorix.Framework.Database
@@ -35,11 +36,29 @@ namespace Melrorix.Framework.Database
             return new Query<TEntity>(this);
         }
 
+        /// <summary>
+        /// The connection is shared by every thread working on its database, and a transaction is
+        /// the connection's: the transaction holds the connection's monitor until Commit or
+        /// Rollback (Close), so that one thread's transaction runs at a time and no thread ends
+        /// another's. The monitor is re-entrant, so a transaction nested on the same thread goes on.
+        /// </summary>
         public void BeginTransaction()
         {
-            transaction = Connection.BeginTransaction();
+            Monitor.Enter(Connection);
+            try
+            {
+                transaction = Connection.BeginTransaction();
+            }
+            catch
+            {
+                Monitor.Exit(Connection);
+                throw;
+            }
         }
 
+        /// <summary>
+        /// A failed commit keeps the transaction and the monitor for the caller's Rollback or Close.
+        /// </summary>
         public void Commit()
         {
             if (transaction == null)
@@ -47,15 +66,23 @@ namespace Melrorix.Framework.Database
             transaction.Commit();
             transaction.Dispose();
             transaction = null;
+            Monitor.Exit(Connection);
         }
 
         public void Rollback()
         {
             if (transaction == null)
                 return;
-            transaction.Rollback();
-            transaction.Dispose();
-            transaction = null;
+            try
+            {
+                transaction.Rollback();
+                transaction.Dispose();
+            }
+            finally
+            {
+                transaction = null;
+                Monitor.Exit(Connection);
+            }
         }
 
         public void Close()
