@@ -174,7 +174,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         NoSync = 26,
         Unpublished = 0,
         WAIT_UPLOAD = 28,
-        WillOffline = 29,
+        WillOffline = 3,
         never = 30,
         上线 = 31,
         未上线 = 32,

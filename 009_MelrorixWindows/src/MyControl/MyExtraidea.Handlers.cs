@@ -836,7 +836,7 @@ namespace Melrorix.Windows.MyControl
             BExtraidea.DeleteById(aDbkey, removeUuids);
             BExtraidea.UpdateStateByIDs(aDbkey, markList, OnlineType.Delete);
             List<string> groupuuids = extraideas.Select(x => x.Groupuuid).Distinct().ToList();
-            BExtraidea.DataValidation(aDbkey, groupuuids.ToArray());
+            BExtraidea.DataValidation(aDbkey, groupuuids.ToArray(), extraideas.Select(x => (DeviceType)x.DeviceType).Distinct().ToArray());
             MyApplication.C_Account.NodesGroupUpdate(aDbkey, BAccount.CurrentAccount.Accountuuid, groupuuids);
             lock (BExtraidea.bindingDataKey)
             {
@@ -905,7 +905,7 @@ namespace Melrorix.Windows.MyControl
             BExtraidea.DeleteById(aDbkey, removeUuids.ToArray());
             BExtraidea.Update(aDbkey, updateList);
             List<string> groupuuids = extraideas.Select(x => x.Groupuuid).Distinct().ToList();
-            BExtraidea.DataValidation(aDbkey, groupuuids.ToArray());
+            BExtraidea.DataValidation(aDbkey, groupuuids.ToArray(), extraideas.Select(x => (DeviceType)x.DeviceType).Distinct().ToArray());
             MyApplication.C_Account.NodesGroupUpdate(aDbkey, BAccount.CurrentAccount.Accountuuid, groupuuids);
             lock (BExtraidea.bindingDataKey)
             {

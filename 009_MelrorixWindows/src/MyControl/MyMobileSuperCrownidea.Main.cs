@@ -47,7 +47,7 @@ namespace Melrorix.Windows.MyControl
         private Dictionary<string, string> columnHeaderTextNametDic = new Dictionary<string, string>();
         private Regex rex = new Regex("^\\d+$");
         private List<SqlSort> sqlSorts;
-        private ShowValueProgress iShowValueProgress;
+        private static object reloadLock = "MyMobileSuperCrownidea.reloadLock";
         private ShowStateProgress iShowStateProgress;
         private bool IsRecovLoading = false;
         private bool IsDeleteLoading = false;
@@ -155,26 +155,24 @@ namespace Melrorix.Windows.MyControl
                 sqlSorts = new List<SqlSort>();
                 sqlSorts.Add(new SqlSort() { ColumnName = "rowid", Order = Order.Asc });
             }
-            iShowValueProgress = new ShowValueProgress("加载移动超级皇冠创意列表", () =>
+            // The wait window on the grid's thread, one reload of the tab at a time (see ShowValueProgress.Reload), as the PC tab's:
+            // made on the timer's pool thread, it kept the add wizard, which asks for this reload, from closing after its save.
+            ShowValueProgress.Reload(myDGV_mobileSuperCrownidea, reloadLock, "加载移动超级皇冠创意列表", () =>
             {
-                myDGV_mobileSuperCrownidea.Invoke((MyDelegate)delegate
+                lock (tableLoadingLock)
                 {
-                    lock (tableLoadingLock)
+                    try
                     {
-                        try
-                        {
-                            System.Data.SQLite.SQLiteParameter[] parameters;
-                            _mobileSuperCrownideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.MobileSuperCrownidea, aDbkey, out parameters), sqlSorts, parameters);
-                            SetDisplayDataCount();
-                        }
-                        catch (Exception e)
-                        {
-                            MyLog.Windows.Print.Fatal("初始化移动超级皇冠创意列表发生异常:", e);
-                        }
+                        System.Data.SQLite.SQLiteParameter[] parameters;
+                        _mobileSuperCrownideaPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.MobileSuperCrownidea, aDbkey, out parameters), sqlSorts, parameters);
+                        SetDisplayDataCount();
                     }
-                });
+                    catch (Exception e)
+                    {
+                        MyLog.Windows.Print.Fatal("初始化移动超级皇冠创意列表发生异常:", e);
+                    }
+                }
             });
-            iShowValueProgress.ShowDialog();
         }
 
         //设置显示的数据数量

@@ -59,16 +59,14 @@ namespace Melrorix.Windows.MyControl
             List<string> aUuids = new List<string>();
             List<DeviceType> otherDeviceTypes = new List<DeviceType>();
 
-            // Tags other than the four handled leave a row untouched, though its group is still
-            // refreshed below.
+            // Tags other than the three handled (an idea already tagged deleted among them) leave a row
+            // untouched, though its group is still refreshed below.
             foreach (MSuperCrownidea extraidea in ideaforupdate)
             {
                 switch (extraidea.Tag)
                 {
                     // 草稿状态
                     case OnlineType.Draft:
-                    // 草稿删除状态
-                    case OnlineType.DraftDeleted:
                         // Draft rows were never uploaded, so they are removed outright instead of
                         // being marked deleted.
                         aOpList1.Add(extraidea.Extraideauuid);
@@ -85,7 +83,9 @@ namespace Melrorix.Windows.MyControl
                         IsDeleteLoading = true;
                         break;
 
-                    case OnlineType.Online:
+                    // An uploaded or downloaded idea is stored unchanged (None, 0), an edited one Modify:
+                    // both are tagged Deleted for the upload (and 还原), as the PC tab does.
+                    case OnlineType.None:
                     case OnlineType.Modify:
                         aOpList.Add(extraidea.Extraideauuid);
                         Oldextraideas.Add(extraidea);

@@ -960,6 +960,37 @@ namespace Melrorix.Tests.Windows.Tabs
             return tab;
         }
 
+        /// <summary>
+        /// Of two PC extra ideas of one group, both marked as more than one per group (48), the downloaded one is deleted (tagged
+        /// for the upload's delete): the new one loses its mark.
+        /// </summary>
+        [Fact]
+        public void Extraidea_DeleteOfOneOfTwoInAGroupClearsTheOthersMark()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000037);
+                foreach (string uuid in new[] { "e1", "e2" })
+                {
+                    BExtraidea.Insert(key, new MExtraidea { Extraideauuid = uuid, ExtraideaId = uuid == "e1" ? 51 : 0, Planuuid = "p1", Groupuuid = "g1", DeviceType = (int)DeviceType.PC,
+                        Tag = uuid == "e1" ? OnlineType.None : OnlineType.Add, LocalState = ErrorCode.AuditFailedAddFailed, SubchainList = new List<MExtraideaSubchain>(), PicList = new List<MExtraideaPic>() });
+                }
+                MyExtraidea tab = new MyExtraidea();
+                MyApplication.C_Extraidea = tab;
+                Form form = OpenTab(key, tab);
+                using (AnswerDialogs())
+                {
+                    tab.Loading();
+                    WaitFor(() => tab.myDGV_extraIdea.RowCount == 2);
+                    Select(tab.myDGV_extraIdea, BExtraidea.extraIdeaIndexList.IndexOf("e1"));
+                    Handler(tab, "button_delete_Click", tab, EventArgs.Empty);
+                }
+                Assert.Equal(OnlineType.Delete, BExtraidea.GetExtraideaByID(key, "e1").Tag);
+                Assert.Equal(ErrorCode.OK, BExtraidea.GetExtraideaByID(key, "e2").LocalState);
+                form.Dispose();
+            });
+        }
+
         [Fact]
         public void Extraidea_EditDeleteRestore()
         {
