@@ -35,23 +35,27 @@ namespace RENNOTIA.Model
         /// </summary>
         
         Column6 = 6,
-        HomePageColumn1 = 7,
-        HomePageColumn2 = 8,
-        HomePageColumn3 = 9,
-        HomePageColumn4 = 10,
-        IdeaCol1 = 11,
-        IdeaCol2 = 12,
-        IdeaCol3 = 13,
-        IdeaCol4 = 14,
-        Col1 = 15,
-        Col2 = 16,
-        Col3 = 17,
-        Col4 = 18,
-        Col5 = 19,
-        Col6 = 20,
-        Page1 = 21,
-        Page2 = 22,
-        Page3 = 23,
-        Page4 = 24
+        /// <summary>
+        /// The names below stand for the column their callers edit (the mobile tabs' list columns 1-4, the PC tab's 1-6)
+        /// and share that column's value above: the column edits pair by value and show the value as the column number.
+        /// </summary>
+        HomePageColumn1 = Column1,
+        HomePageColumn2 = Column2,
+        HomePageColumn3 = Column3,
+        HomePageColumn4 = Column4,
+        IdeaCol1 = Column1,
+        IdeaCol2 = Column2,
+        IdeaCol3 = Column3,
+        IdeaCol4 = Column4,
+        Col1 = Column1,
+        Col2 = Column2,
+        Col3 = Column3,
+        Col4 = Column4,
+        Col5 = Column5,
+        Col6 = Column6,
+        Page1 = Column1,
+        Page2 = Column2,
+        Page3 = Column3,
+        Page4 = Column4
     }
 }

@@ -326,21 +326,22 @@ namespace RENNOTIA.Model
         }
 
         /// <summary>
-        /// The links a page keeps when it shows a picture: its first four.
+        /// The links a page may fill when it shows a picture: all but its sixth and seventh (MOBILE_KEYWORD_PIC_EMPTY), so
+        /// its "更多" link, which the wizard names, too.
         /// </summary>
         public static bool IsMbPage1SubchainHasPic(CrownCommonKeySubchainRank rank)
         {
-            return InRange(rank, CrownCommonKeySubchainRank.Page1Subchain1, CrownCommonKeySubchainRank.Page1Subchain4);
+            return !InRange(rank, CrownCommonKeySubchainRank.Page1Subchain6, CrownCommonKeySubchainRank.Page1Subchain7);
         }
 
         public static bool IsMbPage2SubchainHasPic(CrownCommonKeySubchainRank rank)
         {
-            return InRange(rank, CrownCommonKeySubchainRank.Page2Subchain1, CrownCommonKeySubchainRank.Page2Subchain4);
+            return !InRange(rank, CrownCommonKeySubchainRank.Page2Subchain6, CrownCommonKeySubchainRank.Page2Subchain7);
         }
 
         public static bool IsMbPage3SubchainHasPic(CrownCommonKeySubchainRank rank)
         {
-            return InRange(rank, CrownCommonKeySubchainRank.Page3Subchain1, CrownCommonKeySubchainRank.Page3Subchain4);
+            return !InRange(rank, CrownCommonKeySubchainRank.Page3Subchain6, CrownCommonKeySubchainRank.Page3Subchain7);
         }
 
         public static bool IsPCRowName(CrownCommonKeySubchainRank rank)

@@ -47,5 +47,17 @@ namespace Melrorix.Tests.Bll
             Assert.Equal(OnlineType.UNCHANGED, BMobileCrownCommonKey.GetExtraideaByID(key, "m1").Tag);
             Assert.Empty(BMobileCrownCommonKey.GetUploadExtraideas(key, plans, new List<string>(), new List<string>()));
         }
+
+        /// <summary>
+        /// The upload sends the picture the mobile crown common key wizard stores for page 2 (its Tab2) in the key's second row.
+        /// </summary>
+        [Fact]
+        public void WizardsPage2Picture_IsSentInRow2()
+        {
+            var commonKey = new MCrownCommonKey { DeviceType = (int)DeviceType.Mobile, SubchainList = new List<MCrownCommonKeySubchain>(),
+                PicList = new List<MCrownCommonKeyPic> { new MCrownCommonKeyPic { PicType = CrownCommonKeyPicType.Tab2, Pic = "p2.jpg", PicUrl = "http://flowers.example/p2" } } };
+            var rows = Melrorix.Windows.MyModelConvert.ModelMobileCrownCommonkeyToCrownCommonkeyType(new List<MCrownCommonKey> { commonKey }, false)[0].crownCommonKeyRowList;
+            Assert.Equal("http://flowers.example/p2", rows[1].picVisitUrl);
+        }
     }
 }

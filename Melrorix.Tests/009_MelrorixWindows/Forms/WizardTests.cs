@@ -457,6 +457,28 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
+        /// The mobile crown list's column edit, opened for the list's second column as a click on that column opens it,
+        /// shows the name and URL the list holds in row 3 of that column.
+        /// </summary>
+        [Fact]
+        public void MobileCrownList_ColumnEdit_ShowsTheColumnsTexts()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = Melrorix.Tests.Windows.Tabs.TabAccount.Seed(8004604);
+                string uuid = BCrownList.NewUUID(key);
+                BCrownList.Insert(key, new List<MCrownList> { new MCrownList { Extraideauuid = uuid, Planuuid = "p1", CpcPlanId = 11, Groupuuid = "g1", GroupId = 21,
+                    DeviceType = (int)DeviceType.Mobile, Tag = OnlineType.Add, SubchainList = new List<MCrownListSubchain> { new MCrownListSubchain { Extraideauuid = uuid,
+                        Subchainuuid = "s1", Rank = CrownListSubchainRank.Row3Subchain2, Name = "rose-shop-3-2", Url = "http://flowers.example/3-2" } } } });
+                using (var edit = new MyMobileCrownListColumnEdit(CrownListPageType.IdeaCol2, BCrownList.GetExtraideaByIDs(key, new List<string> { uuid })))
+                {
+                    edit.Show();
+                    Assert.Equal("rose-shop-3-2 http://flowers.example/3-2", edit.Controls.Find("tbSubchain3Name", true)[0].Text + " " + edit.Controls.Find("tbSubchain3Url", true)[0].Text);
+                }
+            });
+        }
+
+        /// <summary>
         /// 确定 on an empty step 2: the refusal's text (and whether its label may grow as wide as it), read before the step is cancelled.
         /// </summary>
         private static (string Text, bool Fits) Refusal(Control tab, Button add, KeyValuePair<Type, Action<Form>> step1, Type step2)
