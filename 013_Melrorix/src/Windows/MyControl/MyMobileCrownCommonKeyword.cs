@@ -75,7 +75,7 @@ namespace Melrorix.Windows.MyControl
 
         Regex rex = new Regex("^\\d+$");
         private System.Threading.Timer runWorkerAsyncTimer;
-        private ShowValueProgress iShowValueProgress;
+        private static object reloadLock = "MyMobileCrownCommonKeyword.reloadLock";
         private ShowStateProgress iShowStateProgress;
 
         private string lastOrderColumnName = string.Empty;
@@ -555,30 +555,24 @@ namespace Melrorix.Windows.MyControl
                 sqlSorts = new List<SqlSort>();
                 sqlSorts.Add(new SqlSort() { ColumnName = "rowid", Order = Order.Desc });
             }
-            // The actual load runs inside the progress dialog's callback, marshalled to the UI
-            // thread. The lock keeps one binding at a time.
-            iShowValueProgress = new ShowValueProgress("加载皇冠通用词列表", delegate
+            // The wait window on the grid's thread, one reload of the tab at a time (see ShowValueProgress.Reload), as the
+            // super crown tabs': made on this pool thread, it kept the add wizard, which asks for this reload, from closing.
+            ShowValueProgress.Reload(myDGV_CommonKeywords, reloadLock, "加载皇冠通用词列表", () =>
             {
-                myDGV_CommonKeywords.Invoke(new MyDelegate(() =>
+                lock (tableLoadingLock)
                 {
-                    lock (tableLoadingLock)
+                    try
                     {
-                        try
-                        {
-                            System.Data.SQLite.SQLiteParameter[] parameters;
-                            _crownCommonKeywordPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.CrownCommonKeyWork, aDbkey, out parameters), sqlSorts, parameters);
-                            SetDisplayDataCount();
-                        }
-                        catch (Exception ex)
-                        {
-                            MyLog.Windows.Print.Fatal("初始化皇冠通用词列表发生异常:", ex);
-                        }
+                        System.Data.SQLite.SQLiteParameter[] parameters;
+                        _crownCommonKeywordPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.CrownCommonKeyWork, aDbkey, out parameters), sqlSorts, parameters);
+                        SetDisplayDataCount();
                     }
-                }));
+                    catch (Exception ex)
+                    {
+                        MyLog.Windows.Print.Fatal("初始化皇冠通用词列表发生异常:", ex);
+                    }
+                }
             });
-
-            // ShowDialog blocks this pool thread until the progress dialog closes.
-            iShowValueProgress.ShowDialog();
         }
 
         #endregion
