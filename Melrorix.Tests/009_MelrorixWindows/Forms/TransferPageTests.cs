@@ -812,7 +812,7 @@ namespace Melrorix.Tests.Windows.Forms
                 PicList = new List<MSuperCrownideaPic> { new MSuperCrownideaPic { Extraideauuid = u, PicUrl = "http://flowers.example/pic" } } } });
         }
 
-        /// <summary>In group 百合: a mobile super crown idea as its wizard saves it, its 2 activities and 4 sub-chains typed, with a main picture file.</summary>
+        /// <summary>In group 百合: a mobile super crown idea as its wizard saves it, its 2 activities, 4 sub-chains and the activities' sub-links typed, with a main picture file.</summary>
         public void AddMobileSuperCrownidea()
         {
             MGroup g = BGroup.GetListAll(key).Single(x => x.GroupID == 11012);
@@ -820,7 +820,7 @@ namespace Melrorix.Tests.Windows.Forms
             Directory.CreateDirectory(Path.GetDirectoryName(picture));
             File.WriteAllText(picture, "lily");
             var ranks = new[] { SupercrownideaSubchainRank.ActionLink1, SupercrownideaSubchainRank.ActionLink2, SupercrownideaSubchainRank.SubchainLink1, SupercrownideaSubchainRank.SubchainLink2,
-                SupercrownideaSubchainRank.SubchainLink3, SupercrownideaSubchainRank.SubchainLink4 };
+                SupercrownideaSubchainRank.SubchainLink3, SupercrownideaSubchainRank.SubchainLink4, SupercrownideaSubchainRank.ActivityLink1, SupercrownideaSubchainRank.ActivityLink4 };
             BSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = u, Planuuid = g.Planuuid, Groupuuid = g.Groupuuid, CpcPlanId = g.CpcPlanId, GroupId = g.GroupID,
                 DeviceType = (int)DeviceType.Mobile, Style = SuperCrownideaStyle.Strengthen, Tag = OnlineType.Add, CreateTime = DateTime.Now, UpdateTime = DateTime.Now,
                 SubchainList = ranks.Select(r => new MSuperCrownideaSubchain { Extraideauuid = u, Rank = r, Name = "百合" + (int)r, Url = "http://flowers.example/lily" + (int)r }).ToList(),
