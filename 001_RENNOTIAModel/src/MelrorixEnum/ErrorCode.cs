@@ -46,7 +46,9 @@ namespace RENNOTIA.Model.MelrorixEnum
         normal = 0,
         success = 0,
         zero = 0,
-        成功 = 1,
+        // The download's state of a super crown idea (成功 PC, UnKnown_0 mobile) and the checks' success (MyCheck, the WPF imports).
+        成功 = 0,
+        UnKnown_0 = 0,
         无错误 = 2,
         NOP = 3,
         PlanNameRepeat = 4,
@@ -169,7 +171,6 @@ namespace RENNOTIA.Model.MelrorixEnum
         SupercrowniedaPCColumnNameIsNull = 横版多文字列表文本为空验证,
         SupercrowniedaPCSubChainNameError = 横版多文字标签必须填写前4行文字,
         TotalByteCountLimitError = 评论列表文本长度小于EP验证X,
-        UnKnown_0 = 126,
         Uploaded = 127,
         UrlColumnCount_is_UnValid = 128,
         UrlMatchLackPic = ExtensionMissPic,

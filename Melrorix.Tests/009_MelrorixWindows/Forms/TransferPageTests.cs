@@ -454,7 +454,7 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
-        /// Each super crown idea as "device:id:description:rank=name of each typed text:pictures it names", each crown
+        /// Each super crown idea as "device:id:description:rank=name of each typed text:pictures it names:error state", each crown
         /// common key and crown list (whose texts depend on the enums their upload reads) by device and id.
         /// </summary>
         public string[] CrownMaterials()
@@ -462,7 +462,7 @@ namespace Melrorix.Tests.Windows.Forms
             string[] groups = BGroup.GetListAll(key).Select(g => g.Groupuuid).ToArray();
             return BSuperCrownidea.GetExtraideaByGroupuuids(key, groups).Concat(BMobileSuperCrownidea.GetExtraideaByGroupuuids(key, groups))
                 .Select(i => i.DeviceType + ":" + i.ExtraideaId + ":" + i.Description + ":" + string.Join(",", i.SubchainList.Where(c => !string.IsNullOrEmpty(c.Name)).OrderBy(c => c.Rank).Select(c => (int)c.Rank + "=" + c.Name))
-                    + ":" + i.PicList.Count(p => !string.IsNullOrEmpty(p.Pic)))
+                    + ":" + i.PicList.Count(p => !string.IsNullOrEmpty(p.Pic)) + ":" + (int)i.LocalState)
                 .Concat(BCrownCommonKey.GetExtraideaIdsServer(key).Select(id => "皇冠通用词 PC:" + id))
                 .Concat(new[] { DeviceType.PC, DeviceType.Mobile }.SelectMany(d => BCrownList.GetExtraideaIdsServer(key, d).Select(id => "皇冠列表 " + d + ":" + id))).ToArray();
         }
