@@ -13,18 +13,24 @@ namespace RENNOTIA.Model
          /// 加强样式
          /// </summary>
         StrongStyle = 2,
-        Text = 3,
-        Icon = 4,
-        Normal = 5,
-        Twin = 6,
-        Ordinary = 7,
-        Activity = 8,
+        /// <summary>
+        /// The names below stand for the style their callers mean and share its value above, as the wizard
+        /// (Strengthen), the downloads and the PC edit store it: 普通样式 has no activity picture (isHaveOtherStyle's
+        /// Text), 32-character activities, up to 12-byte sub-chains of which the fourth is optional and no activity
+        /// sub-links; 加强样式 (Icon) the activity pictures and sub-links. Gif, a seed that stands for no style, keeps its own.
+        /// </summary>
+        Text = NormalStyle,
+        Icon = StrongStyle,
+        Normal = NormalStyle,
+        Twin = StrongStyle,
+        Ordinary = NormalStyle,
+        Activity = StrongStyle,
         Gif = 9,
-        Strong = 10,
-        Standard = 11,
-        SUBJECT = 12,
-        go = 13,
-        strong = 14,
+        Strong = StrongStyle,
+        Standard = NormalStyle,
+        SUBJECT = NormalStyle,
+        go = NormalStyle,
+        strong = StrongStyle,
         Strengthen = StrongStyle
     }
 }

@@ -86,5 +86,30 @@ namespace Melrorix.Tests.Windows.Tabs
                 form.Dispose();
             });
         }
+
+        [Fact]
+        public void ActivityEdit_ShowsTheSubLinksOfAWizardSavedIdea()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8000072);
+                // As the wizard saves it: 加强样式, activity 1 with its sub-link, main and activity pictures.
+                string u = BMobileSuperCrownidea.NewUUID(key);
+                BMobileSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = u, Planuuid = "p1", CpcPlanId = 11, Groupuuid = "g1", GroupId = 21,
+                    DeviceType = (int)DeviceType.Mobile, Style = SuperCrownideaStyle.Strengthen, Tag = OnlineType.Add,
+                    SubchainList = new List<MSuperCrownideaSubchain> { new MSuperCrownideaSubchain { Rank = SupercrownideaSubchainRank.ActionLink1, Name = "玫瑰", Url = "http://www.example.com/a" },
+                        new MSuperCrownideaSubchain { Rank = SupercrownideaSubchainRank.ActivityLink1, Name = "红玫", Url = "http://www.example.com/r" } },
+                    PicList = Enumerable.Range(0, 3).Select(t => new MSuperCrownideaPic { PicType = t, Pic = t + ".png", PicUrl = "http://www.example.com/p" + t }).ToList() } });
+                // The tab's activity 编辑 (ModifyActivity) passes the selection's style as isHaveOtherStyle gives it.
+                SuperCrownideaStyle style = SuperCrownideaStyle.Gif;
+                Assert.False(BMobileSuperCrownidea.isHaveOtherStyle(key, new List<string> { u }, ref style));
+                MyApplication.C_PCSuperCrownidea = new MySuperCrownidea(); // its length hints
+                using (var edit = new MyMobileSupercrownideaActivityEdit(style, BMobileSuperCrownidea.GetExtraideaByIDs(key, new List<string> { u }), 1))
+                {
+                    edit.Show();
+                    Assert.Equal("红玫", ((Control)typeof(MyMobileSupercrownideaActivityEdit).GetField("tbSubchainName2", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit)).Text);
+                }
+            });
+        }
     }
 }
