@@ -140,5 +140,32 @@ namespace Melrorix.Tests.DalSqlite
             Assert.Equal(1L, seen);
             Assert.Equal(5000L, new SQLiteCommand("select count(*) from IdeaShadow", conn).ExecuteScalar());
         }
+
+        [Fact]
+        public void ExtraideaInsertAndStarLevelLimits_OnTwoThreadsOfOneConnection_EachCommitsItsOwn()
+        {
+            object seen = null;
+            Thread limits = null;
+            // At the 5000th extra idea, before its commit, the star level limits that a download's end writes
+            // run on another thread; once that returns, another connection must see them.
+            AsyncCallback halfway = r =>
+            {
+                if (limits != null) return;
+                limits = new Thread(() =>
+                {
+                    new DAccountStarLevelLimit().ClearAndUpdateAllLimits(key, new List<MAccountStarLevelLimit> { new MAccountStarLevelLimit { AdStyle = 1, StarLevel = 0, CountLimit = 5 } });
+                    using (var other = new SQLiteConnection("data source=" + key.GetDataBasePath()).OpenAndReturn())
+                        seen = new SQLiteCommand("select count(*) from AccountStarLevelLimit", other).ExecuteScalar();
+                });
+                limits.Start();
+                limits.Join(300);
+            };
+            new DExtraidea().Insert(key, Enumerable.Range(1, 5000).Select(i => new MExtraidea { Extraideauuid = "e" + i, Groupuuid = "g1", Planuuid = "p1",
+                SubchainList = new List<MExtraideaSubchain>(), PicList = new List<MExtraideaPic>() }).ToList(), halfway);
+            limits.Join();
+
+            Assert.Equal(1L, seen);
+            Assert.Equal(5000L, new SQLiteCommand("select count(*) from Extraidea", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
+        }
     }
 }

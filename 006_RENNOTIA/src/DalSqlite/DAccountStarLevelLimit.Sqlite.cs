@@ -62,10 +62,14 @@ namespace RENNOTIA.DalSqlite
                 return;
             }
 
-            // The delete commits in its own transaction before the inserts start.
-            ClearAllLimits(key);
-            MyLog.DalSqlite.Print.Debug("Begin Insert AccountStarLevelLimit");
+            // The delete commits in its own transaction before the inserts start. This runs on a pool
+            // thread after each download; each transaction holds the shared connection's monitor, as a
+            // DbContext's does, so it neither joins nor ends a transaction that holds it on another thread.
             var connection = ManagerConnection.GetSQLiteConnection(key);
+            lock (connection)
+                ClearAllLimits(key);
+            MyLog.DalSqlite.Print.Debug("Begin Insert AccountStarLevelLimit");
+            lock (connection)
             using (var trans = connection.BeginTransaction())
             {
                 try

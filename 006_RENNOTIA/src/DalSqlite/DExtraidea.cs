@@ -654,6 +654,10 @@ namespace RENNOTIA.DalSqlite
             result.Totality = list.Count;
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            // The transaction holds the shared connection's monitor, as a DbContext's does, through the
+            // group counts that follow its commit, so a transaction that holds it on another thread (the
+            // star level limits written after a download) neither joins nor ends them.
+            lock (conn)
             using (DbTransaction ts = conn.BeginTransaction())
             {
                 try
