@@ -475,7 +475,7 @@ namespace RENNOTIA.Model.MelrorixEnum
     public enum MyRole
     {
         // Names of one role share its value (the two copies of MyAuthHeader, MyMainForm.GenerateTokens,
-        // the account link, the two login screens and the ribbon's agent-only 推广助手); the other numbers are guesses.
+        // the account link, the two login screens (an account's own login: MelrorixService/Person) and the ribbon's agent-only 推广助手); the other numbers are guesses.
         Platform = 1,
         Agent = 1,
         ROLE_AGENT = 1,
@@ -489,6 +489,8 @@ namespace RENNOTIA.Model.MelrorixEnum
         客户 = 3,
         Adv = 3,
         PopulizeUser = 3,
+        MelrorixService = 3,
+        Person = 3,
         AdminCS = 4,
         代理商企业管理员 = 4,
         AccountManager = 5,
@@ -505,8 +507,6 @@ namespace RENNOTIA.Model.MelrorixEnum
         Customer = 22,
         MelrorixManager = 24,
         Mobile_Platform = 24,
-        MelrorixService = 25,
-        Person = 25,
         MelrorixUser = 26,
         Mobile_Professional = 26,
         OperatingAgent = 29,

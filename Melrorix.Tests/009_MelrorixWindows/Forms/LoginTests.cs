@@ -98,6 +98,17 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void OwnAccountsSignInDialogNamesItWithoutAnAgent()
+        {
+            AddAccount("user01", string.Empty, "user-pass");
+            using (var login = new MyUserLogin(BUser.LoadingUsers().Single(u => u.Name == "user01")))
+            {
+                login.Show();
+                Assert.Equal(new object[] { "user01", false }, new object[] { login.Controls.Find("label_Account", true)[0].Text, login.Controls.Find("label_Agent", true)[0].Visible });
+            }
+        }
+
+        [Fact]
         public void AgentsClientSignsInWithTheAgentPasswordAndIsStored()
         {
             Assert.Empty(AddAccount("user02", "agent01", "agent-pass"));
