@@ -112,30 +112,40 @@ namespace Melrorix.Tests.DalSqlite
             Assert.Equal("旧词", new SQLiteCommand("select Cpc from [KeyWord] where KeyWorduuid='9'", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
         }
 
+        /// <summary>
+        /// Runs insert, and at its first progress callback (the 5000th row, before its commit) write on another thread;
+        /// once write returns, query's answer through a connection of its own.
+        /// </summary>
+        private object SeenWhileInserting(Action<AsyncCallback> insert, Action write, string query)
+        {
+            object seen = null;
+            Thread other = null;
+            insert(r =>
+            {
+                if (other != null) return;
+                other = new Thread(() =>
+                {
+                    write();
+                    using (var connection = new SQLiteConnection("data source=" + key.GetDataBasePath()).OpenAndReturn())
+                        seen = new SQLiteCommand(query, connection).ExecuteScalar();
+                });
+                other.Start();
+                other.Join(300);
+            });
+            other.Join();
+            return seen;
+        }
+
         [Fact]
         public void ShadowIdeaInsertAndTagCount_OnTwoThreadsOfOneConnection_EachCommitsItsOwn()
         {
             new DGroup().Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "品牌词" } }, null);
             var conn = ManagerConnection.GetSQLiteConnection(key);
             new SQLiteCommand("update [Group] set TagCount=2", conn).ExecuteNonQuery();
-            object seen = null;
-            Thread keywords = null;
-            // At the idea uploader's 5000th shadow row, before its commit, the keyword uploader's
-            // tag count runs on another thread; once that returns, another connection must see it.
-            AsyncCallback halfway = r =>
-            {
-                if (keywords != null) return;
-                keywords = new Thread(() =>
-                {
-                    DOther.UpdateTagCount(key, new Dictionary<string, int> { { "g1", -1 } });
-                    using (var other = new SQLiteConnection("data source=" + key.GetDataBasePath()).OpenAndReturn())
-                        seen = new SQLiteCommand("select TagCount from [Group]", other).ExecuteScalar();
-                });
-                keywords.Start();
-                keywords.Join(300);
-            };
-            new DShadowIdea().Insert(key, Enumerable.Range(1, 5000).Select(i => new MShadowIdea { Ideauuid = "i" + i, Groupuuid = "g1", Planuuid = "p1", IdeaID = i }).ToList(), halfway);
-            keywords.Join();
+            // The idea uploader's shadow rows, and the keyword uploader's tag count on another thread.
+            object seen = SeenWhileInserting(
+                halfway => new DShadowIdea().Insert(key, Enumerable.Range(1, 5000).Select(i => new MShadowIdea { Ideauuid = "i" + i, Groupuuid = "g1", Planuuid = "p1", IdeaID = i }).ToList(), halfway),
+                () => DOther.UpdateTagCount(key, new Dictionary<string, int> { { "g1", -1 } }), "select TagCount from [Group]");
 
             Assert.Equal(1L, seen);
             Assert.Equal(5000L, new SQLiteCommand("select count(*) from IdeaShadow", conn).ExecuteScalar());
@@ -144,25 +154,12 @@ namespace Melrorix.Tests.DalSqlite
         [Fact]
         public void ExtraideaInsertAndStarLevelLimits_OnTwoThreadsOfOneConnection_EachCommitsItsOwn()
         {
-            object seen = null;
-            Thread limits = null;
-            // At the 5000th extra idea, before its commit, the star level limits that a download's end writes
-            // run on another thread; once that returns, another connection must see them.
-            AsyncCallback halfway = r =>
-            {
-                if (limits != null) return;
-                limits = new Thread(() =>
-                {
-                    new DAccountStarLevelLimit().ClearAndUpdateAllLimits(key, new List<MAccountStarLevelLimit> { new MAccountStarLevelLimit { AdStyle = 1, StarLevel = 0, CountLimit = 5 } });
-                    using (var other = new SQLiteConnection("data source=" + key.GetDataBasePath()).OpenAndReturn())
-                        seen = new SQLiteCommand("select count(*) from AccountStarLevelLimit", other).ExecuteScalar();
-                });
-                limits.Start();
-                limits.Join(300);
-            };
-            new DExtraidea().Insert(key, Enumerable.Range(1, 5000).Select(i => new MExtraidea { Extraideauuid = "e" + i, Groupuuid = "g1", Planuuid = "p1",
-                SubchainList = new List<MExtraideaSubchain>(), PicList = new List<MExtraideaPic>() }).ToList(), halfway);
-            limits.Join();
+            // Extra ideas, and on another thread the star level limits that a download's end writes.
+            object seen = SeenWhileInserting(
+                halfway => new DExtraidea().Insert(key, Enumerable.Range(1, 5000).Select(i => new MExtraidea { Extraideauuid = "e" + i, Groupuuid = "g1", Planuuid = "p1",
+                    SubchainList = new List<MExtraideaSubchain>(), PicList = new List<MExtraideaPic>() }).ToList(), halfway),
+                () => new DAccountStarLevelLimit().ClearAndUpdateAllLimits(key, new List<MAccountStarLevelLimit> { new MAccountStarLevelLimit { AdStyle = 1, StarLevel = 0, CountLimit = 5 } }),
+                "select count(*) from AccountStarLevelLimit");
 
             Assert.Equal(1L, seen);
             Assert.Equal(5000L, new SQLiteCommand("select count(*) from Extraidea", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
