@@ -66,8 +66,7 @@ namespace Melrorix.Present
                     }
                     // The leading space and "k." alias require the base SQL to alias the keyword
                     // table as k.
-                    _strSql.Append(" k.");
-                    _strSql.Append(item.ColumnName);
+                    _strSql.Append(item.ColumnName == "CpcLength" ? " CpcLength(k.cpc)" : " k." + item.ColumnName);
                     _strSql.Append(" ");
                     _strSql.Append(item.Order.ToString());
                     if (i < _sorts.Count - 1)

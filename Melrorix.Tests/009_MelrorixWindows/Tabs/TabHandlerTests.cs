@@ -630,6 +630,24 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
+        public void Keyword_SortsByItsLengthBothWays()
+        {
+            RunSta(() =>
+            {
+                // 关键词长度 counts a Chinese character as 2: 4, 8 and 6.
+                MyKeyWord tab = OpenKeywords(Seed(8006301), new MKeyWord { Cpc = "鲜花" }, new MKeyWord { Cpc = "鲜花速递" }, new MKeyWord { Cpc = "玫瑰花" });
+                int[] uuids = BKeyWord.UuidIndexList.OrderBy(u => u).ToArray();
+                var header = new DataGridViewCellMouseEventArgs(tab.myDGV_keywords.Columns["C_CpcLength"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                foreach (int[] order in new[] { new[] { 0, 2, 1 }, new[] { 1, 2, 0 } })
+                {
+                    Handler(tab, "myDGV_keywords_ColumnHeaderMouseClick", tab.myDGV_keywords, header);
+                    WaitFor(() => BKeyWord.UuidIndexList.SequenceEqual(order.Select(i => uuids[i])) && tab.myDGV_keywords.RowCount == 3);
+                }
+                tab.FindForm().Dispose();
+            });
+        }
+
+        [Fact]
         public void Keyword_AdvancedFilterListsTextsAndNarrowsTheGrid()
         {
             RunSta(() =>
