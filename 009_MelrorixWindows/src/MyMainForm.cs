@@ -1236,6 +1236,7 @@ namespace Melrorix.Windows {
 							if (File.Exists(bakDataBasePath)) {
 								File.Delete(bakDataBasePath);
 							}
+							MyPicUtils.DeleteFolder(pathUnzip);
 						} finally {
 							TraceUtil.TracePerformanceOver("ImportBackup" , TimeTypes.UIOperation , null);
 						}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,6 +11,7 @@ using Melrorix.Tests.MyControls;
 using Melrorix.Tests.Windows.Tabs;
 using Melrorix.Windows;
 using Melrorix.Windows.MyControl;
+using RENNOTIA.Common;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
 using Xunit;
@@ -188,6 +190,43 @@ namespace Melrorix.Tests.Windows.Shell
                 Assert.True(RibbonButton(form, "推广助手").Visible);
                 form.Dispose();
             });
+        }
+
+        /// <summary>
+        /// 导出备份 on 输入与搜索生态推广, after 导入备份 of a 网页搜索推广 backup, zips the 输入 database alone.
+        /// </summary>
+        [Fact]
+        public void InputBackupAfterAWebRestoreHoldsItsOwnDatabase()
+        {
+            Run(() =>
+            {
+                var form = Open(8006302);
+                // Numbered as a download numbers them (a restore shifts the numbers).
+                new System.Data.SQLite.SQLiteCommand("update [Plan] set Planuuid = '1'; update [Group] set Planuuid = '1', Groupuuid = '1'",
+                    RENNOTIA.DalSqlite.Common.ManagerConnection.GetSQLiteConnection(BAccount.GetDBKey(8006302))).ExecuteNonQuery();
+                string dir = Path.Combine(Path.GetTempPath(), "backup_" + Guid.NewGuid().ToString("N"));
+                using (TabHandlerTests.AnswerDialogs())
+                {
+                    Backup(form, "Export", Path.Combine(dir, "web.zip"));
+                    Backup(form, "Import", Path.Combine(dir, "web.zip"));
+                    Click(RibbonButton(form, "输入与搜索生态推广"), 5, 5);
+                    BPlan.Insert(BAccount.GetDBKey(8006302), new List<MPlan> { new MPlan { Planuuid = "p2", CpcPlanId = 12, CpcPlanName = "输入计划" } });
+                    Backup(form, "Export", Path.Combine(dir, "input.zip"));
+                }
+                Assert.True(MyFileCompress.UnMakeZipFile(Path.Combine(dir, "input.zip"), Path.Combine(dir, "input"), null));
+                Assert.Equal(new[] { new DBKey { Type = DBType.User, Key = "8006302", AdType = MelrorixAdTypes.CPS }.GetDataBaseFilename() },
+                    Directory.GetFiles(Path.Combine(dir, "input")).Select(Path.GetFileName));
+                form.Dispose();
+            });
+        }
+
+        private static void Backup(MyMainForm form, string export, string file)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using (TabHandlerTests.AnswerFileDialog(file))
+            {
+                typeof(MyMainForm).GetMethod("ribbonButton_" + export + "BackupAccount_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+            }
         }
 
         private static void Click(Control c, int x, int y)
