@@ -375,10 +375,9 @@ namespace RENNOTIA.Bll.Implements
 				var state = item.Tag;
 				switch ((int)state)
 				{
-					// Records never synced (None or Upload) are deleted outright. Synced records
-					// (Online or Update) are only tagged Delete so the removal can be synced
-					// later. Any other tag is skipped.
-					case (int)OnlineType.None:
+					// Records never synced (Upload) are deleted outright. Synced records (Online,
+					// the unchanged 0 that None also names, or Update) are only tagged Delete so
+					// the removal can be synced later. Any other tag is skipped.
 					case (int)OnlineType.Upload:
 						deleteUUids.Add(item.UUID);
 						break;

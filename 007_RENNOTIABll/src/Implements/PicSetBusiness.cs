@@ -485,15 +485,14 @@ namespace RENNOTIA.Bll.Implements
             List<PicSetEntity> buffer = new List<PicSetEntity>();
             List<string> uuids = new List<string>();
             List<string> rowUUIDs = new List<string>();
-            // Online and uploaded records are removed from the table. Unchanged and locally added
-            // records are only tagged DeletedLocal, so they can be restored as shadows. Any other
-            // tag is left untouched and is neither deleted nor updated.
+            // Uploaded records are removed from the table. Unchanged (None, which Online also names)
+            // and locally added records are only tagged DeletedLocal, so they can be restored as
+            // shadows. Any other tag is left untouched and is neither deleted nor updated.
             foreach (var entity in list)
             {
                 OnlineType state = entity.Tag;
                 switch (state)
                 {
-                    case OnlineType.Online:     //素材是线上数据
                     case OnlineType.NewUploaded:    //新增的数据已经传给线上并更新
                         rowUUIDs.Add(entity.UUID); //直接从表中删除
                         break;

@@ -331,14 +331,14 @@ namespace Melrorix.Windows.InputStyle
                 IsDeleteLoading = false;
                 foreach (RENNOTIA.Model.MInputStyle item in inputStyleList)
                 {
-                    // Styles that are None or Update are only marked Delete, so the removal can
+                    // Styles that are Online or Update are only marked Delete, so the removal can
                     // still be restored and uploaded. Styles already marked Delete are left alone.
                     // Add styles, and any unknown tag, are removed from the local database
                     // outright. A hard delete changes the index list, so it forces a full reload
                     // afterwards.
                     switch (item.Tag)
                     {
-                        case RENNOTIA.Model.MelrorixEnum.OnlineType.None:
+                        case RENNOTIA.Model.MelrorixEnum.OnlineType.Online:
                         case RENNOTIA.Model.MelrorixEnum.OnlineType.Update:
                             item.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Delete;
                             updateList.Add(item);
@@ -427,9 +427,9 @@ namespace Melrorix.Windows.InputStyle
                     RENNOTIA.Model.MelrorixEnum.OnlineType onlineType = (RENNOTIA.Model.MelrorixEnum.OnlineType)RENNOTIA.Common.MyTools.MyToInt32(e.Value);
                     switch (onlineType)
                     {
-                        case RENNOTIA.Model.MelrorixEnum.OnlineType.None:
+                        case RENNOTIA.Model.MelrorixEnum.OnlineType.Online:
                             e.Value = Melrorix.Windows.Properties.Resources.gridview_none;
-                            // A row can switch back from Delete to None after a restore. The
+                            // A row can switch back from Delete to Online after a restore. The
                             // grey colour and read-only flag set for Delete are therefore undone
                             // here.
                             foreach (DataGridViewCell cellItem in this.myDGV_InputStyle.Rows[e.RowIndex].Cells)
@@ -955,7 +955,7 @@ namespace Melrorix.Windows.InputStyle
             string newSubTitle = string.Empty;
             string pic = string.Empty;
             RENNOTIA.Model.MelrorixEnum.StatusAll status = RENNOTIA.Model.MelrorixEnum.StatusAll.Normal_InputStyle;
-            RENNOTIA.Model.MelrorixEnum.OnlineType inputStyleTag = RENNOTIA.Model.MelrorixEnum.OnlineType.None;
+            RENNOTIA.Model.MelrorixEnum.OnlineType inputStyleTag = RENNOTIA.Model.MelrorixEnum.OnlineType.Online;
 
             foreach (string s in this.selectedUuids)
             {
@@ -1369,9 +1369,9 @@ namespace Melrorix.Windows.InputStyle
                 if (item != RENNOTIA.Model.MelrorixEnum.ErrorCode.Success) myErrorMessagecs_content.ErrorMessageAdd(item);
             }
 
-            if (RENNOTIA.Bll.BInputStyle.IsHaveTag(this.aDbkey, RENNOTIA.Model.MelrorixEnum.OnlineType.None, this.selectedUuids))
+            if (RENNOTIA.Bll.BInputStyle.IsHaveTag(this.aDbkey, RENNOTIA.Model.MelrorixEnum.OnlineType.Online, this.selectedUuids))
             {
-                selectTypes.Add(RENNOTIA.Model.MelrorixEnum.OnlineType.None, 1);
+                selectTypes.Add(RENNOTIA.Model.MelrorixEnum.OnlineType.Online, 1);
             }
 
             if (RENNOTIA.Bll.BInputStyle.IsHaveTag(this.aDbkey, RENNOTIA.Model.MelrorixEnum.OnlineType.Add, this.selectedUuids))
@@ -1399,14 +1399,14 @@ namespace Melrorix.Windows.InputStyle
                 if (RENNOTIA.Bll.BInputStyle.IsHaveShadow(this.aDbkey, styleids)) aHaveShadow = true;
             }
 
-            // None enables delete only. Add and Update enable both delete and restore. Delete
+            // Online enables delete only. Add and Update enable both delete and restore. Delete
             // enables restore only. Deleting shadows also requires delete to be allowed and a
             // shadow to exist.
             foreach (RENNOTIA.Model.MelrorixEnum.OnlineType item in selectTypes.Keys)
             {
                 switch (item)
                 {
-                    case RENNOTIA.Model.MelrorixEnum.OnlineType.None:
+                    case RENNOTIA.Model.MelrorixEnum.OnlineType.Online:
                         aDel = true;
                         break;
                     case RENNOTIA.Model.MelrorixEnum.OnlineType.Add:
@@ -1834,7 +1834,7 @@ namespace Melrorix.Windows.InputStyle
             foreach (RENNOTIA.Model.MInputStyle item in styleList)
             {
                 // Update and Delete styles go back to their backup titles and picture, become
-                // None and are revalidated. None styles are left untouched. Add styles, and
+                // Online and are revalidated. Online styles are left untouched. Add styles, and
                 // any unknown tag, are deleted, which forces a full reload.
                 switch (item.Tag)
                 {
@@ -1849,7 +1849,7 @@ namespace Melrorix.Windows.InputStyle
                             item.PicList[0].Pic = item.PicList[0].PicBackup;
                             item.PicList[0].PicTag = RENNOTIA.Model.MelrorixEnum.ColumnState.不为空_创意;
                         }
-                        item.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.None;
+                        item.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Online;
                         item.UpdateTime = curTime;
                         item.LocalState = RENNOTIA.Bll.ModelService.InputStyleValue.Validate(item);
                         updateList.Add(item);
@@ -1859,7 +1859,7 @@ namespace Melrorix.Windows.InputStyle
                             RENNOTIA.Bll.BInputStyle.bindingDataKey.Remove(item.Styleuuid);
                         }
                         break;
-                    case RENNOTIA.Model.MelrorixEnum.OnlineType.None:
+                    case RENNOTIA.Model.MelrorixEnum.OnlineType.Online:
                         break;
                     case RENNOTIA.Model.MelrorixEnum.OnlineType.Add:
                     default:
@@ -1872,8 +1872,8 @@ namespace Melrorix.Windows.InputStyle
 			List<RENNOTIA.Model.MInputStyle> inputstyleShadowList = RENNOTIA.Bll.BInputStyle.GetInputStyleShadowByStyleIds(this.aDbkey, inputstyleList.Select(s => s.StyleId.ToString()).ToList());
 			if (inputstyleShadowList != null && inputstyleShadowList.Count > 0)
 			{
-				// Shadows of the restored styles are set back to None as well.
-				inputstyleShadowList.ForEach(s => s.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.None);
+				// Shadows of the restored styles are set back to Online as well.
+				inputstyleShadowList.ForEach(s => s.Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Online);
 			}
 			updateList.AddRange(inputstyleShadowList);
 			RENNOTIA.Bll.BInputStyle.DeleteByUuids(this.aDbkey, deleteUuids.ToArray());

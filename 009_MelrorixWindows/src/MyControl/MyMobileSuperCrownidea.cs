@@ -83,9 +83,7 @@ namespace Melrorix.Windows.MyControl
                         IsDeleteLoading = true;
                         break;
 
-                    // An uploaded or downloaded idea is stored unchanged (None, 0), an edited one Modify:
-                    // both are tagged Deleted for the upload (and 还原), as the PC tab does.
-                    case OnlineType.None:
+                    case OnlineType.Online:
                     case OnlineType.Modify:
                         aOpList.Add(extraidea.Extraideauuid);
                         Oldextraideas.Add(extraidea);

@@ -757,6 +757,45 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
+        public void GroupAndIdea_EditUndone_LeaveNothingToUpload()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000098);
+                BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花", TitleBackup = "同城鲜花" }, null);
+                MyGroup groups = new MyGroup();
+                MyApplication.C_Group = groups;
+                Form form = OpenTab(key, groups);
+                groups.Loading();
+                Select(groups.myDGV_group, BGroup.groupIndexList.IndexOf("g1"));
+                // 暂停 of the group tab's edit panel clicked, then clicked again.
+                CheckBox pause = groups.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<CheckBox>().Single();
+                for (int i = 0; i < 2; i++)
+                {
+                    typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pause, new object[] { EventArgs.Empty });
+                }
+                Assert.False(BGroup.GetGroupByID(key, "g1").Pause);
+                form.Dispose();
+                MyIdea tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                form = OpenTab(key, tab);
+                DataGridView grid = Field<DataGridView>(tab, "myDGV_idea");
+                using (AnswerDialogs())
+                {
+                    tab.Loading();
+                    WaitFor(() => grid.RowCount == 1);
+                    Select(grid, 0);
+                    Edit(tab, "tbTitle", "TextBox_Leave", "同城鲜花速递");
+                    Edit(tab, "tbTitle", "TextBox_Leave", "同城鲜花");
+                }
+                // The upload's check step lists neither.
+                Assert.Empty(BGroup.GetUploadGroupsCount(key, new List<string> { "p1" }));
+                Assert.Empty(BIdea.GetUploadIdeasCount(key, new List<string> { "p1" }, new List<string>()));
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void Idea_DeleteShadowMarksTheShadowOfTheSelectedIdea()
         {
             RunSta(() =>

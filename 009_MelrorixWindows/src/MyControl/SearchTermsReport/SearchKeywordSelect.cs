@@ -129,13 +129,13 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 ColumnName = "rowid",
                 Order = Order.ASC
             });
-            // Online rows and rows tagged Add (not uploaded yet) are left out. Sorting by rowid keeps the
-            // list order stable from one open to the next.
+            // Online rows (unchanged, as the platform holds them) are listed, never rows tagged Add (not uploaded yet). Sorting
+            // by rowid keeps the list order stable from one open to the next.
             SqlWhere swTag = new SqlWhere()
             {
                 ColumnName = EKeyWord.Tag.ToString(),
                 Value = ((int)OnlineType.Online).ToString(),
-                Search = SearchSign.NotEqualTo,
+                Search = SearchSign.Equal,
                 Connection = ConnectionSign.And
             };
 

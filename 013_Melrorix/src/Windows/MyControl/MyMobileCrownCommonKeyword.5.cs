@@ -210,7 +210,7 @@ namespace Melrorix.Windows.MyControl
 
                     // These are published items. They are kept but marked ToDelete so the removal
                     // can be sent online later.
-                    case OnlineType.None:
+                    case OnlineType.Online:
                     case OnlineType.EditedOnline:
                         list2.Add(key2.Extraideauuid);
                         list.Add(key2);

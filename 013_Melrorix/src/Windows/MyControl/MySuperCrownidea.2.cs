@@ -241,9 +241,9 @@ namespace Melrorix.Windows.MyControl
                 }
             }
 
-            if (BSuperCrownidea.isHaveTag(this.aDbkey, OnlineType.None, this.selectedUuids))
+            if (BSuperCrownidea.isHaveTag(this.aDbkey, OnlineType.Online, this.selectedUuids))
             {
-                selectedOnlineTypes.Add(OnlineType.None, 1);
+                selectedOnlineTypes.Add(OnlineType.Online, 1);
             }
             if (BSuperCrownidea.isHaveTag(this.aDbkey, OnlineType.News, this.selectedUuids))
             {
@@ -262,7 +262,7 @@ namespace Melrorix.Windows.MyControl
             {
                 switch (onlineType)
                 {
-                    case OnlineType.None:
+                    case OnlineType.Online:
                         aDel = true;
                         break;
                     case OnlineType.News:
@@ -555,7 +555,7 @@ namespace Melrorix.Windows.MyControl
                                 item.UrlTag = ColumnState.Normal;
                             }
                         }
-                        extraidea.Tag = OnlineType.None;
+                        extraidea.Tag = OnlineType.Online;
                         extraidea.UpdateTime = now;
                         // The local state is validated again after the backups are copied back,
                         // because the restored values can pass or fail checks differently from the
