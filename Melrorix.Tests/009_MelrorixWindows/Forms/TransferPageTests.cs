@@ -145,6 +145,31 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void DownloadedGroupsRenamePauseAndNegativesReachThePlatform()
+        {
+            JObject account = standIn.Store.FindAccount("8000001");
+            List<JObject> held = standIn.Store.Items(account, Store.Group).Select(g => (JObject)g.DeepClone()).ToList();
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.Download());
+                    client.EditGroups();
+                    client.Upload();
+                });
+                JObject lily = standIn.Store.Find(account, Store.Group, 11012);
+                Assert.Equal("百合花:免费:百合图片", lily["cpcGrpName"] + ":" + string.Join(",", lily["negativeWords"]) + ":" + string.Join(",", lily["exactNegativeWords"]));
+                Assert.True((bool)standIn.Store.Find(account, Store.Group, 11011)["pause"]);
+            }
+            finally
+            {
+                // Other tests of this class read the groups as the stand-in's data holds them.
+                held.ForEach(g => standIn.Store.Find(account, Store.Group, (long)g["cpcGrpId"]).ReplaceAll(g.Properties()));
+            }
+        }
+
+        [Fact]
         public void PastedPlanUploadsWithItsGroupsKeywordsAndIdeas()
         {
             InClient(client =>
@@ -427,6 +452,26 @@ namespace Melrorix.Tests.Windows.Forms
             BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p1", CpcPlanId = 1101, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "鲜花速递", CpcPlanNameBackup = "鲜花速递", Budget = 100, BudgetBackup = 100 } });
             BGroup.Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", GroupID = 11011, CpcPlanId = 1101, Planuuid = "p1", GroupName = "玫瑰", MaxPrice = 1.5 } }, null);
             BKeyWord.Insert(key, new List<MKeyWord> { new MKeyWord { CpcId = 110111, CpcPlanId = 1101, GroupID = 11011, Planuuid = "p1", Groupuuid = "g1", Cpc = "玫瑰花速递", Price = 2.1, PriceBackup = 2.1, VisitUrl = "http://flowers.example/rose" } }, null);
+        }
+
+        /// <summary>
+        /// 推广组管理 on the downloaded groups: 否定关键词 of 百合 set in its dialog (确定), then 百合 renamed 百合花 and 玫瑰 paused, as the
+        /// tab's edit panel hands them to its presenter.
+        /// </summary>
+        public void EditGroups()
+        {
+            using (var dialog = new MyGrpNegativeWordsDlg(new List<string> { BGroup.GetListAll(key).Single(g => g.GroupID == 11012).Groupuuid }))
+            {
+                dialog.Show();
+                dialog.Controls.Find("textBox_negativeWords", true)[0].Text = "免费";
+                dialog.Controls.Find("textBox_exactNegativeWords", true)[0].Text = "百合图片";
+                dialog.Controls.Find("btAddOk", true).OfType<Button>().Single().PerformClick();
+            }
+            var presenter = new Melrorix.Present.GroupPresenter((Melrorix.Present.ViewInterface.IGroupListView)null, key);
+            presenter.UpdateByField(new RENNOTIA.Model.Common.GroupUpdateValue { Type = RENNOTIA.Model.Common.GroupUpdateValue.EType.Name, Value = "百合花",
+                SelectedGroups = BGroup.GetListAll(key).Where(g => g.GroupID == 11012).ToList() });
+            presenter.UpdateByField(new RENNOTIA.Model.Common.GroupUpdateValue { Type = RENNOTIA.Model.Common.GroupUpdateValue.EType.Pause, Value = true,
+                SelectedGroups = BGroup.GetListAll(key).Where(g => g.GroupID == 11011).ToList() });
         }
 
         /// <summary>The keyword's price in the next split download of the account (the client's own API call).</summary>
