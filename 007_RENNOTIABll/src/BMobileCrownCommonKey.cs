@@ -700,7 +700,7 @@ namespace RENNOTIA.Bll
                 return;
             }
             Dictionary<string, MCrownCommonKey> commonKeys = GetExtraideaByExtraideaIds(aDbkey, cpcExtraideaIdList.ToArray(),
-                new ECrownCommonKey[] { ECrownCommonKey.Extraideauuid });
+                new ECrownCommonKey[] { ECrownCommonKey.Extraideauuid, ECrownCommonKey.ExtraideaId });
             if (commonKeys != null && commonKeys.Count > 0)
             {
                 for (int i = 0; i < cpcExtraideaIdList.Count; i++)

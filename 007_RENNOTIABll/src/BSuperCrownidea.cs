@@ -850,7 +850,7 @@ namespace RENNOTIA.Bll
             // are matched as ExtraideaId text against the live or snapshot rows chosen by
             // isShadow.
             var extraideaDicNoBLOB = GetExtraideaByExtraideaIds(aDbkey, cpcSupercrownideaIdList.ToArray(),
-                new ESuperCrownidea[] { ESuperCrownidea.IsShadow },
+                new ESuperCrownidea[] { ESuperCrownidea.Extraideauuid, ESuperCrownidea.ExtraideaId, ESuperCrownidea.IsShadow },
                     isShadow);
             var auditfailedreasonCount = auditfailedReasons == null ? 0 : auditfailedReasons.Count;
             if (extraideaDicNoBLOB != null && extraideaDicNoBLOB.Count > 0)

@@ -102,7 +102,7 @@ namespace Melrorix.Windows
                 {
                     // Live rows are written first; shadow updates and deletes follow only inside
                     // this block.
-                    BCrownCommonKey.updateStatus(aDbkey, mbCrownCommonkeyQuality.CpcExtraideaIds,
+                    BMobileCrownCommonKey.updateStatus(aDbkey, mbCrownCommonkeyQuality.CpcExtraideaIds,
                         mbCrownCommonkeyQuality.StatusList, mbCrownCommonkeyQuality.PauseList,
                         mbCrownCommonkeyQuality.AuditFailedReasons, AsyncUpdateQualityCallback);
                     if (mbShadowCrownCommonkeyQuality.Updates != null)

@@ -287,6 +287,18 @@ namespace AdPlatformStandIn
 
             Crud("supercrown", Store.SuperCrown, "addSuperCrown", "updateSuperCrown", "deleteSuperCrown", "cpcSuperCrownTypes", "superCrownIds", "getSuperCrownByScId", "cpcSuperCrownType", "cpcSuperCrownTypes");
             ByParent("supercrown/getSuperCrownByCpcGrpId", Store.SuperCrown, "cpcGrpIds", "cpcGrpSuperCrowns", "cpcSuperCrownTypes", false);
+            // A super crown's status and refusal, as the client reads them (scStatus, scRefuseReason).
+            var getSuperCrown = ops["supercrown/getSuperCrownByScId"];
+            R("supercrown/getSuperCrownByScId", c =>
+            {
+                var result = getSuperCrown(c);
+                foreach (var sc in result.Properties().SelectMany(p => Objects(p.Value)))
+                {
+                    sc["scStatus"] = sc["status"];
+                    sc["scRefuseReason"] = sc["refuseReason"];
+                }
+                return result;
+            });
 
             KeepPictures("crowncommonkey/addCrownCommonKey", "crowncommonkey/updateCrownCommonKey", "supercrown/addSuperCrown", "supercrown/updateSuperCrown");
 

@@ -374,6 +374,35 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Contains("110141:True:4", client.PcCrownListStates());
             });
         }
+
+        /// <summary>A PC super crown idea, a mobile crown common key and a mobile super crown idea, downloaded, then paused and refused (审核未通过) at the platform.</summary>
+        [Theory]
+        [InlineData("superCrowns", "{cpcGrpId:11011,scDeviceType:1}", 71)]
+        [InlineData("crownCommonKeys", "{cpcGrpId:11011,deviceType:2}", 94)]
+        [InlineData("superCrowns", "{cpcGrpId:11012,scDeviceType:2}", 71)]
+        public void QualitySyncStoresAPausedCrownMaterialOfThePlatform(string kindName, string material, int refused)
+        {
+            JObject account = standIn.Store.FindAccount("8000001");
+            AdPlatformStandIn.Kind kind = Store.Kinds.Single(k => k.Name == kindName);
+            JObject held = standIn.Store.Add(account, kind, JObject.Parse(material));
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.DownloadCrowns());
+                    held["isPause"] = 1;
+                    held["status"] = refused;
+
+                    client.SyncCrowns();
+                    Assert.Contains(held[kind.IdField] + ":True:" + refused, client.CrownStates());
+                });
+            }
+            finally
+            {
+                standIn.Store.Delete(account, kind, new[] { (long)held[kind.IdField] });
+            }
+        }
     }
 
     /// <summary>The client's windows, run inside the test's application domain.</summary>
@@ -839,6 +868,23 @@ namespace Melrorix.Tests.Windows.Forms
         public void SyncPcCrownLists()
         {
             new PcCrownListUpdateQualityStatus(new UpdateQualityStatusDirector()).BatchUpdateStatus();
+        }
+
+        /// <summary>同步质量度和状态 of the PC super crown ideas, the mobile crown common keys and the mobile super crown ideas, as UpdateQualityStatusSubject runs their updaters.</summary>
+        public void SyncCrowns()
+        {
+            var director = new UpdateQualityStatusDirector();
+            new PcSuperCrownIdeaUpdateQualityStatus(director).BatchUpdateStatus();
+            new MobileCrownCommonKeyUpdateQualityStatus(director).BatchUpdateStatus();
+            new MobileSuperCrownIdeaUpdateQualityStatus(director).BatchUpdateStatus();
+        }
+
+        /// <summary>"id:paused:status" of each PC and mobile super crown idea and mobile crown common key.</summary>
+        public string[] CrownStates()
+        {
+            string[] groups = BGroup.GetListAll(key).Select(g => g.Groupuuid).ToArray();
+            return BSuperCrownidea.GetExtraideaByGroupuuids(key, groups).Concat(BMobileSuperCrownidea.GetExtraideaByGroupuuids(key, groups)).Select(i => i.ExtraideaId + ":" + i.Pause + ":" + (int)i.Status)
+                .Concat(BMobileCrownCommonKey.GetExtraideaByGroupuuids(key, groups).Select(c => c.ExtraideaId + ":" + c.Pause + ":" + (int)c.Status)).ToArray();
         }
 
         /// <summary>"id:paused:status" of each PC crown list.</summary>
