@@ -216,7 +216,9 @@ namespace AdPlatformStandIn
             {
                 if (p.Value.Type == JTokenType.Null || ReadOnly.Contains(p.Name) || p.Name == kind.IdField || p.Name.EndsWith("Specified")) continue;
                 if (p.Name == kind.ParentField && ((long)p.Value == 0 || Find(account, kind.Parent, (long)p.Value) == null)) continue;
-                stored[p.Name] = p.Value.DeepClone();
+                // An extra idea's update sends only its changed sub-links, each by its rank; the others stay.
+                if (p.Name == "exIdeaSubChains") stored[p.Name] = new JArray(Api.Objects(stored[p.Name]).Where(s => !Api.Objects(p.Value).Any(n => (int?)n["rank"] == (int?)s["rank"])).Concat(Api.Objects(p.Value)).OrderBy(s => (int?)s["rank"]));
+                else stored[p.Name] = p.Value.DeepClone();
             }
             Changed[stored] = DateTime.Now;
             return stored;

@@ -215,6 +215,24 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void AnExtraIdeaWithOneSubLinkChangedKeepsTheOthersAfterItsUploadAndADownload()
+        {
+            InClient(client =>
+            {
+                // The platform holds extra idea 110131 with the 4 sub-links that a PC one needs.
+                JArray chains = (JArray)standIn.Store.Find(standIn.Store.FindAccount("8000001"), Store.ExtraIdea, 110131)["exIdeaSubChains"];
+                foreach (int rank in new[] { 3, 4 })
+                    chains.Add(new JObject { ["exIdeaSubChainId"] = 9010 + rank, ["name"] = "花篮" + rank, ["url"] = "http://flowers.example/" + rank, ["rank"] = rank });
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.RenameSubchain(110131, 2, "同城快送");
+                client.Upload();
+                Assert.Equal("下载完成", client.Download());
+                Assert.Contains("110131:1=玫瑰礼盒,2=同城快送,3=花篮3,4=花篮4", client.ExtraIdeaSubchains());
+            });
+        }
+
+        [Fact]
         public void UploadStepSendsANewPcSuperCrownIdeaWithItsSubChainsActivitiesAndList()
         {
             InClient(client =>
@@ -783,6 +801,26 @@ namespace Melrorix.Tests.Windows.Forms
                 CreateTime = DateTime.Now, UpdateTime = DateTime.Now, PicList = new List<MInputStylePic> { new MInputStylePic() } } });
             BInputStyleBind.Insert(input, new List<MInputStyleBind> { new MInputStyleBind { Binduuid = BInputStyleBind.NewUUID(input), Styleuuid = s, Planuuid = g.Planuuid, PlanId = g.CpcPlanId,
                 Groupuuid = g.Groupuuid, GroupId = g.GroupID, Tag = OnlineType.New } });
+        }
+
+        /// <summary>A sub-link's name typed on the 附加创意 tab (MyExtraidea.UpdateSubchainName): marked changed, the idea checked against the account's domains and tagged.</summary>
+        public void RenameSubchain(long extraideaId, int rank, string name)
+        {
+            MExtraidea extra = BExtraidea.GetExtraideaByExtraideaIds(key, new[] { extraideaId.ToString() }).Values.Single();
+            MExtraideaSubchain chain = extra.SubchainList.Cast<MExtraideaSubchain>().Single(c => c.Rank == rank);
+            chain.Name = name;
+            chain.NameTag = ColumnState.Modified;
+            extra.LocalState = RENNOTIA.Bll.ModelService.ExtraideaValue.Validate(extra, BAccount.GetAccountByAccountId(key, AccountId).domains);
+            RENNOTIA.Bll.ModelService.ExtraideaValue.GetTag(extra);
+            BExtraidea.Update(key, new List<MExtraidea> { extra });
+            BOther.UpdateTagCount(key, new List<string> { extra.Groupuuid });
+        }
+
+        /// <summary>"id:rank=name,..." of each extra idea's named sub-links.</summary>
+        public string[] ExtraIdeaSubchains()
+        {
+            return BExtraidea.GetExtraideaByExtraideaIds(key, BExtraidea.GetExtraideaIdsServer(key).Select(i => i.ToString()).ToArray()).Values
+                .Select(e => e.ExtraideaId + ":" + string.Join(",", e.SubchainList.Where(c => !string.IsNullOrEmpty(c.Name)).OrderBy(c => c.Rank).Select(c => c.Rank + "=" + c.Name))).ToArray();
         }
 
         /// <summary>暂停 of group 玫瑰's PC super crown idea.</summary>
