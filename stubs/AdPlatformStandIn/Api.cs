@@ -493,7 +493,13 @@ namespace AdPlatformStandIn
                 return view(c, modi);
             })), "list"));
             R("inputStyle/getModis", c => Out(new JArray(Ids(c.Body["list"]).Select(id => store.Find(c.Account, Store.InputStyle, id)?["modi"]).OfType<JObject>().Select(m => view(c, m))), "list"));
-            R("inputStyle/deleteInputStyle", c => Out(new JArray(store.Delete(c.Account, Store.InputStyle, Ids(c.Body["inputStyleIds"]))), "list"));
+            // A style's delete ends its binds too.
+            R("inputStyle/deleteInputStyle", c =>
+            {
+                var ids = Ids(c.Body["inputStyleIds"]);
+                store.Delete(c.Account, Store.InputStyleBind, store.Items(c.Account, Store.InputStyleBind).Where(b => ids.Contains((long)b["styleId"])).Select(b => (long)b["id"]).ToList());
+                return Out(new JArray(store.Delete(c.Account, Store.InputStyle, ids)), "list");
+            });
             // Binds of a style to groups: {id, cpcGrpId, styleId, isPause}; update and delete name them by group and style.
             Func<JObject, JObject> bindView = b => new JObject { ["id"] = b["id"], ["styleId"] = b["styleId"], ["isPause"] = b["isPause"] };
             Func<Call, JObject, JObject> bound = (c, g) => store.Items(c.Account, Store.InputStyleBind)

@@ -233,6 +233,22 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void ADeletedInputStylesBindsAreGoneAfterItsUploadAndADownload()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download(RENNOTIA.Model.MelrorixAdTypes.CPS));
+                string style = client.AddNewInputStyle();
+                client.Upload(RENNOTIA.Model.MelrorixAdTypes.CPS);
+                long styleId = client.DeleteInputStyle(style);
+                client.Upload(RENNOTIA.Model.MelrorixAdTypes.CPS);
+                Assert.Equal("下载完成", client.DownloadFromDialog(RENNOTIA.Model.MelrorixAdTypes.CPS));
+                Assert.DoesNotContain(styleId, client.BoundStyleIds());
+            });
+        }
+
+        [Fact]
         public void UploadStepSendsANewPcSuperCrownIdeaWithItsSubChainsActivitiesAndList()
         {
             InClient(client =>
@@ -792,7 +808,7 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>On the 输入与搜索生态推广 side, in group 玫瑰 as downloaded there: an input style with its bind as the style wizard saves them.</summary>
-        public void AddNewInputStyle()
+        public string AddNewInputStyle()
         {
             DBKey input = new DBKey { Type = key.Type, Key = key.Key, AdType = MelrorixAdTypes.CPS };
             MGroup g = BGroup.GetListAll(input).Single(x => x.GroupID == 11011);
@@ -801,6 +817,23 @@ namespace Melrorix.Tests.Windows.Forms
                 CreateTime = DateTime.Now, UpdateTime = DateTime.Now, PicList = new List<MInputStylePic> { new MInputStylePic() } } });
             BInputStyleBind.Insert(input, new List<MInputStyleBind> { new MInputStyleBind { Binduuid = BInputStyleBind.NewUUID(input), Styleuuid = s, Planuuid = g.Planuuid, PlanId = g.CpcPlanId,
                 Groupuuid = g.Groupuuid, GroupId = g.GroupID, Tag = OnlineType.New } });
+            return s;
+        }
+
+        /// <summary>删除 of an uploaded input style on the 高级样式 tab (MyInputStyle.InputStyleDelete): tagged Delete; its platform id.</summary>
+        public long DeleteInputStyle(string styleuuid)
+        {
+            DBKey input = new DBKey { Type = key.Type, Key = key.Key, AdType = MelrorixAdTypes.CPS };
+            MInputStyle style = BInputStyle.GetInputStyleByUuid(input, styleuuid);
+            style.Tag = OnlineType.Delete;
+            BInputStyle.Update(input, new List<MInputStyle> { style });
+            return style.StyleId;
+        }
+
+        /// <summary>The style ids of the 输入与搜索生态推广 side's binds.</summary>
+        public long[] BoundStyleIds()
+        {
+            return BInputStyleBind.GetList(new DBKey { Type = key.Type, Key = key.Key, AdType = MelrorixAdTypes.CPS }).Select(b => b.StyleId).ToArray();
         }
 
         /// <summary>A sub-link's name typed on the 附加创意 tab (MyExtraidea.UpdateSubchainName): marked changed, the idea checked against the account's domains and tagged.</summary>
