@@ -240,6 +240,40 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void AnExtraIdeaWithOneSubLinkChangedKeepsTheOthersAfterItsUploadAndADownload()
+        {
+            InClient(client =>
+            {
+                // The platform holds extra idea 110131 with the 4 sub-links that a PC one needs.
+                JArray chains = (JArray)standIn.Store.Find(standIn.Store.FindAccount("8000001"), Store.ExtraIdea, 110131)["exIdeaSubChains"];
+                foreach (int rank in new[] { 3, 4 })
+                    chains.Add(new JObject { ["exIdeaSubChainId"] = 9010 + rank, ["name"] = "花篮" + rank, ["url"] = "http://flowers.example/" + rank, ["rank"] = rank });
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.RenameSubchain(110131, 2, "同城快送");
+                client.Upload();
+                Assert.Equal("下载完成", client.Download());
+                Assert.Contains("110131:1=玫瑰礼盒,2=同城快送,3=花篮3,4=花篮4", client.ExtraIdeaSubchains());
+            });
+        }
+
+        [Fact]
+        public void ADeletedInputStylesBindsAreGoneAfterItsUploadAndADownload()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                Assert.Equal("下载完成", client.Download(RENNOTIA.Model.MelrorixAdTypes.CPS));
+                string style = client.AddNewInputStyle();
+                client.Upload(RENNOTIA.Model.MelrorixAdTypes.CPS);
+                long styleId = client.DeleteInputStyle(style);
+                client.Upload(RENNOTIA.Model.MelrorixAdTypes.CPS);
+                Assert.Equal("下载完成", client.DownloadFromDialog(RENNOTIA.Model.MelrorixAdTypes.CPS));
+                Assert.DoesNotContain(styleId, client.BoundStyleIds());
+            });
+        }
+
+        [Fact]
         public void UploadStepSendsANewPcSuperCrownIdeaWithItsSubChainsActivitiesAndList()
         {
             InClient(client =>
@@ -848,7 +882,7 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>On the 输入与搜索生态推广 side, in group 玫瑰 as downloaded there: an input style with its bind as the style wizard saves them.</summary>
-        public void AddNewInputStyle()
+        public string AddNewInputStyle()
         {
             DBKey input = new DBKey { Type = key.Type, Key = key.Key, AdType = MelrorixAdTypes.CPS };
             MGroup g = BGroup.GetListAll(input).Single(x => x.GroupID == 11011);
@@ -857,6 +891,43 @@ namespace Melrorix.Tests.Windows.Forms
                 CreateTime = DateTime.Now, UpdateTime = DateTime.Now, PicList = new List<MInputStylePic> { new MInputStylePic() } } });
             BInputStyleBind.Insert(input, new List<MInputStyleBind> { new MInputStyleBind { Binduuid = BInputStyleBind.NewUUID(input), Styleuuid = s, Planuuid = g.Planuuid, PlanId = g.CpcPlanId,
                 Groupuuid = g.Groupuuid, GroupId = g.GroupID, Tag = OnlineType.New } });
+            return s;
+        }
+
+        /// <summary>删除 of an uploaded input style on the 高级样式 tab (MyInputStyle.InputStyleDelete): tagged Delete; its platform id.</summary>
+        public long DeleteInputStyle(string styleuuid)
+        {
+            DBKey input = new DBKey { Type = key.Type, Key = key.Key, AdType = MelrorixAdTypes.CPS };
+            MInputStyle style = BInputStyle.GetInputStyleByUuid(input, styleuuid);
+            style.Tag = OnlineType.Delete;
+            BInputStyle.Update(input, new List<MInputStyle> { style });
+            return style.StyleId;
+        }
+
+        /// <summary>The style ids of the 输入与搜索生态推广 side's binds.</summary>
+        public long[] BoundStyleIds()
+        {
+            return BInputStyleBind.GetList(new DBKey { Type = key.Type, Key = key.Key, AdType = MelrorixAdTypes.CPS }).Select(b => b.StyleId).ToArray();
+        }
+
+        /// <summary>A sub-link's name typed on the 附加创意 tab (MyExtraidea.UpdateSubchainName): marked changed, the idea checked against the account's domains and tagged.</summary>
+        public void RenameSubchain(long extraideaId, int rank, string name)
+        {
+            MExtraidea extra = BExtraidea.GetExtraideaByExtraideaIds(key, new[] { extraideaId.ToString() }).Values.Single();
+            MExtraideaSubchain chain = extra.SubchainList.Cast<MExtraideaSubchain>().Single(c => c.Rank == rank);
+            chain.Name = name;
+            chain.NameTag = ColumnState.Modified;
+            extra.LocalState = RENNOTIA.Bll.ModelService.ExtraideaValue.Validate(extra, BAccount.GetAccountByAccountId(key, AccountId).domains);
+            RENNOTIA.Bll.ModelService.ExtraideaValue.GetTag(extra);
+            BExtraidea.Update(key, new List<MExtraidea> { extra });
+            BOther.UpdateTagCount(key, new List<string> { extra.Groupuuid });
+        }
+
+        /// <summary>"id:rank=name,..." of each extra idea's named sub-links.</summary>
+        public string[] ExtraIdeaSubchains()
+        {
+            return BExtraidea.GetExtraideaByExtraideaIds(key, BExtraidea.GetExtraideaIdsServer(key).Select(i => i.ToString()).ToArray()).Values
+                .Select(e => e.ExtraideaId + ":" + string.Join(",", e.SubchainList.Where(c => !string.IsNullOrEmpty(c.Name)).OrderBy(c => c.Rank).Select(c => c.Rank + "=" + c.Name))).ToArray();
         }
 
         /// <summary>暂停 of group 玫瑰's PC super crown idea.</summary>
