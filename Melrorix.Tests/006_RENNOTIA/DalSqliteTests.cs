@@ -152,6 +152,19 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void ShadowIdeaInsertAndIdeaUpdate_OnTwoThreadsOfOneConnection_EachCommitsItsOwn()
+        {
+            new DIdea().Insert(key, new List<MIdea> { new MIdea { Ideauuid = "i0", Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花" } }, null);
+            // One idea uploader's shadow rows, and another's uploaded ideas saved back on another thread.
+            object seen = SeenWhileInserting(
+                halfway => new DShadowIdea().Insert(key, Enumerable.Range(1, 5000).Select(i => new MShadowIdea { Ideauuid = "i" + i, Groupuuid = "g1", Planuuid = "p1", IdeaID = i }).ToList(), halfway),
+                () => new DIdea().Update(key, new List<MIdea> { new MIdea { Ideauuid = "i0", Title = "鲜花速递" } }, null, false), "select Title from Idea");
+
+            Assert.Equal("鲜花速递", seen);
+            Assert.Equal(5000L, new SQLiteCommand("select count(*) from IdeaShadow", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
+        }
+
+        [Fact]
         public void ExtraideaInsertAndStarLevelLimits_OnTwoThreadsOfOneConnection_EachCommitsItsOwn()
         {
             // Extra ideas, and on another thread the star level limits that a download's end writes.

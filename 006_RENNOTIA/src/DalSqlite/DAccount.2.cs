@@ -1330,6 +1330,8 @@ namespace RENNOTIA.DalSqlite
 
             // The transaction is on the connection kept for this key, as in Insert.
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             DbTransaction tran = conn.BeginTransaction();
             try
             {
@@ -1702,6 +1704,7 @@ namespace RENNOTIA.DalSqlite
             finally
             {
                 list = null;
+            }
             }
         }
         /// <summary>

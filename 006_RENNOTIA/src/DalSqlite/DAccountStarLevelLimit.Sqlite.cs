@@ -67,9 +67,12 @@ namespace RENNOTIA.DalSqlite
             // DbContext's does, so it neither joins nor ends a transaction that holds it on another thread.
             var connection = ManagerConnection.GetSQLiteConnection(key);
             lock (connection)
+            {
                 ClearAllLimits(key);
+            }
             MyLog.DalSqlite.Print.Debug("Begin Insert AccountStarLevelLimit");
             lock (connection)
+            {
             using (var trans = connection.BeginTransaction())
             {
                 try
@@ -128,6 +131,7 @@ namespace RENNOTIA.DalSqlite
                 {
                     list = null;
                 }
+            }
             }
         }
 

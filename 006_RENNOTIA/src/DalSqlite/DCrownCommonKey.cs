@@ -1847,6 +1847,8 @@ namespace RENNOTIA.DalSqlite
 			// Child rows and creatives are updated inside one transaction. Each child statement
 			// updates every column in its SET list.
 			SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
+			lock (connection)
+			{
 			using (DbTransaction transaction = connection.BeginTransaction())
 			{
 				try
@@ -2255,6 +2257,7 @@ namespace RENNOTIA.DalSqlite
 					list = null;
 				}
 			}
+			}
 		}
 
 		/// <summary>
@@ -2273,6 +2276,8 @@ namespace RENNOTIA.DalSqlite
 			#endregion 异步回调必备参数
 
 			SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
+			lock (connection)
+			{
 			using (DbTransaction transaction = connection.BeginTransaction())
 			{
 				StringBuilder sbSqlMain = new StringBuilder();
@@ -2356,6 +2361,7 @@ namespace RENNOTIA.DalSqlite
 					sbSqlPic = null;
 					wheres = null;
 				}
+			}
 			}
 		}
 

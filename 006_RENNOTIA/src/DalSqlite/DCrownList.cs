@@ -1252,6 +1252,8 @@ namespace RENNOTIA.DalSqlite
             result.State = MyAsyncCallbackModel.StateType.Started;
             result.Totality = list.Count;
             SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
+            lock (connection)
+            {
             using (DbTransaction transaction = connection.BeginTransaction())
             {
                 try
@@ -1519,6 +1521,7 @@ namespace RENNOTIA.DalSqlite
                     list = null;
                 }
             }
+            }
         }
 
         /// <summary>
@@ -1534,6 +1537,8 @@ namespace RENNOTIA.DalSqlite
             result.State = MyAsyncCallbackModel.StateType.Started;
 
             SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
+            lock (connection)
+            {
             using (DbTransaction transaction = connection.BeginTransaction())
             {
                 StringBuilder CrownList_SQLDeleteString = new StringBuilder();
@@ -1592,6 +1597,7 @@ namespace RENNOTIA.DalSqlite
                     CrownListSubchain_SQLDeleteString = null;
                     wheres = null;
                 }
+            }
             }
         }
 

@@ -844,6 +844,8 @@ namespace RENNOTIA.DalSqlite
                 State = MyAsyncCallbackModel.StateType.Run
             };
             var con = ManagerConnection.GetSQLiteConnection(key);
+            lock (con)
+            {
             using (var transaction = con.BeginTransaction())
             {
                 StringBuilder sb = new StringBuilder();
@@ -904,6 +906,7 @@ namespace RENNOTIA.DalSqlite
                     wheres = null;
                 }
             }
+            }
         }
         #endregion
 
@@ -930,6 +933,8 @@ namespace RENNOTIA.DalSqlite
                 Totality = list.Count
             };
             var con = ManagerConnection.GetSQLiteConnection(key);
+            lock (con)
+            {
             using (var transaction = con.BeginTransaction())
             {
                 try
@@ -1014,6 +1019,7 @@ namespace RENNOTIA.DalSqlite
                 {
                     list = null;
                 }
+            }
             }
 
         }

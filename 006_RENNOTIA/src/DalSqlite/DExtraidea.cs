@@ -658,6 +658,7 @@ namespace RENNOTIA.DalSqlite
             // group counts that follow its commit, so a transaction that holds it on another thread (the
             // star level limits written after a download) neither joins nor ends them.
             lock (conn)
+            {
             using (DbTransaction ts = conn.BeginTransaction())
             {
                 try
@@ -1011,6 +1012,7 @@ namespace RENNOTIA.DalSqlite
                     if (ex.Message.Contains("database or disk is full")) throw ex;
                 }
             }
+            }
 
             return list;
         }
@@ -1036,6 +1038,8 @@ namespace RENNOTIA.DalSqlite
             #endregion
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);//连接
+            lock (conn)
+            {
             using (DbTransaction ts = conn.BeginTransaction())
             {
                 try
@@ -1415,6 +1419,7 @@ namespace RENNOTIA.DalSqlite
                     list = null;
                 }
             }
+            }
         }
         #endregion
 
@@ -1434,6 +1439,8 @@ namespace RENNOTIA.DalSqlite
             #endregion
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             using (DbTransaction ts = conn.BeginTransaction())
             {
                 StringBuilder sqlExtraidea = new StringBuilder();
@@ -1500,6 +1507,7 @@ namespace RENNOTIA.DalSqlite
                     sqlExtraideaPic = null;
                     wheres = null;
                 }
+            }
             }
         }
         #region 获取删除创意计划groupuuid
@@ -1641,10 +1649,13 @@ namespace RENNOTIA.DalSqlite
             try
             {
                 SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+                lock (conn)
+                {
                 using (DbTransaction ts = conn.BeginTransaction())
                 {
                     ManagerSqlite.ExecuteNonQuery(key, sqlString);
                     ts.Commit();
+                }
                 }
             }
             catch (Exception ex)

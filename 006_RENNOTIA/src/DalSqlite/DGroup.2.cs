@@ -655,6 +655,8 @@ namespace RENNOTIA.DalSqlite
             result.Tag = EnumUpdateQualityProgressType.Group;
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             using (DbTransaction transaction = conn.BeginTransaction())
             {
                 try
@@ -960,6 +962,7 @@ namespace RENNOTIA.DalSqlite
                     list = null;
                 }
             }
+            }
         }
 
         /// <summary>根据表达式树删除某个集Group合
@@ -974,6 +977,8 @@ namespace RENNOTIA.DalSqlite
             result.State = MyAsyncCallbackModel.StateType.Ongoing;
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             DbTransaction transaction = conn.BeginTransaction();
 
             StringBuilder commandtext = new StringBuilder();
@@ -1012,6 +1017,7 @@ namespace RENNOTIA.DalSqlite
                 commandtext = null;
                 parameters = null;
                 wheres = null;
+            }
             }
         }
 

@@ -1192,6 +1192,8 @@ namespace RENNOTIA.DalSqlite
             callbackResult.Tag = EnumUpdateQualityProgressType.IDEA;
             var conn = ManagerConnection.GetSQLiteConnection(key);
             var cmd = conn.CreateCommand();
+            lock (conn)
+            {
             var trans = conn.BeginTransaction();
             try
             {
@@ -1814,6 +1816,7 @@ namespace RENNOTIA.DalSqlite
             {
                 list = null;
             }
+            }
         }
         #endregion
 
@@ -1830,6 +1833,8 @@ namespace RENNOTIA.DalSqlite
             DeleteAsyncCallbackEvnetResult callbackResult = new DeleteAsyncCallbackEvnetResult();
             callbackResult.State = MyAsyncCallbackModel.StateType.BEGIN;
             var conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             var trans = conn.BeginTransaction();
             StringBuilder sb = new StringBuilder();
             List<SQLiteParameter> ps = new List<SQLiteParameter>();
@@ -1884,6 +1889,7 @@ namespace RENNOTIA.DalSqlite
                 sb = null;
                 ps = null;
                 wheres = null;
+            }
             }
         }
         #endregion
@@ -1943,12 +1949,15 @@ namespace RENNOTIA.DalSqlite
             try
             {
                 var conn = ManagerConnection.GetSQLiteConnection(key);
+                lock (conn)
+                {
                 using (var trans = conn.BeginTransaction())
                 {
                     // The statement runs inside a transaction on this connection. Errors are
                     // logged at Error level and swallowed.
                     ManagerSqlite.ExecuteNonQuery(key, sqlString, null);
                     trans.Commit();
+                }
                 }
             }
             catch (Exception ex)
@@ -2213,6 +2222,8 @@ namespace RENNOTIA.DalSqlite
         public void UpdateShadowStatus(DBKey dbkey, List<long> ideaids)
         {
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(dbkey);
+            lock (conn)
+            {
             using (SQLiteCommand cmd = new SQLiteCommand())
             {
                 cmd.Transaction = conn.BeginTransaction();
@@ -2234,6 +2245,7 @@ namespace RENNOTIA.DalSqlite
                     cmd.ExecuteNonQuery();
                 }
                 cmd.Transaction.Commit();
+            }
             }
         }
         #endregion

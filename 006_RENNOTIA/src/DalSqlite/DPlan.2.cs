@@ -1229,6 +1229,8 @@ namespace RENNOTIA.DalSqlite
 
             // All rows share this one transaction; a failure in any row rolls back every earlier
             // row of the batch.
+            lock (conn)
+            {
             System.Data.Common.DbTransaction trans = conn.BeginTransaction();
 
             try
@@ -1584,6 +1586,7 @@ namespace RENNOTIA.DalSqlite
             {
                 list = null;
             }
+            }
         }
 
         /// <summary>
@@ -1599,6 +1602,8 @@ namespace RENNOTIA.DalSqlite
 
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
 
+            lock (conn)
+            {
             System.Data.Common.DbTransaction trans = conn.BeginTransaction();
 
             StringBuilder sqlString = new StringBuilder();
@@ -1645,6 +1650,7 @@ namespace RENNOTIA.DalSqlite
                 sqlString = null;
                 values = null;
                 wheres = null;
+            }
             }
         }
 

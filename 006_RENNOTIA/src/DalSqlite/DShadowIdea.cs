@@ -39,6 +39,7 @@ namespace RENNOTIA.DalSqlite
             // shared connection's monitor, as a DbContext's does, so another thread's transaction
             // neither joins it nor ends it.
             lock (conn)
+            {
             using (DbTransaction tran = conn.BeginTransaction())
             {
                 StringBuilder insertsql = new StringBuilder(2048);
@@ -250,6 +251,7 @@ namespace RENNOTIA.DalSqlite
                 {
                     list = null;
                 }
+            }
             }
         }
         /// <summary>
@@ -585,6 +587,8 @@ namespace RENNOTIA.DalSqlite
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             // The transaction is begun on the connection for key, but the delete runs through
             // ManagerSqlite.ExecuteNonQuery with that key rather than through this object.
+            lock (conn)
+            {
             DbTransaction tran = conn.BeginTransaction();
             StringBuilder sql = new StringBuilder();
             List<SQLiteParameter> ps = new List<SQLiteParameter>();
@@ -621,6 +625,7 @@ namespace RENNOTIA.DalSqlite
                 sql = null;
                 ps = null;
                 wheres = null;
+            }
             }
         }
 
@@ -724,6 +729,8 @@ namespace RENNOTIA.DalSqlite
             UACAEResult.Totality = list.Count;
             UACAEResult.Tag = EnumUpdateQualityProgressType.THREE_UPDATE;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             using (DbTransaction tran = conn.BeginTransaction())
             {
                 try
@@ -994,6 +1001,7 @@ namespace RENNOTIA.DalSqlite
                 {
                     list = null;
                 }
+            }
             }
         }
 

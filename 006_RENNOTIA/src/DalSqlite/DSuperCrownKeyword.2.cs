@@ -693,6 +693,8 @@ namespace RENNOTIA.DalSqlite
             progress.State = MyAsyncCallbackModel.StateType.Warning;
             progress.Totality = list.Count;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             using (DbTransaction tran = conn.BeginTransaction())
             {
                 try
@@ -900,6 +902,7 @@ namespace RENNOTIA.DalSqlite
                     list = null;
                 }
             }
+            }
         }
         /// <summary>
         /// 删除
@@ -911,6 +914,8 @@ namespace RENNOTIA.DalSqlite
             DeleteAsyncCallbackEvnetResult progress = new DeleteAsyncCallbackEvnetResult();
             progress.State = MyAsyncCallbackModel.StateType.Warning;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             using (DbTransaction tran = conn.BeginTransaction())
             {
                 StringBuilder sqlstring = new StringBuilder();
@@ -956,6 +961,7 @@ namespace RENNOTIA.DalSqlite
                     sqlstring = null;
                     wheres = null;
                 }
+            }
             }
         }
         /// <summary>

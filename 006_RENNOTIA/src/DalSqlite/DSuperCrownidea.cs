@@ -2011,6 +2011,8 @@ namespace RENNOTIA.DalSqlite
 
             var conn = ManagerConnection.GetSQLiteConnection(key);
 
+            lock (conn)
+            {
             using (DbTransaction transaction = conn.BeginTransaction())
             {
                 try
@@ -2534,6 +2536,7 @@ namespace RENNOTIA.DalSqlite
                     list = null;
                 }
             }
+            }
 
         }
 
@@ -2551,6 +2554,8 @@ namespace RENNOTIA.DalSqlite
 
             progress.State = MyAsyncCallbackModel.StateType.开始统计;
 
+            lock (conn)
+            {
             using (DbTransaction transaction = conn.BeginTransaction())
             {
                 StringBuilder sb = new StringBuilder();
@@ -2623,6 +2628,7 @@ namespace RENNOTIA.DalSqlite
                     wheres = null;
                 }
 
+            }
             }
 
         }

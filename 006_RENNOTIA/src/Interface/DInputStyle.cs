@@ -618,6 +618,8 @@ namespace RENNOTIA.DalSqlite.Interface
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             // Both statements run on this connection inside this transaction. Commit happens only
             // after every row of both tables has been written.
+            lock (conn)
+            {
             using (DbTransaction dbTrans = conn.BeginTransaction())
             {
                 try
@@ -843,6 +845,7 @@ namespace RENNOTIA.DalSqlite.Interface
                     }
                 }
             }
+            }
             return list;
         }
 
@@ -861,6 +864,8 @@ namespace RENNOTIA.DalSqlite.Interface
 
             result.Totality = list.Count;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             using (DbTransaction dbTrans = conn.BeginTransaction())
             {
                 try
@@ -1092,6 +1097,7 @@ namespace RENNOTIA.DalSqlite.Interface
                     dbTrans.Rollback();
                 }
             }
+            }
         }
 
         /// <summary>
@@ -1148,6 +1154,8 @@ namespace RENNOTIA.DalSqlite.Interface
             DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult();
             result.State = MyAsyncCallbackModel.StateType.PrepareInsert;
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             using (DbTransaction dbTrans = conn.BeginTransaction())
             {
                 StringBuilder sb = new StringBuilder();
@@ -1178,6 +1186,7 @@ namespace RENNOTIA.DalSqlite.Interface
                         DeleteAsyncCallbackEvnet.Invoke(new MyAsyncResult(result));
                     }
                 }
+            }
             }
         }
     }

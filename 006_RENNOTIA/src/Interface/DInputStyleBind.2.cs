@@ -253,6 +253,8 @@ namespace RENNOTIA.DalSqlite.Interface
 			result.State = MyAsyncCallbackModel.StateType.Doing;
 
 			SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
+			lock (connection)
+			{
 			using (DbTransaction transaction = connection.BeginTransaction())
 			{
 				StringBuilder sbDelete = new StringBuilder();
@@ -309,6 +311,7 @@ namespace RENNOTIA.DalSqlite.Interface
 				{
 					wheres = null;
 				}
+			}
 			}
 		}
 
@@ -546,6 +549,8 @@ namespace RENNOTIA.DalSqlite.Interface
 			result.Totality = list.Count;
 
 			SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
+			lock (connection)
+			{
 			using (DbTransaction transaction = connection.BeginTransaction())
 			{
 				try
@@ -689,6 +694,7 @@ namespace RENNOTIA.DalSqlite.Interface
 				{
 					list = null;
 				}
+			}
 			}
 		}
 

@@ -1050,6 +1050,8 @@ namespace RENNOTIA.DalSqlite.Interface
             SQLiteCommand cmd = conn.CreateCommand();
             // The transaction is begun explicitly and is not in a using block. Commit or Rollback
             // below is the only thing that ends it.
+            lock (conn)
+            {
             DbTransaction transaction = conn.BeginTransaction();
             try
             {
@@ -1630,6 +1632,7 @@ namespace RENNOTIA.DalSqlite.Interface
                     updateAsyncCallbackEvnet(new MyAsyncResult(result));
                 }
             }
+            }
         }
 
 
@@ -1641,6 +1644,8 @@ namespace RENNOTIA.DalSqlite.Interface
             MyLog.DalSqlite.Print.Debug("Begin Delete KeyWord");
             DeleteAsyncCallbackEvnetResult result = new DeleteAsyncCallbackEvnetResult() { State = DeleteAsyncCallbackEvnetResult.StateType.Doing };
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
+            lock (conn)
+            {
             DbTransaction transaction = conn.BeginTransaction();
             StringBuilder queryString = new StringBuilder();
             List<SQLiteParameter> ps = new List<SQLiteParameter>();
@@ -1692,6 +1697,7 @@ namespace RENNOTIA.DalSqlite.Interface
                 {
                     deleteAsyncCallbackEvnet(new MyAsyncResult(result));
                 }
+            }
             }
         }
 
