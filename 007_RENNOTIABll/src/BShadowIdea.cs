@@ -137,7 +137,7 @@ namespace RENNOTIA.Bll
             {
                 return;
             }
-            var shadowModels = GetShadowIdeasByIDs(aDbkey, cpcShadowIdeaIdList.ToArray(), new ColumnName.EShadowIdea[] { ColumnName.EShadowIdea.IdeaID });
+            var shadowModels = GetShadowIdeasByIDs(aDbkey, cpcShadowIdeaIdList.ToArray(), new ColumnName.EShadowIdea[] { ColumnName.EShadowIdea.IdeaID, ColumnName.EShadowIdea.Ideauuid });
             var ideaModels = BIdea.GetIdeaByIdeaIds(aDbkey, cpcShadowIdeaIdList.ToArray(), new EIdea[] { EIdea.IdeaID, default(EIdea) });
 
             if (shadowModels != null && shadowModels.Count > 0)

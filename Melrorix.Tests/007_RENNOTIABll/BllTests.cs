@@ -140,6 +140,18 @@ namespace Melrorix.Tests.Bll
             Assert.Equal("标题重复", BIdea.ExportIdeas(key, new List<string> { "i1" }).Single().ShadowFailedReason);
         }
 
+        [Fact]
+        public void Idea_QualitySync_StoresItsShadowsReviewStatus()
+        {
+            BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 5, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花" }, null);
+            BShadowIdea.InsertShadows(key, new List<MShadowIdea> { new MShadowIdea { Ideauuid = "i1", IdeaID = 5, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花速递" } });
+
+            // 同步质量度和状态: the platform has taken the shadow (IdeaUpdateQualityStatus's call).
+            BShadowIdea.UpdateStatus(key, new List<string> { "5" }, new List<int> { (int)StatusAll.Idea_Normal }, new List<int> { 0 }, null);
+
+            Assert.Equal(StatusAll.Idea_Normal, BShadowIdea.GetShadowIdeasByIDs(key, new[] { "5" }, new[] { RENNOTIA.Model.ColumnName.EShadowIdea.IdeaID, RENNOTIA.Model.ColumnName.EShadowIdea.Status })["5"].Status);
+        }
+
         private static DataTable Sheet(string name, string[] columns, params string[][] rows)
         {
             var table = new DataTable(name);
