@@ -57,7 +57,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         LocalCreated = 0,
         LocalNew = 1,
         LocalNewOnlineType = 1,
-        LocalNotSaved = 1,
+        LocalNotSaved = 2,
         LocalOnly = 1,
         NEED_ADD = 1,
         NEW = 1,

@@ -32,34 +32,11 @@ namespace Melrorix.Tests.Windows.Tabs
                 const long accountId = 8000071;
                 DBKey key = TabAccount.Seed(accountId);
                 // An uploaded idea (id 41) and the shadow of its pending edit, which shares the id.
-                Func<short, MSuperCrownidea> idea = shadow => new MSuperCrownidea
-                {
-                    Extraideauuid = BMobileSuperCrownidea.NewUUID(key), ExtraideaId = 41, Planuuid = "p1", CpcPlanId = 11, Groupuuid = "g1", GroupId = 21,
-                    IsShadow = shadow, DeviceType = (int)DeviceType.Mobile, Tag = OnlineType.Normal,
-                    SubchainList = new List<MSuperCrownideaSubchain> { new MSuperCrownideaSubchain { Rank = SupercrownideaSubchainRank.C5, Name = "玫瑰", Url = "http://www.example.com/s1" } },
-                    PicList = new List<MSuperCrownideaPic> { new MSuperCrownideaPic { PicType = (int)SupercrownideaPicRank.Pic, Pic = "m.png", PicUrl = "http://www.example.com/m" } }
-                };
-                MSuperCrownidea online = idea(0), shadowIdea = idea(1);
+                MSuperCrownidea online = Uploaded(key, 0), shadowIdea = Uploaded(key, 1);
                 BMobileSuperCrownidea.Insert(key, new List<MSuperCrownidea> { online, shadowIdea });
 
-                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
-                GC.SuppressFinalize(main);
-                main.SearchCondition = "全部物料";
-                main.SearchText = string.Empty;
-                MyApplication.C_MainForm = main;
-                MyApplication.EditModel = new MyEdit();
-                MyApplication.C_Search = new MySearch();
-                MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
-                MyApplication.C_TabBar = new TabControlBar { Dock = DockStyle.Top };
-                var tab = new MyMobileSuperCrownidea { Dock = DockStyle.Fill };
-                MyApplication.C_MobileSuperCrownidea = tab;
-                var form = new Form();
-                form.Controls.Add(tab);
-                form.Controls.Add(MyApplication.C_TabBar);
-                form.Controls.Add(MyApplication.C_Account);
-                form.Show();
-                MyApplication.C_Account.LoadingMain();
-                Application.DoEvents();
+                MyMobileSuperCrownidea tab = Open();
+                Form form = tab.FindForm();
 
                 // Confirmations are answered OK as they open.
                 var answer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -71,8 +48,6 @@ namespace Melrorix.Tests.Windows.Tabs
                     }
                 };
                 answer.Start();
-                tab.Loading();
-                WaitFor(() => tab.myDGV_mobileSuperCrownidea.RowCount > 0);
                 tab.myDGV_mobileSuperCrownidea.ClearSelection();
                 tab.myDGV_mobileSuperCrownidea.Rows[BMobileSuperCrownidea.superCrownIdeaIndexList.IndexOf(online.Extraideauuid)].Selected = true;
                 Application.DoEvents();
@@ -84,6 +59,28 @@ namespace Melrorix.Tests.Windows.Tabs
                 Assert.Equal(OnlineType.NEED_UPDATE, BMobileSuperCrownidea.GetExtraideaByID(key, online.Extraideauuid).Tag);
                 tab.myDGV_mobileSuperCrownidea.ClearSelection();
                 form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void Pause_OfAnUploadedIdea_TagsItForUpdate()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8000073);
+                MSuperCrownidea online = Uploaded(key, 0);
+                BMobileSuperCrownidea.Insert(key, new List<MSuperCrownidea> { online });
+                MyMobileSuperCrownidea tab = Open();
+                tab.myDGV_mobileSuperCrownidea.Rows[0].Selected = true;
+                Application.DoEvents();
+
+                // 启用/暂停: 暂停 chosen.
+                var cbPause = (ComboBox)tab.Controls.Find("cbPause", true).Single();
+                cbPause.SelectedItem = cbPause.Items.OfType<MyItem>().Single(i => true.Equals(i.Value));
+                typeof(MyMobileSuperCrownidea).GetMethod("cbPause_SelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tab, new object[] { cbPause, EventArgs.Empty });
+                Assert.Equal(OnlineType.Update, BMobileSuperCrownidea.GetExtraideaByID(key, online.Extraideauuid).Tag);
+                tab.myDGV_mobileSuperCrownidea.ClearSelection();
+                tab.FindForm().Dispose();
             });
         }
 
@@ -110,6 +107,44 @@ namespace Melrorix.Tests.Windows.Tabs
                     Assert.Equal("红玫", ((Control)typeof(MyMobileSupercrownideaActivityEdit).GetField("tbSubchainName2", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit)).Text);
                 }
             });
+        }
+
+        /// <summary>An uploaded mobile idea (id 41) or its shadow.</summary>
+        private static MSuperCrownidea Uploaded(DBKey key, short shadow)
+        {
+            return new MSuperCrownidea
+            {
+                Extraideauuid = BMobileSuperCrownidea.NewUUID(key), ExtraideaId = 41, Planuuid = "p1", CpcPlanId = 11, Groupuuid = "g1", GroupId = 21,
+                IsShadow = shadow, DeviceType = (int)DeviceType.Mobile, Tag = OnlineType.Normal,
+                SubchainList = new List<MSuperCrownideaSubchain> { new MSuperCrownideaSubchain { Rank = SupercrownideaSubchainRank.C5, Name = "玫瑰", Url = "http://www.example.com/s1" } },
+                PicList = new List<MSuperCrownideaPic> { new MSuperCrownideaPic { PicType = (int)SupercrownideaPicRank.Pic, Pic = "m.png", PicUrl = "http://www.example.com/m" } }
+            };
+        }
+
+        /// <summary>The tab on a form with the main window's parts it reads, loaded with the seeded ideas.</summary>
+        private static MyMobileSuperCrownidea Open()
+        {
+            var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+            GC.SuppressFinalize(main);
+            main.SearchCondition = "全部物料";
+            main.SearchText = string.Empty;
+            MyApplication.C_MainForm = main;
+            MyApplication.EditModel = new MyEdit();
+            MyApplication.C_Search = new MySearch();
+            MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
+            MyApplication.C_TabBar = new TabControlBar { Dock = DockStyle.Top };
+            var tab = new MyMobileSuperCrownidea { Dock = DockStyle.Fill };
+            MyApplication.C_MobileSuperCrownidea = tab;
+            var form = new Form();
+            form.Controls.Add(tab);
+            form.Controls.Add(MyApplication.C_TabBar);
+            form.Controls.Add(MyApplication.C_Account);
+            form.Show();
+            MyApplication.C_Account.LoadingMain();
+            Application.DoEvents();
+            tab.Loading();
+            WaitFor(() => tab.myDGV_mobileSuperCrownidea.RowCount > 0);
+            return tab;
         }
     }
 }
