@@ -119,7 +119,10 @@ namespace Melrorix.Windows
                         BShadowIdea.UpdateStatus(aDbkey, ideaShadowQuality.Updates, ideaShadowQuality.StatusList, ideaShadowQuality.PauseList, AsyncUpdateQualityCallback);
                         // Runs right after the pending update, so rows just updated are never in
                         // Removes from the final pass.
-                        BShadowIdea.DeleteById(aDbkey, ideaShadowQuality.Removes.ToArray(), null);
+                        if (ideaShadowQuality.Removes.Count > 0)
+                        {
+                            BShadowIdea.DeleteById(aDbkey, ideaShadowQuality.Removes.ToArray(), null);
+                        }
                     }
                 }
                 #endregion

@@ -325,6 +325,28 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void QualitySyncOfIdeasWhoseEditsAreAllUnderReviewLogsNoError()
+        {
+            JObject idea = standIn.Store.Find(standIn.Store.FindAccount("8000001"), Store.Idea, 110201);
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.Download());
+                    // The idea's edit, uploaded, is held for review (审核中): no review copy is gone.
+                    idea["modi"] = new JObject(idea.Properties()) { ["title"] = "百合花束特惠好", ["status"] = 37 };
+
+                    Assert.Empty(client.SyncIdeas());
+                });
+            }
+            finally
+            {
+                idea.Remove("modi");
+            }
+        }
+
+        [Fact]
         public void TwoBoughtSuperCrownKeywordsUploadAndThePlatformHoldsThem()
         {
             InClient(client =>
@@ -978,6 +1000,15 @@ namespace Melrorix.Tests.Windows.Forms
             var director = new UpdateQualityStatusDirector();
             new KeywordUpdateQualityStatus(director).BatchUpdateStatus();
             new ExtraIdeaUpdateQualityStatus(director).BatchUpdateStatus();
+        }
+
+        /// <summary>同步质量度和状态 of the ideas, as UpdateQualityStatusSubject runs its updater; the errors it logs.</summary>
+        public string[] SyncIdeas()
+        {
+            var errors = new log4net.Appender.MemoryAppender { Threshold = log4net.Core.Level.Error };
+            log4net.Config.BasicConfigurator.Configure(errors);
+            new IdeaUpdateQualityStatus(new UpdateQualityStatusDirector()).BatchUpdateStatus();
+            return errors.GetEvents().Select(e => e.RenderedMessage).ToArray();
         }
 
         /// <summary>同步质量度和状态 of the PC crown lists, as the ribbon's UpdateQualityStatusSubject runs its updater.</summary>
