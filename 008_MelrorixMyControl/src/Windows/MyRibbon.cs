@@ -147,6 +147,8 @@ namespace Melrorix.Windows.MyControl
         public void SwitchAdType(MelrorixAdTypes type)
         {
             BAccount.CurrentAdType = type;
+            // 推广助手 is a command of 网页搜索推广 only; there the main window shows it by the account's role.
+            if (type != MelrorixAdTypes.CPCAD) menus[RibbonMenus.Populize].Visible = false;
             MyRibbonButton tab;
             adTypeTabs.TryGetValue(type, out tab);
             SelectTab(tab, TabSearchActivitedEvent);

@@ -190,6 +190,37 @@ namespace Melrorix.Tests.Windows.Shell
             });
         }
 
+        /// <summary>
+        /// Choosing an account in the account tree sets 推广助手 by its login on 网页搜索推广: shown for user02, added through its
+        /// agent, not for user01's own; 输入与搜索生态推广 has no 推广助手 for either.
+        /// </summary>
+        [Fact]
+        public void PopulizeFollowsTheTreesAccountOnTheWebPlatform()
+        {
+            Run(() =>
+            {
+                var form = Open(8002407);
+                BUser.CurrentUsers.Add(BAccount.Insert(new DBKey { Type = DBType.Account, Key = "8002408" }, new MAccount { AccountID = 8002408, AccountName = "user02", Budget = 100 },
+                    RENNOTIA.Model.MelrorixEnum.MyRole.AgentUser, "agent01", false, "agent-pass", null));
+                MyApplication.C_Account.NodesAccountLoading();
+                var tree = MyApplication.C_Account.treeView_plan;
+                Func<string, bool> choose = name =>
+                {
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+                    return RibbonButton(form, "推广助手").Visible;
+                };
+                Click(RibbonButton(form, "网页搜索推广"), 5, 5);
+                Assert.False(choose("user01"));
+                Assert.True(choose("user02"));
+                Click(RibbonButton(form, "输入与搜索生态推广"), 5, 5);
+                Assert.False(choose("user01"));
+                Assert.False(choose("user02"));
+                Click(RibbonButton(form, "网页搜索推广"), 5, 5);
+                Assert.True(RibbonButton(form, "推广助手").Visible);
+                form.Dispose();
+            });
+        }
+
         private static void Click(Control c, int x, int y)
         {
             BaseControlsTests.Click(c, x, y);
