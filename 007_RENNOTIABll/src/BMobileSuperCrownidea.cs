@@ -453,7 +453,6 @@ namespace RENNOTIA.Bll
 
         public static IList<MSuperCrownidea> GetListRestoreByIndex(DBKey key, string[] indexs)
         {
-            // " where" and "DeviceType" are joined by a space (without it the read failed: 还原 found no idea).
             object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Extraideauuid in ('", string.Join("','", EscapeSqlTexts(indexs)), "') and Tag <>", 0 };
             string sqlWhere = string.Concat(objArray);
             return Setting.iSuperCrownidea.GetList(key, sqlWhere, null, null, null);

@@ -155,8 +155,7 @@ namespace Melrorix.Windows.MyControl
                 sqlSorts = new List<SqlSort>();
                 sqlSorts.Add(new SqlSort() { ColumnName = "rowid", Order = Order.Asc });
             }
-            // The wait window on the grid's thread, one reload of the tab at a time (see ShowValueProgress.Reload), as the PC tab's:
-            // made on the timer's pool thread, it kept the add wizard, which asks for this reload, from closing after its save.
+            // The wait window on the grid's thread, one reload of the tab at a time (see ShowValueProgress.Reload), as the PC tab's.
             ShowValueProgress.Reload(myDGV_mobileSuperCrownidea, reloadLock, "加载移动超级皇冠创意列表", () =>
             {
                 lock (tableLoadingLock)

@@ -556,7 +556,7 @@ namespace Melrorix.Windows.MyControl
                 sqlSorts.Add(new SqlSort() { ColumnName = "rowid", Order = Order.Desc });
             }
             // The wait window on the grid's thread, one reload of the tab at a time (see ShowValueProgress.Reload), as the
-            // super crown tabs': made on this pool thread, it kept the add wizard, which asks for this reload, from closing.
+            // super crown tabs'.
             ShowValueProgress.Reload(myDGV_CommonKeywords, reloadLock, "加载皇冠通用词列表", () =>
             {
                 lock (tableLoadingLock)

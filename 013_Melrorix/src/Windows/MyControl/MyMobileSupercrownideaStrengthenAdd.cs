@@ -68,7 +68,7 @@ namespace Melrorix.Windows.MyControl
             ErrorCode errorCode = ModelService.MobileSuperCrownideaValue.Validate(MyMobileSuperextraideaAdds.LastStrongSetting, aAccount.domains);
             if (errorCode != ErrorCode.None)
             {
-                // The check's texts are ModelService's, as the PC wizard reads them (013's ErrorCodeMessage holds none).
+                // The check's texts are ModelService's, as the PC wizard reads them.
                 lbWarning.Text = ModelService.ErrorCodeMessage.GetMessage(errorCode);
                 // The general message from the error code comes first, and the location detail is
                 // appended only when the validator supplied one.
