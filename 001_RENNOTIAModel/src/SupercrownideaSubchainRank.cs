@@ -275,8 +275,9 @@ namespace RENNOTIA.Model
         Activity4SubChainName = MobileActivity2Subchain1,
         Activity5SubChainName = MobileActivity2Subchain2,
         Activity6SubChainName = MobileActivity2Subchain3,
-        Main = 115,
-        EventImage2 = 116,
+        // The download's names for the activities' texts.
+        Main = Activity1,
+        EventImage2 = Activity2,
         Column1Name = 117,
         Column1Name1 = 118,
         Column1Name2 = 119,

@@ -304,11 +304,9 @@ namespace Melrorix.Windows.MyClass
                             }
                             if (lineLength > 9)
                             {
-                                // An activity's text and URL take the activity's rank (Activity1,
-                                // Activity2), which the wizard, the tab and the upload read.
                                 MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
                                 aSubchain.Extraideauuid = aSuperExtraidea.Extraideauuid;
-                                aSubchain.Rank = SupercrownideaSubchainRank.Activity1;
+                                aSubchain.Rank = SupercrownideaSubchainRank.Main;
                                 aSubchain.Name = readline[index[8]];
                                 aSubchain.NameBackup = aSubchain.Name;
                                 aSubchain.NameTag = MelrorixEnum.ColumnState.Normal;
@@ -374,7 +372,7 @@ namespace Melrorix.Windows.MyClass
                             {
                                 MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
                                 aSubchain.Extraideauuid = aSuperExtraidea.Extraideauuid;
-                                aSubchain.Rank = SupercrownideaSubchainRank.Activity2;
+                                aSubchain.Rank = SupercrownideaSubchainRank.EventImage2;
                                 aSubchain.Name = readline[index[14]];
                                 aSubchain.NameBackup = aSubchain.Name;
                                 aSubchain.NameTag = MelrorixEnum.ColumnState.Normal;
@@ -595,7 +593,7 @@ namespace Melrorix.Windows.MyClass
                             {
                                 MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
                                 aSubchain.Extraideauuid = aSuperExtraidea.Extraideauuid;
-                                aSubchain.Rank = SupercrownideaSubchainRank.Activity1;
+                                aSubchain.Rank = SupercrownideaSubchainRank.Main;
                                 aSubchain.Name = readline[index[8]];
                                 aSubchain.NameBackup = aSubchain.Name;
                                 aSubchain.NameTag = MelrorixEnum.ColumnState.Normal;
@@ -656,7 +654,7 @@ namespace Melrorix.Windows.MyClass
                             {
                                 MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
                                 aSubchain.Extraideauuid = aSuperExtraidea.Extraideauuid;
-                                aSubchain.Rank = SupercrownideaSubchainRank.Activity2;
+                                aSubchain.Rank = SupercrownideaSubchainRank.EventImage2;
                                 aSubchain.Name = readline[index[14]];
                                 aSubchain.NameBackup = aSubchain.Name;
                                 aSubchain.NameTag = MelrorixEnum.ColumnState.Normal;
