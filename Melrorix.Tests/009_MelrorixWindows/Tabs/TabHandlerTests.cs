@@ -932,6 +932,40 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         /// <summary>
+        /// The mobile crown common key and mobile super crown idea tabs reload with their wait window on the grid's thread, as
+        /// the other tabs: made on the reload timer's pool thread, it kept the add wizard, which asks for the reload, from closing.
+        /// </summary>
+        [Fact]
+        public void MobileCrownTabs_ReloadWithTheWaitWindowOnTheGridsThread()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000038);
+                BMobileCrownCommonKey.Insert(key, new MCrownCommonKey { Extraideauuid = "c1", Planuuid = "p1", Groupuuid = "g1", DeviceType = (int)DeviceType.Mobile,
+                    SubchainList = new List<MCrownCommonKeySubchain>(), PicList = new List<MCrownCommonKeyPic>() });
+                BMobileSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = "s1", Planuuid = "p1", Groupuuid = "g1",
+                    DeviceType = (int)DeviceType.Mobile, SubchainList = new List<MSuperCrownideaSubchain>(), PicList = new List<MSuperCrownideaPic>() } });
+                var commonKey = MyApplication.C_MobileCrownCommonKey = new MyMobileCrownCommonKeyword();
+                var superCrown = MyApplication.C_MobileSuperCrownidea = new MyMobileSuperCrownidea();
+                foreach (var tab in new List<Tuple<Control, Action>> { Tuple.Create<Control, Action>(commonKey, commonKey.Loading), Tuple.Create<Control, Action>(superCrown, superCrown.Loading) })
+                {
+                    Form form = OpenTab(key, tab.Item1);
+                    // The load counts the row (1/1) while its wait window is open.
+                    bool loaded = false, elsewhere = false;
+                    Field<Label>(tab.Item1, "lbCount").TextChanged += (s, e) =>
+                    {
+                        loaded = true;
+                        elsewhere |= Application.OpenForms.OfType<ShowValueProgress>().Any(f => f.InvokeRequired);
+                    };
+                    tab.Item2();
+                    WaitFor(() => loaded && !Application.OpenForms.OfType<ShowValueProgress>().Any());
+                    Assert.False(elsewhere);
+                    form.Hide();
+                }
+            });
+        }
+
+        /// <summary>
         /// The picture column of a downloaded extra idea formats its stored file name as the picture (none, its file not here),
         /// as when the grid is scrolled sideways to it.
         /// </summary>
