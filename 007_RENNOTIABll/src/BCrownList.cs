@@ -1079,9 +1079,9 @@ namespace RENNOTIA.Bll
                     .Append("') AND IsShadow=0 ");
             // The IsShadow=0 condition keeps shadow copies' subchains out of the result.
             return Setting.iCrownList.GetList(key, sbWhere.ToString(), null, null, null,
-                new ColumnName.ECrownList[] { ColumnName.ECrownList.Groupuuid }, 
+                new ColumnName.ECrownList[] { ColumnName.ECrownList.Extraideauuid, ColumnName.ECrownList.Groupuuid }, 
                 new ColumnName.ECrownListSubchain[]{ ColumnName.ECrownListSubchain.Extraideauuid,
-                                                    ColumnName.ECrownListSubchain.Url });
+                                                    ColumnName.ECrownListSubchain.Name, ColumnName.ECrownListSubchain.Url, ColumnName.ECrownListSubchain.Rank });
         }
 
         /// <summary>

@@ -479,6 +479,40 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
+        /// A PC crown list as the download stores it: row 1 and row 2 of columns 1 and 2, completed by PcCrownListValue.CompleteChain.
+        /// </summary>
+        private static string DownloadedPcCrownList(DBKey key)
+        {
+            string uuid = BCrownList.NewUUID(key);
+            var cells = new[] { CrownListSubchainRank.Row1Subchain1, CrownListSubchainRank.Row1Subchain2, CrownListSubchainRank.Row2Subchain1, CrownListSubchainRank.Row2Subchain2 };
+            BCrownList.Insert(key, new List<MCrownList> { RENNOTIA.Bll.ModelService.PcCrownListValue.CompleteChain(new MCrownList { Extraideauuid = uuid, ExtraideaId = 110141, Planuuid = "p1",
+                CpcPlanId = 11, Groupuuid = "g1", GroupId = 21, DeviceType = (int)DeviceType.CPC, SubchainList = cells.Select(r => new MCrownListSubchain { Extraideauuid = uuid,
+                    Rank = r, Name = "rose-" + (int)r, Url = "http://www.example.com/" + (int)r }).ToList() }) }, null);
+            return uuid;
+        }
+
+        /// <summary>
+        /// The mouse on a PC crown list's column 1 cell gives it the column's names and URLs as its tooltip.
+        /// </summary>
+        [Fact]
+        public void PcCrownList_CellTooltipShowsTheColumnsLinks()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownList();
+                MyApplication.C_PCCrownList = tab;
+                DownloadedPcCrownList(Open(8004605, tab));
+                tab.Loading();
+                UiThread.WaitFor(() => tab.myDGV_PCCrownList.RowCount == 1);
+                typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tab.myDGV_PCCrownList,
+                    new object[] { new DataGridViewCellEventArgs(tab.myDGV_PCCrownList.Columns["C_Col1"].Index, 0) });
+                string tip = tab.myDGV_PCCrownList["C_Col1", 0].ToolTipText;
+                tab.FindForm().Close();
+                Assert.Equal("rose-1 http://www.example.com/1\r\nrose-7 http://www.example.com/7\r\n", tip);
+            });
+        }
+
+        /// <summary>
         /// 确定 on an empty step 2: the refusal's text (and whether its label may grow as wide as it), read before the step is cancelled.
         /// </summary>
         private static (string Text, bool Fits) Refusal(Control tab, Button add, KeyValuePair<Type, Action<Form>> step1, Type step2)
