@@ -9,7 +9,7 @@ namespace RENNOTIA.Model
     /// </summary>
     public class MCrownList : INotifyPropertyChanged, ICloneable
     {
-        public static readonly int MOBILE_CHAIN_COUNT = 4;
+        public static readonly int MOBILE_CHAIN_COUNT = 36;
         public static readonly int MOBILE_MIN_NEED_COL_COUNT = 2;
         public static readonly int MOBILE_MIN_NEED_ROW_COUNT = 2;
         public static readonly int PC_MIN_NEED_COL_COUNT = 2;

@@ -513,6 +513,30 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
+        /// The PC crown list's column edit of column 3 of a downloaded list keeps the names and URLs typed in rows 1 and 2.
+        /// </summary>
+        [Fact]
+        public void PcCrownList_ColumnEditOfADownloadedListKeepsRow2()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = Melrorix.Tests.Windows.Tabs.TabAccount.Seed(8004606);
+                List<MCrownList> lists = BCrownList.GetExtraideaByIDs(key, new List<string> { DownloadedPcCrownList(key) });
+                using (var edit = new MyPCCrownListColumnEdit(CrownListPageType.Column3, lists))
+                {
+                    edit.Show();
+                    edit.Controls.Find("rdTextAndUrl", true).OfType<RadioButton>().Single().Checked = true;
+                    foreach (string box in new[] { "1Name", "1Url", "2Name", "2Url" })
+                    {
+                        edit.Controls.Find("tbSubchain" + box, true)[0].Text = box.EndsWith("Url") ? "http://www.example.com/3-" + box : "rose-3-" + box;
+                    }
+                    edit.Controls.Find("btOK", true).OfType<Button>().Single().PerformClick();
+                }
+                Assert.Equal("rose-3-2Name http://www.example.com/3-2Url", string.Join(" ", lists[0].SubchainList.Where(r => r.Rank == CrownListSubchainRank.Row2Subchain3).Select(r => r.Name + " " + r.Url)));
+            });
+        }
+
+        /// <summary>
         /// 确定 on an empty step 2: the refusal's text (and whether its label may grow as wide as it), read before the step is cancelled.
         /// </summary>
         private static (string Text, bool Fits) Refusal(Control tab, Button add, KeyValuePair<Type, Action<Form>> step1, Type step2)
