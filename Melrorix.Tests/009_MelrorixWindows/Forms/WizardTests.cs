@@ -513,7 +513,7 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
-        /// The PC crown list's column edit of column 3 of a downloaded list keeps the names and URLs typed in rows 1 and 2.
+        /// The PC crown list's column edit of column 3 of a downloaded list keeps the names and URLs typed in rows 1 and 2, for the upload.
         /// </summary>
         [Fact]
         public void PcCrownList_ColumnEditOfADownloadedListKeepsRow2()
@@ -533,6 +533,10 @@ namespace Melrorix.Tests.Windows.Forms
                     edit.Controls.Find("btOK", true).OfType<Button>().Single().PerformClick();
                 }
                 Assert.Equal("rose-3-2Name http://www.example.com/3-2Url", string.Join(" ", lists[0].SubchainList.Where(r => r.Rank == CrownListSubchainRank.Row2Subchain3).Select(r => r.Name + " " + r.Url)));
+                // Tagged for the upload as the tab tags it, which sends the cell.
+                RENNOTIA.Bll.ModelService.PcCrownListValue.GetTag(lists[0]);
+                Assert.Equal(OnlineType.Update, lists[0].Tag);
+                Assert.Equal("rose-3-2Name", MyModelConvert.ModelCrownListToCrownListType(lists, true)[0].crownListRowList[1].col3Name);
             });
         }
 

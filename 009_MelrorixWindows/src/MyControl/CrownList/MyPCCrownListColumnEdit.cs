@@ -336,14 +336,14 @@ namespace Melrorix.Windows.MyControl.CrownList
                         && !this.tbSubchain1Name.Text.Equals(subchain.Name))
                     {
                         subchain.Name = this.tbSubchain1Name.Text;
-                        // The tag is reset to Normal to mark the field as edited.
-                        subchain.NameTag = MelrorixEnum.ColumnState.Normal;
+                        // The tag is set to Modify to mark the field as edited.
+                        subchain.NameTag = MelrorixEnum.ColumnState.Modify;
                     }
                     if (!this.tbSubchain1Url.Text.Equals(iDifferent)
                         && !this.tbSubchain1Url.Text.Equals(subchain.Url))
                     {
                         subchain.Url = this.tbSubchain1Url.Text;
-                        subchain.UrlTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.UrlTag = MelrorixEnum.ColumnState.Modify;
                     }
                 }
 
@@ -357,13 +357,13 @@ namespace Melrorix.Windows.MyControl.CrownList
                         && !this.tbSubchain2Name.Text.Equals(subchain.Name))
                     {
                         subchain.Name = this.tbSubchain2Name.Text;
-                        subchain.NameTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.NameTag = MelrorixEnum.ColumnState.Modify;
                     }
                     if (!this.tbSubchain2Url.Text.Equals(iDifferent)
                         && !this.tbSubchain2Url.Text.Equals(subchain.Url))
                     {
                         subchain.Url = this.tbSubchain2Url.Text;
-                        subchain.UrlTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.UrlTag = MelrorixEnum.ColumnState.Modify;
                     }
                 }
 
@@ -375,13 +375,13 @@ namespace Melrorix.Windows.MyControl.CrownList
                         && !this.tbSubchain3Name.Text.Equals(subchain.Name))
                     {
                         subchain.Name = this.tbSubchain3Name.Text;
-                        subchain.NameTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.NameTag = MelrorixEnum.ColumnState.Modify;
                     }
                     if (!this.tbSubchain3Url.Text.Equals(iDifferent)
                         && !this.tbSubchain3Url.Text.Equals(subchain.Url))
                     {
                         subchain.Url = this.tbSubchain3Url.Text;
-                        subchain.UrlTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.UrlTag = MelrorixEnum.ColumnState.Modify;
                     }
                 }
 
@@ -393,13 +393,13 @@ namespace Melrorix.Windows.MyControl.CrownList
                         && !this.tbSubchain4Name.Text.Equals(subchain.Name))
                     {
                         subchain.Name = this.tbSubchain4Name.Text;
-                        subchain.NameTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.NameTag = MelrorixEnum.ColumnState.Modify;
                     }
                     if (!this.tbSubchain4Url.Text.Equals(iDifferent)
                         && !this.tbSubchain4Url.Text.Equals(subchain.Url))
                     {
                         subchain.Url = this.tbSubchain4Url.Text;
-                        subchain.UrlTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.UrlTag = MelrorixEnum.ColumnState.Modify;
                     }
                 }
 
@@ -411,13 +411,13 @@ namespace Melrorix.Windows.MyControl.CrownList
                         && !this.tbSubchain5Name.Text.Equals(subchain.Name))
                     {
                         subchain.Name = this.tbSubchain5Name.Text;
-                        subchain.NameTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.NameTag = MelrorixEnum.ColumnState.Modify;
                     }
                     if (!this.tbSubchain5Url.Text.Equals(iDifferent)
                         && !this.tbSubchain5Url.Text.Equals(subchain.Url))
                     {
                         subchain.Url = this.tbSubchain5Url.Text;
-                        subchain.UrlTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.UrlTag = MelrorixEnum.ColumnState.Modify;
                     }
                 }
 
@@ -429,13 +429,13 @@ namespace Melrorix.Windows.MyControl.CrownList
                         && !this.tbSubchain6Name.Text.Equals(subchain.Name))
                     {
                         subchain.Name = this.tbSubchain6Name.Text;
-                        subchain.NameTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.NameTag = MelrorixEnum.ColumnState.Modify;
                     }
                     if (!this.tbSubchain6Url.Text.Equals(iDifferent)
                         && !this.tbSubchain6Url.Text.Equals(subchain.Url))
                     {
                         subchain.Url = this.tbSubchain6Url.Text;
-                        subchain.UrlTag = MelrorixEnum.ColumnState.Normal;
+                        subchain.UrlTag = MelrorixEnum.ColumnState.Modify;
                     }
                 }
             }
