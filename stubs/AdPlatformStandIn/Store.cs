@@ -218,6 +218,8 @@ namespace AdPlatformStandIn
                 if (p.Name == kind.ParentField && ((long)p.Value == 0 || Find(account, kind.Parent, (long)p.Value) == null)) continue;
                 // An extra idea's update sends only its changed sub-links, each by its rank; the others stay.
                 if (p.Name == "exIdeaSubChains") stored[p.Name] = new JArray(Api.Objects(stored[p.Name]).Where(s => !Api.Objects(p.Value).Any(n => (int?)n["rank"] == (int?)s["rank"])).Concat(Api.Objects(p.Value)).OrderBy(s => (int?)s["rank"]));
+                // A crown list's update sends its 6 rows with only the changed cells; the others stay.
+                else if (p.Name == "crownListRowList") stored[p.Name] = new JArray(Api.Objects(p.Value).Select((r, i) => { var row = (JObject)(Api.Objects(stored[p.Name]).ElementAtOrDefault(i)?.DeepClone() ?? new JObject()); row.Merge(r, new JsonMergeSettings { MergeNullValueHandling = MergeNullValueHandling.Ignore }); return row; }));
                 else stored[p.Name] = p.Value.DeepClone();
             }
             Changed[stored] = DateTime.Now;

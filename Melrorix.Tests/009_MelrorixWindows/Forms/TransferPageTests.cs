@@ -419,6 +419,29 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void APcCrownListWithColumn3EditedKeepsItsOtherCellsAfterItsUploadAndADownload()
+        {
+            JObject list = standIn.Store.Find(standIn.Store.FindAccount("8000001"), Store.CrownList, 110141);
+            JToken rows = list["crownListRowList"].DeepClone();
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.DownloadCrowns());
+                    client.EditPcCrownListColumn3(110141, "玫瑰花篮礼盒", "百合花篮礼盒");
+                    client.Upload();
+                    Assert.Equal("下载完成", client.DownloadCrowns());
+                    Assert.Contains("110141:香水百合,百合花束,玫瑰花篮礼盒,同城配送,节日花礼,百合花篮礼盒", client.PcCrownLists());
+                });
+            }
+            finally
+            {
+                list["crownListRowList"] = rows;
+            }
+        }
+
+        [Fact]
         public void QualitySyncStoresThePausedPcCrownListOfThePlatform()
         {
             InClient(client =>
@@ -587,6 +610,22 @@ namespace Melrorix.Tests.Windows.Forms
             string keyword = BSuperCrownkeyword.NewUUID(key), list = BCrownList.NewUUID(key);
             return new[] { BSuperCrownkeyword.GetListAll(key).Any(k => k.Keyworduuid == keyword),
                 BCrownList.GetExtraideaByExtraideaIds(key, BCrownList.GetExtraideaIdsServer(key, DeviceType.PC).Select(i => i.ToString()).ToArray()).Values.Any(l => l.Extraideauuid == list) };
+        }
+
+        /// <summary>Column 3 of a PC crown list typed in rows 1 and 2, marked as the column edit (MyPCCrownListColumnEdit) marks them, tagged and stored as the tab does.</summary>
+        public void EditPcCrownListColumn3(long extraideaId, params string[] names)
+        {
+            MCrownList list = BCrownList.GetExtraideaByExtraideaIds(key, new[] { extraideaId.ToString() }).Values.Single();
+            for (int row = 0; row < names.Length; row++)
+            {
+                MCrownListSubchain cell = list.SubchainList.Single(c => (int)c.Rank == row * 6 + 3);
+                cell.Name = names[row];
+                cell.Url = "http://flowers.example/" + row;
+                cell.NameTag = cell.UrlTag = ColumnState.Modify;
+            }
+            RENNOTIA.Bll.ModelService.PcCrownListValue.GetTag(list);
+            BCrownList.Update(key, new List<MCrownList> { list }, null);
+            BOther.UpdateTagCount(key, new List<string> { list.Groupuuid });
         }
 
         /// <summary>"id:names by rank" of each PC crown list.</summary>
