@@ -479,6 +479,68 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
+        /// A PC crown list as the download stores it: row 1 and row 2 of columns 1 and 2, completed by PcCrownListValue.CompleteChain.
+        /// </summary>
+        private static string DownloadedPcCrownList(DBKey key)
+        {
+            string uuid = BCrownList.NewUUID(key);
+            var cells = new[] { CrownListSubchainRank.Row1Subchain1, CrownListSubchainRank.Row1Subchain2, CrownListSubchainRank.Row2Subchain1, CrownListSubchainRank.Row2Subchain2 };
+            BCrownList.Insert(key, new List<MCrownList> { RENNOTIA.Bll.ModelService.PcCrownListValue.CompleteChain(new MCrownList { Extraideauuid = uuid, ExtraideaId = 110141, Planuuid = "p1",
+                CpcPlanId = 11, Groupuuid = "g1", GroupId = 21, DeviceType = (int)DeviceType.CPC, SubchainList = cells.Select(r => new MCrownListSubchain { Extraideauuid = uuid,
+                    Rank = r, Name = "rose-" + (int)r, Url = "http://www.example.com/" + (int)r }).ToList() }) }, null);
+            return uuid;
+        }
+
+        /// <summary>
+        /// The mouse on a PC crown list's column 1 cell gives it the column's names and URLs as its tooltip.
+        /// </summary>
+        [Fact]
+        public void PcCrownList_CellTooltipShowsTheColumnsLinks()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownList();
+                MyApplication.C_PCCrownList = tab;
+                DownloadedPcCrownList(Open(8004605, tab));
+                tab.Loading();
+                UiThread.WaitFor(() => tab.myDGV_PCCrownList.RowCount == 1);
+                typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tab.myDGV_PCCrownList,
+                    new object[] { new DataGridViewCellEventArgs(tab.myDGV_PCCrownList.Columns["C_Col1"].Index, 0) });
+                string tip = tab.myDGV_PCCrownList["C_Col1", 0].ToolTipText;
+                tab.FindForm().Close();
+                Assert.Equal("rose-1 http://www.example.com/1\r\nrose-7 http://www.example.com/7\r\n", tip);
+            });
+        }
+
+        /// <summary>
+        /// The PC crown list's column edit of column 3 of a downloaded list keeps the names and URLs typed in rows 1 and 2, for the upload.
+        /// </summary>
+        [Fact]
+        public void PcCrownList_ColumnEditOfADownloadedListKeepsRow2()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = Melrorix.Tests.Windows.Tabs.TabAccount.Seed(8004606);
+                List<MCrownList> lists = BCrownList.GetExtraideaByIDs(key, new List<string> { DownloadedPcCrownList(key) });
+                using (var edit = new MyPCCrownListColumnEdit(CrownListPageType.Column3, lists))
+                {
+                    edit.Show();
+                    edit.Controls.Find("rdTextAndUrl", true).OfType<RadioButton>().Single().Checked = true;
+                    foreach (string box in new[] { "1Name", "1Url", "2Name", "2Url" })
+                    {
+                        edit.Controls.Find("tbSubchain" + box, true)[0].Text = box.EndsWith("Url") ? "http://www.example.com/3-" + box : "rose-3-" + box;
+                    }
+                    edit.Controls.Find("btOK", true).OfType<Button>().Single().PerformClick();
+                }
+                Assert.Equal("rose-3-2Name http://www.example.com/3-2Url", string.Join(" ", lists[0].SubchainList.Where(r => r.Rank == CrownListSubchainRank.Row2Subchain3).Select(r => r.Name + " " + r.Url)));
+                // Tagged for the upload as the tab tags it, which sends the cell.
+                RENNOTIA.Bll.ModelService.PcCrownListValue.GetTag(lists[0]);
+                Assert.Equal(OnlineType.Update, lists[0].Tag);
+                Assert.Equal("rose-3-2Name", MyModelConvert.ModelCrownListToCrownListType(lists, true)[0].crownListRowList[1].col3Name);
+            });
+        }
+
+        /// <summary>
         /// 确定 on an empty step 2: the refusal's text (and whether its label may grow as wide as it), read before the step is cancelled.
         /// </summary>
         private static (string Text, bool Fits) Refusal(Control tab, Button add, KeyValuePair<Type, Action<Form>> step1, Type step2)
