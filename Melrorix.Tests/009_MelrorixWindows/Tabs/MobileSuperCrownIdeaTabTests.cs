@@ -124,24 +124,9 @@ namespace Melrorix.Tests.Windows.Tabs
         /// <summary>The tab on a form with the main window's parts it reads, loaded with the seeded ideas.</summary>
         private static MyMobileSuperCrownidea Open()
         {
-            var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
-            GC.SuppressFinalize(main);
-            main.SearchCondition = "全部物料";
-            main.SearchText = string.Empty;
-            MyApplication.C_MainForm = main;
-            MyApplication.EditModel = new MyEdit();
-            MyApplication.C_Search = new MySearch();
-            MyApplication.C_Account = new MyAccount { Dock = DockStyle.Left };
-            MyApplication.C_TabBar = new TabControlBar { Dock = DockStyle.Top };
-            var tab = new MyMobileSuperCrownidea { Dock = DockStyle.Fill };
+            var tab = new MyMobileSuperCrownidea();
             MyApplication.C_MobileSuperCrownidea = tab;
-            var form = new Form();
-            form.Controls.Add(tab);
-            form.Controls.Add(MyApplication.C_TabBar);
-            form.Controls.Add(MyApplication.C_Account);
-            form.Show();
-            MyApplication.C_Account.LoadingMain();
-            Application.DoEvents();
+            TextReplaceTests.Show(tab);
             tab.Loading();
             WaitFor(() => tab.myDGV_mobileSuperCrownidea.RowCount > 0);
             return tab;

@@ -27,7 +27,7 @@ namespace Melrorix.Tests.Windows.Tabs
         /// <summary>
         /// The tab in a window of its own with the account tree, as the tab tests show one.
         /// </summary>
-        private static Form Show(Control tab)
+        internal static Form Show(Control tab)
         {
             var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
             GC.SuppressFinalize(main);
