@@ -115,14 +115,14 @@ namespace AdPlatformStandIn
             });
         }
 
-        /// <summary>Gives each material of an op's reply its opt, made from the material's fields (a field it lacks is none).</summary>
-        private void WithOpt(string op, Func<JObject, JObject> opt)
+        /// <summary>Gives each material of an op's reply a field, made from the material's fields (a field it lacks is none).</summary>
+        private void With(string op, string field, Func<JObject, JToken> value)
         {
             var get = ops[op];
             R(op, c =>
             {
                 var result = get(c);
-                foreach (var item in result.Properties().SelectMany(p => Objects(p.Value))) item["opt"] = opt(item);
+                foreach (var item in result.Properties().SelectMany(p => Objects(p.Value))) item[field] = value(item);
                 return result;
             });
         }
@@ -240,7 +240,7 @@ namespace AdPlatformStandIn
 
             Crud("cpc", Store.Keyword, "addCpc", "updateCpc", "deleteCpc", "cpcTypes", "cpcIds", "getCpcByCpcId", "cpcType", "cpcTypes");
             // The review details that the quality sync reads from opt, as the download file gives them.
-            WithOpt("cpc/getCpcByCpcId", k => new JObject { ["optString"] = Map("cpcNotFill", k["cpcNotFill"] ?? false, "offlineReason", k["offlineReason"] ?? "", "cpcNotFillReason", k["cpcNotFillReason"] ?? "", "refuseReason", k["refuseReason"] ?? ""), ["optDouble"] = Map("CpcMobileQuality", k["cpcQuality"] ?? 0) });
+            With("cpc/getCpcByCpcId", "opt", k => new JObject { ["optString"] = Map("cpcNotFill", k["cpcNotFill"] ?? false, "offlineReason", k["offlineReason"] ?? "", "cpcNotFillReason", k["cpcNotFillReason"] ?? "", "refuseReason", k["refuseReason"] ?? ""), ["optDouble"] = Map("CpcMobileQuality", k["cpcQuality"] ?? 0) });
             ByParent("cpc/getCpcByCpcGrpId", Store.Keyword, "cpcGrpIds", "cpcGrpCpcs", "cpcTypes", false);
             ByParent("cpc/getCpcIdByCpcGrpId", Store.Keyword, "cpcGrpIds", "cpcGrpCpcId", "cpcIds", true);
 
@@ -274,7 +274,7 @@ namespace AdPlatformStandIn
             ByParent("cpcidea/getCpcIdeaIdByCpcGrpId", Store.Idea, "cpcGrpIds", "cpcGrpIdeaId", "cpcIdeaIds", true);
 
             Crud("cpcextraidea", Store.ExtraIdea, "addExtraIdea", "updateExtraIdea", "deleteExtraIdea", "extraIdeas", "exIdeaIds", "getExtraIdeaByExIdeaId", "cpcExIdeaType", "cpcExIdeaTypes");
-            WithOpt("cpcextraidea/getExtraIdeaByExIdeaId", e => new JObject { ["optInt"] = Map("status", e["status"]), ["optString"] = Map("subChainRefuseReason", e["subChainRefuseReason"] ?? "", "picRefuseReason", e["picRefuseReason"] ?? "") });
+            With("cpcextraidea/getExtraIdeaByExIdeaId", "opt", e => new JObject { ["optInt"] = Map("status", e["status"]), ["optString"] = Map("subChainRefuseReason", e["subChainRefuseReason"] ?? "", "picRefuseReason", e["picRefuseReason"] ?? "") });
             arrayData["cpcextraidea/addExtraIdea"] = "extraIdeas";
             arrayData["cpcextraidea/updateExtraIdea"] = "extraIdeas";
             ByParent("cpcextraidea/getExtraIdeaByCpcGrpId", Store.ExtraIdea, "cpcGrpIds", "cpcGrpExIdeaType", "cpcExIdeaTypes", false);
@@ -288,17 +288,8 @@ namespace AdPlatformStandIn
             Crud("supercrown", Store.SuperCrown, "addSuperCrown", "updateSuperCrown", "deleteSuperCrown", "cpcSuperCrownTypes", "superCrownIds", "getSuperCrownByScId", "cpcSuperCrownType", "cpcSuperCrownTypes");
             ByParent("supercrown/getSuperCrownByCpcGrpId", Store.SuperCrown, "cpcGrpIds", "cpcGrpSuperCrowns", "cpcSuperCrownTypes", false);
             // A super crown's status and refusal, as the client reads them (scStatus, scRefuseReason).
-            var getSuperCrown = ops["supercrown/getSuperCrownByScId"];
-            R("supercrown/getSuperCrownByScId", c =>
-            {
-                var result = getSuperCrown(c);
-                foreach (var sc in result.Properties().SelectMany(p => Objects(p.Value)))
-                {
-                    sc["scStatus"] = sc["status"];
-                    sc["scRefuseReason"] = sc["refuseReason"];
-                }
-                return result;
-            });
+            With("supercrown/getSuperCrownByScId", "scStatus", sc => sc["status"]);
+            With("supercrown/getSuperCrownByScId", "scRefuseReason", sc => sc["refuseReason"]);
 
             KeepPictures("crowncommonkey/addCrownCommonKey", "crowncommonkey/updateCrownCommonKey", "supercrown/addSuperCrown", "supercrown/updateSuperCrown");
 
