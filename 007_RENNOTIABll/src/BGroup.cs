@@ -422,7 +422,7 @@ namespace RENNOTIA.Bll
 
             return Setting.iGroup.GetList(key, eswList, null, null, null, EGroup.CpcPlanId, EGroup.Planuuid, EGroup.UpdateTime, EGroup.PauseBackup
                 , EGroup.GroupID, EGroup.GroupName, EGroup.TagBackup, EGroup.Status, EGroup.Groupuuid, EGroup.CreateTime, EGroup.LocalState, EGroup.MaxPrice, EGroup.MaxPriceBackup
-, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
+, EGroup.NegativeWords, EGroup.GroupNameBackup, EGroup.ExactNegativeWords, EGroup.MaxPriceTag, EGroup.GroupNameTag, EGroup.PauseTag, EGroup.NegativeWordsTag, EGroup.ExactNegativeWordsTag, EGroup.Planuuid, EGroup.RCost, EGroup.RImpression, EGroup.RClick
                 , EGroup.RCtr, EGroup.RepeatTag, EGroup.RCpc, EGroup.Tag, EGroup.Pause);
 
         }

@@ -564,22 +564,28 @@ namespace Melrorix.Tests.Windows.Forms
 
         /// <summary>
         /// 推广组管理 on the downloaded groups: 否定关键词 of 百合 set in its dialog (确定), then 百合 renamed 百合花 and 玫瑰 paused, as the
-        /// tab's edit panel hands them to its presenter.
+        /// tab's edit panel hands them to its presenter, then 否定关键词 of the paused 玫瑰 set.
         /// </summary>
         public void EditGroups()
         {
-            using (var dialog = new MyGrpNegativeWordsDlg(new List<string> { BGroup.GetListAll(key).Single(g => g.GroupID == 11012).Groupuuid }))
-            {
-                dialog.Show();
-                dialog.Controls.Find("textBox_negativeWords", true)[0].Text = "免费";
-                dialog.Controls.Find("textBox_exactNegativeWords", true)[0].Text = "百合图片";
-                dialog.Controls.Find("btAddOk", true).OfType<Button>().Single().PerformClick();
-            }
+            Negatives(11012, "免费", "百合图片");
             var presenter = new Melrorix.Present.GroupPresenter((Melrorix.Present.ViewInterface.IGroupListView)null, key);
             presenter.UpdateByField(new RENNOTIA.Model.Common.GroupUpdateValue { Type = RENNOTIA.Model.Common.GroupUpdateValue.EType.Name, Value = "百合花",
                 SelectedGroups = BGroup.GetListAll(key).Where(g => g.GroupID == 11012).ToList() });
             presenter.UpdateByField(new RENNOTIA.Model.Common.GroupUpdateValue { Type = RENNOTIA.Model.Common.GroupUpdateValue.EType.Pause, Value = true,
                 SelectedGroups = BGroup.GetListAll(key).Where(g => g.GroupID == 11011).ToList() });
+            Negatives(11011, "玫瑰图片", "");
+        }
+
+        private void Negatives(long groupId, string negatives, string exactNegatives)
+        {
+            using (var dialog = new MyGrpNegativeWordsDlg(new List<string> { BGroup.GetListAll(key).Single(g => g.GroupID == groupId).Groupuuid }))
+            {
+                dialog.Show();
+                dialog.Controls.Find("textBox_negativeWords", true)[0].Text = negatives;
+                dialog.Controls.Find("textBox_exactNegativeWords", true)[0].Text = exactNegatives;
+                dialog.Controls.Find("btAddOk", true).OfType<Button>().Single().PerformClick();
+            }
         }
 
         /// <summary>The keyword's price in the next split download of the account (the client's own API call).</summary>
