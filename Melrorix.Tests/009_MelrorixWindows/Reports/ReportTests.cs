@@ -242,8 +242,9 @@ namespace Melrorix.Tests.Windows.Reports
         }
 
         /// <summary>
-        /// 搜索词报告 → 自定义关键词 opens the keyword choice with the downloaded keywords (its query ended in a bare "And"); a
-        /// double-click on a plan of its account tree makes the plan the filter that its search (the magnifier) applies.
+        /// 搜索词报告 → 自定义关键词 opens the keyword choice with the keywords the platform holds, edited or tagged for delete too,
+        /// not a new one (its query ended in a bare "And"); a double-click on a plan of its account tree makes the plan the filter
+        /// that its search (the magnifier) applies.
         /// </summary>
         [Fact]
         public void SearchTermKeywordChoice_DoubleClickedPlanFiltersTheKeywords()
@@ -254,7 +255,10 @@ namespace Melrorix.Tests.Windows.Reports
             BKeyWord.Insert(key, new List<MKeyWord>
             {
                 new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递" },
-                new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 32, Planuuid = "p2", Groupuuid = "g2", Cpc = "开业花篮" }
+                new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 32, Planuuid = "p2", Groupuuid = "g2", Cpc = "开业花篮" },
+                new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 33, Planuuid = "p1", Groupuuid = "g1", Cpc = "玫瑰花", Tag = OnlineType.Update },
+                new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 34, Planuuid = "p1", Groupuuid = "g1", Cpc = "百合花", Tag = OnlineType.Delete },
+                new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), Planuuid = "p1", Groupuuid = "g1", Cpc = "康乃馨", Tag = OnlineType.New }
             }, null);
             using (var choice = new SearchKeywordSelect())
             {
@@ -263,7 +267,7 @@ namespace Melrorix.Tests.Windows.Reports
                 Func<string, object> field = name => typeof(SearchKeywordSelect).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(choice);
                 var tree = (Melrorix.MyControl.MyTreeView)field("myAccountTreeView");
                 var grid = (DataGridView)field("myDGVSrcKeywords");
-                Assert.Equal(2, grid.RowCount);
+                Assert.Equal(4, grid.RowCount);
                 tree.Nodes[0].Expand();
                 Application.DoEvents();
                 System.Drawing.Rectangle plan = tree.Nodes[0].Nodes.Cast<Melrorix.MyControl.MyTreeNode>().Single(n => n.NodeID == "p2").Bounds;

@@ -129,16 +129,8 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 ColumnName = "rowid",
                 Order = Order.ASC
             });
-            // Online rows (unchanged, as the platform holds them) are listed, never rows tagged Add (not uploaded yet). Sorting
-            // by rowid keeps the list order stable from one open to the next.
-            SqlWhere swTag = new SqlWhere()
-            {
-                ColumnName = EKeyWord.Tag.ToString(),
-                Value = ((int)OnlineType.Online).ToString(),
-                Search = SearchSign.Equal,
-                Connection = ConnectionSign.And
-            };
-
+            // Every keyword the platform holds is listed, edited or tagged for delete too, never rows tagged Add (not uploaded
+            // yet). Sorting by rowid keeps the list order stable from one open to the next.
             SqlWhere swKeywordStatus = new SqlWhere()
             {
                 ColumnName = EKeyWord.Tag.ToString(),
@@ -147,7 +139,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 Connection = ConnectionSign.And
             };
             DBKey dbkey = aDbkey;
-            List<SqlWhere> plSqlWhere = new List<SqlWhere>() { swTag, swKeywordStatus };
+            List<SqlWhere> plSqlWhere = new List<SqlWhere>() { swKeywordStatus };
             List<SqlSort> plSqlSort1 = plSqlSort;
             System.Collections.Generic.List<global::RENNOTIA.Model.MKeyWord> results = RENNOTIA.Bll.BKeyWord.GetList(dbkey, plSqlWhere, plSqlSort1, (SqlGroup)null, (SqlLimit)null, new EKeyWord[]
             {
