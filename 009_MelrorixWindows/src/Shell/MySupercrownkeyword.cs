@@ -130,8 +130,8 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            BSuperCrownkeyword.DeleteByUuids(aDbkey, KeywordToList.Where(m => m.KeywordId <= 0).Select(m => m.Keyworduuid).ToArray());
-            BSuperCrownkeyword.UpdateStateByIDs(aDbkey, KeywordToList.Where(m => m.KeywordId > 0).ToList(), OnlineType.Delete);
+            BSuperCrownkeyword.DeleteByUuids(aDbkey, KeywordToList.Where(m => m.Tag == OnlineType.Add).Select(m => m.Keyworduuid).ToArray());
+            BSuperCrownkeyword.UpdateStateByIDs(aDbkey, KeywordToList.Where(m => m.Tag != OnlineType.Add).ToList(), OnlineType.Delete);
             Loading();
         }
 
