@@ -102,7 +102,9 @@ namespace Melrorix.Windows.MyControl
             var uuids = new List<string>();
             foreach (DataGridViewRow row in Grid.SelectedRows)
             {
-                uuids.Add(IndexList[row.Index]);
+                // 刷新行数时 Rows.Clear 会在索引列表变短后触发 SelectionChanged
+                if (row.Index < IndexList.Count)
+                    uuids.Add(IndexList[row.Index]);
             }
             return uuids;
         }

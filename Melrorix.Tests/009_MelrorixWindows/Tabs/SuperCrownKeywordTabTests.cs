@@ -19,7 +19,7 @@ namespace Melrorix.Tests.Windows.Tabs
     public class SuperCrownKeywordTabTests
     {
         /// <summary>
-        /// 删除 of a keyword bought again (it carries the keyword's id), then of the uploaded one, on the PC and the mobile tab:
+        /// 删除 of a keyword bought again (it carries the keyword's id) and the uploaded one together, on the PC and the mobile tab:
         /// the bought copy leaves the store, the uploaded one stays tagged Delete for the upload.
         /// </summary>
         [Fact]
@@ -46,19 +46,16 @@ namespace Melrorix.Tests.Windows.Tabs
                     (pc ? (Action)((MySupercrownkeyword)tab).Loading : ((MyMobileSupercrownkeyword)tab).Loading)();
                     var grid = (DataGridView)tab.Controls.Find(pc ? "myDGV_supercrownkeywords" : "myDGV_MobileSupercrownkeywords", true)[0];
                     WaitFor(() => grid.RowCount == 2);
-                    grid.ClearSelection();
-                    grid.Rows[(pc ? BSuperCrownkeyword.keywordIndexList : BMobileSuperCrownkeyword.keywordIndexList).IndexOf(bought.Keyworduuid)].Selected = true;
+                    grid.SelectAll();
                     Application.DoEvents();
                     var delete = (Button)tab.GetType().GetField("button_delete", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tab);
                     using (TabHandlerTests.AnswerDialogs())
                     {
                         delete.PerformClick();
-                        Assert.Null(stored(bought.Keyworduuid));
-                        WaitFor(() => grid.RowCount == 1);
-                        grid.Rows[0].Selected = true;
-                        Application.DoEvents();
-                        delete.PerformClick();
                     }
+                    Assert.Null(stored(bought.Keyworduuid));
+                    Assert.Equal(1, grid.RowCount);
+                    Assert.EndsWith("/1", ((Label)tab.GetType().GetField("lbCount", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tab)).Text);
                     Assert.Equal(OnlineType.Delete, stored(uploaded.Keyworduuid).Tag);
                     grid.ClearSelection();
                     form.Dispose();
