@@ -363,6 +363,30 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void SecondUploadAfterAnAccountBudgetUploadListsNoAccount()
+        {
+            JObject account = standIn.Store.FindAccount("8000001");
+            JToken budget = account["budget"];
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.Download());
+                    client.SaveAccountBudget("600");
+                    client.Upload();
+                    Assert.Contains("用户账户 1/1/0", client.UploadedRows());
+                    client.Upload();
+                    Assert.DoesNotContain(client.CheckedRows(), r => r.StartsWith("用户账户"));
+                });
+            }
+            finally
+            {
+                account["budget"] = budget;
+            }
+        }
+
+        [Fact]
         public void SecondUploadListsNoUploadedSuperCrownKeywordOrCrownList()
         {
             InClient(client =>
@@ -1106,6 +1130,20 @@ namespace Melrorix.Tests.Windows.Forms
             }).ToList();
             BSuperCrownkeyword.Insert(key, bought, null);
             BSuperCrownkeyword.DataValidation(key, bought.Select(k => k.Groupuuid).Distinct().ToArray(), bought.Select(k => k.RepeatTag.ToString()).ToArray());
+        }
+
+        /// <summary>账户 settings: the budget typed and 保存预算 clicked on the account tab.</summary>
+        public void SaveAccountBudget(string budget)
+        {
+            using (var form = new Form())
+            {
+                var tab = new Melrorix.Windows.MyControl.MyTabAccount();
+                form.Controls.Add(tab);
+                form.Show();
+                tab.Loading();
+                tab.Controls.Find("tbBudget", true)[0].Text = budget;
+                tab.Controls[0].Controls.OfType<Button>().First(b => b.Text == "保存预算").PerformClick();
+            }
         }
 
         /// <summary>In group 玫瑰: a PC (or mobile) crown list of 4 rows of 3 texts, as its wizard saves it.</summary>
