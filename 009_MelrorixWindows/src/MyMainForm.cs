@@ -1198,6 +1198,7 @@ namespace Melrorix.Windows {
 					// data into the current database, and the returned plans are appended to the
 					// tree.
 					ShowValueProgress progress = new ShowValueProgress("导入备份中...", delegate {
+						string pathUnzip = ComData._pubPath + accID;
 						try {
 							TraceUtil.TracePerformanceStart("ImportBackup");
 							DBKey bakKey = new DBKey() {
@@ -1208,7 +1209,6 @@ namespace Melrorix.Windows {
 							};
 							string bakDataBasePath = ManagerFile.GetDataBasePath(bakKey);
 							string pathZip = ofd.FileName;
-							string pathUnzip = ComData._pubPath + accID;
 							if (Directory.Exists(pathUnzip)) {
 								MyPicUtils.DeleteFolder(pathUnzip);
 							}
@@ -1236,8 +1236,8 @@ namespace Melrorix.Windows {
 							if (File.Exists(bakDataBasePath)) {
 								File.Delete(bakDataBasePath);
 							}
-							MyPicUtils.DeleteFolder(pathUnzip);
 						} finally {
+							MyPicUtils.DeleteFolder(pathUnzip);
 							TraceUtil.TracePerformanceOver("ImportBackup" , TimeTypes.UIOperation , null);
 						}
 						// Runs only when the work above did not return early or throw; the finally

@@ -193,7 +193,7 @@ namespace Melrorix.Tests.Windows.Shell
         }
 
         /// <summary>
-        /// 导出备份 on 输入与搜索生态推广, after 导入备份 of a 网页搜索推广 backup, zips the 输入 database alone.
+        /// 导出备份 on 输入与搜索生态推广, after 导入备份 of a 网页搜索推广 backup and of a zip that holds no database, zips the 输入 database alone.
         /// </summary>
         [Fact]
         public void InputBackupAfterAWebRestoreHoldsItsOwnDatabase()
@@ -209,6 +209,10 @@ namespace Melrorix.Tests.Windows.Shell
                 {
                     Backup(form, "Export", Path.Combine(dir, "web.zip"));
                     Backup(form, "Import", Path.Combine(dir, "web.zip"));
+                    Directory.CreateDirectory(Path.Combine(dir, "readme"));
+                    File.WriteAllText(Path.Combine(dir, "readme", "readme.txt"), "no database");
+                    MyFileCompress.CreateZip(Path.Combine(dir, "readme"), Path.Combine(dir, "readme.zip"));
+                    Backup(form, "Import", Path.Combine(dir, "readme.zip"));
                     Click(RibbonButton(form, "输入与搜索生态推广"), 5, 5);
                     BPlan.Insert(BAccount.GetDBKey(8006302), new List<MPlan> { new MPlan { Planuuid = "p2", CpcPlanId = 12, CpcPlanName = "输入计划" } });
                     Backup(form, "Export", Path.Combine(dir, "input.zip"));
