@@ -658,12 +658,13 @@ namespace Melrorix.Windows
                         aModelIdea.Description2, aModelIdea.ShowUrl, aModelIdea.VisitUrl);
             //本地验证是否重复
             List<MIdea> lstExistRepeatTagIdea = BIdea.GetExistRepeatTags(aDbkey, new List<string>() { aModelIdea.RepeatTag.ToString() });
-            // A repeat-tag match rejects the add. Every matching idea still marked ONLINE is
-            // stored with REPEAT_ELEMENT, and the user is asked to update and save instead.
+            // A repeat-tag match rejects the add, and the user is asked to update and save instead.
+            // Only matches still new (Add, as this dialog tags its ideas) get REPEAT_ELEMENT; the
+            // read loads RepeatTag alone (Tag 0), so no stored idea is written.
             if (lstExistRepeatTagIdea != null && lstExistRepeatTagIdea.Count > 0)
             {
                 List<MIdea> lstUpdateIdea = new List<MIdea>();
-                List<MIdea> lstDeleteIdea = lstExistRepeatTagIdea.FindAll(idea => idea.Tag == OnlineType.ONLINE);
+                List<MIdea> lstDeleteIdea = lstExistRepeatTagIdea.FindAll(idea => idea.Tag == OnlineType.Add);
                 foreach (MIdea existIdea in lstDeleteIdea)
                 {
                     existIdea.LocalState = ErrorCode.REPEAT_ELEMENT;

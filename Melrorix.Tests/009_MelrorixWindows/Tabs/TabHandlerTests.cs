@@ -774,6 +774,41 @@ namespace Melrorix.Tests.Windows.Tabs
             });
         }
 
+        /// <summary>
+        /// 添加 of an idea the group already holds (downloaded): the dialog warns and stays open, no idea is added and the
+        /// downloaded one stays as it was.
+        /// </summary>
+        [Fact]
+        public void Idea_AddOfADownloadedIdeaWarnsAndWritesNothing()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000096);
+                string[] v = { "同城鲜花预订当日送达", "同城鲜花当日送达多种花束可选", "网上订花送花上门全城配送", "http://www.example.com", "http://www.example.com/a" };
+                BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 41, Planuuid = "p1", Groupuuid = "g1", Title = v[0], Description1 = v[1], Description2 = v[2], ShowUrl = v[3], VisitUrl = v[4],
+                    RepeatTag = RENNOTIA.Bll.ModelService.IdeaValue.GetIdeaRepeatTag("g1", v[0], v[1], v[2], v[3], v[4]) }, null);
+                MyIdea tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                Form form = OpenTab(key, tab);
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g1");
+                string warning = null;
+                using (AnswerDialogs())
+                using (FillWhenOpen<MyIdeaAdd>(add =>
+                {
+                    Save(add, "btn_Save", "textBox_IdeaName", v[0], "textBox_DescOne", v[1], "textBox_DescTwo", v[2], "textBox_ShowUrl", v[3], "textBox_VisitUrl", v[4]);
+                    warning = add.Visible ? add.Controls.Find("label_Warning", true)[0].Text : null;
+                }))
+                {
+                    tab.button_add_Click(tab, EventArgs.Empty);
+                }
+                Assert.Equal(Melrorix.Language.AppErrors.MyIdeaAdd_PleUpdateSave_Ver, warning);
+                MIdea idea = BIdea.GetIdeaByGroupuuid(key, "g1").Single();
+                Assert.Equal(new object[] { "i1", 41L, v[1], v[4], OnlineType.None, ErrorCode.Normal }, new object[] { idea.Ideauuid, idea.IdeaID, idea.Description1, idea.VisitUrl, idea.Tag, idea.LocalState });
+                form.Dispose();
+            });
+        }
+
         [Fact]
         public void GroupAndIdea_EditUndone_LeaveNothingToUpload()
         {
