@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Melrorix.MyControl;
 using Melrorix.MyControl.MyControl;
@@ -23,11 +24,14 @@ namespace Melrorix.Tests.Windows.Tabs
     {
         /// <summary>
         /// 删除 of an uploaded idea and a new one, on the PC and the mobile tab: the new one leaves the store, the uploaded one
-        /// stays tagged Delete for the upload, and 还原 brings it back unchanged.
+        /// stays tagged Delete for the upload, and 还原 brings it back unchanged; the mouse then on its text links (where the
+        /// confirmation's OK lay) logs no error.
         /// </summary>
         [Fact]
         public void Delete_RemovesTheNewIdeaAndMarksTheUploadedOne_RestoreBringsItBack()
         {
+            var errors = new log4net.Appender.MemoryAppender { Threshold = log4net.Core.Level.Error };
+            log4net.Config.BasicConfigurator.Configure(errors);
             foreach (DeviceType device in new[] { DeviceType.PC, DeviceType.Mobile })
             {
                 UiThread.Run(() =>
@@ -71,6 +75,9 @@ namespace Melrorix.Tests.Windows.Tabs
                     MSuperCrownidea restored = stored(uploaded.Extraideauuid);
                     Assert.Equal(OnlineType.None, restored.Tag);
                     Assert.Equal("鲜花速递当日送达", restored.Description);
+                    typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+                        new object[] { new DataGridViewCellEventArgs(grid.Columns[pc ? "C_SubchainName" : "C_TextSubchains"].Index, 0) });
+                    Assert.Empty(errors.GetEvents().Select(e => e.RenderedMessage));
                     grid.ClearSelection();
                     form.Dispose();
                 });
