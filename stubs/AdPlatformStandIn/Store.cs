@@ -197,7 +197,7 @@ namespace AdPlatformStandIn
             {
                 throw new Fault(2, "用户操作没权限");
             }
-            var added = (JObject)item.DeepClone();
+            var added = NoneMarked((JObject)item.DeepClone());
             // Nulls and the SOAP types' xxxSpecified flags are not material fields.
             foreach (var p in added.Properties().Where(p => p.Value.Type == JTokenType.Null || p.Name.EndsWith("Specified")).ToList()) p.Remove();
             // A super crown key is a bought keyword: it keeps the keyword's id.
@@ -208,16 +208,25 @@ namespace AdPlatformStandIn
             return added;
         }
 
+        /// <summary>Empties each list of the one word "$", the client's mark for no (negative) words.</summary>
+        private static JObject NoneMarked(JObject item)
+        {
+            foreach (var words in item.PropertyValues().OfType<JArray>().Where(w => JToken.DeepEquals(w, new JArray("$")))) words.Clear();
+            return item;
+        }
+
         public JObject Update(JObject account, Kind kind, JObject item)
         {
             var stored = Find(account, kind, (long?)item[kind.IdField] ?? 0);
             if (stored == null) throw new Fault(2, "用户操作没权限");
-            foreach (var p in item.Properties())
+            foreach (var p in NoneMarked(item).Properties())
             {
                 if (p.Value.Type == JTokenType.Null || ReadOnly.Contains(p.Name) || p.Name == kind.IdField || p.Name.EndsWith("Specified")) continue;
                 if (p.Name == kind.ParentField && ((long)p.Value == 0 || Find(account, kind.Parent, (long)p.Value) == null)) continue;
                 // An extra idea's update sends only its changed sub-links, each by its rank; the others stay.
                 if (p.Name == "exIdeaSubChains") stored[p.Name] = new JArray(Api.Objects(stored[p.Name]).Where(s => !Api.Objects(p.Value).Any(n => (int?)n["rank"] == (int?)s["rank"])).Concat(Api.Objects(p.Value)).OrderBy(s => (int?)s["rank"]));
+                // A super crown idea's update sends only its changed text links (an empty part when none); the others stay.
+                else if (p.Name == "scTextSubChainType" && stored[p.Name] is JObject links) links.Merge(p.Value);
                 // A crown list's update sends its 6 rows with only the changed cells; the others stay.
                 else if (p.Name == "crownListRowList") stored[p.Name] = new JArray(Api.Objects(p.Value).Select((r, i) => { var row = (JObject)(Api.Objects(stored[p.Name]).ElementAtOrDefault(i)?.DeepClone() ?? new JObject()); row.Merge(r, new JsonMergeSettings { MergeNullValueHandling = MergeNullValueHandling.Ignore }); return row; }));
                 else stored[p.Name] = p.Value.DeepClone();

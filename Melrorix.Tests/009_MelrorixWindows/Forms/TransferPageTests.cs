@@ -182,6 +182,8 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Subset(new HashSet<string>(client.UploadedRows()), new HashSet<string> { "推广计划 1/1/0", "推广组 2/2/0", "创意 2/2/0", "关键词 3/3/0" });
                 // Each pasted keyword and idea holds the id the platform gave its new group.
                 Assert.All(client.PastedGroupIds(), ids => Assert.NotEqual(0L, Assert.Single(ids)));
+                // The pasted groups have no negative words (the client sends "$" for none).
+                Assert.All(client.PastedGroupIds().Select(ids => standIn.Store.Find(standIn.Store.FindAccount("8000001"), Store.Group, ids[0])), g => Assert.Empty(g["negativeWords"].Concat(g["exactNegativeWords"])));
             });
         }
 
@@ -419,6 +421,36 @@ namespace Melrorix.Tests.Windows.Forms
             finally
             {
                 // Another test of this class counts the super crown ideas the stand-in holds.
+                standIn.Store.Delete(account, Store.SuperCrown, standIn.Store.Items(account, Store.SuperCrown).Except(held).Select(i => (long)i["scId"]).ToList());
+            }
+        }
+
+        [Fact]
+        public void PausedUploadedSuperCrownIdeasKeepTheirTextLinksAfterTheirUploadAndADownload()
+        {
+            JObject account = standIn.Store.FindAccount("8000001");
+            List<JObject> held = standIn.Store.Items(account, Store.SuperCrown).ToList();
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.Download());
+                    client.AddSuperCrownidea();
+                    client.AddMobileSuperCrownidea();
+                    client.Upload();
+                    Assert.Equal("下载完成", client.DownloadCrowns());
+                    string[] uploaded = client.CrownMaterials();
+
+                    client.PauseSuperCrownidea();
+                    client.PauseMobileSuperCrownidea();
+                    Assert.Equal(2, client.Upload());
+                    Assert.Equal("下载完成", client.DownloadCrowns());
+                    Assert.Equal(uploaded, client.CrownMaterials());
+                });
+            }
+            finally
+            {
                 standIn.Store.Delete(account, Store.SuperCrown, standIn.Store.Items(account, Store.SuperCrown).Except(held).Select(i => (long)i["scId"]).ToList());
             }
         }
@@ -999,6 +1031,17 @@ namespace Melrorix.Tests.Windows.Forms
             paused.PauseTag = ColumnState.Edited;
             RENNOTIA.Bll.ModelService.SuperCrownideaValue.GetTag(paused);
             BSuperCrownidea.Update(key, paused, null);
+        }
+
+        /// <summary>暂停 of group 百合's mobile super crown idea, as its tab's 启用/暂停 does.</summary>
+        public void PauseMobileSuperCrownidea()
+        {
+            MSuperCrownidea paused = BMobileSuperCrownidea.GetListPauseByIndex(key, BMobileSuperCrownidea.GetExtraideaByGroupuuid(key, BGroup.GetListAll(key).Single(x => x.GroupID == 11012).Groupuuid).Select(i => i.Extraideauuid).ToArray(), true).Single();
+            paused.Pause = true;
+            paused.PauseTag = ColumnState.Modified;
+            paused.LocalState = RENNOTIA.Bll.ModelService.MobileSuperCrownideaValue.Validate(paused, BAccount.CurrentAccount.domains);
+            RENNOTIA.Bll.ModelService.MobileSuperCrownideaValue.GetTag(paused);
+            BMobileSuperCrownidea.Update(key, new List<MSuperCrownidea> { paused });
         }
 
         /// <summary>删除 of the group's uploaded PC super crown idea, as the tab does: tagged 删除 for the upload.</summary>
