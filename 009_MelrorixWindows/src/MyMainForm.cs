@@ -780,23 +780,23 @@ namespace Melrorix.Windows {
 		}
 
 		/// <summary>
-		/// The subject's notifications are marshalled to the UI thread with BeginInvoke. Update and
-		/// Complete are dropped while no dialog exists yet.
+		/// The subject's notifications are marshalled to the UI thread with BeginInvoke. The posted
+		/// callbacks run in order, after Init's has made the dialog.
 		/// </summary>
 		void updateQualityStatusSubject_CompleteNotify(object sender, string msg) {
-			if (updateQualityStatusDlg != null) {
-				this.BeginInvoke(new DisplayHandler(delegate {
+			this.BeginInvoke(new DisplayHandler(delegate {
+				if (updateQualityStatusDlg != null) {
 					updateQualityStatusDlg.Complete(msg);
-				}));
-			}
+				}
+			}));
 		}
 
 		void updateQualityStatusSubject_UpdateNotify(object sender, BackOperationMessage msg) {
-			if (updateQualityStatusDlg != null) {
-				this.BeginInvoke(new DisplayHandler(delegate {
+			this.BeginInvoke(new DisplayHandler(delegate {
+				if (updateQualityStatusDlg != null) {
 					updateQualityStatusDlg.Update(msg);
-				}));
-			}
+				}
+			}));
 		}
 
 		/// <summary>

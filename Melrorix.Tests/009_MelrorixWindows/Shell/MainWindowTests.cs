@@ -251,6 +251,38 @@ namespace Melrorix.Tests.Windows.Shell
             });
         }
 
+        /// <summary>
+        /// 同步质量度和状态 that ends while the UI thread is still busy, before its window is shown: the window shows its end.
+        /// </summary>
+        [Fact]
+        public void QualitySyncEndedBeforeItsWindowShowsShowsItsEnd()
+        {
+            Run(() =>
+            {
+                var form = Open(8006801);
+                BUser.LoginUserDicsGet(BUser.CurrentUser).RememberPassword = true;
+                Click(RibbonButton(form, "同步质量度和状态"), 5, 5);
+                var ended = new System.Threading.ManualResetEvent(false);
+                ((UpdateQualityStatusSubject)typeof(MyMainForm).GetField("updateQualityStatusSubject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).CompleteNotify += (s, m) => ended.Set();
+                Assert.True(ended.WaitOne(30000));
+                string shown = null;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (MyBackOperationMessageDialog dialog in Application.OpenForms.OfType<MyBackOperationMessageDialog>().Where(f => f.Visible).ToList())
+                    {
+                        shown = dialog.Controls.Find("label_Status", true).Single().Text + " " + dialog.Controls.Find("pbProgress", true).OfType<ProgressBar>().Single().Value;
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                WaitFor(() => shown != null);
+                timer.Stop();
+                Assert.Equal("更新完成 100", shown);
+                form.Dispose();
+            });
+        }
+
         private static void Backup(MyMainForm form, string export, string file)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(file));
