@@ -13,6 +13,9 @@ namespace Melrorix.MyControl
     {
         protected DialogHeader dialogHeader1;
 
+        /// <summary> The wizard step that showed this one through ShowNextStep. </summary>
+        private MyDialogForm previousStep;
+
         public MyDialogForm()
         {
             dialogHeader1 = new DialogHeader();
@@ -49,12 +52,16 @@ namespace Melrorix.MyControl
         }
 
         /// <summary>
-        /// Shows a wizard's next step over this one. When that step closes (saved or cancelled; 上一步 only hides it),
-        /// this step ends too, closed here from its own loop: under Mono a close from the next step (its FormClosed or
-        /// its save) leaves this hidden step modal and the main window disabled.
+        /// Shows a wizard's next step over this one. When that step closes (saved or cancelled), this step ends too,
+        /// closed here from its own loop: under Mono a close from the next step (its FormClosed or its save) leaves this
+        /// hidden step modal and the main window disabled. 上一步 only hides the next step, which ends its loop; Mono
+        /// enables the windows a dialog disabled only when it closes, so this step is enabled here. This step's 下一步
+        /// shows the hidden step again (Show), over this one the same way (SetVisibleCore): its Load, which Mono runs
+        /// again, hides this step, whose loop has to wait under the next step's.
         /// </summary>
-        public void ShowNextStep(Form next)
+        public void ShowNextStep(MyDialogForm next)
         {
+            next.previousStep = this;
             bool closed = false;
             next.FormClosed += (s, e) => closed = true;
             next.ShowDialog();
@@ -62,6 +69,20 @@ namespace Melrorix.MyControl
             {
                 MyTools.FormClose(this);
             }
+            else
+            {
+                Enabled = true;
+            }
+        }
+
+        protected override void SetVisibleCore(bool value)
+        {
+            if (value && previousStep != null && !Modal)
+            {
+                previousStep.ShowNextStep(this);
+                return;
+            }
+            base.SetVisibleCore(value);
         }
     }
 }

@@ -57,6 +57,8 @@ namespace Melrorix.Tests.Windows.Forms
             var before = Application.OpenForms.Cast<Form>().ToList();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             Form seen = null;
+            // Closed, so that the test fails rather than waits: a step left modal or disabled takes no Close under Mono.
+            Action dispose = () => add.BeginInvoke(new Action(() => Application.OpenForms.Cast<Form>().Except(before).Reverse().ToList().ForEach(f => f.Dispose())));
             timer.Tick += (s, e) =>
             {
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType() == steps[next].Key);
@@ -76,9 +78,9 @@ namespace Melrorix.Tests.Windows.Forms
                         Thread.Sleep(5000);
                         if (!returned)
                         {
-                            // Still in a step's loop, the main window disabled: closed, so that the test fails rather than waits.
+                            // Still in a step's loop, the main window disabled.
                             warning = warning ?? "the wizard stayed open";
-                            add.BeginInvoke(new Action(() => Application.OpenForms.Cast<Form>().Except(before).Reverse().ToList().ForEach(f => f.Dispose())));
+                            dispose();
                         }
                     }) { IsBackground = true }.Start();
                 }
@@ -92,7 +94,7 @@ namespace Melrorix.Tests.Windows.Forms
                     catch (Exception ex)
                     {
                         warning = ex.ToString();
-                        form.Close();
+                        dispose();
                     }
                 }));
             };
@@ -230,25 +232,64 @@ namespace Melrorix.Tests.Windows.Forms
                 var tab = new MyPCCrownList();
                 MyApplication.C_PCCrownList = tab;
                 DBKey key = Open(8002601, tab);
-                // Rows of 48 bytes: 40 to 60 are allowed.
-                var boxes = new List<string>();
-                for (int row = 1; row <= 4; row++)
-                {
-                    for (int col = 1; col <= 3; col++)
-                    {
-                        boxes.AddRange(new[] { "tbText" + row + col, "flower-shop-" + row + "-" + col });
-                    }
-                }
 
                 RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(),
                     Step<MyPcCrownListAdds>(Next),
-                    Step<MyPcCrownListAdds2>(f => Fill(f, new string[0], "btOK", boxes.ToArray())));
+                    Step<MyPcCrownListAdds2>(f => Fill(f, new string[0], "btOK", CrownListCells())));
 
                 MCrownList added = BCrownList.GetExtraideaByGroupuuid(key, "g1", DeviceType.PC).Single();
                 Assert.Equal(4, added.RowCount);
                 Assert.Equal(3, added.ColCount);
                 Assert.Equal("flower-shop-2-3", added.SubchainList.Single(c => c.Rank == CrownListSubchainRank.Row2Subchain3).Name);
                 Assert.Equal(OnlineType.Add, added.Tag);
+                tab.FindForm().Close();
+            });
+        }
+
+        /// <summary> Rows of 48 bytes (40 to 60 are allowed): the boxes and their texts. </summary>
+        private static string[] CrownListCells()
+        {
+            var boxes = new List<string>();
+            for (int row = 1; row <= 4; row++)
+            {
+                for (int col = 1; col <= 3; col++)
+                {
+                    boxes.AddRange(new[] { "tbText" + row + col, "flower-shop-" + row + "-" + col });
+                }
+            }
+            return boxes.ToArray();
+        }
+
+        /// <summary>
+        /// 上一步 in step 2 brings step 1 back usable with its choice; its 下一步 shows step 2 again with what was typed
+        /// there, and the save ends the wizard.
+        /// </summary>
+        [Fact]
+        public void PcCrownList_AddWizard_BackThenNextThenSaves()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MyPCCrownList();
+                MyApplication.C_PCCrownList = tab;
+                DBKey key = Open(8002613, tab);
+
+                RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(),
+                    Step<MyPcCrownListAdds>(Next),
+                    Step<MyPcCrownListAdds2>(f =>
+                    {
+                        f.Controls.Find("tbText11", true)[0].Text = "flower-shop-1-1";
+                        f.Controls.Find("btPriv", true).OfType<Button>().First().PerformClick();
+                    }),
+                    Step<MyPcCrownListAdds>(f =>
+                    {
+                        Assert.True(f.Enabled);
+                        Assert.Contains("g1", ((MySuperExtraExportTreeView)f.Controls.Find("ExTreeViewAccount", true)[0]).GetModel().Groupuuids.Values.SelectMany(g => g));
+                        Next(f);
+                    }),
+                    Step<MyPcCrownListAdds2>(f => Fill(f, new string[0], "btOK", CrownListCells().Skip(2).ToArray())));
+
+                MCrownList added = BCrownList.GetExtraideaByGroupuuid(key, "g1", DeviceType.PC).Single();
+                Assert.Equal("flower-shop-1-1", added.SubchainList.Single(c => c.Rank == CrownListSubchainRank.Row1Subchain1).Name);
                 tab.FindForm().Close();
             });
         }
