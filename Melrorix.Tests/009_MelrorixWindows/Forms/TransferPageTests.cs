@@ -35,6 +35,21 @@ namespace Melrorix.Tests.Windows.Forms
             this.standIn = standIn;
         }
 
+        /// <summary> InClient; the super crown ideas the test added to the stand-in go after it, since another test of this class counts them. </summary>
+        private void InClientRemovingNewSuperCrowns(Action<TransferPageRunner> test)
+        {
+            JObject account = standIn.Store.FindAccount("8000001");
+            List<JObject> held = standIn.Store.Items(account, Store.SuperCrown).ToList();
+            try
+            {
+                InClient(test);
+            }
+            finally
+            {
+                standIn.Store.Delete(account, Store.SuperCrown, standIn.Store.Items(account, Store.SuperCrown).Except(held).Select(i => (long)i["scId"]).ToList());
+            }
+        }
+
         /// <summary>
         /// The client's files in a folder of its own, with the address file of this fixture's stand-in: test runs
         /// of other groups rewrite 20180209.XMl and Setting.xml beside the shared ones, which sent the upload to
@@ -420,63 +435,44 @@ namespace Melrorix.Tests.Windows.Forms
         [Fact]
         public void FullDownloadBringsBackTheUploadedCrownMaterialsAndAGroupPriceKeyword()
         {
-            JObject account = standIn.Store.FindAccount("8000001");
-            List<JObject> held = standIn.Store.Items(account, Store.SuperCrown).ToList();
-            try
+            InClientRemovingNewSuperCrowns(client =>
             {
-                InClient(client =>
-                {
-                    client.Seed();
-                    Assert.Equal("下载完成", client.Download());
-                    client.AddSuperCrownidea();
-                    client.AddMobileSuperCrownidea();
-                    client.AddNewMaterials();
-                    client.AddPcCrownList(DeviceType.Mobile);
-                    // 红玫瑰 uses its group's price (1.5); paused, it uploads as an update.
-                    client.PauseKeyword(110112);
-                    client.Upload();
-                    string[] uploaded = client.CrownMaterials();
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.AddSuperCrownidea();
+                client.AddMobileSuperCrownidea();
+                client.AddNewMaterials();
+                client.AddPcCrownList(DeviceType.Mobile);
+                // 红玫瑰 uses its group's price (1.5); paused, it uploads as an update.
+                client.PauseKeyword(110112);
+                client.Upload();
+                string[] uploaded = client.CrownMaterials();
 
-                    Assert.Equal("下载完成", client.DownloadCrowns());
-                    Assert.Subset(new HashSet<string>(client.CrownMaterials()), new HashSet<string>(uploaded));
-                    Assert.Equal("1.5", client.DownloadedPrice("110112"));
-                });
-            }
-            finally
-            {
-                // Another test of this class counts the super crown ideas the stand-in holds.
-                standIn.Store.Delete(account, Store.SuperCrown, standIn.Store.Items(account, Store.SuperCrown).Except(held).Select(i => (long)i["scId"]).ToList());
-            }
+                Assert.Equal("下载完成", client.DownloadCrowns());
+                Assert.Subset(new HashSet<string>(client.CrownMaterials()), new HashSet<string>(uploaded));
+                Assert.Equal("1.5", client.DownloadedPrice("110112"));
+            });
         }
 
         [Fact]
         public void PausedUploadedSuperCrownIdeasKeepTheirTextLinksAfterTheirUploadAndADownload()
         {
-            JObject account = standIn.Store.FindAccount("8000001");
-            List<JObject> held = standIn.Store.Items(account, Store.SuperCrown).ToList();
-            try
+            InClientRemovingNewSuperCrowns(client =>
             {
-                InClient(client =>
-                {
-                    client.Seed();
-                    Assert.Equal("下载完成", client.Download());
-                    client.AddSuperCrownidea();
-                    client.AddMobileSuperCrownidea();
-                    client.Upload();
-                    Assert.Equal("下载完成", client.DownloadCrowns());
-                    string[] uploaded = client.CrownMaterials();
+                client.Seed();
+                Assert.Equal("下载完成", client.Download());
+                client.AddSuperCrownidea();
+                client.AddMobileSuperCrownidea();
+                client.Upload();
+                Assert.Equal("下载完成", client.DownloadCrowns());
+                string[] uploaded = client.CrownMaterials();
 
-                    client.PauseSuperCrownidea();
-                    client.PauseMobileSuperCrownidea();
-                    Assert.Equal(2, client.Upload());
-                    Assert.Equal("下载完成", client.DownloadCrowns());
-                    Assert.Equal(uploaded, client.CrownMaterials());
-                });
-            }
-            finally
-            {
-                standIn.Store.Delete(account, Store.SuperCrown, standIn.Store.Items(account, Store.SuperCrown).Except(held).Select(i => (long)i["scId"]).ToList());
-            }
+                client.PauseSuperCrownidea();
+                client.PauseMobileSuperCrownidea();
+                Assert.Equal(2, client.Upload());
+                Assert.Equal("下载完成", client.DownloadCrowns());
+                Assert.Equal(uploaded, client.CrownMaterials());
+            });
         }
 
         [Fact]
