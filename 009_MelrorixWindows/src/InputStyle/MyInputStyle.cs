@@ -181,28 +181,25 @@ namespace Melrorix.Windows.InputStyle
                 };
             }
 
-            this.iShowValueProgress = new Melrorix.Windows.ShowValueProgress("加载高级样式列表", new ShowValueProgress.CallBackEvent(() =>
+            // The wait window on the grid's thread, one reload of the tab at a time (see ShowValueProgress.Reload), as the crown tabs'.
+            ShowValueProgress.Reload(this.myDGV_InputStyle, reloadLock, "加载高级样式列表", () =>
             {
-                this.myDGV_InputStyle.Invoke(new RENNOTIA.Common.MyDelegate(() =>
+                // The lock stops two reloads from rebuilding the index list and row count at
+                // the same time.
+                lock (tableLoadingLock)
                 {
-                    // The lock stops two reloads from rebuilding the index list and row count at
-                    // the same time. The Invoke has already moved this work onto the UI thread.
-                    lock (tableLoadingLock)
+                    try
                     {
-                        try
-                        {
-                            System.Data.SQLite.SQLiteParameter[] parameters;
-                            BindingDataIndex(MyApplication.C_Search.Sqlwhere(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, this.aDbkey, out parameters), this.sqlSorts, parameters);
-                            this.SetDisplayDataCount();
-                        }
-                        catch (Exception ex)
-                        {
-                            RENNOTIA.Log.MyLog.Windows.Print.Fatal("初始化高级样式列表发生异常:", ex);
-                        }
+                        System.Data.SQLite.SQLiteParameter[] parameters;
+                        BindingDataIndex(MyApplication.C_Search.Sqlwhere(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, this.aDbkey, out parameters), this.sqlSorts, parameters);
+                        this.SetDisplayDataCount();
                     }
-                }));
-            }));
-            this.iShowValueProgress.ShowDialog();
+                    catch (Exception ex)
+                    {
+                        RENNOTIA.Log.MyLog.Windows.Print.Fatal("初始化高级样式列表发生异常:", ex);
+                    }
+                }
+            });
         }
 
         /// <summary>
