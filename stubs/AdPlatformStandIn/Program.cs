@@ -66,6 +66,7 @@ namespace AdPlatformStandIn
         private void Serve(HttpListenerContext ctx)
         {
             var req = ctx.Request;
+            ctx.Response.KeepAlive = false;
             string path = req.Url.AbsolutePath;
             var raw = new MemoryStream();
             req.InputStream.CopyTo(raw);
