@@ -84,7 +84,10 @@ namespace Melrorix.Windows
                 _account.ExcludeIpsTag = ColumnState.unUploaded;
                 _account.RegionsBackup = _account.Regions;
                 _account.RegionsTag = ColumnState.unUploaded;
-                BAccount.Update(aDbkey, _account, null);
+                foreach (MelrorixAdTypes adType in Enum.GetValues(typeof(MelrorixAdTypes)))
+                {
+                    BAccount.Update(new DBKey { Type = aDbkey.Type, Key = aDbkey.Key, AdType = adType }, _account, null);
+                }
                 args.FailedCount = 0;
                 args.SuccessCount = 1;
                 args.TotalCount = 1;

@@ -404,6 +404,31 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void UploadOnTheOtherPlatformAfterAnAccountBudgetUploadListsNoAccount()
+        {
+            JObject account = standIn.Store.FindAccount("8000001");
+            JToken budget = account["budget"];
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.Download());
+                    Assert.Equal("下载完成", client.Download(MelrorixAdTypes.CPS));
+                    client.SaveAccountBudget("350");
+                    client.Upload();
+                    Assert.Contains("用户账户 1/1/0", client.UploadedRows());
+                    client.Upload(MelrorixAdTypes.CPS);
+                    Assert.DoesNotContain(client.CheckedRows(), r => r.StartsWith("用户账户"));
+                });
+            }
+            finally
+            {
+                account["budget"] = budget;
+            }
+        }
+
+        [Fact]
         public void SecondUploadListsNoUploadedSuperCrownKeywordOrCrownList()
         {
             InClient(client =>
