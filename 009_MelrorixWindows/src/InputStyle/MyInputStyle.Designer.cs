@@ -930,6 +930,7 @@ namespace Melrorix.Windows.InputStyle
         private Dictionary<Melrorix.MyControl.MyButton, Melrorix.MyControl.MyTextBox> textboxWildcardMapping = new Dictionary<Melrorix.MyControl.MyButton, Melrorix.MyControl.MyTextBox>();
         private Dictionary<Melrorix.MyControl.MyTextBox, Label> textboxWordCountMapping = new Dictionary<Melrorix.MyControl.MyTextBox, Label>();
         private List<RENNOTIA.Model.SqlSort> sqlSorts;
+        private ShowValueProgress iShowValueProgress;
         private static object reloadLock = "MyInputStyle.reloadLock";
         private ShowStateProgress iShowStateProgress;
         private Label lbPic;

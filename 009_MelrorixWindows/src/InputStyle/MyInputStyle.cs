@@ -181,25 +181,27 @@ namespace Melrorix.Windows.InputStyle
                 };
             }
 
-            // The wait window on the grid's thread, one reload of the tab at a time (see ShowValueProgress.Reload), as the crown tabs'.
-            ShowValueProgress.Reload(this.myDGV_InputStyle, reloadLock, "加载高级样式列表", () =>
+            ShowValueProgress.Reload(this.myDGV_InputStyle, reloadLock, "加载高级样式列表", new MethodInvoker(() =>
             {
-                // The lock stops two reloads from rebuilding the index list and row count at
-                // the same time.
-                lock (tableLoadingLock)
+                this.myDGV_InputStyle.Invoke(new RENNOTIA.Common.MyDelegate(() =>
                 {
-                    try
+                    // The lock stops two reloads from rebuilding the index list and row count at
+                    // the same time. The Invoke has already moved this work onto the UI thread.
+                    lock (tableLoadingLock)
                     {
-                        System.Data.SQLite.SQLiteParameter[] parameters;
-                        BindingDataIndex(MyApplication.C_Search.Sqlwhere(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, this.aDbkey, out parameters), this.sqlSorts, parameters);
-                        this.SetDisplayDataCount();
+                        try
+                        {
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            BindingDataIndex(MyApplication.C_Search.Sqlwhere(RENNOTIA.Model.EMAdvanceSearchType.InputStyle, this.aDbkey, out parameters), this.sqlSorts, parameters);
+                            this.SetDisplayDataCount();
+                        }
+                        catch (Exception ex)
+                        {
+                            RENNOTIA.Log.MyLog.Windows.Print.Fatal("初始化高级样式列表发生异常:", ex);
+                        }
                     }
-                    catch (Exception ex)
-                    {
-                        RENNOTIA.Log.MyLog.Windows.Print.Fatal("初始化高级样式列表发生异常:", ex);
-                    }
-                }
-            });
+                }));
+            }));
         }
 
         /// <summary>

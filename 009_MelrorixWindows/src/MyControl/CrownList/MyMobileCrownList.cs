@@ -95,28 +95,31 @@ namespace Melrorix.Windows.MyControl.CrownList
                 this.sqlSorts = new List<SqlSort>();
                 this.sqlSorts.Add(new SqlSort { ColumnName = "rowid", Order = Order.ASC });
             }
-            // The wait window on the grid's thread, one reload of the tab at a time (see ShowValueProgress.Reload), as the PC tab's.
-            ShowValueProgress.Reload(this.myDGV_MobileCrownList, reloadLock, "加载皇冠列表", () =>
-            {
-                // The lock is static, so only one load at a time runs across every
-                // instance of this control. Exceptions are logged and not
-                // rethrown.
-                lock (tableLoadingLock)
-                {
-                    try
-                    {
-                        // This runs first because SetDisplayDataCount reads
-                        // BCrownList.extraIdeaIndexList right after it.
-                        System.Data.SQLite.SQLiteParameter[] parameters;
-                        _crownListPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.SuperCrown, aDbkey, out parameters), this.sqlSorts, parameters);
-                        this.SetDisplayDataCount();
-                    }
-                    catch (Exception err)
-                    {
-                        MyLog.Windows.Print.Fatal("初始化皇冠列表发生异常:", err);
-                    }
-                }
-            });
+            ShowValueProgress.Reload(this.myDGV_MobileCrownList, reloadLock, "加载皇冠列表",
+                        () =>
+                        {
+                            this.myDGV_MobileCrownList.Invoke(new MyDelegate(() =>
+                            {
+                                // The lock is static, so only one load at a time runs across every
+                                // instance of this control. Exceptions are logged and not
+                                // rethrown.
+                                lock (tableLoadingLock)
+                                {
+                                    try
+                                    {
+                                        // This runs first because SetDisplayDataCount reads
+                                        // BCrownList.extraIdeaIndexList right after it.
+                                        System.Data.SQLite.SQLiteParameter[] parameters;
+                                        _crownListPresenter.BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.SuperCrown, aDbkey, out parameters), this.sqlSorts, parameters);
+                                        this.SetDisplayDataCount();
+                                    }
+                                    catch (Exception err)
+                                    {
+                                        MyLog.Windows.Print.Fatal("初始化皇冠列表发生异常:", err);
+                                    }
+                                }
+                            }));
+                        });
         }
 
         /// <summary>
@@ -151,6 +154,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         /// </summary>
         private System.Threading.Timer runWorkerAsyncTimer;
 
+        private ShowValueProgress iShowValueProgress;
         private static object reloadLock = "MyMobileCrownList.reloadLock";
         private ShowStateProgress iShowStateProgress;
 

@@ -79,6 +79,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         private MyDataGridViewAutoFilterColumnHeaderCell curHeaderCell;
 
         private System.Threading.Timer runWorkerAsyncTimer;
+        private ShowValueProgress iShowValueProgress;
         private static object reloadLock = "MyPCCrownList.reloadLock";
         private ShowStateProgress iShowStateProgress;
         private readonly ImageToolTip HoverZoom = new ImageToolTip();
@@ -89,8 +90,8 @@ namespace Melrorix.Windows.MyControl.CrownList
         private static object tableLoadingLock = "MyPCCrownList.tableLoadingLock";
 
         /// <summary>
-        /// Runs on the timer thread. The wait window on the grid's thread, one reload of the tab at a time (see
-        /// ShowValueProgress.Reload), as the super crown tabs'.
+        /// Runs on the timer thread. Overlapping reloads each open their own progress dialog and
+        /// bind one after another under tableLoadingLock.
         /// </summary>
         private void RunWorkerAsync(object o)
         {
@@ -103,21 +104,24 @@ namespace Melrorix.Windows.MyControl.CrownList
             InitSqlSort();
             ShowValueProgress.Reload(myDGV_PCCrownList, reloadLock, "加载皇冠列表", () =>
             {
-                lock (tableLoadingLock)
+                this.myDGV_PCCrownList.Invoke(new MyDelegate(() =>
                 {
-                    try
+                    lock (tableLoadingLock)
                     {
-                        System.Data.SQLite.SQLiteParameter[] parameters;
-                        BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.PCCrownList, aDbkey, out parameters), sqlSorts, parameters);
-                        SetDisplayDataCount();
+                        try
+                        {
+                            System.Data.SQLite.SQLiteParameter[] parameters;
+                            BindingDataIndex(MyApplication.C_Search.Sqlwhere(EMAdvanceSearchType.PCCrownList, aDbkey, out parameters), sqlSorts, parameters);
+                            SetDisplayDataCount();
+                        }
+                        catch (Exception ex)
+                        {
+                            // Failures are only logged. The row count and count label are then
+                            // left as they were before this load.
+                            MyLog.Windows.Print.Fatal("初始化皇冠列表发生异常:", ex);
+                        }
                     }
-                    catch (Exception ex)
-                    {
-                        // Failures are only logged. The row count and count label are then
-                        // left as they were before this load.
-                        MyLog.Windows.Print.Fatal("初始化皇冠列表发生异常:", ex);
-                    }
-                }
+                }));
             });
         }
 
