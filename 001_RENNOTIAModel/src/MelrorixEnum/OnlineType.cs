@@ -47,7 +47,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         Adding = 1,
         BatchAdd = 1,
         Create = 1,
-        Draft = 1,
+        Draft = 175,
         INSERT = 1,
         Insert = 1,
         IsInsertOnline = 1,

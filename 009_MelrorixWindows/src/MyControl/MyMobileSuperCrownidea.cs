@@ -67,6 +67,7 @@ namespace Melrorix.Windows.MyControl
                 {
                     // 草稿状态
                     case OnlineType.Draft:
+                    case OnlineType.Add:
                         // Draft rows were never uploaded, so they are removed outright instead of
                         // being marked deleted.
                         aOpList1.Add(extraidea.Extraideauuid);

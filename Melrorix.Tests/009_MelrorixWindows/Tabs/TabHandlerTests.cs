@@ -263,6 +263,49 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
+        public void Plan_NewPlansRenamePauseAndBudgetInTheEditPanelAreStored()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8000029);
+                MyPlan tab = new MyPlan();
+                MyApplication.C_Plan = tab;
+                Form form = OpenTab(key, tab);
+                using (AnswerDialogs())
+                {
+                    tab.Loading();
+                    WaitFor(() => tab.myDGV_plans.RowCount == 1);
+                    using (FillWhenOpen<MyPlanAdd>(add => Save(add, "mybutton_add", "textBox_cpcPlanName", "夏季计划")))
+                    {
+                        Handler(tab, "button_add_Click", tab, EventArgs.Empty);
+                    }
+                    WaitFor(() => tab.myDGV_plans.RowCount == 2);
+                    string uuid = BPlan.GetListAll(key).Single(p => p.CpcPlanName == "夏季计划").Planuuid;
+
+                    // The plan not yet uploaded, renamed, paused and given a budget in the edit panel below the grid.
+                    Select(tab.myDGV_plans, BPlan.planIndexList.IndexOf(uuid));
+                    Edit(tab, "textBox_cpcPlanName", "textBox_Leave", "秋季计划");
+                    ComboBox pause = Field<ComboBox>(tab, "comboBox_pause");
+                    pause.SelectedItem = pause.Items.Cast<MyItem>().Single(i => true.Equals(i.Value));
+                    Handler(tab, "comboBox_SelectionChangeCommitted", pause, EventArgs.Empty);
+                    Edit(tab, "textBox_budget", "textBox_Leave", "300");
+                    MPlan plan = BPlan.GetPlanByID(key, uuid);
+                    Assert.Equal("秋季计划", plan.CpcPlanName);
+                    Assert.True(plan.Pause);
+                    Assert.Equal(300, plan.Budget);
+                    Assert.Equal(OnlineType.Add, plan.Tag);
+                    Assert.Equal(ErrorCode.Default, plan.LocalState);
+
+                    // A budget under the least the platform takes is marked as the plan's error.
+                    Edit(tab, "textBox_budget", "textBox_Leave", "30");
+                    Assert.Equal(ErrorCode.Plan_BudgetError, BPlan.GetPlanByID(key, uuid).LocalState);
+                    tab.myDGV_plans.ClearSelection();
+                }
+                form.Dispose();
+            });
+        }
+
+        [Fact]
         public void Keyword_AddEditDeleteRestore()
         {
             RunSta(() =>
