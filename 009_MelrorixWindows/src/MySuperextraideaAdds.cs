@@ -78,7 +78,8 @@ namespace Melrorix.Windows
                 return;
             }
             // Reuse an open second step: hand it the new selection and show it, instead of
-            // stacking another copy. ShowDialog blocks here until that step closes; Show does not.
+            // stacking another copy. Either blocks here until that step closes or goes back: Show
+            // shows it again through ShowNextStep (MyDialogForm.SetVisibleCore).
             if (MySuperextraideaAdds2.Instance == null)
             {
                 ShowNextStep(new MySuperextraideaAdds2(model));

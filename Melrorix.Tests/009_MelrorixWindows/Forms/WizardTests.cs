@@ -262,7 +262,7 @@ namespace Melrorix.Tests.Windows.Forms
 
         /// <summary>
         /// 上一步 in step 2 brings step 1 back usable with its choice; its 下一步 shows step 2 again with what was typed
-        /// there, and the save ends the wizard.
+        /// there, twice over, and the save ends the wizard.
         /// </summary>
         [Fact]
         public void PcCrownList_AddWizard_BackThenNextThenSaves()
@@ -273,25 +273,35 @@ namespace Melrorix.Tests.Windows.Forms
                 MyApplication.C_PCCrownList = tab;
                 DBKey key = Open(8002613, tab);
 
-                RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(),
-                    Step<MyPcCrownListAdds>(Next),
-                    Step<MyPcCrownListAdds2>(f =>
-                    {
-                        f.Controls.Find("tbText11", true)[0].Text = "flower-shop-1-1";
-                        f.Controls.Find("btPriv", true).OfType<Button>().First().PerformClick();
-                    }),
-                    Step<MyPcCrownListAdds>(f =>
-                    {
-                        Assert.True(f.Enabled);
-                        Assert.Contains("g1", ((MySuperExtraExportTreeView)f.Controls.Find("ExTreeViewAccount", true)[0]).GetModel().Groupuuids.Values.SelectMany(g => g));
-                        Next(f);
-                    }),
-                    Step<MyPcCrownListAdds2>(f => Fill(f, new string[0], "btOK", CrownListCells().Skip(2).ToArray())));
+                RunWizard(tab.Controls.Find("button_add", true).OfType<Button>().First(), BackThenNextTwice<MyPcCrownListAdds, MyPcCrownListAdds2>(
+                    f => f.Controls.Find("tbText11", true)[0].Text = "flower-shop-1-1",
+                    f => Fill(f, new string[0], "btOK", CrownListCells().Skip(2).ToArray())));
 
                 MCrownList added = BCrownList.GetExtraideaByGroupuuid(key, "g1", DeviceType.PC).Single();
                 Assert.Equal("flower-shop-1-1", added.SubchainList.Single(c => c.Rank == CrownListSubchainRank.Row1Subchain1).Name);
                 tab.FindForm().Close();
             });
+        }
+
+        /// <summary>
+        /// Step 1's 下一步, <paramref name="type"/> in step 2, then 上一步 and step 1's 下一步 twice (step 1 each time
+        /// usable with group g1 chosen), then <paramref name="last"/> in step 2.
+        /// </summary>
+        private static KeyValuePair<Type, Action<Form>>[] BackThenNextTwice<TStep1, TStep2>(Action<Form> type, Action<Form> last)
+        {
+            Action<Form> back = f => f.Controls.Find("btPriv", true).OfType<Button>().First().PerformClick();
+            var steps = new List<KeyValuePair<Type, Action<Form>>> { Step<TStep1>(Next), Step<TStep2>(f => { type(f); back(f); }) };
+            for (int i = 0; i < 2; i++)
+            {
+                steps.Add(Step<TStep1>(f =>
+                {
+                    Assert.True(f.Enabled);
+                    Assert.Contains("g1", ((MySuperExtraExportTreeView)f.Controls.Find("ExTreeViewAccount", true)[0]).GetModel().Groupuuids.Values.SelectMany(g => g));
+                    Next(f);
+                }));
+                steps.Add(Step<TStep2>(i == 0 ? back : last));
+            }
+            return steps.ToArray();
         }
 
         [Fact]
@@ -694,15 +704,10 @@ namespace Melrorix.Tests.Windows.Forms
                 var tab = new MySuperCrownidea();
                 MyApplication.C_PCSuperCrownidea = tab;
                 DBKey key = Open(8002608, tab);
-                var boxes = new List<string> { "tbDescription", "鲜花速递当日送达品质保证欢迎选购各种鲜花礼品花篮蛋糕", "tbPicUrl", "http://www.example.com/pic" };
-                for (int i = 1; i <= 26; i++)
-                {
-                    boxes.AddRange(new[] { "tbName" + i, "花品第" + i + "号", "tbUrl" + i, i >= 7 && i <= 11 ? string.Empty : "http://www.example.com/" + i });
-                }
 
                 RunWizard(tab.Controls.Find("btAdd", true).OfType<Button>().Single(),
                     Step<MySuperextraideaAdds>(Next),
-                    Step<MySuperextraideaAdds2>(f => Fill(f, new[] { "pbPic" }, "btOK", boxes.ToArray())));
+                    Step<MySuperextraideaAdds2>(f => Fill(f, new[] { "pbPic" }, "btOK", SuperCrownBoxes(true))));
 
                 Assert.Single(BSuperCrownidea.GetExtraideaByGroupuuid(key, "g1"));
                 tab.FindForm().Close();
@@ -718,6 +723,44 @@ namespace Melrorix.Tests.Windows.Forms
                 Assert.Equal("花品第6号", row["Activity2Name"]);
                 Assert.Equal("花品第26号", row["Row4Column5Name"]);
                 grid.FindForm().Close();
+            });
+        }
+
+        /// <summary> The PC idea's boxes and texts, as the check wants them (with the description or without). </summary>
+        private static string[] SuperCrownBoxes(bool description)
+        {
+            var boxes = new List<string> { "tbPicUrl", "http://www.example.com/pic" };
+            if (description)
+            {
+                boxes.AddRange(new[] { "tbDescription", SuperCrownDescription });
+            }
+            for (int i = 1; i <= 26; i++)
+            {
+                boxes.AddRange(new[] { "tbName" + i, "花品第" + i + "号", "tbUrl" + i, i >= 7 && i <= 11 ? string.Empty : "http://www.example.com/" + i });
+            }
+            return boxes.ToArray();
+        }
+
+        private const string SuperCrownDescription = "鲜花速递当日送达品质保证欢迎选购各种鲜花礼品花篮蛋糕";
+
+        /// <summary>
+        /// The PC idea's 描述 typed in step 2 stays through 上一步 and 下一步 twice, and is saved.
+        /// </summary>
+        [Fact]
+        public void PcSuperCrownidea_AddWizard_BackThenNextTwiceKeepsTheDescription()
+        {
+            UiThread.Run(() =>
+            {
+                var tab = new MySuperCrownidea();
+                MyApplication.C_PCSuperCrownidea = tab;
+                DBKey key = Open(8002614, tab);
+
+                RunWizard(tab.Controls.Find("btAdd", true).OfType<Button>().Single(), BackThenNextTwice<MySuperextraideaAdds, MySuperextraideaAdds2>(
+                    f => f.Controls.Find("tbDescription", true)[0].Text = SuperCrownDescription,
+                    f => Fill(f, new[] { "pbPic" }, "btOK", SuperCrownBoxes(false))));
+
+                Assert.Equal(SuperCrownDescription, BSuperCrownidea.GetExtraideaByGroupuuid(key, "g1").Single().Description);
+                tab.FindForm().Close();
             });
         }
     }
