@@ -736,7 +736,7 @@ namespace RENNOTIA.Bll
         public static List<MSuperCrownidea> GetSubchainsByUuids(DBKey key, List<string> uuids)
         {
             object[] objArray = new object[] { " WHERE Extraideauuid IN (", QuoteSqlTexts(uuids), ") AND IsShadow=0 ", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null, new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.Extraideauuid, ColumnName.ESuperCrownidea.ExtraideaId }, new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank }, new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid });
+            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null, new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.Extraideauuid, ColumnName.ESuperCrownidea.ExtraideaId }, new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank, ColumnName.ESuperCrownideaSubchain.Name, ColumnName.ESuperCrownideaSubchain.Url }, new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid });
         }
 
         /// <summary>

@@ -1059,7 +1059,7 @@ namespace RENNOTIA.Bll
             sb.Append("') AND IsShadow=0 ");
             return Setting.iSuperCrownidea.GetList(key, sb.ToString(), null, null, null,
                 new ESuperCrownidea[] { ESuperCrownidea.Extraideauuid },
-                new ESuperCrownideaSubchain[] { ESuperCrownideaSubchain.Extraideauuid, ESuperCrownideaSubchain.Rank },
+                new ESuperCrownideaSubchain[] { ESuperCrownideaSubchain.Extraideauuid, ESuperCrownideaSubchain.Rank, ESuperCrownideaSubchain.Name, ESuperCrownideaSubchain.Url },
                 new ESuperCrownideaPic[] { ESuperCrownideaPic.Extraideauuid }
                 );
         }

@@ -25,7 +25,7 @@ namespace Melrorix.Tests.Windows.Tabs
         /// <summary>
         /// 删除 of an uploaded idea and a new one, on the PC and the mobile tab: the new one leaves the store, the uploaded one
         /// stays tagged Delete for the upload, and 还原 brings it back unchanged; the mouse then on its text links (where the
-        /// confirmation's OK lay) logs no error.
+        /// confirmation's OK lay) logs no error, and the text links', list columns' and activities' tooltips list the links' names and URLs.
         /// </summary>
         [Fact]
         public void Delete_RemovesTheNewIdeaAndMarksTheUploadedOne_RestoreBringsItBack()
@@ -39,11 +39,14 @@ namespace Melrorix.Tests.Windows.Tabs
                     bool pc = device == DeviceType.PC;
                     DBKey key = TabAccount.Seed(pc ? 8000072 : 8000073);
                     Func<string, MSuperCrownidea> stored = uuid => pc ? BSuperCrownidea.GetExtraideaByID(key, uuid) : BMobileSuperCrownidea.GetExtraideaByID(key, uuid);
+                    Func<SupercrownideaSubchainRank, string, string, MSuperCrownideaSubchain> link = (rank, name, path) =>
+                        new MSuperCrownideaSubchain { Rank = rank, Name = name, NameBackup = name, Url = "http://www.example.com/" + path, UrlBackup = "http://www.example.com/" + path };
                     Func<long, OnlineType, MSuperCrownidea> idea = (id, tag) => new MSuperCrownidea
                     {
                         Extraideauuid = BSuperCrownidea.NewUUID(key), ExtraideaId = id, Planuuid = "p1", CpcPlanId = 11, Groupuuid = "g1", GroupId = 21,
                         DeviceType = (int)device, Style = SuperCrownideaStyle.NormalStyle, Tag = tag, Description = "鲜花速递当日送达", DescriptionBackup = "鲜花速递当日送达",
-                        SubchainList = new List<MSuperCrownideaSubchain> { new MSuperCrownideaSubchain { Rank = (SupercrownideaSubchainRank)1, Name = "玫瑰", NameBackup = "玫瑰" } },
+                        SubchainList = new List<MSuperCrownideaSubchain> { link((SupercrownideaSubchainRank)1, "玫瑰", "rose") }
+                            .Concat(pc ? new[] { link(SupercrownideaSubchainRank.Activity1, "鲜花活动", "event"), link(SupercrownideaSubchainRank.Row2Column3, "百合", "lily") } : new MSuperCrownideaSubchain[0]).ToList(),
                         PicList = new List<MSuperCrownideaPic> { new MSuperCrownideaPic { PicUrl = "http://www.example.com/pic", PicUrlBackup = "http://www.example.com/pic" } }
                     };
                     MSuperCrownidea uploaded = idea(41, OnlineType.None), added = idea(0, OnlineType.Add);
@@ -75,8 +78,22 @@ namespace Melrorix.Tests.Windows.Tabs
                     MSuperCrownidea restored = stored(uploaded.Extraideauuid);
                     Assert.Equal(OnlineType.None, restored.Tag);
                     Assert.Equal("鲜花速递当日送达", restored.Description);
-                    typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
-                        new object[] { new DataGridViewCellEventArgs(grid.Columns[pc ? "C_SubchainName" : "C_TextSubchains"].Index, 0) });
+                    Func<string, string> hover = column =>
+                    {
+                        typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid,
+                            new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, 0) });
+                        return grid[column, 0].ToolTipText;
+                    };
+                    if (pc)
+                    {
+                        hover("C_SubchainName");
+                        Assert.Equal("百合 http://www.example.com/lily\r\n", hover("C_Column3Name"));
+                        Assert.Equal("鲜花活动 http://www.example.com/event\r\n", hover("C_ActivityName"));
+                    }
+                    else
+                    {
+                        Assert.Equal("玫瑰 http://www.example.com/rose\r\n", hover("C_TextSubchains"));
+                    }
                     Assert.Empty(errors.GetEvents().Select(e => e.RenderedMessage));
                     grid.ClearSelection();
                     form.Dispose();
