@@ -52,6 +52,10 @@ namespace Melrorix.Tests.Windows.Forms
         /// </summary>
         private static void RunWizard(Button add, params KeyValuePair<Type, Action<Form>>[] steps)
         {
+            // Mono's stand-in browser has one shared state, which the finalizer of any browser an earlier test left behind
+            // resets: a step's browser made before that finalizer runs can't navigate. They run here, before the wizard opens.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             int next = 0;
             bool returned = false;
             var before = Application.OpenForms.Cast<Form>().ToList();
