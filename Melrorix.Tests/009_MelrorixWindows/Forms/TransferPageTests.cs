@@ -390,34 +390,13 @@ namespace Melrorix.Tests.Windows.Forms
                 {
                     client.Seed();
                     Assert.Equal("下载完成", client.Download());
+                    Assert.Equal("下载完成", client.Download(MelrorixAdTypes.CPS));
                     client.SaveAccountBudget("600");
                     client.Upload();
                     Assert.Contains("用户账户 1/1/0", client.UploadedRows());
                     client.Upload();
                     Assert.DoesNotContain(client.CheckedRows(), r => r.StartsWith("用户账户"));
-                });
-            }
-            finally
-            {
-                account["budget"] = budget;
-            }
-        }
-
-        [Fact]
-        public void UploadOnTheOtherPlatformAfterAnAccountBudgetUploadListsNoAccount()
-        {
-            JObject account = standIn.Store.FindAccount("8000001");
-            JToken budget = account["budget"];
-            try
-            {
-                InClient(client =>
-                {
-                    client.Seed();
-                    Assert.Equal("下载完成", client.Download());
-                    Assert.Equal("下载完成", client.Download(MelrorixAdTypes.CPS));
-                    client.SaveAccountBudget("350");
-                    client.Upload();
-                    Assert.Contains("用户账户 1/1/0", client.UploadedRows());
+                    // 保存预算 wrote the account into each platform's file: the upload marked it unchanged in each.
                     client.Upload(MelrorixAdTypes.CPS);
                     Assert.DoesNotContain(client.CheckedRows(), r => r.StartsWith("用户账户"));
                 });
