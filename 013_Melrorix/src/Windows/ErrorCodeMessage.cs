@@ -444,10 +444,10 @@ namespace Melrorix.Windows
 
                 #endregion
 
-                // Any code not listed above falls through to an empty string, so a newly added
-                // enum value shows no text until a case is added here.
+                // Any code not listed above reads RENNOTIA.Bll.ModelService's table, which gives an
+                // empty string for a code it holds no text for either.
                 default:
-                    return string.Empty;
+                    return RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(aErrorCode);
             }
         }
     }
