@@ -513,7 +513,7 @@ namespace Melrorix.Tests.Windows.Forms
 
         /// <summary>
         /// The mobile crown list's column edit, opened for the list's second column as a click on that column opens it,
-        /// shows the name and URL the list holds in row 3 of that column.
+        /// shows the name and URL the list holds in row 3 of that column; 确定 with that name emptied shows its check's sentence.
         /// </summary>
         [Fact]
         public void MobileCrownList_ColumnEdit_ShowsTheColumnsTexts()
@@ -529,6 +529,9 @@ namespace Melrorix.Tests.Windows.Forms
                 {
                     edit.Show();
                     Assert.Equal("rose-shop-3-2 http://flowers.example/3-2", edit.Controls.Find("tbSubchain3Name", true)[0].Text + " " + edit.Controls.Find("tbSubchain3Url", true)[0].Text);
+                    edit.Controls.Find("tbSubchain3Name", true)[0].Text = "";
+                    edit.Controls.Find("btOK", true).OfType<Button>().Single().PerformClick();
+                    Assert.Equal("请填写文字部分", edit.Controls.Find("lbError", true)[0].Text);
                 }
             });
         }
