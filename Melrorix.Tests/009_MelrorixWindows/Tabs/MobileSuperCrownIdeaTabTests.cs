@@ -104,7 +104,13 @@ namespace Melrorix.Tests.Windows.Tabs
                 using (var edit = new MyMobileSupercrownideaActivityEdit(style, BMobileSuperCrownidea.GetExtraideaByIDs(key, new List<string> { u }), 1))
                 {
                     edit.Show();
-                    Assert.Equal("红玫", ((Control)typeof(MyMobileSupercrownideaActivityEdit).GetField("tbSubchainName2", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit)).Text);
+                    Func<string, Control> field = name => (Control)typeof(MyMobileSupercrownideaActivityEdit).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
+                    Assert.Equal("红玫", field("tbSubchainName2").Text);
+                    // A refused PC check leaves its detail (描述) behind; the emptied activity text is named by the mobile check.
+                    RENNOTIA.Bll.ModelService.SuperCrownideaValue.ValidateDescription(new MSuperCrownidea());
+                    field("tbSubchainName1").Text = "";
+                    ((Button)field("btOK")).PerformClick();
+                    Assert.EndsWith("活动1 名称", field("lbError").Text);
                 }
             });
         }

@@ -143,13 +143,10 @@ namespace Melrorix.Windows.MyControl
             // four entries are accepted as typed, marker text included.
             if (this.selectedIdeas.Count == 1)
             {
-                // The error text shown below joins the code's message with the detail that
-                // SuperCrownideaValue exposes, while the check itself goes through
-                // MobileSuperCrownideaValue.
                 RENNOTIA.Model.MelrorixEnum.ErrorCode code = ModelService.MobileSuperCrownideaValue.ValidateSubchain(list, BAccount.CurrentAccount.domains, this.style);
                 if (code != RENNOTIA.Model.MelrorixEnum.ErrorCode.SUCCESS)
                 {
-                    this.lbError.Text = ErrorCodeMessage.GetMessage(code) + ModelService.SuperCrownideaValue.ErrorDetail;
+                    this.lbError.Text = ErrorCodeMessage.GetMessage(code) + ModelService.MobileSuperCrownideaValue.ErrorDetail;
                     MyTools.AutoSetLabelByText(this.lbError, this.panel1);
                 }
                 else

@@ -126,7 +126,7 @@ namespace Melrorix.Windows.MyControl
                 RENNOTIA.Model.MelrorixEnum.ErrorCode errorCode = MobileSuperCrownideaValue.ValidateActivity(activities, BAccount.CurrentAccount.domains,this.style, (MobileSuperCrownideaValue.ValidateActivityStyle)index);
                 if (errorCode != RENNOTIA.Model.MelrorixEnum.ErrorCode.OK)
                 {
-                    this.lbError.Text = ErrorCodeMessage.GetMessage(errorCode) + SuperCrownideaValue.ErrorDetail;
+                    this.lbError.Text = ErrorCodeMessage.GetMessage(errorCode) + MobileSuperCrownideaValue.ErrorDetail;
                     MyTools.AutoSetLabelByText(this.lbError, this.plContent);
                     return;
                 }
