@@ -852,6 +852,36 @@ namespace Melrorix.Tests.Windows.Tabs
             });
         }
 
+        /// <summary>
+        /// 添加 with the title left empty: the dialog shows the title check's text and no idea is added.
+        /// </summary>
+        [Fact]
+        public void Idea_AddWithAnEmptyTitleShowsItsText()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8007811);
+                MyIdea tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                Form form = OpenTab(key, tab);
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g1");
+                string warning = null;
+                using (AnswerDialogs())
+                using (FillWhenOpen<MyIdeaAdd>(add =>
+                {
+                    Save(add, "btn_Save", "textBox_DescOne", "同城鲜花当日送达多种花束可选", "textBox_VisitUrl", "http://www.example.com/a", "textBox_ShowUrl", "www.example.com");
+                    warning = add.Controls.Find("label_Warning", true)[0].Text;
+                }))
+                {
+                    tab.button_add_Click(tab, EventArgs.Empty);
+                }
+                Assert.Equal("推广创意标题不能为空", warning);
+                Assert.Empty(BIdea.GetIdeaByGroupuuid(key, "g1"));
+                form.Dispose();
+            });
+        }
+
         [Fact]
         public void GroupAndIdea_EditUndone_LeaveNothingToUpload()
         {
