@@ -104,7 +104,7 @@ namespace Melrorix.Tests.Windows.Tabs
                 using (var edit = new MyMobileSupercrownideaActivityEdit(style, BMobileSuperCrownidea.GetExtraideaByIDs(key, new List<string> { u }), 1))
                 {
                     edit.Show();
-                    Func<string, Control> field = name => (Control)typeof(MyMobileSupercrownideaActivityEdit).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(edit);
+                    Func<string, Control> field = name => TabHandlerTests.Field<Control>(edit, name);
                     Assert.Equal("红玫", field("tbSubchainName2").Text);
                     // A refused PC check leaves its detail (描述) behind; the emptied activity text is named by the mobile check.
                     RENNOTIA.Bll.ModelService.SuperCrownideaValue.ValidateDescription(new MSuperCrownidea());

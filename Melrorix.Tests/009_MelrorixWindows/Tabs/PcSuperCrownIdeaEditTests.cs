@@ -57,15 +57,8 @@ namespace Melrorix.Tests.Windows.Tabs
 
                 string shown = null;
                 bool refusedOpen = false, savedOpen = true;
-                var fill = new System.Windows.Forms.Timer { Interval = 50 };
-                fill.Tick += (s, e) =>
+                using (TabHandlerTests.FillWhenOpen<T>(dialog =>
                 {
-                    T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                    if (dialog == null)
-                    {
-                        return;
-                    }
-                    fill.Stop();
                     Control text = dialog.Controls.Find(box, true)[0];
                     shown = text.Text;
                     text.Text = string.Empty;
@@ -75,14 +68,10 @@ namespace Melrorix.Tests.Windows.Tabs
                     text.Text = name;
                     dialog.Controls.Find("btOK", true).OfType<Button>().Single().PerformClick();
                     savedOpen = dialog.Visible;
-                    if (dialog.Visible)
-                    {
-                        dialog.Close();
-                    }
-                };
-                fill.Start();
-                tab.Controls.Find(button, true).OfType<Button>().Single().PerformClick();
-                fill.Stop();
+                }))
+                {
+                    tab.Controls.Find(button, true).OfType<Button>().Single().PerformClick();
+                }
 
                 Assert.Equal(oldName, shown);
                 Assert.True(refusedOpen);

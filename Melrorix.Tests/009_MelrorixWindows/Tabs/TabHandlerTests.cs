@@ -106,7 +106,7 @@ namespace Melrorix.Tests.Windows.Tabs
         /// <summary>
         /// Fills the dialog of the given type as it opens, as the user does; saving closes it.
         /// </summary>
-        private static System.Windows.Forms.Timer FillWhenOpen<T>(Action<T> fill) where T : Form
+        internal static System.Windows.Forms.Timer FillWhenOpen<T>(Action<T> fill) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -165,7 +165,7 @@ namespace Melrorix.Tests.Windows.Tabs
             control.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(control, new[] { sender, e });
         }
 
-        private static T Field<T>(Control control, string name)
+        internal static T Field<T>(Control control, string name)
         {
             return (T)control.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(control);
         }
