@@ -795,7 +795,7 @@ namespace Melrorix.Windows.MyControl
             TextBox textBox = (TextBox)sender;
             if (textBox.Text != iDifferent && PlanValue.ValidatePlanNameLengthError(textBox.Text.Trim()))
             {
-                toolTip_Message.Show(ErrorCodeMessage.GetMessage(ErrorCode.Plan_Name_LengthError), textBox, 0, textBox.Height, 2000);
+                toolTip_Message.Show(ErrorCodeMessage.GetMessage(textBox.Text.Trim().Length == 0 ? ErrorCode.Plan_Name_IsNull : ErrorCode.Plan_Name_LengthError), textBox, 0, textBox.Height, 2000);
             }
         }
 
@@ -819,7 +819,7 @@ namespace Melrorix.Windows.MyControl
                 case "CpcPlanName":
                     if (string.IsNullOrEmpty(value) || PlanValue.ValidatePlanNameLengthError(value))
                     {
-                        m_Warning.Message = ErrorCodeMessage.GetMessage(ErrorCode.Plan_Name_LengthError);
+                        m_Warning.Message = ErrorCodeMessage.GetMessage(string.IsNullOrEmpty(value) ? ErrorCode.Plan_Name_IsNull : ErrorCode.Plan_Name_LengthError);
                         m_Warning.ShowDialog(this);
                         return;
                     }

@@ -286,9 +286,10 @@ namespace Melrorix.Tests.Windows.Tabs
                     // The plan not yet uploaded, renamed, paused and given a budget in the edit panel below the grid.
                     Select(tab.myDGV_plans, BPlan.planIndexList.IndexOf(uuid));
                     Edit(tab, "textBox_cpcPlanName", "textBox_Leave", "秋季计划");
-                    // An emptied name is refused with the 警告 of the name's check, and not stored.
+                    // An emptied or too long name is refused with the 警告 of the name's check, and not stored.
                     Edit(tab, "textBox_cpcPlanName", "textBox_Leave", string.Empty);
-                    Assert.Equal(new[] { "推广计划名称长度超过36字节" }, shown);
+                    Edit(tab, "textBox_cpcPlanName", "textBox_Leave", new string('a', 37));
+                    Assert.Equal(new[] { "推广计划名未填写", "推广计划名称长度超过36字节" }, shown);
                     ComboBox pause = Field<ComboBox>(tab, "comboBox_pause");
                     pause.SelectedItem = pause.Items.Cast<MyItem>().Single(i => true.Equals(i.Value));
                     Handler(tab, "comboBox_SelectionChangeCommitted", pause, EventArgs.Empty);
