@@ -808,7 +808,8 @@ namespace RENNOTIA.Model.MelrorixEnum
 
     /// <summary>
     /// The stored 创意偏好 is 0 普通创意 or 1 八准创意 (IdeaValue.PreferenceStr gives 八准创意 for 1 and for
-    /// EightCriterion); the imports' 普通创意/Normal and 八准创意/EightCriteria store these, and the advanced filter's PC and Mobile offer them.
+    /// EightCriterion); the imports' 普通创意/Normal and 八准创意/EightCriteria, 添加创意's ticked ENABLED and unticked DISABLED, and the
+    /// batch add's 八准创意 row's InvestIn store these, and the advanced filter's PC and Mobile offer them.
     /// </summary>
     public enum IdeaPreferenceType
     {
@@ -820,11 +821,11 @@ namespace RENNOTIA.Model.MelrorixEnum
         Normal = 0,
         Null = 0,
         Idea_Superiority = 1,
-        InvestIn = 2,
+        InvestIn = 1,
         不显示在无线 = 3,
         普通创意 = 0,
-        DISABLED = 5,
-        ENABLED = 6,
+        DISABLED = 0,
+        ENABLED = 1,
         EightCriteria = 1,
         Mobile = 1,
         PC = 0,

@@ -789,9 +789,13 @@ namespace Melrorix.Tests.Windows.Tabs
                     tab.Loading();
                     WaitFor(() => grid.RowCount == 1);
 
-                    // 添加 into the current group, through the add dialog.
-                    using (FillWhenOpen<MyIdeaAdd>(add => Save(add, "btn_Save", "textBox_IdeaName", "同城鲜花预订当日送达", "textBox_DescOne", "同城鲜花当日送达多种花束可选", "textBox_DescTwo", "网上订花送花上门全城配送",
-                        "textBox_VisitUrl", "http://www.example.com/a", "textBox_ShowUrl", "www.example.com")))
+                    // 添加 into the current group, through the add dialog, with 八准创意 ticked.
+                    using (FillWhenOpen<MyIdeaAdd>(add =>
+                    {
+                        add.Controls.Find("cbPreference", true).OfType<CheckBox>().Single().Checked = true;
+                        Save(add, "btn_Save", "textBox_IdeaName", "同城鲜花预订当日送达", "textBox_DescOne", "同城鲜花当日送达多种花束可选", "textBox_DescTwo", "网上订花送花上门全城配送",
+                            "textBox_VisitUrl", "http://www.example.com/a", "textBox_ShowUrl", "www.example.com");
+                    }))
                     {
                         tab.button_add_Click(tab, EventArgs.Empty);
                     }
@@ -801,6 +805,7 @@ namespace Melrorix.Tests.Windows.Tabs
                     MIdea added = BIdea.GetIdeaByGroupuuid(key, "g1").Single(i => i.Title == "同城鲜花预订当日送达");
                     Assert.Equal(0, added.IdeaID);
                     Assert.Equal(OnlineType.Add, added.Tag);
+                    Assert.Equal("八准创意", grid.Rows[BIdea.ideaIndexList.IndexOf(added.Ideauuid)].Cells["C_Preference"].FormattedValue);
                     Select(grid, BIdea.ideaIndexList.IndexOf("i1"));
                     // The detail panel keeps its height when the selection is shown: the title box lies within it.
                     Assert.True(Field<Panel>(tab, "panel_edit").Top + Field<Control>(tab, "tbTitle").Top >= 0);
