@@ -831,7 +831,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         PC = 0,
         八准创意 = 1,
         EightCriterion = 1,
-        LandPagePreference = 12
+        LandPagePreference = 1
     }
 
     /// <summary>
