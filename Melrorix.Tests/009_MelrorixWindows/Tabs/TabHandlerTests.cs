@@ -590,7 +590,10 @@ namespace Melrorix.Tests.Windows.Tabs
                     CheckBox groupPrice = Field<CheckBox>(tab, "checkBox_groupprice");
                     groupPrice.Checked = true;
                     Handler(tab, "checkBox_groupprice_Click", groupPrice, EventArgs.Empty);
+                    // A 默认访问URL off the account's domain: the error list reads its check's text.
+                    Edit(tab, "textBox_destinationUrl", "TextBox_Leave", "http://other.example/green");
                 }
+                Assert.Contains("关键词访问Url与主域名不匹配", Field<List<string>>(Field<MyErrorMessagecs>(tab, "myErrorMessagecs_content"), "messages"));
                 MKeyWord keyword = BKeyWord.GetKeywordByKeyworduuid(key, uuid);
                 Assert.Equal("http://m.example.com/b", keyword.MobileVisitUrl);
                 Assert.Equal(MatchType.精确, keyword.MatchType);
