@@ -828,6 +828,49 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         /// <summary>
+        /// 批量添加/更新 on a small account, whose rows' 创意偏好 must read 八准创意 or 普通创意: a 八准创意 row and a 普通创意 row
+        /// pasted for the current group are both taken, and stored as 八准创意 (1) and 普通创意 (0).
+        /// </summary>
+        [Fact]
+        public void Idea_BatchAddOnASmallAccountStoresEachRowsPreference()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8008201);
+                BAccount.AddSmallAccount("8008201", new Dictionary<string, bool>());
+                MyIdea tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                Form form = OpenTab(key, tab);
+                // 批量添加/更新 takes its owner for the main window: the tab in a main window built as a bare Form.
+                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(main, null);
+                main.Controls.Add(tab);
+                main.Show();
+                BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
+                BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g1");
+                List<MyIdeaModel> refused = null;
+                using (AnswerDialogs())
+                using (FillWhenOpen<MyIdeaAdds>(adds =>
+                {
+                    adds.Controls.Find("textBox_content", true)[0].Text = "同城鲜花预订当日送达,同城鲜花当日送达多种花束可选,网上订花送花上门全城配送,http://www.example.com/a,www.example.com,,,,八准创意"
+                        + Environment.NewLine + "蛋糕预订当日送达,生日蛋糕当日送达多种口味可选,网上订蛋糕送货上门全城配送,http://www.example.com/b,www.example.com,,,,普通创意";
+                    adds.Controls.Find("button_next", true).OfType<Button>().First().PerformClick();
+                    refused = Field<MyIdeaAdds2>(adds, "myIdeaAddsNew2").Error_List;
+                    adds.Controls.Find("button_sueecccd", true).OfType<Button>().First().PerformClick();
+                }))
+                {
+                    tab.button_adds_Click(tab, EventArgs.Empty);
+                }
+                Assert.Equal(new string[0], refused.Select(r => r.Reason));
+                List<MIdea> ideas = BIdea.GetIdeaByGroupuuid(key, "g1");
+                Assert.Equal(IdeaPreferenceType.八准创意, ideas.Single(i => i.Title == "同城鲜花预订当日送达").Preference);
+                Assert.Equal(IdeaPreferenceType.普通创意, ideas.Single(i => i.Title == "蛋糕预订当日送达").Preference);
+                main.Dispose();
+                form.Dispose();
+            });
+        }
+
+        /// <summary>
         /// 添加 of an idea the group already holds (downloaded): the dialog warns and stays open, no idea is added and the
         /// downloaded one stays as it was.
         /// </summary>
