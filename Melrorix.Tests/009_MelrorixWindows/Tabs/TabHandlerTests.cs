@@ -299,6 +299,9 @@ namespace Melrorix.Tests.Windows.Tabs
                     Assert.Equal(300, plan.Budget);
                     Assert.Equal(OnlineType.Add, plan.Tag);
                     Assert.Equal(ErrorCode.Default, plan.LocalState);
+                    // A name another plan holds is marked as the plan's error, and the tab's error list gives its check's text.
+                    Edit(tab, "textBox_cpcPlanName", "textBox_Leave", "春季计划");
+                    Assert.Equal(new[] { "推广计划名称重复" }, Field<List<string>>(Field<MyErrorMessagecs>(tab, "myErrorMessagecs_content"), "messages"));
 
                     // A budget under the least the platform takes is marked as the plan's error.
                     Edit(tab, "textBox_budget", "textBox_Leave", "30");
