@@ -192,6 +192,8 @@ namespace Melrorix.Tests.Windows.Forms
                 client.Seed();
                 Assert.Equal("下载完成", client.Download());
                 client.CopyAndPastePlan(1101);
+                // Pasted beside the plan it copies, the plan holds that plan's name: stored with the same-name check's state.
+                Assert.Equal("推广计划名称重复", client.RenamePastedPlan("鲜花速递二"));
 
                 client.Upload();
                 Assert.Subset(new HashSet<string>(client.UploadedRows()), new HashSet<string> { "推广计划 1/1/0", "推广组 2/2/0", "创意 2/2/0", "关键词 3/3/0" });
@@ -955,6 +957,17 @@ namespace Melrorix.Tests.Windows.Forms
             // The container that Program.Main sets up (the paste copies the plan's style binds through it).
             Melrorix.Tests.StartUp.ProgramContainer.Use();
             BCommon.PlanCopy(key, key, BPlan.GetPlanByUuids(key, null).Where(p => p.CpcPlanId == cpcPlanId).ToList(), AccountId);
+        }
+
+        /// <summary>The text of the pasted plan's state, then the plan renamed as the plan panel stores a name no other plan holds.</summary>
+        public string RenamePastedPlan(string name)
+        {
+            MPlan plan = BPlan.GetPlanByUuids(key, null).Single(p => p.CpcPlanId == 0);
+            string text = ErrorCodeMessage.GetMessage(plan.LocalState);
+            plan.CpcPlanName = name;
+            plan.LocalState = ErrorCode.Default;
+            BPlan.Update(key, plan);
+            return text;
         }
 
         /// <summary>Of each group of the pasted plan: the distinct ids it and its keywords and ideas hold as its group id.</summary>
