@@ -992,11 +992,11 @@ namespace Melrorix.Tests.Windows.Tabs
             {
                 DBKey key = Seed(8000027);
                 // The import file: its column titles, then plan, group, five sub-links (name, URL), picture, picture URL, 启用/暂停,
-                // device; the 通用词 row's sub-links are outside the account's domain.
+                // device; the 通用词 row's sub-links are outside the account's domain, the last row's first name is 18 bytes (6-16 allowed).
                 string file = Path.Combine(Path.GetTempPath(), "extraidea_" + Guid.NewGuid().ToString("N") + ".csv");
                 string header = "推广计划,推广组," + string.Join(",", Enumerable.Range(1, 5).Select(r => "子链" + r + "名称,子链" + r + "访问URL")) + ",图片,图片访问URL,启用/暂停,投放设备";
                 Func<string, string, string> line = (group, site) => "春季计划," + group + "," + string.Join(",", Enumerable.Range(1, 5).Select(r => "子链" + r + ",http://" + site + "/" + r)) + ",,,启用,计算机";
-                File.WriteAllLines(file, new[] { header, line("品牌词", "example.com"), line("通用词", "www.other.com") }, System.Text.Encoding.GetEncoding("GB2312"));
+                File.WriteAllLines(file, new[] { header, line("品牌词", "example.com"), line("通用词", "www.other.com"), line("通用词", "example.com").Replace("子链1,", "香水百合花束,") }, System.Text.Encoding.GetEncoding("GB2312"));
                 List<MyExtraideaModel> refused = null, newGroups = null;
                 MyExtraidea tab = new MyExtraidea();
                 MyApplication.C_Extraidea = tab;
@@ -1021,7 +1021,7 @@ namespace Melrorix.Tests.Windows.Tabs
                     // The title line is no row (it was refused with 缺少投放设备 and offered as a new plan and group); the refused
                     // row carries the text of its check (it had none).
                     Assert.Empty(newGroups);
-                    Assert.Equal("子链访问url的主域名与推广主域名不一致", refused.Single().Reason);
+                    Assert.Equal(new[] { "子链访问url的主域名与推广主域名不一致", "单个子链名称长度需要在6-16字节之间" }, refused.Select(r => r.Reason));
                     MExtraidea added = BExtraidea.GetExtraideaByGroupuuids(key, new[] { "g1" }).Single();
                     Assert.Equal(OnlineType.Add, added.Tag);
                     Assert.Equal("子链1", added.SubchainList.Single(s => s.Rank == 1).Name);
