@@ -2,11 +2,16 @@ namespace RENNOTIA.Model.MelrorixEnum
 {
     /// <summary>
     /// Result of a local check; 0 means no error. Names that callers use for no error share 0.
-    /// The extra idea checks' names (ExtraideaValue) share the values of their Extension twins, whose texts ErrorCodeMessage gives.
+    /// The extra idea checks' names (ExtraideaValue) share the values of their Extension twins, whose texts ErrorCodeMessage gives;
+    /// ChainTitleLengthWrong, PicFileTooLarge and PicSizeWrong those of FC_Err_SDLink_Length_Invalid, 移动传入图片大小过大 and 移动传入图片尺寸不对.
     /// So do the plan, group, idea (IdeaValue's IDEA_*, the batch idea add's PlanName*/GroupName*), PC crown common keyword and PC super crown idea checks' names with their Chinese-named twins,
     /// the crown list checks' (CrownListSubchain*, PC SuperCrownideaValidate* but ColNullError and UrlColError, TotalByteCountLimitError) with their 评论列表/帖子示例
     /// twins, the mobile crown common key checks' (MOBILE_*, LINK_NAME_INVALID) with their 目录 twins and the mobile super crown idea
-    /// checks' (MobileSuperCrownideaValue: Hk_Mb_*, MB_*, Miss_Mb_*) with their 横版多文字 twins.
+    /// checks' (MobileSuperCrownideaValue: Hk_Mb_*, MB_*, Miss_Mb_*) with their 横版多文字 twins, the keyword checks' (KeywordValue: Cpc为空,
+    /// 关键词*, 推广链接*, 访问URL域名不一致, 无线*, KWMobileVisitUrl*, KWApp*) with their 推广关键词/关键词中...deeplink twins and AppUrl中包含关键字android,
+    /// 添加创意's VISIT_URL_ILLEGAL_DOMAIN and MAC_* with their 推广创意 twins, and the plan, group and keyword same-name checks (ECA_DuplicatedName,
+    /// SamePlanName, 精确匹配计划名已存在, GroupNameConflict, SameNameGroup, 同步包含相同推广组名称, DuplicatedKeyword, 同组已有相同关键词) with
+    /// 推广计划名称重复, 推广组名称重复 and 推广关键词重复.
     /// </summary>
     public enum ErrorCode
     {
