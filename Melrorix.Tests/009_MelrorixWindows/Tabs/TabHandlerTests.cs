@@ -104,6 +104,18 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         /// <summary>
+        /// The tab in a main window built as a bare Form, for the dialogs that take their owner for the main window.
+        /// </summary>
+        private static MyMainForm ShowInBareMainWindow(Control tab)
+        {
+            var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
+            typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(main, null);
+            main.Controls.Add(tab);
+            main.Show();
+            return main;
+        }
+
+        /// <summary>
         /// Fills the dialog of the given type as it opens, as the user does; saving closes it.
         /// </summary>
         internal static System.Windows.Forms.Timer FillWhenOpen<T>(Action<T> fill) where T : Form
@@ -413,10 +425,7 @@ namespace Melrorix.Tests.Windows.Tabs
                 MyApplication.C_KeyWord = tab;
                 Form form = OpenTab(key, tab);
                 // 添加/更新多个关键词 takes its owner for the main window: the tab in a main window built as a bare Form.
-                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
-                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(main, null);
-                main.Controls.Add(tab);
-                main.Show();
+                MyMainForm main = ShowInBareMainWindow(tab);
                 BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
                 BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g1");
                 BAccount.RememberCurrentUserLogin();
@@ -848,10 +857,7 @@ namespace Melrorix.Tests.Windows.Tabs
                 MyApplication.C_Idea = tab;
                 Form form = OpenTab(key, tab);
                 // 批量添加/更新 takes its owner for the main window: the tab in a main window built as a bare Form.
-                var main = (MyMainForm)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MyMainForm));
-                typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(main, null);
-                main.Controls.Add(tab);
-                main.Show();
+                MyMainForm main = ShowInBareMainWindow(tab);
                 BPlan.CurrentPlan = BPlan.GetPlanByID(key, "p1");
                 BGroup.CurrentGroup = BGroup.GetGroupByID(key, "g1");
                 List<MyIdeaModel> refused = null;
