@@ -1028,6 +1028,15 @@ namespace Melrorix.Windows.MyControl
                 case "C_joinUnion":
                     e.Value = PlanValue.JoinUnionStr(MyConvert.ToBool(text));
                     break;
+                case "C_ScheduleStates":
+                    e.Value = PlanValue.ScheduleStates(MyJson.Deserialize<MPlan.MSchedule[]>(text));
+                    break;
+                case "C_RegionsStates":
+                    e.Value = PlanValue.RegionsState(MyConvert.ToBool(myDGV_plans["C_IsAccountRegions", e.RowIndex].Value), MyJson.Deserialize<int[]>(text));
+                    break;
+                case "C_NegativeWordsStates":
+                    e.Value = PlanValue.NegativeWordsStates(MyJson.Deserialize<string[]>(text), MyJson.Deserialize<string[]>(MyTools.MyToString(myDGV_plans["C_ExactNegativeWords", e.RowIndex].Value)));
+                    break;
                 case "C_Budget":
                     e.Value = PlanValue.BudgetValue(Convert.ToInt64(MyTools.MyToDouble(text)));
                     break;

@@ -768,12 +768,24 @@ namespace Melrorix.Tests.Windows.Tabs
             RunSta(() =>
             {
                 DBKey key = Seed(8000028);
-                BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p2", CpcPlanId = 12, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "夏季计划", Budget = 0 } });
+                BPlan.Insert(key, new List<MPlan> { new MPlan { Planuuid = "p2", CpcPlanId = 12, Accountuuid = user.Useruuid, AccountID = AccountId, CpcPlanName = "夏季计划", Budget = 0,
+                    Schedule = new List<MPlan.MSchedule> { new MPlan.MSchedule { WeekDay = 7, EndHour = 8 } }, Regions = new int[0], IsAccountRegions = 1, NegativeWords = new[] { "免费" }, ExactNegativeWords = new string[0] } });
                 MyPlan tab = new MyPlan();
                 MyApplication.C_Plan = tab;
                 Form form = OpenTab(key, tab);
                 tab.Loading();
                 WaitFor(() => tab.myDGV_plans.RowCount == 2);
+
+                // The 投放时段, 投放地区 and 否定关键词 cells of each downloaded plan read what the edit panel's buttons read for it.
+                string[] buttons = { "button_schedule", "button_regions", "button_negativeWords" };
+                foreach (int row in new[] { "p1", "p2" }.Select(uuid => BPlan.planIndexList.IndexOf(uuid)))
+                {
+                    Select(tab.myDGV_plans, row);
+                    Assert.Equal(buttons.Select(b => Field<Button>(tab, b).Text),
+                        new[] { "C_ScheduleStates", "C_RegionsStates", "C_NegativeWordsStates" }.Select(c => (string)tab.myDGV_plans[c, row].FormattedValue));
+                }
+                // p2's, selected last.
+                Assert.Equal(new[] { "已设置", "使用账户投放地区", "已设置" }, buttons.Select(b => Field<Button>(tab, b).Text));
 
                 // The 每日预算 header's filter button offers 不限定额度 (budget 0) or 限定额度; the choice goes back through SetFilter.
                 foreach (var choice in new[] { Tuple.Create("rdbtFirst", "p2"), Tuple.Create("rdbtSencond", "p1") })
