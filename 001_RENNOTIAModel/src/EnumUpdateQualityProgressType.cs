@@ -64,40 +64,62 @@ namespace RENNOTIA.Model
         Over=1000,
         pc关键词上传过程 = 1001,
         feed关键词上传过程 = 1002,
+        [Description("更新影子创意")]
         THREE_UPDATE = 1003,
+        [Description("更新推广组")]
         Group = 1004,
         推广计划 = 1005,
         移动计划出价 = 1006,
         移动皇冠 = 1007,
         计算机计划出价 = 1008,
         计算机皇冠 = 1009,
+        [Description("更新影子皇冠样式")]
         ExtraideaProgress = 1010,
+        [Description("更新创意")]
         IDEA = 1011,
         CrownCommonKey = 1012,
+        [Description("更新皇冠样式")]
         Extraidea = 1013,
+        [Description("更新计算机皇冠通用词")]
         PcMainVersion = 1014,
+        [Description("更新移动皇冠通用词")]
         MobileMainVersion = 1015,
         SubVersion = 1016,
         MobileShadowVersion = 1017,
         Plan = 1018,
         PCSUPERCROWN = 1019,
         MOBILESUPERCROWN = 1020,
+        [Description("更新计算机超级皇冠创意")]
         update_supercrownidea_pc = 1021,
+        [Description("更新移动超级皇冠创意")]
         update_supercrownidea_mobile = 1022,
+        [Description("更新计算机超级皇冠影子创意")]
         update_supercrownidea_pc_immediately = 1023,
         update_supercrownidea_mobile_immediately = 1024,
         Keyword = 1025,
+        [Description("更新关键词")]
         EnumUpdateQualityWinnersProgressType = 1026,
+        [Description("更新移动超级皇冠创意")]
         MobileSuperCrownIdea = 1027,
+        [Description("更新移动皇冠通用词")]
         MobileCrownCommonKey = 1028,
+        [Description("更新移动超级皇冠关键词")]
         MobileSuperCrownKeyword = 1029,
+        [Description("更新移动皇冠列表")]
         CrownList = 1030,
+        [Description("更新创意")]
         idea = 1031,
+        [Description("更新关键词")]
         keyword = 1032,
+        [Description("更新推广计划")]
         PlanStatus = 1033,
+        [Description("更新计算机超级皇冠关键词")]
         SuperCrownKeywordStatus = 1034,
+        [Description("更新计算机皇冠通用词")]
         PcCrownCommonKey = 1035,
+        [Description("更新计算机皇冠列表")]
         PcCrownList = 1036,
+        [Description("更新计算机超级皇冠创意")]
         PcSuperCrownIdea = 1037,
         KeywordSave = 1038,
         IdeaSave = 1039,

@@ -256,7 +256,7 @@ namespace Melrorix.Tests.Windows.Shell
         }
 
         /// <summary>
-        /// 同步质量度和状态 that ends while the UI thread is still busy, before its window is shown: the window shows its end.
+        /// 同步质量度和状态 that ends while the UI thread is still busy, before its window is shown: the window shows its end, and its steps by their texts.
         /// </summary>
         [Fact]
         public void QualitySyncEndedBeforeItsWindowShowsShowsItsEnd()
@@ -270,12 +270,14 @@ namespace Melrorix.Tests.Windows.Shell
                 ((UpdateQualityStatusSubject)typeof(MyMainForm).GetField("updateQualityStatusSubject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).CompleteNotify += (s, m) => ended.Set();
                 Assert.True(ended.WaitOne(30000));
                 string shown = null;
+                string[] steps = null;
                 var timer = new Timer { Interval = 50 };
                 timer.Tick += (s, e) =>
                 {
                     foreach (MyBackOperationMessageDialog dialog in Application.OpenForms.OfType<MyBackOperationMessageDialog>().Where(f => f.Visible).ToList())
                     {
                         shown = dialog.Controls.Find("label_Status", true).Single().Text + " " + dialog.Controls.Find("pbProgress", true).OfType<ProgressBar>().Single().Value;
+                        steps = dialog.Controls.Find("listBox_Message", true).OfType<ListBox>().Single().Items.Cast<string>().ToArray();
                         dialog.Close();
                     }
                 };
@@ -283,6 +285,7 @@ namespace Melrorix.Tests.Windows.Shell
                 WaitFor(() => shown != null);
                 timer.Stop();
                 Assert.Equal("更新完成 100", shown);
+                Assert.Contains(steps, s => s.EndsWith("更新关键词"));
                 form.Dispose();
             });
         }
