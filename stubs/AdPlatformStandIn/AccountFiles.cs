@@ -59,6 +59,12 @@ namespace AdPlatformStandIn
             return new Column(header, o => string.Join("<分隔>", Enumerable.Range(from, to - from + 1).Select(n => V(o.SelectToken(string.Format(format, n))))));
         }
 
+        /// <summary>A column of the opt.optInt entry of the key the client sends, 0 where none was sent.</summary>
+        private static Column O(string header, string key)
+        {
+            return new Column(header, o => V(o.SelectToken("opt.optInt[?(@.key=='" + key + "')].value") ?? 0));
+        }
+
         private static Column K(string header, string text)
         {
             return new Column(header, o => text);
@@ -113,7 +119,7 @@ namespace AdPlatformStandIn
                 C("访问URL", "visitUrl"), C("关键词移动访问URL", "mobileVisitUrl"), C("匹配方式", "matchType"), C("暂停/取消暂停关键词", "pause"),
                 C("关键词状态", "status"), C("关键词质量度", "cpcQuality"), K("是否为修改未生效物料", "false"), new Column("能否展现", o => V(o["isShow"] ?? 0)),
                 new Column("是否使用组出价", o => GroupPrice(o) ? "1" : "0"), C("关键词移动质量度", "cpcQuality"),
-                C("关键词不能展示原因", "offlineReason"), C("审核不通过原因", "refuseReason"), new Column("是否不回插", o => (bool?)o["cpcNotFill"] == true ? "1" : "0"), C("不回插原因", "cpcNotFillReason"), K("颜色", "0"), C("APP URL", "appUrl"), C("APP 包名", "appPackageName")
+                C("关键词不能展示原因", "offlineReason"), C("审核不通过原因", "refuseReason"), new Column("是否不回插", o => (bool?)o["cpcNotFill"] == true ? "1" : "0"), C("不回插原因", "cpcNotFillReason"), O("颜色", "colorTagValue"), C("APP URL", "appUrl"), C("APP 包名", "appPackageName")
             };
         }
 
@@ -124,7 +130,7 @@ namespace AdPlatformStandIn
                 new Column("推广计划ID", o => V(groupOf(o)?["cpcPlanId"])), C("推广组ID", "cpcGrpId"), C("创意ID", "cpcIdeaId"), C("加密创意ID", "cpcIdeaId"),
                 C("创意标题", "title"), C("创意描述第一行", "description1"), C("创意描述第二行", "description2"), C("访问URL", "visitUrl"), C("显示URL", "showUrl"),
                 C("创意移动访问URL", "mobileVisitUrl"), C("创意移动显示URL", "mobileShowUrl"), C("暂停/取消暂停创意", "pause"), C("创意状态", "status"),
-                new Column("是否为修改未生效物料", o => o.Parent is JProperty ? "true" : "false"), K("创意审核不通过原因", ""), K("创意质量", "0"), K("创意偏好", "0"), K("颜色", "0")
+                new Column("是否为修改未生效物料", o => o.Parent is JProperty ? "true" : "false"), K("创意审核不通过原因", ""), K("创意质量", "0"), O("创意偏好", "tag"), O("颜色", "colorTagValue")
             };
         }
 

@@ -229,6 +229,8 @@ namespace AdPlatformStandIn
                 else if (p.Name == "scTextSubChainType" && stored[p.Name] is JObject links) links.Merge(p.Value);
                 // A crown list's update sends its 6 rows with only the changed cells; the others stay.
                 else if (p.Name == "crownListRowList") stored[p.Name] = new JArray(Api.Objects(p.Value).Select((r, i) => { var row = (JObject)(Api.Objects(stored[p.Name]).ElementAtOrDefault(i)?.DeepClone() ?? new JObject()); row.Merge(r, new JsonMergeSettings { MergeNullValueHandling = MergeNullValueHandling.Ignore }); return row; }));
+                // An idea's update sends its preference (tag) only when changed: the opt entries it does not send stay.
+                else if (p.Name == "opt" && p.Value is JObject sent && stored[p.Name] is JObject opt) opt["optInt"] = new JArray(Api.Objects(sent["optInt"]).Concat(Api.Objects(opt["optInt"]).Where(s => !Api.Objects(sent["optInt"]).Any(n => (string)n["key"] == (string)s["key"]))));
                 else stored[p.Name] = p.Value.DeepClone();
             }
             Changed[stored] = DateTime.Now;
