@@ -150,9 +150,9 @@ namespace Melrorix.Windows.MyControl
                 finally
                 {
                     treeView_plan.EndUpdate();
+                    SelectNode();
                     _isLoading = false;
                 }
-                SelectNode();
             });
         }
 
@@ -275,6 +275,7 @@ namespace Melrorix.Windows.MyControl
                 return;
             }
             MyTreeNode target = model.Account;
+            bool loading = _isLoading;
             _isLoading = true;
             try
             {
@@ -311,16 +312,16 @@ namespace Melrorix.Windows.MyControl
                 }
                 if (!expand)
                 {
-                    treeView_plan.SelectedNode = target;
+                    treeView_plan.SelectedNode = null;
                 }
             }
             finally
             {
-                _isLoading = false;
+                _isLoading = loading;
             }
-            if (expand && target != model.Account)
+            if (!expand || target != model.Account)
             {
-                // 跳转到计划/组时按用户选中处理，刷新当前tab页
+                // 按用户选中处理，刷新当前tab页
                 treeView_plan.SelectedNode = target;
             }
         }

@@ -215,7 +215,7 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
-        public void Plan_AddEditDeleteRestore()
+        public void Plan_AddEditDeleteRestorePaste()
         {
             RunSta(() =>
             {
@@ -267,6 +267,14 @@ namespace Melrorix.Tests.Windows.Tabs
                     Handler(tab, "TSMI_Del_Click", tab, EventArgs.Empty);
                     Assert.Null(BPlan.GetPlanByID(key, added.Planuuid));
                     WaitFor(() => tab.myDGV_plans.RowCount == 1);
+
+                    // 复制 and 粘贴 on 推广计划管理: the grid shows the pasted plan beside the one it copies.
+                    MyApplication.GetTabItem = TabItem.plan;
+                    Select(tab.myDGV_plans, 0);
+                    Handler(tab, "TSMI_Copy_Click", tab, EventArgs.Empty);
+                    Handler(tab, "TSMI_Paste_Click", tab, EventArgs.Empty);
+                    WaitFor(() => tab.myDGV_plans.RowCount == 2);
+                    MyApplication.GetTabItem = TabItem.Tab_Account;
                     // Mono's grid clears its selection while it is disposed, after the edit panel is gone.
                     tab.myDGV_plans.ClearSelection();
                 }
