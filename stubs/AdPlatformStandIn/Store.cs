@@ -21,15 +21,16 @@ namespace AdPlatformStandIn
         }
     }
 
-    /// <summary>One kind of material: its id field, and the field naming its parent (plans hang on the account).</summary>
+    /// <summary>One kind of material: its id field, the field naming its parent (plans hang on the account), and the status codes its pause gives (running, paused; none when 0).</summary>
     public class Kind
     {
         public string Name, IdField, ParentField;
         public Kind Parent;
+        public int Running, Paused;
 
-        public Kind(string name, string idField, Kind parent, string parentField)
+        public Kind(string name, string idField, Kind parent, string parentField, int running = 0, int paused = 0)
         {
-            Name = name; IdField = idField; Parent = parent; ParentField = parentField;
+            Name = name; IdField = idField; Parent = parent; ParentField = parentField; Running = running; Paused = paused;
         }
     }
 
@@ -48,10 +49,10 @@ namespace AdPlatformStandIn
 
     public class Store
     {
-        public static readonly Kind Plan = new Kind("plans", "cpcPlanId", null, null);
-        public static readonly Kind Group = new Kind("groups", "cpcGrpId", Plan, "cpcPlanId");
-        public static readonly Kind Keyword = new Kind("keywords", "cpcId", Group, "cpcGrpId");
-        public static readonly Kind Idea = new Kind("ideas", "cpcIdeaId", Group, "cpcGrpId");
+        public static readonly Kind Plan = new Kind("plans", "cpcPlanId", null, null, 11, 12);
+        public static readonly Kind Group = new Kind("groups", "cpcGrpId", Plan, "cpcPlanId", 21, 22);
+        public static readonly Kind Keyword = new Kind("keywords", "cpcId", Group, "cpcGrpId", 35, 31);
+        public static readonly Kind Idea = new Kind("ideas", "cpcIdeaId", Group, "cpcGrpId", 35, 31);
         public static readonly Kind ExtraIdea = new Kind("extraIdeas", "cpcExtraIdeaId", Group, "cpcGrpId");
         public static readonly Kind CrownCommonKey = new Kind("crownCommonKeys", "crownCommonKeyId", Group, "cpcGrpId");
         public static readonly Kind CrownList = new Kind("crownLists", "crownListId", Group, "cpcGrpId");
@@ -203,9 +204,16 @@ namespace AdPlatformStandIn
             // A super crown key is a bought keyword: it keeps the keyword's id.
             added[kind.IdField] = kind == SuperCrownKey ? (long)item[kind.IdField] : nextId++;
             if (added["status"] == null || (int)added["status"] == 0) added["status"] = 0;
+            StatusOfPause(kind, added);
             ((JArray)account[kind.Name]).Add(added);
             Changed[added] = DateTime.Now;
             return added;
+        }
+
+        /// <summary>Sets the status of a kind with pause codes from the item's pause, as the platform does.</summary>
+        private static void StatusOfPause(Kind kind, JObject item)
+        {
+            if (kind.Running != 0) item["status"] = (bool?)item["pause"] == true ? kind.Paused : kind.Running;
         }
 
         /// <summary>Empties each list of the one word "$", the client's mark for no (negative) words.</summary>
@@ -233,6 +241,7 @@ namespace AdPlatformStandIn
                 else if (p.Name == "opt" && p.Value is JObject sent && stored[p.Name] is JObject opt) opt["optInt"] = new JArray(Api.Objects(sent["optInt"]).Concat(Api.Objects(opt["optInt"]).Where(s => !Api.Objects(sent["optInt"]).Any(n => (string)n["key"] == (string)s["key"]))));
                 else stored[p.Name] = p.Value.DeepClone();
             }
+            if ((bool?)item["pause"] != null) StatusOfPause(kind, stored);
             Changed[stored] = DateTime.Now;
             return stored;
         }
