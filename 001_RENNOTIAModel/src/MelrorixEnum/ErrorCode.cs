@@ -58,7 +58,7 @@ namespace RENNOTIA.Model.MelrorixEnum
         NOP = 3,
         PlanNameRepeat = 4,
         ClearLocalState = 5,
-        无 = 6,
+        无 = 0,
         ChainUrlDomainMismatch = ExtensionSubLinkVisitUrlNotEqualMainDomain,
         PicSizeWrong = 移动传入图片尺寸不对,
         PicUrlDomainMismatch = ExtensionPicVisitUrlNotEqualMainDomain,
