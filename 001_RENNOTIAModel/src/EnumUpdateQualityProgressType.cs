@@ -68,6 +68,7 @@ namespace RENNOTIA.Model
         THREE_UPDATE = 1003,
         [Description("更新推广组")]
         Group = 1004,
+        [Description("更新推广计划")]
         推广计划 = 1005,
         移动计划出价 = 1006,
         移动皇冠 = 1007,

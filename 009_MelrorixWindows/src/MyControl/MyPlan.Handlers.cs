@@ -634,7 +634,8 @@ namespace Melrorix.Windows.MyControl
             if (restorePlans.Count > 0)
             {
                 BPlan.Restore(aDbKey, restorePlans, null);
-                BPlan.DataValidation(aDbKey, restorePlans.Select(p => p.Planuuid).ToArray(), new string[0], restorePlans.Select(p => p.RepeatTag.ToString()).ToArray(), EValidationcolumn.Repeat);
+                string[] repeatTags = restorePlans.Select(p => p.RepeatTag.ToString()).ToArray();
+                BPlan.DataValidation(aDbKey, BPlan.GetPlanUuidsByRepeatTags(aDbKey, repeatTags).ToArray(), repeatTags, repeatTags, EValidationcolumn.RepeatTag);
             }
             MyControlDelegate.MyDelegateEvent(this, () => RefreshAfterEdit(restorePlans.Select(p => p.Planuuid).ToList()));
         }

@@ -261,6 +261,7 @@ namespace Melrorix.Tests.Windows.Tabs
                     plan = BPlan.GetPlanByID(key, "p1");
                     Assert.Equal(100, plan.Budget);
                     Assert.Equal(OnlineType.Default, plan.Tag);
+                    Assert.Equal(ErrorCode.无错误, plan.LocalState);
 
                     // A plan never uploaded is deleted outright, and leaves the grid.
                     Select(tab.myDGV_plans, BPlan.planIndexList.IndexOf(added.Planuuid));
