@@ -577,7 +577,7 @@ namespace Melrorix.Windows
             // stored names.
             if (this.list.Exists(p => p.CpcPlanName == MyTools.ReplaceSpace(this.textBox_cpcPlanName.Text.Trim())))
             {
-                this.label_Warning.Text = AppErrors.MyPlanAdd_PleaseChangePlanName_Ver;
+                this.label_Warning.Text = string.Format(AppErrors.MyPlanAdd_PleaseChangePlanName_Ver, this.textBox_cpcPlanName.Text.Trim());
                 this.textBox_cpcPlanName.Focus();
                 flag = false;
             }

@@ -152,6 +152,11 @@ namespace Melrorix.Windows.MyControl
                     treeView_plan.EndUpdate();
                     SelectNode();
                     _isLoading = false;
+                    var selected = treeView_plan.SelectedNode as MyTreeNode;
+                    if (selected != null && OnSelectNode != null)
+                    {
+                        OnSelectNode(selected.NodeType);
+                    }
                 }
             });
         }

@@ -176,6 +176,30 @@ namespace Melrorix.Tests.Windows.Shell
         }
 
         /// <summary>
+        /// The tree's reload after a download (NodesAccountLoading, as DownOrUploadComplete calls it) selects the account
+        /// node, and the tab bar follows it: with a group chosen before, 推广计划管理 and 账户 open again.
+        /// </summary>
+        [Fact]
+        public void TreeReloadAfterAGroupEnablesThePlanAndAccountTabs()
+        {
+            Run(() =>
+            {
+                var form = Open(8002409);
+                var tree = MyApplication.C_Account.treeView_plan;
+                tree.Nodes[0].Expand();
+                tree.Nodes[0].Nodes[0].Expand();
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                Assert.False(MyApplication.C_TabBar.tabPlanEnable);
+                BPlan.CurrentPlan = null;
+                BGroup.CurrentGroup = null;
+                MyApplication.C_Account.NodesAccountLoading();
+                Assert.True(MyApplication.C_TabBar.tabPlanEnable);
+                Assert.True(MyApplication.C_TabBar.tabAccountEnable);
+                form.Hide();
+            });
+        }
+
+        /// <summary>
         /// 推广助手 is for an account logged in through its agent (a 代理商账户's login), not for an account's own.
         /// </summary>
         [Fact]

@@ -331,7 +331,7 @@ namespace Melrorix.StartUp.Views.Plan
             // list. This is the same normalisation GetEntity applies before saving.
             if (list.Exists(p => p.CpcPlanName == this.Model.Name.Trim().ReplaceSpace()))
             {
-                ErrorMessage = AppErrors.MyPlanAdd_PleaseChangePlanName_Ver;
+                ErrorMessage = string.Format(AppErrors.MyPlanAdd_PleaseChangePlanName_Ver, this.Model.Name.Trim());
                 flag = false;
             }
 
