@@ -98,10 +98,11 @@ namespace RENNOTIA.Model
         /// <returns></returns>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            DBKey other = obj as DBKey;
+            if (other == null)
                 return false;
-            // Equality compares only hash codes, and the type of obj is not checked.
-            return this.GetHashCode().Equals(obj.GetHashCode());
+            // Equality compares the ToString() names of the two keys.
+            return string.Equals(this.ToString(), other.ToString());
         }
     }
 }
