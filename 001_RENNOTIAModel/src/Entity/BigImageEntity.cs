@@ -110,6 +110,8 @@ namespace RENNOTIA.Model.Entity
             BigPic = aContent.BigPic;
             PicUrl = aContent.PicUrl;
             PicVisitUrl = aContent.PicVisitUrl;
+            Width = aContent.Width;
+            Height = aContent.Height;
             Themes = aContent.Themes;
             BigPicTag = aContent.BigPicTag;
             SmallPicUrl = aContent.SmallPicUrl;
