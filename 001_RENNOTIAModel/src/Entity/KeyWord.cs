@@ -288,8 +288,8 @@ namespace RENNOTIA.Model.Entity
                 return 0;
             }
 
-            // This reads UUID directly, so any keyword hashed here needs a non-null UUID.
-            return obj.UUID.GetHashCode();
+            // A null UUID hashes to 0, since Equals treats two null UUIDs as equal.
+            return obj.UUID == null ? 0 : obj.UUID.GetHashCode();
         }
 
         #endregion
