@@ -137,10 +137,15 @@ namespace RENNOTIA.Model.Entity
 
         /// <summary>
         /// Maps one picture to the field names of the outgoing form; it reads every field of the
-        /// item it is given.
+        /// item it is given, and a null item gives null.
         /// </summary>
         private object GetPicItemDTO(PicSetPictureItem item)
         {
+            if (item == null)
+            {
+                return null;
+            }
+
             return new
             {
                 picId = item.PicId,
