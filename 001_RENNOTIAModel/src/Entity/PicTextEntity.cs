@@ -132,6 +132,7 @@ namespace RENNOTIA.Model.Entity
         /// </summary>
         private object GetPicItemDTO(PicTextPictureItem item)
         {
+            if (item == null) return null;
             return new
             {
                 picId = item.PicId,
