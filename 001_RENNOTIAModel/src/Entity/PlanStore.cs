@@ -19,10 +19,15 @@ namespace RENNOTIA.Model.Entity
             if (obj != null && obj.GetType().Equals(typeof(PlanStore)))
             {
                 var pStore = obj as PlanStore;
-                return pStore.StoreId.Equals(StoreId) && pStore.LandingPageUrl.Equals(LandingPageUrl);
+                return pStore.StoreId.Equals(StoreId) && string.Equals(pStore.LandingPageUrl, LandingPageUrl);
 
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return StoreId.GetHashCode() ^ (LandingPageUrl == null ? 0 : LandingPageUrl.GetHashCode());
         }
     }
 }
