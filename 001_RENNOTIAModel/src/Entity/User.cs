@@ -62,5 +62,9 @@ namespace RENNOTIA.Model.Entity
 
             return this.AccountID == model.AccountID;
         }
+        public override int GetHashCode()
+        {
+            return AccountID.GetHashCode();
+        }
     }
 }
