@@ -387,7 +387,7 @@ namespace RENNOTIA.Model
           // clicks it yields 0 instead of dividing a double by zero, which would give infinity or
           // NaN.
           this.RCpc = this.RClick != 0 ? this.RCost / Convert.ToDouble(this.RClick) : 0;
-          this.RCtr = this.RClick / this.RImpression;
+          this.RCtr = this.RImpression != 0 ? MyTools.MyToInt64(Convert.ToDouble(this.RClick) / Convert.ToDouble(this.RImpression) * 100 * 1000000) : 0;
 
       }
       /// <summary>
