@@ -635,6 +635,7 @@ namespace RENNOTIA.Model
         }
         #endregion Model
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
@@ -662,9 +663,8 @@ namespace RENNOTIA.Model
             {
                 // Every type reachable from this object, including MSuperCrownideaPic,
                 // MSuperCrownideaSubchain and SuperCrownideaStyle, must be serializable or
-                // Serialize throws SerializationException. The PropertyChanged backing field is a
-                // reachable delegate too, so its subscribers are serialized with it and must
-                // themselves be serializable.
+                // Serialize throws SerializationException. The PropertyChanged backing field is
+                // not serialized, so the clone starts with no subscribers.
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Serialize(ms, this);
                 // Rewind after writing, because Deserialize reads from the current position and
