@@ -59,7 +59,7 @@ namespace RENNOTIA.Model
         public string Extraideauuid
         {
             get { return _extraideauuid; }
-            set { _isenabled_extraideauuid = true; if (value != _extraideauuid) { _extraideauuid = value; NotifyPropertyChanged("Extraextraideauuid"); } }
+            set { _isenabled_extraideauuid = true; if (value != _extraideauuid) { _extraideauuid = value; NotifyPropertyChanged("Extraideauuid"); } }
         }
         /// <summary>
         /// 王冠创意ID[CPC农历ID]
