@@ -563,6 +563,7 @@ namespace RENNOTIA.Model
         #endregion Model
 
         //属性更改
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         /// <summary>
         /// The string must match the property name exactly, or bindings listening for that property
