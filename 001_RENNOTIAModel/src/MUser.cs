@@ -440,5 +440,10 @@ namespace RENNOTIA.Model
 
             return (AccountID == user.AccountID);
         }
+
+        public override int GetHashCode()
+        {
+            return AccountID.GetHashCode();
+        }
 	}
 }
