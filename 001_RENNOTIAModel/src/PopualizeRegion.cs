@@ -73,13 +73,13 @@ namespace RENNOTIA.Model
         /// </summary>
         private static Dictionary<string, int> GetSmallAccountCityDic()
         {
-            // Loaded once and cached in a static field. The first call reads the file, and a
-            // failed load leaves an empty or partly filled cache that later calls still return.
+            // Loaded once and cached in a static field. The cache is set only after a complete
+            // load, so a failed load is tried again on the next call.
             if (smallAccountCityDic != null)
                 return smallAccountCityDic;
             //检查内存中是否已经存储该文件
             //如果没有存储过该文件
-            smallAccountCityDic = new Dictionary<string, int>();
+            Dictionary<string, int> dic = new Dictionary<string, int>();
             //加载XML文件
             XmlDocument doc = new XmlDocument();
             // External entities and DTDs in the config file are not resolved.
@@ -89,9 +89,10 @@ namespace RENNOTIA.Model
             {
                 // Attribute 1 is the city name and attribute 0 its integer code, taken by position
                 // rather than by name. A duplicate city name throws.
-                smallAccountCityDic.Add(node.Attributes[1].Value, Convert.ToInt32(node.Attributes[0].Value));
+                dic.Add(node.Attributes[1].Value, Convert.ToInt32(node.Attributes[0].Value));
             }
 
+            smallAccountCityDic = dic;
             return smallAccountCityDic;
         }
         /// <summary>
