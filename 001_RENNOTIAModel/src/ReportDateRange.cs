@@ -37,8 +37,8 @@ namespace RENNOTIA.Model
                 // Monday) and end is today-3 (the Sunday just past, at midnight).
                 return new DateTimePair
                 {
-                    BeginDate = DateTime.Today.AddDays(1 - Convert.ToInt32(DateTime.Today.DayOfWeek) - 7),
-                    EndDate = DateTime.Today.AddDays(0 - Convert.ToInt32(DateTime.Today.DayOfWeek)),
+                    BeginDate = DateTime.Today.AddDays(-((Convert.ToInt32(DateTime.Today.DayOfWeek) + 6) % 7) - 7),
+                    EndDate = DateTime.Today.AddDays(-((Convert.ToInt32(DateTime.Today.DayOfWeek) + 6) % 7) - 1),
                 };
             }
         }
