@@ -108,7 +108,7 @@ namespace RENNOTIA.Common
                                 }
                             }
                         }
-                        content = pagePrviewContent.Remove(divBeginIndex, endIndex - divBeginIndex + endStrLength + 1);
+                        content = pagePrviewContent.Remove(divBeginIndex, endIndex - divBeginIndex + endStrLength);
                     }
                 }
                 else
