@@ -33,7 +33,8 @@ namespace RENNOTIA.Common
             desProvider.IV = MyDesAlgorithm.hexStr2ByteArr(sKey);
 
             MemoryStream ms = new MemoryStream();
-            CryptoStream cs = new CryptoStream(ms, desProvider.CreateDecryptor(), CryptoStreamMode.Write);
+            ICryptoTransform decryptor = desProvider.CreateDecryptor();
+            CryptoStream cs = new CryptoStream(ms, decryptor, CryptoStreamMode.Write);
             cs.Write(inputByteArray, 0, inputByteArray.Length);
             cs.FlushFinalBlock();
 
@@ -41,6 +42,10 @@ namespace RENNOTIA.Common
 
             //2015年09月11日后的返回byte[]
             string result = RemovePageNum(System.Text.Encoding.GetEncoding("GBK").GetString(ms.ToArray()), isPc);
+
+            cs.Dispose();
+            decryptor.Dispose();
+            desProvider.Dispose();
 
             return result;
         }
@@ -134,8 +139,12 @@ namespace RENNOTIA.Common
                                 if (divIndex > -1)
                                 {
                                     len += divIndex + divCloseLen;
-                                    slitStr.Remove(divIndex, divCloseLen);
+                                    slitStr = slitStr.Remove(0, divIndex + divCloseLen);
                                     strCount--;
+                                }
+                                else
+                                {
+                                    break;
                                 }
                             }
                         }
