@@ -118,20 +118,35 @@ namespace RENNOTIA.Common
 
         public static string GetMemory2()
         {
-            PerformanceCounter PC = new PerformanceCounter("Memory", "Available MBytes");
-            return "电脑可使用内存：" + PC.NextValue() + "MB";
+            using (PerformanceCounter PC = new PerformanceCounter("Memory", "Available MBytes"))
+            {
+                return "电脑可使用内存：" + PC.NextValue() + "MB";
+            }
         }
 
 
 
         public static string GetCPU()
         {  //创建ManagementObjectSearcher类的一个实例并指定要查询的内容
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_PerfFormattedData_PerfOS_Processor");
-
-            var res = (from ManagementObject mo in searcher.Get() select new { Name = mo["Name"], Usage = mo["PercentProcessorTime"] }).ToList()
-               .Where(x => x.Name.ToString() == "_Total")
-                .Select(x => x.Usage);
-            return "CPU使用率：" + res.SingleOrDefault().ToString() + "%";
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("select * from Win32_PerfFormattedData_PerfOS_Processor"))
+            using (ManagementObjectCollection moc = searcher.Get())
+            {
+                var mos = moc.Cast<ManagementObject>().ToList();
+                try
+                {
+                    var res = (from ManagementObject mo in mos select new { Name = mo["Name"], Usage = mo["PercentProcessorTime"] }).ToList()
+                       .Where(x => x.Name.ToString() == "_Total")
+                        .Select(x => x.Usage);
+                    return "CPU使用率：" + res.SingleOrDefault().ToString() + "%";
+                }
+                finally
+                {
+                    foreach (ManagementObject mo in mos)
+                    {
+                        mo.Dispose();
+                    }
+                }
+            }
         }
 
 
@@ -186,7 +201,10 @@ namespace RENNOTIA.Common
                 key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Lsa\Fipsalgorithmpolicy");
 
             }
-            key.SetValue("Enabled", 0);
+            using (key)
+            {
+                key.SetValue("Enabled", 0);
+            }
         }
         /// <summary>
         /// 检查网页启动注册表
@@ -195,11 +213,21 @@ namespace RENNOTIA.Common
         {
             string linkName = "RalveDor";
             string exePath = AppDomain.CurrentDomain.BaseDirectory + linkName + ".exe";
-            RegistryKey regKey = Registry.ClassesRoot.CreateSubKey(linkName);
-            regKey.SetValue("", linkName);
-            regKey.SetValue("URL Protocol", exePath, RegistryValueKind.ExpandString);
-            regKey.CreateSubKey("DefaultIcon").SetValue("", exePath, RegistryValueKind.ExpandString);
-            regKey.CreateSubKey("shell").CreateSubKey("open").CreateSubKey("command").SetValue("", "\"" + exePath + "\" \"%1\"", RegistryValueKind.ExpandString);
+            using (RegistryKey regKey = Registry.ClassesRoot.CreateSubKey(linkName))
+            {
+                regKey.SetValue("", linkName);
+                regKey.SetValue("URL Protocol", exePath, RegistryValueKind.ExpandString);
+                using (RegistryKey iconKey = regKey.CreateSubKey("DefaultIcon"))
+                {
+                    iconKey.SetValue("", exePath, RegistryValueKind.ExpandString);
+                }
+                using (RegistryKey shellKey = regKey.CreateSubKey("shell"))
+                using (RegistryKey openKey = shellKey.CreateSubKey("open"))
+                using (RegistryKey commandKey = openKey.CreateSubKey("command"))
+                {
+                    commandKey.SetValue("", "\"" + exePath + "\" \"%1\"", RegistryValueKind.ExpandString);
+                }
+            }
         }
 
         /// <summary>
