@@ -50,7 +50,10 @@ namespace RENNOTIA.Common
             {
                 regK = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Lsa\Fipsalgorithmpolicy");
             }
-            regK.SetValue("Enabled", 0);
+            using (regK)
+            {
+                regK.SetValue("Enabled", 0);
+            }
         }
 
         /// <summary>
@@ -61,17 +64,23 @@ namespace RENNOTIA.Common
             string wangmengStart = "RalveDor";
 
             string startName = AppDomain.CurrentDomain.BaseDirectory + wangmengStart + ".exe";
-            RegistryKey startKey = Registry.ClassesRoot.CreateSubKey(wangmengStart);
-            startKey.SetValue("", wangmengStart);
-            startKey.SetValue("URL Protocol", startName, RegistryValueKind.ExpandString);
+            using (RegistryKey startKey = Registry.ClassesRoot.CreateSubKey(wangmengStart))
+            {
+                startKey.SetValue("", wangmengStart);
+                startKey.SetValue("URL Protocol", startName, RegistryValueKind.ExpandString);
 
-            RegistryKey iconKey = startKey.CreateSubKey("DefaultIcon");
-            iconKey.SetValue("", startName, RegistryValueKind.ExpandString);
+                using (RegistryKey iconKey = startKey.CreateSubKey("DefaultIcon"))
+                {
+                    iconKey.SetValue("", startName, RegistryValueKind.ExpandString);
+                }
 
-            RegistryKey shellKey = startKey.CreateSubKey("shell");
-            RegistryKey openKey = shellKey.CreateSubKey("open");
-            RegistryKey commandKey = openKey.CreateSubKey("command");
-            commandKey.SetValue("", "\"" + startName + "\" \"%1\"", RegistryValueKind.ExpandString);
+                using (RegistryKey shellKey = startKey.CreateSubKey("shell"))
+                using (RegistryKey openKey = shellKey.CreateSubKey("open"))
+                using (RegistryKey commandKey = openKey.CreateSubKey("command"))
+                {
+                    commandKey.SetValue("", "\"" + startName + "\" \"%1\"", RegistryValueKind.ExpandString);
+                }
+            }
         }
 
         public static string GetDescription(Enum value)
