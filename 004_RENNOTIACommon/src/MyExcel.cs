@@ -134,6 +134,10 @@ namespace RENNOTIA.Common
                                 {
                                     dt.Columns.Add(cell.ToString());
                                 }
+                                else
+                                {
+                                    dt.Columns.Add();
+                                }
                             }
                         }
 
@@ -326,7 +330,7 @@ namespace RENNOTIA.Common
                         DataTable newTable = new DataTable();
                         MyTools.DataTableRemoveEmpty(dt, ref newTable);
 
-                        data.Tables.Add(dt);
+                        data.Tables.Add(newTable);
                     }
                 }
                 return data;
@@ -368,13 +372,19 @@ namespace RENNOTIA.Common
             if (File.Exists(fileName))
             {
                 fs = new FileStream(fileName, FileMode.OpenOrCreate);
-                workbook = new XSSFWorkbook(fs);
-                fs.Close();
+                try
+                {
+                    workbook = new XSSFWorkbook(fs);
+                }
+                finally
+                {
+                    fs.Close();
+                }
             }
             else
                 workbook = new XSSFWorkbook();
 
-            using (FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate))
+            using (FileStream stream = new FileStream(fileName, FileMode.Create))
             {
                 // A header is written only when row 0 is absent, so an existing sheet keeps its
                 // own header even if dtSource has other columns.
@@ -433,7 +443,10 @@ namespace RENNOTIA.Common
                 // With no data rows nothing is written, and the file stays as the header pass left
                 // it.
                 if (dataRowIndex > 0 && workbook != null)
+                {
+                    stream.SetLength(0);
                     workbook.Write(stream);
+                }
 
                 workbook.Close();
                 workbook = null;
