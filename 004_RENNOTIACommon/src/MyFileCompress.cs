@@ -32,42 +32,43 @@ namespace RENNOTIA.Common
                     return;
                 }
 
-                ZipOutputStream zOut = new ZipOutputStream(File.Open(aZipedFiledName, FileMode.OpenOrCreate));
-
-                // The password has to be set before the first entry is written for the entries to
-                // be encrypted.
-                if (!string.IsNullOrEmpty(aPassword))
+                using (ZipOutputStream zOut = new ZipOutputStream(File.Open(aZipedFiledName, FileMode.Create)))
                 {
-                    zOut.Password = aPassword;
+                    // The password has to be set before the first entry is written for the entries to
+                    // be encrypted.
+                    if (!string.IsNullOrEmpty(aPassword))
+                    {
+                        zOut.Password = aPassword;
+                    }
+
+                    if (!string.IsNullOrEmpty(aComment))
+                    {
+                        zOut.SetComment(aComment);
+                    }
+
+                    zOut.SetLevel(aCompressionLevel);
+
+                    foreach (string file in aFileNameToZip)
+                    {
+                        // Each file is read whole into memory before its entry is written.
+                        FileStream fs = File.OpenRead(file);
+
+                        byte[] buffer = new byte[fs.Length];
+                        fs.Read(buffer, 0, buffer.Length);
+                        string fileName = Path.GetFileName(file);
+                        ZipEntry zEntry = new ZipEntry(fileName);
+                        zEntry.DateTime = DateTime.Now;
+                        zEntry.Size = fs.Length;
+                        fs.Close();
+
+                        zOut.PutNextEntry(zEntry);
+
+                        zOut.Write(buffer, 0, buffer.Length);
+                    }
+
+                    zOut.Finish();
+                    zOut.Close();
                 }
-
-                if (!string.IsNullOrEmpty(aComment))
-                {
-                    zOut.SetComment(aComment);
-                }
-
-                zOut.SetLevel(aCompressionLevel);
-
-                foreach (string file in aFileNameToZip)
-                {
-                    // Each file is read whole into memory before its entry is written.
-                    FileStream fs = File.OpenRead(file);
-
-                    byte[] buffer = new byte[fs.Length];
-                    fs.Read(buffer, 0, buffer.Length);
-                    string fileName = Path.GetFileName(file);
-                    ZipEntry zEntry = new ZipEntry(fileName);
-                    zEntry.DateTime = DateTime.Now;
-                    zEntry.Size = fs.Length;
-                    fs.Close();
-
-                    zOut.PutNextEntry(zEntry);
-
-                    zOut.Write(buffer, 0, buffer.Length);
-                }
-
-                zOut.Finish();
-                zOut.Close();
             }
             catch (System.Exception)
             {
@@ -196,12 +197,14 @@ namespace RENNOTIA.Common
             {
                 sourceFilePath += Path.DirectorySeparatorChar;
             }
-            ZipOutputStream zipStream = new ZipOutputStream(File.Create(destinationZipFilePath));
-            // Fixed level 6. Empty subfolders produce no entries.
-            zipStream.SetLevel(6);
-            CreateZipFiles(sourceFilePath, zipStream, sourceFilePath);
-            zipStream.Finish();
-            zipStream.Close();
+            using (ZipOutputStream zipStream = new ZipOutputStream(File.Create(destinationZipFilePath)))
+            {
+                // Fixed level 6. Empty subfolders produce no entries.
+                zipStream.SetLevel(6);
+                CreateZipFiles(sourceFilePath, zipStream, sourceFilePath);
+                zipStream.Finish();
+                zipStream.Close();
+            }
         }
 
         /// <summary>  
