@@ -111,13 +111,15 @@ namespace RENNOTIA.Common
                 {
                     if (myStream != null)
                     {
-                        Image image = Image.FromStream(myStream);
-                        MemoryStream ms = new MemoryStream();
-                        image.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+                        using (Image image = Image.FromStream(myStream))
+                        using (MemoryStream ms = new MemoryStream())
+                        {
+                            image.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
 
-                        picbytes = new byte[ms.Length];
-                        ms.Seek(0, SeekOrigin.Begin);
-                        ms.Read(picbytes, 0, (int)ms.Length);
+                            picbytes = new byte[ms.Length];
+                            ms.Seek(0, SeekOrigin.Begin);
+                            ms.Read(picbytes, 0, (int)ms.Length);
+                        }
                     }
                     
                 }
