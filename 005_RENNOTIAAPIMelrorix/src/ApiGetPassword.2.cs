@@ -27,19 +27,17 @@ namespace RENNOTIA.API.Melrorix
             string strToken = string.Empty;
 
             // A key is fetched on every call, with the user name appended to UrlGetKey.
-            HttpWebRequest tempRequest = WebRequest.Create(MyConfig.UrlGetKey + aUserName) as HttpWebRequest;
-            tempRequest.Proxy = null;
-            tempRequest.ServicePoint.Expect100Continue = false;
-            tempRequest.ServicePoint.ConnectionLimit = int.MaxValue;
-            tempRequest.ProtocolVersion = HttpVersion.Version11;
-            tempRequest.KeepAlive = false;
-            tempRequest.Method = "GET";
+            HttpWebRequest tempRequest = CreateKeyRequest(aUserName);
             try
             {
                 int i = 0;
                 // Up to three tries, stopping at the first non-empty key.
                 for (i = 0; i < 3; i++)
                 {
+                    if (i > 0)
+                    {
+                        tempRequest = CreateKeyRequest(aUserName);
+                    }
                     using (StreamReader tempStreamReader = new System.IO.StreamReader((tempRequest.GetResponse() as HttpWebResponse).GetResponseStream(), Encoding.Default))
                     {
                         int j = 0;
@@ -79,6 +77,18 @@ namespace RENNOTIA.API.Melrorix
         public event HttpRequestCatchHandler OnHttpRequestException;
 
         public delegate void HttpRequestCatchHandler(Exception ex);
+
+        private HttpWebRequest CreateKeyRequest(string aUserName)
+        {
+            HttpWebRequest tempRequest = WebRequest.Create(MyConfig.UrlGetKey + aUserName) as HttpWebRequest;
+            tempRequest.Proxy = null;
+            tempRequest.ServicePoint.Expect100Continue = false;
+            tempRequest.ServicePoint.ConnectionLimit = int.MaxValue;
+            tempRequest.ProtocolVersion = HttpVersion.Version11;
+            tempRequest.KeepAlive = false;
+            tempRequest.Method = "GET";
+            return tempRequest;
+        }
 
         private string MD5Encrypt(string strSource)
         {
