@@ -81,8 +81,8 @@ namespace RENNOTIA.API.Melrorix.Implements
         public string GetStringOpt(CpcSuperCrownKeyType superCrownKeyword, string key)
         {
             string optStr = string.Empty;
-            // Only the keyword and the list are checked for null; a null opt object throws here.
-            if (superCrownKeyword != null && superCrownKeyword.opt.optString != null)
+            // The keyword, its opt object and the list are checked for null.
+            if (superCrownKeyword != null && superCrownKeyword.opt != null && superCrownKeyword.opt.optString != null)
             {
                 foreach (var info in superCrownKeyword.opt.optString)
                 {
@@ -104,7 +104,7 @@ namespace RENNOTIA.API.Melrorix.Implements
         public double GetDoubleOpt(CpcSuperCrownKeyType superCrownKeyword, string key)
         {
             double optNum = 0;
-            if (superCrownKeyword != null && superCrownKeyword.opt.optDouble != null)
+            if (superCrownKeyword != null && superCrownKeyword.opt != null && superCrownKeyword.opt.optDouble != null)
             {
                 foreach (var info in superCrownKeyword.opt.optDouble)
                 {
