@@ -374,6 +374,7 @@ namespace RENNOTIA.API.Melrorix.Servers
                 timeOut.Reset();
                 timeOut.Stop();
                 MyLog.APIMelrorix.Print.Error("获取下载文件路径异常:", ex);
+                this.AsyncDownCallbackMethod(null, EnumState.ERROR, EnumProgressType.PROGRESS_THREE);
             }
         }
         /// <summary>
@@ -447,6 +448,7 @@ namespace RENNOTIA.API.Melrorix.Servers
                     if (aRequest != null)
                     {
                         aRequest.BeginGetResponse(new AsyncCallback(this.GetResponseAsyncCallBack), aRequest);
+                        break;
                     }
 
                     retryTimes++;
@@ -573,8 +575,8 @@ namespace RENNOTIA.API.Melrorix.Servers
                     while (read > 0)
                     {
                         aFileStream.Write(buffer, 0, read);
-                        read = aStream.Read(buffer, 0, bufferSize); //读取流中字节的下一块 
                         readCounter += read; //累加已读的字节总数
+                        read = aStream.Read(buffer, 0, bufferSize); //读取流中字节的下一块 
                         sendIndex++;
                         // Reporting is throttled to limit the number of callback events.
                         if (sendIndex > 7)
@@ -641,6 +643,7 @@ namespace RENNOTIA.API.Melrorix.Servers
                 }
                 else
                 {
+                    downloadErrorAppears = true;
                     MyLog.APIMelrorix.Print.Info("结束 下载文件  filename：" + aFileName);
                     this.AsyncDownCallbackMethod(null, EnumState.ERROR, EnumProgressType.PROGRESS_NINE);
                     return;
@@ -762,8 +765,12 @@ namespace RENNOTIA.API.Melrorix.Servers
                 return;
             }
             string aDownFileName = GetDownloadZipFileName();//下载压缩列表
+            if (aDownFileName == null)
+            {
+                return;
+            }
             // Replace removes every ".zip" in the path, not just the extension.
-            // GetDownloadZipFileName can return null, in which case this line throws.
+            // GetDownloadZipFileName returns null on failure, which is handled above.
             string aReadFolder = aDownFileName.Replace(".zip", "");//解压文件到其父文件夹的同名的文件夹
             this.DownloadZipFile(aResult, aDownFileName);
             //如果出错则下面的不执行。
