@@ -90,15 +90,17 @@ namespace RENNOTIA.API.Melrorix.Servers
             T result = default(T);
             try
             {
-                System.Net.WebClient webClient = new System.Net.WebClient();
-                webClient.Encoding = Encoding.UTF8;
+                using (System.Net.WebClient webClient = new System.Net.WebClient())
+                {
+                    webClient.Encoding = Encoding.UTF8;
 
-                webClient.Headers["ClientVersion"] = MyConfig.ClientVersion;
-                webClient.Headers[HttpRequestHeader.ContentType] = "application/json;charset=utf-8";
-                string postData = MyJson.SerializeObject(request);
-                string jsonResult = webClient.UploadString(url, postData);
+                    webClient.Headers["ClientVersion"] = MyConfig.ClientVersion;
+                    webClient.Headers[HttpRequestHeader.ContentType] = "application/json;charset=utf-8";
+                    string postData = MyJson.SerializeObject(request);
+                    string jsonResult = webClient.UploadString(url, postData);
 
-                result = MyJson.Deserialize<T>(jsonResult);
+                    result = MyJson.Deserialize<T>(jsonResult);
+                }
             }
             catch (Exception ex)
             {
