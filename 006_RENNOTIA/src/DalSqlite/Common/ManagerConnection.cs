@@ -54,9 +54,15 @@ namespace RENNOTIA.DalSqlite.Common
             try
             {
                 SQLiteConnection sqliteConnection = null;
-                // The cache is read before the lock is taken. Only a miss goes through the locked
-                // path that opens the file and validates the schema.
-                if (dicConnections.TryGetValue(key.GetHashCode(), out sqliteConnection))
+                // The cache is read under the lock, so a lookup waits for any schema validation in
+                // progress. Only a miss goes through the locked path that opens the file and
+                // validates the schema.
+                bool isCached;
+                lock (diclock)
+                {
+                    isCached = dicConnections.TryGetValue(key.GetHashCode(), out sqliteConnection);
+                }
+                if (isCached)
                 {
                     // A cached connection is reopened when Closed, closed and reopened when
                     // Broken, and returned as it is in any other state.
@@ -107,10 +113,15 @@ namespace RENNOTIA.DalSqlite.Common
                         sqliteConnection = new SQLiteConnection(string.Format("data source={0};Version=3;Synchronous=OFF;Pooling=True;Cache Size=20480;Page Size=16384;", path));
                         sqliteConnection.Open();
                         // Another thread may have cached a connection for this hash between the
-                        // unlocked lookup above and taking the lock. In that case the connection
-                        // opened here is still returned but is not cached.
+                        // lookup above and taking the lock. In that case the connection opened
+                        // here is disposed and the cached one is returned.
                         if (!dicConnections.ContainsKey(key.GetHashCode()))
                             dicConnections.Add(key.GetHashCode(), sqliteConnection);
+                        else
+                        {
+                            sqliteConnection.Dispose();
+                            sqliteConnection = dicConnections[key.GetHashCode()];
+                        }
 
                         // Validation runs only after the connection is in the cache. The nested
                         // GetSQLiteConnection calls made while checking tables then reuse it
@@ -185,12 +196,14 @@ namespace RENNOTIA.DalSqlite.Common
         {
             try
             {
-                // _close never removes entries, so the Keys collection is not modified while it is
-                // being enumerated. If _close started removing keys, this loop would throw
-                // InvalidOperationException.
-                foreach (var keyHashCode in dicConnections.Keys)
+                // _close removes entries, so the loop walks a copy of the keys. The lock keeps
+                // other threads from adding connections meanwhile.
+                lock (diclock)
                 {
-                    _close(keyHashCode);
+                    foreach (var keyHashCode in dicConnections.Keys.ToList())
+                    {
+                        _close(keyHashCode);
+                    }
                 }
                 // Forces finalizers of undisposed SQLite objects to run so they let go of the
                 // database files. The result is true even when individual closes returned false,
@@ -213,14 +226,18 @@ namespace RENNOTIA.DalSqlite.Common
         {
             // A null key throws NullReferenceException here; unlike the other methods, nothing
             // catches it.
-            bool r = _close(key.GetHashCode());
+            bool r;
+            lock (diclock)
+            {
+                r = _close(key.GetHashCode());
+            }
             GC.Collect();
             GC.WaitForPendingFinalizers();
             return r;
         }
         /// <summary>
         /// Returns false when no connection is cached for the hash, or when closing throws (the
-        /// error is logged). The entry stays in the cache either way.
+        /// error is logged). A connection that closes is removed from the cache.
         /// </summary>
         private static bool _close(int key)
         {
@@ -235,6 +252,7 @@ namespace RENNOTIA.DalSqlite.Common
                     SQLiteConnection.ClearPool(sqliteConnection);
                     sqliteConnection.Close();
                     sqliteConnection.Dispose();
+                    dicConnections.Remove(key);
                     return true;
                 }
                 return false;
@@ -1310,10 +1328,12 @@ namespace RENNOTIA.DalSqlite.Common
             {
                 SQLiteConnection sqliteConnection = ManagerConnection.GetSQLiteConnection(dbkey);
 
-                SQLiteCommand cmd = sqliteConnection.CreateCommand();
-                cmd.CommandText = sql;
+                using (SQLiteCommand cmd = sqliteConnection.CreateCommand())
+                {
+                    cmd.CommandText = sql;
 
-                cmd.ExecuteNonQuery();
+                    cmd.ExecuteNonQuery();
+                }
             }
             catch (Exception ex)
             {
