@@ -378,7 +378,7 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.NotLargeEqual:
 				case RENNOTIA.Model.SearchSign.NotIn:
 				{
-					object[] array9 = (object[])where.Value;
+					object[] array9 = (where.Value == null) ? null : (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
 					if (array9 != null)
 					{
 						StringBuilder stringBuilder2 = new StringBuilder();
@@ -433,7 +433,7 @@ namespace RENNOTIA.DalSqlite.Common
 						string where = MyTools.GetWhere(current);
 						if (!string.IsNullOrEmpty(where))
 						{
-							text = text + str + where.TrimStart(" Where ".ToCharArray());
+							text = text + str + where.Substring(" Where ".Length);
 						}
 					}
 				}
@@ -625,7 +625,7 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.BelongTo:
 				case RENNOTIA.Model.SearchSign.In:
 				{
-					object[] array7 = (object[])where.Value;
+					object[] array7 = (where.Value == null) ? null : (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
 					if (array7 != null)
 					{
 						StringBuilder stringBuilder2 = new StringBuilder();
@@ -647,7 +647,7 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.NotLargeEqual:
 				case RENNOTIA.Model.SearchSign.NotIn:
 				{
-					object[] array8 = (object[])where.Value;
+					object[] array8 = (where.Value == null) ? null : (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
 					if (array8 != null)
 					{
 						StringBuilder stringBuilder3 = new StringBuilder();
@@ -731,7 +731,7 @@ namespace RENNOTIA.DalSqlite.Common
 			if (select.ChildSelect != null)
 			{
 				string str2 = (select.Search != RENNOTIA.Model.SearchSign.In) ? " NOT IN" : " IN";
-				stringBuilder2.Append("  where " + string.Join(",", select.ChildSelect.Columns) + str2 + " (");
+				stringBuilder2.Append(((select.Where != null) ? "  and " : "  where ") + string.Join(",", select.ChildSelect.Columns) + str2 + " (");
 				stringBuilder2.Append(MyTools.GetSelect(select.ChildSelect, ref ps));
 				stringBuilder2.Append(")");
 			}
