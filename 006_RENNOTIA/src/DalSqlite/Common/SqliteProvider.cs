@@ -24,8 +24,8 @@ namespace RENNOTIA.DalSqlite.Common {
         /// </summary>
         private static HashSet<int> schemaValidatedDatabases = new HashSet<int>();
         /// <summary>
-        /// Guards the creation path below. The cached-connection lookup above it does not take this
-        /// lock.
+        /// Guards the cache: the cached-connection lookup, the creation path below and removal on
+        /// close all take this lock.
         /// </summary>
         private static object diclock = new object();
 
@@ -44,7 +44,11 @@ namespace RENNOTIA.DalSqlite.Common {
 
                 // Fast path: a cached connection is returned in whatever state it was left, after
                 // reopening it if it is Closed or Broken.
-                if (dicConnections.TryGetValue(key.GetHashCode(), out connection)) {
+                bool cached;
+                lock (diclock) {
+                    cached = dicConnections.TryGetValue(key.GetHashCode(), out connection);
+                }
+                if (cached) {
                     ConnectionState state = connection.State;
                     switch (state) {
                         case ConnectionState.Open:
@@ -72,10 +76,13 @@ namespace RENNOTIA.DalSqlite.Common {
                     return connection;
                 }
 
-                // Only the create-and-cache path is serialized. The ContainsKey check below keeps
-                // a second caller that got here for the same key from making Add throw.
+                // The create-and-cache path is serialized. A second caller that got here for the
+                // same key takes the connection cached by the first.
                 lock (diclock) {
                     
+                    if (dicConnections.TryGetValue(key.GetHashCode(), out connection))
+                        return connection;
+
                     // A missing file is created first. If that fails, the method returns null
                     // without logging here.
                     if (!File.Exists(key.GetDataBasePath()) && !ManagerFile.InitDataBase(key))
@@ -86,8 +93,8 @@ namespace RENNOTIA.DalSqlite.Common {
                     connection = new SQLiteConnection(string.Format("data source={0};Version=3;Synchronous=OFF;Pooling=True;Cache Size=20480;Page Size=16384;", key.GetDataBasePath()));
                     connection.Open();
 
-                    // If an entry already exists, the new connection is still returned but is not
-                    // cached, and the cached one stays in place.
+                    // The cache was checked above under the same lock, so the new connection is
+                    // added here.
                     if (!dicConnections.ContainsKey(key.GetHashCode()))
                         dicConnections.Add(key.GetHashCode(), connection);
 
@@ -149,10 +156,12 @@ namespace RENNOTIA.DalSqlite.Common {
         // 关闭全部数据库连接
         public static bool CloseAll() {
             try{
-                // _close leaves its entry in the dictionary, so looping over Keys here does not
-                // change the collection during enumeration.
-                foreach(int k in dicConnections.Keys){
-                    _close(k);
+                // _close removes its entry from the dictionary, so the keys are copied first, and
+                // the lock keeps new connections from being added during the loop.
+                lock (diclock) {
+                    foreach(int k in dicConnections.Keys.ToList()){
+                        _close(k);
+                    }
                 }
                 /* 上面的循环一定执行的特别快，导致万一没有释放，dll会有关闭的，但是实际还有连接的问题。
                  * 所以加上下面两句显示释放的代码。 
@@ -189,11 +198,14 @@ namespace RENNOTIA.DalSqlite.Common {
             // no connection is cached under this hash.
             try {
                 SQLiteConnection connection = new SQLiteConnection();
-                if (dicConnections.TryGetValue(key, out connection)) {
-                    SQLiteConnection.ClearPool(connection);
-                    connection.Close();
-                    connection.Dispose();
-                    return true;
+                lock (diclock) {
+                    if (dicConnections.TryGetValue(key, out connection)) {
+                        dicConnections.Remove(key);
+                        SQLiteConnection.ClearPool(connection);
+                        connection.Close();
+                        connection.Dispose();
+                        return true;
+                    }
                 }
                 return false;
             } catch (Exception ex) {
