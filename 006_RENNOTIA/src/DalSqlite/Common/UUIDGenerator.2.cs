@@ -161,6 +161,7 @@ namespace RENNOTIA.DalSqlite.Common
             {
                 MyLog.DalSqlite.Print.Error("updateUuidGenerator failed" + ex.ToString());
                 trans.Rollback();
+                throw;
             }
         }
 
@@ -181,29 +182,27 @@ namespace RENNOTIA.DalSqlite.Common
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Error("updateUuidGenerator failed" + ex.ToString(), ex);
+                throw;
             }
         }
 
         /// <summary>
-        /// Raises the maximum under a lock with a second check, so only one thread extends the
-        /// block while the others wait; the increment itself is atomic.
+        /// Checks and raises the maximum and increments the counter under one lock, so only one
+        /// thread extends the block while the others wait and no ID passes the stored maximum.
         /// </summary>
         public string GenerateUUID()
         {
-            if (this.CurUUID >= this.MaxUUID)
+            lock (lockObj)
             {
-                lock (lockObj)
+                if (this.CurUUID >= this.MaxUUID)
                 {
-                    if (this.CurUUID >= this.MaxUUID)
-                    {
-                        this.ExtendUuidPool();
+                    this.ExtendUuidPool();
 
-                    }
                 }
-            }
 
-            int newCurUUID = System.Threading.Interlocked.Increment(ref curUUID);
-            return newCurUUID.ToString();
+                int newCurUUID = System.Threading.Interlocked.Increment(ref curUUID);
+                return newCurUUID.ToString();
+            }
         }
 
 
