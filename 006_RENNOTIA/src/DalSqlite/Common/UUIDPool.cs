@@ -109,22 +109,23 @@ namespace RENNOTIA.DalSqlite.Common
 
         public string GenerateUUID()
         {
-            // The check outside the lock keeps the usual path lock-free. The repeat inside stops
-            // two waiting threads from both extending.
-            if (curUUID >= maxUUID)
+            // The check, the extension and the increment all run under the lock, so no ID is
+            // handed out beyond the stored maximum.
+            lock (lockObj)
             {
-                lock (lockObj)
+                if (curUUID >= maxUUID)
                 {
-                    if (curUUID >= maxUUID)
-                    {
-                        ExtendUuidPool();
-                    }
+                    ExtendUuidPool();
                 }
-            }
+                if (curUUID >= maxUUID)
+                {
+                    throw new InvalidOperationException("UUID pool could not be extended");
+                }
 
-            // Returns the incremented value, so a block starting at N yields N + 1 first.
-            var currentValue = Interlocked.Increment(ref curUUID);
-            return currentValue.ToString();
+                // Returns the incremented value, so a block starting at N yields N + 1 first.
+                var currentValue = Interlocked.Increment(ref curUUID);
+                return currentValue.ToString();
+            }
         }
 
 
@@ -152,9 +153,17 @@ namespace RENNOTIA.DalSqlite.Common
             strSql.Append(",0)");
             var connection = ManagerConnection.GetSQLiteConnection(key);
             var trans = connection.BeginTransaction();
-            var cmd = new SQLiteCommand(connection) { Transaction = trans, CommandText = strSql.ToString() };
-            cmd.ExecuteNonQuery();
-            trans.Commit();
+            try
+            {
+                var cmd = new SQLiteCommand(connection) { Transaction = trans, CommandText = strSql.ToString() };
+                cmd.ExecuteNonQuery();
+                trans.Commit();
+            }
+            catch (Exception)
+            {
+                trans.Rollback();
+                throw;
+            }
         }
     }
 }
