@@ -162,7 +162,7 @@ namespace RENNOTIA.DalSqlite
 
             // Every column read in the loop below must be in the SELECT list. Reading a flag that
             // is off would ask the reader for a missing column.
-            foreach (EAccount item in columns)
+            foreach (EAccount item in columns ?? new EAccount[0])
             {
                 switch (item)
                 {
@@ -694,7 +694,7 @@ namespace RENNOTIA.DalSqlite
             bool Isenabled_XAxisClick = IsEnabled_Accountuuid;
             bool Isenabled_YAxisClick = IsEnabled_Accountuuid;
 
-            foreach (EAccount item in columns)
+            foreach (EAccount item in columns ?? new EAccount[0])
             {
                 switch (item)
                 {
@@ -1300,7 +1300,8 @@ namespace RENNOTIA.DalSqlite
 
                 // Only a full database or disk is rethrown to the caller. Any other failure is
                 // reported solely through the Rollback state in the callback, and the method
-                // returns normally.
+                // returns normally: a first login inserts the account into both platforms'
+                // databases, and the insert into one that already holds it fails.
                 if (ex.Message.Contains("database or disk is full"))
                 {
                     throw ex;
@@ -1668,7 +1669,10 @@ namespace RENNOTIA.DalSqlite
                     // changes.
                     sql.Append(" WHERE " + Accountuuid + "=@" + Accountuuid);
 
-                    ManagerSqlite.ExecuteNonQuery(key, sql.ToString(), ps.ToArray());
+                    if (ps.Count > 1)
+                    {
+                        ManagerSqlite.ExecuteNonQuery(key, sql.ToString(), ps.ToArray());
+                    }
 
                     if (UpdateAsyncCallbackEvnet != null)
                     {
@@ -1691,14 +1695,18 @@ namespace RENNOTIA.DalSqlite
             }
             catch (Exception ex)
             {
-                // Unlike Insert, no exception is rethrown here. Callers see failure only as the
-                // Rollback state in the callback.
+                // Callers with a callback see failure as the Rollback state; without one, the
+                // exception is rethrown.
                 MyLog.DalSqlite.Print.Debug("Rollback Update Account", ex);
                 tran.Rollback();
                 result.State = MyAsyncCallbackModel.StateType.Rollback;
                 if (UpdateAsyncCallbackEvnet != null)
                 {
                     UpdateAsyncCallbackEvnet(new MyAsyncResult(result));
+                }
+                else
+                {
+                    throw;
                 }
             }
             finally
@@ -1754,12 +1762,16 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Rollback Delete DataBase " + sql.ToString(), ex);
                 // On failure nothing is deleted. The error is logged with the batch text and
-                // reported through the callback, not thrown.
+                // reported through the callback, or thrown when no callback is given.
                 tran.Rollback();
                 result.State = MyAsyncCallbackModel.StateType.Rollback;
                 if (DeleteAsyncCallbackEvnet != null)
                 {
                     DeleteAsyncCallbackEvnet(new MyAsyncResult(result));
+                }
+                else
+                {
+                    throw;
                 }
             }
             finally
