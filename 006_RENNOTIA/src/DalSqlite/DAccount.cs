@@ -55,10 +55,10 @@ namespace RENNOTIA.DalSqlite
             // adds to p must reach the query, so p is built before it is executed.
             MyTools.GetWhere(wheres, ref sb_sql, ref p);
 
-            //添加排序语法
-            sb_sql.Append(MyTools.SortToString(sorts));
             //添加分组语法
             sb_sql.Append(MyTools.GroupToString(group));
+            //添加排序语法
+            sb_sql.Append(MyTools.SortToString(sorts));
             //添加分页语法
             sb_sql.Append(MyTools.LimitToString(limit));
 
@@ -98,10 +98,10 @@ namespace RENNOTIA.DalSqlite
 
             MyTools.GetWhere(wheres, ref sb_sql, ref p);
 
-            //添加排序语法
-            sb_sql.Append(MyTools.SortToString(sorts));
             //添加分组语法
             sb_sql.Append(MyTools.GroupToString(group));
+            //添加排序语法
+            sb_sql.Append(MyTools.SortToString(sorts));
             //添加分页语法
             sb_sql.Append(MyTools.LimitToString(limit));
 
@@ -528,10 +528,10 @@ namespace RENNOTIA.DalSqlite
 
             MyTools.GetWhere(wheres, ref sb_sql, ref p);
 
-            //添加排序语法
-            sb_sql.Append(MyTools.SortToString(sorts));
             //添加分组语法
             sb_sql.Append(MyTools.GroupToString(group));
+            //添加排序语法
+            sb_sql.Append(MyTools.SortToString(sorts));
             //添加分页语法
             sb_sql.Append(MyTools.LimitToString(limit));
 
@@ -936,6 +936,11 @@ namespace RENNOTIA.DalSqlite
                 string field_RDevice = EAccount.RDevice.ToString();
                 string field_Company = EAccount.Company.ToString();
                 string field_RImpression = EAccount.RImpression.ToString();
+                string field_SmallAccount = EAccount.SmallAccount.ToString();
+                string field_CostCurrent = EAccount.CostCurrent.ToString();
+                string field_CostYestoday = EAccount.CostYestoday.ToString();
+                string field_CostBeforeYesterday = EAccount.CostBeforeYesterday.ToString();
+                string field_CostUpdateTime = EAccount.CostUpdateTime.ToString();
 
                 #endregion 常用值
 
@@ -987,6 +992,11 @@ namespace RENNOTIA.DalSqlite
                     sb_sql.Append(field_REndDate + ",");
                     sb_sql.Append(field_RDevice + ",");
                     sb_sql.Append(field_Company + ",");
+                    sb_sql.Append(field_SmallAccount + ",");
+                    sb_sql.Append(field_CostCurrent + ",");
+                    sb_sql.Append(field_CostYestoday + ",");
+                    sb_sql.Append(field_CostBeforeYesterday + ",");
+                    sb_sql.Append(field_CostUpdateTime + ",");
                     sb_sql.Append(field_RImpression);
                     sb_sql.Append(") VALUES (");
                     sb_sql.Append("@" + field_Accountuuid + ",");
@@ -1025,6 +1035,11 @@ namespace RENNOTIA.DalSqlite
                     sb_sql.Append("@" + field_REndDate + ",");
                     sb_sql.Append("@" + field_RDevice + ",");
                     sb_sql.Append("@" + field_Company + ",");
+                    sb_sql.Append("@" + field_SmallAccount + ",");
+                    sb_sql.Append("@" + field_CostCurrent + ",");
+                    sb_sql.Append("@" + field_CostYestoday + ",");
+                    sb_sql.Append("@" + field_CostBeforeYesterday + ",");
+                    sb_sql.Append("@" + field_CostUpdateTime + ",");
                     sb_sql.Append("@" + field_RImpression);
                     sb_sql.Append(")");
                     
@@ -1068,6 +1083,11 @@ namespace RENNOTIA.DalSqlite
                     p.Add(new SQLiteParameter { ParameterName = field_REndDate, Value = model.REndDate });
                     p.Add(new SQLiteParameter { ParameterName = field_RDevice, Value = model.RDevice });
                     p.Add(new SQLiteParameter { ParameterName = field_Company, Value = model.Company });
+                    p.Add(new SQLiteParameter { ParameterName = field_SmallAccount, Value = model.SmallAccount });
+                    p.Add(new SQLiteParameter { ParameterName = field_CostCurrent, Value = model.CostCurrent });
+                    p.Add(new SQLiteParameter { ParameterName = field_CostYestoday, Value = model.CostYestoday });
+                    p.Add(new SQLiteParameter { ParameterName = field_CostBeforeYesterday, Value = model.CostBeforeYesterday });
+                    p.Add(new SQLiteParameter { ParameterName = field_CostUpdateTime, Value = model.CostUpdateTime });
                     p.Add(new SQLiteParameter { ParameterName = field_RImpression, Value = model.RImpression });
 
                     // One statement runs per model, in list order.
@@ -1261,7 +1281,8 @@ namespace RENNOTIA.DalSqlite
                     // uuid appears twice in the list, the later model's values are written last.
                     sb_sql.Append(" WHERE " + field_Accountuuid + "=@" + field_Accountuuid );
 
-                    ManagerSqlite.ExecuteNonQuery(key, sb_sql.ToString(), p.ToArray());
+                    if (p.Count > 1)
+                        ManagerSqlite.ExecuteNonQuery(key, sb_sql.ToString(), p.ToArray());
 
                     // CurrentNumber only advances when a callback is supplied, the same as in
                     // Insert.
@@ -1290,14 +1311,17 @@ namespace RENNOTIA.DalSqlite
             catch (Exception e)
             {
                 #region 托管
-                // Unlike Insert, this catch never rethrows, not even when the disk is full.
-                // Callers learn of the failure only through the Exception callback and the log.
+                // With a callback, this catch does not rethrow, not even when the disk is full, and
+                // callers learn of the failure through the Exception callback and the log. Without
+                // a callback the error is rethrown after the rollback.
                 MyLog.DalSqlite.Print.Debug("Rollback Update Account", e);
                 tran.Rollback();
 
                 result.State = MyAsyncCallbackModel.StateType.Exception;
                 if (UpdateAsyncCallbackEvnet != null)
                     UpdateAsyncCallbackEvnet(new MyAsyncResult(result));
+                else
+                    throw;
                 #endregion 托管
             }
             finally
@@ -1390,10 +1414,13 @@ namespace RENNOTIA.DalSqlite
 
             try
             {
-                // Only the WHERE from the where helper is added to this SELECT.
+                // The WHERE, group, sort and limit clauses are added to this SELECT.
                 sb_sql.Append("SELECT " + column + " FROM [Account]");
 
                 MyTools.GetWhere(wheres, ref sb_sql, ref p);
+                sb_sql.Append(MyTools.GroupToString(group));
+                sb_sql.Append(MyTools.SortToString(sorts));
+                sb_sql.Append(MyTools.LimitToString(limit));
 
                 return ManagerSqlite.ExecuteScalar(key, sb_sql.ToString(), p.ToArray());
             }
