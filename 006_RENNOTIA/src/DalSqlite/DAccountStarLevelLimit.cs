@@ -25,16 +25,18 @@ namespace RENNOTIA.DalSqlite
         {
             MyLog.DalSqlite.Print.Debug("Begin Delete AccountStarLevelLimit");
             SQLiteConnection con = ManagerConnection.GetSQLiteConnection(key);
-            // The delete commits in its own transaction, separate from the insert.
-            SQLiteTransaction t = con.BeginTransaction();
-
+            // The delete commits in its own transaction.
+            using (SQLiteTransaction t = con.BeginTransaction())
+            {
             try
             {
                 string sql = @"DELETE FROM [AccountStarLevelLimit]";
-                SQLiteCommand command = new SQLiteCommand(con);
+                using (SQLiteCommand command = new SQLiteCommand(con))
+                {
                 command.Transaction = t;
                 command.CommandText = sql;
                 command.ExecuteNonQuery();
+                }
 
                 t.Commit();
 
@@ -42,23 +44,21 @@ namespace RENNOTIA.DalSqlite
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Debug("Rollback Delete Idea: " + ex.ToString());
-                // A failed delete is logged at Debug level and swallowed, so the insert that
-                // follows still runs against the old rows.
+                // A failed delete is logged at Debug level and rethrown.
                 t.Rollback();
+                throw;
+            }
             }
         }
 
         /// <summary>
-        /// Replacement is not atomic. If the inserts roll back after the delete has committed, the
-        /// table stays empty.
+        /// Replacement is atomic: the delete and the inserts commit or roll back together.
         /// </summary>
         public void ClearAndUpdateAllLimits(DBKey key, List<MAccountStarLevelLimit> list)
         {
             // An empty or null list returns before clearing, so the existing limits are kept.
             if (list == null || list.Count < 1)
                 return;
-
-            ClearAllLimits(key);
 
             MyLog.DalSqlite.Print.Debug("Begin Insert AccountStarLevelLimit");
             SQLiteConnection con = ManagerConnection.GetSQLiteConnection(key);
@@ -68,6 +68,11 @@ namespace RENNOTIA.DalSqlite
 
                 try
                 {
+                    using (SQLiteCommand del = new SQLiteCommand(@"DELETE FROM [AccountStarLevelLimit]", con))
+                    {
+                        del.ExecuteNonQuery();
+                    }
+
                     StringBuilder strSql = new StringBuilder();
                     // Column and parameter names come from the enum member names, so renaming a
                     // member renames the column it targets.
@@ -126,7 +131,7 @@ namespace RENNOTIA.DalSqlite
                 catch (Exception ex)
                 {
                     // Insert failures are logged and swallowed, not rethrown, so the caller cannot
-                    // tell that the limits are now empty.
+                    // tell that the old limits were kept.
                     MyLog.DalSqlite.Print.Debug("Rollback Insert AccountStarLevelLimit", ex);
                     ts.Rollback();
                 }
