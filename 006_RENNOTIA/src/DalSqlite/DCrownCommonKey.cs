@@ -34,10 +34,10 @@ namespace RENNOTIA.DalSqlite
         public DataTable GetTableALL(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit)
         {
             // The grid is built from first-version rows only: IsShadow = 0 is appended to the
-            // caller's filter. The filter must therefore start with WHERE, or this append produces
-            // invalid SQL. Any limit passed in is ignored here, because this overload of GetList
+            // caller's filter, or used as the whole filter when none is given. A non-empty filter
+            // must therefore start with WHERE. Any limit passed in is ignored here, because this overload of GetList
             // never applies it.
-            List<MCrownCommonKey> List = GetList(key, wheres + " AND IsShadow = 0 ", sorts, group, limit);//这样就保证到得list是第一版本的
+            List<MCrownCommonKey> List = GetList(key, string.IsNullOrEmpty(wheres) ? " WHERE IsShadow = 0 " : wheres + " AND IsShadow = 0 ", sorts, group, limit);//这样就保证到得list是第一版本的
             StringBuilder sbSql;
 
 
@@ -45,20 +45,23 @@ namespace RENNOTIA.DalSqlite
 
             // Maps ExtraideaId to the Extraideauuid of each row matched by the raw filter. Shadow
             // rows share their main row's ExtraideaId, so a shadow row can be traced back to its
-            // main row's uuid. Dictionary.Add throws if two matched rows share an ExtraideaId.
-            // That happens whenever the filter matches both a main row and its shadow, so callers
-            // are expected to narrow the filter.
+            // main row's uuid. Main rows are read first and only the first uuid seen for an
+            // ExtraideaId is kept, so a matched shadow does not replace its main row.
             Dictionary<string, string> dicMainVersionCreativity = new Dictionary<string, string>();
             sbSql = new StringBuilder("SELECT Extraideauuid,ExtraideaId");
             sbSql.Append(@" FROM [CrownCommonKey] ");
             // Unlike the GetList call above, this query uses the filter without the IsShadow = 0
             // restriction.
             sbSql.Append(wheres);
+            sbSql.Append(" ORDER BY IsShadow ");
             using (SQLiteDataReader objReader = ManagerSqlite.GetSQLiteDataReader(key, sbSql.ToString(), null))
             {
                 while (objReader != null && objReader.Read())
                 {
-                    dicMainVersionCreativity.Add(objReader["ExtraideaId"].ToString(), objReader["Extraideauuid"].ToString());
+                    if (!dicMainVersionCreativity.ContainsKey(objReader["ExtraideaId"].ToString()))
+                    {
+                        dicMainVersionCreativity.Add(objReader["ExtraideaId"].ToString(), objReader["Extraideauuid"].ToString());
+                    }
                 }
             }
 
@@ -677,8 +680,7 @@ namespace RENNOTIA.DalSqlite
 		{
             // Loads creatives and attaches their pictures, sub-links and group counts, returning
             // them in query order. The limit parameter is never added to the SQL here. Any
-            // exception is logged and swallowed, so a failure partway returns the creatives
-            // gathered so far, possibly with no children attached.
+            // exception is logged and rethrown to the caller.
             StringBuilder sbSql = new StringBuilder();
             List<MCrownCommonKey> reval = new List<MCrownCommonKey>();
             Dictionary<string, MCrownCommonKey> dicModel = new Dictionary<string, MCrownCommonKey>();
@@ -723,7 +725,7 @@ namespace RENNOTIA.DalSqlite
                         model.IsShadow = MyConvert.ToBool(objReader["IsShadow"]) ? true : false;
                         model.AuditFailedReason = MyConvert.ToString(objReader["AuditFailedReason"]);
                         // Extraideauuid is the dictionary key. A duplicate uuid throws, and the
-                        // catch below swallows the error, leaving the result list empty.
+                        // catch below logs and rethrows the error.
                         dicModel.Add(model.Extraideauuid, model);
                         lstUUID.Add(model.Extraideauuid);
                     }
@@ -856,6 +858,7 @@ namespace RENNOTIA.DalSqlite
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Error(ex.Message);
+                throw;
             }
             finally
             {
@@ -1117,9 +1120,12 @@ namespace RENNOTIA.DalSqlite
                 bool isGetPicUrlTag = isGetPicExtraideauuid;
                 bool isGetPicCdnUrl = isGetPicExtraideauuid;
                 bool isGetPicType = isGetPicExtraideauuid;
-                // Pictures are loaded only when picColumns is not null. A null list skips the
-                // query entirely, so PicList stays at its default even though all pic flags are
-                // true.
+                // A null picColumns is treated as an empty list, so pictures are loaded with all
+                // pic flags true.
+                if (picColumns == null)
+                {
+                    picColumns = new ColumnName.ECrownCommonKeyPic[0];
+                }
                 if (picColumns != null)
                 {
                     foreach (ColumnName.ECrownCommonKeyPic itemColumn in picColumns)
@@ -1547,12 +1553,10 @@ namespace RENNOTIA.DalSqlite
                             // which rolls back the whole batch.
                             foreach (MCrownCommonKeySubchain itemSubchain in item.SubchainList)
                             {
-                                // If a creative has no uuid, a new one is generated for every
-                                // sub-link and picture row, and again for the main row. These
-                                // uuids are independent, so the children would not share their
-                                // parent's key. Callers should therefore supply Extraideauuid up
-                                // front.
-                                dbcommand.Parameters[Extraideauuid].Value = !string.IsNullOrEmpty(item.Extraideauuid) ? item.Extraideauuid : UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.CrownCommonKeyExtraideauuid);
+                                // If a creative has no uuid, the first row that needs one
+                                // generates it and stores it on the creative, so its sub-links,
+                                // pictures and main row all share the same key.
+                                dbcommand.Parameters[Extraideauuid].Value = !string.IsNullOrEmpty(item.Extraideauuid) ? item.Extraideauuid : (item.Extraideauuid = UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.CrownCommonKeyExtraideauuid));
                                 dbcommand.Parameters[SubchainId].Value = itemSubchain.SubchainId;
                                 dbcommand.Parameters[Subchainuuid].Value = !string.IsNullOrEmpty(itemSubchain.Subchainuuid) ? itemSubchain.Subchainuuid : DbTools.NewGuid();
                                 dbcommand.Parameters[Name].Value = itemSubchain.Name;
@@ -1623,7 +1627,7 @@ namespace RENNOTIA.DalSqlite
                             // prepared, unlike the other two.
                             foreach (MCrownCommonKeyPic itemPic in item.PicList)
                             {
-                                dbcommand.Parameters[Extraideauuid].Value = !string.IsNullOrEmpty(item.Extraideauuid) ? item.Extraideauuid : UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.CrownCommonKeyExtraideauuid);
+                                dbcommand.Parameters[Extraideauuid].Value = !string.IsNullOrEmpty(item.Extraideauuid) ? item.Extraideauuid : (item.Extraideauuid = UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.CrownCommonKeyExtraideauuid));
                                 dbcommand.Parameters[PicId].Value = itemPic.PicId;
                                 dbcommand.Parameters[Picuuid].Value = !string.IsNullOrEmpty(itemPic.Picuuid) ? itemPic.Picuuid : DbTools.NewGuid();
                                 dbcommand.Parameters[Pic].Value = itemPic.Pic;
@@ -1709,7 +1713,7 @@ namespace RENNOTIA.DalSqlite
                         dbcommand.Prepare();
                         foreach (MCrownCommonKey item in list)
                         {
-                            dbcommand.Parameters[Extraideauuid].Value = !string.IsNullOrEmpty(item.Extraideauuid) ? item.Extraideauuid : UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.CrownCommonKeyExtraideauuid);
+                            dbcommand.Parameters[Extraideauuid].Value = !string.IsNullOrEmpty(item.Extraideauuid) ? item.Extraideauuid : (item.Extraideauuid = UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.CrownCommonKeyExtraideauuid));
                             dbcommand.Parameters[Groupuuid].Value = item.Groupuuid;
                             dbcommand.Parameters[Planuuid].Value = item.Planuuid;
                             dbcommand.Parameters[CpcPlanId].Value = item.CpcPlanId;
@@ -1845,7 +1849,7 @@ namespace RENNOTIA.DalSqlite
 
 
 			// Child rows and creatives are updated inside one transaction. Each child statement
-			// updates every column in its SET list.
+			// writes only the columns whose IsEnabled flag is on.
 			SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
 			lock (connection)
 			{
@@ -1905,14 +1909,14 @@ namespace RENNOTIA.DalSqlite
 
                     StringBuilder sbSqlSubChain = new StringBuilder();
                     sbSqlSubChain.Append("UPDATE [CrownCommonKeySubchain] SET ");
-                    sbSqlSubChain.Append(SubchainId + "=@" + SubchainId + ",");
-                    sbSqlSubChain.Append(Name + "=@" + Name + ",");
-                    sbSqlSubChain.Append(NameBackup + "=@" + NameBackup + ",");
-                    sbSqlSubChain.Append(NameTag + "=@" + NameTag + ",");
-                    sbSqlSubChain.Append(Url + "=@" + Url + ",");
-                    sbSqlSubChain.Append(UrlBackup + "=@" + UrlBackup + ",");
-                    sbSqlSubChain.Append(UrlTag + "=@" + UrlTag + ",");
-                    sbSqlSubChain.Append(Rank + "=@" + Rank + ",");
+                    sbSqlSubChain.Append(EnabledColumnSet(SubchainId));
+                    sbSqlSubChain.Append(EnabledColumnSet(Name));
+                    sbSqlSubChain.Append(EnabledColumnSet(NameBackup));
+                    sbSqlSubChain.Append(EnabledColumnSet(NameTag));
+                    sbSqlSubChain.Append(EnabledColumnSet(Url));
+                    sbSqlSubChain.Append(EnabledColumnSet(UrlBackup));
+                    sbSqlSubChain.Append(EnabledColumnSet(UrlTag));
+                    sbSqlSubChain.Append(EnabledColumnSet(Rank));
                     // The SET list always ends with a comma, so this trim always runs.
                     if (sbSqlSubChain.ToString().EndsWith(","))
                     {
@@ -1936,6 +1940,14 @@ namespace RENNOTIA.DalSqlite
                         dbcommand.Parameters.Add(new SQLiteParameter(UrlBackup));
                         dbcommand.Parameters.Add(new SQLiteParameter(UrlTag));
                         dbcommand.Parameters.Add(new SQLiteParameter(Rank));
+                        dbcommand.Parameters.Add(new SQLiteParameter(SubchainId + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(Name + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(NameBackup + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(NameTag + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(Url + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(UrlBackup + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(UrlTag + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(Rank + "_Enabled"));
                         dbcommand.Prepare();
                         foreach (MCrownCommonKey item in list)
                         {
@@ -1944,9 +1956,16 @@ namespace RENNOTIA.DalSqlite
                                 foreach (MCrownCommonKeySubchain itemSubchain in item.SubchainList)
                                 {
                                     // Parameters are reused across rows. When a field's IsEnabled
-                                    // flag is off, the value bound for the previous row stays in
-                                    // place and is written again. For the first row, the value is
-                                    // null.
+                                    // flag is off, its _Enabled parameter is 0 and the SET list
+                                    // keeps the stored column value.
+                                    dbcommand.Parameters[SubchainId + "_Enabled"].Value = itemSubchain.IsEnabled_SubchainId ? 1 : 0;
+                                    dbcommand.Parameters[Name + "_Enabled"].Value = itemSubchain.IsEnabled_Name ? 1 : 0;
+                                    dbcommand.Parameters[NameBackup + "_Enabled"].Value = itemSubchain.IsEnabled_NameBackup ? 1 : 0;
+                                    dbcommand.Parameters[NameTag + "_Enabled"].Value = itemSubchain.IsEnabled_NameTag ? 1 : 0;
+                                    dbcommand.Parameters[Url + "_Enabled"].Value = itemSubchain.IsEnabled_Url ? 1 : 0;
+                                    dbcommand.Parameters[UrlBackup + "_Enabled"].Value = itemSubchain.IsEnabled_UrlBackup ? 1 : 0;
+                                    dbcommand.Parameters[UrlTag + "_Enabled"].Value = itemSubchain.IsEnabled_UrlTag ? 1 : 0;
+                                    dbcommand.Parameters[Rank + "_Enabled"].Value = itemSubchain.IsEnabled_Rank ? 1 : 0;
                                     if (itemSubchain.IsEnabled_Extraideauuid)
                                     {
                                         dbcommand.Parameters[Extraideauuid].Value = !string.IsNullOrEmpty(itemSubchain.Extraideauuid) ? itemSubchain.Extraideauuid : UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.CrownCommonKeyExtraideauuid);
@@ -2005,15 +2024,15 @@ namespace RENNOTIA.DalSqlite
 
                     StringBuilder sbSqlPic = new StringBuilder();
                     sbSqlPic.Append("UPDATE [CrownCommonKeyPic] SET ");
-                    sbSqlPic.Append(PicId + "=@" + PicId + ",");
-                    sbSqlPic.Append(Pic + "=@" + Pic + ",");
-                    sbSqlPic.Append(PicBackup + "=@" + PicBackup + ",");
-                    sbSqlPic.Append(PicTag + "=@" + PicTag + ",");
-                    sbSqlPic.Append(PicUrl + "=@" + PicUrl + ",");
-                    sbSqlPic.Append(PicUrlBackup + "=@" + PicUrlBackup + ",");
-                    sbSqlPic.Append(PicUrlTag + "=@" + PicUrlTag + ",");
-                    sbSqlPic.Append(PicCdnUrl + "=@" + PicCdnUrl + ",");
-                    sbSqlPic.Append(PicType + "=@" + PicType + ",");
+                    sbSqlPic.Append(EnabledColumnSet(PicId));
+                    sbSqlPic.Append(EnabledColumnSet(Pic));
+                    sbSqlPic.Append(EnabledColumnSet(PicBackup));
+                    sbSqlPic.Append(EnabledColumnSet(PicTag));
+                    sbSqlPic.Append(EnabledColumnSet(PicUrl));
+                    sbSqlPic.Append(EnabledColumnSet(PicUrlBackup));
+                    sbSqlPic.Append(EnabledColumnSet(PicUrlTag));
+                    sbSqlPic.Append(EnabledColumnSet(PicCdnUrl));
+                    sbSqlPic.Append(EnabledColumnSet(PicType));
                     if (sbSqlPic.ToString().EndsWith(","))
                     {
                         sbSqlPic.Remove(sbSqlPic.Length - 1, 1);
@@ -2035,6 +2054,15 @@ namespace RENNOTIA.DalSqlite
                         dbcommand.Parameters.Add(new SQLiteParameter(PicUrlTag));
                         dbcommand.Parameters.Add(new SQLiteParameter(PicCdnUrl));
                         dbcommand.Parameters.Add(new SQLiteParameter(PicType));
+                        dbcommand.Parameters.Add(new SQLiteParameter(PicId + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(Pic + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(PicBackup + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(PicTag + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(PicUrl + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(PicUrlBackup + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(PicUrlTag + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(PicCdnUrl + "_Enabled"));
+                        dbcommand.Parameters.Add(new SQLiteParameter(PicType + "_Enabled"));
                         dbcommand.Prepare();
                         foreach (MCrownCommonKey item in list)
                         {
@@ -2042,6 +2070,15 @@ namespace RENNOTIA.DalSqlite
                             {
                                 foreach (MCrownCommonKeyPic itemPic in item.PicList)
                                 {
+                                    dbcommand.Parameters[PicId + "_Enabled"].Value = itemPic.IsEnabled_PicId ? 1 : 0;
+                                    dbcommand.Parameters[Pic + "_Enabled"].Value = itemPic.IsEnabled_Pic ? 1 : 0;
+                                    dbcommand.Parameters[PicBackup + "_Enabled"].Value = itemPic.IsEnabled_PicBackup ? 1 : 0;
+                                    dbcommand.Parameters[PicTag + "_Enabled"].Value = itemPic.IsEnabled_PicTag ? 1 : 0;
+                                    dbcommand.Parameters[PicUrl + "_Enabled"].Value = itemPic.IsEnabled_PicUrl ? 1 : 0;
+                                    dbcommand.Parameters[PicUrlBackup + "_Enabled"].Value = itemPic.IsEnabled_PicUrlBackup ? 1 : 0;
+                                    dbcommand.Parameters[PicUrlTag + "_Enabled"].Value = itemPic.IsEnabled_PicUrlTag ? 1 : 0;
+                                    dbcommand.Parameters[PicCdnUrl + "_Enabled"].Value = itemPic.IsEnabled_PicCdnUrl ? 1 : 0;
+                                    dbcommand.Parameters[PicType + "_Enabled"].Value = itemPic.IsEnabled_PicType ? 1 : 0;
                                     if (itemPic.IsEnabled_Extraideauuid)
                                     {
                                         dbcommand.Parameters[Extraideauuid].Value = !string.IsNullOrEmpty(itemPic.Extraideauuid) ? itemPic.Extraideauuid : UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.CrownCommonKeyExtraideauuid);
@@ -2250,6 +2287,11 @@ namespace RENNOTIA.DalSqlite
 				{
 					MyLog.DalSqlite.Print.Debug("Rollback Update CrownCommonKey", ex);
 					transaction.Rollback();
+					asyncResult.State = MyAsyncCallbackModel.StateType.Error;
+					if (UpdateAsyncCallbackEvent != null)
+					{
+						UpdateAsyncCallbackEvent(new MyAsyncResult(asyncResult));
+					}
 				}
 				finally
 				{
@@ -2669,6 +2711,7 @@ namespace RENNOTIA.DalSqlite
 			{
 				command.Parameters.AddWithValue("@planuuid" + i, planuuids[i]);
 			}
+			using (command)
 			using(SQLiteDataReader reader=command.ExecuteReader())
 			{
 				while(reader.Read())
@@ -2700,6 +2743,12 @@ namespace RENNOTIA.DalSqlite
 			// sequence yields an empty string, so the caller's IN clause becomes IN ('') and
 			// matches nothing.
 			return string.Join("','", values.Select(v => v == null ? null : v.Replace("'", "''")));
+		}
+
+		private static string EnabledColumnSet(string column)
+		{
+			// Writes @column when @column_Enabled is 1, and otherwise keeps the stored value.
+			return column + "=CASE WHEN @" + column + "_Enabled=1 THEN @" + column + " ELSE " + column + " END,";
 		}
 	}
 }
