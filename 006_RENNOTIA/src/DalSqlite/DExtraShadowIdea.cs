@@ -141,9 +141,9 @@ namespace RENNOTIA.DalSqlite
                             foreach (var subchain in idea.SubchainList)
                             {
                                 // An idea without a uuid gets one from UUIDGenerator at this
-                                // point. This value is produced separately in each of the three
-                                // loops.
-                                cmd.Parameters[ideauuid].Value = string.IsNullOrEmpty(idea.Extraideauuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.Idea) : idea.Extraideauuid;
+                                // point. The value is kept on the idea, so all three loops use
+                                // the same uuid.
+                                cmd.Parameters[ideauuid].Value = idea.Extraideauuid = string.IsNullOrEmpty(idea.Extraideauuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.Idea) : idea.Extraideauuid;
                                 cmd.Parameters[subchainSubchainId].Value = subchain.SubchainId;
                                 // A subchain without its own uuid gets a fresh value from
                                 // DbTools.NewGuid.
@@ -174,7 +174,7 @@ namespace RENNOTIA.DalSqlite
                             // Each of the idea's pics is written as one row.
                             foreach (var pic in idea.PicList)
                             {
-                                cmd.Parameters[ideauuid].Value = string.IsNullOrEmpty(idea.Extraideauuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.Idea) : idea.Extraideauuid;
+                                cmd.Parameters[ideauuid].Value = idea.Extraideauuid = string.IsNullOrEmpty(idea.Extraideauuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.Idea) : idea.Extraideauuid;
                                 cmd.Parameters[idearPicId].Value = pic.PicId;
                                 cmd.Parameters[idearPicuuid].Value = string.IsNullOrEmpty(pic.Picuuid) ? DbTools.NewGuid() : pic.Picuuid;
                                 cmd.Parameters[idearPic].Value = pic.Pic;
@@ -250,7 +250,7 @@ namespace RENNOTIA.DalSqlite
                         foreach (var idea in list)
                         {
 
-                            cmd.Parameters[ideauuid].Value = string.IsNullOrEmpty(idea.Extraideauuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.Idea) : idea.Extraideauuid;
+                            cmd.Parameters[ideauuid].Value = idea.Extraideauuid = string.IsNullOrEmpty(idea.Extraideauuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.Idea) : idea.Extraideauuid;
                             cmd.Parameters[groupuuid].Value = idea.Groupuuid;
                             cmd.Parameters[planuuid].Value = idea.Planuuid;
                             cmd.Parameters[cpcplanid].Value = idea.CpcPlanId;
@@ -420,8 +420,9 @@ namespace RENNOTIA.DalSqlite
                     }
                 }
                 sb.Append(" FROM [ExtraShadowIdea] ");
-                sb.Append(DbTools.SortToString(sorts));
+                sb.Append(wheres);
                 sb.Append(DbTools.GroupToString(group));
+                sb.Append(DbTools.SortToString(sorts));
                 sb.Append(DbTools.LimitToString(limit));
 
 
@@ -579,7 +580,7 @@ namespace RENNOTIA.DalSqlite
                     }
                 }
 
-                sb = new StringBuilder("SELECT ExtraideaPic.* FROM [ExtraideaPic] ");
+                sb = new StringBuilder("SELECT ExtraShadowIdeaPic.* FROM [ExtraShadowIdeaPic] ");
                 // Single quotes inside each uuid are doubled so the literal stays intact: a'b
                 // becomes 'a''b'. With no ideas the clause is IN (''), which matches no real uuid.
                 sb.Append("WHERE Extraideauuid in ('" + string.Join("','", Extraideauuids.Select(u => u.Replace("'", "''")).ToArray()) + "')");
@@ -779,9 +780,9 @@ namespace RENNOTIA.DalSqlite
             }
             catch (Exception ex)
             {
-                // Errors are only logged. The caller gets the ideas added so far, which is none
-                // unless the failure came during this last loop.
+                // Errors are logged and then passed on to the caller.
                 MyLog.DalSqlite.Print.Error(ex.Message);
+                throw;
             }
             finally
             {
@@ -983,7 +984,10 @@ namespace RENNOTIA.DalSqlite
                         sb.Append(" WHERE " + idField + "=@" + idField);
                         sb.Append(";");
 
-                        ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), paramsList.ToArray());
+                        if (paramsList.Count > 1)
+                        {
+                            ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), paramsList.ToArray());
+                        }
 
                         if (UpdateAsyncCallbackEvent != null)
                         {
@@ -1012,8 +1016,13 @@ namespace RENNOTIA.DalSqlite
                 {
                     MyLog.DalSqlite.Print.Debug("Rollback Update Extraidea", ex);
                     // On failure every update in the batch is rolled back. The error is logged at
-                    // Debug level, and no callback is made after the rollback.
+                    // Debug level, and the callback is told Exception.
                     transaction.Rollback();
+                    callbackEventResult.State = MyAsyncCallbackModel.StateType.Exception;
+                    if (UpdateAsyncCallbackEvent != null)
+                    {
+                        UpdateAsyncCallbackEvent(new MyAsyncResult(callbackEventResult));
+                    }
                 }
                 finally
                 {
