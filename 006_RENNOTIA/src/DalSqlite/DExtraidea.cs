@@ -268,7 +268,8 @@ namespace RENNOTIA.DalSqlite
                 sqlString = new StringBuilder("SELECT * FROM [Extraidea] ")
                     .Append(wheres)
                     .Append(DbTools.SortToString(sorts))
-                    .Append(DbTools.GroupToString(group));
+                    .Append(DbTools.GroupToString(group))
+                    .Append(" ").Append(DbTools.LimitToString(limit));
                 SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlString.ToString()))
                 {
@@ -790,6 +791,7 @@ namespace RENNOTIA.DalSqlite
 
                         foreach (MExtraidea model in list)
                         {
+                            if (string.IsNullOrEmpty(model.Extraideauuid)) model.Extraideauuid = MyConvert.ToString(UUIDGenerator.NewUUID(key, UUIDGeneratorType.Extraidea));
                             #region 创意子链
                             foreach (var submodel in model.SubchainList)
                             {
@@ -1095,14 +1097,14 @@ namespace RENNOTIA.DalSqlite
                     //创意子链更新
                     StringBuilder sqlExtraideaSubchain = new StringBuilder();//创意子链
                     sqlExtraideaSubchain.Append("UPDATE [ExtraideaSubchain] SET ");
-                    sqlExtraideaSubchain.Append(extraideaSubchainSubchainId + "=@" + extraideaSubchainSubchainId + ",");
-                    sqlExtraideaSubchain.Append(extraideaSubchainName + "=@" + extraideaSubchainName + ",");
-                    sqlExtraideaSubchain.Append(extraideaSubchainNameBackup + "=@" + extraideaSubchainNameBackup + ",");
-                    sqlExtraideaSubchain.Append(extraideaSubchainNamenameTag + "=@" + extraideaSubchainNamenameTag + ",");
-                    sqlExtraideaSubchain.Append(extraideaSubchainUrl + "=@" + extraideaSubchainUrl + ",");
-                    sqlExtraideaSubchain.Append(extraideaSubchainUrlBackup + "=@" + extraideaSubchainUrlBackup + ",");
-                    sqlExtraideaSubchain.Append(extraideaSubchainUrlTag + "=@" + extraideaSubchainUrlTag + ",");
-                    sqlExtraideaSubchain.Append(extraideaSubchainRank + "=@" + extraideaSubchainRank + ",");
+                    sqlExtraideaSubchain.Append(extraideaSubchainSubchainId + "=CASE WHEN @" + extraideaSubchainSubchainId + "On THEN @" + extraideaSubchainSubchainId + " ELSE " + extraideaSubchainSubchainId + " END,");
+                    sqlExtraideaSubchain.Append(extraideaSubchainName + "=CASE WHEN @" + extraideaSubchainName + "On THEN @" + extraideaSubchainName + " ELSE " + extraideaSubchainName + " END,");
+                    sqlExtraideaSubchain.Append(extraideaSubchainNameBackup + "=CASE WHEN @" + extraideaSubchainNameBackup + "On THEN @" + extraideaSubchainNameBackup + " ELSE " + extraideaSubchainNameBackup + " END,");
+                    sqlExtraideaSubchain.Append(extraideaSubchainNamenameTag + "=CASE WHEN @" + extraideaSubchainNamenameTag + "On THEN @" + extraideaSubchainNamenameTag + " ELSE " + extraideaSubchainNamenameTag + " END,");
+                    sqlExtraideaSubchain.Append(extraideaSubchainUrl + "=CASE WHEN @" + extraideaSubchainUrl + "On THEN @" + extraideaSubchainUrl + " ELSE " + extraideaSubchainUrl + " END,");
+                    sqlExtraideaSubchain.Append(extraideaSubchainUrlBackup + "=CASE WHEN @" + extraideaSubchainUrlBackup + "On THEN @" + extraideaSubchainUrlBackup + " ELSE " + extraideaSubchainUrlBackup + " END,");
+                    sqlExtraideaSubchain.Append(extraideaSubchainUrlTag + "=CASE WHEN @" + extraideaSubchainUrlTag + "On THEN @" + extraideaSubchainUrlTag + " ELSE " + extraideaSubchainUrlTag + " END,");
+                    sqlExtraideaSubchain.Append(extraideaSubchainRank + "=CASE WHEN @" + extraideaSubchainRank + "On THEN @" + extraideaSubchainRank + " ELSE " + extraideaSubchainRank + " END,");
                     if (sqlExtraideaSubchain.ToString().EndsWith(","))
                     {
                         sqlExtraideaSubchain.Remove(sqlExtraideaSubchain.Length - 1, 1);
@@ -1125,6 +1127,10 @@ namespace RENNOTIA.DalSqlite
                         comm.Parameters.Add(new SQLiteParameter(extraideaSubchainUrlBackup));
                         comm.Parameters.Add(new SQLiteParameter(extraideaSubchainUrlTag));
                         comm.Parameters.Add(new SQLiteParameter(extraideaSubchainRank));
+                        foreach (string name in new string[] { extraideaSubchainSubchainId, extraideaSubchainName, extraideaSubchainNameBackup, extraideaSubchainNamenameTag, extraideaSubchainUrl, extraideaSubchainUrlBackup, extraideaSubchainUrlTag, extraideaSubchainRank })
+                        {
+                            comm.Parameters.Add(new SQLiteParameter(name + "On"));
+                        }
                         comm.Prepare();
 
                         foreach (MExtraidea model in list)
@@ -1174,6 +1180,14 @@ namespace RENNOTIA.DalSqlite
                                     {
                                         comm.Parameters[extraideaSubchainRank].Value = submodel.Rank;
                                     }
+                                    comm.Parameters[extraideaSubchainSubchainId + "On"].Value = submodel.IsEnabled_SubchainId;
+                                    comm.Parameters[extraideaSubchainName + "On"].Value = submodel.IsEnabled_Name;
+                                    comm.Parameters[extraideaSubchainNameBackup + "On"].Value = submodel.IsEnabled_NameBackup;
+                                    comm.Parameters[extraideaSubchainNamenameTag + "On"].Value = submodel.IsEnabled_NameTag;
+                                    comm.Parameters[extraideaSubchainUrl + "On"].Value = submodel.IsEnabled_Url;
+                                    comm.Parameters[extraideaSubchainUrlBackup + "On"].Value = submodel.IsEnabled_UrlBackup;
+                                    comm.Parameters[extraideaSubchainUrlTag + "On"].Value = submodel.IsEnabled_UrlTag;
+                                    comm.Parameters[extraideaSubchainRank + "On"].Value = submodel.IsEnabled_Rank;
                                     comm.ExecuteNonQuery();
                                 }
                             }
@@ -1413,6 +1427,17 @@ namespace RENNOTIA.DalSqlite
                 {
                     MyLog.DalSqlite.Print.Debug("Rollback Update Extraidea", ex);
                     ts.Rollback();
+                    // The callback is told Exception, as Insert and Delete do; without one the
+                    // error is thrown.
+                    result.State = UpdateAsyncCallbackEvnetResult.StateType.Exception;
+                    if (UpdateAsyncCallbackEvent != null)
+                    {
+                        UpdateAsyncCallbackEvent(new MyAsyncResult(result));
+                    }
+                    else
+                    {
+                        throw;
+                    }
                 }
                 finally
                 {
@@ -1661,6 +1686,7 @@ namespace RENNOTIA.DalSqlite
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Error("ExecuteNonQuery Extraidea " + sqlString, ex);
+                throw;
             }
             finally
             {
@@ -1776,6 +1802,7 @@ namespace RENNOTIA.DalSqlite
                                                    left join plan p on e.Planuuid=p.planuuid
                                                    left join [group] g on e.Groupuuid= g.Groupuuid
                                                    where e.localstate<>0 and e.tag<>0 and  e.planuuid in (" + string.Join(",", planuuids) + ")";
+            using (sqlCommand)
             using (SQLiteDataReader sqlliteReader = sqlCommand.ExecuteReader())
             {
                 while (sqlliteReader.Read())
