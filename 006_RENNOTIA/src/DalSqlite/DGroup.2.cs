@@ -271,7 +271,7 @@ namespace RENNOTIA.DalSqlite
                     if (RCpc) item.RCpc = MyConvert.ToDouble(reader[EGroup.RCpc.ToString()]);
                     if (RClick) item.RClick = MyConvert.ToLong(reader[EGroup.RClick.ToString()]);
                     if (RImpression) item.RImpression = MyConvert.ToLong(reader[EGroup.RImpression.ToString()]);
-                    if (RCtr) item.RCtr = MyConvert.ToLong(reader[EGroup.RCtr.ToString()]);
+                    if (RCtr) item.RCtr = MyConvert.ToDouble(reader[EGroup.RCtr.ToString()]);
                     if (GroupNameBackup) item.GroupNameBackup = MyConvert.ToString(reader[EGroup.GroupNameBackup.ToString()]);
                     if (TagBackup) item.TagBackup = (OnlineType)MyConvert.ToShort(reader[EGroup.TagBackup.ToString()]);
                     if (NegativeWordsBackup) item.NegativeWordsBackup = MyJson.Deserialize<string[]>(MyConvert.ToString(reader[EGroup.NegativeWordsBackup.ToString()]));
@@ -433,7 +433,7 @@ namespace RENNOTIA.DalSqlite
                     if (RCpc) item.RCpc = MyConvert.ToDouble(reader[EGroup.RCpc.ToString()]);
                     if (RClick) item.RClick = MyConvert.ToLong(reader[EGroup.RClick.ToString()]);
                     if (RImpression) item.RImpression = MyConvert.ToLong(reader[EGroup.RImpression.ToString()]);
-                    if (RCtr) item.RCtr = MyConvert.ToLong(reader[EGroup.RCtr.ToString()]);
+                    if (RCtr) item.RCtr = MyConvert.ToDouble(reader[EGroup.RCtr.ToString()]);
                     if (GroupNameBackup) item.GroupNameBackup = MyConvert.ToString(reader[EGroup.GroupNameBackup.ToString()]);
                     if (TagBackup) item.TagBackup = (OnlineType)MyConvert.ToShort(reader[EGroup.TagBackup.ToString()]);
                     if (NegativeWordsBackup) item.NegativeWordsBackup = MyJson.Deserialize<string[]>(MyConvert.ToString(reader[EGroup.NegativeWordsBackup.ToString()]));
@@ -956,6 +956,7 @@ namespace RENNOTIA.DalSqlite
                     {
                         UpdateAsyncCallbackEvnet(new MyAsyncResult(result));
                     }
+                    if (UpdateAsyncCallbackEvnet == null) { throw; }
                 }
                 finally
                 {
@@ -1074,6 +1075,7 @@ namespace RENNOTIA.DalSqlite
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Error("ExecuteNonQuery Group " + sqlString, ex);
+                throw;
             }
             finally
             {
@@ -1255,7 +1257,7 @@ namespace RENNOTIA.DalSqlite
                         item.RCpc = MyConvert.ToDouble(reader[EGroup.RCpc.ToString()]);
                         item.RClick = MyConvert.ToLong(reader[EGroup.RClick.ToString()]);
                         item.RImpression = MyConvert.ToLong(reader[EGroup.RImpression.ToString()]);
-                        item.RCtr = (double)MyConvert.ToLong(reader[EGroup.RCtr.ToString()]);
+                        item.RCtr = MyConvert.ToDouble(reader[EGroup.RCtr.ToString()]);
                         item.GroupNameBackup = MyConvert.ToString(reader[EGroup.GroupNameBackup.ToString()]);
                         item.TagBackup = (OnlineType)MyConvert.ToShort(reader[EGroup.TagBackup.ToString()]);
                         item.NegativeWordsBackup = MyJson.Deserialize<string[]>(MyConvert.ToString(reader[EGroup.NegativeWordsBackup.ToString()]));
@@ -1271,6 +1273,7 @@ namespace RENNOTIA.DalSqlite
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Error("ExecuteQueryGroup Group " + sql, ex);
+                throw;
             }
             finally
             {
@@ -1361,18 +1364,21 @@ namespace RENNOTIA.DalSqlite
                         sqliteCommand.Prepare();
 
                         //3.执行方法
-                        SQLiteDataReader reader = sqliteCommand.ExecuteReader();
-                        transaction.Commit();
-                        //4.将从数据库中查询出来的所有值进行”去重“
-                        while (reader.Read())
+                        using (SQLiteDataReader reader = sqliteCommand.ExecuteReader())
                         {
-                            res.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            transaction.Commit();
+                            //4.将从数据库中查询出来的所有值进行”去重“
+                            while (reader.Read())
+                            {
+                                res.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            }
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     MyLog.DalSqlite.Print.Error(string.Format("GetCustomQuery{0} Group ", column.ToString()), ex);
+                    throw;
                 }
             }
             return res;
