@@ -171,7 +171,7 @@ namespace RENNOTIA.DalSqlite
                 bool IsEnabled_PauseBackup = columns == null || columns.Length == 0;
                 // An EGroup member without a case here is still selected, but it is not copied
                 // into MGroup.
-                foreach (EGroup item in columns)
+                foreach (EGroup item in columns ?? new EGroup[0])
                 {
                     switch (item)
                     {
@@ -382,7 +382,7 @@ namespace RENNOTIA.DalSqlite
                 bool IsEnabled_ExactNegativeWordsBackup = columns == null || columns.Length == 0;
                 bool IsEnabled_MaxPriceBackup = columns == null || columns.Length == 0;
                 bool IsEnabled_PauseBackup = columns == null || columns.Length == 0;
-                foreach (EGroup item in columns)
+                foreach (EGroup item in columns ?? new EGroup[0])
                 {
                     switch (item)
                     {
@@ -1144,7 +1144,8 @@ namespace RENNOTIA.DalSqlite
                             ret.CurrentNumber += 1;
                             UpdateAsyncCallbackEvnet(new MyAsyncResult(ret));
                         }
-                        // Each id is added once, so the refresh below gets no duplicates.
+                        // The list holds group uuids despite its name: DOther's count refresh
+                        // below takes group uuids. Each is added once, so it gets no duplicates.
                         if (!planuuids.Contains(info.Groupuuid))
                         {
                             planuuids.Add(info.Groupuuid);
@@ -1242,6 +1243,9 @@ namespace RENNOTIA.DalSqlite
             {
                 sbsql.Append("SELECT " + column + " FROM [Group]");
                 MyTools.GetWhere(wheres, ref sbsql, ref sqlparme);
+                sbsql.Append(MyTools.GroupToString(group));
+                sbsql.Append(MyTools.SortToString(sorts));
+                sbsql.Append(MyTools.LimitToString(limit));
                 return ManagerSqlite.ExecuteScalar(key, sbsql.ToString(), sqlparme.ToArray());
             }
             catch (Exception ex)
@@ -1638,12 +1642,14 @@ namespace RENNOTIA.DalSqlite
                             sqlCmd.Parameters.Add(p);
                         }
                         sqlCmd.Prepare();
-                        var sdr = sqlCmd.ExecuteReader();
-                        tran.Commit();
-                        while (sdr.Read())
+                        using (var sdr = sqlCmd.ExecuteReader())
                         {
-                            list.Add(MyConvert.ToInt(sdr[column.ToString()]));
+                            while (sdr.Read())
+                            {
+                                list.Add(MyConvert.ToInt(sdr[column.ToString()]));
+                            }
                         }
+                        tran.Commit();
                     }
                 }
                 catch (Exception ex)
@@ -1662,7 +1668,8 @@ namespace RENNOTIA.DalSqlite
         {
             List<MCheckFailedModel> lst = new List<MCheckFailedModel>();
             var conn = ManagerConnection.GetSQLiteConnection(dbkey);
-            SQLiteCommand cmd = new SQLiteCommand(conn);
+            using (SQLiteCommand cmd = new SQLiteCommand(conn))
+            {
             List<SQLiteParameter> sqlparme = new List<SQLiteParameter>();
             string planList = ToParameterList("plan", planuuids.ToArray(), sqlparme);
             // The left join keeps a group whose plan row is missing, and its plan name then reads
@@ -1689,6 +1696,7 @@ namespace RENNOTIA.DalSqlite
                     lst.Add(model);
                 }
             }
+            }
             return lst;
         }
 
@@ -1701,7 +1709,8 @@ namespace RENNOTIA.DalSqlite
         {
             List<string> ints = new List<string>();
             var conn = ManagerConnection.GetSQLiteConnection(key);
-            SQLiteCommand cmd = new SQLiteCommand(conn);
+            using (SQLiteCommand cmd = new SQLiteCommand(conn))
+            {
             List<SQLiteParameter> sqlparme = new List<SQLiteParameter>();
             string sbinplan = ToParameterList("plan", planuuids.ToArray(), sqlparme);
             // The prefixes "plan" and "ngroup" keep the names apart in the shared parameter list.
@@ -1723,6 +1732,7 @@ namespace RENNOTIA.DalSqlite
                 {
                     ints.Add(read["groupuuid"].ToString());
                 }
+            }
             }
             return ints;
         }
