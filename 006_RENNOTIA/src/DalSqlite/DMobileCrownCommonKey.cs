@@ -29,7 +29,7 @@ namespace RENNOTIA.DalSqlite
         public DataTable GetTableALL(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit)
         {
             //获取所有
-            List<MCrownCommonKey> ListCrownCommonKey = this.GetList(key, wheres + " AND IsShadow = 0 AND DeviceType= " + (int)DeviceType.Cloud, sorts, group, limit);
+            List<MCrownCommonKey> ListCrownCommonKey = this.GetList(key, (string.IsNullOrEmpty(wheres) ? " WHERE IsShadow = 0" : wheres + " AND IsShadow = 0") + " AND DeviceType= " + (int)DeviceType.Cloud, sorts, group, limit);
             //ExtraideaId与Extraideauuid字典
             Dictionary<string, string> cmp_Idea = new Dictionary<string, string>();
 
@@ -61,9 +61,9 @@ namespace RENNOTIA.DalSqlite
                         //方案名称
                         reader_cmp["CpcPlanName"].ToString(),
                     };
-                    // ExtraideaId must be unique among the joined rows, or Add throws. This is not
-                    // caught here.
-                    cmp_Idea.Add(reader_cmp["ExtraideaId"].ToString(), reader_cmp["Extraideauuid"].ToString());
+                    // The first joined row for each ExtraideaId is kept.
+                    if (!cmp_Idea.ContainsKey(reader_cmp["ExtraideaId"].ToString()))
+                        cmp_Idea.Add(reader_cmp["ExtraideaId"].ToString(), reader_cmp["Extraideauuid"].ToString());
                     cmp_plan_gourp_idea.Add(str_list);
                 }
             }
@@ -419,6 +419,7 @@ namespace RENNOTIA.DalSqlite
                 queryString.Append(wheres);
                 queryString.Append(MyTools.SortToString(sorts));
                 queryString.Append(MyTools.GroupToString(group));
+                queryString.Append(" ").Append(MyTools.LimitToString(limit));
 
                 DalSqlite.Common.ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader readerCrownCommonKey = DalSqlite.Common.ManagerSqlite.GetSQLiteDataReader(key, queryString.ToString(), null))
@@ -1263,6 +1264,7 @@ namespace RENNOTIA.DalSqlite
                         // three tables together.
                         foreach (MCrownCommonKey item in list)
                         {
+                            if (string.IsNullOrEmpty(item.Extraideauuid)) item.Extraideauuid = UUIDGenerator.NewUUID(key, UUIDGeneratorType.CrownCommonKey);
                             // SubchainList must not be null here. A null list throws, the catch
                             // rolls back the whole batch, and the callback gets Thrown.
                             item.SubchainList.ForEach(subchain =>
@@ -1483,7 +1485,7 @@ namespace RENNOTIA.DalSqlite
                 }
             }
 
-            // The input list is returned as passed in. Uuids generated during the insert are not
+            // The input list is returned as passed in. Uuids generated during the insert are
             // written back to the items.
             return list;
         }
@@ -1596,17 +1598,20 @@ namespace RENNOTIA.DalSqlite
                                 {
                                     item.SubchainList.ForEach(subchain =>
                                     {
-                                        if (subchain.IsEnabled_Extraideauuid) cmdSubchain.Parameters[Extraideauuid].Value = string.IsNullOrEmpty(subchain.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.CrownCommonKey) : subchain.Extraideauuid;
+                                        cmdSubchain.Parameters[Extraideauuid].Value = string.IsNullOrEmpty(subchain.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.CrownCommonKey) : subchain.Extraideauuid;
 
-                                        if (subchain.IsEnabled_Subchainuuid) cmdSubchain.Parameters[Subchainuuid].Value = subchain.Subchainuuid;
-                                        if (subchain.IsEnabled_SubchainId) cmdSubchain.Parameters[SubchainId].Value = subchain.SubchainId;
-                                        if (subchain.IsEnabled_Name) cmdSubchain.Parameters[SubchainName].Value = subchain.Name;
-                                        if (subchain.IsEnabled_NameBackup) cmdSubchain.Parameters[SubchainNameBackup].Value = subchain.NameBackup;
-                                        if (subchain.IsEnabled_NameTag) cmdSubchain.Parameters[SubchainNameTag].Value = subchain.NameTag;
-                                        if (subchain.IsEnabled_Url) cmdSubchain.Parameters[SubchainUrl].Value = subchain.Url;
-                                        if (subchain.IsEnabled_UrlBackup) cmdSubchain.Parameters[SubchainUrlBackup].Value = subchain.UrlBackup;
-                                        if (subchain.IsEnabled_UrlTag) cmdSubchain.Parameters[SubchainUrlTag].Value = subchain.UrlTag;
-                                        if (subchain.IsEnabled_Rank) cmdSubchain.Parameters[SubchainRank].Value = subchain.Rank;
+                                        cmdSubchain.Parameters[Subchainuuid].Value = subchain.Subchainuuid;
+                                        List<string> setColumns = new List<string>();
+                                        if (subchain.IsEnabled_SubchainId) { cmdSubchain.Parameters[SubchainId].Value = subchain.SubchainId; setColumns.Add(SubchainId); }
+                                        if (subchain.IsEnabled_Name) { cmdSubchain.Parameters[SubchainName].Value = subchain.Name; setColumns.Add(SubchainName); }
+                                        if (subchain.IsEnabled_NameBackup) { cmdSubchain.Parameters[SubchainNameBackup].Value = subchain.NameBackup; setColumns.Add(SubchainNameBackup); }
+                                        if (subchain.IsEnabled_NameTag) { cmdSubchain.Parameters[SubchainNameTag].Value = subchain.NameTag; setColumns.Add(SubchainNameTag); }
+                                        if (subchain.IsEnabled_Url) { cmdSubchain.Parameters[SubchainUrl].Value = subchain.Url; setColumns.Add(SubchainUrl); }
+                                        if (subchain.IsEnabled_UrlBackup) { cmdSubchain.Parameters[SubchainUrlBackup].Value = subchain.UrlBackup; setColumns.Add(SubchainUrlBackup); }
+                                        if (subchain.IsEnabled_UrlTag) { cmdSubchain.Parameters[SubchainUrlTag].Value = subchain.UrlTag; setColumns.Add(SubchainUrlTag); }
+                                        if (subchain.IsEnabled_Rank) { cmdSubchain.Parameters[SubchainRank].Value = subchain.Rank; setColumns.Add(SubchainRank); }
+                                        if (setColumns.Count == 0) return;
+                                        cmdSubchain.CommandText = BuildUpdateSql("CrownCommonKeySubchain", setColumns, " WHERE " + Extraideauuid + "=@" + Extraideauuid + " AND " + Subchainuuid + "=@" + Subchainuuid);
                                         cmdSubchain.ExecuteNonQuery();
                                     });
                                 }
@@ -1658,18 +1663,21 @@ namespace RENNOTIA.DalSqlite
                                 {
                                     item.PicList.ForEach(pic =>
                                     {
-                                        if (pic.IsEnabled_Extraideauuid) cmdPic.Parameters[Extraideauuid].Value = string.IsNullOrEmpty(pic.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.CrownCommonKey) : pic.Extraideauuid;
+                                        cmdPic.Parameters[Extraideauuid].Value = string.IsNullOrEmpty(pic.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.CrownCommonKey) : pic.Extraideauuid;
 
-                                        if (pic.IsEnabled_Picuuid) cmdPic.Parameters[Picuuid].Value = pic.Picuuid;
-                                        if (pic.IsEnabled_PicId) cmdPic.Parameters[PicId].Value = pic.PicId;
-                                        if (pic.IsEnabled_Pic) cmdPic.Parameters[Pic].Value = pic.Pic;
-                                        if (pic.IsEnabled_PicBackup) cmdPic.Parameters[PicBackup].Value = pic.PicBackup;
-                                        if (pic.IsEnabled_PicTag) cmdPic.Parameters[PicTag].Value = pic.PicTag;
-                                        if (pic.IsEnabled_PicUrl) cmdPic.Parameters[PicUrl].Value = pic.PicUrl;
-                                        if (pic.IsEnabled_PicUrlBackup) cmdPic.Parameters[PicUrlBackup].Value = pic.PicUrlBackup;
-                                        if (pic.IsEnabled_PicUrlTag) cmdPic.Parameters[PicUrlTag].Value = pic.PicUrlTag;
-                                        if (pic.IsEnabled_PicCdnUrl) cmdPic.Parameters[PicCdnUrl].Value = pic.PicCdnUrl;
-                                        if (pic.IsEnabled_PicType) cmdPic.Parameters[PicType].Value = pic.PicType;
+                                        cmdPic.Parameters[Picuuid].Value = pic.Picuuid;
+                                        List<string> setColumns = new List<string>();
+                                        if (pic.IsEnabled_PicId) { cmdPic.Parameters[PicId].Value = pic.PicId; setColumns.Add(PicId); }
+                                        if (pic.IsEnabled_Pic) { cmdPic.Parameters[Pic].Value = pic.Pic; setColumns.Add(Pic); }
+                                        if (pic.IsEnabled_PicBackup) { cmdPic.Parameters[PicBackup].Value = pic.PicBackup; setColumns.Add(PicBackup); }
+                                        if (pic.IsEnabled_PicTag) { cmdPic.Parameters[PicTag].Value = pic.PicTag; setColumns.Add(PicTag); }
+                                        if (pic.IsEnabled_PicUrl) { cmdPic.Parameters[PicUrl].Value = pic.PicUrl; setColumns.Add(PicUrl); }
+                                        if (pic.IsEnabled_PicUrlBackup) { cmdPic.Parameters[PicUrlBackup].Value = pic.PicUrlBackup; setColumns.Add(PicUrlBackup); }
+                                        if (pic.IsEnabled_PicUrlTag) { cmdPic.Parameters[PicUrlTag].Value = pic.PicUrlTag; setColumns.Add(PicUrlTag); }
+                                        if (pic.IsEnabled_PicCdnUrl) { cmdPic.Parameters[PicCdnUrl].Value = pic.PicCdnUrl; setColumns.Add(PicCdnUrl); }
+                                        if (pic.IsEnabled_PicType) { cmdPic.Parameters[PicType].Value = pic.PicType; setColumns.Add(PicType); }
+                                        if (setColumns.Count == 0) return;
+                                        cmdPic.CommandText = BuildUpdateSql("CrownCommonKeyPic", setColumns, " WHERE " + Extraideauuid + "=@" + Extraideauuid + " AND " + Picuuid + "=@" + Picuuid);
                                         cmdPic.ExecuteNonQuery();
                                     });
                                 }
@@ -1827,6 +1835,12 @@ namespace RENNOTIA.DalSqlite
                     {
                         MyLog.DalSqlite.Print.Debug("Rollback Update CrownCommonKey", ex);
                         trans.Rollback();
+                        _Result.State = MyAsyncCallbackModel.StateType.Thrown;
+                        if (UpdateAsyncCallbackEvent != null)
+                        {
+                            MyAsyncResult _MyAsyncResult = new MyAsyncResult(_Result);
+                            UpdateAsyncCallbackEvent(_MyAsyncResult);
+                        }
                     }
                 }
             }
@@ -2202,6 +2216,16 @@ namespace RENNOTIA.DalSqlite
             return resultCustomQuery;
         }
         #endregion
+
+        /// <summary>
+        /// Builds an UPDATE statement that sets only the given columns.
+        /// </summary>
+        private static string BuildUpdateSql(string table, List<string> columns, string whereSql)
+        {
+            List<string> sets = new List<string>();
+            foreach (string column in columns) sets.Add(column + "=@" + column);
+            return "UPDATE [" + table + "] SET " + string.Join(",", sets.ToArray()) + whereSql;
+        }
 
         /// <summary>
         /// 拼接IN列表的值，并转义单引号
