@@ -223,6 +223,10 @@ namespace RENNOTIA.DalSqlite
                         {
                             rs.Remove(rs.Length - 1, 1);
                         }
+                        else
+                        {
+                            rs.Append(operationName + "=@" + operationName);
+                        }
                         // All rows sharing this Operation and Type pair are updated, not just one.
                         rs.Append(" WHERE " + operationName + "=@" + operationName + " AND " + typeName + "=@" + typeName);
                         ManagerSqlite.ExecuteNonQuery(key, rs.ToString(), ps.ToArray());
@@ -414,10 +418,10 @@ namespace RENNOTIA.DalSqlite
             // SQL and its parameter list are built together and must be passed together.
             DbTools.GetWhere(wheres, ref sql, ref parms);
             #endregion
-            // sort
-            sql.Append(DbTools.SortToString(sorts));
             // group
             sql.Append(DbTools.GroupToString(group));
+            // sort
+            sql.Append(DbTools.SortToString(sorts));
             // limit 
             sql.Append(DbTools.LimitToString(limit));
             #region 获取列
