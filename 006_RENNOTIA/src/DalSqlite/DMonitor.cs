@@ -184,7 +184,8 @@ namespace RENNOTIA.DalSqlite
 
                         sb.Append(" WHERE " + Operation + "=@" + Operation + " AND " + Type + "=@" + Type);
 
-                        ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), parameters.ToArray());
+                        if (model.IsEnabled_Frequency || model.IsEnabled_Message)
+                            ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), parameters.ToArray());
 
                         if (UpdateAsyncCallbackEvnet != null)
                         {
@@ -324,9 +325,9 @@ namespace RENNOTIA.DalSqlite
 
             MyTools.GetWhere(wheres, ref sb, ref parameters);
 
-            sb.Append(MyTools.SortToString(sorts));
-
             sb.Append(MyTools.GroupToString(group));
+
+            sb.Append(MyTools.SortToString(sorts));
 
             sb.Append(MyTools.LimitToString(limit));
 
