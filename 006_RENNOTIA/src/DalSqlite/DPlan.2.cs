@@ -56,9 +56,9 @@ namespace RENNOTIA.DalSqlite
             // goes in before sort, group and limit, as SQL requires.
             DbTools.GetWhere(wheres, ref sqlString, ref pList);
 
-            // Sort goes in before GROUP here; the helpers decide what text each one adds.
-            sqlString.Append(DbTools.SortToString(sorts));
+            // GROUP goes in before sort here; the helpers decide what text each one adds.
             sqlString.Append(DbTools.GroupToString(group));
+            sqlString.Append(DbTools.SortToString(sorts));
             sqlString.Append(DbTools.LimitToString(limit));
 
             #endregion
@@ -158,8 +158,8 @@ namespace RENNOTIA.DalSqlite
 
             DbTools.GetWhere(wheres, ref sqlString, ref pList);
 
-            sqlString.Append(DbTools.SortToString(sorts));
             sqlString.Append(DbTools.GroupToString(group));
+            sqlString.Append(DbTools.SortToString(sorts));
             sqlString.Append(DbTools.LimitToString(limit));
 
             #endregion
@@ -531,8 +531,8 @@ namespace RENNOTIA.DalSqlite
 
             DbTools.GetWhere(wheres, ref sqlString, ref pList);
 
-            sqlString.Append(DbTools.SortToString(sorts));
             sqlString.Append(DbTools.GroupToString(group));
+            sqlString.Append(DbTools.SortToString(sorts));
             sqlString.Append(DbTools.LimitToString(limit));
 
             #endregion
@@ -1526,10 +1526,10 @@ namespace RENNOTIA.DalSqlite
                         #endregion
                     }
 
-                    // Drops the trailing comma of the last SET item. If no column is enabled the
-                    // text stays "UPDATE [Plan] SET  WHERE ..." and the statement fails, which
-                    // rolls back the whole batch.
-                    if (sqlString.ToString().EndsWith(","))
+                    // Drops the trailing comma of the last SET item. A row with no column
+                    // enabled has nothing to write and runs no statement.
+                    bool hasSet = sqlString.ToString().EndsWith(",");
+                    if (hasSet)
                     {
                         sqlString.Remove(sqlString.Length - 1, 1);
                     }
@@ -1540,7 +1540,8 @@ namespace RENNOTIA.DalSqlite
 
                     // Each row runs through the helper by key, not through conn; the transaction
                     // begun above only covers it if the helper runs on that same connection.
-                    ManagerSqlite.ExecuteNonQuery(key, sqlString.ToString(), values.ToArray());
+                    if (hasSet)
+                        ManagerSqlite.ExecuteNonQuery(key, sqlString.ToString(), values.ToArray());
 
                     if (UpdateAsyncCallbackEvnet != null)
                     {
@@ -1580,6 +1581,10 @@ namespace RENNOTIA.DalSqlite
                 if (UpdateAsyncCallbackEvnet != null)
                 {
                     UpdateAsyncCallbackEvnet(new RENNOTIA.Model.Common.MyAsyncResult(UpdateAsyncCallbackEvnetResult));
+                }
+                else
+                {
+                    throw;
                 }
             }
             finally
@@ -1915,16 +1920,17 @@ namespace RENNOTIA.DalSqlite
                         command.Parameters.AddRange(pList.ToArray());
                         command.Prepare();
 
-                        // The reader is opened before the commit and read after it, and it is
-                        // never disposed here.
-                        SQLiteDataReader reader = command.ExecuteReader();
-                        trans.Commit();
-                        while (reader.Read())
+                        // The reader is read and disposed before the commit.
+                        using (SQLiteDataReader reader = command.ExecuteReader())
                         {
-                            // Values are converted to int whatever the column type, so this is
-                            // meant for integer columns such as tags or states.
-                            hashset.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            while (reader.Read())
+                            {
+                                // Values are converted to int whatever the column type, so this is
+                                // meant for integer columns such as tags or states.
+                                hashset.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            }
                         }
+                        trans.Commit();
                     }
                 }
                 catch (Exception err)
@@ -1956,6 +1962,7 @@ namespace RENNOTIA.DalSqlite
             command.Connection = conn;
             command.CommandText = sql;
 
+            using (command)
             using (SQLiteDataReader reader = command.ExecuteReader())
             {
                 while (reader.Read())
@@ -1990,6 +1997,7 @@ namespace RENNOTIA.DalSqlite
                                                     from plan
                                                     where localstate<>0 and tag <>0 and  Planuuid in ("+strs+")";
             command.Parameters.AddRange(pList.ToArray());
+            using (command)
             using (SQLiteDataReader reader = command.ExecuteReader())
             {
 
