@@ -1959,7 +1959,7 @@ namespace RENNOTIA.DalSqlite
                         //微调
                         sbsql.AppendLine("update plan set tag=2 where  tag=0 and (BudgetTag=1 or ExcludeIpsTag=1 or RegionsTag=1 or NegativeWordsTag=1 or ExactNegativeWordsTag=1 or ShowProbTag=1 or PauseTag=1 or JoinUnionTag=1 or CpcPlanNameTag=1 or OfflineTimeTag=1 or ScheduleTag=1);");
                         //修正
-                        sbsql.AppendLine("update plan set tag=0 where  tag!=1 and tag !=6 and  tag !=3 and tag !=7 and BudgetTag=0 and ExcludeIpsTag=0 and RegionsTag=0 and NegativeWanddsTag=0 and ExactNegativeWanddsTag=0 and ShowProbTag=0 and PauseTag=0 and JoinUnionTag=0 and CpcPlanNameTag=0 and OfflineTimeTag=0 and ScheduleTag=0;");
+                        sbsql.AppendLine("update plan set tag=0 where  tag!=1 and tag !=6 and  tag !=3 and tag !=7 and BudgetTag=0 and ExcludeIpsTag=0 and RegionsTag=0 and NegativeWordsTag=0 and ExactNegativeWordsTag=0 and ShowProbTag=0 and PauseTag=0 and JoinUnionTag=0 and CpcPlanNameTag=0 and OfflineTimeTag=0 and ScheduleTag=0;");
                         break;
                     case EValidationcolumn.RepTag:
                         // Clears every earlier SystemRepTag mark before duplicates are counted
@@ -2197,11 +2197,13 @@ namespace RENNOTIA.DalSqlite
                         command.CommandText = strSql.ToString();
                         command.Parameters.AddRange(paras.ToArray());
                         command.Prepare();
-                        SQLiteDataReader reader = command.ExecuteReader();
-                        trans.Commit();
-                        while (reader.Read())
+                        using (SQLiteDataReader reader = command.ExecuteReader())
                         {
-                            listPlan.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            trans.Commit();
+                            while (reader.Read())
+                            {
+                                listPlan.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            }
                         }
                     }
                 }
@@ -2231,6 +2233,7 @@ namespace RENNOTIA.DalSqlite
             SQLiteCommand sqlCommand = new SQLiteCommand();
             sqlCommand.Connection = sqlConnection;
             sqlCommand.CommandText = strSql;
+            using (sqlCommand)
             using (SQLiteDataReader reader = sqlCommand.ExecuteReader())
             {
                 while (reader.Read())
@@ -2267,6 +2270,7 @@ namespace RENNOTIA.DalSqlite
                                                     + " and tag <>" + (int)MelrorixEnum.OnlineType.None
                                                     + " and  Planuuid in (" + cpcPlanUuids + ")";
             sqlCommand.Parameters.AddRange(paras.ToArray());
+            using (sqlCommand)
             using (SQLiteDataReader reader = sqlCommand.ExecuteReader())
             {
                 while (reader.Read())
