@@ -1129,7 +1129,8 @@ namespace RENNOTIA.DalSqlite
                     // Each SET assignment is appended with a trailing comma, and the last one is
                     // removed here before WHERE is added. For example,
                     // "RCost=@RCost,RClick=@RClick," becomes "RCost=@RCost,RClick=@RClick".
-                    if (strSql.ToString().EndsWith(","))
+                    bool hasSet = strSql.ToString().EndsWith(",");
+                    if (hasSet)
                     {
                         strSql.Remove(strSql.Length - 1, 1);
                     }
@@ -1141,7 +1142,10 @@ namespace RENNOTIA.DalSqlite
                     // Each model runs as its own UPDATE statement with its own parameter list.
                     // Different models in one batch can therefore change different sets of
                     // columns.
-                    ManagerSqlite.ExecuteNonQuery(key, strSql.ToString(), listParameters.ToArray());
+                    if (hasSet)
+                    {
+                        ManagerSqlite.ExecuteNonQuery(key, strSql.ToString(), listParameters.ToArray());
+                    }
 
                     // As in Insert, the per-row count advances only when a callback is supplied,
                     // and it counts statements executed, not rows changed.
