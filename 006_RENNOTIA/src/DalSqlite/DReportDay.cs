@@ -55,9 +55,9 @@ namespace RENNOTIA.DalSqlite
             // GetWhere appends the WHERE text to strSql and its values to listPar, both by ref, so
             // the parameters reach the same query as the text.
             MyTools.GetWhere(wheres, ref strSql, ref listPar);
-            strSql.Append(MyTools.SortToString(sorts));
-
             strSql.Append(MyTools.GroupToString(group));
+
+            strSql.Append(MyTools.SortToString(sorts));
             // The limit text goes last, since SQLite accepts LIMIT only at the end of a SELECT.
             strSql.Append(MyTools.LimitToString(limit));
 
@@ -89,9 +89,9 @@ namespace RENNOTIA.DalSqlite
             }
             strSql.Append(" FROM [ReportDay] ");
             MyTools.GetWhere(wheres, ref strSql, ref listPar);
-            strSql.Append(MyTools.SortToString(sorts));
-
             strSql.Append(MyTools.GroupToString(group));
+
+            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.LimitToString(limit));
 
             // Each flag starts true only when no column list was given, because SELECT * then
@@ -237,9 +237,9 @@ namespace RENNOTIA.DalSqlite
 
             strSql.Append(" FROM [ReportDay] ");
             MyTools.GetWhere(wheres, ref strSql, ref listPar);
-            strSql.Append(MyTools.SortToString(sorts));
-
             strSql.Append(MyTools.GroupToString(group));
+
+            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.LimitToString(limit));
 
             bool blnReportDayuuid = columns == null || columns.Length == 0;
@@ -811,6 +811,9 @@ namespace RENNOTIA.DalSqlite
             {
                 strSql.Append("SELECT " + column + " FROM [ReportDay]");
                 MyTools.GetWhere(wheres, ref strSql, ref listPar);
+                strSql.Append(MyTools.GroupToString(group));
+                strSql.Append(MyTools.SortToString(sorts));
+                strSql.Append(MyTools.LimitToString(limit));
 
                 return ManagerSqlite.ExecuteScalar(key, strSql.ToString(), listPar.ToArray());
             }
