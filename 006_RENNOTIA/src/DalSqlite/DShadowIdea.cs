@@ -239,10 +239,9 @@ namespace RENNOTIA.DalSqlite
                         InsertAsyncCallbackEvent(new MyAsyncResult(ICAEResult));
                     }
                     // Every failure is logged, rolled back and reported through the callback with
-                    // State ERROR, but only a full database or disk is rethrown. Any other error
-                    // returns normally, so a caller without a callback cannot tell the insert
-                    // failed.
-                    if (ex.Message.Contains("database or disk is full"))
+                    // State ERROR. A full database or disk is always rethrown, and any other error
+                    // is rethrown when no callback is given.
+                    if (InsertAsyncCallbackEvent == null || ex.Message.Contains("database or disk is full"))
                     {
                         throw ex;
                     }
@@ -619,6 +618,10 @@ namespace RENNOTIA.DalSqlite
                 {
                     DeleteAsyncCallbackEvnet(new MyAsyncResult(DACAEResult));
                 }
+                else
+                {
+                    throw;
+                }
             }
             finally
             {
@@ -648,6 +651,8 @@ namespace RENNOTIA.DalSqlite
                                     " and b.Tag<>" + (int)OnlineType.DELETED + " and a.Ideauuid in({0})";
             SQLiteConnection conn = RENNOTIA.DalSqlite.Common.ManagerConnection.GetSQLiteConnection(key);
             SQLiteCommand com = new SQLiteCommand(conn);
+            try
+            {
             List<string> uuidParams = new List<string>();
             // Each uuid is bound as its own parameter, so list = ["a","b"] gives
             // "in(@ideauuid0,@ideauuid1)". An empty list gives "in()".
@@ -663,8 +668,8 @@ namespace RENNOTIA.DalSqlite
             com.CommandText = strSql;
             using (SQLiteDataReader reader = com.ExecuteReader())
             {
-                // A conversion error, such as a NULL CpcPlanName or Color from the left joins, is
-                // logged and stops reading. The rows read so far are returned, not an error.
+                // NULL plan, group or Color values from the left joins read as 0. Any other
+                // conversion error is logged and rethrown to the caller.
                 try
                 {
                     while (reader.Read())
@@ -672,9 +677,9 @@ namespace RENNOTIA.DalSqlite
                         MShadowIdea item = new MShadowIdea();
                         item.IdeaID = Convert.ToInt64(reader["IdeaID"]);
                         item.planName = reader["CpcPlanName"].ToString();
-                        item.CpcPlanId = Convert.ToInt64(reader["cpcplanid"].ToString());
+                        item.CpcPlanId = MyConvert.ToLong(reader["cpcplanid"]);
                         item.GroupName = reader["groupname"].ToString();
-                        item.GroupID = Convert.ToInt64(reader["GroupID"]);
+                        item.GroupID = MyConvert.ToLong(reader["GroupID"]);
                         item.Title = reader["Title"].ToString();
                         item.Description1 = reader["Description1"].ToString();
                         item.Description2 = reader["Description2"].ToString();
@@ -686,16 +691,21 @@ namespace RENNOTIA.DalSqlite
                         item.Preference = (IdeaPreferenceType)Convert.ToInt16(reader["Preference"]);
                         item.Status = (StatusAll)Convert.ToInt32(reader["status"]);
                         item.AuditFailedReason = reader["auditFailedReason"].ToString();
-                        item.Color = Convert.ToInt32(reader["Color"].ToString());
+                        item.Color = MyConvert.ToInt(reader["Color"]);
                         result.Add(item);
                     }
                 }
                 catch (Exception ex)
                 {
                     MyLog.DalSqlite.Print.Error("获取影子创意时,失败" + ex);
+                    throw;
                 }
             }
-            com.Dispose();
+            }
+            finally
+            {
+                com.Dispose();
+            }
             return result;
         }
 
@@ -1024,6 +1034,8 @@ namespace RENNOTIA.DalSqlite
             }
             comAmount.CommandText = "select status, count(1) as sc from IdeaShadow where status in (" + string.Join(",", statusParams) + ") group by status";
             int ideaCountTotal = 0;
+            try
+            {
             using (SQLiteDataReader reader = comAmount.ExecuteReader())
             {
                 while (reader.Read())
@@ -1035,10 +1047,18 @@ namespace RENNOTIA.DalSqlite
                     ideaCountTotal += int.Parse(sc);
                 }
             }
+            }
+            finally
+            {
+                comAmount.Dispose();
+            }
 
-            SQLiteCommand comAmout = new SQLiteCommand(conn);
-            comAmout.CommandText = "select count(1) as sc from Idea";
-            int ideaCountAmout = Convert.ToInt32(comAmout.ExecuteScalar());
+            int ideaCountAmout;
+            using (SQLiteCommand comAmout = new SQLiteCommand(conn))
+            {
+                comAmout.CommandText = "select count(1) as sc from Idea";
+                ideaCountAmout = Convert.ToInt32(comAmout.ExecuteScalar());
+            }
 
             // Creatives in Idea with no counted shadow status go under the key "NULL". Example:
             // 120 rows in Idea, 30 + 50 counted here, so "NULL" = 40. If the shadow counts are
