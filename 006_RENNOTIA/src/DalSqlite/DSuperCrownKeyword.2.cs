@@ -142,7 +142,7 @@ namespace RENNOTIA.DalSqlite
             try
             {
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
-                sbr = new StringBuilder("SELECT * FROM [SuperCrownKeyword] ").Append(wheres).Append(DbTools.SortToString(sorts)).Append(DbTools.GroupToString(group));
+                sbr = new StringBuilder("SELECT * FROM [SuperCrownKeyword] ").Append(wheres).Append(DbTools.GroupToString(group)).Append(DbTools.SortToString(sorts)).Append(" " + DbTools.LimitToString(limit));
                 SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
 
                 using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sbr.ToString(), null))
@@ -246,8 +246,8 @@ namespace RENNOTIA.DalSqlite
                 }
                 sbr.Append(" FROM [SuperCrownKeyword] ");
                 sbr.Append(wheres);
-                sbr.Append(DbTools.SortToString(sorts));
                 sbr.Append(DbTools.GroupToString(group));
+                sbr.Append(DbTools.SortToString(sorts));
                 sbr.Append(DbTools.LimitToString(limit));
 
                 bool _IsValueAll = columns == null || columns.Length == 0;
@@ -342,6 +342,8 @@ namespace RENNOTIA.DalSqlite
                                 break;
 
                             case ESuperCrownkeyword.Cpc:
+                                _IsValue9 = true;
+                                break;
                             default:
                                 break;
                         }
@@ -602,7 +604,11 @@ namespace RENNOTIA.DalSqlite
                         command.Prepare();
                         foreach (MSuperCrownkeyword item in list)
                         {
-                            command.Parameters[Keyworduuid].Value = string.IsNullOrEmpty(item.Keyworduuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.SuperCrownkeyword) : item.Keyworduuid;
+                            if (string.IsNullOrEmpty(item.Keyworduuid))
+                            {
+                                item.Keyworduuid = UUIDGenerator.NewUUID(key, UUIDGeneratorType.SuperCrownkeyword);
+                            }
+                            command.Parameters[Keyworduuid].Value = item.Keyworduuid;
                             command.Parameters[Cpc].Value = item.Cpc;
                             command.Parameters[KeywordId].Value = item.KeywordId;
                             command.Parameters[Groupuuid].Value = item.Groupuuid;
@@ -894,7 +900,12 @@ namespace RENNOTIA.DalSqlite
                 }
                 catch (Exception ex)
                 {
-                    MyLog.DalSqlite.Print.Debug("Rollback Update SuperCrownKeyword", ex);
+                    MyLog.DalSqlite.Print.Error("Rollback Update SuperCrownKeyword", ex);
+                    progress.State = MyAsyncCallbackModel.StateType.Failced;
+                    if (UpdateAsyncCallbackEvent != null)
+                    {
+                        UpdateAsyncCallbackEvent.Invoke(new MyAsyncResult(progress));
+                    }
                     return;
                 }
                 finally
@@ -1096,7 +1107,7 @@ namespace RENNOTIA.DalSqlite
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Error("ExecuteNonQuery SuperCrownKeyword " + sqlString, ex);
-                return;
+                throw;
             }
             finally
             {
@@ -1160,12 +1171,14 @@ namespace RENNOTIA.DalSqlite
                         command.CommandText = sbrString.ToString();
                         command.Prepare();
 
-                        SQLiteDataReader reader = command.ExecuteReader();
-                        tran.Commit();
-
-                        while (reader.Read())
+                        using (SQLiteDataReader reader = command.ExecuteReader())
                         {
-                            _result.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            tran.Commit();
+
+                            while (reader.Read())
+                            {
+                                _result.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            }
                         }
                     }
                 }
@@ -1259,25 +1272,26 @@ namespace RENNOTIA.DalSqlite
             string devicename = type == DeviceType.PC ? "计算机超级皇冠关键词" : "移动超级皇冠关键词";   
             List<MCheckFailedModel> failedlist = new List<MCheckFailedModel>();
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
-            SQLiteCommand command = new SQLiteCommand(conn);
-
-            command.CommandText = @"select p.CpcPlanName,g.GroupName,c.LocalState ,c.Cpc
+            using (SQLiteCommand command = new SQLiteCommand(conn))
+            {
+                command.CommandText = @"select p.CpcPlanName,g.GroupName,c.LocalState ,c.Cpc
                                                     from [supercrownkeyword] c
                                                     left join [group] g on c.groupuuid= g.Groupuuid 
                                                     left join [plan] p on c.Planuuid=p.Planuuid
                                                     where c.localstate<>0 and c.tag<>0 and c.DeviceType=" + (int)type + " and c.planuuid in  (" + string.Join(",", planuuids) + ")";
-            using (SQLiteDataReader reader = command.ExecuteReader())
-            {
-                
-                while (reader.Read())
+                using (SQLiteDataReader reader = command.ExecuteReader())
                 {
-                    var model = new MCheckFailedModel();
-                    model.type = devicename;
-                    model.planname = reader["CpcPlanName"].ToString();
-                    model.GroupName = reader["GroupName"].ToString();
-                    model.name = reader["Cpc"].ToString();
-                    model.Failcode = Convert.ToInt32(reader["localstate"]);
-                    failedlist.Add(model);
+                    
+                    while (reader.Read())
+                    {
+                        var model = new MCheckFailedModel();
+                        model.type = devicename;
+                        model.planname = reader["CpcPlanName"].ToString();
+                        model.GroupName = reader["GroupName"].ToString();
+                        model.name = reader["Cpc"].ToString();
+                        model.Failcode = Convert.ToInt32(reader["localstate"]);
+                        failedlist.Add(model);
+                    }
                 }
             }
             return failedlist;
