@@ -34,7 +34,9 @@ namespace RENNOTIA.DalSqlite
         public DataTable GetTableALL(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group,
                                      SqlLimit limit)
         {
-            var superCrownideas = GetList(key, wheres + " AND IsShadow = 0 ", sorts, group, limit);
+            var superCrownideas = GetList(key,
+                string.IsNullOrEmpty(wheres) ? " WHERE IsShadow = 0 " : wheres + " AND IsShadow = 0 ",
+                sorts, group, limit);
 
             //主表记录
             var extraideas = new Dictionary<string, string>();
@@ -63,7 +65,10 @@ namespace RENNOTIA.DalSqlite
                     cpcNameAndGroupName[1] = reader["CpcPlanName"].ToString();
                     cpcNameAndGroupName[2] = reader["GroupName"].ToString();
                     cpcNameAndGroupName[3] = reader["CpcPlanName"].ToString();
-                    extraideas.Add(reader["ExtraideaId"].ToString(), reader["Extraideauuid"].ToString());
+                    if (!extraideas.ContainsKey(reader["ExtraideaId"].ToString()))
+                    {
+                        extraideas.Add(reader["ExtraideaId"].ToString(), reader["Extraideauuid"].ToString());
+                    }
                     cpcNameAndGroupNames.Add(cpcNameAndGroupName);
                 }
             }
@@ -449,6 +454,12 @@ namespace RENNOTIA.DalSqlite
         public List<MSuperCrownidea> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group,
                                              SqlLimit limit)
         {
+            return GetList(key, wheres, sorts, group, limit, (SQLiteParameter[]) null);
+        }
+
+        private List<MSuperCrownidea> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group,
+                                              SqlLimit limit, SQLiteParameter[] paras)
+        {
             StringBuilder queryString = new StringBuilder();
             var superCrownideas = new List<MSuperCrownidea>();
             var extraideas = new Dictionary<string, MSuperCrownidea>();
@@ -459,13 +470,13 @@ namespace RENNOTIA.DalSqlite
             try
             {
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
-                queryString.Append("SELECT * FROM [SuperCrownidea] ").Append(wheres).Append(DbTools.SortToString(sorts))
-                        .Append(DbTools.GroupToString(group));
+                queryString.Append("SELECT * FROM [SuperCrownidea] ").Append(wheres).Append(DbTools.GroupToString(group))
+                        .Append(DbTools.SortToString(sorts)).Append(" " + DbTools.LimitToString(limit));
 
                 var conn = ManagerConnection.GetSQLiteConnection(key);
 
                 using (SQLiteDataReader reader =
-                    ManagerSqlite.GetSQLiteDataReader(key, queryString.ToString(), null)
+                    ManagerSqlite.GetSQLiteDataReader(key, queryString.ToString(), paras)
                     )
                 {
                     while (reader != null && reader.Read())
@@ -996,7 +1007,7 @@ namespace RENNOTIA.DalSqlite
             StringBuilder sb = new StringBuilder();
             var paras = new List<SQLiteParameter>();
             DbTools.GetWhere(wheres, ref sb, ref paras);
-            return GetList(key, sb.ToString(), sorts, group, limit);
+            return GetList(key, sb.ToString(), sorts, group, limit, paras.ToArray());
         }
 
         /// <summary>
@@ -1322,9 +1333,8 @@ namespace RENNOTIA.DalSqlite
                 bool col_picurltag = allPicColumns;
                 bool col_piccdnurl = allPicColumns;
                 bool col_picType = allPicColumns;
-                if (picColumns != null)
                 {
-                    foreach (var column in picColumns)
+                    foreach (var column in picColumns ?? new ESuperCrownideaPic[0])
                     {
                         switch (column)
                         {
@@ -1717,6 +1727,11 @@ namespace RENNOTIA.DalSqlite
                         cmd.Prepare();
                         foreach (var listBean in list)
                         {
+                            if (string.IsNullOrEmpty(listBean.Extraideauuid))
+                            {
+                                listBean.Extraideauuid = UUIDGenerator.NewUUID(key, UUIDGeneratorType.SuperCrownidea);
+                            }
+                            if (listBean.SubchainList == null) continue;
                             foreach (var innerBean in listBean.SubchainList)
                             {
                                 cmd.Parameters[__supercrownidea_extraideauuid].Value = string.IsNullOrEmpty(listBean.Extraideauuid)
@@ -1781,6 +1796,7 @@ namespace RENNOTIA.DalSqlite
                         cmd.Parameters.Add(new SQLiteParameter(__supercrownideapic_picType));
                         foreach (var listBean in list)
                         {
+                            if (listBean.PicList == null) continue;
                             foreach (var innerBean in listBean.PicList)
                             {
                                 cmd.Parameters[__supercrownidea_extraideauuid].Value = string.IsNullOrEmpty(listBean.Extraideauuid)
@@ -2149,6 +2165,8 @@ namespace RENNOTIA.DalSqlite
                             {
                                 foreach (var innerBean in listBean.SubchainList)
                                 {
+                                    foreach (SQLiteParameter p in cmd.Parameters) p.Value = null;
+                                    var sets = new List<string>();
                                     if (innerBean.IsEnabled_Extraideauuid)
                                     {
                                         cmd.Parameters[__supercrownidea_extraideauuid].Value =
@@ -2165,39 +2183,53 @@ namespace RENNOTIA.DalSqlite
                                     {
                                         cmd.Parameters[__supercrownideasubchain_subchainid].Value =
                                             innerBean.SubchainId;
+                                        sets.Add(__supercrownideasubchain_subchainid);
                                     }
                                     if (innerBean.IsEnabled_Name)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_name].Value = innerBean.Name;
+                                        sets.Add(__supercrownideasubchain_name);
                                     }
                                     if (innerBean.IsEnabled_NameBackup)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_namebackup].Value =
                                             innerBean.NameBackup;
+                                        sets.Add(__supercrownideasubchain_namebackup);
                                     }
                                     if (innerBean.IsEnabled_NameTag)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_nametag].Value = innerBean.NameTag;
+                                        sets.Add(__supercrownideasubchain_nametag);
                                     }
                                     if (innerBean.IsEnabled_Url)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_url].Value =
                                             MyTools.GetFormatUrl(innerBean.Url);
+                                        sets.Add(__supercrownideasubchain_url);
                                     }
                                     if (innerBean.IsEnabled_UrlBackup)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_urlbackup].Value =
                                             innerBean.UrlBackup;
+                                        sets.Add(__supercrownideasubchain_urlbackup);
                                     }
                                     if (innerBean.IsEnabled_UrlTag)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_urltag].Value = innerBean.UrlTag;
+                                        sets.Add(__supercrownideasubchain_urltag);
                                     }
                                     if (innerBean.IsEnabled_Rank)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_rank].Value = innerBean.Rank;
+                                        sets.Add(__supercrownideasubchain_rank);
                                     }
 
+                                    if (sets.Count == 0) continue;
+                                    cmd.CommandText = "UPDATE [SuperCrownideaSubchain] SET " +
+                                        string.Join(",", sets.ConvertAll(c => c + "=@" + c).ToArray()) +
+                                        " WHERE " + __supercrownidea_extraideauuid + "=@" + __supercrownidea_extraideauuid +
+                                        " AND " + __supercrownideasubchain_subchainuuid + "=@" +
+                                        __supercrownideasubchain_subchainuuid;
                                     cmd.ExecuteNonQuery();
                                 }
                             }
@@ -2530,6 +2562,12 @@ namespace RENNOTIA.DalSqlite
                 {
                     MyLog.DalSqlite.Print.Debug("Rollback Update SuperCrownidea", ex);
                     transaction.Rollback();
+
+                    progress.State = MyAsyncCallbackModel.StateType.出现错误;
+                    if (UpdateAsyncCallbackEvent != null)
+                    {
+                        UpdateAsyncCallbackEvent(new MyAsyncResult(progress));
+                    }
                 }
                 finally
                 {
@@ -2780,6 +2818,7 @@ namespace RENNOTIA.DalSqlite
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Error("ExecuteNonQuery SuperCrownidea " + sqlString, ex);
+                throw;
             }
             finally
             {
@@ -2903,7 +2942,8 @@ namespace RENNOTIA.DalSqlite
             string typestr = type == DeviceType.计算机 ? "计算机超级皇冠创意" : "移动超级皇冠创意";
             List<MCheckFailedModel> failedlist = new List<MCheckFailedModel>();
             var conn = ManagerConnection.GetSQLiteConnection(dbkey);
-            SQLiteCommand cmd = new SQLiteCommand(conn);
+            using (SQLiteCommand cmd = new SQLiteCommand(conn))
+            {
             var planParams = new List<string>();
             for (int i = 0; i < planuuids.Count; i++)
             {
@@ -2928,6 +2968,7 @@ namespace RENNOTIA.DalSqlite
                     m.Failcode = Convert.ToInt32(reader["localstate"]);
                     failedlist.Add(m);
                 }
+            }
             }
             return failedlist;
         }
