@@ -54,7 +54,7 @@ namespace RENNOTIA.DalSqlite
                     info[1] = sqlite["CpcPlanName"].ToString();
                     info[2] = sqlite["GroupName"].ToString();
                     info[3] = sqlite["CpcPlanName"].ToString();
-                    groupUUIDdictionaries.Add(sqlite["KeywordId"].ToString(), sqlite["Keyworduuid"].ToString());
+                    groupUUIDdictionaries[sqlite["KeywordId"].ToString()] = sqlite["Keyworduuid"].ToString();
                     planinfos.Add(info);
                 }
 
@@ -153,8 +153,9 @@ namespace RENNOTIA.DalSqlite
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
                 queryString = new StringBuilder("SELECT * FROM [SuperCrownKeyword] ");
                 queryString.Append(wheres);
-                queryString.Append(MyTools.SortToString(sorts));
                 queryString.Append(MyTools.GroupToString(group));
+                queryString.Append(MyTools.SortToString(sorts));
+                queryString.Append(" " + MyTools.LimitToString(limit));
                 SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader sqlite = ManagerSqlite.GetSQLiteDataReader(key, queryString.ToString()))
                 {
@@ -278,12 +279,13 @@ namespace RENNOTIA.DalSqlite
                 bool IsEnabled_CreateTime = IsEnabled;
                 bool IsEnabled_UpdateTime = IsEnabled;
                 bool IsEnabled_RepeatTag = IsEnabled;
+                bool IsEnabled_CpcQuality = IsEnabled;
+                bool IsEnabled_AuditFailedReason = IsEnabled;
+                bool IsEnabled_NotShowReason = IsEnabled;
 
                 if (columns != null && columns.Length > 0)
                 {
-                    // Only the listed columns are read back. CpcQuality, AuditFailedReason and
-                    // NotShowReason have no flag here and keep their defaults, even under SELECT
-                    // *.
+                    // Only the listed columns are read back.
                     foreach (var item in columns)
                     {
                         switch (item)
@@ -351,6 +353,15 @@ namespace RENNOTIA.DalSqlite
                             case ESuperCrownkeyword.RepeatTag:
                                 IsEnabled_RepeatTag = true;
                                 break;
+                            case ESuperCrownkeyword.CpcQuality:
+                                IsEnabled_CpcQuality = true;
+                                break;
+                            case ESuperCrownkeyword.AuditFailedReason:
+                                IsEnabled_AuditFailedReason = true;
+                                break;
+                            case ESuperCrownkeyword.NotShowReason:
+                                IsEnabled_NotShowReason = true;
+                                break;
                         }
                     }
                 }
@@ -406,6 +417,12 @@ namespace RENNOTIA.DalSqlite
                             m.DeviceType = MyConvert.ToShort(sqlite["DeviceType"]);
                         if (IsEnabled_RepeatTag)
                             m.RepeatTag = MyConvert.ToInt(sqlite["RepeatTag"]);
+                        if (IsEnabled_CpcQuality)
+                            m.CpcQuality = MyConvert.ToLong(sqlite["CpcQuality"]);
+                        if (IsEnabled_AuditFailedReason)
+                            m.AuditFailedReason = MyConvert.ToString(sqlite["AuditFailedReason"]);
+                        if (IsEnabled_NotShowReason)
+                            m.NotShowReason = MyConvert.ToString(sqlite["NotShowReason"]);
 
                         dic.Add(m.Keyworduuid, m);
                         banUUIDs.Add(m.Keyworduuid);
@@ -572,7 +589,9 @@ namespace RENNOTIA.DalSqlite
                         {
                             // A row without a Keyworduuid is inserted under a fresh one from
                             // UUIDGenerator.
-                            cmd.Parameters[Keyworduuid].Value = string.IsNullOrEmpty(m.Keyworduuid) ? UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.SuperCrownKeyword) : m.Keyworduuid;
+                            if (string.IsNullOrEmpty(m.Keyworduuid))
+                                m.Keyworduuid = UUIDGenerator.NewUUID(key, MelrorixEnum.UUIDGeneratorType.SuperCrownKeyword);
+                            cmd.Parameters[Keyworduuid].Value = m.Keyworduuid;
                             cmd.Parameters[Cpc].Value = m.Cpc;
                             cmd.Parameters[KeywordId].Value = m.KeywordId;
                             cmd.Parameters[Groupuuid].Value = m.Groupuuid;
@@ -714,6 +733,7 @@ namespace RENNOTIA.DalSqlite
                         sb.Append("UPDATE [SuperCrownKeyword] SET ");
 
                         //更改第一个，防止没有修改内容导致异常
+                        sb.Append(Keyworduuid + "=@" + Keyworduuid + ",");
                         parameters.Add(new SQLiteParameter() { ParameterName = Keyworduuid, Value = m.Keyworduuid });
 
                         //修改内容
@@ -884,8 +904,12 @@ namespace RENNOTIA.DalSqlite
                 }
                 catch (Exception ex)
                 {
-                    // Failures are only logged, and the exception does not reach the caller.
-                    MyLog.DalSqlite.Print.Debug("Rollback Update SuperCrownKeyword", ex);
+                    // Failures are logged and reported as Error through the callback, and the
+                    // exception does not reach the caller.
+                    MyLog.DalSqlite.Print.Error("Rollback Update SuperCrownKeyword", ex);
+                    result.State = MyAsyncCallbackModel.StateType.Error;
+                    if (UpdateAsyncCallbackEvent != null)
+                        UpdateAsyncCallbackEvent(new Model.Common.MyAsyncResult(result));
                 }
                 finally
                 {
@@ -1187,13 +1211,15 @@ namespace RENNOTIA.DalSqlite
                         cmd.Connection = conn;
                         cmd.CommandText = sqlString.ToString();
                         cmd.Prepare();
-                        System.Data.SQLite.SQLiteDataReader sql = cmd.ExecuteReader();
-                        trans.Commit();
-                        while (sql.Read())
+                        using (System.Data.SQLite.SQLiteDataReader sql = cmd.ExecuteReader())
                         {
-                            // Values pass through MyConvert.ToInt, so only whole-number columns
-                            // suit this method.
-                            result.Add(MyConvert.ToInt(sql[column.ToString()]));
+                            trans.Commit();
+                            while (sql.Read())
+                            {
+                                // Values pass through MyConvert.ToInt, so only whole-number columns
+                                // suit this method.
+                                result.Add(MyConvert.ToInt(sql[column.ToString()]));
+                            }
                         }
                     }
                 }
@@ -1334,11 +1360,12 @@ namespace RENNOTIA.DalSqlite
             // Left joins keep keywords whose group or plan row is missing, and their names become
             // empty strings. Only rows with a nonzero localstate, a nonzero tag and the given
             // device type are returned.
-            SQLiteCommand sqlite = new SQLiteCommand(conn) { CommandText = @"select p.CpcPlanName,g.GroupName,c.LocalState ,c.Cpc
+            using (SQLiteCommand sqlite = new SQLiteCommand(conn) { CommandText = @"select p.CpcPlanName,g.GroupName,c.LocalState ,c.Cpc
                                                     from [supercrownkeyword] c
                                                     left join [group] g on c.groupuuid= g.Groupuuid 
                                                     left join [plan] p on c.Planuuid=p.Planuuid
-                                                    where c.localstate<>" + 0 + " and c.tag<>0 and c.DeviceType=" + (int)type + " and c.planuuid in  (" + string.Join(",", planParameters.Select(x => x.ParameterName)) + ")" };
+                                                    where c.localstate<>" + 0 + " and c.tag<>0 and c.DeviceType=" + (int)type + " and c.planuuid in  (" + string.Join(",", planParameters.Select(x => x.ParameterName)) + ")" })
+            {
             sqlite.Parameters.AddRange(planParameters.ToArray());
             using (var reader = sqlite.ExecuteReader())
             {
@@ -1354,6 +1381,7 @@ namespace RENNOTIA.DalSqlite
                     model.Failcode = Convert.ToInt32(reader["localstate"]);
                     list.Add(model);
                 }
+            }
             }
             return list;
         }
