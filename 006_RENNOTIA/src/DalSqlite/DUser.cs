@@ -59,8 +59,8 @@ namespace RENNOTIA.DalSqlite
 
             strSqlText.Append(" FROM [User] ");
             MyTools.GetWhere(wheres, ref strSqlText, ref Parameters);
-            strSqlText.Append(MyTools.SortToString(sorts));
             strSqlText.Append(MyTools.GroupToString(group));
+            strSqlText.Append(MyTools.SortToString(sorts));
             strSqlText.Append(MyTools.LimitToString(limit));
 
             bool IsenableUseruuid = false;
@@ -277,8 +277,8 @@ namespace RENNOTIA.DalSqlite
 
             strSqlText.Append(" FROM [User] ");
             MyTools.GetWhere(wheres, ref strSqlText, ref Parameters);
-            strSqlText.Append(MyTools.SortToString(sorts));
             strSqlText.Append(MyTools.GroupToString(group));
+            strSqlText.Append(MyTools.SortToString(sorts));
             strSqlText.Append(MyTools.LimitToString(limit));
 
             bool IsenableUseruuid = false;
@@ -566,6 +566,7 @@ namespace RENNOTIA.DalSqlite
                 // The exception is not rethrown. A caller that passed no callback gets no sign
                 // that the insert failed.
                 MyLog.DalSqlite.Print.Debug("Rollback Insert User", ex);
+                sqliteTranation.Rollback();
 
                 item.State = MyAsyncCallbackModel.StateType.Error;
 
@@ -797,6 +798,9 @@ namespace RENNOTIA.DalSqlite
             {
                 strSqlText.Append("SELECT " + column + " FROM [User] ");
                 MyTools.GetWhere(wheres, ref strSqlText, ref Parameters);
+                strSqlText.Append(MyTools.GroupToString(group));
+                strSqlText.Append(MyTools.SortToString(sorts));
+                strSqlText.Append(MyTools.LimitToString(limit));
 
                 return ManagerSqlite.ExecuteScalar(key, strSqlText.ToString(), Parameters.ToArray());
             }
