@@ -657,6 +657,7 @@ namespace RENNOTIA.DalSqlite.Implements
             catch (System.Exception ex)
             {
                 Log.Error("ExecuteNonQuery KeyWord " + sqlString, ex);
+                throw;
             }
             finally
             {
