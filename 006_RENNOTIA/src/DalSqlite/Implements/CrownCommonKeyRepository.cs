@@ -74,16 +74,15 @@ namespace RENNOTIA.DalSqlite.Implements
 
                 foreach (var item in models)
                 {
+                    item.UUID = string.IsNullOrEmpty(item.UUID) ? UUIDGenerator.NewUUID(dbKey, MelrorixEnum.UUIDGeneratorType.HighlightTopic) : item.UUID;
                     var picList = item.PicList;
                     // PicList and SubchainList are iterated without a null check, so every model
                     // must carry both lists, even if empty.
                     foreach (var pic in picList)
                     {
-                        // Each child with no parent link gets its own new HighlightTopic UUID,
-                        // separate from the keyword's, so it is linked to its keyword only when
-                        // the caller has already set Extraideauuid.
+                        // Each child with no parent link is linked to its keyword's UUID.
                         pic.Extraideauuid = String.IsNullOrEmpty(pic.Extraideauuid) ?
-                                        UUIDGenerator.NewUUID(dbKey, MelrorixEnum.UUIDGeneratorType.HighlightTopic) : pic.Extraideauuid;
+                                        item.UUID : pic.Extraideauuid;
                         pic.UUID = String.IsNullOrEmpty(pic.UUID) ? DbTools.NewGuid() : pic.UUID;
                     }
                     wrapper.From<CrownCommonKeyPic>().InsertList(picList);
@@ -92,7 +91,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     foreach (var sub in subchainList)
                     {
                         sub.Extraideauuid = String.IsNullOrEmpty(sub.Extraideauuid) ?
-                                        UUIDGenerator.NewUUID(dbKey, MelrorixEnum.UUIDGeneratorType.HighlightTopic) : sub.Extraideauuid;
+                                        item.UUID : sub.Extraideauuid;
                         sub.UUID = String.IsNullOrEmpty(sub.UUID) ? DbTools.NewGuid() : sub.UUID;
                         sub.Url = MyTools.GetFormatUrl(sub.Url);
                     }
@@ -115,9 +114,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     }
                 }
 
-                // Keyword UUIDs are filled only after the child loop, so a style group whose
-                // parent had an empty UUID gets MaterialStyleGrp.MaterialUUID set to that empty
-                // value.
+                // Keyword UUIDs are filled before the child loop; here tags are normalised.
                 foreach (var item in models)
                 {
                     item.UUID = string.IsNullOrEmpty(item.UUID) ? UUIDGenerator.NewUUID(dbKey, MelrorixEnum.UUIDGeneratorType.HighlightTopic) : item.UUID;
@@ -162,15 +159,15 @@ namespace RENNOTIA.DalSqlite.Implements
             var wrapper = DBKeyHelper.GetDbContext(dbKey);
             try
             {
-                // With a null predicate the filter is not applied and every keyword row is
-                // deleted; counters are then not refreshed.
-                count = wrapper.From<CrownCommonKey>().Where(predicate, predicate != null).Delete();
-
-                // The subquery reselects matching keyword UUIDs, but it runs after those keyword
-                // rows were removed, and no transaction wraps these three deletes.
+                // The subquery reselects matching keyword UUIDs before those keyword rows are
+                // removed; no transaction wraps these three deletes.
                 var subquery = new Melrorix.Framework.Database.SubQuery<CrownCommonKey>().Where(predicate).Select(s => s.UUID);
                 wrapper.From<CrownCommonKeySubchain>().Where(a => Melrorix.Framework.Database.Operator.In(a.Extraideauuid, subquery)).Delete();
                 wrapper.From<CrownCommonKeyPic>().Where(a => Melrorix.Framework.Database.Operator.In(a.Extraideauuid, subquery)).Delete();
+
+                // With a null predicate the filter is not applied and every keyword row is
+                // deleted; counters are then not refreshed.
+                count = wrapper.From<CrownCommonKey>().Where(predicate, predicate != null).Delete();
             }
             catch (Exception ex)
             {
