@@ -86,14 +86,14 @@ namespace RENNOTIA.DalSqlite.Implements
                 dbContext.BeginTransaction();
                 foreach (var model in models)
                 {
+                    model.UUID = string.IsNullOrEmpty(model.UUID) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.金属冠顶) : (model.UUID);
                     var subchains = model.SubchainList;
                     // SubchainList is enumerated without a null check, so every model must carry a
                     // list (possibly empty) or the whole batch rolls back.
                     foreach (var chain in subchains)
                     {
-                        // A sub-entry with no parent key gets a fresh crown-top UUID of its own
-                        // rather than the parent's UUID.
-                        chain.Extraideauuid = (string.IsNullOrEmpty(chain.Extraideauuid)) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.金属冠顶) : (chain.Extraideauuid);
+                        // A sub-entry with no parent key takes the parent's UUID.
+                        chain.Extraideauuid = (string.IsNullOrEmpty(chain.Extraideauuid)) ? model.UUID : (chain.Extraideauuid);
                         chain.UUID = string.IsNullOrEmpty(chain.UUID) ? DbTools.NewGuid() : chain.UUID;
                         chain.Url = MyTools.GetFormatUrl(chain.Url);
                     }
@@ -116,10 +116,8 @@ namespace RENNOTIA.DalSqlite.Implements
                     
                 }
 
-                // Keys are filled in only after the sub-entries and style groups are written, so a
-                // crown top with no UUID gets sub-entries carrying a separately generated
-                // Extraideauuid and style groups whose MaterialUUID is still empty; callers
-                // wanting linked rows must supply model.UUID first.
+                // Keys are filled in before the sub-entries and style groups are written, so the
+                // children carry the parent's UUID.
                 foreach (var model in models)
                 {
                     model.UUID = string.IsNullOrEmpty(model.UUID) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.金属冠顶) : (model.UUID);
@@ -177,18 +175,20 @@ namespace RENNOTIA.DalSqlite.Implements
             IDbContext dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
-                // With a null predicate the where clause is not applied, so every crown top is
-                // deleted.
-                result = dbContext.From<CrownList>().Where(predicate, predicate != null).Delete();
-                // The sub-entry delete selects parents with the same predicate after they are
-                // already removed, and it runs outside a transaction, so the two deletes are not
-                // atomic.
+                dbContext.BeginTransaction();
+                // The sub-entry delete selects parents with the same predicate before they are
+                // removed, and both deletes run in one transaction.
                 var subquery = new SubQuery<CrownList>().Where(predicate)
                     .Select(s => s.UUID);
                 dbContext.From<CrownListSubchain>().Where(m => Operator.In(m.Extraideauuid, subquery), true).Delete();
+                // With a null predicate the where clause is not applied, so every crown top is
+                // deleted.
+                result = dbContext.From<CrownList>().Where(predicate, predicate != null).Delete();
+                dbContext.Commit();
             }
             catch (Exception e)
             {
+                if (dbContext != null) dbContext.Rollback();
                 OnException(e);
                 throw;
             }
