@@ -68,12 +68,13 @@ namespace RENNOTIA.DalSqlite.Implements
                 //关联insert 扩展创意图片 扩展创意子链
                 foreach (var model in models)
                 {
+                    model.UUID = string.IsNullOrEmpty(model.UUID) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.ExtraShadowIdea) : model.UUID;
                     var picList = model.PicList;
                     foreach (var pic in picList)
                     {
-                        // A picture or sub-link without a parent uuid gets a freshly generated
-                        // one, and rows that already carry one keep it.
-                        pic.Extraideauuid = string.IsNullOrEmpty(pic.Extraideauuid) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.ExtraShadowIdea) : pic.Extraideauuid;
+                        // A picture or sub-link without a parent uuid gets the creative's UUID,
+                        // and rows that already carry one keep it.
+                        pic.Extraideauuid = string.IsNullOrEmpty(pic.Extraideauuid) ? model.UUID : pic.Extraideauuid;
                         pic.UUID = string.IsNullOrEmpty(pic.UUID) ? DbTools.NewGuid() : pic.UUID;
                     }
 
@@ -82,7 +83,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     var SubchainList = model.SubchainList;
                     foreach (var item in SubchainList)
                     {
-                        item.Extraideauuid = string.IsNullOrEmpty(item.Extraideauuid) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.ExtraShadowIdea) : item.Extraideauuid;
+                        item.Extraideauuid = string.IsNullOrEmpty(item.Extraideauuid) ? model.UUID : item.Extraideauuid;
                         item.UUID = string.IsNullOrEmpty(item.UUID) ? DbTools.NewGuid() : item.UUID;
                     }
                     dbContext.From<ExtraShadowIdeaSubchain>().InsertList(SubchainList);
@@ -91,9 +92,8 @@ namespace RENNOTIA.DalSqlite.Implements
                 //填充非空UUID，并进行tag处理
                 foreach (var model in models)
                 {
-                    // The creative's own UUID is filled only when empty; it is set after the child
-                    // rows were written, so the children's Extraideauuid is not derived from it
-                    // here.
+                    // The creative's own UUID is filled only when empty; it was already set before
+                    // the child rows were written, so the children's Extraideauuid matches it.
                     model.UUID = string.IsNullOrEmpty(model.UUID) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.ExtraShadowIdea) : model.UUID;
                     // Only Insert and ServerError_Insert survive as Insert; every other tag
                     // becomes None, so a newly inserted row is never treated as an update.
@@ -122,15 +122,15 @@ namespace RENNOTIA.DalSqlite.Implements
             var dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
-                var count = dbContext.From<ExtraShadowIdea>().Where(predicate, predicate != null).Delete();
-
-                // The sub-query selects uuids from the parent table after the parent rows were
-                // already deleted above.
+                // The sub-query selects uuids from the parent table before the parent rows are
+                // deleted below.
                 var subquery = new SubQuery<ExtraShadowIdea>().Where(predicate)
                         .Select(s => s.Extraideauuid);
 
                 dbContext.From<ExtraShadowIdeaSubchain>().Where(a => a.Extraideauuid.In(subquery)).Delete();
                 dbContext.From<ExtraShadowIdeaPic>().Where(a => a.Extraideauuid.In(subquery)).Delete();
+
+                var count = dbContext.From<ExtraShadowIdea>().Where(predicate, predicate != null).Delete();
                 return count;
             }
             catch (Exception ex) { OnException(ex); throw; }
