@@ -71,6 +71,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 db.BeginTransaction();//注意：此处必须启用事务 
                 foreach (var extraidea in models)
                 {
+                    extraidea.UUID = string.IsNullOrEmpty(extraidea.UUID) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.ExtraideaUUID) : extraidea.UUID;
                     //插入图片
                     var pics = extraidea.PicList;
                     if (pics != null && pics.Any())
@@ -79,7 +80,7 @@ namespace RENNOTIA.DalSqlite.Implements
                         {
                             // An empty parent link or child UUID is filled in before insert, and
                             // values already set are kept.
-                            pic.Extraideauuid = string.IsNullOrEmpty(pic.Extraideauuid) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.ExtraideaUUID) : pic.Extraideauuid;
+                            pic.Extraideauuid = string.IsNullOrEmpty(pic.Extraideauuid) ? extraidea.UUID : pic.Extraideauuid;
                             pic.UUID = string.IsNullOrEmpty(pic.UUID) ? DbTools.NewGuid() : pic.UUID;
                             // URLs are normalized with GetFormatUrl before storing.
                             pic.PicUrl = RENNOTIA.Common.MyTools.GetFormatUrl(pic.PicUrl);
@@ -92,15 +93,15 @@ namespace RENNOTIA.DalSqlite.Implements
                     {
                         foreach (var subchain in subchains)
                         {
-                            subchain.Extraideauuid = string.IsNullOrEmpty(subchain.Extraideauuid) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.ExtraideaUUID) : subchain.Extraideauuid;
+                            subchain.Extraideauuid = string.IsNullOrEmpty(subchain.Extraideauuid) ? extraidea.UUID : subchain.Extraideauuid;
                             subchain.UUID = string.IsNullOrEmpty(subchain.UUID) ? DbTools.NewGuid() : subchain.UUID;
                             subchain.Url = MyTools.GetFormatUrl(subchain.Url);
                         }
                         db.From<ExtraideaSubchain>().InsertList(subchains);
                     }
                 }
-                // This runs after the child inserts, so a main row whose UUID was empty gets its
-                // generated UUID only at this point.
+                // A main row's UUID is already filled in before its children are inserted, so this
+                // keeps that value.
                 foreach (var model in models)
                 {
                     model.UUID = string.IsNullOrEmpty(model.UUID) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.ExtraideaUUID) : model.UUID;
@@ -132,7 +133,7 @@ namespace RENNOTIA.DalSqlite.Implements
             // a failure here does not undo the committed insert.
             if (ifCountStatus)
             {
-                var groupUuids = models.Select(m => m.UUID).ToList();
+                var groupUuids = models.Select(m => m.Groupuuid).Distinct().ToList();
                 DOther.UpdateLocalStateCount(dbKey, groupUuids);
                 DOther.UpdateTagCount(dbKey, groupUuids);
             }
@@ -160,15 +161,15 @@ namespace RENNOTIA.DalSqlite.Implements
             {
                 // With a null predicate the condition is not applied and every Extraidea row is
                 // deleted.
-                count = db.From<Extraidea>().Where(predicate, predicate != null)
-                    .Delete();
-
                 var subquery = new SubQuery<Extraidea>()
                     .Where(predicate)
                     .Select(s => s.Extraideauuid);
 
                 db.From<ExtraideaSubchain>().Where(a => Operator.In(a.Extraideauuid, subquery), true).Delete();
                 db.From<ExtraideaPic>().Where(a => Operator.In(a.Extraideauuid, subquery), true).Delete();
+
+                count = db.From<Extraidea>().Where(predicate, predicate != null)
+                    .Delete();
 
             }
             catch (Exception ex)
