@@ -56,8 +56,8 @@ namespace RENNOTIA.Model.Entity
         public override void TransFromContent()
         {
             if (string.IsNullOrEmpty(Content)) return;
-            // Content is parsed as a whole entity, but only the six fields below are copied onto
-            // this one.
+            // Content is parsed as a whole entity, and the fields below, the stored size among
+            // them, are copied onto this one.
             var ssss = RENNOTIA.Common.JsonUtils.Deserialize<SingleImageEntity>(Content);
 
             this.Themes = ssss.Themes;
@@ -66,6 +66,8 @@ namespace RENNOTIA.Model.Entity
             this.BigPicTag = ssss.BigPicTag;
             this.SmallPicUrl = ssss.SmallPicUrl;
             this.VisitUrl = ssss.VisitUrl;
+            this.Width = ssss.Width;
+            this.Height = ssss.Height;
             // When Themes is null, Name keeps its old value. Otherwise Name joins the themes with
             // commas, so ["a","b"] gives "a,b".
             if (this.Themes!=null)
