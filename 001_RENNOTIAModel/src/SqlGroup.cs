@@ -50,8 +50,8 @@ namespace RENNOTIA.Model
             if (typeof(SqlGroup) != obj.GetType())
                 return false;
 
-            // Equality compares hash codes only, so a hash collision also makes two groups equal.
-            if (GetHashCode() == obj.GetHashCode())
+            // Equality compares the ToString() texts, on which the hash rests too.
+            if (ToString() == obj.ToString())
                 return true;
 
             return false;

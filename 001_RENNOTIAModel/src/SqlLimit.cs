@@ -26,8 +26,8 @@ namespace RENNOTIA.Model
             if (typeof(SqlLimit) != obj.GetType())
                 return false;
 
-            // Only the hash codes are compared, not the two fields themselves.
-            if (GetHashCode() == obj.GetHashCode())
+            // Equality compares the ToString() texts, on which the hash rests too.
+            if (ToString() == obj.ToString())
                 return true;
 
             return false;

@@ -52,9 +52,8 @@ namespace RENNOTIA.Model
             if (typeof(SqlSort) != obj.GetType())
                 return false;
 
-            // Equality compares hash codes only, so two different strings whose hashes collide
-            // also count as equal.
-            if (GetHashCode() == obj.GetHashCode())
+            // Equality compares the ToString() texts, on which the hash rests too.
+            if (ToString() == obj.ToString())
                 return true;
 
             return false;
