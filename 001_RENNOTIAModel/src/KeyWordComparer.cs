@@ -32,7 +32,8 @@ namespace RENNOTIA.Model
             {
                 return 0;
             }
-            return obj.KeyWorduuid.GetHashCode();
+            // A null KeyWorduuid hashes to 0 too, since Equals treats two null uuids as equal.
+            return obj.KeyWorduuid == null ? 0 : obj.KeyWorduuid.GetHashCode();
         }
     }
 }
