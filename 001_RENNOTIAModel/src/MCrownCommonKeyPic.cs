@@ -286,6 +286,7 @@ namespace RENNOTIA.Model
 
 
         #region 事件
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         /// <summary>
         /// Handlers run synchronously on the thread that assigned the property. With no

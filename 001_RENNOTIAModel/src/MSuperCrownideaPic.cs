@@ -288,6 +288,7 @@ namespace RENNOTIA.Model
         #endregion
 
         #region 接口：INotifyPropertyChanged 成员
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>

@@ -518,6 +518,7 @@ namespace RENNOTIA.Model
 
         #region 接口：INotifyPropertyChanged 成员
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>

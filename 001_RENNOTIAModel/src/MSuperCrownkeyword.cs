@@ -641,6 +641,7 @@ namespace RENNOTIA.Model
         #endregion
 
         #region 事件
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         /// <summary>
         /// Protected rather than private, so a derived record can report its own properties through
