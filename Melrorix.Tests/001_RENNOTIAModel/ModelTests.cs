@@ -163,5 +163,22 @@ namespace Melrorix.Tests.Model
             Assert.Equal("n", key.SubchainList[0].Name);
             Assert.Equal(CrownCommonKeySubchainRank.Page1Name, copy.SubchainList[0].Rank);
         }
+
+        [Fact]
+        public void ImageSize_SurvivesTheStoredContent()
+        {
+            var big = new BigImageEntity { Width = 640, Height = 200 };
+            big.TransToContent();
+            var bigRead = new BigImageEntity { Content = big.Content };
+            bigRead.TransFromContent();
+
+            var single = new SingleImageEntity { Width = 500, Height = 400 };
+            single.TransToContent();
+            var singleRead = new SingleImageEntity { Content = single.Content };
+            singleRead.TransFromContent();
+
+            Assert.Equal(new[] { 640, 200 }, new[] { bigRead.Width, bigRead.Height });
+            Assert.Equal(new[] { 500, 400 }, new[] { singleRead.Width, singleRead.Height });
+        }
     }
 }
