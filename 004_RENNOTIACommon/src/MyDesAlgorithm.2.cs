@@ -24,11 +24,16 @@ namespace RENNOTIA.Common
             des.Key = hexStr2ByteArr(sKey);
             des.IV = hexStr2ByteArr(sKey);
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
-            CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(), CryptoStreamMode.Write);
+            ICryptoTransform decryptor = des.CreateDecryptor();
+            CryptoStream cs = new CryptoStream(ms, decryptor, CryptoStreamMode.Write);
             cs.Write(inputByteArray, 0, inputByteArray.Length);
             cs.FlushFinalBlock();
             StringBuilder ret = new StringBuilder();
-            return RemovePageNum(System.Text.Encoding.GetEncoding("GBK").GetString(ms.ToArray()), isPc);
+            string content = RemovePageNum(System.Text.Encoding.GetEncoding("GBK").GetString(ms.ToArray()), isPc);
+            cs.Dispose();
+            decryptor.Dispose();
+            des.Dispose();
+            return content;
         }
 
 
