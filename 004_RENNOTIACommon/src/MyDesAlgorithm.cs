@@ -148,7 +148,7 @@ namespace RENNOTIA.Common
                                 }
                             }
                         }
-                        removedPageStr = pagePrviewContent.Remove(divPrev, len - divPrev + divCloseLen + 1);
+                        removedPageStr = pagePrviewContent.Remove(divPrev, len - divPrev + divCloseLen);
                     }
                 }
                 else
