@@ -285,6 +285,8 @@ namespace RENNOTIA.Common
                                 XSSFCell cell = (XSSFCell)headerRow.GetCell(j);
                                 if (cell != null)
                                     dt.Columns.Add(cell.ToString());
+                                else
+                                    dt.Columns.Add();
                             }//连续创建标题列
                         }
                         while (rows.MoveNext())
@@ -332,16 +334,15 @@ namespace RENNOTIA.Common
             XSSFWorkbook xssfworkbook = null;
             if (File.Exists(fileName))
             {
-                FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate);
-                xssfworkbook = new XSSFWorkbook(stream);
-                stream.Close();
+                using (FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate))
+                    xssfworkbook = new XSSFWorkbook(stream);
             }
             else
             {
                 xssfworkbook = new XSSFWorkbook();
             }
 
-            using (FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate))
+            using (FileStream stream = new FileStream(fileName, FileMode.Create))
             {
                 foreach (DataTable dtSource in dsSource.Tables)
                 {
@@ -393,15 +394,14 @@ namespace RENNOTIA.Common
             XSSFWorkbook xssfworkbook = null;
             if (File.Exists(fileName))
             {
-                FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate);
-                xssfworkbook = new XSSFWorkbook(stream);
-                stream.Close();
+                using (FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate))
+                    xssfworkbook = new XSSFWorkbook(stream);
             }
             else
             {
                 xssfworkbook = new XSSFWorkbook();
             }
-            using (FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate))
+            using (FileStream stream = new FileStream(fileName, FileMode.Create))
             {
                 ISheet sheet = xssfworkbook.GetSheet(dtSource.TableName) ?? xssfworkbook.CreateSheet(dtSource.TableName);
                 if (sheet.GetRow(0) == null)
@@ -431,9 +431,8 @@ namespace RENNOTIA.Common
             XSSFWorkbook xssfworkbook = null;
             if (File.Exists(fileName))
             {
-                FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate);
-                xssfworkbook = new XSSFWorkbook(stream);
-                stream.Close();
+                using (FileStream stream = new FileStream(fileName, FileMode.OpenOrCreate))
+                    xssfworkbook = new XSSFWorkbook(stream);
             }
             else
             {
@@ -453,6 +452,7 @@ namespace RENNOTIA.Common
                 }
                 if (beginInt > 0 && xssfworkbook != null)
                 {
+                    stream.SetLength(0);
                     xssfworkbook.Write(stream);
                 }
                 xssfworkbook.Close();
