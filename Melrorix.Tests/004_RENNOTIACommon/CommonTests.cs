@@ -114,6 +114,15 @@ namespace Melrorix.Tests.Common
         }
 
         [Fact]
+        public void PcPreviewDecode_DropsThePageDivAndKeepsWhatFollowsIt()
+        {
+            const string key = "0123456789abcdef";
+            string cipher = MyEncrypt.EncryptDesECB("<p>a</p><div class=\"melrorix_page_1\">1 2</div><p>b</p>", key);
+
+            Assert.Equal("<p>a</p><p>b</p>", MyDesAlgorithm.Decode(key, cipher, true));
+        }
+
+        [Fact]
         public void DesCpcEncryptThenDecrypt_GivesTheTextBack()
         {
             string cipher = MyEncrypt.EncryptDesCPC("token=abc;role=1", "12345678", "abcdefgh");
