@@ -52,10 +52,14 @@ namespace RENNOTIA.DalSqlite.Common
             try
             {
                 SQLiteConnection conn = null;
-                // Fast path without the lock: a cached connection is returned without waiting on
-                // diclock. The dictionary is also read and written under the lock elsewhere, so
-                // this read can overlap a write.
-                if (dicConnections.TryGetValue(key.GetHashCode(), out conn))
+                // The cache is read under diclock, as it is written, so a lookup waits for a
+                // schema validation in progress.
+                bool cached;
+                lock (diclock)
+                {
+                    cached = dicConnections.TryGetValue(key.GetHashCode(), out conn);
+                }
+                if (cached)
                 {
                     try
                     {
@@ -81,7 +85,7 @@ namespace RENNOTIA.DalSqlite.Common
                         // A cached connection that fails to reopen is dropped. Execution then
                         // falls through to the locked path, which builds a new connection for the
                         // same file.
-                        if (dicConnections.ContainsKey(key.GetHashCode()))
+                        lock (diclock)
                         {
                             dicConnections.Remove(key.GetHashCode());
                         }
@@ -194,9 +198,12 @@ namespace RENNOTIA.DalSqlite.Common
                 // Entries stay in the dictionary after closing. A later GetSQLiteConnection finds
                 // them Closed and calls Open again. If that throws, the catch block drops the
                 // entry and a fresh connection is created.
-                foreach (int key in dicConnections.Keys)
+                lock (diclock)
                 {
-                    _close(key);
+                    foreach (int key in dicConnections.Keys)
+                    {
+                        _close(key);
+                    }
                 }
                 // Forces finalizers of commands and readers that were never disposed, so their
                 // native handles let go of the database file.
@@ -262,9 +269,12 @@ namespace RENNOTIA.DalSqlite.Common
                 Close(key);
                 // _close leaves the entry in place, so it is removed here. Otherwise a later
                 // lookup would hand back the disposed connection for a deleted file.
-                dicConnections.Remove(key.GetHashCode());
-                // A new file in its place gets its tables again.
-                schemaValidatedDatabases.Remove(key.GetHashCode());
+                lock (diclock)
+                {
+                    dicConnections.Remove(key.GetHashCode());
+                    // A new file in its place gets its tables again.
+                    schemaValidatedDatabases.Remove(key.GetHashCode());
+                }
                 return RENNOTIA.Common.MyTools.DeleteFile(key.GetDataBasePath());
             }
             catch (Exception e)
@@ -1440,9 +1450,11 @@ namespace RENNOTIA.DalSqlite.Common
                 // Runs on the cached shared connection. Failures are logged and swallowed, so
                 // schema validation continues.
                 SQLiteConnection conn = GetSQLiteConnection(dbkey);
-                SQLiteCommand cmd = conn.CreateCommand();
-                cmd.CommandText = sql;
-                cmd.ExecuteNonQuery();
+                using (SQLiteCommand cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = sql;
+                    cmd.ExecuteNonQuery();
+                }
             }
             catch (Exception e)
             {
