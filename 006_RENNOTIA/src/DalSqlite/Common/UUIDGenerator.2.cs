@@ -235,11 +235,19 @@ namespace RENNOTIA.DalSqlite.Common
             commandText.Append(",0)");
             var conn = ManagerConnection.GetSQLiteConnection(key);
             var trans = conn.BeginTransaction();
-            var sqlCommand = new System.Data.SQLite.SQLiteCommand(conn);
-            sqlCommand.Transaction = trans;
-            sqlCommand.CommandText = commandText.ToString();
-            sqlCommand.ExecuteNonQuery();
-            trans.Commit();
+            try
+            {
+                var sqlCommand = new System.Data.SQLite.SQLiteCommand(conn);
+                sqlCommand.Transaction = trans;
+                sqlCommand.CommandText = commandText.ToString();
+                sqlCommand.ExecuteNonQuery();
+                trans.Commit();
+            }
+            catch (Exception)
+            {
+                trans.Rollback();
+                throw;
+            }
         }
 
     }
