@@ -358,7 +358,7 @@ namespace RENNOTIA.DalSqlite.Common
                 case SearchSign.NotLargeEqual:
                 case SearchSign.NotIn:
                     {
-                        object[] os = (object[])where.Value;
+                        object[] os = where.Value == null ? null : (object[])ArrayList.Adapter((IList)where.Value).ToArray(typeof(object));
                         if (os == null)
                         {
                             return;
@@ -675,7 +675,7 @@ namespace RENNOTIA.DalSqlite.Common
                 case SearchSign.BelongTo:
                 case SearchSign.In:
                     {
-                        object[] os = (object[])where.Value;
+                        object[] os = where.Value == null ? null : (object[])ArrayList.Adapter((IList)where.Value).ToArray(typeof(object));
                         if (os != null)
                         {
                             StringBuilder sb2 = new StringBuilder();
@@ -697,7 +697,7 @@ namespace RENNOTIA.DalSqlite.Common
                 case SearchSign.NotLargeEqual:
                 case SearchSign.NotIn:
                     {
-                        object[] os = (object[])where.Value;
+                        object[] os = where.Value == null ? null : (object[])ArrayList.Adapter((IList)where.Value).ToArray(typeof(object));
                         if (os != null)
                         {
                             StringBuilder sb2 = new StringBuilder();
@@ -864,10 +864,10 @@ namespace RENNOTIA.DalSqlite.Common
             }
             if (select.ChildSelect != null)
             {
-                // The subquery clause starts with "where", so it only reads correctly when Where
-                // was null. Otherwise two WHERE clauses result.
+                // The subquery clause starts with "where", or with "and" when Where already
+                // opened the WHERE clause.
                 string op = select.Search == SearchSign.In ? " IN" : " NOT IN";
-                sqlChild.Append("  where " + string.Join(",", select.ChildSelect.Columns) + op + " (");
+                sqlChild.Append((select.Where != null ? "  and " : "  where ") + string.Join(",", select.ChildSelect.Columns) + op + " (");
                 // The recursive call starts its tags from "" again. A nested select can therefore
                 // reuse parameter names that the outer select already used.
                 sqlChild.Append(GetSelect(select.ChildSelect, ref ps));
