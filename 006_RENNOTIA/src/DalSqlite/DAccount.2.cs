@@ -61,10 +61,10 @@ namespace RENNOTIA.DalSqlite
             // The WHERE text and its parameters are appended to the builder and list passed by
             // ref. The parameter list must be the one later handed to the query.
             DbTools.GetWhere(wheres, ref sqlbuild, ref ps);
-            // Clauses are appended in the order the helpers return them: filter, then sort, then
-            // group, then limit.
-            sqlbuild.Append(DbTools.SortToString(sorts));
+            // Clauses are appended in the order the helpers return them: filter, then group, then
+            // sort, then limit.
             sqlbuild.Append(DbTools.GroupToString(group));
+            sqlbuild.Append(DbTools.SortToString(sorts));
             sqlbuild.Append(DbTools.LimitToString(limit));
 
             return ManagerSqlite.GetTable(key, sqlbuild.ToString(), ps.ToArray());
@@ -101,8 +101,8 @@ namespace RENNOTIA.DalSqlite
             sqlbuild.Append(" FROM [Account] ");
 
             DbTools.GetWhere(wheres, ref sqlbuild, ref ps);
-            sqlbuild.Append(DbTools.SortToString(sorts));
             sqlbuild.Append(DbTools.GroupToString(group));
+            sqlbuild.Append(DbTools.SortToString(sorts));
             sqlbuild.Append(DbTools.LimitToString(limit));
 
             // When no columns are named, every flag starts true so every property is filled.
@@ -644,8 +644,8 @@ namespace RENNOTIA.DalSqlite
             sqlbuild.Append(" FROM [Account] ");
 
             DbTools.GetWhere(wheres, ref sqlbuild, ref ps);
-            sqlbuild.Append(DbTools.SortToString(sorts));
             sqlbuild.Append(DbTools.GroupToString(group));
+            sqlbuild.Append(DbTools.SortToString(sorts));
             sqlbuild.Append(DbTools.LimitToString(limit));
 
             // Same default rule as in GetList: all flags are on when no columns are named,
@@ -1783,8 +1783,8 @@ namespace RENNOTIA.DalSqlite
         }
 
         /// <summary>
-        /// Returns the first value of the first row for the given column or expression on Account.
-        /// The sort, group and limit arguments are not added to the query.
+        /// Returns the first value of the first row for the given column or expression on Account,
+        /// after the where, group, sort and limit clauses.
         /// </summary>
         public object ExecuteScalar(DBKey key, string column, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit)
         {
@@ -1797,6 +1797,9 @@ namespace RENNOTIA.DalSqlite
                 // name or expression.
                 sqlbuild.Append("SELECT " + column + " FROM [Account]");
                 DbTools.GetWhere(wheres, ref sqlbuild, ref ps);
+                sqlbuild.Append(DbTools.GroupToString(group));
+                sqlbuild.Append(DbTools.SortToString(sorts));
+                sqlbuild.Append(DbTools.LimitToString(limit));
                 return ManagerSqlite.ExecuteScalar(key, sqlbuild.ToString(), ps.ToArray());
             }
             catch (Exception ex)
