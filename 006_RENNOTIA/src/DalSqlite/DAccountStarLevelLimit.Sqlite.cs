@@ -17,35 +17,6 @@ namespace RENNOTIA.DalSqlite
     /// </summary>
     public class DAccountStarLevelLimit : IAccountStarLevelLimit
     {
-        #region 私有方法
-
-        /// <summary>
-        /// Deletes every row in the table. A failure is rolled back and only logged, so the caller
-        /// is not told.
-        /// </summary>
-        private void ClearAllLimits(DBKey key)
-        {
-            MyLog.DalSqlite.Print.Debug("Begin Delete AccountStarLevelLimit");
-
-            var connection = ManagerConnection.GetSQLiteConnection(key);
-            var trans = connection.BeginTransaction();
-
-            try
-            {
-                var strSql = string.Format(@"DELETE FROM [AccountStarLevelLimit]");
-                var cmd = new SQLiteCommand(connection) { Transaction = trans, CommandText = strSql };
-                cmd.ExecuteNonQuery();
-                trans.Commit();
-            }
-            catch (Exception e)
-            {
-                MyLog.DalSqlite.Print.Debug("Rollback Delete Idea: " + e.ToString());
-                trans.Rollback();
-            }
-        }
-
-        #endregion
-
         #region ================方法==================
 
         /// <summary>
@@ -62,14 +33,11 @@ namespace RENNOTIA.DalSqlite
                 return;
             }
 
-            // The delete commits in its own transaction before the inserts start. This runs on a pool
-            // thread after each download; each transaction holds the shared connection's monitor, as a
-            // DbContext's does, so it neither joins nor ends a transaction that holds it on another thread.
+            // The delete and the inserts commit or roll back together, so a failure keeps the old
+            // limits. This runs on a pool thread after each download; the transaction holds the shared
+            // connection's monitor, as a DbContext's does, so it neither joins nor ends a transaction
+            // that holds it on another thread.
             var connection = ManagerConnection.GetSQLiteConnection(key);
-            lock (connection)
-            {
-                ClearAllLimits(key);
-            }
             MyLog.DalSqlite.Print.Debug("Begin Insert AccountStarLevelLimit");
             lock (connection)
             {
@@ -77,6 +45,10 @@ namespace RENNOTIA.DalSqlite
             {
                 try
                 {
+                    using (var del = new SQLiteCommand("DELETE FROM [AccountStarLevelLimit]", connection))
+                    {
+                        del.ExecuteNonQuery();
+                    }
                     var strSql = new StringBuilder();
                     // Column names come from the enum member names, so those names must match the
                     // table's columns. The same strings also serve as the parameter names.
@@ -117,7 +89,7 @@ namespace RENNOTIA.DalSqlite
                         }
                     }
                     MyLog.DalSqlite.Print.Debug("Commit Insert AccountStarLevelLimit");
-                    // All rows commit together. An exception on any row rolls back every insert
+                    // All rows commit together. An exception rolls back the delete and every insert
                     // made by this call, and the exception is only logged.
                     trans.Commit();
                     MyLog.DalSqlite.Print.Debug("End Insert AccountStarLevelLimit");
