@@ -1042,6 +1042,9 @@ namespace RENNOTIA.DalSqlite
             {
                 commandtext.Append("SELECT " + column + " FROM [Group]");
                 DbTools.GetWhere(wheres, ref commandtext, ref parameters);
+                commandtext.Append(DbTools.GroupToString(group));
+                commandtext.Append(DbTools.SortToString(sorts));
+                commandtext.Append(DbTools.LimitToString(limit));
                 return ManagerSqlite.ExecuteScalar(key, commandtext.ToString(), parameters.ToArray());
             }
             catch (Exception ex)
@@ -1366,13 +1369,13 @@ namespace RENNOTIA.DalSqlite
                         //3.执行方法
                         using (SQLiteDataReader reader = sqliteCommand.ExecuteReader())
                         {
-                            transaction.Commit();
                             //4.将从数据库中查询出来的所有值进行”去重“
                             while (reader.Read())
                             {
                                 res.Add(MyConvert.ToInt(reader[column.ToString()]));
                             }
                         }
+                        transaction.Commit();
                     }
                 }
                 catch (Exception ex)
@@ -1398,6 +1401,7 @@ namespace RENNOTIA.DalSqlite
                                                     left join [plan] p on g.Planuuid=p.Planuuid
                                                     where g.localstate<>0 and g.tag<>0 and  g.planuuid in ( " + string.Join(",", planuuids) + ")";
 
+            using (sqliteCommand)
             using (SQLiteDataReader reader = sqliteCommand.ExecuteReader())
             {
                 while (reader.Read())
@@ -1446,6 +1450,7 @@ namespace RENNOTIA.DalSqlite
                                                      ") and groupuuid not in (" + notgroupuuidss.ToString().TrimEnd(new char[] { ',' }) +
                                                      ") and  tag=" + tag.ToString() + "  order by GroupID desc";
 
+            using (sqliteCommand)
             using (SQLiteDataReader reader = sqliteCommand.ExecuteReader())
             {
                 while (reader.Read())
