@@ -177,5 +177,25 @@ namespace Melrorix.Tests.DalSqlite
             Assert.Equal(1L, seen);
             Assert.Equal(5000L, new SQLiteCommand("select count(*) from Extraidea", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
         }
+
+        [Fact]
+        public void CrownCommonKey_NewWithoutUuidThenOneSubchainFieldEdited_SubchainKeepsItsKeyAndOtherFields()
+        {
+            var dal = new DCrownCommonKey();
+            var added = new MCrownCommonKey { Groupuuid = "g1", Planuuid = "p1", PicList = new List<MCrownCommonKeyPic>(),
+                SubchainList = new List<MCrownCommonKeySubchain> { new MCrownCommonKeySubchain { Subchainuuid = "s1", Name = "鲜花", Url = "http://a.example/" } } };
+            dal.Insert(key, new List<MCrownCommonKey> { added }, null);
+            var conn = ManagerConnection.GetSQLiteConnection(key);
+            string uuid = (string)new SQLiteCommand("select Extraideauuid from CrownCommonKey", conn).ExecuteScalar();
+            Assert.Equal(uuid, new SQLiteCommand("select Extraideauuid from CrownCommonKeySubchain", conn).ExecuteScalar());
+
+            // The subchain editor sets only the name.
+            dal.Update(key, new List<MCrownCommonKey> { new MCrownCommonKey { Extraideauuid = uuid, Pause = true,
+                SubchainList = new List<MCrownCommonKeySubchain> { new MCrownCommonKeySubchain { Extraideauuid = uuid, Subchainuuid = "s1", Name = "同城鲜花" } } } },
+                RENNOTIA.Model.MelrorixEnum.DeviceType.Computer, null);
+
+            Assert.Equal("同城鲜花", new SQLiteCommand("select Name from CrownCommonKeySubchain", conn).ExecuteScalar());
+            Assert.Equal("http://a.example/", new SQLiteCommand("select Url from CrownCommonKeySubchain", conn).ExecuteScalar());
+        }
     }
 }
