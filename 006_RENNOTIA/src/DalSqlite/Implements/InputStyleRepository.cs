@@ -138,22 +138,21 @@ and i.tag<>0");
                 dbContext.BeginTransaction();
                 foreach (var item in models)
                 {
+                    item.UUID = (string.IsNullOrEmpty(item.UUID)) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.InputStyle) : item.UUID;
                     List<InputStylePic> picList = item.PicList;
                     // PicList must be non-null, or this loop throws and the whole insert rolls
                     // back.
                     foreach (var pic in picList)
                     {
-                        // A picture without a Styleuuid gets a freshly generated one, not the uuid
-                        // of the style it belongs to.
-                        pic.Styleuuid = string.IsNullOrEmpty(pic.Styleuuid) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.InputStyle) : pic.Styleuuid;
+                        // A picture without a Styleuuid takes the uuid of the style it belongs to.
+                        pic.Styleuuid = string.IsNullOrEmpty(pic.Styleuuid) ? item.UUID : pic.Styleuuid;
                         pic.UUID = string.IsNullOrEmpty(pic.UUID) ? DbTools.NewGuid() : pic.UUID;
                     }
                     //图片
                     dbContext.From<InputStylePic>()
                         .InsertList(picList, true);
                 }
-                // Style uuids are assigned after the pictures are inserted, so they are not
-                // available while the picture loop runs.
+                // Style uuids were already assigned before their pictures were inserted.
                 foreach (var item in models)
                 {
                     item.UUID = (string.IsNullOrEmpty(item.UUID)) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.InputStyle) : item.UUID;
@@ -186,13 +185,13 @@ and i.tag<>0");
             var dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
-                // The styles are deleted before the picture subquery runs, so the subquery built
-                // from the same predicate may no longer find their uuids.
-                var num = dbContext.From<InputStyle>().Where(predicate, predicate != null).Delete(forceDelete: true);
+                // The picture subquery runs before the styles are deleted, so it still finds
+                // their uuids.
                 SubQuery<InputStyle> subquery = new SubQuery<InputStyle>().Where(predicate).Select(s => s.UUID);
                 // A null predicate here is passed to the subquery without the guard used on the
-                // style delete above.
+                // style delete below.
                 var resut = dbContext.From<InputStylePic>().Where(a => Operator.In(a.Styleuuid, subquery), true).Delete(forceDelete: true);
+                var num = dbContext.From<InputStyle>().Where(predicate, predicate != null).Delete(forceDelete: true);
             }
             catch (Exception e)
             {

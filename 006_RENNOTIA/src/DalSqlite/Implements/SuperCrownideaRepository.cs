@@ -85,14 +85,14 @@ namespace RENNOTIA.DalSqlite.Implements
                 db.BeginTransaction();
                 foreach (var model in models)
                 {
+                    model.UUID = string.IsNullOrEmpty(model.UUID) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.SuperCrownidea) : model.UUID;
                     var ListPic = model.PicList;
                     // PicList and SubchainList are iterated without a null check, so every model
                     // must carry both lists, even if empty.
                     foreach (var item in ListPic)
                     {
-                        // A child without a parent UUID gets a freshly generated one here; it is
-                        // not taken from the model's UUID.
-                        item.Extraideauuid = string.IsNullOrEmpty(item.Extraideauuid) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.SuperCrownidea) : item.Extraideauuid;
+                        // A child without a parent UUID takes the model's UUID.
+                        item.Extraideauuid = string.IsNullOrEmpty(item.Extraideauuid) ? model.UUID : item.Extraideauuid;
                         item.UUID = string.IsNullOrEmpty(item.UUID) ? DbTools.NewGuid() : item.UUID;
                         item.PicUrl = MyTools.GetFormatUrl(item.PicUrl);
                     }
@@ -100,7 +100,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     var ListSubchain = model.SubchainList;
                     foreach (var item in ListSubchain)
                     {
-                        item.Extraideauuid = string.IsNullOrEmpty(item.Extraideauuid) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.SuperCrownidea) : item.Extraideauuid;
+                        item.Extraideauuid = string.IsNullOrEmpty(item.Extraideauuid) ? model.UUID : item.Extraideauuid;
                         item.UUID = string.IsNullOrEmpty(item.UUID) ? DbTools.NewGuid() : item.UUID;
                         item.Url = MyTools.GetFormatUrl(item.Url);
                     }
@@ -110,8 +110,7 @@ namespace RENNOTIA.DalSqlite.Implements
 
                 foreach (var model in models)
                 {
-                    // The model's own UUID is assigned only in this second loop, after the
-                    // children have been written.
+                    // The model's own UUID was already assigned before its children were written.
                     model.UUID = string.IsNullOrEmpty(model.UUID) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.SuperCrownidea) : model.UUID;
 
                     // Only NoChange and FaildNoChange collapse to NoChange; every other tag
