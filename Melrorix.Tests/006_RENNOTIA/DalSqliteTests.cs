@@ -197,5 +197,27 @@ namespace Melrorix.Tests.DalSqlite
             Assert.Equal("同城鲜花", new SQLiteCommand("select Name from CrownCommonKeySubchain", conn).ExecuteScalar());
             Assert.Equal("http://a.example/", new SQLiteCommand("select Url from CrownCommonKeySubchain", conn).ExecuteScalar());
         }
+
+        [Fact]
+        public void ExtraideaInsertedWithoutUuids_KeepsItsPicturesAndSubchains()
+        {
+            var idea = new Extraidea { Groupuuid = "g1", Planuuid = "p1",
+                PicList = new List<ExtraideaPic> { new ExtraideaPic { Pic = "花.png" } }, SubchainList = new List<ExtraideaSubchain> { new ExtraideaSubchain { Name = "官网" } } };
+            new ExtraideaRepository(new LogService()).InsertList(key, new List<Extraidea> { idea }, false);
+
+            var conn = ManagerConnection.GetSQLiteConnection(key);
+            Assert.Equal(idea.UUID, new SQLiteCommand("select Extraideauuid from ExtraideaPic", conn).ExecuteScalar());
+            Assert.Equal(idea.UUID, new SQLiteCommand("select Extraideauuid from ExtraideaSubchain", conn).ExecuteScalar());
+        }
+
+        [Fact]
+        public void ReportDayUpdate_ARowWithNothingToWrite_KeepsTheOthersEdits()
+        {
+            new DReportDay().Insert(key, new List<MReportDay> { new MReportDay { ReportDayuuid = "r1" }, new MReportDay { ReportDayuuid = "r2" } }, null);
+
+            new DReportDay().Update(key, new List<MReportDay> { new MReportDay { ReportDayuuid = "r1", RCost = 9 }, new MReportDay { ReportDayuuid = "r2" } }, r => { });
+
+            Assert.Equal(9.0, new SQLiteCommand("select RCost from ReportDay where ReportDayuuid='r1'", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
+        }
     }
 }
