@@ -56,11 +56,11 @@ namespace RENNOTIA.DalSqlite
             }
             strSql.Append(" FROM [ReportDay] ");
 
-            // The clauses are appended in the order where, sort, group, limit. DbTools adds the
+            // The clauses are appended in the order where, group, sort, limit. DbTools adds the
             // where parameters to listParameters through the ref arguments.
             DbTools.GetWhere(wheres, ref strSql, ref listParameters);
-            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.GroupToString(group));
+            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.LimitToString(limit));
 
             #endregion
@@ -99,8 +99,8 @@ namespace RENNOTIA.DalSqlite
             strSql.Append(" FROM [ReportDay] ");
 
             DbTools.GetWhere(wheres, ref strSql, ref listParameters);
-            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.GroupToString(group));
+            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.LimitToString(limit));
 
             #endregion
@@ -429,8 +429,8 @@ namespace RENNOTIA.DalSqlite
             strSql.Append(" FROM [ReportDay] ");
 
             DbTools.GetWhere(wheres, ref strSql, ref listParameters);
-            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.GroupToString(group));
+            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.LimitToString(limit));
 
             #endregion
@@ -1257,6 +1257,9 @@ namespace RENNOTIA.DalSqlite
                 // pass a valid column name or expression such as COUNT(*) or SUM(RCost).
                 strSql.Append("SELECT " + column + " FROM [ReportDay]");
                 DbTools.GetWhere(wheres, ref strSql, ref listParameters);
+                strSql.Append(DbTools.GroupToString(group));
+                strSql.Append(DbTools.SortToString(sorts));
+                strSql.Append(DbTools.LimitToString(limit));
 
                 return ManagerSqlite.ExecuteScalar(key, strSql.ToString(), listParameters.ToArray());
             }

@@ -738,6 +738,7 @@ namespace RENNOTIA.DalSqlite
                         StringBuilder sbrString = new StringBuilder();
                         List<SQLiteParameter> pars = new List<SQLiteParameter>();
                         sbrString.Append("UPDATE [SuperCrownKeyword] SET ");
+                        sbrString.Append(Keyworduuid + "=@" + Keyworduuid + ",");
                         pars.Add(new SQLiteParameter() { ParameterName = Keyworduuid, Value = item.Keyworduuid });
                         if (item.IsEnabled_Cpc)
                         {

@@ -51,11 +51,11 @@ namespace RENNOTIA.DalSqlite
                 }
             }
             strSql.Append(" FROM [User] ");
-            // The clauses are appended in a fixed order: WHERE, then sort, then group, then limit.
+            // The clauses are appended in a fixed order: WHERE, then group, then sort, then limit.
             // GetWhere also adds the parameters that its placeholders refer to.
             DbTools.GetWhere(wheres, ref strSql, ref parameters);
-            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.GroupToString(group));
+            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.LimitToString(limit));
             // Each flag starts true only when no columns were requested, because "SELECT *" then
             // returns every column. Otherwise a flag is set only by the switch below, so the
@@ -226,8 +226,8 @@ namespace RENNOTIA.DalSqlite
             }
             strSql.Append(" FROM [User] ");
             DbTools.GetWhere(wheres, ref strSql, ref parameters);
-            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.GroupToString(group));
+            strSql.Append(DbTools.SortToString(sorts));
             strSql.Append(DbTools.LimitToString(limit));
             // Same column-selection rule as in GetList: every field is read only when no columns
             // were requested.
@@ -798,9 +798,10 @@ namespace RENNOTIA.DalSqlite
                 // The column text is placed into the SQL as given. It may be any expression that
                 // SQLite accepts in a select list, e.g. "COUNT(*)".
                 strSql.Append("SELECT " + column + " FROM [User] ");
-                // Only the wheres shape this query. Sorts, group and limit are accepted as
-                // parameters but not appended.
                 DbTools.GetWhere(wheres, ref strSql, ref parameters);
+                strSql.Append(DbTools.GroupToString(group));
+                strSql.Append(DbTools.SortToString(sorts));
+                strSql.Append(DbTools.LimitToString(limit));
                 // The value is returned from inside the try block. The finally block still runs
                 // afterwards and logs the end.
                 return ManagerSqlite.ExecuteScalar(key, strSql.ToString(), parameters.ToArray());
