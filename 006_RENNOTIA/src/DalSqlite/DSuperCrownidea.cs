@@ -2258,6 +2258,8 @@ namespace RENNOTIA.DalSqlite
                             {
                                 foreach (var innerBean in listBean.PicList)
                                 {
+                                    foreach (SQLiteParameter p in cmd.Parameters) p.Value = null;
+                                    var sets = new List<string>();
                                     if (innerBean.IsEnabled_Extraideauuid)
                                     {
                                         cmd.Parameters[__supercrownidea_extraideauuid].Value =
@@ -2272,41 +2274,55 @@ namespace RENNOTIA.DalSqlite
                                     if (innerBean.IsEnabled_PicId)
                                     {
                                         cmd.Parameters[__supercrownideapic_picId].Value = innerBean.PicId;
+                                        sets.Add(__supercrownideapic_picId);
                                     }
                                     if (innerBean.IsEnabled_Pic)
                                     {
                                         cmd.Parameters[__supercrownideapic_pic].Value = innerBean.Pic;
+                                        sets.Add(__supercrownideapic_pic);
                                     }
                                     if (innerBean.IsEnabled_PicBackup)
                                     {
                                         cmd.Parameters[__supercrownideapic_picbackup].Value = innerBean.PicBackup;
+                                        sets.Add(__supercrownideapic_picbackup);
                                     }
                                     if (innerBean.IsEnabled_PicTag)
                                     {
                                         cmd.Parameters[__supercrownideapic_pictag].Value = innerBean.PicTag;
+                                        sets.Add(__supercrownideapic_pictag);
                                     }
                                     if (innerBean.IsEnabled_PicUrl)
                                     {
                                         cmd.Parameters[__supercrownideapic_picUrl].Value =
                                             MyTools.GetFormatUrl(innerBean.PicUrl);
+                                        sets.Add(__supercrownideapic_picUrl);
                                     }
                                     if (innerBean.IsEnabled_PicUrlBackup)
                                     {
                                         cmd.Parameters[__supercrownideapic_picurlbackup].Value =
                                             innerBean.PicUrlBackup;
+                                        sets.Add(__supercrownideapic_picurlbackup);
                                     }
                                     if (innerBean.IsEnabled_PicUrlTag)
                                     {
                                         cmd.Parameters[__supercrownideapic_picurltag].Value = innerBean.PicUrlTag;
+                                        sets.Add(__supercrownideapic_picurltag);
                                     }
                                     if (innerBean.IsEnabled_PicCdnUrl)
                                     {
                                         cmd.Parameters[__supercrownideapic_piccdnurl].Value = innerBean.PicCdnUrl;
+                                        sets.Add(__supercrownideapic_piccdnurl);
                                     }
                                     if (innerBean.IsEnabled_PicType)
                                     {
                                         cmd.Parameters[__supercrownideapic_picType].Value = innerBean.PicType;
+                                        sets.Add(__supercrownideapic_picType);
                                     }
+                                    if (sets.Count == 0) continue;
+                                    cmd.CommandText = "UPDATE [SuperCrownideaPic] SET " +
+                                        string.Join(",", sets.ConvertAll(c => c + "=@" + c).ToArray()) +
+                                        " WHERE " + __supercrownidea_extraideauuid + "=@" + __supercrownidea_extraideauuid +
+                                        " AND " + __supercrownideapic_picuuid + "=@" + __supercrownideapic_picuuid;
                                     cmd.ExecuteNonQuery();
                                 }
                             }
