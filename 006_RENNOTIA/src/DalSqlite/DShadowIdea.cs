@@ -961,10 +961,10 @@ namespace RENNOTIA.DalSqlite
                                 Value = (int)item.Preference
                             });
                         }
-                        // Drops the trailing comma from the last SET pair. If no field is enabled,
-                        // the statement is left as "SET  WHERE ...", which is not valid SQL, so
-                        // the batch fails and is rolled back.
-                        if (sql.ToString().EndsWith(","))
+                        // Drops the trailing comma from the last SET pair. A row with no field
+                        // enabled has nothing to write and runs no statement.
+                        bool hasSet = sql.ToString().EndsWith(",");
+                        if (hasSet)
                         {
                             sql.Remove(sql.Length - 1, 1);
                         }
@@ -972,7 +972,8 @@ namespace RENNOTIA.DalSqlite
                         // The statement runs through ManagerSqlite with key, not on conn directly,
                         // so whether it joins the transaction above depends on ManagerSqlite
                         // sharing that connection.
-                        ManagerSqlite.ExecuteNonQuery(key, sql.ToString(), ps.ToArray());
+                        if (hasSet)
+                            ManagerSqlite.ExecuteNonQuery(key, sql.ToString(), ps.ToArray());
                         if (UpdateAsyncCallbackEvnet != null)
                         {
                             if ((++UACAEResult.CurrentNumber) % 5000 == 0)

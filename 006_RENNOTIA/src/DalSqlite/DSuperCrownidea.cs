@@ -2531,11 +2531,13 @@ namespace RENNOTIA.DalSqlite
                                 Value = listBean.DeviceType
                             });
                         }
-                        if (sb.ToString().EndsWith(","))
+                        bool hasSet = sb.ToString().EndsWith(",");
+                        if (hasSet)
                             sb.Remove(sb.Length - 1, 1);
                         sb.Append(" WHERE " + __supercrownidea_extraideauuid + "=@" + __supercrownidea_extraideauuid);
                         sb.Append(";");
-                        ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), paras.ToArray());
+                        if (hasSet)
+                            ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), paras.ToArray());
                         if (UpdateAsyncCallbackEvent != null)
                         {
                             if (++progress.CurrentNumber%1000 == 0)

@@ -689,13 +689,16 @@ namespace RENNOTIA.DalSqlite
                     }
                     // The trailing comma is removed after the last SET item. For example, with
                     // Role and Name enabled the statement becomes "UPDATE [User] SET
-                    // Role=@Role,Name=@Name WHERE Useruuid=@Useruuid".
-                    if (strSql.ToString().EndsWith(","))
+                    // Role=@Role,Name=@Name WHERE Useruuid=@Useruuid". A row with nothing enabled
+                    // runs no statement.
+                    bool hasSet = strSql.ToString().EndsWith(",");
+                    if (hasSet)
                     {
                         strSql.Remove(strSql.Length - 1, 1);
                     }
                     strSql.Append(" WHERE " + EUser.Useruuid.ToString() + "=@" + EUser.Useruuid.ToString());
-                    ManagerSqlite.ExecuteNonQuery(key, strSql.ToString(), parameters.ToArray());
+                    if (hasSet)
+                        ManagerSqlite.ExecuteNonQuery(key, strSql.ToString(), parameters.ToArray());
                     // Progress counting follows the same rule as in Insert: the count advances
                     // only when a callback is given.
                     if (UpdateAsyncCallbackEvnet != null)
