@@ -1909,14 +1909,14 @@ namespace RENNOTIA.DalSqlite
 
                     StringBuilder sbSqlSubChain = new StringBuilder();
                     sbSqlSubChain.Append("UPDATE [CrownCommonKeySubchain] SET ");
-                    sbSqlSubChain.Append(EnabledColumnSet(SubchainId));
-                    sbSqlSubChain.Append(EnabledColumnSet(Name));
-                    sbSqlSubChain.Append(EnabledColumnSet(NameBackup));
-                    sbSqlSubChain.Append(EnabledColumnSet(NameTag));
-                    sbSqlSubChain.Append(EnabledColumnSet(Url));
-                    sbSqlSubChain.Append(EnabledColumnSet(UrlBackup));
-                    sbSqlSubChain.Append(EnabledColumnSet(UrlTag));
-                    sbSqlSubChain.Append(EnabledColumnSet(Rank));
+                    sbSqlSubChain.Append(DbTools.EnabledColumnSet(SubchainId));
+                    sbSqlSubChain.Append(DbTools.EnabledColumnSet(Name));
+                    sbSqlSubChain.Append(DbTools.EnabledColumnSet(NameBackup));
+                    sbSqlSubChain.Append(DbTools.EnabledColumnSet(NameTag));
+                    sbSqlSubChain.Append(DbTools.EnabledColumnSet(Url));
+                    sbSqlSubChain.Append(DbTools.EnabledColumnSet(UrlBackup));
+                    sbSqlSubChain.Append(DbTools.EnabledColumnSet(UrlTag));
+                    sbSqlSubChain.Append(DbTools.EnabledColumnSet(Rank));
                     // The SET list always ends with a comma, so this trim always runs.
                     if (sbSqlSubChain.ToString().EndsWith(","))
                     {
@@ -2024,15 +2024,15 @@ namespace RENNOTIA.DalSqlite
 
                     StringBuilder sbSqlPic = new StringBuilder();
                     sbSqlPic.Append("UPDATE [CrownCommonKeyPic] SET ");
-                    sbSqlPic.Append(EnabledColumnSet(PicId));
-                    sbSqlPic.Append(EnabledColumnSet(Pic));
-                    sbSqlPic.Append(EnabledColumnSet(PicBackup));
-                    sbSqlPic.Append(EnabledColumnSet(PicTag));
-                    sbSqlPic.Append(EnabledColumnSet(PicUrl));
-                    sbSqlPic.Append(EnabledColumnSet(PicUrlBackup));
-                    sbSqlPic.Append(EnabledColumnSet(PicUrlTag));
-                    sbSqlPic.Append(EnabledColumnSet(PicCdnUrl));
-                    sbSqlPic.Append(EnabledColumnSet(PicType));
+                    sbSqlPic.Append(DbTools.EnabledColumnSet(PicId));
+                    sbSqlPic.Append(DbTools.EnabledColumnSet(Pic));
+                    sbSqlPic.Append(DbTools.EnabledColumnSet(PicBackup));
+                    sbSqlPic.Append(DbTools.EnabledColumnSet(PicTag));
+                    sbSqlPic.Append(DbTools.EnabledColumnSet(PicUrl));
+                    sbSqlPic.Append(DbTools.EnabledColumnSet(PicUrlBackup));
+                    sbSqlPic.Append(DbTools.EnabledColumnSet(PicUrlTag));
+                    sbSqlPic.Append(DbTools.EnabledColumnSet(PicCdnUrl));
+                    sbSqlPic.Append(DbTools.EnabledColumnSet(PicType));
                     if (sbSqlPic.ToString().EndsWith(","))
                     {
                         sbSqlPic.Remove(sbSqlPic.Length - 1, 1);
@@ -2743,12 +2743,6 @@ namespace RENNOTIA.DalSqlite
 			// sequence yields an empty string, so the caller's IN clause becomes IN ('') and
 			// matches nothing.
 			return string.Join("','", values.Select(v => v == null ? null : v.Replace("'", "''")));
-		}
-
-		private static string EnabledColumnSet(string column)
-		{
-			// Writes @column when @column_Enabled is 1, and otherwise keeps the stored value.
-			return column + "=CASE WHEN @" + column + "_Enabled=1 THEN @" + column + " ELSE " + column + " END,";
 		}
 	}
 }

@@ -1097,14 +1097,14 @@ namespace RENNOTIA.DalSqlite
                     //创意子链更新
                     StringBuilder sqlExtraideaSubchain = new StringBuilder();//创意子链
                     sqlExtraideaSubchain.Append("UPDATE [ExtraideaSubchain] SET ");
-                    sqlExtraideaSubchain.Append(extraideaSubchainSubchainId + "=CASE WHEN @" + extraideaSubchainSubchainId + "On THEN @" + extraideaSubchainSubchainId + " ELSE " + extraideaSubchainSubchainId + " END,");
-                    sqlExtraideaSubchain.Append(extraideaSubchainName + "=CASE WHEN @" + extraideaSubchainName + "On THEN @" + extraideaSubchainName + " ELSE " + extraideaSubchainName + " END,");
-                    sqlExtraideaSubchain.Append(extraideaSubchainNameBackup + "=CASE WHEN @" + extraideaSubchainNameBackup + "On THEN @" + extraideaSubchainNameBackup + " ELSE " + extraideaSubchainNameBackup + " END,");
-                    sqlExtraideaSubchain.Append(extraideaSubchainNamenameTag + "=CASE WHEN @" + extraideaSubchainNamenameTag + "On THEN @" + extraideaSubchainNamenameTag + " ELSE " + extraideaSubchainNamenameTag + " END,");
-                    sqlExtraideaSubchain.Append(extraideaSubchainUrl + "=CASE WHEN @" + extraideaSubchainUrl + "On THEN @" + extraideaSubchainUrl + " ELSE " + extraideaSubchainUrl + " END,");
-                    sqlExtraideaSubchain.Append(extraideaSubchainUrlBackup + "=CASE WHEN @" + extraideaSubchainUrlBackup + "On THEN @" + extraideaSubchainUrlBackup + " ELSE " + extraideaSubchainUrlBackup + " END,");
-                    sqlExtraideaSubchain.Append(extraideaSubchainUrlTag + "=CASE WHEN @" + extraideaSubchainUrlTag + "On THEN @" + extraideaSubchainUrlTag + " ELSE " + extraideaSubchainUrlTag + " END,");
-                    sqlExtraideaSubchain.Append(extraideaSubchainRank + "=CASE WHEN @" + extraideaSubchainRank + "On THEN @" + extraideaSubchainRank + " ELSE " + extraideaSubchainRank + " END,");
+                    sqlExtraideaSubchain.Append(DbTools.EnabledColumnSet(extraideaSubchainSubchainId));
+                    sqlExtraideaSubchain.Append(DbTools.EnabledColumnSet(extraideaSubchainName));
+                    sqlExtraideaSubchain.Append(DbTools.EnabledColumnSet(extraideaSubchainNameBackup));
+                    sqlExtraideaSubchain.Append(DbTools.EnabledColumnSet(extraideaSubchainNamenameTag));
+                    sqlExtraideaSubchain.Append(DbTools.EnabledColumnSet(extraideaSubchainUrl));
+                    sqlExtraideaSubchain.Append(DbTools.EnabledColumnSet(extraideaSubchainUrlBackup));
+                    sqlExtraideaSubchain.Append(DbTools.EnabledColumnSet(extraideaSubchainUrlTag));
+                    sqlExtraideaSubchain.Append(DbTools.EnabledColumnSet(extraideaSubchainRank));
                     if (sqlExtraideaSubchain.ToString().EndsWith(","))
                     {
                         sqlExtraideaSubchain.Remove(sqlExtraideaSubchain.Length - 1, 1);
@@ -1129,7 +1129,7 @@ namespace RENNOTIA.DalSqlite
                         comm.Parameters.Add(new SQLiteParameter(extraideaSubchainRank));
                         foreach (string name in new string[] { extraideaSubchainSubchainId, extraideaSubchainName, extraideaSubchainNameBackup, extraideaSubchainNamenameTag, extraideaSubchainUrl, extraideaSubchainUrlBackup, extraideaSubchainUrlTag, extraideaSubchainRank })
                         {
-                            comm.Parameters.Add(new SQLiteParameter(name + "On"));
+                            comm.Parameters.Add(new SQLiteParameter(name + "_Enabled"));
                         }
                         comm.Prepare();
 
@@ -1180,14 +1180,14 @@ namespace RENNOTIA.DalSqlite
                                     {
                                         comm.Parameters[extraideaSubchainRank].Value = submodel.Rank;
                                     }
-                                    comm.Parameters[extraideaSubchainSubchainId + "On"].Value = submodel.IsEnabled_SubchainId;
-                                    comm.Parameters[extraideaSubchainName + "On"].Value = submodel.IsEnabled_Name;
-                                    comm.Parameters[extraideaSubchainNameBackup + "On"].Value = submodel.IsEnabled_NameBackup;
-                                    comm.Parameters[extraideaSubchainNamenameTag + "On"].Value = submodel.IsEnabled_NameTag;
-                                    comm.Parameters[extraideaSubchainUrl + "On"].Value = submodel.IsEnabled_Url;
-                                    comm.Parameters[extraideaSubchainUrlBackup + "On"].Value = submodel.IsEnabled_UrlBackup;
-                                    comm.Parameters[extraideaSubchainUrlTag + "On"].Value = submodel.IsEnabled_UrlTag;
-                                    comm.Parameters[extraideaSubchainRank + "On"].Value = submodel.IsEnabled_Rank;
+                                    comm.Parameters[extraideaSubchainSubchainId + "_Enabled"].Value = submodel.IsEnabled_SubchainId;
+                                    comm.Parameters[extraideaSubchainName + "_Enabled"].Value = submodel.IsEnabled_Name;
+                                    comm.Parameters[extraideaSubchainNameBackup + "_Enabled"].Value = submodel.IsEnabled_NameBackup;
+                                    comm.Parameters[extraideaSubchainNamenameTag + "_Enabled"].Value = submodel.IsEnabled_NameTag;
+                                    comm.Parameters[extraideaSubchainUrl + "_Enabled"].Value = submodel.IsEnabled_Url;
+                                    comm.Parameters[extraideaSubchainUrlBackup + "_Enabled"].Value = submodel.IsEnabled_UrlBackup;
+                                    comm.Parameters[extraideaSubchainUrlTag + "_Enabled"].Value = submodel.IsEnabled_UrlTag;
+                                    comm.Parameters[extraideaSubchainRank + "_Enabled"].Value = submodel.IsEnabled_Rank;
                                     comm.ExecuteNonQuery();
                                 }
                             }

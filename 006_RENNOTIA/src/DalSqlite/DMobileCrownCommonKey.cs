@@ -1559,14 +1559,14 @@ namespace RENNOTIA.DalSqlite
                         #region Update Mobile CrownCommonKeySubchain
                         StringBuilder UPDATE_CrownCommonKeySubchain_SQL = new StringBuilder();
                         UPDATE_CrownCommonKeySubchain_SQL.Append("UPDATE [CrownCommonKeySubchain] SET ");
-                        UPDATE_CrownCommonKeySubchain_SQL.Append(SubchainId + "=@" + SubchainId + ",");
-                        UPDATE_CrownCommonKeySubchain_SQL.Append(SubchainName + "=@" + SubchainName + ",");
-                        UPDATE_CrownCommonKeySubchain_SQL.Append(SubchainNameBackup + "=@" + SubchainNameBackup + ",");
-                        UPDATE_CrownCommonKeySubchain_SQL.Append(SubchainNameTag + "=@" + SubchainNameTag + ",");
-                        UPDATE_CrownCommonKeySubchain_SQL.Append(SubchainUrl + "=@" + SubchainUrl + ",");
-                        UPDATE_CrownCommonKeySubchain_SQL.Append(SubchainUrlBackup + "=@" + SubchainUrlBackup + ",");
-                        UPDATE_CrownCommonKeySubchain_SQL.Append(SubchainUrlTag + "=@" + SubchainUrlTag + ",");
-                        UPDATE_CrownCommonKeySubchain_SQL.Append(SubchainRank + "=@" + SubchainRank + ",");
+                        UPDATE_CrownCommonKeySubchain_SQL.Append(DbTools.EnabledColumnSet(SubchainId));
+                        UPDATE_CrownCommonKeySubchain_SQL.Append(DbTools.EnabledColumnSet(SubchainName));
+                        UPDATE_CrownCommonKeySubchain_SQL.Append(DbTools.EnabledColumnSet(SubchainNameBackup));
+                        UPDATE_CrownCommonKeySubchain_SQL.Append(DbTools.EnabledColumnSet(SubchainNameTag));
+                        UPDATE_CrownCommonKeySubchain_SQL.Append(DbTools.EnabledColumnSet(SubchainUrl));
+                        UPDATE_CrownCommonKeySubchain_SQL.Append(DbTools.EnabledColumnSet(SubchainUrlBackup));
+                        UPDATE_CrownCommonKeySubchain_SQL.Append(DbTools.EnabledColumnSet(SubchainUrlTag));
+                        UPDATE_CrownCommonKeySubchain_SQL.Append(DbTools.EnabledColumnSet(SubchainRank));
                         if (UPDATE_CrownCommonKeySubchain_SQL.ToString().EndsWith(","))
                         {
                             UPDATE_CrownCommonKeySubchain_SQL.Remove(UPDATE_CrownCommonKeySubchain_SQL.Length - 1, 1);
@@ -1589,6 +1589,10 @@ namespace RENNOTIA.DalSqlite
                             cmdSubchain.Parameters.Add(new SQLiteParameter(SubchainUrlBackup));
                             cmdSubchain.Parameters.Add(new SQLiteParameter(SubchainUrlTag));
                             cmdSubchain.Parameters.Add(new SQLiteParameter(SubchainRank));
+                            foreach (string name in new string[] { SubchainId, SubchainName, SubchainNameBackup, SubchainNameTag, SubchainUrl, SubchainUrlBackup, SubchainUrlTag, SubchainRank })
+                            {
+                                cmdSubchain.Parameters.Add(new SQLiteParameter(name + "_Enabled"));
+                            }
                             cmdSubchain.Prepare();
                             foreach (MCrownCommonKey item in list)
                             {
@@ -1601,17 +1605,22 @@ namespace RENNOTIA.DalSqlite
                                         cmdSubchain.Parameters[Extraideauuid].Value = string.IsNullOrEmpty(subchain.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.CrownCommonKey) : subchain.Extraideauuid;
 
                                         cmdSubchain.Parameters[Subchainuuid].Value = subchain.Subchainuuid;
-                                        List<string> setColumns = new List<string>();
-                                        if (subchain.IsEnabled_SubchainId) { cmdSubchain.Parameters[SubchainId].Value = subchain.SubchainId; setColumns.Add(SubchainId); }
-                                        if (subchain.IsEnabled_Name) { cmdSubchain.Parameters[SubchainName].Value = subchain.Name; setColumns.Add(SubchainName); }
-                                        if (subchain.IsEnabled_NameBackup) { cmdSubchain.Parameters[SubchainNameBackup].Value = subchain.NameBackup; setColumns.Add(SubchainNameBackup); }
-                                        if (subchain.IsEnabled_NameTag) { cmdSubchain.Parameters[SubchainNameTag].Value = subchain.NameTag; setColumns.Add(SubchainNameTag); }
-                                        if (subchain.IsEnabled_Url) { cmdSubchain.Parameters[SubchainUrl].Value = subchain.Url; setColumns.Add(SubchainUrl); }
-                                        if (subchain.IsEnabled_UrlBackup) { cmdSubchain.Parameters[SubchainUrlBackup].Value = subchain.UrlBackup; setColumns.Add(SubchainUrlBackup); }
-                                        if (subchain.IsEnabled_UrlTag) { cmdSubchain.Parameters[SubchainUrlTag].Value = subchain.UrlTag; setColumns.Add(SubchainUrlTag); }
-                                        if (subchain.IsEnabled_Rank) { cmdSubchain.Parameters[SubchainRank].Value = subchain.Rank; setColumns.Add(SubchainRank); }
-                                        if (setColumns.Count == 0) return;
-                                        cmdSubchain.CommandText = BuildUpdateSql("CrownCommonKeySubchain", setColumns, " WHERE " + Extraideauuid + "=@" + Extraideauuid + " AND " + Subchainuuid + "=@" + Subchainuuid);
+                                        if (subchain.IsEnabled_SubchainId) cmdSubchain.Parameters[SubchainId].Value = subchain.SubchainId;
+                                        cmdSubchain.Parameters[SubchainId + "_Enabled"].Value = subchain.IsEnabled_SubchainId;
+                                        if (subchain.IsEnabled_Name) cmdSubchain.Parameters[SubchainName].Value = subchain.Name;
+                                        cmdSubchain.Parameters[SubchainName + "_Enabled"].Value = subchain.IsEnabled_Name;
+                                        if (subchain.IsEnabled_NameBackup) cmdSubchain.Parameters[SubchainNameBackup].Value = subchain.NameBackup;
+                                        cmdSubchain.Parameters[SubchainNameBackup + "_Enabled"].Value = subchain.IsEnabled_NameBackup;
+                                        if (subchain.IsEnabled_NameTag) cmdSubchain.Parameters[SubchainNameTag].Value = subchain.NameTag;
+                                        cmdSubchain.Parameters[SubchainNameTag + "_Enabled"].Value = subchain.IsEnabled_NameTag;
+                                        if (subchain.IsEnabled_Url) cmdSubchain.Parameters[SubchainUrl].Value = subchain.Url;
+                                        cmdSubchain.Parameters[SubchainUrl + "_Enabled"].Value = subchain.IsEnabled_Url;
+                                        if (subchain.IsEnabled_UrlBackup) cmdSubchain.Parameters[SubchainUrlBackup].Value = subchain.UrlBackup;
+                                        cmdSubchain.Parameters[SubchainUrlBackup + "_Enabled"].Value = subchain.IsEnabled_UrlBackup;
+                                        if (subchain.IsEnabled_UrlTag) cmdSubchain.Parameters[SubchainUrlTag].Value = subchain.UrlTag;
+                                        cmdSubchain.Parameters[SubchainUrlTag + "_Enabled"].Value = subchain.IsEnabled_UrlTag;
+                                        if (subchain.IsEnabled_Rank) cmdSubchain.Parameters[SubchainRank].Value = subchain.Rank;
+                                        cmdSubchain.Parameters[SubchainRank + "_Enabled"].Value = subchain.IsEnabled_Rank;
                                         cmdSubchain.ExecuteNonQuery();
                                     });
                                 }
@@ -1622,15 +1631,15 @@ namespace RENNOTIA.DalSqlite
                         #region Update Mobile CrownCommonKeyPic
                         StringBuilder UPDATE_CrownCommonKeyPic_SQL = new StringBuilder();
                         UPDATE_CrownCommonKeyPic_SQL.Append("UPDATE [CrownCommonKeyPic] SET ");
-                        UPDATE_CrownCommonKeyPic_SQL.Append(PicId + "=@" + PicId + ",");
-                        UPDATE_CrownCommonKeyPic_SQL.Append(Pic + "=@" + Pic + ",");
-                        UPDATE_CrownCommonKeyPic_SQL.Append(PicBackup + "=@" + PicBackup + ",");
-                        UPDATE_CrownCommonKeyPic_SQL.Append(PicTag + "=@" + PicTag + ",");
-                        UPDATE_CrownCommonKeyPic_SQL.Append(PicUrl + "=@" + PicUrl + ",");
-                        UPDATE_CrownCommonKeyPic_SQL.Append(PicUrlBackup + "=@" + PicUrlBackup + ",");
-                        UPDATE_CrownCommonKeyPic_SQL.Append(PicUrlTag + "=@" + PicUrlTag + ",");
-                        UPDATE_CrownCommonKeyPic_SQL.Append(PicType + "=@" + PicType + ",");
-                        UPDATE_CrownCommonKeyPic_SQL.Append(PicCdnUrl + "=@" + PicCdnUrl + ",");
+                        UPDATE_CrownCommonKeyPic_SQL.Append(DbTools.EnabledColumnSet(PicId));
+                        UPDATE_CrownCommonKeyPic_SQL.Append(DbTools.EnabledColumnSet(Pic));
+                        UPDATE_CrownCommonKeyPic_SQL.Append(DbTools.EnabledColumnSet(PicBackup));
+                        UPDATE_CrownCommonKeyPic_SQL.Append(DbTools.EnabledColumnSet(PicTag));
+                        UPDATE_CrownCommonKeyPic_SQL.Append(DbTools.EnabledColumnSet(PicUrl));
+                        UPDATE_CrownCommonKeyPic_SQL.Append(DbTools.EnabledColumnSet(PicUrlBackup));
+                        UPDATE_CrownCommonKeyPic_SQL.Append(DbTools.EnabledColumnSet(PicUrlTag));
+                        UPDATE_CrownCommonKeyPic_SQL.Append(DbTools.EnabledColumnSet(PicType));
+                        UPDATE_CrownCommonKeyPic_SQL.Append(DbTools.EnabledColumnSet(PicCdnUrl));
                         if (UPDATE_CrownCommonKeyPic_SQL.ToString().EndsWith(","))
                         {
                             UPDATE_CrownCommonKeyPic_SQL.Remove(UPDATE_CrownCommonKeyPic_SQL.Length - 1, 1);
@@ -1654,6 +1663,10 @@ namespace RENNOTIA.DalSqlite
                             cmdPic.Parameters.Add(new SQLiteParameter(PicUrlTag));
                             cmdPic.Parameters.Add(new SQLiteParameter(PicCdnUrl));
                             cmdPic.Parameters.Add(new SQLiteParameter(PicType));
+                            foreach (string name in new string[] { PicId, Pic, PicBackup, PicTag, PicUrl, PicUrlBackup, PicUrlTag, PicCdnUrl, PicType })
+                            {
+                                cmdPic.Parameters.Add(new SQLiteParameter(name + "_Enabled"));
+                            }
                             cmdPic.Prepare();
 
                             foreach (MCrownCommonKey item in list)
@@ -1666,18 +1679,24 @@ namespace RENNOTIA.DalSqlite
                                         cmdPic.Parameters[Extraideauuid].Value = string.IsNullOrEmpty(pic.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.CrownCommonKey) : pic.Extraideauuid;
 
                                         cmdPic.Parameters[Picuuid].Value = pic.Picuuid;
-                                        List<string> setColumns = new List<string>();
-                                        if (pic.IsEnabled_PicId) { cmdPic.Parameters[PicId].Value = pic.PicId; setColumns.Add(PicId); }
-                                        if (pic.IsEnabled_Pic) { cmdPic.Parameters[Pic].Value = pic.Pic; setColumns.Add(Pic); }
-                                        if (pic.IsEnabled_PicBackup) { cmdPic.Parameters[PicBackup].Value = pic.PicBackup; setColumns.Add(PicBackup); }
-                                        if (pic.IsEnabled_PicTag) { cmdPic.Parameters[PicTag].Value = pic.PicTag; setColumns.Add(PicTag); }
-                                        if (pic.IsEnabled_PicUrl) { cmdPic.Parameters[PicUrl].Value = pic.PicUrl; setColumns.Add(PicUrl); }
-                                        if (pic.IsEnabled_PicUrlBackup) { cmdPic.Parameters[PicUrlBackup].Value = pic.PicUrlBackup; setColumns.Add(PicUrlBackup); }
-                                        if (pic.IsEnabled_PicUrlTag) { cmdPic.Parameters[PicUrlTag].Value = pic.PicUrlTag; setColumns.Add(PicUrlTag); }
-                                        if (pic.IsEnabled_PicCdnUrl) { cmdPic.Parameters[PicCdnUrl].Value = pic.PicCdnUrl; setColumns.Add(PicCdnUrl); }
-                                        if (pic.IsEnabled_PicType) { cmdPic.Parameters[PicType].Value = pic.PicType; setColumns.Add(PicType); }
-                                        if (setColumns.Count == 0) return;
-                                        cmdPic.CommandText = BuildUpdateSql("CrownCommonKeyPic", setColumns, " WHERE " + Extraideauuid + "=@" + Extraideauuid + " AND " + Picuuid + "=@" + Picuuid);
+                                        if (pic.IsEnabled_PicId) cmdPic.Parameters[PicId].Value = pic.PicId;
+                                        cmdPic.Parameters[PicId + "_Enabled"].Value = pic.IsEnabled_PicId;
+                                        if (pic.IsEnabled_Pic) cmdPic.Parameters[Pic].Value = pic.Pic;
+                                        cmdPic.Parameters[Pic + "_Enabled"].Value = pic.IsEnabled_Pic;
+                                        if (pic.IsEnabled_PicBackup) cmdPic.Parameters[PicBackup].Value = pic.PicBackup;
+                                        cmdPic.Parameters[PicBackup + "_Enabled"].Value = pic.IsEnabled_PicBackup;
+                                        if (pic.IsEnabled_PicTag) cmdPic.Parameters[PicTag].Value = pic.PicTag;
+                                        cmdPic.Parameters[PicTag + "_Enabled"].Value = pic.IsEnabled_PicTag;
+                                        if (pic.IsEnabled_PicUrl) cmdPic.Parameters[PicUrl].Value = pic.PicUrl;
+                                        cmdPic.Parameters[PicUrl + "_Enabled"].Value = pic.IsEnabled_PicUrl;
+                                        if (pic.IsEnabled_PicUrlBackup) cmdPic.Parameters[PicUrlBackup].Value = pic.PicUrlBackup;
+                                        cmdPic.Parameters[PicUrlBackup + "_Enabled"].Value = pic.IsEnabled_PicUrlBackup;
+                                        if (pic.IsEnabled_PicUrlTag) cmdPic.Parameters[PicUrlTag].Value = pic.PicUrlTag;
+                                        cmdPic.Parameters[PicUrlTag + "_Enabled"].Value = pic.IsEnabled_PicUrlTag;
+                                        if (pic.IsEnabled_PicCdnUrl) cmdPic.Parameters[PicCdnUrl].Value = pic.PicCdnUrl;
+                                        cmdPic.Parameters[PicCdnUrl + "_Enabled"].Value = pic.IsEnabled_PicCdnUrl;
+                                        if (pic.IsEnabled_PicType) cmdPic.Parameters[PicType].Value = pic.PicType;
+                                        cmdPic.Parameters[PicType + "_Enabled"].Value = pic.IsEnabled_PicType;
                                         cmdPic.ExecuteNonQuery();
                                     });
                                 }
@@ -2216,16 +2235,6 @@ namespace RENNOTIA.DalSqlite
             return resultCustomQuery;
         }
         #endregion
-
-        /// <summary>
-        /// Builds an UPDATE statement that sets only the given columns.
-        /// </summary>
-        private static string BuildUpdateSql(string table, List<string> columns, string whereSql)
-        {
-            List<string> sets = new List<string>();
-            foreach (string column in columns) sets.Add(column + "=@" + column);
-            return "UPDATE [" + table + "] SET " + string.Join(",", sets.ToArray()) + whereSql;
-        }
 
         /// <summary>
         /// 拼接IN列表的值，并转义单引号

@@ -2088,22 +2088,14 @@ namespace RENNOTIA.DalSqlite
                     //supercrownideasubchain表
                     var superCrownideaSubchainqueryString = new StringBuilder();
                     superCrownideaSubchainqueryString.Append("UPDATE [SuperCrownideaSubchain] SET ");
-                    superCrownideaSubchainqueryString.Append(__supercrownideasubchain_subchainid + "=@" +
-                                                             __supercrownideasubchain_subchainid + ",");
-                    superCrownideaSubchainqueryString.Append(__supercrownideasubchain_name + "=@" +
-                                                             __supercrownideasubchain_name + ",");
-                    superCrownideaSubchainqueryString.Append(__supercrownideasubchain_namebackup + "=@" +
-                                                             __supercrownideasubchain_namebackup + ",");
-                    superCrownideaSubchainqueryString.Append(__supercrownideasubchain_nametag + "=@" +
-                                                             __supercrownideasubchain_nametag + ",");
-                    superCrownideaSubchainqueryString.Append(__supercrownideasubchain_url + "=@" +
-                                                             __supercrownideasubchain_url + ",");
-                    superCrownideaSubchainqueryString.Append(__supercrownideasubchain_urlbackup + "=@" +
-                                                             __supercrownideasubchain_urlbackup + ",");
-                    superCrownideaSubchainqueryString.Append(__supercrownideasubchain_urltag + "=@" +
-                                                             __supercrownideasubchain_urltag + ",");
-                    superCrownideaSubchainqueryString.Append(__supercrownideasubchain_rank + "=@" +
-                                                             __supercrownideasubchain_rank + ",");
+                    superCrownideaSubchainqueryString.Append(DbTools.EnabledColumnSet(__supercrownideasubchain_subchainid));
+                    superCrownideaSubchainqueryString.Append(DbTools.EnabledColumnSet(__supercrownideasubchain_name));
+                    superCrownideaSubchainqueryString.Append(DbTools.EnabledColumnSet(__supercrownideasubchain_namebackup));
+                    superCrownideaSubchainqueryString.Append(DbTools.EnabledColumnSet(__supercrownideasubchain_nametag));
+                    superCrownideaSubchainqueryString.Append(DbTools.EnabledColumnSet(__supercrownideasubchain_url));
+                    superCrownideaSubchainqueryString.Append(DbTools.EnabledColumnSet(__supercrownideasubchain_urlbackup));
+                    superCrownideaSubchainqueryString.Append(DbTools.EnabledColumnSet(__supercrownideasubchain_urltag));
+                    superCrownideaSubchainqueryString.Append(DbTools.EnabledColumnSet(__supercrownideasubchain_rank));
                     if (
                         superCrownideaSubchainqueryString.ToString()
                                                          .EndsWith(","))
@@ -2115,24 +2107,15 @@ namespace RENNOTIA.DalSqlite
 
                     var superCrownideaPicqueryString = new StringBuilder();
                     superCrownideaPicqueryString.Append("UPDATE [SuperCrownideaPic] SET ");
-                    superCrownideaPicqueryString.Append(__supercrownideapic_picId + "=@" +
-                                                        __supercrownideapic_picId + ",");
-                    superCrownideaPicqueryString.Append(__supercrownideapic_pic + "=@" +
-                                                        __supercrownideapic_pic + ",");
-                    superCrownideaPicqueryString.Append(__supercrownideapic_picbackup + "=@" +
-                                                        __supercrownideapic_picbackup + ",");
-                    superCrownideaPicqueryString.Append(__supercrownideapic_pictag + "=@" +
-                                                        __supercrownideapic_pictag + ",");
-                    superCrownideaPicqueryString.Append(__supercrownideapic_picUrl + "=@" +
-                                                        __supercrownideapic_picUrl + ",");
-                    superCrownideaPicqueryString.Append(__supercrownideapic_picurlbackup + "=@" +
-                                                        __supercrownideapic_picurlbackup + ",");
-                    superCrownideaPicqueryString.Append(__supercrownideapic_picurltag + "=@" +
-                                                        __supercrownideapic_picurltag + ",");
-                    superCrownideaPicqueryString.Append(__supercrownideapic_piccdnurl + "=@" +
-                                                        __supercrownideapic_piccdnurl + ",");
-                    superCrownideaPicqueryString.Append(__supercrownideapic_picType + "=@" +
-                                                        __supercrownideapic_picType + ",");
+                    superCrownideaPicqueryString.Append(DbTools.EnabledColumnSet(__supercrownideapic_picId));
+                    superCrownideaPicqueryString.Append(DbTools.EnabledColumnSet(__supercrownideapic_pic));
+                    superCrownideaPicqueryString.Append(DbTools.EnabledColumnSet(__supercrownideapic_picbackup));
+                    superCrownideaPicqueryString.Append(DbTools.EnabledColumnSet(__supercrownideapic_pictag));
+                    superCrownideaPicqueryString.Append(DbTools.EnabledColumnSet(__supercrownideapic_picUrl));
+                    superCrownideaPicqueryString.Append(DbTools.EnabledColumnSet(__supercrownideapic_picurlbackup));
+                    superCrownideaPicqueryString.Append(DbTools.EnabledColumnSet(__supercrownideapic_picurltag));
+                    superCrownideaPicqueryString.Append(DbTools.EnabledColumnSet(__supercrownideapic_piccdnurl));
+                    superCrownideaPicqueryString.Append(DbTools.EnabledColumnSet(__supercrownideapic_picType));
                     if (
                         superCrownideaPicqueryString.ToString()
                                                     .EndsWith(","))
@@ -2157,6 +2140,10 @@ namespace RENNOTIA.DalSqlite
                         cmd.Parameters.Add(new SQLiteParameter(__supercrownideasubchain_urlbackup));
                         cmd.Parameters.Add(new SQLiteParameter(__supercrownideasubchain_urltag));
                         cmd.Parameters.Add(new SQLiteParameter(__supercrownideasubchain_rank));
+                        foreach (string name in new string[] { __supercrownideasubchain_subchainid, __supercrownideasubchain_name, __supercrownideasubchain_namebackup, __supercrownideasubchain_nametag, __supercrownideasubchain_url, __supercrownideasubchain_urlbackup, __supercrownideasubchain_urltag, __supercrownideasubchain_rank })
+                        {
+                            cmd.Parameters.Add(new SQLiteParameter(name + "_Enabled"));
+                        }
                         cmd.Prepare();
 
                         foreach (var listBean in list) //superCrownideaSubchain表
@@ -2166,7 +2153,6 @@ namespace RENNOTIA.DalSqlite
                                 foreach (var innerBean in listBean.SubchainList)
                                 {
                                     foreach (SQLiteParameter p in cmd.Parameters) p.Value = null;
-                                    var sets = new List<string>();
                                     if (innerBean.IsEnabled_Extraideauuid)
                                     {
                                         cmd.Parameters[__supercrownidea_extraideauuid].Value =
@@ -2183,53 +2169,46 @@ namespace RENNOTIA.DalSqlite
                                     {
                                         cmd.Parameters[__supercrownideasubchain_subchainid].Value =
                                             innerBean.SubchainId;
-                                        sets.Add(__supercrownideasubchain_subchainid);
                                     }
                                     if (innerBean.IsEnabled_Name)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_name].Value = innerBean.Name;
-                                        sets.Add(__supercrownideasubchain_name);
                                     }
                                     if (innerBean.IsEnabled_NameBackup)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_namebackup].Value =
                                             innerBean.NameBackup;
-                                        sets.Add(__supercrownideasubchain_namebackup);
                                     }
                                     if (innerBean.IsEnabled_NameTag)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_nametag].Value = innerBean.NameTag;
-                                        sets.Add(__supercrownideasubchain_nametag);
                                     }
                                     if (innerBean.IsEnabled_Url)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_url].Value =
                                             MyTools.GetFormatUrl(innerBean.Url);
-                                        sets.Add(__supercrownideasubchain_url);
                                     }
                                     if (innerBean.IsEnabled_UrlBackup)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_urlbackup].Value =
                                             innerBean.UrlBackup;
-                                        sets.Add(__supercrownideasubchain_urlbackup);
                                     }
                                     if (innerBean.IsEnabled_UrlTag)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_urltag].Value = innerBean.UrlTag;
-                                        sets.Add(__supercrownideasubchain_urltag);
                                     }
                                     if (innerBean.IsEnabled_Rank)
                                     {
                                         cmd.Parameters[__supercrownideasubchain_rank].Value = innerBean.Rank;
-                                        sets.Add(__supercrownideasubchain_rank);
                                     }
-
-                                    if (sets.Count == 0) continue;
-                                    cmd.CommandText = "UPDATE [SuperCrownideaSubchain] SET " +
-                                        string.Join(",", sets.ConvertAll(c => c + "=@" + c).ToArray()) +
-                                        " WHERE " + __supercrownidea_extraideauuid + "=@" + __supercrownidea_extraideauuid +
-                                        " AND " + __supercrownideasubchain_subchainuuid + "=@" +
-                                        __supercrownideasubchain_subchainuuid;
+                                    cmd.Parameters[__supercrownideasubchain_subchainid + "_Enabled"].Value = innerBean.IsEnabled_SubchainId;
+                                    cmd.Parameters[__supercrownideasubchain_name + "_Enabled"].Value = innerBean.IsEnabled_Name;
+                                    cmd.Parameters[__supercrownideasubchain_namebackup + "_Enabled"].Value = innerBean.IsEnabled_NameBackup;
+                                    cmd.Parameters[__supercrownideasubchain_nametag + "_Enabled"].Value = innerBean.IsEnabled_NameTag;
+                                    cmd.Parameters[__supercrownideasubchain_url + "_Enabled"].Value = innerBean.IsEnabled_Url;
+                                    cmd.Parameters[__supercrownideasubchain_urlbackup + "_Enabled"].Value = innerBean.IsEnabled_UrlBackup;
+                                    cmd.Parameters[__supercrownideasubchain_urltag + "_Enabled"].Value = innerBean.IsEnabled_UrlTag;
+                                    cmd.Parameters[__supercrownideasubchain_rank + "_Enabled"].Value = innerBean.IsEnabled_Rank;
                                     cmd.ExecuteNonQuery();
                                 }
                             }
@@ -2251,6 +2230,10 @@ namespace RENNOTIA.DalSqlite
                         cmd.Parameters.Add(new SQLiteParameter(__supercrownideapic_picurltag));
                         cmd.Parameters.Add(new SQLiteParameter(__supercrownideapic_piccdnurl));
                         cmd.Parameters.Add(new SQLiteParameter(__supercrownideapic_picType));
+                        foreach (string name in new string[] { __supercrownideapic_picId, __supercrownideapic_pic, __supercrownideapic_picbackup, __supercrownideapic_pictag, __supercrownideapic_picUrl, __supercrownideapic_picurlbackup, __supercrownideapic_picurltag, __supercrownideapic_piccdnurl, __supercrownideapic_picType })
+                        {
+                            cmd.Parameters.Add(new SQLiteParameter(name + "_Enabled"));
+                        }
                         cmd.Prepare();
                         foreach (var listBean in list)
                         {
@@ -2259,7 +2242,6 @@ namespace RENNOTIA.DalSqlite
                                 foreach (var innerBean in listBean.PicList)
                                 {
                                     foreach (SQLiteParameter p in cmd.Parameters) p.Value = null;
-                                    var sets = new List<string>();
                                     if (innerBean.IsEnabled_Extraideauuid)
                                     {
                                         cmd.Parameters[__supercrownidea_extraideauuid].Value =
@@ -2274,55 +2256,50 @@ namespace RENNOTIA.DalSqlite
                                     if (innerBean.IsEnabled_PicId)
                                     {
                                         cmd.Parameters[__supercrownideapic_picId].Value = innerBean.PicId;
-                                        sets.Add(__supercrownideapic_picId);
                                     }
                                     if (innerBean.IsEnabled_Pic)
                                     {
                                         cmd.Parameters[__supercrownideapic_pic].Value = innerBean.Pic;
-                                        sets.Add(__supercrownideapic_pic);
                                     }
                                     if (innerBean.IsEnabled_PicBackup)
                                     {
                                         cmd.Parameters[__supercrownideapic_picbackup].Value = innerBean.PicBackup;
-                                        sets.Add(__supercrownideapic_picbackup);
                                     }
                                     if (innerBean.IsEnabled_PicTag)
                                     {
                                         cmd.Parameters[__supercrownideapic_pictag].Value = innerBean.PicTag;
-                                        sets.Add(__supercrownideapic_pictag);
                                     }
                                     if (innerBean.IsEnabled_PicUrl)
                                     {
                                         cmd.Parameters[__supercrownideapic_picUrl].Value =
                                             MyTools.GetFormatUrl(innerBean.PicUrl);
-                                        sets.Add(__supercrownideapic_picUrl);
                                     }
                                     if (innerBean.IsEnabled_PicUrlBackup)
                                     {
                                         cmd.Parameters[__supercrownideapic_picurlbackup].Value =
                                             innerBean.PicUrlBackup;
-                                        sets.Add(__supercrownideapic_picurlbackup);
                                     }
                                     if (innerBean.IsEnabled_PicUrlTag)
                                     {
                                         cmd.Parameters[__supercrownideapic_picurltag].Value = innerBean.PicUrlTag;
-                                        sets.Add(__supercrownideapic_picurltag);
                                     }
                                     if (innerBean.IsEnabled_PicCdnUrl)
                                     {
                                         cmd.Parameters[__supercrownideapic_piccdnurl].Value = innerBean.PicCdnUrl;
-                                        sets.Add(__supercrownideapic_piccdnurl);
                                     }
                                     if (innerBean.IsEnabled_PicType)
                                     {
                                         cmd.Parameters[__supercrownideapic_picType].Value = innerBean.PicType;
-                                        sets.Add(__supercrownideapic_picType);
                                     }
-                                    if (sets.Count == 0) continue;
-                                    cmd.CommandText = "UPDATE [SuperCrownideaPic] SET " +
-                                        string.Join(",", sets.ConvertAll(c => c + "=@" + c).ToArray()) +
-                                        " WHERE " + __supercrownidea_extraideauuid + "=@" + __supercrownidea_extraideauuid +
-                                        " AND " + __supercrownideapic_picuuid + "=@" + __supercrownideapic_picuuid;
+                                    cmd.Parameters[__supercrownideapic_picId + "_Enabled"].Value = innerBean.IsEnabled_PicId;
+                                    cmd.Parameters[__supercrownideapic_pic + "_Enabled"].Value = innerBean.IsEnabled_Pic;
+                                    cmd.Parameters[__supercrownideapic_picbackup + "_Enabled"].Value = innerBean.IsEnabled_PicBackup;
+                                    cmd.Parameters[__supercrownideapic_pictag + "_Enabled"].Value = innerBean.IsEnabled_PicTag;
+                                    cmd.Parameters[__supercrownideapic_picUrl + "_Enabled"].Value = innerBean.IsEnabled_PicUrl;
+                                    cmd.Parameters[__supercrownideapic_picurlbackup + "_Enabled"].Value = innerBean.IsEnabled_PicUrlBackup;
+                                    cmd.Parameters[__supercrownideapic_picurltag + "_Enabled"].Value = innerBean.IsEnabled_PicUrlTag;
+                                    cmd.Parameters[__supercrownideapic_piccdnurl + "_Enabled"].Value = innerBean.IsEnabled_PicCdnUrl;
+                                    cmd.Parameters[__supercrownideapic_picType + "_Enabled"].Value = innerBean.IsEnabled_PicType;
                                     cmd.ExecuteNonQuery();
                                 }
                             }

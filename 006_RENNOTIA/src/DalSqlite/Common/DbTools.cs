@@ -877,6 +877,15 @@ namespace RENNOTIA.DalSqlite.Common
             return sql.ToString() + sqlChild.ToString();
         }
 
+        /// <summary>
+        /// One SET item of an update whose columns are each switched by a parameter: writes @column
+        /// when @column_Enabled is 1, and otherwise keeps the stored value.
+        /// </summary>
+        public static string EnabledColumnSet(string column)
+        {
+            return column + "=CASE WHEN @" + column + "_Enabled=1 THEN @" + column + " ELSE " + column + " END,";
+        }
+
         public static string LimitToString(SqlLimit limit)
         {
             if (limit == null)
