@@ -269,7 +269,7 @@ namespace RENNOTIA.DalSqlite
                     .Append(wheres)
                     .Append(DbTools.SortToString(sorts))
                     .Append(DbTools.GroupToString(group))
-                    .Append(" ").Append(DbTools.LimitToString(limit));
+                    .Append(DbTools.LimitToString(limit));
                 SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlString.ToString()))
                 {

@@ -419,7 +419,7 @@ namespace RENNOTIA.DalSqlite
                 queryString.Append(wheres);
                 queryString.Append(MyTools.SortToString(sorts));
                 queryString.Append(MyTools.GroupToString(group));
-                queryString.Append(" ").Append(MyTools.LimitToString(limit));
+                queryString.Append(MyTools.LimitToString(limit));
 
                 DalSqlite.Common.ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader readerCrownCommonKey = DalSqlite.Common.ManagerSqlite.GetSQLiteDataReader(key, queryString.ToString(), null))

@@ -142,7 +142,7 @@ namespace RENNOTIA.DalSqlite
             try
             {
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
-                sbr = new StringBuilder("SELECT * FROM [SuperCrownKeyword] ").Append(wheres).Append(DbTools.GroupToString(group)).Append(DbTools.SortToString(sorts)).Append(" " + DbTools.LimitToString(limit));
+                sbr = new StringBuilder("SELECT * FROM [SuperCrownKeyword] ").Append(wheres).Append(DbTools.GroupToString(group)).Append(DbTools.SortToString(sorts)).Append(DbTools.LimitToString(limit));
                 SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
 
                 using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sbr.ToString(), null))

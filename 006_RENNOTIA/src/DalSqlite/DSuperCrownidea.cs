@@ -471,7 +471,7 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
                 queryString.Append("SELECT * FROM [SuperCrownidea] ").Append(wheres).Append(DbTools.GroupToString(group))
-                        .Append(DbTools.SortToString(sorts)).Append(" " + DbTools.LimitToString(limit));
+                        .Append(DbTools.SortToString(sorts)).Append(DbTools.LimitToString(limit));
 
                 var conn = ManagerConnection.GetSQLiteConnection(key);
 

@@ -155,7 +155,7 @@ namespace RENNOTIA.DalSqlite
                 queryString.Append(wheres);
                 queryString.Append(MyTools.GroupToString(group));
                 queryString.Append(MyTools.SortToString(sorts));
-                queryString.Append(" " + MyTools.LimitToString(limit));
+                queryString.Append(MyTools.LimitToString(limit));
                 SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader sqlite = ManagerSqlite.GetSQLiteDataReader(key, queryString.ToString()))
                 {

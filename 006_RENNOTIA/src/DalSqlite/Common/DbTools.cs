@@ -898,7 +898,7 @@ namespace RENNOTIA.DalSqlite.Common
             {
                 return string.Empty;
             }
-            return "limit " + limit.StartLine.ToString() + "," + limit.EndLine.ToString();
+            return " limit " + limit.StartLine.ToString() + "," + limit.EndLine.ToString();
         }
 
         public static string GroupToString(SqlGroup group)

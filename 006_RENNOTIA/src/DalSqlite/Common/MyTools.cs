@@ -753,7 +753,7 @@ namespace RENNOTIA.DalSqlite.Common
 			{
 				result = string.Concat(new object[]
 				{
-					"limit ",
+					" limit ",
 					limit.StartLine,
 					",",
 					limit.EndLine
