@@ -575,9 +575,9 @@ namespace RENNOTIA.DalSqlite.Interface
                 // value for either argument returns all rows.
                 queryString.Append(string.Format(" limit {0},{1}", (pageNo - 1) * pageSize, pageSize));
             }
-            // The parameters collected from wheres are not passed on, so any placeholders
-            // GetWhereWithAndPrefix writes get no values here.
-            List<MKeyWord> list = GetModelBySQL(key, queryString.ToString(), null);
+            // The parameters collected from wheres are passed on, so any placeholders
+            // GetWhereWithAndPrefix writes get their values here.
+            List<MKeyWord> list = GetModelBySQL(key, queryString.ToString(), ps);
             return list;
         }
         private List<MKeyWord> GetModelBySQL(DBKey key, string sql, List<SQLiteParameter> ps)
@@ -1632,6 +1632,10 @@ namespace RENNOTIA.DalSqlite.Interface
                     updateAsyncCallbackEvnet(new MyAsyncResult(result));
                 }
             }
+            finally
+            {
+                cmd.Dispose();
+            }
             }
         }
 
@@ -1731,7 +1735,7 @@ namespace RENNOTIA.DalSqlite.Interface
                                                  ,RCost,RCpc,RClick,RImpression,RCtr,TagBackup
                                                  ,PriceBackup,VisitUrlBackup,MobileVisitUrlBackup
                                                  ,MatchTypeBackup,PauseBackup,IsGroupPriceBackup
-                                                 ,NotShowReason,NotInsertReason,AuditFailedReason,Color,ColorBackup,ColorTag
+                                                 ,NotShowReason,NotInsertReason,AuditFailedReason,Color,ColorBackup,ColorTag,ClickValue
                                                  ,AppInvokeUrl,AppInvokeUrlBackup,AppInvokeUrlTag,AppPackage,AppPackageBackup,AppPackageTag) 
                                           VALUES (@KeyWorduuid,@Planuuid,@Groupuuid,@CpcPlanId
                                                 ,@GroupID,@CpcId,@IsNew,@LocalState
@@ -1743,13 +1747,14 @@ namespace RENNOTIA.DalSqlite.Interface
                                                 ,@CreateTime,@UpdateTime,@RCost,@RCpc,@RClick
                                                 ,@RImpression,@RCtr,@TagBackup,@PriceBackup
                                                 ,@VisitUrlBackup,@MobileVisitUrlBackup,@MatchTypeBackup
-                                                ,@PauseBackup,@IsGroupPriceBackup,@NotShowReason,@NotInsertReason,@AuditFailedReason,@Color,@ColorBackup,@ColorTag
+                                                ,@PauseBackup,@IsGroupPriceBackup,@NotShowReason,@NotInsertReason,@AuditFailedReason,@Color,@ColorBackup,@ColorTag,@ClickValue
                                                 ,@AppInvokeUrl,@AppInvokeUrlBackup,@AppInvokeUrlTag,@AppPackage,@AppPackageBackup,@AppPackageTag);";
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
             List<SQLiteParameter> updatePara = new List<SQLiteParameter>();
             using (SQLiteCommand cmd1 = new SQLiteCommand())//初始化command对象
+            using (SQLiteTransaction recommitTransaction = conn.BeginTransaction())
             {
-                cmd1.Transaction = conn.BeginTransaction();
+                cmd1.Transaction = recommitTransaction;
                 cmd1.Connection = conn;
                 cmd1.CommandText = updateSql;
                 cmd1.ExecuteNonQuery();
@@ -1808,6 +1813,7 @@ namespace RENNOTIA.DalSqlite.Interface
                     cmd1.Parameters.Add(new SQLiteParameter("Color", m.Color));
                     cmd1.Parameters.Add(new SQLiteParameter("ColorBackup", m.ColorBackup));
                     cmd1.Parameters.Add(new SQLiteParameter("ColorTag", (int)m.ColorTag));
+                    cmd1.Parameters.Add(new SQLiteParameter("ClickValue", m.ClickValue));
                     cmd1.Parameters.Add(new SQLiteParameter("AppInvokeUrl", m.AppInvokeUrl));
                     cmd1.Parameters.Add(new SQLiteParameter("AppInvokeUrlBackup", m.AppInvokeUrlBackup));
                     cmd1.Parameters.Add(new SQLiteParameter("AppInvokeUrlTag", (int)m.AppInvokeUrlTag));
@@ -2194,7 +2200,7 @@ namespace RENNOTIA.DalSqlite.Interface
             DbTools.GetWhereWithAndPrefix(wheres, ref sql, ref ps);
 
             List<int> list = new List<int>();
-            using (SQLiteDataReader sdr = ManagerSqlite.GetSQLiteDataReader(key, sql.ToString(), null))
+            using (SQLiteDataReader sdr = ManagerSqlite.GetSQLiteDataReader(key, sql.ToString(), ps.ToArray()))
             {
                 int ordinal = sdr.GetOrdinal(EKeyWord.KeyWorduuid.ToString());
                 while (sdr.Read())
@@ -2311,14 +2317,16 @@ namespace RENNOTIA.DalSqlite.Interface
                     cmd.CommandText = sql.ToString();
                     cmd.Prepare();
                     // The transaction is committed right after the reader opens, and rows are read
-                    // afterwards. The reader is not disposed here.
-                    SQLiteDataReader sr = cmd.ExecuteReader();
-                    transaction.Commit();
-                    while (sr.Read())
+                    // afterwards. The reader is disposed when reading ends.
+                    using (SQLiteDataReader sr = cmd.ExecuteReader())
                     {
-                        // Each distinct value is read as int and kept in a set. The column must
-                        // therefore hold values MyConvert.ToInt accepts.
-                        list.Add(MyConvert.ToInt(sr[column.ToString()]));
+                        transaction.Commit();
+                        while (sr.Read())
+                        {
+                            // Each distinct value is read as int and kept in a set. The column must
+                            // therefore hold values MyConvert.ToInt accepts.
+                            list.Add(MyConvert.ToInt(sr[column.ToString()]));
+                        }
                     }
                 }
             }
@@ -2367,6 +2375,7 @@ namespace RENNOTIA.DalSqlite.Interface
                                                   left join [group] g on k.Groupuuid= g.Groupuuid
                                                   where k.localstate<>0 and k.tag<>0 and  k.planuuid  in (" + ToParameterNames("p", planuuids == null ? null : planuuids.ToArray(), ps) + ")";
             cmd.Parameters.AddRange(ps.ToArray());
+            using (cmd)
             using (SQLiteDataReader sdr = cmd.ExecuteReader())
             {
 
@@ -2399,6 +2408,7 @@ namespace RENNOTIA.DalSqlite.Interface
             // are absent from the result, not present with a count of "0".
             cmd.CommandText = "select status, count(1) as sc from keyword where status in (" + ToParameterNames("s", statusList == null ? null : statusList.ToArray(), ps) + ") group by status";
             cmd.Parameters.AddRange(ps.ToArray());
+            using (cmd)
             using (SQLiteDataReader sdr = cmd.ExecuteReader())
             {
 
