@@ -784,7 +784,7 @@ namespace RENNOTIA.DalSqlite.Interface
                 cacheCommandText.Append($" limit {(pageNo - 1) * pageSize},{pageSize}");
             }
 
-            var r = GetModelBySQL(key, cacheCommandText.ToString(), null);
+            var r = GetModelBySQL(key, cacheCommandText.ToString(), ps);
 
             return r;
         }
@@ -1291,7 +1291,7 @@ namespace RENNOTIA.DalSqlite.Interface
             eventArgs.Tag = EnumUpdateQualityProgressType.Keyword;
 
             var sqliteConnection = ManagerConnection.GetSQLiteConnection(key);
-            var command = sqliteConnection.CreateCommand();
+            using (var command = sqliteConnection.CreateCommand())
             //开启事务
             using (DbTransaction sqliteTransaction = sqliteConnection.BeginTransaction())
             {
@@ -1736,11 +1736,11 @@ namespace RENNOTIA.DalSqlite.Interface
                         }
                         if (mKeyWord1.IsEnabled_CreateTime)
                         {
-                            command.Parameters[i++].Value = mKeyWord1.CreateTime;
+                            command.Parameters[i++].Value = mKeyWord1.CreateTime.ToString("s");
                         }
                         if (mKeyWord1.IsEnabled_UpdateTime)
                         {
-                            command.Parameters[i++].Value = mKeyWord1.UpdateTime;
+                            command.Parameters[i++].Value = mKeyWord1.UpdateTime.ToString("s");
                         }
                         if (mKeyWord1.IsEnabled_RCost)
                         {
@@ -1991,10 +1991,10 @@ namespace RENNOTIA.DalSqlite.Interface
 
             var sqliteConnection = ManagerConnection.GetSQLiteConnection(key);
             using (var command = new SQLiteCommand())
+            using (command.Transaction = sqliteConnection.BeginTransaction())
             {
                 // The transaction is opened before the Tag update, so the update and all the
                 // inserts commit or roll back together.
-                command.Transaction = sqliteConnection.BeginTransaction();
                 command.Connection = sqliteConnection;
                 command.CommandText = sql;
                 command.ExecuteNonQuery();
@@ -2425,7 +2425,7 @@ namespace RENNOTIA.DalSqlite.Interface
             MyTools.GetWhereWithAndPrefix(wheres, ref stringBuilder0, ref ps);
 
             List<int> uuids = new List<int>();
-            using (var reader = ManagerSqlite.GetSQLiteDataReader(key, stringBuilder0.ToString(), null))
+            using (var reader = ManagerSqlite.GetSQLiteDataReader(key, stringBuilder0.ToString(), ps.ToArray()))
             {
                 int index = reader.GetOrdinal(EKeyWord.KeyWorduuid.ToString());
                 while (reader.Read())
@@ -2535,11 +2535,13 @@ namespace RENNOTIA.DalSqlite.Interface
                         command.CommandText = sb.ToString();
                         command.Prepare();
 
-                        var reader = command.ExecuteReader();
-                        transaction.Commit();
-                        while (reader.Read())
+                        using (var reader = command.ExecuteReader())
                         {
-                            list.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            transaction.Commit();
+                            while (reader.Read())
+                            {
+                                list.Add(MyConvert.ToInt(reader[column.ToString()]));
+                            }
                         }
                     }
                 }
