@@ -39,7 +39,8 @@ namespace RENNOTIA.DalSqlite.Implements
         {
             List<MCheckFailedModel> mlist = new List<MCheckFailedModel>();
             SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(dbKey);
-            SQLiteCommand cmd = new SQLiteCommand(conn);
+            using (SQLiteCommand cmd = new SQLiteCommand(conn))
+            {
             List<string> paramNames = new List<string>();
             foreach (string uuid in planuuids)
             {
@@ -65,6 +66,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     mcf.name = reader["cpcplanname"].ToString();
                     mlist.Add(mcf);
                 }
+            }
             }
             return mlist;
         }
