@@ -625,6 +625,8 @@ namespace RENNOTIA.DalSqlite.Interface
                 try
                 {
                     List<string> t_insertStyleuuidList = new List<string>();
+                    // One Styleuuid per style, shared by its pictures and its style row.
+                    Queue<string> t_styleuuidQueue = new Queue<string>();
 
 
                     string style_styleUUID = EInputStyle.Styleuuid.ToString();
@@ -688,13 +690,15 @@ namespace RENNOTIA.DalSqlite.Interface
                         cmd.Parameters.Add(new SQLiteParameter(pic_piccdnurl));
                         foreach (MInputStyle inputstyle in list)
                         {
+                            //空的StyleUUID，从uuidgenarate中获取
+                            string t_styleuuid = string.IsNullOrEmpty(inputstyle.Styleuuid) ?
+                                UUIDGenerator.NewUUID(key, UUIDGeneratorType.InputStyle) : inputstyle.Styleuuid;
+                            t_styleuuidQueue.Enqueue(t_styleuuid);
                             // Every style must have a non-null PicList. A null list throws, and
                             // everything inserted so far is rolled back.
                             foreach (MInputStylePic inputstylepic in inputstyle.PicList)
                             {
-                                //空的StyleUUID，从uuidgenarate中获取
-                                cmd.Parameters[style_styleUUID].Value = string.IsNullOrEmpty(inputstyle.Styleuuid) ?
-                                    UUIDGenerator.NewUUID(key, UUIDGeneratorType.InputStyle) : inputstyle.Styleuuid;
+                                cmd.Parameters[style_styleUUID].Value = t_styleuuid;
 
                                 // A missing picture uuid is replaced with a new GUID for this row
                                 // only. The model keeps its empty value.
@@ -773,10 +777,9 @@ namespace RENNOTIA.DalSqlite.Interface
                         cmd.Prepare();
                         foreach (MInputStyle inputstyle in list)
                         {
-                            // An empty Styleuuid gets a newly generated value here, just as in the
-                            // picture loop. The model is not updated with it.
-                            cmd.Parameters[style_styleUUID].Value = string.IsNullOrEmpty(inputstyle.Styleuuid) ?
-                                UUIDGenerator.NewUUID(key, UUIDGeneratorType.InputStyle) : inputstyle.Styleuuid;
+                            // An empty Styleuuid uses the value generated for it in the picture
+                            // loop. The model is not updated with it.
+                            cmd.Parameters[style_styleUUID].Value = t_styleuuidQueue.Dequeue();
 
                             cmd.Parameters[style_styleID].Value = inputstyle.StyleId;
                             cmd.Parameters[style_mainTitle].Value = inputstyle.MainTitle;
@@ -895,13 +898,12 @@ namespace RENNOTIA.DalSqlite.Interface
                     string pic_piccdnurl = EInputStylePic.PicCdnUrl.ToString();
                     #region InputStylePic修改消息
                     StringBuilder sqlStr = new StringBuilder();
-                    // All four picture columns are always part of the SET clause, whatever the
-                    // picture's flags say.
+                    // Each picture column is written only when the picture's flag for it is on.
                     sqlStr.Append("UPDATE [InputStylePic] SET ");
-                    sqlStr.Append(pic_pic + "=@" + pic_pic + ",");
-                    sqlStr.Append(pic_picbackup + "=@" + pic_picbackup + ",");
-                    sqlStr.Append(pic_pictag + "=@" + pic_pictag + ",");
-                    sqlStr.Append(pic_piccdnurl + "=@" + pic_piccdnurl + ",");
+                    sqlStr.Append(DbTools.EnabledColumnSet(pic_pic));
+                    sqlStr.Append(DbTools.EnabledColumnSet(pic_picbackup));
+                    sqlStr.Append(DbTools.EnabledColumnSet(pic_pictag));
+                    sqlStr.Append(DbTools.EnabledColumnSet(pic_piccdnurl));
                     // The last picture column leaves a trailing comma, which is removed before the
                     // WHERE clause is added.
                     if (sqlStr.ToString().EndsWith(","))
@@ -921,6 +923,10 @@ namespace RENNOTIA.DalSqlite.Interface
                         cmd.Parameters.Add(new SQLiteParameter(pic_picbackup));
                         cmd.Parameters.Add(new SQLiteParameter(pic_pictag));
                         cmd.Parameters.Add(new SQLiteParameter(pic_piccdnurl));
+                        foreach (string name in new[] { pic_pic, pic_picbackup, pic_pictag, pic_piccdnurl })
+                        {
+                            cmd.Parameters.Add(new SQLiteParameter(name + "_Enabled"));
+                        }
                         cmd.Prepare();
                         // Styles with a null or empty PicList are skipped in this pass.
                         foreach (MInputStyle inputstyle in list)
@@ -929,9 +935,9 @@ namespace RENNOTIA.DalSqlite.Interface
                             {
                                 foreach (MInputStylePic inputstylepic in inputstyle.PicList)
                                 {
-                                    // The command is shared by every picture. A parameter whose
-                                    // flag is off keeps the value bound for the previous picture,
-                                    // or null for the first picture.
+                                    // The command is shared by every picture. A picture column
+                                    // whose flag is off keeps its stored value, whatever value is
+                                    // still bound for it.
                                     if (inputstylepic.IsEnabled_Styleuuid)
                                     {
                                         cmd.Parameters[style_styleUUID].Value = string.IsNullOrEmpty(inputstylepic.Styleuuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.InputStyle) : inputstylepic.Styleuuid;
@@ -956,6 +962,10 @@ namespace RENNOTIA.DalSqlite.Interface
                                     {
                                         cmd.Parameters[pic_piccdnurl].Value = inputstylepic.PicCdnUrl;
                                     }
+                                    cmd.Parameters[pic_pic + "_Enabled"].Value = inputstylepic.IsEnabled_Pic;
+                                    cmd.Parameters[pic_picbackup + "_Enabled"].Value = inputstylepic.IsEnabled_PicBackup;
+                                    cmd.Parameters[pic_pictag + "_Enabled"].Value = inputstylepic.IsEnabled_PicTag;
+                                    cmd.Parameters[pic_piccdnurl + "_Enabled"].Value = inputstylepic.IsEnabled_PicCdnUrl;
                                     cmd.ExecuteNonQuery();
                                 }
                             }
@@ -1092,9 +1102,13 @@ namespace RENNOTIA.DalSqlite.Interface
                 catch (Exception ex)
                 {
                     MyLog.DalSqlite.Print.Debug("Rollback Update InputStyle", ex);
-                    // A failure is rolled back and logged only. No callback fires and nothing is
-                    // thrown, so the caller cannot tell that the update failed.
+                    // A failure is rolled back and logged, and the callback reports the failure.
                     dbTrans.Rollback();
+                    result.State = MyAsyncCallbackModel.StateType.ExceptionAll;
+                    if (UpdateAsyncCallbackEvent != null)
+                    {
+                        UpdateAsyncCallbackEvent.Invoke(new MyAsyncResult(result));
+                    }
                 }
             }
             }
