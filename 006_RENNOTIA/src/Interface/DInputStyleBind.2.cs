@@ -86,6 +86,7 @@ namespace RENNOTIA.DalSqlite.Interface
 			SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(aDbkey);
 			using (DbTransaction transaction = connection.BeginTransaction())
 			{
+				bool committed = false;
 				try
 				{
 					HashSet<string> euuids = new HashSet<string>();
@@ -197,11 +198,12 @@ namespace RENNOTIA.DalSqlite.Interface
 
 					MyLog.DalSqlite.Print.Debug("Commit Insert InputStyleBind");
 					transaction.Commit();
+					committed = true;
 					MyLog.DalSqlite.Print.Debug("End Insert InputStyleBind");
 
 				    // Tag counts are refreshed only after the commit, so the refresh reads the
-				    // rows just inserted. If the refresh throws, the catch below calls Rollback on
-				    // a transaction that has already been committed.
+				    // rows just inserted. If the refresh throws, the catch below skips Rollback
+				    // because the transaction has already been committed.
 				    if (euuids != null && euuids.Count > 0)
 				    {
 				        DOther.UpdateTagCountV2(aDbkey, euuids.ToList());
@@ -220,7 +222,10 @@ namespace RENNOTIA.DalSqlite.Interface
 				catch (System.Exception ex)
 				{
 					MyLog.DalSqlite.Print.Debug("Rollback Insert inputStyleBind", ex);
-					transaction.Rollback();
+					if (!committed)
+					{
+						transaction.Rollback();
+					}
 					result.State = MyAsyncCallbackModel.StateType.Error;
 
 					// 异常回调
@@ -263,6 +268,7 @@ namespace RENNOTIA.DalSqlite.Interface
 				// The same where list is turned into SQL for both the delete and the group-uuid
 				// lookup, so both act on the same rows.
 				DbTools.GetWhere(wheres, ref sbDelete, ref pDelete);
+				bool committed = false;
 
 				try
 				{
@@ -278,6 +284,7 @@ namespace RENNOTIA.DalSqlite.Interface
 					ManagerSqlite.ExecuteNonQuery(key, sbDelete.ToString(), pDelete.ToArray());
 					MyLog.DalSqlite.Print.Debug("Commit Delete InputStyleBind");
 					transaction.Commit();
+					committed = true;
 					MyLog.DalSqlite.Print.Debug("End Delete InputStyleBind");
 
 					result.State = MyAsyncCallbackModel.StateType.Compeleted;
@@ -300,7 +307,10 @@ namespace RENNOTIA.DalSqlite.Interface
 				catch (System.Exception ex)
 				{
 					MyLog.DalSqlite.Print.Debug("Rollback Delete InputStyleBind " + sbDelete.ToString(), ex);
-					transaction.Rollback();
+					if (!committed)
+					{
+						transaction.Rollback();
+					}
 					result.State = MyAsyncCallbackModel.StateType.Error;
 					if (DeleteAsyncCallbackEvnet != null)
 					{
@@ -423,9 +433,9 @@ namespace RENNOTIA.DalSqlite.Interface
 		/// <returns></returns>
 		public DataTable GetTabllAll(DBKey key, List<SqlWhere> wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit)
 		{
-			// Sorting, grouping and limit are not passed on, so the table holds every row that
-			// matches the wheres, in the order the database returns them.
-			List<MInputStyleBind> list = this.GetList(key, wheres, null, null, null);
+			// Sorting, grouping and limit are passed on to the list query, which decides the
+			// rows of the table and their order.
+			List<MInputStyleBind> list = this.GetList(key, wheres, sorts, group, limit);
 
 			List<SQLiteParameter> pSelect = new List<SQLiteParameter>();
 			StringBuilder strSql = new StringBuilder();
@@ -553,6 +563,7 @@ namespace RENNOTIA.DalSqlite.Interface
 			{
 			using (DbTransaction transaction = connection.BeginTransaction())
 			{
+				bool committed = false;
 				try
 				{
                     HashSet<string> euuids = new HashSet<string>();
@@ -668,6 +679,7 @@ namespace RENNOTIA.DalSqlite.Interface
 
 					MyLog.DalSqlite.Print.Warn("Commit Update InputStyleBind");
 					transaction.Commit();
+					committed = true;
 					MyLog.DalSqlite.Print.Warn("End Update InputStyleBind");
 					result.State = MyAsyncCallbackModel.StateType.Compeleted;
 					result.CurrentNumber = result.Totality;
@@ -678,8 +690,8 @@ namespace RENNOTIA.DalSqlite.Interface
 					}
 
                     // Unlike Insert and Delete, the Compeleted callback fires before the tag-count
-                    // refresh here. Failures in the update are logged only, with no error callback
-                    // and no exception for the caller.
+                    // refresh here. Failures in the update are logged and reported through the
+                    // Error callback, with no exception for the caller.
                     if (euuids != null && euuids.Count > 0)
                     {
                         DOther.UpdateTagCountV2(key, euuids.ToList());
@@ -688,7 +700,15 @@ namespace RENNOTIA.DalSqlite.Interface
 				catch (System.Exception ex)
 				{
 					MyLog.DalSqlite.Print.Debug("Rollback Update InputStyleBind", ex);
-					transaction.Rollback();
+					if (!committed)
+					{
+						transaction.Rollback();
+					}
+					result.State = MyAsyncCallbackModel.StateType.Error;
+					if (UpdateAsyncCallbackEvent != null)
+					{
+						UpdateAsyncCallbackEvent( new MyAsyncResult(result) );
+					}
 				}
 				finally
 				{
