@@ -124,8 +124,8 @@ namespace RENNOTIA.DalSqlite.Interface
 
             try
             {
-                SQLiteDataAdapter adpt = new SQLiteDataAdapter(cmd);
-                adpt.Fill(dt);
+                using (SQLiteDataAdapter adpt = new SQLiteDataAdapter(cmd))
+                    adpt.Fill(dt);
                 foreach (DataRow dr in dt.Rows)
                 {
                     cols.Add(dr["name"].ToString());
@@ -139,6 +139,7 @@ namespace RENNOTIA.DalSqlite.Interface
             }
             finally
             {
+                cmd.Dispose();
                 MyLog.DalSqlite.Print.Debug("End GetTableColumns");
             }
 
