@@ -50,11 +50,11 @@ namespace RENNOTIA.Bll
                     this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                     return;
                 }
-                // A missing file returns early and is neither counted in parsedTypeDic nor added
-                // to fileFolders. If any expected file is absent, the final success report and the
-                // folder cleanup never happen.
+                // A missing file skips parsing and is reported as a failure at the unzip stage,
+                // but its type is still counted so the final report and folder cleanup can run.
                 if (!File.Exists(file.FileName))
-                    return;
+                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Failure, EnumProgressType.ParseAccountCancelAtUnzip);
+                else
                 switch (file.Type)
                 {
                     case Servers.ServiceAccountSplitDownload.DownType.PCCrown:
@@ -313,6 +313,7 @@ namespace RENNOTIA.Bll
                             {
                                 MyLog.APIMelrorix.Print.Error("删除历史数据异常:", exception);
                                 this.AsyncDownCallbackMethod(null, EnumState.Failure, EnumProgressType.DeleteAccountCancel);
+                                break;
                             }
                             // savedCpcCount is set back to zero before a new account is parsed.
                             this.savedCpcCount = 0;
