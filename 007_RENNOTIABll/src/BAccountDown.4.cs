@@ -674,8 +674,7 @@ namespace RENNOTIA.Bll
 
                                 #region 事件触发
                                 result.State = MyAsyncCallbackModel.StateType.Doing;
-                                savedCpcCount += CountCpc;
-                                result.CurrentNumber = savedCpcCount;
+                                result.CurrentNumber = savedCpcCount + CountCpc;
                                 this.InsertAsyncCallbackKeyword(new MyAsyncResult(result));
                                 #endregion
 
