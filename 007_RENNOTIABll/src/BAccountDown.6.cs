@@ -235,7 +235,7 @@ namespace RENNOTIA.Bll
                                         // The image is copied into local storage only if the
                                         // exported file exists beside the CSV. The stored name is
                                         // recorded either way, even when no file was copied.
-                                        if (File.Exists(text6) && !File.Exists(nameFromCdnurl))
+                                        if (File.Exists(text6) && !File.Exists(localPath))
                                         {
                                             MyPicUtils.CopyPic(text6, localPath);
                                         }
@@ -480,7 +480,7 @@ namespace RENNOTIA.Bll
                                         string text21 = MyPicUtils.ChangeCdn2Local(text, text20);
                                         string nameFromCdnurl2 = MyPicUtils.GetNameFromCdnurl(text20);
                                         string localPath2 = BAccount.GetLocalPath(aDBKey, nameFromCdnurl2);
-                                        if (File.Exists(text21) && !File.Exists(nameFromCdnurl2))
+                                        if (File.Exists(text21) && !File.Exists(localPath2))
                                         {
                                             MyPicUtils.CopyPic(text21, localPath2);
                                         }
