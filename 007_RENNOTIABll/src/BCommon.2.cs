@@ -471,6 +471,7 @@ namespace RENNOTIA.Bll
                                 ls_ToCutdufus.Add(oldkeyword);
                                 setToCutSuperAccountIds.Add(oldkeyword.CpcId);
                                 setToCutKeywordCpcs.Add(oldkeyword.RepeatTag.ToString());
+                                setToCutGroup.Add(oldkeyword.Groupuuid);
                                 setToDelKeywordRepeatTag.Add(KeywordValue.GetKeywordRepeatTag(newKeyWord.Groupuuid, newKeyWord.Cpc).ToString());
                             }
                             var bindingDataKey = BKeyWord.BindingDataKey;
@@ -743,7 +744,7 @@ namespace RENNOTIA.Bll
             {
                 foreach (var oldIdea in aLsit)
                 {
-                    if (!aGroupID.Equals(oldIdea.GroupID) || !aPlanID.Equals(oldIdea.CpcPlanId))
+                    if (!aGroupID.Equals(oldIdea.GroupID) || !aPlanID.Equals(oldIdea.CpcPlanId) || aGroupID == 0 || aPlanID == 0)
                     {
                         isHasAddIdea = true;
 
@@ -991,8 +992,8 @@ namespace RENNOTIA.Bll
                         ErrorCodeMessage.GetMessage(errorCode);
                         return false;
                     }
-                    // Inserts go to the source key, not the target key.
-                    IoC.Get<IBigImageBusiness>().Insert(aDKeySource, item);
+                    // Inserts go to the target key.
+                    IoC.Get<IBigImageBusiness>().Insert(aDKeyTarget, item);
                 }
                 return true;
             }
@@ -1088,25 +1089,28 @@ namespace RENNOTIA.Bll
                             subschainModel.Url = MyTools.AddHttpHeader(subschainModel.Url);
                         }
 
-                        // Only the first picture is handled, so every pasted extra idea must have
-                        // at least one picture or this line throws.
-                        newIdea.PicList[0].PicUrl = MyTools.AddHttpHeader(newIdea.PicList[0].PicUrl);
-                        newIdea.PicList[0].Picuuid = null;
-                        // 移动图片---本地应用文件夹 -- 图片未修改
-                        if (aDKeyTarget.Key != aDKeySource.Key)//图片复制
+                        // Only the first picture is handled. Extra ideas without a picture skip
+                        // this part.
+                        if (newIdea.PicList != null && newIdea.PicList.Count > 0)
                         {
-                            // The part after the first '/' of the stored picture path is resolved
-                            // under the target's local folder. The source path is found by
-                            // replacing the target key with the source key in the resolved full
-                            // path.
-                            int start = oldEra.PicList[0].Pic.IndexOf('/');
-                            string newPic = BAccount.GetLocalPath(oldEra.PicList[0].Pic.Substring(start + 1, oldEra.PicList[0].Pic.Length - start - 1));
-                            string oldPic = BAccount.GetLocalPath(oldEra.PicList[0].Pic).Replace(aDKeyTarget.Key, aDKeySource.Key);
+                            newIdea.PicList[0].PicUrl = MyTools.AddHttpHeader(newIdea.PicList[0].PicUrl);
+                            newIdea.PicList[0].Picuuid = null;
+                            // 移动图片---本地应用文件夹 -- 图片未修改
+                            if (aDKeyTarget.Key != aDKeySource.Key)//图片复制
+                            {
+                                // The part after the first '/' of the stored picture path is resolved
+                                // under the target's local folder. The source path is found by
+                                // replacing the target key with the source key in the resolved full
+                                // path.
+                                int start = oldEra.PicList[0].Pic.IndexOf('/');
+                                string newPic = BAccount.GetLocalPath(oldEra.PicList[0].Pic.Substring(start + 1, oldEra.PicList[0].Pic.Length - start - 1));
+                                string oldPic = BAccount.GetLocalPath(oldEra.PicList[0].Pic).Replace(aDKeyTarget.Key, aDKeySource.Key);
 
-                            if (!File.Exists(newPic))
-                                newIdea.PicList[0].Pic = MyPicUtils.CopyPicWithMobileEnabled(oldPic, newPic, oldEra.DeviceType == (int)DeviceType.移动设备);
+                                if (!File.Exists(newPic))
+                                    newIdea.PicList[0].Pic = MyPicUtils.CopyPicWithMobileEnabled(oldPic, newPic, oldEra.DeviceType == (int)DeviceType.移动设备);
+                            }
+                            newIdea.PicList[0].Extraideauuid = newIdea.Extraideauuid;
                         }
-                        newIdea.PicList[0].Extraideauuid = newIdea.Extraideauuid;
                         newIdea.ExtraideaId = 0;
                         newIdea.LocalState = ExtraideaValue.Validate(newIdea, BAccount.CurrentAccount.domains);
                         lock (BExtraidea.bindingDataKey)
@@ -1583,8 +1587,8 @@ namespace RENNOTIA.Bll
 
         /// <summary>
         /// Returns true when the url matches at least one allowed domain. It also returns true when
-        /// the domain list is null or the url is null or empty. When withExt is false the match
-        /// list stays empty, so every url passes.
+        /// the domain list is null or the url is null or empty. When withExt is false only the
+        /// account's domains are matched.
         /// </summary>
         public static bool ValidDomainUrls(string visiturl, string[] domainUrls, bool withExt = true)
         {
@@ -1595,9 +1599,9 @@ namespace RENNOTIA.Bll
             //增加扩展域名
             var matchDomainsLst = new List<string>();
             // Two extra domains are always appended to the account's domains when withExt is set.
-            if (withExt && domainUrls != null)
+            matchDomainsLst.AddRange(domainUrls);
+            if (withExt)
             {
-                matchDomainsLst.AddRange(domainUrls);
                 matchDomainsLst.Add("xiangrikuijianzhan.com");
                 matchDomainsLst.Add("consulter-visitor.p4p.melrorix.com");
             }
