@@ -483,6 +483,7 @@ namespace RENNOTIA.Bll
                                 oldUUIDListNew.Add(keyword.KeyWorduuid);
                                 oldListNew.Add(keyword);
                                 crownKeywordIdList.Add(keyword.CpcId);
+                                insertPriceDataUuids.Add(keyword.Groupuuid);
                                 updateUrlDataUuids.Add(keyword.RepeatTag.ToString());
                                 // Computed from the destination group and the keyword text, the
                                 // same value given to RepeatTag below.
@@ -591,7 +592,7 @@ namespace RENNOTIA.Bll
                     BMobileSuperCrownkeyword.DeleteByIds(aDKeySource, deleteMSCList.ToArray());
                 }
             }
-            // Any exception here is swallowed and turned into false.
+            // Any exception here is logged and turned into false.
             try
             {
                 //添加关键词
@@ -604,7 +605,7 @@ namespace RENNOTIA.Bll
             }
             catch (Exception e)
             {
-
+                MyLog.DalSqlite.Print.Error("剪切关键词时出错", e);
             }
             return false;
         }
@@ -645,8 +646,8 @@ namespace RENNOTIA.Bll
                     //移动版相关-----------------
                     if (aDKeyTarget.AdType == MelrorixAdTypes.Mobile && aDKeySource.AdType == MelrorixAdTypes.Web)
                     {
-                        keyword.VisitUrl = string.Empty;
                         keyword.VisitUrlBackup = keyword.VisitUrl;
+                        keyword.VisitUrl = string.Empty;
                         keyword.VisitUrlTag = MelrorixEnum.ColumnState.Normal;
                         if (keyword.IsGroupPrice)
                         {
@@ -858,7 +859,7 @@ namespace RENNOTIA.Bll
             }
             catch (Exception e)
             {
-
+                MyLog.DalSqlite.Print.Error("剪切创意时出错", e);
             }
             return false;
         }
@@ -906,11 +907,11 @@ namespace RENNOTIA.Bll
                     //移动版相关-----------------
                     if (aDKeyTarget.AdType == MelrorixAdTypes.Mobile && aDKeySource.AdType == MelrorixAdTypes.Web)
                     {
-                        item.MobileVisitUrl = string.Empty;
                         item.MobileVisitUrlBackup = item.MobileVisitUrl;
+                        item.MobileVisitUrl = string.Empty;
                         item.MobileVisitUrlTag = MelrorixEnum.ColumnState.Normal;
-                        item.MobileShowUrl = string.Empty;
                         item.MobileShowUrlBackup = item.MobileShowUrl;
+                        item.MobileShowUrl = string.Empty;
                         item.MobileShowUrlTag = MelrorixEnum.ColumnState.Normal;
                         item.Preference = MelrorixEnum.IdeaPreferenceType.不显示在无线;
                         item.PreferenceBackup = item.Preference;
@@ -1235,7 +1236,7 @@ namespace RENNOTIA.Bll
                 UUIDGenerator.ExtendUUIDPool(keyDst, MelrorixEnum.UUIDGeneratorType.Plan, srcMaxPlanuuid);
                 BPlan.Insert(keyDst, srcPlanList);
             }
-            srcPlanList.Clear(); //清空计划列表
+            if (srcPlanList != null) srcPlanList.Clear(); //清空计划列表
             var srcGroupList = BGroup.GetListAll(keySrc);
             if (srcGroupList != null)
             {
