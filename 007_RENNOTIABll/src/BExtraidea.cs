@@ -1030,7 +1030,7 @@ namespace RENNOTIA.Bll
                     { 
                         Extraideauuid = modelExtraidea.Extraideauuid, 
                         Name = extraideaImp.SubchainName1,
-                        NameBackup = extraideaImp.SubchainUrl1,
+                        NameBackup = extraideaImp.SubchainName1,
                         NameTag = MelrorixEnum.ColumnState.eUpdated,
                         Url = extraideaImp.SubchainUrl1,
                         UrlBackup = extraideaImp.SubchainUrl1, 
@@ -1041,7 +1041,7 @@ namespace RENNOTIA.Bll
                     { 
                         Extraideauuid = modelExtraidea.Extraideauuid, 
                         Name = extraideaImp.SubchainName2,
-                        NameBackup = extraideaImp.SubchainUrl2,
+                        NameBackup = extraideaImp.SubchainName2,
                         NameTag = MelrorixEnum.ColumnState.eUpdated,
                         Url = extraideaImp.SubchainUrl2, 
                         UrlBackup = extraideaImp.SubchainUrl2, 
@@ -1052,7 +1052,7 @@ namespace RENNOTIA.Bll
                     { 
                         Extraideauuid = modelExtraidea.Extraideauuid, 
                         Name = extraideaImp.SubchainName3,
-                        NameBackup = extraideaImp.SubchainUrl3,
+                        NameBackup = extraideaImp.SubchainName3,
                         NameTag = MelrorixEnum.ColumnState.eUpdated,
                         Url = extraideaImp.SubchainUrl3,
                         UrlBackup = extraideaImp.SubchainUrl3, 
@@ -1063,7 +1063,7 @@ namespace RENNOTIA.Bll
                     { 
                         Extraideauuid = modelExtraidea.Extraideauuid, 
                         Name = extraideaImp.SubchainName4,
-                        NameBackup = extraideaImp.SubchainUrl4,
+                        NameBackup = extraideaImp.SubchainName4,
                         NameTag = MelrorixEnum.ColumnState.eUpdated,
                         Url = extraideaImp.SubchainUrl4,
                         UrlBackup = extraideaImp.SubchainUrl4, 
@@ -1074,7 +1074,7 @@ namespace RENNOTIA.Bll
                     { 
                         Extraideauuid = modelExtraidea.Extraideauuid, 
                         Name = extraideaImp.SubchainName5,
-                        NameBackup = extraideaImp.SubchainUrl5,
+                        NameBackup = extraideaImp.SubchainName5,
                         NameTag = MelrorixEnum.ColumnState.eUpdated,
                         Url = extraideaImp.SubchainUrl5,
                         UrlBackup = extraideaImp.SubchainUrl5, 
