@@ -588,7 +588,7 @@ namespace RENNOTIA.Bll
         {
             List<SqlWhere> eswList = new List<SqlWhere>();
 
-            SqlWhere esw = new SqlWhere() { ColumnName = EGroup.Planuuid.ToString(), Search = SearchSign.Equal, Value = planuuids.ToArray() };
+            SqlWhere esw = new SqlWhere() { ColumnName = EGroup.Planuuid.ToString(), Search = SearchSign.In, Value = planuuids.ToArray() };
             eswList.Add(esw);
 
             List<MGroup> list =  Setting.iGroup.GetList(key, eswList, null, null, null,EGroup.Planuuid,EGroup.CpcPlanId,EGroup.NegativeWords,EGroup.GroupNameBackup,EGroup.ExactNegativeWords,EGroup.PauseBackup
@@ -915,7 +915,7 @@ namespace RENNOTIA.Bll
             eswList.Add(esw2);
 
             SqlWhere esw3 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EGroup.Groupuuid.ToString(), Search = SearchSign.NotIn, Value = groupuuid.ToArray() };
-            eswList.Add(esw2);
+            eswList.Add(esw3);
 
             return Setting.iGroup.GetList(key, eswList, null, null, null);
         }
@@ -976,8 +976,9 @@ namespace RENNOTIA.Bll
 
             SqlWhere esw2 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EGroup.Planuuid.ToString(), Search = SearchSign.In, Value = planuuids.ToArray() };
 
-            SqlWhere esw3 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EGroup.Groupuuid.ToString(), Search = SearchSign.In, Value = groupuuids.ToArray() };
+            SqlWhere esw3 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EGroup.Groupuuid.ToString(), Search = SearchSign.NotIn, Value = groupuuids.ToArray() };
             eswList.Add(esw2);
+            eswList.Add(esw3);
 
             // Only groups whose LocalState is None are returned.
             SqlWhere esw4 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = EGroup.LocalState.ToString(), Search = SearchSign.Equal, Value = MelrorixEnum.ErrorCode.None };
@@ -1023,6 +1024,10 @@ namespace RENNOTIA.Bll
             {
                 // Issues one query per report row.
                 temp = GetGroupByGroupId(key, item.GroupID);
+                if (temp == null)
+                {
+                    continue;
+                }
 
                 temp.RClick = item.RClick;
                 temp.RCost = item.RCost;
@@ -1118,6 +1123,7 @@ namespace RENNOTIA.Bll
             
             //获取是否修改的状态
             bool isChecked = GroupConfig.NewGroupUpdateMode == GroupUpdateMode.NoCheck;
+            int insertedTotal = 0;
             foreach (ModelImpGroupDTO groupImp in liGroups)
             {
                 //当前异步回调执行数量++
@@ -1207,6 +1213,7 @@ namespace RENNOTIA.Bll
 
                     RepeatTag = ModelService.GroupValue.GetGroupRepeatTag(plan.Planuuid, groupImp.GroupName)
                 });
+                insertedTotal++;
 
                 //插入10000条推广组就插入数据库
                 if (insertGroups.Count % 10000 == 0)
@@ -1229,13 +1236,13 @@ namespace RENNOTIA.Bll
             sw.Stop();
             MyLog.TimeLog.Print.Debug(string.Format("入库新增的推广组：{0}个，{1}毫秒", liGroups.Count, sw.ElapsedMilliseconds));
 
-            if (result.CurrentNumber == liGroups.Count)
+            if (insertedTotal == liGroups.Count)
             {
                 imp.OpResult = "导入成功";
             }
             else
             {
-                if (insertGroups.Count == 0)
+                if (insertedTotal == 0)
                 {
                     imp.OpResult = "导入失败";
                 }
