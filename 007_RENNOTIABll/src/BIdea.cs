@@ -748,7 +748,7 @@ namespace RENNOTIA.Bll
 				if (m.MobileShowUrl != m.MobileShowUrlBackup)
 				{
 					m.MobileShowUrl = m.MobileShowUrlBackup;
-					m.IsEnabled_MobileShowUrlTag = true;
+					m.IsEnabled_MobileShowUrl = true;
 					m.MobileShowUrlTag = ColumnState.Default;
 				}
 				if (m.MobileVisitUrl != m.MobileVisitUrlBackup)
@@ -1224,6 +1224,7 @@ namespace RENNOTIA.Bll
 					ideaImp.FailedReason = "同组内创意已经存在";
 					continue;//重复 导入失败
 				}
+				allHashSet.Add(repeatTag);
 
 				// New ideas get IdeaID 0 and Tag Uploaded. The server assigns the real IdeaID, and
 				// the Uploaded tag keeps them out of the reset-to-Default rules in UpdateUrl,
@@ -1462,9 +1463,9 @@ namespace RENNOTIA.Bll
 					idea.Tag = ModelService.IdeaValue.ValidateTag(idea);
 				}
 
-				// Only ideas that end up HitForbidden are collected and written. Other rows are
-				// not saved.
-				if (idea.Tag == OnlineType.HitForbidden)// 如果修改后需要要上传：创意变成待上传
+				// Only ideas that end up HitForbidden or still Uploaded are collected and written.
+				// Other rows are not saved.
+				if (idea.Tag == OnlineType.HitForbidden || idea.Tag == OnlineType.Uploaded)// 如果修改后需要要上传：创意变成待上传
 				{
 					lstIdea.Add(idea);
 					if (bindingDataKey.ContainsKey(idea.Ideauuid))
