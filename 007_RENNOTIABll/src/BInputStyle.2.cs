@@ -532,9 +532,9 @@ namespace RENNOTIA.Bll
 
             SqlWhere sw = new SqlWhere
             {
-                ColumnName = EShadowExtraidea.Shadow.ToString(),
+                ColumnName = EInputStyle.Online.ToString(),
                 Search = SearchSign.Equal,
-                Value = OnlineType.Shadow
+                Value = (int)OnlineType.Shadow
             };
 
             wheres.Add(sw);
