@@ -1192,7 +1192,7 @@ namespace RENNOTIA.Bll
                 {
                     restoreKeyword.IsGroupPrice = restoreKeyword.IsGroupPriceBackup;
                     restoreKeyword.IsEnabled_IsGroupPrice = true;
-                    restoreKeyword.PriceTag = ColumnState.Uploaded;
+                    restoreKeyword.IsGroupPriceTag = ColumnState.Uploaded;
                 }
 
                 if (restoreKeyword.MatchType != restoreKeyword.MatchTypeBackup)
@@ -1645,7 +1645,7 @@ namespace RENNOTIA.Bll
                 // The repeat tag is derived from the group uuid and the keyword text. A tag
                 // already stored means the same keyword exists in that group.
                 var repeatTag = KeywordValue.GetKeywordRepeatTag(group.Groupuuid, keyImp.Keyword);
-                if (existUuids.Contains(keyImp.ReaptTag) || allTags.Contains(repeatTag))
+                if (existUuids.Contains(repeatTag) || allTags.Contains(repeatTag))
                 {
                     result = false;
                     keyImp.ImportResult = false;
@@ -1666,11 +1666,10 @@ namespace RENNOTIA.Bll
                     continue;
                 }
 
-                if (plan != null && plan.NegativeWords != null && plan.NegativeWords.Length > 0 &&
-                    plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0)
+                if (plan != null)
                 {
-                    if (Array.IndexOf(plan.NegativeWords, keyImp.Keyword) >= 0 ||
-                        Array.IndexOf(plan.ExactNegativeWords, keyImp.Keyword) >= 0)
+                    if ((plan.NegativeWords != null && Array.IndexOf(plan.NegativeWords, keyImp.Keyword) >= 0) ||
+                        (plan.ExactNegativeWords != null && Array.IndexOf(plan.ExactNegativeWords, keyImp.Keyword) >= 0))
                     {
                         result = false;
                         keyImp.ImportResult = false;
@@ -1699,7 +1698,16 @@ namespace RENNOTIA.Bll
 
                 if (!string.IsNullOrEmpty(keyImp.KeywordPrice))
                 {
-                    price = Convert.ToDouble(keyImp.KeywordPrice);
+                    double parsedPrice;
+                    if (!double.TryParse(keyImp.KeywordPrice, out parsedPrice))
+                    {
+                        result = false;
+                        keyImp.ImportResult = false;
+                        keyImp.FailedReason = "出价格式不正确";
+                        continue;
+                    }
+
+                    price = parsedPrice;
                     keyImp.IsUseGroupPrice = false;
                 }
 
