@@ -314,7 +314,9 @@ namespace RENNOTIA.Bll
         /// <returns></returns>
         public static int ExtraideaCount(DBKey key)
         {
-            return Convert.ToInt32(Setting.iCrownCommonKey.ExecuteScalar(key, "count(1)", null, null, null, null));
+            SqlWhere deviceWhere = new SqlWhere() { ColumnName = "DeviceType", Value = (int)DeviceType.MOBILE, Search = SearchSign.Equal };
+
+            return Convert.ToInt32(Setting.iCrownCommonKey.ExecuteScalar(key, "count(1)", new List<SqlWhere>() { deviceWhere }, null, null, null));
         }
 
         /// <summary>
@@ -325,7 +327,9 @@ namespace RENNOTIA.Bll
         {
             SqlWhere where = new SqlWhere() { ColumnName = ECrownCommonKey.Pause.ToString(), Value = 0, Search = SearchSign.Equal };
 
-            return Convert.ToInt32(Setting.iCrownCommonKey.ExecuteScalar(key, "count(1)", new List<SqlWhere>() { where }, null, null, null));
+            SqlWhere deviceWhere = new SqlWhere() { ColumnName = "DeviceType", Connection = ConnectionSign.And, Value = (int)DeviceType.MOBILE, Search = SearchSign.Equal };
+
+            return Convert.ToInt32(Setting.iCrownCommonKey.ExecuteScalar(key, "count(1)", new List<SqlWhere>() { where, deviceWhere }, null, null, null));
         }
 
         /// <summary>
