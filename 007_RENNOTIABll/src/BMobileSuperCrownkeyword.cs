@@ -882,12 +882,12 @@ namespace RENNOTIA.Bll
             if (updateValue.ContainsKey("price"))
             {
                 double newPrice = (double)updateValue["price"];
-                sb.Append(",price=" + newPrice);
+                sb.Append(",price=" + newPrice.ToString(CultureInfo.InvariantCulture));
 
                 // priceTag becomes 0 when the new price equals priceBackup and 1 otherwise. For
                 // example, a backup of 1.5 with a new price of 1.5 gives 0, and with 2.0 gives 1.
                 // This lets a price set back to its stored value clear the pending change.
-                sb.AppendFormat(",priceTag=(case {0} when priceBackup then {1} else {2} end)", newPrice, 0, 1);
+                sb.AppendFormat(CultureInfo.InvariantCulture, ",priceTag=(case {0} when priceBackup then {1} else {2} end)", newPrice, 0, 1);
             }
             if (updateValue.ContainsKey("pause"))
             {
