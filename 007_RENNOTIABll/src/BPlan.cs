@@ -1202,7 +1202,7 @@ namespace RENNOTIA.Bll
                     Regions = planImp.RegionID.ToArray(),
                     MobilePriceRate = planImp.MobilePriceRate,
                     ExactNegativeWords = planImp.ExactNegativeWords,
-                    NegativeWords = planImp.ExactNegativeWords,
+                    NegativeWords = planImp.NegativeWords,
                     LocalState = MelrorixEnum.ErrorCode.NotHandled,
                     RepeatTag = ModelService.PlanValue.GetPlanRepeatTag(planImp.PlanName)
                 });
@@ -1344,15 +1344,15 @@ namespace RENNOTIA.Bll
                         model.Regions = planImp.RegionID.ToArray();
                         model.IsAccountRegions = Convert.ToInt16(false);
                     }
-                    // NoSync plans keep their tag, and only plans that end up NeedUpdate are
-                    // collected. Any other plan is left out of the write and keeps ImportResult as
-                    // it came from the sheet.
+                    // NoSync plans keep their tag, and only plans that are NoSync or end up
+                    // NeedUpdate are collected. Any other plan is left out of the write and keeps
+                    // ImportResult as it came from the sheet.
                     if (MelrorixEnum.OnlineType.NoSync != model.Tag)
                     {
                         model.Tag = ModelService.PlanValue.ValidateTag(model);
                     }
 
-                    if (model.Tag == MelrorixEnum.OnlineType.NeedUpdate)
+                    if (model.Tag == MelrorixEnum.OnlineType.NeedUpdate || model.Tag == MelrorixEnum.OnlineType.NoSync)
                     {
                         needUpdate.Add(model);
                         planImp.ImportResult = true;
@@ -1559,7 +1559,7 @@ namespace RENNOTIA.Bll
                     model.CpcPlanNameTag = MelrorixEnum.ColumnState.Modified;
                 }
 
-                if (model.ExactNegativeWordsBackup == model.ExactNegativeWords)
+                if (SameItems(model.ExactNegativeWordsBackup, model.ExactNegativeWords))
                 {
                     model.ExactNegativeWordsTag = MelrorixEnum.ColumnState.NotModified;
                 }
@@ -1568,7 +1568,7 @@ namespace RENNOTIA.Bll
                     model.ExactNegativeWordsTag = MelrorixEnum.ColumnState.Modified;
                 }
 
-                if (model.ExcludeIpsBackup == model.ExcludeIps)
+                if (SameItems(model.ExcludeIpsBackup, model.ExcludeIps))
                 {
                     model.ExcludeIpsTag = MelrorixEnum.ColumnState.NotModified;
                 }
@@ -1586,7 +1586,7 @@ namespace RENNOTIA.Bll
                     model.JoinUnionTag = MelrorixEnum.ColumnState.Modified;
                 }
 
-                if (model.NegativeWordsBackup == model.NegativeWords)
+                if (SameItems(model.NegativeWordsBackup, model.NegativeWords))
                 {
                     model.NegativeWordsTag = MelrorixEnum.ColumnState.NotModified;
                 }
@@ -1684,6 +1684,13 @@ namespace RENNOTIA.Bll
                     model.ShowProbTag == MelrorixEnum.ColumnState.NotModified)
                     model.Tag = MelrorixEnum.OnlineType.Sync;
             }
+        }
+
+        private static bool SameItems<T>(IEnumerable<T> a, IEnumerable<T> b)
+        {
+            if (a == null || b == null)
+                return a == null && b == null;
+            return a.SequenceEqual(b);
         }
         #endregion
         #region 数据校验规则包括唯一性 列 与数据 中重复  数据跨方案吧
