@@ -21,14 +21,14 @@ namespace RENNOTIA.Bll.Filter.Query
             if (uuids.Any())
             {
                 // Uses the matching shadow UUIDs to find the non-shadow rows with the same
-                // MaterialId and type. UUIDs are inserted unquoted.
+                // MaterialId and type. UUIDs are inserted quoted, with single quotes doubled.
                 string sqlGetShadow = string.Format(@"SELECT UUID
 FROM MaterialStyle
 WHERE IsShadow=0 
 AND MaterialType IN ({0})
 AND MaterialId IN 
     (SELECT MaterialId FROM MaterialStyle WHERE UUID IN ({1}))", 
-                    string.Join(",", MaterialTypes.Select(m => (int)m)),string.Join(",", uuids));
+                    string.Join(",", MaterialTypes.Select(m => (int)m)),string.Join(",", uuids.Select(u => "'" + u.Replace("'", "''") + "'")));
                 List<string> uuidsShadow = msRepository.GetCustomQueryByColumnName(aDbkey, sqlGetShadow, Column);
                 if (uuidsShadow != null && uuidsShadow.Any())
                 {
