@@ -159,7 +159,7 @@ namespace RENNOTIA.Bll.Filter
 
         private void SetSbByTrimSearchText(StringBuilder sb)
         {
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
 
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
@@ -215,7 +215,7 @@ namespace RENNOTIA.Bll.Filter
 
         private void AppendInputStyleListWheres(StringBuilder sb)
         {
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
 
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
@@ -327,7 +327,7 @@ namespace RENNOTIA.Bll.Filter
                 sbSql.Append(" and Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 sbSql.Append(" and GroupName ");
@@ -390,7 +390,7 @@ namespace RENNOTIA.Bll.Filter
                 whereSql.Append(" and k.Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 whereSql.Append(" and (k.cpc ");
@@ -487,7 +487,7 @@ namespace RENNOTIA.Bll.Filter
                 sbSql.Append(" and Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 sbSql.Append(" and (Title ");
@@ -570,7 +570,7 @@ namespace RENNOTIA.Bll.Filter
                 sbSql.Append(" and ei.Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 sbSql.Append(" and (ei.Extraideauuid in (SELECT DISTINCT Extraideauuid FROM ExtraideaSubchain where name ");
@@ -644,7 +644,7 @@ namespace RENNOTIA.Bll.Filter
                 sbSql.Append(" and ei.Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 sbSql.Append(" and (ei.Extraideauuid in (SELECT DISTINCT Extraideauuid FROM SuperCrownideaSubchain where name ");
@@ -711,7 +711,7 @@ namespace RENNOTIA.Bll.Filter
                 sbSql.Append(" and ei.Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 sbSql.Append(" and (ei.Extraideauuid in (SELECT DISTINCT Extraideauuid FROM SuperCrownideaSubchain where name ");
@@ -781,7 +781,7 @@ namespace RENNOTIA.Bll.Filter
                 selectSql.Append(" and k.Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 selectSql.Append(" and (k.cpc ");
@@ -845,7 +845,7 @@ namespace RENNOTIA.Bll.Filter
                 selectSql.Append(" and k.Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 selectSql.Append(" and (k.cpc ");
@@ -910,7 +910,7 @@ namespace RENNOTIA.Bll.Filter
                 sbSql.Append(" and c.Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 sbSql.Append(" and (c.Extraideauuid in (SELECT DISTINCT Extraideauuid FROM CrownCommonKeySubchain where name ");
@@ -977,7 +977,7 @@ namespace RENNOTIA.Bll.Filter
                 sbSql.Append(" and c.Groupuuid='" + EscapeSql(Groupuuid) + "' ");
             }
 
-            string searchText = SearchText.Trim();
+            string searchText = SearchText == null ? "" : SearchText.Trim();
             if (!string.IsNullOrEmpty(searchText) && searchText != prompt)
             {
                 sbSql.Append(" and (c.Extraideauuid in (SELECT DISTINCT Extraideauuid FROM CrownListSubchain where name ");
