@@ -123,7 +123,12 @@ namespace RENNOTIA.Bll.Implements.Base
                     }
                     else if (item.Content == item.ContentBackup)
                     {
-                        item.Tag = OnlineType.None;
+                        item.ContentTag = ColumnState.NotModified;
+                        // A pending pause or binding change keeps the row Update.
+                        if (item.PauseTag == ColumnState.NotModified && item.MaterialStyleGrpTag == ColumnState.NotModified)
+                        {
+                            item.Tag = OnlineType.None;
+                        }
                     }
 
                     infoModelList.Add(item);
