@@ -115,6 +115,7 @@ namespace RENNOTIA.Bll.Implements
 
 		public long GetSearchCount(DBKey dbKey, SearchCondition condition, IncrementMergeStatus mergedStatus)
 		{
+			this.mergedStatus = mergedStatus;
 			string sql = condition.Sqlwhere(EMAdvanceSearchType.BigImage, dbKey, mergedStatus);
 			var uuids = GetUuidsByFilter(dbKey);
 			long count = _repository.Count(dbKey,sql, uuids);
@@ -132,7 +133,7 @@ namespace RENNOTIA.Bll.Implements
 				bindingDataKey.Clear();
 			}
 
-			// This uses the mergedStatus field, not a parameter as GetSearchCount does.
+			// This uses the mergedStatus field, which GetSearchCount sets from its argument.
 			StringBuilder wheresql = new StringBuilder(condition.Sqlwhere(EMAdvanceSearchType.BigImage, dbKey, mergedStatus));
 			var uuids = GetUuidsByFilter(dbKey);
 			StringBuilder orderbySql = new StringBuilder();
@@ -310,15 +311,16 @@ namespace RENNOTIA.Bll.Implements
 				if (beforeContent != material.Content)
 				{
 					// A first change to synced or unchanged content keeps the pre-edit content as
-					// the backup and marks the record for upload as an update. Later edits keep
+					// the backup and marks a synced record for upload as an update. Later edits keep
 					// that first backup.
 					if (material.Tag == OnlineType.Online || material.ContentTag == ColumnState.Unchanged)
 					{
 						material.ContentBackup = beforeContent;
 						material.ContentTag = ColumnState.Changed;
-						material.Tag = OnlineType.Update;
+						if (material.Tag == OnlineType.Online)
+							material.Tag = OnlineType.Update;
 					}
-					else if (material.Tag != OnlineType.Online
+					else if (material.Tag == OnlineType.Update
 						&& material.ContentBackup == material.Content)
 					{
 						material.Tag = OnlineType.Online;
