@@ -91,8 +91,17 @@ namespace RENNOTIA.Bll.Implements
             // Only groups tagged as new add, new update or new delete, and whose local state is
             // writable, are picked for upload.
             OnlineType[] tagList = new OnlineType[] { OnlineType.NewAdd, OnlineType.NewUpdate, OnlineType.NewDelete };
-            // Unlike the other planuuids filters, there is no null branch here, and groupuuids is
-            // not used in the filter.
+            // Unlike the other planuuids filters, there is no null branch here. groupuuids names
+            // the groups held back from the upload (the upload's FailedGroupUUids); a null
+            // groupuuids holds none back.
+            if (groupuuids != null)
+            {
+                return _repository.GetList<Group>(key,
+                    m => Operator.In(m.Tag, tagList) &&
+                        Operator.In(m.Planuuid, planuuids) &&
+                        Operator.NotIn(m.UUID, groupuuids) &&
+                        m.LocalState == ErrorCode.Success );
+            }
             return _repository.GetList<Group>(key,
                 m => Operator.In(m.Tag, tagList) &&
                     Operator.In(m.Planuuid, planuuids) &&
