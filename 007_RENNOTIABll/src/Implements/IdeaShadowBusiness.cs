@@ -65,7 +65,7 @@ namespace RENNOTIA.Bll.Implements
 
         public int DeleteByGroupuuids(DBKey dbKey, IEnumerable<string> groupuuids)
         {
-            return _repository.Delete(dbKey, m => Operator.In(m.GroupId, groupuuids));
+            return _repository.Delete(dbKey, m => Operator.In(m.Groupuuid, groupuuids));
         }
 
         public int DeleteByIds(DBKey dbKey, IEnumerable<long> ids)
