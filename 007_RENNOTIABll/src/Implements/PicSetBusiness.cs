@@ -155,6 +155,7 @@ namespace RENNOTIA.Bll.Implements
         /// <returns>数量</returns>
         public long GetSearchCount(DBKey dbKey, SearchCondition condition, IncrementMergeStatus mergedStatus)
         {
+            this.mergedStatus = mergedStatus;
             string sqlWhere = condition.Sqlwhere(EMAdvanceSearchType.PicSet, dbKey, mergedStatus);
             // Active filters narrow the count to the same identifier set that the search list
             // uses.
