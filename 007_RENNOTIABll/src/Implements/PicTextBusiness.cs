@@ -126,6 +126,7 @@ namespace RENNOTIA.Bll.Implements
 
         public long GetSearchCount(DBKey dbKey, SearchCondition condition, IncrementMergeStatus mergedStatus)
         {
+            this.mergedStatus = mergedStatus;
             string newSql = condition.Sqlwhere(EMAdvanceSearchType.PicText, dbKey, mergedStatus);
 
             var uuids = GetUuidsByFilter(dbKey);
@@ -145,9 +146,9 @@ namespace RENNOTIA.Bll.Implements
                 PicTextIndexList.Clear();
             }
 
-            // This uses the mergedStatus field rather than a parameter. GetSearchCount takes its
-            // own mergedStatus argument, so the two calls may build their SQL from different
-            // statuses.
+            // This uses the mergedStatus field rather than a parameter. GetSearchCount stores its
+            // mergedStatus argument in that field, so both calls build their SQL from the same
+            // status.
             StringBuilder where = new StringBuilder(condition.Sqlwhere(EMAdvanceSearchType.PicText, dbKey, mergedStatus));
 
             var uuids = this.GetUuidsByFilter(dbKey);
@@ -343,7 +344,7 @@ namespace RENNOTIA.Bll.Implements
                 if (backupContent != ((MaterialStyleEntity)item).Content)
                 {
                     // A Normal item that gets new content saves its previous text as ContentBackup
-                    // and becomes Update. A non-Normal item whose new content equals its
+                    // and becomes Update. An Update item whose new content equals its
                     // ContentBackup has been edited back to its saved text, so it returns to
                     // Normal.
                     if (((MaterialStyleEntity)item).Tag == OnlineType.Normal)
@@ -352,7 +353,7 @@ namespace RENNOTIA.Bll.Implements
                         ((MaterialStyleEntity)item).ContentTag = ColumnState.UPDATED;
                         ((MaterialStyleEntity)item).Tag = OnlineType.Update;
                     }
-                    else if (((MaterialStyleEntity)item).Tag != OnlineType.Normal
+                    else if (((MaterialStyleEntity)item).Tag == OnlineType.Update
                         && ((MaterialStyleEntity)item).ContentBackup == ((MaterialStyleEntity)item).Content)
                     {
                         ((MaterialStyleEntity)item).Tag = OnlineType.Normal;
