@@ -125,7 +125,10 @@ namespace RENNOTIA.Bll.Implements
             // bound, so rows from an earlier search are not reused.
             if (bindingDataKey != null && bindingDataKey.Count > 0)
             {
-                bindingDataKey.Clear();
+                lock (bindingDataKey)
+                {
+                    bindingDataKey.Clear();
+                }
             }
 
             if (MaterialIndexList != null && MaterialIndexList.Count > 0)
@@ -604,6 +607,13 @@ namespace RENNOTIA.Bll.Implements
                 BKeyWord.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
                 // 计划下级附加创意
                 BExtraidea.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
+                BShadowIdea.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
+                BCrownCommonKey.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
+                BMobileCrownCommonKey.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
+                BSuperCrownidea.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
+                BSuperCrownkeyword.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
+                BMobileSuperCrownidea.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
+                BMobileSuperCrownkeyword.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
                 // 计划下级电脑皇冠展现
                 BCrownList.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray(), DeviceType.PC);
                 // 计划下级移动皇冠展现
@@ -814,13 +824,13 @@ namespace RENNOTIA.Bll.Implements
         private void CheckNameIsRepeat(DBKey dbKey, PlanEntity plan)
         {
             // Re-validation happens only when exactly one other plan shares the repeat tag. With
-            // two or more, the name is still duplicated. The new LocalState is set in memory only
-            // and is not saved here.
+            // two or more, the name is still duplicated. The new LocalState is saved here.
             List<PlanEntity> otherList = this.GetList<PlanEntity>(dbKey, m => m.RepeatTag == plan.RepeatTag && m.UUID != plan.UUID).ToList();
             //只有待修改一个重复的才验证
             if (otherList != null && otherList.Count == 1)
             {
                 otherList[0].LocalState = PlanValue.Validate(otherList[0]);
+                Update(dbKey, otherList[0], m => new { m.LocalState });
             }
 
         }
@@ -903,8 +913,8 @@ namespace RENNOTIA.Bll.Implements
 
         public void RemoveBindingData(string uuid)
         {
-            // Access to the shared static cache is locked. GetSearchList clears it without taking
-            // the lock.
+            // Access to the shared static cache is locked. GetSearchList takes the same lock when
+            // it clears it.
             lock (bindingDataKey)
             {
                 bindingDataKey.Remove(uuid);
