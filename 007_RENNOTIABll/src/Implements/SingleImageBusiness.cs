@@ -131,9 +131,12 @@ namespace RENNOTIA.Bll.Implements
 
             // Every new search drops all cached binding rows, so rows from an earlier page are not
             // reused.
-            if (bindingDataKey != null && bindingDataKey.Count > 0)
+            lock (bindingDataKey)
             {
-                bindingDataKey.Clear();
+                if (bindingDataKey != null && bindingDataKey.Count > 0)
+                {
+                    bindingDataKey.Clear();
+                }
             }
 
             StringBuilder sqlWhere = new StringBuilder(condition.Sqlwhere(EMAdvanceSearchType.SingleImage, dbKey, mergedStatus));
@@ -306,9 +309,12 @@ namespace RENNOTIA.Bll.Implements
             // tracking is done here.
             var num = _repository.Update<MaterialStyleEntity>(dbKey, entity);
             // Drops the cached binding row so it is read again after the write.
-            if (bindingDataKey.ContainsKey(entity.UUID))
+            lock (bindingDataKey)
             {
-                bindingDataKey.Remove(entity.UUID);
+                if (bindingDataKey.ContainsKey(entity.UUID))
+                {
+                    bindingDataKey.Remove(entity.UUID);
+                }
             }
             return num;
         }
@@ -344,11 +350,14 @@ namespace RENNOTIA.Bll.Implements
             var num = _repository.UpdateList(dbKey, list);
             // The cache is cleared only after the write, so a reader refills it from the updated
             // rows.
-            foreach (var item in list)
+            lock (bindingDataKey)
             {
-                if (bindingDataKey.ContainsKey(item.UUID))
+                foreach (var item in list)
                 {
-                    bindingDataKey.Remove(item.UUID);
+                    if (bindingDataKey.ContainsKey(item.UUID))
+                    {
+                        bindingDataKey.Remove(item.UUID);
+                    }
                 }
             }
             return num;
