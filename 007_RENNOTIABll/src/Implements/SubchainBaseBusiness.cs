@@ -111,6 +111,7 @@ namespace RENNOTIA.Bll.Implements
         public long GetSearchCount(DBKey dbKey, SearchCondition condition,
             IncrementMergeStatus mergedStatus)
         {
+            this.mergedStatus = mergedStatus;
             string sqlWhere = condition.Sqlwhere(EMAdvanceSearchType.IMEPhraseClassify, dbKey, mergedStatus);
 
             List<string> filterUUidList = GetUuidsByFilter(dbKey);
@@ -339,11 +340,13 @@ namespace RENNOTIA.Bll.Implements
                     {
                         m.ContentBackup = oldValue;
                         m.ContentTag = ColumnState.Edit;
-                        m.Tag = OnlineType.ModifyNotUpload;
+                        if ((m.Tag != OnlineType.NewNotUpload) && (m.Tag != OnlineType.NewWaitUpload))
+                            m.Tag = OnlineType.ModifyNotUpload;
                     }
                     else if ((m.Tag != OnlineType.None) && m.ContentBackup == m.Content)
                     {
-                        m.Tag = OnlineType.None;
+                        if ((m.Tag != OnlineType.NewNotUpload) && (m.Tag != OnlineType.NewWaitUpload))
+                            m.Tag = OnlineType.None;
                         m.ContentTag = ColumnState.Normal;
                     }
                 }
