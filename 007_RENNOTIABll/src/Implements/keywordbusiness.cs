@@ -91,9 +91,8 @@ namespace RENNOTIA.Bll.Implements
         /// <returns> 是否成功</returns>
         public int DeleteByGroupuuids(DBKey dbKey, IEnumerable<string> groupuuids)
         {
-            // The group uuids are compared against GroupId rather than Groupuuid. Callers must
-            // pass values in the form stored in GroupId.
-            return _repository.Delete(dbKey, (m) => Operator.In(m.GroupId, groupuuids));
+            // The group uuids are compared against Groupuuid.
+            return _repository.Delete(dbKey, (m) => Operator.In(m.Groupuuid, groupuuids));
         }
 
         /// <summary>
