@@ -116,11 +116,13 @@ namespace RENNOTIA.Bll.ModelService
                 return ErrorCode.BigImagePictureVolume;//图片容量错误
             }
 
-            var image = Image.FromFile(picLocalPath);
-            // These are minimums: a 1600x534 image passes and a 799x300 image fails.
-            if (image.Height < bigPicMaxHeight || image.Width < bigPicMaxWidth)
+            using (var image = Image.FromFile(picLocalPath))
             {
-                return ErrorCode.BigImagePictureHWError;//图片大小错误
+                // These are minimums: a 1600x534 image passes and a 799x300 image fails.
+                if (image.Height < bigPicMaxHeight || image.Width < bigPicMaxWidth)
+                {
+                    return ErrorCode.BigImagePictureHWError;//图片大小错误
+                }
             }
 
             return ErrorCode.Success;
