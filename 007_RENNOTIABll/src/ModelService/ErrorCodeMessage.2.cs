@@ -97,8 +97,8 @@ namespace RENNOTIA.Bll.ModelService
             dictionary.Add(ErrorCode.关键词通配符出现错误, "创意标题通配符必须成对出现，且不能嵌套。");
             dictionary.Add(ErrorCode.创意描述1通配符错误, "创意描述1通配符必须成对出现，且不能嵌套。");
             dictionary.Add(ErrorCode.创意描述2通配符错误, "创意描述2通配符必须成对出现，且不能嵌套。");
-            dictionary.Add(ErrorCode.创意访问URL中含有特殊字符, "创意显示URL中含有特殊字符");
-            dictionary.Add(ErrorCode.创意显示URL中含有特殊字符, "创意访问URL中含有特殊字符");
+            dictionary.Add(ErrorCode.创意访问URL中含有特殊字符, "创意访问URL中含有特殊字符");
+            dictionary.Add(ErrorCode.创意显示URL中含有特殊字符, "创意显示URL中含有特殊字符");
             dictionary.Add(ErrorCode.创意访问URL可能无效, "创意访问URL无效");
             dictionary.Add(ErrorCode.创意显示URL非法, "创意显示URL无效");
             dictionary.Add(ErrorCode.创意标题中包含手机号码, "创意标题包含电话号码");
