@@ -409,9 +409,14 @@ namespace RENNOTIA.Bll.ModelService
             // of this one Validate call and then switched back off, so the 330×330 rule for mobile
             // pictures applies only to Excel or batch imports.
             isExcelOrBatch = true;
-            ErrorCode result = Validate(extraidea, domainUrls, picIsAbsolutePath);
-            isExcelOrBatch = false;
-            return result;
+            try
+            {
+                return Validate(extraidea, domainUrls, picIsAbsolutePath);
+            }
+            finally
+            {
+                isExcelOrBatch = false;
+            }
         }
 
         /// <summary>
