@@ -58,10 +58,12 @@ namespace RENNOTIA.Bll.ModelService
             if (file.Length > 220 * 1024) //= 220KB
                 return ErrorCode.InputStylePicVolume;
 
-            System.Drawing.Image img = System.Drawing.Image.FromFile(picPath);
-            // The image fails only when neither side is 330, so 330x500 passes and 400x400 fails.
-            if (img.Height != 330 && img.Width != 330)
-                return ErrorCode.InputStylePicError;
+            using (System.Drawing.Image img = System.Drawing.Image.FromFile(picPath))
+            {
+                // The image fails only when neither side is 330, so 330x500 passes and 400x400 fails.
+                if (img.Height != 330 && img.Width != 330)
+                    return ErrorCode.InputStylePicError;
+            }
 
             return ErrorCode.Success;
         }
