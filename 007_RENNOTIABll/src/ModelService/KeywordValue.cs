@@ -18,7 +18,7 @@ namespace RENNOTIA.Bll.ModelService
         /// surrogate code unit. Any character outside the Basic Multilingual Plane therefore counts
         /// as special.
         /// </summary>
-        private static Regex KeywordSpecialChar = new Regex(@"\(|\)|（|）|\^|\$|\?|？|［|］|\[|\]|\{|｛|\}|｝|\\|＼|￥|,|，|；|;|@|＠|。|：|:|！|!|、|\?|'|‘|’|“|”|"" |=|【|】|<|>|＜|＞|《|》| ~|～|•|\p{Cs}|\p{Cc}");
+        private static Regex KeywordSpecialChar = new Regex(@"\(|\)|（|）|\^|\$|\?|？|［|］|\[|\]|\{|｛|\}|｝|\\|＼|￥|,|，|；|;|@|＠|。|：|:|！|!|、|\?|'|‘|’|“|”|""|=|【|】|<|>|＜|＞|《|》|~|～|•|\p{Cs}|\p{Cc}");
         /// <summary>
         /// 检查关键词正则表达式  返回存在的特殊字符
         /// </summary>
