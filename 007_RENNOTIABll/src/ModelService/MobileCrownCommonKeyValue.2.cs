@@ -1074,10 +1074,10 @@ namespace RENNOTIA.Bll.ModelService
             //1.0（黄页）需求广告主自定义“更多”等链名称
             crownCommonKeySubchains.ForEach(r =>
             {
-                // Name is read without a null check. Earlier stages leave only links with
+                // Name is checked for null first. Earlier stages leave only links with
                 // non-empty names for the NoMore ranks, but other ranks in the list can still
                 // reach this line.
-                if (r.Name.Contains("更多"))
+                if (!string.IsNullOrEmpty(r.Name) && r.Name.Contains("更多"))
                 {
                     // Only NoMore link ranks are restricted from using this word. Other ranks may
                     // contain it.
@@ -1322,9 +1322,9 @@ namespace RENNOTIA.Bll.ModelService
             //1.0（黄页）需求广告主自定义“更多”等链名称
             crownCommonKeySubchains.ForEach(r =>
             {
-                // Name is dereferenced directly here. This relies on the earlier stages having
-                // left only links with names for the ranks being tested.
-                if (r.Name.Contains("更多"))
+                // Name is checked for null first, because links of other ranks may still
+                // arrive here without a name.
+                if (!string.IsNullOrEmpty(r.Name) && r.Name.Contains("更多"))
                 {
                     if (MCrownCommonKeySubchain.IsMbPage1NoMoreSubchain(r.Rank))
                     {
