@@ -14,9 +14,10 @@ namespace RENNOTIA.Bll.ModelService
     public class MobileCrownCommonKeyValue
     {
         /// <summary>
-        /// Shared by every caller of this static class. It holds the names behind the most recent
+        /// Kept separately for each thread. It holds the names behind the most recent
         /// error code, and callers read it through ErrorDetail.
         /// </summary>
+        [ThreadStatic]
         private static string errDetail = string.Empty;
 
         #region 请求参数验证类型枚举
@@ -719,18 +720,18 @@ namespace RENNOTIA.Bll.ModelService
             #endregion
 
             #region 子词条重复
-            int page1Chain = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage1Subchain(r.Rank)).Count();
-            int page2Chain = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage2Subchain(r.Rank)).Count();
-            int page3Chain = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage3Subchain(r.Rank)).Count();
+            int page1Chain = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage1Subchain(r.Rank) && !string.IsNullOrEmpty(r.Name)).Count();
+            int page2Chain = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage2Subchain(r.Rank) && !string.IsNullOrEmpty(r.Name)).Count();
+            int page3Chain = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage3Subchain(r.Rank) && !string.IsNullOrEmpty(r.Name)).Count();
 
 
-            // Any name that appears twice within one tab fails, including empty names. Two blank
-            // sub-links in the same tab therefore count as a repeat.
-            int page1ChainName = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage1Subchain(r.Rank))
+            // Any non-empty name that appears twice within one tab fails. Blank sub-links are not
+            // counted, so they never count as a repeat.
+            int page1ChainName = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage1Subchain(r.Rank) && !string.IsNullOrEmpty(r.Name))
                                                         .Select(m => m.Name).Distinct().ToList().Count();
-            int page2ChainName = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage2Subchain(r.Rank))
+            int page2ChainName = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage2Subchain(r.Rank) && !string.IsNullOrEmpty(r.Name))
                                                         .Select(m => m.Name).Distinct().ToList().Count();
-            int page3ChainName = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage3Subchain(r.Rank))
+            int page3ChainName = crownCommonKeySubchains.Where(r => MCrownCommonKeySubchain.IsMbPage3Subchain(r.Rank) && !string.IsNullOrEmpty(r.Name))
                                                         .Select(m => m.Name).Distinct().ToList().Count();
 
             if (page1Chain > page1ChainName || page2Chain > page2ChainName || page3Chain > page3ChainName)
@@ -793,7 +794,7 @@ namespace RENNOTIA.Bll.ModelService
         {
             get
             {
-                return errDetail;
+                return errDetail ?? string.Empty;
             }
         }
 
