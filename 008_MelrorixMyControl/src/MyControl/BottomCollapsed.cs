@@ -170,6 +170,24 @@ namespace Melrorix.MyControl.MyControl
             {
                 MyLog.Windows.Print.Warn(this.Name + "绘制错误:", ex);
             }
+            finally
+            {
+                path.Dispose();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (_borderPen != null)
+                    _borderPen.Dispose();
+                if (_fillBrush != null)
+                    _fillBrush.Dispose();
+                if (_arrowBrush != null)
+                    _arrowBrush.Dispose();
+            }
+            base.Dispose(disposing);
         }
         #endregion
 
