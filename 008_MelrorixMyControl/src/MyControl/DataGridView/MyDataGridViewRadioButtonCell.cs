@@ -252,10 +252,6 @@ namespace Melrorix.MyControl.MyControl.DataGridView
                     FinallyLocation.Y >= radioButtonLocation.Y && FinallyLocation.Y <= radioButtonLocation.Y + this.radioButtonSize.Height)
                 {
                     this.Checked = !this.Checked;
-                    if (this.OnRadioButtonClicked != null)
-                    {
-                        this.OnRadioButtonClicked(this, Checked);
-                    }
                     this.DataGridView.InvalidateCell(this);
                 }
             }
@@ -272,11 +268,7 @@ namespace Melrorix.MyControl.MyControl.DataGridView
                 if (e.KeyCode == Keys.Space)
                 {
                     this.Checked = !this.Checked;
-                    if (OnRadioButtonClicked != null)
-                    {
-                        OnRadioButtonClicked(this, Checked);
-                        this.DataGridView.InvalidateCell(this);
-                    }
+                    this.DataGridView.InvalidateCell(this);
                 }
             }
         }
