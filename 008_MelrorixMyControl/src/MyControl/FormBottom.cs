@@ -38,6 +38,16 @@ namespace Melrorix.MyControl.MyControl
             set { _arcHeight = value; }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                brush.Dispose();
+                pen.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// The outline runs clockwise from the top-right: down the right side, around the
         /// bottom-right corner, along the bottom, around the bottom-left corner and up the left
