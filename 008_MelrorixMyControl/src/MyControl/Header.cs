@@ -155,6 +155,15 @@ namespace Melrorix.MyControl.MyControl
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                pen.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         #endregion
     }
 }
