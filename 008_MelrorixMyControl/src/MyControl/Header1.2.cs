@@ -97,7 +97,7 @@ namespace Melrorix.MyControl.MyControl
                     // The title starts 18 px past the icon size, which is x = 42 with the default
                     // 24.
                     pe.Graphics.DrawString(this.Title, this.Font, fillbrush_forecolor,
-                       new PointF(_iconSize + 18, (Height - pe.Graphics.MeasureString(this.Text, this.Font).Height) / 2));
+                       new PointF(_iconSize + 18, (Height - pe.Graphics.MeasureString(this.Title, this.Font).Height) / 2));
                 }
 
                 pe.Graphics.DrawLine(pen, 0, Height - 1, Width, Height - 1);
