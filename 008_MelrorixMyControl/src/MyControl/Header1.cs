@@ -94,9 +94,9 @@ namespace Melrorix.MyControl.MyControl
                 using (SolidBrush brush = new SolidBrush(MyColor.FormHeaderForeColor))
                 {
                     // The text starts at IconSize + 18, so with IconSize 0 it begins at x = 18.
-                    // Its vertical position is measured from Text, not from Title.
+                    // Its vertical position is measured from Title.
                     pe.Graphics.DrawString(Title, Font, brush,
-                    new PointF(_iconSize + 18, (Height - pe.Graphics.MeasureString(Text, Font).Height) / 2));
+                    new PointF(_iconSize + 18, (Height - pe.Graphics.MeasureString(Title, Font).Height) / 2));
                 }
 
                 //绘制底纹
