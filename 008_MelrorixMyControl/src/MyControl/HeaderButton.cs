@@ -206,7 +206,7 @@ namespace Melrorix.MyControl.MyControl
              // highlight comes back after a leave without needing a new enter.
              this.mode = ButtonState.MouseCloseOver;
              this.Refresh();
-             base.OnMouseEnter(e);
+             base.OnMouseMove(e);
          }
 
          protected override void OnMouseLeave(EventArgs e)
