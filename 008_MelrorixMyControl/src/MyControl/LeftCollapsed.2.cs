@@ -95,7 +95,8 @@ namespace Melrorix.MyControl.MyControl
         {
             try
             {
-                GraphicsPath path = new GraphicsPath();
+                using (GraphicsPath path = new GraphicsPath())
+                {
                 // Any state other than Left or Right paints nothing.
                 if (this._state == CollaspedState.Left)
                 {
@@ -106,8 +107,8 @@ namespace Melrorix.MyControl.MyControl
                     path.AddArc(new Rectangle(0, Height - this._arcHeight - 1, Width * 2, this._arcHeight), 90, 90);
                     path.AddLine(0, _arcHeight, 0, Height - this._arcHeight);
 
-                    pe.Graphics.FillPath(new SolidBrush(_backColor), path);
-                    pe.Graphics.DrawPath(new Pen(_borderColor), path);
+                    using (SolidBrush brush = new SolidBrush(_backColor)) pe.Graphics.FillPath(brush, path);
+                    using (Pen pen = new Pen(_borderColor)) pe.Graphics.DrawPath(pen, path);
 
                     // Left-pointing triangle centred on the control, 4 px wide and 10 px tall.
                     // Width 10 and Height 100 give (7,45), (7,55), (3,50).
@@ -117,7 +118,7 @@ namespace Melrorix.MyControl.MyControl
                         new Point(Width / 2 - 2, Height / 2)
                     };
 
-                    pe.Graphics.FillPolygon(new SolidBrush(_arrowColor), polygon);
+                    using (SolidBrush arrowBrush = new SolidBrush(_arrowColor)) pe.Graphics.FillPolygon(arrowBrush, polygon);
                 }
                 else if (_state == CollaspedState.Right)
                 {
@@ -127,8 +128,8 @@ namespace Melrorix.MyControl.MyControl
                     path.AddLine(Width - 1, _arcHeight, Width - 1, Height - this._arcHeight);
                     path.AddArc(new Rectangle(-Width, Height - this._arcHeight - 1, Width * 2, this._arcHeight), 0, 90);
 
-                    pe.Graphics.FillPath(new SolidBrush(_backColor), path);
-                    pe.Graphics.DrawPath(new Pen(_borderColor), path);
+                    using (SolidBrush brush = new SolidBrush(_backColor)) pe.Graphics.FillPath(brush, path);
+                    using (Pen pen = new Pen(_borderColor)) pe.Graphics.DrawPath(pen, path);
 
                     Point[] polygon = new Point[]{
                         new Point(Width / 2 - 2, Height / 2 - 5),
@@ -136,7 +137,8 @@ namespace Melrorix.MyControl.MyControl
                         new Point(Width / 2 + 2, Height / 2)
                     };
 
-                    pe.Graphics.FillPolygon(new SolidBrush(_arrowColor), polygon);
+                    using (SolidBrush arrowBrush = new SolidBrush(_arrowColor)) pe.Graphics.FillPolygon(arrowBrush, polygon);
+                }
                 }
             }
             catch (System.Exception ex)
