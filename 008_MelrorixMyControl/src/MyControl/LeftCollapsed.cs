@@ -101,7 +101,7 @@ namespace Melrorix.MyControl.MyControl
             try
             {
                 // The path is shared by the fill and the border, so both follow the same outline.
-                GraphicsPath path = new GraphicsPath();
+                using (GraphicsPath path = new GraphicsPath())
                 if (_state == CollaspedState.Left)
                 {
                     // Arc boxes twice Width wide starting at x = 0 show only their left halves,
@@ -109,11 +109,12 @@ namespace Melrorix.MyControl.MyControl
                     path.AddArc(new Rectangle(0, 0, Width * 2, _arcHeight), 180, 90);
                     path.AddArc(new Rectangle(0, Height - _arcHeight - 1, Width * 2, _arcHeight), 90, 90);
                     path.AddLine(0, _arcHeight, 0, Height - _arcHeight);
+                    path.CloseFigure();
 
                     //填充背景色
-                    pe.Graphics.FillPath(new SolidBrush(_backColor), path);
+                    using (SolidBrush backBrush = new SolidBrush(_backColor)) pe.Graphics.FillPath(backBrush, path);
                     //绘制边框
-                    pe.Graphics.DrawPath(new Pen(_borderColor), path);
+                    using (Pen borderPen = new Pen(_borderColor)) pe.Graphics.DrawPath(borderPen, path);
 
                     Point[] ps = new Point[3];
 
@@ -124,7 +125,7 @@ namespace Melrorix.MyControl.MyControl
                     ps[2] = new Point(Width / 2 - 2, Height / 2);
 
                     //绘制箭头
-                    pe.Graphics.FillPolygon(new SolidBrush(_arrowColor), ps);
+                    using (SolidBrush arrowBrush = new SolidBrush(_arrowColor)) pe.Graphics.FillPolygon(arrowBrush, ps);
 
                 }
                 else if (_state == CollaspedState.Right)
@@ -135,9 +136,9 @@ namespace Melrorix.MyControl.MyControl
                     path.AddLine(Width - 1, _arcHeight, Width - 1, Height - _arcHeight);
                     path.AddArc(new Rectangle(-Width, Height - _arcHeight - 1, Width * 2, _arcHeight), 0, 90);
                     //填充背景色
-                    pe.Graphics.FillPath(new SolidBrush(_backColor), path);
+                    using (SolidBrush backBrush = new SolidBrush(_backColor)) pe.Graphics.FillPath(backBrush, path);
                     //绘制边框
-                    pe.Graphics.DrawPath(new Pen(_borderColor), path);
+                    using (Pen borderPen = new Pen(_borderColor)) pe.Graphics.DrawPath(borderPen, path);
 
                     Point[] ps = new Point[3];
 
@@ -146,7 +147,7 @@ namespace Melrorix.MyControl.MyControl
                     ps[2] = new Point(Width / 2 + 2, Height / 2);
 
                     //绘制箭头
-                    pe.Graphics.FillPolygon(new SolidBrush(_arrowColor), ps);
+                    using (SolidBrush arrowBrush = new SolidBrush(_arrowColor)) pe.Graphics.FillPolygon(arrowBrush, ps);
                 }
             }
             catch (Exception ex)
