@@ -358,7 +358,10 @@ namespace Melrorix.MyControl.MyControl
                     tabButton_Click(tabIdea, new EventArgs());
                     break;
                 case TabItem.TabExtraidea:
+                case TabItem.TabPCCrownCommonKey:
                 case TabItem.TabMobileCrownCommonKey:
+                case TabItem.TabPCCrownList:
+                case TabItem.TabMobileCrownList:
                     tabButton_Click(TabExtraidea, new EventArgs());
                     break;
                 case TabItem.TabPcSuperCrownidea:
