@@ -512,7 +512,7 @@ namespace Melrorix.MyControl.MyControl
         public TabControlBar()
         {
             this.InitializeComponent();
-            this.tabPlan.State = TabControlButtonState.DOWN;
+            this.tabAccount.State = TabControlButtonState.DOWN;
         }
 
         /// <summary>
@@ -537,6 +537,9 @@ namespace Melrorix.MyControl.MyControl
                     break;
                 case TabItem.TabExtraidea:
                 case TabItem.TabMobileCrownCommonKey:
+                case TabItem.TabPCCrownCommonKey:
+                case TabItem.TabPCCrownList:
+                case TabItem.TabMobileCrownList:
                     this.tabButton_Click(this.TabExtraidea, new EventArgs());
                     break;
                 case TabItem.TabPcSuperCrownidea:
