@@ -47,7 +47,10 @@ namespace Melrorix.MyControl.MyControl
 				base.OnPaint(pe);
 				// Bottom band starts four pixels above the bottom edge; the oversized height is
 				// clipped to the control.
-				pe.Graphics.FillRectangle(new SolidBrush(this._bottomColor), 0, base.Height - 4, base.Width, base.Height - 1);
+				using (SolidBrush solidBrush = new SolidBrush(this._bottomColor))
+				{
+					pe.Graphics.FillRectangle(solidBrush, 0, base.Height - 4, base.Width, base.Height - 1);
+				}
 				// The brush rectangle is Height - 6 tall, so a control 6 pixels tall or less makes
 				// this throw, and the catch logs it.
 				LinearGradientBrush linearGradientBrush = new LinearGradientBrush(new Rectangle(0, 1, base.Width, base.Height - 6), Color.Red, Color.Red, LinearGradientMode.Vertical);
@@ -67,13 +70,20 @@ namespace Melrorix.MyControl.MyControl
 				};
 				linearGradientBrush.InterpolationColors = colorBlend;
 				pe.Graphics.FillRectangle(linearGradientBrush, new Rectangle(0, 1, base.Width, base.Height - this.bottomPadding));
-				pe.Graphics.DrawLine(new Pen(ColorTranslator.FromHtml("#bad4e6")), 0, 0, base.Width, 0);
-				pe.Graphics.DrawLine(new Pen(ColorTranslator.FromHtml("#bad4e6")), 0, base.Height - this.bottomPadding - 1, base.Width, base.Height - this.bottomPadding - 1);
+				linearGradientBrush.Dispose();
+				using (Pen pen = new Pen(ColorTranslator.FromHtml("#bad4e6")))
+				{
+					pe.Graphics.DrawLine(pen, 0, 0, base.Width, 0);
+					pe.Graphics.DrawLine(pen, 0, base.Height - this.bottomPadding - 1, base.Width, base.Height - this.bottomPadding - 1);
+				}
 				if (this._drawBorder)
 				{
-					pe.Graphics.DrawLine(new Pen(Color.FromArgb(154, 177, 193)), 0, 0, 0, base.Height);
-					// Drawn at Width - 1 so the right border stays inside the client area.
-					pe.Graphics.DrawLine(new Pen(Color.FromArgb(154, 177, 193)), base.Width - 1, 0, base.Width - 1, base.Height - 1);
+					using (Pen borderPen = new Pen(Color.FromArgb(154, 177, 193)))
+					{
+						pe.Graphics.DrawLine(borderPen, 0, 0, 0, base.Height);
+						// Drawn at Width - 1 so the right border stays inside the client area.
+						pe.Graphics.DrawLine(borderPen, base.Width - 1, 0, base.Width - 1, base.Height - 1);
+					}
 				}
 			}
 			catch (Exception e)
