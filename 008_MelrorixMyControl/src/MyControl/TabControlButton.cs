@@ -140,8 +140,11 @@ namespace Melrorix.MyControl.MyControl
                             pe.Graphics.FillRectangle(lgb, 0, 1, Width, Height - depth - 1);
                         }
                         ForeColor = Color.Black;
-                        pe.Graphics.DrawLine(new Pen(Brushes.White), new Point(Width - 1, 1),
-                                             new Point(Width - 1, Height - 1));
+                        using (var whitePen = new Pen(Brushes.White))
+                        {
+                            pe.Graphics.DrawLine(whitePen, new Point(Width - 1, 1),
+                                                 new Point(Width - 1, Height - 1));
+                        }
                         break;
                 }
                 // Each edge is tested separately, so any combination of Left, Right and Bottom can
