@@ -93,7 +93,7 @@ namespace Melrorix.MyControl.MyControl
                             cb1.Colors = new Color[] { ColorTranslator.FromHtml("#fefeff"), ColorTranslator.FromHtml("#ecf3f7"), ColorTranslator.FromHtml("#f4f7fa") };
                             cb1.Positions = new float[] { 0, 0.6f, 1f };
                             lgb1.InterpolationColors = cb1;
-                            pe.Graphics.FillRectangle(lgb1, new Rectangle(0, 1, Width, Height - barHeight));
+                            pe.Graphics.FillRectangle(lgb1, new Rectangle(0, 1, Width, Height - barHeight - 1));
                         }
                         using (Pen bottomPen = new Pen(ColorTranslator.FromHtml("#9ab1c1")))
                         {
