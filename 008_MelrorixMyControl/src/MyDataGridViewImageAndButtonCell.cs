@@ -30,6 +30,8 @@ namespace Melrorix.MyControl
             MyDataGridViewImageAndButtonCell cell = base.Clone() as MyDataGridViewImageAndButtonCell;
             cell.imageValue = this.imageValue;
             cell.imageSize = this.imageSize;
+            cell.Tip = this.Tip;
+            cell.ButtonText = this.ButtonText;
             return cell;
         }
         public Image Image
@@ -41,7 +43,7 @@ namespace Melrorix.MyControl
 
         public override Type ValueType
         {
-            get { return typeof(DataGridViewTextBoxCell); }
+            get { return typeof(string); }
         }
 
         // Return the type of the editing control that
@@ -111,14 +113,16 @@ namespace Melrorix.MyControl
             this._buttonBounds = new Rectangle(pt.X, pt.Y, this.Image.Width + _buttonImageOffset + buttonSize.Width, Math.Max(buttonSize.Height, this.Image.Height));
             // 绘制按钮
             pt = new Point(pt.X + this.Image.Width + _buttonImageOffset, rect.Y + (rect.Height - buttonSize.Height) / 2);
-            graphics.DrawString(this.ButtonText, cellStyle.Font, new SolidBrush(cellStyle.ForeColor), pt);
+            SolidBrush textBrush = new SolidBrush(cellStyle.ForeColor);
+            graphics.DrawString(this.ButtonText, cellStyle.Font, textBrush, pt);
             // 为了绘制单元格的值，对位置进行更新
             pt = new Point(pt.X + buttonSize.Width + _buttonImageOffset, pt.Y);
 
             if (value != null)
             {
-                graphics.DrawString(value.ToString(), cellStyle.Font, new SolidBrush(cellStyle.ForeColor), pt);
+                graphics.DrawString(value.ToString(), cellStyle.Font, textBrush, pt);
             }
+            textBrush.Dispose();
             graphics.EndContainer(container);
         }
 
@@ -166,6 +170,16 @@ namespace Melrorix.MyControl
             public DataGridViewMyTextAndImageEditingControl()
             {
 
+            }
+
+            protected override void OnTextChanged(EventArgs e)
+            {
+                valueChanged = true;
+                if (dataGridView != null)
+                {
+                    dataGridView.NotifyCurrentCellDirty(true);
+                }
+                base.OnTextChanged(e);
             }
 
 
