@@ -58,7 +58,7 @@ namespace Melrorix.MyControl
             }
             set
             {
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(MyDataGridViewImageAndButtonCell)))
+                if (value != null && !typeof(MyDataGridViewImageAndButtonCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("必须不能为空");
                 }
@@ -78,7 +78,7 @@ namespace Melrorix.MyControl
                 if (this.Image != value)
                 {
                     this.imageValue = value;
-                    this.imageSize = value.Size;
+                    this.imageSize = value == null ? Size.Empty : value.Size;
                     if (this.InheritedStyle != null)
                     {
                         System.Windows.Forms.Padding inheritedPadding = this.InheritedStyle.Padding;
