@@ -37,6 +37,7 @@ namespace Melrorix.MyControl
             MyDataGridViewImageDropDownCell cell = base.Clone() as MyDataGridViewImageDropDownCell;
             cell.imageValue = this.imageValue;
             cell.imageSize = this.imageSize;
+            cell.showImage = this.showImage;
             return cell;
         }
 
@@ -96,8 +97,8 @@ namespace Melrorix.MyControl
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState,
                 value, formattedValue, errorText, cellStyle,
                 advancedBorderStyle, paintParts);
-            // A cell without its own row index (-1) gets only the base painting.
-            if (this.RowIndex < 0)
+            // A cell painted without a valid row index (-1) gets only the base painting.
+            if (rowIndex < 0)
                 return;
 
             if (this.Image == null)
