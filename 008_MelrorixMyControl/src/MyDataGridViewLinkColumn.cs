@@ -54,11 +54,12 @@ namespace Melrorix.MyControl
             }
             set
             {
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(MyDataGridViewLinkCell)))
+                if (value != null && !typeof(MyDataGridViewLinkCell).IsAssignableFrom(value.GetType()))
                 {
                     throw new InvalidCastException("必须不能为空");
                 }
                 base.CellTemplate = value;
+                this.cellTemplate = value;
             }
         }
 
@@ -89,7 +90,7 @@ namespace Melrorix.MyControl
         {
             get
             {
-                return typeof(MyDataGridViewLinkCell);
+                return base.ValueType;
             }
         }
 
