@@ -38,6 +38,7 @@ namespace Melrorix.MyControl
             MyDataGridViewTextAndImageCell cell = base.Clone() as MyDataGridViewTextAndImageCell;
             cell.imageValue = this.imageValue;
             cell.imageSize = this.imageSize;
+            cell.showImage = this.showImage;
             return cell;
         }
 
@@ -57,7 +58,7 @@ namespace Melrorix.MyControl
         {
             get
             {
-                return typeof(DataGridViewTextBoxCell);
+                return typeof(string);
             }
         }
 
@@ -71,8 +72,8 @@ namespace Melrorix.MyControl
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, Object value, Object formattedValue, String errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
         {
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, cellState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
-            // Cells whose own RowIndex is negative get only the base painting.
-            if (this.RowIndex < 0)
+            // Cells painted for a negative row index get only the base painting.
+            if (rowIndex < 0)
             {
                 return;
             }
@@ -182,6 +183,15 @@ namespace Melrorix.MyControl
             }
             public void PrepareEditingControlForEdit(bool selectAll)
             {
+            }
+            protected override void OnTextChanged(EventArgs e)
+            {
+                base.OnTextChanged(e);
+                valueChanged = true;
+                if (dataGridView != null)
+                {
+                    dataGridView.NotifyCurrentCellDirty(true);
+                }
             }
             public bool RepositionEditingControlOnValueChange
             {
