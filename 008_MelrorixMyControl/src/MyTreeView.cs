@@ -123,7 +123,7 @@ namespace Melrorix.MyControl
         {
             //文字占用范围
             Rectangle nodeRect = new Rectangle(e.Bounds.Location.X + 1, e.Bounds.Location.Y, e.Bounds.Width + 5, e.Bounds.Height);
-            if (nodeRect.Width <= 0 && nodeRect.Height <= 0)
+            if (nodeRect.Width <= 0 || nodeRect.Height <= 0)
             {
                 return;
             }
@@ -131,11 +131,13 @@ namespace Melrorix.MyControl
             {
                 LinearGradientBrush backBrush = new LinearGradientBrush(nodeRect, MyColor.TreeViewNodeSelectedNorth, MyColor.TreeViewNodeSelectedSouth, LinearGradientMode.Vertical);
                 e.Graphics.FillRectangle(backBrush, nodeRect);
+                backBrush.Dispose();
                 // After the gradient fill, the top 3 px are filled in the north colour as a solid
                 // edge.
                 nodeRect.Height = 3;
                 LinearGradientBrush selectEdgeBrush = new LinearGradientBrush(nodeRect, MyColor.TreeViewNodeSelectedNorth, MyColor.TreeViewNodeSelectedNorth, LinearGradientMode.Vertical);
                 e.Graphics.FillRectangle(selectEdgeBrush, nodeRect);
+                selectEdgeBrush.Dispose();
             }
             else
             {
@@ -158,7 +160,11 @@ namespace Melrorix.MyControl
                 // place it 3 px below the top.
                 y = e.Bounds.Location.Y + (e.Bounds.Height - e.Graphics.MeasureString(e.Node.Text, font).Height) / 2;
               
-                e.Graphics.DrawString(e.Node.Text, font, new SolidBrush(e.Node.ForeColor), x, y);
+                using (SolidBrush textBrush = new SolidBrush(e.Node.ForeColor))
+                {
+                    e.Graphics.DrawString(e.Node.Text, font, textBrush, x, y);
+                }
+                font.Dispose();
             }
             else
             {
@@ -189,9 +195,10 @@ namespace Melrorix.MyControl
 
             if (typeof(MyTreeNode) == e.Node.GetType() && ((MyTreeNode)e.Node).Pause)
             {
-                // The pause icon goes 5 px after the text, which is measured with NodeFont. For
+                // The pause icon goes 5 px after the text, which is measured with NodeFont, or the
+                // tree font when none is set. For
                 // example, text at x 23 that is 60 px wide puts the icon at 88.
-                SizeF stringSize = e.Graphics.MeasureString(e.Node.Text, e.Node.NodeFont);
+                SizeF stringSize = e.Graphics.MeasureString(e.Node.Text, e.Node.NodeFont ?? this.Font);
                 e.Graphics.DrawImage(_pauseImage, x + stringSize.ToSize().Width + 5, (float)(e.Bounds.Location.Y + (e.Bounds.Height - _pauseImage.Height) / 2));
             }
         }
