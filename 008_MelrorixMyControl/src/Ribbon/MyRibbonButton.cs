@@ -80,7 +80,10 @@ namespace Melrorix.MyControl.Ribbon
             // With BorderWidth 0 the rectangle is placed one pixel outside the client area on
             // every side, so nothing visible is drawn. Otherwise it is inset by BorderWidth. For
             // example, width 2 on an 80-wide control draws from x 2 with width 76.
-            pe.Graphics.DrawRectangle(new System.Drawing.Pen(color), _borderWidth == 0 ? -1 : _borderWidth, _borderWidth == 0 ? -1 : _borderWidth, _borderWidth == 0 ? this.Width + 1 : this.Width - _borderWidth * 2, _borderWidth == 0 ? this.Height + 1 : this.Height - _borderWidth * 2);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(color))
+            {
+                pe.Graphics.DrawRectangle(pen, _borderWidth == 0 ? -1 : _borderWidth, _borderWidth == 0 ? -1 : _borderWidth, _borderWidth == 0 ? this.Width + 1 : this.Width - _borderWidth * 2, _borderWidth == 0 ? this.Height + 1 : this.Height - _borderWidth * 2);
+            }
         }
 
         private void DrawBackColor_Leave(PaintEventArgs pe, Color color, MyButtonState state)
