@@ -118,7 +118,7 @@ namespace Melrorix.MyControl
              pe.Graphics.Clear(this.BackColor);
             
              int NotNormalSum = 0; bool IsHalf = false; 
-             if (this.StarScore > 0)
+             if (this.StarScore > 0 && this.StarIn != 0)
              {
                  //整数  小数
                  NotNormalSum = this.StarScore / this.StarIn;
@@ -197,7 +197,10 @@ namespace Melrorix.MyControl
                     break;
             }
 
-            g.DrawImage(img, rect);
+            using (img)
+            {
+                g.DrawImage(img, rect);
+            }
 
         }
 
