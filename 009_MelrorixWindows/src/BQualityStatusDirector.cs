@@ -160,8 +160,9 @@ namespace Melrorix.Windows
                         }
 
                         // A stored pending ID is queued for deletion if the server returned no
-                        // pending copy for it in the chunks processed so far. Because this check
-                        // runs again on each chunk, an ID can be added to Removes more than once.
+                        // pending copy for it in the chunks processed so far. The list is rebuilt
+                        // on each chunk, so the last chunk checks against every pending copy.
+                        pcShadowCrownListQuality.Removes.Clear();
                         foreach (long id in exisitExtraids)
                         {
                             if (!pcShadowCrownListQuality.Updates.Contains(id.ToString()))
@@ -317,6 +318,7 @@ namespace Melrorix.Windows
                                 pcSuperCrownIdeaShadowQuality.StatusList.Add(sc.scStatus);
                                 pcSuperCrownIdeaShadowQuality.PauseList.Add(sc.isPause);
                             }
+                        pcSuperCrownIdeaShadowQuality.Removes.Clear();
                         foreach (var item in exisitExtraids)
                             if (item.DeviceType == (int)DeviceType.PC)
                                 if (!pcSuperCrownIdeaShadowQuality.Updates.Contains(item.ExtraideaId.ToString()))
