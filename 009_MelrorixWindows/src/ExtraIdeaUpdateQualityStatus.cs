@@ -115,9 +115,9 @@ namespace Melrorix.Windows
                         }
                         foreach (long ideaid in shadowIdeaIDFromDb)
                         {
-                            // Because Updates spans batches, an ID missing from an early batch's
-                            // results can be queued for removal even if a later batch returns it.
-                            if (!extraideaShadowQuality.Updates.Contains(ideaid.ToString()))
+                            // Removal is decided only in the last non-empty batch, once Updates
+                            // holds the results of every batch.
+                            if (temp.Count > 0 && i * 10000 + temp.Count >= list.Count && !extraideaShadowQuality.Updates.Contains(ideaid.ToString()))
                             {
                                 extraideaShadowQuality.Removes.Add(ideaid.ToString());
                             }
