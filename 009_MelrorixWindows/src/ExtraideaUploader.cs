@@ -116,8 +116,8 @@ namespace Melrorix.Windows
                         // The index refers to the batch as submitted.
                         string sindex = _resHeader.failures[i].position.Split('[')[1];
                         int index = Convert.ToInt32(sindex.Split(']')[0]); ;
-                        // A second failure for an item already nulled is skipped here, but
-                        // FailedCount below still counts every failure entry, not distinct items.
+                        // A second failure for an item already nulled is skipped here, so
+                        // FailedCount below counts distinct items, not failure entries.
                         if (_extraideas[index] != null)
                         {
                             dat.Failedlist.Add(new MUploadFailedResult
@@ -170,9 +170,8 @@ namespace Melrorix.Windows
                 }
 
                 dat.CpcType = "皇冠样式";
-                // Total is failures plus survivors, which equals the batch size only when each
-                // failure names a distinct item.
-                dat.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                // Total is failed items plus survivors, each item counted once.
+                dat.FailedCount = dat.Failedlist.Count;
                 dat.SuccessCount = _extraideas.Count;
                 dat.TotalCount = dat.FailedCount + dat.SuccessCount;
                 // The local store is written only on this path, after failed items are dropped.
@@ -399,9 +398,9 @@ namespace Melrorix.Windows
                 dat.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
                 dat.SuccessCount = _extraideas.Count;
                 dat.TotalCount = dat.FailedCount + dat.SuccessCount;
-                // Shadow rows are removed by server id, while the creative rows below are removed
-                // by uuid. Failed deletions keep both.
-                BShadowIdea.DeleteById(aDbkey, _extraideas.Select(r => r.ExtraideaId.ToString()).ToArray());
+                // Shadow rows are removed by server id, the creative rows below by uuid. Failed
+                // deletions keep both.
+                BExtraShadowIdea.DeleteById(aDbkey, _extraideas.Select(r => r.ExtraideaId.ToString()).ToArray());
                 BExtraidea.DeleteById(aDbkey, _extraideas.Select(r => r.Extraideauuid.ToString()).ToArray());              
                 OnCompleted(this, dat);
             }
