@@ -62,7 +62,8 @@ namespace Melrorix.Windows.InputStyle
         }
         private void FillDataGridViewWithDataSource()
         {
-            DataTable aDataSource = BInputStyle.GetTableBySearchText(aDbkey, null, textBox_search.Text.Trim());
+            string searchText = textBox_search.Text.Trim();
+            DataTable aDataSource = BInputStyle.GetTableBySearchText(aDbkey, null, searchText == prompt ? "" : searchText);
             // The grid is cleared before the query result is checked, so an empty result leaves no
             // stale rows.
             myDGV_AlreadyStyle.DataSource = null;
@@ -123,14 +124,16 @@ namespace Melrorix.Windows.InputStyle
             {  /*搜索框有文字*/
                 label_search.Image = Resources.icon_search;
                 IsSearchClear = false;
-                textBox_search.Font = new Font("宋体", 12F, FontStyle.Regular, GraphicsUnit.Pixel);
+                if (textBox_search.Font.Italic)
+                    textBox_search.Font = new Font("宋体", 12F, FontStyle.Regular, GraphicsUnit.Pixel);
                 textBox_search.ForeColor = Color.Black;
             }
             else
             {/*搜索框无文字*/
                 label_search.Image = Resources.icon_search;
                 IsSearchClear = true;
-                textBox_search.Font = new Font("宋体", 12F, FontStyle.Italic, GraphicsUnit.Pixel);
+                if (!textBox_search.Font.Italic)
+                    textBox_search.Font = new Font("宋体", 12F, FontStyle.Italic, GraphicsUnit.Pixel);
                 textBox_search.ForeColor = Color.Gray;
             }
         }
