@@ -87,7 +87,7 @@ namespace Melrorix.Windows.InputStyle
                     if (!String.IsNullOrEmpty(col_i.Name) && !String.IsNullOrEmpty(col_i.HeaderText))
                     {
                         if (!this.columnNameTextDic.ContainsKey(col_i.Name)) { this.columnNameTextDic.Add(col_i.Name, col_i.HeaderText); }
-                        if (!this.columnNameTextDic.ContainsKey(col_i.HeaderText)) { this.columnTextNametDic.Add(col_i.HeaderText, col_i.Name); }
+                        if (!this.columnTextNametDic.ContainsKey(col_i.HeaderText)) { this.columnTextNametDic.Add(col_i.HeaderText, col_i.Name); }
                     }
                 }
             }
@@ -402,7 +402,10 @@ namespace Melrorix.Windows.InputStyle
         {
             // The width and height are reduced by 1 so the 1-pixel border's right and bottom edges
             // fall inside the grid.
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(161, 190, 206), 1), 0, 0, this.myDGV_InputStyle.Width - 1, this.myDGV_InputStyle.Height - 1);
+            using (Pen borderPen = new Pen(Color.FromArgb(161, 190, 206), 1))
+            {
+                e.Graphics.DrawRectangle(borderPen, 0, 0, this.myDGV_InputStyle.Width - 1, this.myDGV_InputStyle.Height - 1);
+            }
         }
 
         private void myDGV_InputStyle_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -718,13 +721,16 @@ namespace Melrorix.Windows.InputStyle
                 if (dt != null && dt.Rows.Count > 0) { rowData = dt.Rows[0]; }
 
                 //保证赋值
-                if (!RENNOTIA.Bll.BInputStyle.bindingDataKey.Remove(rowUuid))
+                lock (RENNOTIA.Bll.BInputStyle.bindingDataKey)
                 {
-                    RENNOTIA.Bll.BInputStyle.bindingDataKey.Add(rowUuid, rowData);
-                }
-                else
-                {
-                    RENNOTIA.Bll.BInputStyle.bindingDataKey[rowData["Styleuuid"].ToString()] = rowData;
+                    if (!RENNOTIA.Bll.BInputStyle.bindingDataKey.Remove(rowUuid))
+                    {
+                        RENNOTIA.Bll.BInputStyle.bindingDataKey.Add(rowUuid, rowData);
+                    }
+                    else
+                    {
+                        RENNOTIA.Bll.BInputStyle.bindingDataKey[rowUuid] = rowData;
+                    }
                 }
             }
 
@@ -796,8 +802,9 @@ namespace Melrorix.Windows.InputStyle
                 this.tempOrder = this.tempOrder.Equals(RENNOTIA.Model.Order.ASC) ? RENNOTIA.Model.Order.DESC : RENNOTIA.Model.Order.ASC;
             }
             this.lastOrderColumnName = this.myDGV_InputStyle.Columns[e.ColumnIndex].DataPropertyName;
-            // This expects sqlSorts to exist, which RunWorkerAsync guarantees once a load has run.
+            // sqlSorts is created here if no reload has created it yet.
             // Only one sort column is ever kept.
+            if (this.sqlSorts == null) { this.sqlSorts = new List<RENNOTIA.Model.SqlSort>(); }
             this.sqlSorts.Clear();
             switch (this.myDGV_InputStyle.Columns[e.ColumnIndex].DataPropertyName)
             {
@@ -1566,6 +1573,7 @@ namespace Melrorix.Windows.InputStyle
             if (e.Control.GetType() == typeof(Melrorix.MyControl.MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl))
             {
                 this.editTextBox = (Melrorix.MyControl.MyTextBox)e.Control;
+                this.editTextBox.Leave -= new EventHandler(textBox_Leave);
                 this.editTextBox.Leave += new EventHandler(textBox_Leave);
             }
 
@@ -1577,6 +1585,7 @@ namespace Melrorix.Windows.InputStyle
                     this.editTextBox.Name = "tb_MainTitle";
                     this.editTextBox.MaxLength = this.tb_MainTitle.MaxLength;
                     this.editTextBox.Tag = RENNOTIA.Model.Common.InputStyleUpdateValue.EType.MainTitle;
+                    this.editTextBox.TextChanged -= new EventHandler(name_textBox_TextChanged);
                     this.editTextBox.TextChanged += new EventHandler(name_textBox_TextChanged);
                     break;
                 case "SubTitle":
@@ -1585,6 +1594,7 @@ namespace Melrorix.Windows.InputStyle
                     this.editTextBox.Name = "tb_SubTitle";
                     this.editTextBox.MaxLength = this.tb_SubTitle.MaxLength;
                     this.editTextBox.Tag = RENNOTIA.Model.Common.InputStyleUpdateValue.EType.SubTitle;
+                    this.editTextBox.TextChanged -= new EventHandler(name_textBox_TextChanged);
                     this.editTextBox.TextChanged += new EventHandler(name_textBox_TextChanged);
                     break;
                 case "PlanCount":
