@@ -53,6 +53,10 @@ namespace Melrorix.Windows.InputStyle
         }
         private void Next(bool ifCanSave)
         {
+            if (inputStyleDeliveryRange != null)
+            {
+                inputStyleDeliveryRange.Dispose();
+            }
             if (selectTab.SelectAlreadyTab)
             {
                 inputStyleDeliveryRange = new MyInputStyleDeliveryRange(selectTab.AlreadyInputStyle.InputStyle.Styleuuid, false);
@@ -188,7 +192,10 @@ namespace Melrorix.Windows.InputStyle
                       MAccount aAccount = BAccount.GetAccountByAccountId(aDbkey, BUser.CurrentUser.AccountID);
                       // This callback refreshes the tree nodes for the checked plans and the bound
                       // groups, then reloads the application.
-                      MyApplication.C_Account.NodesPlanUpdate(aDbkey, aAccount.Accountuuid, treeModel.Planuuids);
+                      if (treeModel != null)
+                      {
+                          MyApplication.C_Account.NodesPlanUpdate(aDbkey, aAccount.Accountuuid, treeModel.Planuuids);
+                      }
                       MyApplication.C_Account.NodesGroupUpdate(aDbkey, aAccount.Accountuuid, needupdateGrpuuids.ToList());
                       //重新加载
                       MyApplication.Loading();
