@@ -243,7 +243,8 @@ namespace Melrorix.Windows.InputStyle
         private void bt_UploadPic_Click(object sender, EventArgs e)
         {
             string error = String.Empty;
-            OpenFileDialog dlg = new OpenFileDialog();
+            using (OpenFileDialog dlg = new OpenFileDialog())
+            {
             dlg.Title = "上传文件";
             dlg.Filter = "图片文件(*.jpg,*.jpeg,*.png)|*.jpg;*.jpeg;*.png";
             if (dlg.ShowDialog() == DialogResult.OK)
@@ -267,12 +268,14 @@ namespace Melrorix.Windows.InputStyle
                 }
                 catch (Exception ex)
                 {
-                    this.Pic_Warning.Text = "图片格式错误，请重新上传。";
+                    MyLog.Windows.Print.Error("上传图片异常：", ex);
+                    error = "图片格式错误，请重新上传。";
                 }
                 finally
                 {
                     this.Pic_Warning.Text = error;
                 }
+            }
             }
         }
 
@@ -280,6 +283,7 @@ namespace Melrorix.Windows.InputStyle
         {
             this.pictureBox.ImageLocation = null;
             this.SetInputStyleViewHtml();
+            this.bt_DelPic.Visible = false;
         }
         #endregion
 
