@@ -372,9 +372,8 @@ namespace Melrorix.Windows
                     _inputStyleBinds = _inputStyleBinds.FindAll(r => r != null).ToList();
                     BInputStyleBind.Delete(dbkey, temp);
                     args.CpcType = "高级样式绑定";
-                    // This counts failure entries, not distinct items. Two failures on one index
-                    // count twice, while that item is dropped from the survivors only once.
-                    args.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                    // This counts distinct rejected items, so two failures on one index count once.
+                    args.FailedCount = temp.Count - _inputStyleBinds.Count;
                     args.SuccessCount = _inputStyleBinds.Count;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
                     OnCompleted(this, args);
