@@ -272,13 +272,13 @@ namespace Melrorix.Windows
                     MyUploadService.UpdateInputStyleAfterUpload(dbkey, inputStyleShadows, true);
                     if (inputStyleShadows.Count > 0)
                     {
-                        // Old local shadow rows for these StyleIds are removed before the server's
-                        // current copies are inserted. This leaves each style with only the
-                        // freshly fetched set.
-                        BInputStyle.DeleteShadowByIds(dbkey, inputStyleShadows.Select(r => r.StyleId.ToString()).ToList());
+                        // Old local shadow rows are removed only for the StyleIds whose current
+                        // copies were fetched, and those copies are then inserted. This leaves
+                        // each of those styles with only the freshly fetched set.
                         var styleShadowsLast = GetInputStyleShadows(_authHeader, inputStyleShadows);
-                        if (styleShadowsLast != null || styleShadowsLast.Count >= 0)
+                        if (styleShadowsLast != null && styleShadowsLast.Count > 0)
                         {
+                            BInputStyle.DeleteShadowByIds(dbkey, styleShadowsLast.Select(r => r.StyleId.ToString()).Distinct().ToList());
                             BInputStyle.Insert(dbkey, styleShadowsLast);
                         }
                     }
