@@ -68,8 +68,10 @@ namespace Melrorix.Windows
                             kwdQuality.Qualities.Add(KeywordValue.GetKeyWordQuality(cpcType[j].cpcQuality));
                             kwdQuality.IsShowList.Add(cpcType[j].isShow);
                             // cpcNotFill arrives as a string and is parsed as "true" or "false";
-                            // anything else throws and all writes are skipped.
-                            int isNotInsert = Convert.ToInt32(bool.Parse(ServiceCpc.GetStringOpt(cpcType[j], "cpcNotFill")));
+                            // anything else, including a missing value, counts as false.
+                            bool notFill;
+                            bool.TryParse(ServiceCpc.GetStringOpt(cpcType[j], "cpcNotFill"), out notFill);
+                            int isNotInsert = Convert.ToInt32(notFill);
                             kwdQuality.IsNotInsertList.Add(isNotInsert);
                             long mbqual = KeywordValue.GetKeyWordQuality(ServiceCpc.GetDoubleOpt(cpcType[j], "CpcMobileQuality"));
                             kwdQuality.MBQualities.Add(mbqual);
