@@ -371,14 +371,15 @@ namespace Melrorix.StartUp.Models
 
                 return;
 
-            // Only ancestors in Sync or Update state take this node's IsUpdate; an ancestor in Add
-            // or Delete state stops the walk so its own flags stay intact.
+            // Only ancestors in Sync or Update state take this node's IsUpdate, and an Update
+            // ancestor keeps its own mark; an ancestor in Add or Delete state stops the walk so
+            // its own flags stay intact.
             switch (aNode.OnlineType)
             {
                 case OnlineType.Sync:
                 case OnlineType.Update:
                     aNode.NodeFont = "";
-                    aNode.IsUpdate = IsUpdate;
+                    aNode.IsUpdate = IsUpdate || aNode.OnlineType == OnlineType.Update;
                     if (aNode.Parent != null)
                         SetTreeNode(aNode.Parent);
                     break;
