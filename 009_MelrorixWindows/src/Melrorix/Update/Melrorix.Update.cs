@@ -53,7 +53,7 @@ namespace Melrorix.Update
                     {
                         if ((num2 == 3) && uRL.StartsWith("https://"))
                         {
-                            uRL = "http://" + uRL.Substring(8, uRL.Length - 8);
+                            uRL = URL;
                         }
                         Thread.Sleep(0xbb8);
                         continue;
