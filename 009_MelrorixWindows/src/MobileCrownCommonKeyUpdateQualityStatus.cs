@@ -86,8 +86,9 @@ namespace Melrorix.Windows
                             mbShadowCrownCommonkeyQuality.PauseList.Add(shadowCrownCommonkeyOptions[j].isPause);
                         }
 
-                        // A local shadow ID that the platform did not return in any batch so far
-                        // is queued for deletion.
+                        // A local shadow ID that the platform did not return in any batch is
+                        // queued for deletion once the last batch has been read.
+                        if (i == extraIdeaIDs.Count / 10000)
                         foreach (long extraideaId in shadowExtraideIds)
                         {
                             if (!mbShadowCrownCommonkeyQuality.Updates.Contains(extraideaId.ToString()))
@@ -110,8 +111,6 @@ namespace Melrorix.Windows
                         BMobileCrownCommonKey.updateShadowStatus(aDbkey, mbShadowCrownCommonkeyQuality.Updates,
                             mbShadowCrownCommonkeyQuality.StatusList, mbShadowCrownCommonkeyQuality.PauseList,
                             AsyncUpdateQualityCallback);
-                        // Removes can hold the same ID more than once, since the scan repeats for
-                        // every batch.
                         BMobileCrownCommonKey.DeleteById(aDbkey, mbShadowCrownCommonkeyQuality.Removes.ToArray());
                     }
                 }
