@@ -99,15 +99,15 @@ namespace Melrorix.Windows
                         for (int j = 0; j < CpcExtraideaShadows.Length; j++)
                         {
                             mbShadowCrownListQuality.Updates.Add(CpcExtraideaShadows[j].crownListId.ToString());
+                            mbShadowCrownListQuality.Removes.Remove(CpcExtraideaShadows[j].crownListId.ToString());
                             mbShadowCrownListQuality.StatusList.Add(CpcExtraideaShadows[j].status);
                             mbShadowCrownListQuality.PauseList.Add(CpcExtraideaShadows[j].isPause);
                         }
                         foreach (long ideaid in shadowIdeaIDFromDb)
                         {
-                            // Updates keeps growing across batches, so a pending ID that comes
-                            // back in a later batch can already be in Removes from an earlier
-                            // batch.
-                            if (!mbShadowCrownListQuality.Updates.Contains(ideaid.ToString()))
+                            // Updates keeps growing across batches; a pending ID queued in Removes
+                            // by an earlier batch is taken out again when it comes back later.
+                            if (!mbShadowCrownListQuality.Updates.Contains(ideaid.ToString()) && !mbShadowCrownListQuality.Removes.Contains(ideaid.ToString()))
                             {
                                 mbShadowCrownListQuality.Removes.Add(ideaid.ToString());
                             }
