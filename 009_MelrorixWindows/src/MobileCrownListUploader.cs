@@ -365,6 +365,7 @@ namespace Melrorix.Windows
             catch (Exception ex)
             {
                 MyLog.APIMelrorix.Print.Error("删除移动皇冠列表异常", ex);
+                OnRunTimeFailed(this, new RuntimeFailedEventArgs() { CpcType = "移动皇冠列表", ErrMessage = ex.Message.ToString() });
             }
         }
     }
