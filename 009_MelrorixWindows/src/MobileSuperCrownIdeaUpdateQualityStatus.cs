@@ -41,6 +41,7 @@ namespace Melrorix.Windows
             try
             {
                 // Batches of 10000 IDs. For 25000 IDs the batches hold 10000, 10000 and 5000 IDs.
+                bool shadowQueryFailed = false;
                 for (int i = 0; i < extraIdeaIDs.Count / 10000 + 1; i++)
                 {
                     if (extraIdeaIDs.Count < i * 10000)
@@ -49,6 +50,8 @@ namespace Melrorix.Windows
 
                     CpcSuperCrownType[] cpcSupercrownideaOptions = GetUpdatedSupercrownIdeas(extraIdeaIDsCopy);
                     CpcSuperCrownType[] shadowSupercrownideaOptions = GetUpdatedSupercrownShadowIdeas(extraIdeaIDsCopy);
+                    if (shadowSupercrownideaOptions == null)
+                        shadowQueryFailed = true;
 
                     if (cpcSupercrownideaOptions != null)
                         foreach (var cpcSupercrownidea in cpcSupercrownideaOptions)
@@ -108,8 +111,9 @@ namespace Melrorix.Windows
                         null, true, AsyncUpdateQualityCallback);
                     // Deletes run after the shadow status update. The list may repeat IDs across
                     // batches.
-                    BMobileSuperCrownidea.DeleteShadowById(aDbkey,
-                        mobileSuperCrownIdeaShadowQuality.Removes.ToArray());
+                    if (!shadowQueryFailed)
+                        BMobileSuperCrownidea.DeleteShadowById(aDbkey,
+                            mobileSuperCrownIdeaShadowQuality.Removes.Where(id => !mobileSuperCrownIdeaShadowQuality.Updates.Contains(id)).ToArray());
                 }
             }
             catch (Exception ex)
@@ -138,7 +142,7 @@ namespace Melrorix.Windows
         /// </summary>
         private CpcSuperCrownType[] GetUpdatedSupercrownShadowIdeas(List<long> aExtraShadowIdeaIDs)
         {
-            CpcSuperCrownType[] aModelOut = { };
+            CpcSuperCrownType[] aModelOut = null;
 
             MyLog.APIMelrorix.Print.Info("根据ID获取超级皇冠创意:开始获取 未生效移动超级皇冠创意");
             _resHeader = _cpcSuperCrownIdeaService.GetCpcSupercrownideaByCpcSupercrownideaId(_authHeader, aExtraShadowIdeaIDs.ToArray(), 1, ref aModelOut);
