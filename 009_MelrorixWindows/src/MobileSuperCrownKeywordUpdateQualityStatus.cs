@@ -57,16 +57,24 @@ namespace Melrorix.Windows
                             mobilesupercrownkeywordQuality.KeywordIds.Add(aModelOut[j].cpcId.ToString());
                             mobilesupercrownkeywordQuality.Qualities.Add(KeywordValue.GetKeyWordQuality(aModelOut[j].cpcQuality));
                             var offlineReason = aModelOut[j].offlineReason;
-                            // Reason lists skip empty values, so they are not index-aligned with
-                            // KeywordIds, unlike the status lists.
+                            // Reason lists store an empty string for empty values, so they stay
+                            // index-aligned with KeywordIds, like the status lists.
                             if (!String.IsNullOrEmpty(offlineReason))
                             {
                                 mobilesupercrownkeywordQuality.NotShowReasons.Add(offlineReason);
+                            }
+                            else
+                            {
+                                mobilesupercrownkeywordQuality.NotShowReasons.Add(string.Empty);
                             }
                             var refuseReason = aModelOut[j].refuseReason;
                             if (!String.IsNullOrEmpty(refuseReason))
                             {
                                 mobilesupercrownkeywordQuality.AudiotFailedReasons.Add(refuseReason);
+                            }
+                            else
+                            {
+                                mobilesupercrownkeywordQuality.AudiotFailedReasons.Add(string.Empty);
                             }
                             mobilesupercrownkeywordQuality.StatusList.Add(aModelOut[j].status);
                             // Any pause value other than 1 is stored as 0.
