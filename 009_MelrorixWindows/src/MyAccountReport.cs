@@ -219,6 +219,7 @@ namespace Melrorix.Windows
             }
             else
             {
+                frmLogin.Dispose();
                 return;
             }
             
@@ -283,6 +284,13 @@ namespace Melrorix.Windows
                     // Picker values keep their time of day, so the span can be fractional. Up to
                     // 365 days passes; anything longer is refused and the dialog stays open.
                     TimeSpan timeSpan = EndDate - StartDate;
+                    if (timeSpan.TotalDays < 0)
+                    {
+                        MyControlDelegate.MyMessageDialogShowDialog(this,
+                            AppErrors.System_Title_Warning, "开始时间不能晚于结束时间",
+                            DialogType.WARNING, MessageBoxButtons.OK);
+                        return;
+                    }
                     if (timeSpan.TotalDays > 365)
                     {
                         MyControlDelegate.MyMessageDialogShowDialog(this,
@@ -294,10 +302,10 @@ namespace Melrorix.Windows
                 case 7://上周
                     DateTime dtNow = System.DateTime.Today;
                     // Monday of the previous week. DayOfWeek counts Sunday as 0, so on a Wednesday
-                    // (3) the offset is 1 - 3 - 7 = -9 days, and the end is six days later, that
-                    // Sunday at midnight. On a Sunday the offset is -6, the Monday of the week
-                    // ending today.
-                    StartDate = dtNow.AddDays(1 - Convert.ToInt32(System.DateTime.Today.DayOfWeek) - 7);
+                    // (3) the offset is -((3 + 6) % 7) - 7 = -9 days, and the end is six days later,
+                    // that Sunday at midnight. On a Sunday the offset is -13, the Monday of the
+                    // week before the one ending today.
+                    StartDate = dtNow.AddDays(-((Convert.ToInt32(System.DateTime.Today.DayOfWeek) + 6) % 7) - 7);
                     EndDate = StartDate.AddDays(6);
                     break;
             }
