@@ -605,7 +605,7 @@ namespace Melrorix.Windows
             int index = url.IndexOf('?');
             if (index < 0)
             {
-                return string.Empty;
+                return url;
             }
 
             string query = index < url.Length - 1 ? url.Substring(index + 1) : string.Empty;
@@ -634,14 +634,15 @@ namespace Melrorix.Windows
 
         #region 判断参数是否在关键词URL中
         /// <summary>
-        /// Counts keywords for the confirmation in deleteParamKeywordVisitUrl. It reads neither URL
-        /// checkbox.
+        /// Counts keywords for the confirmation in deleteParamKeywordVisitUrl. Only the checked URL
+        /// kinds count, and a keyword counts once.
         /// </summary>
         private int keywordContainParamNameCount(List<MKeyWord> matchingKeywords, string paramName)
         {
             return matchingKeywords.FindAll(delegate(MKeyWord m)
             {
-                return isExistParamName(m.VisitUrl, paramName) && isExistParamName(m.MobileVisitUrl, paramName);
+                return (cbVisitUrl.Checked && isExistParamName(m.VisitUrl, paramName)) ||
+                    (cbMobileVisitUrl.Checked && isExistParamName(m.MobileVisitUrl, paramName));
             }).Count;
         }
         #endregion
