@@ -171,7 +171,12 @@ namespace Melrorix.Windows
         /// </summary>
         private void _backWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (!IsUserCancel)
+            if (e.Error != null)
+            {
+                MyLog.Windows.Print.Error("error:{0}", e.Error);
+                this.label_CheckResult.Text = e.Error.Message;
+            }
+            else if (!IsUserCancel)
             {
                 this.tabControlButton2.Text = "不可发布的更改(" + FailedTotal.ToString() + ")";
                 this.tabControlButton1.Text = "可发布的更改(" + passTotal.ToString() + ")";
@@ -201,6 +206,7 @@ namespace Melrorix.Windows
             }
 
             // From here on, each repaint of the failed tab button reapplies its text color.
+            this.tabControlButton2.AfterPaint -= new EventHandler(tabControlButton2_AfterPaint);
             this.tabControlButton2.AfterPaint += new EventHandler(tabControlButton2_AfterPaint);
         }
 
@@ -291,7 +297,7 @@ namespace Melrorix.Windows
             // hold only items tagged New. Shadow lists add nothing here because they have no
             // failure path. Example: 2 failed keywords, 1 failed idea and 1 failed new group give
             // 4.
-            FailedTotal = failedKeysCount + failedIdeasCount + failedExtrasCount + failedSuperCrownideaCount + failedMobileSuperCrownideaCount + failedPcCrownCommonKeyCount + failedMobileCrownCommonKeyCount + failedPCCrownListCount + failedPCShadowCrownListCount + failedMobileCrownListCount + failedMobileShadowCrownListCount + failedGroup.Count + failedPlan.Count;
+            FailedTotal = failedKeysCount + failedIdeasCount + failedExtrasCount + failedSuperCrownideaCount + failedMobileSuperCrownideaCount + failedSuperCrownkeywordCount + failedMobileSuperCrownkeywordCount + failedPcCrownCommonKeyCount + failedMobileCrownCommonKeyCount + failedPCCrownListCount + failedPCShadowCrownListCount + failedMobileCrownListCount + failedMobileShadowCrownListCount + failedGroup.Count + failedPlan.Count;
             // Counts every item handed back as publishable, shadow items included. The account row
             // is not counted.
             passTotal = PassedPlan.Count + PassedGroup.Count + PassedIdea.Count
@@ -378,18 +384,18 @@ namespace Melrorix.Windows
 
             this.progressBar_Check.Maximum = 100;
 
-            // The worker started here uses aDbKey and rows 0 to 13 of both grids, which the lines
-            // below set up on this thread.
-            if (!_backWorker.IsBusy)
-            {
-                _backWorker.RunWorkerAsync(); //异步计算所选择账户可以发布的数据
-            }
-
             DisplayItemInit(ref dgv_pass);
             DisplayItemInit(ref dgv_fail);
             LanguageUpdate();
             // Keyed by BAccount.CurrentAccount, not PassedAccount.
             aDbKey = new DBKey { Type = DBType.Account, Key = BAccount.CurrentAccount.AccountID.ToString() };
+
+            // The worker started here uses aDbKey and rows 0 to 13 of both grids, which the lines
+            // above set up on this thread.
+            if (!_backWorker.IsBusy)
+            {
+                _backWorker.RunWorkerAsync(); //异步计算所选择账户可以发布的数据
+            }
 
             // Opens on the failed tab, matching the designer, where tabControlButton2 starts
             // Pressed.
@@ -472,6 +478,7 @@ namespace Melrorix.Windows
                 }));
                 this.tabControlButton1.ForeColor = SystemColors.ControlText;
             }
+            tabControlButton2.AfterPaint -= new EventHandler(tabControlButton2_AfterPaint);
             tabControlButton2.AfterPaint += new EventHandler(tabControlButton2_AfterPaint);
 
             // Pressed buttons use ControlLightLight text and Normal buttons use ControlText. When
@@ -841,7 +848,10 @@ namespace Melrorix.Windows
         private List<MShadowIdea> GetValidateShadowIdeas(List<RENNOTIA.Model.MPlan> planSelected, List<string> failedPlan, List<string> failedGroup)
         {
             List<RENNOTIA.Model.MShadowIdea> shadowIdeaPass = BShadowIdea.GetUploadShadowIdeas(this.aDbKey, planSelected, failedPlan, failedGroup); ;
-            this.dgv_pass.Rows[3].Cells[0].Value += string.Format(AppErrors.MyCheck_ShadowChanged_Content, shadowIdeaPass.Count);
+            MyControlDelegate.MyDelegateEvent(this, delegate()
+            {
+                this.dgv_pass.Rows[3].Cells[0].Value += string.Format(AppErrors.MyCheck_ShadowChanged_Content, shadowIdeaPass.Count);
+            });
             return shadowIdeaPass;
         }
 
