@@ -627,6 +627,10 @@ namespace Melrorix.Windows.MyClass
                         catch (Exception ee)
                         {
                             MyLog.Bll.Print.Error("Parse CrownList Errors: ", ee);
+                            if (ee is SQLiteException || ee.Message.Contains("disk is full"))
+                            {
+                                throw;
+                            }
                         }
                     }
                 }
