@@ -47,6 +47,7 @@ namespace Melrorix.Windows.MyClass
 
                     //（4.2.3版）通过字段名获取字段数组下标
                     int[] orders = new int[22];
+                    for (int oi = 0; oi < orders.Length; oi++) orders[oi] = -1;
 
                     string lr = string.Empty;
                     string[] str = null;
@@ -174,7 +175,7 @@ namespace Melrorix.Windows.MyClass
                                 // mapped index throws IndexOutOfRangeException, which is logged
                                 // and rethrown by the catch below.
                                 length = str.Length;
-                                if (length > 0)
+                                if (length > 0 && orders[0] >= 0)
                                 {
                                     long planId = MyConvert.ToLong(str[orders[0]]);
 
@@ -185,7 +186,7 @@ namespace Melrorix.Windows.MyClass
                                     model.Planuuid = GetPlanUUid(planId, dbKey);
                                 }
 
-                                if (length > 1)
+                                if (length > 1 && orders[1] >= 0)
                                 {
                                     long groupId = MyConvert.ToLong(str[orders[1]]);
 
@@ -194,7 +195,7 @@ namespace Melrorix.Windows.MyClass
                                 }
 
 
-                                if (length > 2)
+                                if (length > 2 && orders[2] >= 0)
                                 {
                                     model.CpcId = MyConvert.ToLong(str[orders[2]]);
 
@@ -224,12 +225,12 @@ namespace Melrorix.Windows.MyClass
                                     model.KeyWorduuid = MyConvert.ToInt(BKeyWord.NewUuid(dbKey));
                                 }
 
-                                if (length > 3)
+                                if (length > 3 && orders[3] >= 0)
                                 {
                                     model.Cpc = str[orders[3]];
                                 }
 
-                                if (length > 4)
+                                if (length > 4 && orders[4] >= 0)
                                 {
                                     // Each editable field below copies its value into the matching
                                     // Backup and tags it UnChange. The freshly downloaded value
@@ -239,21 +240,21 @@ namespace Melrorix.Windows.MyClass
                                     model.PriceTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
-                                if (length > 5)
+                                if (length > 5 && orders[5] >= 0)
                                 {
                                     model.VisitUrl = str[orders[5]];
                                     model.VisitUrlBackup = model.VisitUrl;
                                     model.VisitUrlTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
-                                if (length > 6)
+                                if (length > 6 && orders[6] >= 0)
                                 {
                                     model.MobileVisitUrl = str[orders[6]];
                                     model.MobileVisitUrlBackup = model.MobileVisitUrl;
                                     model.MobileVisitUrlTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
-                                if (length > 7)
+                                if (length > 7 && orders[7] >= 0)
                                 {
                                     // The number in the file is cast straight to the enum, so an
                                     // undefined number gives an enum value with no name rather
@@ -264,19 +265,19 @@ namespace Melrorix.Windows.MyClass
                                     model.MatchTypeTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
-                                if (length > 8)
+                                if (length > 8 && orders[8] >= 0)
                                 {
                                     model.Pause = MyConvert.ToBool(str[orders[8]]);
                                     model.PauseBackup = model.Pause;
                                     model.PauseTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
-                                if (length > 9)
+                                if (length > 9 && orders[9] >= 0)
                                 {
                                     model.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(str[orders[9]]);
                                 }
 
-                                if (length > 10)
+                                if (length > 10 && orders[10] >= 0)
                                 {
                                     // The raw quality number is converted through
                                     // GetKeyWordQuality, so CpcQuality does not hold the file
@@ -291,12 +292,12 @@ namespace Melrorix.Windows.MyClass
 
                                 #endregion
 
-                                if (length > 12)
+                                if (length > 12 && orders[12] >= 0)
                                 {
                                     model.IsShow = MyConvert.ToLong(str[orders[12]]);
                                 }
 
-                                if (length > 13)
+                                if (length > 13 && orders[13] >= 0)
                                 {
                                     // Convert.ToInt32 throws on an empty or non-numeric cell,
                                     // unlike the MyConvert helpers used elsewhere. Such a row
@@ -307,32 +308,32 @@ namespace Melrorix.Windows.MyClass
                                     model.IsGroupPriceTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
-                                if (length > 14)
+                                if (length > 14 && orders[14] >= 0)
                                 {
                                     model.CpcMobileQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(str[orders[14]]));
                                 }
 
-                                if (length > 15)
+                                if (length > 15 && orders[15] >= 0)
                                 {
                                     model.NotShowReason = str[orders[15]];
                                 }
 
-                                if (length > 16)
+                                if (length > 16 && orders[16] >= 0)
                                 {
                                     model.AuditFailedReason = str[orders[16]];
                                 }
 
-                                if (length > 17)
+                                if (length > 17 && orders[17] >= 0)
                                 {
                                     model.IsNotInsert = MyConvert.ToLong(str[orders[17]]);
                                 }
 
-                                if (length > 18)
+                                if (length > 18 && orders[18] >= 0)
                                 {
                                     model.NotInsertReason = str[orders[18]];
                                 }
 
-                                if (length > 19)
+                                if (length > 19 && orders[19] >= 0)
                                 {
                                     model.Color = MyConvert.ToInt(str[orders[19]]);
 
@@ -340,14 +341,14 @@ namespace Melrorix.Windows.MyClass
                                     model.ColorTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
-                                if (length > 20)
+                                if (length > 20 && orders[20] >= 0)
                                 {
                                     model.AppInvokeUrl = str[orders[20]];
                                     model.AppInvokeUrlBackup = model.AppInvokeUrl;
                                     model.AppInvokeUrlTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
-                                if (length > 21)
+                                if (length > 21 && orders[21] >= 0)
                                 {
                                     model.AppPackage = str[orders[21]];
                                     model.AppPackageBackup = model.AppPackage;
