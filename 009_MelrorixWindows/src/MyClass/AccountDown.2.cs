@@ -354,8 +354,9 @@ namespace Melrorix.Windows.MyClass
 
                 BInputStyle.Insert(dbkey, list);
                 wath.Stop();
-                // The progress remainder here is taken from cnt, which counts normal styles only.
-                Refreshlabel("inputStyle", cnt % batchCount, 0);
+                // The progress remainder here is taken from cntAll, which counts normal and shadow
+                // styles together, matching the in-loop flushes.
+                Refreshlabel("inputStyle", cntAll % batchCount, 0);
                 list.Clear();
                 list = null;
                 indexArray = null;
@@ -715,18 +716,25 @@ namespace Melrorix.Windows.MyClass
                             // Shadow ideas are flushed on their own counter. Before each flush,
                             // each shadow is linked to the uuid of its normal idea, but only if
                             // that normal idea was read earlier in the file. A shadow whose normal
-                            // row comes later keeps whatever Ideauuid it already had.
+                            // row has not been read yet is held back for a later batch.
                             if (++cntshadow % batchCount == 0)
                             {
+                                List<MShadowIdea> pendingShadow = new List<MShadowIdea>();
                                 foreach (MShadowIdea item in listshadow)
                                 {
                                     if (mappingKeyDictioanry.ContainsKey(item.IdeaID))
                                     {
                                         item.Ideauuid = mappingKeyDictioanry[item.IdeaID];
                                     }
+                                    else
+                                    {
+                                        pendingShadow.Add(item);
+                                    }
                                 }
+                                listshadow.RemoveAll(item => !mappingKeyDictioanry.ContainsKey(item.IdeaID));
                                 BShadowIdea.InsertAndUpdate(dbkey, listshadow);
                                 listshadow.Clear();
+                                listshadow.AddRange(pendingShadow);
                             }
                         }
                     }
