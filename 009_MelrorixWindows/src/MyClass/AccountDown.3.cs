@@ -335,7 +335,7 @@ namespace Melrorix.Windows.MyClass
 
                                     // A creative ID already in idOnly is skipped before it is
                                     // counted or given a UUID.
-                                    if (idOnly.Contains(extraidea.ExtraideaId)) { continue; }
+                                    if (!idOnly.Add(extraidea.ExtraideaId)) { continue; }
                                     // Counters are kept per device type. countOld and countNew are
                                     // reset after each batch for progress display. idCounts keeps
                                     // running totals for the caller.
@@ -535,8 +535,8 @@ namespace Melrorix.Windows.MyClass
                                 extraShadowIdea.LocalState = MelrorixEnum.ErrorCode.NONE;
                                 extraShadowIdea.IsNew = 0;
 
-                                // Shadow rows skip the creative ID column and the per-file
-                                // duplicate checks. Their parent UUID is filled in only when the
+                                // Shadow rows skip the per-file duplicate checks. Their parent
+                                // UUID is filled in only when the
                                 // batch is written.
                                 if (length > 7)
                                 {
@@ -549,6 +549,8 @@ namespace Melrorix.Windows.MyClass
                                     long groupId = MyConvert.ToLong(values[titleCols[1]]);
                                     extraShadowIdea.GroupId = groupId;
                                     extraShadowIdea.Groupuuid = GetGroupUUid(groupId, dbkey);
+
+                                    extraShadowIdea.ExtraideaId = MyConvert.ToLong(values[titleCols[2]]);
 
 
                                     extraShadowIdea.SubchainStatus = (MelrorixEnum.StatusAll)(MyConvert.ToInt(values[titleCols[4]]));
