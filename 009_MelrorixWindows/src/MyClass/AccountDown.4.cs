@@ -419,11 +419,22 @@ namespace Melrorix.Windows.MyClass
                                 if (++originalIdeaCount % batchCount == 0)
                                 {
                                     // Inserts run inside the per-row try block. If one throws, the
-                                    // error is logged and the list is not cleared, so the same
-                                    // items are sent again at the next flush.
-                                    BSuperCrownidea.Insert(aDBKey, ideaList, null);
+                                    // batch is taken off the count, the list is cleared, and the
+                                    // error is logged by the catch below.
+                                    try
+                                    {
+                                        BSuperCrownidea.Insert(aDBKey, ideaList, null);
+                                    }
+                                    catch
+                                    {
+                                        originalIdeaCount -= ideaList.Count;
+                                        throw;
+                                    }
+                                    finally
+                                    {
+                                        ideaList.Clear();
+                                    }
                                     Refreshlabel.Invoke("superpccrownidea", batchCount, 0);
-                                    ideaList.Clear();
                                 }
                             }
                             else
@@ -626,16 +637,26 @@ namespace Melrorix.Windows.MyClass
                                 // originals move the progress label.
                                 if (++shadowideaCount % batchCount == 0)
                                 {
-                                    BSuperCrownidea.Insert(aDBKey, shadowList, null);
-                                    shadowList.Clear();
+                                    try
+                                    {
+                                        BSuperCrownidea.Insert(aDBKey, shadowList, null);
+                                    }
+                                    catch
+                                    {
+                                        shadowideaCount -= shadowList.Count;
+                                        throw;
+                                    }
+                                    finally
+                                    {
+                                        shadowList.Clear();
+                                    }
                                 }
                             }
                         }
                         catch (Exception e)
                         {
-                            // ErrorFormat is given a format string that has no placeholder, so the
-                            // stack trace argument never reaches the log text.
-                            MyLog.Bll.Print.ErrorFormat("Parse Extraidea Errors: ", e.StackTrace.ToString());
+                            // The full exception is logged and the row is skipped.
+                            MyLog.Bll.Print.Error("Parse Extraidea Errors: ", e);
                         }
                     }
                 }
@@ -658,7 +679,7 @@ namespace Melrorix.Windows.MyClass
                 xorArr = null;
                 lineResult = null;
             }
-            // The two counts cover rows queued for insert, not rows confirmed written.
+            // The two counts cover rows passed to inserts that did not throw.
             resulteArr[0] = originalIdeaCount;
             resulteArr[1] = shadowideaCount;
             return resulteArr;
