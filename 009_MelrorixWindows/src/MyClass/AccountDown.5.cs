@@ -718,6 +718,11 @@ namespace Melrorix.Windows.MyClass
                                 aSuperExtraidea.Style = (SuperCrownideaStyle)MyConvert.ToInt(readline[index[23]]);
                             }
 
+                            if (lineLength > 24)
+                            {
+                                aSuperExtraidea.AuditFailedReason = readline[index[24]];
+                            }
+
                             aSuperExtraidea.SubchainList = aChainList;
                             aSuperExtraidea.PicList = aPictureList;
                             aSuperExtraidea.DeviceType = deviceType;
