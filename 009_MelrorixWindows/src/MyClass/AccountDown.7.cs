@@ -418,7 +418,7 @@ namespace Melrorix.Windows.MyClass
                             if (++localcrowncommonkeycount % batchCount == 0)
                             {
                                 BCrownCommonKey.Insert(dbkey, lcrowncommonkeys);
-                                Refreshlabel("pccrowncommon", localcrowncommonkeycount % batchCount, 0);
+                                Refreshlabel("pccrowncommon", batchCount, 0);
                                 // The list is cleared only after Insert returns. Clearing it
                                 // earlier would drop the batch.
                                 lcrowncommonkeys.Clear();
