@@ -106,7 +106,9 @@ namespace Melrorix.Windows.MyClass
                     else
                     {
                         // A failure in any one row is logged and that row is dropped. Reading then
-                        // goes on with the next line, so one bad row does not abort the import.
+                        // goes on with the next line, so one bad row does not abort the import. A
+                        // failed batch insert is rethrown and ends it.
+                        bool batchInserting = false;
                         try
                         {
                             istrLength = items.Length;
@@ -436,7 +438,9 @@ namespace Melrorix.Windows.MyClass
                                 //count到一定量时插入
                                 if (++totalProgressCrownCommonKey % batchCount == 0)
                                 {
+                                    batchInserting = true;
                                     BMobileCrownCommonKey.Insert(aDBKey, mlistPC, null);
+                                    batchInserting = false;
                                     // Progress is reported one full batch at a time. Shadow copies
                                     // are never reported.
                                     Refreshlabel("mobilecrowncommon", batchCount, 0);
@@ -705,7 +709,9 @@ namespace Melrorix.Windows.MyClass
                                 //count到一定量时插入
                                 if (++totalProgressCrownCommonKeyShadow % batchCount == 0)
                                 {
+                                    batchInserting = true;
                                     BMobileCrownCommonKey.Insert(aDBKey, mlistPCShadow, null);
+                                    batchInserting = false;
                                     mlistPCShadow.Clear();//清理
                                 }
                             }
@@ -713,6 +719,10 @@ namespace Melrorix.Windows.MyClass
                         }
                         catch (Exception ee)
                         {
+                            if (batchInserting)
+                            {
+                                throw;
+                            }
                             MyLog.Bll.Print.Error("Parse CrownCommonKey Errors: ", ee);
                         }
                     }
