@@ -362,6 +362,10 @@ namespace Melrorix.Windows.MyClass
                                     sCL.Groupuuid = GetGroupUUid(groupId, dbkey);
 
                                     sCL.ExtraideaId = MyConvert.ToLong(readLine[setValue[2]]);
+                                    if (shadowIdSet.Contains(sCL.ExtraideaId))
+                                    {
+                                        continue;
+                                    }
                                     sCL.Extraideauuid = BCrownList.NewUUID(dbkey);
                                 }
 
