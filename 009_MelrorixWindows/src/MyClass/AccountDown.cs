@@ -92,6 +92,7 @@ namespace Melrorix.Windows.MyClass
                 if (account == null)
                 {
                     MyLog.Bll.Print.Warn("读取CSV文件 获取账户信息失败 " + model.url);
+                    this.isAccountDown = true;
                     return -1;
                 }
                 account.Accountuuid = args.User.Useruuid;
