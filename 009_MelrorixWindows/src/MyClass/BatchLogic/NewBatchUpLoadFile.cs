@@ -468,6 +468,10 @@ namespace Melrorix.Windows.MyClass.BatchLogic
                 }
                 throw exp;
             }
+            finally
+            {
+                tclient.Dispose();
+            }
 
             return localurl;
         }
@@ -502,19 +506,21 @@ namespace Melrorix.Windows.MyClass.BatchLogic
                     {
                         localurl = ComData.upResultPath;
                     }
-                    Stream readStream = response.GetResponseStream();
-                    // The streams here are closed only when the copy loop completes without an
-                    // exception.
-                    Stream writeStream = new FileStream(localurl, FileMode.Create);
-                    byte[] buff = new byte[2048];
-                    int len = readStream.Read(buff, 0, buff.Length);
-                    while (len > 0)
+                    using (Stream readStream = response.GetResponseStream())
+                    // The streams here are closed whether or not the copy loop completes without
+                    // an exception.
+                    using (Stream writeStream = new FileStream(localurl, FileMode.Create))
                     {
-                        writeStream.Write(buff, 0, len);
-                        len = readStream.Read(buff, 0, buff.Length);
+                        byte[] buff = new byte[2048];
+                        int len = readStream.Read(buff, 0, buff.Length);
+                        while (len > 0)
+                        {
+                            writeStream.Write(buff, 0, len);
+                            len = readStream.Read(buff, 0, buff.Length);
+                        }
+                        writeStream.Close();
+                        readStream.Close();
                     }
-                    writeStream.Close();
-                    readStream.Close();
                 }
                 catch (Exception exp)
                 {
