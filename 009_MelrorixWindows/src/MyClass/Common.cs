@@ -64,6 +64,14 @@ namespace Melrorix.Windows.MyClass
                 using (File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.None))
                 { }
             }
+            catch (FileNotFoundException)
+            {
+                return false;
+            }
+            catch (DirectoryNotFoundException)
+            {
+                return false;
+            }
             catch (IOException)
             {
                 return true;
