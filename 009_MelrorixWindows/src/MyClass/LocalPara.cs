@@ -55,7 +55,8 @@ namespace Melrorix.Windows.MyClass
                 }
             }
 			
-			builder.Append("ScreenResolution=" + this.ScreenResolution + "\r\n");
+			builder.Append("MacAddress=" + this.MacAddress + "\r\n");
+			builder.Append("LoaclDatetime=" + this.LoaclDatetime + "\r\n");
 
 			return builder.ToString();
 		}
