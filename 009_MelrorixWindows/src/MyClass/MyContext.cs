@@ -170,8 +170,8 @@ namespace Melrorix.Windows.MyClass
                 TraceUtil.TracePerformanceStart("PasteTo");
 				MAccount account = BAccount.GetAccountByAccountId(targetKey, MyTools.MyToInt64(targetKey.Key));
 		
-				// Plan and group ids are kept in lists, so a plan is counted once per chosen
-				// group. For example, two groups under one plan give PlanTotal 2.
+				// Plan and group ids are kept in lists. A plan is added only once, so two groups
+				// under one plan give PlanTotal 1.
 				List<string> planIdsToUpdate = new List<string>();
 				List<string> groupIdsToUpdate = new List<string>();
 				// A set, so an idea id returned for several groups is validated only once.
@@ -180,7 +180,8 @@ namespace Melrorix.Windows.MyClass
 				foreach (MGroup group in groups)
 				{
 					//计划Id
-					planIdsToUpdate.Add(group.Planuuid);
+					if (!planIdsToUpdate.Contains(group.Planuuid))
+						planIdsToUpdate.Add(group.Planuuid);
 					//推广组Id
 					groupIdsToUpdate.Add(group.Groupuuid);
 				
