@@ -28,6 +28,7 @@ namespace Melrorix.Windows.MyClass
 					}
 				}catch
 				{
+					throw;
 
 				}
 				return Convert.ToBase64String(mStream.ToArray());
@@ -54,6 +55,7 @@ namespace Melrorix.Windows.MyClass
 				}
 				catch
 				{
+					throw;
 
 				}
 				return Encoding.Default.GetString(mStream.ToArray());
