@@ -29,11 +29,11 @@ namespace Melrorix.Windows.MyClass
 														DateTime xgDate = DateTime.Now;
 														try
 														{
-															// The "hh" format is 12-hour with no AM/PM marker,
-															// so 09:00 and 21:00 both print as 09; write
+															// The "HH" format is 24-hour, so 09:00 and 21:00
+															// print as 09 and 21; write
 															// failures are swallowed, but opening the file can
 															// still throw.
-															sw.WriteLine(xgDate.ToString("yyyy-MM-dd hh:mm:ss ") + text);
+															sw.WriteLine(xgDate.ToString("yyyy-MM-dd HH:mm:ss ") + text);
 														}
 														catch { }
 												}
