@@ -79,21 +79,28 @@ namespace Melrorix.Windows.MyClass
 								// rows by plan and then group avoids repeated lookups.
 								if (model.PlanName != tempPlan.CpcPlanName)
 								{
-										MPlan val;
-										plans.TryGetValue(model.PlanName, out val);
-										// An unknown plan name leaves the previous row's plan in
-										// place, so this row can inherit that plan's ID instead of
-										// staying 0.
+										MPlan val = null;
+										if (model.PlanName != null)
+										{
+												plans.TryGetValue(model.PlanName, out val);
+										}
+										// An unknown plan name clears the current plan, so this
+										// row's plan ID stays 0.
 										if (val != null)
 										{
 												tempPlan = val;
 										}
+										else
+										{
+												tempPlan = new MPlan();
+										}
 								}
 								if (model.PlanName != lastPlan.CpcPlanName || model.GroupName != tempGroup.GroupName)
 								{
-										// ContainsKey throws if GroupName is null, so every row
-										// needs a non-null group name.
-										if (groups.ContainsKey(model.GroupName))
+										// A null group name, or one with no match under the
+										// current plan, clears the current group.
+										tempGroup = new MGroup();
+										if (model.GroupName != null && groups.ContainsKey(model.GroupName))
 										{
 												List<MGroup> val;
 												groups.TryGetValue(model.GroupName, out val);
@@ -105,8 +112,8 @@ namespace Melrorix.Windows.MyClass
 																return grps.Planuuid == tempPlan.Planuuid;
 														}
 												);
-												// When nothing matches, the previous group is kept,
-												// and this row may take that group's ID.
+												// When nothing matches, the current group stays empty,
+												// so this row's group ID stays 0.
 												if (grp != null)
 												{
 														tempGroup = grp;
