@@ -426,7 +426,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                                 // Only the failure that took the count to 1 reaches
                                 // ThreadexceptionCatch, so the error entry and the server cancel
                                 // happen once. Failures after it are dropped here.
-                                if (threadFailedCount == 1)
+                                if (threadFailedCount >= 1)
                                 {
                                     exceptioncatch.Invoke(ex);
                                 }
@@ -736,7 +736,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     {
                         if (threadFailedCount > 0)
                         {
-                            break;
+                            return;
                         }
                         // The poll is retried up to three times on WebException. On any exception
                         // or failed header, waitcount is set to 0 and the loop ends, and the
@@ -1061,6 +1061,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 // A cancel or any consumer failure ends the listing at the next page.
                 if (threadFailedCount > 0)                                  //如果遇到错误则取消线程
                 {
+                    isdown = true;
                     break;
                 }
                 Exception ex = null;
@@ -1181,8 +1182,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     // A parse error fails the whole transfer. The loop then runs once more and
                     // breaks at the failure check at its top.
                     MyLog.Windows.Print.Error("解析文件列表时失败" + ex1);
-                    Interlocked.Increment(ref threadFailedCount);
-                    if (threadFailedCount == 1)      // 防止连续执行
+                    if (Interlocked.Increment(ref threadFailedCount) == 1)      // 防止连续执行
                     {
                         ThreadexceptionCatch(new Exception("服务器连接异常，请稍后重试!"));
                     }
@@ -1286,8 +1286,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             {
                 // Only the consumer whose increment leaves the count at 1 throws, so
                 // bgworker_DoWork reports a single error. Every later failure returns quietly.
-                Interlocked.Increment(ref threadFailedCount);
-                if (threadFailedCount == 1)      // 防止连续执行
+                if (Interlocked.Increment(ref threadFailedCount) == 1)      // 防止连续执行
                 {
                     throw ex1;
                 }
@@ -1306,7 +1305,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             AccountDown.planDic.Clear();
             AccountDown.inputDic.Clear();
 
-            if (threadFailedCount == 1)      // 防止连续执行
+            if (threadFailedCount >= 1)      // 防止连续执行
             {
                 AddTransferData("errorinfo", threadexception.Message.ToString(), MelrorixEnum.TransferState.Failed);
             }
