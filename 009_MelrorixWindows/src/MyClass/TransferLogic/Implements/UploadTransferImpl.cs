@@ -30,8 +30,8 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
         /// <summary>
         /// Static, so every instance in the process shares this one counter. Any value above zero
         /// is the stop signal that each upload step and each queued batch task checks before doing
-        /// work. OnRunTimeFailed raises it, and only bgworker_RunWorkerCompleted puts it back to
-        /// zero.
+        /// work. OnRunTimeFailed raises it. DoTransfer, and bgworker_RunWorkerCompleted for a run
+        /// that was not cancelled, put it back to zero.
         /// </summary>
         private static int FailedThreadCount = 0;
 
@@ -215,6 +215,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
         public void DoTransfer()
         {
             // A new worker is created on each call, so StopTransfer cancels only the latest one.
+            FailedThreadCount = 0;
             bgworker = new BackgroundWorker();
             bgworker.WorkerSupportsCancellation = true;
             // Changes the limit for the whole process's thread pool, not just this transfer. The
@@ -333,8 +334,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
         {
             // Read before the shared counter is reset, so this run's outcome survives the reset
             // that lets the next run start from zero.
-            bool hasError = FailedThreadCount > 0;
-            FailedThreadCount = 0;
+            bool hasError = FailedThreadCount > 0 || e.Error != null;
             // A cancelled run only resets the timing trace. It records no trace event, no EndTime
             // and no final state, and StopTransfer has already invoked StartNextTransferCallback.
             if (e.Cancelled || cancel)
@@ -342,6 +342,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 TraceUtil.TracePerformanceReset("UploadALL");
                 return;
             }
+            FailedThreadCount = 0;
 
             // 跟踪
             int totalCount = 0, sucCount = 0, ideaSucCount = 0;
@@ -376,9 +377,9 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             }
 
             this.EndTime = DateTime.Now;
-            // On failure, OnRunTimeFailed has already added the 已经暂停 entry, so only the state
-            // changes here. The state is set last because the setter ignores every later
-            // assignment once it is 已经暂停 or 已经结束.
+            // On a reported failure, OnRunTimeFailed has already added the 已经暂停 entry, and on
+            // an error from the worker only the state changes here. The state is set last because
+            // the setter ignores every later assignment once it is 已经暂停 or 已经结束.
             if (hasError)
             {
                 this.State = TransferState.已经暂停;
@@ -1903,11 +1904,11 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             // Failure events arrive from several batch tasks at once, hence the interlocked
             // increment. Once it is above zero, every batch that has not started yet returns
             // without uploading, in this instance and in any other.
-            Interlocked.Increment(ref UploadTransferImpl.FailedThreadCount);
+            int failedNow = Interlocked.Increment(ref UploadTransferImpl.FailedThreadCount);
             var error = e;
-            // The counter is read again after the increment, so only a handler that sees exactly 1
+            // The value returned by the increment is checked, so only the handler that got exactly 1
             // writes the pause entry. Later failures in the same run add nothing to TransferDatas.
-            if (FailedThreadCount == 1)
+            if (failedNow == 1)
             {
                 string msg = error.CpcType + "\n上传时出错";
                 TransferDatas.Add(new TransferData
@@ -1939,8 +1940,8 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 {
                     FailedList.AddRange(e.Failedlist);
                 }
-                // Each event contributes only the first failed item's uuid. Plans go up one per
-                // uploader call, so for plans that is the whole batch. Removing the plan from
+                // A plan event contributes only its first failed item's uuid: plans go up one per
+                // uploader call, so that is the whole batch. Removing the plan from
                 // uploadPlanUUids narrows every later query that takes that list.
                 if (e.CpcType == "推广计划" && e.Failedlist != null && e.Failedlist.Count > 0)
                 {
@@ -1948,11 +1949,11 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     uploadPlanUUids.Remove(e.Failedlist[0].itemUUID);
 
                 }
-                // Appended to failedGroupUUids, which every later keyword, idea, crown and
-                // style-bind query receives.
+                // Every failed group's uuid is appended to failedGroupUUids, which every later
+                // keyword, idea, crown and style-bind query receives.
                 if (e.CpcType == "推广组" && e.Failedlist != null && e.Failedlist.Count > 0)
                 {
-                    failedGroupUUids.Add(e.Failedlist[0].itemUUID);
+                    failedGroupUUids.AddRange(e.Failedlist.Select(m => m.itemUUID));
                 }
 
                 var model = UploadCompleteList.FirstOrDefault(m => m.CpcType == e.CpcType);
