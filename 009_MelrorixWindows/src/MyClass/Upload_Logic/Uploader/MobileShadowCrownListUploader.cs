@@ -103,10 +103,10 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 #endregion
 
                 #region 更新数据库(删除成功的影子修改成非影子的，或者把影子设置为删除)
-                BCrownList.DeleteById(aDbkey, mIds.Select(r => r.ToString()).ToArray());
+                BCrownList.DeleteById(aDbkey, _shadows.Select(r => r.Extraideauuid).ToArray());
 
                 //把影子修改为非影子
-                Dictionary<string, MCrownList> keywordDictionary = BCrownList.GetExtraideaByExtraideaIds(aDbkey, mIds.Select(r => r.ToString()).ToArray());
+                Dictionary<string, MCrownList> keywordDictionary = BCrownList.GetExtraideaByExtraideaIds(aDbkey, _shadows.Select(r => r.ExtraideaId.ToString()).ToArray());
                 if (keywordDictionary.Count > 0)
                 {
                     foreach (KeyValuePair<string, MCrownList> k in keywordDictionary)
@@ -124,6 +124,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                     BCrownList.Update(aDbkey, keywordDictionary.Values.ToList());
                 }
                 #endregion
+                OnCompleted(this, e);
             }
             catch (Exception ex)
             {
