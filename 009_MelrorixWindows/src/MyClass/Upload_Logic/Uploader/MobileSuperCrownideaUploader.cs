@@ -126,6 +126,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 }
                 // The remaining items are the ones the server accepted; only they go on to the
                 // database update.
+                if (cpcSuperCrownTypes != null)
+                    cpcSuperCrownTypes = cpcSuperCrownTypes.Where((t, k) => _mobileSuperCrownideas[k] != null).ToArray();
                 _mobileSuperCrownideas = _mobileSuperCrownideas.FindAll(r => r != null).ToList();
 
                 e.CpcType = "移动超级皇冠创意";
@@ -247,6 +249,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                         }
                     }
                 }
+                if (cpcSuperCrownTypes != null)
+                    cpcSuperCrownTypes = cpcSuperCrownTypes.Where((t, k) => _mobileSuperCrownideas[k] != null).ToArray();
                 _mobileSuperCrownideas = _mobileSuperCrownideas.FindAll(r => r != null).ToList();
 
                 e.CpcType = "移动超级皇冠创意";
