@@ -94,10 +94,10 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                     #region 1.影子基本信息(完成)
                     args.CpcType = "影子计算机皇冠列表";
                     args.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
-                    args.SuccessCount = _shadows.Count;
+                    args.SuccessCount = shadowIds.Count;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
                     // Local rows are removed by uuid, not by the online id.
-                    BCrownList.DeleteById(aDbkey, _shadows.Select(r => r.Extraideauuid.ToString()).ToArray());
+                    BCrownList.DeleteById(aDbkey, _shadows.Where(r => shadowIds.Contains(r.ExtraideaId)).Select(r => r.Extraideauuid.ToString()).ToArray());
            
                     #endregion
 
@@ -120,6 +120,10 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
 
                     }
                     #endregion
+                    if (OnCompleted != null)
+                    {
+                        OnCompleted(this, args);
+                    }
                 }
                 catch (Exception ex)
                 {
