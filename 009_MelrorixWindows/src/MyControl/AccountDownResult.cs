@@ -87,10 +87,12 @@ namespace Melrorix.Windows.MyControl
             this.isExpand = !isExpand;
             if (isExpand)
             {
+                pictureBox1.BackgroundImage = Properties.Resources.contraction;
                 this.Height = 400;
             }
             else
             {
+                pictureBox1.BackgroundImage = Properties.Resources.expand1;
                 this.Height = 140;
             }
         }
