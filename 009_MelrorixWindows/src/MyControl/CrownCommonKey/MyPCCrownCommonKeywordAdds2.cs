@@ -295,7 +295,8 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
 
         private void AddPic(int picSizeK, int imgWidth, int imgHeight, PictureBox picShowBox, MyButton deletePicButton)
         {
-            OpenFileDialog fileDialog = new OpenFileDialog();
+            using (OpenFileDialog fileDialog = new OpenFileDialog())
+            {
             fileDialog.Title = "上传文件";
             fileDialog.Filter = "图片文件(*.jpg,*.jpeg,*.png)|*.jpg;*.jpeg;*.png";
             if (fileDialog.ShowDialog() == DialogResult.OK)
@@ -334,8 +335,10 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
                         label_Warning.Text = string.Format("图片尺寸不等于{0}*{1}像素，请重新上传。", imgWidth, imgHeight);
                         panel_warning.Show();
                         // A rejected image also clears any picture shown before. The preview and
-                        // the delete button are not refreshed on this path.
+                        // the delete button are refreshed to match.
                         picShowBox.ImageLocation = null;
+                        SetCrownCommonKeyViewHtml();
+                        deletePicButton.Visible = picShowBox.ImageLocation != null && !string.IsNullOrEmpty(picShowBox.ImageLocation);
                     }
                 }
                 catch (Exception)
@@ -351,6 +354,7 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
                         image.Dispose();
                     }
                 }
+            }
             }
         }
 
