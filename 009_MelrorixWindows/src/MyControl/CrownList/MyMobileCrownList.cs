@@ -423,7 +423,10 @@ namespace Melrorix.Windows.MyControl.CrownList
         {
             // The border is drawn one pixel in from the width and height, so the right and bottom
             // edges fall inside the grid.
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(161, 190, 206)), 0, 0,this.myDGV_MobileCrownList.Width - 1, this.myDGV_MobileCrownList.Height - 1);
+            using (Pen borderPen = new Pen(Color.FromArgb(161, 190, 206)))
+            {
+                e.Graphics.DrawRectangle(borderPen, 0, 0,this.myDGV_MobileCrownList.Width - 1, this.myDGV_MobileCrownList.Height - 1);
+            }
         }
         #endregion
 
@@ -702,13 +705,16 @@ namespace Melrorix.Windows.MyControl.CrownList
                 // Remove returns false when the key is absent, and the row is then added, even
                 // when the lookup found nothing and aDataRow is null. Otherwise the entry is
                 // written back under the row's own Extraideauuid.
-                if (!BCrownList.bindingDataKey.Remove(extraideauuid))
+                lock (BCrownList.bindingDataKey)
                 {
-                    BCrownList.bindingDataKey.Add(extraideauuid, aDataRow);
-                }
-                else
-                {
-                    BCrownList.bindingDataKey[aDataRow["Extraideauuid"].ToString()] = aDataRow;
+                    if (!BCrownList.bindingDataKey.Remove(extraideauuid))
+                    {
+                        BCrownList.bindingDataKey.Add(extraideauuid, aDataRow);
+                    }
+                    else
+                    {
+                        BCrownList.bindingDataKey[aDataRow["Extraideauuid"].ToString()] = aDataRow;
+                    }
                 }
             }
 
@@ -1572,8 +1578,12 @@ namespace Melrorix.Windows.MyControl.CrownList
 
             this.lastOrderColumnName = this.myDGV_MobileCrownList.Columns[e.ColumnIndex].DataPropertyName;
 
-            // sqlSorts is expected to be non-null here; RunWorkerAsync recreates it after Loading
-            // has cleared it.
+            // sqlSorts can be null here when no load has created it, so it is created when
+            // missing; RunWorkerAsync recreates it after Loading has cleared it.
+            if (this.sqlSorts == null)
+            {
+                this.sqlSorts = new List<SqlSort>();
+            }
             this.sqlSorts.Clear();
             switch (this.myDGV_MobileCrownList.Columns[e.ColumnIndex].DataPropertyName)
             {
@@ -1646,7 +1656,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                 // The "<各异>" item holds -1 rather than a bool, so picking it must return before
                 // the (bool) cast below. Any other pick removes the placeholder, because all
                 // selected rows are about to share one value.
-                if (myItem.Text == this.iDifferent)
+                if (myItem == null || myItem.Text == this.iDifferent)
                 {
                     return;
                 }
@@ -1676,6 +1686,10 @@ namespace Melrorix.Windows.MyControl.CrownList
         {
             ComboBox cbo = (ComboBox)sender;
             MyItem myItem = (MyItem)cbo.SelectedItem;
+            if (myItem != null && myItem.Text == this.iDifferent)
+            {
+                return;
+            }
             if (cbo.Name == "cbPause")
             {
                 // Same rule as the SelectedValueChanged handler: the "<各异>" item must return
@@ -1885,7 +1899,10 @@ namespace Melrorix.Windows.MyControl.CrownList
 
                     BCrownList.Update(aDbkey, crownLists.ToList(), null);
                     MyApplication.C_Account.NodesGroupUpdate(aDbkey, BUser.CurrentUser.Useruuid, new List<string>(groupUuids));
-                    this.SetCrownListControlInfo();
+                    this.Invoke(new MyDelegate(() =>
+                    {
+                        this.SetCrownListControlInfo();
+                    }));
                     this.UpdateButtonState();
                     this.UpdateTabErrorInfo();
                 });
