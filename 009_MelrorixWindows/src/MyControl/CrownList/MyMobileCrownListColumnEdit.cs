@@ -91,7 +91,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                     string subchainUrl = string.Empty;
                     foreach (var ch in chains)
                     {
-                        if (!string.IsNullOrEmpty(ch.Name))
+                        if (ch != null)
                         {
                             // The lookup asks whether any selected ad holds a different value at
                             // this rank. If one does, the box shows the placeholder instead of the
@@ -110,8 +110,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                             SetChainText(ch.Rank, subchainName, subchainUrl);
 
                             // Text-only is chosen only if no shown subchain has a URL and no URL
-                            // differs across the ads. Subchains with an empty name are skipped and
-                            // play no part.
+                            // differs across the ads. Subchains with an empty name take part as
+                            // well.
                             if (isTextOnlyFlag)
                             {
                                 if (!string.IsNullOrEmpty(ch.Url))
