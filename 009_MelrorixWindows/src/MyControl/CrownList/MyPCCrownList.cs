@@ -343,7 +343,10 @@ namespace Melrorix.Windows.MyControl.CrownList
 
         private void myDGV_Paint(object sender, PaintEventArgs e)
         {
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(161, 190, 206)), 0, 0, myDGV_PCCrownList.Width - 1, myDGV_PCCrownList.Height - 1);
+            using (Pen borderPen = new Pen(Color.FromArgb(161, 190, 206)))
+            {
+                e.Graphics.DrawRectangle(borderPen, 0, 0, myDGV_PCCrownList.Width - 1, myDGV_PCCrownList.Height - 1);
+            }
         }
 
         private void panel_bottom_SizeChanged(object sender, EventArgs e)
@@ -1613,9 +1616,9 @@ namespace Melrorix.Windows.MyControl.CrownList
                         if (!deviceTypes.Contains((DeviceType)item.DeviceType))
                             deviceTypes.Add((DeviceType)item.DeviceType);
 
-                        // IsDeleteLoading ends up reflecting the branch of the last row processed.
-                        // When true, the click handler reloads the whole list instead of
-                        // repainting.
+                        // The check after the loop keeps IsDeleteLoading true when any row is
+                        // deleted outright. When true, the click handler reloads the whole list
+                        // instead of repainting.
                         IsDeleteLoading = true;
                         break;
                     case OnlineType.Default://无格式（改成del）
@@ -1633,7 +1636,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             }
             if (ePriceBeUuids.Count > 0)
             {
-                IsRecovLoading = true;
+                IsDeleteLoading = true;
             }
             BCrownList.DeleteById(aDbkey, ePriceBeUuids.ToArray()); //直接删除数据用DeleteById
             BCrownList.UpdateStateByIDs(this.aDbkey, downList, OnlineType.Del);
