@@ -136,9 +136,7 @@ namespace RENNOTIA.DalSqlite.Implements
             // recount does not undo the insert.
             if (ifCountStatus)
             {
-                // The creatives' own UUIDs are passed on as group UUIDs here, unlike UpdateList,
-                // which passes Groupuuid.
-                var groupuuids = models.Select(m => m.UUID).ToList();
+                var groupuuids = models.Select(m => m.Groupuuid).Distinct().ToList();
                 DOther.UpdateLocalStateCount(dbKey, groupuuids);
                 DOther.UpdateTagCount(dbKey, groupuuids);
             }
