@@ -156,6 +156,8 @@ namespace RENNOTIA.DalSqlite.Implements
             var db = dbKey.GetDbContext();
             try
             {
+                //开启事务
+                db.BeginTransaction();
                 // Children are deleted first, through a subquery on the same predicate, because
                 // once the parent rows are gone the subquery would match nothing.
                 var subqueryone = new SubQuery<SuperCrownidea>().Where(predicate).Select(s => s.UUID);
@@ -164,9 +166,12 @@ namespace RENNOTIA.DalSqlite.Implements
                 // With a null predicate the filter is not applied, so the call deletes every
                 // creative, and recounting is then skipped.
                 num = db.From<SuperCrownidea>().Where(predicate, predicate != null).Delete();
+                //提交事务
+                db.Commit();
             }
             catch (Exception ex)
             {
+                if (db != null) db.Rollback();
                 OnException(ex);
                 throw;
             }
