@@ -361,7 +361,7 @@ namespace RENNOTIA.Bll
                                         // database key. The file is copied there only when the
                                         // exported image exists.
                                         string localFile = BAccount.GetLocalPath(this.aDBKey, fileName);
-                                        if (File.Exists(cdnFile) && !File.Exists(fileName))
+                                        if (File.Exists(cdnFile) && !File.Exists(localFile))
                                         {
                                             MyPicUtils.CopyPic(cdnFile, localFile);
                                         }
@@ -554,7 +554,7 @@ namespace RENNOTIA.Bll
                                         string cdnFile = MyPicUtils.ChangeCdn2Local(localDir, cdnUrl);
                                         string fileName = MyPicUtils.GetNameFromCdnurl(cdnUrl);
                                         string localFile = BAccount.GetLocalPath(fileName);
-                                        if (File.Exists(cdnFile) && !File.Exists(fileName))
+                                        if (File.Exists(cdnFile) && !File.Exists(localFile))
                                         {
                                             MyPicUtils.CopyPic(cdnFile, localFile);
                                         }

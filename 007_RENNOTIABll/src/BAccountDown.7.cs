@@ -288,7 +288,7 @@ namespace RENNOTIA.Bll
                                         string bigpicpath = MyPicUtils.ChangeCdn2Local(aFolder, cdnurl);
                                         string picname = MyPicUtils.GetNameFromCdnurl(cdnurl);
                                         string picpath = BAccount.GetLocalPath(aDBKey, picname);
-                                        if (File.Exists(bigpicpath) && !File.Exists(picname))
+                                        if (File.Exists(bigpicpath) && !File.Exists(picpath))
                                         {
                                             MyPicUtils.CopyPic(bigpicpath, picpath);
                                         }
@@ -651,7 +651,7 @@ namespace RENNOTIA.Bll
                                         string bigpicpath = MyPicUtils.ChangeCdn2Local(aFolder, cdnurl);
                                         string picname = MyPicUtils.GetNameFromCdnurl(cdnurl);
                                         string picpath = BAccount.GetLocalPath(aDBKey, picname);
-                                        if (File.Exists(bigpicpath) && !File.Exists(picname))
+                                        if (File.Exists(bigpicpath) && !File.Exists(picpath))
                                         {
                                             MyPicUtils.CopyPic(bigpicpath, picpath);
                                         }

@@ -264,7 +264,7 @@ namespace RENNOTIA.Bll
                                         // The copy happens only when the exported picture exists.
                                         // If it is missing, the name is still stored, and the
                                         // picture has no local file.
-                                        if (File.Exists(localPath) && !File.Exists(name))
+                                        if (File.Exists(localPath) && !File.Exists(path))
                                         {
                                             MyPicUtils.CopyPic(localPath, path);
                                         }
@@ -292,7 +292,7 @@ namespace RENNOTIA.Bll
                                         string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
                                         string name = MyPicUtils.GetNameFromCdnurl(value);
                                         string path = BAccount.GetLocalPath(aDBKey, name);
-                                        if (File.Exists(localPath) && !File.Exists(name))
+                                        if (File.Exists(localPath) && !File.Exists(path))
                                         {
                                             MyPicUtils.CopyPic(localPath, path);
                                         }
@@ -361,7 +361,7 @@ namespace RENNOTIA.Bll
                                         string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
                                         string name = MyPicUtils.GetNameFromCdnurl(value);
                                         string path = BAccount.GetLocalPath(aDBKey, name);
-                                        if (File.Exists(localPath) && !File.Exists(name))
+                                        if (File.Exists(localPath) && !File.Exists(path))
                                         {
                                             MyPicUtils.CopyPic(localPath, path);
                                         }
@@ -542,7 +542,7 @@ namespace RENNOTIA.Bll
                                         string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
                                         string name = MyPicUtils.GetNameFromCdnurl(value);
                                         string path = BAccount.GetLocalPath(aDBKey, name);
-                                        if (File.Exists(localPath) && !File.Exists(name))
+                                        if (File.Exists(localPath) && !File.Exists(path))
                                         {
                                             MyPicUtils.CopyPic(localPath, path);
                                         }
@@ -567,7 +567,7 @@ namespace RENNOTIA.Bll
                                         string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
                                         string name = MyPicUtils.GetNameFromCdnurl(value);
                                         string path = BAccount.GetLocalPath(aDBKey, name);
-                                        if (File.Exists(localPath) && !File.Exists(name))
+                                        if (File.Exists(localPath) && !File.Exists(path))
                                         {
                                             MyPicUtils.CopyPic(localPath, path);
                                         }
@@ -624,7 +624,7 @@ namespace RENNOTIA.Bll
                                         string localPath = MyPicUtils.ChangeCdn2Local(dir, value);
                                         string name = MyPicUtils.GetNameFromCdnurl(value);
                                         string path = BAccount.GetLocalPath(aDBKey, name);
-                                        if (File.Exists(localPath) && !File.Exists(name))
+                                        if (File.Exists(localPath) && !File.Exists(path))
                                         {
                                             MyPicUtils.CopyPic(localPath, path);
                                         }

@@ -330,7 +330,7 @@ namespace RENNOTIA.Bll
                                         // The copy only happens when the source file exists. If
                                         // the picture is not there, the record is still stored
                                         // with its name, and no file is copied.
-                                        if (File.Exists(sPicPath) && !File.Exists(picName))
+                                        if (File.Exists(sPicPath) && !File.Exists(localPic))
                                         {
                                             //本地有图片，copy过去
                                             MyPicUtils.CopyPic(sPicPath, localPic);
@@ -367,7 +367,7 @@ namespace RENNOTIA.Bll
                                         string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
                                         string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
-                                        if (File.Exists(sPicPath) && !File.Exists(picName))
+                                        if (File.Exists(sPicPath) && !File.Exists(localPic))
                                         {
                                             //本地有图片，copy过去
                                             MyPicUtils.CopyPic(sPicPath, localPic);
@@ -401,7 +401,7 @@ namespace RENNOTIA.Bll
                                         string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
                                         string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
-                                        if (File.Exists(sPicPath) && !File.Exists(picName))
+                                        if (File.Exists(sPicPath) && !File.Exists(localPic))
                                         {
                                             //本地有图片，copy过去
                                             MyPicUtils.CopyPic(sPicPath, localPic);
@@ -705,7 +705,7 @@ namespace RENNOTIA.Bll
                                         string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
                                         string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
-                                        if (File.Exists(sPicPath) && !File.Exists(picName))
+                                        if (File.Exists(sPicPath) && !File.Exists(localPic))
                                         {
                                             //本地有图片，copy过去
                                             MyPicUtils.CopyPic(sPicPath, localPic);
@@ -738,7 +738,7 @@ namespace RENNOTIA.Bll
                                         string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
                                         string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
-                                        if (File.Exists(sPicPath) && !File.Exists(picName))
+                                        if (File.Exists(sPicPath) && !File.Exists(localPic))
                                         {
                                             //本地有图片，copy过去
                                             MyPicUtils.CopyPic(sPicPath, localPic);
@@ -771,7 +771,7 @@ namespace RENNOTIA.Bll
                                         string picName = MyPicUtils.GetNameFromCdnurl(sTempPic);
                                         string localPic = BAccount.GetLocalPath(aDBKey, picName);
 
-                                        if (File.Exists(sPicPath) && !File.Exists(picName))
+                                        if (File.Exists(sPicPath) && !File.Exists(localPic))
                                         {
                                             //本地有图片，copy过去
                                             MyPicUtils.CopyPic(sPicPath, localPic);
