@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
+using System.Globalization;
 using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using RENNOTIA.Common;
@@ -936,8 +937,8 @@ namespace RENNOTIA.Bll
                 // InvalidCastException when unboxed. Example: a price of 1.5 with priceBackup 1.5
                 // sets priceTag 0, and 2.0 sets priceTag 1.
                 double price = (double)updateValue["price"];
-                sql.Append(",price=" + price);
-                sql.AppendFormat(",priceTag=(case {0} when priceBackup then {1} else {2} end)", price, 0, 1);
+                sql.Append(",price=" + price.ToString(CultureInfo.InvariantCulture));
+                sql.AppendFormat(CultureInfo.InvariantCulture, ",priceTag=(case {0} when priceBackup then {1} else {2} end)", price, 0, 1);
             }
             if (updateValue.ContainsKey("pause"))
             {
