@@ -1483,11 +1483,11 @@ namespace RENNOTIA.DalSqlite.Interface
                     }
                     if (mkeyword.IsEnabled_CreateTime)
                     {
-                        cmd.Parameters[index++].Value = mkeyword.CreateTime;
+                        cmd.Parameters[index++].Value = mkeyword.CreateTime.ToString("s");
                     }
                     if (mkeyword.IsEnabled_UpdateTime)
                     {
-                        cmd.Parameters[index++].Value = mkeyword.UpdateTime;
+                        cmd.Parameters[index++].Value = mkeyword.UpdateTime.ToString("s");
                     }
                     if (mkeyword.IsEnabled_RCost)
                     {
