@@ -159,8 +159,9 @@ namespace RENNOTIA.DalSqlite.Implements
             var wrapper = DBKeyHelper.GetDbContext(dbKey);
             try
             {
+                wrapper.BeginTransaction();
                 // The subquery reselects matching keyword UUIDs before those keyword rows are
-                // removed; no transaction wraps these three deletes.
+                // removed, and the three deletes run in one transaction.
                 var subquery = new Melrorix.Framework.Database.SubQuery<CrownCommonKey>().Where(predicate).Select(s => s.UUID);
                 wrapper.From<CrownCommonKeySubchain>().Where(a => Melrorix.Framework.Database.Operator.In(a.Extraideauuid, subquery)).Delete();
                 wrapper.From<CrownCommonKeyPic>().Where(a => Melrorix.Framework.Database.Operator.In(a.Extraideauuid, subquery)).Delete();
@@ -168,6 +169,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 // With a null predicate the filter is not applied and every keyword row is
                 // deleted; counters are then not refreshed.
                 count = wrapper.From<CrownCommonKey>().Where(predicate, predicate != null).Delete();
+                wrapper.Commit();
             }
             catch (Exception ex)
             {

@@ -122,6 +122,7 @@ namespace RENNOTIA.DalSqlite.Implements
             var dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
+                dbContext.BeginTransaction();
                 // The sub-query selects uuids from the parent table before the parent rows are
                 // deleted below.
                 var subquery = new SubQuery<ExtraShadowIdea>().Where(predicate)
@@ -131,6 +132,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 dbContext.From<ExtraShadowIdeaPic>().Where(a => a.Extraideauuid.In(subquery)).Delete();
 
                 var count = dbContext.From<ExtraShadowIdea>().Where(predicate, predicate != null).Delete();
+                dbContext.Commit();
                 return count;
             }
             catch (Exception ex) { OnException(ex); throw; }

@@ -159,6 +159,7 @@ namespace RENNOTIA.DalSqlite.Implements
             IDbContext db = dbKey.GetDbContext();
             try
             {
+                db.BeginTransaction();
                 // With a null predicate the condition is not applied and every Extraidea row is
                 // deleted.
                 var subquery = new SubQuery<Extraidea>()
@@ -170,6 +171,7 @@ namespace RENNOTIA.DalSqlite.Implements
 
                 count = db.From<Extraidea>().Where(predicate, predicate != null)
                     .Delete();
+                db.Commit();
 
             }
             catch (Exception ex)

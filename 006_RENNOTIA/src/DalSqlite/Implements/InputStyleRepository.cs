@@ -185,6 +185,7 @@ and i.tag<>0");
             var dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
+                dbContext.BeginTransaction();
                 // The picture subquery runs before the styles are deleted, so it still finds
                 // their uuids.
                 SubQuery<InputStyle> subquery = new SubQuery<InputStyle>().Where(predicate).Select(s => s.UUID);
@@ -192,6 +193,7 @@ and i.tag<>0");
                 // style delete below.
                 var resut = dbContext.From<InputStylePic>().Where(a => Operator.In(a.Styleuuid, subquery), true).Delete(forceDelete: true);
                 var num = dbContext.From<InputStyle>().Where(predicate, predicate != null).Delete(forceDelete: true);
+                dbContext.Commit();
             }
             catch (Exception e)
             {
