@@ -211,6 +211,16 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void SuperCrownideaInserted_CountsAsAChangeOfItsGroup()
+        {
+            new DGroup().Insert(key, new List<MGroup> { new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "品牌词" } }, null);
+            new SuperCrownideaRepository(new LogService()).InsertList(key, new List<SuperCrownidea> { new SuperCrownidea { Groupuuid = "g1", Planuuid = "p1", Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.Add,
+                PicList = new List<SuperCrownideaPic>(), SubchainList = new List<SuperCrownideaSubchain>() } });
+
+            Assert.Equal(1L, new SQLiteCommand("select TagCount from [Group] where Groupuuid='g1'", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
+        }
+
+        [Fact]
         public void ReportDayUpdate_ARowWithNothingToWrite_KeepsTheOthersEdits()
         {
             new DReportDay().Insert(key, new List<MReportDay> { new MReportDay { ReportDayuuid = "r1" }, new MReportDay { ReportDayuuid = "r2" } }, null);
