@@ -93,6 +93,15 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void Group_UploadList_LeavesOutTheGroupsTheCheckHeldBack()
+        {
+            BGroup.Insert(key, new MGroup { Groupuuid = "g1", Planuuid = "p1", GroupName = "品牌词", Tag = OnlineType.Adding, LocalState = ErrorCode.None });
+            BGroup.Insert(key, new MGroup { Groupuuid = "g2", Planuuid = "p1", GroupName = "通用词", Tag = OnlineType.Adding, LocalState = ErrorCode.None });
+
+            Assert.Equal(new[] { "g1" }, BGroup.GetUploadGroups(key, new List<string> { "p1" }, new List<string> { "g2" }).Select(g => g.Groupuuid));
+        }
+
+        [Fact]
         public void Idea_Restore_PutsBackPauseAndColour()
         {
             BIdea.Insert(key, new MIdea { Ideauuid = "i1", IdeaID = 5, Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花", TitleBackup = "同城鲜花",
