@@ -64,11 +64,11 @@ namespace RENNOTIA.Bll.Implements
         }
 
         /// <summary>
-        /// Matches groupuuids against GroupId.
+        /// Matches groupuuids against Groupuuid.
         /// </summary>
         public int DeleteByGroupuuids(DBKey dbKey, IEnumerable<string> groupuuids)
         {
-            return _repository.Delete(dbKey, m => Operator.In(m.GroupId, groupuuids));
+            return _repository.Delete(dbKey, m => Operator.In(m.Groupuuid, groupuuids));
         }
 
         public int DeleteByIds(DBKey dbKey, IEnumerable<long> ids)

@@ -46,7 +46,7 @@ namespace RENNOTIA.Bll.Implements
 
         public int DeleteByGroupuuids(DBKey dbKey, IEnumerable<string> groupuuids)
         {
-            return _repository.Delete<Extraidea>(dbKey, m => Operator.In(m.GroupId, groupuuids));
+            return _repository.Delete<Extraidea>(dbKey, m => Operator.In(m.Groupuuid, groupuuids));
         }
 
         public int DeleteByIds(DBKey dbKey, IEnumerable<long> ids)
