@@ -117,8 +117,9 @@ namespace RENNOTIA.Bll.Implements
 
         public long GetSearchCount(DBKey dbKey, RENNOTIA.Bll.Filter.SearchCondition condition, MelrorixEnum.IncrementMergeStatus mergedStatus)
         {
-            // The merge status passed in here is used for the where clause, not the instance
-            // field.
+            // The merge status passed in here is used for the where clause and kept in the
+            // instance field for the list queries.
+            this.mergedStatus = mergedStatus;
             string sqlwhere = condition.Sqlwhere(EMAdvanceSearchType.SingleImage, dbKey, mergedStatus);
             List<string> uuids = GetUuidsByFilter(dbKey);
             // A null uuids list leaves the count unrestricted by filters.
