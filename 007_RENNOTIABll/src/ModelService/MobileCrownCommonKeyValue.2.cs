@@ -15,8 +15,9 @@ namespace RENNOTIA.Bll.ModelService
     public class MobileCrownCommonKeyValue
     {
         /// <summary>
-        /// 操作记录错误详情
+        /// 操作记录错误详情. Kept separately for each thread.
         /// </summary>
+        [ThreadStatic]
         private static string errDetail = string.Empty;
 
         /// <summary>
@@ -26,7 +27,7 @@ namespace RENNOTIA.Bll.ModelService
         {
             // Holds the detail of the most recent failed validation. The text lists the labels of
             // the offending tabs, links or pictures so it can be shown to the user.
-            get { return errDetail; }
+            get { return errDetail ?? string.Empty; }
         }
 
         /// <summary>
@@ -262,9 +263,9 @@ namespace RENNOTIA.Bll.ModelService
             // then links. The first failing stage returns its code, so later stages never run and
             // ErrorDetail describes only that stage.
             List<string> errDisplayName = new List<string>();
-            // errDetail is static and shared by every call, so it is cleared here. A caller must
-            // read ErrorDetail right after this call returns, before any other validation
-            // overwrites it.
+            // errDetail is kept per thread and cleared here. A caller must read ErrorDetail right
+            // after this call returns, on the same thread, before its next validation overwrites
+            // it.
             errDetail = string.Empty;
             MelrorixEnum.ErrorCode errcode = MelrorixEnum.ErrorCode.Success;
 
@@ -378,7 +379,7 @@ namespace RENNOTIA.Bll.ModelService
         public static MelrorixEnum.ErrorCode Validate(RENNOTIA.Model.Entity.CrownCommonKey crownKeyword, string[] domainUrls, ValidateType validateType)
         {
             // Same flow as the model overload, run on the entity type. The ordering, the early
-            // returns and the shared static errDetail behave the same way.
+            // returns and the per-thread errDetail behave the same way.
             List<string> errDisplayName = new List<string>();
             errDetail = string.Empty;
             MelrorixEnum.ErrorCode errcode = MelrorixEnum.ErrorCode.Success;
