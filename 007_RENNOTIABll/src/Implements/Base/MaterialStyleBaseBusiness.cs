@@ -124,8 +124,9 @@ namespace RENNOTIA.Bll.Implements.Base
                     else if (item.Content == item.ContentBackup)
                     {
                         item.ContentTag = ColumnState.NotModified;
-                        // A pending pause or binding change keeps the row Update.
-                        if (item.PauseTag == ColumnState.NotModified && item.MaterialStyleGrpTag == ColumnState.NotModified)
+                        // A pending pause or binding change keeps the row Update, and a row not
+                        // yet uploaded keeps its own tag.
+                        if (item.Tag == OnlineType.Update && item.PauseTag == ColumnState.NotModified && item.MaterialStyleGrpTag == ColumnState.NotModified)
                         {
                             item.Tag = OnlineType.None;
                         }
