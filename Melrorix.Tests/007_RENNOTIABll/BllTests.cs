@@ -329,5 +329,18 @@ namespace Melrorix.Tests.Bll
             Assert.False(business.RestoreByUUIDs(key, new[] { "online" }, ref effectPlans));
             Assert.Equal(OnlineType.None, BGroup.GetGroupByID(key, "online").Tag);
         }
+
+        [Fact]
+        public void ModalStyleShadowQuery_FindsTheStylesThatHaveAShadow()
+        {
+            Melrorix.Tests.StartUp.ProgramContainer.Use();
+            Func<string, long, bool, RENNOTIA.Model.Entity.MaterialStyleEntity> style = (uuid, id, shadow) => new RENNOTIA.Model.Entity.MaterialStyleEntity
+                { UUID = uuid, Id = id, MaterialType = MaterialType.PictureModal, Content = "{}", IsShadow = shadow };
+            new MaterialStyleRepository(new LogService()).InsertList(key, new[] { style("m1", 41, false), style("m1s", 41, true), style("m2", 42, false) });
+
+            var query = new RENNOTIA.Bll.Filter.Query.MaterialStyleShadowQuery { MaterialTypes = new[] { MaterialType.PictureModal } };
+
+            Assert.Equal(new[] { "m1" }, query.Exceute(key));
+        }
     }
 }

@@ -108,5 +108,38 @@ namespace Melrorix.Tests.Bll
             Assert.Equal(OnlineType.None, plan.Tag);
             Assert.Equal(PlanType.Common, business.GetPlanType(key, new[] { "online" })["online"]);
         }
+
+        [Fact]
+        public void Keyword_DeleteByGroupuuids_RemovesTheKeywordsOfTheDeletedGroup()
+        {
+            var business = new KeyWordBusiness(log, new KeyWordRepository(log));
+            business.InsertList(key, new[]
+            {
+                new KeyWord { UUID = "k1", Id = 1, Planuuid = "p1", Groupuuid = "g1", GroupId = 21, Name = "鲜花速递" },
+                new KeyWord { UUID = "k2", Id = 2, Planuuid = "p1", Groupuuid = "g2", GroupId = 22, Name = "同城鲜花" }
+            });
+
+            business.DeleteByGroupuuids(key, new[] { "g1" });
+
+            Assert.Equal(new[] { "k2" }, business.GetListByUUIDs(key, new[] { "k1", "k2" }).Select(m => m.UUID));
+        }
+
+        [Fact]
+        public void BigImage_ContentEditedBackWhilePaused_StaysTaggedForUpdate()
+        {
+            var business = new BigImageBusiness(log, new MaterialStyleRepository(log), new MaterialStyleGrpRepository(log));
+            business.InsertList(key, new[] { new BigImageEntity { UUID = "b1", Id = 41, MaterialType = MaterialType.BigImage, BigPic = "a.png",
+                Pause = true, PauseTag = ColumnState.Modified, Tag = OnlineType.Update } });
+            var image = (BigImageEntity)business.GetListByUUIDs(key, new[] { "b1" }).Single();
+
+            image.BigPic = "b.png";
+            business.UpdateContent(key, new[] { image });
+            image.BigPic = "a.png";
+            business.UpdateContent(key, new[] { image });
+
+            var saved = (BigImageEntity)business.GetListByUUIDs(key, new[] { "b1" }).Single();
+            Assert.Equal(ColumnState.NotModified, saved.ContentTag);
+            Assert.Equal(OnlineType.Update, saved.Tag);
+        }
     }
 }
