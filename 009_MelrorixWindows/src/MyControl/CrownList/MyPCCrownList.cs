@@ -601,10 +601,13 @@ namespace Melrorix.Windows.MyControl.CrownList
                 // On a cache miss the fetched row is stored under the uuid even when the query
                 // found nothing. A later lookup for the same uuid then takes the ContainsKey
                 // branch and returns that cached null without querying again.
-                if (!BCrownList.bindingDataKey.Remove(uuid))
-                    BCrownList.bindingDataKey.Add(uuid, dataRow);
-                else
-                    BCrownList.bindingDataKey[dataRow["Extraideauuid"].ToString()] = dataRow;
+                lock (BCrownList.bindingDataKey)
+                {
+                    if (!BCrownList.bindingDataKey.Remove(uuid))
+                        BCrownList.bindingDataKey.Add(uuid, dataRow);
+                    else
+                        BCrownList.bindingDataKey[dataRow["Extraideauuid"].ToString()] = dataRow;
+                }
             }
 
             return dataRow;
@@ -1533,6 +1536,7 @@ namespace Melrorix.Windows.MyControl.CrownList
 
             ComboBox cb = (ComboBox)sender;
             MyItem temp = (MyItem)cb.SelectedItem;
+            if (temp == null || temp.Text == iDifferent) return;
 
             if (cb.Name == "cbPause")
             {
