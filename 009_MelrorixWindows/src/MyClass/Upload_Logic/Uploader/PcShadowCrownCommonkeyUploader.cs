@@ -65,7 +65,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
 
                 arg.CpcType = "影子计算机皇冠通用词";
                 arg.FailedCount = (_resHeader.failures == null) ? 0 : _resHeader.failures.Count;
-                arg.SuccessCount = _shadows.Count;
+                arg.SuccessCount = extraids.Count;
                 arg.TotalCount = arg.FailedCount + arg.SuccessCount;
                 // Local rows are deleted only for accepted ids. The related ideas for those ids
                 // are then loaded, and an idea marked Update by the shadow delete whose content
@@ -82,6 +82,10 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                         }
                     }
                     BCrownCommonKey.Update(aDbkey, extraCommonkeyDic.Values.ToList());
+                }
+                if (OnCompleted != null)
+                {
+                    OnCompleted(this, arg);
                 }
             }
             catch (Exception ex)
