@@ -121,9 +121,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                     string temp_chainName = string.Empty, temp_chainUrl = string.Empty;
                     foreach (MCrownListSubchain chain in chains)
                     {
-                        // Subchains with an empty name are skipped, so their boxes keep the
-                        // designer defaults.
-                        if (!string.IsNullOrEmpty(chain.Name))
+                        // Subchains with an empty name take part as well.
+                        if (chain != null)
                         {
                             // Asks whether any selected list (matched by Extraideauuid) holds a
                             // different value at this rank. Name and URL are checked separately,
