@@ -67,8 +67,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 ids = ids.FindAll(r => r > -1).ToList();
                 args.CpcType = "移动皇冠通用词";
                 args.FailedCount = response.failures == null ? 0 : response.failures.Count;
-                // SuccessCount uses the full input count, not the filtered ids.
-                args.SuccessCount = _shadows.Count;
+                args.SuccessCount = ids.Count;
                 args.DeleteCount = _shadows.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
                 var mobileBusiness = IoC.Get<ICrownCommonKeyMobileBusiness>();
