@@ -537,6 +537,35 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
+        /// The mobile crown list's column edit of two lists, the first with the name of row 3 of the column empty and the second
+        /// with one: the box shows <各异>, and 确定 leaves the second list's name as it was.
+        /// </summary>
+        [Fact]
+        public void MobileCrownList_ColumnEditOfTwoListsKeepsTheNameOnlyTheSecondHolds()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = Melrorix.Tests.Windows.Tabs.TabAccount.Seed(8004607);
+                var lists = new List<MCrownList>();
+                foreach (string name in new[] { "", "rose-shop-3-2" })
+                {
+                    string uuid = BCrownList.NewUUID(key);
+                    BCrownList.Insert(key, new List<MCrownList> { new MCrownList { Extraideauuid = uuid, Planuuid = "p1", CpcPlanId = 11, Groupuuid = "g1", GroupId = 21,
+                        DeviceType = (int)DeviceType.Mobile, Tag = OnlineType.Add, SubchainList = new List<MCrownListSubchain> { new MCrownListSubchain { Extraideauuid = uuid,
+                            Subchainuuid = "s" + lists.Count, Rank = CrownListSubchainRank.Row3Subchain2, Name = name, Url = "" } } } });
+                    lists.AddRange(BCrownList.GetExtraideaByIDs(key, new List<string> { uuid }));
+                }
+                using (var edit = new MyMobileCrownListColumnEdit(CrownListPageType.IdeaCol2, lists))
+                {
+                    edit.Show();
+                    Assert.Equal("<各异>", edit.Controls.Find("tbSubchain3Name", true)[0].Text);
+                    edit.Controls.Find("btOK", true).OfType<Button>().Single().PerformClick();
+                }
+                Assert.Equal("rose-shop-3-2", lists[1].SubchainList.Single(r => r.Rank == CrownListSubchainRank.Row3Subchain2).Name);
+            });
+        }
+
+        /// <summary>
         /// A PC crown list as the download stores it: row 1 and row 2 of columns 1 and 2, completed by PcCrownListValue.CompleteChain.
         /// </summary>
         private static string DownloadedPcCrownList(DBKey key)

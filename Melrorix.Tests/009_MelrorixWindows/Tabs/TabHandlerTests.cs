@@ -415,6 +415,23 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         /// <summary>
+        /// 添加/更新多个关键词 finds each row's plan and group by name: a row under a plan the account lacks, after a row under
+        /// 春季计划/品牌词, is given no plan or group.
+        /// </summary>
+        [Fact]
+        public void Keyword_BatchAddRowUnderAnUnknownPlanIsGivenNoGroup()
+        {
+            RunSta(() =>
+            {
+                Seed(8008301);
+                BUser.CurrentUser = user;
+                var rows = new List<MyKeyWordModel> { new MyKeyWordModel { PlanName = "春季计划", GroupName = "品牌词" }, new MyKeyWordModel { PlanName = "秋季计划", GroupName = "品牌词" } };
+                MyKeyWordModel.UpdateID(rows);
+                Assert.Equal(new long[] { 11, 21, 0, 0 }, new[] { rows[0].PlanID, rows[0].GroupID, rows[1].PlanID, rows[1].GroupID });
+            });
+        }
+
+        /// <summary>
         /// 推荐新词: the words chosen open in 添加/更新多个关键词; the one the group holds stays as it is but for what its
         /// line gives, the new one is added with its URL, and the upload sends only that.
         /// </summary>
