@@ -288,7 +288,7 @@ namespace Melrorix.Windows
                 }
 
                 dat.CpcType = "皇冠样式";
-                dat.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                dat.FailedCount = dat.Failedlist.Count;
                 dat.SuccessCount = _extraideas.Count;
                 dat.TotalCount = dat.FailedCount + dat.SuccessCount;
                 // Passing false marks this store update as coming from an update, where Add passes
@@ -395,7 +395,7 @@ namespace Melrorix.Windows
                 _extraideas = _extraideas.FindAll(r => r != null).ToList();
 
                 dat.CpcType = "皇冠样式";
-                dat.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                dat.FailedCount = dat.Failedlist.Count;
                 dat.SuccessCount = _extraideas.Count;
                 dat.TotalCount = dat.FailedCount + dat.SuccessCount;
                 // Shadow rows are removed by server id, the creative rows below by uuid. Failed
