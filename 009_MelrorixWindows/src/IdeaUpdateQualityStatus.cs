@@ -94,6 +94,7 @@ namespace Melrorix.Windows
                             ideaShadowQuality.PauseList.Add(CpcShadow[j].pause ? 1 : 0);
                         }
                         //防止库中已有数据(不存在当前批次中)，把数据库中存在但这些数据中不存在的ID提取出来作为待删除对象
+                        ideaShadowQuality.Removes.Clear();
                         foreach (long ideaid in shadowIdeaIDFromDb)
                         {
                             if (!ideaShadowQuality.Updates.Contains(ideaid.ToString()))

@@ -75,6 +75,7 @@ namespace Melrorix.Windows
                             pcShadowCrownCommonkeyQuality.PauseList.Add(shadowCrownCommonkeyOptions[j].isPause);
                         }
 
+                        pcShadowCrownCommonkeyQuality.Removes.Clear();
                         foreach (long extraideaId in shadowExtraideIds)
                         {
                             if (!pcShadowCrownCommonkeyQuality.Updates.Contains(extraideaId.ToString()))

@@ -148,8 +148,9 @@ namespace Melrorix.StartUp
                             extraideaShadowQuality.PauseList.Add(extraShadowIdeaWork[j].pause ? 1 : 0);
                         }
                         // Any stored shadow id not yet seen among fetched shadow records is queued
-                        // for deletion. Since Updates grows chunk by chunk, an id returned only in
-                        // a later chunk can already be in Removes.
+                        // for deletion. The list is rebuilt on each chunk, so the last chunk checks
+                        // against every fetched shadow record.
+                        extraideaShadowQuality.Removes.Clear();
                         foreach (var extraideaShadowID in extraideaShadowIDs)
                         {
                             if (!extraideaShadowQuality.Updates.Contains(extraideaShadowID.ToString()))

@@ -108,7 +108,8 @@ namespace Melrorix.StartUp
                             ideaShadowQuality.PauseList.Add(shadowIdeaWork[j].pause ? 1 : 0);
                         }
                         // Stored shadow ids not present among shadow records fetched so far are
-                        // marked for removal.
+                        // marked for removal; the list is rebuilt on each chunk.
+                        ideaShadowQuality.Removes.Clear();
                         foreach (var ideaShadowID in ideaShadowIDs)
                         {
                             if (!ideaShadowQuality.Updates.Contains(ideaShadowID.ToString()))

@@ -86,11 +86,11 @@ namespace Melrorix.StartUp
                             mbShadowCrownCommonkeyQuality.PauseList.Add(shadowCrownCommonkey[j].isPause);
                         }
                         //造出未更新数据的代生效id
+                        mbShadowCrownCommonkeyQuality.Removes.Clear();
                         foreach (var shadowId in shadowCrownCommonkeys)
                         {
-                            // Updates grows across batches, so an id returned by a later batch is
-                            // still in Removes if an earlier batch already listed it there;
-                            // Removes can also hold the same id more than once.
+                            // Removes is rebuilt on each batch, so the last batch checks against
+                            // every id that Updates collected across batches.
                             if (!mbShadowCrownCommonkeyQuality.Updates.Contains(shadowId.ToString()))
                                 mbShadowCrownCommonkeyQuality.Removes.Add(shadowId.ToString());
                         }

@@ -96,6 +96,7 @@ namespace Melrorix.StartUp
 
                         }
                         //造出未更新数据的代生效id
+                        mbShadowCrownListQuality.Removes.Clear();
                         foreach (var shadowId in shadowCrownLists)
                         {
                             if (!mbShadowCrownListQuality.Updates.Contains(shadowId.ToString()))
@@ -118,8 +119,7 @@ namespace Melrorix.StartUp
                     if (mbShadowCrownListQuality.Updates != null)
                     {
                         BCrownList.updateShadowStatus(aDbkey, DeviceType.Mobile, mbShadowCrownListQuality.Updates, mbShadowCrownListQuality.StatusList, mbShadowCrownListQuality.PauseList, AsyncUpdateQualityCallback);
-                        // The delete follows the pending status update. Removes can contain ids
-                        // that a later batch returned as pending.
+                        // The delete follows the pending status update.
                         BCrownList.DeleteById(aDbkey, mbShadowCrownListQuality.Removes.ToArray());
                     }
                 }

@@ -96,11 +96,11 @@ namespace Melrorix.StartUp
                             }
                         }
                         //造出未更新数据的代生效id
+                        mbSuperCrownIdeaShadowQuality.Removes.Clear();
                         foreach (var shadowId in shadowSuperCrownideas)
                         {
-                            // An id counts as gone only if it never appeared in Updates. Because
-                            // Updates is collected across batches, an id can be listed for removal
-                            // before its own batch is reached.
+                            // An id counts as gone only if it never appeared in Updates. Removes is
+                            // rebuilt on each batch, so the last batch decides.
                             if (!mbSuperCrownIdeaShadowQuality.Updates.Contains(shadowId.ToString()))
                                 mbSuperCrownIdeaShadowQuality.Removes.Add(shadowId.ToString());
                         }

@@ -112,6 +112,7 @@ namespace Melrorix.StartUp
                         }
                         // The match is done on the string form of the id, because Updates holds
                         // ids as strings.
+                        pcShadowCrownCommonkeyQuality.Removes.Clear();
                         foreach (var item in removes)
                         {
                             if (!pcShadowCrownCommonkeyQuality.Updates.Contains(item.ToString()))

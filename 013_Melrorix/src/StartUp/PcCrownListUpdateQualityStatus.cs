@@ -103,6 +103,7 @@ namespace Melrorix.StartUp
                             pcShadowCrownListQuality.StatusList.Add(crownlistShdowLst[j].status);
                             pcShadowCrownListQuality.PauseList.Add(crownlistShdowLst[j].isPause);
                         }
+                        pcShadowCrownListQuality.Removes.Clear();
                         foreach (var item in removes)
                         {
                             // The comparison is by string because Updates stores the ids as

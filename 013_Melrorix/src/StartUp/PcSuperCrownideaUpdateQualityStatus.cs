@@ -112,6 +112,7 @@ namespace Melrorix.StartUp
                                 pcSuperCrownIdeaShadowQuality.PauseList.Add(item.isPause);
                             }
                         }
+                        pcSuperCrownIdeaShadowQuality.Removes.Clear();
                         foreach (var item in removeIds)
                         {
                             if (!pcSuperCrownIdeaShadowQuality.Updates.Contains(item.ToString()))
