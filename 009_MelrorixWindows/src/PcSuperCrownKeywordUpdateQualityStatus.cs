@@ -57,17 +57,14 @@ namespace Melrorix.Windows
                     {
                         for (int i = 0; i < lst.Length; i++)
                         {
-                            // KeywordIds, Qualities, StatusList, PauseList and IsShowLst gain one
-                            // entry per keyword, so they stay index-aligned; the two reason lists
-                            // only gain entries when the reason is non-empty.
+                            // KeywordIds, Qualities, StatusList, PauseList, IsShowLst and the two
+                            // reason lists gain one entry per keyword, so they stay index-aligned.
                             superCrownKeywordQuality.KeywordIds.Add(lst[i].cpcId.ToString());
                             superCrownKeywordQuality.Qualities.Add(KeywordValue.GetKeyWordQuality(lst[i].cpcQuality));
                             string aitFailedReason = lst[i].offlineReason;
-                            if (!string.IsNullOrEmpty(aitFailedReason))
-                                superCrownKeywordQuality.NotShowReasons.Add(aitFailedReason);
+                            superCrownKeywordQuality.NotShowReasons.Add(aitFailedReason ?? string.Empty);
                             string notShowReason = lst[i].refuseReason;
-                            if (!string.IsNullOrEmpty(notShowReason))
-                                superCrownKeywordQuality.AudiotFailedReasons.Add(notShowReason);
+                            superCrownKeywordQuality.AudiotFailedReasons.Add(notShowReason ?? string.Empty);
                             //关键词状态修改
                             superCrownKeywordQuality.StatusList.Add(lst[i].status);
                             // Any isPause value other than 1 is stored as not paused.

@@ -72,19 +72,11 @@ namespace Melrorix.StartUp
                             mobilesupercrownkeywordQuality.Qualities.Add(KeywordValue.GetKeyWordQuality(aKeywords[j].cpcQuality));
 
                             string reason = aKeywords[j].offlineReason;
-                            // Blank reasons are skipped, so NotShowReasons can end up shorter than
-                            // KeywordIds. Reasons then no longer line up with ids by index.
-                            if (!string.IsNullOrEmpty(reason))
-                            {
-                                mobilesupercrownkeywordQuality.NotShowReasons.Add(reason);
-                            }
+                            // A blank reason is kept as an empty one, so the reasons line up with
+                            // KeywordIds by index.
+                            mobilesupercrownkeywordQuality.NotShowReasons.Add(reason ?? string.Empty);
                             string refuseReason = aKeywords[j].refuseReason;
-                            // AudiotFailedReasons skips blanks the same way, so its length can
-                            // differ from the id list.
-                            if (!string.IsNullOrEmpty(refuseReason))
-                            {
-                                mobilesupercrownkeywordQuality.AudiotFailedReasons.Add(refuseReason);
-                            }
+                            mobilesupercrownkeywordQuality.AudiotFailedReasons.Add(refuseReason ?? string.Empty);
                             mobilesupercrownkeywordQuality.StatusList.Add(aKeywords[j].status);
                             // Any isPause value other than 1 is stored as 0.
                             mobilesupercrownkeywordQuality.PauseList.Add(aKeywords[j].isPause == 1 ? 1 : 0);

@@ -93,17 +93,10 @@ namespace Melrorix.StartUp
                     superCrownKeywordQuality.KeywordIds.Add(aSupercrownkeywordAll[j].cpcId.ToString());
                     superCrownKeywordQuality.Qualities.Add(KeywordValue.GetKeyWordQuality(aSupercrownkeywordAll[j].cpcQuality));
                     string notShowReason = aSupercrownkeywordAll[j].offlineReason;
-                    // Reasons are appended only when non-empty, so these two lists can be shorter
-                    // than KeywordIds.
-                    if (!string.IsNullOrEmpty(notShowReason))
-                    {
-                        superCrownKeywordQuality.NotShowReasons.Add(notShowReason);
-                    }
+                    // Blank reasons are kept as empty ones, so both lists line up with KeywordIds.
+                    superCrownKeywordQuality.NotShowReasons.Add(notShowReason ?? string.Empty);
                     string auditFailedReason = aSupercrownkeywordAll[j].refuseReason;
-                    if (!string.IsNullOrEmpty(auditFailedReason))
-                    {
-                        superCrownKeywordQuality.AudiotFailedReasons.Add(auditFailedReason);
-                    }
+                    superCrownKeywordQuality.AudiotFailedReasons.Add(auditFailedReason ?? string.Empty);
                     superCrownKeywordQuality.StatusList.Add(aSupercrownkeywordAll[j].status);
                     // Any pause value other than 1 is stored as 0 (not paused).
                     superCrownKeywordQuality.PauseList.Add((aSupercrownkeywordAll[j].isPause == 1) ? 1 : 0);
