@@ -92,9 +92,11 @@ namespace Melrorix.StartUp
                             // KeywordValue.GetKeyWordQuality.
                             kwdQuality.Qualities.Add(KeywordValue.GetKeyWordQuality(cpcsWorks[j].cpcQuality));
                             kwdQuality.IsShowList.Add(cpcsWorks[j].isShow);
-                            // bool.Parse throws on null or non-boolean text, which aborts the
-                            // whole job through the catch below.
-                            int isNotInsert = Convert.ToInt32(bool.Parse(ServiceCpc.GetStringOpt(cpcsWorks[j], "cpcNotFill")));
+                            // Anything but "true" or "false", a missing value included, counts as
+                            // false.
+                            bool notFill;
+                            bool.TryParse(ServiceCpc.GetStringOpt(cpcsWorks[j], "cpcNotFill"), out notFill);
+                            int isNotInsert = Convert.ToInt32(notFill);
                             kwdQuality.IsNotInsertList.Add(isNotInsert);
 
                             long mbQuality = KeywordValue.GetKeyWordQuality(ServiceCpc.GetDoubleOpt(cpcsWorks[j], "CpcMobileQuality"));
