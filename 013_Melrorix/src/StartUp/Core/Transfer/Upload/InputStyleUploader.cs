@@ -275,12 +275,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     MyUploadService.UpdateInputStyleAfterUpload(DbKey, resultShadow, true);
                     if (resultShadow.Count > 0)
                     {
-                        // Old review copies are removed by StyleId before fresh ones are fetched,
+                        // Old review copies are removed by StyleId once fresh ones are fetched,
                         // so each changed style keeps only its latest copy.
-                        inputStyleBusiness.DeleteShadowByIds(DbKey, resultShadow.Select(r => r.StyleId.ToString()).ToList());
                         var styleShadow = GetInputStyleShadows(this.AuthHeader, resultShadow);
-                        if (styleShadow != null || styleShadow.Count > 0)
+                        if (styleShadow != null && styleShadow.Count > 0)
                         {
+                            inputStyleBusiness.DeleteShadowByIds(DbKey, styleShadow.Select(r => r.StyleId.ToString()).Distinct().ToList());
                             inputStyleBusiness.InsertList(DbKey, styleShadow);
                         }
                     }
