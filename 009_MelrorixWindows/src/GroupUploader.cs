@@ -138,9 +138,8 @@ namespace Melrorix.Windows
                 // Accepted groups keep their original relative order.
                 _groups = _groups.FindAll(r => r != null).ToList();
                 anArgs.CpcType = "推广组";
-                // FailedCount counts failure entries, not distinct groups. Repeated positions
-                // therefore make TotalCount larger than the number of groups sent.
-                anArgs.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                // FailedCount counts distinct failed groups, so TotalCount is the number sent.
+                anArgs.FailedCount = anArgs.Failedlist.Count;
                 anArgs.SuccessCount = _groups.Count;
                 anArgs.TotalCount = anArgs.FailedCount + anArgs.SuccessCount;
                 #endregion
@@ -256,7 +255,7 @@ namespace Melrorix.Windows
                 }
                 _groups = _groups.FindAll(r => r != null).ToList();
                 anArgs.CpcType = "推广组";
-                anArgs.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                anArgs.FailedCount = anArgs.Failedlist.Count;
                 anArgs.SuccessCount = _groups.Count;
                 anArgs.TotalCount = anArgs.FailedCount + anArgs.SuccessCount;
                 #endregion
@@ -367,7 +366,7 @@ namespace Melrorix.Windows
                 }
                 _groups = _groups.FindAll(r => r != null).ToList();
                 anArgs.CpcType = "推广组";
-                anArgs.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                anArgs.FailedCount = anArgs.Failedlist.Count;
                 anArgs.SuccessCount = _groups.Count;
                 anArgs.TotalCount = anArgs.FailedCount + anArgs.SuccessCount;
                 #endregion

@@ -116,9 +116,8 @@ namespace Melrorix.Windows
                 // Removes the nulled entries. SuccessCount is whatever remains.
                 _ideas=_ideas.FindAll(r => r != null).ToList();
                 args.CpcType = "创意";
-                // This counts failure entries, not distinct items, so an item with two failures
-                // adds two here.
-                args.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                // This counts failed items, so an item with two failures adds one here.
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _ideas.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
                 // The loop pairs the returned array with the compacted list by position. The array
@@ -219,7 +218,7 @@ namespace Melrorix.Windows
                 }
                 _ideas = _ideas.FindAll(r => r != null).ToList();
                 args.CpcType = "创意";
-                args.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _ideas.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
                 if (cpcIdeaTypes != null)
@@ -429,7 +428,7 @@ namespace Melrorix.Windows
                 }
                 _ideas = _ideas.FindAll(r => r != null).ToList();
                 args.CpcType = "创意";
-                args.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _ideas.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
                 // Local rows are removed only for ideas the service accepted. Ideas that failed

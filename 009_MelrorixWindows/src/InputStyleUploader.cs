@@ -137,9 +137,8 @@ namespace Melrorix.Windows
                     }
                 }
                 eventargs.CpcType = "高级样式";
-                // This counts failure entries as returned by the server, so it can differ from the
-                // number of rows in Failedlist when one item has several failures.
-                eventargs.FailedCount = bizResponse == null || bizResponse.failures == null ? 0 : bizResponse.failures.Count;
+                // This counts the rows in Failedlist, one per failed item.
+                eventargs.FailedCount = eventargs.Failedlist.Count;
                 eventargs.SuccessCount = _inputStyles.Count;
                 eventargs.TotalCount = eventargs.FailedCount + eventargs.SuccessCount;
                 // The local rows are updated with the new ids and statuses before the bindings are
@@ -241,7 +240,7 @@ namespace Melrorix.Windows
                 _inputStyles = _inputStyles.FindAll(r => r != null).ToList();
 
                 eventargs.CpcType = "高级样式";
-                eventargs.FailedCount = bizResponse == null || bizResponse.failures == null ? 0 : bizResponse.failures.Count;
+                eventargs.FailedCount = eventargs.Failedlist.Count;
                 eventargs.SuccessCount = _inputStyles.Count;
                 eventargs.TotalCount = eventargs.FailedCount + eventargs.SuccessCount;
 
@@ -379,7 +378,7 @@ namespace Melrorix.Windows
                 _inputStyles = _inputStyles.FindAll(r => r != null).ToList();
 
                 eventargs.CpcType = "高级样式";
-                eventargs.FailedCount = bizResponse == null || bizResponse.failures == null ? 0 : bizResponse.failures.Count;
+                eventargs.FailedCount = eventargs.Failedlist.Count;
                 eventargs.SuccessCount = _inputStyles.Count;
                 eventargs.TotalCount = eventargs.FailedCount + eventargs.SuccessCount;
                 // Both the main rows (by uuid) and any shadow rows (by StyleId) of the

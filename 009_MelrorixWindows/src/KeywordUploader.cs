@@ -141,9 +141,9 @@ namespace Melrorix.Windows
                 // holds just the items the service did not report as failed.
                 _keyword=_keyword.FindAll(r=>r!=null).ToList();
                 uploadResult.CpcType = "关键词";
-                // FailedCount is the number of failure entries returned. SuccessCount is the
-                // number of keywords left after compaction.
-                uploadResult.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                // FailedCount is the number of failed keywords. SuccessCount is the number of
+                // keywords left after compaction.
+                uploadResult.FailedCount = uploadResult.Failedlist.Count;
                 uploadResult.SuccessCount = _keyword.Count;
                 uploadResult.TotalCount = uploadResult.FailedCount + uploadResult.SuccessCount;
                 #endregion
@@ -263,8 +263,8 @@ namespace Melrorix.Windows
 
                 _keyword=_keyword.FindAll(r=>r!=null).ToList();
                 uploadResult.CpcType = "关键词";
-                // As in Add, failure entries and remaining keywords are counted separately.
-                uploadResult.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                // As in Add, failed and remaining keywords are counted separately.
+                uploadResult.FailedCount = uploadResult.Failedlist.Count;
                 uploadResult.SuccessCount = _keyword.Count;
                 uploadResult.TotalCount = uploadResult.FailedCount + uploadResult.SuccessCount;
 
@@ -379,7 +379,7 @@ namespace Melrorix.Windows
                 }
                 _keyword = _keyword.FindAll(r => r != null).ToList();
                 uploadResult.CpcType = "关键词";
-                uploadResult.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                uploadResult.FailedCount = uploadResult.Failedlist.Count;
                 uploadResult.SuccessCount = _keyword.Count;
                 uploadResult.TotalCount = uploadResult.FailedCount + uploadResult.SuccessCount;
                 #endregion

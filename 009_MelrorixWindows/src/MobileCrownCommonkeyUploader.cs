@@ -120,8 +120,8 @@ namespace Melrorix.Windows
                 _commonkeys = this._commonkeys.FindAll(r => r != null).ToList();
 
                 result.CpcType = "移动皇冠通用词";
-                // FailedCount counts failure entries from the response, not distinct items.
-                result.FailedCount = this._resHeader.failures == null ? 0 : this._resHeader.failures.Count;
+                // FailedCount counts failed items, not failure entries.
+                result.FailedCount = result.Failedlist.Count;
                 result.SuccessCount = _commonkeys.Count;
                 result.TotalCount = result.FailedCount + result.SuccessCount;
 
@@ -249,7 +249,7 @@ namespace Melrorix.Windows
                 _commonkeys = this._commonkeys.FindAll(r => r != null).ToList();
 
                 result.CpcType = "移动皇冠通用词";
-                result.FailedCount = this._resHeader.failures == null ? 0 : this._resHeader.failures.Count;
+                result.FailedCount = result.Failedlist.Count;
                 result.SuccessCount = _commonkeys.Count;
                 result.TotalCount = result.FailedCount + result.SuccessCount;
 
@@ -372,7 +372,7 @@ namespace Melrorix.Windows
                 _commonkeys = this._commonkeys.FindAll(r => r != null).ToList();
 
                 result.CpcType = "移动皇冠通用词";
-                result.FailedCount = this._resHeader.failures == null ? 0 : this._resHeader.failures.Count;
+                result.FailedCount = result.Failedlist.Count;
                 result.SuccessCount = _commonkeys.Count;
                 result.TotalCount = result.FailedCount + result.SuccessCount;
 

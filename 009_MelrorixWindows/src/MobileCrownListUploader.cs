@@ -118,9 +118,8 @@ namespace Melrorix.Windows
                 }
 
                 arg.CpcType = "移动皇冠列表";
-                // This is the number of failure entries the service returned, not the number of
-                // distinct items.
-                arg.FailedCount = (_resHeader.failures == null) ? 0 : _resHeader.failures.Count;
+                // This is the number of failed items, not of failure entries.
+                arg.FailedCount = arg.Failedlist.Count;
                 arg.SuccessCount = _commonLists.Count;
                 arg.TotalCount = arg.FailedCount + arg.SuccessCount;
 
@@ -224,7 +223,7 @@ namespace Melrorix.Windows
                 }
 
                 arg.CpcType = "移动皇冠列表";
-                arg.FailedCount = (_resHeader.failures == null) ? 0 : _resHeader.failures.Count;
+                arg.FailedCount = arg.Failedlist.Count;
                 arg.SuccessCount = _commonLists.Count;
                 arg.TotalCount = arg.FailedCount + arg.SuccessCount;
 
@@ -333,7 +332,7 @@ namespace Melrorix.Windows
                 _commonLists = _commonLists.FindAll(r => r != null).ToList();
 
                 arg.CpcType = "移动皇冠列表";
-                arg.FailedCount = (_resHeader.failures == null) ? 0 : _resHeader.failures.Count;
+                arg.FailedCount = arg.Failedlist.Count;
                 arg.SuccessCount = _commonLists.Count;
                 arg.TotalCount = arg.FailedCount + arg.SuccessCount;
                 // Only accepted items are removed locally, keyed by Extraideauuid. Rejected ones

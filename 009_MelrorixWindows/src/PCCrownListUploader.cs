@@ -134,8 +134,8 @@ namespace Melrorix.Windows
                     _commonLists = _commonLists.FindAll(r => r != null).ToList();
 
                     result.CpcType = "计算机皇冠列表";
-                    // This counts failure entries, not distinct items.
-                    result.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                    // This counts failed items, not failure entries.
+                    result.FailedCount = result.Failedlist.Count;
                     result.SuccessCount = _commonLists.Count;
                     result.TotalCount = result.FailedCount + result.SuccessCount;
                     // The service replaces uploadObjs through ref. It is paired by index with the
@@ -272,7 +272,7 @@ namespace Melrorix.Windows
                     _commonLists = _commonLists.FindAll(r => r != null).ToList();
 
                     result.CpcType = "计算机皇冠列表";
-                    result.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                    result.FailedCount = result.Failedlist.Count;
                     result.SuccessCount = _commonLists.Count;
                     result.TotalCount = result.FailedCount + result.SuccessCount;
 
@@ -407,7 +407,7 @@ namespace Melrorix.Windows
                     _commonLists = _commonLists.FindAll(r => r != null).ToList();
 
                     result.CpcType = "计算机皇冠列表";
-                    result.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                    result.FailedCount = result.Failedlist.Count;
                     result.SuccessCount = _commonLists.Count;
                     result.TotalCount = result.FailedCount + result.SuccessCount;
 

@@ -135,9 +135,8 @@ namespace Melrorix.Windows
                 // only the items the service did not reject, and they are counted as successes.
                 _commonkeys = _commonkeys.FindAll(r => r != null).ToList();
                 completeargs.CpcType = "计算机皇冠通用词";
-                // The failed count is the number of failure entries returned, not the number of
-                // distinct items that failed.
-                completeargs.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                // The failed count is the number of distinct items that failed.
+                completeargs.FailedCount = completeargs.Failedlist.Count;
                 completeargs.SuccessCount = _commonkeys.Count;
                 completeargs.TotalCount = completeargs.FailedCount + completeargs.SuccessCount;
                 // Copy-back runs only when the service left a non-null array in place of the one
@@ -251,7 +250,7 @@ namespace Melrorix.Windows
                 }
                 _commonkeys = _commonkeys.FindAll(r => r != null).ToList();
                 completeargs.CpcType = "计算机皇冠通用词";
-                completeargs.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                completeargs.FailedCount = completeargs.Failedlist.Count;
                 completeargs.SuccessCount = _commonkeys.Count;
                 completeargs.TotalCount = completeargs.FailedCount + completeargs.SuccessCount;
                 if (commonkeysTypeAdd != null)
@@ -357,7 +356,7 @@ namespace Melrorix.Windows
                 }
                 _commonkeys = _commonkeys.FindAll(r => r != null).ToList();
                 completeargs.CpcType = "计算机皇冠通用词";
-                completeargs.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                completeargs.FailedCount = completeargs.Failedlist.Count;
                 completeargs.SuccessCount = _commonkeys.Count;
                 completeargs.TotalCount = completeargs.FailedCount + completeargs.SuccessCount;
 
