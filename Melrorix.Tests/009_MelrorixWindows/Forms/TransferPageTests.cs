@@ -344,6 +344,33 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void QualitySyncStoresTheKeywordStatesWhenTheOneWithoutANotFillFlagComesBack()
+        {
+            JObject keyword = standIn.Store.Find(standIn.Store.FindAccount("8000001"), Store.Keyword, 110211);
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.Download());
+                    // The platform reviews keyword 绿植租赁 and sends no 不回插 flag for it.
+                    keyword["cpcQuality"] = 4;
+                    keyword["status"] = 44;
+                    keyword["cpcNotFill"] = "";
+
+                    client.SyncQualityAndStatus();
+                    Assert.Contains("110211:4:44", client.KeywordStates());
+                });
+            }
+            finally
+            {
+                keyword["cpcQuality"] = 1;
+                keyword["status"] = 35;
+                keyword.Remove("cpcNotFill");
+            }
+        }
+
+        [Fact]
         public void QualitySyncOfIdeasWhoseEditsAreAllUnderReviewLogsNoError()
         {
             JObject idea = standIn.Store.Find(standIn.Store.FindAccount("8000001"), Store.Idea, 110201);
