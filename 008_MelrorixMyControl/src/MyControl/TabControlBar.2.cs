@@ -110,9 +110,8 @@ namespace Melrorix.MyControl.MyControl
         public TabControlBar()
         {
             InitializeComponent();
-            // The designer already presses tabAccount. This also presses tabPlan, and
             // _selectedItem stays null until the first click.
-            tabPlan.State = TabControlButtonState.DOWN;
+            tabAccount.State = TabControlButtonState.DOWN;
         }
 
 
