@@ -106,6 +106,7 @@ namespace Melrorix.MyControl.MyControl
                     path.AddArc(new Rectangle(0, 0, Width * 2, this._arcHeight), 180, 90);
                     path.AddArc(new Rectangle(0, Height - this._arcHeight - 1, Width * 2, this._arcHeight), 90, 90);
                     path.AddLine(0, _arcHeight, 0, Height - this._arcHeight);
+                    path.CloseFigure();
 
                     using (SolidBrush brush = new SolidBrush(_backColor)) pe.Graphics.FillPath(brush, path);
                     using (Pen pen = new Pen(_borderColor)) pe.Graphics.DrawPath(pen, path);
