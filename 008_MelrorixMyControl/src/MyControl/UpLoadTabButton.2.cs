@@ -62,7 +62,7 @@ namespace Melrorix.MyControl.MyControl
                             blend.Colors = new Color[] { ColorTranslator.FromHtml("#fefeff"), ColorTranslator.FromHtml("#ecf3f7"), ColorTranslator.FromHtml("#f4f7fa") };
                             blend.Positions = new float[] { 0.0f, 0.6f, 1f };
                             linBrush.InterpolationColors = blend;
-                            pe.Graphics.FillRectangle(linBrush, new Rectangle(0, 1, this.Width, this.Height - bottomHeight));
+                            pe.Graphics.FillRectangle(linBrush, new Rectangle(0, 1, this.Width, this.Height - bottomHeight - 1));
                         }
 
                         using (Pen darkGrayPen = new Pen(ColorTranslator.FromHtml("#9ab1c1")))
