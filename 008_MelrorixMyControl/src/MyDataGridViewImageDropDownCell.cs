@@ -66,7 +66,7 @@ namespace Melrorix.MyControl
         {
             get
             {
-                return typeof(DataGridViewTextBoxCell);
+                return typeof(string);
             }
         }
 
