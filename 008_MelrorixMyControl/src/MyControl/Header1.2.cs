@@ -122,5 +122,14 @@ namespace Melrorix.MyControl.MyControl
                 pe.Graphics.FillPath(brush, path);
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                pen.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }
