@@ -121,6 +121,27 @@ namespace Melrorix.Tests.MyControls
         }
 
         [Fact]
+        public void TabBarPressesOnlyTheTabOfTheSelectedView()
+        {
+            using (var form = new Form { Size = new Size(1000, 100) })
+            {
+                var bar = new TabControlBar { Dock = DockStyle.Top };
+                form.Controls.Add(bar);
+                form.Show();
+                Assert.Equal(TabControlButtonState.UP, bar.TabPlan.State);
+
+                // The crown sub-views all sit under the extra-idea tab.
+                foreach (TabItem view in new[] { TabItem.TabPCCrownCommonKey, TabItem.TabPCCrownList, TabItem.TabMobileCrownList })
+                {
+                    bar.SelectedIndex = TabItem.TabKeyword;
+                    bar.SelectedIndex = view;
+                    Assert.Equal(TabControlButtonState.DOWN, bar.TabExtraidea.State);
+                    Assert.Equal(TabControlButtonState.UP, bar.TabKeyword.State);
+                }
+            }
+        }
+
+        [Fact]
         public void ProgressBarPaintsTheDonePartInBarColor()
         {
             using (var dialog = new ControlsDialog())
