@@ -1940,14 +1940,10 @@ namespace RENNOTIA.DalSqlite
                         dbcommand.Parameters.Add(new SQLiteParameter(UrlBackup));
                         dbcommand.Parameters.Add(new SQLiteParameter(UrlTag));
                         dbcommand.Parameters.Add(new SQLiteParameter(Rank));
-                        dbcommand.Parameters.Add(new SQLiteParameter(SubchainId + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(Name + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(NameBackup + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(NameTag + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(Url + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(UrlBackup + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(UrlTag + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(Rank + "_Enabled"));
+                        foreach (string name in new string[] { SubchainId, Name, NameBackup, NameTag, Url, UrlBackup, UrlTag, Rank })
+                        {
+                            dbcommand.Parameters.Add(new SQLiteParameter(name + "_Enabled"));
+                        }
                         dbcommand.Prepare();
                         foreach (MCrownCommonKey item in list)
                         {
@@ -2054,15 +2050,10 @@ namespace RENNOTIA.DalSqlite
                         dbcommand.Parameters.Add(new SQLiteParameter(PicUrlTag));
                         dbcommand.Parameters.Add(new SQLiteParameter(PicCdnUrl));
                         dbcommand.Parameters.Add(new SQLiteParameter(PicType));
-                        dbcommand.Parameters.Add(new SQLiteParameter(PicId + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(Pic + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(PicBackup + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(PicTag + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(PicUrl + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(PicUrlBackup + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(PicUrlTag + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(PicCdnUrl + "_Enabled"));
-                        dbcommand.Parameters.Add(new SQLiteParameter(PicType + "_Enabled"));
+                        foreach (string name in new string[] { PicId, Pic, PicBackup, PicTag, PicUrl, PicUrlBackup, PicUrlTag, PicCdnUrl, PicType })
+                        {
+                            dbcommand.Parameters.Add(new SQLiteParameter(name + "_Enabled"));
+                        }
                         dbcommand.Prepare();
                         foreach (MCrownCommonKey item in list)
                         {
