@@ -287,6 +287,10 @@ namespace Melrorix.Windows.MyControl.CrownList
             MelrorixEnum.ErrorCode errorCode;
 
             CrownListSubchainRank chainStartRank = CrownListSubchainRank.Undefined;
+            // Values before this OK, put back when a single-list edit fails validation.
+            var savedChains = crownLists.Count == 1
+                ? crownLists[0].SubchainList.Select(ch => new { Chain = ch, ch.Name, ch.NameTag, ch.Url, ch.UrlTag }).ToList()
+                : null;
             foreach (MCrownList crown in crownLists)
             {
                 //设置纯文字链或者文字链带URL
@@ -444,8 +448,8 @@ namespace Melrorix.Windows.MyControl.CrownList
             if (crownLists.Count == 1)
             {
                 // Only a single-list edit is validated here. With several lists the edits are
-                // accepted without this check. When validation fails, the edits above already
-                // stand on the caller's objects while the dialog stays open.
+                // accepted without this check. When validation fails, the edits above are put
+                // back on the caller's objects while the dialog stays open.
                 errorCode = PcCrownListValue.ValidateSubchain(crownLists[0], (int)columnType, this.rdTextAndUrl.Checked);
                 if (errorCode != MelrorixEnum.ErrorCode.OK)
                 {
@@ -460,6 +464,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                         this.lbError.Text = string.Format(ErrorCodeMessage.GetMessage(errorCode), PcCrownListValue.ErrPosition);
                     }
                     MyTools.AutoSetLabelByText(lbError, pContent);
+                    savedChains.ForEach(s => { s.Chain.Name = s.Name; s.Chain.NameTag = s.NameTag; s.Chain.Url = s.Url; s.Chain.UrlTag = s.UrlTag; });
                     return;
                 }
             }
@@ -595,9 +600,9 @@ namespace Melrorix.Windows.MyControl.CrownList
                    && !url.StartsWith(CpcConstants.HTTP_URL_PROTOCOL)
                    && !url.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL))
                 {
-                    // The prefix goes in front of the box text as it stands. The trimmed,
-                    // space-replaced form is used only for the checks above.
-                    url = CpcConstants.HTTP_URL_PROTOCOL + tempTextBox.Text;
+                    // The prefix goes in front of the trimmed, space-replaced form used for the
+                    // checks above.
+                    url = CpcConstants.HTTP_URL_PROTOCOL + url;
                     tempTextBox.Text = url;
                 }
             }
@@ -831,6 +836,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             this.tbSubchain6Url.TabIndex = 215;
             this.tbSubchain6Url.Tag = "";
             this.tbSubchain6Url.TextChanged += new EventHandler(this.Subchain_TextChanged);
+            this.tbSubchain6Url.Leave += new EventHandler(this.tbSubchain1Url_Leave);
             // 
             // tbSubchain6Name
             // 
@@ -931,6 +937,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             this.tbSubchain5Url.TabIndex = 215;
             this.tbSubchain5Url.Tag = "";
             this.tbSubchain5Url.TextChanged += new EventHandler(this.Subchain_TextChanged);
+            this.tbSubchain5Url.Leave += new EventHandler(this.tbSubchain1Url_Leave);
             // 
             // tbSubchain5Name
             // 
