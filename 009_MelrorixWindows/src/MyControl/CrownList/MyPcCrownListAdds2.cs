@@ -194,7 +194,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                         MyBaseTextBox tbText1 = ctlText as MyBaseTextBox;
                         if (tbText1 != null && !string.IsNullOrEmpty(tbText1.Text))
                         {
-                            line += string.Format("\t      <a href=\"javascript:void(0)\">{0}</a>", tbText1.Text.Trim());
+                            line += string.Format("\t      <a href=\"javascript:void(0)\">{0}</a>", tbText1.Text.Trim().Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"));
                         }
                     }
 
