@@ -180,7 +180,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                 //判断当前的列数是包括一个或两个超链接控件
                 if (i <= Math.Max(nCurrCols - 2, 2))
                 {
-                    // This width is overwritten in the branch below, which sets pRowColWidth for
+                    // This width is overwritten in the branch below, which sets the final width for
                     // the same indices. Only the radio selection made here remains.
                     tbpRowsColumns.ColumnStyles[i].Width = 0;
                     //默认超链接样式为第二种（单选按钮分隔符='|'，作为其他行的默认样式）
@@ -190,11 +190,11 @@ namespace Melrorix.Windows.MyControl.CrownList
                         radiobtn.Checked = true;
                     }
                 }//如果不包括超链接控件，只有第一列显示,单选按钮选择（直接文本）
-                // Columns past the threshold are collapsed to zero width and set to plain text.
-                // With nCol = 4 only columns 1 and 2 stay visible.
+                // Columns past the threshold are set to plain text; only columns past nCol are
+                // collapsed to zero width. With nCol = 4 columns 1 to 4 stay visible.
                 if (i > Math.Max(nCurrCols - 2, 2))
                 {
-                    tbpRowsColumns.ColumnStyles[i].Width = 0;
+                    tbpRowsColumns.ColumnStyles[i].Width = i > nCurrCols ? 0 : pRowColWidth;
                     RadioButton radiobtn = (RadioButton)FindControlByName(string.Format("rbText{0}", i));
                     if (radiobtn != null)
                     {
@@ -203,7 +203,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                 }
                 else
                 {
-                    tbpRowsColumns.ColumnStyles[i].Width = pRowColWidth;
+                    tbpRowsColumns.ColumnStyles[i].Width = i > nCurrCols ? 0 : pRowColWidth;
                 }
             }
             //如果列小于上次的列值，则以直接文本为初始样式(第一种)
