@@ -142,7 +142,10 @@ namespace Melrorix.Windows.MyControl.Filter
                 return null;
             }
             // Refreshes Content from the editor and returns the same element instance, not a copy.
-            element.Content = provider.GetContent();
+            if (provider != null)
+            {
+                element.Content = provider.GetContent();
+            }
             return element;
         }
 
@@ -168,6 +171,10 @@ namespace Melrorix.Windows.MyControl.Filter
 
         private void cbTypes_SelectedIndexChanged(object sender, EventArgs e)
         {
+            foreach (Control oldControl in this.panel_ControlHold.Controls.Cast<Control>().ToArray())
+            {
+                oldControl.Dispose();
+            }
             this.panel_ControlHold.Controls.Clear();
             String fieldName = (String)this.cbTypes.Items[this.cbTypes.SelectedIndex];
             if (String.IsNullOrEmpty(fieldName))
@@ -232,7 +239,7 @@ namespace Melrorix.Windows.MyControl.Filter
         {
             //失去焦点，隐藏预览控件，显示标签
             this.Height = 40;
-            String showText = provider.GetFilter().FilterShowText;
+            String showText = GetFilter().FilterShowText;
             // Summaries over 33 characters are cut: a 40-character text shows its first 33 plus
             // "...", 36 in all.
             if (showText.Length > 33)
@@ -304,7 +311,8 @@ namespace Melrorix.Windows.MyControl.Filter
             String stringSelect = String.Empty;
             if (element == null)
             {
-                stringSelect = "关键词名称";
+                InitByFieldDescription("关键词名称", EMAdvanceSearchType.Keyword);
+                stringSelect = element.FieldDescription;
             }
             else
             {
