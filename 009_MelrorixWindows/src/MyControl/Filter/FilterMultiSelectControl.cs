@@ -141,6 +141,10 @@ namespace Melrorix.Windows.MyControl.Filter
         public void InitCheckBoxs(Dictionary<string, string> statusValues, List<string> selectValues)
         {
             // Checkboxes from the previous field are removed before the new ones are stacked.
+            for (int i = pnItems.Controls.Count - 1; i >= 0; i--)
+            {
+                pnItems.Controls[i].Dispose();
+            }
             pnItems.Controls.Clear();
             // Created up front so the height calculation below has a box to read when statusValues
             // is empty. In that case the panel height is 0 * h + 5 = 5.
