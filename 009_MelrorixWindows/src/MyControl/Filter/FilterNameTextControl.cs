@@ -52,7 +52,7 @@ namespace Melrorix.Windows.MyControl.Filter
                 int countContinousEmptyLines = 0;
                 for (int i = 0; i < lines.Length; ++i)
                 {
-                    if (list.Count <= maxLinesCount)
+                    if (list.Count < maxLinesCount)
                     {
                         if (String.IsNullOrEmpty(lines[i]))
                         {
