@@ -146,7 +146,7 @@ namespace Melrorix.Windows.MyControl.Filter
             List<UnoinFilterPara> filterParas = new List<UnoinFilterPara>();
             string showText = string.Empty;
 
-            if (!string.IsNullOrEmpty(this.tbLowPrice.Text) || !string.IsNullOrEmpty(this.tbHighPrice.Text))
+            if (!string.IsNullOrEmpty(this.ConvertPrice(this.tbLowPrice.Text)) || !string.IsNullOrEmpty(this.ConvertPrice(this.tbHighPrice.Text)))
             {
                 //价格筛选条件能为空
                 Number number = new Number();
@@ -154,7 +154,7 @@ namespace Melrorix.Windows.MyControl.Filter
 
                 // With only one bound entered, its value always goes into FirstOrMin, and the
                 // condition says which side it limits.
-                if (string.IsNullOrEmpty(this.tbLowPrice.Text))
+                if (string.IsNullOrEmpty(this.ConvertPrice(this.tbLowPrice.Text)))
                 {
                     number.Condition = SearchSign.NoMoreThen;
                     string lp = this.ConvertPrice(this.tbHighPrice.Text);
@@ -166,7 +166,7 @@ namespace Melrorix.Windows.MyControl.Filter
                     }
 
                 }
-                else if (string.IsNullOrEmpty(this.tbHighPrice.Text))
+                else if (string.IsNullOrEmpty(this.ConvertPrice(this.tbHighPrice.Text)))
                 {
                     number.Condition = SearchSign.NoLessThen;
                     string lp = this.ConvertPrice(this.tbLowPrice.Text);
