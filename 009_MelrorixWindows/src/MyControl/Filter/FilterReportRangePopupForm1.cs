@@ -182,6 +182,9 @@ namespace Melrorix.Windows.MyControl.Filter
                 return;
             }
 
+            if (string.IsNullOrEmpty(number.FirstOrMin))
+                return;
+
             if (!String.IsNullOrEmpty(Parameter))
             {
                 // Parameter holds an integer multiplier applied to the entered values. For
@@ -189,7 +192,8 @@ namespace Melrorix.Windows.MyControl.Filter
                 int multiple = Int32.Parse(Parameter);
 
                 number.FirstOrMin = (float.Parse(number.FirstOrMin) * multiple).ToString();
-                number.SecondOrMax = (float.Parse(number.SecondOrMax) * multiple).ToString();
+                if (!string.IsNullOrEmpty(number.SecondOrMax))
+                    number.SecondOrMax = (float.Parse(number.SecondOrMax) * multiple).ToString();
             }
 
             RENNOTIA.Bll.Filter.BaseFilter filter = new RENNOTIA.Bll.Filter.NumberFilter(number, this.tabType);
