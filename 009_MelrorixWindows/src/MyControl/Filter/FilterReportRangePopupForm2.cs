@@ -115,6 +115,8 @@ namespace Melrorix.Windows.MyControl.Filter
                     return;
                 }
 
+                float parameterValue = string.IsNullOrEmpty(this.Parameter) ? 1 : float.Parse(this.Parameter);
+
                 switch (condition.ScCondition)
                 {
                     case SearchSign.Range:
@@ -124,22 +126,22 @@ namespace Melrorix.Windows.MyControl.Filter
                         if (valueList.Count >= 2)
                         {
                             //筛选项需求更改，显示从界面上显示为原来的*100，放到数据库中保存（*0.01）
-                            this.tbLowPrice.Text = string.IsNullOrEmpty(valueList[0]) ? valueList[0] : (float.Parse(valueList[0]) * 100).ToString();
-                            this.tbHighPrice.Text = string.IsNullOrEmpty(valueList[1]) ? valueList[1] : (float.Parse(valueList[1]) * 100).ToString();
+                            this.tbLowPrice.Text = string.IsNullOrEmpty(valueList[0]) ? valueList[0] : (float.Parse(valueList[0]) / parameterValue * 100).ToString();
+                            this.tbHighPrice.Text = string.IsNullOrEmpty(valueList[1]) ? valueList[1] : (float.Parse(valueList[1]) / parameterValue * 100).ToString();
                         }
                         break;
                     case SearchSign.GreaterEqual:
                         if (valueList.Count >= 1)
                         {
                             //筛选项需求更改，显示从界面上显示为原来的*100，放到数据库中保存（*0.01）
-                            this.tbLowPrice.Text = string.IsNullOrEmpty(valueList[0]) ? valueList[0] : (float.Parse(valueList[0]) * 100).ToString();
+                            this.tbLowPrice.Text = string.IsNullOrEmpty(valueList[0]) ? valueList[0] : (float.Parse(valueList[0]) / parameterValue * 100).ToString();
                         }
                         break;
                     case SearchSign.LessEqual:
                         if (valueList.Count >= 1)
                         {
                             //筛选项需求更改，显示从界面上显示为原来的*100，放到数据库中保存（*0.01）
-                            this.tbHighPrice.Text = string.IsNullOrEmpty(valueList[0]) ? valueList[0] : (float.Parse(valueList[0]) * 100).ToString();
+                            this.tbHighPrice.Text = string.IsNullOrEmpty(valueList[0]) ? valueList[0] : (float.Parse(valueList[0]) / parameterValue * 100).ToString();
                         }
                         break;
                     default:
@@ -232,6 +234,10 @@ namespace Melrorix.Windows.MyControl.Filter
                         showText = string.Format(" <={0} ", numberSetting.FirstOrMin);
                         numberSetting.Condition = SearchSign.LessEqual;
                     }
+                    else
+                    {
+                        return;
+                    }
                 }
             }
             else
@@ -245,7 +251,7 @@ namespace Melrorix.Windows.MyControl.Filter
                 float parameterValue = float.Parse(this.Parameter);
 
                 numberSetting.FirstOrMin = (float.Parse(numberSetting.FirstOrMin) * parameterValue).ToString();
-                numberSetting.SecondOrMax = (float.Parse(numberSetting.SecondOrMax) * parameterValue).ToString();
+                numberSetting.SecondOrMax = string.IsNullOrEmpty(numberSetting.SecondOrMax) ? numberSetting.SecondOrMax : (float.Parse(numberSetting.SecondOrMax) * parameterValue).ToString();
             }
 
             // The filter is keyed by ColName, while the condition itself targets DBField.
