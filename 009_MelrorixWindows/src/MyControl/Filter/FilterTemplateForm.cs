@@ -55,10 +55,10 @@ namespace Melrorix.Windows.MyControl.Filter
             if (fTemplateConfig != null)
             {
                 this.templateConfig = fTemplateConfig;
-                // The snapshot is taken before the temporary template is inserted, so it compares
-                // directly with IfConfigChanged's clone once that clone drops index 0.
-                this.orignConfig = JsonUtils.Serialize(this.templateConfig);
             }
+            // The snapshot is taken before the temporary template is inserted, so it compares
+            // directly with IfConfigChanged's clone once that clone drops index 0.
+            this.orignConfig = JsonUtils.Serialize(this.templateConfig);
 
             // The temporary template always sits at index 0 and is never persisted.
             // SaveFilterTemplate and IfConfigChanged both drop index 0 on that assumption, so
@@ -73,7 +73,7 @@ namespace Melrorix.Windows.MyControl.Filter
             {
                 // If no template has the account's template name, element is null.
                 var element = this.templateConfig.Templates.FirstOrDefault(t => t.Name == BAccount.FilterTemplate.Name);
-                this.cb_Template.SelectedItem = element;
+                this.cb_Template.SelectedItem = element ?? this.templateConfig.Templates[0];
             }
             else
             {
@@ -138,6 +138,7 @@ namespace Melrorix.Windows.MyControl.Filter
         {
             FilterListBoxItem item = (FilterListBoxItem)sender;
             this.flowLayoutPanel1.Controls.Remove(item);
+            this.BeginInvoke(new Action(item.Dispose));
             this.RefreshSingleDeleteStatus();
             this.RefreshCurrentTemplateItemNo();
             // Selection only moves, to the first remaining item, when the deleted item was the
@@ -244,7 +245,11 @@ namespace Melrorix.Windows.MyControl.Filter
             // the previous template, or that template's edited conditions are lost.
             SaveCurrentItem();
             this.flowLayoutPanel1.SuspendLayout();
+            var oldItems = this.flowLayoutPanel1.Controls.Cast<Control>().ToList();
             this.flowLayoutPanel1.Controls.Clear();
+            oldItems.ForEach(c => c.Dispose());
+            this.selectedItem = null;
+            this.singleItem = null;
             this.selectFilterTemplate = (FilterTemplateElement)this.cb_Template.SelectedItem;
             this.textBox_TemplateName.Text = this.selectFilterTemplate.Name;
             // The temporary template cannot be renamed or deleted. It is recognised by name only.
