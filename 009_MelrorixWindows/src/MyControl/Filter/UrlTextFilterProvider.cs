@@ -37,9 +37,8 @@ namespace Melrorix.Windows.MyControl.Filter
             Regex regex = new Regex("\\s+");
             foreach (string str in currentControl.tbText.Lines)
             {
-                // A line of only spaces passes this check and becomes a single space after the
-                // replace.
-                if (!string.IsNullOrEmpty(str))
+                // A line of only spaces is skipped like an empty line.
+                if (!string.IsNullOrWhiteSpace(str))
                 {
                     // Runs of whitespace collapse to one space, so "a   b" is matched as "a b".
                     values.Add(regex.Replace(str.TrimStart(new char[0]).TrimEnd(new char[0]), " "));
