@@ -165,6 +165,8 @@ namespace Melrorix.Windows.MyControl
                 this.aDbkey = new DBKey() { Type = DBType.Account, Key = _accountid.ToString() };
                 _account = BAccount.GetAccountByAccountId(aDbkey, _accountid);
             }
+            else if (this.aDbkey == null)
+                this.aDbkey = new DBKey() { Type = DBType.Account, Key = _accountid.ToString() };
         }
 
         protected MAccount _account;
@@ -331,6 +333,8 @@ namespace Melrorix.Windows.MyControl
                             ischeck = false;
                     }
                     tn.Checked = ischeck;
+                    if (ischeck)
+                        i++;
                 }
             }
             // The account is checked only when every plan node, not just the pre-checked ones, was
