@@ -199,7 +199,10 @@ namespace Melrorix.Windows.MyControl
         private void myDGV_Paint(object sender, PaintEventArgs e)
         {
             // Width - 1 and Height - 1 keep the one-pixel border inside the control.
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(161, 190, 206)), 0, 0, myDGV_extraIdea.Width - 1, myDGV_extraIdea.Height - 1);
+            using (Pen borderPen = new Pen(Color.FromArgb(161, 190, 206)))
+            {
+                e.Graphics.DrawRectangle(borderPen, 0, 0, myDGV_extraIdea.Width - 1, myDGV_extraIdea.Height - 1);
+            }
         }
 
         //底部折叠控件水平居中
@@ -234,15 +237,18 @@ namespace Melrorix.Windows.MyControl
             {
                 //textBox
                 editTextBox = (MyTextBox)e.Control;
+                editTextBox.Leave -= new EventHandler(this.textBox_Leave);
                 editTextBox.Leave += new EventHandler(this.textBox_Leave);
 
                 // The handler is chosen by the suffix of the editing control's name.
                 if (editTextBox.Name.EndsWith("Name"))
                 {
+                    editTextBox.TextChanged -= new EventHandler(name_textBox_TextChanged);
                     editTextBox.TextChanged += new EventHandler(name_textBox_TextChanged);
                 }
                 else if (editTextBox.Name.EndsWith("Url"))
                 {
+                    editTextBox.TextChanged -= new EventHandler(url_textBox_TextChanged);
                     editTextBox.TextChanged += new EventHandler(url_textBox_TextChanged);
                 }
 
@@ -253,6 +259,10 @@ namespace Melrorix.Windows.MyControl
             // Unlike the wiring above, this switch runs each time an editor is shown. MaxLength
             // comes from the matching side-panel text box, so grid and panel limits agree, and Tag
             // holds the field being edited.
+            if (this.editTextBox != null)
+            {
+                this.editTextBox.TextChanged -= gridtextBox_Changed;
+            }
             switch (dgv.Columns[dgv.CurrentCell.ColumnIndex].DataPropertyName)
             {
                 case "Pause":
@@ -359,7 +369,12 @@ namespace Melrorix.Windows.MyControl
             {
                 // Over the limit, the text is cut to MaxLength bytes. Assigning Text raises
                 // TextChanged again, and that second pass updates the length label.
-                tb.Text = System.Text.Encoding.Default.GetString(bytes, 0, tb.MaxLength);
+                string cutText = tb.Text;
+                while (cutText.Length > 0 && System.Text.Encoding.Default.GetByteCount(cutText) > tb.MaxLength)
+                {
+                    cutText = cutText.Substring(0, cutText.Length - 1);
+                }
+                tb.Text = cutText;
             }
         }
 
