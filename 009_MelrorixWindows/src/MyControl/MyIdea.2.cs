@@ -42,7 +42,7 @@ namespace Melrorix.Windows.MyControl
                     if (!Encoding.Default.GetString(strB).Equals("{") && !Encoding.Default.GetString(strB).Equals("}"))
                     {
                         len -= strB.Length; //去掉末尾几个字符后减去字节数  
-                        if (len <= textbox.MaxLength)
+                        if (len <= textbox.MaxLength - CpcConstants.HTTPHEAD_LENTGH)
                         {
                             index = i;
                             break;
