@@ -52,7 +52,7 @@ namespace Melrorix.Windows.MyControl
                     {
                         count -= byteStr.Length;
                         //当字节数从右向左减到最大长度以内时就是要截取的位置
-                        if (count <= txt.MaxLength)
+                        if (count <= txt.MaxLength - CpcConstants.HTTPHEAD_LENTGH)
                         {
                             sub = i;
                             break;
