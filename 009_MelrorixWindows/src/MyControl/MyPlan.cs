@@ -59,7 +59,10 @@ namespace Melrorix.Windows.MyControl
             {
                 myDGV_plans.BeginInvoke(new MyDelegate(() =>
                 {
-                    myDGV_plans.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? myDGV_plans.RowCount > 1 : false;
+                    if (e.RowIndex < myDGV_plans.RowCount)
+                    {
+                        myDGV_plans.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? myDGV_plans.RowCount > 1 : false;
+                    }
                 }));
                 return;
             }
@@ -225,7 +228,7 @@ namespace Melrorix.Windows.MyControl
             }
             // Only plans already cached in bindingDataKey send an expand request to the account
             // tree.
-            string uuid = this.myDGV_plans["C_ID", e.RowIndex].Value.ToString();
+            string uuid = Convert.ToString(this.myDGV_plans["C_ID", e.RowIndex].Value);
             if (BPlan.bindingDataKey.ContainsKey(uuid))
             {
                 //发送查看关键词请求
@@ -241,6 +244,7 @@ namespace Melrorix.Windows.MyControl
         {
             Melrorix.Windows.MyControl.NegativeWords.MyPlanNegativeWordAdvanceEdit planNegWordAdvaneEditer = new Melrorix.Windows.MyControl.NegativeWords.MyPlanNegativeWordAdvanceEdit(true);
             planNegWordAdvaneEditer.ShowDialog(this);
+            planNegWordAdvaneEditer.Dispose();
 
         }
         
@@ -254,6 +258,7 @@ namespace Melrorix.Windows.MyControl
                 #region 提示
                 MyMessageDialog messageDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "请选择想要导出的推广计划", DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                 messageDialog.ShowDialog();
+                messageDialog.Dispose();
                 return;
                 #endregion
             }
@@ -277,14 +282,17 @@ namespace Melrorix.Windows.MyControl
                 // Dowork runs as the progress dialog's callback while the dialog is shown.
                 show = new ShowValueProgress("导出中...", new ShowValueProgress.CallBackEvent(Dowork));
                 show.ShowDialog(this);
+                show.Dispose();
                 #endregion
             }
+            FileDialog.Dispose();
             // exportSuccess is set by Dowork. It is reset after the message so the next export
             // starts from false. A cancelled save dialog leaves it false, so no message shows.
             if (exportSuccess)
             {
                 MyMessageDialog message = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.SUCCESS, System.Windows.Forms.MessageBoxButtons.OK);
                 message.ShowDialog();
+                message.Dispose();
                 exportSuccess = false;
             } 
             #endregion
