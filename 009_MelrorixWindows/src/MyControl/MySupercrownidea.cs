@@ -97,16 +97,16 @@ namespace Melrorix.Windows.MyControl
             //判断创意其它状态
             MSuperCrownidea extraidea = BSuperCrownidea.GetExtraideaByID(aDbkey, selectedUuids[0]);
             // desc is still empty at this point, so this branch always runs. The values read from
-            // the database through the first selected uuid replace the row values. That call needs
-            // a PicList with at least one element.
+            // the database through the first selected uuid replace the row values. Picture values
+            // are blank when PicList has no element.
             if (desc.Equals(string.Empty))
             {
                 desc = extraidea.Description;
                 pause = extraidea.Pause;
                 onlineType = extraidea.Tag;
                 status = extraidea.Status;
-                pic = extraidea.PicList[0].Pic;
-                picUrl = extraidea.PicList[0].PicUrl;
+                pic = (extraidea.PicList != null && extraidea.PicList.Count > 0) ? extraidea.PicList[0].Pic : string.Empty;
+                picUrl = (extraidea.PicList != null && extraidea.PicList.Count > 0) ? extraidea.PicList[0].PicUrl : string.Empty;
             }
             //获取 异构
             if (selectedUuids.Count > 1)
@@ -117,7 +117,7 @@ namespace Melrorix.Windows.MyControl
             }
 
             MyControlDelegate.Control_Text(lbStatus, isStatusDifferent ? iDifferent : SuperCrownideaValue.StatusStr(onlineType, RENNOTIA.Common.MyTools.MyToInt32(status)));
-            MyControlDelegate.Control_Text(tbPicUrl, isPicDifferent ? iDifferent : (extraidea.PicList[0].PicUrl ?? ""));
+            MyControlDelegate.Control_Text(tbPicUrl, isPicDifferent ? iDifferent : (picUrl ?? ""));
             // The link-redirect label is enabled only when a single concrete URL is shown, not the
             // mixed-value marker and not blank text.
             MyControlDelegate.Control_Enabled(lb_PicUrlRedirect, tbPicUrl.Text != iDifferent && !string.IsNullOrEmpty(tbPicUrl.Text.Trim()));
@@ -527,8 +527,8 @@ namespace Melrorix.Windows.MyControl
                 SupercrownideaRestore(uuids);
             }
             // IsRecovLoading is set by the batch: true when any item was pending add or not
-            // synced, because those rows are deleted and the grid must reload. The value from the
-            // last item processed decides it.
+            // synced, because those rows are deleted and the grid must reload. Any such item in
+            // the batch decides it.
             if (this.IsRecovLoading)
             {
                 Loading();
@@ -597,7 +597,7 @@ namespace Melrorix.Windows.MyControl
                         {
                             BSuperCrownidea.bindingDataKey.Remove(extraidea.Extraideauuid);
                         }
-                        IsRecovLoading = false;
+                        IsRecovLoading = extraideauuids.Count > 0;
                         break;
                     // Items that were never uploaded have nothing to return to, so they are
                     // deleted. Their groups are validated again afterwards.
@@ -625,9 +625,8 @@ namespace Melrorix.Windows.MyControl
                             item.Value.Tag = OnlineType.ON_LINE;
                         }
                     }
-                    // If dicExtraidea is null, this line throws, because the null check above
-                    // covers only the loop.
-                    extraideas.AddRange(dicExtraidea.Values.ToList());
+                    // When dicExtraidea is null, nothing is added.
+                    if (dicExtraidea != null) extraideas.AddRange(dicExtraidea.Values.ToList());
                 }
                 // Deletes come before the update, and validation runs after both, so group
                 // validation sees the final set of rows.
@@ -743,9 +742,11 @@ namespace Melrorix.Windows.MyControl
             extraideaList.AddRange(extraideaShadows);
 
             BSuperCrownidea.Update(this.aDbkey, extraideaList, null);
-            // Unlike restore, this passes the user uuid instead of the account uuid, and it is
-            // called directly rather than posted through BeginInvoke.
-            MyApplication.C_Account.NodesGroupUpdate(aDbkey, BUser.CurrentUser.Useruuid, new List<string>(grpUuids));
+            // The tree update touches UI controls, so it is posted to the UI thread.
+            this.BeginInvoke(new RENNOTIA.Common.MyDelegate(() =>
+            {
+                MyApplication.C_Account.NodesGroupUpdate(aDbkey, BAccount.CurrentAccount.Accountuuid, new List<string>(grpUuids));
+            }));
         }
 
 
