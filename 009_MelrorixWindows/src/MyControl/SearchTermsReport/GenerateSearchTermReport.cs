@@ -710,8 +710,8 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             MyApplication.C_Account.NodesGroupUpdate(aDbKey, MAccount.Accountuuid, new List<string> { group.Groupuuid });
             MyApplication.C_Account.ExpendLeftPlan();//把计划关键词数量显示出来
 
-            // words.Count includes lines skipped above for being blank after trimming.
-            new MyMessageDialog(AppErrors.System_Title_Pompt, string.Format("已保存{0}个关键词", words.Count), DialogType.SUCCESS).ShowDialog();
+            // keywords.Count excludes lines skipped above for being blank after trimming.
+            new MyMessageDialog(AppErrors.System_Title_Pompt, string.Format("已保存{0}个关键词", keywords.Count), DialogType.SUCCESS).ShowDialog();
             pKeywordSelectPlan.Visible = false;
             tbKeywords.Text = string.Empty;
         }
