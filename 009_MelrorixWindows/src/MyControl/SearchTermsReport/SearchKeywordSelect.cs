@@ -1280,7 +1280,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                         lc.LinkVisited = false;
                         if (row.Selected)
                         {
-                            btAdd.Enabled = false;
+                            btAdd.Enabled = true;
                         }
                         row.ReadOnly = false;
                         row.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
