@@ -43,7 +43,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             // On the 1st, this month would run from today 00:00 to one second earlier, which puts
             // its end before its begin, so the button is disabled.
             btCurMonth.Enabled = DateTime.Today.Day == 1 ? false : true;
-            btLastMonth.Enabled = DateTime.Today.Day == 31 ? false : true;
+            btLastMonth.Enabled = true;
             //本月开始时允许上月的查询项
             ChangeDateLimitForLastMonth();
 
