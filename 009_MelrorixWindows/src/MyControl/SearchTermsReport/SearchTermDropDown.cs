@@ -50,13 +50,13 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             // arrow square is always Height by Height at the right edge.
             this.arrowButtonRec.Location = new Point(this.ClientRectangle.Right - this.Height, 0);
             this.arrowButtonRec.Size = new Size(this.Height, this.Height);
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), this.ClientRectangle);
+            e.Graphics.FillRectangle(Brushes.White, this.ClientRectangle);
             // The label sits at (1,1) and is kept two pixels shorter than the control, so the
             // one-pixel border stays visible above and below it.
             this.lbDateMode.Height = this.Height - 2;
             ControlPaint.DrawBorder(e.Graphics, ClientRectangle, MyColor.CombolBoxBorderColor, ButtonBorderStyle.Solid);
             RenderBackgroundInternal(e.Graphics, arrowButtonRec, backColor, _borderColor, false);
-            RenderArrowInternal(e.Graphics, arrowButtonRec, ArrowDirection.Down, new SolidBrush(Color.White));
+            RenderArrowInternal(e.Graphics, arrowButtonRec, ArrowDirection.Down, Brushes.White);
         }
 
         /// <summary>
@@ -163,28 +163,30 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             string result = string.Empty;
             if (!string.IsNullOrEmpty(input))
             {
-                Graphics g = this.CreateGraphics();
-                SizeF size = g.MeasureString(input, this.lbDateMode.Font);
-                if (size.Width > this.lbDateMode.Width - this.arrowButtonRec.Width)
+                using (Graphics g = this.CreateGraphics())
                 {
-                    //形如"长度不足的提示..."这样字符串,注意省略号这3个点
-                    float length = size.Width - g.MeasureString("...", this.lbDateMode.Font).Width - (this.lbDateMode.Margin.Left + this.lbDateMode.Margin.Right);
-                    int i = input.Length;
-                    for (; i > 0; i--)
+                    SizeF size = g.MeasureString(input, this.lbDateMode.Font);
+                    if (size.Width > this.lbDateMode.Width - this.arrowButtonRec.Width)
                     {
-                        string temp = new string(input.ToCharArray(), 0, i - 1);
-                        float templength = g.MeasureString(temp, this.lbDateMode.Font).Width;
-                        if (templength < length)
+                        //形如"长度不足的提示..."这样字符串,注意省略号这3个点
+                        float length = this.lbDateMode.Width - this.arrowButtonRec.Width - g.MeasureString("...", this.lbDateMode.Font).Width - (this.lbDateMode.Margin.Left + this.lbDateMode.Margin.Right);
+                        int i = input.Length;
+                        for (; i > 0; i--)
                         {
-                            result=temp + "...";
-                            return result;
+                            string temp = new string(input.ToCharArray(), 0, i - 1);
+                            float templength = g.MeasureString(temp, this.lbDateMode.Font).Width;
+                            if (templength < length)
+                            {
+                                result=temp + "...";
+                                return result;
+                            }
                         }
                     }
-                }
-                else
-                {
-                    result= input;
-                    return result;
+                    else
+                    {
+                        result= input;
+                        return result;
+                    }
                 }
             }
             return result;
@@ -231,6 +233,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             {
                 components.Dispose();
             }
+            if (disposing) lstTextBox.Dispose();
             base.Dispose(disposing);
         }
 
