@@ -461,7 +461,10 @@ namespace Melrorix.Windows
             else
             {
                 // A non-Control owner returns DialogResult.None without showing anything.
-                return new MyMessageDialog(title, message, type, aMessageBoxButtons).ShowDialog();
+                using (MyMessageDialog aDialog = new MyMessageDialog(title, message, type, aMessageBoxButtons))
+                {
+                    return aDialog.ShowDialog();
+                }
             }
         } 
         #endregion
