@@ -405,6 +405,7 @@ namespace Melrorix.Windows
             op.Filter = "图片文件(*.jpg,*.jpeg,*.png)|*.jpg;*.jpeg;*.png";
             if (op.ShowDialog() != DialogResult.OK)
             {
+                op.Dispose();
                 return;
             }
 
@@ -446,6 +447,8 @@ namespace Melrorix.Windows
                     // A wrong size clears any picture this tab already had. A file that is too
                     // large or unreadable returns earlier and keeps the previous picture.
                     picShowBox.ImageLocation = null;
+                    SetMobileSupercrownideaViewHtml();
+                    deletePicButton.Visible = false;
                     return;
                 }
                 catch
@@ -459,6 +462,7 @@ namespace Melrorix.Windows
             }
             finally
             {
+                op.Dispose();
                 if (img != null)
                 {
                     // The image is disposed on every path, which also releases the file lock that
@@ -657,7 +661,7 @@ namespace Melrorix.Windows
                     && !Success.StartsWith(CpcConstants.HTTP_URL_PROTOCOL)
                     && !Success.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL))
                 {
-                    Success = CpcConstants.HTTP_URL_PROTOCOL + tbUrl.Text;
+                    Success = CpcConstants.HTTP_URL_PROTOCOL + Success;
                     tbUrl.Text = Success;
                 }
             }
