@@ -273,7 +273,7 @@ namespace Melrorix.Windows
         {
 
             // Falls back to account id 0 when no user is logged in.
-            long aid = BUser.CurrentUser == null || BUser.CurrentUser == null ? 0 : BUser.CurrentUser.AccountID;
+            long aid = this.CurrentUser == null ? 0 : this.CurrentUser.AccountID;
             DBKey dbkey = new DBKey { Type = DBType.Account, Key = aid.ToString() };
             List<RENNOTIA.Model.MPlan> planlist = BPlan.GetListAll(dbkey);
 
@@ -291,9 +291,9 @@ namespace Melrorix.Windows
                 }
             }
 
-            // tmpListIem keeps the list from BPlan unfiltered, EXT-tagged plans included.
+            // tmpListIem keeps the list from BPlan without the EXT-tagged plans.
             // SearchTree rebuilds the rows from it.
-            tmpListIem = planlist;
+            tmpListIem = planlist == null ? null : planlist.Where(r => (long)RENNOTIA.Model.MelrorixEnum.OnlineType.EXT != (long)r.Tag).ToList();
         }
 
         private void Select_Plans_UpdateNew()
