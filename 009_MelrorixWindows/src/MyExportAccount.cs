@@ -33,6 +33,8 @@ namespace Melrorix.Windows
         IExport export;                                     //导出接口
         FileInfo fInfo;
         DBKey aDbkey;
+        bool expDone;
+        bool expDataError;
 
         ShowValueProgress show;
 
@@ -184,10 +186,14 @@ namespace Melrorix.Windows
                     show = new ShowValueProgress("导出中...", new ShowValueProgress.CallBackEvent(DowrkImp));
                 }
 
+                this.expDone = false;
                 show.ShowDialog(this);
-                MyMessageDialog d = new MyMessageDialog(AppErrors.System_Title_Pompt,
-                                AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.SUCCESS, MessageBoxButtons.OK);
-                d.ShowDialog();
+                if (this.expDone)
+                {
+                    MyMessageDialog d = new MyMessageDialog(AppErrors.System_Title_Pompt,
+                                    AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.SUCCESS, MessageBoxButtons.OK);
+                    d.ShowDialog();
+                }
                 //删除缓存文件
                 if (this.fInfo != null && this.fInfo.Exists)
                 {
@@ -210,6 +216,7 @@ namespace Melrorix.Windows
                 {
                     export.Export(sw);
                 }
+                expDone = true;
             }
             catch (System.Exception ex)
             {
@@ -221,6 +228,7 @@ namespace Melrorix.Windows
                     {
                         export.Export(sw);
                     }
+                    expDone = true;
                 }
             }
         }
@@ -237,6 +245,7 @@ namespace Melrorix.Windows
                 {
                     export.Export(sw);
                 }
+                expDone = true;
             }
             catch (System.Exception ex)
             {
@@ -248,6 +257,7 @@ namespace Melrorix.Windows
                     {
                         export.Export(sw);
                     }
+                    expDone = true;
                 }
             }
         }
@@ -264,6 +274,7 @@ namespace Melrorix.Windows
                 {
                     export.Export(sw);
                 }
+                expDone = true;
             }
             catch (System.Exception ex)
             {
@@ -275,6 +286,7 @@ namespace Melrorix.Windows
                     {
                         export.Export(sw);
                     }
+                    expDone = true;
                 }
             }
         }
@@ -286,13 +298,14 @@ namespace Melrorix.Windows
             MyExcel tmpExcel = new MyExcel();
             DataTable dtPlan; DataTable dtGroup; DataTable dtIdea; DataTable dtKey; DataTable dtPcExtraidea; DataTable dtMobileExtraidea;
             this.GetDataSchema(out dtPlan, out dtGroup, out dtIdea, out dtKey, out dtPcExtraidea, out dtMobileExtraidea);
+            this.expDataError = false;
             this.GetDataContent(dtPlan, dtGroup, dtIdea, dtKey, dtPcExtraidea, dtMobileExtraidea);
 
             this.GetExcelFile(tmpExcel, dtPlan, dtGroup, dtIdea, dtKey, dtPcExtraidea, dtMobileExtraidea);
             // Kept in a field so the click handler can delete the temporary workbook once the
             // export is done.
             this.fInfo = new FileInfo(this.expTempFilePath);
-            if (!fInfo.Exists)
+            if (!fInfo.Exists || this.expDataError)
             {
                 // The user's chosen path is left unchanged when the temporary workbook is missing.
                 this.m_Warning.Message = "文件未正确生成，请重试";
@@ -302,6 +315,7 @@ namespace Melrorix.Windows
             // The chosen file is only touched after the temporary workbook exists, and an existing
             // file of that name is overwritten.
             fInfo.CopyTo(this.expFilePath, true);
+            this.expDone = true;
 
         }
         /// <summary>
@@ -518,8 +532,9 @@ namespace Melrorix.Windows
             }
             catch (Exception ex)
             {
-                // Any failure stops filling all six tables. The export still goes on with the rows
-                // added so far.
+                // Any failure stops filling all six tables. The export is then not copied to the
+                // chosen path.
+                this.expDataError = true;
                 MyLog.Windows.Print.Error("error:{0}", ex);
             }
 
@@ -616,12 +631,15 @@ namespace Melrorix.Windows
         {
             // Width - 1 and Height - 1 keep the right and bottom edges inside the control. At
             // width 413 the line runs from x 0 to x 412.
-            e.Graphics.DrawRectangle(
-                   new Pen(Color.FromArgb(161, 190, 206)),
-                   0,
-                   0,
-                   U_ExportTreeView.Width - 1,
-                   U_ExportTreeView.Height - 1);
+            using (Pen pen = new Pen(Color.FromArgb(161, 190, 206)))
+            {
+                e.Graphics.DrawRectangle(
+                       pen,
+                       0,
+                       0,
+                       U_ExportTreeView.Width - 1,
+                       U_ExportTreeView.Height - 1);
+            }
         }
 
         private void MyExportAccount_Load(object sender, EventArgs e)
