@@ -256,12 +256,12 @@ namespace Melrorix.Windows
 											PlanUuid = myPlanUuid,
 											PlanName = planName
 										});
-
-										mgrp = new MGroup();
-										mgrp.Planuuid = myPlanUuid;
-										mgrp.CpcPlanId = myPlanId;
-										mgrp.GroupName = groupName;
 									}
+
+									mgrp = new MGroup();
+									mgrp.Planuuid = myPlanUuid;
+									mgrp.CpcPlanId = myPlanId;
+									mgrp.GroupName = groupName;
 								}
 							}
 							else
@@ -327,7 +327,7 @@ namespace Melrorix.Windows
 			var extraIdea = new MExtraidea();
 			extraIdea.Extraideauuid = BExtraidea.NewUUID(this.aDbkey);
 			extraIdea.PlanName = CpcPlanValidator.changeCpcPlanName(array[0]).Trim();
-			extraIdea.GroupName = CpcGrpValidator.changeCpcGrpName(array[1]).Trim();
+			extraIdea.GroupName = array.Length > 1 ? CpcGrpValidator.changeCpcGrpName(array[1]).Trim() : string.Empty;
 
 			if (grp != null)
 			{
@@ -474,6 +474,10 @@ namespace Melrorix.Windows
 					this.label_checking_message.Text = string.Format(this.iCheckingMessage, e.ProgressPercentage, this.progressBar.Maximum);
 					this.label_checking_message.Refresh();
 				}
+				if (e.ProgressPercentage > this.progressBar.Maximum)
+				{
+					this.progressBar.Maximum = e.ProgressPercentage;
+				}
 				this.progressBar.Value = e.ProgressPercentage;
 
 				if (e.ProgressPercentage == 1)
@@ -489,6 +493,16 @@ namespace Melrorix.Windows
 
 		private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			if (e.Error != null)
+			{
+				MyLog.Windows.Print.Error("检查附加创意异常", e.Error);
+				MyTools.FormClose(this);
+				return;
+			}
+			if (e.Cancelled || this.backgroundWorker.CancellationPending)
+			{
+				return;
+			}
 			// An existing review dialog is reused through resetParams. This form closes after that
 			// dialog returns.
 			if (Melrorix.Windows.MyControl.MyExtraideaAdds2.instance == null)
@@ -525,6 +539,11 @@ namespace Melrorix.Windows
 			// Reference loops are ignored so that serialization does not fail on back-references
 			// between the entity and its child lists.
 			string htmlValue = JsonConvert.SerializeObject(ei, new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore });
+			string eiUuid = Convert.ToString(ei.Extraideauuid);
+			if (!string.IsNullOrEmpty(eiUuid))
+			{
+				htmlValue = htmlValue.Replace(eiUuid, string.Empty);
+			}
 
 			// Rows are compared only by the hash of their JSON text.
 			if (this.repeatTagSet.Contains(htmlValue.GetHashCode()))

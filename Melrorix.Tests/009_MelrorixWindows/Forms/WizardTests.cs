@@ -477,6 +477,33 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>
+        /// 附加创意 import with plan and group on each line: a line holding only a plan name is refused, and the line
+        /// after it is still checked.
+        /// </summary>
+        [Fact]
+        public void ExtraideaImport_LineWithOnlyAPlanLeavesTheNextLineChecked()
+        {
+            UiThread.Run(() =>
+            {
+                var page = new Panel();
+                Open(8002608, page);
+                var import = new Button();
+                import.Click += (s, e) => new MyExtraideasChecking(false, new List<string>(), new List<string>(),
+                    new List<string> { "春季计划", "春季计划♥品牌词♥礼盒♥http://www.example.com/1♥♥♥♥♥♥♥♥♥♥♥启用♥计算机" }, false, null).ShowDialog();
+                page.Controls.Add(import);
+                int checkedRows = -1;
+                RunWizard(import, Step<Melrorix.Windows.MyControl.MyExtraideaAdds2>(f =>
+                {
+                    checkedRows = Melrorix.Tests.Windows.Tabs.TabHandlerTests.Field<List<MyExtraideaModel>>(f, "_success_List").Count
+                        + Melrorix.Tests.Windows.Tabs.TabHandlerTests.Field<List<MyExtraideaModel>>(f, "_error_List").Count;
+                    f.Controls.Find("button_previous", true).OfType<Button>().First().PerformClick();
+                }));
+                Assert.Equal(2, checkedRows);
+                page.FindForm().Close();
+            });
+        }
+
+        /// <summary>
         /// The mobile crown list wizard saves and closes, and the tab's reload draws the new row's texts.
         /// </summary>
         [Fact]
