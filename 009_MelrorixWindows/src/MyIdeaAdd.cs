@@ -232,33 +232,62 @@ namespace Melrorix.Windows
             strTitle = string.IsNullOrEmpty(textBox_IdeaName.Text.Trim()) ? "创意标题" : MyTools.ReplaceSpace(textBox_IdeaName.Text.Trim());
             // Wildcard braces become red font tags, so wildcard spans show highlighted in the
             // preview.
-            strTitle = strTitle.Replace("{", "<font color=\"#FF0000\">").Replace("}", "</font>");
+            strTitle = ToPreviewText(strTitle).Replace("{", "<font color=\"#FF0000\">").Replace("}", "</font>");
             string strIdea = System.Text.RegularExpressions.Regex.Replace(iIdeaHtmlView, "{Title}", strTitle);
             string strDescription1;
             strDescription1 = string.IsNullOrEmpty(textBox_DescOne.Text.Trim()) ? "创意描述1" : MyTools.ReplaceSpace(textBox_DescOne.Text.Trim());
-            strDescription1 = strDescription1.Replace("{", "<font color=\"#FF0000\">").Replace("}", "</font>");
+            strDescription1 = ToPreviewText(strDescription1).Replace("{", "<font color=\"#FF0000\">").Replace("}", "</font>");
             strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{Description1}", strDescription1);
             string strDescription2;
             strDescription2 = string.IsNullOrEmpty(textBox_DescTwo.Text.Trim()) ? "创意描述2" : MyTools.ReplaceSpace(textBox_DescTwo.Text.Trim());
-            strDescription2 = strDescription2.Replace("{", "<font color=\"#FF0000\">").Replace("}", "</font>");
+            strDescription2 = ToPreviewText(strDescription2).Replace("{", "<font color=\"#FF0000\">").Replace("}", "</font>");
             strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{Description2}", strDescription2);
             string StrShowUrl;
             StrShowUrl = string.IsNullOrEmpty(textBox_ShowUrl.Text.Trim()) ? "显示Url" : MyTools.ReplaceSpace(textBox_ShowUrl.Text.Trim());
-            strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{ShowUrl}", StrShowUrl);
+            strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{ShowUrl}", ToPreviewText(StrShowUrl));
             string StrVisitUrl;
             StrVisitUrl = string.IsNullOrEmpty(textBox_VisitUrl.Text.Trim()) ? "#" : MyTools.ReplaceSpace(textBox_VisitUrl.Text.Trim());
-            strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{VisitUrl}", StrVisitUrl);
+            strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{VisitUrl}", ToPreviewText(StrVisitUrl));
 
             string StrMobileShowUrl = string.IsNullOrEmpty(textBox_MobileShowUrl.Text.Trim()) ? "显示Url" : MyTools.ReplaceSpace(textBox_MobileShowUrl.Text.Trim());
             // The mobile show URL appears in the preview only for PC ads. Otherwise its
             // placeholder is cleared.
             StrMobileShowUrl = BAccount.CurrentAdType == MelrorixAdTypes.PC ? StrMobileShowUrl : string.Empty;
-            strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{MobileShowUrl}", StrMobileShowUrl);
+            strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{MobileShowUrl}", ToPreviewText(StrMobileShowUrl));
             string StrMobileVisitUrl = string.IsNullOrEmpty(textBox_MobileVisitUrl.Text.Trim()) ? "#" : MyTools.ReplaceSpace(textBox_MobileVisitUrl.Text.Trim());
-            strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{MobileVisitUrl}", StrMobileVisitUrl);
+            strIdea = System.Text.RegularExpressions.Regex.Replace(strIdea, "{MobileVisitUrl}", ToPreviewText(StrMobileVisitUrl));
             // All backslashes become forward slashes, including those in the install path put in
             // by LanguageUpdate.
             webBrowser_ideahtml.DocumentText = strIdea.Replace("\\", "/");
+        }
+
+        private static string ToPreviewText(string text)
+        {
+            // Only the markup characters are escaped, so Chinese text stays as typed (Mono's
+            // WebUtility.HtmlEncode turns every non-ASCII character into a numeric entity).
+            return text.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("$", "$$");
+        }
+
+        private static string TrimToBytes(string text, int limit)
+        {
+            int count = 0;
+            int i = 0;
+            while (i < text.Length)
+            {
+                int len = (char.IsHighSurrogate(text[i]) && i + 1 < text.Length) ? 2 : 1;
+                string part = text.Substring(i, len);
+                if (part != "{" && part != "}")
+                {
+                    int n = Encoding.Default.GetByteCount(part);
+                    if (count + n > limit)
+                    {
+                        break;
+                    }
+                    count += n;
+                }
+                i += len;
+            }
+            return text.Substring(0, i);
         }
 
         private void combox_Plan_SelectedIndexChanged(object sender, EventArgs e)
@@ -355,10 +384,10 @@ namespace Melrorix.Windows
             }
             else
             {
-                // Over the limit, the text is rebuilt from the first maxSize bytes (plus the
-                // header length for HTTP-prefixed text). Because arrByte was built with braces
-                // stripped, the rebuilt text carries no wildcard braces.
-                tempTextBox.Text = Encoding.Default.GetString(arrByte, 0, tempTextBox.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) ? (maxSize + CpcConstants.HTTPHEAD_LENTGH) : maxSize);
+                // Over the limit, the text is cut to the first maxSize bytes (plus the
+                // header length for HTTP-prefixed text). Wildcard braces are kept and not
+                // counted, and whole characters only are kept.
+                tempTextBox.Text = TrimToBytes(tempTextBox.Text, tempTextBox.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) ? (maxSize + CpcConstants.HTTPHEAD_LENTGH) : maxSize);
             }
 
             this.SetIdea();
