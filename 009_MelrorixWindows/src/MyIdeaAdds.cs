@@ -132,14 +132,15 @@ namespace Melrorix.Windows
                         {
                             AddType = "Idea",
                             SelectPlan = myIdeaAddsNew1.Promotion,
-                            SelectCsv = string.IsNullOrEmpty(myIdeaAddsNew1.CsvFileName),
-                            Paste = !(myIdeaAddsNew1.Ideas.Length == 0)
+                            SelectCsv = !string.IsNullOrEmpty(myIdeaAddsNew1.CsvFileName),
+                            Paste = !(myIdeaAddsNew1.Ideas == null || myIdeaAddsNew1.Ideas.Length == 0)
                         });
                 MyIdeasChecking diaIdeasChecking = new MyIdeasChecking(myIdeaAddsNew1.Promotion,
                                                             myIdeaAddsNew1.Planuuids, myIdeaAddsNew1.Groupuuids,
                                                             myIdeaAddsNew1.Ideas, myIdeaAddsNew1.CsvFileName);
                 // The result lists are copied only when checking ends with OK. Finish is enabled
                 // only if something is to be added or updated.
+                this.button_success.Enabled = false;
                 if (DialogResult.OK == diaIdeasChecking.ShowDialog(this))
                 {
                     this.myIdeaAddsNew2.Ideas_Add_List = diaIdeasChecking.Ideas_Add_List;
@@ -147,10 +148,10 @@ namespace Melrorix.Windows
                     myIdeaAddsNew2.Error_List = diaIdeasChecking.Error_List;
                     myIdeaAddsNew2.NewGroup_List = diaIdeasChecking.NewGroup_List;
                     myIdeaAddsNew2.TotalNum = diaIdeasChecking.TotalNum;
-                }
-                if (myIdeaAddsNew2.Ideas_Add_List.Count > 0 || myIdeaAddsNew2.Ideas_Update_List.Count  > 0)
-                {
-                    this.button_success.Enabled = true;
+                    if (myIdeaAddsNew2.Ideas_Add_List.Count > 0 || myIdeaAddsNew2.Ideas_Update_List.Count  > 0)
+                    {
+                        this.button_success.Enabled = true;
+                    }
                 }
             }
         }
