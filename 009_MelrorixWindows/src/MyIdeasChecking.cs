@@ -405,7 +405,10 @@ namespace Melrorix.Windows
                                 model.PlanUuid = tempPlan.Planuuid;
                                 MGroup tempGrp = null;
                                 List<MGroup> add = null;
-                                grpNameDict.TryGetValue(model.GroupName, out add);
+                                if (model.GroupName != null)
+                                {
+                                    grpNameDict.TryGetValue(model.GroupName, out add);
+                                }
                                 if(add != null){
                                     tempGrp = add.Find(grp => grp.Planuuid == model.PlanUuid);
                                 }

@@ -921,6 +921,40 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         /// <summary>
+        /// 批量添加/更新 with plan and group on each line: a line that names only a plan is refused, and the line after it
+        /// is still checked and taken.
+        /// </summary>
+        [Fact]
+        public void Idea_BatchAddLineWithOnlyAPlanLeavesTheNextLineChecked()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8008202);
+                MyIdea tab = new MyIdea();
+                MyApplication.C_Idea = tab;
+                Form form = OpenTab(key, tab);
+                MyMainForm main = ShowInBareMainWindow(tab);
+                int added = -1;
+                using (AnswerDialogs())
+                using (FillWhenOpen<MyIdeaAdds>(adds =>
+                {
+                    ((RadioButton)adds.Controls.Find("Rb_Contain_Plan_Group", true)[0]).Checked = true;
+                    adds.Controls.Find("textBox_content", true)[0].Text = "春季计划" + Environment.NewLine
+                        + "春季计划,品牌词,蛋糕预订当日送达,生日蛋糕当日送达多种口味可选,网上订蛋糕送货上门全城配送,http://www.example.com/b,www.example.com";
+                    adds.Controls.Find("button_next", true).OfType<Button>().First().PerformClick();
+                    added = Field<MyIdeaAdds2>(adds, "myIdeaAddsNew2").Ideas_Add_List.Count;
+                    adds.Controls.Find("button_cancel", true).OfType<Button>().First().PerformClick();
+                }))
+                {
+                    tab.button_adds_Click(tab, EventArgs.Empty);
+                }
+                Assert.Equal(1, added);
+                main.Dispose();
+                form.Dispose();
+            });
+        }
+
+        /// <summary>
         /// 添加 of an idea the group already holds (downloaded): the dialog warns and stays open, no idea is added and the
         /// downloaded one stays as it was.
         /// </summary>
