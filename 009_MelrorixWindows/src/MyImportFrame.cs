@@ -398,8 +398,8 @@ namespace Melrorix.Windows
         /// <summary>
         /// Import path for "其他". Parses the CSV (extracted from a ZIP beforehand if needed) and
         /// runs the plan, group, idea and keyword phases. Exceptions are logged and swallowed, so
-        /// the method returns the counts filled before the failure, and liResult lists only the
-        /// phases reached.
+        /// the method returns the counts filled before the failure, and liResult lists the phases
+        /// reached plus a failure status.
         /// </summary>
         private OperateResult ImportOtherAdMaterials(ref ImportResultDTO result, ref List<string> liResult)
         {
@@ -514,6 +514,9 @@ namespace Melrorix.Windows
             catch (Exception ex)
             {
                 MyLog.Windows.Print.Error("导入文件异常信息:", ex);
+                result.OpResult = "导入失败";
+                result.FailedReason = ex.Message;
+                if (!liResult.Contains(result.OpResult)) liResult.Add(result.OpResult);
             }
             return or;
         }
@@ -1025,9 +1028,12 @@ namespace Melrorix.Windows
             }
             finally
             {
-                this.cmbAccount.Enabled = true;
-                button_Import.Enabled = true;
-                this.Button_Ok.Enabled = true;
+                if (!_worker.IsBusy)
+                {
+                    this.cmbAccount.Enabled = true;
+                    button_Import.Enabled = true;
+                    this.Button_Ok.Enabled = true;
+                }
             }
 
         }
@@ -1062,10 +1068,19 @@ namespace Melrorix.Windows
             {
                 // Overwrites an existing file of the same name; the existence check below confirms
                 // the copy.
-                System.IO.File.Copy(moudleFilePath, saveFileDialog.FileName, true);
+                bool copied = true;
+                try
+                {
+                    System.IO.File.Copy(moudleFilePath, saveFileDialog.FileName, true);
+                }
+                catch (IOException ex)
+                {
+                    MyLog.Windows.Print.Error("保存模板文件发生异常:", ex);
+                    copied = false;
+                }
 
                 MyMessageDialog msgDialog;
-                if (File.Exists(saveFileDialog.FileName))
+                if (copied && File.Exists(saveFileDialog.FileName))
                 {
                     msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.SaveTemplate_Success, DialogType.SUCCESS, MessageBoxButtons.OK);
                 }
