@@ -121,14 +121,14 @@ namespace Melrorix.Windows
                 button_sueecccd.Visible = true;
                 iUpOrDown = true;
 
-                TraceFramework.TraceUtil.TraceEvent(1001, new Melrorix.Windows.Trace.AddBatchContent { AddType = "KeyWord", SelectPlan = myKeyWordAdds1.Promotion, SelectCsv = string.IsNullOrEmpty(myKeyWordAdds1.CsvFileName), Paste = myKeyWordAdds1.KeyWords.Length != 0 });
+                TraceFramework.TraceUtil.TraceEvent(1001, new Melrorix.Windows.Trace.AddBatchContent { AddType = "KeyWord", SelectPlan = myKeyWordAdds1.Promotion, SelectCsv = !string.IsNullOrEmpty(myKeyWordAdds1.CsvFileName), Paste = myKeyWordAdds1.KeyWords != null && myKeyWordAdds1.KeyWords.Length != 0 });
  
                 //验证关键词账户预算、日限额等信息
                 MyKeyWordAddsChecking myKeyWordAddsChecking = new MyKeyWordAddsChecking(myKeyWordAdds1.Promotion,myKeyWordAdds1.Planuuids,myKeyWordAdds1.Groupuuids,
                     myKeyWordAdds1.KeyWords, myKeyWordAdds1.CsvFileName);
                 // The result lists are copied only when checking returns OK. Otherwise
-                // myKeyWordAdds2 keeps whatever lists it already had, and the finish button is
-                // judged on those.
+                // myKeyWordAdds2 keeps the lists it already had, and Finish stays disabled.
+                button_sueecccd.Enabled = false;
                 if (DialogResult.OK == myKeyWordAddsChecking.ShowDialog(this))
                 {
                     //更新两个Datagridview的数据                 
@@ -137,11 +137,11 @@ namespace Melrorix.Windows
                     myKeyWordAdds2.Error_List = myKeyWordAddsChecking.Error_List;
                     myKeyWordAdds2.NewGroup_List = myKeyWordAddsChecking.NewGroup_List;
                     myKeyWordAdds2.TotalNum = myKeyWordAddsChecking.TotalNum;
-                }
-                // Errors alone never enable Finish. At least one row to add or update is needed.
-                if (myKeyWordAdds2.Add_List.Count > 0 || myKeyWordAdds2.Update_List.Count > 0)
-                {
-                    button_sueecccd.Enabled = true;
+                    // Errors alone never enable Finish. At least one row to add or update is needed.
+                    if (myKeyWordAdds2.Add_List.Count > 0 || myKeyWordAdds2.Update_List.Count > 0)
+                    {
+                        button_sueecccd.Enabled = true;
+                    }
                 }
             }
         }
@@ -377,7 +377,7 @@ namespace Melrorix.Windows
                 MKeyWord kword = null;
                 if (!mkwsdict.TryGetValue(myKeyWordModel.UuID, out kword))
                 {
-                    break;
+                    continue;
                 }
 
                 kword.Cpc = myKeyWordModel.KeyWordName;
