@@ -87,7 +87,7 @@ namespace Melrorix.Windows
         string iCheckingMessage = string.Empty;
 
         //判断是否为数字的正则表达式 
-        Regex reg = new Regex(@"^\d+.?\d*$");
+        Regex reg = new Regex(@"^\d+\.?\d*$");
         Regex URLReg = new Regex(@"([\w-]+\.)+[\w-]+(/[\w- ./?%&=]*)?");
         #endregion
 
