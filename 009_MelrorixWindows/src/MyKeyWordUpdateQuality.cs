@@ -263,8 +263,6 @@ namespace Melrorix.Windows
                                                    string.Format(CrownCommonkeyMess,
                                                                  pcCommonKeyCount,
                                                                  pcCommonKeyTotal,
-                                                                 mobileCrownCommonkeyQuality.CpcExtraideaIds.Count,
-                                                                 (mobileCrownCommonkeyQuality.CpcExtraideaIds.Count),
                                                                  result.CurrentNumber,
                                                                  (mobileCrownCommonkeyQuality.CpcExtraideaIds.Count)));
                     UpdateProgressBarStatus(result.CurrentNumber, mobileCrownCommonkeyQuality.CpcExtraideaIds.Count);
@@ -314,6 +312,26 @@ namespace Melrorix.Windows
         }
 
         int curProgress;
+
+        Exception downloadError;
+
+        private void RunDownload(Action<object> download, object args)
+        {
+            try
+            {
+                download(args);
+            }
+            catch (Exception ex)
+            {
+                MyLog.Windows.Print.Error("更新质量度异常:", ex);
+                downloadError = ex;
+            }
+            finally
+            {
+                AutoResetEvent handle = args as AutoResetEvent;
+                if (null != handle) handle.Set();
+            }
+        }
         /// <summary>
         /// Runs on a thread-pool thread. It first checks for cancellation, then downloads all ten
         /// item types in parallel into the quality holders, then saves each type in a fixed order.
@@ -331,9 +349,9 @@ namespace Melrorix.Windows
                 BKeyWord.GetTotalKeywordCount(aDbkey);
                 BIdea.GetTotalIdeaCount(aDbkey);
                 BExtraidea.GetTotalExtraideaCount(aDbkey);
-                // This is the only cancellation check in DoWork. Once the download threads start,
-                // CancelAsync no longer stops the downloads or the saves that follow; it only sets
-                // CancellationPending.
+                // Cancellation is checked here and again after the downloads. Once the download
+                // threads start, CancelAsync no longer stops the downloads, but the saves that
+                // follow are skipped.
                 if (backgroundWorker_keyword.CancellationPending)
                 {
                     e.Cancel = true;
@@ -354,16 +372,16 @@ namespace Melrorix.Windows
                 // threads run, since no per-item progress is reported during downloading.
                 NextProgressStatus = MyKeyWordUpdateQuality.UpdateProgress.DownloadCompleted;
                 progressTimer.Enabled = true;
-                Thread keywordThread = new Thread(UpdateKeywordQuality);
-                Thread ideaThread = new Thread(UpdateIdeaQuality);
-                Thread extraideaThread = new Thread(UpdateExtraideaQuality);
-                Thread supercrownideaThread = new Thread(UpdateSupercrownideaQuality);
-                Thread supercrownkeywordThread = new Thread(UpdateSupercrownkeywordQuality);
-                Thread mobilesupercrownkeywordThread = new Thread(UpdateMobileSupercrownkeywordQuality);
-                Thread PccrowncommonkeyThread = new Thread(UpdatePcCrownCommonkeyQuality);
-                Thread MobilecrowncommonkeyThread = new Thread(UpdateMobileCrownCommonkeyQuality);
-                Thread groupThread = new Thread(UpdateGroupQuality);
-                Thread planThread = new Thread(UpdatePlanQuality);
+                Thread keywordThread = new Thread(args => RunDownload(UpdateKeywordQuality, args));
+                Thread ideaThread = new Thread(args => RunDownload(UpdateIdeaQuality, args));
+                Thread extraideaThread = new Thread(args => RunDownload(UpdateExtraideaQuality, args));
+                Thread supercrownideaThread = new Thread(args => RunDownload(UpdateSupercrownideaQuality, args));
+                Thread supercrownkeywordThread = new Thread(args => RunDownload(UpdateSupercrownkeywordQuality, args));
+                Thread mobilesupercrownkeywordThread = new Thread(args => RunDownload(UpdateMobileSupercrownkeywordQuality, args));
+                Thread PccrowncommonkeyThread = new Thread(args => RunDownload(UpdatePcCrownCommonkeyQuality, args));
+                Thread MobilecrowncommonkeyThread = new Thread(args => RunDownload(UpdateMobileCrownCommonkeyQuality, args));
+                Thread groupThread = new Thread(args => RunDownload(UpdateGroupQuality, args));
+                Thread planThread = new Thread(args => RunDownload(UpdatePlanQuality, args));
 
                 keywordThread.Start(handles[0]);
                 ideaThread.Start(handles[1]);
@@ -378,9 +396,16 @@ namespace Melrorix.Windows
                 // WaitHandle.WaitAll is not allowed on an STA thread; it works here because DoWork
                 // runs on a thread-pool (MTA) thread. Moving this wait onto the UI thread would
                 // throw NotSupportedException. It returns only after all ten download threads have
-                // called Set on their own handle, so every download method must reach handle.Set()
-                // on every path.
+                // called Set on their own handle; RunDownload sets it on every path, a thrown
+                // exception included.
                 WaitHandle.WaitAll(handles);
+                if (null != downloadError)
+                    throw downloadError;
+                if (backgroundWorker_keyword.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
 
                 backgroundWorker_keyword.ReportProgress(-1, "物料更新完成");
                 UpdateProgressBarStatus(100, 100);
@@ -660,7 +685,7 @@ namespace Melrorix.Windows
                     //影子
                     if (null != pcShadowCrownCommonkeyQuality.Updates)
                     {
-                        BCrownCommonKey.updateShadowStatus(aDbkey, pcShadowCrownCommonkeyQuality.Updates, pcShadowCrownCommonkeyQuality.StatusList, pcShadowCrownCommonkeyQuality.StatusList, AsyncUpdateQualityCallback);
+                        BCrownCommonKey.updateShadowStatus(aDbkey, pcShadowCrownCommonkeyQuality.Updates, pcShadowCrownCommonkeyQuality.StatusList, pcShadowCrownCommonkeyQuality.PauseList, AsyncUpdateQualityCallback);
                         BCrownCommonKey.DeleteById(aDbkey, pcShadowCrownCommonkeyQuality.Removes.ToArray());
 
                         MyControlDelegate.Control_Text(lb_crowncommonkey, string.Format(CrownCommonkeyMess, pcCommonKeyTotal, pcCommonKeyTotal, 0, 0));
@@ -668,7 +693,8 @@ namespace Melrorix.Windows
 
 
                 }
-                UpdateProgressBarStatus(1, 100);
+                pcCommonKeyCount = pcCommonKeyTotal;
+                UpdateProgressBarStatus(100, 100);
                 NextProgressStatus = MyKeyWordUpdateQuality.UpdateProgress.DownloadStarted;
                 lStopWatch.Stop();
                 MyLog.TimeLog.Print.Debug(string.Format(@"计算机皇冠通用词 原{0}个,影{1}个,{2}毫秒", pcCrownCommonkeyQuality.CpcExtraideaIds != null ? pcCrownCommonkeyQuality.CpcExtraideaIds.Count : 0,
@@ -1028,15 +1054,9 @@ namespace Melrorix.Windows
                     supercrownkeywordQuality.KeywordIds.Add(res[i].cpcId.ToString());
                     supercrownkeywordQuality.Qualities.Add(KeywordValue.GetKeyWordQuality(res[i].cpcQuality));
                     string notShowReason = res[i].offlineReason;
-                    if (!string.IsNullOrEmpty(notShowReason))
-                    {
-                        supercrownkeywordQuality.NotShowReasons.Add(notShowReason);
-                    }
+                    supercrownkeywordQuality.NotShowReasons.Add(notShowReason);
                     string auditFailedReason = res[i].refuseReason;
-                    if (!string.IsNullOrEmpty(auditFailedReason))
-                    {
-                        supercrownkeywordQuality.AudiotFailedReasons.Add(auditFailedReason);
-                    }
+                    supercrownkeywordQuality.AudiotFailedReasons.Add(auditFailedReason);
                     supercrownkeywordQuality.StatusList.Add(res[i].status);
                     // Any isPause value other than 1 is stored as 0.
                     supercrownkeywordQuality.PauseList.Add(res[i].isPause == 1 ? 1 : 0);
@@ -1063,15 +1083,9 @@ namespace Melrorix.Windows
                     mobilesupercrownkeywordQuality.KeywordIds.Add(res[i].cpcId.ToString());
                     mobilesupercrownkeywordQuality.Qualities.Add(KeywordValue.GetKeyWordQuality(res[i].cpcQuality));
                     string notShowReason = res[i].offlineReason;
-                    if (!string.IsNullOrEmpty(notShowReason))
-                    {
-                        mobilesupercrownkeywordQuality.NotShowReasons.Add(notShowReason);
-                    }
+                    mobilesupercrownkeywordQuality.NotShowReasons.Add(notShowReason);
                     string auditFailedReason = res[i].refuseReason;
-                    if (!string.IsNullOrEmpty(auditFailedReason))
-                    {
-                        mobilesupercrownkeywordQuality.AudiotFailedReasons.Add(auditFailedReason);
-                    }
+                    mobilesupercrownkeywordQuality.AudiotFailedReasons.Add(auditFailedReason);
                     mobilesupercrownkeywordQuality.StatusList.Add(res[i].status);
                     mobilesupercrownkeywordQuality.PauseList.Add(res[i].isPause == 1 ? 1 : 0);
                     mobilesupercrownkeywordQuality.IsShowLst.Add(res[i].isShow);
@@ -1370,8 +1384,8 @@ namespace Melrorix.Windows
                 }
             }
 
-            //如果存在不重复的关键词ID，则将其进行保存
-            if (_cpcOffline1 != null && _cpcOffline1.Count > 0)
+            //将不重复的关键词ID进行保存
+            if (cpcOnline != null && cpcOffline != null)
             {
                 cpcOffline = _cpcOffline1.ToArray();
             }
@@ -1443,23 +1457,17 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
-        /// CancelAsync only sets CancellationPending, which DoWork checks once before the
-        /// downloads. Once the work has finished, IsMessageBox is false and the form closes
-        /// directly. Otherwise isCancel is set and FormClosing asks for confirmation.
+        /// Once the work has finished, IsMessageBox is false and the form closes directly.
+        /// Otherwise FormClosing asks for confirmation and only then sets isCancel and calls
+        /// CancelAsync.
         /// </summary>
         private void myButton1_Click(object sender, EventArgs e)
         {
-            //取消异步操作
-            if (backgroundWorker_keyword.WorkerSupportsCancellation && backgroundWorker_keyword.IsBusy)
-            {
-                backgroundWorker_keyword.CancelAsync();
-            }
             if (!IsMessageBox)
             {
                 MyTools.FormClose(this);
                 return;
             }
-            isCancel = true;
 
             MyTools.FormClose(this);
 
@@ -1500,7 +1508,8 @@ namespace Melrorix.Windows
                     e.Cancel = true;
                 }
             }
-            BUser.DownUserDicsRemove(BUser.CurrentUser);
+            if (!e.Cancel)
+                BUser.DownUserDicsRemove(BUser.CurrentUser);
         }
         private void progressTimer_Tick(object sender, EventArgs e)
         {
