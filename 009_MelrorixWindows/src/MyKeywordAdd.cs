@@ -156,8 +156,8 @@ namespace Melrorix.Windows
         private void myButton_SaveContinue_Click(object sender, EventArgs e)
         {
             this.SaveKeyword();
-            // IsContinue only turns true when SaveKeyword left no text in label_ErrorPrompt.
-            if (this.label_ErrorPrompt.Text == "")
+            // IsContinue only turns true when SaveKeyword left no text in label_ErrorPrompt and no cap error in lbError.
+            if (this.label_ErrorPrompt.Text == "" && !lbError.Visible)
                 IsContinue = true;
         }
         /// <summary>
@@ -230,7 +230,7 @@ namespace Melrorix.Windows
             {
                 // keywordText holds lower-cased text, so "ABC" after "abc" is skipped rather than
                 // saved twice.
-                if (string.IsNullOrEmpty(strKeyword.Trim()) || keywordText.Contains(strKeyword.Trim().ToLower()))
+                if (string.IsNullOrEmpty(strKeyword.Trim()) || keywordText.Contains(MyTools.ReplaceSpace(strKeyword.Trim()).ToLower()))
                     continue;
                 MKeyWord item = new MKeyWord();
                 if (ModelService.KeywordValue.ValidateCpcHasSpecialChar(strKeyword))
