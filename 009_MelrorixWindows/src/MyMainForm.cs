@@ -297,9 +297,9 @@ namespace Melrorix.Windows {
 					config.LastMsgId = res.data.msgId;
 					notifyFailedCount = 0;
 				} else {
-					// When the service has no new message, the stored id goes back to 0, so the
-					// next poll sends 0.
-					config.LastMsgId = 0;
+					// When the service has no new message, the stored id is kept, so the
+					// next poll sends it again.
+					config.LastMsgId = LastMsgId;
 				}
 				SettingUtils.Save(config, pathConfig);
 				alreadyNotify = false;
@@ -1418,8 +1418,10 @@ namespace Melrorix.Windows {
 		}
 
 		private void splitter_left_Paint(object sender,PaintEventArgs e) {
-			e.Graphics.DrawLine(new Pen(Color.FromArgb(170, 195, 215), 1),0,0,0,splitter_left.Height);
-			e.Graphics.DrawLine(new Pen(Color.FromArgb(170, 195, 215), 1), splitter_left.Width-1,0,splitter_left.Width - 1, splitter_left.Height);
+			using (Pen pen = new Pen(Color.FromArgb(170, 195, 215), 1)) {
+				e.Graphics.DrawLine(pen,0,0,0,splitter_left.Height);
+				e.Graphics.DrawLine(pen, splitter_left.Width-1,0,splitter_left.Width - 1, splitter_left.Height);
+			}
 		}
 
 		private static void OptionReportDisableEvent() {
