@@ -2158,7 +2158,7 @@ namespace Melrorix.Windows
             {
                 // An edited excluded-IP list that is null, starts with an empty entry, or starts
                 // with the literal text [""] is sent as the single value "$".
-                if (type.excludeIps == null || string.IsNullOrEmpty(type.excludeIps[0]) || type.excludeIps[0].Equals("[\"\"]"))
+                if (type.excludeIps == null || type.excludeIps.Length == 0 || string.IsNullOrEmpty(type.excludeIps[0]) || type.excludeIps[0].Equals("[\"\"]"))
                 {
                     type.excludeIps = new string[] { "$" };
                 }
@@ -2176,7 +2176,10 @@ namespace Melrorix.Windows
             {
                 for (int i = extraideaList.Count, j = 0; j < i; j++)
                 {
-                    extraideaList[j].PicList[0].PicCdnUrl = MyConvert.ConvertCHTToCHS(extraideaList[j].PicList[0].PicCdnUrl);
+                    if (extraideaList[j].PicList.Count > 0)
+                    {
+                        extraideaList[j].PicList[0].PicCdnUrl = MyConvert.ConvertCHTToCHS(extraideaList[j].PicList[0].PicCdnUrl);
+                    }
 
                     for (int a = extraideaList[j].SubchainList == null ? 0 : extraideaList[j].SubchainList.Count, b = 0; b < a; b++)
                     {
