@@ -113,6 +113,8 @@ namespace Melrorix.Windows
                 return;
             }
             MAccount account = BAccount.CurrentAccount;
+            if (account == null)
+                return;
 
             aDbkey = new DBKey { Type = DBType.Plan, Key = account.AccountID.ToString() };
             //绑定控件
@@ -353,7 +355,8 @@ namespace Melrorix.Windows
             }
             if (!this.checkBox_NoLimited.Checked)
             {
-                if (string.IsNullOrEmpty(this.textBox_budget.Text.Trim()) || !reg.IsMatch(Convert.ToDouble(this.textBox_budget.Text.Trim()).ToString()))
+                double budgetVal;
+                if (string.IsNullOrEmpty(this.textBox_budget.Text.Trim()) || !double.TryParse(this.textBox_budget.Text.Trim(), out budgetVal) || !reg.IsMatch(budgetVal.ToString()))
                 {
                     this.label_Warning.Text = AppErrors.MyPlanAdd_MoneyRange_Ver;  //v2.6.0.0 预计日消费请输入50~10000000之间的整数
                     return false;
@@ -511,7 +514,8 @@ namespace Melrorix.Windows
         private void textBox_budget_Leave(object sender, EventArgs e)
         {
             // An empty or zero budget switches back to no limit.
-            if (this.textBox_budget.Text.Trim().Equals(string.Empty) || Convert.ToDouble(this.textBox_budget.Text.Trim()).Equals(0))
+            double budgetVal;
+            if (this.textBox_budget.Text.Trim().Equals(string.Empty) || (double.TryParse(this.textBox_budget.Text.Trim(), out budgetVal) && budgetVal.Equals(0)))
             {
                 this.checkBox_NoLimited.Checked = true;
                 return;
