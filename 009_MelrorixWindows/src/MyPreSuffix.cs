@@ -560,6 +560,7 @@ namespace Melrorix.Windows
                                     }
                                 }
                                 updates.Add(model);
+                                aGrpUuids.Add(model.Groupuuid);
                                 updateNum++;
                             }
                         }
@@ -2120,9 +2121,9 @@ namespace Melrorix.Windows
                     }
                     validateGroup.LocalState = ModelService.GroupValue.Validate(validateGroup);
                     aRepTags.Add(gr.RepeatTag.ToString());
-                    // At this point the clone's uuid is the fresh one in both modes, so the tag is
-                    // built from it.
-                    validateGroup.RepeatTag = ModelService.GroupValue.GetGroupRepeatTag(validateGroup.Groupuuid, validateGroup.GroupName);
+                    // The tag is built from the parent plan's uuid and the edited name, so it does
+                    // not depend on the clone's temporary uuid.
+                    validateGroup.RepeatTag = ModelService.GroupValue.GetGroupRepeatTag(validateGroup.Planuuid, validateGroup.GroupName);
                     // Any match sets SameNameGroup and replaces whatever Validate returned just
                     // above.
                     count = BGroup.GetSameNameGroups(aDBKey, validateGroup).Count;//把本组也匹配了进去
