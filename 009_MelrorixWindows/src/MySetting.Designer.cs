@@ -443,7 +443,6 @@ namespace Melrorix.Windows
             this.tabPageReportSetting.Size = new System.Drawing.Size(353, 423);
             this.tabPageReportSetting.TabIndex = 0;
             this.tabPageReportSetting.Text = "本地统计报告";
-            this.tabPageReportSetting.Click += new System.EventHandler(this.btn_Cancel_Click);
             // 
             // btReportCancel
             // 
