@@ -1210,6 +1210,7 @@ namespace Melrorix.Windows
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 keywordUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -3138,10 +3139,20 @@ namespace Melrorix.Windows
             UploadParam param = obj as UploadParam;
             if (param != null && param.keywordlist != null)
             {
-                KeywordUploaderCreator creator = new KeywordUploaderCreator(param.keywordlist);
-                IUploader uploader = creator.CreateUploader(isFirst);
-                uploader.OnFailed += KeyUploader_OnFailed;
-                uploader.Add();
+                try
+                {
+                    KeywordUploaderCreator creator = new KeywordUploaderCreator(param.keywordlist);
+                    IUploader uploader = creator.CreateUploader(isFirst);
+                    uploader.OnFailed += KeyUploader_OnFailed;
+                    uploader.Add();
+                }
+                catch (Exception error)
+                {
+                    if (MyApplication.logError.IsErrorEnabled)
+                    {
+                        MyApplication.logError.Error("上传错误：", error);
+                    }
+                }
                 
                 param.mrEvent.Set();
             }
@@ -4035,7 +4046,7 @@ namespace Melrorix.Windows
         /// </summary>
         private void KeyUploader_OnFailed(object sender, UploadFailedArgs e)
         {
-            keywordFailCount += e.FailCount;
+            Interlocked.Add(ref keywordFailCount, e.FailCount);
             if (this.InvokeRequired)
             {
                 this.Invoke(new DisplayHandler(delegate
