@@ -329,6 +329,7 @@ namespace Melrorix.Windows {
             if (DialogResult.OK == UploadResult) {
                 this.DialogResult = DialogResult.OK;
                 this.Close();
+                return;
             }
             // During the upload the form stays open after Cancel. The worker is only asked to
             // stop, and the wait cursor marks the pending stop.
