@@ -187,12 +187,15 @@ namespace Melrorix.Windows
             }
             // Drops header lines that contain both column titles anywhere in the line.
             urls.RemoveAll(url => url.Contains("转化URL") && url.Contains("转化个数"));
-            // This runs inside DoWork, so the dialog is shown from the worker thread.
+            // This runs inside DoWork, so the dialog is shown on the UI thread through Invoke.
             if (urls.Count > 300000)
             {
                 //提示最多只能解析前30万行
-                var msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "文件内容超过限制，仅解析前30万行", DialogType.MESSAGE, MessageBoxButtons.OK);
-                msgDialog.ShowDialog();
+                this.Invoke(new Action(() =>
+                {
+                    var msgDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "文件内容超过限制，仅解析前30万行", DialogType.MESSAGE, MessageBoxButtons.OK);
+                    msgDialog.ShowDialog();
+                }));
                 urls = urls.GetRange(0, 300000);
             }
             return urls;
@@ -285,7 +288,15 @@ namespace Melrorix.Windows
                         if (mIdea.Success)
                         {
                             string strIdea = mIdea.Groups[1].Value;
-                            model.IdeaId = long.Parse(strIdea);
+                            long ideaId = 0;
+                            if (long.TryParse(strIdea, out ideaId))
+                            {
+                                model.IdeaId = ideaId;
+                            }
+                            else
+                            {
+                                result = false;
+                            }
                         }
                     }
                 }
