@@ -185,8 +185,13 @@ namespace Melrorix.Windows
             // Only file rows are capped. List items appended later are not limited.
             if (addsNodes.Count > 300000)
             {
-                MyMessageDialog aErrorDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "文件内容超过限制，仅解析前30万行", DialogType.MESSAGE, MessageBoxButtons.OK);
-                aErrorDialog.ShowDialog();
+                this.Invoke((MethodInvoker)delegate
+                {
+                    using (MyMessageDialog aErrorDialog = new MyMessageDialog(AppErrors.System_Title_Pompt, "文件内容超过限制，仅解析前30万行", DialogType.MESSAGE, MessageBoxButtons.OK))
+                    {
+                        aErrorDialog.ShowDialog(this);
+                    }
+                });
                 addsNodes = addsNodes.GetRange(0, 300000);
             }
 
@@ -264,7 +269,16 @@ namespace Melrorix.Windows
                         if (match_idea.Success)
                         {
                             string ideaId = match_idea.Groups[1].Value;
-                            model.IdeaId = Int64.Parse(ideaId);
+                            long ideaIdValue;
+                            if (Int64.TryParse(ideaId, out ideaIdValue))
+                            {
+                                model.IdeaId = ideaIdValue;
+                            }
+                            else
+                            {
+                                result = false;
+                                model.Reason = "URL中创意ID不是合法的数字";
+                            }
                         }
                     }
                 }
