@@ -140,6 +140,10 @@ namespace Melrorix.Windows
         {
             //数据验证
             string pwd = txt_Password.Text.Trim();
+            if (CurrentUser == null)
+            {
+                return;
+            }
             //账户类或客服-验证
             MyAuthHeader aMyAuthHeader = new MyAuthHeader(CurrentUser);
             if (!String.IsNullOrEmpty(pwd))
