@@ -78,7 +78,7 @@ namespace Melrorix.Windows
                             {
                                 
                                  itemName = "",
-                                 itemUUID = _commonLists[i].Groupuuid.ToString(),
+                                 itemUUID = _commonLists[i].Extraideauuid.ToString(),
                                  itemResult = "校验不通过",
                                  itemReason = _resHeader.failures[0].message,
                                  cpcType = "计算机皇冠列表",
