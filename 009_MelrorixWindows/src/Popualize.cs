@@ -248,8 +248,9 @@ namespace Melrorix.Windows
                 }
                 catch (Exception ex)
                 {
-                    // Exceptions are only logged. No dialog is shown to the user.
+                    // Exceptions are logged, and a notice replaces the result. No dialog is shown to the user.
                     MyLog.Windows.Print.Info("连接出错:" + ex.Message);
+                    html = "连接出错，请稍后再试！";
                 }
                 // When html is empty, the browser and tip labels keep showing the previous result.
                 if (!string.IsNullOrEmpty(html))
@@ -274,6 +275,7 @@ namespace Melrorix.Windows
                 lbKeyword.Text = string.Empty;
                 MyMessageDialog msgdlg = new MyMessageDialog("提示", "请输入关键词！", DialogType.WARNING);
                 msgdlg.ShowDialog();
+                msgdlg.Dispose();
             }
         }
         private void webBrowser1_Navigating(object sender, WebBrowserNavigatingEventArgs e)
@@ -324,6 +326,7 @@ namespace Melrorix.Windows
             myButtonNextPage.Visible = false;
             lbCurPage.Visible = false;
             keywords.Clear();
+            myComboBox.DropDownStyle = ComboBoxStyle.DropDown;
         }
 
         /// <summary>
