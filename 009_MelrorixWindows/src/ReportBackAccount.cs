@@ -97,6 +97,7 @@ namespace Melrorix.Windows
                 }
                 else
                 {
+                    userIdPwLogin.Dispose();
                     return false;
                 }
             }
