@@ -116,6 +116,7 @@ namespace Melrorix.Windows
                     {
                         flag = true;
                     }
+                    message.Dispose();
                     break;
                 case UpdateType.NeedUpdate:
                     // Offers only an OK button, but flag is still set only when the dialog returns
@@ -125,6 +126,7 @@ namespace Melrorix.Windows
                      {
                          flag = true;
                      }
+                    message2.Dispose();
                     break;
                 case UpdateType.None:
                     
@@ -182,6 +184,9 @@ namespace Melrorix.Windows
 
             Font myFont = new Font("SimSun", 18, FontStyle.Bold);
              graph.DrawString(version, myFont, fishBrush2, p);
+            myFont.Dispose();
+            fishBrush.Dispose();
+            fishBrush2.Dispose();
         }
 
 
