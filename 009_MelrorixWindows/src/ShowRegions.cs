@@ -271,6 +271,10 @@ namespace Melrorix.Windows
             }
             #endregion
 
+            // Checking area nodes above can tick the checkbox through AfterCheck; only the
+            // all-regions code may leave it ticked.
+            checkBox_allreg.Checked = false;
+
             // The all-regions code overrides the per-node state and checks the whole tree.
             if (Values.Contains(RegionService.ALL_REG))
             {
@@ -287,6 +291,11 @@ namespace Melrorix.Windows
         /// </summary>
         private void ShowRegions_FormClosed(object sender, FormClosedEventArgs e)
         {
+            if (helpToolTip != null)
+            {
+                helpToolTip.Dispose();
+                helpToolTip = null;
+            }
             if (isSuccess)
             {
                 this.DialogResult = DialogResult.OK;
@@ -455,9 +464,13 @@ namespace Melrorix.Windows
             }
         }
 
+        private ToolTip helpToolTip;
+
         private void label_Help_MouseHover(object sender, EventArgs e)
         {
-            ToolTip t = new ToolTip()
+            if (helpToolTip != null)
+                return;
+            ToolTip t = helpToolTip = new ToolTip()
             {
                 AutoPopDelay = 10 * 1000,
                 InitialDelay = 300,
