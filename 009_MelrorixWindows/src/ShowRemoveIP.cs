@@ -195,7 +195,10 @@ namespace Melrorix.Windows
         {
             // pIps sits one pixel outside tbIps on each side, so this draws a border around the
             // text box. The minus one keeps the right and bottom edges inside the panel.
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(161, 190, 206)), 0, 0, pIps.Width - 1, pIps.Height - 1);  // 绘制外边框
+            using (Pen borderPen = new Pen(Color.FromArgb(161, 190, 206)))
+            {
+                e.Graphics.DrawRectangle(borderPen, 0, 0, pIps.Width - 1, pIps.Height - 1);  // 绘制外边框
+            }
         }
 
         private void tbIps_OnTextChanged(object sender, EventArgs e)
