@@ -161,8 +161,8 @@ namespace Melrorix.Windows
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The completion callback runs before the form closes.
-            if (iRunWorkerCompleted != null)
+            // The completion callback runs before the form closes, and only when the work succeeded.
+            if (e.Error == null && iRunWorkerCompleted != null)
             {
                 iRunWorkerCompleted();
             }
@@ -176,6 +176,10 @@ namespace Melrorix.Windows
             else
             {
                 MyHide();
+            }
+            if (e.Error != null)
+            {
+                throw new System.Reflection.TargetInvocationException(e.Error);
             }
         }
 
