@@ -92,7 +92,9 @@ namespace Melrorix.Windows
         private void btn_Open_Click(object sender, EventArgs e)
         {
             var selectDialog = new MyAccountSelect();
-            if (selectDialog.ShowDialog() == DialogResult.OK)
+            var selectResult = selectDialog.ShowDialog();
+            selectDialog.Dispose();
+            if (selectResult == DialogResult.OK)
             {
                 var currentTransfer = _transferManager.GetTransfer(BUser.CurrentUser.Name);
                 // The selected account has no transfer, so the dialog closes.
@@ -100,7 +102,6 @@ namespace Melrorix.Windows
                 {
                     CloseForm();
                     DialogResult = DialogResult.Cancel;
-                    selectDialog.Dispose();
                     return;
                 }
 
