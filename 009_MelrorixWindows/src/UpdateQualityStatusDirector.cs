@@ -23,6 +23,8 @@ namespace Melrorix.Windows
         /// </summary>
         public AutoResetEvent BeginSaveEvent { get; private set; }
         List<Thread> downloadThreads = new List<Thread>();
+        private readonly object _threadLock = new object();
+        private volatile bool _cancelled;
         /// <summary>
         /// Filled by AddQualityStatus before RunAsync; adding later races with the enumeration in
         /// Run.
@@ -66,11 +68,16 @@ namespace Melrorix.Windows
         private void Run()
         {
             TraceFramework.TraceUtil.TracePerformanceStart("UpdateQuliaty");
-            foreach (var status in _qualityStatuss)
+            lock (_threadLock)
             {
-                Thread backgroundThread = new Thread(status.BatchUpdateStatus) { IsBackground = true };
-                backgroundThread.Start();
-                downloadThreads.Add(backgroundThread);
+                foreach (var status in _qualityStatuss)
+                {
+                    if (_cancelled)
+                        return;
+                    Thread backgroundThread = new Thread(status.BatchUpdateStatus) { IsBackground = true };
+                    backgroundThread.Start();
+                    downloadThreads.Add(backgroundThread);
+                }
             }
             // Called after the worker threads start, so an early callback may reach OnUpdate
             // before OnInit.
@@ -78,18 +85,26 @@ namespace Melrorix.Windows
 
             // WaitAll accepts at most 64 handles and throws on an empty array, so at least one and
             // no more than 64 updaters must be registered.
-            WaitHandle.WaitAll(_qualityStatuss.Select(r => r.CompleteEvent).ToArray());
+            WaitHandle[] completeHandles = _qualityStatuss.Select(r => r.CompleteEvent).ToArray();
+            while (!WaitHandle.WaitAll(completeHandles, 100))
+            {
+                if (_cancelled)
+                    return;
+            }
             TraceFramework.TraceUtil.TracePerformanceOver("UpdateQuliaty", TimeTypes.ms);
             OnComplete(GetEnumDescription(typeof(EnumUpdateQualityProgressType),
             EnumUpdateQualityProgressType.Over));
             ///终止线程
-            foreach (var item in downloadThreads)
+            lock (_threadLock)
             {
-                // Runs after every updater has signalled, so these threads are normally finishing
-                // or done already.
-                item.Abort();
+                foreach (var item in downloadThreads)
+                {
+                    // Runs after every updater has signalled, so these threads are normally finishing
+                    // or done already.
+                    item.Abort();
+                }
+                downloadThreads.Clear();
             }
-            downloadThreads.Clear();
         }
 
         /// <summary>
@@ -152,12 +167,16 @@ namespace Melrorix.Windows
         public override bool Cancel()
         {
             ///终止下载线程
-            foreach (var item in downloadThreads)
+            lock (_threadLock)
             {
-                // Aborting clears the list, so a later Run finishing still aborts nothing twice.
-                item.Abort();
+                _cancelled = true;
+                foreach (var item in downloadThreads)
+                {
+                    // Aborting clears the list, so a later Run finishing still aborts nothing twice.
+                    item.Abort();
+                }
+                downloadThreads.Clear();
             }
-            downloadThreads.Clear();
             return true;
         }
     }
