@@ -156,7 +156,7 @@ namespace Melrorix.Windows.Upload
                 // of its two counts, depending on LocalState.
                 if (maccount.Tag != OnlineType.NONE)
                 {
-                    total_Success += 1;
+                    if (maccount.LocalState == MelrorixEnum.ErrorCode.NONE) total_Success += 1; else total_Failed += 1;
                     UploadInfoModel AccountModel = new UploadInfoModel();
                     AccountModel.CpcType = "用户账户";
                     AccountModel.PassedCount = (maccount.LocalState == MelrorixEnum.ErrorCode.NONE) ? 1 : 0;
