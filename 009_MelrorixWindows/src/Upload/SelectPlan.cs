@@ -32,6 +32,8 @@ namespace Melrorix.Windows.Upload
         private List<string> planUUids = new List<string>();
         private bool isSearchClear = false;
         private Font tagFont = new Font("宋体", 12F, FontStyle.Regular);
+        private Font searchRegularFont = new Font("宋体", 12F, FontStyle.Regular, GraphicsUnit.Pixel);
+        private Font searchItalicFont = new Font("宋体", 12F, FontStyle.Italic, GraphicsUnit.Pixel);
 
         /// <summary>
         /// 是否上传高级样式
@@ -167,10 +169,9 @@ namespace Melrorix.Windows.Upload
                             this.planUUids.Add(item.Tag.ToString());
                         }
                     }
-                    // IfUploadInputStyle is taken from the check state of the parent category
-                    // node, not from the "高级样式" child.
+                    // IfUploadInputStyle is taken from the check state of the "高级样式" child.
                     if (item.Text == "高级样式")
-                        IfUploadInputStyle = node.Checked;
+                        IfUploadInputStyle = item.Checked;
                 }
             }
             // AfterCheck receives the count of every checked node, categories and their children
@@ -273,14 +274,14 @@ namespace Melrorix.Windows.Upload
             {
                 this.label3.Image = Resources.search_del;
                 isSearchClear = true;
-                this.txb_search.Font = new Font("宋体", 12F, FontStyle.Regular, GraphicsUnit.Pixel);
+                this.txb_search.Font = this.searchRegularFont;
                 this.txb_search.ForeColor = Color.Black;
             }
             else
             {
                 this.label3.Image = Resources.icon_search;
                 isSearchClear = false;
-                this.txb_search.Font = new Font("宋体", 12F, FontStyle.Italic, GraphicsUnit.Pixel);
+                this.txb_search.Font = this.searchItalicFont;
                 this.txb_search.ForeColor = Color.Gray;
             }
         }
