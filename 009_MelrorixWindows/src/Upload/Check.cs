@@ -124,8 +124,9 @@ namespace Melrorix.Windows.Upload
         private void Bgworker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.label3.Image = Resources.complete;
-            // Subscribers receive total_Success.
-            complelteloading(this.total_Success);
+            // Subscribers receive total_Success. UploadForm unsubscribes a check it has replaced.
+            if (complelteloading != null)
+                complelteloading(this.total_Success);
             lbl_loading.Text = "检查完成";
             // The export link is shown only when at least one item failed.
             if (total_Failed > 0)

@@ -130,6 +130,20 @@ namespace Melrorix.Windows.Upload
                 // Stays disabled until the check reports at least one success.
                 btn_next.Enabled = false;
                 ShadowFailed = false;
+                if (checkForm != null)
+                {
+                    checkForm.completeloading -= new Check.ComplelteLoading(checkForm_completeloading);
+                    Check oldCheck = checkForm;
+                    if (oldCheck.bgworker.IsBusy)
+                    {
+                        oldCheck.bgworker.CancelAsync();
+                        oldCheck.bgworker.RunWorkerCompleted += (s, args) => oldCheck.Dispose();
+                    }
+                    else
+                    {
+                        oldCheck.Dispose();
+                    }
+                }
                 // A new Check is created on every forward move from Select, so changing the
                 // selection and returning reruns the check.
                 checkForm = new Check(selectPlansForm.PlanUUids, selectPlansForm.IfUploadInputStyle);
@@ -188,6 +202,8 @@ namespace Melrorix.Windows.Upload
                 this.btn_pre.Location = new System.Drawing.Point(97, 416);
                 this.btn_pre.Visible = false;
                 this.btn_next.Text = "下一步";
+                // The checked plans are kept, and at least one was checked to reach the check step.
+                this.btn_next.Enabled = true;
                 panel1.Controls.Clear();
                 panel1.Controls.Add(selectPlansForm);
                 currentStep = MelrorixEnum.UploadStep.Select;
