@@ -138,6 +138,7 @@ namespace Melrorix.Controls.Controls
         private Thread thread_LoadDataAsync = null;
         private BlockingCollection<ItemContainer> refreshItemsQueue = new BlockingCollection<ItemContainer>();
         private Thread thread_RefreshDataGridItems = null;
+        private CancellationTokenSource workerCancel = new CancellationTokenSource();
 
         private int totalCount = 0;
         private DispatcherTimer dispatcherTimer_ScrollBarMoveUp = new DispatcherTimer();
@@ -175,6 +176,7 @@ namespace Melrorix.Controls.Controls
             this.PreviewMouseLeftButtonUp += MelrorixDataGrid_PreviewMouseLeftButtonUp;
             this.PreviewMouseDoubleClick += MelrorixDataGrid_PreviewMouseDoubleClick;
             this.Sorting += MelrorixDataGrid_Sorting;
+            this.Unloaded += MelrorixDataGrid_Unloaded;
             this.scrollBar.PreviewMouseLeftButtonUp += scrollBarPreviewMouseLeftButtonUp;
             this.scrollBar.PreviewMouseWheel += scrollBarPreviewMouseWheel;
             this.scrollBar.ValueChanged += scrollBarValueChanged;
@@ -320,7 +322,7 @@ namespace Melrorix.Controls.Controls
                     if (Keyboard.IsKeyDown(Key.LeftShift) == true || Keyboard.IsKeyDown(Key.RightShift) == true)
                     {
                         int rowIndex = GetRowIndexByMousePosition();
-                        if (rowIndex != -3 && rowIndex != -2 && rowIndex != -1)
+                        if (rowIndex != -3 && rowIndex != -2 && rowIndex != -1 && (rowIndex + loadDataBeginIndex) < GetTotalCount())
                         {
                             if (GridDoubleClick != null)
                             {
@@ -837,26 +839,38 @@ namespace Melrorix.Controls.Controls
         }       
 
         /// <summary>
+        /// 卸载事件
+        /// </summary>
+        private void MelrorixDataGrid_Unloaded(object sender, RoutedEventArgs e)
+        {
+            // Worker threads end here and are started again by the next refresh.
+            workerCancel.Cancel();
+            workerCancel = new CancellationTokenSource();
+            thread_RefreshDataGridItems = null;
+            thread_LoadDataAsync = null;
+        }
+
+        /// <summary>
         /// 刷新列表与数据
         /// </summary>
         private void RefreshDataGridItemsAndData()
         {
             try
             {
-                // Both worker threads are started lazily on the first refresh and then live for
-                // the control's lifetime as background threads, so they do not keep the process
+                // Both worker threads are started lazily on a refresh and then live until the
+                // grid is unloaded, as background threads, so they do not keep the process
                 // alive.
                 if (thread_RefreshDataGridItems == null)
                 {
                     thread_RefreshDataGridItems = new Thread(RefreshDataGridItems);
                     thread_RefreshDataGridItems.IsBackground = true;
-                    thread_RefreshDataGridItems.Start();
+                    thread_RefreshDataGridItems.Start(workerCancel.Token);
                 }
                 if (thread_LoadDataAsync == null)
                 {
                     thread_LoadDataAsync = new Thread(LoadDataAsync);
                     thread_LoadDataAsync.IsBackground = true;
-                    thread_LoadDataAsync.Start();
+                    thread_LoadDataAsync.Start(workerCancel.Token);
                 }
             }
             catch (Exception ex)
@@ -1051,17 +1065,17 @@ namespace Melrorix.Controls.Controls
                     // Only the most recent request is applied: if more containers are already
                     // queued, this one is dropped and the loop takes the next, so fast scrolling
                     // does not replay every intermediate page.
-                    ItemContainer container = refreshItemsQueue.Take();
+                    ItemContainer container = refreshItemsQueue.Take((CancellationToken)state);
                     if (refreshItemsQueue.Count == 0)
                     {
                         ObservableCollection<object> source = null;
                         ObservableCollection<object> items = container.Items;
                         if (items != null)
                         {
-                            source = ItemsSource as ObservableCollection<object>;
 
                             Dispatcher.Invoke(DispatcherPriority.Render, new Action(() =>
                             {
+                                source = ItemsSource as ObservableCollection<object>;
                                 if (ItemsSource == null)
                                 {
                                     ItemsSource = items;
@@ -1117,6 +1131,10 @@ namespace Melrorix.Controls.Controls
                         Thread.Sleep(1);
                     }
                 }
+                catch (OperationCanceledException)
+                {
+                    return;
+                }
                 catch (Exception ex)
                 {
                 }
@@ -1163,7 +1181,7 @@ namespace Melrorix.Controls.Controls
                         {
                             if (DicIndexPosTryGetValue(wantUuid))
                             {
-                                DicIndexPosAdd(noWantUuid, row2 + loadDataBeginIndex);
+                                DicIndexPosAdd(noWantUuid, row2 - loadDataBeginIndex);
                                 CheckGridSelectCountChanged();
                             }
                         }
@@ -1212,11 +1230,15 @@ namespace Melrorix.Controls.Controls
                 {
                     // Same drop-stale-requests rule as the refresh loop: only the last queued
                     // request starts a load on the thread pool.
-                    TaggedItem taggedItem = loadDataQueue.Take();
+                    TaggedItem taggedItem = loadDataQueue.Take((CancellationToken)state);
                     if (loadDataQueue.Count == 0)
                     {
                         ThreadPool.QueueUserWorkItem(new WaitCallback(LoadData), taggedItem);
                     }
+                }
+                catch (OperationCanceledException)
+                {
+                    return;
                 }
                 catch (Exception ex)
                 {
