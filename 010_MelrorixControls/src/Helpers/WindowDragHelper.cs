@@ -66,7 +66,7 @@ namespace Melrorix.Controls.Helpers
             {
                 parent = VisualTreeHelper.GetParent(parent);
                 avoidInfiniteLoop++;
-                if (avoidInfiniteLoop == 1000)
+                if (parent == null || avoidInfiniteLoop == 1000)
                 {
                     return;
                 }
@@ -120,9 +120,9 @@ namespace Melrorix.Controls.Helpers
             Window window = d as Window;
             if (window != null)
             {
-                // Before initialization there is no window handle yet, so the hook is attached
-                // once SourceInitialized fires.
-                if (!window.IsInitialized)
+                // Until the window is shown it has no handle (IsInitialized does not mean one),
+                // so the hook is attached once SourceInitialized fires.
+                if (new WindowInteropHelper(window).Handle == IntPtr.Zero)
                 {
                     if ((bool)e.NewValue)
                     {
