@@ -94,9 +94,8 @@ namespace Melrorix.Present
                     tnGroup.Pause = item.Pause || parent.Pause;                    
                     tnGroup.OnlineType = item.Tag;
                     tnGroup.LocalType = item.LocalState;
-                    // Unlike the count above, this indexes both dictionaries directly, so every
-                    // group needs an entry in each or it throws.
-                    RefreshStatus(tnGroup, dicGroupKey[tnGroup.NodeID], dicGroupIdea[tnGroup.NodeID]);
+                    // Like the count above, a group with no entry is refreshed with an empty list.
+                    RefreshStatus(tnGroup, dicGroupKey.ContainsKey(tnGroup.NodeID) ? dicGroupKey[tnGroup.NodeID] : new List<MKeyWord>(), dicGroupIdea.ContainsKey(tnGroup.NodeID) ? dicGroupIdea[tnGroup.NodeID] : new List<MIdea>());
                 }
             }
         }
@@ -181,7 +180,7 @@ namespace Melrorix.Present
                 tn.Nodes.RemoveByKey("Group_" + g.Groupuuid);
             }
 
-            RefreshStatus(tnGroup, dicGroupKey[tnGroup.NodeID], dicGroupIdea[tnGroup.NodeID]);
+            RefreshStatus(tnGroup, dicGroupKey.ContainsKey(tnGroup.NodeID) ? dicGroupKey[tnGroup.NodeID] : new List<MKeyWord>(), dicGroupIdea.ContainsKey(tnGroup.NodeID) ? dicGroupIdea[tnGroup.NodeID] : new List<MIdea>());
             
             return tnGroup;
         }
@@ -213,12 +212,7 @@ namespace Melrorix.Present
                     // update, and so is the parent unless it is itself newly added.
                     tn.OnlineType = MelrorixEnum.OnlineType.ToBeUpdatedOnline;
                     MyTreeNode parent = tn.Parent as MyTreeNode;
-                    if (parent == null)
-                    {
-                        return;
-                    }
-
-                    if (MelrorixEnum.OnlineType.Add != parent.OnlineType)
+                    if (parent != null && MelrorixEnum.OnlineType.Add != parent.OnlineType)
                     {
                         parent.OnlineType = MelrorixEnum.OnlineType.ToBeUpdatedOnline;
                     }
@@ -231,12 +225,7 @@ namespace Melrorix.Present
                 {
                     tn.OnlineType = MelrorixEnum.OnlineType.ToBeUpdatedOnline;
                     MyTreeNode parent = tn.Parent as MyTreeNode;
-                    if (parent == null)
-                    {
-                        return;
-                    }
-
-                    if (MelrorixEnum.OnlineType.Add != parent.OnlineType)
+                    if (parent != null && MelrorixEnum.OnlineType.Add != parent.OnlineType)
                     {
                         parent.OnlineType = MelrorixEnum.OnlineType.ToBeUpdatedOnline;
                     }
@@ -246,13 +235,24 @@ namespace Melrorix.Present
             {
                 tn.OnlineType = MelrorixEnum.OnlineType.Off;
                 MyTreeNode parent = tn.Parent as MyTreeNode;
-                if (parent == null)
+                if (parent != null)
                 {
-                    return;
+                    // Reached with no pending or accepted items; the parent is set Off only when no
+                    // other group under it is still pending.
+                    bool siblingPending = false;
+                    foreach (TreeNode node in parent.Nodes)
+                    {
+                        MyTreeNode sibling = node as MyTreeNode;
+                        if (sibling != null && sibling != tn && MelrorixEnum.OnlineType.ToBeUpdatedOnline == sibling.OnlineType)
+                        {
+                            siblingPending = true;
+                        }
+                    }
+                    if (!siblingPending)
+                    {
+                        parent.OnlineType = MelrorixEnum.OnlineType.Off;
+                    }
                 }
-                // Reached with no pending or accepted items; the parent is set Off even if other
-                // groups under it are still pending.
-                parent.OnlineType = MelrorixEnum.OnlineType.Off;
             }
 
             //本地操作优先级较高
