@@ -58,7 +58,7 @@ namespace Melrorix.Present.MyPresenter
                     // A column like "Subchain2Title" sorts on a sub-chain column: the digit
                     // becomes a rank filter and the rest the column, giving " and sc.Rank=2" and
                     // "sc.Title".
-                    if (Regex.IsMatch(ss.ColumnName, @"Subchain(\d)(\w+)"))
+                    if (Regex.IsMatch(ss.ColumnName ?? string.Empty, @"Subchain(\d)(\w+)"))
                     {
                         Regex regex = new Regex(@"Subchain(\d)(\w+)");
                         MatchCollection mc = regex.Matches(ss.ColumnName);
