@@ -114,11 +114,13 @@ namespace Melrorix.StartUp
                 CheckImportTempFiles();
                 HandleWinformException();
 
-                ShowLogo logo = new ShowLogo();
-                logo.UpdateEvent += new EventHandler(UpdateEventHandler);
-                if(logo.ShowDialog()==System.Windows.Forms.DialogResult.OK)
+                using (ShowLogo logo = new ShowLogo())
                 {
-                    this.OnExit(this, EventArgs.Empty);
+                    logo.UpdateEvent += new EventHandler(UpdateEventHandler);
+                    if(logo.ShowDialog()==System.Windows.Forms.DialogResult.OK)
+                    {
+                        this.OnExit(this, EventArgs.Empty);
+                    }
                 }
 
                 MainViewModel.Args = e.Args;
