@@ -63,7 +63,7 @@ namespace Melrorix.StartUp.Controls
         public static void TextChange(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
            
-            (d as CycleProcessBar).SetText(e.NewValue .ToString ());
+            (d as CycleProcessBar).SetText((string)e.NewValue);
         }
 
         /// <summary>
