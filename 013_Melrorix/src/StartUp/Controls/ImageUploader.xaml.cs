@@ -208,13 +208,15 @@ namespace Melrorix.StartUp.Controls
                         this.WarningText = string.Format("图片大小超过{0}k，请重新导入。", picSizeK);
                         return;
                     }
-                    System.Drawing.Image img = System.Drawing.Image.FromFile(dialog.FileName);
-                    // Both dimensions must equal the targets exactly. A 1024 by 768 requirement
-                    // refuses 1024 by 767.
-                    if (img.Height != imgHeight || img.Width != imgWidth)
+                    using (System.Drawing.Image img = System.Drawing.Image.FromFile(dialog.FileName))
                     {
-                        this.WarningText = string.Format("图片不等于{0}*{1}，请重新导入。", imgWidth, imgHeight);
-                        return;
+                        // Both dimensions must equal the targets exactly. A 1024 by 768 requirement
+                        // refuses 1024 by 767.
+                        if (img.Height != imgHeight || img.Width != imgWidth)
+                        {
+                            this.WarningText = string.Format("图片不等于{0}*{1}，请重新导入。", imgWidth, imgHeight);
+                            return;
+                        }
                     }
                     this.ImgUpload.Source = new BitmapImage(new Uri(dialog.FileName));
                     // This blank is repeated by ImageLocationChange once the path is assigned.
