@@ -203,14 +203,15 @@ namespace Melrorix.StartUp.Controls
                         this.WarningText = string.Format("图片大小超过{0}k，请重新导入。", picSizeK);
                         return;
                     }
-                    System.Drawing.Image img = System.Drawing.Image.FromFile(dialog.FileName);
-
-                    // Pixel counts must match exactly. With 800 by 600 required, an 801 by 600
-                    // image is rejected.
-                    if (img.Height != imgHeight || img.Width != imgWidth)
+                    using (System.Drawing.Image img = System.Drawing.Image.FromFile(dialog.FileName))
                     {
-                        this.WarningText = string.Format("图片不等于{0}*{1}，请重新导入。", imgWidth, imgHeight);
-                        return;
+                        // Pixel counts must match exactly. With 800 by 600 required, an 801 by 600
+                        // image is rejected.
+                        if (img.Height != imgHeight || img.Width != imgWidth)
+                        {
+                            this.WarningText = string.Format("图片不等于{0}*{1}，请重新导入。", imgWidth, imgHeight);
+                            return;
+                        }
                     }
                     this.ImgUpload.Source = new BitmapImage(new Uri(dialog.FileName));
                     this.WarningText = "";
