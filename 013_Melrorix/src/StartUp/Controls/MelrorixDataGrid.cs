@@ -561,8 +561,8 @@ namespace Melrorix.StartUp.Controls
         }
 
         /// <summary>
-        /// Double-click reports the absolute data index of the row. Unlike the Ctrl and plain
-        /// branches, the Shift branch does not check the total count.
+        /// Double-click reports the absolute data index of the row. Every branch checks the
+        /// total count.
         /// </summary>
         private void MelrorixDataGridPreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
@@ -579,7 +579,7 @@ namespace Melrorix.StartUp.Controls
             }
             else if (Keyboard.IsKeyDown(Key.LeftShift) || Keyboard.IsKeyDown(Key.RightShift))
             {
-                if (GridDoubleClickAction != null)
+                if (row_index + visualBeginDataIndex < GetTotalCount() && GridDoubleClickAction != null)
                 {
                     GridDoubleClickAction(row_index + visualBeginDataIndex);
                 }
@@ -1174,9 +1174,12 @@ namespace Melrorix.StartUp.Controls
                     blockingCollection_RefreshData.Add(temp_GridItemsContainer);
                     // The parity of the first shown row is set from its absolute index, so
                     // alternating row shading stays tied to the data rather than the screen. This
-                    // dependency property is set from a pool thread, and the callback for this
+                    // dependency property is set through the dispatcher, and the callback for this
                     // property is empty.
-                    IsFirstRowOdd = (myDataIndex + 1) % 2 == 1;
+                    base.Dispatcher.Invoke(new Action(delegate ()
+                    {
+                        IsFirstRowOdd = (myDataIndex + 1) % 2 == 1;
+                    }));
                 }
                 catch (Exception ex)
                 {
@@ -1226,7 +1229,7 @@ namespace Melrorix.StartUp.Controls
                         if (gridItems != null)
                         {
                             this.isLoadingItems = true;
-                            ObservableCollection<object> itemsSource = this.ItemsSource as ObservableCollection<object>;
+                            ObservableCollection<object> itemsSource = (ObservableCollection<object>)base.Dispatcher.Invoke(new Func<object>(() => this.ItemsSource as ObservableCollection<object>));
                             base.Dispatcher.Invoke(DispatcherPriority.Render, new Action(delegate ()
                             {
                                 // On the first page, the collection is bound directly and nothing
