@@ -287,9 +287,10 @@ namespace Melrorix.StartUp.Controls
             this.Type = type;
             timer = new DispatcherTimer();
             // This TimeSpan constructor takes ticks of 100 ns, so time = 10,000,000 gives 1
-            // second. The timer is never stopped, but it only ever closes the window.
+            // second. The timer is stopped when the window closes.
             timer.Interval = new TimeSpan(time);
             timer.Tick += new EventHandler(timer_Tick);
+            this.Closed += (s, e) => { timer.Stop(); timer.Tick -= timer_Tick; };
             timer.Start();
         }
 
