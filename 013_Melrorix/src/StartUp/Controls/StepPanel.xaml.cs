@@ -13,6 +13,7 @@ namespace Melrorix.StartUp.Controls
     public partial class StepPanel : UserControl
     {
         private string[] _steps;
+        private ColumnDefinition _removedColumn;
 
         #region 当前步骤
         public static readonly DependencyProperty StepProperty =
@@ -121,11 +122,22 @@ namespace Melrorix.StartUp.Controls
                 this.Path3.Visibility = Visibility.Collapsed;
                 // Removing the third column lets the two remaining star columns split the width,
                 // so each label centres over its segment.
-                this.GridStep.ColumnDefinitions.RemoveAt(2);
+                if (_removedColumn == null)
+                {
+                    _removedColumn = this.GridStep.ColumnDefinitions[2];
+                    this.GridStep.ColumnDefinitions.RemoveAt(2);
+                }
             }
             else
             {
                 this.LbStep3.Content = steps[2];
+                this.SpStep3.Visibility = Visibility.Visible;
+                this.Path3.Visibility = Visibility.Visible;
+                if (_removedColumn != null)
+                {
+                    this.GridStep.ColumnDefinitions.Insert(2, _removedColumn);
+                    _removedColumn = null;
+                }
             }
             ResizePath();
         }
