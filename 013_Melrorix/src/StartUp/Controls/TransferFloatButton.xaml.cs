@@ -148,7 +148,7 @@ namespace Melrorix.StartUp.Controls
         {
             // The DataContext is expected as "finishedUp,allUp,finishedDown,allDown". Fewer than
             // four parts leaves the counts as they are.
-            string[] arr = e.NewValue.ToString().Split(new char[] { ',' });
+            string[] arr = (e.NewValue ?? string.Empty).ToString().Split(new char[] { ',' });
             if (arr.Length < 4)
             {
                 return;
