@@ -152,9 +152,10 @@ namespace Melrorix.StartUp.Controls
                     return;
                 }
                 endLabel = (Label)sender;
-                if (startLabel != endLabel)
+                MutiSelected();
+                if (startLabel == endLabel)
                 {
-                    MutiSelected();
+                    SetTopLabelMouseDownStyle(endLabel);
                 }
             }
         }
@@ -321,6 +322,7 @@ namespace Melrorix.StartUp.Controls
             // Span labels are rebuilt from scratch each time, and the covered-index list is reset
             // so it matches the new spans.
             SpanLabelGrid.Children.Clear();
+            spanLabels.Clear();
             _spanLabelIndexList.Clear();
             foreach (var item in _spanLabelCellList)
             {
@@ -451,7 +453,10 @@ namespace Melrorix.StartUp.Controls
         {
             if (labelBrushDic.ContainsKey(label.GetHashCode()))
             {
-                label.BorderBrush = labelBrushDic[label.GetHashCode()];
+                if (label.BorderBrush == topLableBorderHoverBrush)
+                {
+                    label.BorderBrush = labelBrushDic[label.GetHashCode()];
+                }
                 labelBrushDic.Remove(label.GetHashCode());
             }
         }
