@@ -111,6 +111,7 @@ namespace Melrorix.StartUp.Core.Models.BigImage
             set
             {
                 this.bigPic = value;
+                this.bigPicImg = null;
                 this.NotifyOfPropertyChange(() => this.BigPic);
                 this.NotifyOfPropertyChange(() => this.BigPicImg);
             }
@@ -131,11 +132,20 @@ namespace Melrorix.StartUp.Core.Models.BigImage
 
                     if (img != null)
                     {
-                        this.bigPicImg = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                            img.GetHbitmap(),
-                            IntPtr.Zero,
-                            Int32Rect.Empty,
-                            BitmapSizeOptions.FromEmptyOptions());
+                        var hBitmap = img.GetHbitmap();
+                        try
+                        {
+                            this.bigPicImg = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+                                hBitmap,
+                                IntPtr.Zero,
+                                Int32Rect.Empty,
+                                BitmapSizeOptions.FromEmptyOptions());
+                        }
+                        finally
+                        {
+                            DeleteObject(hBitmap);
+                            img.Dispose();
+                        }
                     }
                 }
 
@@ -148,6 +158,9 @@ namespace Melrorix.StartUp.Core.Models.BigImage
                 return this.bigPicImg;
             }
         }
+
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
 
         /// <summary>
@@ -344,7 +357,7 @@ namespace Melrorix.StartUp.Core.Models.BigImage
             this.BigPic = Entity.BigPic;
             this.PicVisitUrl = Entity.PicVisitUrl;
             this.Themes = Entity.Themes;
-            this.ThemesText = string.Join(Environment.NewLine, Entity.Themes);
+            this.ThemesText = Entity.Themes == null ? string.Empty : string.Join(Environment.NewLine, Entity.Themes);
             this.StatusName = SingleImageValue.StatusStr(this.Tag, this.Status);
             this.ShadowStatusName = SingleImageValue.StatusStr(ShadowTag, ShadowStatus);
         }
