@@ -136,7 +136,7 @@ namespace Melrorix.StartUp.Core.Models
 
             Themes = Entity.Themes;
             // Themes are shown one per line, e.g. {"a","b"} becomes "a\r\nb".
-            ThemesText = string.Join("\r\n", Entity.Themes);
+            ThemesText = Entity.Themes == null ? string.Empty : string.Join("\r\n", Entity.Themes);
             StatusName = PicSetValue.StatusStr(Tag, Status);
             ShadowStatusName = PicSetValue.StatusStr(ShadowTag, ShadowStatus);
 
