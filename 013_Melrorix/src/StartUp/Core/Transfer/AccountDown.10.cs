@@ -182,15 +182,16 @@ namespace Melrorix.StartUp.Core.Transfer
                         keywordIdDictionary.Add(keyWordEntity.KeywordId);
                         KeywordList.Add(keyWordEntity);
 
-                        if (++CreationIndex % batchCount == 0)
-                        {
-                            IoC.Get<ISuperCrownkeywordMobileBusiness>().InsertList(dbkey, KeywordList);
-                            KeywordList.Clear();
-                        }
+                        ++CreationIndex;
                     }
                     catch (Exception ex)
                     {
                         _log.Error("Parse keyword Errors: ", ex);
+                    }
+                    if (CreationIndex % batchCount == 0 && KeywordList.Count > 0)
+                    {
+                        IoC.Get<ISuperCrownkeywordMobileBusiness>().InsertList(dbkey, KeywordList);
+                        KeywordList.Clear();
                     }
                 }
                 IoC.Get<ISuperCrownkeywordMobileBusiness>().InsertList(dbkey, KeywordList);
@@ -387,15 +388,16 @@ namespace Melrorix.StartUp.Core.Transfer
                         keywordIdDictionary.Add(keyWordEntity.KeywordId);
                         KeywordList.Add(keyWordEntity);
 
-                        if (++CreationIndex % batchCount == 0)
-                        {
-                            IoC.Get<ISuperCrownkeywordPcBusiness>().InsertList(dbkey, KeywordList);
-                            KeywordList.Clear();
-                        }
+                        ++CreationIndex;
                     }
                     catch (Exception ex)
                     {
                         _log.Error("Parse keyword Errors: ", ex);
+                    }
+                    if (CreationIndex % batchCount == 0 && KeywordList.Count > 0)
+                    {
+                        IoC.Get<ISuperCrownkeywordPcBusiness>().InsertList(dbkey, KeywordList);
+                        KeywordList.Clear();
                     }
                 }
                 IoC.Get<ISuperCrownkeywordPcBusiness>().InsertList(dbkey, KeywordList);
