@@ -63,6 +63,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 string[] splitAdd = null;
 
                 int fieldCount = 0;
+                bool inInsert = false;
 
                 while ((aReadLine = sr.ReadLine()) != null)
                 {
@@ -541,12 +542,14 @@ namespace Melrorix.StartUp.Core.Transfer
                                     continue;
                                 }
 
+                                inInsert = true;
                                 var res = IoC.Get<RENNOTIA.Bll.Interfaces.ICrownCommonKeyMobileBusiness>().InsertList(aDBKey, list_CrownCommonKey);
 
                                 // Progress is reported once per full batch with the batch size.
                                 // The final report after the loop carries the remainder instead.
                                 Refreshlabel.Invoke("mobilecrowncommon", batchCount, 0);
                                 list_CrownCommonKey.Clear();
+                                inInsert = false;
                             }
                             else
                             {
@@ -804,13 +807,16 @@ namespace Melrorix.StartUp.Core.Transfer
                                     continue;
                                 }
 
+                                inInsert = true;
                                 IoC.Get<RENNOTIA.Bll.Interfaces.ICrownCommonKeyMobileBusiness>().InsertList(aDBKey, list_CrownCommonKeyShadow);
 
                                 list_CrownCommonKeyShadow.Clear();
+                                inInsert = false;
                             }
                         }
                         catch (Exception e2)
 						{
+							if (inInsert) throw;
 							_log.Error("Parse CrownCommonKey Errors: ", e2);
 						}
 					}
