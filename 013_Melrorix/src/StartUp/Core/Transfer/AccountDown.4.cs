@@ -261,6 +261,7 @@ namespace Melrorix.StartUp.Core.Transfer
                         catch (Exception ex)
                         {
                             _log.Error("Parse CrownList Errors: ", ex);
+                            throw;
                         }
                     }
                 }
@@ -384,11 +385,11 @@ namespace Melrorix.StartUp.Core.Transfer
                         {
                             MaterialStyleEntity item = new MaterialStyleEntity();
                             item.AccountId = MyConvert.ToLong(strs[indexs[0]]);
-                            item.DeviceType = (DeviceType)MyConvert.ToInt(strs[indexs[1]]);
-                            item.Status = (StatusAll)MyConvert.ToInt(strs[indexs[2]]);
-                            item.MaterialType = (MaterialType)MyConvert.ToInt(strs[indexs[3]]);
-                            item.Content = strs[indexs[4]];
-                            item.Id = MyConvert.ToLong(strs[indexs[5]]);
+                            item.DeviceType = (DeviceType)MyConvert.ToInt(strs[indexs[3]]);
+                            item.Status = (StatusAll)MyConvert.ToInt(strs[indexs[7]]);
+                            item.MaterialType = (MaterialType)MyConvert.ToInt(strs[indexs[1]]);
+                            item.Content = strs[indexs[2]];
+                            item.Id = MyConvert.ToLong(strs[indexs[0]]);
                             // The audit failure reason is read only when the row has more than
                             // eight fields, so shorter rows leave it unset.
                             if (strs.Length > 8)
