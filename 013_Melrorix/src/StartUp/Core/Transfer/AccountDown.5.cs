@@ -226,6 +226,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 string[] storearrs = Regex.Split(strStores, "\\|\\|");
                 foreach (var storeStr in storearrs)
                 {
+                    if (string.IsNullOrEmpty(storeStr)) continue;
                     string[] store = Regex.Split(storeStr, "\\*\\*");
                     stores.Add(new StoreDTO { Id = long.Parse(store[0]), Name = store[1], BranchName = store[2], Province = store[3] });
                 }
@@ -767,7 +768,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 }
                 IoC.Get<IInputStyleBusiness>().InsertList(dbkey, list);
                 sw.Stop();
-                Refreshlabel("inputStyle", countOrigin % batchCount, 0);
+                Refreshlabel("inputStyle", sum % batchCount, 0);
                 list.Clear();
                 list = null;
                 indexs = null;
