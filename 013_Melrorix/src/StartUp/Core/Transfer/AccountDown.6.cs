@@ -359,13 +359,19 @@ namespace Melrorix.StartUp.Core.Transfer
                                     {
                                         // Only live creatives already read can be linked. A
                                         // pending row that appears before its live row in the file
-                                        // keeps Ideauuid unset, because the map is not checked
-                                        // again later.
+                                        // is kept in the list and linked at a later flush.
+                                        List<ShadowIdea> linkedList = new List<ShadowIdea>();
+                                        List<ShadowIdea> unlinkedList = new List<ShadowIdea>();
                                         foreach (ShadowIdea idea3 in shadowIdeaList)
                                         {
                                             if (ideaUUIdDic.ContainsKey(idea3.IdeaID))
                                             {
                                                 idea3.Ideauuid = ideaUUIdDic[idea3.IdeaID];
+                                                linkedList.Add(idea3);
+                                            }
+                                            else
+                                            {
+                                                unlinkedList.Add(idea3);
                                             }
                                         }
                                         // The business call is named to insert the pending edits
@@ -373,8 +379,9 @@ namespace Melrorix.StartUp.Core.Transfer
                                         // runs after the live rows are linked, but live rows still
                                         // waiting in the current batch may not be in the database
                                         // yet.
-                                        IoC.Get<IIdeaShadowBusiness>().InsertListThenUpdateIdea(dbkey, shadowIdeaList);
+                                        IoC.Get<IIdeaShadowBusiness>().InsertListThenUpdateIdea(dbkey, linkedList);
                                         shadowIdeaList.Clear();
+                                        shadowIdeaList.AddRange(unlinkedList);
                                     }
                                 }
                                 #endregion
