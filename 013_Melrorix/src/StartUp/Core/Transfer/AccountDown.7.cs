@@ -355,7 +355,7 @@ namespace Melrorix.StartUp.Core.Transfer
 
                                     extraidea.ExtraideaId = RENNOTIA.Common.MyConvert.ToLong(arrayLine[titleArray[2]]);
 
-                                    if (extraIdeaIdSet.Contains(extraidea.ExtraideaId))
+                                    if (!extraIdeaIdSet.Add(extraidea.ExtraideaId))
                                     {
                                         continue;
                                     }
@@ -541,8 +541,8 @@ namespace Melrorix.StartUp.Core.Transfer
                                     continue;
 
                                 // The first row with a given ExtraideaId wins. Later rows with the
-                                // same id are not inserted or mapped. However, the counters above
-                                // were already incremented for them.
+                                // same id are not inserted or mapped, and the id set above keeps
+                                // them out of the counters.
                                 encryIdeaId2Uuid.Add(extraidea.ExtraideaId, extraidea.Extraideauuid);
                                 extraideaList_slip.Add(extraidea);
 
