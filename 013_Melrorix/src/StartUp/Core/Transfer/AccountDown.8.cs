@@ -553,9 +553,9 @@ namespace Melrorix.StartUp.Core.Transfer
                         }
                         catch (Exception ex2)
                         {
-                            // A bad row is logged with its stack trace only and skipped. Parsing
+                            // A bad row is logged with its message and stack trace and skipped. Parsing
                             // continues, and that row is not counted in the totals.
-                            _log.ErrorFormat("Parse Extraidea Errors: {0}", ex2.StackTrace);
+                            _log.ErrorFormat("Parse Extraidea Errors: {0}", ex2);
                         }
                     }
                 }
