@@ -180,6 +180,7 @@ namespace Melrorix.StartUp.Core.Transfer
                     // already queued stay queued, and reading goes on with the next line. For
                     // example, a row with fewer sub-link URLs than names throws an index error and
                     // is skipped as a whole.
+                    bool inserting = false;
                     try
                     {
                         // The guards below compare the row's field count with the slot number, not
@@ -476,6 +477,7 @@ namespace Melrorix.StartUp.Core.Transfer
                             // 2000 are written after the loop.
                             if (++counter % batchCount == 0)
                             {
+                                inserting = true;
                                 IoC.Get<ISuperCrownideaMobileBusiness>().InsertList(aDBKey, superCrownideaList);
                                 Refreshlabel("supermobilecrownidea", batchCount, 0);
                                 // Clearing the list after the insert keeps the next batch from
@@ -707,6 +709,7 @@ namespace Melrorix.StartUp.Core.Transfer
                             // counts only live ads.
                             if (++shadowCounter % batchCount == 0)
                             {
+                                inserting = true;
                                 IoC.Get<ISuperCrownideaMobileBusiness>().InsertList(aDBKey, shadowSuperCrownideaList);
                                 shadowSuperCrownideaList.Clear();
                             }
@@ -717,6 +720,10 @@ namespace Melrorix.StartUp.Core.Transfer
                     {
                         // The row is logged and skipped, and the import keeps going. A bad row
                         // never aborts the file.
+                        if (inserting)
+                        {
+                            throw;
+                        }
                         _log.Error("Parse Extraidea Errors: ", ex);
                         continue;//报错就略过本行
                     }
