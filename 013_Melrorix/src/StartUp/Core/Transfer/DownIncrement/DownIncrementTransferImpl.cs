@@ -208,6 +208,8 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
 
         public void AddTransferData(string type, string msg, MelrorixEnum.TransferState state)
         {
+            lock (locker)
+            {
 
             // Entries are keyed by type. A repeated type updates the existing entry in place and
             // keeps its CreateTime. CRLF in the message becomes a space, and a null or empty
@@ -232,6 +234,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
                     Process = this.Process,
                     CreateTime = DateTime.Now
                 });
+            }
             }
         }
         public bool StopTransfer()
@@ -460,12 +463,13 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
                             }
                             catch (Exception ex)
                             {
-                                // A consumer exception is passed to the handler only when the
-                                // context already counts as failed.
-                                if (_downloadContext.ThreadIsFailed())
+                                // A consumer exception marks the context as failed and is passed
+                                // to the handler.
+                                if (!_downloadContext.ThreadIsFailed())
                                 {
-                                    exceptioncatch(ex);
+                                    _downloadContext.IncrementThreadFailedCount();
                                 }
+                                exceptioncatch(ex);
                             }
                         });
 
