@@ -121,6 +121,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
             {
                 try
                 {
+                    caughtException = null;
                     resInfo = Caliburn.Micro.IoC.Get<RENNOTIA.API.Melrorix.Interfaces.IAccountSplitDownloadAPI>().GetChangedScale(myAuthHeaderTemp, request);
                     if (resInfo.IsSystemFailure && resInfo.status == 100)
                     {
@@ -189,8 +190,8 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
             }
 
             // An exception takes precedence over a server failure, and a system failure over a
-            // business failure. caughtException is never reset, so an exception from an earlier
-            // attempt still fails the step even if a later attempt succeeded.
+            // business failure. caughtException is reset at the start of each attempt, so only an
+            // exception from the last attempt fails the step.
             _errorMessage = caughtException != null ? caughtException.Message.ToString() :
                                 resInfo.IsSystemFailure ? resInfo.desc :                         
                                 resInfo.IsBizFailure ? resInfo.failures[0].message :
@@ -199,7 +200,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
             {
                 _downloadContext.IncrementThreadFailedCount();
 
-                if (resInfo.failures != null && resInfo.failures.Count > 0)
+                if (resInfo != null && resInfo.failures != null && resInfo.failures.Count > 0)
                 {
                     _log.Error("获取增量数量错误: " + MyJson.SerializeObject(resInfo.failures));
                 }
@@ -259,7 +260,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
             {
                 _downloadContext.IncrementThreadFailedCount();
 
-                if (fileIdInfo.failures!=null&&fileIdInfo.failures.Count > 0)
+                if (fileIdInfo != null && fileIdInfo.failures!=null&&fileIdInfo.failures.Count > 0)
                 {
                     _log.Error("发送增量下载请求失败: " + MyJson.SerializeObject(fileIdInfo.failures));
                 }
@@ -321,7 +322,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
             {
                 _downloadContext.IncrementThreadFailedCount();
 
-                if (resWaitingCount.failures != null && resWaitingCount.failures.Count > 0)
+                if (resWaitingCount != null && resWaitingCount.failures != null && resWaitingCount.failures.Count > 0)
                 {
                     _log.Error("获取排队人数失败: " + MyJson.SerializeObject(resWaitingCount.failures));
                 }
@@ -352,7 +353,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
                     {
                         if (_downloadContext.ThreadIsFailed())
                         {
-                            break;
+                            return;
                         }
                         for (int i = 0; i < 3; i++)
                         {
@@ -620,7 +621,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
                 {
                     _downloadContext.IncrementThreadFailedCount();;
                     _log.Error("获取文件列表失败: " + _errorMessage);
-                    if (changedFileListInfo.failures != null && changedFileListInfo.failures.Count > 0)
+                    if (changedFileListInfo != null && changedFileListInfo.failures != null && changedFileListInfo.failures.Count > 0)
                     {
                         _log.Error("获取文件列表失败: " + MyJson.SerializeObject(changedFileListInfo.failures));
                     }
