@@ -353,6 +353,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
                     // Each store is written as "id**name**branch**province", and stores are
                     // separated by "||". A store with fewer than four parts, or an id that is not
                     // numeric, throws here, and the error is logged and rethrown.
+                    if (string.IsNullOrEmpty(storesGroup)) continue;
                     var storeParts = Regex.Split(storesGroup, "\\*\\*");
                     storeList.Add(new StoreDTO()
                     {
