@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Caliburn.Micro;
 using Melrorix.StartUp;
 using Melrorix.StartUp.Core.Transfer.DownIncrement;
@@ -61,6 +62,22 @@ namespace Melrorix.Tests.StartUp.Core
 
             Assert.False(ok);
             Assert.Equal("本地有物料变更，请及时上传或还原后，再进行下载更新", errMsg);
+        }
+
+        [Fact]
+        public void IncrementStoresAnIdeaNewToTheAccount()
+        {
+            const long AccountId = 8000133;
+            DBKey key = Seed(AccountId);
+            string csv = Path.Combine(Path.GetTempPath(), "idea013_" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(csv, "推广计划ID,推广组ID,创意ID,创意标题,操作\r\n11,21,501,夏日鲜花,1\r\n", System.Text.Encoding.GetEncoding("GB2312"));
+            var context = new Melrorix.StartUp.Core.Transfer.Download.DownloadContext();
+            context.PlanIdDic[11] = "p1";
+
+            new Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader.IdeaDownloader(context).Save(key, new SGmodel { csvPath = csv }, null);
+
+            var idea = (Idea)IoC.Get<IIdeaBusiness>().GetListByIds(key, new long[] { 501 }).Single();
+            Assert.Equal("夏日鲜花", idea.Name);
         }
     }
 }

@@ -117,7 +117,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
             if (!isShadow)
             {
                 var idea = TransToEntity(downloadData, item);
-                if (existTag == OnlineType.online)
+                if (existTag == OnlineType.online || existTag == null)
                 {
                     downloadData.Updates.Add(idea);
                 }
