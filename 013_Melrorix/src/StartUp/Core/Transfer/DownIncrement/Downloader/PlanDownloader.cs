@@ -324,6 +324,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
                     m.SchedulePriceFactorsBackup,
                     m.ShowProbBackup,
                     m.StoreBackup,
+                    m.PlanTypeBackup,
                     m.IsMerged
                 });
                 downloaderData.UpdateBackups.Clear();
