@@ -246,6 +246,10 @@ namespace Melrorix.StartUp.Core.Transfer.Download
                     {
                         throw new IOException("下载文件名无效: " + fid);
                     }
+                    if (!Directory.Exists(DownloadContext.SAVE_PATH))
+                    {
+                        Directory.CreateDirectory(DownloadContext.SAVE_PATH);
+                    }
                     // FileMode.Create overwrites a zip left by an earlier attempt with the same
                     // fid.
                     using (Stream fileStream = new FileStream(zipFile, FileMode.Create))
