@@ -159,6 +159,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
         protected void ClearPropertyColumnMap()
         {
             _propertyColumnDic.Clear();
+            _columnIsImportDic.Clear();
         }
 
         protected void AddPropertyColumnMap(string propertyName, int columnIndex)
