@@ -113,7 +113,10 @@ namespace Melrorix.StartUp.Core.Transfer.Import
                     // Cancelling returns before this importer's result table is added, so the
                     // result workbook holds only the importers that finished.
                     if (_isCancel)
+                    {
+                        BUpdateDB.ReleaseMemory(dbKey);
                         return rel;
+                    }
 
                     DataTable dt = importer.GetResultDataTable();
 
@@ -126,12 +129,13 @@ namespace Melrorix.StartUp.Core.Transfer.Import
                     _log.Info(string.Format("导入{0}{1}：{2}毫秒", _importMaterialModel.OpType, importer.MaterialTypeName, watch.ElapsedMilliseconds));
                 }
 
-                // Not reached on cancel or exception.
+                // Cancel and exception release it in their own branches.
                 BUpdateDB.ReleaseMemory(dbKey);
             }
             catch (Exception exp)
             {
                 IoC.Get<ILogService>().Error("导入文件异常信息:", exp);
+                BUpdateDB.ReleaseMemory(_importMaterialModel.DbKey);
                 new MessageDialog("导入文件错误", exp.Message, MessageDialog.DialogType.WARNING);
             }
             return rel;
@@ -185,6 +189,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
             catch (Exception exp)
             {
                 IoC.Get<ILogService>().Error("导入其它平台文件异常信息:", exp);
+                throw;
             }
             return rel;
         }
