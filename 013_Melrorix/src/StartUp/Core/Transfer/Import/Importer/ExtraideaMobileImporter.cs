@@ -281,7 +281,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     {
                         Extraideauuid = idear.Extraideauuid,
                         Name = extraideaImp.SubchainName1,
-                        NameBackup = extraideaImp.SubchainUrl1,
+                        NameBackup = extraideaImp.SubchainName1,
                         NameTag = ColumnState.Normal,
                         Url = extraideaImp.SubchainUrl1,
                         UrlBackup = extraideaImp.SubchainUrl1,
@@ -307,7 +307,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     {
                         Extraideauuid = idear.Extraideauuid,
                         Name = extraideaImp.SubchainName2,
-                        NameBackup = extraideaImp.SubchainUrl2,
+                        NameBackup = extraideaImp.SubchainName2,
                         NameTag = ColumnState.Normal,
                         Url = extraideaImp.SubchainUrl2,
                         UrlBackup = extraideaImp.SubchainUrl2,
@@ -331,7 +331,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     {
                         Extraideauuid = idear.Extraideauuid,
                         Name = extraideaImp.SubchainName3,
-                        NameBackup = extraideaImp.SubchainUrl3,
+                        NameBackup = extraideaImp.SubchainName3,
                         NameTag = ColumnState.Normal,
                         Url = extraideaImp.SubchainUrl3,
                         UrlBackup = extraideaImp.SubchainUrl3,
@@ -355,7 +355,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     {
                         Extraideauuid = idear.Extraideauuid,
                         Name = extraideaImp.SubchainName4,
-                        NameBackup = extraideaImp.SubchainUrl4,
+                        NameBackup = extraideaImp.SubchainName4,
                         NameTag = ColumnState.Normal,
                         Url = extraideaImp.SubchainUrl4,
                         UrlBackup = extraideaImp.SubchainUrl4,
@@ -739,8 +739,18 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     continue;
                 }
 
-                // This assumes the stored extension has at least one picture entry. Only the first
-                // entry is edited, and "删除" clears it.
+                // A row that sets a picture fails when the stored extension has no picture entry.
+                // Otherwise only the first entry is edited, and "删除" clears it.
+                if (((IsImport("Pic") && !string.IsNullOrEmpty(extraideaImp.Pic)) || (IsImport("PicUrl") && !string.IsNullOrEmpty(extraideaImp.PicUrl)))
+                    && (extraidea.PicList == null || extraidea.PicList.Count == 0))
+                {
+                    imp.FailedReason += "图片信息不完整";
+                    result = false;
+                    extraideaImp.ImportResult = false;
+                    extraideaImp.FailedReason = "图片信息不完整";
+                    ImportCallback(0, 1, false);
+                    continue;
+                }
                 if (IsImport("Pic") && !string.IsNullOrEmpty(extraideaImp.Pic))
                 {
                     extraidea.PicList[0].Pic = extraideaImp.Pic.Equals("删除") ? "" : MyPicUtils.CopyPicWithMobileEnabled(extraideaImp.Pic,
@@ -785,7 +795,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                 //解决修改不重新加载计划/推广组下的皇冠缓存数据问题
                 if (BExtraidea.bindingDataKey.ContainsKey(extraidea.Extraideauuid))
                 {
-                    BIdea.bindingDataKey.Remove(extraidea.Extraideauuid);
+                    BExtraidea.bindingDataKey.Remove(extraidea.Extraideauuid);
                 }
 
                 // Unlike the add path, success is reported per row here, and everything is written
