@@ -557,9 +557,9 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
           UpdateGroupTag(selExtraidea.Groupuuid, oldOnlineType, selExtraidea.Tag);
         }
 
-        // A row counts as changed only if its tag ends up as UPDATE. Any other tag is reported to
-        // the user as "not modified" and is not saved.
-        if(OnlineType.UPDATE != selExtraidea.Tag)
+        // A row counts as changed only if its tag ends up as UPDATE, or stays INSERT for an ad not
+        // yet uploaded. Any other tag is reported to the user as "not modified" and is not saved.
+        if(OnlineType.UPDATE != selExtraidea.Tag && OnlineType.INSERT != selExtraidea.Tag)
         {
           success = false;
           extraideaImp.ImportResult = false;
@@ -572,7 +572,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
         // The ad's cached binding entry is dropped after an update.
         if(BExtraidea.bindingDataKey.ContainsKey(selExtraidea.Extraideauuid))
         {
-          BIdea.bindingDataKey.Remove(selExtraidea.Extraideauuid);
+          BExtraidea.bindingDataKey.Remove(selExtraidea.Extraideauuid);
         }
 
         extraideaImp.ImportResult = true;
