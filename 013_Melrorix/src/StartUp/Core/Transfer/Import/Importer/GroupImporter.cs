@@ -207,13 +207,12 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
             ImportCallback(0, 0, true);
             sw.Stop();
             _log.Info(string.Format("入库新增的推广组：{0}个，{1}毫秒", listModelImp.Count, sw.ElapsedMilliseconds));
-            // CurrentNumber reaches the row count whenever the loop visits every row. Rows that
-            // failed validation do not lower it, so "导入成功" is set in that case.
-            if (CallbackEvnetResult.CurrentNumber == listModelImp.Count)
+            // The overall result follows the per-row ImportResult flags.
+            if (listModelImp.All(r => r.ImportResult))
             {
                 imp.OpResult = "导入成功";
             }
-            else if (listGroup.Count == 0)
+            else if (!listModelImp.Any(r => r.ImportResult))
             {
                 imp.OpResult = "导入失败";
             }
@@ -351,8 +350,8 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                         group.MaxPriceTag=MelrorixEnum.ColumnState.有更改;
                     }
                     group.UpdateTime = DateTime.Now;
-                    // Groups still tagged as additions keep that tag. They then fail the 更新 check
-                    // below and are reported as not modified.
+                    // Groups still tagged as additions keep that tag. They are queued below when
+                    // their bid changed.
                     if (MelrorixEnum.OnlineType.添加 != group.Tag)
                     {
                         group.Tag = GroupValue.ValidateTag(group);
@@ -360,7 +359,8 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
 
                     // Only groups whose tag resolves to an update are queued. An unchanged bid
                     // gives "推广组没有修改".
-                    if (group.Tag != MelrorixEnum.OnlineType.更新)
+                    if (group.Tag != MelrorixEnum.OnlineType.更新
+                        && !(group.Tag == MelrorixEnum.OnlineType.添加 && group.MaxPrice != group.MaxPriceBackup))
                     {
                         result = false;
                         groupImp.ImportResult = false;
