@@ -124,12 +124,11 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
 
             foreach (var ideaImp in liIdeaImp)
             {
-                // Cancelling returns without inserting the pending batch, updating group counters
-                // or setting imp.OpResult. Batches that were already inserted stay in the
-                // database.
+                // Cancelling stops reading further rows. The rows gathered so far are still
+                // inserted and the group counters persisted below.
                 if (IsCancel)
                 {
-                    return;
+                    break;
                 }
                 PlanEntity planDb = new PlanEntity();
                 Group groupDb = new Group();
@@ -240,6 +239,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                             // counters just below.
                             ideaNew.LocalState = IdeaValue.Validate(ideaNew, domains);
                             liIdeaNew.Add(ideaNew);
+                            existRepeatTag.Add(repeatTag);
 
                             // Group counters only accumulate in memory here. They are written to
                             // the database once, after all batches.
@@ -435,7 +435,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     ideaImp.FailedReason = string.Format("创意ID不存在");
                     ImportCallback(0, 1, false);
                 }
-                else if (!string.IsNullOrEmpty(ideaImp.IdeaId) && ideaDB == null)
+                else if (!string.IsNullOrEmpty(ideaImp.PlanName) && !string.IsNullOrEmpty(ideaImp.GroupName) && ideaDB.Groupuuid != dbGroup.UUID)
                 {
                     isSuccess = false;
                     ideaImp.ImportResult = false;
@@ -503,21 +503,20 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                         if (IsImport("Preference")) ideaDB.Preference = ideaImp.Preference.Equals(AppSetting.IdeaEightCriterionString) ? IdeaPreferenceType.八准创意 : IdeaPreferenceType.普通创意;
                         // Validate is called with null domains here, unlike the add path.
                         var newLocaState = IdeaValue.Validate(ideaDB, null);
-                        // The group counter is moved from the old state to the new one before
-                        // LocalState is overwritten, because the delta needs both values.
-                        UpdateGroupLocalState(ideaDB.Groupuuid, ideaDB.LocalState, newLocaState);
+                        // The old state and tag are kept so the group counters can be moved
+                        // only for rows that are saved.
+                        var oldLocalState = ideaDB.LocalState;
+                        var oldTag = ideaDB.Tag;
                         ideaDB.LocalState = newLocaState;
                         // The tag is recomputed only for ideas not tagged 新建. An idea still tagged
-                        // 新建 keeps that tag and is therefore reported below as unchanged.
+                        // 新建 keeps that tag.
                         if (OnlineType.新建 != ideaDB.Tag)
                         {
-                            var newTag = IdeaValue.ValidateTag(ideaDB);
-                            UpdateGroupTag(ideaDB.Groupuuid, ideaDB.Tag, newTag);
-                            ideaDB.Tag = newTag;
+                            ideaDB.Tag = IdeaValue.ValidateTag(ideaDB);
                         }
-                        // Only ideas whose tag ends up as 修改 are saved. Every other row is
+                        // Only ideas whose tag ends up as 修改 or 新建 are saved. Every other row is
                         // reported as "not modified".
-                        if (OnlineType.修改 != ideaDB.Tag)
+                        if (OnlineType.修改 != ideaDB.Tag && OnlineType.新建 != ideaDB.Tag)
                         {
                             isSuccess = false;
                             ideaImp.ImportResult = false;
@@ -527,6 +526,11 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                         }
                         else
                         {
+                            UpdateGroupLocalState(ideaDB.Groupuuid, oldLocalState, newLocaState);
+                            if (OnlineType.新建 != oldTag)
+                            {
+                                UpdateGroupTag(ideaDB.Groupuuid, oldTag, ideaDB.Tag);
+                            }
                             liIdeaUpdate.Add(ideaDB);
                             // The idea's entry in BIdea.bindingDataKey is removed so that later
                             // reads do not use the stale entry.
