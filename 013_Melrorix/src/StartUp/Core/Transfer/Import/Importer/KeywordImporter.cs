@@ -175,7 +175,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                 // The repeat tag is derived from the group UUID and the keyword text, so the same
                 // word is a duplicate only within the same group.
                 var repeatTag = KeywordValue.GetKeywordRepeatTag(group.UUID, keyImp.Keyword);
-                if (existReaptTag.Contains(keyImp.ReaptTag) || keywordsRepeatTags.Contains(repeatTag))
+                if (existReaptTag.Contains(repeatTag) || keywordsRepeatTags.Contains(repeatTag))
                 {
                     result = false;
                     keyImp.ImportResult = false;
@@ -194,11 +194,10 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     continue;
                 }
                 //判断关键词是否是否定词或精确否定词
-                if (plan != null && plan.NegativeWords != null &&
-                    (plan.NegativeWords.Length > 0 && plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0))
+                if (plan != null)
                 {
-                    if (Array.IndexOf(plan.NegativeWordsArray, keyImp.Keyword) >= 0 ||
-                        Array.IndexOf(plan.ExactNegativeWordsArray, keyImp.Keyword) >= 0)
+                    if ((plan.NegativeWords != null && plan.NegativeWords.Length > 0 && Array.IndexOf(plan.NegativeWordsArray, keyImp.Keyword) >= 0) ||
+                        (plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0 && Array.IndexOf(plan.ExactNegativeWordsArray, keyImp.Keyword) >= 0))
                     {
                         result = false;
                         keyImp.ImportResult = false;
@@ -452,9 +451,9 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                             }
 
                             //判断关键词是否是否定词或精确否定词
-                            if (plan != null && plan.NegativeWords != null && plan.NegativeWords.Length > 0 && plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0)
+                            if (plan != null)
                             {
-                                if (Array.IndexOf(plan.NegativeWordsArray, keyImp.Keyword) >= 0 || Array.IndexOf(plan.ExactNegativeWordsArray, keyImp.Keyword) >= 0)
+                                if ((plan.NegativeWords != null && plan.NegativeWords.Length > 0 && Array.IndexOf(plan.NegativeWordsArray, keyImp.Keyword) >= 0) || (plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0 && Array.IndexOf(plan.ExactNegativeWordsArray, keyImp.Keyword) >= 0))
                                 {
                                     result = false;
                                     keyImp.ImportResult = false;
@@ -562,18 +561,17 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
 
 
                             // A keyword still tagged Add has not gone online yet and keeps its Add
-                            // tag. Because of the next check, that row is then reported as not
-                            // modified.
+                            // tag. It is still saved with its new values.
                             if (OnlineType.Add != kw.Tag)
                             {
                                 OnlineType onTag = KeywordValue.ValidateTag(kw);
                                 UpdateGroupTag(kw.Groupuuid, kw.Tag, onTag);
                                 kw.Tag = onTag;
                             }
-                            // Only keywords whose tag ends up Update are saved. Anything else,
+                            // Only keywords whose tag ends up Update or Add are saved. Anything else,
                             // including an unchanged row, counts as failed with the reason "no
                             // change".
-                            if (OnlineType.Update != kw.Tag)
+                            if (OnlineType.Update != kw.Tag && OnlineType.Add != kw.Tag)
                             {
                                 result = false;
                                 keyImp.ImportResult = false;
@@ -673,6 +671,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                 // second call returns null.
                 list.Clear();
                 list = null;
+                ImportMaterialModel.MaterialDTOContainer.ModelImpKeywordDTOs = null;
                 BUpdateDB.ReleaseMemory(ImportMaterialModel.DbKey);
 
                 return data;
