@@ -43,5 +43,35 @@ namespace Melrorix.Tests.StartUp.Core
             var plan = IoC.Get<IPlanBusiness>().GetPlansByName(key, new[] { "夏季计划" }).Single();
             Assert.Equal(200, plan.Budget);
         }
+
+        [Fact]
+        public void ModifyRowWithTheAccountRegionsKeepsThePlanOnThem()
+        {
+            const long AccountId = 8000152;
+            DBKey key = DownIncrementCheckerTests.Seed(AccountId);
+            var plans = IoC.Get<IPlanBusiness>();
+            var downloaded = new RENNOTIA.Model.Entity.PlanEntity { UUID = "p1", IsAccountRegions = 1, Regions = "[]", RegionsBackup = "[]", Schedule = "[]", ScheduleBackup = "[]" };
+            plans.UpdateList(key, new[] { downloaded }, m => new { m.IsAccountRegions, m.Regions, m.RegionsBackup, m.Schedule, m.ScheduleBackup });
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "批量修改.xlsx");
+            string file = Path.Combine(Path.GetTempPath(), "plans013_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            XSSFWorkbook workbook;
+            using (var stream = File.OpenRead(template))
+                workbook = new XSSFWorkbook(stream);
+            var row = workbook.GetSheet("修改推广计划设置").CreateRow(1);
+            row.CreateCell(0).SetCellValue("春季计划");
+            row.CreateCell(1).SetCellValue("300");
+            row.CreateCell(2).SetCellValue("使用账户投放地区");
+            using (var stream = File.Create(file))
+                workbook.Write(stream);
+
+            var model = new ImportMaterialModel { DbKey = key, OpType = "修改", DataSet = new MyExcel().GetExcelData(file, template) };
+            var result = new ImportResultDTO { AccountID = AccountId.ToString() };
+            new PlanImporter(model) { Import_Callback = progress => { } }.ModifyMaterialFromExcel(key, ref result);
+
+            Assert.Equal("导入成功", result.OpResult);
+            var plan = plans.GetPlansByName(key, new[] { "春季计划" }).Single();
+            Assert.Equal(300, plan.Budget);
+            Assert.Equal(1, plan.IsAccountRegions);
+        }
     }
 }

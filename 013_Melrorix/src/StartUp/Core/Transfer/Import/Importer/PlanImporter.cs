@@ -342,9 +342,9 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     planModel.MobilePriceRate = planImp.MobilePriceRate;
 
                 planModel.UpdateTime = DateTime.Now;
-                // Any region value other than the account marker clears IsAccountRegions, even
+                // Any region value other than the account's regions clears IsAccountRegions, even
                 // when the regions column itself is not imported.
-                if (planImp.PlanRegions != "使用账户投放地区")
+                if (planImp.PlanRegions != RegionService.GetAreaToString(sessionAccountModel.RegionsArray))
                     planModel.IsAccountRegions = Convert.ToInt16(false);
 
                 // A plan still tagged ADD (not yet uploaded) keeps that tag; otherwise ValidateTag
