@@ -122,6 +122,13 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             if (response.failures != null && response.failures.Count > 0)
             {
                 Log.Error(optName + "失败:" + RENNOTIA.Common.MyJson.SerializeObject(response.failures));
+                if (FailuresHasNoIndex(response.IsBizFailure, response.failures))
+                {
+                    args = GetUploadFailedArgs(materials, "校验不通过", response.failures[0].code,
+                        response.failures[0].message);
+                    BaseOnCompleted?.Invoke(this, args);
+                    return true;
+                }
                 // Item-level failures: args gets no counts or type here, so the caller has to set
                 // them.
                 args = GetUploadFailedArgs(ref materials, response.failures);
