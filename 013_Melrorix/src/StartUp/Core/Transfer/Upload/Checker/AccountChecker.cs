@@ -42,7 +42,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload.Checker
                 {
                     // The UUID recorded here makes PlanChecker fail every campaign.
                     _checkArg._failedAccountUUIDs.Add(account.UUID);
-                    // total_Failed is not incremented on this path, unlike in PlanChecker.
+                    // total_Failed is incremented on this path, as in PlanChecker.
+                    _checkArg.total_Failed++;
                     Info.FailedCount ++;
                     _checkArg._checkFailedModels.Add(new RENNOTIA.Model.MCheckFailedModel()
                     {
