@@ -322,8 +322,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     return false;
                 }
 
-                // An item can have several rows with pictures. Each failed picture adds its own
-                // failure entry, and the item's slot is nulled again each time.
+                // An item can have several rows with pictures. The first failed picture adds one
+                // failure entry for the item, nulls its slot and ends the check of that item.
                 for (int i = 0; i < _commonkeys.Count; i++)
                 {
                     
@@ -346,6 +346,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                                 // Failed items are nulled rather than removed, so the loop index
                                 // stays valid. The list is compacted once after the loop.
                                 _commonkeys[i] = null;
+                                break;
                             }
                         }
                     }
