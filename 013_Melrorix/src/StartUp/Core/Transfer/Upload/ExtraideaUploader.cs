@@ -157,7 +157,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                         // The returned IDs are written back in place, so the draft store saved
                         // below gets the platform IDs for the newly added items.
                         _extraideas[i].ExtraideaId = requestBody[i].cpcExtraIdeaId;
-                        _extraideas[i].PicList[0].PicId = requestBody[i].exIdeaPic.exIdeaPicId;
+                        _extraideas[i].PicList[0].PicId = requestBody[i].exIdeaPic == null ? _extraideas[i].PicList[0].PicId : requestBody[i].exIdeaPic.exIdeaPicId;
                         _extraideas[i].PicStatus = (MelrorixEnum.StatusAll)requestBody[i].picCheckStatus;
                         _extraideas[i].PicList[0].PicCdnUrl = requestBody[i].exIdeaPic == null ? " " : requestBody[i].exIdeaPic.picUploadUrl;
                         _extraideas[i].SubchainStatus = (MelrorixEnum.StatusAll)requestBody[i].subChainCheckStatus;
@@ -175,10 +175,10 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 }
 
                 args.CpcType = "皇冠样式";
-                // FailedCount is the raw number of failure entries, while SuccessCount is the
-                // number of surviving items. If two failures share one position, TotalCount ends
-                // up larger than the batch size.
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                // FailedCount is the number of failed items, while SuccessCount is the
+                // number of surviving items. If two failures share one position, the item is
+                // counted once.
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _extraideas.Count;
                 args.AddCount = _extraideas.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -391,8 +391,32 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Response<DeleteExtraIdeaResponse> ResHeader = _extraideaAPI.DeleteIdea(AuthHeader, requestBody.ToArray());
                 Log.Info("删除皇冠样式：完成删除");
 
-                // Delete has no system-failure branch. Only a business failure whose first code is
-                // below 30 fails the whole batch.
+                if (ResHeader.IsSystemFailure)//系统错误
+                {
+                    Log.Error("删除皇冠样式:" + ResHeader.desc);
+
+                    for (int i = 0; i < _extraideas.Count; i++)
+                    {
+                        deleteArgs.Failedlist.Add(new MUploadFailedResult
+                        {
+                            itemName = _extraideas[i].Name,
+                            itemUUID = _extraideas[i].UUID.ToString(),
+                            itemResult = "网络或系统错误",
+                            itemReason = ResHeader.desc,
+                            cpcType = "皇冠样式",
+                            itemCode = ResHeader.status
+                        });
+                    }
+                    deleteArgs.CpcType = "皇冠样式";
+                    deleteArgs.FailedCount = _extraideas.Count;
+                    deleteArgs.SuccessCount = 0;
+                    deleteArgs.TotalCount = deleteArgs.FailedCount + deleteArgs.SuccessCount;
+                    OnCompleted(this, deleteArgs);
+                    return;
+                }
+
+                // A system failure, or a business failure whose first code is below 30, fails the
+                // whole batch.
                 if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)//全失败
                 {
                     Log.Error("删除皇冠样式失败:" + MyJson.SerializeObject(ResHeader.failures));
