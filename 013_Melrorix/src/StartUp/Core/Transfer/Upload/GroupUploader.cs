@@ -73,7 +73,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             itemUUID = _groups[i].UUID.ToString(),
                             itemResult = "网络或系统错误",
                             itemReason = ResHeader.desc,
-                            cpcType = "创意",
+                            cpcType = "推广组",
                             itemCode = ResHeader.status
                         });
                     }
@@ -260,7 +260,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             itemUUID = _groups[i].UUID.ToString(),
                             itemResult = "网络或系统错误",
                             itemReason = ResHeader.desc,
-                            cpcType = "创意",
+                            cpcType = "推广组",
                             itemCode = ResHeader.status
                         });
                     }
@@ -427,8 +427,35 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 var ResHeader = this._grpAPI.DeleteGroup(AuthHeader, deleteids.ToArray());
                 Log.Info("删除推广组：完成删除");
 
-                // There is no IsSystemFailure check here, unlike Add and Update. A batch-level
-                // code below 30 fails everything.
+                // A system failure rejects the whole batch, as in Add and Update, so nothing is
+                // removed locally.
+                if (ResHeader.IsSystemFailure)
+                {
+                    Log.Error("删除推广组:" + ResHeader.desc);
+
+                    for (int i = 0; i < _groups.Count; i++)
+                    {
+                        args.Failedlist.Add(new MUploadFailedResult()
+                        {
+                            itemName = _groups[i].GroupName,
+                            itemUUID = _groups[i].UUID.ToString(),
+                            itemResult = "网络或系统错误",
+                            itemReason = ResHeader.desc,
+                            cpcType = "推广组",
+                            itemCode = ResHeader.status
+                        });
+                    }
+
+                    args.CpcType = "推广组";
+                    args.FailedCount = _groups.Count;
+                    args.SuccessCount = 0;
+                    args.TotalCount = args.FailedCount + args.SuccessCount;
+                    OnCompleted(this, args);
+
+                    return;
+                }
+
+                // A batch-level code below 30 fails everything.
                 if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)
                 {
 
