@@ -69,6 +69,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         {
             UploadCompleteEventArgs args = new UploadCompleteEventArgs();
             int total_count = _inputStyleBinds.Count;
+            List<InputStyleBind> inputStyleBindsResults = new List<InputStyleBind>();
+            // The style ids of the requests the server answered.
+            List<long> answered = new List<long>();
             try
             {
                 //批量请求时，根据样式id批量新增
@@ -85,11 +88,11 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     dic_styleBindsByStyleId[o.StyleId].Add(o);
                 }
 
-                List<InputStyleBind> inputStyleBindsResults = new List<InputStyleBind>();
                 foreach (KeyValuePair<long, List<InputStyleBind>> pair in dic_styleBindsByStyleId)
                 {
                     var binds = Melrorix.Core.ApiModelConvert.MInputStyleBindToAInputStyleBind(pair.Value, true);
                     var response = serviceInputStyle.AddInputStylesBinds(AuthHeader, pair.Key, binds);
+                    answered.Add(pair.Key);
                     // A failure whose first code is below 30 is treated as rejecting the whole
                     // batch, so every bind in the group is recorded with that first message.
                     // Higher codes fall through to the per-item handling below. When IsFail is
@@ -177,12 +180,15 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
             catch (System.Net.WebException exp)
             {
-                // A network error fails every bind, including binds from groups that already
-                // succeeded before the exception, and none of them are written to the store.
+                // A network error fails every bind of the groups not answered, while binds that
+                // succeeded before the exception are written to the store (the failed ones of
+                // answered groups are already listed).
                 Log.Error("添加高级样式绑定失败:" + exp.ToString());
 
                 for (int i = 0; i < _inputStyleBinds.Count; i++)
                 {
+                    if (answered.Contains(_inputStyleBinds[i].StyleId))
+                        continue;
                     args.Failedlist.Add(
                         new MUploadFailedResult()
                         {
@@ -194,10 +200,13 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             itemCode = -1
                         });
                 }
+                if (inputStyleBindsResults.Count > 0)
+                    MyUploadService.UpdateInputStyleBindAfterUpload(DbKey, inputStyleBindsResults);
 
                 args.CpcType = "高级样式绑定";
-                args.FailedCount = total_count;
-                args.SuccessCount = 0;
+                args.FailedCount = total_count - inputStyleBindsResults.Count;
+                args.SuccessCount = inputStyleBindsResults.Count;
+                args.AddCount = inputStyleBindsResults.Count;
                 args.TotalCount = total_count;
                 OnCompleted(this, args);
             }
@@ -398,9 +407,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // delete receives those null slots rather than a filtered list.
                 inputStyleBindBusiness.DeleteInputStyleBind(DbKey, delete_binds);
                 args.CpcType = "高级样式绑定";
-                // Failures are counted from the server response, so a duplicate position counts
-                // twice here even though it was listed only once.
-                args.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                // Failures are counted from the recorded failure list, so a duplicate position
+                // counts once.
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _inputStyleBinds.Count;
                 args.DeleteCount = _inputStyleBinds.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
