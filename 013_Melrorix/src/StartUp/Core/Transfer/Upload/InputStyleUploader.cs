@@ -266,7 +266,10 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             resultlist.Add(_inputStyles[i]);
                             _inputStyles[i].Status = (StatusAll)data[i].checkStatus;
                             _inputStyles[i].AuditFailedReason = data[i].refuseReason;
-                            _inputStyles[i].PicList[0].PicCdnUrl = data[i].picUrl;
+                            if (_inputStyles[i].PicList.Count > 0)
+                            {
+                                _inputStyles[i].PicList[0].PicCdnUrl = data[i].picUrl;
+                            }
                         }
                     }
                     // Changed styles are saved with the extra flag set, while unchanged ones are
