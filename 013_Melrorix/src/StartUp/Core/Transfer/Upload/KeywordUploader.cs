@@ -50,6 +50,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         {
             var cpcs = ApiModelConvert.ModelKeywordToAddCpcType(_keyword).ToArray();
             var totalcount = _keyword.Count;
+            List<KeyWord> cpcHasUrl = null;
+            List<KeyWord> urlKWs = null;
             try
             {
                 Log.Info("关键词添加:开始添加");
@@ -92,9 +94,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     return;
                 }
                 List<AInputStyleApp> appUrlReqList = new List<AInputStyleApp>();
-                List<KeyWord> cpcHasUrl = new List<KeyWord>();
+                cpcHasUrl = new List<KeyWord>();
                 ServiceInputStyle urlServerPlugin = new ServiceInputStyle();
-                List<KeyWord> urlKWs = new List<KeyWord>();
+                urlKWs = new List<KeyWord>();
                 // Each added keyword ends in exactly one list: cpcHasUrl (no deep link, or deep
                 // link accepted), urlKWs (deep link still pending) or appUrlFailedKWs (deep link
                 // rejected). The counts below rely on this split being complete.
@@ -194,6 +196,32 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             catch (System.Net.WebException ex)
             {
                 ClientStateMonitor.AddException(ClientStateType.Upload, "添加关键词异常，" + ex.Status + ex.Message, ex);
+                if (urlKWs != null)
+                {
+                    // The keywords were already created; only the deep-link request failed.
+                    Log.Error("添加APP URL失败:" + ex.Message);
+                    foreach (var kw in urlKWs)
+                    {
+                        args.Failedlist.Add(new MUploadFailedResult()
+                        {
+                            itemName = kw.Name,
+                            itemUUID = kw.UUID.ToString(),
+                            itemResult = "网络异常",
+                            itemReason = ex.Message,
+                            cpcType = "关键词",
+                            itemCode = 100
+                        });
+                    }
+                    args.CpcType = "关键词";
+                    args.FailedCount = totalcount - cpcHasUrl.Count;
+                    args.SuccessCount = cpcHasUrl.Count;
+                    args.AddCount = cpcHasUrl.Count;
+                    args.TotalCount = totalcount;
+                    MyUploadService.UpdateKeywordCpcAfterUpload(DbKey, urlKWs);
+                    MyUploadService.UpdateKeywordAfterUpload(DbKey, cpcHasUrl);
+                    OnCompleted(this, args);
+                    return;
+                }
                 FailCompleted("添加", "网络异常", 100, ex.Message);
                 return;
             }
@@ -460,6 +488,11 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info("删除关键词：开始删除");
                 var ResHeader = _keywordAPI.DeleteCpc(AuthHeader, keywordIDs.ToArray());
                 Log.Info("删除关键词：完成删除");
+                if (ResHeader.IsSystemFailure)
+                {
+                    FailCompleted("删除", "网络或系统错误", ResHeader.status, ResHeader.desc);
+                    return;
+                }
                 // A whole-batch rejection (first code below 30) fails every keyword, and the local
                 // store is left unchanged.
                 if (CheckResHeader(ResHeader))
