@@ -76,8 +76,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
                 eventArgs.CpcType = Materials.ListComponentChName;
                 eventArgs.FailedCount = response.failures == null ? 0 : response.failures.Count;
-                eventArgs.SuccessCount = _shadows.Count;
-                eventArgs.DeleteCount = _shadows.Count;
+                eventArgs.SuccessCount = uuids.Count;
+                eventArgs.DeleteCount = uuids.Count;
                 eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;
                 // Unlike the common keyword uploader, this runs even when no ids survived, so it
                 // is called with an empty list.
