@@ -105,7 +105,10 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
                 }
                 //广播事件
-                this.OnCompleted(this, eventArgs);
+                if (OnCompleted != null)
+                {
+                    this.OnCompleted(this, eventArgs);
+                }
             }
             catch (WebException ex)
             {
@@ -119,7 +122,10 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             {
                 Log.Error(opType + "异常[Exception]", ex);
                 // Any other exception goes to OnRunTimeFailed instead of OnCompleted.
-                OnRunTimeFailed(this, new RuntimeFailedEventArgs { CpcType = this.TypeName, ErrMessage = ex.Message.ToString() });
+                if (OnRunTimeFailed != null)
+                {
+                    OnRunTimeFailed(this, new RuntimeFailedEventArgs { CpcType = this.TypeName, ErrMessage = ex.Message.ToString() });
+                }
             }
         }
 
