@@ -70,8 +70,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 materialStyleIds = _shadows.FindAll(r => r != null).Select(m => m.Id).ToList();
                 failedArgs.CpcType = TypeName;
                 failedArgs.FailedCount = response.failures == null ? 0 : response.failures.Count;
-                failedArgs.SuccessCount = _shadows.Count;
-                failedArgs.DeleteCount = _shadows.Count;
+                failedArgs.SuccessCount = materialStyleIds.Count;
+                failedArgs.DeleteCount = materialStyleIds.Count;
                 failedArgs.TotalCount = failedArgs.FailedCount + failedArgs.SuccessCount;
 
 
