@@ -295,9 +295,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 args.CpcType = TypeName;
                 args.FailedCount = res.failures == null ? 0 : res.failures.Count;
                 args.SuccessCount = this._materialStyles.Count;
-                // Deleted rows are counted in UpdateCount because the args set no separate delete
-                // count here.
-                args.UpdateCount = this._materialStyles.Count;
+                // Deleted rows are counted in DeleteCount.
+                args.DeleteCount = this._materialStyles.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
 
                 // 成功删除的行按UUID从本地删除
