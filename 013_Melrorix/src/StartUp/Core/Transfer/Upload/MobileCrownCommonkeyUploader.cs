@@ -152,10 +152,10 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // order.
                 _commonkeys = _commonkeys.FindAll(r => r != null).ToList();
                 args.CpcType = "移动皇冠通用词";
-                // Counts come from the failure list, not from Failedlist. With 5 sent and 2
+                // Counts come from Failedlist, one entry per failed item. With 5 sent and 2
                 // distinct failed positions, FailedCount is 2, SuccessCount is 3 and TotalCount is
                 // 5.
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _commonkeys.Count;
                 args.AddCount = _commonkeys.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -278,7 +278,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     args.CpcType = "移动皇冠通用词";
                     // Same counting as in Add. SuccessCount is what remains after failed slots are
                     // removed.
-                    args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                    args.FailedCount = args.Failedlist.Count;
                     args.SuccessCount = _commonkeys.Count;
                     args.UpdateCount = _commonkeys.Count;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -380,9 +380,32 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info($"删除移动皇冠通用词：开始删除");
                 var ResHeader = this._commonkeysAPI.DeleteIdea(AuthHeader, ids.ToArray(), MelrorixEnum.DeviceType.Mobile);
                 Log.Info($"删除移动皇冠通用词：完成删除");
+                if (ResHeader.IsSystemFailure)
+                {
+                    //API接口返回Header系统级报错，停止同步并结束
+                    Log.Error("删除移动皇冠通用词:" + ResHeader.desc);
+                    for (int i = 0; i < _commonkeys.Count; i++)
+                    {
+                        args.Failedlist.Add(new MUploadFailedResult
+                        {
+                            itemName = _commonkeys[i].Name,
+                            itemUUID = _commonkeys[i].UUID.ToString(),
+                            itemResult = "网络或系统错误",
+                            itemReason = ResHeader.desc,
+                            cpcType = "移动皇冠通用词",
+                            itemCode = ResHeader.status
+                        });
+                    }
+                    args.CpcType = "移动皇冠通用词";
+                    args.FailedCount = _commonkeys.Count;
+                    args.SuccessCount = 0;
+                    args.TotalCount = args.FailedCount + args.SuccessCount;
+                    OnCompleted(this, args);
+                    return;
+                }
                 // A first failure code below 30 rejects the whole batch, and nothing is removed
                 // locally.
-                if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)
+                else if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)
                 {
                     Log.Error("删除移动皇冠通用词失败:" + MyJson.SerializeObject(ResHeader.failures));
                     for (int i = 0; i < _commonkeys.Count; i++)
@@ -413,7 +436,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // table.
                 _commonkeys = _commonkeys.FindAll(r => r != null).ToList();
                 args.CpcType = "移动皇冠通用词";
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _commonkeys.Count;
                 args.DeleteCount = _commonkeys.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
