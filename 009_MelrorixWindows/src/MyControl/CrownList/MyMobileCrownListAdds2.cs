@@ -306,7 +306,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                         MyBaseTextBox inputtmp = (MyBaseTextBox)tmp;
                         if (inputtmp != null && !string.IsNullOrEmpty(inputtmp.Text))
                         {
-                            text0 += string.Format(CrownListFormatter, inputtmp.Text.Trim());
+                            text0 += string.Format(CrownListFormatter, inputtmp.Text.Trim().Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"));
                         }
                     }
                 }
