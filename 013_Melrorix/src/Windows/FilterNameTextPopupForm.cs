@@ -537,10 +537,10 @@ namespace Melrorix.Windows
                 int lastIndex = 0;
                 for (int i = 0; i < lines.Length; i++)
                 {
-                    // Lines are admitted while the list holds at most maxLinesCount entries, so it
-                    // can reach maxLinesCount + 1 (1001). Any later lines are dropped without
+                    // Lines are admitted while the list holds fewer than maxLinesCount entries, so
+                    // it keeps at most maxLinesCount (1000). Any later lines are dropped without
                     // notice.
-                    if (newLines.Count <= this.maxLinesCount)
+                    if (newLines.Count < this.maxLinesCount)
                     {
                         if (string.IsNullOrEmpty(lines[i]))
                         {
