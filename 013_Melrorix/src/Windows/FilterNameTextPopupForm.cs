@@ -198,9 +198,8 @@ namespace Melrorix.Windows
             Regex r = new Regex(@"\s+");
             foreach (string str in tbText.Lines)
             {
-                // A line holding only spaces still passes this test and becomes an empty string
-                // after trimming.
-                if (!string.IsNullOrEmpty(str))
+                // A line of only spaces is skipped like an empty line.
+                if (!string.IsNullOrWhiteSpace(str))
                     values.Add(r.Replace(str.TrimStart().TrimEnd(), " "));
             }
 

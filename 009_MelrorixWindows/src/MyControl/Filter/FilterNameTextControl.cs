@@ -26,7 +26,7 @@ namespace Melrorix.Windows.MyControl.Filter
             Regex m_re = new Regex(@"\s+");
             foreach (String text in tbText.Lines)
             {
-                if (!String.IsNullOrEmpty(text))
+                if (!String.IsNullOrWhiteSpace(text))
                 {
                     //去掉空格
                     list.Add(m_re.Replace(text.TrimStart().TrimEnd(), " "));
