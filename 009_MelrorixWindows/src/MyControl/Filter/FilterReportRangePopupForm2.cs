@@ -234,13 +234,15 @@ namespace Melrorix.Windows.MyControl.Filter
                         showText = string.Format(" <={0} ", numberSetting.FirstOrMin);
                         numberSetting.Condition = SearchSign.LessEqual;
                     }
-                    else
-                    {
-                        return;
-                    }
                 }
             }
             else
+            {
+                return;
+            }
+
+            // A box holding only "." gives no value, and with no bound left nothing is raised.
+            if (string.IsNullOrEmpty(numberSetting.FirstOrMin))
             {
                 return;
             }

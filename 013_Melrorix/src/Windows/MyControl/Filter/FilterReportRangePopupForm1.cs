@@ -222,6 +222,9 @@ namespace Melrorix.Windows.MyControl.Filter
                 return;
             }
 
+            if (string.IsNullOrEmpty(condition.FirstOrMin))
+                return;
+
             // The filter is stored under ColName, the key InitializeFilterInformation reads back
             // on the next open, while the condition itself uses DBField.
             IFilter filter = new NumberFilter(condition,tabType);

@@ -190,6 +190,11 @@ namespace Melrorix.Windows.MyControl.Filter
                 return;
             }
 
+            if (string.IsNullOrEmpty(number.FirstOrMin))
+            {
+                return;
+            }
+
             // The filter is keyed by ColName, the same key InitializeFilterInformation looks up,
             // while the Number uses DBField as its column.
             IFilter filter = new NumberFilter(number, tabType);
