@@ -27,11 +27,11 @@ namespace Melrorix.Windows.MyControl.Filter
             BaseFilter filter = null;
             string description = string.Empty;
             // 出价范围处理
-            if (!string.IsNullOrEmpty(currentControl.LowPrice) || !string.IsNullOrEmpty(currentControl.HighPrice))
+            if (!string.IsNullOrEmpty(currentControl.ConvertPrice(currentControl.LowPrice)) || !string.IsNullOrEmpty(currentControl.ConvertPrice(currentControl.HighPrice)))
             {
                 Number numFilterItem = new Number();
                 numFilterItem.ColName = "Price";
-                if (string.IsNullOrEmpty(currentControl.LowPrice))
+                if (string.IsNullOrEmpty(currentControl.ConvertPrice(currentControl.LowPrice)))
                 {
                     numFilterItem.Condition = SearchSign.小于等于;
                     string high = currentControl.ConvertPrice(currentControl.HighPrice);
@@ -43,7 +43,7 @@ namespace Melrorix.Windows.MyControl.Filter
                         description = string.Format("{0} {1} ", "<=", numFilterItem.FirstOrMin);
                     }
                 }
-                else if (string.IsNullOrEmpty(currentControl.HighPrice))
+                else if (string.IsNullOrEmpty(currentControl.ConvertPrice(currentControl.HighPrice)))
                 {
                     numFilterItem.Condition = SearchSign.大于等于;
                     string low = currentControl.ConvertPrice(currentControl.LowPrice);
@@ -68,8 +68,6 @@ namespace Melrorix.Windows.MyControl.Filter
                         numFilterItem.SecondOrMax = high;
                     }
 
-                    // When one side converts to empty, the summary still shows the dash with that
-                    // side blank.
                     description = string.Format("{0}-{1} ", low, high);
                 }
 
