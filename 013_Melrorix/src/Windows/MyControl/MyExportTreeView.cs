@@ -145,6 +145,8 @@ namespace Melrorix.Windows.MyControl
                 aDbkey = new DBKey() { Type = DBType.User, Key = _accountid.ToString() };
                 _account = BAccount.GetAccountByAccountId(aDbkey, _accountid);
             }
+            else if (aDbkey == null)
+                aDbkey = new DBKey() { Type = DBType.User, Key = _accountid.ToString() };
         }
 
         public void Loading()
@@ -153,7 +155,7 @@ namespace Melrorix.Windows.MyControl
 
             if (_account == null || _account.AccountID != _accountid)
             {
-                // aDbkey must already exist, which means Load must have taken the branch above.
+                // aDbkey is created in Load, whether or not AccountId was set before it.
                 aDbkey.Key = _accountid.ToString();
                 _account = RENNOTIA.Bll.BAccount.GetAccountByAccountId(aDbkey, _accountid);
             }
