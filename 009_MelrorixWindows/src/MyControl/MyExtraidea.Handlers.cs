@@ -599,7 +599,12 @@ namespace Melrorix.Windows.MyControl
             byte[] bytes = System.Text.Encoding.Default.GetBytes(textBox.Text);
             if (textBox.MaxLength > 0 && bytes.Length > textBox.MaxLength)
             {
-                textBox.Text = System.Text.Encoding.Default.GetString(bytes, 0, textBox.MaxLength);
+                string cutText = textBox.Text;
+                while (cutText.Length > 0 && System.Text.Encoding.Default.GetByteCount(cutText) > textBox.MaxLength)
+                {
+                    cutText = cutText.Substring(0, cutText.Length - 1);
+                }
+                textBox.Text = cutText;
                 textBox.SelectionStart = textBox.Text.Length;
             }
         }
