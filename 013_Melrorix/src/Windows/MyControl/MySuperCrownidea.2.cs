@@ -57,7 +57,7 @@ namespace Melrorix.Windows.MyControl
             /// </remarks>
             ///<remarks>为了保证创意选择项只是最后添加的那一个，此处重新获得状态和表区域</remarks>
 
-             MSuperCrownidea extraidea = BSuperCrownidea.GetExtraideaByID(this.aDbkey, selectedUuids[0]);            if (String.IsNullOrEmpty(description)) { description = extraidea.Description; pause = extraidea.Pause; onlineType = extraidea.Tag; status = extraidea.Status; pic = extraidea.PicList[0].Pic; picUrl = extraidea.PicList[0].PicUrl; }//default value
+             MSuperCrownidea extraidea = BSuperCrownidea.GetExtraideaByID(this.aDbkey, selectedUuids[0]);            if (String.IsNullOrEmpty(description)) { description = extraidea.Description; pause = extraidea.Pause; onlineType = extraidea.Tag; status = extraidea.Status; bool hasPic = extraidea.PicList != null && extraidea.PicList.Count > 0; pic = hasPic ? extraidea.PicList[0].Pic : string.Empty; picUrl = hasPic ? extraidea.PicList[0].PicUrl : string.Empty; }//default value
             // The "different" flags are only computed for multiple selections. Each one compares
             // the selection against the value read from the first item.
             if (selectedUuids.Count > 1)
@@ -75,7 +75,7 @@ namespace Melrorix.Windows.MyControl
             //超级皇冠创意状态
             MyControlDelegate.Control_Text(lbStatus, isStatusDifferent ? iDifferent : ModelService.SuperCrownideaValue.StatusStr(onlineType, MyTools.MyToInt32(status)));
             //超级皇冠创意图片
-            MyControlDelegate.Control_Text(tbPicUrl, isPicDifferent ? iDifferent : (extraidea.PicList[0].PicUrl!=null? extraidea.PicList[0].PicUrl : ""));
+            MyControlDelegate.Control_Text(tbPicUrl, isPicDifferent ? iDifferent : (picUrl!=null? picUrl : ""));
             // The picture, button and picPath are updated on the UI thread. With several items
             // selected the picture is cleared, and picPath stays empty so no single file is
             // referred to.
@@ -493,9 +493,8 @@ namespace Melrorix.Windows.MyControl
             }
             #endregion
 
-            // IsRecovLoading holds the value set by the last item processed in the restore. When
-            // it is true, rows were removed and the grid is reloaded; otherwise it is only
-            // redrawn.
+            // IsRecovLoading is true when the restore removed rows (any new or unknown item), and
+            // the grid is then reloaded; otherwise it is only redrawn.
             if (this.IsRecovLoading)
             {
                 this.Loading();
@@ -569,7 +568,7 @@ namespace Melrorix.Windows.MyControl
                         {
                             BSuperCrownidea.bindingDataKey.Remove(extraidea.Extraideauuid);
                         }
-                        this.IsRecovLoading = false;
+                        this.IsRecovLoading = oldOnlineTypeNewsUuids.Count > 0;
                         #endregion
                         break;
                     case OnlineType.Unknow:
