@@ -788,6 +788,24 @@ namespace Melrorix.Tests.Windows.Tabs
             });
         }
 
+        /// <summary>
+        /// 高级筛选 opens on the temporary template when the account's template is no longer in the file (renamed or deleted).
+        /// </summary>
+        [Fact]
+        public void FilterTemplateForm_OpensWhenTheAccountsTemplateIsGone()
+        {
+            RunSta(() =>
+            {
+                BAccount.FilterTemplate = new RENNOTIA.Bll.Filter.FilterTemplate { Name = "已删除的模板" };
+                var form = new Melrorix.Windows.MyControl.Filter.FilterTemplateForm { FieldName = "Cpc", SearchType = EMAdvanceSearchType.Keyword };
+                form.Show();
+                Application.DoEvents();
+                BAccount.FilterTemplate = null;
+                Assert.Equal("临时模板", Field<ComboBox>(form, "cb_Template").Text);
+                form.Dispose();
+            });
+        }
+
         [Fact]
         public void Plan_BudgetFilterNarrowsTheGrid()
         {
