@@ -100,5 +100,35 @@ namespace Melrorix.Tests.Windows.Tabs
                 });
             }
         }
+
+        /// <summary>
+        /// Selecting a PC idea that has no picture fills the edit area with a blank picture URL.
+        /// </summary>
+        [Fact]
+        public void SelectingAnIdeaWithoutAPicture_FillsTheEditArea()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8000074);
+                BSuperCrownidea.Insert(key, new List<MSuperCrownidea> { new MSuperCrownidea { Extraideauuid = BSuperCrownidea.NewUUID(key), ExtraideaId = 42, Planuuid = "p1", CpcPlanId = 11,
+                    Groupuuid = "g1", GroupId = 21, DeviceType = (int)DeviceType.PC, Style = SuperCrownideaStyle.NormalStyle, Tag = OnlineType.None, Description = "鲜花速递当日送达",
+                    DescriptionBackup = "鲜花速递当日送达", SubchainList = new List<MSuperCrownideaSubchain>() } });
+                MyApplication.EditModel = new MyEdit();
+                MyApplication.C_TabBar = new TabControlBar { Dock = DockStyle.Top };
+                MySuperCrownidea tab = MyApplication.C_PCSuperCrownidea = new MySuperCrownidea { Dock = DockStyle.Fill };
+                var grid = (DataGridView)tab.Controls.Find("myDGV_superCrownidea", true)[0];
+                Form form = TabAccount.Show(tab);
+                form.Controls.Add(MyApplication.C_TabBar);
+                MyApplication.C_Account.LoadingMain();
+                tab.Loading();
+                WaitFor(() => grid.RowCount == 1);
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                Application.DoEvents();
+                Assert.Equal(string.Empty, tab.Controls.Find("tbPicUrl", true)[0].Text);
+                grid.ClearSelection();
+                form.Dispose();
+            });
+        }
     }
 }
