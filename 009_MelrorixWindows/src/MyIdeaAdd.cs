@@ -477,13 +477,13 @@ namespace Melrorix.Windows
         {
             TextBox tb = (TextBox)sender;
             // Only controls whose Name ends in "Url" are completed, which covers all four URL
-            // boxes. The prefix is added to the untrimmed text.
+            // boxes. The prefix is added to the trimmed, space-replaced text.
             if (tb.Name.EndsWith("Url"))
             {
                 String tempText = MyTools.ReplaceSpace(tb.Text.Trim());
                 if (!string.IsNullOrEmpty(tempText) && !tempText.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) && !tempText.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL))
                 {
-                    tempText = CpcConstants.HTTP_URL_PROTOCOL + tb.Text;
+                    tempText = CpcConstants.HTTP_URL_PROTOCOL + tempText;
                     tb.Text = tempText;
                 }
             }
