@@ -412,6 +412,8 @@ namespace Melrorix.Windows
                             label_Warning.Text = string.Format("图片尺寸不等于{0}*{1}像素，请重新上传。", imgWidth, imgHeight);
                             panel_warning.Show();
                             picShowBox.ImageLocation = null;
+                            SetMobileSupercrownideaViewHtml();
+                            deletePicButton.Visible = false;
                         }
                     }
                 }
@@ -427,6 +429,7 @@ namespace Melrorix.Windows
                     if (img != null) { img.Dispose(); }
                 }
             }
+            opep.Dispose();
         }
 
         /// <summary>
@@ -575,12 +578,11 @@ namespace Melrorix.Windows
             {
                 string url = MyTools.ReplaceSpace(tb.Text.Trim());
                 // On leaving an address box, an entry without an http or https prefix gets the
-                // http prefix, but the prefix is put before the original text, not the trimmed and
-                // space-cleaned value that was tested.
+                // http prefix, put before the trimmed and space-cleaned value that was tested.
                 if (!string.IsNullOrEmpty(url) && !url.StartsWith(CpcConstants.HTTP_URL_PROTOCOL)
                                                && !url.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL))
                 {
-                    url = CpcConstants.HTTP_URL_PROTOCOL + tb.Text;
+                    url = CpcConstants.HTTP_URL_PROTOCOL + url;
                     tb.Text = url;
                 }
             }
