@@ -2064,10 +2064,9 @@ namespace Melrorix.Core
             RENNOTIA.API.Melrorix.Request.Account.AccountInfoType result = item;
             if (account.ExcludeIpsTag == ColumnState.Change)
             {
-                // When the excluded IPs change, a null array, an empty first entry, or a first
-                // entry that is the literal text [""] is sent as "$". Only index 0 is checked. An
-                // empty non-null array would throw IndexOutOfRangeException here.
-                if (result.excludeIps == null || String.IsNullOrEmpty(result.excludeIps[0]) || result.excludeIps[0].Equals("[\"\"]"))
+                // When the excluded IPs change, a null or empty array, an empty first entry, or a
+                // first entry that is the literal text [""] is sent as "$". Only index 0 is checked.
+                if (result.excludeIps == null || result.excludeIps.Length == 0 || String.IsNullOrEmpty(result.excludeIps[0]) || result.excludeIps[0].Equals("[\"\"]"))
                 {
                     result.excludeIps = new string[] { "$" };
                 }
