@@ -1480,7 +1480,7 @@ namespace Melrorix.Windows
                 aModelGroupToAdd.LocalState = RENNOTIA.Bll.ModelService.GroupValue.Validate(aModelGroupToAdd);
                 aRepTags.Add(aModelGroup.RepeatTag.ToString());
                 //更新重复标记
-                aModelGroupToAdd.RepeatTag = RENNOTIA.Bll.ModelService.GroupValue.GetGroupRepeatTag(aModelGroupToAdd.Groupuuid, aModelGroupToAdd.GroupName);
+                aModelGroupToAdd.RepeatTag = RENNOTIA.Bll.ModelService.GroupValue.GetGroupRepeatTag(aModelGroupToAdd.Planuuid, aModelGroupToAdd.GroupName);
 
                 // A duplicate name overrides the validator's result, so a name that is valid but
                 // taken still shows INVALID_ADGROUP_UNIQUE_IN_ACCOUNTER.
