@@ -951,7 +951,7 @@ namespace Melrorix.Windows
                 mrBatchSizes.Add(listModel.Count);
                 // Runs on a pool worker. With the pool capped in the constructor, at most that
                 // many batches of this step work at once.
-                ThreadPool.QueueUserWorkItem(doGroupDelete, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doGroupDelete), param);
             }
             // Waits in queue order, not completion order. Counts and progress advance per batch
             // after its wait. With 3 batches the reports are 33, 66 and 100 (integer division of
@@ -959,6 +959,7 @@ namespace Melrorix.Windows
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 groupUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1031,11 +1032,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doGroupUpdate, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doGroupUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 groupUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1105,11 +1107,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doGroupAdd, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doGroupAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 groupUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1156,11 +1159,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doKeyWordDelete, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doKeyWordDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 // keywordUploadCount carries over from one keyword step to the next, so the
                 // isFirst test in later keyword steps sees every keyword counted so far.
                 keywordUploadCount += mrBatchSizes[i];
@@ -1205,7 +1209,7 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doKeyWordUpload, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doKeyWordUpload), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
@@ -1258,11 +1262,12 @@ namespace Melrorix.Windows
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
 
-                ThreadPool.QueueUserWorkItem(doKeyWordAdd, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doKeyWordAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 keywordUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1308,11 +1313,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doShadowIdeaDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doShadowIdeaDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 // This count is shown as the shadow success figure with nothing subtracted, since
                 // doShadowIdeaDelete attaches no failure handler.
                 ideaShadowUploadCount += mrBatchSizes[i];
@@ -1358,11 +1364,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doIdeaDelete, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doIdeaDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 ideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1404,11 +1411,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doIdeaUpdate, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doIdeaUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 ideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1451,11 +1459,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doIdeaAdd, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doIdeaAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 ideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1501,11 +1510,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doExtraIdeaDelete, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doExtraIdeaDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 exideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1547,11 +1557,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doExtraIdeaUpdate, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doExtraIdeaUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 exideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1594,11 +1605,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(doExtraIdeaAdd, param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doExtraIdeaAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 exideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1647,11 +1659,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doPcShadowCrownCommonkeyDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doPcShadowCrownCommonkeyDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 pcShadowCrownCommonKeyUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1696,11 +1709,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doPcCrownCommonkeyDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doPcCrownCommonkeyDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 pcCrownCommonKeyUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1745,11 +1759,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doPcCrownCommonkeyUpdate), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doPcCrownCommonkeyUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 pcCrownCommonKeyUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1797,11 +1812,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(list.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doPcCrownCommonkeyAdd), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doPcCrownCommonkeyAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 pcCrownCommonKeyUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1845,11 +1861,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileShadowCrownCommonkeyDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileShadowCrownCommonkeyDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileShadowCrownCommonKeyUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1893,11 +1910,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileCrownCommonkeyDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileCrownCommonkeyDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileCrownCommonKeyUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1941,11 +1959,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileCrownCommonkeyUpdate), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileCrownCommonkeyUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileCrownCommonKeyUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -1990,11 +2009,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileCrownCommonkeyAdd), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileCrownCommonkeyAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileCrownCommonKeyUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2040,11 +2060,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doPCShadowCrownListDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doPCShadowCrownListDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 pcShadowCrownListUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2088,11 +2109,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doPCCrownListDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doPCCrownListDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 pcCrownListUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2136,11 +2158,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doPCCrownListUpdate), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doPCCrownListUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 pcCrownListUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2184,11 +2207,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doPCCrownListAdd), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doPCCrownListAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 pcCrownListUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2232,11 +2256,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileShadowCrownListDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileShadowCrownListDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileShadowCrownListUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2281,11 +2306,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileCrownListDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileCrownListDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileCrownListUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2329,11 +2355,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileCrownListUpdate), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileCrownListUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileCrownListUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2378,11 +2405,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileCrownListAdd), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileCrownListAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileCrownListUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2429,11 +2457,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doShadowPCSuperCrownIdeaDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doShadowPCSuperCrownIdeaDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 superShadowCrownIdeaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2477,11 +2506,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doSuperCrownideaDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doSuperCrownideaDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 supercrownideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2524,11 +2554,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doSuperCrownideaUpdate), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doSuperCrownideaUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 supercrownideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2573,11 +2604,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doSuperCrownideaAdd), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doSuperCrownideaAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 supercrownideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2620,11 +2652,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doShadowMobileSuperCrownIdeaDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doShadowMobileSuperCrownIdeaDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileShadowSuperCrownIdeaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2669,11 +2702,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileSuperCrownideaDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileSuperCrownideaDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileSupercrownideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2716,11 +2750,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileSuperCrownideaUpdate), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileSuperCrownideaUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileSupercrownideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2764,11 +2799,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileSuperCrownideaAdd), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileSuperCrownideaAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileSupercrownideaUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2812,11 +2848,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doSuperCrownkeywordDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doSuperCrownkeywordDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 supercrownkeywordUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2859,11 +2896,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doSuperCrownkeywordUpdate), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doSuperCrownkeywordUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 supercrownkeywordUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2906,11 +2944,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doSuperCrownkeywordAdd), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doSuperCrownkeywordAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 supercrownkeywordUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -2954,11 +2993,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileSuperCrownkeywordDelete), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileSuperCrownkeywordDelete), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileSupercrownkeywordUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -3001,11 +3041,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileSuperCrownkeywordUpdate), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileSuperCrownkeywordUpdate), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileSupercrownkeywordUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -3048,11 +3089,12 @@ namespace Melrorix.Windows
                 param.mrEvent = new ManualResetEvent(false);
                 mrEvents.Add(param.mrEvent);
                 mrBatchSizes.Add(listModel.Count);
-                ThreadPool.QueueUserWorkItem(new WaitCallback(doMobileSuperCrownkeywordAdd), param);
+                ThreadPool.QueueUserWorkItem(SetOnFailure(doMobileSuperCrownkeywordAdd), param);
             }
             for (int i = 0; i < mrEvents.Count; i++)
             {
                 mrEvents[i].WaitOne();
+                mrEvents[i].Close();
                 mobileSupercrownkeywordUploadCount += mrBatchSizes[i];
                 backWorker.ReportProgress((i + 1) * 100 / mrEvents.Count);
             }
@@ -3063,6 +3105,33 @@ namespace Melrorix.Windows
 
         #region 线程响应方法
 
+
+        /// <summary>
+        /// Wraps a batch callback for the pool: an uploader call that throws is logged and the
+        /// batch's event set, so the step's WaitOne does not block for ever.
+        /// </summary>
+        private WaitCallback SetOnFailure(WaitCallback callback)
+        {
+            return obj =>
+            {
+                try
+                {
+                    callback(obj);
+                }
+                catch (Exception error)
+                {
+                    if (MyApplication.logError.IsErrorEnabled)
+                    {
+                        MyApplication.logError.Error("上传错误：", error);
+                    }
+                    UploadParam param = obj as UploadParam;
+                    if (param != null)
+                    {
+                        param.mrEvent.Set();
+                    }
+                }
+            };
+        }
 
         /// <summary>
         /// Pool callback for one group batch. The null check covers only the group list; the child
@@ -3082,8 +3151,9 @@ namespace Melrorix.Windows
                 uploader.OnFailed += GroupUploader_OnFailed;
                 uploader.Add();
 
-                // This Set is the only signal the waiting step receives. Any path that leaves the
-                // method without reaching it keeps that step's WaitOne blocked.
+                // This Set is the only signal the waiting step receives. Any path that returns
+                // without reaching it keeps that step's WaitOne blocked; SetOnFailure sets it when
+                // the call throws.
                 param.mrEvent.Set();
             }
         }
