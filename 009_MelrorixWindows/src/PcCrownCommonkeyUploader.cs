@@ -133,6 +133,10 @@ namespace Melrorix.Windows
                 }
                 // This compacts out the items marked null above. From here on, _commonkeys holds
                 // only the items the service did not reject, and they are counted as successes.
+                // A returned array that still holds an entry for every item sent loses the failed
+                // ones the same way, so the pairing by position below stays with the right items.
+                if (commonkeysTypeAdd != null && commonkeysTypeAdd.Length == _commonkeys.Count)
+                    commonkeysTypeAdd = commonkeysTypeAdd.Where((t, idx) => _commonkeys[idx] != null).ToArray();
                 _commonkeys = _commonkeys.FindAll(r => r != null).ToList();
                 completeargs.CpcType = "计算机皇冠通用词";
                 // The failed count is the number of distinct items that failed.
@@ -248,6 +252,9 @@ namespace Melrorix.Windows
                     }
                     //移除错误信息的关键词
                 }
+                // As in Add: a returned array with an entry for every item sent loses the failed ones.
+                if (commonkeysTypeAdd != null && commonkeysTypeAdd.Length == _commonkeys.Count)
+                    commonkeysTypeAdd = commonkeysTypeAdd.Where((t, idx) => _commonkeys[idx] != null).ToArray();
                 _commonkeys = _commonkeys.FindAll(r => r != null).ToList();
                 completeargs.CpcType = "计算机皇冠通用词";
                 completeargs.FailedCount = completeargs.Failedlist.Count;
