@@ -99,7 +99,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                         RetArgs.Failedlist.Add(new MUploadFailedResult
                         {
                             itemName = "",
-                            itemUUID = _commonLists[i].Groupuuid.ToString(),
+                            itemUUID = _commonLists[i].UUID.ToString(),
                             itemResult = "校验不通过",
                             itemReason = ResHeader.failures[0].message,
                             cpcType = "计算机皇冠列表",
