@@ -112,6 +112,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // batch positions that were sent and marks failures by nulling them.
                 AddFailedList(ucca, ResHeader);
                 list = ResHeader.data.crownCommonKeyList;
+                // A returned list with an entry for every item sent loses the failed ones, as _commonkeys does below.
+                if (list != null && list.Length == _commonkeys.Count)
+                    list = list.Where((t, idx) => _commonkeys[idx] != null).ToArray();
                 // After this filter the list holds only successful items, in their original order,
                 // which the positional pairing in DealUpdateCrownCommonKeywordAfterAdd depends on.
                 _commonkeys = _commonkeys.FindAll(r => (r != null)).ToList();
@@ -280,6 +283,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // The returned list is paired by position with the items left after the null
                 // filter.
                 list = ResHeader.data.crownCommonKeyList;
+                // A returned list with an entry for every item sent loses the failed ones, as _commonkeys does below.
+                if (list != null && list.Length == _commonkeys.Count)
+                    list = list.Where((t, idx) => _commonkeys[idx] != null).ToArray();
                 // The null filter must follow AddFailedList, because that method marks failures by
                 // nulling slots.
                 _commonkeys = _commonkeys.FindAll(r => (r != null)).ToList();
