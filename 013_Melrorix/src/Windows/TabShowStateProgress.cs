@@ -186,12 +186,12 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
-        /// The completion callback runs before the window closes. Errors thrown by iDoWork are not
-        /// checked here, and the window still closes.
+        /// The completion callback runs before the window closes, and only when iDoWork succeeded;
+        /// an error thrown by iDoWork is thrown again once the window has closed.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (this.iRunWorkerCompleted != null)
+            if (e.Error == null && this.iRunWorkerCompleted != null)
             {
                 this.iRunWorkerCompleted.Invoke();
             }
@@ -204,6 +204,10 @@ namespace Melrorix.Windows
             else
             {
                 this.MyHide();
+            }
+            if (e.Error != null)
+            {
+                throw new System.Reflection.TargetInvocationException(e.Error);
             }
         }
 
