@@ -15,6 +15,8 @@ namespace Melrorix.StartUp
     {
         public AutoResetEvent BeginSaveEvent { get; private set; }
         private List<Thread> downloadThreads = new List<Thread>();
+        private readonly object _threadLock = new object();
+        private volatile bool _cancelled;
 
         private List<UpdateQuliatyStatusBase> _qualityStatuss = new List<UpdateQuliatyStatusBase>();
 
@@ -63,11 +65,16 @@ namespace Melrorix.StartUp
         void Run()
         {
             TraceFramework.TraceUtil.TracePerformanceStart("UpdateQuliaty");
-            foreach (UpdateQuliatyStatusBase q in _qualityStatuss)
+            lock (_threadLock)
             {
-                var thread = new Thread(q.BatchUpdateStatus) { IsBackground = true };
-                thread.Start();
-                downloadThreads.Add(thread);
+                foreach (UpdateQuliatyStatusBase q in _qualityStatuss)
+                {
+                    if (_cancelled)
+                        return;
+                    var thread = new Thread(q.BatchUpdateStatus) { IsBackground = true };
+                    thread.Start();
+                    downloadThreads.Add(thread);
+                }
             }
 
             // Called after the workers start, so early progress updates may arrive before the
@@ -77,17 +84,25 @@ namespace Melrorix.StartUp
             WaitHandle[] waitHandles = _qualityStatuss.Select(r => r.CompleteEvent).ToArray();
             // Waits on every CompleteEvent at once; WaitAll accepts at most 64 handles, so no more
             // than 64 updaters can be registered.
-            WaitHandle.WaitAll(waitHandles);
+            // Aborted workers never signal, so the wait gives up once Cancel has run.
+            while (!WaitHandle.WaitAll(waitHandles, 100))
+            {
+                if (_cancelled)
+                    return;
+            }
             TraceFramework.TraceUtil.TracePerformanceOver("UpdateQuliaty");
             OnComplete(GetEnumDescription(typeof(EnumUpdateQualityProgressType), EnumUpdateQualityProgressType.TotalComplete));
 
-            foreach (Thread dl in downloadThreads)
+            lock (_threadLock)
             {
-                // Each worker has already set its CompleteEvent by this point, so the abort only
-                // affects threads still running after that.
-                dl.Abort();
+                foreach (Thread dl in downloadThreads)
+                {
+                    // Each worker has already set its CompleteEvent by this point, so the abort only
+                    // affects threads still running after that.
+                    dl.Abort();
+                }
+                downloadThreads.Clear();
             }
-            downloadThreads.Clear();
         }
         /// <summary>
         /// 合并各个线程的回调事件，以 增加/减少 进度条
@@ -162,16 +177,20 @@ namespace Melrorix.StartUp
             return string.Empty;
         }
         /// <summary>
-        /// Aborts the workers without setting their completion events, so a Run still waiting on
-        /// them does not return.
+        /// Aborts the workers without setting their completion events; a Run still starting or
+        /// waiting on them stops without completing.
         /// </summary>
         public override bool Cancel()
         {
-            foreach (var dl in downloadThreads)
+            lock (_threadLock)
             {
-                dl.Abort();
+                _cancelled = true;
+                foreach (var dl in downloadThreads)
+                {
+                    dl.Abort();
+                }
+                downloadThreads.Clear();
             }
-            downloadThreads.Clear();
             return true;
 
         }
