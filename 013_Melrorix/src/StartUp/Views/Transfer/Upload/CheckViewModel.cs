@@ -234,8 +234,6 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
         private void Bgworker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
 
-            // An account that fails is not counted in total_Failed, so an account-only failure
-            // does not show the failure label. Its dependents do raise total_Failed.
             BtnNext.IsEnabled = total_Success > 0;
             
             LblLoading.Content = "检查完成";
@@ -301,6 +299,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                         // When the account is added here, every plan, group, material and binding
                         // below is marked failed with "account error", whatever its own state.
                         _failedAccountUUIDs.Add(account.UUID);
+                        total_Failed++;
                         newRow.FailedCount++;
                         _checkFailedModels.Add(new MCheckFailedModel { type = newRow.CpcType, name = account.AccountName, Failcode = (int)account.LocalState });
                     }
