@@ -267,6 +267,8 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
             int selectedCount = 0;
             planUUids.Clear();
             IfUploadMaterialStyleTypes = new List<MaterialType>();
+            // Taken from the check state of the "高级样式" child, as the material types are.
+            IfUploadInputStyle = false;
             foreach (PlanTreeNode rootNode in Plans)
             {
                 if (rootNode.Nodes.Count > 0) rootNode.IsExpanded = true;
@@ -291,7 +293,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                             switch (node.Text)
                             {
                                 case "高级样式":
-                                    IfUploadInputStyle = rootNode.IsChecked;
+                                    IfUploadInputStyle = true;
                                     break;
                                 case "子链":
                                     IfUploadMaterialStyleTypes.Add(MaterialType.子链);
