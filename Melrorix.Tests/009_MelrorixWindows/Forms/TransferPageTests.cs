@@ -160,6 +160,30 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void UploadDialogsBackFromACheckWithNothingToSendLetsNextBePressedAgain()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                client.SeedDownloaded();
+                // 确定 on the plan tree, the check ends with nothing to send (发布更新 stays off), then 上一步.
+                Assert.Equal(new[] { true, false, true }, client.UploadDialogNextCheckBack());
+            });
+        }
+
+        [Fact]
+        public void UploadDialogsCheckOfAChangedKeywordLetsItBePublished()
+        {
+            InClient(client =>
+            {
+                client.Seed();
+                client.SeedDownloaded();
+                client.ChangePrice(110111, 4.4);
+                Assert.Equal(new[] { true, true, true }, client.UploadDialogNextCheckBack());
+            });
+        }
+
+        [Fact]
         public void DownloadedGroupsRenamePauseAndNegativesReachThePlatform()
         {
             JObject account = standIn.Store.FindAccount("8000001");
@@ -961,6 +985,29 @@ namespace Melrorix.Tests.Windows.Forms
                 uploadedRows = ((DataGridView)upload.Controls.Find("DGV_Upload", true)[0]).Rows.Cast<DataGridViewRow>()
                     .Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + "/" + r.Cells[2].Value + "/" + r.Cells[3].Value).ToArray();
                 return uploaded;
+            }
+        }
+
+        /// <summary>UploadForm as 上传更新 opens it: whether 确定 is enabled on the plan tree, whether 发布更新 is when the check has ended, and whether 确定 is after 上一步.</summary>
+        public bool[] UploadDialogNextCheckBack()
+        {
+            BAccount.CurrentAdType = MelrorixAdTypes.CPCAD;
+            using (var form = new UploadForm())
+            {
+                form.Show();
+                Func<string, Button> button = name => (Button)typeof(UploadForm).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                Application.DoEvents();
+                bool[] enabled = new bool[3];
+                enabled[0] = button("btn_next").Enabled;
+                button("btn_next").PerformClick();
+                var check = (Check)typeof(UploadForm).GetField("checkForm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                bool ended = false;
+                check.completeloading += count => ended = true;
+                WaitFor(() => ended);
+                enabled[1] = button("btn_next").Enabled;
+                button("btn_pre").PerformClick();
+                enabled[2] = button("btn_next").Enabled;
+                return enabled;
             }
         }
 
