@@ -165,7 +165,9 @@ namespace Melrorix.Windows {
 
 			// An OK result from the splash ends construction here. The notify timer,
 			// InitializeComponent and every MyApplication page are then never set up.
-			if (logo.ShowDialog(this) == DialogResult.OK)
+			DialogResult logoResult = logo.ShowDialog(this);
+			logo.Dispose();
+			if (logoResult == DialogResult.OK)
 				return;
 
 			Visible = false;
