@@ -288,13 +288,15 @@ namespace Melrorix.StartUp.Views.BigImage
                         return;
                     }
                     //判断尺寸
-                    System.Drawing.Image image = System.Drawing.Image.FromFile(ofd.FileName);
-                    // The size must be exactly 800×267; nothing is scaled.
-                    if (image.Height != IMG_HEIGHT || image.Width != IMG_WIDTH)
+                    using (System.Drawing.Image image = System.Drawing.Image.FromFile(ofd.FileName))
                     {
-                        string msg = $"图片不等于{IMG_WIDTH}*{IMG_HEIGHT}，请重新导入。";
-                        ShowWarningMessage(msg);
-                        return;
+                        // The size must be exactly 800×267; nothing is scaled.
+                        if (image.Height != IMG_HEIGHT || image.Width != IMG_WIDTH)
+                        {
+                            string msg = $"图片不等于{IMG_WIDTH}*{IMG_HEIGHT}，请重新导入。";
+                            ShowWarningMessage(msg);
+                            return;
+                        }
                     }
 
                     //本地图片文件

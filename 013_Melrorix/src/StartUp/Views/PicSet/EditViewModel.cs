@@ -311,13 +311,15 @@ namespace Melrorix.StartUp.Views.PicSet
                         ShowWarningMessage(warningMessage);
                         return;
                     }
-                    System.Drawing.Image imgFirst = System.Drawing.Image.FromFile(openFileDialog.FileName);
-                    // Both sides must match exactly. Scaled or cropped images are rejected here.
-                    if (imgFirst.Height != imgHeight || imgFirst.Width != imgWidth)
+                    using (System.Drawing.Image imgFirst = System.Drawing.Image.FromFile(openFileDialog.FileName))
                     {
-                        var warningMessage = String.Format("图片不等于{0}*{1}，请重新导入。", imgWidth, imgHeight);
-                        ShowWarningMessage(warningMessage);
-                        return;
+                        // Both sides must match exactly. Scaled or cropped images are rejected here.
+                        if (imgFirst.Height != imgHeight || imgFirst.Width != imgWidth)
+                        {
+                            var warningMessage = String.Format("图片不等于{0}*{1}，请重新导入。", imgWidth, imgHeight);
+                            ShowWarningMessage(warningMessage);
+                            return;
+                        }
                     }
                     string imgSrc = openFileDialog.FileName;
                     // The button Tag carries the index of the picture slot being replaced.

@@ -299,14 +299,16 @@ namespace Melrorix.StartUp.Views.PicText
                     }
                     // A file that is not a readable image throws here and is reported by the catch
                     // below as a format error.
-                    System.Drawing.Image image1 = System.Drawing.Image.FromFile(openDialog.FileName);
-                    // The image must be exactly 330 by 330 pixels; being smaller is rejected as
-                    // well.
-                    if (image1.Height != imgHeight || image1.Width != imgWidth)
+                    using (System.Drawing.Image image1 = System.Drawing.Image.FromFile(openDialog.FileName))
                     {
-                        var msg = string.Format("图片不等于{0}*{1}，请重新导入。", imgWidth, imgHeight);
-                        ShowWarningMessage(msg);
-                        return;
+                        // The image must be exactly 330 by 330 pixels; being smaller is rejected as
+                        // well.
+                        if (image1.Height != imgHeight || image1.Width != imgWidth)
+                        {
+                            var msg = string.Format("图片不等于{0}*{1}，请重新导入。", imgWidth, imgHeight);
+                            ShowWarningMessage(msg);
+                            return;
+                        }
                     }
                     string imgUrl = openDialog.FileName;
                     int index = int.Parse(b.Tag.ToString());
