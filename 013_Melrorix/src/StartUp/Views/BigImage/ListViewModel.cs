@@ -231,7 +231,7 @@ namespace Melrorix.StartUp.Views.BigImage
                 // as the grid, so it pastes into spreadsheets as cells.
                 clipboardText.Append(model.BigPic + "\t");
                 clipboardText.Append(model.PicVisitUrl + "\t");
-                clipboardText.Append(string.Join(",", model.Themes) + "\t");
+                clipboardText.Append((model.Themes == null ? string.Empty : string.Join(",", model.Themes)) + "\t");
                 clipboardText.Append(model.DeviceTypeName + "\t");
                 clipboardText.Append(model.PauseName + "\t");
                 clipboardText.Append(model.StatusName + "\t");

@@ -255,7 +255,7 @@ namespace Melrorix.StartUp.Views.PicSet
                     clipboardText.Append(item.PicUrl + "\t");
                     clipboardText.Append(item.PicVisitUrl + "\t");
                 }
-                clipboardText.Append(string.Join(",", model.Themes) + "\t");
+                clipboardText.Append((model.Themes == null ? string.Empty : string.Join(",", model.Themes)) + "\t");
                 clipboardText.Append(model.DeviceTypeName + "\t");
                 clipboardText.Append(model.PauseName + "\t");
                 clipboardText.Append(model.StatusName + "\t");

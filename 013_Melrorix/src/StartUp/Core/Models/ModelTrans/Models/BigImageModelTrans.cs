@@ -30,7 +30,7 @@ namespace Melrorix.StartUp.Core.Models.ModelTrans.Models
             model.BigPic = entity.BigPic;
             model.PicVisitUrl = entity.PicVisitUrl;
             model.Themes = entity.Themes;
-            model.ThemesText = string.Join("\r\n", entity.Themes);
+            model.ThemesText = entity.Themes == null ? string.Empty : string.Join("\r\n", entity.Themes);
             // Replaces the status names set by TransMaterialStyleEntity with the same big image
             // text.
             model.StatusName = RENNOTIA.Bll.ModelService.BigImageValue.StatusStr(entity.Tag, entity.Status);

@@ -31,7 +31,7 @@ namespace Melrorix.StartUp.Core.Models.ModelTrans.Models
 
             Models.Themes = entity.Themes;
             // Themes are shown one per line, e.g. "x" and "y" give "x\r\ny".
-            Models.ThemesText = string.Join("\r\n", entity.Themes);
+            Models.ThemesText = entity.Themes == null ? string.Empty : string.Join("\r\n", entity.Themes);
 
             Models.StatusName = RENNOTIA.Bll.ModelService.PicSetValue.StatusStr(entity.Tag, entity.Status);
             Models.ShadowStatusName = RENNOTIA.Bll.ModelService.PicSetValue.StatusStr(entity.ShadowTag, entity.ShadowStatus);
@@ -60,7 +60,7 @@ namespace Melrorix.StartUp.Core.Models.ModelTrans.Models
             to.Pic3 = new PicSetPictureItemModel(from.Entity.Pic3);
             to.Themes = to.Themes;
             to.Themes = from.Themes;
-            to.ThemesText = string.Join("\r\n",from.Themes);
+            to.ThemesText = from.Themes == null ? string.Empty : string.Join("\r\n",from.Themes);
             // Status names are computed again from the copied Tag and Status.
             to.StatusName = RENNOTIA.Bll.ModelService.PicSetValue.StatusStr(from.Tag, from.Status);
             to.ShadowStatusName = RENNOTIA.Bll.ModelService.PicSetValue.StatusStr(from.ShadowTag, from.ShadowStatus);
