@@ -55,6 +55,7 @@ namespace Melrorix.StartUp.Controls
         private int unVisualRowCount;
         private Thread thread_RefreshDataGridItems;
         private Thread thread_LoadDataAsync;
+        private CancellationTokenSource workerCancel = new CancellationTokenSource();
         private string loadDataTag;
         private BlockingCollection<LoadDataJob> blockingCollection_LoadData;
         private BlockingCollection<GridItemsContainer> blockingCollection_RefreshData;
@@ -194,6 +195,7 @@ namespace Melrorix.StartUp.Controls
             this.PreviewMouseLeftButtonUp += MelrorixDataGridPreviewMouseLeftButtonUp;
             this.PreviewMouseDoubleClick += MelrorixDataGridPreviewMouseDoubleClick;
             this.Sorting += MelrorixDataGrid_Sorting;
+            this.Unloaded += MelrorixDataGrid_Unloaded;
 
             this.ScrollBar.PreviewMouseLeftButtonUp += scrollBarPreviewMouseLeftButtonUp;
             this.ScrollBar.PreviewMouseWheel += scrollBarPreviewMouseWheel;
@@ -1077,6 +1079,15 @@ namespace Melrorix.StartUp.Controls
             }
         }
 
+        private void MelrorixDataGrid_Unloaded(object sender, RoutedEventArgs e)
+        {
+            // Worker threads end here and are started again by the next refresh.
+            workerCancel.Cancel();
+            workerCancel = new CancellationTokenSource();
+            thread_RefreshDataGridItems = null;
+            thread_LoadDataAsync = null;
+        }
+
         /// <summary>
         /// Safe to call often from any UI event. The two worker threads are created on first use,
         /// and each call only queues a new job whose tag becomes the current one, which makes any
@@ -1090,14 +1101,14 @@ namespace Melrorix.StartUp.Controls
                 {
                     thread_LoadDataAsync = new Thread(LoadDataAsync);
                     thread_LoadDataAsync.IsBackground = true;
-                    thread_LoadDataAsync.Start();
+                    thread_LoadDataAsync.Start(workerCancel.Token);
                 }
 
                 if (thread_RefreshDataGridItems == null)
                 {
                     thread_RefreshDataGridItems = new Thread(RefreshDataGridItems);
                     thread_RefreshDataGridItems.IsBackground = true;
-                    thread_RefreshDataGridItems.Start();
+                    thread_RefreshDataGridItems.Start(workerCancel.Token);
                 }
 
                 LoadDataJob job = new LoadDataJob();
@@ -1114,9 +1125,9 @@ namespace Melrorix.StartUp.Controls
         }
 
         /// <summary>
-        /// Consumer loop on its own background thread. It never exits, so it lives as long as the
-        /// process. Each take drops a job if newer jobs are already queued, so only the last of a
-        /// burst of scroll events reaches LoadData.
+        /// Consumer loop on its own background thread. It ends when the grid is unloaded. Each
+        /// take drops a job if newer jobs are already queued, so only the last of a burst of
+        /// scroll events reaches LoadData.
         /// </summary>
         private void LoadDataAsync(object obj)
         {
@@ -1124,13 +1135,17 @@ namespace Melrorix.StartUp.Controls
             {
                 try
                 {
-                    LoadDataJob value = blockingCollection_LoadData.Take();
+                    LoadDataJob value = blockingCollection_LoadData.Take((CancellationToken)obj);
                     // Skipping when the queue is non-empty coalesces requests. For example, five
                     // wheel ticks queued before this thread wakes produce one load, not five.
                     if (blockingCollection_LoadData.Count == 0)
                     {
                         System.Threading.ThreadPool.QueueUserWorkItem(LoadData, value);
                     }
+                }
+                catch (OperationCanceledException)
+                {
+                    return;
                 }
                 catch (Exception ex)
                 {
@@ -1212,9 +1227,9 @@ namespace Melrorix.StartUp.Controls
         }
 
         /// <summary>
-        /// Second background consumer, also endless. Like LoadDataAsync, it applies only the newest
-        /// page when several are waiting. It then copies that page into the bound collection on the
-        /// UI thread.
+        /// Second background consumer, also ended by unloading. Like LoadDataAsync, it applies
+        /// only the newest page when several are waiting. It then copies that page into the bound
+        /// collection on the UI thread.
         /// </summary>
         private void RefreshDataGridItems(object obj)
         {
@@ -1222,7 +1237,7 @@ namespace Melrorix.StartUp.Controls
             {
                 try
                 {
-                    GridItemsContainer gridItemsContainer = this.blockingCollection_RefreshData.Take();
+                    GridItemsContainer gridItemsContainer = this.blockingCollection_RefreshData.Take((CancellationToken)obj);
                     if (this.blockingCollection_RefreshData.Count == 0)
                     {
                         ObservableCollection<object> gridItems = gridItemsContainer.Items;
@@ -1255,6 +1270,10 @@ namespace Melrorix.StartUp.Controls
                         }
                         Thread.Sleep(1);
                     }
+                }
+                catch (OperationCanceledException)
+                {
+                    return;
                 }
                 catch (Exception ex)
                 {
