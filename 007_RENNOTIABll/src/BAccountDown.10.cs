@@ -208,6 +208,7 @@ namespace RENNOTIA.Bll
                     #endregion
                     else
                     {
+                        bool inserting = false;
                         try
                         {
                             //csv寄存
@@ -319,6 +320,7 @@ namespace RENNOTIA.Bll
                             {
                                 // The insert happens before the list is cleared, so each row is
                                 // written once. Rows left over are written after the loop.
+                                inserting = true;
                                 BMobileSuperCrownkeyword.Insert(aDBKey, aList);
 
                                 aRes.State = MyAsyncCallbackModel.StateType.COMPLETED;
@@ -333,6 +335,7 @@ namespace RENNOTIA.Bll
                         }
                         catch (Exception e)
                         {
+                            if (inserting) throw;
                             MyLog.Bll.Print.Error("Parse keyword Errors: ", e);
                         }
                     }

@@ -700,6 +700,7 @@ namespace RENNOTIA.Bll
 						isFirest = false;
 						continue;
 					}
+					bool inserting = false;
 					try
 					{
 						ColumnCount = lValues.Length;
@@ -809,6 +810,7 @@ namespace RENNOTIA.Bll
 						// after it has already been queued.
 						if (++lAllcount % batchCount == 0)
 						{
+							inserting = true;
 							BSuperCrownkeyword.Insert(aDBKey, lInsertPlans, null);
 							insertAsyncCallbackEventResult.State = MyAsyncCallbackModel.StateType.AdvertiseingBusiness;
 							insertAsyncCallbackEventResult.CurrentNumber = lAllcount;
@@ -819,6 +821,7 @@ namespace RENNOTIA.Bll
 					}
 					catch (Exception e)
 					{
+						if (inserting) throw;
 						MyLog.Bll.Print.Error(@"Parse keyword Errors: ", e);
 					}
 				}

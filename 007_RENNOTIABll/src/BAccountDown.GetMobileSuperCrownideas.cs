@@ -166,6 +166,7 @@ namespace RENNOTIA.Bll
                     }
                     else
                     {
+                        bool inserting = false;
                         try
                         {
                             #region value
@@ -473,6 +474,7 @@ namespace RENNOTIA.Bll
                                     // A full batch is written and the list is cleared, so memory
                                     // stays bounded by batchCount. The progress callbacks report
                                     // the cumulative total.
+                                    inserting = true;
                                     BSuperCrownidea.Insert(aDBKey, mSuperCrownideaList, null);
                                     myInsertAsyncResult.State = MyAsyncCallbackModel.StateType.PartSuccess;
                                     myInsertAsyncResult.CurrentNumber = SuperCrownideaNumber;
@@ -715,6 +717,7 @@ namespace RENNOTIA.Bll
                                 // totals reported to the UI count only published ads.
                                 if (++SuperCrownideaShadowNumber % batchCount == 0)
                                 {
+                                    inserting = true;
                                     BSuperCrownidea.Insert(aDBKey, mSuperCrownideaShadowList, null);
                                     mSuperCrownideaShadowList.Clear();
                                 }
@@ -723,6 +726,7 @@ namespace RENNOTIA.Bll
                         }
                         catch (Exception exception)
                         {
+                            if (inserting) throw;
                             MyLog.Bll.Print.Error("Parse Extraidea Errors: ", exception);
                         }
                     }

@@ -171,6 +171,7 @@ namespace RENNOTIA.Bll
                         // Any exception while building a row is logged and only that row is
                         // dropped. Records already added to the batch lists stay and are inserted
                         // later.
+                        bool inserting = false;
                         try
                         {
                             // The length checks below compare the field count with slot numbers,
@@ -577,6 +578,7 @@ namespace RENNOTIA.Bll
                                 {
                                     // The insert runs before the progress callback, so the
                                     // reported number never exceeds what has been written.
+                                    inserting = true;
                                     BMobileCrownCommonKey.Insert(aDBKey, lsExtraideaRB);
 
                                     //异步委托线程之间更新数据并通知UI
@@ -899,6 +901,7 @@ namespace RENNOTIA.Bll
                                 if (++crownCommonkeyShadowNumber % batchCount == 0)
                                 {
                                     // No progress callback is raised for shadow flushes.
+                                    inserting = true;
                                     BMobileCrownCommonKey.Insert(aDBKey, lsExtraideaRBShadow);
                                     lsExtraideaRBShadow.Clear();
                                 }
@@ -912,6 +915,7 @@ namespace RENNOTIA.Bll
                         {
                             // The row is lost here and is not counted. Parsing continues with the
                             // next line.
+                            if (inserting) throw;
                             MyLog.Bll.Print.Error("Parse CrownCommonKey Errors: ", ex);
                         }
                     }

@@ -166,6 +166,7 @@ namespace Melrorix.Windows.MyClass
 
 
                     //每一行
+                    bool inserting = false;
                     try
                     {
                         lineLength = readline.Length;
@@ -463,6 +464,7 @@ namespace Melrorix.Windows.MyClass
                             {
 
 
+                                inserting = true;
                                 BSuperCrownidea.Insert(aDBKey, listExtraIdea);
 
                                 Refreshlabel("supermobilecrownidea", batchCount, 0);
@@ -741,6 +743,7 @@ namespace Melrorix.Windows.MyClass
                             {
 
 
+                                inserting = true;
                                 BSuperCrownidea.Insert(aDBKey, listShadow);
 
                                 listShadow.Clear();
@@ -755,6 +758,10 @@ namespace Melrorix.Windows.MyClass
                     }
                     catch (Exception ex)
                     {
+                        if (inserting)
+                        {
+                            throw;
+                        }
                         MyLog.Bll.Print.Error("Parse Extraidea Errors: ", ex);
                     }
                 }

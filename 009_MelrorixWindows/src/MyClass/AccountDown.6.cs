@@ -140,14 +140,15 @@ namespace Melrorix.Windows.MyClass {
                             // count counts kept rows only, so a batch is written every batchCount
                             // kept rows. With batchCount 5000 and 12000 kept rows, inserts go
                             // 5000, 5000, then 2000 from the flush below.
-                            if (++count % batchCount == 0) {
-                                BMobileSuperCrownkeyword.Insert(dbkey, li1, null);
-                                li1.Clear();
-                            }
+                            ++count;
                         } catch (Exception e) {
                             // A bad row is logged and skipped so that one malformed line does not
                             // stop the rest of the file.
                             MyLog.Bll.Print.Error("Parse keyword Errors: ", e);
+                        }
+                        if (count % batchCount == 0 && li1.Count > 0) {
+                            BMobileSuperCrownkeyword.Insert(dbkey, li1, null);
+                            li1.Clear();
                         }
                     }
                 }
@@ -306,12 +307,13 @@ namespace Melrorix.Windows.MyClass {
                             li1.Add(mk1);
                             // The batch is written on every batchCount-th kept row. The list is
                             // cleared so memory stays bounded by one batch.
-                            if (++count % batchCount == 0) {
-                                BSuperCrownkeyword.Insert(dbkey, li1, null);
-                                li1.Clear();
-                            }
+                            ++count;
                         } catch (Exception e) {
                             MyLog.Bll.Print.Error("Parse keyword Errors: ", e);
+                        }
+                        if (count % batchCount == 0 && li1.Count > 0) {
+                            BSuperCrownkeyword.Insert(dbkey, li1, null);
+                            li1.Clear();
                         }
                     }
                 }
