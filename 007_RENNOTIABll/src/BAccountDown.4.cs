@@ -408,16 +408,25 @@ namespace RENNOTIA.Bll
                                 if (++CountShadow % batchCount == 0)
                                 {
                                     //使用创意表的轮换ID
+                                    // A shadow read before its idea waits for a later flush.
+                                    List<MShadowIdea> linkedShadows = new List<MShadowIdea>();
+                                    List<MShadowIdea> pendingShadows = new List<MShadowIdea>();
                                     foreach (MShadowIdea shadowIdea in lstShadowIdeas)
                                     {
                                         if (dicIdeaUuids.ContainsKey(shadowIdea.IdeaID))
                                         {
                                             shadowIdea.Ideauuid = dicIdeaUuids[shadowIdea.IdeaID];                                            
+                                            linkedShadows.Add(shadowIdea);
+                                        }
+                                        else
+                                        {
+                                            pendingShadows.Add(shadowIdea);
                                         }
                                     }
 
-                                    BShadowIdea.InsertAndUpdate(aDBKey, lstShadowIdeas, null);
+                                    BShadowIdea.InsertAndUpdate(aDBKey, linkedShadows, null);
                                     lstShadowIdeas.Clear();
+                                    lstShadowIdeas.AddRange(pendingShadows);
                                 }
                             }
                         }
