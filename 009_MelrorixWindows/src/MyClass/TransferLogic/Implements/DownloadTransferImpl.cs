@@ -623,6 +623,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 // exception stops at once. Each server call below follows the same pattern.
                 try
                 {
+                    exception = null;
                     reshead = service.GetAccountFileId(aMyAuthHeader, downargs.Ids.ToArray(), downargs.DataType, ref fileid);
                 }
                 catch (WebException ex)
@@ -684,6 +685,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             {
                 try
                 {
+                    exception = null;
                     reshead = service.GetWaitCount(aMyAuthHeader, fileid, ref waitcount);
                 }
                 catch (WebException ex)
@@ -745,6 +747,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                         {
                             try
                             {
+                                exception = null;
                                 reshead = service.GetWaitCount(aMyAuthHeader, fileid, ref waitcount);
                             }
                             catch (WebException ex)
@@ -812,6 +815,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             {
                 try
                 {
+                    exception = null;
                     reshead = service.GetMetrialCount(aMyAuthHeader, downargs.DataType, downargs.Ids.ToArray(), ref metrialcount);
                 }
                 catch (WebException ex)
@@ -1069,6 +1073,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 {
                     try
                     {
+                        ex = null;
                         reshead = service.GetFilelist(aMyAuthHeader, fileid, ref result, ref ssize);
                     }
                     catch (WebException ex1)

@@ -223,6 +223,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
             {
                 try
                 {
+                    caughtException = null;
                     fileIdInfo = _splitDownloadAPI.GetChangedAccountFileId(aMyAuthHeader, _downloadContext.ChangeStartTime.ToString("yyyy-MM-dd HH:mm:ss"),
                         _downloadContext.DownArgs.Ids == null ? null : _downloadContext.DownArgs.Ids.ToArray(), _downloadContext.DownArgs.DataType);
                     if (fileIdInfo.IsSystemFailure && fileIdInfo.status == 100)
@@ -249,8 +250,8 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
                 break;
             }
 
-            // caughtException still holds anything set by the change-scale step. Since that step
-            // returns on error, it is null here unless it was set in this loop.
+            // caughtException is reset at the start of each attempt, so only an exception from the
+            // last attempt fails the step.
             _errorMessage = caughtException != null ? caughtException.Message.ToString() :
                                 fileIdInfo.IsSystemFailure ? fileIdInfo.desc :
                                 fileIdInfo.IsBizFailure ? fileIdInfo.failures[0].message :
@@ -291,6 +292,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
             {
                 try
                 {
+                    caughtException = null;
                     resWaitingCount = _splitDownloadAPI.GetWaitCount(aMyAuthHeader, fileid);
                     if (resWaitingCount.IsSystemFailure && resWaitingCount.status == 100)
                     {
@@ -359,6 +361,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
                         {
                             try
                             {
+                                caughtException = null;
                                 resWaitingCount = _splitDownloadAPI.GetWaitCount(aMyAuthHeader, fileid);
                                 if (resWaitingCount.IsSystemFailure && resWaitingCount.status == 100)
                                 {
@@ -588,6 +591,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
                 {
                     try
                     {
+                        caughtAPIException = null;
                         changedFileListInfo = _splitDownloadAPI.GetFilelist(aMyAuthHeader, fileid);
                         if (changedFileListInfo.IsSystemFailure && changedFileListInfo.status == 100)
                         {
