@@ -140,8 +140,8 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
             var groupBusiness = IoC.Get<IGroupBusiness>();
 
             // This is looked up for every row, including delete rows, whose result is never used.
-            // Only a stored Normal tag sends the row to a full replace; a missing row (null) or
-            // any other tag sends it to the backup update.
+            // A stored Normal tag or a missing row (null) sends the row to a full replace; any
+            // other tag sends it to the backup update.
             OnlineType? nullIfNotInDb = groupBusiness.GetTagById(CurrentDBKey, groupId);
 
             if (downloadData.CheckIsDeleteOpt(item))
@@ -152,9 +152,8 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
 
             Group group = TransToEntity(downloadData,item);
 
-            // Comparing a nullable with a value is false when the value is null, so a group that
-            // is not in the database goes to UpdateBackups.
-            if (nullIfNotInDb == OnlineType.Normal)
+            // A group that is not in the database yet is inserted with the replaced rows.
+            if (nullIfNotInDb == OnlineType.Normal || nullIfNotInDb == null)
             {
                 downloadData.Updates.Add(group);
             }

@@ -116,7 +116,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
             long id = downloaderData.GetCellValue<KeyWord>(item, m => m.Id).ToLong();
             // The stored tag is read before the delete check, so one lookup is made per row even
             // for deletions. A tag of OnlineType.Update means the local keyword has no pending
-            // edits and may be replaced outright.
+            // edits and may be replaced outright; a keyword not stored yet (null) is inserted.
             var tag = IoC.Get<IKeyWordBusiness>().GetTagById(CurrentDBKey, id);
 
             // Deleted rows are queued by id only. The rest of the row is never parsed, so
@@ -129,7 +129,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
 
             var updateEntity = TransToEntity(downloaderData, item);
 
-            if (tag == OnlineType.Update)
+            if (tag == OnlineType.Update || tag == null)
                 downloaderData.Updates.Add(updateEntity);
             else
                 downloaderData.UpdateBackups.Add(updateEntity);

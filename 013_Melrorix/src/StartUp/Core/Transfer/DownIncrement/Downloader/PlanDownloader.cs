@@ -116,7 +116,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
             // A local copy with no pending edits is replaced outright by the downloaded row. An
             // edited copy keeps its values, and only its backup columns take the downloaded
             // values, so local edits survive the merge.
-            if (onlineState == MelrorixEnum.OnlineType.NoChange)
+            if (onlineState == MelrorixEnum.OnlineType.NoChange || onlineState == null)
             {
                 downloadData.Updates.Add(model);
             }
