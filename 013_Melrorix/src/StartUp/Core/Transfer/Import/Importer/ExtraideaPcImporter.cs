@@ -533,8 +533,18 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
           continue;
         }
 
-        // The code assumes the stored ad already has at least one picture entry and writes to
-        // index 0.
+        // A row that sets a picture fails when the stored ad has no picture entry. Otherwise
+        // index 0 is written.
+        if(((IsImport("Pic") && !string.IsNullOrEmpty(extraideaImp.Pic)) || (IsImport("PicUrl") && !string.IsNullOrEmpty(extraideaImp.PicUrl)))
+          && (selExtraidea.PicList == null || selExtraidea.PicList.Count == 0))
+        {
+          imp.FailedReason += "图片信息不完整";
+          success = false;
+          extraideaImp.ImportResult = false;
+          extraideaImp.FailedReason = "图片信息不完整";
+          ImportCallback(0, 1);
+          continue;
+        }
         if(IsImport("Pic") && !string.IsNullOrEmpty(extraideaImp.Pic))
           selExtraidea.PicList[0].Pic = extraideaImp.Pic.Equals("删除") ? string.Empty : MyPicUtils.CopyPicWithMobileEnabled(extraideaImp.Pic, BAccount.GetLocalPath(string.Format("{0}_{1}", selExtraidea.Extraideauuid, Path.GetFileName(extraideaImp.Pic))), false);
         if(IsImport("PicUrl") && !string.IsNullOrEmpty(extraideaImp.PicUrl))
