@@ -779,9 +779,9 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     UpdateGroupTag(extraidea.Groupuuid, lastTag, extraidea.Tag);
                 }
 
-                // Only extensions ending with Tag Update are saved. Unchanged ones, and ones still
-                // tagged Add, are reported as failed with "皇冠没有修改".
-                if (extraidea.Tag != OnlineType.Update) //到没需要修改
+                // Only extensions ending with Tag Update, or still tagged Add, are saved. Unchanged
+                // ones are reported as failed with "皇冠没有修改".
+                if (extraidea.Tag != OnlineType.Update && extraidea.Tag != OnlineType.Add) //到没需要修改
                 {
                     result = false;
                     extraideaImp.ImportResult = false;

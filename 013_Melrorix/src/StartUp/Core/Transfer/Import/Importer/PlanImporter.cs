@@ -354,9 +354,9 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                     planModel.Tag = RENNOTIA.Bll.ModelService.PlanValue.ValidateTag(planModel);
                 }
 
-                // A row is accepted only if the tag ends as UPDATE, so pending-add plans and plans
-                // with no effective change are reported as failed.
-                if (planModel.Tag != OnlineType.UPDATE)
+                // A row is accepted only if the tag ends as UPDATE or stays ADD (not yet uploaded), so
+                // plans with no effective change are reported as failed.
+                if (planModel.Tag != OnlineType.UPDATE && planModel.Tag != OnlineType.ADD)
                 {
                     opResult = false;
                     planImp.ImportResult = false;
