@@ -183,11 +183,11 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
             // skips the rest.
             foreach (ModelImpMobileExtraideaDTO extraideaImp in extraideaImportDTOs)
             {
-                // Cancelling returns without the final flush. Batches already inserted at the
-                // 10000 mark stay written.
+                // Cancelling stops reading further rows. The rows gathered so far are still
+                // inserted and the group counters persisted below.
                 if (IsCancel)
                 {
-                    return;
+                    break;
                 }
                 PlanEntity plan = null;
                 Group group = null;
@@ -423,8 +423,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
                 liExtraidea.Clear();
             }
 
-            // The group state and tag counters are saved only after all inserts, and only if the
-            // loop was not cancelled.
+            // The group state and tag counters are saved only after all inserts.
             IoC.Get<IOtherBusiness>().UpdateLocalStateCount(key, GroupLocalStateCountDic);
             IoC.Get<IOtherBusiness>().UpdateTagCount(key, GroupTagCountDic);
 

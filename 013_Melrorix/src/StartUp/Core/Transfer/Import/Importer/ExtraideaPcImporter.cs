@@ -129,7 +129,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
       foreach(ModelImpPCExtraideaDTO extraideaImp in liExtraideaImp)
       {
         if(IsCancel) 
-          return;
+          break;
 
         PlanEntity selPlan = null;
         Group selGroup = null;
