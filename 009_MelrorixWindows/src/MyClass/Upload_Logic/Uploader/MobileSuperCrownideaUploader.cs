@@ -132,8 +132,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
 
                 e.CpcType = "移动超级皇冠创意";
                 // With 5 items sent and 2 failures, FailedCount is 2, SuccessCount is 3 and
-                // TotalCount is 5. FailedCount counts failure entries, not distinct items.
-                e.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                // TotalCount is 5. FailedCount counts failed items, one row each in Failedlist.
+                e.FailedCount = e.Failedlist.Count;
                 e.SuccessCount = _mobileSuperCrownideas.Count;
                 e.TotalCount = e.FailedCount + e.SuccessCount;
                 #endregion
@@ -254,7 +254,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 _mobileSuperCrownideas = _mobileSuperCrownideas.FindAll(r => r != null).ToList();
 
                 e.CpcType = "移动超级皇冠创意";
-                e.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                e.FailedCount = e.Failedlist.Count;
                 e.SuccessCount = _mobileSuperCrownideas.Count;
                 e.TotalCount = e.FailedCount + e.SuccessCount;
                 #endregion
@@ -373,7 +373,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 _mobileSuperCrownideas = _mobileSuperCrownideas.FindAll(r => r != null).ToList();
 
                 e.CpcType = "移动超级皇冠创意";
-                e.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                e.FailedCount = e.Failedlist.Count;
                 e.SuccessCount = _mobileSuperCrownideas.Count;
                 e.TotalCount = e.FailedCount + e.SuccessCount;
                 #endregion

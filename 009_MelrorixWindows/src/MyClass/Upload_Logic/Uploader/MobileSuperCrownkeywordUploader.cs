@@ -163,9 +163,9 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 this._superCrownkeywords = this._superCrownkeywords.FindAll(r => r != null).ToList();
 
                 eveArgs.CpcType = "移动超级皇冠关键词";
-                // FailedCount counts failure entries, not distinct items. If one item has two
-                // failures, it counts twice but has one row in Failedlist.
-                eveArgs.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                // FailedCount counts failed items: an item with two failures has one row in
+                // Failedlist and counts once.
+                eveArgs.FailedCount = eveArgs.Failedlist.Count;
                 // SuccessCount is the number of items left after compaction. With 5 sent and
                 // failures at indexes 1 and 3, it is 3, FailedCount is 2 and TotalCount is 5.
                 eveArgs.SuccessCount = this._superCrownkeywords.Count;
@@ -322,7 +322,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 this._superCrownkeywords = this._superCrownkeywords.FindAll(r => r != null).ToList();
 
                 eveArgs.CpcType = "移动超级皇冠关键词";
-                eveArgs.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                eveArgs.FailedCount = eveArgs.Failedlist.Count;
                 eveArgs.SuccessCount = this._superCrownkeywords.Count;
                 eveArgs.TotalCount = eveArgs.FailedCount + eveArgs.SuccessCount;
 
@@ -470,7 +470,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 this._superCrownkeywords = this._superCrownkeywords.FindAll(r => r != null).ToList();
 
                 eveArgs.CpcType = "移动超级皇冠关键词";
-                eveArgs.FailedCount = _resHeader.failures == null ? 0 : _resHeader.failures.Count;
+                eveArgs.FailedCount = eveArgs.Failedlist.Count;
                 eveArgs.SuccessCount = this._superCrownkeywords.Count;
                 eveArgs.TotalCount = eveArgs.SuccessCount + eveArgs.FailedCount;
 

@@ -93,7 +93,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 				eventArgs.CpcType = TypeName;
 				// Total = failures + remaining entities, for example 2 failures and 5 remaining
 				// gives a TotalCount of 7.
-				eventArgs.FailedCount = retObj.failures == null ? 0 : retObj.failures.Count;
+				eventArgs.FailedCount = eventArgs.Failedlist.Count;
 				eventArgs.SuccessCount = _bigImages.Count;
 				eventArgs.AddCount = _bigImages.Count;
 				eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;
@@ -166,7 +166,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 				//兼容防止数据有空的话，导致id对应不上
 				_bigImages = _bigImages.FindAll(r => { return r != null; }).ToList();
 				eventArgs.CpcType = TypeName;
-				eventArgs.FailedCount = retObj.failures == null ? 0 : retObj.failures.Count;
+				eventArgs.FailedCount = eventArgs.Failedlist.Count;
 				eventArgs.SuccessCount = _bigImages.Count;
 				eventArgs.UpdateCount = _bigImages.Count;
 				eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;
@@ -293,7 +293,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 				//兼容防止数据有空的话，导致id对应不上
 				_bigImages = _bigImages.FindAll(r => { return r != null; }).ToList();
 				eventArgs.CpcType = TypeName;
-				eventArgs.FailedCount = retObj.failures == null ? 0 : retObj.failures.Count;
+				eventArgs.FailedCount = eventArgs.Failedlist.Count;
 				eventArgs.SuccessCount = _bigImages.Count;
 				eventArgs.UpdateCount = _bigImages.Count;
 				eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;

@@ -73,7 +73,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 uuids = _shadows.FindAll(r => r != null).ToList().Select(m => m.Id).ToList();
 
                 eventArgs.CpcType = Materials.CommonKeyChName;
-                eventArgs.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                eventArgs.FailedCount = eventArgs.Failedlist.Count;
                 eventArgs.SuccessCount = _shadows.Count;
                 eventArgs.DeleteCount = _shadows.Count;
                 eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;

@@ -262,9 +262,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 this._commonkeys = this._commonkeys.FindAll(r => r != null).ToList();
                 
                 args.CpcType = Materials.CommonKeyChName;
-                // FailedCount here comes from the platform's failures list. The Add and Update
-                // methods count the entries in Failedlist instead.
-                args.FailedCount = result.failures == null ? 0 : result.failures.Count;
+                // FailedCount counts the entries in Failedlist, one per failed item.
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = this._commonkeys.Count;
                 args.DeleteCount = this._commonkeys.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;

@@ -310,7 +310,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 }
 
                 args.CpcType = "皇冠样式";
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _extraideas.Count;
                 args.UpdateCount = _extraideas.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -451,7 +451,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // removed from the local store below.
                 _extraideas = _extraideas.FindAll(r => r != null).ToList();
                 deleteArgs.CpcType = "皇冠样式";
-                deleteArgs.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                deleteArgs.FailedCount = deleteArgs.Failedlist.Count;
                 deleteArgs.SuccessCount = _extraideas.Count;
                 deleteArgs.DeleteCount = _extraideas.Count;
                 deleteArgs.TotalCount = deleteArgs.FailedCount + deleteArgs.SuccessCount;

@@ -130,9 +130,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // successful groups, in the same order.
                 _groups = _groups.FindAll(r => r != null).ToList();
                 args.CpcType = "推广组";
-                // Counts raw failure entries, so duplicate positions would raise FailedCount above
-                // the number of groups actually listed as failed.
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count();
+                // Counts the groups listed as failed, so a duplicate position counts once.
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _groups.Count;
                 args.AddCount = _groups.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -313,7 +312,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // containing just those, in order.
                 _groups = _groups.FindAll(r => r != null).ToList();
                 args.CpcType = "推广组";
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count();
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _groups.Count;
                 args.UpdateCount = _groups.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -495,7 +494,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // Local cleanup below applies only to groups whose deletion the server accepted.
                 _groups = _groups.FindAll(r => r != null).ToList();
                 args.CpcType = "推广组";
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _groups.Count;
                 args.DeleteCount = _groups.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;

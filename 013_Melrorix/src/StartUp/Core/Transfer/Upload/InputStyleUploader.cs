@@ -106,9 +106,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                         }
                     }
                     args.CpcType = "高级样式";
-                    // This counts failure entries as returned by the server, not distinct failed
-                    // styles.
-                    args.FailedCount = resp.failures == null ? 0 : resp.failures.Count;
+                    // This counts distinct failed styles, not failure entries.
+                    args.FailedCount = args.Failedlist.Count;
                     args.SuccessCount = _inputStyles.Count;
                     args.AddCount = _inputStyles.Count;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -243,7 +242,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 _inputStyles = _inputStyles.FindAll(r => r != null).ToList();
 
                 args.CpcType = "高级样式";
-                args.FailedCount = resp.failures == null ? 0 : resp.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _inputStyles.Count;
                 args.UpdateCount = _inputStyles.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -361,7 +360,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 }
                 _inputStyles = _inputStyles.FindAll(r => r != null).ToList();
                 args.CpcType = "高级样式";
-                args.FailedCount = resp.failures == null ? 0 : resp.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _inputStyles.Count;
                 args.DeleteCount = _inputStyles.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;

@@ -524,10 +524,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 }
                 _keyword = _keyword.FindAll(r => r != null).ToList();
                 args.CpcType = "关键词";
-                // FailedCount is the number of failure entries, not the number of nulled keywords.
-                // TotalCount can therefore differ from the count submitted if the response repeats
-                // a position.
-                args.FailedCount = (ResHeader.failures == null) ? 0 : ResHeader.failures.Count;
+                // FailedCount is the number of nulled keywords, so a repeated position counts
+                // once.
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _keyword.Count;
                 args.DeleteCount = _keyword.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;

@@ -75,7 +75,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 uuids = _shadows.FindAll(r => r != null).ToList().Select(m => m.Id).ToList();
 
                 eventArgs.CpcType = Materials.ListComponentChName;
-                eventArgs.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                eventArgs.FailedCount = eventArgs.Failedlist.Count;
                 eventArgs.SuccessCount = uuids.Count;
                 eventArgs.DeleteCount = uuids.Count;
                 eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;

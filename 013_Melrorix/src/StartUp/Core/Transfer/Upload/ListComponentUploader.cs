@@ -84,7 +84,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
                 //返回成功数据
                 eventArgs.CpcType = Materials.ListComponentChName;
-                eventArgs.FailedCount = crownlistResponse.failures == null ? 0 : crownlistResponse.failures.Count;
+                eventArgs.FailedCount = eventArgs.Failedlist.Count;
                 // Success count is the surviving local items, so with 5 sent and 2 in failures,
                 // success is 3 and total is 5.
                 eventArgs.SuccessCount = _commonLists.Count;
@@ -160,7 +160,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 this._commonLists = _commonLists.FindAll(r => r != null).ToList();
 
                 eventArgs.CpcType = Materials.ListComponentChName;
-                eventArgs.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                eventArgs.FailedCount = eventArgs.Failedlist.Count;
                 eventArgs.SuccessCount = _commonLists.Count;
                 eventArgs.UpdateCount = _commonLists.Count;
                 eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;
@@ -238,7 +238,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 this._commonLists = _commonLists.FindAll(r => r != null).ToList();
 
                 eventArgs.CpcType = Materials.ListComponentChName;
-                eventArgs.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                eventArgs.FailedCount = eventArgs.Failedlist.Count;
                 eventArgs.SuccessCount = _commonLists.Count;
                 eventArgs.DeleteCount = _commonLists.Count;
                 eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;

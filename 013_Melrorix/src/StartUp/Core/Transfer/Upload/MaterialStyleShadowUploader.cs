@@ -69,7 +69,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // delete succeeded are cleared locally.
                 materialStyleIds = _shadows.FindAll(r => r != null).Select(m => m.Id).ToList();
                 failedArgs.CpcType = TypeName;
-                failedArgs.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                failedArgs.FailedCount = failedArgs.Failedlist.Count;
                 failedArgs.SuccessCount = materialStyleIds.Count;
                 failedArgs.DeleteCount = materialStyleIds.Count;
                 failedArgs.TotalCount = failedArgs.FailedCount + failedArgs.SuccessCount;

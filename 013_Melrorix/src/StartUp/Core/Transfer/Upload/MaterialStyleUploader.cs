@@ -84,9 +84,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 _materialStyles = _materialStyles.FindAll(r => r != null).ToList();
                 // 对返回结果返回统计
                 args.CpcType = TypeName;
-                // A missing failures list counts as zero, so with 5 rows left and failures null
-                // the batch reports 5 succeeded, 0 failed, 5 in total.
-                args.FailedCount = res.failures == null ? 0 : res.failures.Count;
+                // With no failures and 5 rows left the batch reports 5 succeeded, 0 failed, 5 in
+                // total.
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = this._materialStyles.Count;
                 args.AddCount = this._materialStyles.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -154,7 +154,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 SetMaterialStyles();
                 // 对返回结果返回统计
                 args.CpcType = TypeName;
-                args.FailedCount = res.failures == null ? 0 : res.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = this._materialStyles.Count;
                 args.UpdateCount = this._materialStyles.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -293,7 +293,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 _materialStyles = _materialStyles.FindAll(r => r != null).ToList();
                 // 对返回结果返回统计
                 args.CpcType = TypeName;
-                args.FailedCount = res.failures == null ? 0 : res.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = this._materialStyles.Count;
                 // Deleted rows are counted in DeleteCount.
                 args.DeleteCount = this._materialStyles.Count;

@@ -96,9 +96,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     crownListArray = addResp.data.crownListList;
                     this._commonLists = BeforeUploadCrownList.ToList();
                     args.CpcType = "移动皇冠列表";
-                    args.FailedCount = (addResp.failures == null) ? 0 : addResp.failures.Count;
+                    args.FailedCount = args.Failedlist.Count;
                     // Success is whatever survived the null filter. Failed plus success equals the
-                    // batch size only when each failure position is distinct.
+                    // batch size.
                     args.SuccessCount = this._commonLists.Count;
                     args.AddCount = this._commonLists.Count;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -220,7 +220,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     crownListArray = updateRes.data.crownListList;
                     this._commonLists = BeforeUploadCrownList.ToList();
                     args.CpcType = "移动皇冠列表";
-                    args.FailedCount = (updateRes.failures == null) ? 0 : updateRes.failures.Count;
+                    args.FailedCount = args.Failedlist.Count;
                     args.SuccessCount = this._commonLists.Count;
                     args.UpdateCount = this._commonLists.Count;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -330,7 +330,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     List<CrownList> BeforeUploadAdGroup = this._commonLists.FindAll(r => r != null);
                     this._commonLists = BeforeUploadAdGroup.ToList();
                     args.CpcType = "移动皇冠列表";
-                    args.FailedCount = (DeleteResp.failures == null) ? 0 : DeleteResp.failures.Count;
+                    args.FailedCount = args.Failedlist.Count;
                     args.SuccessCount = this._commonLists.Count;
                     args.DeleteCount = this._commonLists.Count;
                     args.TotalCount = args.FailedCount + args.SuccessCount;

@@ -141,9 +141,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         // surviving item.
         this._mobileSuperCrownideas = this._mobileSuperCrownideas.FindAll(r => r != null).ToList<SuperCrownidea>();
         e.CpcType = "移动超级皇冠创意";
-        // FailedCount counts failure entries, not distinct items. If two failures point at one
-        // item, FailedCount plus SuccessCount can exceed the batch size.
-        e.FailedCount = Return_Header.failures == null ? 0 : Return_Header.failures.Count;
+        // FailedCount counts failed items, so two failures pointing at one item count once.
+        e.FailedCount = e.Failedlist.Count;
         e.SuccessCount = this._mobileSuperCrownideas.Count;
         e.AddCount = this._mobileSuperCrownideas.Count;
         e.TotalCount = e.FailedCount + e.SuccessCount;
@@ -278,7 +277,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
         this._mobileSuperCrownideas = this._mobileSuperCrownideas.FindAll(r => r != null).ToList<SuperCrownidea>();
         e.CpcType = "移动超级皇冠创意";
-        e.FailedCount = Return_Header.failures == null ? 0 : Return_Header.failures.Count;
+        e.FailedCount = e.Failedlist.Count;
         e.SuccessCount = this._mobileSuperCrownideas.Count;
         e.UpdateCount = this._mobileSuperCrownideas.Count;
         e.TotalCount = e.FailedCount + e.SuccessCount;
@@ -377,7 +376,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
         this._mobileSuperCrownideas = this._mobileSuperCrownideas.FindAll((Predicate<SuperCrownidea>)(r => r != null)).ToList<SuperCrownidea>();
         e.CpcType = "移动超级皇冠创意";
-        e.FailedCount = Return_Header.failures == null ? 0 : Return_Header.failures.Count;
+        e.FailedCount = e.Failedlist.Count;
         e.SuccessCount = this._mobileSuperCrownideas.Count;
         e.DeleteCount = this._mobileSuperCrownideas.Count;
         e.TotalCount = e.FailedCount + e.SuccessCount;

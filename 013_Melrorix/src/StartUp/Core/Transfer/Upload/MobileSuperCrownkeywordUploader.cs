@@ -143,9 +143,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 _superCrownkeywords = _superCrownkeywords.FindAll(r => r != null).ToList();
 
                 args.CpcType = "移动超级皇冠关键词";
-                // FailedCount is the number of failure entries returned, while SuccessCount is the
-                // number of items left after nulling. TotalCount is their sum.
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                // FailedCount is the number of failed items, while SuccessCount is the number of
+                // items left after nulling. TotalCount is their sum.
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _superCrownkeywords.Count;
                 args.AddCount = _superCrownkeywords.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -282,7 +282,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 _superCrownkeywords = _superCrownkeywords.FindAll(r => r != null).ToList();
 
                 args.CpcType = "移动超级皇冠关键词";
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _superCrownkeywords.Count;
                 args.UpdateCount = _superCrownkeywords.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -375,7 +375,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 _superCrownkeywords = _superCrownkeywords.FindAll(r => r != null).ToList();
 
                 args.CpcType = "移动超级皇冠关键词";
-                args.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _superCrownkeywords.Count;
                 args.DeleteCount = _superCrownkeywords.Count;
                 args.TotalCount = args.SuccessCount + args.FailedCount;

@@ -123,7 +123,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // leaves 3 items, giving Success 3, Failed 2, Total 5.
                 _commonLists = _commonLists.FindAll(r => r != null).ToList();
                 RetArgs.CpcType = "计算机皇冠列表";
-                RetArgs.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                RetArgs.FailedCount = RetArgs.Failedlist.Count;
                 RetArgs.SuccessCount = _commonLists.Count;
                 RetArgs.AddCount = _commonLists.Count;
                 RetArgs.TotalCount = RetArgs.FailedCount + RetArgs.SuccessCount;
@@ -200,7 +200,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     // ends up in the generic exception handler.
                     int j = Convert.ToInt32(ResHeader.failures[i].position.Split(new char[] { '[' })[1].Split(new char[] { ']' })[0]);
                     // The null check stops a second failure on the same item from adding a second
-                    // row, but FailedCount still counts every failure entry.
+                    // row, so the item counts once.
                     if (_commonLists[j] != null)
                     {
                         args.Failedlist.Add(new MUploadFailedResult
@@ -286,7 +286,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 crownhead = ResHeader.data.crownListList;
                 _commonLists = _commonLists.FindAll(r => r != null).ToList();
                 RetArgs.CpcType = "计算机皇冠列表";
-                RetArgs.FailedCount = GetFailuresCount(ResHeader);
+                RetArgs.FailedCount = RetArgs.Failedlist.Count;
                 RetArgs.SuccessCount = _commonLists.Count;
                 RetArgs.UpdateCount = _commonLists.Count;
                 RetArgs.TotalCount = RetArgs.FailedCount + RetArgs.SuccessCount;
@@ -372,16 +372,6 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         }
 
         /// <summary>
-        /// 检查失败列表项目个数
-        /// </summary>
-        /// <param name="ResHeader"></param>
-        /// <returns></returns>
-        private static int GetFailuresCount(Response<UpdateCrownListResponse> ResHeader)
-        {
-            return ResHeader.failures == null ? 0 : ResHeader.failures.Count;
-        }
-
-        /// <summary>
         /// 生成失败列表
         /// </summary>
         /// <param name="args"></param>
@@ -462,7 +452,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 }
                 _commonLists = _commonLists.FindAll(r => r != null).ToList();
                 RetArgs.CpcType = "计算机皇冠列表";
-                RetArgs.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                RetArgs.FailedCount = RetArgs.Failedlist.Count;
                 RetArgs.SuccessCount = _commonLists.Count;
                 RetArgs.DeleteCount = _commonLists.Count;
                 RetArgs.TotalCount = RetArgs.FailedCount + RetArgs.SuccessCount;

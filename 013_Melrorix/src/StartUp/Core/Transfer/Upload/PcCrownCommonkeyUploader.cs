@@ -119,8 +119,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // which the positional pairing in DealUpdateCrownCommonKeywordAfterAdd depends on.
                 _commonkeys = _commonkeys.FindAll(r => (r != null)).ToList();
                 ucca.CpcType = "计算机皇冠通用词";
-                // FailedCount counts the failures returned, not the nulled slots.
-                ucca.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                // FailedCount counts the nulled slots, not the failures returned.
+                ucca.FailedCount = ucca.Failedlist.Count;
                 ucca.SuccessCount = _commonkeys.Count;
                 ucca.AddCount = _commonkeys.Count;
                 ucca.TotalCount = ucca.FailedCount + ucca.SuccessCount;
@@ -290,7 +290,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // nulling slots.
                 _commonkeys = _commonkeys.FindAll(r => (r != null)).ToList();
                 ucca.CpcType = "计算机皇冠通用词";
-                ucca.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                ucca.FailedCount = ucca.Failedlist.Count;
                 ucca.SuccessCount = _commonkeys.Count;
                 ucca.UpdateCount = _commonkeys.Count;
                 ucca.TotalCount = ucca.FailedCount + ucca.SuccessCount;
@@ -432,7 +432,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 }
                 _commonkeys = _commonkeys.FindAll(r => (r != null)).ToList();
                 ucca.CpcType = "计算机皇冠通用词";
-                ucca.FailedCount = ResHeader.failures == null ? 0 : ResHeader.failures.Count;
+                ucca.FailedCount = ucca.Failedlist.Count;
                 ucca.SuccessCount = _commonkeys.Count;
                 ucca.DeleteCount = _commonkeys.Count;
                 ucca.TotalCount = ucca.FailedCount + ucca.SuccessCount;

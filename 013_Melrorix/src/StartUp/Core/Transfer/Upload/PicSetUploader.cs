@@ -79,7 +79,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 args.CpcType = TypeName;
                 // Example: 5 sets sent and 2 failures leave 3 in _picSets, so SuccessCount is 3
                 // and TotalCount is 5.
-                args.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _picSets.Count;
                 args.AddCount = _picSets.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -149,7 +149,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 var materialVos = response.data;
                 _picSets = _picSets.FindAll(r => r != null).ToList();
                 args.CpcType = TypeName;
-                args.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _picSets.Count;
                 args.UpdateCount = _picSets.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -287,7 +287,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 }
                 _picSets = _picSets.FindAll(r => r != null).ToList();
                 args.CpcType = TypeName;
-                args.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _picSets.Count;
                 args.UpdateCount = _picSets.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;

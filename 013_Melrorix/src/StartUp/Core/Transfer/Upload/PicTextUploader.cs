@@ -92,7 +92,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 //页面通知 开始
                 uploadResultNotify.CpcType = TypeName;
 
-                uploadResultNotify.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                uploadResultNotify.FailedCount = uploadResultNotify.Failedlist.Count;
                 uploadResultNotify.SuccessCount = _picTexts.Count;
                 uploadResultNotify.AddCount = _picTexts.Count;
                 // Example: if 3 failures are returned and 7 creatives survive, the total is 10.
@@ -194,7 +194,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 //页面通知 开始
                 uploadResultNotify.CpcType = TypeName;
 
-                uploadResultNotify.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                uploadResultNotify.FailedCount = uploadResultNotify.Failedlist.Count;
                 uploadResultNotify.SuccessCount = _picTexts.Count;
                 uploadResultNotify.UpdateCount = _picTexts.Count;
                 uploadResultNotify.TotalCount = uploadResultNotify.FailedCount + uploadResultNotify.SuccessCount;
@@ -364,7 +364,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 //解析接口返回 结束 
                 uploadResultNotify.CpcType = TypeName;
 
-                uploadResultNotify.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                uploadResultNotify.FailedCount = uploadResultNotify.Failedlist.Count;
                 uploadResultNotify.SuccessCount = _picTexts.Count;
                 // A delete is reported through UpdateCount, since there is no separate delete
                 // counter here.

@@ -79,7 +79,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 MaterialStyleVo[] responses = response.data;
                 _singleImages = _singleImages.FindAll(r => (r != null)).ToList();
                 args.CpcType = TypeName;
-                args.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _singleImages.Count;
                 args.AddCount = _singleImages.Count;
                 // The total is failures plus the successes still left in the list. For example, 2
@@ -162,7 +162,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 //两个List的保存关系都是一一对应的，所以将没有更新的图片从更新的集合中剔除掉。
                 _singleImages = _singleImages.FindAll(r => (r != null)).ToList();
                 args.CpcType = TypeName;
-                args.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _singleImages.Count;
                 args.UpdateCount = _singleImages.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -299,7 +299,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 }
                 _singleImages = _singleImages.FindAll(r => (r != null)).ToList();
                 args.CpcType = TypeName;
-                args.FailedCount = response.failures == null ? 0 : response.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _singleImages.Count;
                 args.UpdateCount = _singleImages.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;

@@ -111,8 +111,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             // order and length as the list.
                             int index = Convert.ToInt32(response.failures[i].position.Split(new char[] { '[' })[1].Split(new char[] { ']' })[0]);
                             // A slot is nulled once reported, so a second failure for the same
-                            // position is not listed again; the failure count below still counts
-                            // it.
+                            // position is neither listed nor counted again.
                             if (null != _superCrownideas[index])
                             {
                                 args.Failedlist.Add(new MUploadFailedResult
@@ -138,9 +137,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     this._superCrownideas = _superCrownideas.FindAll(r => null != r).ToList();
 
                     args.CpcType = "计算机超级皇冠创意";
-                    // FailedCount counts raw failures, not distinct items, so a position reported
-                    // twice makes TotalCount larger than the number sent.
-                    args.FailedCount = (null == response.failures) ? 0 : (response.failures.Count);
+                    // FailedCount counts distinct items, so a position reported twice counts once.
+                    args.FailedCount = args.Failedlist.Count;
                     args.SuccessCount = this._superCrownideas.Count;
                     args.AddCount = args.SuccessCount;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -276,7 +274,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     this._superCrownideas = _superCrownideas.FindAll(r => null != r).ToList();
 
                     args.CpcType = "计算机超级皇冠创意";
-                    args.FailedCount = (null == response.failures) ? 0 : (response.failures.Count);
+                    args.FailedCount = args.Failedlist.Count;
                     args.SuccessCount = this._superCrownideas.Count;
                     args.UpdateCount = args.SuccessCount;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -381,7 +379,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     // removed from local storage.
                     this._superCrownideas = this._superCrownideas.FindAll(r => r != null).ToList<SuperCrownidea>();
                     obj.CpcType = "计算机超级皇冠创意";
-                    obj.FailedCount = Res.failures == null ? 0 : Res.failures.Count;
+                    obj.FailedCount = obj.Failedlist.Count;
                     obj.SuccessCount = this._superCrownideas.Count;
                     obj.DeleteCount = this._superCrownideas.Count;
                     obj.TotalCount = obj.FailedCount + obj.SuccessCount;

@@ -144,9 +144,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // accepted.
                 _superCrownkeywords = _superCrownkeywords.FindAll(r => r != null).ToList<SuperCrownkeyword>();
                 args.CpcType = "计算机超级皇冠关键词";
-                // FailedCount counts failure records, not distinct items, so duplicate positions
-                // raise it above the number of items listed.
-                args.FailedCount = resHeader.failures == null ? 0 : resHeader.failures.Count;
+                // FailedCount counts distinct items, so duplicate positions count once.
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _superCrownkeywords.Count;
                 args.AddCount = _superCrownkeywords.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -292,7 +291,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 // Removes failed items; the rest are counted as updated.
                 _superCrownkeywords = _superCrownkeywords.FindAll(r => r != null).ToList<SuperCrownkeyword>();
                 args.CpcType = "计算机超级皇冠关键词";
-                args.FailedCount = resHeader.failures == null ? 0 : resHeader.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _superCrownkeywords.Count;
                 args.UpdateCount = _superCrownkeywords.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
@@ -386,7 +385,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 }
                 _superCrownkeywords = _superCrownkeywords.FindAll(r => r != null).ToList<SuperCrownkeyword>();
                 args.CpcType = "计算机超级皇冠关键词";
-                args.FailedCount = res.failures == null ? 0 : res.failures.Count;
+                args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _superCrownkeywords.Count;
                 args.DeleteCount = _superCrownkeywords.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
