@@ -74,8 +74,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
                 eventArgs.CpcType = Materials.CommonKeyChName;
                 eventArgs.FailedCount = eventArgs.Failedlist.Count;
-                eventArgs.SuccessCount = _shadows.Count;
-                eventArgs.DeleteCount = _shadows.Count;
+                eventArgs.SuccessCount = uuids.Count;
+                eventArgs.DeleteCount = uuids.Count;
                 eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;
 
                 // With no surviving ids, local cleanup is skipped but OnCompleted is still raised.

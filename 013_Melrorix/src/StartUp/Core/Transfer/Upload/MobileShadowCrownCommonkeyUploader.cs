@@ -68,7 +68,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 args.CpcType = "移动皇冠通用词";
                 args.FailedCount = response.failures == null ? 0 : response.failures.Count;
                 args.SuccessCount = ids.Count;
-                args.DeleteCount = _shadows.Count;
+                args.DeleteCount = ids.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
                 var mobileBusiness = IoC.Get<ICrownCommonKeyMobileBusiness>();
                 
