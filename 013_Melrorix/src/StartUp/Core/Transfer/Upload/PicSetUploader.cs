@@ -397,6 +397,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                                 // they are compacted below.
                                 validPicSets[i] = null;
                                 _picSets[i] = null;
+                                break;
                             }
                         }
                     }

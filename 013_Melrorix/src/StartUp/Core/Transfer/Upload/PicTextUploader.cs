@@ -515,6 +515,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                                             // are removed only after the loop ends.
                                             materialStyleListTemp[i] = null;
                                             _picTexts[i] = null;
+                                            break;
                                         }
                                     }
 
