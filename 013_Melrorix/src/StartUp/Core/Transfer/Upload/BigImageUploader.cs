@@ -295,7 +295,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 				eventArgs.CpcType = TypeName;
 				eventArgs.FailedCount = eventArgs.Failedlist.Count;
 				eventArgs.SuccessCount = _bigImages.Count;
-				eventArgs.UpdateCount = _bigImages.Count;
+				eventArgs.DeleteCount = _bigImages.Count;
 				eventArgs.TotalCount = eventArgs.FailedCount + eventArgs.SuccessCount;
 
                 // Local rows are removed by UUID, not by server id, so entities that were never

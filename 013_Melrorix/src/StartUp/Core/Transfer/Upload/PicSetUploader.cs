@@ -289,7 +289,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 args.CpcType = TypeName;
                 args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _picSets.Count;
-                args.UpdateCount = _picSets.Count;
+                args.DeleteCount = _picSets.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
                 _business.DeleteByUUIDs(DbKey, _picSets.Select(r => r.UUID));
                 OnCompleted(this, args);

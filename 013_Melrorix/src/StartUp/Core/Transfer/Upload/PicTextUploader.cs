@@ -366,9 +366,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
                 uploadResultNotify.FailedCount = uploadResultNotify.Failedlist.Count;
                 uploadResultNotify.SuccessCount = _picTexts.Count;
-                // A delete is reported through UpdateCount, since there is no separate delete
-                // counter here.
-                uploadResultNotify.UpdateCount = _picTexts.Count;
+                uploadResultNotify.DeleteCount = _picTexts.Count;
                 uploadResultNotify.TotalCount = uploadResultNotify.FailedCount + uploadResultNotify.SuccessCount;
                 // Local rows are removed by UUID, not by platform Id. Only creatives the platform
                 // reported as deleted are removed.

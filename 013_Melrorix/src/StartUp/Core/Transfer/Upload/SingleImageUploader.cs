@@ -301,7 +301,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 args.CpcType = TypeName;
                 args.FailedCount = args.Failedlist.Count;
                 args.SuccessCount = _singleImages.Count;
-                args.UpdateCount = _singleImages.Count;
+                args.DeleteCount = _singleImages.Count;
                 args.TotalCount = args.FailedCount + args.SuccessCount;
                 // Local rows are removed by UUID, and only for the items left after failed ones
                 // were nulled out.
