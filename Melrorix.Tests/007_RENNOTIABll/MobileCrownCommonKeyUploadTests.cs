@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using RENNOTIA.Bll;
 using RENNOTIA.Bll.ModelService;
 using RENNOTIA.Model;
@@ -58,6 +59,33 @@ namespace Melrorix.Tests.Bll
                 PicList = new List<MCrownCommonKeyPic> { new MCrownCommonKeyPic { PicType = CrownCommonKeyPicType.Tab2, Pic = "p2.jpg", PicUrl = "http://flowers.example/p2" } } };
             var rows = Melrorix.Windows.MyModelConvert.ModelMobileCrownCommonkeyToCrownCommonkeyType(new List<MCrownCommonKey> { commonKey }, false)[0].crownCommonKeyRowList;
             Assert.Equal("http://flowers.example/p2", rows[1].picVisitUrl);
+        }
+
+        /// <summary>
+        /// A delete that the platform answers with a system failure and no failure list deletes nothing: the key
+        /// stays in the local store and is counted failed.
+        /// </summary>
+        [Fact]
+        public void DeleteAnsweredWithASystemFailure_KeepsTheKey()
+        {
+            DBKey key = Melrorix.Tests.StartUp.MaterialStyle.MaterialStyleAccount.Seed();
+            var business = Caliburn.Micro.IoC.Get<RENNOTIA.Bll.Interfaces.ICrownCommonKeyMobileBusiness>();
+            business.InsertList(key, new[] { new RENNOTIA.Model.Entity.CrownCommonKey { UUID = "k1", Id = 31, Planuuid = "p1", Groupuuid = "g1", DeviceType = DeviceType.Mobile,
+                SubchainList = new List<RENNOTIA.Model.Entity.CrownCommonKeySubchain>(), PicList = new List<RENNOTIA.Model.Entity.CrownCommonKeyPic>() } });
+            // The API host that Program.Main points the container's client at.
+            Caliburn.Micro.IoC.Get<Melrorix.Framework.IAPIService>().HostUrl = Melrorix.Tests.APIMelrorix.LocalServer.Url;
+            Melrorix.Tests.APIMelrorix.LocalServer.Reply("/api/v2/crowncommonkey/deleteCrownCommonKey", "{\"status\":100,\"desc\":\"timeout\"}");
+            var uploader = new Melrorix.StartUp.Core.Transfer.Upload.MobileCrownCommonkeyUploader(new MAccountState(Melrorix.Tests.StartUp.MaterialStyle.MaterialStyleAccount.AccountId, BAccount.CurrentAdType),
+                business.GetListByUUIDs(key, new[] { "k1" }).Cast<RENNOTIA.Model.Entity.CrownCommonKey>().ToList(), false);
+            UploadCompleteEventArgs done = null;
+            uploader.OnCompleted += (sender, e) => done = e;
+            uploader.OnRunTimeFailed += (sender, e) => Assert.True(false, e.ErrMessage);
+
+            uploader.Delete();
+
+            Assert.Equal("网络或系统错误", done.Failedlist.Single().itemResult);
+            Assert.Equal(1, done.FailedCount);
+            Assert.Single(business.GetListByUUIDs(key, new[] { "k1" }));
         }
     }
 }
