@@ -263,7 +263,10 @@ namespace Melrorix.Windows
                             inputstyles.Add(_inputStyles[i]);
                             _inputStyles[i].Status = (MelrorixEnum.StatusAll)rspData[i].checkStatus;
                             _inputStyles[i].AuditFailedReason = rspData[i].refuseReason;
-                            _inputStyles[i].PicList[0].PicCdnUrl = rspData[i].picUrl;
+                            if (_inputStyles[i].PicList.Count > 0)
+                            {
+                                _inputStyles[i].PicList[0].PicCdnUrl = rspData[i].picUrl;
+                            }
                         }
                     }
                     // The styles that are shadows are saved with the shadow flag set, and the rest
