@@ -46,6 +46,11 @@ namespace Melrorix.Windows
             
             UploadCompleteEventArgs args = new UploadCompleteEventArgs();
             int totalCount = _inputStyleBinds.Count;
+            // Collects the accepted bindings of every batch. The local database is written once
+            // from it after the loop, or in the network error handler for the batches done before.
+            List<MInputStyleBind> param = new List<MInputStyleBind>();
+            // The style ids of the batches the platform answered.
+            List<long> answered = new List<long>();
             try
             {
                 //根据StyleId分批添加
@@ -60,14 +65,11 @@ namespace Melrorix.Windows
                     }
                     styleBindDic[model.StyleId].Add(model);
                 }
-                // Collects the accepted bindings of every batch. The local database is written
-                // once from it after the loop, so an exception in any batch skips that write for
-                // all batches.
-                List<MInputStyleBind> param = new List<MInputStyleBind>();
                 foreach(KeyValuePair<long,List<MInputStyleBind>> kv in styleBindDic)
                 {
                     var addParam = MyModelConvert.MInputStyleBindToAInputStyleBind(kv.Value,true);
                     var response = serviceInputStyle.AddInputStylesBinds(_authHeader,kv.Key,addParam);
+                    answered.Add(kv.Key);
                     // A first failure code below 30 is treated as a rejection of the whole batch.
                     // Every item in it is reported with that first failure, and none of them reach
                     // param. A failed response with a higher code goes to the per-item branch
@@ -147,11 +149,13 @@ namespace Melrorix.Windows
             }
             catch (System.Net.WebException ex)
             {
-                // On a network error every input binding is reported failed with code -1. This
-                // includes batches the platform had already accepted before the exception.
+                // On a network error every binding of the batches not answered is reported failed
+                // with code -1, while the bindings accepted before the exception are stored.
                 MyLog.APIMelrorix.Print.Error("添加高级样式绑定失败:" + ex.ToString());
                 for (int j = 0; j < _inputStyleBinds.Count; j++)
                 {
+                    if (answered.Contains(_inputStyleBinds[j].StyleId))
+                        continue;
                     args.Failedlist.Add(new MUploadFailedResult()
                     {
                         itemName = string.Format("高级样式绑定{0}:{1}",_inputStyleBinds[j].StyleId,_inputStyleBinds[j].GroupId),
@@ -162,9 +166,11 @@ namespace Melrorix.Windows
                         itemCode = -1
                     });
                 }
+                if (param.Count > 0)
+                    MyUploadService.UpdateInputStyleBindAfterUpload(dbkey, param);
                 args.CpcType = "高级样式绑定";
-                args.FailedCount = totalCount;
-                args.SuccessCount = 0;
+                args.FailedCount = totalCount - param.Count;
+                args.SuccessCount = param.Count;
                 args.TotalCount = totalCount;
                 OnCompleted(this, args);
             }
