@@ -303,9 +303,20 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info((object)"删除移动皇冠列表：开始删除");
                 Melrorix.Framework.Response<DeleteCrownListResponse> DeleteResp = this._commonListsAPI.DeleteCrownList(base.AuthHeader, crownListIdsLists.ToArray(), RENNOTIA.Model.MelrorixEnum.DeviceType.移动端);
                 Log.Info((object)"删除移动皇冠列表：完成删除");
-                // Delete has no separate system-failure branch. Only a business failure whose
-                // first code is below 30 rejects the whole batch.
-                if (DeleteResp.IsBizFailure && (Convert.ToInt32(DeleteResp.failures[0].code) < 0x1e))
+                if (DeleteResp.IsSystemFailure)
+                {
+                    Log.Error((object)("删除移动皇冠列表:" + DeleteResp.desc));
+                    for (int i = 0; i < this._commonLists.Count; i++)
+                    {
+                        args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[i].Name, itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "网络或系统错误", itemReason = DeleteResp.desc, cpcType = "移动皇冠列表", itemCode = DeleteResp.status });
+                    }
+                    args.CpcType = "移动皇冠列表";
+                    args.FailedCount = this._commonLists.Count;
+                    args.SuccessCount = 0;
+                    args.TotalCount = args.FailedCount + args.SuccessCount;
+                    this.OnCompleted(this, args);
+                }
+                else if (DeleteResp.IsBizFailure && (Convert.ToInt32(DeleteResp.failures[0].code) < 0x1e))
                 {
                     Log.Error((object)("删除移动皇冠列表失败:" + MyJson.SerializeObject(DeleteResp.failures)));
                     for (int i = 0; i < this._commonLists.Count; i++)

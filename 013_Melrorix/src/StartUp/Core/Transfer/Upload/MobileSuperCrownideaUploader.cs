@@ -343,8 +343,28 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         Log.Info("删除移动超级皇冠创意：开始删除");
         var Return_Header = this._supercrownideaAPI.DeleteIdea(this.AuthHeader, numArray1.ToArray());
         Log.Info("删除移动超级皇冠创意：完成删除");
-        // Delete has no separate system-failure branch. Only the biz-failure code rule and
-        // per-item failures are checked.
+        if (Return_Header.IsSystemFailure)
+        {
+          Log.Error("删除移动超级皇冠创意:" + Return_Header.desc);
+          for (int i = 0; i < this._mobileSuperCrownideas.Count; i++)
+          {
+            e.Failedlist.Add(new MUploadFailedResult()
+            {
+              itemName = this._mobileSuperCrownideas[i].Name,
+              itemUUID = this._mobileSuperCrownideas[i].UUID.ToString(),
+              itemResult = "网络或系统错误",
+              itemReason = Return_Header.desc,
+              cpcType = "移动超级皇冠创意",
+              itemCode = Return_Header.status
+            });
+          }
+          e.CpcType = "移动超级皇冠创意";
+          e.FailedCount = this._mobileSuperCrownideas.Count;
+          e.SuccessCount = 0;
+          e.TotalCount = e.FailedCount + e.SuccessCount;
+          this.OnCompleted(this, e);
+          return;
+        }
         if (Return_Header.IsBizFailure && Convert.ToInt32(Return_Header.failures[0].code) < 30)
         {
           Log.Error("删除移动超级皇冠创意失败:" + MyJson.SerializeObject(Return_Header.failures));

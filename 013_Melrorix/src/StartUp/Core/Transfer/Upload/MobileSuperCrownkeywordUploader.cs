@@ -342,6 +342,28 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info("删除移动超级皇冠关键词：开始删除");
                 var ResHeader = _supercrownkeywordAPI.DeleteSuperCrownKeywords(AuthHeader, ids.ToArray(),(int)RENNOTIA.Model.MelrorixEnum.DeviceType.Mobile);
                 Log.Info("删除移动超级皇冠关键词：完成删除");
+                if (ResHeader.IsSystemFailure)
+                {
+                    Log.Error("删除移动超级皇冠关键词:" + ResHeader.desc);
+                    for (int i = 0; i < _superCrownkeywords.Count; i++)
+                    {
+                        args.Failedlist.Add(new MUploadFailedResult
+                        {
+                            itemName = _superCrownkeywords[i].Name,
+                            itemUUID = _superCrownkeywords[i].UUID.ToString(),
+                            itemResult = "网络或系统错误",
+                            itemReason = ResHeader.desc,
+                            cpcType = "移动超级皇冠关键词",
+                            itemCode = ResHeader.status
+                        });
+                    }
+                    args.CpcType = "移动超级皇冠关键词";
+                    args.FailedCount = _superCrownkeywords.Count;
+                    args.SuccessCount = 0;
+                    args.TotalCount = args.FailedCount + args.SuccessCount;
+                    OnCompleted(this, args);
+                    return;
+                }
                 // A business failure with a first code below 30 reports every item as failed with
                 // failures[0] and leaves the local rows untouched.
                 if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)

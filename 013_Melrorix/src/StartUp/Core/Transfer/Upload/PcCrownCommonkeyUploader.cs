@@ -399,8 +399,29 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 var ResHeader = _commonkeysAPI.DeleteIdea(AuthHeader, idlist.ToArray(),
                     DeviceType.PC_DEVICE);
                 Log.Info("删除计算机皇冠通用词：完成删除");
-                // Delete has no system-failure branch; only a first failure code below 30 rejects
-                // the whole batch.
+                if (ResHeader.IsSystemFailure)
+                {
+                    Log.Error("删除计算机皇冠通用词:" + ResHeader.desc);
+                    for (int i = 0; i < _commonkeys.Count; i++)
+                    {
+                        ucca.Failedlist.Add(new MUploadFailedResult
+                        {
+                            itemName = _commonkeys[i].Name,
+                            itemUUID = _commonkeys[i].UUID.ToString(),
+                            itemResult = "网络或系统错误",
+                            itemReason = ResHeader.desc,
+                            cpcType = "计算机皇冠通用词",
+                            itemCode = ResHeader.status
+                        });
+                    }
+                    ucca.CpcType = "计算机皇冠通用词";
+                    ucca.FailedCount = _commonkeys.Count;
+                    ucca.SuccessCount = 0;
+                    ucca.TotalCount = ucca.FailedCount + ucca.SuccessCount;
+                    OnCompleted(this, ucca);
+                    return;
+                }
+                // A first failure code below 30 rejects the whole batch.
                 if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)
                 {
                     Log.Error("删除计算机皇冠通用词失败:" + MyJson.SerializeObject(ResHeader.failures));

@@ -334,9 +334,8 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         private static object updatedatalock = new Object();
 
         /// <summary>
-        /// Deletes the ideas by their platform ids. Unlike Add and Update there is no
-        /// system-failure branch, so that case reaches the else path with the response as it
-        /// stands.
+        /// Deletes the ideas by their platform ids. As in Add and Update, a system failure fails
+        /// every idea and nothing is deleted locally.
         /// </summary>
         public void Delete()
         {
@@ -349,7 +348,28 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 this.Log.Info("删除计算机超级皇冠创意：开始删除");
                 var Res = this._supercrownideaAPI.DeleteIdea(this.AuthHeader, list.ToArray());
                 this.Log.Info("删除计算机超级皇冠创意：完成删除");
-                if (Res.IsBizFailure && Convert.ToInt32(Res.failures[0].code) < 30)
+                if (Res.IsSystemFailure)
+                {
+                    this.Log.Error("删除计算机超级皇冠创意:" + Res.desc);
+                    for (int i = 0; i < this._superCrownideas.Count; i++)
+                    {
+                        obj.Failedlist.Add(new MUploadFailedResult
+                        {
+                            itemName = this._superCrownideas[i].Name,
+                            itemUUID = this._superCrownideas[i].UUID.ToString(),
+                            itemResult = "网络或系统错误",
+                            itemReason = Res.desc,
+                            cpcType = "计算机超级皇冠创意",
+                            itemCode = Res.status
+                        });
+                    }
+                    obj.CpcType = "计算机超级皇冠创意";
+                    obj.FailedCount = this._superCrownideas.Count;
+                    obj.SuccessCount = 0;
+                    obj.TotalCount = obj.FailedCount + obj.SuccessCount;
+                    this.OnCompleted(this, obj);
+                }
+                else if (Res.IsBizFailure && Convert.ToInt32(Res.failures[0].code) < 30)
                 {
                     this.Log.Error("删除计算机超级皇冠创意失败:" + MyJson.SerializeObject(Res.failures));
                     for (int index = 0; index < this._superCrownideas.Count; index++)

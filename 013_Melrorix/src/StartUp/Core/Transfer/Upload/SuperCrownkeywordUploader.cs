@@ -353,6 +353,28 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info("删除计算机超级皇冠关键词：开始删除");
                 var res = _supercrownkeywordAPI.DeleteSuperCrownKeywords(AuthHeader, cpcIds.ToArray(),1);
                 Log.Info("删除计算机超级皇冠关键词：完成删除");
+                if (res.IsSystemFailure)
+                {
+                    Log.Error("删除计算机超级皇冠关键词:" + res.desc);
+                    for (int i = 0; i < _superCrownkeywords.Count; i++)
+                    {
+                        args.Failedlist.Add(new MUploadFailedResult
+                        {
+                            itemName = _superCrownkeywords[i].Name,
+                            itemUUID = _superCrownkeywords[i].UUID.ToString(),
+                            itemResult = "网络或系统错误",
+                            itemReason = res.desc,
+                            cpcType = "计算机超级皇冠关键词",
+                            itemCode = res.status
+                        });
+                    }
+                    args.CpcType = "计算机超级皇冠关键词";
+                    args.FailedCount = _superCrownkeywords.Count;
+                    args.SuccessCount = 0;
+                    args.TotalCount = args.FailedCount + args.SuccessCount;
+                    this.OnCompleted(this, args);
+                    return;
+                }
                 //业务错误 校验失败
                 if (res.IsBizFailure && Convert.ToInt32(res.failures[0].code) < 30)
                 {
