@@ -134,7 +134,7 @@ namespace RENNOTIA.API.Melrorix.Servers
 
         /// <summary>
         /// Header the screens read from a JSON API reply: a system or business failure sets
-        /// IsFail, and the failures keep their codes.
+        /// IsFail, and the failures keep their codes and the positions that name the failed items.
         /// </summary>
         protected MyResHeader GetMyResHeader<T>(Response<T> response)
         {
@@ -146,7 +146,7 @@ namespace RENNOTIA.API.Melrorix.Servers
             {
                 foreach (var failure in response.failures)
                 {
-                    myResHeader.failures.Add(new MyFailure() { code = Convert.ToInt32(failure.code), message = failure.message });
+                    myResHeader.failures.Add(new MyFailure() { code = Convert.ToInt32(failure.code), message = failure.message, position = failure.position, content = failure.content });
                 }
             }
             myResHeader.IsFail = response.IsSystemFailure || response.IsBizFailure;
