@@ -278,10 +278,9 @@ namespace Melrorix.Windows.MyControl
                 {
                     if (!(url.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) || url.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL)))
                     {
-                        // The prefix goes onto the untrimmed text, so leading spaces the check
-                        // ignored stay after the protocol. An empty or blank box is left
-                        // untouched.
-                        url = CpcConstants.HTTP_URL_PROTOCOL + tb.Text;
+                        // The prefix goes onto the trimmed, space-replaced text. An empty or
+                        // blank box is left untouched.
+                        url = CpcConstants.HTTP_URL_PROTOCOL + url;
                         tb.Text = url;
                     }
                 }

@@ -825,9 +825,7 @@ namespace Melrorix.Windows.MyControl
                 String s = MyTools.ReplaceSpace(tb.Text.Trim());
                 if (!String.IsNullOrEmpty(s) && !s.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) && !s.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL))
                 {
-                    // Prepends to the raw box text, not to the trimmed and space-replaced value
-                    // that was checked.
-                    s = CpcConstants.HTTP_URL_PROTOCOL + tb.Text;
+                    s = CpcConstants.HTTP_URL_PROTOCOL + s;
                     tb.Text = s;
                 }
             }

@@ -680,7 +680,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
                     !newText.StartsWith(CpcConstants.HTTPS_URL_PROTOCOL)
                     )
                 {
-                    newText = CpcConstants.HTTP_URL_PROTOCOL + tb.Text;
+                    newText = CpcConstants.HTTP_URL_PROTOCOL + newText;
                     tb.Text = newText;
                 }
             }
