@@ -379,7 +379,7 @@ namespace Melrorix.Windows
                 {
                     group.Tag = OnlineType.Updated;
                 }
-                group.RepeatTag = GroupValue.GetGroupRepeatTag(group.Groupuuid, group.GroupName);
+                group.RepeatTag = GroupValue.GetGroupRepeatTag(group.Planuuid, group.GroupName);
                 if (BGroup.GetSameNameGroups(aDBKey, group).Count > 0)
                 {
                     group.LocalState = ErrorCode.SameNameGroup;
