@@ -719,20 +719,21 @@ namespace Melrorix.Windows.MyClass
                             // row has not been read yet is held back for a later batch.
                             if (++cntshadow % batchCount == 0)
                             {
+                                List<MShadowIdea> linkedShadow = new List<MShadowIdea>();
                                 List<MShadowIdea> pendingShadow = new List<MShadowIdea>();
                                 foreach (MShadowIdea item in listshadow)
                                 {
                                     if (mappingKeyDictioanry.ContainsKey(item.IdeaID))
                                     {
                                         item.Ideauuid = mappingKeyDictioanry[item.IdeaID];
+                                        linkedShadow.Add(item);
                                     }
                                     else
                                     {
                                         pendingShadow.Add(item);
                                     }
                                 }
-                                listshadow.RemoveAll(item => !mappingKeyDictioanry.ContainsKey(item.IdeaID));
-                                BShadowIdea.InsertAndUpdate(dbkey, listshadow);
+                                BShadowIdea.InsertAndUpdate(dbkey, linkedShadow);
                                 listshadow.Clear();
                                 listshadow.AddRange(pendingShadow);
                             }
