@@ -518,8 +518,6 @@ namespace Melrorix.Windows.MyClass.BatchLogic
                             writeStream.Write(buff, 0, len);
                             len = readStream.Read(buff, 0, buff.Length);
                         }
-                        writeStream.Close();
-                        readStream.Close();
                     }
                 }
                 catch (Exception exp)
