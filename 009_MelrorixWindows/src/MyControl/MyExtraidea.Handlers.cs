@@ -599,14 +599,22 @@ namespace Melrorix.Windows.MyControl
             byte[] bytes = System.Text.Encoding.Default.GetBytes(textBox.Text);
             if (textBox.MaxLength > 0 && bytes.Length > textBox.MaxLength)
             {
-                string cutText = textBox.Text;
-                while (cutText.Length > 0 && System.Text.Encoding.Default.GetByteCount(cutText) > textBox.MaxLength)
-                {
-                    cutText = cutText.Substring(0, cutText.Length - 1);
-                }
-                textBox.Text = cutText;
+                textBox.Text = CutToByteLength(textBox.Text, textBox.MaxLength);
                 textBox.SelectionStart = textBox.Text.Length;
             }
+        }
+
+        /// <summary>
+        /// Drops whole characters from the end until the text fits maxBytes bytes of
+        /// Encoding.Default, so no character is split.
+        /// </summary>
+        private static string CutToByteLength(string text, int maxBytes)
+        {
+            while (text.Length > 0 && System.Text.Encoding.Default.GetByteCount(text) > maxBytes)
+            {
+                text = text.Substring(0, text.Length - 1);
+            }
+            return text;
         }
 
         private void comboBox_pause_SelectedValueChanged(object sender, EventArgs e)

@@ -369,12 +369,7 @@ namespace Melrorix.Windows.MyControl
             {
                 // Over the limit, the text is cut to MaxLength bytes. Assigning Text raises
                 // TextChanged again, and that second pass updates the length label.
-                string cutText = tb.Text;
-                while (cutText.Length > 0 && System.Text.Encoding.Default.GetByteCount(cutText) > tb.MaxLength)
-                {
-                    cutText = cutText.Substring(0, cutText.Length - 1);
-                }
-                tb.Text = cutText;
+                tb.Text = CutToByteLength(tb.Text, tb.MaxLength);
             }
         }
 
