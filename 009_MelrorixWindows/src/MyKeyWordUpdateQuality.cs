@@ -325,9 +325,7 @@ namespace Melrorix.Windows
             {
                 MyLog.Windows.Print.Error("更新质量度异常:", ex);
                 downloadError = ex;
-            }
-            finally
-            {
+                // A download method sets its handle when it ends; one that throws is set here.
                 AutoResetEvent handle = args as AutoResetEvent;
                 if (null != handle) handle.Set();
             }
@@ -396,8 +394,7 @@ namespace Melrorix.Windows
                 // WaitHandle.WaitAll is not allowed on an STA thread; it works here because DoWork
                 // runs on a thread-pool (MTA) thread. Moving this wait onto the UI thread would
                 // throw NotSupportedException. It returns only after all ten download threads have
-                // called Set on their own handle; RunDownload sets it on every path, a thrown
-                // exception included.
+                // called Set on their own handle; RunDownload sets it for a download that throws.
                 WaitHandle.WaitAll(handles);
                 if (null != downloadError)
                     throw downloadError;
