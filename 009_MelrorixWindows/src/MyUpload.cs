@@ -3209,20 +3209,10 @@ namespace Melrorix.Windows
             UploadParam param = obj as UploadParam;
             if (param != null && param.keywordlist != null)
             {
-                try
-                {
-                    KeywordUploaderCreator creator = new KeywordUploaderCreator(param.keywordlist);
-                    IUploader uploader = creator.CreateUploader(isFirst);
-                    uploader.OnFailed += KeyUploader_OnFailed;
-                    uploader.Add();
-                }
-                catch (Exception error)
-                {
-                    if (MyApplication.logError.IsErrorEnabled)
-                    {
-                        MyApplication.logError.Error("上传错误：", error);
-                    }
-                }
+                KeywordUploaderCreator creator = new KeywordUploaderCreator(param.keywordlist);
+                IUploader uploader = creator.CreateUploader(isFirst);
+                uploader.OnFailed += KeyUploader_OnFailed;
+                uploader.Add();
                 
                 param.mrEvent.Set();
             }
