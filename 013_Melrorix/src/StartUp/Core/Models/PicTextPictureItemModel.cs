@@ -3,7 +3,6 @@ using RENNOTIA.Common;
 using RENNOTIA.Model.Entity;
 using System;
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 
@@ -70,10 +69,6 @@ namespace Melrorix.StartUp.Core.Models
 
         private BitmapSource picImg;
 
-        [DllImport("gdi32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        private static extern bool DeleteObject(IntPtr hObject);
-
         /// <summary>
         /// Rebuilt from Pic on every read. If Pic is empty or fails to load, the last image stays,
         /// and the upload placeholder is used only when none was ever built.
@@ -89,15 +84,7 @@ namespace Melrorix.StartUp.Core.Models
                     if (img != null)
                     {
                         // Converts the GDI+ bitmap to a WPF BitmapSource through an HBITMAP.
-                        IntPtr hBitmap = img.GetHbitmap();
-                        try
-                        {
-                            picImg = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-                        }
-                        finally
-                        {
-                            DeleteObject(hBitmap);
-                        }
+                        picImg = Melrorix.StartUp.Core.Utility.BitmapSourceHelper.FromBitmap(img);
                     }
                 }
 

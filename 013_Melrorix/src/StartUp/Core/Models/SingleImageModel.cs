@@ -8,7 +8,6 @@ using Melrorix.StartUp.Core.Models.Base;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
@@ -33,10 +32,6 @@ namespace Melrorix.StartUp.Core.Models
         private string theme3;
         private string theme4;
         private string theme5;
-
-        [DllImport("gdi32.dll")]
-        [return: MarshalAs(UnmanagedType.Bool)]
-        private static extern bool DeleteObject(IntPtr hObject);
 
         public string Name
         {
@@ -82,18 +77,7 @@ namespace Melrorix.StartUp.Core.Models
                     var bmp = MyPicUtils.GetImage(bigPic) as System.Drawing.Bitmap;
                     if (bmp != null)
                     {
-                        // Creates a GDI handle through GetHbitmap, which is deleted once the
-                        // copy is made.
-                        var hBitmap = bmp.GetHbitmap();
-                        try
-                        {
-                            bigPicImg = Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty, System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-                        }
-                        finally
-                        {
-                            DeleteObject(hBitmap);
-                            bmp.Dispose();
-                        }
+                        bigPicImg = Melrorix.StartUp.Core.Utility.BitmapSourceHelper.FromBitmap(bmp);
                     }
                 }
                 if (bigPicImg == null)

@@ -132,20 +132,7 @@ namespace Melrorix.StartUp.Core.Models.BigImage
 
                     if (img != null)
                     {
-                        var hBitmap = img.GetHbitmap();
-                        try
-                        {
-                            this.bigPicImg = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-                                hBitmap,
-                                IntPtr.Zero,
-                                Int32Rect.Empty,
-                                BitmapSizeOptions.FromEmptyOptions());
-                        }
-                        finally
-                        {
-                            DeleteObject(hBitmap);
-                            img.Dispose();
-                        }
+                        this.bigPicImg = Melrorix.StartUp.Core.Utility.BitmapSourceHelper.FromBitmap(img);
                     }
                 }
 
@@ -158,9 +145,6 @@ namespace Melrorix.StartUp.Core.Models.BigImage
                 return this.bigPicImg;
             }
         }
-
-        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
-        private static extern bool DeleteObject(IntPtr hObject);
 
 
         /// <summary>
