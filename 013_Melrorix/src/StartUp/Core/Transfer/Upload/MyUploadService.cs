@@ -525,9 +525,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     if (item.PicList != null && item.PicList.Count > 0)
                     {
                         item.PicList[0].PicTag = MelrorixEnum.ColumnState.Backup;
-                        item.PicList[0].PicBackup = item.PicList[0].Pic;
+                        item.PicList[0].Pic = item.PicList[0].PicBackup;
                         item.PicList[0].PicUrlTag = MelrorixEnum.ColumnState.Backup;
-                        item.PicList[0].PicUrlBackup = item.PicList[0].PicUrl;
+                        item.PicList[0].PicUrl = item.PicList[0].PicUrlBackup;
                     }
 
                 }
@@ -718,9 +718,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             subTemp.UrlTag = MelrorixEnum.ColumnState.Backup;
                         }
                     }
-                    // PicList is checked for null but not for being empty, so a non-null list
-                    // needs at least one picture before PicList[0] is read.
-                    if (item.PicList != null)
+                    // PicList is checked for null and for being empty before PicList[0] is
+                    // read.
+                    if (item.PicList != null && item.PicList.Count > 0)
                     {
                         item.PicList[0].PicBackup = item.PicList[0].Pic;
                         item.PicList[0].PicTag = MelrorixEnum.ColumnState.Backup;
@@ -798,9 +798,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     item.LocalState = MelrorixEnum.ErrorCode.Success;
 
                     SetCrownCommonKeySubChain(item);
-                    // Needs at least one picture once PicList is non-null, because only index 0 is
-                    // read.
-                    if (item.PicList != null)
+                    // Only index 0 is read, and only when PicList holds at least one
+                    // picture.
+                    if (item.PicList != null && item.PicList.Count > 0)
                     {
                         item.PicList[0].PicBackup = item.PicList[0].Pic;
                         item.PicList[0].PicTag = MelrorixEnum.ColumnState.Backup;
