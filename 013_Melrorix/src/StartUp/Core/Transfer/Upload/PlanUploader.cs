@@ -298,10 +298,29 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             try
             {
                 Log.Info("删除计划:开始删除");
-                // There is no IsSystemFailure check here, unlike Add and Update. A system failure
-                // with no failures list falls through and is treated as success.
+                // A system failure is reported as a failure here, as in Add and Update.
                 var res = _planAPI.DeletePlan(AuthHeader,new long[] { plan.CpcPlanId });
                 Log.Info("删除计划:完成删除");
+
+                if (res.IsSystemFailure)
+                {
+                    Log.Error("删除计划:" + res.desc);
+                    e.Failedlist.Add(new MUploadFailedResult()
+                    {
+                        itemName = plan.CpcPlanName,
+                        itemUUID = plan.UUID,
+                        itemResult = "网络或系统错误",
+                        itemReason = res.desc,
+                        cpcType = "计划",
+                        itemCode = res.status
+                    });
+                    e.CpcType = "计划";
+                    e.FailedCount = 1;
+                    e.SuccessCount = 0;
+                    e.TotalCount = e.FailedCount + e.SuccessCount;
+                    OnCompleted(this, e);
+                    return;
+                }
 
                 if (res.IsBizFailure && Convert.ToInt32(res.failures[0].code) < 30)
                 {
