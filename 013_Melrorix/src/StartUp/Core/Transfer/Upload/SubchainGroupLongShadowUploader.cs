@@ -15,7 +15,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
     {
         public SubchainGroupLongShadowUploader(MAccountState accountState, List<MaterialStyleEntity> materialStyles, bool isFirst) : base(accountState, materialStyles, isFirst)
         {
-            MaterialType = MaterialType.SubchainGroupShort;
+            MaterialType = MaterialType.SubchainGroupLong;
             MaterialStyleBusiness = IoC.Get<ISubchainGroupLongBusiness>();
             TypeName = "子链";
         }
