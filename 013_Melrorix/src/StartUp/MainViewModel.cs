@@ -436,11 +436,11 @@ namespace Melrorix.StartUp
                 // up to the next '&' or the end. So "x?AccountId=12&Role=1" gives id "12" and role
                 // "1".
                 var userRegex = new System.Text.RegularExpressions.Regex(
-                    @"(^|\?|&)AccountId=(?<id>\d*?)(&|$)");
+                    @"(^|\?|&)AccountId=(?<id>\d+?)(&|$)");
                 var userMatch = userRegex.Match(startupUri);
 
                 var roleRegex = new System.Text.RegularExpressions.Regex(
-                   @"(^|\?|&)Role=(?<role>\d*?)(&|$)");
+                   @"(^|\?|&)Role=(?<role>\d+?)(&|$)");
                 var roleMatch = roleRegex.Match(startupUri);
 
                 var agentRegex = new System.Text.RegularExpressions.Regex(
@@ -597,15 +597,15 @@ namespace Melrorix.StartUp
         #endregion
 
         /// <summary>
-        /// Appends " V{major}.{minor}.{patch}" from VersionCode when its first two parts are
-        /// non-empty. For example, "3.2.1" gives " V3.2.1".
+        /// Appends " V{major}.{minor}.{patch}" from VersionCode when it has three parts and its
+        /// first two parts are non-empty. For example, "3.2.1" gives " V3.2.1".
         /// </summary>
         private void LanguageUpdate()
         {
             string[] MyVersionInfo = RENNOTIA.Common.Setting.ConfigInfo.VersionCode.Split('.');
 
             this.Title = AppLanguage.MyMain_Text;
-            if (!string.IsNullOrEmpty(MyVersionInfo[0]) && !string.IsNullOrEmpty(MyVersionInfo[1]))
+            if (MyVersionInfo.Length > 2 && !string.IsNullOrEmpty(MyVersionInfo[0]) && !string.IsNullOrEmpty(MyVersionInfo[1]))
             {
                 this.Title += string.Format(" V{0}.{1}.{2}", MyVersionInfo[0], MyVersionInfo[1], MyVersionInfo[2]);
             }
@@ -871,10 +871,19 @@ namespace Melrorix.StartUp
         /// </summary>
         System.Windows.Forms.ToolStripDropDown systemSettingPopup = null;
         /// <summary>
+        /// The popup of the last click, closed: the next Set disposes it with its hosted control,
+        /// when none of its handlers (a help item's dialog among them) is still running.
+        /// </summary>
+        System.Windows.Forms.ToolStripDropDown closedSettingPopup = null;
+        /// <summary>
         /// 帮助、设置菜单
         /// </summary>
         public void Set()
         {
+            if (closedSettingPopup != null)
+            {
+                closedSettingPopup.Dispose();
+            }
             MySetting menu_Help_Set = new MySetting();
             systemSettingPopup = new System.Windows.Forms.ToolStripDropDown();
             menu_Help_Set.OnClosed += systemSettingPopupClosing;
@@ -907,8 +916,9 @@ namespace Melrorix.StartUp
         {
             if (systemSettingPopup != null)
             {
-                systemSettingPopup.Close();
+                closedSettingPopup = systemSettingPopup;
                 systemSettingPopup = null;
+                closedSettingPopup.Close();
             }
         }
 
