@@ -212,6 +212,7 @@ namespace Melrorix.StartUp.Models
                         this.UpdataTodayReportDate(reportSelectViewModel.ReportDeviceType);
 
                     }
+                    reportBack.Dispose();
                 }
                 else
                 {
@@ -220,6 +221,7 @@ namespace Melrorix.StartUp.Models
                     {
                         this.UpdateTabReportDate(reportSelectViewModel.ReportDeviceType, date.BeginDate, date.EndDate);
                     }
+                    reportBack.Dispose();
                 }
 
                 // Runs whatever the dialog result, rebuilding the tooltip from the stored account,
