@@ -22,7 +22,9 @@ namespace Melrorix.StartUp.Models
             form.TitleText = "账户登录";
             // Any result but OK, including closing the window, ends the download before any status
             // subject is created.
-            if (DialogResult.OK != form.ShowDialog())
+            DialogResult loginResult = form.ShowDialog();
+            form.Dispose();
+            if (DialogResult.OK != loginResult)
             {
                 return;
             }
