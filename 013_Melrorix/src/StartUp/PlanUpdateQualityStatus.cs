@@ -73,7 +73,7 @@ namespace Melrorix.StartUp
 					{
 						Tag = RENNOTIA.Model.EnumUpdateQualityProgressType.Plan,
 						Totality = planIds.Count,
-						CurrentNumber = i * 10000 + cpcPalns.Length,
+						CurrentNumber = i * 10000 + (cpcPalns == null ? 0 : cpcPalns.Length),
 						State = MyAsyncCallbackModel.StateType.SUCCESS,
 						UpdateTip = "推广计划获取完成",
 					};
