@@ -38,9 +38,9 @@ namespace Melrorix.StartUp
                 ServicePointManager.Expect100Continue = false;
                 CertificateUtils.SetCertificatePolicy();
 
-                InstallVCRedist();
                 if (createdNew)
                 {
+                    InstallVCRedist();
                     InitTrace();
 
                     SQLiteFunction.RegisterFunction(typeof(SQLiteCollation_PinYin));
@@ -255,15 +255,17 @@ namespace Melrorix.StartUp
                 var destPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
                 Directory.CreateDirectory(destPath);
                 var dest = Path.Combine(destPath, fileName);
-                var wc = new WebClient();
-                wc.DownloadFile("http://redist.example/guanjia/soft/" + fileName, dest);
-                Process proc = Process.Start(dest, "/install /quiet /norestart");
-                proc.WaitForExit();
+                using (var wc = new WebClient())
+                    wc.DownloadFile("http://redist.example/guanjia/soft/" + fileName, dest);
+                using (Process proc = Process.Start(dest, "/install /quiet /norestart"))
+                {
+                    proc.WaitForExit();
 
-                int exitCode = proc.ExitCode;
+                    int exitCode = proc.ExitCode;
 
-                if (exitCode != 0)
-                    MyApplication.logError.ErrorFormat("VC++ Runtime 安装失败，错误码：{0}", exitCode);
+                    if (exitCode != 0)
+                        MyApplication.logError.ErrorFormat("VC++ Runtime 安装失败，错误码：{0}", exitCode);
+                }
             }
             catch (Exception ex)
             {
