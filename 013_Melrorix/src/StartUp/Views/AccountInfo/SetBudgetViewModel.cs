@@ -332,7 +332,10 @@ namespace Melrorix.StartUp.Views.AccountInfo
                     TryClose(false); return;
                 }
                 // The account is changed in memory before validation. If validation fails, these
-                // changes stay on the object but nothing is written.
+                // changes are undone and nothing is written.
+                var oldBudget = CurrentAccount.Budget;
+                var oldModTimes = CurrentAccount.DailyPriceModTimes;
+                var oldTag = CurrentAccount.Tag;
                 CurrentAccount.Budget = dBudget;
                 CurrentAccount.DailyPriceModTimes += 1;
                 CurrentAccount.Tag = MelrorixEnum.OnlineType.Display;
@@ -344,6 +347,12 @@ namespace Melrorix.StartUp.Views.AccountInfo
                     m.BudgetTag = m.Budget.Equals(m.BudgetBackup) ? MelrorixEnum.ColumnState.Normal : MelrorixEnum.ColumnState.Edit;
                     UpdateAccount(m);
                     TryClose(true);
+                }
+                else
+                {
+                    CurrentAccount.Budget = oldBudget;
+                    CurrentAccount.DailyPriceModTimes = oldModTimes;
+                    CurrentAccount.Tag = oldTag;
                 }
             }
             catch (Exception ex)
