@@ -128,12 +128,12 @@ namespace Melrorix.StartUp.Views.Base
         }
 
         /// <summary>
-        /// Opens the effect selector for the current selection; an empty but non-null selection
-        /// makes First throw.
+        /// Opens the effect selector for the current selection; does nothing when nothing is
+        /// selected.
         /// </summary>
         public void UpdateBindType(IEnumerable<MaterialStyleGrpLevel> availableLevels = null)
         {
-            if (SelectedUUIDs == null)
+            if (SelectedUUIDs == null || SelectedUUIDs.Count == 0)
             {
                 return;
             }
