@@ -80,6 +80,11 @@ namespace Melrorix.StartUp.Views
         {
             if (filter != null)
             {
+                if (mPopup != null)
+                {
+                    mPopup.Items.Clear();
+                    mPopup.Dispose();
+                }
                 mPopup = new System.Windows.Forms.ToolStripDropDown();
                 var toolStrip = new System.Windows.Forms.ToolStripControlHost(filter);
                 toolStrip.Padding = System.Windows.Forms.Padding.Empty;
