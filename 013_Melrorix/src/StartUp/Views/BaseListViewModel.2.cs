@@ -511,7 +511,7 @@ namespace Melrorix.StartUp.Views
 			}
 			if (e.Key == Key.Delete)
 			{
-				DoDelete();
+				BtnDeleteClick();
 				e.Handled = true;
 			}
 			CheckHasFastKeyDown(e);
@@ -810,9 +810,12 @@ namespace Melrorix.StartUp.Views
 			EditViewModel.ShowNullInfo();
 			ListSelectedIndex = -1;
 			// Loading has already set IsLoading to true at this point, and SetDGListSelectIndex
-			// never runs on this path, so the flag stays set. While it is set, every later Loading
-			// call returns at once.
-			if (BUser.CurrentUser == null) return;
+			// never runs on this path, so the flag is cleared here before returning.
+			if (BUser.CurrentUser == null)
+			{
+				IsLoading = false;
+				return;
+			}
 			SetSearchTabListFilters();
 			// Search conditions for error views such as invalid searches or duplicate keywords are
 			// shown under the general label instead of their own name.
