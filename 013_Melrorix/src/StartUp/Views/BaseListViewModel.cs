@@ -66,6 +66,8 @@ namespace Melrorix.StartUp.Views
         /// are read again after data changes.
         /// </summary>
         private Dictionary<long, object> _entityDic = new Dictionary<long, object>();
+        private int _buttonStateVersion;
+        private readonly object _buttonStateLock = new object();
         protected int PAGE_SIZE = 200;
         private string reportSummaryToolTip;
         protected Dictionary<string, string> ColumnNameTextDic = new Dictionary<string, string>();
@@ -797,6 +799,7 @@ namespace Melrorix.StartUp.Views
         /// </summary>
         public virtual void UpdateButtonState()
         {
+            int version = System.Threading.Interlocked.Increment(ref _buttonStateVersion);
             Task.Factory.StartNew(() =>
             {
                 bool editorHasObject = false;
@@ -870,6 +873,12 @@ namespace Melrorix.StartUp.Views
                     }
                 }
 
+                lock (_buttonStateLock)
+                {
+                if (version != System.Threading.Volatile.Read(ref _buttonStateVersion))
+                {
+                    return;
+                }
                 BtmDelete.IsEnabled = btnDelIsEnable;
                 BtmRestore.IsEnabled = btnRestoreIsEnable;
                 MIAdd.Visibility = Visibility.Visible;
@@ -880,6 +889,7 @@ namespace Melrorix.StartUp.Views
                 MIDelete.Visibility = !btnDelIsEnable ? Visibility.Collapsed : Visibility.Visible;
                 MIRestore.Visibility = !btnRestoreIsEnable ? Visibility.Collapsed : Visibility.Visible;
                 MIExport.Visibility = !btnExportIsEnable ? Visibility.Collapsed : Visibility.Visible;
+                }
             });
         }
 
