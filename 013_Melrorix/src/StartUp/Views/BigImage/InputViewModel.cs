@@ -352,6 +352,7 @@ namespace Melrorix.StartUp.Views.BigImage
             catch (Exception ex)
             {
                 _log.ErrorFormat("添加大图错误：{0}", ex.Message);
+                ErrorMessage = "添加大图错误：" + ex.Message;
                 return false;
             }
         }
@@ -380,9 +381,9 @@ namespace Melrorix.StartUp.Views.BigImage
             if (!string.IsNullOrEmpty(bigPicPath))
             {
                 // Copies are kept per account under local application data. For example, account
-                // 42 and "C:\pics\a.jpg" give "<LocalAppData>\RalveDor\Attach\imgs\42\a.jpg".
+                // 42 and "C:\pics\a.jpg" give "<LocalAppData>\RalveDor\Attach\imgs\42\<guid>_a.jpg".
                 string dirName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"RalveDor\Attach\imgs\");
-                string fileName = Path.GetFileName(bigPicPath);
+                string fileName = Guid.NewGuid().ToString("N") + "_" + Path.GetFileName(bigPicPath);
                 // String concatenation relies on dirName ending in a backslash, which the literal
                 // above guarantees.
                 string newPicPath = dirName + BAccount.CurrentAccount.AccountID.ToString() + "\\" + fileName;
