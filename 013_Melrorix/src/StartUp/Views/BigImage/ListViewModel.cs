@@ -286,6 +286,7 @@ namespace Melrorix.StartUp.Views.BigImage
                     fsm3.Add("审核中", "106");
                     fsm3.Add("审核未通过", "107");
                     fms.FieldMappings = fsm3;
+                    fms.DBField = "ShadowStatus";
                     filterForm = new FilterMultiSelectPopupForm(this.EMAdvanceSearchType, title, fms, true);
                     break;
             }
