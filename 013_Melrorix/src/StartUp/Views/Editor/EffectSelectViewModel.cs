@@ -752,7 +752,10 @@ namespace Melrorix.StartUp.Views.Editor
             DBKey dbKey = BAccount.GetDBKey();
             List<MPlan> planList = this.GetListTree(dbKey, this._sortMode, this._sortAscending);
 
-            this._planTreeNodeDic.Clear();
+            if (!this._bindArgList.Any())
+            {
+                this._planTreeNodeDic.Clear();
+            }
 
             MAccount account = BAccount.CurrentAccount;
             PlanTreeNode node = new PlanTreeNode(PlanTreeNode.MelrorixType.Account, account.Accountuuid, false, account.AccountID)
@@ -767,7 +770,7 @@ namespace Melrorix.StartUp.Views.Editor
 
             // 已绑定个数
             this.BindedTotal = 0;
-            this.BindedCount = 0;
+            this.BindedCount = this._bindArgList.Count;
 
             if (this._level == MelrorixEnum.MaterialStyleGrpLevel.Group)
             {
@@ -1005,7 +1008,7 @@ namespace Melrorix.StartUp.Views.Editor
                 DBKey dbKey = BAccount.GetDBKey();
                 List<PlanTreeNode> nodes = new List<PlanTreeNode>();
 
-                this.BindedCount = 0;
+                this.BindedCount = this._bindArgList.Count;
 
                 if (this._level == MelrorixEnum.MaterialStyleGrpLevel.Group)
                 {
@@ -1224,8 +1227,7 @@ namespace Melrorix.StartUp.Views.Editor
             }
 
             // The indicator is raised before the flag is set and before the task starts; the
-            // worker task clears both after the action returns. If the action throws, neither is
-            // reset, and every later call then runs inline.
+            // worker task clears both after the action returns or throws.
             this.ShowLoading?.Invoke(true);
             this.isShowloading = true;
 
@@ -1234,9 +1236,15 @@ namespace Melrorix.StartUp.Views.Editor
             {
                 // The action runs on a thread-pool thread, so anything it touches in Plans,
                 // SelectedPlans or the bound properties is changed off the UI thread.
-                action.Invoke();
-                this.ShowLoading?.Invoke(false);
-                this.isShowloading = false;
+                try
+                {
+                    action.Invoke();
+                }
+                finally
+                {
+                    this.ShowLoading?.Invoke(false);
+                    this.isShowloading = false;
+                }
             });
         }
 
