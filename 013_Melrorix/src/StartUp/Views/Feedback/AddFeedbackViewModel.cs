@@ -173,6 +173,12 @@ namespace Melrorix.StartUp.Views.Feedback
                 }
             }
 
+            if (SelectedFeedbackCate == null || SelectedFeedbackScene == null)
+            {
+                ShowWarningMessage("请选择反馈类别和场景");
+                return;
+            }
+
             ServiceFeedback feedbackService = new ServiceFeedback();
 
             var info = new FeedbackInfo();
@@ -197,6 +203,11 @@ namespace Melrorix.StartUp.Views.Feedback
                 if (uploadResult.success)
                 {
                     info.picUrl = (uploadResult.data).cdnUrl;
+                }
+                else
+                {
+                    ShowWarningMessage("图片上传失败，请重试");
+                    return;
                 }
             }
 
