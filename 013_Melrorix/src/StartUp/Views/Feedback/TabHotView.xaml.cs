@@ -101,6 +101,8 @@ namespace Melrorix.StartUp.Views.Feedback
             }
             else
             {
+                FeedbackHots = new BindableCollection<FeedbackHot>();
+                selectedFeedbackHot = null;
                 ShowWarningMessage(ret.errorMsg);
             }
             // Any category change, even a failed one, returns the view to the list.
