@@ -46,9 +46,9 @@ namespace Melrorix.StartUp.Views.InputStyle
         {
             this.winInputStyleSwitch.tabStyle_Click(sender, null);
             this._isStyle = true;
-            // Restore is disabled on every tab switch until the newly shown form raises
-            // EnabledChanged again.
-            this.btnRestore.IsEnabled = false;
+            this.LbCount_TextChanged(sender, EventArgs.Empty);
+            // On every tab switch, restore takes the state of the newly shown form's button.
+            this.btnRestore.IsEnabled = this.winInputStyleSwitch.myInputStyle.btRestore.Enabled;
             this.btnShadowDelete.Visibility = Visibility.Visible;
         }
         /// <summary>
@@ -60,7 +60,8 @@ namespace Melrorix.StartUp.Views.InputStyle
         {
             this.winInputStyleSwitch.tabGroup_Click(sender, null);
             this._isStyle = false;
-            this.btnRestore.IsEnabled = false;
+            this.LbCount_TextChanged(sender, EventArgs.Empty);
+            this.btnRestore.IsEnabled = this.winInputStyleSwitch.myInputStyleGroup.btRestore.Enabled;
             // Blocking is offered only for styles. The click handler also ignores it while the
             // group tab is shown.
             this.btnShadowDelete.Visibility = Visibility.Collapsed;
