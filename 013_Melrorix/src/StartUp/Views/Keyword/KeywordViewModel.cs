@@ -94,8 +94,8 @@ namespace Melrorix.StartUp.Views.Keyword
 
             // Replays both messages against the current state so the button visibility is right on
             // first display, without waiting for a real message to arrive.
-            Handle(new SmallAccountRefreshMessage());
             Handle(new AdTypeChangedMessage());
+            Handle(new SmallAccountRefreshMessage());
 
             ReportSummaryToolTip = ReportSummary.Instance.GetTabReportDate();
             // Checked again here because the merge flag may have changed between construction and
@@ -111,9 +111,11 @@ namespace Melrorix.StartUp.Views.Keyword
             {
                 if (MyApplication.C_SearchPromotion.IfRepeatKeyword())
                 {
-                    // Builds an argument object that is never stored or passed on, then returns
-                    // without switching the search combo to the duplicate search.
+                    // Builds an argument object that is never stored or passed on, reloads the
+                    // list with the new duplicate-search settings, then returns without switching
+                    // the search combo, which already shows the duplicate search.
                     new RENNOTIA.Model.Common.MyCommonArgs() { Num = 24 };
+                    MyApplication.Loading(false);
                     return;
                 }
                 MyApplication.C_SearchPromotion.SetCommboBoxSelected(SearchConType.FindRepeatKeyword);
