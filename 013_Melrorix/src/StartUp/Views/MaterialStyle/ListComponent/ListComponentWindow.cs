@@ -440,8 +440,11 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
         {
             // Width - 1 and Height - 1 are needed because DrawRectangle covers width + 1 pixels.
             // Without them, the right and bottom edges would fall outside the control.
-            e.Graphics.DrawRectangle(new Pen(Color.FromArgb(234, 238, 242)), 0, 0, myDGV_ListComponent.Width - 1,
-                myDGV_ListComponent.Height - 1);
+            using (Pen borderPen = new Pen(Color.FromArgb(234, 238, 242)))
+            {
+                e.Graphics.DrawRectangle(borderPen, 0, 0, myDGV_ListComponent.Width - 1,
+                    myDGV_ListComponent.Height - 1);
+            }
         }
 
         private void panel_bottom_SizeChanged(object sender, EventArgs e)
@@ -1565,7 +1568,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
         {
             DataGridView dataGridView = sender as DataGridView;
 
-            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl) && iEventCombox)
+            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl))
             {
                 ComboBox cb = (ComboBox)e.Control;
                 cb.Items.Clear();
@@ -1574,9 +1577,12 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
                 cb.Items.AddRange(items);               
                 cb.DropDownStyle = ComboBoxStyle.DropDownList;
                 cb.Tag = dataGridView.CurrentCell.ColumnIndex;
-                cb.SelectionChangeCommitted += cbPause_SelectionChangeCommitted;
-                iEventCombox = false;
-                iEventTextBox = true;
+                if (iEventCombox)
+                {
+                    cb.SelectionChangeCommitted += cbPause_SelectionChangeCommitted;
+                    iEventCombox = false;
+                    iEventTextBox = true;
+                }
                 
             }
             String dataPropertyName = dataGridView.Columns[dataGridView.CurrentCell.ColumnIndex].DataPropertyName;
@@ -1647,6 +1653,9 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             if (item == null)
                 return;
 
+            if (item.Text == iDifferent)
+                return;
+
             this.UpdatePause((bool)item.Value);
             recoverDispalyAfterEdit();
         }
@@ -1682,6 +1691,9 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             }
 
             if (item == null)
+                return;
+
+            if (item.Text == iDifferent)
                 return;
 
             this.UpdatePause((bool)item.Value);
