@@ -184,8 +184,8 @@ namespace Melrorix.StartUp.Views.MaterialStyle.PicText
                     //图片地址的转换
                     var imgsPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"RalveDor\Attach\imgs\");
                     // Each picture is copied into a folder per account under local app data, and
-                    // the entity then points at the local copy. Two pictures with the same file
-                    // name map to the same target path.
+                    // the entity then points at the local copy. Each copy gets its own target
+                    // path, even when two pictures share a file name.
                     foreach (var entity in entities)
                     {
                         foreach (var item in entity.PicArray)
@@ -193,7 +193,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.PicText
                             string picUrl = item.PicUrl;
                             if (!String.IsNullOrEmpty(picUrl))
                             {
-                                string picName = Path.GetFileName(picUrl);
+                                string picName = Guid.NewGuid().ToString("N") + "_" + Path.GetFileName(picUrl);
                                 string tPic = imgsPath + BAccount.CurrentAccount.AccountID.ToString() + "\\" + picName;
                                 MyPicUtils.CopyPicWithMobileEnabled(picUrl, tPic);
                                 item.PicUrl = tPic;
