@@ -462,6 +462,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.SingleImage
 
         public bool Adds()
         {
+            var restores = new List<System.Action>();
             try
             {
                 if (this.AddInfos != null && this.AddInfos.Count > 0)
@@ -476,11 +477,13 @@ namespace Melrorix.StartUp.Views.MaterialStyle.SingleImage
                         var filePath = model.BigPic;
                         if (!string.IsNullOrEmpty(filePath))
                         {
-                            var fileName = System.IO.Path.GetFileName(filePath);
-                            // Images are copied into the current account's own folder by file
-                            // name, so two sources with the same name end up at one destination.
+                            var fileName = Guid.NewGuid().ToString("N") + "_" + System.IO.Path.GetFileName(filePath);
+                            // Images are copied into the current account's own folder under a
+                            // unique prefix, so two sources with the same name keep two copies.
                             var dest = accountDir + BAccount.CurrentAccount.AccountID.ToString() + "\\" + fileName;
                             MyPicUtils.CopyPicWithMobileEnabled(filePath, dest);
+                            var entity = model;
+                            restores.Add(() => entity.BigPic = filePath);
                             model.BigPic = dest;
                         }
                     }
@@ -496,9 +499,11 @@ namespace Melrorix.StartUp.Views.MaterialStyle.SingleImage
             }
             catch (Exception ex)
             {
-                // Any failure, whether copying or inserting, is only logged, and the caller sees
+                // Any failure, whether copying or inserting, is logged and shown, and the caller sees
                 // false. Images copied before the failure stay copied.
+                foreach (var restore in restores) restore();
                 _log.ErrorFormat("批量添加单图：{0}", ex.Message);
+                ShowWarningMessage(string.Format("批量添加单图失败：{0}", ex.Message));
                 return false;
             }
         }
