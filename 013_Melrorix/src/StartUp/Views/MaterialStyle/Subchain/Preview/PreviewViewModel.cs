@@ -130,9 +130,13 @@ namespace Melrorix.StartUp.Views.MaterialStyle.Subchain.Preview
         private void SetSubchainItemModel()
         {
             // Up to four items fill Item1 to Item4 in list order; extra items are ignored, and
-            // item slots beyond the list keep any value set earlier because this view model is a
+            // item slots beyond the list are reset to empty items because this view model is a
             // single instance.
             var itemList = Model.Entity.SubchainItemList.ToArray();
+            Item1 = new SubchainItemModel();
+            Item2 = new SubchainItemModel();
+            Item3 = new SubchainItemModel();
+            Item4 = new SubchainItemModel();
 
             if (itemList.Length != 0)
             {
