@@ -149,6 +149,7 @@ namespace Melrorix.StartUp.Views.PicSet
             catch (System.Exception ex)
             {
                 _log.ErrorFormat("添加图集错误：{0}", ex.Message);
+                ErrorMessage = "添加图集错误：" + ex.Message;
                 return false;
             }
         }
