@@ -155,9 +155,15 @@ namespace Melrorix.StartUp.Views.PicSet
             PicSetModel model = txt.DataContext as PicSetModel;
             if (model == null) return;
 
-            // The trimmed text is computed but never written to the model; the save below stores
-            // whatever the binding already put into the entity.
+            // The trimmed text is written back through the binding, so the save below stores the
+            // normalised value.
             string modified = txt.Text.Trim().ReplaceSpace();
+            if (txt.Text != modified)
+            {
+                txt.Text = modified;
+                var binding = txt.GetBindingExpression(TextBox.TextProperty);
+                if (binding != null) binding.UpdateSource();
+            }
             // The tag and the local state are updated before the entity is saved, so the stored
             // row carries the modified marker.
             model.UpdateTag();
