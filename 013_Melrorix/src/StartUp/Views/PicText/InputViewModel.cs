@@ -243,6 +243,7 @@ namespace Melrorix.StartUp.Views.PicText
             catch (System.Exception ex)
             {
                 _log.ErrorFormat("添加图文错误：{0}", ex.Message);
+                ErrorMessage = "添加图文失败：" + ex.Message;
                 return false;
             }
         }
@@ -270,7 +271,7 @@ namespace Melrorix.StartUp.Views.PicText
                 {
                     var appPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
                     string filePath = Path.Combine(appPath, @"RalveDor\Attach\imgs\");
-                    var fileName = Path.GetFileName(bigPic);
+                    var fileName = Guid.NewGuid().ToString("N") + Path.GetExtension(bigPic);
                     string imgPath = filePath + BAccount.CurrentAccount.AccountID.ToString() + @"\" + fileName;
                     MyPicUtils.CopyPicWithMobileEnabled(bigPic, imgPath);
                     picItem.Pic = imgPath;
