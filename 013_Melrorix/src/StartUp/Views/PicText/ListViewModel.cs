@@ -332,7 +332,7 @@ namespace Melrorix.StartUp.Views.PicText
         /// </summary>
         private void ShowShadow()
         {
-            if (SelectedUUIDs == null) return;            
+            if (SelectedUUIDs == null || SelectedUUIDs.Count == 0) return;            
             // Only the first selected item's shadow is previewed; First throws if the lookup finds
             // no row.
             var entities = _business.GetListByUUIDs(DbKey, SelectedUUIDs.Select(m => m)).First(); 
