@@ -327,9 +327,12 @@ namespace Melrorix.StartUp.Views.Plan
                     return;
                 }
             }
-            // The duplicate check compares the trimmed, space-replaced name with the local plan
-            // list. This is the same normalisation GetEntity applies before saving.
-            if (list.Exists(p => p.CpcPlanName == this.Model.Name.Trim().ReplaceSpace()))
+            // The duplicate check compares the trimmed, space-replaced name, with the type prefix,
+            // with the local plan list. This is the same normalisation GetEntity applies before saving.
+            var checkName = this.Model.Name.Trim().ReplaceSpace();
+            if (Model.PlanTypeStates == "商品推广") checkName = "【商】" + checkName;
+            else if (Model.PlanTypeStates == "门店推广") checkName = "【店】" + checkName;
+            if (list.Exists(p => p.CpcPlanName == checkName))
             {
                 ErrorMessage = string.Format(AppErrors.MyPlanAdd_PleaseChangePlanName_Ver, this.Model.Name.Trim());
                 flag = false;
@@ -433,6 +436,7 @@ namespace Melrorix.StartUp.Views.Plan
                 {
                     Model.Entity.ScheduleArray = setForm.ListPlanScheduleType;
                 }
+                setForm.Dispose();
                 // A null schedule after the dialog is shown as "all time".
                 if (Model.Entity.ScheduleArray == null)
                 {
@@ -454,6 +458,7 @@ namespace Melrorix.StartUp.Views.Plan
                 Model.Entity.RegionsArray = regionsForm.Values;
                 Model.RegionsStates = PlanValue.RegionsState(System.Convert.ToBoolean(Model.Entity.IsAccountRegions), Model.Entity.RegionsArray);
             }
+            regionsForm.Dispose();
         }
         public void button_negativeWords_Click(object sender, RoutedEventArgs e)
         {
@@ -475,6 +480,7 @@ namespace Melrorix.StartUp.Views.Plan
                 }
                 NegativeWordsCount = normalCount.ToString() + "+" + exactCount.ToString();
             }
+            dlg.Dispose();
         }
 
         public void BtnStoreSetting_Click(object obj, RoutedEventArgs e)
@@ -498,7 +504,7 @@ namespace Melrorix.StartUp.Views.Plan
             bool? result = IoC.Get<IWindowManager>().ShowDialog(view);
             if (result.HasValue && result.Value)
             {
-                // Confirming with nothing selected leaves StoreArray unchanged and shows a
+                // Confirming with nothing selected clears StoreArray and shows a
                 // zero-store summary.
                 if (view.SelectedStores != null)
                 {
@@ -508,6 +514,7 @@ namespace Melrorix.StartUp.Views.Plan
                     Model.StoreStates = content;
                     return;
                 }
+                Model.Entity.StoreArray = null;
                 StoreContent = PlanValue.GetStore(0, PlanType.WEB_LOC);
             }
         }
@@ -552,8 +559,8 @@ namespace Melrorix.StartUp.Views.Plan
                 ErrorMessage = AppErrors.MyPlanAdd_WritePlanName_Ver;
                 return false;
             }
-            // At submit time only the 36 byte limit is checked, whatever the plan type.
-            if (MyTools.GetBytesLength(Model.Name) > 36)
+            // At submit time the limit is 30 bytes for product and store plans and 36 otherwise.
+            if (MyTools.GetBytesLength(Model.Name) > ((Model.PlanTypeStates == "商品推广" || Model.PlanTypeStates == "门店推广") ? 30 : 36))
             {
                 ErrorMessage = AppErrors.MyPlanAdd_WritePlanName_TooLong;
                 return false;
@@ -580,7 +587,7 @@ namespace Melrorix.StartUp.Views.Plan
 
             // StoreContent still holding the placeholder "未设置" means no store was chosen.
             // AddViewStoreType sets it, so store plans cannot be saved without stores.
-            if (Model.PlanTypeStates.Equals("门店推广") && StoreContent.Equals(planStoreStates))
+            if (Model.PlanTypeStates.Equals("门店推广") && (StoreContent.Equals(planStoreStates) || Model.Entity.StoreArray == null || Model.Entity.StoreArray.Count == 0))
             {
                 ErrorMessage = AppErrors.MyStore_SelectStore_Ver;
                 return false ;
