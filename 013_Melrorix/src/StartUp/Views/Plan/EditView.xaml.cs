@@ -17,9 +17,9 @@ namespace Melrorix.StartUp.Views.Plan
         {
             // At width 1000, the name box gets 400 and the budget and rate boxes get 300 each.
             int rightWidth = 600;
-            TbName.Width = e.NewSize.Width - rightWidth;
-            TbBudget.Width = e.NewSize.Width - rightWidth - 100;
-            TbMobilePriceRate.Width = e.NewSize.Width - rightWidth - 100;
+            TbName.Width = System.Math.Max(0, e.NewSize.Width - rightWidth);
+            TbBudget.Width = System.Math.Max(0, e.NewSize.Width - rightWidth - 100);
+            TbMobilePriceRate.Width = System.Math.Max(0, e.NewSize.Width - rightWidth - 100);
         }
 
         private void CbPause_MouseDown(object sender, MouseButtonEventArgs e)
