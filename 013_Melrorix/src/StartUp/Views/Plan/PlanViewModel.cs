@@ -43,13 +43,15 @@ namespace Melrorix.StartUp.Views.Plan
 
         public void rbMenu_AdvancedFilterEvent()
         {
-            FilterTemplateForm filterForm = new FilterTemplateForm();
-            // The filter template is applied and the UI refreshed only when the dialog returns OK;
-            // cancelling leaves the current filter.
-            if (filterForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (FilterTemplateForm filterForm = new FilterTemplateForm())
             {
-                MyApplication.SetFilterTemplate(filterForm.ApplyFilterTemplate);
-                MyApplication.RefreshAdvancedFilterUi();
+                // The filter template is applied and the UI refreshed only when the dialog returns OK;
+                // cancelling leaves the current filter.
+                if (filterForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    MyApplication.SetFilterTemplate(filterForm.ApplyFilterTemplate);
+                    MyApplication.RefreshAdvancedFilterUi();
+                }
             }
         }
 
