@@ -266,7 +266,11 @@ namespace Melrorix.StartUp.Views.Report
                 if (days.TotalDays > 365)
                 {
                     MessageBox.Show("自定义最大跨度不得超过一年", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    StartDatePicker = EndDatePicker.AddDays(-1);
+                    if (EndDatePicker < DateTime.Today.AddDays(-365))
+                    {
+                        EndDatePicker = DateTime.Today.AddDays(-365);
+                    }
+                    StartDatePicker = DateTime.Today.AddDays(-365);
                     return;
                 }
             }
@@ -284,6 +288,12 @@ namespace Melrorix.StartUp.Views.Report
                 {
                     MessageBox.Show("自定义时间只能选择昨天及之前的日期,\r\n如需要查询今日数据请在下拉框直接选择。", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     EndDatePicker = DateTime.Today.AddDays(-1);
+                    return;
+                }
+                if (EndDatePicker < StartDatePicker)
+                {
+                    MessageBox.Show("开始时间不能晚于结束时间", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    EndDatePicker = StartDatePicker;
                     return;
                 }
             }
