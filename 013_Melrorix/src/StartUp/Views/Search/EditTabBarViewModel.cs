@@ -554,6 +554,10 @@ namespace Melrorix.StartUp.Views.Search
                 case EditTabItem.超级皇冠PC关键词:
                 case EditTabItem.超级皇冠MB关键词:
                     return TabPcSuperCrownkeyword;
+                case EditTabItem.创意组件:
+                    return TabIdeaAssembly;
+                case EditTabItem.PC高级属性:
+                    return TabInputStyle;
                 default:
                     return TabAccount;
             }
@@ -912,11 +916,11 @@ namespace Melrorix.StartUp.Views.Search
 
             if (bIsRefreshSelectIndex)
             {
-                // The backing field is written directly, so SetTabContent is not called here. The
-                // button is checked, but ContentViewModel keeps the old panel until the next
-                // switch.
+                // The backing field is written directly, so PreTabSelected is not run. The
+                // button is checked and the content is set to the keyword panel.
                 _selectIndex = EditTabItem.关键词;
                 GetEditButton(_selectIndex).IsChecked = true;
+                SetTabContent(_selectIndex);
             }
         }
     }
