@@ -31,10 +31,15 @@ namespace Melrorix.StartUp.Views.Search
             if (e.RightButton == MouseButtonState.Pressed)
             {
                 var control = (UIElement) sender;
-                GetElementFromPoint(control, e.GetPosition(control));
-                // Every right-button press is consumed here in the tunneling phase, so the
+                var item = GetElementFromPoint(control, e.GetPosition(control)) as TreeViewItem;
+                // A right-button press on an item is consumed here in the tunneling phase, so the
                 // bubbling mouse-down never reaches the tree or its items.
-                e.Handled = true;
+                if (item != null)
+                {
+                    item.IsSelected = true;
+                    item.Focus();
+                    e.Handled = true;
+                }
             }
         }
 
