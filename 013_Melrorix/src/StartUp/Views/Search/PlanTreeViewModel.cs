@@ -1066,9 +1066,11 @@ namespace Melrorix.StartUp.Views.Search
                 if (BAccount.CurrentAccount == null)
                 {
                     BAccount.CurrentAccount = BAccount.GetAccountByAccountId(BAccount.GetDBKey(), BUser.CurrentUser.AccountID);
-                    // When the account has to be looked up first, this call ends with an empty
-                    // tree. A later search builds it.
-                    return;
+                    // When the account cannot be found, this call ends with an empty tree.
+                    if (BAccount.CurrentAccount == null)
+                    {
+                        return;
+                    }
                 }
 
                 // The static cache is shared, so creating or clearing the account entry is done
@@ -1175,6 +1177,7 @@ namespace Melrorix.StartUp.Views.Search
             catch (Exception ex)
             {
                 _log.Info(ex.Message);
+                System.Windows.MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -1293,6 +1296,7 @@ namespace Melrorix.StartUp.Views.Search
             catch (Exception ex)
             {
                 _log.Info(ex.Message);
+                System.Windows.MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -1593,7 +1597,7 @@ namespace Melrorix.StartUp.Views.Search
             {
                 if (!MyNodesAll[accuuid].MyNodesPlan.ContainsKey(planuuid))
                 {
-                    return;
+                    continue;
                 }
 
                 PlanTreeNode nodePlan = MyNodesAll[accuuid].MyNodesPlan[planuuid];
@@ -1836,7 +1840,7 @@ namespace Melrorix.StartUp.Views.Search
                     {
                         if (!MyNodesAll[accuuid].MyNodesGroup.ContainsKey(groupuuid))
                         {
-                            return;
+                            continue;
                         }
                         PlanTreeNode nodeGroup = MyNodesAll[accuuid].MyNodesGroup[groupuuid];
 
