@@ -416,9 +416,9 @@ namespace Melrorix.StartUp.Views.Search
             MyApplication.Extraidea = null;
             MyApplication.Loading(false);
             _planTree.SelectNode();
-            // Passing the Account level here re-enables all tabs, even though a group path was
-            // clicked.
-            C_Account_OnSelectNode(PlanTreeNode.MelrorixType.Account);
+            // Passing the Group level here keeps the tab availability in line with the selected
+            // group.
+            C_Account_OnSelectNode(PlanTreeNode.MelrorixType.Group);
             SetSelectChange();
         }
 
@@ -1055,13 +1055,18 @@ namespace Melrorix.StartUp.Views.Search
                         // The backup database is copied to the "bak" key path, merged into the
                         // live database, then its connection is closed before the file is deleted,
                         // so the delete does not hit an open handle.
-                        MyTools.CopyFile(sqPath, bakSqPath, true);
-                        var nodesPlan = BCommon.CopyDb(bakKey, key);
+                        try
+                        {
+                            MyTools.CopyFile(sqPath, bakSqPath, true);
+                            var nodesPlan = BCommon.CopyDb(bakKey, key);
 
-                        _planTree.NodesPlanAppend(key, BAccount.CurrentAccount.Accountuuid, nodesPlan);
-
-                        BCommon.CloseConnection(bakKey);
-                        MyTools.DeleteFile(bakSqPath);
+                            _planTree.NodesPlanAppend(key, BAccount.CurrentAccount.Accountuuid, nodesPlan);
+                        }
+                        finally
+                        {
+                            BCommon.CloseConnection(bakKey);
+                            MyTools.DeleteFile(bakSqPath);
+                        }
                     }
                     catch (Exception)
                     {
@@ -1171,10 +1176,11 @@ namespace Melrorix.StartUp.Views.Search
                 // The zip is built in the public path next to the temp folder, then copied to the
                 // chosen file and deleted.
                 var zipFile = string.Format("{0}{1}.zip", ComData._pubPath, accId);
-                if (!Directory.Exists(tempDic))
+                if (Directory.Exists(tempDic))
                 {
-                    Directory.CreateDirectory(tempDic);
+                    MyPicUtils.DeleteFolder(tempDic);
                 }
+                Directory.CreateDirectory(tempDic);
 
                 var wsp = new ShowValueProgress("账户备份保存中...", delegate()
                 {
