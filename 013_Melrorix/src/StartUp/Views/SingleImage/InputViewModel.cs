@@ -152,8 +152,17 @@ namespace Melrorix.StartUp.Views.SingleImage
             {
                 // Only CRLF separates tags here, the same separator TextBox_LostFocus splits on,
                 // so the two stay consistent.
-                string[] lines = boxer.Text.Split(new string[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
-                boxer.Text = string.Join("\r\n", lines);
+                string text = boxer.Text;
+                string[] lines = text.Split(new string[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+                string cleaned = string.Join("\r\n", lines);
+                if (text.EndsWith("\r\n") && cleaned.Length > 0)
+                    cleaned += "\r\n";
+                if (cleaned != text)
+                {
+                    int caret = Math.Min(boxer.CaretIndex, cleaned.Length);
+                    boxer.Text = cleaned;
+                    boxer.CaretIndex = caret;
+                }
             }
         }
 
@@ -314,7 +323,7 @@ namespace Melrorix.StartUp.Views.SingleImage
             {
                 var appPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
                 string filePath = Path.Combine(appPath, @"RalveDor\Attach\imgs\");
-                var fileName=Path.GetFileName(bigPic);
+                var fileName=Guid.NewGuid().ToString("N") + Path.GetExtension(bigPic);
                 string imgPath = filePath + BAccount.CurrentAccount.AccountID.ToString() + @"\" + fileName;
                 MyPicUtils.CopyPicWithMobileEnabled(bigPic, imgPath);
                 // The entity keeps the copied path, not the user's original file.
