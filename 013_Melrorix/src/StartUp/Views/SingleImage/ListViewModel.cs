@@ -374,12 +374,11 @@ namespace Melrorix.StartUp.Views.SingleImage
         }
         #endregion
         /// <summary>
-        /// Previews only the first selected material. An empty non-null selection makes First
-        /// throw.
+        /// Previews only the first selected material; nothing is shown when none is selected.
         /// </summary>
         private void ShowShadow()
         {
-            if(this.SelectedUUIDs == null)
+            if(this.SelectedUUIDs == null || !this.SelectedUUIDs.Any())
             {
                 return;
             }
