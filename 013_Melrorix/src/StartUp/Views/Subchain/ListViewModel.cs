@@ -196,9 +196,12 @@ namespace Melrorix.StartUp.Views.Subchain
                 return;
 
 
-            // Trim and ReplaceSpace return a new value that is never used, so the text box content
-            // stays as typed.
-            target.Text.Trim().ReplaceSpace();
+            // The text is trimmed and its spaces replaced before saving, and the binding source is
+            // updated with the cleaned value.
+            target.Text = target.Text.Trim().ReplaceSpace();
+            var textBinding = target.GetBindingExpression(TextBox.TextProperty);
+            if (textBinding != null)
+                textBinding.UpdateSource();
             // Tags and local state are recomputed before saving, so the stored entity carries the
             // edited state.
             subchain.UpdateTag();
@@ -446,8 +449,8 @@ namespace Melrorix.StartUp.Views.Subchain
 
         private void ShowShadow()
         {
-            // An empty selection is not checked here, so First throws when no UUIDs are selected.
-            if (SelectedUUIDs == null)
+            // Nothing is shown when no UUIDs are selected.
+            if (SelectedUUIDs == null || !SelectedUUIDs.Any())
                 return;
 
             // The preview shows only the first selected record.
