@@ -311,6 +311,7 @@ namespace Melrorix.StartUp.Views.Subchain
             catch (Exception ex)
             {
                 _log.ErrorFormat("添加子链错误：{0}", ex.Message);
+                ErrorMessage = "添加子链错误：" + ex.Message;
                 return false;
             }
         }
