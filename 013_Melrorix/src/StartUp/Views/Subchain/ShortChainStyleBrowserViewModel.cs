@@ -126,12 +126,13 @@ namespace Melrorix.StartUp.Views.Subchain
 
         public void ShowSubchain(SubchainShortModel model)
         {
-            // ShortChain1Visibility is not reset here; if all four names are empty it keeps its
-            // last value, which may be Collapsed from an earlier GetNameNum call.
+            // All four visibilities are reset here, so an all-empty group shows every placeholder
+            // even after an earlier GetNameNum call collapsed some of them.
             if (model.IsGroup == true)
             {
                 #region 组合的样式
 
+                ShortChain1Visibility = Visibility.Visible;
                 ShortChain2Visibility = Visibility.Visible;
                 ShortChain3Visibility = Visibility.Visible;
                 ShortChain4Visibility = Visibility.Visible;
