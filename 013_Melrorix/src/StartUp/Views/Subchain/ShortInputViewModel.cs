@@ -243,8 +243,12 @@ namespace Melrorix.StartUp.Views.Subchain
                 var type = Model.IsGroup == true ? MaterialType.Word : MaterialType.ShortWord;
               Model.SetMaterialType(type);
               // _selecteEffectArg is set only by SelecteEffectCallback; if no effect was chosen it
-              // is null here, the resulting exception is caught below, and the save silently
-              // returns false.
+              // is null here, and the form shows a message and the save returns false.
+              if (_selecteEffectArg == null)
+              {
+                  ErrorMessage = "请选择特效";
+                  return false;
+              }
               var entity = Model.GetEntity(_selecteEffectArg.Binders);
               string message;
                 var bindSetModel = new BindSetModel(type);
