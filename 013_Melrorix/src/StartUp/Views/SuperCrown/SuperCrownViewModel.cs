@@ -172,10 +172,10 @@ namespace Melrorix.StartUp.Views.SuperCrown
 
             // Only the first button starts checked. Its label and those of the others come from
             // these literals, not from the EditTabItem value.
-            TabPcSuperCrownkeyword = new EditTabButton(EditTabItem.PcCrownKeyWord, "皇冠样式", true);
-            TabMobileSuperCrownkeyword = new EditTabButton(EditTabItem.MobileCrownKeyWord, "计算机皇冠列表", false);
-            TabPcSuperCrownidea = new EditTabButton(EditTabItem.PcCrownIdea, "移动皇冠列表", false);
-            TabMobileSuperCrownidea = new EditTabButton(EditTabItem.MobileCrownIdea, "计算机皇冠通用词", false);
+            TabPcSuperCrownkeyword = new EditTabButton(EditTabItem.PcCrownKeyWord, "计算机超级皇冠关键词", true);
+            TabMobileSuperCrownkeyword = new EditTabButton(EditTabItem.MobileCrownKeyWord, "移动超级皇冠关键词", false);
+            TabPcSuperCrownidea = new EditTabButton(EditTabItem.PcCrownIdea, "计算机超级皇冠创意", false);
+            TabMobileSuperCrownidea = new EditTabButton(EditTabItem.MobileCrownIdea, "移动超级皇冠创意", false);
 
             // The list holds the same instances as the four tab properties, so a check made
             // through either is seen by both. The list order is the order of the bar.
