@@ -90,9 +90,9 @@ namespace Melrorix.StartUp.Views.Transfer.Download
 
         public void ShowTransferDatas(ITransfer transfer)
         {
-            // Only the Minutes and Seconds parts are used, so hours are dropped: a 1h02m05s
-            // transfer shows 125 seconds. Value throws if either time is null.
-            long totalMinutes = (transfer.EndTime - transfer.BeginTime).Value.Minutes * 60 + (transfer.EndTime - transfer.BeginTime).Value.Seconds;
+            // The whole elapsed time is counted in seconds, hours included: a 1h02m05s
+            // transfer shows 3725 seconds. Value throws if either time is null.
+            long totalMinutes = (long)(transfer.EndTime - transfer.BeginTime).Value.TotalSeconds;
             ViewTitle = "下载账户数据（" + totalMinutes + "）秒";
 
             // AccountState must be non-null here or this line throws before the list is filled.
