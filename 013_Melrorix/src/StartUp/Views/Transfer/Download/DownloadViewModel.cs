@@ -40,6 +40,8 @@ namespace Melrorix.StartUp.Views.Transfer.Download
         private List<PlanTreeNode> _listitem;
         private bool _isChecked;
         private bool _isLoading;
+        private bool _reloadPending;
+        private bool _autoDownPending;
         private string headerText;
 
         public MUser CurrentUser { get; set; }
@@ -219,13 +221,10 @@ namespace Melrorix.StartUp.Views.Transfer.Download
                 MaterialTypeVisibility = Visibility.Visible;
             else
                 MaterialTypeVisibility = Visibility.Collapsed;
+            // Auto-download starts once the load has completed, with no click on Next, unless the
+            // load flagged an empty list.
+            _autoDownPending = AutoDown;
             LoadPlans();
-            // Auto-download starts right after the load, with no click on Next, unless an earlier
-            // load already flagged an empty list.
-            if (AutoDown && !PlanIsNull)
-            {
-                DownInfoStart(BUser.CurrentUser);
-            }
         }
 
         #region 事件
@@ -401,7 +400,7 @@ namespace Melrorix.StartUp.Views.Transfer.Download
         /// <summary>
         /// Starts a background load of the plan list for the chosen source radio. The lock makes
         /// the check-and-set of _isLoading atomic, so a second call while a load is running returns
-        /// without starting another worker.
+        /// without starting another worker, and the load is repeated once the running one completes.
         /// </summary>
         private void LoadPlans()
         {
@@ -409,6 +408,7 @@ namespace Melrorix.StartUp.Views.Transfer.Download
             {
                 if (_isLoading)
                 {
+                    _reloadPending = true;
                     return;
                 }
                 _isLoading = true;
@@ -505,12 +505,25 @@ namespace Melrorix.StartUp.Views.Transfer.Download
         /// </summary>
         private void BgLoadPlans_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (_reloadPending)
+            {
+                // The source changed while this load ran, so its result is replaced by a new load.
+                _reloadPending = false;
+                _isLoading = false;
+                LoadPlans();
+                return;
+            }
             if (_listitem == null || _listitem.Count == 0)
             {
                 PlanIsNull = true;
                 TryClose(false);
             }
             _isLoading = false;
+            if (_autoDownPending && !PlanIsNull)
+            {
+                _autoDownPending = false;
+                DownInfoStart(BUser.CurrentUser);
+            }
         }
 
         /// <summary>
