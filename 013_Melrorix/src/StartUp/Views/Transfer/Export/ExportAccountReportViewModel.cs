@@ -225,6 +225,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
 
             // Accounts with AccountID 0 are left out. Only the id and name are copied into the
             // list the combo box shows.
+            Users.Clear();
             foreach (MUser user in BUser.CurrentUsers)
             {
                 if (user.AccountID != 0)
@@ -273,6 +274,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                 }
                 else
                 {
+                    fm.Dispose();
                     return;
                 }
             }
@@ -295,6 +297,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                 {
                     System.Windows.Forms.Form mdl = new MyMessageDialog(Melrorix.Language.AppErrors.System_Title_Pompt, Melrorix.Language.AppErrors.MyExportAccount_SelPlanGroup_Content, DialogType.WARNING, System.Windows.Forms.MessageBoxButtons.OK);
                     mdl.ShowDialog();
+                    mdl.Dispose();
                     return;
                 }
             }
