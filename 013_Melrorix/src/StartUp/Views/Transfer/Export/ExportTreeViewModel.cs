@@ -291,8 +291,9 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                 }
                 return model;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _log.Info(ex.Message);
                 return null;
             }
         }
