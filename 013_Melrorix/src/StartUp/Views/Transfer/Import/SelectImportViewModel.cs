@@ -190,10 +190,20 @@ namespace Melrorix.StartUp.Views.Transfer.Import
             result = myDialog.ShowDialog();
             if (result.HasValue && result.Value)
             {
-                //复制文件到指定文件夹
-                File.Copy(sourceFile, myDialog.FileName, true);
+                bool copied;
+                try
+                {
+                    //复制文件到指定文件夹
+                    File.Copy(sourceFile, myDialog.FileName, true);
+                    copied = File.Exists(myDialog.FileName);
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    _log.Error("保存模板失败：", ex);
+                    copied = false;
+                }
                 //判断复制是否成功
-                if (File.Exists(myDialog.FileName))
+                if (copied)
                 {
                     //提示成功
                     Melrorix.Windows.MyMessageDialog msg = new Melrorix.Windows.MyMessageDialog(AppErrors.System_Title_Pompt,
@@ -260,6 +270,7 @@ namespace Melrorix.StartUp.Views.Transfer.Import
             // before the worker starts.
             TbImportText = dialog.FileName;
             ImportModels.Clear();
+            BtnNext.IsEnabled = false;
 
             Owner.LoadingVisibility = Visibility.Visible;
             BackgroundWorker importThread = new BackgroundWorker();
@@ -370,9 +381,9 @@ namespace Melrorix.StartUp.Views.Transfer.Import
             try
             {
                 watcher.Reset();
-                // Only a path ending in lowercase ".zip" is unzipped. Any other path, including
-                // ".ZIP", is read directly as the data file.
-                if (TbImportText.Trim().EndsWith(".zip"))
+                // Only a path ending in ".zip", in any letter case, is unzipped. Any other path
+                // is read directly as the data file.
+                if (TbImportText.Trim().EndsWith(".zip", StringComparison.OrdinalIgnoreCase))
                 {
                     //zip格式需要测试校验
                     if (!RENNOTIA.Common.MyZipCode.TestZipFile(TbImportText.Trim()))
@@ -405,9 +416,8 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                 _dataSet = new DataSet();
                 ImportModels.Clear();
                 FileInfo info = new FileInfo(excelFilePath);
-                // Integer division truncates to whole megabytes. A 10.9 MB file gives 10 and
-                // passes the "> 10" check; only files of 11 MB or more are rejected.
-                long fileLen = info.Length / 1024 / 1024; //获取文件大小
+                // The size is kept in bytes, so any file of the limit or larger is rejected.
+                long fileLen = info.Length; //获取文件大小
 
                 if (_opType == "其他")
                 {
@@ -458,7 +468,7 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                 {
                     // The size limit applies only to xlsx templates. CSV and ZIP imports from
                     // other platforms are not size-checked here.
-                    if (fileLen > Melrorix_Limit_Size)
+                    if (fileLen >= Melrorix_Limit_Size * 1024L * 1024L)
                     {
                         ShowMessageDialog(AppErrors.System_Title_Warning, $"文件大小超过{Melrorix_Limit_Size}MB，请分批导入", MessageDialog.DialogType.WARNING, MessageBoxButtons.OK);
                         return;
