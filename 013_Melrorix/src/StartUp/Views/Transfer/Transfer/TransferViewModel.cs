@@ -179,6 +179,7 @@ namespace Melrorix.StartUp.Views.Transfer.Transfer
                 EnableButton = false;
                 UploadTabItemSelected = transfer.TransferType == RENNOTIA.Model.MelrorixEnum.TransferType.上传;
                 DownloadTabItemSelected = transfer.TransferType == RENNOTIA.Model.MelrorixEnum.TransferType.下载;
+                ShowTransferItems();
 
                 foreach (TransferModel item in TransferModels)
                 {
@@ -245,6 +246,11 @@ namespace Melrorix.StartUp.Views.Transfer.Transfer
 
         private void ShowTransferItems()
         {
+            foreach (TransferModel oldModel in TransferModels)
+            {
+                oldModel.RemovePropertyChangedDelegate();
+                oldModel.TransferShowResultCallback -= new TransferResultDelegate(this.ShowResultDialog);
+            }
             TransferModels.Clear();
             var list = _transferManager.Transfers;
             if (list.Any())
@@ -350,10 +356,12 @@ namespace Melrorix.StartUp.Views.Transfer.Transfer
                 return;
             }
 
-            // Rows are matched by account name only, so the first row for that account is removed.
-            TransferModel transferModel = TransferModels.FirstOrDefault(m => m.AccountName == accountName);
+            // Rows are matched by account name and transfer type.
+            TransferModel transferModel = TransferModels.FirstOrDefault(m => m.AccountName == accountName && m.Transfer.TransferType == type);
             if (transferModel != null)
             {
+                transferModel.RemovePropertyChangedDelegate();
+                transferModel.TransferShowResultCallback -= new TransferResultDelegate(this.ShowResultDialog);
                 TransferModels.Remove(transferModel);
             }
 
