@@ -192,8 +192,8 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
         /// <summary>
         /// Starts a new check on a background worker. The plan list is copied so the check keeps
         /// its own snapshot, separate from selectedPlanuuids, which is handed to the error view.
-        /// Only _checkFailedModels and the rows are cleared here and in DoWork. The running totals,
-        /// failed-UUID lists and PassedPlanUUid keep what earlier runs added.
+        /// The rows, running totals, failed-UUID lists, failure label and Next are reset here, and
+        /// _checkFailedModels in DoWork. PassedPlanUUid keeps what earlier runs added.
         /// </summary>
         public void DoCheck(List<string> planuuids, bool ifUploadInputStyle, List<MaterialType> uploadMaterialStyleTypes)
         {
@@ -206,6 +206,14 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
             planAllUUids = Clone(planuuids) as List<string>;
 
             UploadInfos.Clear();
+            total_Failed = 0;
+            total_Success = 0;
+            _failedAccountUUIDs.Clear();
+            _failedPlanUUIDs.Clear();
+            _failedGroupUUIDs.Clear();
+            NotInGroupUUIDs.Clear();
+            LblImportFailed.Visibility = Visibility.Collapsed;
+            BtnNext.IsEnabled = false;
             bgworker = new BackgroundWorker();
             bgworker.WorkerSupportsCancellation = true;
             bgworker.DoWork += Bgworker_DoWork;
@@ -225,6 +233,11 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
         {
             var list = ldc as List<string>;
             return list == null ? null : new List<string>(list);
+        }
+
+        private string GetGroupPlanUUID(string groupUUID)
+        {
+            return _groupList.First(m => m.UUID == groupUUID).Planuuid;
         }
 
         /// <summary>
@@ -375,7 +388,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                             _checkFailedModels.Add(new MCheckFailedModel
                             {
                                 type = newRow.CpcType,
-                                planname = _planList.First(m => m.UUID == group.UUID).CpcPlanName,
+                                planname = _planList.First(m => m.UUID == GetGroupPlanUUID(group.UUID)).CpcPlanName,
                                 GroupName = group.Name,
                                 name = group.Name,
                                 Failcode = (int)group.LocalState,
@@ -383,8 +396,8 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                             });
                             continue;
                         }
-                        // The group's UUID is matched against the failed plan UUIDs here.
-                        if (_failedPlanUUIDs.Contains(group.UUID))
+                        // The group's plan UUID is matched against the failed plan UUIDs here.
+                        if (_failedPlanUUIDs.Contains(GetGroupPlanUUID(group.UUID)))
                         {
                             _failedGroupUUIDs.Add(group.UUID);
                             NotInGroupUUIDs.Add(group.UUID);
@@ -393,7 +406,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                             _checkFailedModels.Add(new MCheckFailedModel
                             {
                                 type = newRow.CpcType,
-                                planname = _planList.First(m => m.UUID == group.UUID).CpcPlanName,
+                                planname = _planList.First(m => m.UUID == GetGroupPlanUUID(group.UUID)).CpcPlanName,
                                 GroupName = group.Name,
                                 name = group.Name,
                                 Failcode = (int)group.LocalState,
@@ -414,7 +427,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                             _checkFailedModels.Add(new MCheckFailedModel
                             {
                                 type = "推广组",
-                                planname = _planList.First(m => m.UUID == group.UUID).CpcPlanName,
+                                planname = _planList.First(m => m.UUID == GetGroupPlanUUID(group.UUID)).CpcPlanName,
                                 GroupName = group.Name,
                                 name = group.Name,
                                 Failcode = (int)group.LocalState
@@ -458,7 +471,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                                         {
                                             type = mtl.TypeChName,
                                             planname = _planList.First(m => m.UUID == oldW.Planuuid).CpcPlanName,
-                                            GroupName = _groupList.First(m => m.Planuuid == oldW.Planuuid).GroupName,
+                                            GroupName = _groupList.First(m => m.UUID == oldW.Groupuuid).GroupName,
                                             name = oldW.Name,
                                             Failcode = (int)oldW.LocalState,
                                             FailedReseaon = "账户错误"
@@ -481,7 +494,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                                         {
                                             type = mtl.TypeChName,
                                             planname = _planList.First(m => m.UUID == oldW.Planuuid).CpcPlanName,
-                                            GroupName = _groupList.First(m => m.Planuuid == oldW.Planuuid).GroupName,
+                                            GroupName = _groupList.First(m => m.UUID == oldW.Groupuuid).GroupName,
                                             name = oldW.Name,
                                             Failcode = (int)oldW.LocalState,
                                             FailedReseaon = "推广计划错误"
@@ -499,7 +512,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                                         {
                                             type = mtl.TypeChName,
                                             planname = _planList.First(m => m.UUID == oldW.Planuuid).CpcPlanName,
-                                            GroupName = _groupList.First(m => m.Planuuid == oldW.Planuuid).GroupName,
+                                            GroupName = _groupList.First(m => m.UUID == oldW.Groupuuid).GroupName,
                                             name = oldW.Name,
                                             Failcode = (int)oldW.LocalState,
                                             FailedReseaon = "推广组错误"
@@ -520,7 +533,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                                         {
                                             type = mtl.TypeChName,
                                             planname = _planList.First(m => m.UUID == oldW.Planuuid).CpcPlanName,
-                                            GroupName = _groupList.First(m => m.Planuuid == oldW.Planuuid).GroupName,
+                                            GroupName = _groupList.First(m => m.UUID == oldW.Groupuuid).GroupName,
                                             name = oldW.Name,
                                             Failcode = (int)oldW.LocalState
                                         });
