@@ -158,9 +158,9 @@ namespace Melrorix.Windows
 
                 // 展现访问URL
                 case ErrorCode.VisitUrlIllegalCharacter:
-                    return "创意显示URL中含有特殊字符";
-                case ErrorCode.BackUrlIllegalCharacter:
                     return "创意访问URL中含有特殊字符";
+                case ErrorCode.BackUrlIllegalCharacter:
+                    return "创意显示URL中含有特殊字符";
                 case ErrorCode.ChannelVisitUrlIllegal:
                     return "创意访问URL无效";
                 case ErrorCode.ChannelBackUrlIllegal:
@@ -291,7 +291,7 @@ namespace Melrorix.Windows
                 case ErrorCode.ErrorEcActivityDescRequired:
                     return "活动描述不能为空，请填写。";
                 case ErrorCode.ErrorEcActivityDescNotBelow16Byte:
-                    return "页签名不能少于16个字节，请修改。";
+                    return "活动描述不能少于16个字节，请修改。";
                 case ErrorCode.ErrorEcActivityUrlRequired:
                     return "活动url不能为空，请填写。";
                 case ErrorCode.ErrorEcActivityDescRepeat:
