@@ -104,8 +104,8 @@ namespace Melrorix.Windows
             // first returned id is negative.
             if (CpcExIdeaType == null || CpcExIdeaType.Length < _extraideas.Count || CpcExIdeaType[0].cpcExtraIdeaId < 0)
             {
-                // UpdateErrorHandler raises onFailed without its own check, so this guard is what
-                // keeps failures from being reported when nobody listens.
+                // UpdateErrorHandler checks onFailed itself; this guard also skips the failure
+                // loop when nobody listens.
                 if (onFailed != null && _resHeader != null && _resHeader.failures != null)
                 {
                     foreach (var fail in _resHeader.failures)
@@ -217,7 +217,9 @@ namespace Melrorix.Windows
             
             ResHeaderError errMap = new ResHeaderError();
             ufArgs.ErrMessage = fail.code.ToString() + ":" + errMap.GetMessage(fail.code);
-            onFailed(this, ufArgs);
+            EventHandler<UploadFailedArgs> handler = onFailed;
+            if (handler != null)
+                handler(this, ufArgs);
         }
 
 
@@ -261,7 +263,7 @@ namespace Melrorix.Windows
                 return;
             }
             //失败
-            if (onFailed != null && _resHeader != null && _resHeader.failures != null)
+            if (_resHeader != null && _resHeader.failures != null)
             {
                 foreach (var fail in _resHeader.failures)
                 {
@@ -322,7 +324,9 @@ namespace Melrorix.Windows
             }
             ResHeaderError errMap = new ResHeaderError();
             ufArgs.ErrMessage = fail.code.ToString() + ":" + errMap.GetMessage(fail.code);
-            onFailed(this, ufArgs);
+            EventHandler<UploadFailedArgs> handler = onFailed;
+            if (handler != null)
+                handler(this, ufArgs);
         }
 
         /// <summary>
