@@ -180,7 +180,7 @@ namespace Melrorix.Windows
             // The message reads code, colon, text, e.g. "31:" followed by the text looked up for
             // 31.
             args.ErrMessage = fail.code + ":" + error.GetMessage(fail.code);
-            OnFailed(this, args);
+            if (OnFailed != null) OnFailed(this, args);
         }
 
         public void Delete()
@@ -215,14 +215,14 @@ namespace Melrorix.Windows
                 }
                 return;
             }
-            if (OnFailed != null && _resHeader != null && _resHeader.failures != null)
+            if (_resHeader != null && _resHeader.failures != null)
             {
                 foreach (MyFailure failure in _resHeader.failures)
                 {
                     DeleteErrorHandler(ideaIds, errorIds, failIndex, failure);
                 }
                 // Failed uuids are dropped so only accepted items are deleted locally; failures
-                // are read only when OnFailed has a subscriber, otherwise every uuid stays.
+                // are read whether or not OnFailed has a subscriber.
                 for (int i = 0; i < errorIds.Count; i++)
                 {
                     ideaIds.Remove(errorIds[i]);
@@ -253,7 +253,14 @@ namespace Melrorix.Windows
                     errorIds.Add(ideaIds[index]);
                 }
                 MGroup grp = BGroup.GetGroupByID(aDbkey, _commonkeys[index].Groupuuid);
-                args.ItemName = "推广组：" + grp.GroupName + "(" + ModelService.ExtraideaValue.DeviceTypeStr(_commonkeys[index].DeviceType) + ")";
+                if (grp == null)
+                {
+                    MyLog.APIMelrorix.Print.Error("不存在的grp，grpuuid=" + _commonkeys[index].Groupuuid);
+                }
+                else
+                {
+                    args.ItemName = "推广组：" + grp.GroupName + "(" + ModelService.ExtraideaValue.DeviceTypeStr(_commonkeys[index].DeviceType) + ")";
+                }
             }
             else
             {
@@ -262,7 +269,7 @@ namespace Melrorix.Windows
             }
             ResHeaderError error = new ResHeaderError();
             args.ErrMessage = fail.code + ":" + error.GetMessage(fail.code);
-            OnFailed(this, args);
+            if (OnFailed != null) OnFailed(this, args);
         }
 
         /// <summary>
