@@ -1397,9 +1397,15 @@ namespace Melrorix.Windows
         private void deleteParamMobileSupercrownideaUrl(List<MSuperCrownidea> matchingMobileSupercrownideas)
         {
             string deleteParamName = tbDeleteParam.Text;
-            // The mobile count reuses the standard helper, which tests the standard rank ranges
-            // and the first picture. It does not test the mobile categories edited below.
-            int count = supercrownideaContainParamNameCount(matchingMobileSupercrownideas, deleteParamName);
+            // The mobile count tests the same mobile subchain categories and images edited below.
+            int count = matchingMobileSupercrownideas.FindAll(m =>
+                m.SubchainList.Exists(r => !string.IsNullOrEmpty(r.Name) &&
+                    ((cbSubchain.Checked && MSuperCrownideaSubchain.IsMbSubchain(r.Rank))
+                    || (cbActivitySubchain.Checked && MSuperCrownideaSubchain.IsMbActivitySubchain(r.Rank))
+                    || (cbActivityDes.Checked && MSuperCrownideaSubchain.IsMbActivityDes(r.Rank)))
+                    && isExistParamName(r.Url, deleteParamName))
+                || m.PicList.Exists(r => (cbActivityImg.Checked && r.IsMbActivityImg() || cbMainImg.Checked && r.IsMbMainImg())
+                    && isExistParamName(r.PicUrl, deleteParamName))).Count;
             if (!showConfirm(count))
                 return;
 
@@ -1416,10 +1422,8 @@ namespace Melrorix.Windows
                     }
                 });
 
-                // Pictures are edited only when cbPic is ticked as well as the activity or main
-                // image box. cbPic is never shown for this material type, so it keeps the value
-                // loaded from the settings.
-                if (cbPic.Checked)
+                // Pictures are edited when the activity or main image box is ticked.
+                if (cbActivityImg.Checked || cbMainImg.Checked)
                 {
                     m.PicList.ForEach(r =>
                     {
@@ -1578,12 +1582,8 @@ namespace Melrorix.Windows
                 }
                 //修改状态 
                 ModelService.KeywordValue.GetTag(key);
-                // Keywords are revalidated only after set-all, replace or prefix/suffix. After
-                // deleting a parameter or clearing, the previous LocalState is kept.
-                if (!radioDeleteParam.Checked && !radioDeleteAll.Checked)
-                {
-                    key.LocalState = ModelService.KeywordValue.Validate(key, BAccount.CurrentAccount.domains);
-                }
+                // Keywords are revalidated after every operation.
+                key.LocalState = ModelService.KeywordValue.Validate(key, BAccount.CurrentAccount.domains);
 
                 // Cached binding entries for edited keywords are dropped under the same lock other
                 // users take, so views reload them from storage. The null check guards the case
