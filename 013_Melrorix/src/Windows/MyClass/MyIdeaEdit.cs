@@ -72,12 +72,12 @@ namespace Melrorix.Windows.MyClass
 
             foreach (MIdea idea in Ideas)
             {
-                // A cut source idea is removed if its id is negative and written back with its
-                // Deleted tag otherwise; ideas with id 0 take the update branch.
+                // A cut source idea is removed if its id is zero or negative and written back with its
+                // Deleted tag otherwise.
                 if (oldIdeas[i].Tag == OnlineType.Deleted)
                 {
                     //根据IdeaID 删除 新增 or 还原 数据库
-                    if (oldIdeas[i].IdeaID < 0)
+                    if (oldIdeas[i].IdeaID <= 0)
                         BIdea.DeleteById(aDbkey, new string[] { oldIdeas[i].Ideauuid.ToString() });
                     else
                         BIdea.Update(aDbkey, oldIdeas[i]);
