@@ -35,13 +35,15 @@ namespace Melrorix.Windows.MyClass
         {
             foreach (MPlan plan in Plans)
             {
-                // oldGroups is replaced on each pass, so after the loop it holds only the groups
-                // of the last plan. Keywords and ideas, by contrast, collect across all plans.
-                oldGroups = BGroup.GetGroupByPlanuuid(aDbkey,plan.Planuuid);
+                // oldGroups collects the groups of every plan, as keywords and ideas do.
+                List<MGroup> planGroups = BGroup.GetGroupByPlanuuid(aDbkey,plan.Planuuid);
+                if (oldGroups == null)
+                    oldGroups = new List<MGroup>();
+                oldGroups.AddRange(planGroups);
 
                 // Keyword and idea lists are null here; MyGroupEdit.Copy reads them from the store
                 // for each group.
-                _myGroup = new MyGroupEdit(oldGroups, null, null);
+                _myGroup = new MyGroupEdit(planGroups, null, null);
 
                 _myGroup.Copy(ref newGroups,ref newIdeas, ref newKeywords, ref oldKeywords, ref oldIdeas);
 
