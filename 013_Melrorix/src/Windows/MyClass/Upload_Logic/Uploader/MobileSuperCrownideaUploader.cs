@@ -214,8 +214,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 return;
             }
 
-            // Without a listener no failures are collected, and every uuid is deleted locally.
-            if (this.OnFailed != null && this._resHeader != null && this._resHeader.failures != null)
+            // Failures are collected whether or not a listener is attached.
+            if (this._resHeader != null && this._resHeader.failures != null)
             {
                 foreach (MyFailure f in this._resHeader.failures)
                 {
@@ -278,7 +278,9 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             // The message is the code, a colon, then its text, e.g. "31:" followed by the text for
             // code 31.
             args.ErrMessage = fail.code + ":" + resErr.GetMessage(fail.code);
-            this.OnFailed(this, args);
+            EventHandler<UploadFailedArgs> handler = this.OnFailed;
+            if (handler != null)
+                handler(this, args);
         }
 
         /// <summary>
@@ -321,7 +323,9 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             }
             ResHeaderError resErr = new ResHeaderError();
             args.ErrMessage = fail.code + ":" + resErr.GetMessage(fail.code);
-            this.OnFailed(this, args);
+            EventHandler<UploadFailedArgs> handler = this.OnFailed;
+            if (handler != null)
+                handler(this, args);
         }
 
         /// <summary>
