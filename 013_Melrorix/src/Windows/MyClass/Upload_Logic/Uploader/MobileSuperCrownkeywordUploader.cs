@@ -176,7 +176,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             ResHeaderError error = new ResHeaderError();
             // Message format is code, colon, looked-up text, e.g. "31:" plus the text for 31.
             args.ErrMessage = fail.code + ":" + error.GetMessage(fail.code);
-            OnFailed(this, args);
+            if (OnFailed != null) OnFailed(this, args);
         }
 
         public void Delete()
@@ -212,14 +212,13 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 // Nothing is removed locally when the service call throws.
                 return;
             }
-            if (OnFailed != null && _resHeader != null && _resHeader.failures != null)
+            if (_resHeader != null && _resHeader.failures != null)
             {
                 foreach (MyFailure failure in _resHeader.failures)
                 {
                     DeleteErrorHandler(ideaIds, errorIds, failIndex, failure);
                 }
-                // Only uuids without a reported failure remain, so failed items survive locally;
-                // with no OnFailed subscriber the failures are not read and all uuids remain.
+                // Only uuids without a reported failure remain, so failed items survive locally.
                 for (int i = 0; i < errorIds.Count; i++)
                 {
                     ideaIds.Remove(errorIds[i]);
@@ -249,7 +248,14 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                     errorIds.Add(ideaIds[index]);
                 }
                 MGroup grp = BGroup.GetGroupByID(aDbkey, _superCrownkeywords[index].Groupuuid);
-                args.ItemName = "推广组：" + grp.GroupName + "(" + ModelService.ExtraideaValue.DeviceTypeStr(_superCrownkeywords[index].DeviceType) + ")";
+                if (grp == null)
+                {
+                    MyLog.APIMelrorix.Print.Error("不存在的grp，grpuuid=" + _superCrownkeywords[index].Groupuuid);
+                }
+                else
+                {
+                    args.ItemName = "推广组：" + grp.GroupName + "(" + ModelService.ExtraideaValue.DeviceTypeStr(_superCrownkeywords[index].DeviceType) + ")";
+                }
             }
             else
             {
@@ -258,7 +264,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             }
             ResHeaderError error = new ResHeaderError();
             args.ErrMessage = fail.code + ":" + error.GetMessage(fail.code);
-            OnFailed(this, args);
+            if (OnFailed != null) OnFailed(this, args);
         }
 
         /// <summary>
