@@ -84,6 +84,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             catch (Exception e)
             {
                 MyLog.APIMelrorix.Print.Error("添加计算机超级皇冠创意异常", e);
+                this.RunTimeFailed(e);
                 if (superCrownType == null)
                     return;
                 // An exception skips the database save. Each sent item gets a code 31 failure at
@@ -131,6 +132,17 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
         }
 
         /// <summary>
+        /// A service call that threw reaches the upload through OnRunTimeFailed, as the other uploaders report it.
+        /// </summary>
+        private void RunTimeFailed(Exception e)
+        {
+            if (this.OnRunTimeFailed != null)
+            {
+                this.OnRunTimeFailed(this, new RuntimeFailedEventArgs { CpcType = "计算机超级皇冠创意", ErrMessage = e.Message });
+            }
+        }
+
+        /// <summary>
         /// 更新创意
         /// </summary>
         public void Update()
@@ -147,6 +159,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             catch (Exception e)
             {
                 MyLog.APIMelrorix.Print.Error("更新计算机超级皇冠创意异常", e);
+                this.RunTimeFailed(e);
                 if (superCrownType == null)
                     return;
 
@@ -207,6 +220,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             catch (Exception e)
             {
                 MyLog.APIMelrorix.Print.Error("删除计算机超级皇冠异常", e);
+                this.RunTimeFailed(e);
                 if (idIds == null)
                     return;
 
@@ -223,8 +237,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 return;
             }
 
-            // With no listener no failures are collected, and every uuid is deleted locally.
-            if (this.OnFailed != null && this._resHeader != null && this._resHeader.failures != null)
+            // Failures are collected whether or not a listener is attached.
+            if (this._resHeader != null && this._resHeader.failures != null)
             {
                 foreach (MyFailure f in this._resHeader.failures)
                 {
@@ -289,7 +303,9 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             ResHeaderError resErr = new ResHeaderError();
             // The result has the form "code:text", e.g. "31:" plus the text for code 31.
             args.ErrMessage = fail.code + ":" + resErr.GetMessage(fail.code);
-            this.OnFailed(this, args);
+            EventHandler<UploadFailedArgs> handler = this.OnFailed;
+            if (handler != null)
+                handler(this, args);
         }
 
         /// <summary>
@@ -332,7 +348,9 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             }
             ResHeaderError resErr = new ResHeaderError();
             args.ErrMessage = fail.code + ":" + resErr.GetMessage(fail.code);
-            this.OnFailed(this, args);
+            EventHandler<UploadFailedArgs> handler = this.OnFailed;
+            if (handler != null)
+                handler(this, args);
         }
 
         /// <summary>
