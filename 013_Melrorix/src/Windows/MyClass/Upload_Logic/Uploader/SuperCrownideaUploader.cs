@@ -74,9 +74,9 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 return;
             }
 
-            // Partial result: no array, fewer items than sent (e.g. 2 of 3), or a negative first
+            // Partial result: no array, fewer items than sent (e.g. 2 of 3), or any negative
             // id; only then are service failures reported.
-            if (array_ideaType == null || array_ideaType.Length < _superCrownidea.Count || array_ideaType[0].cpcIdeaId < 0)
+            if (array_ideaType == null || array_ideaType.Length < _superCrownidea.Count || Array.Exists(array_ideaType, t => t != null && t.cpcIdeaId < 0))
             {
                 //没有结果，或部分添加成功时，引发锁定事件
                 if (OnFailed != null && _resHeader != null && _resHeader.failures != null)
@@ -181,7 +181,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             }
             ResHeaderError error = new ResHeaderError();
             args.ErrMessage = fail.code + ":" + error.GetMessage(fail.code);
-            OnFailed(this, args);
+            if (OnFailed != null) OnFailed(this, args);
         }
 
         public void Delete()
@@ -217,14 +217,13 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 // Nothing is deleted locally after a thrown call.
                 return;
             }
-            if (OnFailed != null && _resHeader != null && _resHeader.failures != null)
+            if (_resHeader != null && _resHeader.failures != null)
             {
                 foreach (MyFailure failure in _resHeader.failures)
                 {
                     DeleteErrorHandler(ideaIds, errorIds, failIndex, failure);
                 }
-                // Failed uuids are removed before the local delete; this happens only when
-                // OnFailed has a subscriber, otherwise every uuid is deleted.
+                // Failed uuids are removed before the local delete.
                 for (int i = 0; i < errorIds.Count; i++)
                 {
                     ideaIds.Remove(errorIds[i]);
@@ -254,7 +253,14 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                     errorIds.Add(ideaIds[index]);
                 }
                 MGroup grp = BGroup.GetGroupByID(aDbkey, _superCrownidea[index].Groupuuid);
-                args.ItemName = "推广组：" + grp.GroupName + "(" + ModelService.SuperCrownideaValue.DeviceTypeStr(_superCrownidea[index].DeviceType) + ")";
+                if (grp == null)
+                {
+                    MyLog.APIMelrorix.Print.Error("不存在的grp，grpuuid=" + _superCrownidea[index].Groupuuid);
+                }
+                else
+                {
+                    args.ItemName = "推广组：" + grp.GroupName + "(" + ModelService.SuperCrownideaValue.DeviceTypeStr(_superCrownidea[index].DeviceType) + ")";
+                }
             }
             else
             {
@@ -263,7 +269,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             }
             ResHeaderError error = new ResHeaderError();
             args.ErrMessage = fail.code + ":" + error.GetMessage(fail.code);
-            OnFailed(this, args);
+            if (OnFailed != null) OnFailed(this, args);
         }
 
         /// <summary>
