@@ -87,6 +87,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             catch (Exception e)
             {
                 MyLog.APIMelrorix.Print.Error("添加计算机超级皇冠关键词异常", e);
+                RunTimeFailed(e);
                 //回调失败事件
                 if (cpcSuperCrownKeyType != null)
                 {
@@ -111,8 +112,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             if (cpcSuperCrownKeyType == null || cpcSuperCrownKeyType.Length < _superCrownkeywords.Count
                 || cpcSuperCrownKeyType[0].cpcId < 0)
             {
-                // UpdateErrorHandler invokes onFailed directly, so failures are only reported when
-                // a handler is subscribed.
+                // UpdateErrorHandler checks onFailed itself; this guard also skips the failure loop
+                // when nobody listens.
                 if (onFailed != null && _resHeader != null && _resHeader.failures != null)
                 {
                     foreach (var fail in _resHeader.failures)
@@ -151,6 +152,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             catch (Exception e)
             {
                 MyLog.APIMelrorix.Print.Error("更新计算机超级皇冠关键词异常", e);
+                RunTimeFailed(e);
                 //回调失败事件
                 if (cpcSuperCrownKeyType != null)
                 {
@@ -213,6 +215,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             catch (Exception e)
             {
                 MyLog.APIMelrorix.Print.Error("删除计算机超级皇冠关键词异常", e);
+                RunTimeFailed(e);
                 //回调失败事件
                 if (Keywordids != null)
                 {
@@ -227,9 +230,9 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 return;
             }
 
-            // Failed items are held back from the local delete only when a handler is subscribed.
-            // Otherwise every uuid is deleted locally.
-            if (onFailed != null && _resHeader != null && _resHeader.failures != null)
+            // Failed items are held back from the local delete whether or not a handler is
+            // subscribed.
+            if (_resHeader != null && _resHeader.failures != null)
             {
                 foreach (var fail in _resHeader.failures)
                 {
@@ -257,6 +260,14 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
         private void Completed(int succeeded)
         {
             OnCompleted(this, new UploadCompleteEventArgs { CpcType = "计算机超级皇冠关键词", SuccessCount = succeeded, FailedCount = _superCrownkeywords.Count - succeeded, TotalCount = _superCrownkeywords.Count });
+        }
+
+        /// <summary>
+        /// A service call that threw reaches the upload through OnRunTimeFailed, as the other uploaders report it.
+        /// </summary>
+        private void RunTimeFailed(Exception e)
+        {
+            OnRunTimeFailed?.Invoke(this, new RuntimeFailedEventArgs { CpcType = "计算机超级皇冠关键词", ErrMessage = e.Message });
         }
 
         /// <summary>
@@ -298,7 +309,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             // The message has the form "code:text", for example "31:" followed by the mapped text
             // for 31.
             ufArgs.ErrMessage = fail.code.ToString() + ":" + errMap.GetMessage(fail.code);
-            onFailed(this, ufArgs);
+            onFailed?.Invoke(this, ufArgs);
         }
 
         /// <summary>
@@ -336,7 +347,7 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
             }
             ResHeaderError errMap = new ResHeaderError();
             ufArgs.ErrMessage = fail.code.ToString() + ":" + errMap.GetMessage(fail.code);
-            onFailed(this, ufArgs);
+            onFailed?.Invoke(this, ufArgs);
         }
 
         /// <summary>
