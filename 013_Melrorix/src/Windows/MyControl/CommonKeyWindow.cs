@@ -198,11 +198,11 @@ namespace Melrorix.Windows.MyControl
                             {
                                 case 0:
                                     e.Value = Resources.gridview_none;
-                                    // Code 0 replaces every cell style with black text and makes
-                                    // the row editable again. This undoes what code 3 does.
+                                    // Code 0 clears every cell style so the row default colours
+                                    // apply, and makes the row editable again. This undoes what code 3 does.
                                     foreach (DataGridViewCell cell in this.myDGV_CommonKey.Rows[e.RowIndex].Cells)
                                     {
-                                        cell.Style = new DataGridViewCellStyle { ForeColor = Color.Black };
+                                        cell.Style = new DataGridViewCellStyle();
                                     }
                                     if (this.myDGV_CommonKey.Rows[e.RowIndex].ReadOnly)
                                     {
@@ -335,7 +335,10 @@ namespace Melrorix.Windows.MyControl
             if (e.RowIndex >= this.myDGV_CommonKey.RowCount)
             {
                 this.myDGV_CommonKey.BeginInvoke((MyDelegate)delegate {
-                    this.myDGV_CommonKey.Rows[e.RowIndex].Visible = e.RowIndex == 0 && this.myDGV_CommonKey.RowCount > 1;
+                    if (e.RowIndex < this.myDGV_CommonKey.RowCount)
+                    {
+                        this.myDGV_CommonKey.Rows[e.RowIndex].Visible = e.RowIndex == 0 && this.myDGV_CommonKey.RowCount > 1;
+                    }
                 });
             }
             else if (e.RowIndex <= (BMobileCrownCommonKey.extraIdeaIndexList.Count - 1))
