@@ -601,6 +601,7 @@ namespace Melrorix.Windows.MyControl
                 // out of range.
                 if (items == null)
                 {
+                    subchain2.Rank = rank1;
                     item.Add(subchain2);
                 }
                 else
