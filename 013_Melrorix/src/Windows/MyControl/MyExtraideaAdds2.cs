@@ -173,7 +173,10 @@ namespace Melrorix.Windows.MyControl
         private void myDataGirdView1_Paint(object sender, PaintEventArgs e)
         {
             MyDataGirdView mydgv = sender as MyDataGirdView;
-            e.Graphics.DrawRectangle(new System.Drawing.Pen(Color.FromArgb(161, 190, 206)), 0, 0, mydgv.Width - 1, mydgv.Height - 1);
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(Color.FromArgb(161, 190, 206)))
+            {
+                e.Graphics.DrawRectangle(pen, 0, 0, mydgv.Width - 1, mydgv.Height - 1);
+            }
         }
 
         private void label_Click(object sender, EventArgs e)
@@ -413,8 +416,9 @@ namespace Melrorix.Windows.MyControl
                 MyTools.FormClose(this);
                 MyTools.FormClose(Application.OpenForms.OfType<MyExtraideasChecking>().FirstOrDefault());
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("附加创意保存失败：" + ex.Message);
             }
         }
 
