@@ -24,12 +24,12 @@ namespace Melrorix.Windows.MyControl
             MIdea idea = null;
             if (BIdea.bindingDataKey.ContainsKey(Name))
             {
-                // Unlike the double-click path, a null result from GetIdeaByID is not checked
-                // here.
+                // As in the double-click path, a null result from GetIdeaByID skips navigation.
                 idea = BIdea.GetIdeaByID(aDbkey, Name);
                 // This expands the account tree to the idea's plan and group in the current
                 // account.
-                MyApplication.C_Account.ExpandPlan(BAccount.CurrentAccount.Accountuuid, idea.Planuuid, idea.Groupuuid);
+                if (idea != null)
+                    MyApplication.C_Account.ExpandPlan(BAccount.CurrentAccount.Accountuuid, idea.Planuuid, idea.Groupuuid);
             }
         }
 
@@ -272,6 +272,7 @@ namespace Melrorix.Windows.MyControl
                         keysNeedRemove.Add(filter.Key);
                         FilterMoreTip filterMoreTip = new FilterMoreTip();
                         filterMoreTip.ShowDialog();
+                        filterMoreTip.Dispose();
                     }
                     else if (!filterShowTextMap.ContainsKey(colName))
                     {
