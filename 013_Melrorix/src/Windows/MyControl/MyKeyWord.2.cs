@@ -73,6 +73,7 @@ namespace Melrorix.Windows.MyControl
                     var planType = IoC.Get<IPlanBusiness>().GetPlanType(aDbkey, planuuids);
                     //列表更新
                     var listNewValue=new List<int>();
+                    var stateGroups = new Dictionary<ErrorCode, List<int>>();
                     foreach (var mKeyWord in kwlist)
                     {
                         // For URL edits, keywords in Site-type plans are left out of the update
@@ -86,15 +87,19 @@ namespace Melrorix.Windows.MyControl
                         listNewValue.Add(mKeyWord.KeyWorduuid);
                         // A keyword whose LocalState is ClearLocalState is still written, but it
                         // is neither given the new value nor revalidated.
+                        var kwState = localState;
                         if (mKeyWord.LocalState != ErrorCode.ClearLocalState)
                         {
                             if (setNewValue != null) setNewValue.Invoke(mKeyWord);
-                            // localState is reassigned here for each revalidated keyword, so the
-                            // code written for the page is the value it holds when the loop ends.
-                            localState = KeywordValue.Validate(mKeyWord, BAccount.CurrentAccount.domains);
+                            // Each revalidated keyword keeps its own code, and keywords are
+                            // written grouped by that code.
+                            kwState = KeywordValue.Validate(mKeyWord, BAccount.CurrentAccount.domains);
                         }
+                        if (!stateGroups.ContainsKey(kwState)) stateGroups[kwState] = new List<int>();
+                        stateGroups[kwState].Add(mKeyWord.KeyWorduuid);
                     }
-                    BKeyWord.UpdateByIndexes(aDbkey, updateValue, localState, listNewValue);
+                    foreach (var stateGroup in stateGroups)
+                        BKeyWord.UpdateByIndexes(aDbkey, updateValue, stateGroup.Key, stateGroup.Value);
                     // The progress counter moves by a full page each time and is then clamped to
                     // the total. With 120,000 ids it reports 50,000, then 100,000, then 120,000.
                     model.CurrentNumber += 50000;
@@ -524,9 +529,9 @@ namespace Melrorix.Windows.MyControl
         {
             try
             {
-                // With nothing selected the method returns before any menu or button is changed,
-                // so they keep their previous state.
-                if ((SelectedUuids == null) || (SelectedUuids.Count == 0)) return;
+                // With nothing selected no keyword data is read, so every selection-dependent
+                // menu and button is turned off.
+                var hasSelection = (SelectedUuids != null) && (SelectedUuids.Count > 0);
                 var hasEditAdplan = !MyApplication.EditModel.IsEmpty && (BAccount.CurrentAdType != MelrorixAdTypes.Pc ||
                                                                          MyApplication.EditModel.FromDBKey.AdType !=
                                                                          MelrorixAdTypes.Site);
@@ -542,7 +547,7 @@ namespace Melrorix.Windows.MyControl
                 // source is a Site-type plan and the current account is PC.
                 var aPaste = hasEditAdplan;
                 var aUrlTrace = false;
-                if (SelectedUuids.Count > 0)
+                if (hasSelection)
                 {
                     // "Select all" is hidden once the selected grid rows cover every indexed
                     // keyword.
@@ -561,7 +566,7 @@ namespace Melrorix.Windows.MyControl
 
                 #endregion
 
-                List<List<int>> totalidlist = MyTools.SplitList(SelectedUuids, 50000); //每批数据5万
+                List<List<int>> totalidlist = hasSelection ? MyTools.SplitList(SelectedUuids, 50000) : new List<List<int>>(); //每批数据5万
                 myErrorMessagecs_content.ListMessageClear();
                 #region 网页Url诊断异常信息
 
