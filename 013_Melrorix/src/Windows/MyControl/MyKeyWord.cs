@@ -527,8 +527,11 @@ namespace Melrorix.Windows.MyControl
 		//画出dgv边框
 		private void myDGV_Paint(object sender, PaintEventArgs e)
 		{
-			e.Graphics.DrawRectangle(new Pen(Color.FromArgb(234, 238, 242)),
-				  0, 0, myDGV_keywords.Width - 1, myDGV_keywords.Height - 1);
+			using (Pen borderPen = new Pen(Color.FromArgb(234, 238, 242)))
+			{
+				e.Graphics.DrawRectangle(borderPen,
+					  0, 0, myDGV_keywords.Width - 1, myDGV_keywords.Height - 1);
+			}
 		}
 
 		//屏蔽背景擦除消息
