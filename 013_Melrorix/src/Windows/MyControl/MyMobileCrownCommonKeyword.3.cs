@@ -531,7 +531,7 @@ namespace Melrorix.Windows.MyControl
                     MCrownCommonKeyPic crownCommonKeyPic = (from pc in crownCommonKey.PicList.Cast<MCrownCommonKeyPic>() where pc.PicType == picType select pc).SingleOrDefault();
                     if (crownCommonKeyPic == null)
                     {
-                        return;
+                        continue;
                     }
                     // An empty location clears the picture. The tag becomes NORMAL only if the
                     // backup was empty too.
