@@ -207,6 +207,11 @@ namespace Melrorix.Windows.MyControl
 			// Picture link columns give the editing box the name, length limit and tag that
 			// tb_Leave and tbUrl_TextChanged read to pick the picture. The page 3 column takes its
 			// limit from tbPic1Url.
+			MyTextBox reusedTextBox = e.Control as MyTextBox;
+			if (reusedTextBox != null)
+			{
+				reusedTextBox.TextChanged -= new EventHandler(tbUrl_TextChanged);
+			}
 			switch (grid.Columns[grid.CurrentCell.ColumnIndex].DataPropertyName)
 			{
 				case "Pause":
