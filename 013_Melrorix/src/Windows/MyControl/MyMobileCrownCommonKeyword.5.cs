@@ -236,9 +236,9 @@ namespace Melrorix.Windows.MyControl
             BMobileCrownCommonKey.UpdateStateByIDs(this.aDbkey, list, OnlineType.ToDelete);
             // Validation runs after the delete and the state change, so it checks the groups as
             // they are left. The list may name a group more than once.
-            BMobileCrownCommonKey.DataValidation(this.aDbkey, source.ToArray(), new DeviceType[0]);
+            BMobileCrownCommonKey.DataValidation(this.aDbkey, source.ToArray(), list6.ToArray());
             // The group nodes are refreshed last, once all data changes are stored.
-            MyApplication.C_Account.NodesGroupUpdate(this.aDbkey, BUser.CurrentUser.Useruuid, new List<string>(grpUuids));
+            MyApplication.C_Account.NodesGroupUpdate(this.aDbkey, BAccount.CurrentAccount.Accountuuid, new List<string>(grpUuids));
         }
     }
 }
