@@ -202,7 +202,7 @@ namespace Melrorix.Windows.MyControl
                         lbActivity1Pic.Text = string.Empty;
                         // The delete button shows only for a single idea with a picture stored at
                         // index 1 of PicList.
-                        btDeleteActivity1Pic.Visible = selectedUuids.Count == 1 && idea.PicList != null && idea.PicList.Count > 0 && !string.IsNullOrEmpty(idea.PicList[1].Pic);
+                        btDeleteActivity1Pic.Visible = selectedUuids.Count == 1 && idea.PicList != null && idea.PicList.Count > 1 && !string.IsNullOrEmpty(idea.PicList[1].Pic);
                     }));
 
                     lbActivity2Pic.BeginInvoke(new MyDelegate(delegate()
@@ -219,7 +219,7 @@ namespace Melrorix.Windows.MyControl
                             lbActivity2Pic.BackgroundImage = MyPicUtils.GetImage(BAccount.GetLocalPath(activity2Pic));
                         }
                         lbActivity2Pic.Text = string.Empty;
-                        btDeleteActivity2Pic.Visible = selectedUuids.Count == 1 && idea.PicList != null && idea.PicList.Count > 0 && !string.IsNullOrEmpty(idea.PicList[1].Pic);
+                        btDeleteActivity2Pic.Visible = selectedUuids.Count == 1 && idea.PicList != null && idea.PicList.Count > (int)SupercrownideaPicRank.Activity2 && !string.IsNullOrEmpty(idea.PicList[(int)SupercrownideaPicRank.Activity2].Pic);
                     }));
                 }
                 lbPic.BeginInvoke(new MyDelegate(delegate()
