@@ -73,9 +73,26 @@ namespace Melrorix.Windows.MyControl
             // the protocol prefix is put back in front if the text had one.
             if (newByte > tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH)
             {
-            tb.Text = tb.Text.StartsWith(Constants.CpcConstants.HTTP_URL_PROTOCOL) ? Constants.CpcConstants.HTTP_URL_PROTOCOL + Encoding.Default.GetString(urlOld, 0, tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH) :
-                    Encoding.Default.GetString(urlOld, 0, tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH);
+            tb.Text = tb.Text.StartsWith(Constants.CpcConstants.HTTP_URL_PROTOCOL) ? Constants.CpcConstants.HTTP_URL_PROTOCOL + CutByBytes(strOld, tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH) :
+                    CutByBytes(strOld, tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH);
         }
+            }
+            private static string CutByBytes(string text, int maxBytes)
+            {
+                int bytes = 0;
+                int i = 0;
+                while (i < text.Length)
+                {
+                    int len = char.IsSurrogatePair(text, i) ? 2 : 1;
+                    int count = Encoding.Default.GetByteCount(text.Substring(i, len));
+                    if (bytes + count > maxBytes)
+                    {
+                        break;
+                    }
+                    bytes += count;
+                    i += len;
+                }
+                return text.Substring(0, i);
             }
             private void cbPause_SelectedValueChanged(object sender, EventArgs e)
             {
@@ -84,7 +101,7 @@ namespace Melrorix.Windows.MyControl
                 // The placeholder item for mixed selections is removed only from the standalone
                 // cbPause box. It is removed once a real choice is made, so it cannot be chosen
                 // again.
-                if (cb.Name == "cbPause")
+                if (item != null && cb.Name == "cbPause")
                 {
                     if (item.Text == this.iDifferent)
                     {
@@ -306,7 +323,7 @@ namespace Melrorix.Windows.MyControl
                             MSuperCrownideaPic pic = extraidea.PicList.Cast<MSuperCrownideaPic>().SingleOrDefault(pc => pc.PicType == picType);
                             if (pic == null)
                             {
-                                return;
+                                continue;
                             }
                             if (string.IsNullOrEmpty(imageLocation))
                             {
@@ -466,6 +483,7 @@ namespace Melrorix.Windows.MyControl
                                 // closed.
                                 MyMobileSupercrownideaPreview preDialog = new MyMobileSupercrownideaPreview(BMobileSuperCrownidea.GetSuperCrownideaShadowByUuid(aDbkey, index));
                                 preDialog.ShowDialog();
+                                preDialog.Dispose();
                                 return;
                             #endregion 预览
                             #region 其他状态
