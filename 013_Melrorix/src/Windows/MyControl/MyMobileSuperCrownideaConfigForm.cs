@@ -439,7 +439,7 @@ namespace Melrorix.Windows.MyControl
         private void myDGV_mobileSuperCrownidea_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
 
-            if (e.RowIndex < 0)
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
             {
                 return;
             }
