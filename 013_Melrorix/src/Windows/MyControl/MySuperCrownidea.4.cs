@@ -383,7 +383,7 @@ namespace Melrorix.Windows.MyControl
 
         private void myDGV_superCrownidea_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0)
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
             {
                 return;
             }
