@@ -48,7 +48,7 @@ namespace Melrorix.Windows.MyControl
                 // template is replaced by the ad HTML. The replacement strings are still parsed by
                 // Regex.Replace, so "$" sequences in them act as substitutions.
                 HtmlBody = System.Text.RegularExpressions.Regex.Replace(AppSetting.SuperExtraideaPreview, System.Text.RegularExpressions.Regex.Escape("{0}"), AppSetting.SupercrownideaHtml);
-                HtmlBody = System.Text.RegularExpressions.Regex.Replace(HtmlBody, System.Text.RegularExpressions.Regex.Escape("{SuperCrownideaDescripion}"), string.IsNullOrEmpty(crownidea.Description) ? AppSetting.SupercrownideaDescription : crownidea.Description);
+                HtmlBody = HtmlBody.Replace("{SuperCrownideaDescripion}", string.IsNullOrEmpty(crownidea.Description) ? AppSetting.SupercrownideaDescription : crownidea.Description);
                 // Only null is checked. From here on SubchainList must hold at least 26 entries
                 // and PicList at least one, or indexing throws. When SubchainList is null, the
                 // picture and all sub-link, activity and list placeholders stay in the HTML
