@@ -47,7 +47,7 @@ namespace Melrorix.Windows.MyControl
             TV_AccountSummary.BeginUpdate();
             List<int> indexlist = new List<int>();
             int ii = 0;
-            int index = 0;
+            int index = -1;
             foreach (TreeNode tn in TV_AccountSummary.Nodes[0].Nodes)
             {
                 TagModel tm = tn.Tag as TagModel;
@@ -75,7 +75,7 @@ namespace Melrorix.Windows.MyControl
 
             TV_AccountSummary.Nodes[0].Expand();
 
-            if (BPlan.CurrentPlan != null)
+            if (BPlan.CurrentPlan != null && index >= 0)
             {
                 if (BGroup.CurrentGroup != null) //如果选中推广组和计划
                 {
