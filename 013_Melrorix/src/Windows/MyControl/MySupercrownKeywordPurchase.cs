@@ -355,6 +355,7 @@ namespace Melrorix.Windows.MyControl
                                 cell.Style.ForeColor = Color.Black;
                             }
                             row.ReadOnly = false;
+                            row.Cells["C_CheckBox"].ReadOnly = false;
                             row.Cells["C_CheckBox"].Value = false;
                         }
                     }
@@ -391,6 +392,10 @@ namespace Melrorix.Windows.MyControl
             bool isChecked = ckb.Checked;
 
             DataTable tb = myCustomWordDataGV.DataSource as System.Data.DataTable;
+            if (tb == null)
+            {
+                return;
+            }
             int count = tb.Rows.Count;
             for (int i = 0; i < count; ++i)
             {
@@ -412,6 +417,11 @@ namespace Melrorix.Windows.MyControl
 
             var showProgress = new ShowValueProgress("数据保存中...", () =>
             {
+                // Nothing was downloaded, so nothing is saved; the dialog still closes as after a save.
+                if (superCrownKeywords == null)
+                {
+                    return;
+                }
                 foreach (CpcSuperCrownKeyType keyword in superCrownKeywords)
                 {
                     if (!addedKeywordIds.Contains(keyword.cpcId.ToString()))
@@ -578,11 +588,11 @@ namespace Melrorix.Windows.MyControl
             var planids = new List<string>();
             var groupids = new List<string>();
             // Values of 0 come from the placeholder entries and mean no filter on that level.
-            if (int.Parse(cbPlans.SelectedValue.ToString()) != 0)
+            if (long.Parse(cbPlans.SelectedValue.ToString()) != 0)
             {
                 planids.Add(cbPlans.SelectedValue.ToString());
             }
-            if (int.Parse(cbGroups.SelectedValue.ToString()) != 0)
+            if (long.Parse(cbGroups.SelectedValue.ToString()) != 0)
             {
                 groupids.Add(cbGroups.SelectedValue.ToString());
             }
