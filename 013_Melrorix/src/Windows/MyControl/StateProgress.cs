@@ -51,13 +51,13 @@ namespace Melrorix.Windows.MyControl
                 Invoke(new MyControlDelegate.DisplayHandler(() =>
                 {
                     // Centres horizontally within iControl and places the top edge at half its
-                    // height. For example, width 560 and overlay width 293 give x = 133.
-                    Location = new Point((iControl.Width - Width) / 2, iControl.Height / 2);
+                    // height. For example, width 560 and overlay width 293 give x = 133 past iControl's left edge.
+                    Location = new Point(iControl.Left + (iControl.Width - Width) / 2, iControl.Top + iControl.Height / 2);
                     Show();
                 }));
             else
             {
-                Location = new Point((iControl.Width - Width) / 2, iControl.Height / 2);
+                Location = new Point(iControl.Left + (iControl.Width - Width) / 2, iControl.Top + iControl.Height / 2);
                 Show();
             }
             MyControlDelegate.Control_Refresh(this);
