@@ -600,8 +600,8 @@ namespace Melrorix.Windows
         /// <param name="aResult">回调下载数据的事件</param>
         private void down_AsyncDownCallback(MyResHeader aMyResHeader, AsyncDownEventArgs aResult)
         {
-            // On cancel the form is closed on the UI thread. Execution still goes on past this
-            // block, into the progress update and the stage switch below.
+            // On cancel the form is closed on the UI thread, and the handler returns without
+            // running the progress update or the stage switch below.
             if (aResult.State == EnumState.Cancel)
             {
                 _startDown = 0;
@@ -615,6 +615,7 @@ namespace Melrorix.Windows
                     };
                 }
                 Invoke(myDelete);
+                return;
             }
 
             int iProgress = (int)aResult.ProgressType;
