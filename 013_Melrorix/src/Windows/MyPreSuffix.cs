@@ -1747,10 +1747,13 @@ namespace Melrorix.Windows
         }
         private void MyPreSuffix_Load(object sender, EventArgs e)
         {
-            // Restores the last settings. The saved field index must exist among the items the
-            // constructor added for the current type.
+            // Restores the last settings. A saved field index beyond the items the constructor
+            // added for the current type leaves the first item selected.
             cbIsCopy.Checked = _addFixSetting.IsCopyFirst;
-            cmbField.SelectedIndex = _addFixSetting.SelectedIndex;
+            if (_addFixSetting.SelectedIndex < cmbField.Items.Count)
+            {
+                cmbField.SelectedIndex = _addFixSetting.SelectedIndex;
+            }
             tbAdd.Text = _addFixSetting.AddText;
             // Setting either radio button clears the other, so only the saved one is checked.
             if (_addFixSetting.IsPrefix)
