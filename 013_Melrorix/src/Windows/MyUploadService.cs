@@ -158,8 +158,8 @@ namespace Melrorix.Windows {
         isNegativeWord = true;
       }
       // Both negative-word lists are reported only inside this block. When ExactNegativeWords is
-      // null or empty, no negative-word error is raised.
-      if (plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0) {
+      // null or empty, only NegativeWords can raise the negative-word error.
+      if (isNegativeWord || (plan.ExactNegativeWords != null && plan.ExactNegativeWords.Length > 0)) {
         if (isNegativeWord || Array.IndexOf(plan.ExactNegativeWords, key.Cpc) >= 0) {
           nResult = false;
           errMsg += "该词为否定关键词;";
@@ -416,11 +416,10 @@ namespace Melrorix.Windows {
         for (int i = 0; i != keywordArray.Length; i++) {
           // Entries without a positive ID are skipped, and their local records stay unchanged.
           if (keywordArray[i].cpcId > 0) {
-            // The dictionary indexer throws KeyNotFoundException for a returned keyword that has
-            // no local match. The catch below then logs it and returns before BKeyWord.Update, so
-            // nothing from this batch is saved. Records already changed in memory keep those
-            // changes.
-            var key = uuidKeyDic[keywordArray[i].cpcGrpId.ToString() + MyConvert.ConvertFullToHalf(keywordArray[i].cpc).Trim()];
+            // A returned keyword that has no local match is skipped, and the rest of the batch is
+            // still saved.
+            MKeyWord key;
+            uuidKeyDic.TryGetValue(keywordArray[i].cpcGrpId.ToString() + MyConvert.ConvertFullToHalf(keywordArray[i].cpc).Trim(), out key);
             if (key != null) {
               key.CpcId = keywordArray[i].cpcId;
               key.Status = (MelrorixEnum.StatusAll)keywordArray[i].status;
@@ -905,11 +904,13 @@ namespace Melrorix.Windows {
                 // and slogan ranks. Two local subchains with the same name in those ranks make
                 // SingleOrDefault throw.
                 var sc = (idea.SubchainList.Cast<MSuperCrownideaSubchain>()).SingleOrDefault(r => r.Name == activityType.activityDesc && (r.Rank == SupercrownideaSubchainRank.ActivityUrl || r.Rank == SupercrownideaSubchainRank.AdSlogan));
-                sc.SubchainId = activityType.activityId;
-                sc.NameTag = MelrorixEnum.ColumnState.None;
-                sc.NameBackup = sc.Name;
-                sc.UrlTag = MelrorixEnum.ColumnState.None;
-                sc.UrlBackup = sc.Url;
+                if (sc != null) {
+                  sc.SubchainId = activityType.activityId;
+                  sc.NameTag = MelrorixEnum.ColumnState.None;
+                  sc.NameBackup = sc.Name;
+                  sc.UrlTag = MelrorixEnum.ColumnState.None;
+                  sc.UrlBackup = sc.Url;
+                }
               }
             }
             if (extraideaArray[i].scTextSubChainType != null) {
@@ -1154,7 +1155,7 @@ namespace Melrorix.Windows {
                                                                                                                                           || r.Rank == SupercrownideaSubchainRank.MobileActivity1 || r.Rank == SupercrownideaSubchainRank.MobileActivity2
                                                                                                                                           || r.Rank == SupercrownideaSubchainRank.MobileActivity3 || r.Rank == SupercrownideaSubchainRank.MobileSlogan1
                                                                                                                                           || r.Rank == SupercrownideaSubchainRank.MobileSlogan2 || r.Rank == SupercrownideaSubchainRank.MobileSlogan3));
-                // Unlike the desktop variant, an activity with no local match is skipped here
+                // As in the desktop variant, an activity with no local match is skipped here
                 // instead of being dereferenced.
                 if (sc != null) {
                   sc.SubchainId = activityType.activityId;
