@@ -224,11 +224,11 @@ namespace Melrorix.Windows {
         /// <summary> 报告下载线程 </summary>
         /// <param name="obj"> 下载报告的type </param>
         public void DownReport(object obj) {
-            // ThreadNum is incremented on each download thread without a lock, and CompleteEvent
+            // ThreadNum is incremented atomically on each download thread, and CompleteEvent
             // shows the final stage only when it reads back zero. The increment comes before the
             // cancel check, so a thread that returns early on IsCancel leaves the count above zero
             // and the completion path never runs for it.
-            ThreadNum++;
+            Interlocked.Increment(ref ThreadNum);
             if (IsCancel)
                 return;
 
@@ -304,8 +304,9 @@ namespace Melrorix.Windows {
                 // the same thread. ThreadNum is decremented first because the new call increments
                 // it again. There is no retry limit, so repeated 1025008 errors keep recursing.
                 if (1025008.Equals(ex.ErrorCode)) {
-                    ThreadNum--;
+                    Interlocked.Decrement(ref ThreadNum);
                     DownReport(obj);
+                    return;
                 }
                 else {
                     AddMessage(aReportType, ex.Message);
@@ -325,8 +326,8 @@ namespace Melrorix.Windows {
             // This is reached after success and after a non-OutLine MyException. So in the other
             // modes a failed report still counts as finished, and the final stage runs with
             // whatever the other threads saved.
-            ThreadNum--;
-            CompleteEvent();
+            if (Interlocked.Decrement(ref ThreadNum) == 0)
+                CompleteEvent();
         }
 
         /// <summary> 保存报告 </summary>
