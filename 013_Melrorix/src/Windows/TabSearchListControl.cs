@@ -140,7 +140,13 @@ namespace Melrorix.Windows
         {
             // This rebuilds all tags from showNameTextDic. The first loop builds labels that are
             // never added, only to get their default width and margins.
+            Control[] oldLabels = new Control[flowLayoutPanel1.Controls.Count];
+            flowLayoutPanel1.Controls.CopyTo(oldLabels, 0);
             flowLayoutPanel1.Controls.Clear();
+            foreach (Control oldLabel in oldLabels)
+            {
+                oldLabel.Dispose();
+            }
             int Width = 0;
             int Width1 = 0;
             int Count=showNameTextDic.Count;
@@ -155,7 +161,11 @@ namespace Melrorix.Windows
 
             if (Count > 0)
             {
-                SizeF sizef = this.CreateGraphics().MeasureString("测", this.Font);
+                SizeF sizef;
+                using (Graphics g = this.CreateGraphics())
+                {
+                    sizef = g.MeasureString("测", this.Font);
+                }
                 // This is the text length per tag, in characters. Free width is the control width
                 // minus all margins minus the clear button, split evenly across tags, then divided
                 // by one measured character width rounded up. Example: width 600, margins 60,
@@ -307,7 +317,7 @@ namespace Melrorix.Windows
             }
 
             int Count1 = this.Width - (Width - Width1)-pictureBox1.Width;
-            Graphics my1 = this.CreateGraphics();
+            using (Graphics my1 = this.CreateGraphics())
             if (Count> 0)
             {
                 SizeF sizef = my1.MeasureString("测", this.Font);
