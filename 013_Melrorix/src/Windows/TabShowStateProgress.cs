@@ -115,8 +115,7 @@ namespace Melrorix.Windows
             {
                 this.backgroundWorker.RunWorkerAsync();
             }
-            // IsShow is never reset. After the first show, later calls start work but do not show
-            // the dialog again.
+            // IsShow is reset when the dialog closes, so later calls show the dialog again.
             if (!this.IsShow)
             {
                 this.IsShow = true;
@@ -128,6 +127,7 @@ namespace Melrorix.Windows
                 {
                     this.ShowDialog(this.iParentControl);
                 }
+                this.IsShow = false;
             }
         }
 
