@@ -68,7 +68,7 @@ namespace TraceFramework.UI
                 {
                     return result;
                 }
-                if (contenCtrl.Content is UIElement)
+                if (contenCtrl.Content is FrameworkElement)
                 {
                     FrameworkElement element = (FrameworkElement)contenCtrl.Content;
                     GetFramewordElementMetaData(parent, pCache, result, element);
@@ -129,8 +129,8 @@ namespace TraceFramework.UI
                     ClassName = ct.FullName,
                     EventNames = tracableEevntNames,
                     ViewPath = pCache.Path + "/" + GetControlName(element),
-                    Width=element.Width,
-                    Hight=element.Height,
+                    Width=element.ActualWidth,
+                    Hight=element.ActualHeight,
                     Left = formLeft,
                     Top = formTop
                 };
