@@ -420,8 +420,29 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 var ResHeader = _commonListsAPI.DeleteCrownList(AuthHeader, Ids.ToArray(), DeviceType.FFT_PC);
                 Log.Info("删除计算机皇冠列表：完成删除");
 
-                // Delete has no IsSystemFailure branch; only the biz-failure test with code below
-                // 30 fails the whole batch.
+                if (ResHeader.IsSystemFailure)
+                {
+                    Log.Error("删除计算机皇冠列表:" + ResHeader.desc);
+                    for (int i = 0; i < _commonLists.Count; i++)
+                    {
+                        RetArgs.Failedlist.Add(new MUploadFailedResult
+                        {
+                            itemName = _commonLists[i].Name,
+                            itemUUID = _commonLists[i].UUID.ToString(),
+                            itemResult = "网络或系统错误",
+                            itemReason = ResHeader.desc,
+                            cpcType = "计算机皇冠列表",
+                            itemCode = ResHeader.status
+                        });
+                    }
+                    RetArgs.CpcType = "计算机皇冠列表";
+                    RetArgs.FailedCount = _commonLists.Count;
+                    RetArgs.SuccessCount = 0;
+                    RetArgs.TotalCount = RetArgs.FailedCount + RetArgs.SuccessCount;
+                    OnCompleted(this, RetArgs);
+                    return;
+                }
+                // A biz failure with code below 30 fails the whole batch.
                 if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)
                 {
                     Log.Error("删除计算机皇冠列表失败:" + MyJson.SerializeObject(ResHeader.failures));
