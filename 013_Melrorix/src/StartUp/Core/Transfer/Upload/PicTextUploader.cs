@@ -261,7 +261,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
                             foreach (var pic in shadowEntity.PicArray)
                             {
-                                var cdn = pic.PicUrl;
+                                var cdn = pic?.PicUrl;
                                 if (!string.IsNullOrEmpty(cdn))
                                 {
                                     var name = MyPicUtils.GetNameFromCdnurl(cdn);
