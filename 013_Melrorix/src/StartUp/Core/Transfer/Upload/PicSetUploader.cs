@@ -210,7 +210,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             //影子图集的图片
                             foreach (var item in cpc.PicArray)
                             {
-                                var picurl = item.PicUrl;
+                                var picurl = item?.PicUrl;
                                 if (!string.IsNullOrEmpty(picurl))
                                 {
                                     // Each shadow image is downloaded and saved under the
