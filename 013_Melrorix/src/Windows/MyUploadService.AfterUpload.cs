@@ -187,7 +187,7 @@ namespace Melrorix.Windows {
         }
         if (item.PicList != null && item.PicList.Count > 0) {
           var pic = item.PicList[0];
-          if (isAdd || restore) {
+          if (isAdd) {
             pic.PicBackup = pic.Pic;
             pic.PicUrlBackup = pic.PicUrl;
           } else {
