@@ -60,11 +60,20 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             {
                 Log.Info("删除影子创意：开始删除");
 
-                // There is no system-failure or batch-level check, unlike the group uploader. Only
-                // per-item failures are handled.
+                // There is no batch-level check, unlike the group uploader. A system failure fails
+                // every id; otherwise only per-item failures are handled.
                 var ResHeader = this._ideaAPI.DeleteIdeaShadow(AuthHeader, this._shadows.ToArray());
 
                 Log.Info("删除影子创意：完成删除");
+                if (ResHeader.IsSystemFailure)
+                {
+                    Log.Error("删除影子创意:" + ResHeader.desc);
+                    args.CpcType = "创意";
+                    args.FailedCount = this._shadows.Count;
+                    args.TotalCount = args.FailedCount;
+                    OnCompleted(this, args);
+                    return;
+                }
 
                 if (ResHeader.failures != null && ResHeader.failures.Count > 0)
                 {

@@ -48,6 +48,15 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info("删除影子移动皇冠通用词：开始删除");
                 var response = _commonkeysService.DeleteShadowIdea(AuthHeader, ids.ToArray(), DeviceType.Mobile);
                 Log.Info("删除影子移动皇冠通用词：完成删除");
+                if (response.IsSystemFailure)
+                {
+                    Log.Error("删除影子移动皇冠通用词:" + response.desc);
+                    args.CpcType = "移动皇冠通用词";
+                    args.FailedCount = ids.Count;
+                    args.TotalCount = args.FailedCount;
+                    OnCompleted(this, args);
+                    return;
+                }
                 if (response.failures != null && response.failures.Count > 0)
                 {
                     Log.Error("删除影子移动皇冠通用词失败:" + MyJson.SerializeObject(response.failures));

@@ -77,6 +77,15 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info($"删除影子移动皇冠列表：开始删除");
                 var ResHeader = this._commonListsAPI.DeleteShadowCrownList(AuthHeader, ids.ToArray(), MelrorixEnum.DeviceType.Mobile);
                 Log.Info($"删除影子移动皇冠列表：完成删除");
+                if (ResHeader.IsSystemFailure)
+                {
+                    Log.Error("删除影子移动皇冠列表:" + ResHeader.desc);
+                    args.CpcType = "移动皇冠列表";
+                    args.FailedCount = ids.Count;
+                    args.TotalCount = args.FailedCount;
+                    OnCompleted(this, args);
+                    return;
+                }
                 if (ResHeader.failures != null && ResHeader.failures.Count > 0)
                 {
                     Log.Error("删除影子移动皇冠列表失败:" + MyJson.SerializeObject(ResHeader.failures));

@@ -60,6 +60,15 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info("删除影子计算机皇冠列表：开始删除");
                 var ResHeader = _commonListsAPI.DeleteShadowCrownList(AuthHeader, Ids.ToArray(), DeviceType.FFT_PC);
                 Log.Info("删除影子计算机皇冠列表：完成删除");
+                if (ResHeader.IsSystemFailure)
+                {
+                    Log.Error("删除影子计算机皇冠列表:" + ResHeader.desc);
+                    RetArgs.CpcType = "计算机皇冠列表";
+                    RetArgs.FailedCount = Ids.Count;
+                    RetArgs.TotalCount = RetArgs.FailedCount;
+                    OnCompleted(this, RetArgs);
+                    return;
+                }
 
                 // 处理失败的
                 if (ResHeader.failures != null && ResHeader.failures.Count > 0)

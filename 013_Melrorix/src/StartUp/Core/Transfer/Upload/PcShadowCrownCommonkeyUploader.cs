@@ -54,6 +54,15 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info("删除影子计算机皇冠通用词：开始删除");
                 var ResHeader = _commonkeysAPI.DeleteShadowIdea(AuthHeader, Ids.ToArray(), DeviceType.FFT_PC);
                 Log.Info("删除影子计算机皇冠通用词：完成删除");
+                if (ResHeader.IsSystemFailure)
+                {
+                    Log.Error("删除影子计算机皇冠通用词:" + ResHeader.desc);
+                    RetArgs.CpcType = "计算机皇冠通用词";
+                    RetArgs.FailedCount = Ids.Count;
+                    RetArgs.TotalCount = RetArgs.FailedCount;
+                    OnCompleted(this, RetArgs);
+                    return;
+                }
 
                 // 处理失败的
                 if (ResHeader.failures != null && ResHeader.failures.Count > 0)

@@ -69,6 +69,27 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Info("删除影子计算机超级皇冠创意：开始删除");
                 var res = _supercrownideaAPI.DeleteShadowIdea(AuthHeader, extraideaIDs.ToArray());
                 Log.Info("删除影子计算机超级皇冠创意：完成删除");
+                if (res.IsSystemFailure)
+                {
+                    Log.Error("删除影子计算机超级皇冠创意:" + res.desc);
+                    foreach (var shadow in _shadows)
+                    {
+                        e.Failedlist.Add(new MUploadFailedResult()
+                        {
+                            itemName = shadow.CpcPlanId.ToString() + ":" + shadow.GroupId.ToString(),
+                            itemUUID = shadow.Extraideauuid.ToString(),
+                            itemResult = "网络或系统错误",
+                            itemReason = res.desc,
+                            cpcType = "影子计算机超级皇冠",
+                            itemCode = res.status
+                        });
+                    }
+                    e.CpcType = "计算机超级皇冠创意";
+                    e.FailedCount = _shadows.Count;
+                    e.TotalCount = e.FailedCount;
+                    OnCompleted(this, e);
+                    return;
+                }
 
                 if (res.failures != null && res.failures.Count != 0)
                 {
