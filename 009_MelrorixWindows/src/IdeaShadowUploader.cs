@@ -77,6 +77,16 @@ namespace Melrorix.Windows
                 MyLog.APIMelrorix.Print.Info("删除影子创意：开始删除");
                 _resHeader = _ideaService.DeleteIdeaShadow(_authHeader, _shadows.ToArray());
                 MyLog.APIMelrorix.Print.Info("删除影子创意：完成删除");
+                // A system failure names no item: nothing was deleted.
+                if (_resHeader.IsFail && _resHeader.failures.Count == 0)
+                {
+                    MyLog.APIMelrorix.Print.Error("删除影子创意:" + _resHeader.desc);
+                    anArgs.CpcType = "创意";
+                    anArgs.FailedCount = _shadows.Count;
+                    anArgs.TotalCount = anArgs.FailedCount;
+                    OnCompleted(this, anArgs);
+                    return;
+                }
 
                 #region 异常处理
                 // There is no whole-batch authorization branch and no WebException handler here,

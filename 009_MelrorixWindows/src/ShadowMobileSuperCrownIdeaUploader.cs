@@ -47,6 +47,27 @@ namespace Melrorix.Windows
                 MyLog.APIMelrorix.Print.Info("删除影子移动超级皇冠创意：开始删除");
                 var res = _supercrownideaAPI.DeleteShadowIdea(_authHeader, extraideaIDs.ToArray());
                 MyLog.APIMelrorix.Print.Info("删除影子移动超级皇冠创意：完成删除");
+                if (res.IsSystemFailure)
+                {
+                    MyLog.APIMelrorix.Print.Error("删除影子移动超级皇冠创意:" + res.desc);
+                    foreach (var shadow in _shadows)
+                    {
+                        e.Failedlist.Add(new MUploadFailedResult()
+                        {
+                            itemName = shadow.CpcPlanId + ":" + shadow.GroupId,
+                            itemUUID = shadow.Extraideauuid,
+                            itemResult = "网络或系统错误",
+                            itemReason = res.desc,
+                            cpcType = "影子移动超级皇冠",
+                            itemCode = res.status
+                        });
+                    }
+                    e.CpcType = "移动超级皇冠创意";
+                    e.FailedCount = _shadows.Count;
+                    e.TotalCount = _shadows.Count;
+                    OnCompleted(this, e);
+                    return;
+                }
                 if (res.failures != null && res.failures.Count != 0)
                 {
                     MyLog.APIMelrorix.Print.Error("删除影子移动超级皇冠创意失败:" + MyJson.SerializeObject(res.failures));

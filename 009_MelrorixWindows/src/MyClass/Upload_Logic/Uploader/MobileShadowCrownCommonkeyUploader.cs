@@ -46,6 +46,19 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 MyLog.APIMelrorix.Print.Info("删除影子移动皇冠通用词：开始删除");
                 _resHeader = _commonkeysService.DeleteShadowIdea(_authHeader, extraids.ToArray(), DeviceType.Mobile);
                 MyLog.APIMelrorix.Print.Info("删除影子移动皇冠通用词：完成删除");
+                // A system failure names no item: nothing was deleted.
+                if (_resHeader.IsFail && _resHeader.failures.Count == 0)
+                {
+                    MyLog.APIMelrorix.Print.Error("删除影子移动皇冠通用词:" + _resHeader.desc);
+                    arg.CpcType = "影子移动皇冠通用词";
+                    arg.FailedCount = extraids.Count;
+                    arg.TotalCount = arg.FailedCount;
+                    if (OnCompleted != null)
+                    {
+                        OnCompleted(this, arg);
+                    }
+                    return;
+                }
                 if (_resHeader.failures != null && _resHeader.failures.Count > 0)
                 {
                     MyLog.APIMelrorix.Print.Error("添加影子移动皇冠通用词失败:" + MyJson.SerializeObject(_resHeader.failures));

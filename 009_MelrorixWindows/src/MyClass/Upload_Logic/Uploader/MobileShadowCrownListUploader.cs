@@ -71,6 +71,16 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                 MyLog.APIMelrorix.Print.Info("删除影子移动皇冠列表：开始删除");
                 _resHeader = _commonListsService.DeleteShadowCrownList(_authHeader, mIds.ToArray(), MelrorixEnum.DeviceType.Mobile);
                 MyLog.APIMelrorix.Print.Info("删除影子移动皇冠列表：完成删除");
+                // A system failure names no item: nothing was deleted.
+                if (_resHeader.IsFail && _resHeader.failures.Count == 0)
+                {
+                    MyLog.APIMelrorix.Print.Error("删除影子移动皇冠列表:" + _resHeader.desc);
+                    e.CpcType = "影子移动皇冠列表";
+                    e.FailedCount = mIds.Count;
+                    e.TotalCount = e.FailedCount;
+                    OnCompleted(this, e);
+                    return;
+                }
 
                 #region 删除出错的创意
                 if (_resHeader.failures != null && _resHeader.failures.Count > 0)

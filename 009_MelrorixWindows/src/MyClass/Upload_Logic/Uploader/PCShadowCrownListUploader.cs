@@ -68,6 +68,19 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                     MyLog.APIMelrorix.Print.Info("删除影子计算机皇冠列表：开始删除");
                     this._resHeader = _commonListsService.DeleteShadowCrownList(this._authHeader, shadowIds.ToArray(), DeviceType.PC);
                     MyLog.APIMelrorix.Print.Info("删除影子计算机皇冠列表：完成删除");
+                    // A system failure names no item: nothing was deleted.
+                    if (_resHeader.IsFail && _resHeader.failures.Count == 0)
+                    {
+                        MyLog.APIMelrorix.Print.Error("删除影子计算机皇冠列表:" + _resHeader.desc);
+                        args.CpcType = "影子计算机皇冠列表";
+                        args.FailedCount = shadowIds.Count;
+                        args.TotalCount = args.FailedCount;
+                        if (OnCompleted != null)
+                        {
+                            OnCompleted(this, args);
+                        }
+                        return;
+                    }
                     if (_resHeader.failures != null && _resHeader.failures.Count > 0)
                     {
                         MyLog.APIMelrorix.Print.Error("添加计算机皇冠列表失败:" + MyJson.SerializeObject(_resHeader.failures));
