@@ -74,4 +74,32 @@ namespace Melrorix.Tests.StartUp.Core
             Assert.Equal(1, plan.IsAccountRegions);
         }
     }
+
+    /// <summary>
+    /// Deleting a plan (PlanUploader.Delete): a delete that the platform answers with a system failure and no failure
+    /// list deletes nothing, so the plan stays in the account and is counted failed.
+    /// </summary>
+    [Collection("LocalServer")]
+    public class PlanUploaderTests
+    {
+        [Fact]
+        public void DeleteAnsweredWithASystemFailure_KeepsThePlan()
+        {
+            const long AccountId = 8000153;
+            DBKey key = DownIncrementCheckerTests.Seed(AccountId);
+            IoC.Get<Melrorix.Framework.IAPIService>().HostUrl = Melrorix.Tests.APIMelrorix.LocalServer.Url;
+            Melrorix.Tests.APIMelrorix.LocalServer.Reply("/api/v2/cpcplan/deleteCpcPlan", "{\"status\":100,\"desc\":\"timeout\"}");
+            var plans = IoC.Get<IPlanBusiness>();
+            var plan = plans.GetPlansByName(key, new[] { "春季计划" }).Single();
+            var uploader = new Melrorix.StartUp.Core.Transfer.Upload.PlanUploader(new MAccountState(AccountId, RENNOTIA.Bll.BAccount.CurrentAdType), plan, false);
+            UploadCompleteEventArgs done = null;
+            uploader.OnCompleted += (sender, e) => done = e;
+            uploader.OnRunTimeFailed += (sender, e) => Assert.Fail(e.ErrMessage);
+
+            uploader.Delete();
+
+            Assert.Equal(1, done.FailedCount);
+            Assert.Single(plans.GetPlansByName(key, new[] { "春季计划" }));
+        }
+    }
 }
