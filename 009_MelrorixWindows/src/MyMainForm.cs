@@ -78,6 +78,9 @@ namespace Melrorix.Windows {
 		MainPresenter _mainPresenter;
 
 		private ToolStripDropDown systemSettingPopup;
+		// The popup of the last click, closed: the next click disposes it with its MySetting, when
+		// none of its handlers (a help item's dialog among them) is still running.
+		private ToolStripDropDown closedSettingPopup;
 		private MyBackOperationMessageDialog updateQualityStatusDlg;
 		private UpdateQualityStatusSubject updateQualityStatusSubject;
 		private DBKey aDbkey;
@@ -1732,6 +1735,7 @@ namespace Melrorix.Windows {
 		private void systemSettingPopupClosing(object sender, EventArgs e) {
 			if (systemSettingPopup != null) {
 				systemSettingPopup.Close();
+				closedSettingPopup = systemSettingPopup;
 				systemSettingPopup = null;
 			}
 		}
@@ -1821,6 +1825,9 @@ namespace Melrorix.Windows {
 		private void settingButton_Click(object sender, EventArgs e) {
 			MyButton btn = sender as MyButton;
 			if (btn != null) {
+				if (closedSettingPopup != null) {
+					closedSettingPopup.Dispose();
+				}
 				MySetting my = new MySetting();
 
 				systemSettingPopup = new ToolStripDropDown();
