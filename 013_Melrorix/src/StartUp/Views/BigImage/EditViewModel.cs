@@ -62,7 +62,7 @@ namespace Melrorix.StartUp.Views.BigImage
             _log = log;
             _business = subchainBusiness;
             IsSingleImageShort = Visibility.Hidden;
-            IsSingleImageShort = Visibility.Hidden;
+            IsSingleImageLong = Visibility.Hidden;
         }
 
         protected override void OnViewAttached(object view, object context)
