@@ -127,7 +127,7 @@ namespace Melrorix.StartUp.Views.PicSet
             _log = log;
             _business = subchainBusiness;
             this.IsPicSetShort = Visibility.Hidden;
-            this.IsPicSetShort = Visibility.Hidden;
+            this.IsPicSetLong = Visibility.Hidden;
         }
 
         private bool bindTypeIsEnabled = true;
@@ -518,7 +518,7 @@ namespace Melrorix.StartUp.Views.PicSet
         {
             try
             {
-                _tempTxt = MyTools.ReplaceSpace(text.Trim());
+                _tempTxt = text.Trim();
                 var dbKey = BAccount.GetDBKey();
                 var entity = entities.First();
                 foreach (var ampEntity in entities)
@@ -532,9 +532,9 @@ namespace Melrorix.StartUp.Views.PicSet
                     if (type.Equals("Pic"))
                     {
                         // The file is copied into a per-account folder under local application
-                        // data and keeps its original file name.
+                        // data and is named by its content hash followed by its original file name.
                         var sgAppFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\RalveDor\Attach\imgs\";
-                        string tempFilename = Path.GetFileName(this._tempTxt);
+                        string tempFilename = MyPicUtils.GetMD5HashFromFile(this._tempTxt) + "_" + Path.GetFileName(this._tempTxt);
                         string newPicPath = sgAppFolder + BAccount.CurrentAccount.AccountID + @"\" + tempFilename;
                         MyPicUtils.CopyPicWithMobileEnabled(_tempTxt, newPicPath);
                         // The hash is taken from the copied file, so it matches the path actually
