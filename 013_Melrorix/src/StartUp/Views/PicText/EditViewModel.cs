@@ -105,7 +105,7 @@ namespace Melrorix.StartUp.Views.PicText
             _log = log;
             _business = subchainBusiness;
             IsPicTextShort = Visibility.Hidden;
-            IsPicTextShort = Visibility.Hidden;
+            IsPicTextLong = Visibility.Hidden;
         }
 
         protected override void OnViewAttached(object view, object context)
@@ -222,7 +222,7 @@ namespace Melrorix.StartUp.Views.PicText
 
         public void BindType_MouseUp(object sender)
         {
-            if (_models.Count() == 0)
+            if (_models == null || _models.Count() == 0)
             {
                 return;
             }
@@ -492,7 +492,7 @@ namespace Melrorix.StartUp.Views.PicText
                     System.String folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "RalveDor\\Attach\\imgs\\");
                     string imageName = Path.GetFileName(_tempTxt);//从图片路径里截取
                     string imageUrl = folderPath + BAccount.CurrentAccount.AccountID + "\\" + imageName;//拼接图片地址
-                    MyPicUtils.CopyPicWithMobileEnabled(_tempTxt, imageUrl);//拷贝图片到本地目录
+                    MyPicUtils.CopyPicWithMobileEnabled(text.Trim(), imageUrl);//拷贝图片到本地目录
                     // The hash is taken from the copy, not the source, so it matches the file that
                     // is stored.
                     string md5 = MyPicUtils.GetMD5HashFromFile(imageUrl);//获取md5  
