@@ -240,7 +240,7 @@ namespace Melrorix.StartUp.Views.PicSet
         public void BindType_MouseUp(object sender)
         {
             // With nothing selected, the bind dialog is not opened.
-            if (_models.Count() == 0)
+            if (_models == null || _models.Count() == 0)
             {
                 return;
             }
