@@ -343,8 +343,8 @@ namespace Melrorix.StartUp.Views.BigImage
 
         private void ShowShadow()
         {
-            if (SelectedUUIDs ==null) return ;
-            // Only the first selected entity is previewed; an empty selection makes First throw.
+            if (SelectedUUIDs ==null || SelectedUUIDs.Count == 0) return ;
+            // Only the first selected entity is previewed.
             var entity = _business.GetListByUUIDs(DbKey,SelectedUUIDs.Select(m=>m)).First();
             long[] ids = new long[] { entity.Id };
             PreviewViewModel viewModel = Caliburn.Micro.IoC.Get<PreviewViewModel>();
