@@ -574,11 +574,19 @@ namespace Melrorix.StartUp.Views
             Loading();
         }
 
+        private System.Windows.Forms.ToolStripDropDown _filterPopup;
         public void ShowFilterPopupWindow(FilterPopupForm filter, Point point)
         {
             if (filter == null)
             {
                 return;
+            }
+            // The previous drop-down is released, as BaseEditorViewModel.GetPopup does; its form
+            // is taken out first, so only the drop-down goes.
+            if (_filterPopup != null)
+            {
+                _filterPopup.Items.Clear();
+                _filterPopup.Dispose();
             }
 
             // A Windows Forms filter form is hosted in a drop-down with zero padding, so the popup
@@ -595,6 +603,7 @@ namespace Melrorix.StartUp.Views
             };
 
             popup.Items.Add(host);
+            _filterPopup = popup;
             // The popup has just been created, so it is not visible yet and this branch always
             // runs.
             if (!popup.Visible)
