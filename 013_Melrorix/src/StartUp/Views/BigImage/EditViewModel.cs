@@ -306,9 +306,9 @@ namespace Melrorix.StartUp.Views.BigImage
                     var desDirPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
                         @"RalveDor\Attach\imgs\");
 
-                    var fileName = System.IO.Path.GetFileName(srcPath);
-                    // The destination depends only on the account ID and the source file name,
-                    // e.g. ...\RalveDor\Attach\imgs\<AccountID>\a.png.
+                    var fileName = Guid.NewGuid().ToString("N") + "_" + System.IO.Path.GetFileName(srcPath);
+                    // The destination is the account's folder and the source file name under a
+                    // unique prefix, e.g. ...\RalveDor\Attach\imgs\<AccountID>\<guid>_a.png.
                     var desPath = desDirPath + BAccount.CurrentAccount.AccountID + @"\" + fileName;
 
                     MyPicUtils.CopyPicWithMobileEnabled(srcPath, desPath);

@@ -202,9 +202,9 @@ namespace Melrorix.StartUp.Views.PicSet
                 {
                     //目标文件地址
                     var targetMobilePath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), @"RalveDor\Attach\imgs\");
-                    var fileName = System.IO.Path.GetFileName(originalMobile);
-                    // The copy keeps only the source file name, so two sources with the same name
-                    // for one account land on the same target path.
+                    var fileName = System.Guid.NewGuid().ToString("N") + "_" + System.IO.Path.GetFileName(originalMobile);
+                    // The copy takes the source file name under a unique prefix, so two sources
+                    // with the same name for one account keep two copies.
                     var targetMobile = targetMobilePath + RENNOTIA.Bll.BAccount.CurrentAccount.AccountID.ToString()
                     + "\\" + fileName;
                     //拷贝、改名

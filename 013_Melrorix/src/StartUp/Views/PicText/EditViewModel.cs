@@ -490,7 +490,7 @@ namespace Melrorix.StartUp.Views.PicText
                 if (type.Equals("Pic"))
                 {
                     System.String folderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "RalveDor\\Attach\\imgs\\");
-                    string imageName = Path.GetFileName(_tempTxt);//从图片路径里截取
+                    string imageName = MyPicUtils.GetMD5HashFromFile(text.Trim()) + "_" + Path.GetFileName(_tempTxt);//从图片路径里截取
                     string imageUrl = folderPath + BAccount.CurrentAccount.AccountID + "\\" + imageName;//拼接图片地址
                     MyPicUtils.CopyPicWithMobileEnabled(text.Trim(), imageUrl);//拷贝图片到本地目录
                     // The hash is taken from the copy, not the source, so it matches the file that

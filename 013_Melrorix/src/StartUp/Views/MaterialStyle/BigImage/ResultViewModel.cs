@@ -176,10 +176,10 @@ namespace Melrorix.StartUp.Views.MaterialStyle.BigImage
                         string beginPath = entity.BigPic;
                         if (!string.IsNullOrEmpty(beginPath))
                         {
-                            string imageName = Path.GetFileName(beginPath);
-                            // The target is a folder per account under local app data, keyed only
-                            // by file name. Two pictures with the same file name from different
-                            // folders go to the same target path.
+                            string imageName = Guid.NewGuid().ToString("N") + "_" + Path.GetFileName(beginPath);
+                            // The target is a folder per account under local app data, with the
+                            // file name under a unique prefix, so two pictures with the same file
+                            // name from different folders keep two copies.
                             string endPath = path + BAccount.CurrentAccount.AccountID + "\\" + imageName;
 
                             MyPicUtils.CopyPicWithMobileEnabled(beginPath, endPath);

@@ -342,12 +342,13 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
             // When a picture box has no image location the conditional yields null, so the target
             // path ends in the account folder plus a trailing backslash; that path is only passed
             // on when an image exists, because the Pic expressions below test the same
-            // ImageLocation first.
-            string tab1Pic = aLocalImgBaseDirectory + BAccount.CurrentAccount.AccountID + "\\" + (string.IsNullOrEmpty(pbTab1Pic.ImageLocation) ? null : Path.GetFileName( pbTab1Pic.ImageLocation));
+            // ImageLocation first. The file name takes a unique prefix, so two pictures with one
+            // name keep two copies.
+            string tab1Pic = aLocalImgBaseDirectory + BAccount.CurrentAccount.AccountID + "\\" + (string.IsNullOrEmpty(pbTab1Pic.ImageLocation) ? null : Guid.NewGuid().ToString("N") + "_" + Path.GetFileName( pbTab1Pic.ImageLocation));
             // Same path rule as tab 1, but with tab 2's picture box.
-            string tab2Pic = aLocalImgBaseDirectory + BAccount.CurrentAccount.AccountID + "\\" + (string.IsNullOrEmpty(pbTab2Pic.ImageLocation) ? null : Path.GetFileName( pbTab2Pic.ImageLocation));
+            string tab2Pic = aLocalImgBaseDirectory + BAccount.CurrentAccount.AccountID + "\\" + (string.IsNullOrEmpty(pbTab2Pic.ImageLocation) ? null : Guid.NewGuid().ToString("N") + "_" + Path.GetFileName( pbTab2Pic.ImageLocation));
             // Same path rule as tab 1, but with tab 3's picture box.
-            string tab3Pic = aLocalImgBaseDirectory + BAccount.CurrentAccount.AccountID + "\\" + (string.IsNullOrEmpty(pbTab3Pic.ImageLocation) ? null : Path.GetFileName( pbTab3Pic.ImageLocation));
+            string tab3Pic = aLocalImgBaseDirectory + BAccount.CurrentAccount.AccountID + "\\" + (string.IsNullOrEmpty(pbTab3Pic.ImageLocation) ? null : Guid.NewGuid().ToString("N") + "_" + Path.GetFileName( pbTab3Pic.ImageLocation));
 
             
             // There is one picture per tab, Hot_Img1 to Hot_Img3, matched to tabs 1 to 3 by
