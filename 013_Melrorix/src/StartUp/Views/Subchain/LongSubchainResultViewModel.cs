@@ -222,6 +222,7 @@ namespace Melrorix.StartUp.Views.Subchain
             catch (Exception ex)
             {
                 _log.ErrorFormat("批量添加长子链组：{0}", ex.Message);
+                ShowWarningMessage(string.Format("批量添加长子链组失败：{0}", ex.Message));
                 return false;
             }
         }

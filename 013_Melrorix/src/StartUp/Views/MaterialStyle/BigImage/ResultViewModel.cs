@@ -189,7 +189,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.BigImage
                     }
 
                     var dbKey = BAccount.GetDBKey();
-                    // If the copy or insert throws, the error is logged and false is returned.
+                    // If the copy or insert throws, the error is logged and shown and false is returned.
                     // Entities already moved to the copied path keep that path.
                     IoC.Get<IBigImageBusiness>().InsertList(dbKey, insertList, false);
 
@@ -201,6 +201,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.BigImage
             catch (Exception ex)
             {
                 _log.ErrorFormat("批量添加大图：{0}", ex.Message);
+                ShowWarningMessage(string.Format("批量添加大图失败：{0}", ex.Message));
                 return false;
             }
         }

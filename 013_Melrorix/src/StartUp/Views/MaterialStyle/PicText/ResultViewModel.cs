@@ -216,6 +216,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.PicText
             catch (Exception ex)
             {
                 _log.ErrorFormat("批量添加图文：{0}", ex.Message);
+                ShowWarningMessage(string.Format("批量添加图文失败：{0}", ex.Message));
 
                 return false;
             }
