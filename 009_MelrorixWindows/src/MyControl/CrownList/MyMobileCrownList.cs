@@ -1611,11 +1611,11 @@ namespace Melrorix.Windows.MyControl.CrownList
         private void myDGV_MobileCrownList_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             DataGridView dgv = sender as DataGridView;
-            // iEventCombox is only ever set to false in this class. The editor's items are
-            // therefore copied from cbPause, and SelectionChangeCommitted attached, on the first
-            // edit only. The grid reuses the editing control, so the handler stays attached for
+            // The editor's items are copied from cbPause on every edit. iEventCombox is only ever
+            // set to false in this class, so SelectionChangeCommitted is attached on the first
+            // edit only; the grid reuses the editing control, so the handler stays attached for
             // later edits.
-            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl) && iEventCombox)
+            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl))
             {
                 ComboBox cb = (ComboBox)e.Control;
                 cb.Items.Clear();
@@ -1626,9 +1626,12 @@ namespace Melrorix.Windows.MyControl.CrownList
                 cb.Items.AddRange(items);
                 cb.DropDownStyle = ComboBoxStyle.DropDownList;
                 cb.Tag = dgv.CurrentCell.ColumnIndex;
-                cb.SelectionChangeCommitted += cbPause_SelectionChangeCommitted;
-                iEventCombox = false;
-                iEventTextBox = true;
+                if (iEventCombox)
+                {
+                    cb.SelectionChangeCommitted += cbPause_SelectionChangeCommitted;
+                    iEventCombox = false;
+                    iEventTextBox = true;
+                }
             }
             switch (dgv.Columns[dgv.CurrentCell.ColumnIndex].DataPropertyName)
             {
