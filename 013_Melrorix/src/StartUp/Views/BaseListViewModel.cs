@@ -542,6 +542,7 @@ namespace Melrorix.StartUp.Views
                 MyApplication.SetFilterTemplate(filterTemplateForm.ApplyFilterTemplate);
                 MyApplication.RefreshAdvancedFilterUi();
             }
+            filterTemplateForm.Dispose();
         }
 
         public void DG_FilterClicked(object sender, RoutedEventArgs e)

@@ -120,6 +120,7 @@ namespace Melrorix.StartUp.Views.Group
                 // Only this screen records trace event 3006 after a template is applied.
                 TraceFramework.TraceUtil.TraceEvent(3006);
             }
+            form.Dispose();
         }
         #endregion
 

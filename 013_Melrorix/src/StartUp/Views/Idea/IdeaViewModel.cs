@@ -130,6 +130,7 @@ namespace Melrorix.StartUp.Views.Idea
                 MyApplication.SetFilterTemplate(form.ApplyFilterTemplate);
                 MyApplication.RefreshAdvancedFilterUi();
             }
+            form.Dispose();
         }
         #endregion
 

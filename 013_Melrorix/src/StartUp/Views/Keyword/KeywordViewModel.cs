@@ -148,6 +148,7 @@ namespace Melrorix.StartUp.Views.Keyword
                 MyApplication.SetFilterTemplate(frm.ApplyFilterTemplate);
                 MyApplication.RefreshAdvancedFilterUi();
             }
+            frm.Dispose();
         }
 
         public void BtnMoreKeywordGroup_Click()
