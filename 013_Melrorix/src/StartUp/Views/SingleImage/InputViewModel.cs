@@ -301,6 +301,7 @@ namespace Melrorix.StartUp.Views.SingleImage
             catch (System.Exception ex)
             {
                 _log.ErrorFormat("添加单图错误：{0}", ex.Message);
+                ErrorMessage = "添加单图错误：" + ex.Message;
                 return false;
             }
         }
