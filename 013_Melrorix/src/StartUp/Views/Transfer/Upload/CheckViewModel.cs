@@ -677,7 +677,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                                 {
                                     type = Materials.InputStyleBindChName,
                                     planname = _planList.First(m => m.UUID == oldW.Planuuid).CpcPlanName,
-                                    GroupName = _groupList.First(m => m.Planuuid == oldW.Planuuid).GroupName,
+                                    GroupName = _groupList.First(m => m.UUID == oldW.Groupuuid).GroupName,
                                     name = "",
                                     FailedReseaon = "账户错误"
                                 });
@@ -694,7 +694,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                                 {
                                     type = "高级样式绑定",
                                     planname = _planList.First(m => m.UUID == oldW.Planuuid).CpcPlanName,
-                                    GroupName = _groupList.First(m => m.Planuuid == oldW.Planuuid).GroupName,
+                                    GroupName = _groupList.First(m => m.UUID == oldW.Groupuuid).GroupName,
                                     name = "",
                                     FailedReseaon = "推广计划错误"
                                 });
@@ -709,7 +709,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                                 {
                                     type = "高级样式绑定",
                                     planname = _planList.First(m => m.UUID == oldW.Planuuid).CpcPlanName,
-                                    GroupName = _groupList.First(m => m.Planuuid == oldW.Planuuid).GroupName,
+                                    GroupName = _groupList.First(m => m.UUID == oldW.Groupuuid).GroupName,
                                     FailedReseaon = "推广组错误"
                                 });
                                 continue;
@@ -724,7 +724,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                                 {
                                     type = "高级样式绑定",
                                     planname = _planList.First(m => m.UUID == oldW.Planuuid).CpcPlanName,
-                                    GroupName = _groupList.First(m => m.Planuuid == oldW.Planuuid).GroupName,
+                                    GroupName = _groupList.First(m => m.UUID == oldW.Groupuuid).GroupName,
                                     FailedReseaon = "高级样式错误"
                                 });
                                 continue;
