@@ -93,7 +93,7 @@ namespace TraceFramework.UI
             else if (parent is Panel)
             {
                 Panel panel = (Panel)parent;
-                foreach (FrameworkElement element in panel.Children)
+                foreach (FrameworkElement element in panel.Children.OfType<FrameworkElement>())
                 {
                     // Hidden and collapsed panel children are skipped together with their whole
                     // subtree.
