@@ -126,7 +126,14 @@ namespace Melrorix.StartUp.Views.BigImage
             if (txt.Name == "ThemesText" && txt.LineCount > txt.MaxLines)
             {
                 string[] sa = txt.Text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-                txt.Text = string.Join("\r\n", sa);
+                // A trailing new line and the caret are kept, so a new tag can still be typed.
+                string text = string.Join("\r\n", sa) + (sa.Length > 0 && txt.Text.EndsWith("\r\n") ? "\r\n" : "");
+                if (text != txt.Text)
+                {
+                    int caret = Math.Min(txt.CaretIndex, text.Length);
+                    txt.Text = text;
+                    txt.CaretIndex = caret;
+                }
             }
         }
 

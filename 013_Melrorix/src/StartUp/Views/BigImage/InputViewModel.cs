@@ -168,9 +168,16 @@ namespace Melrorix.StartUp.Views.BigImage
             // lines are never cut, so five is not enforced as a hard cap here.
             if (tb.Name == "TbThemes" && tb.LineCount > 5)
             {
-                // Empty entries are dropped, so "a\r\n\r\nb" is joined back as "a\r\nb".
+                // Empty entries are dropped, so "a\r\n\r\nb" is joined back as "a\r\nb". A
+                // trailing new line and the caret are kept, so a new tag can still be typed.
                 string[] strArr = tb.Text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-                tb.Text = string.Join("\r\n", strArr);
+                string text = string.Join("\r\n", strArr) + (strArr.Length > 0 && tb.Text.EndsWith("\r\n") ? "\r\n" : "");
+                if (text != tb.Text)
+                {
+                    int caret = Math.Min(tb.CaretIndex, text.Length);
+                    tb.Text = text;
+                    tb.CaretIndex = caret;
+                }
             }
         }
         /// <summary>
