@@ -426,7 +426,11 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                     if ((System.DateTime.Today - this.StartDatePicker).TotalDays > 365)
                     {
                         System.Windows.Forms.MessageBox.Show("自定义最大跨度不得超过一年", "系统提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-                        this.StartDatePicker = this.EndDatePicker.AddDays(-1);
+                        if (this.EndDatePicker < System.DateTime.Today.AddDays(-365))
+                        {
+                            this.EndDatePicker = System.DateTime.Today.AddDays(-365);
+                        }
+                        this.StartDatePicker = System.DateTime.Today.AddDays(-365);
                         return;
                     }
                 }
@@ -447,6 +451,12 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                 {
                     System.Windows.Forms.MessageBox.Show("结束时间不能晚于昨日", "系统提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     this.EndDatePicker = System.DateTime.Today.AddDays(-1);
+                    return;
+                }
+                if (this.EndDatePicker < this.StartDatePicker)
+                {
+                    System.Windows.Forms.MessageBox.Show("开始时间不能晚于结束时间", "系统提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                    this.EndDatePicker = this.StartDatePicker;
                     return;
                 }
             }
