@@ -182,6 +182,11 @@ namespace Melrorix.Windows
                     MessageBox.Show("结束时间不能晚于昨日", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     dateTimePicker2.Value = DateTime.Today.AddDays(-1);
                 }
+                else if (dateTimePicker2.Value < dateTimePicker1.Value)
+                {
+                    MessageBox.Show("开始时间不能晚于结束时间", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    dateTimePicker2.Value = dateTimePicker1.Value;
+                }
             }
 
         }

@@ -206,6 +206,30 @@ namespace Melrorix.Tests.Windows.Reports
         }
 
         /// <summary>
+        /// 统计报告's 自定义 range with the end then picked before the start: the end comes back to the start after the
+        /// message, so the range that OK stores never runs backwards.
+        /// </summary>
+        [Fact]
+        public void ReportSelect_EndPickedBeforeTheStartComesBackToIt()
+        {
+            using (var select = new MyReportSelect())
+            {
+                select.Show();
+                var time = (ComboBox)select.Controls.Find("cbTime", true).Single();
+                time.SelectedItem = time.Items.Cast<MyItem>().Single(i => i.Text == "自定义");
+                var close = new Timer { Interval = 50 };
+                close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Assembly == typeof(Form).Assembly).ToList()
+                    .ForEach(f => f.DialogResult = DialogResult.OK);
+                close.Start();
+                ((DateTimePicker)select.Controls.Find("dateTimePicker1", true).Single()).Value = DateTime.Today.AddDays(-5);
+                ((DateTimePicker)select.Controls.Find("dateTimePicker2", true).Single()).Value = DateTime.Today.AddDays(-8);
+                close.Stop();
+                select.Controls.Find("btn_Ok", true).OfType<Button>().Single().PerformClick();
+                Assert.True(select.CustomerRange.BeginDate <= select.CustomerRange.EndDate);
+            }
+        }
+
+        /// <summary>
         /// 搜索词报告 → 添加为关键词 with each item of its match type list, saved into group 品牌词 as the user does: the
         /// keyword gets the keyword page's match type of the same text.
         /// </summary>
