@@ -1232,14 +1232,17 @@ namespace Melrorix.Windows {
 									break;
 								}
 							}
-							MyTools.CopyFile(targetFilename , bakDataBasePath, true);
-							List<string> Plans = BCommon.CopyDb(bakKey , key);
-							MyApplication.C_Account.NodesPlanAppend(key, BAccount.CurrentAccount.Accountuuid, Plans);
-							// The bak database is released through ManagerConnection before its
-							// file is deleted; keep that order.
-							ManagerConnection.DeleteDataBase(bakKey);
-							if (File.Exists(bakDataBasePath)) {
-								File.Delete(bakDataBasePath);
+							try {
+								MyTools.CopyFile(targetFilename , bakDataBasePath, true);
+								List<string> Plans = BCommon.CopyDb(bakKey , key);
+								MyApplication.C_Account.NodesPlanAppend(key, BAccount.CurrentAccount.Accountuuid, Plans);
+							} finally {
+								// The bak database is released through ManagerConnection before its
+								// file is deleted, also when the merge throws; keep that order.
+								ManagerConnection.DeleteDataBase(bakKey);
+								if (File.Exists(bakDataBasePath)) {
+									File.Delete(bakDataBasePath);
+								}
 							}
 						} finally {
 							MyPicUtils.DeleteFolder(pathUnzip);
