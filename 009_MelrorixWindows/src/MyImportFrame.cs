@@ -905,10 +905,10 @@ namespace Melrorix.Windows
                 this.aDbkey.Key = this.cmbAccount.SelectedValue.MyToInt64().ToString();
                 _currentAccount = BAccount.GetAccountByAccountId(aDbkey, Convert.ToInt64(this.cmbAccount.SelectedValue));
 
-                // Only a name ending in lowercase ".zip" is extracted; anything else is read in
-                // place. The extracted path is relative (Downtemp\ plus the name the unzip call
+                // Only a name ending in ".zip", in any letter case, is extracted; anything else is
+                // read in place. The extracted path is relative (Downtemp\ plus the name the unzip call
                 // returns), so it resolves against the current directory.
-                if (textBox_filePath.Text.Trim().EndsWith(".zip"))
+                if (textBox_filePath.Text.Trim().EndsWith(".zip", StringComparison.OrdinalIgnoreCase))
                 {
                     #region 校验ZIP文件结构
                     if (!MyZipCode.TestZipFile(textBox_filePath.Text.Trim()))
@@ -943,9 +943,8 @@ namespace Melrorix.Windows
                 RENNOTIA.DalSqlite.Common.ManagerConnection.ReleaseMemory(aDbkey);
                 //超过给定值则提示
                 FileInfo info = new FileInfo(excelFilePath);
-                // Integer division truncates to whole megabytes. A 10.9 MB file gives 10 and
-                // passes the 10 MB limit; an 11.0 MB file gives 11 and is rejected.
-                long maxFileSize = info.Length / 1024 / 1024;                       //文件大小B→KB→MB
+                // The size is kept in bytes, so any file of the limit or larger is rejected.
+                long maxFileSize = info.Length;                       //文件大小
                 // CSV input has no size limit and is checked for structure instead. The template
                 // path is size-checked and parsed here, before the worker starts, so a header
                 // mismatch is reported without running an import.
@@ -964,7 +963,7 @@ namespace Melrorix.Windows
                 else
                 {
 
-                    if (maxFileSize > Melrorix_Limit_Size)
+                    if (maxFileSize >= Melrorix_Limit_Size * 1024L * 1024L)
                     {
                         MyMessageDialog myDial = new MyMessageDialog(AppErrors.System_Title_Warning, $"文件大小超过{Melrorix_Limit_Size}MB，请分批导入", DialogType.WARNING, MessageBoxButtons.OK);
                         myDial.ShowDialog();
