@@ -277,6 +277,7 @@ namespace Melrorix.StartUp.Views.Subchain
             catch (System.Exception e)
             {
                 this._log.ErrorFormat("添加子链错误：{0}", e.Message);
+                ErrorMessage = "添加子链错误：" + e.Message;
                 return false;
             }
         }
