@@ -37,7 +37,7 @@ namespace Melrorix.Windows.MyControl
         public bool IsCollapse
         {
             get { return _isCollapse; }
-            set { _isCollapse = value; }
+            set { _isCollapse = value; this.TV_AccountSummary.IsCollapse = value; }
         }
 
         #endregion Properties 
@@ -49,7 +49,7 @@ namespace Melrorix.Windows.MyControl
             InitializeComponent();
             _planPresenter = new Melrorix.Present.PlanPresenter();
             _groupPresenter = new Melrorix.Present.GroupPresenter();
-            // This copies the flag once. Setting IsCollapse after construction does not reach the
+            // This copies the initial flag; the IsCollapse setter passes later changes to the
             // tree.
             this.TV_AccountSummary.IsCollapse = this._isCollapse;
         }
@@ -97,10 +97,10 @@ namespace Melrorix.Windows.MyControl
                             // TagModel throws, and the catch turns that into a null result.
                             RENNOTIA.Model.TagModel planModel = (RENNOTIA.Model.TagModel)planNode.Tag;
                             m.Planuuids.Add(planModel.Id);
-                            // An expanded campaign reports only its checked child groups, and the
-                            // list may be empty. A collapsed campaign reports every group cached
-                            // for it in planGrpUuids.
-                            if (planNode.IsExpanded)
+                            // An expanded campaign, or one whose groups were loaded, reports only
+                            // its checked child groups, and the list may be empty. A campaign never
+                            // expanded reports every group cached for it in planGrpUuids.
+                            if (planNode.IsExpanded || (planNode.Nodes.Count > 0 && planNode.Nodes[0].Tag != null))
                             {
                                 List<string> groups = new List<string>();
                                 foreach (TreeNode groupNode in planNode.Nodes)
@@ -274,8 +274,12 @@ namespace Melrorix.Windows.MyControl
             if (tagM.Stype == RENNOTIA.Model.MelrorixType.Plan)
             {
                 
-                // The children are rebuilt on every expand, so check states set on groups earlier
-                // are lost.
+                // The children are built on the first expand after loading, so later expands keep
+                // the check states set on groups.
+                if (node.Nodes.Count > 0 && node.Nodes[0].Tag != null)
+                {
+                    return;
+                }
                 node.Nodes.Clear();
                 RENNOTIA.Model.TagModel pm = node.Tag as RENNOTIA.Model.TagModel;
                 List<RENNOTIA.Model.MGroup> group = RENNOTIA.Bll.BGroup.GetGroupByPlanuuid(aDbkey, pm.Id);
