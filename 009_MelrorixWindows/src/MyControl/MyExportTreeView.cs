@@ -43,7 +43,7 @@ namespace Melrorix.Windows.MyControl
 
             get { return _isCollapse; }
 
-            set { _isCollapse = value; }
+            set { _isCollapse = value; TV_AccountSummary.IsCollapse = value; }
     
         }
 
@@ -120,10 +120,11 @@ namespace Melrorix.Windows.MyControl
                            continue;
                        TagModel tagmodel = (TagModel)node.Tag;
                        model.Planuuids.Add(tagmodel.UUID);
-                       // An expanded plan contributes only its checked group nodes. A collapsed
-                       // plan has no real group nodes, so all its known groups are taken, and
-                       // those are not narrowed by FilterTreeGroups.
-                       if (node.IsExpanded)
+                       // An expanded plan, or one whose group nodes were built, contributes only
+                       // its checked group nodes. A plan never expanded has no real group nodes,
+                       // so all its known groups are taken, and those are not narrowed by
+                       // FilterTreeGroups.
+                       if (node.IsExpanded || (node.Nodes.Count > 0 && node.Nodes[0].Tag != null))
                        {
                            List<string> grpuuids = new List<string>();
                            foreach (TreeNode grpnode in node.Nodes)
@@ -396,10 +397,12 @@ namespace Melrorix.Windows.MyControl
             {
                 return;
             }
-            // Group children are rebuilt on every expansion, so earlier group checks are replaced
-            // by the plan's current check state.
+            // Group children are built on the first expansion after loading, so later expansions
+            // keep the group checks.
             if (tm.Stype == MelrorixType.Plan)
             {
+                if (tn.Nodes.Count > 0 && tn.Nodes[0].Tag != null)
+                    return;
                 tn.Nodes.Clear();
                 var tagmodel = tn.Tag as TagModel;
                 List<MGroup> mGroups = RENNOTIA.Bll.BGroup.GetGroupByPlanuuid(aDbkey, tagmodel.UUID);
