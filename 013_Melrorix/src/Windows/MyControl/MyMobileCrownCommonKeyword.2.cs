@@ -205,7 +205,8 @@ namespace Melrorix.Windows.MyControl
             {
                 myDGV_CommonKeywords.BeginInvoke(new RENNOTIA.Common.MyDelegate(() =>
                 {
-                    myDGV_CommonKeywords.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? myDGV_CommonKeywords.RowCount > 1 : false;
+                    if (e.RowIndex < myDGV_CommonKeywords.RowCount)
+                        myDGV_CommonKeywords.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? myDGV_CommonKeywords.RowCount > 1 : false;
                 }));
                 return;
             }
@@ -425,10 +426,11 @@ namespace Melrorix.Windows.MyControl
                                     e.Value = Melrorix.Windows.Properties.Resources.gridview_none;
                                     foreach (DataGridViewCell cell in myDGV_CommonKeywords.Rows[e.RowIndex].Cells)
                                     {
-                                        cell.Style = new DataGridViewCellStyle() { ForeColor = Color.Black };
+                                        cell.Style = new DataGridViewCellStyle();
                                     }
-                                    // Each cell's Style is replaced with a fresh style, which
-                                    // drops any other per-cell settings. This also clears the gray
+                                    // Each cell's Style is replaced with an empty style, which
+                                    // drops any other per-cell settings, so the row's colour (the
+                                    // LightCoral of a local error) shows. This also clears the gray
                                     // text and read-only state a row gets when tagged 删除, so a row
                                     // that goes back to 服务器 can be edited again.
                                     if (myDGV_CommonKeywords.Rows[e.RowIndex].ReadOnly)
