@@ -644,6 +644,29 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
+        public void Keyword_BatchPauseKeepsEachOnesOwnCheck()
+        {
+            RunSta(() =>
+            {
+                // The second one's 默认访问URL is off the account's domain.
+                DBKey key = Seed(8003205);
+                MyKeyWord tab = OpenKeywords(key, new MKeyWord { CpcId = 31, Cpc = "鲜花速递", Price = 1.5 }, new MKeyWord { CpcId = 32, Cpc = "蛋糕预订", Price = 1.5, VisitUrl = "http://other.example/green" });
+                int[] uuids = BKeyWord.UuidIndexList.OrderBy(u => u).ToArray();
+                tab.myDGV_keywords.SelectAll();
+                Application.DoEvents();
+                using (AnswerDialogs())
+                {
+                    ComboBox combo = Field<ComboBox>(tab, "comboBox_pause");
+                    combo.SelectedIndex = 1;
+                    Handler(tab, "comboBox_SelectionChangeCommitted", combo, EventArgs.Empty);
+                }
+                Assert.Equal(ErrorCode.Success, BKeyWord.GetKeywordByKeyworduuid(key, uuids[0]).LocalState);
+                Assert.NotEqual(ErrorCode.Success, BKeyWord.GetKeywordByKeyworduuid(key, uuids[1]).LocalState);
+                tab.FindForm().Dispose();
+            });
+        }
+
+        [Fact]
         public void Keyword_PreSuffixInPlaceChangesTheSelectedNewOnes()
         {
             RunSta(() =>
