@@ -679,6 +679,22 @@ namespace Melrorix.Windows
         }
         #endregion
 
+        #region 判断参数是否在移动超级皇冠创意链接里面
+        /// <summary>
+        /// Tests the same mobile sub-chain kinds and pictures, by the same boxes, as deleteParamMobileSupercrownideaUrl edits.
+        /// </summary>
+        private int mobileSupercrownideaContainParamNameCount(List<MSuperCrownidea> matchingMobileSupercrownideas, string paramName)
+        {
+            return matchingMobileSupercrownideas.FindAll(delegate(MSuperCrownidea m)
+            {
+                return m.SubchainList.Exists(r => !string.IsNullOrEmpty(r.Name) && (cbSubchain.Checked && MSuperCrownideaSubchain.IsMbSubchain(r.Rank) ||
+                            (cbActivitySubchain.Checked && MSuperCrownideaSubchain.IsMbActivitySubchain(r.Rank)) ||
+                            (cbActivityDes.Checked && MSuperCrownideaSubchain.IsMbActivityDes(r.Rank))) && isExistParamName(r.Url, paramName))
+                    || m.PicList.Exists(r => ((cbActivityImg.Checked && r.IsMbActivityImg()) || (cbMainImg.Checked && r.IsMbMainImg())) && isExistParamName(r.PicUrl, paramName));
+            }).Count;
+        }
+        #endregion
+
         #region 判断参数是否在PC常用关键词链接里面
         /// <summary>
         /// Subchains count only when IsPCRowSubchain accepts their rank. Pictures count only when
@@ -2156,7 +2172,7 @@ namespace Melrorix.Windows
         private void deleteParamMobileSupercrownideaUrl(List<MSuperCrownidea> matchingMobileSupercrownideas)
         {
             string deleteParamName = tbDeleteParam.Text;
-            int c = supercrownideaContainParamNameCount(matchingMobileSupercrownideas, deleteParamName);
+            int c = mobileSupercrownideaContainParamNameCount(matchingMobileSupercrownideas, deleteParamName);
             if (!showConfirm(c))
             {
                 return;
@@ -2175,18 +2191,14 @@ namespace Melrorix.Windows
                         }
                     }
                 });
-                // Picture URLs change only when cbPic is checked, and then only for the image
-                // kinds whose own boxes are checked.
-                if (cbPic.Checked)
+                // Picture URLs change for the image kinds whose own boxes are checked (cbPic is not shown for this type).
+                m.PicList.ForEach(r =>
                 {
-                    m.PicList.ForEach(r =>
+                    if ((cbActivityImg.Checked && r.IsMbActivityImg()) || (cbMainImg.Checked && r.IsMbMainImg()))
                     {
-                        if ((cbActivityImg.Checked && r.IsMbActivityImg()) || (cbMainImg.Checked && r.IsMbMainImg()))
-                        {
-                            r.PicUrl = MyTools.AddHttpHeader(deleteParam(r.PicUrl, deleteParamName));
-                        }
-                    });
-                }
+                        r.PicUrl = MyTools.AddHttpHeader(deleteParam(r.PicUrl, deleteParamName));
+                    }
+                });
             });
             saveMobileSupercrownidea(matchingMobileSupercrownideas);
         }
@@ -2422,12 +2434,8 @@ namespace Melrorix.Windows
                 }
                 // GetTag runs after the column tags above are settled.
                 RENNOTIA.Bll.ModelService.KeywordValue.GetTag(k);
-                // Delete-param and delete-all skip validation, so for them LocalState keeps its
-                // earlier value.
-                if (!radioDeleteParam.Checked && !radioDeleteAll.Checked)
-                {
-                    k.LocalState = RENNOTIA.Bll.ModelService.KeywordValue.Validate(k, BAccount.CurrentAccount.domains);
-                }
+                // Revalidated after every operation, deleting a parameter and clearing too.
+                k.LocalState = RENNOTIA.Bll.ModelService.KeywordValue.Validate(k, BAccount.CurrentAccount.domains);
                 // The binding cache entry is removed under a lock on the dictionary. The null
                 // check lets this run before the cache exists.
                 if (BKeyWord.BindingDataKey != null)

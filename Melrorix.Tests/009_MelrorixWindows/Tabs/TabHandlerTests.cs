@@ -387,6 +387,49 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         /// <summary>
+        /// 高级编辑URL's 清空 of a mobile visit URL off the account's domain: the keyword's error goes with the URL.
+        /// </summary>
+        [Fact]
+        public void Keyword_AdvancedUrlClearingAnOffDomainMobileUrlClearsItsError()
+        {
+            RunSta(() =>
+            {
+                DBKey key = Seed(8005101);
+                var stored = new MKeyWord { KeyWorduuid = int.Parse(BKeyWord.NewUuid(key)), CpcId = 31, Planuuid = "p1", Groupuuid = "g1", Cpc = "鲜花速递", Price = 1.5, PriceBackup = 1.5,
+                    MobileVisitUrl = "http://m.other.com/a", MobileVisitUrlBackup = "http://m.other.com/a" };
+                stored.LocalState = RENNOTIA.Bll.ModelService.KeywordValue.Validate(stored, new[] { "example.com" });
+                Assert.NotEqual(ErrorCode.None, stored.LocalState);
+                BKeyWord.Insert(key, new List<MKeyWord> { stored }, null);
+                MyKeyWord tab = new MyKeyWord();
+                MyApplication.C_KeyWord = tab;
+                MyApplication.C_Idea = new MyIdea();
+                Form form = OpenTab(key, tab);
+                // The dialog's owner, the main window, is the test's window.
+                MyApplication.C_MainFormOwner = form;
+                using (AnswerDialogs())
+                {
+                    tab.Loading();
+                    WaitFor(() => tab.myDGV_keywords.RowCount == 1);
+                    Select(tab.myDGV_keywords, 0);
+                    using (FillWhenOpen<MyAdvancedUrl>(url =>
+                    {
+                        ((RadioButton)url.Controls.Find("radioDeleteAll", true)[0]).Checked = true;
+                        ((CheckBox)url.Controls.Find("cbMobileVisitUrl", true)[0]).Checked = true;
+                        url.Controls.Find("btnCommit", true).OfType<Button>().First().PerformClick();
+                    }))
+                    {
+                        tab.SeniorEditorUrl();
+                    }
+                }
+                MKeyWord keyword = BKeyWord.GetKeywordByKeyworduuid(key, stored.KeyWorduuid);
+                Assert.Equal(string.Empty, keyword.MobileVisitUrl);
+                Assert.Equal(ErrorCode.None, keyword.LocalState);
+                MyApplication.C_MainFormOwner = null;
+                form.Dispose();
+            });
+        }
+
+        /// <summary>
         /// 保存并继续添加创意: the keywords are saved and 添加创意 opens on their group.
         /// </summary>
         [Fact]
