@@ -185,7 +185,7 @@ namespace Melrorix.Windows
         {
             // The first pass builds throwaway labels only to measure. Their total width minus
             // their text width leaves the sum of the margins.
-            this.flowLayoutPanel1.Controls.Clear();
+            this.ClearLabels();
             int showFilterWidth = 0;
             int filterTxtWidth = 0;
             int count = this.showNameTextDic.Count;
@@ -201,8 +201,11 @@ namespace Melrorix.Windows
             // divisor.
             if (count > 0)
             {
-                Graphics g = this.CreateGraphics();
-                SizeF sizef = g.MeasureString("测", this.Font);
+                SizeF sizef;
+                using (Graphics g = this.CreateGraphics())
+                {
+                    sizef = g.MeasureString("测", this.Font);
+                }
                 int lineWidth = this.lbLine.Visible ? 175 : 0;
                 // Integer arithmetic throughout. Example: width 600, margins 30, picture 17, line
                 // shown 175 leaves 378. With 3 tags that is 126 each. If "测" measures 12.4, the
@@ -217,6 +220,20 @@ namespace Melrorix.Windows
                     tabLabel.Text = item.Value;
                     this.flowLayoutPanel1.Controls.Add(tabLabel);
                 }
+            }
+        }
+        /// <summary>
+        /// Removes the tag labels and disposes them, so their handles and Close subscriptions go with them. The
+        /// callers rebuild through BeginInvoke, so a label is never disposed inside its own click.
+        /// </summary>
+        private void ClearLabels()
+        {
+            Control[] labels = new Control[this.flowLayoutPanel1.Controls.Count];
+            this.flowLayoutPanel1.Controls.CopyTo(labels, 0);
+            this.flowLayoutPanel1.Controls.Clear();
+            foreach (Control label in labels)
+            {
+                label.Dispose();
             }
         }
         /// <summary>
@@ -373,8 +390,11 @@ namespace Melrorix.Windows
             int width = this.Width - (showFilterWidth - filterTxtWidth) - this.pictureBox1.Width - lineWidth;
             if (count > 0)
             {
-                Graphics g = this.CreateGraphics();
-                SizeF sizef = g.MeasureString("测", this.Font);
+                SizeF sizef;
+                using (Graphics g = this.CreateGraphics())
+                {
+                    sizef = g.MeasureString("测", this.Font);
+                }
                 TabSearchLabel.TextShowLen = (int)(width / count / (int)(sizef.Width + 1)) - 1;
                 foreach (Control c in this.flowLayoutPanel1.Controls)
                 {
@@ -514,7 +534,7 @@ namespace Melrorix.Windows
         public void ClearUi()
         {
             this.Hide();
-            this.flowLayoutPanel1.Controls.Clear();
+            this.ClearLabels();
             this.ClearExtendControl();
             this.showNameTextDic.Clear();
             // Set before the two reset calls that follow.
