@@ -223,7 +223,7 @@ namespace Melrorix.Windows
                 nowIndex++;
                 template = template.Replace("{MobileCrownCommonKeywordTabChain" + nowIndex.ToString() + "}",
                                                       AppSetting.MobileCrownCommonKeyTableRowTemplate);
-                template = template.Replace("{MobileCrownCommonKeywordTabChain}", tbTab1Text8.Text);//最后一行规定为网址。
+                template = template.Replace("{MobileCrownCommonKeywordTabChain}", tbTab2Text8.Text);//最后一行规定为网址。
                 for (int i = nowIndex; i <= outToIndex; i++)
                 {
                     nowIndex++;
@@ -320,7 +320,7 @@ namespace Melrorix.Windows
                 nowIndex++;
                 template = template.Replace("{MobileCrownCommonKeywordTabChain" + nowIndex.ToString() + "}",
                                                       AppSetting.MobileCrownCommonKeyTableRowTemplate);
-                template = template.Replace("{MobileCrownCommonKeywordTabChain}", tbTab1Text8.Text);//最后一行规定为网址。
+                template = template.Replace("{MobileCrownCommonKeywordTabChain}", tbTab3Text8.Text);//最后一行规定为网址。
                 for (int i = nowIndex; i <= outToIndex; i++)
                 {
                     nowIndex++;
