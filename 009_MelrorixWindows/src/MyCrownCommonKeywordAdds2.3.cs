@@ -242,7 +242,7 @@ namespace Melrorix.Windows
                 //末尾品牌词
                 index += 1;
                 content = content.Replace("{MobileCrownCommonKeywordTabChain" + index.ToString(CultureInfo.InvariantCulture) + "}", AppSetting.MobileCrownCommonKeyTableRowTemplate);
-                content = content.Replace("{MobileCrownCommonKeywordTabChain}", tbTab1Text8.Text);
+                content = content.Replace("{MobileCrownCommonKeywordTabChain}", tbTab2Text8.Text);
                 //将剩余的链环替换为默认值
                 for (int i = index; i <= constVal2; i++)
                 {
@@ -348,7 +348,7 @@ namespace Melrorix.Windows
                 //末尾品牌词
                 index += 1;
                 content = content.Replace("{MobileCrownCommonKeywordTabChain" + index.ToString(CultureInfo.InvariantCulture) + "}", AppSetting.MobileCrownCommonKeyTableRowTemplate);
-                content = content.Replace("{MobileCrownCommonKeywordTabChain}", tbTab1Text8.Text);
+                content = content.Replace("{MobileCrownCommonKeywordTabChain}", tbTab3Text8.Text);
                 //将剩余的链环替换为默认值
                 for (int i = index; i <= constVal2; i++)
                 {
