@@ -17,7 +17,7 @@ namespace Melrorix.Tests.Windows.Forms
     public class SupercrownKeywordPurchaseTests
     {
         [Fact]
-        public void SelectAll_TicksEveryKeyword_AndAddMovesThemToTheList()
+        public void SelectAll_TicksEveryKeyword_AddMovesThemToTheList_AndDeleteUnlocksOne()
         {
             UiThread.Run(() =>
             {
@@ -39,6 +39,14 @@ namespace Melrorix.Tests.Windows.Forms
 
                 var added = (DataGridView)purchase.Controls.Find("myDgvAddedKeywords", true)[0];
                 Assert.Equal(new[] { "鲜花", "蛋糕" }, added.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["C_AddedKeywords"].Value.ToString()));
+                Assert.True(grid.Rows[0].Cells["C_CheckBox"].ReadOnly);
+
+                // 删除 on the first added keyword gives its box back, so that it can be ticked again.
+                typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(added, new object[]
+                    { new DataGridViewCellMouseEventArgs(added.Columns["Column_Delete"].Index, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                Assert.Equal(new[] { "蛋糕" }, added.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["C_AddedKeywords"].Value.ToString()));
+                Assert.False(grid.Rows[0].Cells["C_CheckBox"].ReadOnly);
+                Assert.True(grid.Rows[1].Cells["C_CheckBox"].ReadOnly);
                 purchase.Close();
             });
         }
