@@ -45,14 +45,13 @@ namespace Melrorix.Windows.MyControl
 
             var delIndex = new List<int>();
             var i = 0;
-            var pin = 0;
+            var pin = -1;
             foreach (TreeNode pn in TV_AccountSummary.Nodes[0].Nodes)
             {
                 var pTag = pn.Tag as TagModel;
                 if (BPlan.CurrentPlan != null && BPlan.CurrentPlan.Planuuid == pTag.UUID)
                 {
-                    // pin stays 0 when no plan matches, so the first plan is expanded or checked
-                    // instead.
+                    // pin stays -1 when no plan matches, and then no plan is expanded or checked.
                     pin = i;
                 }
 
@@ -75,7 +74,7 @@ namespace Melrorix.Windows.MyControl
             TV_AccountSummary.EndUpdate();
             TV_AccountSummary.Nodes[0].Expand();
 
-            if (BPlan.CurrentPlan != null)
+            if (BPlan.CurrentPlan != null && pin >= 0)
             {
                 if (BGroup.CurrentGroup != null)
                 {
