@@ -436,7 +436,7 @@ namespace Melrorix.Windows.InputStyle
                             // here.
                             foreach (DataGridViewCell cellItem in this.myDGV_InputStyle.Rows[e.RowIndex].Cells)
                             {
-                                cellItem.Style = new DataGridViewCellStyle { ForeColor = Color.Black };
+                                cellItem.Style = new DataGridViewCellStyle();
                             }
                             if (this.myDGV_InputStyle.Rows[e.RowIndex].ReadOnly)
                             {

@@ -85,6 +85,26 @@ namespace Melrorix.Tests.Windows.Tabs
         }
 
         [Fact]
+        public void LocalError_OfAnUploadedIdea_TintsItsRow()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8000076);
+                MSuperCrownidea online = Uploaded(key, 0);
+                online.LocalState = ErrorCode.Hk_Mb_Activity_HaveText_Not_HaveUrl;
+                BMobileSuperCrownidea.Insert(key, new List<MSuperCrownidea> { online });
+                MyMobileSuperCrownidea tab = Open();
+                DataGridViewRow row = tab.myDGV_mobileSuperCrownidea.Rows[0];
+                // The unchanged state (C_Img) resets the cells' styles, the error (C_LocalState) tints the row.
+                Assert.NotNull(row.Cells["C_Img"].FormattedValue);
+                Assert.NotNull(row.Cells["C_LocalState"].FormattedValue);
+                Assert.Equal(System.Drawing.Color.LightCoral, row.Cells["C_Style"].InheritedStyle.ForeColor);
+                tab.myDGV_mobileSuperCrownidea.ClearSelection();
+                tab.FindForm().Dispose();
+            });
+        }
+
+        [Fact]
         public void ActivityEdit_ShowsTheSubLinksOfAWizardSavedIdea()
         {
             UiThread.Run(() =>

@@ -872,12 +872,12 @@ namespace Melrorix.Windows.MyControl.CrownList
                     {
                         case OnlineType.Unchanged:
                             e.Value = Melrorix.Windows.Properties.Resources.gridview_none;
-                            // Unchanged resets every cell to black and lifts ReadOnly. This undoes
-                            // the gray, read-only styling that the Delete case below applies, once
-                            // the row has been restored.
+                            // Unchanged clears every cell's style, so the row's colour shows, and lifts
+                            // ReadOnly. This undoes the gray, read-only styling that the Delete case below
+                            // applies, once the row has been restored.
                             foreach (DataGridViewCell dgc in myDGV_MobileCrownList.Rows[e.RowIndex].Cells)
                             {
-                                dgc.Style = new DataGridViewCellStyle() { ForeColor = Color.Black };
+                                dgc.Style = new DataGridViewCellStyle();
                             }
                             if (myDGV_MobileCrownList.Rows[e.RowIndex].ReadOnly)
                             {

@@ -793,13 +793,14 @@ namespace Melrorix.Windows.MyControl.CrownList
                     onlineType = (OnlineType)MyTools.MyToInt32(e.Value);
                     switch (onlineType)
                     {
-                        // Only Default and Del change the row style. Default restores black,
-                        // editable cells; Del greys the row and makes it read-only.
+                        // Only Default and Del change the row style. Default clears the cell styles
+                        // (the row's colour shows) and makes the cells editable; Del greys the row
+                        // and makes it read-only.
                         case OnlineType.Default://无格式
                             e.Value = Resources.gridview_none;
                             foreach (DataGridViewCell cell in myDGV_PCCrownList.Rows[e.RowIndex].Cells)
                             {
-                                cell.Style = new DataGridViewCellStyle() { ForeColor = Color.Black };
+                                cell.Style = new DataGridViewCellStyle();
                             }
                             if (myDGV_PCCrownList.Rows[e.RowIndex].ReadOnly)
                             {

@@ -213,7 +213,7 @@ namespace Melrorix.Windows.MyControl
                                 e.Value = Melrorix.Windows.Properties.Resources.gridview_none;
                                 foreach (DataGridViewCell item in myDGV_mobileSuperCrownidea.Rows[e.RowIndex].Cells)
                                 {
-                                    item.Style = new DataGridViewCellStyle() { ForeColor = Color.Black };
+                                    item.Style = new DataGridViewCellStyle();
                                 }
                                 //20160322
                                 if (myDGV_mobileSuperCrownidea.Rows[e.RowIndex].ReadOnly)

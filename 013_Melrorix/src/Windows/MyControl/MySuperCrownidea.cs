@@ -532,7 +532,7 @@ namespace Melrorix.Windows.MyControl
                             e.Value = Resources.gridview_none;
                             foreach (DataGridViewCell dgvc in myDGV_superCrownidea.Rows[e.RowIndex].Cells)
                             {
-                                dgvc.Style = new DataGridViewCellStyle { ForeColor = Color.Black };//设置文字颜色为黑色
+                                dgvc.Style = new DataGridViewCellStyle();//清除单元格样式，文字用行的颜色
                             }
                             if (myDGV_superCrownidea.Rows[e.RowIndex].ReadOnly)
                             {
