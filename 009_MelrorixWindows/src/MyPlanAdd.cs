@@ -502,7 +502,7 @@ namespace Melrorix.Windows
             }
             // Cuts the name back to its first 36 bytes. Setting Text raises this handler again,
             // and that second pass, now within the limit, refreshes the remaining-bytes label.
-            this.textBox_cpcPlanName.Text = Encoding.Default.GetString(bytes, 0, 36);
+            this.textBox_cpcPlanName.Text = MyControl.MyExtraidea.CutToByteLength(this.textBox_cpcPlanName.Text, 36);
             return;
         }
 

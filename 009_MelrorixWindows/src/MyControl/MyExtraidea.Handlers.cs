@@ -608,7 +608,7 @@ namespace Melrorix.Windows.MyControl
         /// Drops whole characters from the end until the text fits maxBytes bytes of
         /// Encoding.Default, so no character is split.
         /// </summary>
-        private static string CutToByteLength(string text, int maxBytes)
+        internal static string CutToByteLength(string text, int maxBytes)
         {
             while (text.Length > 0 && System.Text.Encoding.Default.GetByteCount(text) > maxBytes)
             {

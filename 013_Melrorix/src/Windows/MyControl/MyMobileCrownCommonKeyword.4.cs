@@ -363,8 +363,8 @@ namespace Melrorix.Windows.MyControl
 			if (length > textBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH)
 			{
 				textBox.Text = textBox.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL)
-					? CpcConstants.HTTP_URL_PROTOCOL + Encoding.Default.GetString(bytes, 0, textBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH)
-					: Encoding.Default.GetString(bytes, 0, textBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH);
+					? CpcConstants.HTTP_URL_PROTOCOL + MyExtraidea.CutToByteLength(url, textBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH)
+					: MyExtraidea.CutToByteLength(url, textBox.MaxLength - CpcConstants.HTTPHEAD_LENTGH);
 			}
 		}
 

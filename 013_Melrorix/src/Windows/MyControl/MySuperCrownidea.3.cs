@@ -681,8 +681,8 @@ namespace Melrorix.Windows.MyControl
             if (bytelength > textbox.MaxLength - CpcConstants.HTTPHEAD_LENTGH)
             {
                 textbox.Text = textbox.Text.StartsWith(CpcConstants.HTTP_URL_PROTOCOL) ?
-                    Encoding.Default.GetString(Encoding.Default.GetBytes(textbox.Text), 0, textbox.MaxLength)
-                    : Encoding.Default.GetString(Encoding.Default.GetBytes(textbox.Text), 0, textbox.MaxLength - CpcConstants.HTTPHEAD_LENTGH);
+                    MyExtraidea.CutToByteLength(textbox.Text, textbox.MaxLength)
+                    : MyExtraidea.CutToByteLength(textbox.Text, textbox.MaxLength - CpcConstants.HTTPHEAD_LENTGH);
                 // After cutting, the counter shows the budget as full, for example "193/193".
                 bytelength = textbox.MaxLength - CpcConstants.HTTPHEAD_LENTGH;
                 lbPicUrl.Text = bytelength + "/" + bytelength;
