@@ -261,8 +261,7 @@ namespace Melrorix.Windows.MyControl
 
         /// <summary>
         /// Entries with no pictures are skipped, as are entries whose picture of this type already
-        /// has this file. An entry that has pictures but none of this type ends the whole method,
-        /// and nothing collected up to that point is saved.
+        /// has this file and entries that have pictures but none of this type.
         /// </summary>
         private void UpdatePicFile(CrownCommonKeyPicType picType, string imageLocation)
         {
@@ -286,7 +285,7 @@ namespace Melrorix.Windows.MyControl
                                                              select pc).SingleOrDefault<MCrownCommonKeyPic>();
                     if (mCrownCommonKeyPic == null)
                     {
-                        return;
+                        continue;
                     }
                     if (string.IsNullOrEmpty(imageLocation))
                     {
