@@ -1469,15 +1469,15 @@ namespace Melrorix.Windows.MyControl.CrownList
         bool iEventCombox = true;
 
         /// <summary>
-        /// The grid reuses its editing control. iEventCombox makes sure the items are copied and
-        /// SelectionChangeCommitted is attached only on the first edit. Attaching the handler again
-        /// on each edit would run UpdatePause once per attachment for a single commit.
+        /// The grid reuses its editing control. The items are copied on every edit; iEventCombox
+        /// makes sure SelectionChangeCommitted is attached only on the first edit. Attaching the
+        /// handler again on each edit would run UpdatePause once per attachment for a single commit.
         /// </summary>
         private void myDGV_PCCrownList_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             //只有在你开始编辑后才能遍历形式上使用该列的ComboBox
             DataGridView dgv = sender as DataGridView;
-            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl) && iEventCombox == true)
+            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl))
             {
                 ComboBox cb = (ComboBox)e.Control;
                 cb.Items.Clear();
@@ -1488,8 +1488,11 @@ namespace Melrorix.Windows.MyControl.CrownList
                 cb.Items.AddRange(temp);
                 cb.DropDownStyle = ComboBoxStyle.DropDownList;
                 cb.Tag = dgv.CurrentCell.ColumnIndex;
-                cb.SelectionChangeCommitted += new EventHandler(cbPause_SelectionChangeCommitted);
-                iEventCombox = false;
+                if (iEventCombox == true)
+                {
+                    cb.SelectionChangeCommitted += new EventHandler(cbPause_SelectionChangeCommitted);
+                    iEventCombox = false;
+                }
             }
             switch (dgv.Columns[dgv.CurrentCell.ColumnIndex].DataPropertyName)
             {

@@ -583,7 +583,7 @@ namespace Melrorix.Windows.MyControl
             // The two flags alternate so a handler is attached only when the grid switches between
             // editor kinds. A reused editing control therefore does not collect a second handler
             // each time it is shown.
-            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl) && iEventCombox)
+            if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl))
             {
                 var cbbitems = e.Control as ComboBox;
 
@@ -594,9 +594,12 @@ namespace Melrorix.Windows.MyControl
                 cbbitems.DropDownStyle = ComboBoxStyle.DropDownList;
                 // The combo's Tag holds the edited column index for the selection handler.
                 cbbitems.Tag = dataGridView.CurrentCell.ColumnIndex;
-                cbbitems.SelectionChangeCommitted += new EventHandler(this.cbPause_SelectionChangeCommitted);
-                iEventCombox = false;
-                iEventTextBox = true;
+                if (iEventCombox)
+                {
+                    cbbitems.SelectionChangeCommitted += new EventHandler(this.cbPause_SelectionChangeCommitted);
+                    iEventCombox = false;
+                    iEventTextBox = true;
+                }
             }
             else if (e.Control.GetType() == typeof(MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && iEventTextBox)
             {

@@ -182,7 +182,7 @@ namespace Melrorix.Windows.MyControl
 			// The editing control is reused by the grid, so the flags add each handler once.
 			// Showing the combo box arms the text box branch and the reverse, so switching between
 			// them adds the handler again.
-			if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl) && iEventCombox)
+			if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl))
 			{
 				ComboBox comboBox = (ComboBox)e.Control;
 				comboBox.Items.Clear();
@@ -193,9 +193,12 @@ namespace Melrorix.Windows.MyControl
 				comboBox.Items.AddRange(items);
 				comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
 				comboBox.Tag = grid.CurrentCell.ColumnIndex;
-				comboBox.SelectionChangeCommitted += new EventHandler(cbPause_SelectionChangeCommitted);
-				iEventCombox = false;
-				iEventTextBox = true;
+				if (iEventCombox)
+				{
+					comboBox.SelectionChangeCommitted += new EventHandler(cbPause_SelectionChangeCommitted);
+					iEventCombox = false;
+					iEventTextBox = true;
+				}
 			}
 			else if (e.Control.GetType() == typeof(MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl) && iEventTextBox)
 			{

@@ -537,7 +537,7 @@ namespace Melrorix.Windows.MyControl
                 DataGridView tempDGV = sender as DataGridView;
 
                 //由编辑状态下左键单击决定，图片（图片的编辑状态==选中状态）
-                if ((e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl)) && iEventCombox == true)
+                if (e.Control.GetType() == typeof(DataGridViewMyImageDropDownEditingControl))
                 {
                     ComboBox cbCell = (ComboBox)e.Control;
                     cbCell.Items.Clear();
@@ -550,9 +550,12 @@ namespace Melrorix.Windows.MyControl
                     // The column index is kept in Tag so the commit handler can tell which column
                     // the combo box belongs to.
                     cbCell.Tag = tempDGV.CurrentCell.ColumnIndex;
-                    cbCell.SelectionChangeCommitted += new EventHandler(cbPause_SelectionChangeCommitted);
-                    iEventCombox = false;
-                    iEventTextBox = true;
+                    if (iEventCombox == true)
+                    {
+                        cbCell.SelectionChangeCommitted += new EventHandler(cbPause_SelectionChangeCommitted);
+                        iEventCombox = false;
+                        iEventTextBox = true;
+                    }
                 }
                 else if ((e.Control.GetType() == typeof(MyDataGridViewTextAndImageCell.DataGridViewMyTextAndImageEditingControl)) && iEventTextBox == true)
                 {

@@ -592,9 +592,9 @@ namespace Melrorix.Windows.MyControl
         private void myDGV_superCrownidea_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             DataGridView dgv = sender as DataGridView;
-            // iEventCombox lets the pause editor be filled from cbPause and hooked up only once,
-            // while the flag is set.
-            if (e.Control.GetType() == typeof(Melrorix.MyControl.DataGridViewMyImageDropDownEditingControl) && iEventCombox)
+            // The pause editor is filled from cbPause on every edit; iEventCombox lets it be hooked up
+            // only once, while the flag is set.
+            if (e.Control.GetType() == typeof(Melrorix.MyControl.DataGridViewMyImageDropDownEditingControl))
             {
                 ComboBox combobox = (ComboBox)e.Control;
                 combobox.Items.Clear();
@@ -604,9 +604,12 @@ namespace Melrorix.Windows.MyControl
                 combobox.DropDownStyle = ComboBoxStyle.DropDownList;
                 // The column index is stored in Tag for the selection handler.
                 combobox.Tag = dgv.CurrentCell.ColumnIndex;
-                combobox.SelectionChangeCommitted += new EventHandler(cbPause_SelectionChangeCommitted);
-                iEventCombox = false;
-                iEventTextBox = true;
+                if (iEventCombox)
+                {
+                    combobox.SelectionChangeCommitted += new EventHandler(cbPause_SelectionChangeCommitted);
+                    iEventCombox = false;
+                    iEventTextBox = true;
+                }
             }
 
             switch (dgv.Columns[dgv.CurrentCell.ColumnIndex].DataPropertyName)
