@@ -73,26 +73,9 @@ namespace Melrorix.Windows.MyControl
             // the protocol prefix is put back in front if the text had one.
             if (newByte > tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH)
             {
-            tb.Text = tb.Text.StartsWith(Constants.CpcConstants.HTTP_URL_PROTOCOL) ? Constants.CpcConstants.HTTP_URL_PROTOCOL + CutByBytes(strOld, tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH) :
-                    CutByBytes(strOld, tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH);
+            tb.Text = tb.Text.StartsWith(Constants.CpcConstants.HTTP_URL_PROTOCOL) ? Constants.CpcConstants.HTTP_URL_PROTOCOL + MyExtraidea.CutToByteLength(strOld, tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH) :
+                    MyExtraidea.CutToByteLength(strOld, tb.MaxLength - Constants.CpcConstants.HTTPHEAD_LENTGH);
         }
-            }
-            private static string CutByBytes(string text, int maxBytes)
-            {
-                int bytes = 0;
-                int i = 0;
-                while (i < text.Length)
-                {
-                    int len = char.IsSurrogatePair(text, i) ? 2 : 1;
-                    int count = Encoding.Default.GetByteCount(text.Substring(i, len));
-                    if (bytes + count > maxBytes)
-                    {
-                        break;
-                    }
-                    bytes += count;
-                    i += len;
-                }
-                return text.Substring(0, i);
             }
             private void cbPause_SelectedValueChanged(object sender, EventArgs e)
             {
