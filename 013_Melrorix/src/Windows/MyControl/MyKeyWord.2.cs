@@ -72,7 +72,6 @@ namespace Melrorix.Windows.MyControl
                     var planuuids = kwlist.Select(m => m.Planuuid).Distinct();
                     var planType = IoC.Get<IPlanBusiness>().GetPlanType(aDbkey, planuuids);
                     //列表更新
-                    var listNewValue=new List<int>();
                     var stateGroups = new Dictionary<ErrorCode, List<int>>();
                     foreach (var mKeyWord in kwlist)
                     {
@@ -84,7 +83,6 @@ namespace Melrorix.Windows.MyControl
                         {
                             continue;
                         }
-                        listNewValue.Add(mKeyWord.KeyWorduuid);
                         // A keyword whose LocalState is ClearLocalState is still written, but it
                         // is neither given the new value nor revalidated.
                         var kwState = localState;
