@@ -235,11 +235,6 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
             return list == null ? null : new List<string>(list);
         }
 
-        private string GetGroupPlanUUID(string groupUUID)
-        {
-            return _groupList.First(m => m.UUID == groupUUID).Planuuid;
-        }
-
         /// <summary>
         /// Runs after DoWork. Next is enabled when at least one item passed, even if others failed.
         /// The failure label appears when any item failed.
@@ -377,6 +372,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                     foreach (var group in listGroup)
                     {
                         newRow.CpcType = Materials.GroupChName;
+                        var groupPlanuuid = _groupList.First(m => m.UUID == group.UUID).Planuuid;
                         if (_failedAccountUUIDs.Any())
                         {
                             _failedGroupUUIDs.Add(group.UUID);
@@ -388,7 +384,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                             _checkFailedModels.Add(new MCheckFailedModel
                             {
                                 type = newRow.CpcType,
-                                planname = _planList.First(m => m.UUID == GetGroupPlanUUID(group.UUID)).CpcPlanName,
+                                planname = _planList.First(m => m.UUID == groupPlanuuid).CpcPlanName,
                                 GroupName = group.Name,
                                 name = group.Name,
                                 Failcode = (int)group.LocalState,
@@ -397,7 +393,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                             continue;
                         }
                         // The group's plan UUID is matched against the failed plan UUIDs here.
-                        if (_failedPlanUUIDs.Contains(GetGroupPlanUUID(group.UUID)))
+                        if (_failedPlanUUIDs.Contains(groupPlanuuid))
                         {
                             _failedGroupUUIDs.Add(group.UUID);
                             NotInGroupUUIDs.Add(group.UUID);
@@ -406,7 +402,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                             _checkFailedModels.Add(new MCheckFailedModel
                             {
                                 type = newRow.CpcType,
-                                planname = _planList.First(m => m.UUID == GetGroupPlanUUID(group.UUID)).CpcPlanName,
+                                planname = _planList.First(m => m.UUID == groupPlanuuid).CpcPlanName,
                                 GroupName = group.Name,
                                 name = group.Name,
                                 Failcode = (int)group.LocalState,
@@ -427,7 +423,7 @@ namespace Melrorix.StartUp.Views.Transfer.Upload
                             _checkFailedModels.Add(new MCheckFailedModel
                             {
                                 type = "推广组",
-                                planname = _planList.First(m => m.UUID == GetGroupPlanUUID(group.UUID)).CpcPlanName,
+                                planname = _planList.First(m => m.UUID == groupPlanuuid).CpcPlanName,
                                 GroupName = group.Name,
                                 name = group.Name,
                                 Failcode = (int)group.LocalState
