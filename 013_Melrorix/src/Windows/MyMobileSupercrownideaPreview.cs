@@ -183,12 +183,12 @@ namespace Melrorix.Windows
             {
                 List<MSuperCrownideaSubchain> tempList = aSubchainList.OrderBy(r => r.Rank).ToList();
 
-                int num = tempList.Count - 1;
+                int lastIndex = tempList.Count - 1;
                 int aNum = 0;
 
                 foreach (MSuperCrownideaSubchain subchain in tempList)
                 {
-                    if (aNum == num)
+                    if (aNum == lastIndex)
                     {
                         Act1Subchains +=
                         string.Format("<a href=\"javascript:void(0)\" class=\"nb\">{0}</a>",

@@ -579,37 +579,37 @@ namespace Melrorix.Windows.MyControl
 
         private void SetTextBox(DBKey aDbkey)
         {
-            List<SupercrownideaSubchainRank> list = new List<SupercrownideaSubchainRank>();
-            list.Add(SupercrownideaSubchainRank.ONE);
-            list.Add(SupercrownideaSubchainRank.TWO);
-            list.Add(SupercrownideaSubchainRank.THREE);
-            list.Add(SupercrownideaSubchainRank.FOUR);
-            List<MSuperCrownideaSubchain> item = new List<MSuperCrownideaSubchain>();
-            MSuperCrownideaSubchain items = null;
-            MSuperCrownideaSubchain subchain2 = null;
-            foreach (SupercrownideaSubchainRank rank in list)
+            List<SupercrownideaSubchainRank> ranks = new List<SupercrownideaSubchainRank>();
+            ranks.Add(SupercrownideaSubchainRank.ONE);
+            ranks.Add(SupercrownideaSubchainRank.TWO);
+            ranks.Add(SupercrownideaSubchainRank.THREE);
+            ranks.Add(SupercrownideaSubchainRank.FOUR);
+            List<MSuperCrownideaSubchain> shownSubchains = new List<MSuperCrownideaSubchain>();
+            MSuperCrownideaSubchain storedSubchain = null;
+            MSuperCrownideaSubchain subchain = null;
+            foreach (SupercrownideaSubchainRank rank in ranks)
             {
                 // Copied to a local so the Find lambda captures this iteration's rank.
-                SupercrownideaSubchainRank rank1 = rank;
+                SupercrownideaSubchainRank capturedRank = rank;
                 // Only the first selected idea supplies the starting values; with several ideas,
                 // the differing ones are overwritten with a marker below. An empty selection makes
                 // this index throw.
-                items = this.selectedIdeas[0].SubchainList.Find(r => r.Rank == rank1);
-                subchain2 = new MSuperCrownideaSubchain();
+                storedSubchain = this.selectedIdeas[0].SubchainList.Find(r => r.Rank == capturedRank);
+                subchain = new MSuperCrownideaSubchain();
                 // A rank with no stored subchain still gets an empty entry, so the list always
-                // holds exactly four items in rank order and the item[0..3] reads below cannot go
+                // holds exactly four items in rank order and the shownSubchains[0..3] reads below cannot go
                 // out of range.
-                if (items == null)
+                if (storedSubchain == null)
                 {
-                    subchain2.Rank = rank1;
-                    item.Add(subchain2);
+                    subchain.Rank = capturedRank;
+                    shownSubchains.Add(subchain);
                 }
                 else
                 {
-                    subchain2.Name = items.Name;
-                    subchain2.Url = items.Url;
-                    subchain2.Rank = items.Rank;
-                    item.Add(subchain2);
+                    subchain.Name = storedSubchain.Name;
+                    subchain.Url = storedSubchain.Url;
+                    subchain.Rank = storedSubchain.Rank;
+                    shownSubchains.Add(subchain);
                 }
             }
             List<string> seuuids = (from r in this.selectedIdeas select r.Extraideauuid).ToList<string>();
@@ -618,31 +618,31 @@ namespace Melrorix.Windows.MyControl
             // differ.
             if (this.selectedIdeas.Count > 1)
             {
-                foreach (MSuperCrownideaSubchain subchain3 in item)
+                foreach (MSuperCrownideaSubchain entry in shownSubchains)
                 {
-                    bool flag = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.Name.ToString(), subchain3.Name, (int) subchain3.Rank, seuuids);
-                    bool flag2 = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.Url.ToString(), subchain3.Url, (int) subchain3.Rank, seuuids);
-                    if (flag)
+                    bool nameDiffers = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.Name.ToString(), entry.Name, (int) entry.Rank, seuuids);
+                    bool urlDiffers = BMobileSuperCrownidea.isHaveOtherValue(aDbkey, ColumnName.ESuperCrownideaSubchain.Url.ToString(), entry.Url, (int) entry.Rank, seuuids);
+                    if (nameDiffers)
                     {
                         // This marker is written straight into the text boxes, and btOK_Click
                         // reads those boxes back unchanged, so an untouched field returns the
                         // marker text as its value.
-                        subchain3.Name = "<各异>";
+                        entry.Name = "<各异>";
                     }
-                    if (flag2)
+                    if (urlDiffers)
                     {
-                        subchain3.Url = "<各异>";
+                        entry.Url = "<各异>";
                     }
                 }
             }
-            this.tbSubchainName1.Text = item[0].Name;
-            this.tbSubchainUrl1.Text = item[0].Url;
-            this.tbSubchainName2.Text = item[1].Name;
-            this.tbSubchainUrl2.Text = item[1].Url;
-            this.tbSubchainName3.Text = item[2].Name;
-            this.tbSubchainUrl3.Text = item[2].Url;
-            this.tbSubchainName4.Text = item[3].Name;
-            this.tbSubchainUrl4.Text = item[3].Url;
+            this.tbSubchainName1.Text = shownSubchains[0].Name;
+            this.tbSubchainUrl1.Text = shownSubchains[0].Url;
+            this.tbSubchainName2.Text = shownSubchains[1].Name;
+            this.tbSubchainUrl2.Text = shownSubchains[1].Url;
+            this.tbSubchainName3.Text = shownSubchains[2].Name;
+            this.tbSubchainUrl3.Text = shownSubchains[2].Url;
+            this.tbSubchainName4.Text = shownSubchains[3].Name;
+            this.tbSubchainUrl4.Text = shownSubchains[3].Url;
         }
 
         private void tbSubchainUrl_Leave(object sender, EventArgs e)

@@ -487,10 +487,10 @@ namespace Melrorix.Windows.MyControl
             {
                 // Up to 50 rows from the new scroll position are preloaded, capped at the end of
                 // UuidIndexList.
-                var num = e.NewValue + 50 > BKeyWord.UuidIndexList.Count ? BKeyWord.UuidIndexList.Count : e.NewValue + 50;
+                var preloadEnd = e.NewValue + 50 > BKeyWord.UuidIndexList.Count ? BKeyWord.UuidIndexList.Count : e.NewValue + 50;
                 var range = new List<int>();
                 var length = e.NewValue;
-                while (length < num)
+                while (length < preloadEnd)
                 {
                     // A 0 entry means the uuid at that index has not been filled in yet. The loop
                     // waits in 100 ms steps until it is set.

@@ -120,7 +120,7 @@ namespace Melrorix.Windows.MyControl
 
             public void ShowPause()
             {
-                int num;
+                int index;
                 MyItem item;
                 // Past the two normal pause states, a third entry with a null Value stands for a
                 // mixed selection. The count checks keep it from being added twice or removed when
@@ -131,13 +131,13 @@ namespace Melrorix.Windows.MyControl
                 }
                 else if (!this.isPauseDifferent && (this.owner.cbPause.Items.Count == 3))
                 {
-                    for (num = 0; num < this.owner.cbPause.Items.Count; num++)
+                    for (index = 0; index < this.owner.cbPause.Items.Count; index++)
                     {
-                        item = this.owner.cbPause.Items[num] as MyItem;
+                        item = this.owner.cbPause.Items[index] as MyItem;
                         // The placeholder is found by its text because its Value is null.
                         if (item.Text == this.owner.iDifferent)
                         {
-                            this.owner.cbPause.Items.RemoveAt(num);
+                            this.owner.cbPause.Items.RemoveAt(index);
                             break;
                         }
                     }
@@ -175,9 +175,9 @@ namespace Melrorix.Windows.MyControl
 
         private void DeleteSelectedKeys()
         {
-            List<MCrownCommonKey> list = new List<MCrownCommonKey>();
-            List<string> list2 = new List<string>();
-            List<string> list3 = new List<string>();
+            List<MCrownCommonKey> publishedKeys = new List<MCrownCommonKey>();
+            List<string> publishedUuids = new List<string>();
+            List<string> draftUuids = new List<string>();
             // Selected ids with no stored row are simply absent from this list and are skipped.
             IList<MCrownCommonKey> extraideaByIDs = BMobileCrownCommonKey.GetExtraideaByIDs(this.aDbkey, this.selectedUuids);
             HashSet<string> grpUuids = new HashSet<string>();
@@ -187,23 +187,23 @@ namespace Melrorix.Windows.MyControl
             {
                 grpUuids.Add(key.Groupuuid);
             }
-            List<string> source = new List<string>();
-            List<DeviceType> list6 = new List<DeviceType>();
-            foreach (MCrownCommonKey key2 in extraideaByIDs)
+            List<string> draftGroupUuids = new List<string>();
+            List<DeviceType> draftDeviceTypes = new List<DeviceType>();
+            foreach (MCrownCommonKey fetchedKey in extraideaByIDs)
             {
                 // Tags not listed here, such as an item already marked ToDelete, fall through
                 // untouched.
-                switch (key2.Tag)
+                switch (fetchedKey.Tag)
                 {
                     // These states are drafts that were never uploaded, so their rows are deleted
                     // outright.
                     case OnlineType.Unknown:
                     case OnlineType.New:
-                        list3.Add(key2.Extraideauuid);
-                        source.Add(key2.Groupuuid);
-                        if (!list6.Contains((DeviceType)key2.DeviceType))
+                        draftUuids.Add(fetchedKey.Extraideauuid);
+                        draftGroupUuids.Add(fetchedKey.Groupuuid);
+                        if (!draftDeviceTypes.Contains((DeviceType)fetchedKey.DeviceType))
                         {
-                            list6.Add((DeviceType)key2.DeviceType);
+                            draftDeviceTypes.Add((DeviceType)fetchedKey.DeviceType);
                         }
                         this.IsDeleteLoading = true;
                         break;
@@ -212,31 +212,31 @@ namespace Melrorix.Windows.MyControl
                     // can be sent online later.
                     case OnlineType.Online:
                     case OnlineType.EditedOnline:
-                        list2.Add(key2.Extraideauuid);
-                        list.Add(key2);
+                        publishedUuids.Add(fetchedKey.Extraideauuid);
+                        publishedKeys.Add(fetchedKey);
                         // The tag is changed on the object here; UpdateStateByIDs below writes it
                         // to the store.
-                        key2.Tag = OnlineType.ToDelete;
+                        fetchedKey.Tag = OnlineType.ToDelete;
                         // bindingDataKey is shared, so it is only changed while holding its own
                         // lock.
                         lock (BMobileCrownCommonKey.bindingDataKey)
                         {
-                            BMobileCrownCommonKey.bindingDataKey.Remove(key2.Extraideauuid);
+                            BMobileCrownCommonKey.bindingDataKey.Remove(fetchedKey.Extraideauuid);
                         }
                         this.IsDeleteLoading = false;
                         break;
                 }
             }
             // Deleting a local draft sets the flag; it is never cleared here.
-            if (list3.Count > 0)
+            if (draftUuids.Count > 0)
             {
                 this.IsRecovLoading = true;
             }
-            BMobileCrownCommonKey.DeleteById(this.aDbkey, list3.ToArray());
-            BMobileCrownCommonKey.UpdateStateByIDs(this.aDbkey, list, OnlineType.ToDelete);
+            BMobileCrownCommonKey.DeleteById(this.aDbkey, draftUuids.ToArray());
+            BMobileCrownCommonKey.UpdateStateByIDs(this.aDbkey, publishedKeys, OnlineType.ToDelete);
             // Validation runs after the delete and the state change, so it checks the groups as
             // they are left. The list may name a group more than once.
-            BMobileCrownCommonKey.DataValidation(this.aDbkey, source.ToArray(), list6.ToArray());
+            BMobileCrownCommonKey.DataValidation(this.aDbkey, draftGroupUuids.ToArray(), draftDeviceTypes.ToArray());
             // The group nodes are refreshed last, once all data changes are stored.
             MyApplication.C_Account.NodesGroupUpdate(this.aDbkey, BAccount.CurrentAccount.Accountuuid, new List<string>(grpUuids));
         }
