@@ -680,8 +680,8 @@ namespace Melrorix.StartUp
             var result = new ServiceFeedback().QueryUnreadCount(user.Name);
             if (null != result && result.success)
             { 
-                var num = result.data;
-                ShowFeedbackNotify = num > 0;
+                var unreadCount = result.data;
+                ShowFeedbackNotify = unreadCount > 0;
             }
             else
             {

@@ -38,18 +38,18 @@ namespace Melrorix.StartUp
 
             }
 
-            int num = 0;
+            int byteLength = 0;
 
-            CharEnumerator enumerator = text.GetEnumerator();
+            CharEnumerator chars = text.GetEnumerator();
 
-            while (enumerator.MoveNext())
+            while (chars.MoveNext())
             {
 
-                num += ((enumerator.Current <= '\0') || (enumerator.Current >= 'ÿ')) ? 2 : 1;
+                byteLength += ((chars.Current <= '\0') || (chars.Current >= 'ÿ')) ? 2 : 1;
 
             }
 
-            return num;
+            return byteLength;
 
         }
     }

@@ -39,7 +39,7 @@ namespace Melrorix.StartUp.Controls
         const int ROW_INDEX_UNDER = -3;
         const int ROW_INDEX_TITLE = -1;
         private ConcurrentDictionary<long, int> selectIndexDic;  //记录选中行的id集
-        private string lock2;
+        private string selectIndexDicLock;
         private int currentDataIndex;
         private int visualRowCount;
         private int totalDataCount;
@@ -131,7 +131,7 @@ namespace Melrorix.StartUp.Controls
 
             mouseState = DataGridMouseState.None;
             selectIndexDic = null;
-            lock2 = MyTools.NewGuid();
+            selectIndexDicLock = MyTools.NewGuid();
             dispatcherTimer_ScrollBarMoveDown = new DispatcherTimer();
             dispatcherTimer_GridEditorLoad = new DispatcherTimer();
             unVisualRowCount = 0;
@@ -608,9 +608,9 @@ namespace Melrorix.StartUp.Controls
             }
         }
 
-        private bool IsInGridRange(int num)
+        private bool IsInGridRange(int rowIndex)
         {
-            return (num != -3 && num != -2 && num != -1);
+            return (rowIndex != ROW_INDEX_UNDER && rowIndex != ROW_INDEX_ABOVE && rowIndex != ROW_INDEX_TITLE);
         }
 
         private void scrollBarPreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
@@ -1288,15 +1288,15 @@ namespace Melrorix.StartUp.Controls
         /// </summary>
         private static void RefreshDataGridItemsCount(ObservableCollection<object> gridItems, ObservableCollection<object> source)
         {
-            int num = source.Count - gridItems.Count;
-            if (num > 0)
+            int excessCount = source.Count - gridItems.Count;
+            if (excessCount > 0)
             {
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < excessCount; i++)
                 {
                     source.RemoveAt(source.Count - 1);
                 }
             }
-            if (num < 0)
+            if (excessCount < 0)
             {
                 for (int j = source.Count; j < gridItems.Count; j++)
                 {
@@ -1429,13 +1429,13 @@ namespace Melrorix.StartUp.Controls
         //
         private void SelectIndexDicAdd(long uuid, int rowIndex)
         {
-            lock (lock2)
+            lock (selectIndexDicLock)
             {
                 if (selectIndexDic != null)
                 {
-                    int rowIndex2 = 0;
+                    int storedRowIndex = 0;
                     // A uuid already present keeps its first stored row value.
-                    if (!selectIndexDic.TryGetValue(uuid, out rowIndex2))
+                    if (!selectIndexDic.TryGetValue(uuid, out storedRowIndex))
                     {
                         selectIndexDic.TryAdd(uuid, rowIndex);
                     }
@@ -1447,7 +1447,7 @@ namespace Melrorix.StartUp.Controls
         //
         private void SelectIndexDicClear()
         {
-            lock (lock2)
+            lock (selectIndexDicLock)
             {
                 if (selectIndexDic != null)
                 {
@@ -1460,14 +1460,14 @@ namespace Melrorix.StartUp.Controls
         //
         protected void SelectIndexDicRemove(long uuid)
         {
-            lock (lock2)
+            lock (selectIndexDicLock)
             {
                 if (selectIndexDic != null)
                 {
-                    int rowIndex2 = 0;
-                    if (selectIndexDic.TryGetValue(uuid, out rowIndex2))
+                    int storedRowIndex = 0;
+                    if (selectIndexDic.TryGetValue(uuid, out storedRowIndex))
                     {
-                        selectIndexDic.TryRemove(uuid, out rowIndex2);
+                        selectIndexDic.TryRemove(uuid, out storedRowIndex);
                     }
                 }
             }
@@ -1478,12 +1478,12 @@ namespace Melrorix.StartUp.Controls
         private bool SelectIndexDicTryGetValue(long uuid)
         {
             bool resu;
-            lock (lock2)
+            lock (selectIndexDicLock)
             {
                 if (selectIndexDic != null)
                 {
-                    int rowIndex2 = 0;
-                    if (selectIndexDic.TryGetValue(uuid, out rowIndex2))
+                    int storedRowIndex = 0;
+                    if (selectIndexDic.TryGetValue(uuid, out storedRowIndex))
                     {
                         resu = true;
                     }

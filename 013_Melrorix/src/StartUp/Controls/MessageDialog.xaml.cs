@@ -158,7 +158,7 @@ namespace Melrorix.StartUp.Controls
 
         bool aDialogResultNone = true;
 
-        private void CreateButton(System.Windows.Forms.DialogResult aDialogResult, Point aPoint, int num)
+        private void CreateButton(System.Windows.Forms.DialogResult aDialogResult, Point aPoint, int position)
         {
             Button iBut = new Button();
             iBut.Width = iBut_width;
@@ -175,7 +175,7 @@ namespace Melrorix.StartUp.Controls
             myThickness.Bottom = 0;
             // The style comes from Application.Current.Resources. If the key is absent, the lookup
             // yields null and the button keeps the default style.
-            SetMarginAndButtonStyle(num, iBut, myThickness);
+            SetMarginAndButtonStyle(position, iBut, myThickness);
             switch (aDialogResult)
             {
                 case System.Windows.Forms.DialogResult.Abort:
@@ -220,9 +220,9 @@ namespace Melrorix.StartUp.Controls
             BtPanel.Children.Add(iBut);
         }
 
-        private static void SetMarginAndButtonStyle(int num, Button iBut, Thickness myThickness)
+        private static void SetMarginAndButtonStyle(int position, Button iBut, Thickness myThickness)
         {
-            switch (num)
+            switch (position)
             {
                 case 0:
                     // Only positions 0 to 2 are styled and given a margin; any other position

@@ -164,10 +164,10 @@ namespace Melrorix.StartUp.Views.AccountInfo
             for (int i = 0; i < count; i++)
             {
                 string strMessage = RENNOTIA.Bll.ModelService.ErrorCodeMessage.GetMessage(ListErrorMessage[i]);
-                int num = i + 1;
+                int messageNumber = i + 1;
                 // Numbers each message, so the first one is shown as "1、" followed by its text.
-                if (!string.IsNullOrEmpty(strMessage)) { strMessage = string.Format("{0}、" + strMessage, num); }
-                if (num == 1) { ErrorMessage += strMessage; }
+                if (!string.IsNullOrEmpty(strMessage)) { strMessage = string.Format("{0}、" + strMessage, messageNumber); }
+                if (messageNumber == 1) { ErrorMessage += strMessage; }
                 else { ErrorMessage = ErrorMessage + Environment.NewLine + strMessage; }
             }
         }

@@ -303,7 +303,7 @@ namespace Melrorix.StartUp.Views.Plan
                 return;
             }
 
-            bool flag = true;
+            bool nameIsUnique = true;
             if (string.IsNullOrEmpty(Model.Name))
             {
                 ErrorMessage = AppErrors.MyPlanAdd_WritePlanName_Ver;
@@ -335,10 +335,10 @@ namespace Melrorix.StartUp.Views.Plan
             if (list.Exists(p => p.CpcPlanName == checkName))
             {
                 ErrorMessage = string.Format(AppErrors.MyPlanAdd_PleaseChangePlanName_Ver, this.Model.Name.Trim());
-                flag = false;
+                nameIsUnique = false;
             }
 
-            if (flag) ErrorMessage = "";
+            if (nameIsUnique) ErrorMessage = "";
         }
         public void TbBudget_LostFocus(object sender, TextChangedEventArgs e)
         {
@@ -548,7 +548,7 @@ namespace Melrorix.StartUp.Views.Plan
         /// </summary>
         private bool Add()
         {
-            bool flag = false;
+            bool inserted = false;
             if (BUser.CurrentUser == null)
             {
                 ErrorMessage = "请先获取账户信息";
@@ -612,14 +612,14 @@ namespace Melrorix.StartUp.Views.Plan
             // An insert failure is logged and reported as false, so the dialog stays open.
             try
             {
-                flag = _business.Insert(_dbKey, entity) > 0;
+                inserted = _business.Insert(_dbKey, entity) > 0;
             }
             catch (Exception e)
             {
                 _log.ErrorFormat("添加计划错误：{0}", e.Message);
                 return false;
             }
-            if (flag)
+            if (inserted)
             {
                 // After a successful insert, the new plan becomes current, the group selection is
                 // cleared and the node is added to the account tree and expanded.
@@ -628,7 +628,7 @@ namespace Melrorix.StartUp.Views.Plan
                 MyApplication.C_PlanTree.NodesPlanAppend(_dbKey, entity.Accountuuid, new List<string> { entity.UUID });
                 MyApplication.C_PlanTree.ExpendLeftPlan();
             }
-            return flag;
+            return inserted;
         }
 
         private bool CheckMaxPlanIsUnValid(out int maxPlanCount)

@@ -210,8 +210,8 @@ namespace Melrorix.StartUp.Views.SingleImage
             if (propertyName == "PauseName")
             {
                 // Any choice other than "暂停" sets pause to false.
-                bool flag = (content == "暂停");
-                _business.UpdatePause(this.DbKey,model.UUID, flag);
+                bool paused = (content == "暂停");
+                _business.UpdatePause(this.DbKey,model.UUID, paused);
             }
             LoadingSelected();
         }

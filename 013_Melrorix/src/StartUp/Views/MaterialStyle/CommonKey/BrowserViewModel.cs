@@ -59,7 +59,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
 
         public void ShowSubchain(string name1, string name2, string name3, string name4)
         {
-            var num = 0;
+            var shownCount = 0;
 
             //如果传入四个空参则默认返回Init效果
             if (CheckName(name1, name2, name3, name4))
@@ -77,23 +77,23 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
             //统计要展示的快捷键数量
             if (!string.IsNullOrEmpty(name1))
             {
-                num++;
+                shownCount++;
             }
             if (!string.IsNullOrEmpty(name2))
             {
-                num++;
+                shownCount++;
             }
             if (!string.IsNullOrEmpty(name3))
             {
-                num++;
+                shownCount++;
             }
             if (!string.IsNullOrEmpty(name4))
             {
-                num++;
+                shownCount++;
             }
 
             //根据数量调整窗体宽度
-            ChainWidth = 300 / num;
+            ChainWidth = 300 / shownCount;
 
             //进行展示
             if (!string.IsNullOrEmpty(name1))

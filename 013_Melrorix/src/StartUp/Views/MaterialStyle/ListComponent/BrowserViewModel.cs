@@ -135,8 +135,8 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
         /// </summary>
         public void ShowSubchain(string name1, string name2, string name3, string name4)
         {
-            int num = 0;
-            // This early return also keeps num above zero for the division below.
+            int shownCount = 0;
+            // This early return also keeps shownCount above zero for the division below.
             if (CheckName(name1, name2, name3, name4))
             {
                 Init();
@@ -149,17 +149,17 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             ShortChain3Visibility = Visibility.Collapsed;
             ShortChain4Visibility = Visibility.Collapsed;
             if (!string.IsNullOrEmpty(name1))
-                num++;
+                shownCount++;
             if (!string.IsNullOrEmpty(name2))
-                num++;
+                shownCount++;
             if (!string.IsNullOrEmpty(name3))
-                num++;
+                shownCount++;
             if (!string.IsNullOrEmpty(name4))
-                num++;
+                shownCount++;
 
             // Integer division, for example 3 names gives 100 each and 3 names of 300/3; 2 gives
             // 150.
-            ChainWidth = 300/num;
+            ChainWidth = 300/shownCount;
             // A hidden label keeps its old text, since only non-empty names are written.
             if (!string.IsNullOrEmpty(name1))
             {
