@@ -23,7 +23,7 @@ using RENNOTIA.Model.MelrorixEnum;
 namespace Melrorix.Windows.MyControl
 {
     /// <summary>
-    /// 移动超级皇冠创意列表：变量、构造、加载（编辑与事件在 MyMobileSuperCrownidea.2/.3/.4 与 ConfigForm 中）
+    /// 移动超级皇冠创意列表：变量、构造、加载（编辑与事件在 MyMobileSuperCrownidea.EditArea/.Updates/.Recover 与 ConfigForm 中）
     /// </summary>
     public partial class MyMobileSuperCrownidea : UserControl, IMobileSuperCrownideaListView, IMobileSuperCrownideaUpdateView
     {
