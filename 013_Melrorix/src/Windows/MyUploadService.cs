@@ -119,20 +119,16 @@ namespace Melrorix.Windows {
     /// These validators accept every input.
     /// </summary>
     public static bool ExtraIdeaUploadValidate(MAccount account, MExtraidea idea, ref string errMsg) {
-      bool nResult = true;
-      return nResult;
+      return true;
     }
     public static bool SuperCrownideaUploadValidate(MAccount account, MSuperCrownidea idea, ref string errMsg) {
-      bool nResult = true;
-      return nResult;
+      return true;
     }
     public static bool SuperCrownkeywordUploadValidate(MAccount account, MSuperCrownkeyword keyword, ref string errMsg) {
-      bool nResult = true;
-      return nResult;
+      return true;
     }
     public static bool CrownCommonKeyUploadValidate(MAccount account, MCrownCommonKey keyword, ref string errMsg) {
-      bool nResult = true;
-      return nResult;
+      return true;
     }
 
     #endregion

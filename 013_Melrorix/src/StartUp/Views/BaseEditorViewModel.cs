@@ -120,7 +120,7 @@ namespace Melrorix.StartUp.Views
 
                 // Matches the column by header text; the result is used without a null check, so
                 // the header must belong to this grid.
-                var column = columnParent.Columns.FirstOrDefault(m => m.Header!= null && ((string)header).Equals(m.Header));
+                var column = columnParent.Columns.FirstOrDefault(m => m.Header!= null && header.Equals(m.Header));
                 // An unsorted column starts ascending.
                 if (column.SortDirection == null ||
                     column.SortDirection == ListSortDirection.Descending)

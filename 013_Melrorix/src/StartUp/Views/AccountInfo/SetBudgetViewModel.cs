@@ -358,7 +358,7 @@ namespace Melrorix.StartUp.Views.AccountInfo
             catch (Exception ex)
             {
                 // Any exception keeps the dialog open and shows the message to the user.
-                MyControlDelegate.MyMessageDialogShowDialog((object)this, AppErrors.System_Title_Pompt, @"设置账户预算错误:" + ex.Message, DialogType.MESSAGE, System.Windows.Forms.MessageBoxButtons.OK);
+                MyControlDelegate.MyMessageDialogShowDialog(this, AppErrors.System_Title_Pompt, @"设置账户预算错误:" + ex.Message, DialogType.MESSAGE, System.Windows.Forms.MessageBoxButtons.OK);
             }
         }
 
