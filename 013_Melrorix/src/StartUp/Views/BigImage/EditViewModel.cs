@@ -386,14 +386,14 @@ namespace Melrorix.StartUp.Views.BigImage
                 Model.DeviceTypeName = groups.First().First().DeviceTypeName;
             }
 
-            var groups111 = _models.GroupBy(m => m.PauseName);
-            if (groups111.Count() > 1)
+            var pauseGroups = _models.GroupBy(m => m.PauseName);
+            if (pauseGroups.Count() > 1)
             {
                 Model.PauseName = IDifferent;
             }
             else
             {
-                Model.PauseName = groups111.First().First().PauseName;
+                Model.PauseName = pauseGroups.First().First().PauseName;
             }
 
             // Several items always show "编辑"; one item shows its binding name, or "编辑" when it has
@@ -415,35 +415,35 @@ namespace Melrorix.StartUp.Views.BigImage
             // each time it enumerates them.
             _entities = _models.Select(m => m.Entity);
 
-            var groups041 = _models.GroupBy(m => m.ThemesText);
-            if (groups041.Count() > 1)
+            var themesGroups = _models.GroupBy(m => m.ThemesText);
+            if (themesGroups.Count() > 1)
             {
                 Model.ThemesText = IDifferent;
             }
             else
             {
-                Model.ThemesText = groups041.First().First().ThemesText;
+                Model.ThemesText = themesGroups.First().First().ThemesText;
             }
 
-            var groups9 = _models.GroupBy(m => m.PicVisitUrl);
-            if (groups9.Count() > 1)
+            var picVisitUrlGroups = _models.GroupBy(m => m.PicVisitUrl);
+            if (picVisitUrlGroups.Count() > 1)
             {
                 Model.PicVisitUrl = IDifferent;
             }
             else
             {
-                Model.PicVisitUrl = groups9.First().First().PicVisitUrl;
+                Model.PicVisitUrl = picVisitUrlGroups.First().First().PicVisitUrl;
             }
 
-            var groups10 = _models.GroupBy(m => m.BigPic);
-            if (groups10.Count() > 1)
+            var bigPicGroups = _models.GroupBy(m => m.BigPic);
+            if (bigPicGroups.Count() > 1)
             {
                 // Differing images show the upload placeholder instead of any one item's picture.
                 Model.BigPic = "/Resources/upload-321x107.png";
             }
             else
             {
-                Model.BigPic = groups10.First().First().BigPic;
+                Model.BigPic = bigPicGroups.First().First().BigPic;
             }
         }
 

@@ -261,31 +261,31 @@ namespace Melrorix.StartUp.Views.BigImage
                     break;
 
                 case "启用/暂停":
-                    var fsm1 = new Dictionary<string, string>();
-                    fsm1.Add("启用", "0");
-                    fsm1.Add("暂停", "1");
-                    fms.FieldMappings = fsm1;
+                    var pauseMappings = new Dictionary<string, string>();
+                    pauseMappings.Add("启用", "0");
+                    pauseMappings.Add("暂停", "1");
+                    fms.FieldMappings = pauseMappings;
                     fms.DBField = "Pause";
                     filterForm = new FilterSingleSelectPopupForm(this.EMAdvanceSearchType, title, fms, true);
                     break;
 
                 case "审核状态":
-                    var fsm2 = new Dictionary<string, string>();
-                    fsm2.Add("正常", "105");
-                    fsm2.Add("审核中", "106");
-                    fsm2.Add("审核未通过", "107");
-                    fsm2.Add("本地新增", "0");
-                    fms.FieldMappings = fsm2;
+                    var statusMappings = new Dictionary<string, string>();
+                    statusMappings.Add("正常", "105");
+                    statusMappings.Add("审核中", "106");
+                    statusMappings.Add("审核未通过", "107");
+                    statusMappings.Add("本地新增", "0");
+                    fms.FieldMappings = statusMappings;
                     fms.DBField = "Status";
                     filterForm = new FilterMultiSelectPopupForm(this.EMAdvanceSearchType, title, fms, true);
                     break;
                 case "影子状态":
-                    var fsm3 = new Dictionary<string, string>();
+                    var shadowStatusMappings = new Dictionary<string, string>();
                     // "NULL" maps the no-shadow choice to an empty shadow status.
-                    fsm3.Add("(无)", "NULL");
-                    fsm3.Add("审核中", "106");
-                    fsm3.Add("审核未通过", "107");
-                    fms.FieldMappings = fsm3;
+                    shadowStatusMappings.Add("(无)", "NULL");
+                    shadowStatusMappings.Add("审核中", "106");
+                    shadowStatusMappings.Add("审核未通过", "107");
+                    fms.FieldMappings = shadowStatusMappings;
                     fms.DBField = "ShadowStatus";
                     filterForm = new FilterMultiSelectPopupForm(this.EMAdvanceSearchType, title, fms, true);
                     break;

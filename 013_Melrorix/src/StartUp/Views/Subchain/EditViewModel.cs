@@ -333,10 +333,10 @@ namespace Melrorix.StartUp.Views.Subchain {
             this.BindTypeIsEnabled = true;
 
             //头设置
-            var g = from m in _subchainModels
+            var deviceTypeGroups = from m in _subchainModels
                     group m by m.DeviceTypeName into gp
                     select gp;
-            if (g.Count() > 1)
+            if (deviceTypeGroups.Count() > 1)
             {
                 this.SubchainModel.DeviceTypeName = IDifferent;
             }
@@ -345,10 +345,10 @@ namespace Melrorix.StartUp.Views.Subchain {
                 this.SubchainModel.DeviceTypeName = _subchainModels.First().DeviceTypeName;
             }
             //投放状态相同
-            var g2 = from m in _subchainModels
+            var pauseGroups = from m in _subchainModels
                      group m by m.PauseName into gp
                      select gp;
-            if (g2.Count() > 1)
+            if (pauseGroups.Count() > 1)
             {
                 this.SubchainModel.PauseName = IDifferent;
             }
@@ -356,10 +356,10 @@ namespace Melrorix.StartUp.Views.Subchain {
             {
                 this.SubchainModel.PauseName = _subchainModels.First().PauseName;
             }
-            var g3 = from m in _subchainModels
+            var composeTypeGroups = from m in _subchainModels
                      group m by m.ComposeTypeName into gp
                      select gp;
-            if (g3.Count() > 1)
+            if (composeTypeGroups.Count() > 1)
             {
                 this.SubchainModel.ComposeTypeName = IDifferent;
             }
@@ -367,12 +367,12 @@ namespace Melrorix.StartUp.Views.Subchain {
             {
                 this.SubchainModel.ComposeTypeName = _subchainModels.First().ComposeTypeName;
             }
-            var g4 = from m in _subchainModels
+            var materialTypeGroups = from m in _subchainModels
                      group m by m.MaterialType into gp
                      select gp;
             // Sub-links of different material types have different slot layouts, so the slots and
             // binding are hidden and _subchains is not updated.
-            if (g4.Count() > 1)
+            if (materialTypeGroups.Count() > 1)
             {
                 SubchainItem1Visiblity = Visibility.Collapsed;
                 SubchainItem2Visiblity = Visibility.Collapsed;
@@ -384,17 +384,17 @@ namespace Melrorix.StartUp.Views.Subchain {
             
             // By this point all material types match, so this grouping always has one group and
             // the else branch always runs.
-            var g5 = from m in _subchainModels
+            var materialTypeNameGroups = from m in _subchainModels
                      group m by m.MaterialType into gp
                      select gp;
-            if (g5.Count() > 1)
+            if (materialTypeNameGroups.Count() > 1)
             {
                 this.SubchainModel.MaterialTypeName = IDifferent;
             }
             else
             {
-                this.SubchainModel.MaterialTypeName = g5.First().First().MaterialTypeName;
-                this.SubchainModel.MaterialType = g5.First().First().MaterialType;
+                this.SubchainModel.MaterialTypeName = materialTypeNameGroups.First().First().MaterialTypeName;
+                this.SubchainModel.MaterialType = materialTypeNameGroups.First().First().MaterialType;
             }
             // Several sub-links only show "编辑" for binding, since their bindings may differ.
             if (_subchainModels.Count() > 1)
@@ -596,34 +596,34 @@ namespace Melrorix.StartUp.Views.Subchain {
                 return;
             }
             //名称
-            var g = from m in items
+            var nameGroups = from m in items
                     group m by m.Name into gp
                     select gp;
-            if (g.Count() > 1) {
+            if (nameGroups.Count() > 1) {
                 model.ItemName = IDifferent;
             }
             else {
-                model.ItemName = g.First().First().Name ?? "";
+                model.ItemName = nameGroups.First().First().Name ?? "";
             }
             //描述
-            var g2 = from m in items
+            var contentGroups = from m in items
                      group m by m.Content into gp
                      select gp;
-            if (g2.Count() > 1) {
+            if (contentGroups.Count() > 1) {
                 model.ItemContent = IDifferent;
             }
             else {
-                model.ItemContent = g2.First().First().Content ?? "";
+                model.ItemContent = contentGroups.First().First().Content ?? "";
             }
             //URL
-            var g3 = from m in items
+            var urlGroups = from m in items
                      group m by m.URL into gp
                      select gp;
-            if (g3.Count() > 1) {
+            if (urlGroups.Count() > 1) {
                 model.URL = IDifferent;
             }
             else {
-                model.URL = g3.First().First().URL ?? "";
+                model.URL = urlGroups.First().First().URL ?? "";
             }
         }
     }
