@@ -908,24 +908,24 @@ namespace Melrorix.StartUp.Views
         /// </summary>
         private Dictionary<OnlineType, int> GetDistinctLocalStateSet()
         {
-            Dictionary<OnlineType, int> dic = new Dictionary<OnlineType, int>();
+            Dictionary<OnlineType, int> presentStates = new Dictionary<OnlineType, int>();
             if (MaterialBusiness.IsHaveTag(DbKey, OnlineType.上线, SelectedUUIDs))
             {
-                dic.Add(OnlineType.上线, 1);
+                presentStates.Add(OnlineType.上线, 1);
             }
             if (MaterialBusiness.IsHaveTag(DbKey, OnlineType.有效暂停, SelectedUUIDs))
             {
-                dic.Add(OnlineType.有效暂停, 1);
+                presentStates.Add(OnlineType.有效暂停, 1);
             }
             if (MaterialBusiness.IsHaveTag(DbKey, OnlineType.预算不足暂停, SelectedUUIDs))
             {
-                dic.Add(OnlineType.预算不足暂停, 1);
+                presentStates.Add(OnlineType.预算不足暂停, 1);
             }
             if (MaterialBusiness.IsHaveTag(DbKey, OnlineType.删除, SelectedUUIDs))
             {
-                dic.Add(OnlineType.删除, 1);
+                presentStates.Add(OnlineType.删除, 1);
             }
-            return dic;
+            return presentStates;
         }
 
         public void UpdateErrorMessage()

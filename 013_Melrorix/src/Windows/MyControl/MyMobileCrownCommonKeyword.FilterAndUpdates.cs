@@ -67,12 +67,12 @@ namespace Melrorix.Windows.MyControl
                         filterMultiSelectType.FieldMappings = isStatus;
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
-                            Dictionary<string, string> d = new Dictionary<string, string>();
-                            d.Add(((int)StatusAll.ST_REVIEW).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW));
-                            d.Add(((int)StatusAll.ST_REJECT).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REJECT));
-                            d.Add(((int)StatusAll.ST_NORMAL).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL));
-                            d.Add("0", "本地新增");
-                            filterDisplayValueMaps.Add(filterMultiSelectType.ColName, d);
+                            Dictionary<string, string> displayValues = new Dictionary<string, string>();
+                            displayValues.Add(((int)StatusAll.ST_REVIEW).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW));
+                            displayValues.Add(((int)StatusAll.ST_REJECT).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REJECT));
+                            displayValues.Add(((int)StatusAll.ST_NORMAL).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL));
+                            displayValues.Add("0", "本地新增");
+                            filterDisplayValueMaps.Add(filterMultiSelectType.ColName, displayValues);
                         }
                         form = new FilterMultiSelectPopupForm(EMAdvanceSearchType.Extraidea, columnHeaderText, filterMultiSelectType);
                         break;
@@ -83,10 +83,10 @@ namespace Melrorix.Windows.MyControl
                         filterMultiSelectType.FieldMappings = isPause;
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
-                            Dictionary<string, string> d = new Dictionary<string, string>();
-                            d.Add(0.ToString(), AppSetting.IdeaPauseFalseString);
-                            d.Add(1.ToString(), AppSetting.IdeaPauseTrueString);
-                            filterDisplayValueMaps.Add(filterMultiSelectType.ColName, d);
+                            Dictionary<string, string> displayValues = new Dictionary<string, string>();
+                            displayValues.Add(0.ToString(), AppSetting.IdeaPauseFalseString);
+                            displayValues.Add(1.ToString(), AppSetting.IdeaPauseTrueString);
+                            filterDisplayValueMaps.Add(filterMultiSelectType.ColName, displayValues);
                         }
                         // Pause has only two values, so a single-select popup is used.
                         form = new FilterSingleSelectPopupForm(EMAdvanceSearchType.Extraidea, columnHeaderText, filterMultiSelectType);
@@ -102,12 +102,12 @@ namespace Melrorix.Windows.MyControl
                         filterMultiSelectType.FieldMappings = shadowStatus;
                         if (!filterDisplayValueMaps.ContainsKey(filterMultiSelectType.ColName))
                         {
-                            Dictionary<string, string> d = new Dictionary<string, string>();
-                            d.Add(((int)StatusAll.ST_REVIEW).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW));
-                            d.Add(((int)StatusAll.ST_REJECT).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REJECT));
-                            d.Add(((int)StatusAll.ST_NORMAL).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL));
-                            d.Add("NULL", "(无)");
-                            filterDisplayValueMaps.Add(filterMultiSelectType.ColName, d);
+                            Dictionary<string, string> displayValues = new Dictionary<string, string>();
+                            displayValues.Add(((int)StatusAll.ST_REVIEW).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REVIEW));
+                            displayValues.Add(((int)StatusAll.ST_REJECT).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_REJECT));
+                            displayValues.Add(((int)StatusAll.ST_NORMAL).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.ST_NORMAL));
+                            displayValues.Add("NULL", "(无)");
+                            filterDisplayValueMaps.Add(filterMultiSelectType.ColName, displayValues);
                         }
                         form = new FilterMultiSelectPopupForm(EMAdvanceSearchType.Extraidea, columnHeaderText, filterMultiSelectType);
                         break;
