@@ -551,7 +551,7 @@ namespace Melrorix.StartUp.Views.Plan
             bool isShowSticky = !MyApplication.EditModel.IsEmpty && (BAccount.CurrentAdType != MelrorixAdTypes.PC || MyApplication.EditModel.FromDBKey.AdType != MelrorixAdTypes.Mobile);
             MIPaste.Visibility = isShowSticky ? Visibility.Visible : Visibility.Collapsed;
             // The store column and the edit-panel store control need both the store_plan_sample
-            // account flag and the PC ad type. Line 499 may show the store control, and this
+            // account flag and the PC ad type. The isShow line above may show the store control, and this
             // branch hides it again when the flag is off.
             if (CheckIsSmallAccountStore())
             {
