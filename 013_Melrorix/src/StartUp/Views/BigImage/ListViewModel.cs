@@ -324,7 +324,7 @@ namespace Melrorix.StartUp.Views.BigImage
         {
             // Paste is blocked when the clipboard is empty or when data copied from ad type 1
             // would be pasted into an account of ad type 0.
-            if (MyApplication.EditModel.IsEmpty || (BAccount.CurrentAdType == (MelrorixAdTypes)0 && MyApplication.EditModel.FromDBKey.AdType == (MelrorixAdTypes)1))
+            if (MyApplication.EditModel.IsEmpty || (BAccount.CurrentAdType == MelrorixAdTypes.PC && MyApplication.EditModel.FromDBKey.AdType == MelrorixAdTypes.Mobile))
             {
                 return;
             }

@@ -856,9 +856,9 @@ namespace Melrorix.StartUp.Views.Search
                     BUser.DownUserDicsRemove(user);
                     BUser.CurrentUsers.Insert(0, user);
                     MenuButtonEnable();
-                    // Ad type 0 returns to the account tab, while other ad types go to the keyword
+                    // The PC ad type returns to the account tab, while other ad types go to the keyword
                     // tab.
-                    EditTabItem selectedIndex = BAccount.CurrentAdType == 0 ? EditTabItem.Account : EditTabItem.Keyword;
+                    EditTabItem selectedIndex = BAccount.CurrentAdType == MelrorixAdTypes.PC ? EditTabItem.Account : EditTabItem.Keyword;
                     _editTabBar.SelectedIndex = selectedIndex;
                 }
             }
