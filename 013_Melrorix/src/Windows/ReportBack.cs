@@ -239,20 +239,20 @@ namespace Melrorix.Windows {
 
             MyReportService aMyReportService = new MyReportService(BUser.LoginUserDicsGet(aUserReport));
             try {
-                string zipFilename2 = String.Empty;
+                string zipFilename = String.Empty;
                 string CreateFilename = String.Empty;
                 string outputDirectory = String.Empty;
                 string outputFilename = String.Empty;
                 ReportRequestType aReportRequestType = aMyReportService.GetReportType(aOperate == Operate.SearchKey ? KeywordIds.ToArray() : null, aReportType, iDateTimePair, Device);
                 AddMessage(aReportType, "正在发送创建报告请求");
-                string file = aMyReportService.GetReportFilePath(aReportRequestType, ref zipFilename2);
+                string file = aMyReportService.GetReportFilePath(aReportRequestType, ref zipFilename);
                 AddMessage(aReportType, "准备下载报告");
 
-                if (String.IsNullOrEmpty(file) || String.IsNullOrEmpty(zipFilename2)) {
+                if (String.IsNullOrEmpty(file) || String.IsNullOrEmpty(zipFilename)) {
                     throw new MyException(1025000, MyExceptionErrorCode.GetErrorMessage(1025000));
                 }
 
-                file = aMyReportService.SaveReportFile(file, zipFilename2, out outputDirectory);
+                file = aMyReportService.SaveReportFile(file, zipFilename, out outputDirectory);
                 AddMessage(aReportType, "等待报告生成");
 
                 // 报告下载一直没有完成就终止
@@ -261,8 +261,8 @@ namespace Melrorix.Windows {
                 }
 
 
-                string folder = Path.Combine(outputDirectory, zipFilename2);
-                if (!MyZipCode.UnMakeGZipFile(file, folder, zipFilename2, ref outputFilename, true)) {
+                string folder = Path.Combine(outputDirectory, zipFilename);
+                if (!MyZipCode.UnMakeGZipFile(file, folder, zipFilename, ref outputFilename, true)) {
                     throw new MyException(2025002, MyExceptionErrorCode.GetErrorMessage(2025002));
                 }
 
