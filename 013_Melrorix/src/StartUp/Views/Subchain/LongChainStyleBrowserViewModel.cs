@@ -59,33 +59,33 @@ namespace Melrorix.StartUp.Views.Subchain
         #endregion
 
         #region Chain Visibility
-        private Visibility __chain1Visibility;
+        private Visibility _chain1Visibility;
         public Visibility Chain1Visibility
         {
-            get { return __chain1Visibility; }
+            get { return _chain1Visibility; }
             set
             {
-                __chain1Visibility = value;
+                _chain1Visibility = value;
                 NotifyOfPropertyChange(() => this.Chain1Visibility);
             }
         }
-        private Visibility __chain2Visibility;
+        private Visibility _chain2Visibility;
         public Visibility Chain2Visibility
         {
-            get { return __chain2Visibility; }
+            get { return _chain2Visibility; }
             set
             {
-                __chain2Visibility = value;
+                _chain2Visibility = value;
                 NotifyOfPropertyChange(() => this.Chain2Visibility);
             }
         }
-        private Visibility __chain3Visibility;
+        private Visibility _chain3Visibility;
         public Visibility Chain3Visibility
         {
-            get { return __chain3Visibility; }
+            get { return _chain3Visibility; }
             set
             {
-                __chain3Visibility = value;
+                _chain3Visibility = value;
                 NotifyOfPropertyChange(() => this.Chain3Visibility);
             }
         }
