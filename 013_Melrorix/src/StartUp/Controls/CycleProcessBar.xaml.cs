@@ -99,7 +99,7 @@ namespace Melrorix.StartUp.Controls
 
             // The arc runs clockwise from the top of a circle of radius 30 centred at (32, 32),
             // which matches the 60-wide ellipse in the 64-high row.
-            double value1 = value * 360;
+            double degrees = value * 360;
             double width = 30;
             double _start_x = 32;
             double _start_y = 2;    // Vertical offset
@@ -110,31 +110,31 @@ namespace Melrorix.StartUp.Controls
             this.lbValue.Content = (value * 100).ToString("0") + "%";
             // Each branch finds the end point within one quarter turn. For example, 0.25 gives 90°
             // and ends at (62, 32), and 0.5 gives 180° and ends at (32, 62).
-            if (value1 <= 90)
+            if (degrees <= 90)
             {
-                double fAngel = (90 - value1) * 3.141592653589793 / 180;     // 转换为弧度的值
+                double fAngel = (90 - degrees) * Math.PI / 180;     // 转换为弧度的值
                 _new_pos_x = _start_x + Math.Cos(fAngel) * width;        // 计算点的 x 和 y 值
                 _new_pos_y = _start_y + width - Math.Sin(fAngel) * width;
             }
-            else if (value1 <= 180)
+            else if (degrees <= 180)
             {
-                double fAngel = (value1 - 90) * 3.141592653589793 / 180;
+                double fAngel = (degrees - 90) * Math.PI / 180;
                 _new_pos_x = _start_x + Math.Cos(fAngel) * width;
                 _new_pos_y = _start_y + width + Math.Sin(fAngel) * width;
             }
-            else if (value1 <= 270)
+            else if (degrees <= 270)
             {
                 // Beyond 180° the large-arc flag is required, or the shorter arc would be drawn
                 // instead of the full sweep.
                 _repaint_from_pos = true;
-                double fAngel = (value1 - 180) * 3.141592653589793 / 180;
+                double fAngel = (degrees - 180) * Math.PI / 180;
                 _new_pos_x = _start_x - Math.Sin(fAngel) * width;
                 _new_pos_y = _start_y + width + Math.Cos(fAngel) * width;
             }
-            else if (value1 < 360)
+            else if (degrees < 360)
             {
                 _repaint_from_pos = true;
-                double fAngel = (value1 - 270) * 3.141592653589793 / 180;
+                double fAngel = (degrees - 270) * Math.PI / 180;
                 _new_pos_x = _start_x - Math.Cos(fAngel) * width;
                 _new_pos_y = _start_y + width - Math.Sin(fAngel) * width;
             }
@@ -169,7 +169,7 @@ namespace Melrorix.StartUp.Controls
 
             // Only exactly 1.0 closes the figure to bridge that gap. This re-parses the geometry
             // just assigned, so it must come after that assignment.
-            if (value1 == 360)
+            if (degrees == 360)
             {
                 this.myCycleProcessBar1.Data = Geometry.Parse(this.myCycleProcessBar1.Data.ToString () + " z");     // 全圆;
             }
