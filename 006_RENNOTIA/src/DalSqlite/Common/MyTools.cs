@@ -28,25 +28,25 @@ namespace RENNOTIA.DalSqlite.Common
 			}
 			else
 			{
-				string ch = " COLLATE PinYin ";
-				string text = string.Empty;
+				string collation = " COLLATE PinYin ";
+				string sortText = string.Empty;
 				if (string.IsNullOrEmpty(tablename))
 				{
-					text = sort.ColumnName + ch + sort.Order;
+					sortText = sort.ColumnName + collation + sort.Order;
 				}
 				else
 				{
-					text = string.Concat(new object[]
+					sortText = string.Concat(new object[]
 					{
 						"[",
 						tablename,
 						"].",
 						sort.ColumnName,
-						ch,
+						collation,
 						sort.Order
 					});
 				}
-				result = text;
+				result = sortText;
 			}
 			return result;
 		}
@@ -90,8 +90,8 @@ namespace RENNOTIA.DalSqlite.Common
 			}
 			else
 			{
-				string text = value.ToString().Replace("'", "''");
-				result = "'" + text + "'";
+				string escaped = value.ToString().Replace("'", "''");
+				result = "'" + escaped + "'";
 			}
 			return result;
 		}
@@ -124,7 +124,7 @@ namespace RENNOTIA.DalSqlite.Common
 		{
 			if (where != null)
 			{
-				string str = string.IsNullOrEmpty(tablename) ? string.Empty : ("[" + tablename + "].");
+				string columnPrefix = string.IsNullOrEmpty(tablename) ? string.Empty : ("[" + tablename + "].");
 				switch (where.Search)
 				{
 				case RENNOTIA.Model.SearchSign.EQUAL:
@@ -135,31 +135,31 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.Equal:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
-						object[] array = (object[])where.Value;
-						if (array == null || array.Length == 0)
+						object[] equalValues = (object[])where.Value;
+						if (equalValues == null || equalValues.Length == 0)
 						{
-							sql.Append(str + where.ColumnName + " is NULL ");
+							sql.Append(columnPrefix + where.ColumnName + " is NULL ");
 						}
 						else
 						{
-							sql.Append(str + where.ColumnName + " = @" + where.ColumnName + tag + " ");
+							sql.Append(columnPrefix + where.ColumnName + " = @" + where.ColumnName + tag + " ");
 							parameters.Add(new SQLiteParameter
 							{
 								ParameterName = where.ColumnName + tag,
-								Value = array[0]
+								Value = equalValues[0]
 							});
 						}
 					}
 					else
 					{
-						string text = MyTools.ToSqlString(where.Value);
-						if (text == "NULL")
+						string sqlValue = MyTools.ToSqlString(where.Value);
+						if (sqlValue == "NULL")
 						{
-							sql.Append(str + where.ColumnName + " is NULL ");
+							sql.Append(columnPrefix + where.ColumnName + " is NULL ");
 						}
 						else
 						{
-							sql.Append(str + where.ColumnName + " = @" + where.ColumnName + tag + " ");
+							sql.Append(columnPrefix + where.ColumnName + " = @" + where.ColumnName + tag + " ");
 							parameters.Add(new SQLiteParameter
 							{
 								ParameterName = where.ColumnName + tag,
@@ -180,31 +180,31 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.NotEqual:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
-						object[] array2 = (object[])where.Value;
-						if (array2 == null || array2.Length == 0)
+						object[] unequalValues = (object[])where.Value;
+						if (unequalValues == null || unequalValues.Length == 0)
 						{
-							sql.Append(str + where.ColumnName + " is not NULL ");
+							sql.Append(columnPrefix + where.ColumnName + " is not NULL ");
 						}
 						else
 						{
-							sql.Append(str + where.ColumnName + "!= @" + where.ColumnName + tag + " ");
+							sql.Append(columnPrefix + where.ColumnName + "!= @" + where.ColumnName + tag + " ");
 							parameters.Add(new SQLiteParameter
 							{
 								ParameterName = where.ColumnName + tag,
-								Value = array2[0]
+								Value = unequalValues[0]
 							});
 						}
 					}
 					else
 					{
-						string text = MyTools.ToSqlString(where.Value);
-						if (text == "NULL")
+						string sqlValue = MyTools.ToSqlString(where.Value);
+						if (sqlValue == "NULL")
 						{
-							sql.Append(str + where.ColumnName + " is not NULL ");
+							sql.Append(columnPrefix + where.ColumnName + " is not NULL ");
 						}
 						else
 						{
-							sql.Append(str + where.ColumnName + " != @" + where.ColumnName + tag + " ");
+							sql.Append(columnPrefix + where.ColumnName + " != @" + where.ColumnName + tag + " ");
 							parameters.Add(new SQLiteParameter
 							{
 								ParameterName = where.ColumnName + tag,
@@ -221,23 +221,23 @@ namespace RENNOTIA.DalSqlite.Common
 					{
 						if (where.Value.GetType().IsArray)
 						{
-							object[] array3 = (object[])where.Value;
-							if (array3 != null)
+							object[] likeValues = (object[])where.Value;
+							if (likeValues != null)
 							{
-								bool flag = true;
+								bool isFirst = true;
 								sql.Append("(");
-								object[] array4 = array3;
-								for (int i = 0; i < array4.Length; i++)
+								object[] likeItems = likeValues;
+								for (int i = 0; i < likeItems.Length; i++)
 								{
-									object item = array4[i];
-									if (flag)
+									object item = likeItems[i];
+									if (isFirst)
 									{
-										sql.Append(str + where.ColumnName + " like " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
-										flag = false;
+										sql.Append(columnPrefix + where.ColumnName + " like " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
+										isFirst = false;
 									}
 									else
 									{
-										sql.Append(" OR " + str + where.ColumnName + " like " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
+										sql.Append(" OR " + columnPrefix + where.ColumnName + " like " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
 									}
 								}
 								sql.Append(")");
@@ -249,7 +249,7 @@ namespace RENNOTIA.DalSqlite.Common
 							{
 								where.Value = string.Format("%{0}%", where.Value);
 							}
-							sql.Append(str + where.ColumnName + " like " + MyTools.ToSqlString(where.Value) + " ");
+							sql.Append(columnPrefix + where.ColumnName + " like " + MyTools.ToSqlString(where.Value) + " ");
 						}
 					}
 					break;
@@ -260,22 +260,22 @@ namespace RENNOTIA.DalSqlite.Common
 					{
 						if (where.Value.GetType().IsArray)
 						{
-							object[] array5 = (object[])where.Value;
-							if (array5 != null)
+							object[] notLikeValues = (object[])where.Value;
+							if (notLikeValues != null)
 							{
-								bool flag2 = true;
-								object[] array6 = array5;
-								for (int j = 0; j < array6.Length; j++)
+								bool isFirst = true;
+								object[] notLikeItems = notLikeValues;
+								for (int j = 0; j < notLikeItems.Length; j++)
 								{
-									object item = array6[j];
-									if (flag2)
+									object item = notLikeItems[j];
+									if (isFirst)
 									{
-										sql.Append(str + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
-										flag2 = false;
+										sql.Append(columnPrefix + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
+										isFirst = false;
 									}
 									else
 									{
-										sql.Append(" AND " + str + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
+										sql.Append(" AND " + columnPrefix + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
 									}
 								}
 							}
@@ -286,13 +286,13 @@ namespace RENNOTIA.DalSqlite.Common
 							{
 								where.Value = string.Format("%{0}%", where.Value);
 							}
-							sql.Append(str + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(where.Value) + " ");
+							sql.Append(columnPrefix + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(where.Value) + " ");
 						}
 					}
 					break;
 				// The value's bits XORed with the column's (SQLite has no ^): true where they differ.
 				case RENNOTIA.Model.SearchSign.BitXor:
-					sql.Append("((" + str + where.ColumnName + " | @" + where.ColumnName + tag + ") - (" + str + where.ColumnName + " & @" + where.ColumnName + tag + ")) != 0 ");
+					sql.Append("((" + columnPrefix + where.ColumnName + " | @" + where.ColumnName + tag + ") - (" + columnPrefix + where.ColumnName + " & @" + where.ColumnName + tag + ")) != 0 ");
 					parameters.Add(new SQLiteParameter
 					{
 						ParameterName = where.ColumnName + tag,
@@ -300,7 +300,7 @@ namespace RENNOTIA.DalSqlite.Common
 					});
 					break;
 				case RENNOTIA.Model.SearchSign.MoreThan:
-					sql.Append(str + where.ColumnName + " > @" + where.ColumnName + tag + " ");
+					sql.Append(columnPrefix + where.ColumnName + " > @" + where.ColumnName + tag + " ");
 					parameters.Add(new SQLiteParameter
 					{
 						ParameterName = where.ColumnName + tag,
@@ -308,7 +308,7 @@ namespace RENNOTIA.DalSqlite.Common
 					});
 					break;
 				case RENNOTIA.Model.SearchSign.NotMoreThan:
-					sql.Append(str + where.ColumnName + " < @" + where.ColumnName + tag + " ");
+					sql.Append(columnPrefix + where.ColumnName + " < @" + where.ColumnName + tag + " ");
 					parameters.Add(new SQLiteParameter
 					{
 						ParameterName = where.ColumnName + tag,
@@ -316,7 +316,7 @@ namespace RENNOTIA.DalSqlite.Common
 					});
 					break;
 				case RENNOTIA.Model.SearchSign.MoreThanOrEqual:
-					sql.Append(str + where.ColumnName + " >= @" + where.ColumnName + tag + " ");
+					sql.Append(columnPrefix + where.ColumnName + " >= @" + where.ColumnName + tag + " ");
 					parameters.Add(new SQLiteParameter
 					{
 						ParameterName = where.ColumnName + tag,
@@ -324,7 +324,7 @@ namespace RENNOTIA.DalSqlite.Common
 					});
 					break;
 				case RENNOTIA.Model.SearchSign.NotMoreThanOrEqual:
-					sql.Append(str + where.ColumnName + " <= @" + where.ColumnName + tag + " ");
+					sql.Append(columnPrefix + where.ColumnName + " <= @" + where.ColumnName + tag + " ");
 					parameters.Add(new SQLiteParameter
 					{
 						ParameterName = where.ColumnName + tag,
@@ -333,19 +333,19 @@ namespace RENNOTIA.DalSqlite.Common
 					break;
 				case RENNOTIA.Model.SearchSign.Between:
 				{
-					object[] array7 = (object[])where.Value;
-					if (array7 != null && array7.Length == 2)
+					object[] bounds = (object[])where.Value;
+					if (bounds != null && bounds.Length == 2)
 					{
-						sql.Append(str + where.ColumnName + " BETWEEN @" + where.ColumnName + tag + "1 AND @" + where.ColumnName + tag + "2 ");
+						sql.Append(columnPrefix + where.ColumnName + " BETWEEN @" + where.ColumnName + tag + "1 AND @" + where.ColumnName + tag + "2 ");
 						parameters.Add(new SQLiteParameter
 						{
 							ParameterName = where.ColumnName + tag + "1",
-							Value = array7[0]
+							Value = bounds[0]
 						});
 						parameters.Add(new SQLiteParameter
 						{
 							ParameterName = where.ColumnName + tag + "2",
-							Value = array7[1]
+							Value = bounds[1]
 						});
 					}
 					break;
@@ -356,20 +356,20 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.BelongTo:
 				case RENNOTIA.Model.SearchSign.In:
 				{
-					object[] array8 = (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
-					if (array8 != null)
+					object[] inValues = (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
+					if (inValues != null)
 					{
-						StringBuilder stringBuilder = new StringBuilder();
-						for (int k = 0; k < array8.Length; k++)
+						StringBuilder inList = new StringBuilder();
+						for (int k = 0; k < inValues.Length; k++)
 						{
-							stringBuilder.Append(MyTools.ToSqlString(array8[k])).Append(",");
+							inList.Append(MyTools.ToSqlString(inValues[k])).Append(",");
 						}
-						if (stringBuilder.ToString().EndsWith(","))
+						if (inList.ToString().EndsWith(","))
 						{
-							stringBuilder.Remove(stringBuilder.Length - 1, 1);
+							inList.Remove(inList.Length - 1, 1);
 						}
-						stringBuilder.Append(" ");
-						sql.Append(str).Append(where.ColumnName).Append(" IN (").Append(stringBuilder.ToString()).Append(") ");
+						inList.Append(" ");
+						sql.Append(columnPrefix).Append(where.ColumnName).Append(" IN (").Append(inList.ToString()).Append(") ");
 					}
 					break;
 				}
@@ -378,20 +378,20 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.NotLargeEqual:
 				case RENNOTIA.Model.SearchSign.NotIn:
 				{
-					object[] array9 = (where.Value == null) ? null : (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
-					if (array9 != null)
+					object[] notInValues = (where.Value == null) ? null : (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
+					if (notInValues != null)
 					{
-						StringBuilder stringBuilder2 = new StringBuilder();
-						for (int l = 0; l < array9.Length; l++)
+						StringBuilder notInList = new StringBuilder();
+						for (int l = 0; l < notInValues.Length; l++)
 						{
-							stringBuilder2.Append(MyTools.ToSqlString(array9[l]) + ",");
+							notInList.Append(MyTools.ToSqlString(notInValues[l]) + ",");
 						}
-						if (stringBuilder2.ToString().EndsWith(","))
+						if (notInList.ToString().EndsWith(","))
 						{
-							stringBuilder2.Remove(stringBuilder2.Length - 1, 1);
+							notInList.Remove(notInList.Length - 1, 1);
 						}
-						stringBuilder2.Append(" ");
-						sql.Append(str + where.ColumnName + " NOT IN (" + stringBuilder2.ToString() + ") ");
+						notInList.Append(" ");
+						sql.Append(columnPrefix + where.ColumnName + " NOT IN (" + notInList.ToString() + ") ");
 					}
 					break;
 				}
@@ -411,7 +411,7 @@ namespace RENNOTIA.DalSqlite.Common
 
 		public static string GetWheres(List<RENNOTIA.Model.SqlWhere> wheres)
 		{
-			bool flag = true;
+			bool isFirst = true;
 			string result;
 			if (wheres == null)
 			{
@@ -419,25 +419,25 @@ namespace RENNOTIA.DalSqlite.Common
 			}
 			else
 			{
-				string text = string.Empty;
+				string wheresText = string.Empty;
 				foreach (RENNOTIA.Model.SqlWhere current in wheres)
 				{
-					if (flag)
+					if (isFirst)
 					{
-						flag = false;
-						text += MyTools.GetWhere(current);
+						isFirst = false;
+						wheresText += MyTools.GetWhere(current);
 					}
 					else
 					{
-						string str = current.Connection == RENNOTIA.Model.ConnectionSign.And ? " AND " : " OR ";
+						string connector = current.Connection == RENNOTIA.Model.ConnectionSign.And ? " AND " : " OR ";
 						string where = MyTools.GetWhere(current);
 						if (!string.IsNullOrEmpty(where))
 						{
-							text = text + str + where.Substring(" Where ".Length);
+							wheresText = wheresText + connector + where.Substring(" Where ".Length);
 						}
 					}
 				}
-				result = text;
+				result = wheresText;
 			}
 			return result;
 		}
@@ -452,7 +452,7 @@ namespace RENNOTIA.DalSqlite.Common
 			else
 			{
 				StringBuilder stringBuilder = new StringBuilder();
-				string str = string.IsNullOrEmpty(where.TableName) ? string.Empty : ("[" + where.TableName + "].");
+				string columnPrefix = string.IsNullOrEmpty(where.TableName) ? string.Empty : ("[" + where.TableName + "].");
 				switch (where.Search)
 				{
 				case RENNOTIA.Model.SearchSign.EQUAL:
@@ -463,26 +463,26 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.Equal:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
-						object[] array = (object[])where.Value;
-						if (array == null || array.Length == 0)
+						object[] equalValues = (object[])where.Value;
+						if (equalValues == null || equalValues.Length == 0)
 						{
-							stringBuilder.Append(str + where.ColumnName + " is NULL ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + " is NULL ");
 						}
 						else
 						{
-							stringBuilder.Append(str + where.ColumnName + " = " + MyTools.ToSqlLiteral(array[0]) + " ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + " = " + MyTools.ToSqlLiteral(equalValues[0]) + " ");
 						}
 					}
 					else
 					{
-						string text = MyTools.ToSqlString(where.Value);
-						if (text == "NULL")
+						string sqlValue = MyTools.ToSqlString(where.Value);
+						if (sqlValue == "NULL")
 						{
-							stringBuilder.Append(str + where.ColumnName + " is NULL ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + " is NULL ");
 						}
 						else
 						{
-							stringBuilder.Append(str + where.ColumnName + " = " + text + " ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + " = " + sqlValue + " ");
 						}
 					}
 					break;
@@ -498,26 +498,26 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.NotEqual:
 					if (where.Value != null && where.Value.GetType().IsArray)
 					{
-						object[] array2 = (object[])where.Value;
-						if (array2 == null || array2.Length == 0)
+						object[] unequalValues = (object[])where.Value;
+						if (unequalValues == null || unequalValues.Length == 0)
 						{
-							stringBuilder.Append(str + where.ColumnName + " is not NULL ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + " is not NULL ");
 						}
 						else
 						{
-							stringBuilder.Append(str + where.ColumnName + "!= " + MyTools.ToSqlLiteral(array2[0]) + " ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + "!= " + MyTools.ToSqlLiteral(unequalValues[0]) + " ");
 						}
 					}
 					else
 					{
-						string text2 = MyTools.ToSqlString(where.Value);
-						if (text2 == "NULL")
+						string sqlValue = MyTools.ToSqlString(where.Value);
+						if (sqlValue == "NULL")
 						{
-							stringBuilder.Append(str + where.ColumnName + " is not NULL ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + " is not NULL ");
 						}
 						else
 						{
-							stringBuilder.Append(str + where.ColumnName + " != " + text2 + " ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + " != " + sqlValue + " ");
 						}
 					}
 					break;
@@ -529,23 +529,23 @@ namespace RENNOTIA.DalSqlite.Common
 					{
 						if (where.Value.GetType().IsArray)
 						{
-							object[] array3 = (object[])where.Value;
-							if (array3 != null)
+							object[] likeValues = (object[])where.Value;
+							if (likeValues != null)
 							{
-								bool flag = true;
+								bool isFirst = true;
 								stringBuilder.Append("(");
-								object[] array4 = array3;
-								for (int i = 0; i < array4.Length; i++)
+								object[] likeItems = likeValues;
+								for (int i = 0; i < likeItems.Length; i++)
 								{
-									object item = array4[i];
-									if (flag)
+									object item = likeItems[i];
+									if (isFirst)
 									{
-										stringBuilder.Append(str + where.ColumnName + " like " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
-										flag = false;
+										stringBuilder.Append(columnPrefix + where.ColumnName + " like " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
+										isFirst = false;
 									}
 									else
 									{
-										stringBuilder.Append(" OR " + str + where.ColumnName + " like " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
+										stringBuilder.Append(" OR " + columnPrefix + where.ColumnName + " like " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
 									}
 								}
 								stringBuilder.Append(")");
@@ -557,7 +557,7 @@ namespace RENNOTIA.DalSqlite.Common
 							{
 								where.Value = string.Format("%{0}%", where.Value);
 							}
-							stringBuilder.Append(str + where.ColumnName + " like " + MyTools.ToSqlString(where.Value) + " ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + " like " + MyTools.ToSqlString(where.Value) + " ");
 						}
 					}
 					break;
@@ -568,22 +568,22 @@ namespace RENNOTIA.DalSqlite.Common
 					{
 						if (where.Value.GetType().IsArray)
 						{
-							object[] array4 = (object[])where.Value;
-							if (array4 != null)
+							object[] notLikeValues = (object[])where.Value;
+							if (notLikeValues != null)
 							{
-								bool flag2 = true;
-								object[] array5 = array4;
-								for (int j = 0; j < array5.Length; j++)
+								bool isFirst = true;
+								object[] notLikeItems = notLikeValues;
+								for (int j = 0; j < notLikeItems.Length; j++)
 								{
-									object item = array5[j];
-									if (flag2)
+									object item = notLikeItems[j];
+									if (isFirst)
 									{
-										stringBuilder.Append(str + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
-										flag2 = false;
+										stringBuilder.Append(columnPrefix + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
+										isFirst = false;
 									}
 									else
 									{
-										stringBuilder.Append(" AND " + str + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
+										stringBuilder.Append(" AND " + columnPrefix + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(string.Format("%{0}%", item)) + " ");
 									}
 								}
 							}
@@ -594,28 +594,28 @@ namespace RENNOTIA.DalSqlite.Common
 							{
 								where.Value = string.Format("%{0}%", where.Value);
 							}
-							stringBuilder.Append(str + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(where.Value) + " ");
+							stringBuilder.Append(columnPrefix + where.ColumnName + " NOT LIKE " + MyTools.ToSqlString(where.Value) + " ");
 						}
 					}
 					break;
 				case RENNOTIA.Model.SearchSign.MoreThan:
-					stringBuilder.Append(str + where.ColumnName + " > " + MyTools.ToSqlLiteral(where.Value) + " ");
+					stringBuilder.Append(columnPrefix + where.ColumnName + " > " + MyTools.ToSqlLiteral(where.Value) + " ");
 					break;
 				case RENNOTIA.Model.SearchSign.NotMoreThan:
-					stringBuilder.Append(str + where.ColumnName + " < " + MyTools.ToSqlLiteral(where.Value) + " ");
+					stringBuilder.Append(columnPrefix + where.ColumnName + " < " + MyTools.ToSqlLiteral(where.Value) + " ");
 					break;
 				case RENNOTIA.Model.SearchSign.MoreThanOrEqual:
-					stringBuilder.Append(str + where.ColumnName + " >= " + MyTools.ToSqlLiteral(where.Value) + " ");
+					stringBuilder.Append(columnPrefix + where.ColumnName + " >= " + MyTools.ToSqlLiteral(where.Value) + " ");
 					break;
 				case RENNOTIA.Model.SearchSign.NotMoreThanOrEqual:
-					stringBuilder.Append(str + where.ColumnName + " <= " + MyTools.ToSqlLiteral(where.Value) + " ");
+					stringBuilder.Append(columnPrefix + where.ColumnName + " <= " + MyTools.ToSqlLiteral(where.Value) + " ");
 					break;
 				case RENNOTIA.Model.SearchSign.Between:
 				{
-					object[] array6 = (object[])where.Value;
-					if (array6 != null && array6.Length == 2)
+					object[] bounds = (object[])where.Value;
+					if (bounds != null && bounds.Length == 2)
 					{
-						stringBuilder.Append(str + where.ColumnName + " BETWEEN  " + MyTools.ToSqlLiteral(array6[0]) + "  AND  " + MyTools.ToSqlLiteral(array6[1]));
+						stringBuilder.Append(columnPrefix + where.ColumnName + " BETWEEN  " + MyTools.ToSqlLiteral(bounds[0]) + "  AND  " + MyTools.ToSqlLiteral(bounds[1]));
 					}
 					break;
 				}
@@ -625,20 +625,20 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.BelongTo:
 				case RENNOTIA.Model.SearchSign.In:
 				{
-					object[] array7 = (where.Value == null) ? null : (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
-					if (array7 != null)
+					object[] inValues = (where.Value == null) ? null : (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
+					if (inValues != null)
 					{
-						StringBuilder stringBuilder2 = new StringBuilder();
-						for (int k = 0; k < array7.Length; k++)
+						StringBuilder inList = new StringBuilder();
+						for (int k = 0; k < inValues.Length; k++)
 						{
-							stringBuilder2.Append(MyTools.ToSqlString(array7[k]) + ",");
+							inList.Append(MyTools.ToSqlString(inValues[k]) + ",");
 						}
-						if (stringBuilder2.ToString().EndsWith(","))
+						if (inList.ToString().EndsWith(","))
 						{
-							stringBuilder2.Remove(stringBuilder2.Length - 1, 1);
+							inList.Remove(inList.Length - 1, 1);
 						}
-						stringBuilder2.Append(" ");
-						stringBuilder.Append(str + where.ColumnName + " IN (" + stringBuilder2.ToString() + ") ");
+						inList.Append(" ");
+						stringBuilder.Append(columnPrefix + where.ColumnName + " IN (" + inList.ToString() + ") ");
 					}
 					break;
 				}
@@ -647,20 +647,20 @@ namespace RENNOTIA.DalSqlite.Common
 				case RENNOTIA.Model.SearchSign.NotLargeEqual:
 				case RENNOTIA.Model.SearchSign.NotIn:
 				{
-					object[] array8 = (where.Value == null) ? null : (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
-					if (array8 != null)
+					object[] notInValues = (where.Value == null) ? null : (object[])ArrayList.Adapter((Array)where.Value).ToArray(typeof(object));
+					if (notInValues != null)
 					{
-						StringBuilder stringBuilder3 = new StringBuilder();
-						for (int l = 0; l < array8.Length; l++)
+						StringBuilder notInList = new StringBuilder();
+						for (int l = 0; l < notInValues.Length; l++)
 						{
-							stringBuilder3.Append(MyTools.ToSqlString(array8[l]) + ",");
+							notInList.Append(MyTools.ToSqlString(notInValues[l]) + ",");
 						}
-						if (stringBuilder3.ToString().EndsWith(","))
+						if (notInList.ToString().EndsWith(","))
 						{
-							stringBuilder3.Remove(stringBuilder3.Length - 1, 1);
+							notInList.Remove(notInList.Length - 1, 1);
 						}
-						stringBuilder3.Append(" ");
-						stringBuilder.Append(str + where.ColumnName + " NOT IN (" + stringBuilder3.ToString() + ") ");
+						notInList.Append(" ");
+						stringBuilder.Append(columnPrefix + where.ColumnName + " NOT IN (" + notInList.ToString() + ") ");
 					}
 					break;
 				}
@@ -681,12 +681,12 @@ namespace RENNOTIA.DalSqlite.Common
 					{
 						sql.Append(where[i].Connection + " ");
 					}
-					string text = tablename;
+					string conditionTable = tablename;
 					if (!string.IsNullOrEmpty(where[i].TableName))
 					{
-						text = where[i].TableName;
+						conditionTable = where[i].TableName;
 					}
-					MyTools.getWhere(tag + "_" + i, text, where[i], ref sql, ref parameters);
+					MyTools.getWhere(tag + "_" + i, conditionTable, where[i], ref sql, ref parameters);
 					if (!where[i].CaseSensitive)
 					{
 						sql.Append(" COLLATE NOCASE ");
@@ -698,15 +698,15 @@ namespace RENNOTIA.DalSqlite.Common
 		public static string GetSelect(RENNOTIA.Model.SqlSelect select, ref List<SQLiteParameter> ps)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			StringBuilder stringBuilder2 = new StringBuilder();
+			StringBuilder childSelectSql = new StringBuilder();
 			stringBuilder.Append("SELECT ");
 			if (select.Columns != null && select.Columns.Length != 0)
 			{
 				string[] columns = select.Columns;
 				for (int i = 0; i < columns.Length; i++)
 				{
-					string str = columns[i];
-					stringBuilder.Append(str + ",");
+					string column = columns[i];
+					stringBuilder.Append(column + ",");
 				}
 				if (stringBuilder.ToString().EndsWith(","))
 				{
@@ -720,22 +720,22 @@ namespace RENNOTIA.DalSqlite.Common
 			stringBuilder.Append(" FROM " + select.TabName + " ");
 			if (select.Where != null)
 			{
-				List<RENNOTIA.Model.SqlWhere> list = new List<RENNOTIA.Model.SqlWhere>();
-				list.Add(select.Where);
+				List<RENNOTIA.Model.SqlWhere> wheres = new List<RENNOTIA.Model.SqlWhere>();
+				wheres.Add(select.Where);
 				if (select.Where.Wheres != null)
 				{
-					list.AddRange(select.Where.Wheres);
+					wheres.AddRange(select.Where.Wheres);
 				}
-				MyTools.GetWhere(list, ref stringBuilder, ref ps);
+				MyTools.GetWhere(wheres, ref stringBuilder, ref ps);
 			}
 			if (select.ChildSelect != null)
 			{
-				string str2 = (select.Search != RENNOTIA.Model.SearchSign.In) ? " NOT IN" : " IN";
-				stringBuilder2.Append(((select.Where != null) ? "  and " : "  where ") + string.Join(",", select.ChildSelect.Columns) + str2 + " (");
-				stringBuilder2.Append(MyTools.GetSelect(select.ChildSelect, ref ps));
-				stringBuilder2.Append(")");
+				string inOperator = (select.Search != RENNOTIA.Model.SearchSign.In) ? " NOT IN" : " IN";
+				childSelectSql.Append(((select.Where != null) ? "  and " : "  where ") + string.Join(",", select.ChildSelect.Columns) + inOperator + " (");
+				childSelectSql.Append(MyTools.GetSelect(select.ChildSelect, ref ps));
+				childSelectSql.Append(")");
 			}
-			return stringBuilder.ToString() + stringBuilder2.ToString();
+			return stringBuilder.ToString() + childSelectSql.ToString();
 		}
 
 		public static string LimitToString(RENNOTIA.Model.SqlLimit limit)
