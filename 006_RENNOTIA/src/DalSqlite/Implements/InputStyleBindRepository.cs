@@ -32,7 +32,7 @@ namespace RENNOTIA.DalSqlite.Implements
         /// <returns></returns>
         public new long InsertList(DBKey dbKey, IEnumerable<InputStyleBind> list, bool ifCountStatus = true)
         {
-            int num;
+            int count;
             var db = DBKeyHelper.GetDbContext(dbKey);
             try
             {
@@ -42,7 +42,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     // Only blank Binduuid values are generated; existing ones are kept as given.
                     item.Binduuid = string.IsNullOrEmpty(item.Binduuid) ? UUIDGenerator.NewUUID(dbKey, UUIDGeneratorType.InputStyleBind) : item.Binduuid;
                 }
-                num = db.From<InputStyleBind>().InsertList(list, true);
+                count = db.From<InputStyleBind>().InsertList(list, true);
                 //data层维护tagcount
                 if (ifCountStatus)
                 {
@@ -63,7 +63,7 @@ namespace RENNOTIA.DalSqlite.Implements
             {
                 db.Close();
             }
-            return num;
+            return count;
         }
 
         /// <summary>
@@ -78,13 +78,13 @@ namespace RENNOTIA.DalSqlite.Implements
                 // Affected groups are collected before the delete removes the rows that reference
                 // them.
                 var groupuuids = db.From<InputStyleBind>().Where(predicate, predicate != null).Distinct(true).Select(m => m.Groupuuid, true);
-                var num = db.From<InputStyleBind>().Where(predicate, predicate != null).Delete(true);
+                var count = db.From<InputStyleBind>().Where(predicate, predicate != null).Delete(true);
                 // With a null predicate every link is deleted and no counts are updated.
                 if (predicate != null && groupuuids != null && groupuuids.Any())
                 {
                     UpdateTagCountV2(db, groupuuids);
                 }
-                return num;
+                return count;
             }
             catch (Exception e)
             {
@@ -176,7 +176,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 dbContext.BeginTransaction();
                 // Only UUID, PlanCount and GroupCount are written back; other style columns are
                 // left untouched.
-                var num = dbContext.From<InputStyle>().Update(inputStyles, m => new { m.UUID, m.PlanCount, m.GroupCount }, true);
+                dbContext.From<InputStyle>().Update(inputStyles, m => new { m.UUID, m.PlanCount, m.GroupCount }, true);
                 dbContext.Commit();
             }
             catch (Exception e)

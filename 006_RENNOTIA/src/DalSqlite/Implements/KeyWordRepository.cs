@@ -173,12 +173,12 @@ namespace RENNOTIA.DalSqlite.Implements
         /// <returns></returns>
         public new int UpdateList(DBKey dbKey, IEnumerable<KeyWord> keyWords, System.Linq.Expressions.Expression<Func<KeyWord, object>> updateColumns, bool ifCountStatus = true)
         {
-            int num;
+            int count;
             var dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
                 dbContext.BeginTransaction();
-                num = dbContext.From<KeyWord>().Update(keyWords, updateColumns, true);
+                count = dbContext.From<KeyWord>().Update(keyWords, updateColumns, true);
                 dbContext.Commit();
             }
             catch (Exception e)
@@ -202,7 +202,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     base.UpdateTagCount(dbKey, grpuuids: groupids);
                 }
             }
-            return num;
+            return count;
         }
 
     }

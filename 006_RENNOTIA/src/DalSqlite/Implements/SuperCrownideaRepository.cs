@@ -77,7 +77,7 @@ namespace RENNOTIA.DalSqlite.Implements
         /// </summary>
         public long InsertList(DBKey dbKey, IEnumerable<SuperCrownidea> models, bool ifCountStatus = true)
         {
-            int num;
+            int count;
             var db = dbKey.GetDbContext();
             try
             {
@@ -118,7 +118,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     model.Tag = model.Tag == OnlineType.NoChange || model.Tag == OnlineType.FaildNoChange ?
                         OnlineType.NoChange : OnlineType.WaitAudit;
                 }
-                num = db.From<SuperCrownidea>().InsertList(models, true);
+                count = db.From<SuperCrownidea>().InsertList(models, true);
                 //提交事务
                 db.Commit();
             }
@@ -140,7 +140,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 DOther.UpdateLocalStateCount(dbKey, groupuuids);
                 DOther.UpdateTagCount(dbKey, groupuuids);
             }
-            return num;
+            return count;
         }
 
         public int Delete(DBKey dbKey, Expression<Func<SuperCrownidea, bool?>> predicate = null)
@@ -152,7 +152,7 @@ namespace RENNOTIA.DalSqlite.Implements
             {
                 groupuuids = this.GetDistinctGroupUuids<SuperCrownidea>(dbKey, predicate);
             }
-            int num;
+            int count;
             var db = dbKey.GetDbContext();
             try
             {
@@ -165,7 +165,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 db.From<SuperCrownideaPic>().Where(a => Operator.In(a.Extraideauuid, subqueryone), true).Delete();
                 // With a null predicate the filter is not applied, so the call deletes every
                 // creative, and recounting is then skipped.
-                num = db.From<SuperCrownidea>().Where(predicate, predicate != null).Delete();
+                count = db.From<SuperCrownidea>().Where(predicate, predicate != null).Delete();
                 //提交事务
                 db.Commit();
             }
@@ -184,14 +184,14 @@ namespace RENNOTIA.DalSqlite.Implements
                 UpdateLocalStateCount(dbKey, groupuuids);
                 UpdateTagCount(dbKey, groupuuids);
             }
-            return num;
+            return count;
         }
 
         public int UpdateList(DBKey dbKey, IEnumerable<SuperCrownidea> entities,
             Expression<Func<SuperCrownidea, object>> updateColumns = null,
             bool ifCountStatus = true)
         {
-            int num = 0;
+            int count = 0;
             var db = dbKey.GetDbContext();
             try
             {
@@ -205,17 +205,17 @@ namespace RENNOTIA.DalSqlite.Implements
                     // present are rewritten.
                     if (ListSubchain != null && ListSubchain.Any())
                     {
-                        var num1 = db.From<SuperCrownideaSubchain>().Update(ListSubchain, true);
+                        db.From<SuperCrownideaSubchain>().Update(ListSubchain, true);
                     }
                     //图片一
                     var ListPic = model.PicList;
                     if (ListPic != null && ListPic.Any())
                     {
-                        var num1 = db.From<SuperCrownideaPic>().Update(ListPic, true);
+                        db.From<SuperCrownideaPic>().Update(ListPic, true);
                     }
 
                 }
-                num = db.From<SuperCrownidea>().Update(entities, updateColumns, true);
+                count = db.From<SuperCrownidea>().Update(entities, updateColumns, true);
                 //提交事务
                 db.Commit();
             }
@@ -237,7 +237,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 UpdateLocalStateCount(dbKey, groupuuids);
                 UpdateTagCount(dbKey, groupuuids);
             }
-            return num;
+            return count;
         }
         #endregion
     }

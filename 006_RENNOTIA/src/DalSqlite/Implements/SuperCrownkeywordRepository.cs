@@ -35,7 +35,7 @@ namespace RENNOTIA.DalSqlite.Implements
         /// </summary>
         public long InsertList(DBKey dbKey, IEnumerable<SuperCrownkeyword> models, bool ifCountStatus = true)
         {
-            int num;
+            int count;
             var db = dbKey.GetDbContext();
             try
             {
@@ -48,7 +48,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     model.Tag = model.Tag == OnlineType.NoChange || model.Tag == OnlineType.FaildNoChange ?
                         OnlineType.NoChange : OnlineType.WaitAudit;
                 }
-                num = db.From<SuperCrownkeyword>().InsertList(models, true);
+                count = db.From<SuperCrownkeyword>().InsertList(models, true);
                 //提交事务
                 db.Commit();
             }
@@ -70,7 +70,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 UpdateLocalStateCount(dbKey, groupuuids);
                 UpdateTagCount(dbKey, groupuuids);
             }
-            return num;
+            return count;
         }
 
         public int Delete(DBKey dbKey, Expression<Func<SuperCrownkeyword, bool?>> predicate = null)
@@ -88,12 +88,12 @@ namespace RENNOTIA.DalSqlite.Implements
             {
                 groupuuids = this.GetDistinctGroupUuids(dbKey, predicate);
             }
-            int num;
+            int count;
             var db = dbKey.GetDbContext();
             try
             {
                 // A null predicate deletes all keywords and skips the group recount.
-                num = db.From<SuperCrownkeyword>().Where(predicate, predicate != null).Delete();
+                count = db.From<SuperCrownkeyword>().Where(predicate, predicate != null).Delete();
             }
             catch (Exception ex)
             {
@@ -111,14 +111,14 @@ namespace RENNOTIA.DalSqlite.Implements
                 UpdateLocalStateCount(dbKey, groupuuids);
                 UpdateTagCount(dbKey, groupuuids);
             }
-            return num;
+            return count;
         }
 
         public int UpdateList(DBKey dbKey, IEnumerable<SuperCrownkeyword> entities,
             Expression<Func<SuperCrownkeyword, object>> updateColumns = null,
             bool ifCountStatus = true)
         {
-            int num;
+            int count;
             var db = dbKey.GetDbContext();
             try
             {
@@ -126,7 +126,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 db.BeginTransaction();
                 // Only the columns in updateColumns are written when it is given; otherwise the
                 // whole entity is updated.
-                num = db.From<SuperCrownkeyword>().Update(entities, updateColumns, true);
+                count = db.From<SuperCrownkeyword>().Update(entities, updateColumns, true);
                 //提交事务
                 db.Commit();
             }
@@ -146,7 +146,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 UpdateLocalStateCount(dbKey, groupuuids);
                 UpdateTagCount(dbKey, groupuuids);
             }
-            return num;
+            return count;
         }
         #endregion
     }
