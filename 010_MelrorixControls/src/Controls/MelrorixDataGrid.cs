@@ -735,8 +735,8 @@ namespace Melrorix.Controls.Controls
             {
                 if (SelectIndexDic != null)
                 {
-                    int num = 0;
-                    if (!SelectIndexDic.TryGetValue(uuid, out num))
+                    int storedPost = 0;
+                    if (!SelectIndexDic.TryGetValue(uuid, out storedPost))
                     {
                         // Adding an id that is already present keeps its first stored position.
                         SelectIndexDic.TryAdd(uuid, post);
@@ -761,10 +761,10 @@ namespace Melrorix.Controls.Controls
             {
                 if (SelectIndexDic != null)
                 {
-                    int num = 0;
-                    if (SelectIndexDic.TryGetValue(uuid, out num))
+                    int storedPost = 0;
+                    if (SelectIndexDic.TryGetValue(uuid, out storedPost))
                     {
-                        SelectIndexDic.TryRemove(uuid, out num);
+                        SelectIndexDic.TryRemove(uuid, out storedPost);
                     }
                 }
             }
@@ -776,8 +776,8 @@ namespace Melrorix.Controls.Controls
             {
                 if (SelectIndexDic != null)
                 {
-                    int num = 0;
-                    if (SelectIndexDic.TryGetValue(uuid, out num))
+                    int storedPost = 0;
+                    if (SelectIndexDic.TryGetValue(uuid, out storedPost))
                     {
                         return true;
                     }
@@ -1026,7 +1026,7 @@ namespace Melrorix.Controls.Controls
                     // row, to set its selected flag from the id dictionary.
                     for (int i = 0; i < Items.Count; i++)
                     {
-                        object obj = Items[i];
+                        object rowItem = Items[i];
                         List<long> list = GridGetIndexByPost(i + loadDataBeginIndex, i + loadDataBeginIndex);
                         long uuid = (list == null || list.Count <= 0) ? 0 : list[0];
 
@@ -1034,14 +1034,14 @@ namespace Melrorix.Controls.Controls
                         {
                             if (GridSetSelectValue != null)
                             {
-                                GridSetSelectValue(obj, true);
+                                GridSetSelectValue(rowItem, true);
                             }
                         }
                         else
                         {
                             if (GridSetSelectValue != null)
                             {
-                                GridSetSelectValue(obj, false);
+                                GridSetSelectValue(rowItem, false);
                             }
                         }
                     }
@@ -1292,14 +1292,14 @@ namespace Melrorix.Controls.Controls
         {
             try
             {
-                int num = 0;
+                int beginIndex = 0;
                 if (scrollBar != null)
-                    num = Convert.ToInt32(Math.Floor(scrollBarValue));
+                    beginIndex = Convert.ToInt32(Math.Floor(scrollBarValue));
                 // The offset is capped at topUnvisualRowCount so the last page is always full
                 // rather than showing blank rows past the end.
-                if (num > topUnvisualRowCount)
+                if (beginIndex > topUnvisualRowCount)
                     return topUnvisualRowCount;
-                return num;
+                return beginIndex;
             }
             catch (Exception ex)
             {
@@ -1409,12 +1409,12 @@ namespace Melrorix.Controls.Controls
                     else
                     {
                         resupost = 0;
-                        double num = point.Y - ColumnHeaderHeight;
+                        double yBelowHeader = point.Y - ColumnHeaderHeight;
                         // Rows are RowHeight tall starting under the header, so with RowHeight 32
                         // a pointer 40 units below the header gives i = 2 and returns row 1.
                         for (int i = 0; i <= GetVisualRowCount(); i++)
                         {
-                            if (num <= RowHeight * i)
+                            if (yBelowHeader <= RowHeight * i)
                             {
                                 resupost = i - 1;
                                 return;
