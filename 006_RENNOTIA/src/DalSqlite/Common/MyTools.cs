@@ -67,9 +67,9 @@ namespace RENNOTIA.DalSqlite.Common
 			{
 				StringBuilder stringBuilder = new StringBuilder();
 				stringBuilder.Append(" ORDER BY ");
-				foreach (RENNOTIA.Model.SqlSort current in sorts)
+				foreach (RENNOTIA.Model.SqlSort sort in sorts)
 				{
-					stringBuilder.Append(MyTools.SortToString(tablename, current) + ",");
+					stringBuilder.Append(MyTools.SortToString(tablename, sort) + ",");
 				}
 				if (stringBuilder.ToString().EndsWith(","))
 				{
@@ -420,17 +420,17 @@ namespace RENNOTIA.DalSqlite.Common
 			else
 			{
 				string wheresText = string.Empty;
-				foreach (RENNOTIA.Model.SqlWhere current in wheres)
+				foreach (RENNOTIA.Model.SqlWhere condition in wheres)
 				{
 					if (isFirst)
 					{
 						isFirst = false;
-						wheresText += MyTools.GetWhere(current);
+						wheresText += MyTools.GetWhere(condition);
 					}
 					else
 					{
-						string connector = current.Connection == RENNOTIA.Model.ConnectionSign.And ? " AND " : " OR ";
-						string where = MyTools.GetWhere(current);
+						string connector = condition.Connection == RENNOTIA.Model.ConnectionSign.And ? " AND " : " OR ";
+						string where = MyTools.GetWhere(condition);
 						if (!string.IsNullOrEmpty(where))
 						{
 							wheresText = wheresText + connector + where.Substring(" Where ".Length);
