@@ -441,7 +441,7 @@ namespace RENNOTIA.DalSqlite
         {
             StringBuilder queryString = new StringBuilder();
             List<MCrownList> list = new List<MCrownList>();
-            Dictionary<string, MCrownList> dictionary = new Dictionary<string, MCrownList>();
+            Dictionary<string, MCrownList> modelDic = new Dictionary<string, MCrownList>();
             List<string> uuids = new List<string>();
             Dictionary<string, List<MCrownListSubchain>> subchainDic = new Dictionary<string, List<MCrownListSubchain>>();
 
@@ -480,7 +480,7 @@ namespace RENNOTIA.DalSqlite
                         // Extraideauuid keys the dictionary and must be unique. A duplicate makes
                         // Add throw, and the catch below logs the error. The result list is then
                         // left empty, because it is only filled in the final loop.
-                        dictionary.Add(model.Extraideauuid, model);
+                        modelDic.Add(model.Extraideauuid, model);
                         uuids.Add(model.Extraideauuid);
                     }
                 }
@@ -541,17 +541,17 @@ namespace RENNOTIA.DalSqlite
                 {
                     if (subchainDic.ContainsKey(item))
                     {
-                        dictionary[item].SubchainList = subchainDic[item];
+                        modelDic[item].SubchainList = subchainDic[item];
                         // SetRowCol is called only when the crown has subchains.
-                        dictionary[item].SetRowCol();//装配subchain起止行列
+                        modelDic[item].SetRowCol();//装配subchain起止行列
                     }
 
                     if (groupCountDic.ContainsKey(item))
                     {
-                        dictionary[item].GroupCount = groupCountDic[item];
+                        modelDic[item].GroupCount = groupCountDic[item];
                     }
 
-                    list.Add(dictionary[item]);
+                    list.Add(modelDic[item]);
                 }
             }
             catch (Exception ex)
@@ -561,7 +561,7 @@ namespace RENNOTIA.DalSqlite
             finally
             {
                 subchainDic = null;
-                dictionary = null;
+                modelDic = null;
                 uuids = null;
                 queryString = null;
             }
@@ -583,7 +583,7 @@ namespace RENNOTIA.DalSqlite
         {
             StringBuilder queryString = new StringBuilder();
             List<MCrownList> list = new List<MCrownList>();
-            Dictionary<string, MCrownList> dictionary = new Dictionary<string, MCrownList>();
+            Dictionary<string, MCrownList> modelDic = new Dictionary<string, MCrownList>();
             List<string> uuids = new List<string>();
             Dictionary<string, List<MCrownListSubchain>> subchainDic = new Dictionary<string, List<MCrownListSubchain>>();
 
@@ -783,7 +783,7 @@ namespace RENNOTIA.DalSqlite
                         }
                         // Extraideauuid must be among the selected columns, since it keys the
                         // dictionary and the subchain lookup.
-                        dictionary.Add(model.Extraideauuid, model);
+                        modelDic.Add(model.Extraideauuid, model);
                         uuids.Add(model.Extraideauuid);
                     }
                 }
@@ -923,16 +923,16 @@ namespace RENNOTIA.DalSqlite
                 {
                     if (subchainDic.ContainsKey(item))
                     {
-                        dictionary[item].SubchainList = subchainDic[item];
-                        dictionary[item].SetRowCol();//装配subchain起止行列
+                        modelDic[item].SubchainList = subchainDic[item];
+                        modelDic[item].SetRowCol();//装配subchain起止行列
                     }
 
                     if (groupCountDic.ContainsKey(item))
                     {
-                        dictionary[item].GroupCount = groupCountDic[item];
+                        modelDic[item].GroupCount = groupCountDic[item];
                     }
 
-                    list.Add(dictionary[item]);
+                    list.Add(modelDic[item]);
                 }
             }
             catch (Exception ex)
@@ -942,7 +942,7 @@ namespace RENNOTIA.DalSqlite
             finally
             {
                 subchainDic = null;
-                dictionary = null;
+                modelDic = null;
                 uuids = null;
                 queryString = null;
             }
