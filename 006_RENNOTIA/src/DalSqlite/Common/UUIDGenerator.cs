@@ -15,7 +15,7 @@ namespace RENNOTIA.DalSqlite.Common
         private static ConcurrentDictionary<DBKey, UUIDPool> accountUUIDPool => GetUUIDPools(null, MelrorixEnum.UUIDGeneratorType.Account);
         /// <summary>
         /// Each dictionary holds one pool per DBKey (account and channel) for a single
-        /// UUIDGeneratorType: the map of UUIDGenerator.2.cs, from which NewUUID draws.
+        /// UUIDGeneratorType: the map of UUIDGenerator.Pools.cs, from which NewUUID draws.
         /// </summary>
         private static ConcurrentDictionary<DBKey, UUIDPool> planUUIDPool => GetUUIDPools(null, MelrorixEnum.UUIDGeneratorType.Plan);
         private static ConcurrentDictionary<DBKey, UUIDPool> groupUUIDPool => GetUUIDPools(null, MelrorixEnum.UUIDGeneratorType.Group);
