@@ -215,14 +215,14 @@ namespace RENNOTIA.DalSqlite.Implements
                     var subchains = extraidea.SubchainList;
                     if (subchains != null && subchains.Any())
                     {
-                        int bls = db.From<ExtraideaSubchain>().Update(subchains);
+                        db.From<ExtraideaSubchain>().Update(subchains);
                     }
 
                     //图片
                     IEnumerable<ExtraideaPic> pics = extraidea.PicList;
                     if (pics != null && pics.Any())
                     {
-                        int bls = db.From<ExtraideaPic>().Update(pics);
+                        db.From<ExtraideaPic>().Update(pics);
                     }
                 }
 

@@ -197,12 +197,12 @@ namespace RENNOTIA.DalSqlite.Implements
         /// <returns></returns>
         public new int UpdateList(DBKey dbKey, IEnumerable<InputStyleBind> entities, Expression<Func<InputStyleBind, object>> updateColumns = null, bool ifCountStatus = true)
         {
-            int rtn;
+            int count;
             var dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
                 dbContext.BeginTransaction();
-                rtn = dbContext.From<InputStyleBind>().Update(entities, updateColumns, true);
+                count = dbContext.From<InputStyleBind>().Update(entities, updateColumns, true);
                 var groupids = entities.Select(m => m.Groupuuid).Distinct();
                 if (ifCountStatus && groupids.Any())
                 {
@@ -220,7 +220,7 @@ namespace RENNOTIA.DalSqlite.Implements
             {
                 dbContext.Close();
             }
-            return rtn;
+            return count;
         }
 
 

@@ -208,7 +208,7 @@ and i.tag<>0");
 
         public new int UpdateList(DBKey dbKey, IEnumerable<InputStyle> entities, Expression<Func<InputStyle, object>> updateColumns = null, bool ifCountStatus = true)
         {
-            int rtn;
+            int count;
             var dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
@@ -228,7 +228,7 @@ and i.tag<>0");
 
                 // Pictures and styles are written in one transaction, so a failure rolls back
                 // both.
-                rtn = dbContext.From<InputStyle>().Update(entities, updateColumns, true);
+                count = dbContext.From<InputStyle>().Update(entities, updateColumns, true);
                 dbContext.Commit();
             }
             catch (Exception e)
@@ -241,7 +241,7 @@ and i.tag<>0");
             {
                 dbContext.Close();
             }
-            return rtn;
+            return count;
         }
 
     }

@@ -68,7 +68,7 @@ namespace RENNOTIA.DalSqlite.Implements
         /// <returns></returns>
         public new long InsertList(DBKey dbKey, IEnumerable<KeyWord> list, bool ifCountStatus = true)
         {
-            int r = 0;
+            int count = 0;
             var dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
@@ -85,7 +85,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     item.MobileVisitUrl = MyTools.GetFormatUrl(item.MobileVisitUrl);
                 }
                 dbContext.BeginTransaction();
-                r = dbContext.From<KeyWord>().InsertList(list, true);
+                count = dbContext.From<KeyWord>().InsertList(list, true);
                 dbContext.Commit();
             }
             catch (Exception e)
@@ -109,7 +109,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 base.UpdateLocalStateCount(dbKey, groupids);
                 base.UpdateTagCount(dbKey, groupids);
             }
-            return r;
+            return count;
         }
 
         /// <summary>
@@ -140,13 +140,13 @@ namespace RENNOTIA.DalSqlite.Implements
                 groupUuids = GetDistinctGroupUuids(dbKey, predicate);
             }
 
-            int r;
+            int count;
             var dbContext = DBKeyHelper.GetDbContext(dbKey);
             try
             {
                 // A null predicate deletes every keyword, and in that case no group counters are
                 // refreshed.
-                r = dbContext.From<KeyWord>().Where(predicate, predicate != null).Delete(true);
+                count = dbContext.From<KeyWord>().Where(predicate, predicate != null).Delete(true);
             }
             catch (Exception e)
             {
@@ -164,7 +164,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 base.UpdateLocalStateCount(dbKey, groupUuids);
                 base.UpdateTagCount(dbKey, groupUuids);
             }
-            return r;
+            return count;
         }
 
         /// <summary>
