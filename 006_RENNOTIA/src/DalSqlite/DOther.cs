@@ -197,12 +197,12 @@ namespace RENNOTIA.DalSqlite
             foreach (var item in list)
             {
                 var param = new { Type = item.ColorType, ColorTag = item.tagValue, ColorDesc = item.tagValueDesc };
-                int r = Conn(key).Execute("update [ColorTag] set ColorDesc=@ColorDesc where Type=@Type and ColorTag=@ColorTag", param);
-                if (r == 0)
+                int affected = Conn(key).Execute("update [ColorTag] set ColorDesc=@ColorDesc where Type=@Type and ColorTag=@ColorTag", param);
+                if (affected == 0)
                 {
-                    r = Conn(key).Execute("insert into [ColorTag]([Type],[ColorTag],[ColorDesc]) values(@Type,@ColorTag,@ColorDesc)", param);
+                    affected = Conn(key).Execute("insert into [ColorTag]([Type],[ColorTag],[ColorDesc]) values(@Type,@ColorTag,@ColorDesc)", param);
                 }
-                count += r;
+                count += affected;
             }
             return count;
         }

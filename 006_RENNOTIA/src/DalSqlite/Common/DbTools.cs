@@ -90,8 +90,8 @@ namespace RENNOTIA.DalSqlite.Common
             {
                 return "NULL";
             }
-            string o = value.ToString().Replace("'", "''");
-            return "'" + o + "'";
+            string escaped = value.ToString().Replace("'", "''");
+            return "'" + escaped + "'";
         }
 
         /// <summary>

@@ -226,11 +226,11 @@ namespace RENNOTIA.DalSqlite.Common
         public static bool Close(DBKey key)
         {
             // A key with no cached connection returns false. The GC pass still runs.
-            bool rt = _close(key.GetHashCode());
+            bool closed = _close(key.GetHashCode());
             //解决锁的问题
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            return rt;
+            return closed;
         }
 
         private static bool _close(int key)
