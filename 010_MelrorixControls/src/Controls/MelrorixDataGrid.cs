@@ -1160,9 +1160,9 @@ namespace Melrorix.Controls.Controls
                         }
                         else
                         {
-                            List<long> retList1 = GridGetIndexByPost(row2, row1);
-                            noWantUuid = retList1[0];
-                            wantUuid = retList1[1];
+                            List<long> rowIds = GridGetIndexByPost(row2, row1);
+                            noWantUuid = rowIds[0];
+                            wantUuid = rowIds[1];
                         }
 
                         // If the entering row is already selected the drag has reversed, so the
@@ -1345,20 +1345,20 @@ namespace Melrorix.Controls.Controls
             T result;
             try
             {
-                UIElement uIElement = element;
+                UIElement ancestor = element;
                 while (true)
                 {
-                    if (uIElement == null)
+                    if (ancestor == null)
                     {
                         return default(T);
                     }
-                    if (uIElement is T)
+                    if (ancestor is T)
                     {
                         break;
                     }
-                    uIElement = (VisualTreeHelper.GetParent(uIElement) as UIElement);
+                    ancestor = (VisualTreeHelper.GetParent(ancestor) as UIElement);
                 }
-                result = (uIElement as T);
+                result = (ancestor as T);
             }
             catch (Exception ex)
             {
