@@ -850,28 +850,28 @@ namespace RENNOTIA.DalSqlite
             using (var transaction = con.BeginTransaction())
             {
                 StringBuilder sb = new StringBuilder();
-                StringBuilder sb2 = new StringBuilder();
-                StringBuilder sb3 = new StringBuilder();
+                StringBuilder deleteSubchainsSql = new StringBuilder();
+                StringBuilder deletePicsSql = new StringBuilder();
 
                 try
                 {
                     sb.Append("DELETE FROM [ExtraShadowIdea] ").Append(wheres);
-                    sb2.Append("DELETE FROM [ExtraShadowIdeaSubchain] ");
-                    sb3.Append("DELETE FROM [ExtraShadowIdeaPic] ");
+                    deleteSubchainsSql.Append("DELETE FROM [ExtraShadowIdeaSubchain] ");
+                    deletePicsSql.Append("DELETE FROM [ExtraShadowIdeaPic] ");
                     // The child deletes find their rows through a subquery on the idea table using
                     // the same condition. So they select the same ideas the parent delete will
                     // remove.
                     if (!string.IsNullOrEmpty(wheres))
                     {
-                        sb2.Append(" WHERE Extraideauuid IN (SELECT Extraideauuid FROM [ExtraShadowIdea] ").Append(wheres).Append(")");
-                        sb3.Append(" WHERE Extraideauuid IN (SELECT Extraideauuid FROM [ExtraShadowIdea] ").Append(wheres).Append(")");
+                        deleteSubchainsSql.Append(" WHERE Extraideauuid IN (SELECT Extraideauuid FROM [ExtraShadowIdea] ").Append(wheres).Append(")");
+                        deletePicsSql.Append(" WHERE Extraideauuid IN (SELECT Extraideauuid FROM [ExtraShadowIdea] ").Append(wheres).Append(")");
                     }
 
                     // Subchains and pics are deleted before their ideas. If the ideas were removed
                     // first, the subqueries above would match nothing and the child rows would be
                     // left behind.
-                    ManagerSqlite.ExecuteNonQuery(key, sb2.ToString());
-                    ManagerSqlite.ExecuteNonQuery(key, sb3.ToString());
+                    ManagerSqlite.ExecuteNonQuery(key, deleteSubchainsSql.ToString());
+                    ManagerSqlite.ExecuteNonQuery(key, deletePicsSql.ToString());
                     ManagerSqlite.ExecuteNonQuery(key, sb.ToString());
 
                     MyLog.DalSqlite.Print.Debug("Commit Delete Extra Shadow Idea");
@@ -902,8 +902,8 @@ namespace RENNOTIA.DalSqlite
                 finally
                 {
                     sb = null;
-                    sb2 = null;
-                    sb3 = null;
+                    deleteSubchainsSql = null;
+                    deletePicsSql = null;
                     wheres = null;
                 }
             }

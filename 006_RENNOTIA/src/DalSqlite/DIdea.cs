@@ -1788,7 +1788,7 @@ namespace RENNOTIA.DalSqlite
                 {
                     // The group recount runs after the main transaction has committed. The updated
                     // idea rows stay saved even if the recount fails.
-                    var trans1 = conn.BeginTransaction();
+                    var countTransaction = conn.BeginTransaction();
 
                     if (groupUuids != null && groupUuids.Count > 0)
                     {
@@ -1796,7 +1796,7 @@ namespace RENNOTIA.DalSqlite
                         DOther.UpdateLocalStateCount(key, groupUuidstemp);
                         DOther.UpdateTagCount(key, groupUuidstemp);
                     }
-                    trans1.Commit();
+                    countTransaction.Commit();
                 }
             }
             catch (Exception ex)

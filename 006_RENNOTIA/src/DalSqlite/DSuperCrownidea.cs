@@ -404,28 +404,28 @@ namespace RENNOTIA.DalSqlite
                 //遍历图片
                 if (listBean.PicList != null && listBean.PicList.Count > 0)
                 {
-                    var doct1 = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.Pic);
-                    if (doct1 != null)
+                    var mainPic = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.Pic);
+                    if (mainPic != null)
                     {
-                        row["Pic"] = !string.IsNullOrEmpty(doct1.Pic) ? doct1.Pic : string.Empty;
+                        row["Pic"] = !string.IsNullOrEmpty(mainPic.Pic) ? mainPic.Pic : string.Empty;
                         row["PicUrl"] =
-                            doct1.PicUrl;
+                            mainPic.PicUrl;
                     }
 
-                    var doct2 = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.Activity1Pic);
-                    if (doct2 != null)
+                    var activity1Pic = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.Activity1Pic);
+                    if (activity1Pic != null)
                     {
-                        row["MobileActivity1Pic"] = !string.IsNullOrEmpty(doct2.Pic) ? doct2.Pic : string.Empty;
+                        row["MobileActivity1Pic"] = !string.IsNullOrEmpty(activity1Pic.Pic) ? activity1Pic.Pic : string.Empty;
                         row["MobileActivity1PicUrl"] =
-                            doct2.PicUrl;
+                            activity1Pic.PicUrl;
                     }
 
-                    var doct3 = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.Activity2Pic);
-                    if (doct3 != null)
+                    var activity2Pic = listBean.PicList.Find(p => p.PicType == (int) SuperCrownideaPicType.Activity2Pic);
+                    if (activity2Pic != null)
                     {
-                        row["MobileActivity2Pic"] = !string.IsNullOrEmpty(doct3.Pic) ? doct3.Pic : string.Empty;
+                        row["MobileActivity2Pic"] = !string.IsNullOrEmpty(activity2Pic.Pic) ? activity2Pic.Pic : string.Empty;
                         row["MobileActivity2PicUrl"] =
-                            doct3.PicUrl;
+                            activity2Pic.PicUrl;
                     }
                 }
                 tableResult.Rows.Add(row);
@@ -752,7 +752,7 @@ namespace RENNOTIA.DalSqlite
 
             List<SQLiteParameter> paraList = new List<SQLiteParameter>();
             string queryString = DbTools.GetSelect(select, ref paraList);
-            StringBuilder queryString2 = new StringBuilder();
+            StringBuilder childQuery = new StringBuilder();
 
             var superCrownideas = new List<MSuperCrownidea>();
             var extraideas = new Dictionary<string, MSuperCrownidea>();
@@ -883,13 +883,13 @@ namespace RENNOTIA.DalSqlite
                     }
                 }
 
-                queryString2 = new StringBuilder("SELECT SuperCrownideaPic.* FROM [SuperCrownideaPic] ");
-                queryString2.Append("WHERE Extraideauuid in (" + ToSqlInList(extraideauuids) + ")");
+                childQuery = new StringBuilder("SELECT SuperCrownideaPic.* FROM [SuperCrownideaPic] ");
+                childQuery.Append("WHERE Extraideauuid in (" + ToSqlInList(extraideauuids) + ")");
 
 
                 picsDict = new Dictionary<string, List<MSuperCrownideaPic>>();
                 using (SQLiteDataReader reader =
-                    ManagerSqlite.GetSQLiteDataReader(key, queryString2.ToString(), null)
+                    ManagerSqlite.GetSQLiteDataReader(key, childQuery.ToString(), null)
                     )
                 {
                     while (reader != null && reader.Read())
@@ -916,14 +916,14 @@ namespace RENNOTIA.DalSqlite
                     }
                 }
 
-                queryString2 = new StringBuilder("SELECT SuperCrownideaSubchain.* FROM [SuperCrownideaSubchain] ");
-                queryString2.Append("WHERE Extraideauuid in (" + ToSqlInList(extraideauuids) + ")");
+                childQuery = new StringBuilder("SELECT SuperCrownideaSubchain.* FROM [SuperCrownideaSubchain] ");
+                childQuery.Append("WHERE Extraideauuid in (" + ToSqlInList(extraideauuids) + ")");
 
 
                 subchainDict = new Dictionary<string, List<MSuperCrownideaSubchain>>();
                 using (
                     SQLiteDataReader reader =
-                        ManagerSqlite.GetSQLiteDataReader(key, queryString2.ToString(), null)
+                        ManagerSqlite.GetSQLiteDataReader(key, childQuery.ToString(), null)
                     )
                 {
                     while (reader != null && reader.Read())
@@ -979,7 +979,7 @@ namespace RENNOTIA.DalSqlite
                 subchainDict = null;
                 extraideas = null;
                 extraideauuids = null;
-                queryString2 = null;
+                childQuery = null;
             }
             return superCrownideas;
         }

@@ -678,17 +678,17 @@ namespace RENNOTIA.DalSqlite.Common
                         object[] os = where.Value == null ? null : (object[])ArrayList.Adapter((IList)where.Value).ToArray(typeof(object));
                         if (os != null)
                         {
-                            StringBuilder sb2 = new StringBuilder();
+                            StringBuilder inList = new StringBuilder();
                             for (int i = 0; i < os.Length; i++)
                             {
-                                sb2.Append(ToSqlString(os[i]) + ",");
+                                inList.Append(ToSqlString(os[i]) + ",");
                             }
-                            if (sb2.ToString().EndsWith(","))
+                            if (inList.ToString().EndsWith(","))
                             {
-                                sb2.Remove(sb2.Length - 1, 1);
+                                inList.Remove(inList.Length - 1, 1);
                             }
-                            sb2.Append(" ");
-                            sb.Append(tabpre + where.ColumnName + " IN (" + sb2.ToString() + ") ");
+                            inList.Append(" ");
+                            sb.Append(tabpre + where.ColumnName + " IN (" + inList.ToString() + ") ");
                         }
                     }
                     break;
@@ -700,17 +700,17 @@ namespace RENNOTIA.DalSqlite.Common
                         object[] os = where.Value == null ? null : (object[])ArrayList.Adapter((IList)where.Value).ToArray(typeof(object));
                         if (os != null)
                         {
-                            StringBuilder sb2 = new StringBuilder();
+                            StringBuilder notInList = new StringBuilder();
                             for (int i = 0; i < os.Length; i++)
                             {
-                                sb2.Append(ToSqlString(os[i]) + ",");
+                                notInList.Append(ToSqlString(os[i]) + ",");
                             }
-                            if (sb2.ToString().EndsWith(","))
+                            if (notInList.ToString().EndsWith(","))
                             {
-                                sb2.Remove(sb2.Length - 1, 1);
+                                notInList.Remove(notInList.Length - 1, 1);
                             }
-                            sb2.Append(" ");
-                            sb.Append(tabpre + where.ColumnName + " NOT IN (" + sb2.ToString() + ") ");
+                            notInList.Append(" ");
+                            sb.Append(tabpre + where.ColumnName + " NOT IN (" + notInList.ToString() + ") ");
                         }
                     }
                     break;

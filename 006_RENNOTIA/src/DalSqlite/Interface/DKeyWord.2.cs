@@ -1714,17 +1714,17 @@ namespace RENNOTIA.DalSqlite.Interface
         public int Recommit(DBKey key, List<MKeyWord> mkeyword)
         {
             int result = 0;
-            StringBuilder sb1 = new StringBuilder();
+            StringBuilder repeatTagList = new StringBuilder();
             foreach (var model in mkeyword)
             {
                 // RepeatTag is an int, so the IN list is built from numbers only. For RepeatTags
                 // 4, 9 and 9, the list is "4,9,9".
-                sb1.Append(model.RepeatTag + ",");
+                repeatTagList.Append(model.RepeatTag + ",");
             }
             // An empty model list gives "in ()" here.
             string updateSql = @"update [KeyWord] set Tag=3 WHERE RepeatTag in ({0})";
-            sb1.ToString().TrimEnd(',');
-            updateSql = string.Format(updateSql, sb1.ToString().TrimEnd(','));
+            repeatTagList.ToString().TrimEnd(',');
+            updateSql = string.Format(updateSql, repeatTagList.ToString().TrimEnd(','));
             string recommitSql = @"INSERT INTO [KeyWord] (KeyWorduuid,Planuuid,Groupuuid,CpcPlanId
                                                  ,GroupID,CpcId,IsNew,LocalState,Tag
                                                  ,RepeatTag,PriceTag,VisitUrlTag,MobileVisitUrlTag
