@@ -234,7 +234,7 @@ namespace RENNOTIA.DalSqlite.Implements
                     if ((subchains != null && subchains.Any()))
                     {
                         //子表
-                        var result2 = dbContext.From<CrownListSubchain>().Update(subchains);
+                        dbContext.From<CrownListSubchain>().Update(subchains);
                      }
                 }
 

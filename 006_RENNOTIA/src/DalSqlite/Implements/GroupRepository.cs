@@ -66,7 +66,7 @@ namespace RENNOTIA.DalSqlite.Implements
             {
                 // Lists groups in the given plans that failed local checks and still have a
                 // pending online change, that is, both localstate and tag are nonzero.
-                var q1 = @"
+                var failedGroupsSql = @"
 select 
     '推广组' as type,
     p.Planuuid as PlanUUID,
@@ -81,7 +81,7 @@ where g.localstate<>0 and g.tag<>0 and  g.planuuid in @planuuids";
 
                 // The uuids are passed as an array so Dapper expands the in clause into one
                 // parameter per value.
-                var dt = dbContext.Query<MCheckFailedModel>(q1, new { planuuids = planuuids.ToArray() }).ToList();
+                var dt = dbContext.Query<MCheckFailedModel>(failedGroupsSql, new { planuuids = planuuids.ToArray() }).ToList();
                 return dt;
             }
             catch (Exception ex) { OnException(ex); throw; }
