@@ -436,37 +436,37 @@ namespace RENNOTIA.DalSqlite
                 sqlString.Append(DbTools.GroupToString(group));
                 sqlString.Append(DbTools.LimitToString(limit));
 
-                bool ae0 = (columns == null || columns.Length == 0),
-                    ae1 = ae0, ae2 = ae0, ae3 = ae0, ae4 = ae0, ae5 = ae0, ae6 = ae0, ae7 = ae0, ae8 = ae0, ae9 = ae0, ae10 = ae0,
-                    ae11 = ae0, ae12 = ae0, ae13 = ae0, ae14 = ae0, ae15 = ae0, ae16 = ae0, ae17 = ae0, ae18 = ae0, ae19 = ae0, ae20 = ae0, ae21 = ae0;
+                bool isGetExtraideauuid = (columns == null || columns.Length == 0),
+                    isGetExtraideaId = isGetExtraideauuid, isGetPlanuuid = isGetExtraideauuid, isGetCpcPlanId = isGetExtraideauuid, isGetGroupuuid = isGetExtraideauuid, isGetGroupId = isGetExtraideauuid, isGetIsNew = isGetExtraideauuid, isGetTag = isGetExtraideauuid, isGetLocalState = isGetExtraideauuid, isGetPause = isGetExtraideauuid, isGetPauseTag = isGetExtraideauuid,
+                    isGetPauseBackup = isGetExtraideauuid, isGetSubchainStatus = isGetExtraideauuid, isGetPicStatus = isGetExtraideauuid, isGetCreateTime = isGetExtraideauuid, isGetUpdateTime = isGetExtraideauuid, isGetDeviceType = isGetExtraideauuid, isGetValidity = isGetExtraideauuid, isGetShadowPicStatus = isGetExtraideauuid, isGetShadowSubchainStatus = isGetExtraideauuid, isGetSubchainAuditFailedReason = isGetExtraideauuid, isGetPicAuditFailedReason = isGetExtraideauuid;
                 if (columns != null && columns.Length > 0)
                 {
                     foreach (EExtraidea column in columns)
                     {
                         switch (column)
                         {
-                            case EExtraidea.Extraideauuid: ae0 = true; break;
-                            case EExtraidea.ExtraideaId: ae1 = true; break;
-                            case EExtraidea.Planuuid: ae2 = true; break;
-                            case EExtraidea.CpcPlanId: ae3 = true; break;
-                            case EExtraidea.Groupuuid: ae4 = true; break;
-                            case EExtraidea.GroupId: ae5 = true; break;
-                            case EExtraidea.IsNew: ae6 = true; break;
-                            case EExtraidea.Tag: ae7 = true; break;
-                            case EExtraidea.LocalState: ae8 = true; break;
-                            case EExtraidea.Pause: ae9 = true; break;
-                            case EExtraidea.PauseTag: ae10 = true; break;
-                            case EExtraidea.PauseBackup: ae11 = true; break;
-                            case EExtraidea.SubchainStatus: ae12 = true; break;
-                            case EExtraidea.PicStatus: ae13 = true; break;
-                            case EExtraidea.CreateTime: ae14 = true; break;
-                            case EExtraidea.UpdateTime: ae15 = true; break;
-                            case EExtraidea.DeviceType: ae16 = true; break;
-                            case EExtraidea.Validity: ae17 = true; break;
-                            case EExtraidea.ShadowPicStatus: ae18 = true; break;
-                            case EExtraidea.ShadowSubchainStatus: ae19 = true; break;
-                            case EExtraidea.SubchainAuditFailedReason: ae20 = true; break;
-                            case EExtraidea.PicAuditFailedReason: ae21 = true; break;
+                            case EExtraidea.Extraideauuid: isGetExtraideauuid = true; break;
+                            case EExtraidea.ExtraideaId: isGetExtraideaId = true; break;
+                            case EExtraidea.Planuuid: isGetPlanuuid = true; break;
+                            case EExtraidea.CpcPlanId: isGetCpcPlanId = true; break;
+                            case EExtraidea.Groupuuid: isGetGroupuuid = true; break;
+                            case EExtraidea.GroupId: isGetGroupId = true; break;
+                            case EExtraidea.IsNew: isGetIsNew = true; break;
+                            case EExtraidea.Tag: isGetTag = true; break;
+                            case EExtraidea.LocalState: isGetLocalState = true; break;
+                            case EExtraidea.Pause: isGetPause = true; break;
+                            case EExtraidea.PauseTag: isGetPauseTag = true; break;
+                            case EExtraidea.PauseBackup: isGetPauseBackup = true; break;
+                            case EExtraidea.SubchainStatus: isGetSubchainStatus = true; break;
+                            case EExtraidea.PicStatus: isGetPicStatus = true; break;
+                            case EExtraidea.CreateTime: isGetCreateTime = true; break;
+                            case EExtraidea.UpdateTime: isGetUpdateTime = true; break;
+                            case EExtraidea.DeviceType: isGetDeviceType = true; break;
+                            case EExtraidea.Validity: isGetValidity = true; break;
+                            case EExtraidea.ShadowPicStatus: isGetShadowPicStatus = true; break;
+                            case EExtraidea.ShadowSubchainStatus: isGetShadowSubchainStatus = true; break;
+                            case EExtraidea.SubchainAuditFailedReason: isGetSubchainAuditFailedReason = true; break;
+                            case EExtraidea.PicAuditFailedReason: isGetPicAuditFailedReason = true; break;
                         }
                     }
                 }
@@ -476,28 +476,28 @@ namespace RENNOTIA.DalSqlite
                     while (reader != null && reader.Read())
                     {
                         MExtraidea model = new MExtraidea();
-                        if (ae0) model.Extraideauuid = MyConvert.ToString(reader[EExtraidea.Extraideauuid.ToString()]);
-                        if (ae1) model.ExtraideaId = MyConvert.ToLong(reader[EExtraidea.ExtraideaId.ToString()]);
-                        if (ae2) model.Planuuid = MyConvert.ToString(reader[EExtraidea.Planuuid.ToString()]);
-                        if (ae3) model.CpcPlanId = MyConvert.ToLong(reader[EExtraidea.CpcPlanId.ToString()]);
-                        if (ae4) model.Groupuuid = MyConvert.ToString(reader[EExtraidea.Groupuuid.ToString()]);
-                        if (ae5) model.GroupId = MyConvert.ToLong(reader[EExtraidea.GroupId.ToString()]);
-                        if (ae6) model.IsNew = MyConvert.ToShort(reader[EExtraidea.IsNew.ToString()]);
-                        if (ae7) model.Tag = (OnlineType)MyConvert.ToShort(reader[EExtraidea.Tag.ToString()]);
-                        if (ae8) model.LocalState = (ErrorCode)MyConvert.ToShort(reader[EExtraidea.LocalState.ToString()]);
-                        if (ae9) model.Pause = MyConvert.ToBool(reader[EExtraidea.Pause.ToString()]);
-                        if (ae10) model.PauseTag = (ColumnState)MyConvert.ToShort(reader[EExtraidea.PauseTag.ToString()]);
-                        if (ae11) model.PauseBackup = MyConvert.ToBool(reader[EExtraidea.PauseBackup.ToString()]);
-                        if (ae12) model.SubchainStatus = (StatusAll)MyConvert.ToShort(reader[EExtraidea.SubchainStatus.ToString()]);
-                        if (ae13) model.PicStatus = (StatusAll)MyConvert.ToShort(reader[EExtraidea.PicStatus.ToString()]);
-                        if (ae14) model.CreateTime = MyConvert.ToDateTime(reader[EExtraidea.CreateTime.ToString()]);
-                        if (ae15) model.UpdateTime = MyConvert.ToDateTime(reader[EExtraidea.UpdateTime.ToString()]);
-                        if (ae16) model.DeviceType = MyConvert.ToShort(reader[EExtraidea.DeviceType.ToString()]);
-                        if (ae17) model.Validity = MyConvert.ToShort(reader[EExtraidea.Validity.ToString()]);
-                        if (ae18) model.ShadowPicStatus = (StatusAll)MyConvert.ToShort(reader[EExtraidea.ShadowPicStatus.ToString()]);
-                        if (ae19) model.ShadowSubchainStatus = (StatusAll)MyConvert.ToShort(reader[EExtraidea.ShadowSubchainStatus.ToString()]);
-                        if (ae20) model.SubchainAuditFailedReason = MyConvert.ToString(reader[EExtraidea.SubchainAuditFailedReason.ToString()]);
-                        if (ae21) model.PicAuditFailedReason = MyConvert.ToString(reader[EExtraidea.PicAuditFailedReason.ToString()]);
+                        if (isGetExtraideauuid) model.Extraideauuid = MyConvert.ToString(reader[EExtraidea.Extraideauuid.ToString()]);
+                        if (isGetExtraideaId) model.ExtraideaId = MyConvert.ToLong(reader[EExtraidea.ExtraideaId.ToString()]);
+                        if (isGetPlanuuid) model.Planuuid = MyConvert.ToString(reader[EExtraidea.Planuuid.ToString()]);
+                        if (isGetCpcPlanId) model.CpcPlanId = MyConvert.ToLong(reader[EExtraidea.CpcPlanId.ToString()]);
+                        if (isGetGroupuuid) model.Groupuuid = MyConvert.ToString(reader[EExtraidea.Groupuuid.ToString()]);
+                        if (isGetGroupId) model.GroupId = MyConvert.ToLong(reader[EExtraidea.GroupId.ToString()]);
+                        if (isGetIsNew) model.IsNew = MyConvert.ToShort(reader[EExtraidea.IsNew.ToString()]);
+                        if (isGetTag) model.Tag = (OnlineType)MyConvert.ToShort(reader[EExtraidea.Tag.ToString()]);
+                        if (isGetLocalState) model.LocalState = (ErrorCode)MyConvert.ToShort(reader[EExtraidea.LocalState.ToString()]);
+                        if (isGetPause) model.Pause = MyConvert.ToBool(reader[EExtraidea.Pause.ToString()]);
+                        if (isGetPauseTag) model.PauseTag = (ColumnState)MyConvert.ToShort(reader[EExtraidea.PauseTag.ToString()]);
+                        if (isGetPauseBackup) model.PauseBackup = MyConvert.ToBool(reader[EExtraidea.PauseBackup.ToString()]);
+                        if (isGetSubchainStatus) model.SubchainStatus = (StatusAll)MyConvert.ToShort(reader[EExtraidea.SubchainStatus.ToString()]);
+                        if (isGetPicStatus) model.PicStatus = (StatusAll)MyConvert.ToShort(reader[EExtraidea.PicStatus.ToString()]);
+                        if (isGetCreateTime) model.CreateTime = MyConvert.ToDateTime(reader[EExtraidea.CreateTime.ToString()]);
+                        if (isGetUpdateTime) model.UpdateTime = MyConvert.ToDateTime(reader[EExtraidea.UpdateTime.ToString()]);
+                        if (isGetDeviceType) model.DeviceType = MyConvert.ToShort(reader[EExtraidea.DeviceType.ToString()]);
+                        if (isGetValidity) model.Validity = MyConvert.ToShort(reader[EExtraidea.Validity.ToString()]);
+                        if (isGetShadowPicStatus) model.ShadowPicStatus = (StatusAll)MyConvert.ToShort(reader[EExtraidea.ShadowPicStatus.ToString()]);
+                        if (isGetShadowSubchainStatus) model.ShadowSubchainStatus = (StatusAll)MyConvert.ToShort(reader[EExtraidea.ShadowSubchainStatus.ToString()]);
+                        if (isGetSubchainAuditFailedReason) model.SubchainAuditFailedReason = MyConvert.ToString(reader[EExtraidea.SubchainAuditFailedReason.ToString()]);
+                        if (isGetPicAuditFailedReason) model.PicAuditFailedReason = MyConvert.ToString(reader[EExtraidea.PicAuditFailedReason.ToString()]);
 
                         dic.Add(model.Extraideauuid, model);
                         extraideauuidlist.Add(model.Extraideauuid);
@@ -505,24 +505,24 @@ namespace RENNOTIA.DalSqlite
                 }
                 sqlString = new StringBuilder("SELECT ExtraideaPic.* FROM [ExtraideaPic] ");
                 sqlString.Append(@"WHERE " + EExtraidea.Extraideauuid.ToString() + " in (" + ToSqlInList(extraideauuidlist) + ")");
-                bool od0 = (picColumns == null || picColumns.Length == 0),
-                    od1 = od0, od2 = od0, od3 = od0, od4 = od0, od5 = od0, od6 = od0, od7 = od0, od8 = od0, od9 = od0;
+                bool isGetPicExtraideauuid = (picColumns == null || picColumns.Length == 0),
+                    isGetPicuuid = isGetPicExtraideauuid, isGetPicId = isGetPicExtraideauuid, isGetPic = isGetPicExtraideauuid, isGetPicBackup = isGetPicExtraideauuid, isGetPicTag = isGetPicExtraideauuid, isGetPicUrl = isGetPicExtraideauuid, isGetPicUrlBackup = isGetPicExtraideauuid, isGetPicUrlTag = isGetPicExtraideauuid, isGetPicCdnUrl = isGetPicExtraideauuid;
                 if (picColumns != null)
                 {
                     foreach (EExtraideaPic column in picColumns)
                     {
                         switch (column)
                         {
-                            case EExtraideaPic.Extraideauuid: od0 = true; break;
-                            case EExtraideaPic.Picuuid: od1 = true; break;
-                            case EExtraideaPic.PicId: od2 = true; break;
-                            case EExtraideaPic.Pic: od3 = true; break;
-                            case EExtraideaPic.PicBackup: od4 = true; break;
-                            case EExtraideaPic.PicTag: od5 = true; break;
-                            case EExtraideaPic.PicUrl: od6 = true; break;
-                            case EExtraideaPic.PicUrlBackup: od7 = true; break;
-                            case EExtraideaPic.PicUrlTag: od8 = true; break;
-                            case EExtraideaPic.PicCdnUrl: od9 = true; break;
+                            case EExtraideaPic.Extraideauuid: isGetPicExtraideauuid = true; break;
+                            case EExtraideaPic.Picuuid: isGetPicuuid = true; break;
+                            case EExtraideaPic.PicId: isGetPicId = true; break;
+                            case EExtraideaPic.Pic: isGetPic = true; break;
+                            case EExtraideaPic.PicBackup: isGetPicBackup = true; break;
+                            case EExtraideaPic.PicTag: isGetPicTag = true; break;
+                            case EExtraideaPic.PicUrl: isGetPicUrl = true; break;
+                            case EExtraideaPic.PicUrlBackup: isGetPicUrlBackup = true; break;
+                            case EExtraideaPic.PicUrlTag: isGetPicUrlTag = true; break;
+                            case EExtraideaPic.PicCdnUrl: isGetPicCdnUrl = true; break;
                         }
                     }
                 }
@@ -534,16 +534,16 @@ namespace RENNOTIA.DalSqlite
                     {
                         List<MExtraideaPic> piclist = new List<MExtraideaPic>();
                         MExtraideaPic picmodel = new MExtraideaPic();
-                        if (od0) picmodel.Extraideauuid = MyConvert.ToString(reader[EExtraideaPic.Extraideauuid.ToString()]);
-                        if (od1) picmodel.Picuuid = MyConvert.ToString(reader[EExtraideaPic.Picuuid.ToString()]);
-                        if (od2) picmodel.PicId = MyConvert.ToLong(reader[EExtraideaPic.PicId.ToString()]);
-                        if (od3) picmodel.Pic = MyConvert.ToString(reader[EExtraideaPic.Pic.ToString()]);
-                        if (od4) picmodel.PicBackup = MyConvert.ToString(reader[EExtraideaPic.PicBackup.ToString()]);
-                        if (od5) picmodel.PicTag = (ColumnState)MyConvert.ToShort(reader[EExtraideaPic.PicTag.ToString()]);
-                        if (od6) picmodel.PicUrl = MyConvert.ToString(reader[EExtraideaPic.PicUrl.ToString()]);
-                        if (od7) picmodel.PicUrlBackup = MyConvert.ToString(reader[EExtraideaPic.PicUrlBackup.ToString()]);
-                        if (od8) picmodel.PicUrlTag = (ColumnState)MyConvert.ToShort(reader[EExtraideaPic.PicUrlTag.ToString()]);
-                        if (od9) picmodel.PicCdnUrl = MyConvert.ToString(reader[EExtraideaPic.PicCdnUrl.ToString()]);
+                        if (isGetPicExtraideauuid) picmodel.Extraideauuid = MyConvert.ToString(reader[EExtraideaPic.Extraideauuid.ToString()]);
+                        if (isGetPicuuid) picmodel.Picuuid = MyConvert.ToString(reader[EExtraideaPic.Picuuid.ToString()]);
+                        if (isGetPicId) picmodel.PicId = MyConvert.ToLong(reader[EExtraideaPic.PicId.ToString()]);
+                        if (isGetPic) picmodel.Pic = MyConvert.ToString(reader[EExtraideaPic.Pic.ToString()]);
+                        if (isGetPicBackup) picmodel.PicBackup = MyConvert.ToString(reader[EExtraideaPic.PicBackup.ToString()]);
+                        if (isGetPicTag) picmodel.PicTag = (ColumnState)MyConvert.ToShort(reader[EExtraideaPic.PicTag.ToString()]);
+                        if (isGetPicUrl) picmodel.PicUrl = MyConvert.ToString(reader[EExtraideaPic.PicUrl.ToString()]);
+                        if (isGetPicUrlBackup) picmodel.PicUrlBackup = MyConvert.ToString(reader[EExtraideaPic.PicUrlBackup.ToString()]);
+                        if (isGetPicUrlTag) picmodel.PicUrlTag = (ColumnState)MyConvert.ToShort(reader[EExtraideaPic.PicUrlTag.ToString()]);
+                        if (isGetPicCdnUrl) picmodel.PicCdnUrl = MyConvert.ToString(reader[EExtraideaPic.PicCdnUrl.ToString()]);
 
                         piclist.Add(picmodel);
                         dicpiclist.Add(piclist[0].Extraideauuid, piclist);
@@ -553,24 +553,24 @@ namespace RENNOTIA.DalSqlite
                 sqlString = new StringBuilder("SELECT ExtraideaSubchain.* FROM [ExtraideaSubchain] ");
                 sqlString.Append(@"WHERE " + EExtraidea.Extraideauuid.ToString() + " in (" + ToSqlInList(extraideauuidlist) + ")");
                 dicsubchainlist = new Dictionary<string, List<MExtraideaSubchain>>();
-                bool oe0 = (subchainColumns == null || subchainColumns.Length == 0),
-                    oe1 = oe0, oe2 = oe0, oe3 = oe0, oe4 = oe0, oe5 = oe0, oe6 = oe0, oe7 = oe0, oe8 = oe0, oe9 = oe0;
-                if (!oe0)
+                bool isGetSubchainExtraideauuid = (subchainColumns == null || subchainColumns.Length == 0),
+                    isGetSubchainuuid = isGetSubchainExtraideauuid, isGetSubchainId = isGetSubchainExtraideauuid, isGetName = isGetSubchainExtraideauuid, isGetNameBackup = isGetSubchainExtraideauuid, isGetNameTag = isGetSubchainExtraideauuid, isGetUrl = isGetSubchainExtraideauuid, isGetUrlBackup = isGetSubchainExtraideauuid, isGetUrlTag = isGetSubchainExtraideauuid, isGetRank = isGetSubchainExtraideauuid;
+                if (!isGetSubchainExtraideauuid)
                 {
                     foreach (EExtraideaSubchain column in subchainColumns)
                     {
                         switch (column)
                         {
-                            case EExtraideaSubchain.Extraideauuid: oe0 = true; break;
-                            case EExtraideaSubchain.Subchainuuid: oe1 = true; break;
-                            case EExtraideaSubchain.SubchainId: oe2 = true; break;
-                            case EExtraideaSubchain.Name: oe3 = true; break;
-                            case EExtraideaSubchain.NameBackup: oe4 = true; break;
-                            case EExtraideaSubchain.NameTag: oe5 = true; break;
-                            case EExtraideaSubchain.Url: oe6 = true; break;
-                            case EExtraideaSubchain.UrlBackup: oe7 = true; break;
-                            case EExtraideaSubchain.UrlTag: oe8 = true; break;
-                            case EExtraideaSubchain.Rank: oe9 = true; break;
+                            case EExtraideaSubchain.Extraideauuid: isGetSubchainExtraideauuid = true; break;
+                            case EExtraideaSubchain.Subchainuuid: isGetSubchainuuid = true; break;
+                            case EExtraideaSubchain.SubchainId: isGetSubchainId = true; break;
+                            case EExtraideaSubchain.Name: isGetName = true; break;
+                            case EExtraideaSubchain.NameBackup: isGetNameBackup = true; break;
+                            case EExtraideaSubchain.NameTag: isGetNameTag = true; break;
+                            case EExtraideaSubchain.Url: isGetUrl = true; break;
+                            case EExtraideaSubchain.UrlBackup: isGetUrlBackup = true; break;
+                            case EExtraideaSubchain.UrlTag: isGetUrlTag = true; break;
+                            case EExtraideaSubchain.Rank: isGetRank = true; break;
                         }
 
                     }
@@ -580,16 +580,16 @@ namespace RENNOTIA.DalSqlite
                     while (reader != null && reader.Read())
                     {
                         MExtraideaSubchain submodel = new MExtraideaSubchain();
-                        if (oe0) submodel.Extraideauuid = MyConvert.ToString(reader[EExtraideaSubchain.Extraideauuid.ToString()]);
-                        if (oe1) submodel.Subchainuuid = MyConvert.ToString(reader[EExtraideaSubchain.Subchainuuid.ToString()]);
-                        if (oe2) submodel.SubchainId = MyConvert.ToLong(reader[EExtraideaSubchain.SubchainId.ToString()]);
-                        if (oe3) submodel.Name = MyConvert.ToString(reader[EExtraideaSubchain.Name.ToString()]);
-                        if (oe4) submodel.NameBackup = MyConvert.ToString(reader[EExtraideaSubchain.NameBackup.ToString()]);
-                        if (oe5) submodel.NameTag = (ColumnState)MyConvert.ToShort(reader[EExtraideaSubchain.NameTag.ToString()]);
-                        if (oe6) submodel.Url = MyConvert.ToString(reader[EExtraideaSubchain.Url.ToString()]);
-                        if (oe7) submodel.UrlBackup = MyConvert.ToString(reader[EExtraideaSubchain.UrlBackup.ToString()]);
-                        if (oe8) submodel.UrlTag = (ColumnState)MyConvert.ToShort(reader[EExtraideaSubchain.UrlTag.ToString()]);
-                        if (oe9) submodel.Rank = MyConvert.ToInt(reader[EExtraideaSubchain.Rank.ToString()]);
+                        if (isGetSubchainExtraideauuid) submodel.Extraideauuid = MyConvert.ToString(reader[EExtraideaSubchain.Extraideauuid.ToString()]);
+                        if (isGetSubchainuuid) submodel.Subchainuuid = MyConvert.ToString(reader[EExtraideaSubchain.Subchainuuid.ToString()]);
+                        if (isGetSubchainId) submodel.SubchainId = MyConvert.ToLong(reader[EExtraideaSubchain.SubchainId.ToString()]);
+                        if (isGetName) submodel.Name = MyConvert.ToString(reader[EExtraideaSubchain.Name.ToString()]);
+                        if (isGetNameBackup) submodel.NameBackup = MyConvert.ToString(reader[EExtraideaSubchain.NameBackup.ToString()]);
+                        if (isGetNameTag) submodel.NameTag = (ColumnState)MyConvert.ToShort(reader[EExtraideaSubchain.NameTag.ToString()]);
+                        if (isGetUrl) submodel.Url = MyConvert.ToString(reader[EExtraideaSubchain.Url.ToString()]);
+                        if (isGetUrlBackup) submodel.UrlBackup = MyConvert.ToString(reader[EExtraideaSubchain.UrlBackup.ToString()]);
+                        if (isGetUrlTag) submodel.UrlTag = (ColumnState)MyConvert.ToShort(reader[EExtraideaSubchain.UrlTag.ToString()]);
+                        if (isGetRank) submodel.Rank = MyConvert.ToInt(reader[EExtraideaSubchain.Rank.ToString()]);
 
                         if (dicsubchainlist.ContainsKey(submodel.Extraideauuid))
                         {
