@@ -31,8 +31,7 @@ namespace RENNOTIA.DalSqlite.Implements
 
         public Plan GetSingle(DBKey dbKey, Expression<Func<Plan, bool?>> predicate = null)
         {
-            Plan result = GetSingle<Plan>(dbKey, predicate);
-            return result;
+            return GetSingle<Plan>(dbKey, predicate);
         }
 
         public IEnumerable<MCheckFailedModel> GetFailedList(DBKey dbKey, List<string> planuuids)
@@ -77,8 +76,7 @@ namespace RENNOTIA.DalSqlite.Implements
             Expression<Func<Plan, object>> orderField = null,
             Expression<Func<Plan, object>> partialColumns = null)
         {
-            var result = GetList<Plan>(dbKey, predicate, orderField, partialColumns);
-            return result;
+            return GetList<Plan>(dbKey, predicate, orderField, partialColumns);
         }
 
         public IEnumerable<Plan> GetList(DBKey dbKey, string whereSql, IEnumerable<string> inUUIDs,
@@ -87,8 +85,7 @@ namespace RENNOTIA.DalSqlite.Implements
             var dbContext = dbKey.GetDbContext();
             try
             {
-                var result = GetList<Plan>(dbKey, whereSql, inUUIDs, orderSql, startIndex, pageSize, partialColumns);
-                return result;
+                return GetList<Plan>(dbKey, whereSql, inUUIDs, orderSql, startIndex, pageSize, partialColumns);
             }
             catch (Exception ex)
             {

@@ -17,8 +17,7 @@ namespace RENNOTIA.DalSqlite.Implements
 
         public IEnumerable<Account> GetList(DBKey dbKey, System.Linq.Expressions.Expression<Func<Account, bool?>> predicate = null, System.Linq.Expressions.Expression<Func<Account, object>> orderField = null, System.Linq.Expressions.Expression<Func<Account, object>> partialColumns = null)
         {
-            var result = base.GetList<Account>(dbKey, predicate, orderField, partialColumns);
-            return result;
+            return base.GetList<Account>(dbKey, predicate, orderField, partialColumns);
         }
 
         public void UpdateSmallAccount(DBKey dbKey, string strSmallAccount)

@@ -166,8 +166,7 @@ namespace RENNOTIA.DalSqlite.Implements
                 string Sql = @"select IsMerged from dbsetting ";
                 // Returns one flag per settings row, and an empty result when no row has been
                 // saved yet.
-                var model = dbContext.Query<bool>(Sql);
-                return model;
+                return dbContext.Query<bool>(Sql);
             }
             catch (Exception ex)
             {

@@ -81,8 +81,7 @@ where g.localstate<>0 and g.tag<>0 and  g.planuuid in @planuuids";
 
                 // The uuids are passed as an array so Dapper expands the in clause into one
                 // parameter per value.
-                var dt = dbContext.Query<MCheckFailedModel>(failedGroupsSql, new { planuuids = planuuids.ToArray() }).ToList();
-                return dt;
+                return dbContext.Query<MCheckFailedModel>(failedGroupsSql, new { planuuids = planuuids.ToArray() }).ToList();
             }
             catch (Exception ex) { OnException(ex); throw; }
             finally { dbContext.Close(); }

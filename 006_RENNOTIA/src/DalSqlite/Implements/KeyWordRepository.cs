@@ -34,8 +34,7 @@ namespace RENNOTIA.DalSqlite.Implements
         /// <returns></returns>
         public IEnumerable<KeyWord> GetListByIndex(DBKey dbKey, int[] indexs)
         {
-            var query = GetList<KeyWord>(dbKey, m => Melrorix.Framework.Database.Operator.In(m.UUID, indexs));
-            return query;
+            return GetList<KeyWord>(dbKey, m => Melrorix.Framework.Database.Operator.In(m.UUID, indexs));
         }
 
         /// <summary>

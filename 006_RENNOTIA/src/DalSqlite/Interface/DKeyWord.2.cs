@@ -57,8 +57,7 @@ namespace RENNOTIA.DalSqlite.Interface
             queryString.Append(DbTools.GroupToString(group));
             //limit
             queryString.Append(DbTools.LimitToString(limit));
-            DataTable dt = ManagerSqlite.GetTable(key, queryString.ToString(), ps.ToArray());
-            return dt;
+            return ManagerSqlite.GetTable(key, queryString.ToString(), ps.ToArray());
         }
 
         /// <summary>
@@ -100,8 +99,7 @@ namespace RENNOTIA.DalSqlite.Interface
             queryString.Append(DbTools.GroupToString(group));
             //limit
             queryString.Append(DbTools.LimitToString(limit));
-            DataTable dt = ManagerSqlite.GetTable(key, queryString.ToString(), ps.ToArray());
-            return dt;
+            return ManagerSqlite.GetTable(key, queryString.ToString(), ps.ToArray());
         }
         /// <summary>
         /// Fills only the requested columns; the others keep MKeyWord's defaults. Returns null on
@@ -550,8 +548,7 @@ namespace RENNOTIA.DalSqlite.Interface
                 //WHERE
                 DbTools.GetWhere(wheres, ref queryString, ref ps);
 
-                int result = Convert.ToInt32(ManagerSqlite.ExecuteScalar(key, queryString.ToString(), ps.ToArray()));
-                return result;
+                return Convert.ToInt32(ManagerSqlite.ExecuteScalar(key, queryString.ToString(), ps.ToArray()));
             }
             catch (Exception e)
             {
@@ -577,8 +574,7 @@ namespace RENNOTIA.DalSqlite.Interface
             }
             // The parameters collected from wheres are passed on, so any placeholders
             // GetWhereWithAndPrefix writes get their values here.
-            List<MKeyWord> list = GetModelBySQL(key, queryString.ToString(), ps);
-            return list;
+            return GetModelBySQL(key, queryString.ToString(), ps);
         }
         private List<MKeyWord> GetModelBySQL(DBKey key, string sql, List<SQLiteParameter> ps)
         {
