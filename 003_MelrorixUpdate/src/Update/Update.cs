@@ -56,21 +56,21 @@ namespace Melrorix.Update.Update {
             }
         }
         private bool InstallFile(string fileName, string filePath) {
-            bool flag = true;
-            DirectoryInfo info = new DirectoryInfo(filePath);
+            bool installed = true;
+            DirectoryInfo tempFolder = new DirectoryInfo(filePath);
             try {
                 this.m_CabinetFile.ExtractAll(fileName, filePath);
                 File.Delete(fileName);
 
-                string path1 = AppDomain.CurrentDomain.BaseDirectory;
-                this.ClearFile(path1);
+                string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                this.ClearFile(baseDirectory);
 
                 this.CreateDriectory();
 
-                string path = System.IO.Path.Combine(path1, "DB");
-                DirectoryInfo info2 = new DirectoryInfo(path);
-                if (!info2.Exists) {
-                    info2.Create();
+                string path = System.IO.Path.Combine(baseDirectory, "DB");
+                DirectoryInfo dbFolder = new DirectoryInfo(path);
+                if (!dbFolder.Exists) {
+                    dbFolder.Create();
                 }
                 string tempatePath = System.IO.Path.Combine(path, "Template");
                 DirectoryInfo tempalte = new DirectoryInfo(tempatePath);
@@ -78,44 +78,44 @@ namespace Melrorix.Update.Update {
                     tempalte.Create();
                 }
 
-                string path_x86 = System.IO.Path.Combine(path1, "x86");
+                string path_x86 = System.IO.Path.Combine(baseDirectory, "x86");
                 DirectoryInfo info_x86 = new DirectoryInfo(path_x86);
                 if (!info_x86.Exists) {
                     info_x86.Create();
                 }
-                string path_x64 = System.IO.Path.Combine(path1, "x64");
+                string path_x64 = System.IO.Path.Combine(baseDirectory, "x64");
                 DirectoryInfo info_x64 = new DirectoryInfo(path_x64);
                 if (!info_x64.Exists) {
                     info_x64.Create();
                 }
 
-                foreach (FileInfo info3 in info.GetFiles()) {
-                    if (info3.Name == "Update.exe") {
+                foreach (FileInfo file in tempFolder.GetFiles()) {
+                    if (file.Name == "Update.exe") {
                         continue;
                     }
-                    if (info3.Name == "Setting.xml") {
+                    if (file.Name == "Setting.xml") {
                         continue;
                     }
-                    if (((info3.Name == "LocalData.dll") || (info3.Name == "MelrorixConfig.dll")) || (info3.Name == "MelrorixData.dll")) {
-                        this.DeleteFile(System.IO.Path.Combine(path, info3.Name));
-                        System.IO.File.Move(info3.FullName, System.IO.Path.Combine(path, info3.Name));
+                    if (((file.Name == "LocalData.dll") || (file.Name == "MelrorixConfig.dll")) || (file.Name == "MelrorixData.dll")) {
+                        this.DeleteFile(System.IO.Path.Combine(path, file.Name));
+                        System.IO.File.Move(file.FullName, System.IO.Path.Combine(path, file.Name));
                         continue;
                     }
-                    if (((info3.Name == "AccountInfoExport.html") || (info3.Name == "ExportTemplate.xls")) || (info3.Name == "ExportTemplate.xlsx")
-                        || info3.Name == "批量新增.xlsx" || info3.Name == "批量修改.xlsx") {
-                        this.DeleteFile(System.IO.Path.Combine(tempatePath, info3.Name));
-                        System.IO.File.Move(info3.FullName, System.IO.Path.Combine(tempatePath, info3.Name));
-                    } else if (info3.Name.StartsWith("86_") || info3.Name.StartsWith("64_")) {
-                        string dest = info3.Name.StartsWith("86_") ? path_x86 : path_x64;
-                        string fileName1 = info3.Name.Substring(3);
-                        DeleteFile(System.IO.Path.Combine(path1, fileName1));
-                        DeleteFile(System.IO.Path.Combine(dest, fileName1));
+                    if (((file.Name == "AccountInfoExport.html") || (file.Name == "ExportTemplate.xls")) || (file.Name == "ExportTemplate.xlsx")
+                        || file.Name == "批量新增.xlsx" || file.Name == "批量修改.xlsx") {
+                        this.DeleteFile(System.IO.Path.Combine(tempatePath, file.Name));
+                        System.IO.File.Move(file.FullName, System.IO.Path.Combine(tempatePath, file.Name));
+                    } else if (file.Name.StartsWith("86_") || file.Name.StartsWith("64_")) {
+                        string dest = file.Name.StartsWith("86_") ? path_x86 : path_x64;
+                        string targetName = file.Name.Substring(3);
+                        DeleteFile(System.IO.Path.Combine(baseDirectory, targetName));
+                        DeleteFile(System.IO.Path.Combine(dest, targetName));
 
                         System.IO.File
-                            .Move(info3.FullName, System.IO.Path.Combine(dest, fileName1));
+                            .Move(file.FullName, System.IO.Path.Combine(dest, targetName));
                     } else {
-                        this.DeleteFile(System.IO.Path.Combine(path1, info3.Name));
-                        System.IO.File.Move(info3.FullName, System.IO.Path.Combine(path1, info3.Name));
+                        this.DeleteFile(System.IO.Path.Combine(baseDirectory, file.Name));
+                        System.IO.File.Move(file.FullName, System.IO.Path.Combine(baseDirectory, file.Name));
                     }
                 }
                 Link.UpdateLink();
@@ -125,9 +125,9 @@ namespace Melrorix.Update.Update {
                     this.UpdateForm(false);
                     this.ErrorEvent(this, new UpdateErrorEventArgs(exception.Message));
                 }
-                flag = false;
+                installed = false;
             }
-            return flag;
+            return installed;
         }
 
 
@@ -148,12 +148,12 @@ namespace Melrorix.Update.Update {
 
         private void InstallSuccessed() {
             try {
-                string path1 = AppDomain.CurrentDomain.BaseDirectory;
-                string path = System.IO.Path.Combine(path1, "Temp");
+                string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                string path = System.IO.Path.Combine(baseDirectory, "Temp");
                 FileInfo info = new FileInfo(System.IO.Path.Combine(path, "Setting.xml"));
                 if (info.Exists) {
-                    this.DeleteFile(System.IO.Path.Combine(path1, info.Name));
-                    File.Move(info.FullName, System.IO.Path.Combine(path1, info.Name));
+                    this.DeleteFile(System.IO.Path.Combine(baseDirectory, info.Name));
+                    File.Move(info.FullName, System.IO.Path.Combine(baseDirectory, info.Name));
                 }
             } catch {
             }
@@ -169,11 +169,11 @@ namespace Melrorix.Update.Update {
                     this.progressBar1.Maximum = Convert.ToInt32(totalBytes);
                     this.progressBar1.Value = 0;
                 }), "");
-                using (Stream stream = response.GetResponseStream())
-                using (Stream stream2 = new FileStream(filename, FileMode.Create)) {
+                using (Stream httpStream = response.GetResponseStream())
+                using (Stream fileStream = new FileStream(filename, FileMode.Create)) {
                     AsyncState state = new AsyncState {
-                        FileStream = stream2,
-                        HttpStream = stream,
+                        FileStream = fileStream,
+                        HttpStream = httpStream,
                         BufferSize = 0x400,
                         Buffer = new byte[0x400],
                         CompleteHandle = new AutoResetEvent(false),
@@ -198,9 +198,9 @@ namespace Melrorix.Update.Update {
 
         }
 
-        private void UpdateForm(bool b) {
+        private void UpdateForm(bool succeeded) {
             base.Invoke(new Action<string>(delegate(string x) {
-                if (b) {
+                if (succeeded) {
                     this.checkBox_Restart.Visible = true;
                     this.label_Image.Image = Melrorix.Update.Properties.Resources.jpg_success;
                 } else {
