@@ -174,8 +174,8 @@ namespace Melrorix.Update.Update {
                     AsyncState state = new AsyncState {
                         FileStream = fileStream,
                         HttpStream = httpStream,
-                        BufferSize = 0x400,
-                        Buffer = new byte[0x400],
+                        BufferSize = 1024,
+                        Buffer = new byte[1024],
                         CompleteHandle = new AutoResetEvent(false),
                         ReadHandle = new AutoResetEvent(false)
                     };
