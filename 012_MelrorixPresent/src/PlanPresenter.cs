@@ -492,29 +492,29 @@ namespace Melrorix.Present
         }
 
         /// <summary>
-        /// Merges the words in array into Words without case-sensitive duplicates. Example: Words
-        /// {a,b} with array {B,c} gives {a,b,c}. A null or empty array returns Words as it is, and
-        /// empty Words returns array.
+        /// Merges the words in newWords into words without case-sensitive duplicates. Example: words
+        /// {a,b} with newWords {B,c} gives {a,b,c}. A null or empty newWords returns words as it is, and
+        /// empty words returns newWords.
         /// </summary>
-        private string[] DealNewNegativeWords(string[] Words, string[] array)
+        private string[] DealNewNegativeWords(string[] words, string[] newWords)
         {
-            if (array == null || array.Length == 0)
-                return Words;
-            if (Words != null && Words.Length > 0)
+            if (newWords == null || newWords.Length == 0)
+                return words;
+            if (words != null && words.Length > 0)
             {
-                string str = MyTools.StrsToString(Words, ";") + ";";
-                foreach (string i in array)
+                string joinedWords = MyTools.StrsToString(words, ";") + ";";
+                foreach (string word in newWords)
                 {
                     // The check looks for the word followed by ';' anywhere in the joined text. A
                     // word that ends another word, like "b" after "ab", is therefore treated as
                     // already present.
-                    if (!(str.ToLower()).Contains(i.ToLower() + ";"))
-                        str = str + i + ";";
+                    if (!(joinedWords.ToLower()).Contains(word.ToLower() + ";"))
+                        joinedWords = joinedWords + word + ";";
                 }
-                str = str.TrimEnd(';');
-                return str.Split(';');
+                joinedWords = joinedWords.TrimEnd(';');
+                return joinedWords.Split(';');
             }
-            return array;
+            return newWords;
         }
 
         /// <summary>
@@ -593,12 +593,12 @@ namespace Melrorix.Present
         private bool GetPlanInfoValidate(MPlan aMPlan)
         {
             // A null plan or a draft counts as valid and gets no validation event.
-            bool flag = true;
+            bool isValid = true;
             if (aMPlan == null)
-                return flag;
+                return isValid;
             //计划没有执行更新命令 草稿 
             if (aMPlan.Tag == OnlineType.Draft)
-                return flag;
+                return isValid;
             // 验证格式 计划名称、预算、排除IP 否定词 抢占盘
             ErrorCode aErrorCode = PlanValue.Validate(aMPlan);//验证格式
             // A format error is reported and stored before any name check. The duplicate query
@@ -608,27 +608,27 @@ namespace Melrorix.Present
                 if (OnValidateCompleted != null)
                     OnValidateCompleted(this, new MyValidateArgs() { Errorcode = aErrorCode });
                 aMPlan.LocalState = aErrorCode;
-                flag = false;
-                return flag;
+                isValid = false;
+                return isValid;
             }
             else //验证通过 再判断计划名称是否重复 更新状态
             {
                 // The name clash check runs after the format check. Each outcome, including
                 // success, raises OnValidateCompleted once.
-                int i = BPlan.GetSameNamePlans(_key, aMPlan).Count;
-                if (i > 0)
+                int sameNameCount = BPlan.GetSameNamePlans(_key, aMPlan).Count;
+                if (sameNameCount > 0)
                 {
                     aMPlan.LocalState = ErrorCode.ECA_DuplicatedName;
                     aErrorCode = ErrorCode.ECA_DuplicatedName;
                     if (OnValidateCompleted != null)
                         OnValidateCompleted(this, new MyValidateArgs() { Errorcode = aErrorCode });
-                    flag = false;
-                    return flag;
+                    isValid = false;
+                    return isValid;
                 }
                 aMPlan.LocalState = ErrorCode.Default;
                 if (OnValidateCompleted != null)
                     OnValidateCompleted(this, new MyValidateArgs() { Errorcode = ErrorCode.Default });
-                return flag;
+                return isValid;
             }
 
         }

@@ -264,10 +264,10 @@ namespace Melrorix.Present
 
             // Uses the state of the first group whose LocalState is not Success; if every group
             // succeeded the plan keeps its own LocalType.
-            int index2 = groups.FindIndex(g => ErrorCode.Success != g.LocalState);
-            if (index2 >= 0)
+            int unsuccessfulGroupIndex = groups.FindIndex(g => ErrorCode.Success != g.LocalState);
+            if (unsuccessfulGroupIndex >= 0)
             {
-                tn.LocalType = groups[index2].LocalState;
+                tn.LocalType = groups[unsuccessfulGroupIndex].LocalState;
             }
 
         }
