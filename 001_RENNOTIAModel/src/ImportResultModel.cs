@@ -268,23 +268,23 @@ namespace RENNOTIA.Model
             {
                 // "1.2.3" splits into three parts and is rejected; "1." leaves an empty second
                 // part, which passes this check.
-                string[] temp = this.GroupPrice.Split('.');
-                if (temp.Length > 2)
+                string[] priceParts = this.GroupPrice.Split('.');
+                if (priceParts.Length > 2)
                 {
                     errMsg.Add("填写两个以上的小数位");
                     return false;
                 }
                 // "12.345" gives "345", three digits, so it is rejected; "12.34" passes.
-                if (temp[1].Length > 2)
+                if (priceParts[1].Length > 2)
                 {
                     errMsg.Add("推广组出价小数点后填写的数字多于两位");
                     return false;
                 }
             }
-            double temp2 = 0.0;
+            double price = 0.0;
             try
             {
-                temp2 = Convert.ToDouble(this.GroupPrice);
+                price = Convert.ToDouble(this.GroupPrice);
             }
             catch
             {
@@ -294,7 +294,7 @@ namespace RENNOTIA.Model
 
             // Accepts 0.01 through 999.99; whether the ends are inclusive depends on
             // MyValueRangeValidate.
-            if (!this._validate.MyValueRangeValidate(temp2, 0.01,999.99))
+            if (!this._validate.MyValueRangeValidate(price, 0.01,999.99))
             {
                 errMsg.Add("999.99元<推广组出价、或者推广组出价<=0元");
                 return false;

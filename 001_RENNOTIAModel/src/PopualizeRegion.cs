@@ -53,19 +53,19 @@ namespace RENNOTIA.Model
         /// </summary>
         public static string GetProvinceCodeForDaphane(string strProvince, bool isSmallAccount)
         {
-            string rt = "0000000000000000000000000000000000";//code,有34个地区
+            string code = "0000000000000000000000000000000000";//code,有34个地区
             // Small accounts always get all zeros, and so does an unknown province.
             if (!isSmallAccount)
             {
-                int flag = provinceCodeOrderList.IndexOf(strProvince);
-                if (flag > -1)
+                int provinceIndex = provinceCodeOrderList.IndexOf(strProvince);
+                if (provinceIndex > -1)
                 {
-                    char[] arrRt = rt.ToCharArray();
-                    arrRt[flag] = '1';
-                    rt = new string(arrRt);
+                    char[] codeChars = code.ToCharArray();
+                    codeChars[provinceIndex] = '1';
+                    code = new string(codeChars);
                 }
             }
-            return rt;
+            return code;
         }
         private static Dictionary<string, int> smallAccountCityDic;
         /// <summary>

@@ -30,10 +30,10 @@ namespace RENNOTIA.BizConst.Validator.Businessvalidator
             {
                 // Items are compared after normalizing and lower-casing, so "Shoe" and "shoe " may
                 // count as equal, depending on changeCpcKey.
-                string temp = copyContents[i] != null ? changeCpcKey(copyContents[i]).ToLower() : copyContents[i];
+                string key = copyContents[i] != null ? changeCpcKey(copyContents[i]).ToLower() : copyContents[i];
                 for (int j = 0; j < contents.Length; j++)
                 {
-                    string temp2 = contents[j] != null ? changeCpcKey(contents[j]).ToLower() : contents[j];
+                    string earlierKey = contents[j] != null ? changeCpcKey(contents[j]).ToLower() : contents[j];
                     // Only items before i are compared, so the first of a set of equal items is
                     // never flagged. For {"a","b","a","a"} the result is [3,2], listed from the
                     // highest index down.
@@ -41,9 +41,9 @@ namespace RENNOTIA.BizConst.Validator.Businessvalidator
                     {
                         break;
                     }
-                    if (temp != null && temp2 != null)
+                    if (key != null && earlierKey != null)
                     {
-                        if (temp.Equals(temp2))
+                        if (key.Equals(earlierKey))
                         {
                             result.Add(i);
                             break;
@@ -53,7 +53,7 @@ namespace RENNOTIA.BizConst.Validator.Businessvalidator
                             continue;
                         }
                     }
-                    else if (temp == null && temp2 == null)
+                    else if (key == null && earlierKey == null)
                     {
                         result.Add(i);
                         break;
