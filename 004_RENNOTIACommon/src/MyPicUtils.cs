@@ -98,8 +98,8 @@ namespace RENNOTIA.Common
                     {
                         int flagsValue = (int)flagsField.GetValue(parser);
                         // Clear the CanonicalizeAsFilePath attribute  
-                        if ((flagsValue & (int)0x1000000) != 0)
-                            flagsField.SetValue(parser, flagsValue & ~(int)0x1000000);
+                        if ((flagsValue & 0x1000000) != 0)
+                            flagsField.SetValue(parser, flagsValue & ~0x1000000);
                     }
                 }
             }
