@@ -103,7 +103,7 @@ namespace RENNOTIA.API.Melrorix.Implements
         public Response<DeleteCpcResponse> DeleteCpc(MyAuthHeader authHeader, long[] cpcIds)
         {
             log.Info("删除关键词：开始删除 Keyword Count:" + cpcIds.Length + " IDs:" + MyTools.IntsToString(cpcIds));
-            var f = DeleteCpc(new DeleteCpcRequest()
+            var response = DeleteCpc(new DeleteCpcRequest()
             {
                 header = authHeader.ConvertRequestHeader(),
                 body = new DeleteCpcRequestType()
@@ -112,7 +112,7 @@ namespace RENNOTIA.API.Melrorix.Implements
                 }
             });
             log.Info("删除关键词：完成删除");
-            return f;
+            return response;
         }
         #endregion
 
@@ -140,7 +140,7 @@ namespace RENNOTIA.API.Melrorix.Implements
         /// <returns></returns>
         public int GetIntOpt(CpcType cpc, string key)
         {
-            int re = 0;
+            int value = 0;
             // Only cpc and the list are null-checked. A null cpc.opt throws
             // NullReferenceException.
             if (cpc != null && cpc.opt.optInt != null)
@@ -149,13 +149,13 @@ namespace RENNOTIA.API.Melrorix.Implements
                 {
                     if (m.key == key)
                     {
-                        re = m.value;
+                        value = m.value;
                         break;
                     }
                 }
 
             }
-            return re;
+            return value;
         }
 
         /// <summary>
@@ -163,20 +163,20 @@ namespace RENNOTIA.API.Melrorix.Implements
         /// </summary>
         public double GetDoubleOpt(CpcType cpc, string key)
         {
-            double re = 0;
+            double value = 0;
             if (cpc != null && cpc.opt.optDouble != null)
             {
                 foreach (var m in cpc.opt.optDouble)
                 {
                     if (m.key == key)
                     {
-                        re = m.value;
+                        value = m.value;
                         break;
                     }
                 }
 
             }
-            return re;
+            return value;
         }
 
         /// <summary>
@@ -184,20 +184,20 @@ namespace RENNOTIA.API.Melrorix.Implements
         /// </summary>
         public string GetStringOpt(CpcType cpc, string key)
         {
-            string re = string.Empty;
+            string value = string.Empty;
             if (cpc != null && cpc.opt.optString != null)
             {
                 foreach (var m in cpc.opt.optString)
                 {
                     if (m.key == key)
                     {
-                        re = m.value.ToString();
+                        value = m.value.ToString();
                         break;
                     }
                 }
 
             }
-            return re;
+            return value;
         }
 
     }

@@ -100,7 +100,7 @@ namespace RENNOTIA.API.Melrorix.Implements
         public Response<DeleteExtraIdeaResponse> DeleteIdea(MyAuthHeader authHeader, long[] ideaIds)
         {
             log.Info("删除附加创意：开始删除 Idea Count:" + ideaIds.Length + " IdeaIDs:" + MyTools.IntsToString(ideaIds));
-            var f = DeleteExtraIdea(new DeleteExtraIdeaRequest()
+            var response = DeleteExtraIdea(new DeleteExtraIdeaRequest()
             {
                 header = authHeader.ConvertRequestHeader(),
                 body = new DeleteExtraIdeaRequestType()
@@ -109,7 +109,7 @@ namespace RENNOTIA.API.Melrorix.Implements
                 }
             });
             log.Info("删除附加创意：完成删除");
-            return f;
+            return response;
         }
         #endregion
     }

@@ -108,7 +108,7 @@ namespace RENNOTIA.API.Melrorix.Implements
         public Response<DeleteCpcGrpResponse> DeleteGroup(MyAuthHeader authHeader, long[] cpcGrpIds)
         {
             log.Info("删除推广组：开始删除 Group Count:" + cpcGrpIds.Length + " IdeaIDs:" + MyTools.IntsToString(cpcGrpIds));
-            var f = DeleteCpcGrp(new DeleteCpcGrpRequest()
+            var response = DeleteCpcGrp(new DeleteCpcGrpRequest()
             {
                 header = authHeader.ConvertRequestHeader(),
                 body = new DeleteCpcGrpRequestType()
@@ -117,7 +117,7 @@ namespace RENNOTIA.API.Melrorix.Implements
                 }
             });
             log.Info("删除推广组：完成删除");
-            return f;
+            return response;
         }
         #endregion
     }

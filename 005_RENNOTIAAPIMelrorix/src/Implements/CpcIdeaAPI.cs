@@ -99,7 +99,7 @@ namespace RENNOTIA.API.Melrorix.Implements
         public Response<DeleteCpcIdeaResponse> DeleteIdea(MyAuthHeader authHeader, long[] cpcIdeaIds)
         {
             log.Info("删除附加创意：开始删除 Idea Count:" + cpcIdeaIds.Length + " IdeaIDs:" + MyTools.IntsToString(cpcIdeaIds));
-            var f = DeleteCpcIdea(new DeleteCpcIdeaRequest()
+            var response = DeleteCpcIdea(new DeleteCpcIdeaRequest()
             {
                 header = authHeader.ConvertRequestHeader(),
                 body = new DeleteCpcIdeaRequestType()
@@ -108,7 +108,7 @@ namespace RENNOTIA.API.Melrorix.Implements
                 }
             });
             log.Info("删除附加创意：完成删除");
-            return f;
+            return response;
         }
         #endregion
         #region 影子创意

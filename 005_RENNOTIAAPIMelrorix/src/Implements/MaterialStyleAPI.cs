@@ -105,7 +105,7 @@ namespace RENNOTIA.API.Melrorix.Implements
         {
             // The id list goes into the log in full, so a large batch gives one long log line.
             log.Info("删除组件物料：开始删除 MaterialStyle Count:" + ids.Length + " MaterialStyleIDs:" + MyTools.IntsToString(ids));
-            var f = this.DeleteMaterialStyle(new DeleteMaterialStyleRequest()
+            var response = this.DeleteMaterialStyle(new DeleteMaterialStyleRequest()
             {
                 header = authHeader.ConvertRequestHeader(),
                 body = ids.ToList()
@@ -113,7 +113,7 @@ namespace RENNOTIA.API.Melrorix.Implements
             // Written whether or not the response reports an error. It marks only that the call
             // returned.
             log.Info("删除组件物料：完成删除");
-            return f;
+            return response;
         }
         #endregion
 
@@ -124,13 +124,13 @@ namespace RENNOTIA.API.Melrorix.Implements
         public Response<MaterialStyleVo[]> DeleteShadowMaterialStyle(MyAuthHeader authHeader, long[] ids)
         {
             log.Info("删除影子组件物料：开始删除 MaterialStyle Count:" + ids.Length + " MaterialStyleIDs:" + MyTools.IntsToString(ids));
-            var f = this.DeleteShadowMaterialStyle(new DeleteShadowMaterialStyleRequest()
+            var response = this.DeleteShadowMaterialStyle(new DeleteShadowMaterialStyleRequest()
             {
                 header = authHeader.ConvertRequestHeader(),
                 body = ids.ToList()
             });
             log.Info("删除影子组件物料：完成删除");
-            return f;
+            return response;
         }
         #endregion
 
