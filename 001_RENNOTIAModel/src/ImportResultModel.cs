@@ -117,12 +117,12 @@ namespace RENNOTIA.Model
         private bool MyRegionValidata(string input)
         {
             List<int> result = new List<int>();
-            bool re = RegionService.MyRegionValidata(ref result, input);
-            if (re)
+            bool isValid = RegionService.MyRegionValidata(ref result, input);
+            if (isValid)
             {
                 RegionID.AddRange(result);
             }
-            return re;
+            return isValid;
         }
 
         /// <summary>

@@ -25,10 +25,10 @@ namespace RENNOTIA.Model.Entity
 
             // Rank is not written to JSON, so it is rebuilt in list order on every load. Three
             // items get 101, 102 and 103.
-            int r = 101;
+            int rank = 101;
             foreach (var m in SubchainItemList)
             {
-                m.Rank = r++;
+                m.Rank = rank++;
             }
             // Name joins the item names with a space, so items "A" and "B" give "A B".
             this.Name = string.Join(" ", this.SubchainItemList.Select(m => m.Name));
