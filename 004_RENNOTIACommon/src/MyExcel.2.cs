@@ -32,12 +32,12 @@ namespace RENNOTIA.Common
         public void ImportExcelNoHeader(string fileName,MyExcelVersion version,ref List<string> dataList)
         {
             DataSet ds = GetExcelDataNoHeader(fileName, version);
-            string strTemp=string.Empty;
+            string rowText=string.Empty;
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
-                strTemp = string.Join("♥", dr.ItemArray.Select(r => r.ToString()).ToArray());
-                if (!string.IsNullOrEmpty(strTemp))
-                    dataList.Add(strTemp);
+                rowText = string.Join("♥", dr.ItemArray.Select(r => r.ToString()).ToArray());
+                if (!string.IsNullOrEmpty(rowText))
+                    dataList.Add(rowText);
             }
             
             
