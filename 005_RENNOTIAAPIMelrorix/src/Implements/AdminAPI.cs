@@ -142,7 +142,7 @@ namespace RENNOTIA.API.Melrorix.Implements
                     commonUser.LoginTime = DateTime.Now;
                     commonUser.LoginNumber = 0;
                     // 3 is written as a fixed platform value on every user.
-                    commonUser.PlatformType = 3;
+                    commonUser.PlatformType = (int)PlatformType.鼠标推广类;
                     commonUser.Use = UseType.Using;
                     commonUser.Role = aMyAuthHeader.MyRole;
 
