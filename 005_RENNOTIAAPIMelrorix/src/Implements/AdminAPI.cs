@@ -77,8 +77,8 @@ namespace RENNOTIA.API.Melrorix.Implements
             Response<GetAccountsByAgentResponse> ret = new Response<GetAccountsByAgentResponse>();
             while (aModelUser.Count < totalCount)
             {
-                AccountType[] temp = null;
-                // For any other role nothing is requested, temp stays null and the loop ends,
+                AccountType[] pageAccounts = null;
+                // For any other role nothing is requested, pageAccounts stays null and the loop ends,
                 // returning an empty Response.
                 switch (aMyAuthHeader.MyRole)
                 {
@@ -95,7 +95,7 @@ namespace RENNOTIA.API.Melrorix.Implements
                         });
                         // A failed reply carries no data: the loop ends with the failure in ret.
                         if (ret.data == null) break;
-                        temp = ret.data.accountTypeVos;
+                        pageAccounts = ret.data.accountTypeVos;
                         totalCount = ret.data.totalCount;
                         // PageNo is taken from the server and then incremented. If the server
                         // echoes what was sent, the next page follows, e.g. 0, 1, 2.
@@ -116,7 +116,7 @@ namespace RENNOTIA.API.Melrorix.Implements
                         });
                         // A failed reply carries no data: the loop ends with the failure in ret.
                         if (ret.data == null) break;
-                        temp = ret.data.accountTypeVos;
+                        pageAccounts = ret.data.accountTypeVos;
                         totalCount = ret.data.totalCount;
                         PageNo = ret.data.pageNo;
                         PageSize = ret.data.pageSize;
@@ -124,11 +124,11 @@ namespace RENNOTIA.API.Melrorix.Implements
                 }
                 // An empty page ends the loop, so an early stop by the server cannot cause an
                 // endless loop.
-                if (temp == null || temp.Length == 0)
+                if (pageAccounts == null || pageAccounts.Length == 0)
                 {
                     break;
                 }
-                foreach (AccountType tempOne in temp)
+                foreach (AccountType account in pageAccounts)
                 {
                     User commonUser = new User();
                     commonUser.AgentName = aMyAuthHeader.AgentName;
@@ -136,8 +136,8 @@ namespace RENNOTIA.API.Melrorix.Implements
                     // page.
                     commonUser.Password = aMyAuthHeader.Password;
                     commonUser.RememberPassword = aMyAuthHeader.RememberPassword;
-                    commonUser.Company = tempOne.company;
-                    commonUser.Name = tempOne.username;
+                    commonUser.Company = account.company;
+                    commonUser.Name = account.username;
                     commonUser.CreateTime = DateTime.Now;
                     commonUser.LoginTime = DateTime.Now;
                     commonUser.LoginNumber = 0;
