@@ -103,11 +103,11 @@ namespace RENNOTIA.Model.Entity
             }
 
             // This fills a throwaway entity and copies across only the serialized members.
-            var picSetOject = JsonUtils.Deserialize<PicSetEntity>(this.Content);
-            this.Pic1 = picSetOject.Pic1;
-            this.Pic2 = picSetOject.Pic2;
-            this.Pic3 = picSetOject.Pic3;
-            this.Themes = picSetOject.Themes;
+            var stored = JsonUtils.Deserialize<PicSetEntity>(this.Content);
+            this.Pic1 = stored.Pic1;
+            this.Pic2 = stored.Pic2;
+            this.Pic3 = stored.Pic3;
+            this.Themes = stored.Themes;
         }
 
         /// <summary>

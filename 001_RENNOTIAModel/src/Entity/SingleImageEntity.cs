@@ -58,16 +58,16 @@ namespace RENNOTIA.Model.Entity
             if (string.IsNullOrEmpty(Content)) return;
             // Content is parsed as a whole entity, and the fields below, the stored size among
             // them, are copied onto this one.
-            var ssss = RENNOTIA.Common.JsonUtils.Deserialize<SingleImageEntity>(Content);
+            var stored = RENNOTIA.Common.JsonUtils.Deserialize<SingleImageEntity>(Content);
 
-            this.Themes = ssss.Themes;
-            this.BigPic = ssss.BigPic;
-            this.BigPicUrl = ssss.BigPicUrl;
-            this.BigPicTag = ssss.BigPicTag;
-            this.SmallPicUrl = ssss.SmallPicUrl;
-            this.VisitUrl = ssss.VisitUrl;
-            this.Width = ssss.Width;
-            this.Height = ssss.Height;
+            this.Themes = stored.Themes;
+            this.BigPic = stored.BigPic;
+            this.BigPicUrl = stored.BigPicUrl;
+            this.BigPicTag = stored.BigPicTag;
+            this.SmallPicUrl = stored.SmallPicUrl;
+            this.VisitUrl = stored.VisitUrl;
+            this.Width = stored.Width;
+            this.Height = stored.Height;
             // When Themes is null, Name keeps its old value. Otherwise Name joins the themes with
             // commas, so ["a","b"] gives "a,b".
             if (this.Themes!=null)
@@ -88,8 +88,8 @@ namespace RENNOTIA.Model.Entity
         public override string TransToDTOContent()
         {
             // The DTO form leaves out BigPic and BigPicTag and adds Width and Height.
-            var aaaa = new { Themes = this.Themes, BigPicUrl = this.BigPicUrl, SmallPicUrl = this.SmallPicUrl, VisitUrl = this.VisitUrl, Width = this.Width, Height = this.Height, };
-            return RENNOTIA.Common.JsonUtils.Serialize(aaaa);
+            var dto = new { Themes = this.Themes, BigPicUrl = this.BigPicUrl, SmallPicUrl = this.SmallPicUrl, VisitUrl = this.VisitUrl, Width = this.Width, Height = this.Height, };
+            return RENNOTIA.Common.JsonUtils.Serialize(dto);
         }
     }
 }
