@@ -99,19 +99,19 @@ namespace RENNOTIA.API.Melrorix.Servers
         /// </summary>
         public static string GetStringOpt(CpcSuperCrownKeyType superCrownKeyword, string key)
         {
-            string resutl = string.Empty;
+            string value = string.Empty;
             if (superCrownKeyword != null && superCrownKeyword.opt != null && superCrownKeyword.opt.optString != null)
             {
                 foreach (SuperCrownKeyService.StringMapItemType mapItem in superCrownKeyword.opt.optString)
                 {
                     if (mapItem.key == key)
                     {
-                        resutl = mapItem.value.ToString();
+                        value = mapItem.value.ToString();
                         break;
                     }
                 }
             }
-            return resutl;
+            return value;
         }
 
         /// <summary>
@@ -120,19 +120,19 @@ namespace RENNOTIA.API.Melrorix.Servers
         /// </summary>
         public static double GetDoubleOpt(CpcSuperCrownKeyType superCrownKeyword, string key)
         {
-            double resutl = 0;
+            double value = 0;
             if (superCrownKeyword != null && superCrownKeyword.opt != null && superCrownKeyword.opt.optDouble != null)
             {
                 foreach (SuperCrownKeyService.DoubleMapItemType mapItem in superCrownKeyword.opt.optDouble)
                 {
                     if (mapItem.key == key)
                     {
-                        resutl = mapItem.value;
+                        value = mapItem.value;
                         break;
                     }
                 }
             }
-            return resutl;
+            return value;
         }
 
         /// <summary>

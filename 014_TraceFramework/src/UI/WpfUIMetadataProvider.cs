@@ -142,8 +142,8 @@ namespace TraceFramework.UI
             {
                 Point controlPosition = element.TranslatePoint(new Point(0, 0), parent);//计算相对父控件的左、上坐标
                 // Carries the accumulated path and window offset down to the children.
-                var childParan = new MetadataCache() { Path = pCache.Path + "/" + GetControlName(element), Left = pCache.Left + controlPosition.X, Top = pCache.Top + controlPosition.Y };//计算相对窗体的坐标，并为子控件选代使用
-                result.AddRange(GetAll(element, childParan));
+                var childCache = new MetadataCache() { Path = pCache.Path + "/" + GetControlName(element), Left = pCache.Left + controlPosition.X, Top = pCache.Top + controlPosition.Y };//计算相对窗体的坐标，并为子控件选代使用
+                result.AddRange(GetAll(element, childCache));
             }
         }
 
