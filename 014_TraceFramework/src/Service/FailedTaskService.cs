@@ -21,8 +21,7 @@ namespace TraceFramework.Service
         {
             // A failed task carries its unsent TraceInfo in ExtendObj; any other object yields
             // null.
-            TraceInfo tf = task.ExtendObj as TraceInfo;
-            return tf;
+            return task.ExtendObj as TraceInfo;
         }
 
         public override void Done()
