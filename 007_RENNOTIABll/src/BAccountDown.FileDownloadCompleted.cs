@@ -70,13 +70,13 @@ namespace RENNOTIA.Bll
                                 // The 1 passed here is used in the PC crown cases, and the mobile
                                 // cases pass 2 in the same place. The last two arguments are the
                                 // same in every call of this kind.
-                                int num = this.GetSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
-                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountSuperCrownkeywordCancel, num); this.watcher.Stop();
-                                MyLog.TimeLog.Print.Info(string.Format("14.获取并插入计算机超级皇冠关键词：{0}个,{1}毫秒", num, this.watcher.ElapsedMilliseconds));
+                                int superCrownkeywordCount = this.GetSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountSuperCrownkeywordCancel, superCrownkeywordCount); this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("14.获取并插入计算机超级皇冠关键词：{0}个,{1}毫秒", superCrownkeywordCount, this.watcher.ElapsedMilliseconds));
                                 // Monitor times are whole seconds by integer division, so 2999 ms
                                 // is recorded as 2 and anything under 1000 ms as 0.
                                 BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsuperkeywordDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsuperkeywordDataCount, num);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsuperkeywordDataCount, superCrownkeywordCount);
                             }
                             catch (Exception exception2)
                             {
@@ -93,11 +93,11 @@ namespace RENNOTIA.Bll
                             {
                                 this.watcher.Reset(); this.watcher.Start(); 
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileSuperLogCancel);
-                                int num4 = this.GetMobileSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
-                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperLogCancel, num4); this.watcher.Stop();
-                                MyLog.TimeLog.Print.Info(string.Format("14.获取并插入移动超级皇冠关键词：{0}个,{1}毫秒", num4, this.watcher.ElapsedMilliseconds));
+                                int mobileSuperCrownkeywordCount = this.GetMobileSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperLogCancel, mobileSuperCrownkeywordCount); this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("14.获取并插入移动超级皇冠关键词：{0}个,{1}毫秒", mobileSuperCrownkeywordCount, this.watcher.ElapsedMilliseconds));
                                 BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsuperkeywordDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsuperkeywordDataCount, num4);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsuperkeywordDataCount, mobileSuperCrownkeywordCount);
                             }
                             catch (Exception exception3)
                             {
@@ -115,16 +115,16 @@ namespace RENNOTIA.Bll
                                 {
                                     this.watcher.Reset(); this.watcher.Start(); 
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountSuperCrownIdeaCancel);
-                                    int[] numArray = null;
-                                    numArray = this.GetSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                    int[] superCrownideaCounts = null;
+                                    superCrownideaCounts = this.GetSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
                                     // The count reported is the sum of the two array elements, and
                                     // the log line shows them separately. An array with fewer than
                                     // two elements would throw inside the try and be reported as a
                                     // failure.
-                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountSuperCrownIdeaCancel, numArray[0] + numArray[1]); this.watcher.Stop();
-                                    MyLog.TimeLog.Print.Info(string.Format("15.获取并插入超级皇冠创意：原{0}个,影{1}个,{2}毫秒", numArray[0], numArray[1], this.watcher.ElapsedMilliseconds));
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountSuperCrownIdeaCancel, superCrownideaCounts[0] + superCrownideaCounts[1]); this.watcher.Stop();
+                                    MyLog.TimeLog.Print.Info(string.Format("15.获取并插入超级皇冠创意：原{0}个,影{1}个,{2}毫秒", superCrownideaCounts[0], superCrownideaCounts[1], this.watcher.ElapsedMilliseconds));
                                     BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsupercrownideaDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsupercrownideaDataCount, numArray[0] + numArray[1]);
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCsupercrownideaDataCount, superCrownideaCounts[0] + superCrownideaCounts[1]);
                                 }
                             }
                             catch (Exception exception4)
@@ -150,12 +150,12 @@ namespace RENNOTIA.Bll
                             {
                                 this.watcher.Reset(); this.watcher.Start(); 
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileSuperIdeaCancel);
-                                int[] numArray2 = null;
-                                numArray2 = this.GetMobileSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
-                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperIdeaCancel, numArray2[0] + numArray2[1]); this.watcher.Stop();
-                                MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动超级皇冠创意：原{0}个,影{1}个,{2}毫秒", numArray2[0], numArray2[1], this.watcher.ElapsedMilliseconds));
+                                int[] mobileSuperCrownideaCounts = null;
+                                mobileSuperCrownideaCounts = this.GetMobileSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperIdeaCancel, mobileSuperCrownideaCounts[0] + mobileSuperCrownideaCounts[1]); this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动超级皇冠创意：原{0}个,影{1}个,{2}毫秒", mobileSuperCrownideaCounts[0], mobileSuperCrownideaCounts[1], this.watcher.ElapsedMilliseconds));
                                 BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsupercrownideaDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsupercrownideaDataCount, numArray2[0] + numArray2[1]);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsupercrownideaDataCount, mobileSuperCrownideaCounts[0] + mobileSuperCrownideaCounts[1]);
                             }
                         }
                         catch (Exception exception5)
@@ -178,12 +178,12 @@ namespace RENNOTIA.Bll
                                 {
                                     this.watcher.Reset(); this.watcher.Start(); 
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountCrownCommonkeyCancel);
-                                    int[] numArray3 = null;
-                                    numArray3 = this.GetCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
-                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountCrownCommonkeyCancel, numArray3[0] + numArray3[1]); this.watcher.Stop();
-                                    MyLog.TimeLog.Print.Info(string.Format("16.获取并插入计算机皇冠通用词：原{0}个,影{1}个,{2}毫秒", numArray3[0], numArray3[1], this.watcher.ElapsedMilliseconds));
+                                    int[] crownCommonkeyCounts = null;
+                                    crownCommonkeyCounts = this.GetCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountCrownCommonkeyCancel, crownCommonkeyCounts[0] + crownCommonkeyCounts[1]); this.watcher.Stop();
+                                    MyLog.TimeLog.Print.Info(string.Format("16.获取并插入计算机皇冠通用词：原{0}个,影{1}个,{2}毫秒", crownCommonkeyCounts[0], crownCommonkeyCounts[1], this.watcher.ElapsedMilliseconds));
                                     BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrowncommonkeyDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrowncommonkeyDataCount, numArray3[0] + numArray3[1]);
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrowncommonkeyDataCount, crownCommonkeyCounts[0] + crownCommonkeyCounts[1]);
                                 }
                             }
                             catch (Exception exception6)
@@ -201,10 +201,10 @@ namespace RENNOTIA.Bll
                         {
                             this.watcher.Reset(); this.watcher.Start(); 
                             this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileCrownCommonkeyCancel);
-                            int[] numArray4 = null;
+                            int[] mobileCrownCommonkeyCounts = null;
                             if (File.Exists(file.FileName))
                             {
-                                numArray4 = this.GetMobileCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                                mobileCrownCommonkeyCounts = this.GetMobileCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
                             }
                             // A cancel seen right after parsing returns without the success
                             // report, timing or monitor entries for this type.
@@ -213,11 +213,11 @@ namespace RENNOTIA.Bll
                                 this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                                 return;
                             }
-                            this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileCrownCommonkeyCancel, numArray4[0] + numArray4[1]);
+                            this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileCrownCommonkeyCancel, mobileCrownCommonkeyCounts[0] + mobileCrownCommonkeyCounts[1]);
                             this.watcher.Stop();
-                            MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动皇冠通用词：原{0}个,影{1}个,{2}毫秒", numArray4[0], numArray4[1], this.watcher.ElapsedMilliseconds));
+                            MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动皇冠通用词：原{0}个,影{1}个,{2}毫秒", mobileCrownCommonkeyCounts[0], mobileCrownCommonkeyCounts[1], this.watcher.ElapsedMilliseconds));
                             BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrowncommonkeyDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                            BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrowncommonkeyDataCount, numArray4[0] + numArray4[1]);
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrowncommonkeyDataCount, mobileCrownCommonkeyCounts[0] + mobileCrownCommonkeyCounts[1]);
                         }
                         catch (Exception exception7)
                         {
@@ -271,19 +271,19 @@ namespace RENNOTIA.Bll
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.DeleteAccountCancel);
                                     // The list is declared as IEnumerable but built as a List, so
                                     // each use casts it back to List<string>.
-                                    IEnumerable<string> list = new List<string>();
+                                    IEnumerable<string> planIdTexts = new List<string>();
                                     if (planIds != null)
                                     {
                                         foreach (long ide in planIds)
                                         {
-                                            ((List<string>)list).Add(ide.ToString());
+                                            ((List<string>)planIdTexts).Add(ide.ToString());
                                         }
                                     }
                                     // When planIds is null or empty nothing is deleted, but Start
                                     // and Success are still reported for DeleteAccountCancel.
-                                    if (((List<string>)list).Count > 0)
+                                    if (((List<string>)planIdTexts).Count > 0)
                                     {
-                                        string[] Ids = ((List<string>)list).ToArray();
+                                        string[] Ids = ((List<string>)planIdTexts).ToArray();
                                         // Each table is cleared by the same plan id array, with a
                                         // null passed as the last argument. Keywords, ideas and
                                         // groups are removed before BPlan, and the
@@ -318,11 +318,11 @@ namespace RENNOTIA.Bll
                             // savedCpcCount is set back to zero before a new account is parsed.
                             this.savedCpcCount = 0;
                             this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountCancel);
-                            IList<MAccount> list2 = this.GetAccounts(this.Username, file.FileName, this.aEnCoding);
+                            IList<MAccount> accounts = this.GetAccounts(this.Username, file.FileName, this.aEnCoding);
                             // A null or empty account list is reported as a failure and the case
                             // breaks. The Account type is still counted below, while aAccountID
                             // and aDBKey keep their earlier values.
-                            if ((list2 == null) || (list2.Count <= 0))
+                            if ((accounts == null) || (accounts.Count <= 0))
                             {
                                 MyLog.Bll.Print.Warn("读取CSV文件 获取账户信息失败 " + file.FileName);
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Failure, EnumProgressType.ParseAccountCancel);
@@ -333,9 +333,9 @@ namespace RENNOTIA.Bll
                                 // Only the first parsed row is used. It takes the user uuid and
                                 // company name held by this instance rather than values from the
                                 // file.
-                                list2[0].Accountuuid = this.Useruuid;
-                                list2[0].Company = this.CompanyName;
-                                this.aAccountID = list2[0].AccountID;
+                                accounts[0].Accountuuid = this.Useruuid;
+                                accounts[0].Company = this.CompanyName;
+                                this.aAccountID = accounts[0].AccountID;
                                 // From here on aDBKey points at the database named by the account
                                 // id. All later inserts in every case use it.
                                 this.aDBKey.Key = this.aAccountID.ToString();
@@ -343,7 +343,7 @@ namespace RENNOTIA.Bll
                             }
                             this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountCancel);
                             this.watcher.Stop();
-                            MyLog.TimeLog.Print.Info(string.Format("7.获取账户信息：{0}个,{1}毫秒", list2.Count, this.watcher.ElapsedMilliseconds));
+                            MyLog.TimeLog.Print.Info(string.Format("7.获取账户信息：{0}个,{1}毫秒", accounts.Count, this.watcher.ElapsedMilliseconds));
                             // Cancellation is checked between parse, account insert and user
                             // update. Each return skips the type count and the cleanup.
                             if (startCancel == 1)
@@ -355,7 +355,7 @@ namespace RENNOTIA.Bll
                             {
                                 this.watcher.Reset(); this.watcher.Start(); 
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.InsertAccountCancel);
-                                BAccount.Insert(this.aDBKey, list2[0], null);
+                                BAccount.Insert(this.aDBKey, accounts[0], null);
                                 this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("8.插入账户信息：{0}毫秒", this.watcher.ElapsedMilliseconds));
                                 if (startCancel == 1)
@@ -370,12 +370,12 @@ namespace RENNOTIA.Bll
                                     // second. If both lookups return null, setting AccountID
                                     // throws, and the outer catch reports it as a
                                     // ParseAccountCancel failure.
-                                    MUser model = BUser.GetModelByUseruuid(list2[0].Accountuuid);
+                                    MUser model = BUser.GetModelByUseruuid(accounts[0].Accountuuid);
                                     if (model == null)
                                     {
-                                        model = BUser.GetUserByAccountId(list2[0].AccountID);
+                                        model = BUser.GetUserByAccountId(accounts[0].AccountID);
                                     }
-                                    model.AccountID = list2[0].AccountID;
+                                    model.AccountID = accounts[0].AccountID;
                                     BUser.Update(model, null);
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.InsertAccountCancel);
                                     this.watcher.Stop();
@@ -398,14 +398,14 @@ namespace RENNOTIA.Bll
                             // GetPlans replaces DicPlans through the out parameter. Group, idea,
                             // keyword and crown cases pass DicPlans in, so they see the plans from
                             // this file only after this case has run.
-                            int num23 = this.GetPlans(this.aAccountID, this.aAccountUUID, file.FileName, this.aEnCoding, 0x2710, out this.DicPlans);
+                            int planCount = this.GetPlans(this.aAccountID, this.aAccountUUID, file.FileName, this.aEnCoding, 0x2710, out this.DicPlans);
                             // The success callback here passes null rather than aMyResHeader,
                             // unlike the Start call above it.
-                            this.AsyncDownCallbackMethod(null, EnumState.Success, EnumProgressType.ParseAccountPlanCancel, num23);
+                            this.AsyncDownCallbackMethod(null, EnumState.Success, EnumProgressType.ParseAccountPlanCancel, planCount);
                             this.watcher.Stop();
-                            MyLog.TimeLog.Print.Info(string.Format("10.获取并插入推广计划：{0}个,{1}毫秒", num23, this.watcher.ElapsedMilliseconds));
+                            MyLog.TimeLog.Print.Info(string.Format("10.获取并插入推广计划：{0}个,{1}毫秒", planCount, this.watcher.ElapsedMilliseconds));
                             BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePlanDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                            BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePlanDataCount, num23);
+                            BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePlanDataCount, planCount);
                         }
                         catch (Exception exception9)
                         {
@@ -422,11 +422,11 @@ namespace RENNOTIA.Bll
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountGroupCancel);
                                 // Groups are resolved against DicPlans, and the result replaces
                                 // DicGroups for every later idea, keyword and crown case.
-                                int value = this.GetGroups(file.FileName, this.aEnCoding, this.DicPlans, 0x2710, out this.DicGroups);
-                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountGroupCancel, value); this.watcher.Stop();
-                                MyLog.TimeLog.Print.Info(string.Format("11.获取并插入推广组：  {0}个, {1} 毫秒", value, this.watcher.ElapsedMilliseconds));
+                                int groupCount = this.GetGroups(file.FileName, this.aEnCoding, this.DicPlans, 0x2710, out this.DicGroups);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountGroupCancel, groupCount); this.watcher.Stop();
+                                MyLog.TimeLog.Print.Info(string.Format("11.获取并插入推广组：  {0}个, {1} 毫秒", groupCount, this.watcher.ElapsedMilliseconds));
                                 BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseGroupDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseGroupDataCount, value);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseGroupDataCount, groupCount);
                             }
                             catch (Exception exception10)
                             {
@@ -448,11 +448,11 @@ namespace RENNOTIA.Bll
                                 {
                                     this.watcher.Reset(); this.watcher.Start(); 
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountIdeaCancel);
-                                    int[] numArray5 = this.GetIdeas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 0x2710);
-                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountIdeaCancel, numArray5[0] + numArray5[1]); this.watcher.Stop();
-                                    MyLog.TimeLog.Print.Info(string.Format("12.获取并插入创意信息：原{0}个, 影{1}个， {2} 毫秒", numArray5[0], numArray5[1], this.watcher.ElapsedMilliseconds));
+                                    int[] ideaCounts = this.GetIdeas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 0x2710);
+                                    this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountIdeaCancel, ideaCounts[0] + ideaCounts[1]); this.watcher.Stop();
+                                    MyLog.TimeLog.Print.Info(string.Format("12.获取并插入创意信息：原{0}个, 影{1}个， {2} 毫秒", ideaCounts[0], ideaCounts[1], this.watcher.ElapsedMilliseconds));
                                     BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseIdeaDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseIdeaDataCount, numArray5[0] + numArray5[1]);
+                                    BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseIdeaDataCount, ideaCounts[0] + ideaCounts[1]);
                                 }
                             }
                             catch (Exception exception11)
@@ -478,26 +478,26 @@ namespace RENNOTIA.Bll
                                 {
                                     this.watcher.Reset(); this.watcher.Start(); 
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountExtraideaCancel);
-                                    int[] numArray6 = null;
-                                    int[] numArray7 = null;
+                                    int[] pcExtraideaCounts = null;
+                                    int[] mobileExtraideaCounts = null;
                                     if (file.Type == Servers.ServiceAccountSplitDownload.DownType.Extraidea)
                                     {
-                                        numArray6 = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                        pcExtraideaCounts = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
                                         // The log and monitor read the elapsed time while the
                                         // stopwatch is still running. watcher.Stop is called once,
                                         // after the branch.
-                                        this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountExtraideaCancel, numArray6[0] + numArray6[1]); 
-                                        MyLog.TimeLog.Print.Info(string.Format("13.获取并插入皇冠样式：原{0}个,影{1}个,{2}毫秒", numArray6[0], numArray6[1], this.watcher.ElapsedMilliseconds));
+                                        this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountExtraideaCancel, pcExtraideaCounts[0] + pcExtraideaCounts[1]); 
+                                        MyLog.TimeLog.Print.Info(string.Format("13.获取并插入皇冠样式：原{0}个,影{1}个,{2}毫秒", pcExtraideaCounts[0], pcExtraideaCounts[1], this.watcher.ElapsedMilliseconds));
                                         BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataCount, numArray6[0] + numArray6[1]);
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataCount, pcExtraideaCounts[0] + pcExtraideaCounts[1]);
                                     }
                                     else
                                     {
-                                        numArray7 = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
-                                        this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountExtraideaCancel, numArray7[0] + numArray7[1]); 
-                                        MyLog.TimeLog.Print.Info(string.Format("13.获取并插入皇冠样式：原{0}个,影{1}个,{2}毫秒", numArray7[0], numArray7[1], this.watcher.ElapsedMilliseconds));
+                                        mobileExtraideaCounts = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                                        this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountExtraideaCancel, mobileExtraideaCounts[0] + mobileExtraideaCounts[1]); 
+                                        MyLog.TimeLog.Print.Info(string.Format("13.获取并插入皇冠样式：原{0}个,影{1}个,{2}毫秒", mobileExtraideaCounts[0], mobileExtraideaCounts[1], this.watcher.ElapsedMilliseconds));
                                         BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataCount, numArray7[0] + numArray7[1]);
+                                        BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataCount, mobileExtraideaCounts[0] + mobileExtraideaCounts[1]);
                                     }
                                     this.watcher.Stop();
                                 }
@@ -523,12 +523,12 @@ namespace RENNOTIA.Bll
                                 this.watcher.Reset(); this.watcher.Start(); 
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountKeyWordCancel);
                                 // Keywords are the only parser here that also takes aDBKey.
-                                int num16 = this.GetKeywords(this.aDBKey, file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 0x2710);
-                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountKeyWordCancel, num16);
+                                int keywordCount = this.GetKeywords(this.aDBKey, file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 0x2710);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountKeyWordCancel, keywordCount);
                                 this.watcher.Stop();
-                                MyLog.TimeLog.Print.Info(string.Format("14.获取并插入关键词：{0}个,{1}毫秒", num16, this.watcher.ElapsedMilliseconds));
+                                MyLog.TimeLog.Print.Info(string.Format("14.获取并插入关键词：{0}个,{1}毫秒", keywordCount, this.watcher.ElapsedMilliseconds));
                                 BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseKeywordDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseKeywordDataCount, num16);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseKeywordDataCount, keywordCount);
                             }
                             catch (Exception exception13)
                             {
@@ -545,10 +545,10 @@ namespace RENNOTIA.Bll
                             {
                                 this.watcher.Reset(); this.watcher.Start(); 
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileCrownListCancel);
-                                int[] numArray8 = null;
+                                int[] mobileCrownListCounts = null;
                                 if (File.Exists(file.FileName))
                                 {
-                                    numArray8 = this.GetMobileCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
+                                    mobileCrownListCounts = this.GetMobileCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 0x2710, 0);
                                 }
                                 if (startCancel == 1)
                                 {
@@ -557,11 +557,11 @@ namespace RENNOTIA.Bll
                                 }
                                 // The success count sums both elements returned by
                                 // GetMobileCrownLists, as in the other crown list case.
-                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileCrownListCancel, numArray8[0] + numArray8[1]);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileCrownListCancel, mobileCrownListCounts[0] + mobileCrownListCounts[1]);
                                 this.watcher.Stop();
-                                MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动皇冠列表：原{0}个,影{1}个,{2}毫秒", numArray8[0], numArray8[1], this.watcher.ElapsedMilliseconds));
+                                MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动皇冠列表：原{0}个,影{1}个,{2}毫秒", mobileCrownListCounts[0], mobileCrownListCounts[1], this.watcher.ElapsedMilliseconds));
                                 BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrownlistDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrownlistDataCount, numArray8[0] + numArray8[1]);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBcrownlistDataCount, mobileCrownListCounts[0] + mobileCrownListCounts[1]);
                             }
                             catch (Exception exception14)
                             {
@@ -583,21 +583,21 @@ namespace RENNOTIA.Bll
                             {
                                 this.watcher.Reset(); this.watcher.Start(); 
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountPCCrownListCancel);
-                                int[] numArray9 = null;
+                                int[] pcCrownListCounts = null;
                                 if (File.Exists(file.FileName))
                                 {
-                                    numArray9 = this.GetPcCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
+                                    pcCrownListCounts = this.GetPcCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 0x2710, 0);
                                 }
                                 if (startCancel == 1)
                                 {
                                     this.AsyncDownCallbackMethod(null, EnumState.Cancel, EnumProgressType.CancelCancel);
                                     return;
                                 }
-                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountPCCrownListCancel, numArray9[0] + numArray9[1]);
+                                this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountPCCrownListCancel, pcCrownListCounts[0] + pcCrownListCounts[1]);
                                 this.watcher.Stop();
-                                MyLog.TimeLog.Print.Info(string.Format("16.获取并插入计算机皇冠列表：原{0}个,影{1}个,{2}毫秒", numArray9[0], numArray9[1], this.watcher.ElapsedMilliseconds));
+                                MyLog.TimeLog.Print.Info(string.Format("16.获取并插入计算机皇冠列表：原{0}个,影{1}个,{2}毫秒", pcCrownListCounts[0], pcCrownListCounts[1], this.watcher.ElapsedMilliseconds));
                                 BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrownlistDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
-                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrownlistDataCount, numArray9[0] + numArray9[1]);
+                                BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrownlistDataCount, pcCrownListCounts[0] + pcCrownListCounts[1]);
                             }
                             catch (Exception exception15)
                             {
@@ -634,11 +634,11 @@ namespace RENNOTIA.Bll
                 {
                     // The folder kept is two levels above the file. For C:\t\a\b\f.csv, the first
                     // cut gives C:\t\a\b and the second gives C:\t\a.
-                    string item = file.FileName.Substring(0, file.FileName.LastIndexOf(Path.DirectorySeparatorChar));
-                    item = item.Substring(0, item.LastIndexOf(Path.DirectorySeparatorChar));
+                    string downloadFolder = file.FileName.Substring(0, file.FileName.LastIndexOf(Path.DirectorySeparatorChar));
+                    downloadFolder = downloadFolder.Substring(0, downloadFolder.LastIndexOf(Path.DirectorySeparatorChar));
                     // The same folder is added once per file. Later Directory.Delete calls on a
                     // folder that is already gone throw and are swallowed below.
-                    this.fileFolders.Add(item);
+                    this.fileFolders.Add(downloadFolder);
                     // An empty allTypeDics never counts as complete, so success and cleanup need
                     // at least one expected type.
                     if ((allTypeDics.Count > 0) && IsDicEqual(allTypeDics, this.parsedTypeDic))
