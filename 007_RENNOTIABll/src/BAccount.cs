@@ -575,7 +575,7 @@ namespace RENNOTIA.Bll
         /// <returns></returns>
         public static List<ModelImpAccountDTO> ImportAccountFromExcel(DBKey key, ref MAccount account, List<ModelImpAccountDTO> liAccounts, ref ImportResultDTO imp, AsyncCallback Import_Callback)
         {
-            bool flag = true;
+            bool allImported = true;
             if (liAccounts == null || liAccounts.Count < 1)
             {
                 imp.FailedReason += "没有账户信息";
@@ -586,7 +586,7 @@ namespace RENNOTIA.Bll
             // so the last valid row is the one that stays.
             if (liAccounts.Count > 1)
             {
-                flag = false;
+                allImported = false;
                 imp.FailedReason += "只允许填入一行";
             }
 
@@ -608,7 +608,7 @@ namespace RENNOTIA.Bll
                 item.IsSmallAccount = IsSmallAccountOrFullAccount(BAccount.CurrentAccount.AccountID, "region_city");
                 if (!item.InsertValidate(ref reasons))
                 {
-                    flag = false;
+                    allImported = false;
                     // Reasons from several rows are appended one after another with no separator
                     // between rows.
                     imp.FailedReason += string.Join(";", reasons.ToArray());
@@ -640,7 +640,7 @@ namespace RENNOTIA.Bll
                 }
             }
             // The import reports failure if any row failed or there was more than one row.
-            imp.OpResult = flag ? "导入成功" : "导入失败";
+            imp.OpResult = allImported ? "导入成功" : "导入失败";
             return liAccounts;
         }
 

@@ -1339,14 +1339,14 @@ namespace RENNOTIA.Bll
             //判断是否在编辑模式
             bool isChecked = GroupConfig.NewGroupUpdateMode == GroupUpdateMode.NoCheck;
 
-            MGroup group1 = new MGroup();
+            MGroup matchedGroup = new MGroup();
             foreach (ModelImpGroupDTO group in liGroups)
             {
                 //当前异步回调执行数量++
                 result.CurrentNumber = ++currentTotal;
                 Import_Callback(new MyAsyncResult(result));
 
-                group1 = new MGroup();
+                matchedGroup = new MGroup();
                 var plan = new MPlan();
 
                 //复选框处于‘修改’状态
@@ -1373,9 +1373,9 @@ namespace RENNOTIA.Bll
                             {
                                 // Find returns null when the plan has no group with this name, and
                                 // the null check below rejects the row.
-                                group1 = dicGroups[plan.Planuuid].Find(g => g.GroupName.Equals(group.GroupName));
+                                matchedGroup = dicGroups[plan.Planuuid].Find(g => g.GroupName.Equals(group.GroupName));
                             }
-                            if (group1 == null)
+                            if (matchedGroup == null)
                             {
                                 isSuccess = false;
                                 group.ImportResult = false;
@@ -1401,25 +1401,25 @@ namespace RENNOTIA.Bll
 
                 //修改价格
 
-                group1.MaxPrice = Convert.ToDouble(group.GroupPrice);
+                matchedGroup.MaxPrice = Convert.ToDouble(group.GroupPrice);
                 // The price counts as modified only when it differs from the stored backup price.
-                if (group1.MaxPrice != group1.MaxPriceBackup)
+                if (matchedGroup.MaxPrice != matchedGroup.MaxPriceBackup)
                 {
-                    group1.MaxPriceTag = MelrorixEnum.ColumnState.Modified;
+                    matchedGroup.MaxPriceTag = MelrorixEnum.ColumnState.Modified;
                 }
-                group1.UpdateTime = DateTime.Now;
+                matchedGroup.UpdateTime = DateTime.Now;
                 // Groups already marked Deleted keep that tag. Any other group gets its tag
                 // recomputed from its current values.
-                if (MelrorixEnum.OnlineType.Deleted != group1.Tag)
+                if (MelrorixEnum.OnlineType.Deleted != matchedGroup.Tag)
                 {
-                    group1.Tag = ModelService.GroupValue.ValidateTag(group1);
+                    matchedGroup.Tag = ModelService.GroupValue.ValidateTag(matchedGroup);
                 }
 
                 // Only groups whose tag ends up Modified are written. Other rows keep the
                 // ImportResult they arrived with.
-                if (group1.Tag == MelrorixEnum.OnlineType.Modified)
+                if (matchedGroup.Tag == MelrorixEnum.OnlineType.Modified)
                 {
-                    models.Add(group1);
+                    models.Add(matchedGroup);
                     group.ImportResult = true;
                 }
             }

@@ -1321,27 +1321,27 @@ namespace RENNOTIA.Bll
                     wheres.Add(where2);
                 }
 
-                List<MKeyWord> list = Setting.iKeyWord.GetList(key, wheres, null, null, null, null);
-                if (list != null && list.Count > 0)
+                List<MKeyWord> newSyncingKeywords = Setting.iKeyWord.GetList(key, wheres, null, null, null, null);
+                if (newSyncingKeywords != null && newSyncingKeywords.Count > 0)
                 {
-                    models.AddRange(list);
+                    models.AddRange(newSyncingKeywords);
                 }
 
                 // where1 is the same object already held in wheres, so changing its Value here
                 // changes the next query. The passes then run for NewSyncing, Updated and
                 // Deleteding in that order, and the result keeps that order.
                 where1.Value = MyTools.MyToInt32(OnlineType.Updated).ToString();
-                List<MKeyWord> list2 = Setting.iKeyWord.GetList(key, wheres, null, null, null, null);
-                if (list2 != null && list2.Count > 0)
+                List<MKeyWord> updatedKeywords = Setting.iKeyWord.GetList(key, wheres, null, null, null, null);
+                if (updatedKeywords != null && updatedKeywords.Count > 0)
                 {
-                    models.AddRange(list2);
+                    models.AddRange(updatedKeywords);
                 }
 
                 where1.Value = MyTools.MyToInt32(OnlineType.Deleteding).ToString();
-                List<MKeyWord> list3 = Setting.iKeyWord.GetList(key, wheres, null, null, null, null);
-                if (list3 != null && list3.Count > 0)
+                List<MKeyWord> deletingKeywords = Setting.iKeyWord.GetList(key, wheres, null, null, null, null);
+                if (deletingKeywords != null && deletingKeywords.Count > 0)
                 {
-                    models.AddRange(list3);
+                    models.AddRange(deletingKeywords);
                 }
 
                 return models;

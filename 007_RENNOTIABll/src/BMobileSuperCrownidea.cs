@@ -220,23 +220,23 @@ namespace RENNOTIA.Bll
             SqlGroup group = new SqlGroup {
                 ColumnName = new string[] { ColumnName.ESuperCrownidea.Groupuuid.ToString(), ColumnName.ESuperCrownidea.ExtraideaId.ToString() }
             };
-            Dictionary<string, List<MSuperCrownidea>> dictionary = new Dictionary<string, List<MSuperCrownidea>>();
+            Dictionary<string, List<MSuperCrownidea>> ideasByGroup = new Dictionary<string, List<MSuperCrownidea>>();
             IList<MSuperCrownidea> list = Setting.iSuperCrownidea.GetList(key, sqlWhere, null, group, null);
             foreach (MSuperCrownidea sc in list)
             {
-                List<MSuperCrownidea> list2 = null;
-                if (dictionary.ContainsKey(sc.Groupuuid))
+                List<MSuperCrownidea> groupIdeas = null;
+                if (ideasByGroup.ContainsKey(sc.Groupuuid))
                 {
-                    dictionary.TryGetValue(sc.Groupuuid, out list2);
+                    ideasByGroup.TryGetValue(sc.Groupuuid, out groupIdeas);
                 }
                 else
                 {
-                    list2 = new List<MSuperCrownidea>();
-                    dictionary.Add(sc.Groupuuid, list2);
+                    groupIdeas = new List<MSuperCrownidea>();
+                    ideasByGroup.Add(sc.Groupuuid, groupIdeas);
                 }
-                list2.Add(sc);
+                groupIdeas.Add(sc);
             }
-            return dictionary;
+            return ideasByGroup;
         }
 
         /// <summary>
@@ -719,8 +719,8 @@ namespace RENNOTIA.Bll
         public static bool IsHaveSameIdeaInOneGroup(DBKey key, string planuuid, string groupuuid)
         {
             string sql = string.Format("select count(1) from [SuperCrownidea] where Planuuid='{0}' and Groupuuid='{1}' and DeviceType={2}", EscapeSqlText(planuuid), EscapeSqlText(groupuuid), (int) MelrorixEnum.DeviceType.Mobile);
-            int num = Convert.ToInt32(Setting.iSuperCrownidea.ExecuteScalarCustom(key, sql));
-            if (num <= 0)
+            int ideaCount = Convert.ToInt32(Setting.iSuperCrownidea.ExecuteScalarCustom(key, sql));
+            if (ideaCount <= 0)
             {
                 return false;
             }
@@ -845,31 +845,31 @@ namespace RENNOTIA.Bll
                 // Rows are keyed by the text form of ExtraideaId, so each incoming id must match
                 // that text exactly. For example, "12345" is found but "012345" is not. isShadow
                 // picks whether the shadow or the non-shadow copy gets the new status.
-                Dictionary<string, MSuperCrownidea> dictionary = GetExtraideaByExtraideaIds(aDbkey, cpcSupercrownideaIdList.ToArray(), new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.ExtraideaId, ColumnName.ESuperCrownidea.Extraideauuid, ColumnName.ESuperCrownidea.AuditFailedReason }, isShadow);
-                int num = (auditfailedReasons == null) ? 0 : auditfailedReasons.Count;
-                if ((dictionary != null) && (dictionary.Count > 0))
+                Dictionary<string, MSuperCrownidea> ideasById = GetExtraideaByExtraideaIds(aDbkey, cpcSupercrownideaIdList.ToArray(), new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.ExtraideaId, ColumnName.ESuperCrownidea.Extraideauuid, ColumnName.ESuperCrownidea.AuditFailedReason }, isShadow);
+                int reasonCount = (auditfailedReasons == null) ? 0 : auditfailedReasons.Count;
+                if ((ideasById != null) && (ideasById.Count > 0))
                 {
                     for (int i = 0; i < cpcSupercrownideaIdList.Count; i++)
                     {
                         string key = cpcSupercrownideaIdList[i];
-                        if (dictionary.ContainsKey(key))
+                        if (ideasById.ContainsKey(key))
                         {
                             // Pause becomes true only for the value 1; any other value clears it.
                             // Ids that have no local row are skipped silently.
-                            dictionary[key].Pause = pauseList[i] == 1;
-                            dictionary[key].Status = (MelrorixEnum.StatusAll) statusList[i];
-                            if (num > i)
+                            ideasById[key].Pause = pauseList[i] == 1;
+                            ideasById[key].Status = (MelrorixEnum.StatusAll) statusList[i];
+                            if (reasonCount > i)
                             {
-                                dictionary[key].AuditFailedReason = auditfailedReasons[i];
+                                ideasById[key].AuditFailedReason = auditfailedReasons[i];
                             }
                             // The models were loaded with only three columns, so their subchain
                             // and picture lists are nulled before they are handed to Update with
                             // the rest.
-                            dictionary[key].SubchainList = null;
-                            dictionary[key].PicList = null;
+                            ideasById[key].SubchainList = null;
+                            ideasById[key].PicList = null;
                         }
                     }
-                    Setting.iSuperCrownidea.Update(aDbkey, dictionary.Values.ToList<MSuperCrownidea>(), MelrorixEnum.DeviceType.Mobile, AsyncUpdateQualityCallback);
+                    Setting.iSuperCrownidea.Update(aDbkey, ideasById.Values.ToList<MSuperCrownidea>(), MelrorixEnum.DeviceType.Mobile, AsyncUpdateQualityCallback);
                 }
             }
         }

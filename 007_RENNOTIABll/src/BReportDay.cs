@@ -325,22 +325,22 @@ namespace RENNOTIA.Bll
             builder.Append(getValue(reportDay.IdeaMobileShowUrl));
             builder.Append(getValue(reportDay.KeywordName));
 
-            double value1 = Convert.ToDouble(reportDay.RCost);
-            builder.Append(getValue(value1.ToString("0.00")));
+            double cost = Convert.ToDouble(reportDay.RCost);
+            builder.Append(getValue(cost.ToString("0.00")));
 
-            double value2 = Convert.ToDouble(reportDay.RCpc);
-            builder.Append(getValue(value2.ToString("0.00")));
+            double cpc = Convert.ToDouble(reportDay.RCpc);
+            builder.Append(getValue(cpc.ToString("0.00")));
 
-            double value3 = Convert.ToDouble(reportDay.RClick);
-            builder.Append(getValue(value3.ToString("0.00")));
+            double clicks = Convert.ToDouble(reportDay.RClick);
+            builder.Append(getValue(clicks.ToString("0.00")));
 
-            double value4 = Convert.ToDouble(reportDay.RImpression);
-            builder.Append(getValue(value4.ToString("0.00")));
+            double impressions = Convert.ToDouble(reportDay.RImpression);
+            builder.Append(getValue(impressions.ToString("0.00")));
 
-            double value5 = Convert.ToDouble(reportDay.RCtr);
+            double ctr = Convert.ToDouble(reportDay.RCtr);
             // This divides RCtr by 1,000,000 before formatting, unlike the summary exports, which
             // divide by 10,000.
-            builder.Append(getValue((value5 / 1000000).ToString("0.00") + "%"));
+            builder.Append(getValue((ctr / 1000000).ToString("0.00") + "%"));
             aStreamWriter.WriteLine(builder.ToString());
         }
 
@@ -480,28 +480,28 @@ namespace RENNOTIA.Bll
             builder.Append(getValue(Keyword));
             builder.Append(getValue(IdeaTitle));
 
-            double value1 = reportday.RCost;
-            string Values1 = value1.ToString("0.00");
-            builder.Append(getValue(Values1));
+            double cost = reportday.RCost;
+            string costText = cost.ToString("0.00");
+            builder.Append(getValue(costText));
 
-            double value2 = reportday.RCpc;
+            double cpc = reportday.RCpc;
             // RCpc is stored times 1,000,000. For example, 2,500,000 becomes "2.50".
-            string Values2 = (value2 / 1000000).ToString("0.00");
-            builder.Append(getValue(Values2));
+            string cpcText = (cpc / 1000000).ToString("0.00");
+            builder.Append(getValue(cpcText));
 
-            double value3 = reportday.RClick;
-            string Values3 = value3.ToString("0.00");
-            builder.Append(getValue(Values3));
+            double clicks = reportday.RClick;
+            string clicksText = clicks.ToString("0.00");
+            builder.Append(getValue(clicksText));
 
-            double value4 = reportday.RImpression;
-            string Values4 = value4.ToString("0.00");
-            builder.Append(getValue(Values4));
+            double impressions = reportday.RImpression;
+            string impressionsText = impressions.ToString("0.00");
+            builder.Append(getValue(impressionsText));
 
-            double value5 = reportday.RCtr;
+            double ctr = reportday.RCtr;
             // RCtr is the click rate times 1,000,000, so dividing by 10,000 gives a percentage.
             // For example, 25,000 becomes "2.50%".
-            string Values5 = (value5 / 10000).ToString("0.00");
-            builder.Append(getValue(Values5 + "%"));
+            string ctrText = (ctr / 10000).ToString("0.00");
+            builder.Append(getValue(ctrText + "%"));
             aStreamWriter.WriteLine(builder.ToString());
 
         }
@@ -712,20 +712,20 @@ namespace RENNOTIA.Bll
 
             #endregion
 
-            double value1 = reportday.RCost;
+            double cost = reportday.RCost;
 
-            builder.Append(getValue(value1.ToString("0.00")));
+            builder.Append(getValue(cost.ToString("0.00")));
 
-            double value2 = reportday.RCpc;
+            double cpc = reportday.RCpc;
             // The same scale as in WriteTypeSumarize applies: a stored 2,500,000 is written as
             // "2.50".
-            builder.Append(getValue((value2 / 1000000).ToString("0.00")));
+            builder.Append(getValue((cpc / 1000000).ToString("0.00")));
 
-            double value3 = reportday.RClick;
-            builder.Append(getValue(value3.ToString("0.00")));
+            double clicks = reportday.RClick;
+            builder.Append(getValue(clicks.ToString("0.00")));
 
-            double value4 = reportday.RImpression;
-            builder.Append(getValue(value4.ToString("0.00")));
+            double impressions = reportday.RImpression;
+            builder.Append(getValue(impressions.ToString("0.00")));
 
             builder.Append(getValue((reportday.RCtr / 10000).ToString("0.00") + "%"));
             aStreamWriter.WriteLine(builder.ToString());
