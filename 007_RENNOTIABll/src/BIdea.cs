@@ -1624,8 +1624,8 @@ namespace RENNOTIA.Bll
         public static int GetTotalIdeaCount(DBKey key)
         {
             string sql = "SELECT count(1) From Idea";
-            object obj = Setting.iIdea.ExecuteScalarCustom(key, sql);
-            return MyTools.MyToInt32(obj);
+            object count = Setting.iIdea.ExecuteScalarCustom(key, sql);
+            return MyTools.MyToInt32(count);
         }
 
         public static void UpdateIdeaPlanId(DBKey key, string planuuid, long planid)

@@ -630,8 +630,8 @@ namespace RENNOTIA.Bll
         /// <returns></returns>
         public static int GetTotalExtraideaCount(DBKey key)
         {
-            object obj = Setting.iCrownCommonKey.ExecuteScalarCustom(key, "SELECT count(1) From CrownCommonKey Where DeviceType=" + ((int)DeviceType.MOBILE));
-            return MyTools.MyToInt32(obj);
+            object count = Setting.iCrownCommonKey.ExecuteScalarCustom(key, "SELECT count(1) From CrownCommonKey Where DeviceType=" + ((int)DeviceType.MOBILE));
+            return MyTools.MyToInt32(count);
         }
 
         /// <summary>

@@ -240,15 +240,15 @@ namespace RENNOTIA.Bll
             {
                 EndLine = 1
             };
-            List<SqlWhere> list2 = new List<SqlWhere>();
+            List<SqlWhere> wheres = new List<SqlWhere>();
             // uuids must not be null, or ToArray throws.
             var sw2 = new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Ideauuid.ToString(), Search = SearchSign.Like, Value = uuids.ToArray() };
-            list2.Add(sw2);
+            wheres.Add(sw2);
 
             var sw3 = new SqlWhere() { Connection=ConnectionSign.And,ColumnName=ColumnName.EShadowIdea.Status.ToString(),Search=SearchSign.BitXor,Value=MelrorixEnum.OnlineType.编辑中};
-            list2.Add(sw3);
+            wheres.Add(sw3);
 
-            var list = Setting.iShadowIdea.GetList(key, list2, null, null, limit, null);
+            var list = Setting.iShadowIdea.GetList(key, wheres, null, null, limit, null);
             
             return list!=null&&list.Count > 0 ? true : false;
         }
@@ -276,21 +276,21 @@ namespace RENNOTIA.Bll
         public static List<long> GetUploaduuids(DBKey key, List<string> planuuids, List<string> notGroupuuids, MelrorixEnum.OnlineType tag)
         {
             List<MShadowIdea> list = new List<MShadowIdea>();
-            List<SqlWhere> list2 = new List<SqlWhere>();
+            List<SqlWhere> wheres = new List<SqlWhere>();
             var sw3 = new SqlWhere() { ColumnName = ColumnName.EShadowIdea.Tag.ToString(), Search = SearchSign.Equal, Value = tag };
-            list2.Add(sw3);
+            wheres.Add(sw3);
             //指定范围
             var sw = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = ColumnName.EShadowIdea.Planuuid.ToString(), Search = SearchSign.Like, Value = planuuids.ToArray() };
-            list2.Add(sw);
+            wheres.Add(sw);
             //排除
             var sw2 = new SqlWhere() { Connection = ConnectionSign.And, ColumnName = ColumnName.EShadowIdea.Groupuuid.ToString(), Search = SearchSign.NotIn, Value = notGroupuuids.ToArray() };
-            list2.Add(sw2);
-            List<SqlSort> list3 = new List<SqlSort>();
+            wheres.Add(sw2);
+            List<SqlSort> sorts = new List<SqlSort>();
             var s = new SqlSort() { ColumnName = ColumnName.EShadowIdea.IdeaID.ToString(), Order = Order.Desc };
-            list3.Add(s);
+            sorts.Add(s);
 
             // Only IdeaID is requested, since it is the only field read from the result.
-            list = Setting.iShadowIdea.GetList(key, list2, list3, null, null, new ColumnName.EShadowIdea[] { ColumnName.EShadowIdea.IdeaID });
+            list = Setting.iShadowIdea.GetList(key, wheres, sorts, null, null, new ColumnName.EShadowIdea[] { ColumnName.EShadowIdea.IdeaID });
             return list.Select(r => r.IdeaID).ToList();
         }
 

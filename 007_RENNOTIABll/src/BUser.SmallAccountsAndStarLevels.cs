@@ -90,14 +90,14 @@ namespace RENNOTIA.Bll
                 }
                 //有返回值
                 key.Type = DBType.Account;
-                Dictionary<string, Dictionary<string, bool>>[] obj = MyJson.Deserialize<Dictionary<string, Dictionary<string, bool>>[]>(resultJson);
-                if (obj == null || obj.Length == 0) {
+                Dictionary<string, Dictionary<string, bool>>[] sampleTypeResults = MyJson.Deserialize<Dictionary<string, Dictionary<string, bool>>[]>(resultJson);
+                if (sampleTypeResults == null || sampleTypeResults.Length == 0) {
                     //无真正的返回值
                     return;
                 }
                 // Only the first element of the returned array is read; any others are ignored. An
                 // id the service returns twice throws on Add, which is caught below.
-                foreach (var item in obj[0]) {
+                foreach (var item in sampleTypeResults[0]) {
                     sampleTypeDic.Add(item.Key, item.Value);
                 }
                
@@ -132,13 +132,13 @@ namespace RENNOTIA.Bll
             }
             //否则其Value里面的内容为空，或者为一个具体的对象
 
-            Dictionary<string, bool> obj = sampleTypeDic[Id];
+            Dictionary<string, bool> sampleTypes = sampleTypeDic[Id];
             // Each entry is used once; it is removed here so a later call needs a new fetch.
             sampleTypeDic.Remove(Id);
-            if (obj != null) {
-                BAccount.AddSmallAccount(Id, obj);
+            if (sampleTypes != null) {
+                BAccount.AddSmallAccount(Id, sampleTypes);
                 //是小流量账号
-                string resultJson = MyJson.SerializeObject(obj);
+                string resultJson = MyJson.SerializeObject(sampleTypes);
                 //发现只有DBType=Account记录了小流量信息，
                 //查询账户状态时只需要查询账户的小流量账户状态，其报表中对应的Account的DBType类型的SmallAccount列是一样的。
                 //同时会出现一个问题，第一次添加账户的时候，小流量账户数据库没有新建，修改就会失败，无法添加到小流量账户中
@@ -320,14 +320,14 @@ namespace RENNOTIA.Bll
             }
             //否则其Value里面的内容为空，或者为一个具体的对象
 
-            int? obj = accountLevelDic[Id];
+            int? starLevel = accountLevelDic[Id];
             accountLevelDic.Remove(Id);
             // Only a real level is written, once for each ad type; null leaves the stored level as
             // it is.
-            if (obj.HasValue && obj.HasValue) {
+            if (starLevel.HasValue && starLevel.HasValue) {
                 //是S账户
                 foreach (int i in Enum.GetValues(typeof(MelrorixAdTypes))) {
-                    BAccount.UpdateStarLevel(new DBKey { Type = DBType.Account, Key = Id, AdType = (MelrorixAdTypes)i }, obj.Value);
+                    BAccount.UpdateStarLevel(new DBKey { Type = DBType.Account, Key = Id, AdType = (MelrorixAdTypes)i }, starLevel.Value);
                 }
             }
             //否则无需处理

@@ -308,7 +308,7 @@ namespace RENNOTIA.Bll.Implements
         {
             // The entity is written as it stands; its content is not rebuilt and no change
             // tracking is done here.
-            var num = _repository.Update<MaterialStyleEntity>(dbKey, entity);
+            var result = _repository.Update<MaterialStyleEntity>(dbKey, entity);
             // Drops the cached binding row so it is read again after the write.
             lock (bindingDataKey)
             {
@@ -317,7 +317,7 @@ namespace RENNOTIA.Bll.Implements
                     bindingDataKey.Remove(entity.UUID);
                 }
             }
-            return num;
+            return result;
         }
 
         /// <summary>
@@ -348,7 +348,7 @@ namespace RENNOTIA.Bll.Implements
                 }
             }
 
-            var num = _repository.UpdateList(dbKey, list);
+            var result = _repository.UpdateList(dbKey, list);
             // The cache is cleared only after the write, so a reader refills it from the updated
             // rows.
             lock (bindingDataKey)
@@ -361,7 +361,7 @@ namespace RENNOTIA.Bll.Implements
                     }
                 }
             }
-            return num;
+            return result;
         }
 
         /// <summary>
