@@ -55,13 +55,13 @@ namespace RENNOTIA.Bll.ModelService
             {
                 return ErrorCode.BigImageThemesVolume;     //文案个数字数不能超过
             }
-            foreach (string text in Themes)
+            foreach (string theme in Themes)
             {
                 // Length is measured by MyTools.GetBytesLength, not by character count, so the
                 // limit of 40 applies to that measure.
-                if (MyTools.GetBytesLength(text) > maxLenFont)
+                if (MyTools.GetBytesLength(theme) > maxLenFont)
                     return ErrorCode.BigImageThemeLength;       //文案长度不能超过40个字符
-                if (!MyTools.ValidateWords(text))
+                if (!MyTools.ValidateWords(theme))
                     return ErrorCode.BigImageThemeError;        //文案只能由汉字、下划线、{_字母_}、{_数字_}构成
             }
 

@@ -266,24 +266,24 @@ namespace RENNOTIA.Bll.ModelService
         /// </summary>
         public static string PriceValue(object isgroupprice, object value)
         {
-            bool isgroupprice1 = MyConvert.ToBool(isgroupprice);
-            double value1 = MyConvert.ToDouble(value);
-            if (isgroupprice1)
+            bool isGroupPrice = MyConvert.ToBool(isgroupprice);
+            double price = MyConvert.ToDouble(value);
+            if (isGroupPrice)
             {
                 // A group price is shown in angle brackets, so 2.5 becomes "<2.50>" and an own
                 // price of 2.5 becomes "2.50". The decimal separator follows the current culture.
-                return string.Format("<{0:0.00}>", value1);
+                return string.Format("<{0:0.00}>", price);
             }
             else
             {
-                return value1.ToString("0.00");
+                return price.ToString("0.00");
             }
         }
         #region 暂停
         public static string PauseValue(object value)
         {
-            bool value1 = MyConvert.ToBool(value);
-            if (!value1)
+            bool paused = MyConvert.ToBool(value);
+            if (!paused)
             {
                 return AppSetting.KeywordPauseFalseString;
             }
@@ -412,7 +412,7 @@ namespace RENNOTIA.Bll.ModelService
         /// </summary>
         public static bool StringToMatchType(string matchTypeString, out MatchType matchType)
         {
-            bool flag = true;
+            bool matched = true;
             // Null or empty input counts as broad and returns true. Matching is exact and
             // case-sensitive with no trimming, and it accepts both full-width and ASCII brackets.
             if (string.IsNullOrEmpty(matchTypeString) || matchTypeString.Equals("广泛") || matchTypeString.Equals("广泛匹配"))
@@ -439,10 +439,10 @@ namespace RENNOTIA.Bll.ModelService
             {
                 // Even on failure, the out value is set to broad, so callers must check the return
                 // value.
-                flag = false;
+                matched = false;
                 matchType = MatchType.广泛;
             }
-            return flag;
+            return matched;
         }
         /// <summary>
         /// string转匹配方式
@@ -484,8 +484,8 @@ namespace RENNOTIA.Bll.ModelService
         public static string IsShowValue(object value)
         {
             // Only 0, 1 and 2 have labels, and any other value gives an empty string.
-            int value1 = MyConvert.ToInt(value);
-            switch (value1)
+            int showState = MyConvert.ToInt(value);
+            switch (showState)
             {
                 case 0:
                     return AppSetting.No;

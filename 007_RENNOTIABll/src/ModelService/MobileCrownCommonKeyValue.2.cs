@@ -782,9 +782,9 @@ namespace RENNOTIA.Bll.ModelService
                 page3HasPic = pic3 != null ? true : false;
             }
 
-            var list1 = commonKey.SubchainList;
+            var subchains = commonKey.SubchainList;
             // With no subchain list the method returns null, not an empty list.
-            if (list1 == null) return null;
+            if (subchains == null) return null;
             CrownCommonKeySubchainRank rank1 = CrownCommonKeySubchainRank.RankMobilePage1LastChain;
             CrownCommonKeySubchainRank rank2 = CrownCommonKeySubchainRank.RankMobilePage2LastChain;
             CrownCommonKeySubchainRank rank3 = CrownCommonKeySubchainRank.RankMobilePage3LastChain;
@@ -801,7 +801,7 @@ namespace RENNOTIA.Bll.ModelService
                 // slot or at the floor. The rank it stops at is the highest rank kept.
                 if (rank1 <= rank_stepToFind1)
                     break;
-                var subchain = list1.Find(r => r.Rank == rank1);
+                var subchain = subchains.Find(r => r.Rank == rank1);
                 if (subchain != null && !(string.IsNullOrEmpty(subchain.Name) && string.IsNullOrEmpty(subchain.Url)))
                     break;
                 // This relies on the enum's numeric values being contiguous within a page.
@@ -813,7 +813,7 @@ namespace RENNOTIA.Bll.ModelService
             {
                 if (rank2 <= rank_stepToFind2)
                     break;
-                var subchain = list1.Find(r => r.Rank == rank2);
+                var subchain = subchains.Find(r => r.Rank == rank2);
                 if (subchain != null && !(string.IsNullOrEmpty(subchain.Name) && string.IsNullOrEmpty(subchain.Url)))
                     break;
                 rank2 = --rank2;
@@ -823,14 +823,14 @@ namespace RENNOTIA.Bll.ModelService
             {
                 if (rank3 <= rank_stepToFind3)
                     break;
-                var subchain = list1.Find(r => r.Rank == rank3);
+                var subchain = subchains.Find(r => r.Rank == rank3);
                 if (subchain != null && !(string.IsNullOrEmpty(subchain.Name) && string.IsNullOrEmpty(subchain.Url)))
                     break;
                 rank3 = --rank3;
             }
 
             List<CrownCommonKeySubchain> res = new List<CrownCommonKeySubchain>();
-            list1.ForEach(sc =>
+            subchains.ForEach(sc =>
             {
                 // Only NoMore-type subchains above the stop rank are dropped. For example, if a
                 // page's last two link slots are empty and the one before is filled, those two are
@@ -879,8 +879,8 @@ namespace RENNOTIA.Bll.ModelService
                 page3HasPic = pic3 != null ? true : false;
             }
 
-            var list1 = commonKey.SubchainList;
-            if (list1 == null) return null;
+            var subchains = commonKey.SubchainList;
+            if (subchains == null) return null;
             CrownCommonKeySubchainRank rank1 = CrownCommonKeySubchainRank.RankMobilePage1LastChain;
             CrownCommonKeySubchainRank rank2 = CrownCommonKeySubchainRank.RankMobilePage2LastChain;
             CrownCommonKeySubchainRank rank3 = CrownCommonKeySubchainRank.RankMobilePage3LastChain;
@@ -896,7 +896,7 @@ namespace RENNOTIA.Bll.ModelService
                 // whichever comes first.
                 if (rank1 <= rank_stepToFind1)
                     break;
-                var subchain = list1.Find(r => r.Rank == rank1);
+                var subchain = subchains.Find(r => r.Rank == rank1);
                 if (subchain != null && !(string.IsNullOrEmpty(subchain.Name) && string.IsNullOrEmpty(subchain.Url)))
                     break;
                 rank1 = --rank1;
@@ -906,7 +906,7 @@ namespace RENNOTIA.Bll.ModelService
             {
                 if (rank2 <= rank_stepToFind2)
                     break;
-                var subchain = list1.Find(r => r.Rank == rank2);
+                var subchain = subchains.Find(r => r.Rank == rank2);
                 if (subchain != null && !(string.IsNullOrEmpty(subchain.Name) && string.IsNullOrEmpty(subchain.Url)))
                     break;
                 rank2 = --rank2;
@@ -916,14 +916,14 @@ namespace RENNOTIA.Bll.ModelService
             {
                 if (rank3 <= rank_stepToFind3)
                     break;
-                var subchain = list1.Find(r => r.Rank == rank3);
+                var subchain = subchains.Find(r => r.Rank == rank3);
                 if (subchain != null && !(string.IsNullOrEmpty(subchain.Name) && string.IsNullOrEmpty(subchain.Url)))
                     break;
                 rank3 = --rank3;
             }
 
             List<MCrownCommonKeySubchain> res = new List<MCrownCommonKeySubchain>();
-            list1.ForEach(sc =>
+            subchains.ForEach(sc =>
             {
                 // Trailing empty NoMore links above each page's stop rank are left out. Everything
                 // else is kept in the original order.
