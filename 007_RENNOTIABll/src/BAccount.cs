@@ -363,7 +363,7 @@ namespace RENNOTIA.Bll
                         Setting.iAccount.Insert(dbKey, new List<MAccount>() { model }, InsertAsyncCallbackEvent);
                     }
                     //如果是小号账户登录更新一下小号权限
-                    BUser.GetSmallAcount((long)model.AccountID);
+                    BUser.GetSmallAcount(model.AccountID);
                 }
 
                 //刚登录成功将user 更新到 last账户
@@ -393,7 +393,7 @@ namespace RENNOTIA.Bll
             {
                 Setting.iAccount.Insert(key, new List<MAccount>() { model }, InsertAsyncCallbackEvent);
                 //如果是小号账户登录更新一下小号权限
-                BUser.GetSmallAcount((long)model.AccountID);
+                BUser.GetSmallAcount(model.AccountID);
             }
         }
 

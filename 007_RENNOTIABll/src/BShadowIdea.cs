@@ -120,7 +120,7 @@ namespace RENNOTIA.Bll
         public static List<long> GetShadowIdeaIDs(DBKey key)
         {
             // The cast throws InvalidCastException if GetList(key) does not return a List<long>.
-            List<long> ideaIDs = (List<long>)Setting.iShadowIdea.GetList(key);
+            List<long> ideaIDs = Setting.iShadowIdea.GetList(key);
             return ideaIDs;
         }
 
