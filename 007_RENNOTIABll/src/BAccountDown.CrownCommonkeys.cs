@@ -87,7 +87,7 @@ namespace RENNOTIA.Bll
                         #region 第一行
                         // Header names are mapped only when deviceType is 1. For any other value
                         // every index stays 0 and every field comes from the first column.
-                        if (deviceType == 1)
+                        if (deviceType == (int)DeviceType.PC)
                         {
                             for (int j = 0; j < a.Length; j++)
                             {

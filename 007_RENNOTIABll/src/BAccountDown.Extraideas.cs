@@ -92,7 +92,7 @@ namespace RENNOTIA.Bll
                         // Mobile exports use different header names for the creative, name, URL
                         // and image columns. Both layouts map onto the same index slots, so the
                         // row parsing below is shared.
-                        if (deviceType == 2)
+                        if (deviceType == (int)MelrorixEnum.DeviceType.Mobile)
                         {
                             #region 移动附加创意
                             for (int i = 0; i < readLine.Length; i++)
@@ -186,7 +186,7 @@ namespace RENNOTIA.Bll
                             // which groups of fields the row is long enough to hold. Each
                             // threshold matches the highest index slot that group reads.
                             lineLength = readLine.Length; //若审核通过，则文件中少3列
-                            if (deviceType == 2)
+                            if (deviceType == (int)MelrorixEnum.DeviceType.Mobile)
                             {
                                 // Mobile rows are counted as 3 columns longer so they pass the
                                 // same thresholds as PC rows.
@@ -324,7 +324,7 @@ namespace RENNOTIA.Bll
                                 }
                                 // The fifth subchain is kept only for PC. Mobile rows never get a
                                 // rank 5 entry, even if the columns are present.
-                                if (lineLength > 21 && deviceType == 1) //5个子链选项是PC独有的
+                                if (lineLength > 21 && deviceType == (int)MelrorixEnum.DeviceType.PC) //5个子链选项是PC独有的
                                 {
                                     MExtraideaSubchain ss5 = new MExtraideaSubchain();
                                     ss5.SubchainId = MyConvert.ToLong(readLine[index[20]]);
@@ -412,7 +412,7 @@ namespace RENNOTIA.Bll
                                     
                                     // deviceType 1 reports through the PC callback. Any other
                                     // value reports through the mobile callback.
-                                    if (deviceType == 1)
+                                    if (deviceType == (int)MelrorixEnum.DeviceType.PC)
                                     {
                                         asyncResult.CurrentNumber = countDown;
                                         this.InsertAsyncCallbackPcExtraIdea(new MyAsyncResult(asyncResult));
@@ -526,7 +526,7 @@ namespace RENNOTIA.Bll
                                     };
                                     subchainListTemp.Add(ss4);
                                 }
-                                if (lineLength > 21 && deviceType == 1) //5个子链选项是PC独有的
+                                if (lineLength > 21 && deviceType == (int)MelrorixEnum.DeviceType.PC) //5个子链选项是PC独有的
                                 {
                                     MExtraShadowIdeaSubchain ss5 = new MExtraShadowIdeaSubchain()
                                     {
@@ -602,7 +602,7 @@ namespace RENNOTIA.Bll
                 this.AsyncDownCallbackMethod(null, StateEnum.Progressing, ProgressTypeEnum.DownloadTotal, countDown);
                 BExtraidea.Insert(this.aDBKey, listExtraideaBatch);
                 asyncResult.State = MyAsyncCallbackModel.StateType.Progress;
-                if (deviceType == 1)
+                if (deviceType == (int)MelrorixEnum.DeviceType.PC)
                 {
                     asyncResult.CurrentNumber = countDown;
                     this.InsertAsyncCallbackPcExtraIdea(new MyAsyncResult(asyncResult));
@@ -627,7 +627,7 @@ namespace RENNOTIA.Bll
                 // Sends a single Complete notification after both live and shadow leftovers have
                 // been inserted.
                 asyncResult.State = MyAsyncCallbackModel.StateType.Complete;
-                if (deviceType == 1)
+                if (deviceType == (int)MelrorixEnum.DeviceType.PC)
                 {
                     asyncResult.CurrentNumber = countDown;
                     this.InsertAsyncCallbackPcExtraIdea(new MyAsyncResult(asyncResult));

@@ -70,7 +70,7 @@ namespace RENNOTIA.Bll
                                 // The 1 passed here is used in the PC crown cases, and the mobile
                                 // cases pass 2 in the same place. The last two arguments are the
                                 // same in every call of this kind.
-                                int superCrownkeywordCount = this.GetSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 10000, 0);
+                                int superCrownkeywordCount = this.GetSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.PC, 10000, 0);
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountSuperCrownkeywordCancel, superCrownkeywordCount); this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("14.获取并插入计算机超级皇冠关键词：{0}个,{1}毫秒", superCrownkeywordCount, this.watcher.ElapsedMilliseconds));
                                 // Monitor times are whole seconds by integer division, so 2999 ms
@@ -93,7 +93,7 @@ namespace RENNOTIA.Bll
                             {
                                 this.watcher.Reset(); this.watcher.Start(); 
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileSuperLogCancel);
-                                int mobileSuperCrownkeywordCount = this.GetMobileSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 10000, 0);
+                                int mobileSuperCrownkeywordCount = this.GetMobileSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.Mobile, 10000, 0);
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperLogCancel, mobileSuperCrownkeywordCount); this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("14.获取并插入移动超级皇冠关键词：{0}个,{1}毫秒", mobileSuperCrownkeywordCount, this.watcher.ElapsedMilliseconds));
                                 BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsuperkeywordDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
@@ -116,7 +116,7 @@ namespace RENNOTIA.Bll
                                     this.watcher.Reset(); this.watcher.Start(); 
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountSuperCrownIdeaCancel);
                                     int[] superCrownideaCounts = null;
-                                    superCrownideaCounts = this.GetSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 10000, 0);
+                                    superCrownideaCounts = this.GetSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.PC, 10000, 0);
                                     // The count reported is the sum of the two array elements, and
                                     // the log line shows them separately. An array with fewer than
                                     // two elements would throw inside the try and be reported as a
@@ -151,7 +151,7 @@ namespace RENNOTIA.Bll
                                 this.watcher.Reset(); this.watcher.Start(); 
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountMobileSuperIdeaCancel);
                                 int[] mobileSuperCrownideaCounts = null;
-                                mobileSuperCrownideaCounts = this.GetMobileSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 10000, 0);
+                                mobileSuperCrownideaCounts = this.GetMobileSuperCrownideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.Mobile, 10000, 0);
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountMobileSuperIdeaCancel, mobileSuperCrownideaCounts[0] + mobileSuperCrownideaCounts[1]); this.watcher.Stop();
                                 MyLog.TimeLog.Print.Info(string.Format("16.获取并插入移动超级皇冠创意：原{0}个,影{1}个,{2}毫秒", mobileSuperCrownideaCounts[0], mobileSuperCrownideaCounts[1], this.watcher.ElapsedMilliseconds));
                                 BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseMBsupercrownideaDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
@@ -179,7 +179,7 @@ namespace RENNOTIA.Bll
                                     this.watcher.Reset(); this.watcher.Start(); 
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountCrownCommonkeyCancel);
                                     int[] crownCommonkeyCounts = null;
-                                    crownCommonkeyCounts = this.GetCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 10000, 0);
+                                    crownCommonkeyCounts = this.GetCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.PC, 10000, 0);
                                     this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountCrownCommonkeyCancel, crownCommonkeyCounts[0] + crownCommonkeyCounts[1]); this.watcher.Stop();
                                     MyLog.TimeLog.Print.Info(string.Format("16.获取并插入计算机皇冠通用词：原{0}个,影{1}个,{2}毫秒", crownCommonkeyCounts[0], crownCommonkeyCounts[1], this.watcher.ElapsedMilliseconds));
                                     BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParsePCcrowncommonkeyDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
@@ -204,7 +204,7 @@ namespace RENNOTIA.Bll
                             int[] mobileCrownCommonkeyCounts = null;
                             if (File.Exists(file.FileName))
                             {
-                                mobileCrownCommonkeyCounts = this.GetMobileCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 10000, 0);
+                                mobileCrownCommonkeyCounts = this.GetMobileCrownCommonkeys(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.Mobile, 10000, 0);
                             }
                             // A cancel seen right after parsing returns without the success
                             // report, timing or monitor entries for this type.
@@ -482,7 +482,7 @@ namespace RENNOTIA.Bll
                                     int[] mobileExtraideaCounts = null;
                                     if (file.Type == Servers.ServiceAccountSplitDownload.DownType.Extraidea)
                                     {
-                                        pcExtraideaCounts = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 10000, 0);
+                                        pcExtraideaCounts = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.PC, 10000, 0);
                                         // The log and monitor read the elapsed time while the
                                         // stopwatch is still running. watcher.Stop is called once,
                                         // after the branch.
@@ -493,7 +493,7 @@ namespace RENNOTIA.Bll
                                     }
                                     else
                                     {
-                                        mobileExtraideaCounts = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 10000, 0);
+                                        mobileExtraideaCounts = this.GetExtraideas(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.Mobile, 10000, 0);
                                         this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountExtraideaCancel, mobileExtraideaCounts[0] + mobileExtraideaCounts[1]); 
                                         MyLog.TimeLog.Print.Info(string.Format("13.获取并插入皇冠样式：原{0}个,影{1}个,{2}毫秒", mobileExtraideaCounts[0], mobileExtraideaCounts[1], this.watcher.ElapsedMilliseconds));
                                         BMonitor.AddMonitoredItem(MonitorFunctionCode.AccountDownloadParseCrownstyleDataTime, (int)(watcher.ElapsedMilliseconds / Convert.ToInt64(1000)));
@@ -548,7 +548,7 @@ namespace RENNOTIA.Bll
                                 int[] mobileCrownListCounts = null;
                                 if (File.Exists(file.FileName))
                                 {
-                                    mobileCrownListCounts = this.GetMobileCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 2, 10000, 0);
+                                    mobileCrownListCounts = this.GetMobileCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.Mobile, 10000, 0);
                                 }
                                 if (startCancel == 1)
                                 {
@@ -586,7 +586,7 @@ namespace RENNOTIA.Bll
                                 int[] pcCrownListCounts = null;
                                 if (File.Exists(file.FileName))
                                 {
-                                    pcCrownListCounts = this.GetPcCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, 1, 10000, 0);
+                                    pcCrownListCounts = this.GetPcCrownLists(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.PC, 10000, 0);
                                 }
                                 if (startCancel == 1)
                                 {

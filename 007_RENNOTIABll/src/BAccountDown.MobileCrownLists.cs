@@ -60,7 +60,7 @@ namespace RENNOTIA.Bll
 					// data.
 					if (isHeader)
 					{
-						if (deviceType == 2)
+						if (deviceType == (int)MelrorixEnum.DeviceType.Mobile)
 						{
 							for (int i = 0; i < fields.Length; i++)
 							{

@@ -100,7 +100,7 @@ namespace RENNOTIA.Bll
                     {
                         // Header positions are only recorded for device type 2. For any other type
                         // every slot stays 0 and every field reads the first column.
-                        if (deviceType == 2)
+                        if (deviceType == (int)DeviceType.Mobile)
                         {
                             #region
 

@@ -60,7 +60,7 @@ namespace RENNOTIA.Bll
 					{
 						// The header map is built only for device type 1. For any other type every
 						// slot stays 0, and all fields are read from the first column.
-						if (deviceType == 1)
+						if (deviceType == (int)DeviceType.PC)
 						{
 							for (int i = 0; i < lValues.Length; i++)
 							{
@@ -650,7 +650,7 @@ namespace RENNOTIA.Bll
 					if (lValues == null || lValues.Length == 0) continue;
 					if (isFirest)
 					{
-						if (deviceType == 1)
+						if (deviceType == (int)DeviceType.PC)
 						{
 							for (int i = 0; i < lValues.Length; i++)
 							{

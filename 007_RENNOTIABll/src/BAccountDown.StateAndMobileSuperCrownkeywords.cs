@@ -139,7 +139,7 @@ namespace RENNOTIA.Bll
                     {
                         // Header names are only mapped when deviceType is 2. For any other device
                         // type every slot stays 0 and each field is read from the first column.
-                        if (deviceType == 2)
+                        if (deviceType == (int)DeviceType.Mobile)
                         {
                             for (int j = 0; j < columns.Length; j++)
                             {

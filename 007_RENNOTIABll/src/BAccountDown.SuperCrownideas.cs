@@ -69,7 +69,7 @@ namespace RENNOTIA.Bll
                     {
                         // Header names are mapped only when deviceType is 1. For any other device
                         // type every slot keeps 0.
-                        if (deviceType == 1)
+                        if (deviceType == (int)MelrorixEnum.DeviceType.PC)
                         {
                             for (int i = 0; i < fields.Length; i++)
                             {
