@@ -75,18 +75,18 @@ namespace RENNOTIA.Bll
         /// </summary>
         public static void DeleteByCpcPlanId(DBKey key, string[] cpcPlanIds, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and CpcPlanId in (", QuoteSqlTexts(cpcPlanIds), ")" };
-            string str = string.Concat(objArray);
-            Setting.iSuperCrownidea.Delete(key, str, DeleteAsyncCallbackEvnet);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and CpcPlanId in (", QuoteSqlTexts(cpcPlanIds), ")" };
+            string sqlWhere = string.Concat(sqlParts);
+            Setting.iSuperCrownidea.Delete(key, sqlWhere, DeleteAsyncCallbackEvnet);
         }
 
         public static void DeleteByCpcPlanuuid(DBKey key, string[] planuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
             // The values are joined with "','" inside one pair of quotes. An empty array therefore
             // still yields one '' entry, not an empty list.
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Planuuid in ('", string.Join("','", EscapeSqlTexts(planuuids)), "')" };
-            string str = string.Concat(objArray);
-            Setting.iSuperCrownidea.Delete(key, str, DeleteAsyncCallbackEvnet);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Planuuid in ('", string.Join("','", EscapeSqlTexts(planuuids)), "')" };
+            string sqlWhere = string.Concat(sqlParts);
+            Setting.iSuperCrownidea.Delete(key, sqlWhere, DeleteAsyncCallbackEvnet);
         }
 
         /// <summary>
@@ -94,16 +94,16 @@ namespace RENNOTIA.Bll
         /// </summary>
         public static void DeleteById(DBKey key, string[] extraIdeaUuids)
         {
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Extraideauuid in ('", string.Join("','", EscapeSqlTexts(extraIdeaUuids)), "')" };
-            string str = string.Concat(objArray);
-            Setting.iSuperCrownidea.Delete(key, str, null);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Extraideauuid in ('", string.Join("','", EscapeSqlTexts(extraIdeaUuids)), "')" };
+            string sqlWhere = string.Concat(sqlParts);
+            Setting.iSuperCrownidea.Delete(key, sqlWhere, null);
         }
 
         public static void DeleteByGroupuuids(DBKey key, string[] cpcGroupuuids, AsyncCallback DeleteAsyncCallbackEvnet = null)
         {
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Groupuuid in (", QuoteSqlTexts(cpcGroupuuids), ")" };
-            string str = string.Concat(objArray);
-            Setting.iSuperCrownidea.Delete(key, str, DeleteAsyncCallbackEvnet);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Groupuuid in (", QuoteSqlTexts(cpcGroupuuids), ")" };
+            string sqlWhere = string.Concat(sqlParts);
+            Setting.iSuperCrownidea.Delete(key, sqlWhere, DeleteAsyncCallbackEvnet);
         }
 
         /// <summary>
@@ -111,9 +111,9 @@ namespace RENNOTIA.Bll
         /// </summary>
         public static void DeleteShadowById(DBKey key, string[] extraIdeaUuids)
         {
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Extraideauuid in ('", string.Join("','", EscapeSqlTexts(extraIdeaUuids)), "') and IsShadow=1 " };
-            string str = string.Concat(objArray);
-            Setting.iSuperCrownidea.Delete(key, str, null);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Extraideauuid in ('", string.Join("','", EscapeSqlTexts(extraIdeaUuids)), "') and IsShadow=1 " };
+            string sqlWhere = string.Concat(sqlParts);
+            Setting.iSuperCrownidea.Delete(key, sqlWhere, null);
         }
 
         /// <summary>
@@ -148,9 +148,9 @@ namespace RENNOTIA.Bll
         /// </summary>
         public static Dictionary<string, MSuperCrownidea> GetExtraideaByExtraideaIds(DBKey key, string[] ExtraideaIds, ColumnName.ESuperCrownidea[] columns, bool isShadow)
         {
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and ExtraideaId in (", QuoteSqlTexts(ExtraideaIds), ") AND IsShadow=", isShadow ? 1 : 0, " " };
-            string str = string.Concat(objArray);
-            IList<MSuperCrownidea> list = Setting.iSuperCrownidea.GetList(key, str, null, null, null, columns, null, null);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and ExtraideaId in (", QuoteSqlTexts(ExtraideaIds), ") AND IsShadow=", isShadow ? 1 : 0, " " };
+            string sqlWhere = string.Concat(sqlParts);
+            IList<MSuperCrownidea> list = Setting.iSuperCrownidea.GetList(key, sqlWhere, null, null, null, columns, null, null);
             Dictionary<string, MSuperCrownidea> dictionary = new Dictionary<string, MSuperCrownidea>();
             foreach (MSuperCrownidea sc in list)
             {
@@ -199,8 +199,8 @@ namespace RENNOTIA.Bll
 
         public static IList<MSuperCrownidea> GetExtraideaByGroupuuids(DBKey key, string[] groupuuid)
         {
-            object[] objArray = new object[] { " where", " DeviceType = ", (int) MelrorixEnum.DeviceType.Mobile, " and Groupuuid in ('", string.Join("','", EscapeSqlTexts(groupuuid)), "')" };
-            string sqlWhere = string.Concat(objArray);
+            object[] sqlParts = new object[] { " where", " DeviceType = ", (int) MelrorixEnum.DeviceType.Mobile, " and Groupuuid in ('", string.Join("','", EscapeSqlTexts(groupuuid)), "')" };
+            string sqlWhere = string.Concat(sqlParts);
             return Setting.iSuperCrownidea.GetList(key, sqlWhere, null, null, null);
         }
 
@@ -214,8 +214,8 @@ namespace RENNOTIA.Bll
             {
                 return new Dictionary<string, List<MSuperCrownidea>>();
             }
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Planuuid ='", EscapeSqlText(planUuid), "' and Groupuuid in ('", string.Join("','", EscapeSqlTexts(groupUuids)), "')" };
-            string sqlWhere = string.Concat(objArray);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Planuuid ='", EscapeSqlText(planUuid), "' and Groupuuid in ('", string.Join("','", EscapeSqlTexts(groupUuids)), "')" };
+            string sqlWhere = string.Concat(sqlParts);
             // The query is grouped on Groupuuid and ExtraideaId.
             SqlGroup group = new SqlGroup {
                 ColumnName = new string[] { ColumnName.ESuperCrownidea.Groupuuid.ToString(), ColumnName.ESuperCrownidea.ExtraideaId.ToString() }
@@ -252,8 +252,8 @@ namespace RENNOTIA.Bll
         /// </summary>
         public static int GetTotalExtraideaCount(DBKey key)
         {
-            object[] objArray = new object[] { "SELECT count(1) From SuperCrownidea where DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            return MyTools.MyToInt32(Setting.iSuperCrownidea.ExecuteScalarCustom(key, string.Concat(objArray)));
+            object[] sqlParts = new object[] { "SELECT count(1) From SuperCrownidea where DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            return MyTools.MyToInt32(Setting.iSuperCrownidea.ExecuteScalarCustom(key, string.Concat(sqlParts)));
         }
 
         /// <summary>
@@ -271,8 +271,8 @@ namespace RENNOTIA.Bll
                     uuids.Add(plan.Planuuid);
                 }
             }
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Planuuid in ('", string.Join("','", EscapeSqlTexts(uuids)), "') and Groupuuid not in ('", string.Join("','", EscapeSqlTexts(failedGroup)), "') and Tag in (", MyTools.MyToInt32(MelrorixEnum.OnlineType.Add), ",", MyTools.MyToInt32(MelrorixEnum.OnlineType.Update), ",", MyTools.MyToInt32(MelrorixEnum.OnlineType.Delete), ")", " And IsShadow=0 " };
-            string sqlWhere = string.Concat(objArray);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Planuuid in ('", string.Join("','", EscapeSqlTexts(uuids)), "') and Groupuuid not in ('", string.Join("','", EscapeSqlTexts(failedGroup)), "') and Tag in (", MyTools.MyToInt32(MelrorixEnum.OnlineType.Add), ",", MyTools.MyToInt32(MelrorixEnum.OnlineType.Update), ",", MyTools.MyToInt32(MelrorixEnum.OnlineType.Delete), ")", " And IsShadow=0 " };
+            string sqlWhere = string.Concat(sqlParts);
             collection.AddRange(Setting.iSuperCrownidea.GetList(key, sqlWhere, null, null, null));
             if (collection.Count > 0)
             {
@@ -344,16 +344,16 @@ namespace RENNOTIA.Bll
         public static List<MSuperCrownidea> GetGroupUuids(DBKey key)
         {
             ColumnName.ESuperCrownidea[] columns = new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.Extraideauuid, ColumnName.ESuperCrownidea.ExtraideaId, ColumnName.ESuperCrownidea.Groupuuid };
-            object[] objArray = new object[] { " Where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null, columns, null, null);
+            object[] sqlParts = new object[] { " Where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            return Setting.iSuperCrownidea.GetList(key, string.Concat(sqlParts), null, null, null, columns, null, null);
         }
 
         public static IList<MSuperCrownidea> GetListPauseByIndex(DBKey key, string[] indexs, bool pause)
         {
             // Returns only the rows whose pause flag differs from the requested one, that is, the
             // rows that would change. pause=true selects rows with pause<>1.
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Extraideauuid in ('", string.Join("','", EscapeSqlTexts(indexs)), "') and pause<>", pause ? 1 : 0 };
-            string sqlWhere = string.Concat(objArray);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Extraideauuid in ('", string.Join("','", EscapeSqlTexts(indexs)), "') and pause<>", pause ? 1 : 0 };
+            string sqlWhere = string.Concat(sqlParts);
             return Setting.iSuperCrownidea.GetList(key, sqlWhere, null, null, null);
         }
 
@@ -372,8 +372,8 @@ namespace RENNOTIA.Bll
                     uuids.Add(plan.Planuuid);
                 }
             }
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Planuuid in ('", string.Join("','", EscapeSqlTexts(uuids)), "') and Groupuuid not in ('", string.Join("','", EscapeSqlTexts(failedGroup)), "') and Tag =", MyTools.MyToInt32(MelrorixEnum.OnlineType.Delete), " And IsShadow=1 " };
-            string sqlWhere = string.Concat(objArray);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Planuuid in ('", string.Join("','", EscapeSqlTexts(uuids)), "') and Groupuuid not in ('", string.Join("','", EscapeSqlTexts(failedGroup)), "') and Tag =", MyTools.MyToInt32(MelrorixEnum.OnlineType.Delete), " And IsShadow=1 " };
+            string sqlWhere = string.Concat(sqlParts);
             collection.AddRange(Setting.iSuperCrownidea.GetList(key, sqlWhere, null, null, null));
             return collection;
         }
@@ -453,8 +453,8 @@ namespace RENNOTIA.Bll
 
         public static IList<MSuperCrownidea> GetListRestoreByIndex(DBKey key, string[] indexs)
         {
-            object[] objArray = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Extraideauuid in ('", string.Join("','", EscapeSqlTexts(indexs)), "') and Tag <>", 0 };
-            string sqlWhere = string.Concat(objArray);
+            object[] sqlParts = new object[] { " where", " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile, " and Extraideauuid in ('", string.Join("','", EscapeSqlTexts(indexs)), "') and Tag <>", 0 };
+            string sqlWhere = string.Concat(sqlParts);
             return Setting.iSuperCrownidea.GetList(key, sqlWhere, null, null, null);
         }
 
@@ -480,11 +480,11 @@ namespace RENNOTIA.Bll
                 List<string> customQuery = Setting.iSuperCrownidea.GetCustomQuery(key, sql, parameters);
                 if (((customQuery != null) && (customQuery.Count > 0)) && (uuidsByFilter.Count > 0))
                 {
-                    foreach (string str in customQuery)
+                    foreach (string uuid in customQuery)
                     {
-                        if (uuidsByFilter.Contains(str))
+                        if (uuidsByFilter.Contains(uuid))
                         {
-                            superCrownIdeaIndexList.Add(str);
+                            superCrownIdeaIndexList.Add(uuid);
                         }
                     }
                 }
@@ -503,8 +503,8 @@ namespace RENNOTIA.Bll
             // A shadow copy shares ExtraideaId with its original but has its own Extraideauuid.
             // The subquery maps the given uuid to its ExtraideaId, and the outer query picks the
             // IsShadow=1 row with that id. Returns the first match, or null.
-            object[] objArray = new object[] { " where", " ExtraideaId in (SELECT DISTINCT ExtraideaId FROM [SuperCrownidea] WHERE Extraideauuid = ", QuoteSqlText(uuid), ")", " AND IsShadow = 1", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            List<MSuperCrownidea> list = Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null);
+            object[] sqlParts = new object[] { " where", " ExtraideaId in (SELECT DISTINCT ExtraideaId FROM [SuperCrownidea] WHERE Extraideauuid = ", QuoteSqlText(uuid), ")", " AND IsShadow = 1", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            List<MSuperCrownidea> list = Setting.iSuperCrownidea.GetList(key, string.Concat(sqlParts), null, null, null);
             if (list.Count <= 0)
             {
                 return null;
@@ -518,14 +518,14 @@ namespace RENNOTIA.Bll
         /// </summary>
         public static List<MSuperCrownidea> GetSuperCrownideaShadowByUuids(DBKey key, string[] uuids)
         {
-            object[] objArray = new object[] { " where", " ExtraideaId in (SELECT DISTINCT ExtraideaId FROM [SuperCrownidea] WHERE Extraideauuid IN (", QuoteSqlTexts(uuids), "))", " AND IsShadow = 1", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null);
+            object[] sqlParts = new object[] { " where", " ExtraideaId in (SELECT DISTINCT ExtraideaId FROM [SuperCrownidea] WHERE Extraideauuid IN (", QuoteSqlTexts(uuids), "))", " AND IsShadow = 1", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            return Setting.iSuperCrownidea.GetList(key, string.Concat(sqlParts), null, null, null);
         }
 
         public static List<MSuperCrownidea> GetSuperCrownideaShadowByIds(DBKey key)
         {
-            object[] objArray = new object[] { " where", "  IsShadow = 1", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null);
+            object[] sqlParts = new object[] { " where", "  IsShadow = 1", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            return Setting.iSuperCrownidea.GetList(key, string.Concat(sqlParts), null, null, null);
         }
 
         /// <summary>
@@ -534,8 +534,8 @@ namespace RENNOTIA.Bll
         /// </summary>
         public static List<MSuperCrownidea> GetUploadSuperCrownideaByuuids(DBKey key, List<long> uuids)
         {
-            object[] objArray = new object[] { " where", "  IsShadow = 0", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            StringBuilder sqlWhere = new StringBuilder(string.Concat(objArray));
+            object[] sqlParts = new object[] { " where", "  IsShadow = 0", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            StringBuilder sqlWhere = new StringBuilder(string.Concat(sqlParts));
             sqlWhere.Append(" and Extraideauuid in (").Append(string.Join(",", (from r in uuids select r.ToString()).ToArray<string>())).Append(")");
             List<SqlSort> orderby = new List<SqlSort>();
             orderby.Add(new SqlSort {
@@ -608,8 +608,8 @@ namespace RENNOTIA.Bll
             bool hasText = false;
             bool hasIcon = false;
             StringBuilder sqlWhere = new StringBuilder(" where ");
-            object[] objArray = new object[] { " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            sqlWhere.Append(string.Concat(objArray));
+            object[] sqlParts = new object[] { " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            sqlWhere.Append(string.Concat(sqlParts));
             sqlWhere.Append(" and extraideauuid in ('");
             sqlWhere.Append(string.Join("','", EscapeSqlTexts(extraideaUuids)));
             sqlWhere.Append("')");
@@ -662,8 +662,8 @@ namespace RENNOTIA.Bll
         public static HashSet<int> isHaveOtherLocalState(DBKey dBKey, List<string> extraideaUuids)
         {
             StringBuilder sqlWhere = new StringBuilder("select distinct localstate from SuperCrownidea where ");
-            object[] objArray = new object[] { " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            sqlWhere.Append(string.Concat(objArray));
+            object[] sqlParts = new object[] { " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            sqlWhere.Append(string.Concat(sqlParts));
             sqlWhere.Append(" and extraideauuid in ('");
             sqlWhere.Append(string.Join("','", EscapeSqlTexts(extraideaUuids)));
             sqlWhere.Append("')");
@@ -677,8 +677,8 @@ namespace RENNOTIA.Bll
         public static bool isHaveOtherLocalState(DBKey dBKey, MelrorixEnum.ErrorCode errorCode)
         {
             StringBuilder sqlWhere = new StringBuilder("select localstate from SuperCrownidea where ");
-            object[] objArray = new object[] { " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            sqlWhere.Append(string.Concat(objArray));
+            object[] sqlParts = new object[] { " DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            sqlWhere.Append(string.Concat(sqlParts));
             sqlWhere.Append(" and localstate > ");
             sqlWhere.Append((int) errorCode);
             sqlWhere.Append(" limit 1");
@@ -735,8 +735,8 @@ namespace RENNOTIA.Bll
 
         public static List<MSuperCrownidea> GetSubchainsByUuids(DBKey key, List<string> uuids)
         {
-            object[] objArray = new object[] { " WHERE Extraideauuid IN (", QuoteSqlTexts(uuids), ") AND IsShadow=0 ", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
-            return Setting.iSuperCrownidea.GetList(key, string.Concat(objArray), null, null, null, new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.Extraideauuid, ColumnName.ESuperCrownidea.ExtraideaId }, new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank, ColumnName.ESuperCrownideaSubchain.Name, ColumnName.ESuperCrownideaSubchain.Url }, new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid });
+            object[] sqlParts = new object[] { " WHERE Extraideauuid IN (", QuoteSqlTexts(uuids), ") AND IsShadow=0 ", " AND DeviceType=", (int) MelrorixEnum.DeviceType.Mobile };
+            return Setting.iSuperCrownidea.GetList(key, string.Concat(sqlParts), null, null, null, new ColumnName.ESuperCrownidea[] { ColumnName.ESuperCrownidea.Extraideauuid, ColumnName.ESuperCrownidea.ExtraideaId }, new ColumnName.ESuperCrownideaSubchain[] { ColumnName.ESuperCrownideaSubchain.Extraideauuid, ColumnName.ESuperCrownideaSubchain.Rank, ColumnName.ESuperCrownideaSubchain.Name, ColumnName.ESuperCrownideaSubchain.Url }, new ColumnName.ESuperCrownideaPic[] { ColumnName.ESuperCrownideaPic.Extraideauuid });
         }
 
         /// <summary>

@@ -545,28 +545,28 @@ namespace RENNOTIA.Bll
                 return null;
             }
             //where planuuid in ('',''...)
-            var str = new StringBuilder(" where planuuid in (");
+            var sqlWhere = new StringBuilder(" where planuuid in (");
             foreach (var Planuuid in Planuuids)
             {
-                str.Append("'" + EscapeSqlText(Planuuid) + "',");
+                sqlWhere.Append("'" + EscapeSqlText(Planuuid) + "',");
             }
             // Drops the trailing comma left by the loop, so plans p1 and p2 become in ('p1','p2').
-            str.Remove(str.Length - 1, 1).Append(")");
+            sqlWhere.Remove(sqlWhere.Length - 1, 1).Append(")");
             if (notGroupUUids != null && notGroupUUids.Count > 0)
             {
-                str.Append("and groupuuid not in (");
+                sqlWhere.Append("and groupuuid not in (");
                 foreach (var notGroupUUid in notGroupUUids)
                 {
-                    str.Append("'" + EscapeSqlText(notGroupUUid) + "',");
+                    sqlWhere.Append("'" + EscapeSqlText(notGroupUUid) + "',");
                 }
-                str.Remove(str.Length - 1, 1).Append(")");
+                sqlWhere.Remove(sqlWhere.Length - 1, 1).Append(")");
             }
 
-            str.Append(" and tag =" + (int)tag)
+            sqlWhere.Append(" and tag =" + (int)tag)
                 .Append(" and isshadow=0")
                 .Append(" and DeviceType=" + (int)DeviceType.pc);
 
-            var ideasList = Setting.iSuperCrownidea.GetList(dbkey, str.ToString());
+            var ideasList = Setting.iSuperCrownidea.GetList(dbkey, sqlWhere.ToString());
             // Each Extraideauuid must parse as a 64-bit integer or Convert.ToInt64 throws.
             return ideasList.Select(r => Convert.ToInt64(r.Extraideauuid)).ToList();
         }
