@@ -756,8 +756,7 @@ namespace RENNOTIA.Bll
         /// </summary>
         private static string getValue(string value)
         {
-            EnumWriteType aa = WriteType;
-            switch (aa)
+            switch (WriteType)
             {
                 case EnumWriteType.Csv:
                     return string.Format("\"{0}\",", value);

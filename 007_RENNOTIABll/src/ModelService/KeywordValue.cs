@@ -338,10 +338,9 @@ namespace RENNOTIA.Bll.ModelService
         /// </summary>
         public static string ColorStr(int value)
         {
-            int value1 = value;
             string returnStr = string.Empty;
             // Values outside 0 to 5 give an empty string.
-            switch (value1)
+            switch (value)
             {
                 case 0:
                     returnStr = AppSetting.KeywordColorNoneString;
@@ -504,8 +503,7 @@ namespace RENNOTIA.Bll.ModelService
         public static bool IsNotInsert(object value)
         {
             // Only 1 gives true.
-            int value1 = MyConvert.ToInt(value);
-            return value1 == 1;
+            return MyConvert.ToInt(value) == 1;
         }
 
         /// <summary>
