@@ -254,7 +254,7 @@ namespace RENNOTIA.Bll.Implements
             // This line assumes the UUID exists. A missing row would fail at the conversion or on
             // the next line.
             var pictext = _repository.GetSingle(dbKey, m => m.UUID == uuid).Trans<MaterialStyleEntity, PicTextEntity>();
-            ((MaterialStyleEntity)pictext).TransFromContent();
+            pictext.TransFromContent();
             return pictext;
         }
 
@@ -276,9 +276,9 @@ namespace RENNOTIA.Bll.Implements
         /// <returns></returns>
         public long Insert(DBKey dbKey, PicTextEntity entity)
         {
-            ((MaterialStyleEntity)entity).TransToContent();
-            ((MaterialStyleEntity)entity).ContentTag = ColumnState.NORMAL;
-            ((MaterialStyleEntity)entity).ContentBackup = ((MaterialStyleEntity)entity).Content;
+            entity.TransToContent();
+            entity.ContentTag = ColumnState.NORMAL;
+            entity.ContentBackup = entity.Content;
             return this._repository.InsertList(dbKey, new PicTextEntity[] { entity }, true);
         }
 
@@ -290,9 +290,9 @@ namespace RENNOTIA.Bll.Implements
             // Every entity gets the same preparation as in Insert before the batch is written.
             foreach (var entity in list)
             {
-                ((MaterialStyleEntity)entity).TransToContent();
-                ((MaterialStyleEntity)entity).ContentTag = ColumnState.NORMAL;
-                ((MaterialStyleEntity)entity).ContentBackup = ((MaterialStyleEntity)entity).Content;
+                entity.TransToContent();
+                entity.ContentTag = ColumnState.NORMAL;
+                entity.ContentBackup = entity.Content;
             }
             return this._repository.InsertList(dbKey, list, ifCountStatus);
         }
@@ -320,9 +320,9 @@ namespace RENNOTIA.Bll.Implements
             // row. Unlike RemoveBindingData, this removal is done without the lock.
             int lineCount = _repository.Update(dbKey, entity);
             // 更新绑定数据缓存
-            if (bindingDataKey.ContainsKey(((MaterialStyleEntity)entity).UUID))
+            if (bindingDataKey.ContainsKey(entity.UUID))
             {
-                bindingDataKey.Remove(((MaterialStyleEntity)entity).UUID);
+                bindingDataKey.Remove(entity.UUID);
             }
 
             return lineCount;
@@ -339,24 +339,24 @@ namespace RENNOTIA.Bll.Implements
             //修改记录更新备份内容,内容tag
             foreach (var item in list)
             {
-                string backupContent = ((MaterialStyleEntity)item).Content;
-                ((MaterialStyleEntity)item).TransToContent();
-                if (backupContent != ((MaterialStyleEntity)item).Content)
+                string backupContent = item.Content;
+                item.TransToContent();
+                if (backupContent != item.Content)
                 {
                     // A Normal item that gets new content saves its previous text as ContentBackup
                     // and becomes Update. An Update item whose new content equals its
                     // ContentBackup has been edited back to its saved text, so it returns to
                     // Normal.
-                    if (((MaterialStyleEntity)item).Tag == OnlineType.Normal)
+                    if (item.Tag == OnlineType.Normal)
                     {
-                        ((MaterialStyleEntity)item).ContentBackup = backupContent;
-                        ((MaterialStyleEntity)item).ContentTag = ColumnState.UPDATED;
-                        ((MaterialStyleEntity)item).Tag = OnlineType.Update;
+                        item.ContentBackup = backupContent;
+                        item.ContentTag = ColumnState.UPDATED;
+                        item.Tag = OnlineType.Update;
                     }
-                    else if (((MaterialStyleEntity)item).Tag == OnlineType.Update
-                        && ((MaterialStyleEntity)item).ContentBackup == ((MaterialStyleEntity)item).Content)
+                    else if (item.Tag == OnlineType.Update
+                        && item.ContentBackup == item.Content)
                     {
-                        ((MaterialStyleEntity)item).Tag = OnlineType.Normal;
+                        item.Tag = OnlineType.Normal;
                     }
                 }
             }
@@ -368,9 +368,9 @@ namespace RENNOTIA.Bll.Implements
             // 更新绑定数据缓存
             foreach (var entity in list)
             {
-                if (bindingDataKey.ContainsKey(((MaterialStyleEntity)entity).UUID))
+                if (bindingDataKey.ContainsKey(entity.UUID))
                 {
-                    bindingDataKey.Remove(((MaterialStyleEntity)entity).UUID);
+                    bindingDataKey.Remove(entity.UUID);
                 }
             }
 
@@ -420,20 +420,20 @@ namespace RENNOTIA.Bll.Implements
             List<string> physicalDelete = new List<string>();
             foreach (var item in list)
             {
-                OnlineType picTextType = ((MaterialStyleEntity)item).Tag;
+                OnlineType picTextType = item.Tag;
                 switch (picTextType)
                 {
                     case OnlineType.New: //本地新增,则物理删除
-                        physicalDelete.Add(((MaterialStyleEntity)item).UUID);
+                        physicalDelete.Add(item.UUID);
                         break;
                     case OnlineType.Normal: //正常数据 
                     case OnlineType.Update: //修改 
-                        ((MaterialStyleEntity)item).Tag = OnlineType.Delete;
+                        item.Tag = OnlineType.Delete;
                         updateDeleteList.Add(item);
-                        deleteUuids.Add(((MaterialStyleEntity)item).UUID);
+                        deleteUuids.Add(item.UUID);
 
                         // 去除绑定缓存
-                        this.RemoveBindingData(((MaterialStyleEntity)item).UUID);
+                        this.RemoveBindingData(item.UUID);
                         break;
                 }
             }
@@ -515,7 +515,7 @@ namespace RENNOTIA.Bll.Implements
 
             foreach (var item in picList)
             {
-                ((MaterialStyleEntity)item).TransFromContent();
+                item.TransFromContent();
             }
 
             return picList;
@@ -534,7 +534,7 @@ namespace RENNOTIA.Bll.Implements
             else
             {
                 var pic = materialStyle.Trans<MaterialStyleEntity, PicTextEntity>();
-                ((MaterialStyleEntity)pic).TransFromContent();
+                pic.TransFromContent();
                 return RENNOTIA.Bll.ModelService.PicTextValue.Validate(pic, domains, false);
             }
         }
@@ -563,8 +563,8 @@ namespace RENNOTIA.Bll.Implements
             var result = new Dictionary<string, IMaterialEntity>();
             foreach (var uuid in uuids)
             {
-                var pictext = pictexts.First(m => ((MaterialStyleEntity)m).UUID == uuid);
-                ((MaterialStyleEntity)pictext).TransToContent();
+                var pictext = pictexts.First(m => m.UUID == uuid);
+                pictext.TransToContent();
                 result.Add(uuid, pictext);
             }
             return result;
