@@ -33,7 +33,7 @@ namespace RENNOTIA.Bll.Implements
             // Looks first in the database named by the given key, then tries each ad type's
             // database with the same Type and Key, returning the first hit. Returns null when none
             // match.
-            var res = ((IBaseRepository)_repository).GetList<Account>(key, m => m.AccountID == accountId);
+            var res = _repository.GetList<Account>(key, m => m.AccountID == accountId);
             if (res != null && res.Count() > 0)
             {
                 return res.First();
@@ -46,7 +46,7 @@ namespace RENNOTIA.Bll.Implements
                     adDBKey.Type=key.Type;
                     adDBKey.Key=key.Key;
                     adDBKey.AdType=(MelrorixAdTypes)type;
-                    res = ((IBaseRepository)_repository).GetList<Account>(adDBKey, m => m.AccountID == accountId);
+                    res = _repository.GetList<Account>(adDBKey, m => m.AccountID == accountId);
                     if (res != null && res.Count() > 0)
                     {
                         return res.First();
@@ -57,17 +57,17 @@ namespace RENNOTIA.Bll.Implements
         }
         public void Insert(DBKey key, Account model)
         {
-            var res = ((IBaseRepository)_repository).GetList<Account>(key, m => m.AccountID == model.AccountID);
+            var res = _repository.GetList<Account>(key, m => m.AccountID == model.AccountID);
             // Upsert by AccountID: an existing row keeps its UUID so the update targets it rather
             // than adding a duplicate.
             if (res != null && res.Any())
             {
                 model.UUID = res.First().UUID;
-                ((IBaseRepository)_repository).Update(key, model);
+                _repository.Update(key, model);
             }
             else
             {
-                ((IBaseRepository)_repository).Insert<Account>(key, model);
+                _repository.Insert<Account>(key, model);
                 // Small accounts are fetched only for newly inserted accounts, not on update.
                 _userBusiness.GetSmallAcount(model.AccountID);
             }

@@ -524,9 +524,7 @@ namespace RENNOTIA.Bll.Implements
         {
             if (materialStyle is SingleImageEntity)
             {
-                // The cast goes through object because the compiler cannot convert the base type
-                // straight to the derived type here.
-                return ModelService.SingleImageValue.Validate((SingleImageEntity)(object)materialStyle, domains, false);
+                return ModelService.SingleImageValue.Validate((SingleImageEntity)materialStyle, domains, false);
             }
             else
             {
