@@ -1012,12 +1012,12 @@ namespace RENNOTIA.Bll
             };
             wheresPla.Add(wherePlapuuids);
 
-            var models2 = Setting.iPlan.GetList(key, wheresPla, null, null, null, new[] { EPlan.Planuuid, EPlan.CpcPlanName });
+            var plans = Setting.iPlan.GetList(key, wheresPla, null, null, null, new[] { EPlan.Planuuid, EPlan.CpcPlanName });
             Dictionary<string, string> kws = new Dictionary<string, string>();
-            if (models2 != null)
+            if (plans != null)
             {
                 // ToDictionary throws if the plan query returns the same Planuuid twice.
-                kws = models2.ToDictionary(k => k.Planuuid, v => v.CpcPlanName);
+                kws = plans.ToDictionary(k => k.Planuuid, v => v.CpcPlanName);
             }
 
             List<string> exceptKeys = new List<string>();
@@ -1073,12 +1073,12 @@ namespace RENNOTIA.Bll
                 CaseSensitive = false
             };
             wheresGrp.Add(whereGrppuuids);
-            var models2 = Setting.iGroup.GetList(key, wheresGrp, null, null, null, new[] { EGroup.Groupuuid, EGroup.GroupName });
+            var groups = Setting.iGroup.GetList(key, wheresGrp, null, null, null, new[] { EGroup.Groupuuid, EGroup.GroupName });
             Dictionary<string, string> kws = new Dictionary<string, string>();
-            if (models2 != null)
+            if (groups != null)
             {
                 // ToDictionary throws if the group query returns the same Groupuuid twice.
-                kws = models2.ToDictionary(k => k.Groupuuid, v => v.GroupName);
+                kws = groups.ToDictionary(k => k.Groupuuid, v => v.GroupName);
             }
 
             List<string> exceptKeys = new List<string>();

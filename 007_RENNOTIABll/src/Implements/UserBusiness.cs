@@ -59,8 +59,8 @@ namespace RENNOTIA.Bll.Implements
                 {
                     // A new key is built per ad type so each update call gets its own key and the
                     // shared key is left unchanged.
-                    var dbKey2 = new DBKey { Type = dbKey.Type, Key = dbKey.Key, AdType = (MelrorixAdTypes)value };
-                    _accountRepository.UpdateSmallAccount(dbKey2, smallAccounts);
+                    var adTypeKey = new DBKey { Type = dbKey.Type, Key = dbKey.Key, AdType = (MelrorixAdTypes)value };
+                    _accountRepository.UpdateSmallAccount(adTypeKey, smallAccounts);
                 }
 
             }
@@ -96,13 +96,13 @@ namespace RENNOTIA.Bll.Implements
                 //删除数据
                 foreach (var value in Enum.GetValues(typeof(MelrorixAdTypes)))
                 {
-                    var dbKey2 = new DBKey { Type = DBType.Account, Key = accountId.ToString(), AdType = (MelrorixAdTypes)value };
+                    var adTypeKey = new DBKey { Type = DBType.Account, Key = accountId.ToString(), AdType = (MelrorixAdTypes)value };
                     // For each ad type, cached data, the image folder and the database are removed
                     // in turn.
-                    BAccount.Delete(dbKey2);
+                    BAccount.Delete(adTypeKey);
                     //删除图片文件夹
-                    MyPicUtils.DeleteFolder(BAccount.GetLocalPath(dbKey2, string.Empty));
-                    DalSqlite.Common.ManagerConnection.DeleteDataBase(dbKey2);
+                    MyPicUtils.DeleteFolder(BAccount.GetLocalPath(adTypeKey, string.Empty));
+                    DalSqlite.Common.ManagerConnection.DeleteDataBase(adTypeKey);
                 }
             }
         }
