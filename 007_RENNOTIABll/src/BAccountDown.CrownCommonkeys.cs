@@ -54,7 +54,7 @@ namespace RENNOTIA.Bll
                 // check below keeps the same id from being added twice.
                 Dictionary<long, string> DicExtraideaAndExtraideaUUID = new Dictionary<long, string>();
                 List<MCrownCommonKey> aList = new List<MCrownCommonKey>();
-                List<MCrownCommonKey> aList2 = new List<MCrownCommonKey>();
+                List<MCrownCommonKey> aShadowList = new List<MCrownCommonKey>();
                 // Live and pending-edit rows are deduplicated apart from each other, so one remote
                 // id can appear once as live and once as a pending edit.
                 HashSet<long> HashSetExtraideaIds = new HashSet<long>();
@@ -197,7 +197,7 @@ namespace RENNOTIA.Bll
                             }
 
                             MCrownCommonKey aMCrownCommonKey = new MCrownCommonKey();
-                            MCrownCommonKey aMCrownCommonKey2 = new MCrownCommonKey();
+                            MCrownCommonKey aShadowCrownCommonKey = new MCrownCommonKey();
 
                             // Live and pending-edit rows go through the same build steps. They
                             // differ in the target list, the dedup set and the counter, and only
@@ -212,7 +212,7 @@ namespace RENNOTIA.Bll
                                 aMCrownCommonKey.Tag = OnlineType.LocalCreated;
                                 aMCrownCommonKey.LocalState = ErrorCode.NoError;
                                 aMCrownCommonKey.IsNew = 0;
-                                aMCrownCommonKey2.IsShadow = false;
+                                aShadowCrownCommonKey.IsShadow = false;
 
                                 if (columnCount > 3)
                                 {
@@ -581,15 +581,15 @@ namespace RENNOTIA.Bll
                             else
                             {
                                 #region 备份皇冠通用词
-                                aMCrownCommonKey2.CreateTime = System.DateTime.Now;
-                                aMCrownCommonKey2.UpdateTime = System.DateTime.Now;
-                                aMCrownCommonKey2.Tag = OnlineType.LocalCreated;
-                                aMCrownCommonKey2.LocalState = ErrorCode.NoError;
-                                aMCrownCommonKey2.IsNew = 0;
+                                aShadowCrownCommonKey.CreateTime = System.DateTime.Now;
+                                aShadowCrownCommonKey.UpdateTime = System.DateTime.Now;
+                                aShadowCrownCommonKey.Tag = OnlineType.LocalCreated;
+                                aShadowCrownCommonKey.LocalState = ErrorCode.NoError;
+                                aShadowCrownCommonKey.IsNew = 0;
 
                                 // Marks this copy as the pending-edit version stored next to the
                                 // live unit with the same remote id.
-                                aMCrownCommonKey2.IsShadow = true;
+                                aShadowCrownCommonKey.IsShadow = true;
 
                                 if (columnCount > 3)
                                 {
@@ -600,8 +600,8 @@ namespace RENNOTIA.Bll
                                         continue;
                                     }
 
-                                    aMCrownCommonKey2.CpcPlanId = aCpcPlanId;
-                                    aMCrownCommonKey2.Planuuid = aPlanuuid;
+                                    aShadowCrownCommonKey.CpcPlanId = aCpcPlanId;
+                                    aShadowCrownCommonKey.Planuuid = aPlanuuid;
 
 
                                     long aGroupId = MyConvert.ToLong(a[indexs[1]]);
@@ -611,21 +611,21 @@ namespace RENNOTIA.Bll
                                         continue;
                                     }
 
-                                    aMCrownCommonKey2.GroupId = aGroupId;
-                                    aMCrownCommonKey2.Groupuuid = aGroupuuid;
+                                    aShadowCrownCommonKey.GroupId = aGroupId;
+                                    aShadowCrownCommonKey.Groupuuid = aGroupuuid;
 
 
-                                    aMCrownCommonKey2.ExtraideaId = MyConvert.ToLong(a[indexs[2]]);
+                                    aShadowCrownCommonKey.ExtraideaId = MyConvert.ToLong(a[indexs[2]]);
                                     // Pending-edit duplicates are checked only against earlier
                                     // pending-edit rows.
-                                    if (HashSetExtraideaIds2.Contains(aMCrownCommonKey2.ExtraideaId))
+                                    if (HashSetExtraideaIds2.Contains(aShadowCrownCommonKey.ExtraideaId))
                                     {
                                         continue;
                                     }
 
                                     // The pending-edit copy gets its own local uuid, separate from
                                     // any live row with the same remote id.
-                                    aMCrownCommonKey2.Extraideauuid = BCrownCommonKey.NewUUID(aDBKey);
+                                    aShadowCrownCommonKey.Extraideauuid = BCrownCommonKey.NewUUID(aDBKey);
                                 }
 
                                 List<MCrownCommonKeySubchain> aMCrownCommonKeySubchains = new List<MCrownCommonKeySubchain>();
@@ -637,7 +637,7 @@ namespace RENNOTIA.Bll
                                     #region 图片
                                     MCrownCommonKeyPic aMCrownCommonKeyPic = new MCrownCommonKeyPic
                                     {
-                                        Extraideauuid = aMCrownCommonKey2.Extraideauuid,
+                                        Extraideauuid = aShadowCrownCommonKey.Extraideauuid,
                                     };
 
                                     string cdnurl = a[indexs[4]];
@@ -679,7 +679,7 @@ namespace RENNOTIA.Bll
 
                                     MCrownCommonKeySubchain aMCrownCommonKeySubchain = new MCrownCommonKeySubchain
                                     {
-                                        Extraideauuid = aMCrownCommonKey2.Extraideauuid,
+                                        Extraideauuid = aShadowCrownCommonKey.Extraideauuid,
                                         Rank = (CrownCommonKeySubchainRank)(org += 27),
                                         Name = aName,
                                         NameBackup = aName,
@@ -702,7 +702,7 @@ namespace RENNOTIA.Bll
 
                                     MCrownCommonKeySubchain aMCrownCommonKeySubchain = new MCrownCommonKeySubchain
                                     {
-                                        Extraideauuid = aMCrownCommonKey2.Extraideauuid,
+                                        Extraideauuid = aShadowCrownCommonKey.Extraideauuid,
                                         Rank = (CrownCommonKeySubchainRank)(org += 9),
                                         Name = aName,
                                         NameBackup = aName,
@@ -726,7 +726,7 @@ namespace RENNOTIA.Bll
 
                                     MCrownCommonKeySubchain aMCrownCommonKeySubchain = new MCrownCommonKeySubchain
                                     {
-                                        Extraideauuid = aMCrownCommonKey2.Extraideauuid,
+                                        Extraideauuid = aShadowCrownCommonKey.Extraideauuid,
                                         Rank = (CrownCommonKeySubchainRank)(org += 9),
                                         Name = aName,
                                         NameBackup = aName,
@@ -750,7 +750,7 @@ namespace RENNOTIA.Bll
 
                                     MCrownCommonKeySubchain aMCrownCommonKeySubchain = new MCrownCommonKeySubchain
                                     {
-                                        Extraideauuid = aMCrownCommonKey2.Extraideauuid,
+                                        Extraideauuid = aShadowCrownCommonKey.Extraideauuid,
                                         Rank = (CrownCommonKeySubchainRank)(org += 9),
                                         Name = aName,
                                         NameBackup = aName,
@@ -776,7 +776,7 @@ namespace RENNOTIA.Bll
                                     for (int i = 0; i < names.Length; i++)
                                     {
                                         var item = new MCrownCommonKeySubchain();
-                                        item.Extraideauuid = aMCrownCommonKey2.Extraideauuid;
+                                        item.Extraideauuid = aShadowCrownCommonKey.Extraideauuid;
                                         item.Rank = (CrownCommonKeySubchainRank)(org++);
                                         item.Name = names[i];
                                         item.NameBackup = item.Name;
@@ -800,7 +800,7 @@ namespace RENNOTIA.Bll
                                     for (int i = 0; i < names.Length; i++)
                                     {
                                         var item = new MCrownCommonKeySubchain();
-                                        item.Extraideauuid = aMCrownCommonKey2.Extraideauuid;
+                                        item.Extraideauuid = aShadowCrownCommonKey.Extraideauuid;
                                         item.Rank = (CrownCommonKeySubchainRank)(org++);
                                         item.Name = names[i];
                                         item.NameBackup = item.Name;
@@ -823,7 +823,7 @@ namespace RENNOTIA.Bll
                                     for (int i = 0; i < names.Length; i++)
                                     {
                                         var item = new MCrownCommonKeySubchain();
-                                        item.Extraideauuid = aMCrownCommonKey2.Extraideauuid;
+                                        item.Extraideauuid = aShadowCrownCommonKey.Extraideauuid;
                                         item.Rank = (CrownCommonKeySubchainRank)(org++);
                                         item.Name = names[i];
                                         item.NameBackup = item.Name;
@@ -847,7 +847,7 @@ namespace RENNOTIA.Bll
                                     for (int i = 0; i < names.Length; i++)
                                     {
                                         var item = new MCrownCommonKeySubchain();
-                                        item.Extraideauuid = aMCrownCommonKey2.Extraideauuid;
+                                        item.Extraideauuid = aShadowCrownCommonKey.Extraideauuid;
                                         item.Rank = (CrownCommonKeySubchainRank)(org++);
                                         item.Name = names[i];
                                         item.NameBackup = item.Name;
@@ -863,31 +863,31 @@ namespace RENNOTIA.Bll
                                 if (columnCount > 19)
                                 {
                                     #region 状态
-                                    aMCrownCommonKey2.Status = (StatusAll)MyConvert.ToInt(a[indexs[18]]);
+                                    aShadowCrownCommonKey.Status = (StatusAll)MyConvert.ToInt(a[indexs[18]]);
 
-                                    aMCrownCommonKey2.Pause = MyConvert.ToBool(a[indexs[19]]);
-                                    aMCrownCommonKey2.PauseBackup = aMCrownCommonKey2.Pause;
-                                    aMCrownCommonKey2.PauseTag = ColumnState.Sync;
+                                    aShadowCrownCommonKey.Pause = MyConvert.ToBool(a[indexs[19]]);
+                                    aShadowCrownCommonKey.PauseBackup = aShadowCrownCommonKey.Pause;
+                                    aShadowCrownCommonKey.PauseTag = ColumnState.Sync;
 
                                     #endregion
                                 }
 
-                                aMCrownCommonKey2.SubchainList = aMCrownCommonKeySubchains;
-                                aMCrownCommonKey2.PicList = aMCrownCommonKeyPics;
-                                aMCrownCommonKey2.DeviceType = deviceType;
+                                aShadowCrownCommonKey.SubchainList = aMCrownCommonKeySubchains;
+                                aShadowCrownCommonKey.PicList = aMCrownCommonKeyPics;
+                                aShadowCrownCommonKey.DeviceType = deviceType;
 
-                                aMCrownCommonKey2 = CrownCommonKeyValue.CompleteChainAndPic(aMCrownCommonKey2);//下载的都是自包含图片和链条 所以此处不用完整性检查
+                                aShadowCrownCommonKey = CrownCommonKeyValue.CompleteChainAndPic(aShadowCrownCommonKey);//下载的都是自包含图片和链条 所以此处不用完整性检查
 
-                                aList2.Add(aMCrownCommonKey2);
+                                aShadowList.Add(aShadowCrownCommonKey);
 
-                                HashSetExtraideaIds2.Add(aMCrownCommonKey2.ExtraideaId);
+                                HashSetExtraideaIds2.Add(aShadowCrownCommonKey.ExtraideaId);
 
                                 //批量插入
                                 if ((totalCount2 += 1) % batchCount == 0)
                                 {
-                                    BCrownCommonKey.Insert(aDBKey, aList2, null);
+                                    BCrownCommonKey.Insert(aDBKey, aShadowList, null);
 
-                                    aList2.Clear();
+                                    aShadowList.Clear();
                                 }
                                 #endregion
                             }
@@ -916,15 +916,15 @@ namespace RENNOTIA.Bll
 
                 // The leftover pending-edit rows go in last. The end state below is sent only
                 // after both final inserts.
-                BCrownCommonKey.Insert(aDBKey, aList2, null);
+                BCrownCommonKey.Insert(aDBKey, aShadowList, null);
                 //回调到界面提示该进度
                 InsertAsyncCallbackEventResult.State = MyAsyncCallbackModel.StateType.end;
                 // The end callback carries the live total; pending-edit rows are not included.
                 InsertAsyncCallbackEventResult.CurrentNumber = totalCount;
                 InsertAsyncCallbackPcCommonKey(new RENNOTIA.Model.Common.MyAsyncResult(InsertAsyncCallbackEventResult));
-                aList2.Clear();
+                aShadowList.Clear();
 
-                aList2 = null;
+                aShadowList = null;
                 aList.Clear();
                 aList = null;
                 HashSetExtraideaIds.Clear();
