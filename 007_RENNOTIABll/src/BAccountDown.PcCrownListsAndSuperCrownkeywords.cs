@@ -29,7 +29,7 @@ namespace RENNOTIA.Bll
 			int lAllcount = lastCrownListCount;
 			// Pending-change rows are counted apart from live rows, always from zero, and are
 			// never reported as progress.
-			int lAllcount2 = 0;
+			int lShadowCount = 0;
 			int[] lExcount = new int[2];
 
 			using (StreamReader lReader = new StreamReader(aPath, aEncoding))
@@ -38,10 +38,10 @@ namespace RENNOTIA.Bll
 				CrownListAndShadowsStruct lCrownListSplit = new CrownListAndShadowsStruct();
 				lCrownListSplit.extraideas = new List<MCrownList>();
 				lCrownListSplit.shadows = new List<MCrownList>();
-				List<MCrownList> lInsertPlans = new List<MCrownList>();
-				List<MCrownList> lInsertPlans2 = new List<MCrownList>();
-				HashSet<long> lSet1 = new HashSet<long>();
-				HashSet<long> lSet2 = new HashSet<long>();
+				List<MCrownList> lCrownLists = new List<MCrownList>();
+				List<MCrownList> lShadowCrownLists = new List<MCrownList>();
+				HashSet<long> lIdeaIds = new HashSet<long>();
+				HashSet<long> lShadowIdeaIds = new HashSet<long>();
 				InsertAsyncCallbackEventResult insertAsyncCallbackEventResult = new InsertAsyncCallbackEventResult();
 				bool isFirest = true;
 				// Each slot holds the position of one known header in the file. A slot whose
@@ -145,7 +145,7 @@ namespace RENNOTIA.Bll
 						if (ColumnCount > 18) IsShadow = MyConvert.ToBool(lValues[ColumnIndex[18]]);
 
 						MCrownList lObj = new MCrownList();
-						MCrownList lObj2 = new MCrownList();
+						MCrownList lShadowObj = new MCrownList();
 						// Live and pending-change rows are built the same way but kept in separate
 						// lists and separate duplicate sets. The same ID can therefore be stored
 						// once as live and once as a pending copy.
@@ -157,7 +157,7 @@ namespace RENNOTIA.Bll
 							lObj.Tag = OnlineType.None;
 							lObj.LocalState = ErrorCode.None;
 							lObj.IsNew = 0;
-							lObj2.IsShadow = false;
+							lShadowObj.IsShadow = false;
 
 							if (ColumnCount > 3)
 							{
@@ -180,7 +180,7 @@ namespace RENNOTIA.Bll
 
 								lObj.ExtraideaId = MyConvert.ToLong(lValues[ColumnIndex[2]]);
 								//已经存在的皇冠列表丢弃
-								if (lSet1.Contains(lObj.ExtraideaId))
+								if (lIdeaIds.Contains(lObj.ExtraideaId))
 									continue;
 
 								//产生UUID
@@ -361,34 +361,34 @@ namespace RENNOTIA.Bll
 							// the duplicate set. If this throws, the row is neither saved nor
 							// marked as seen.
 							lObj = PcCrownListValue.CompleteChain(lObj);
-							lInsertPlans.Add(lObj);
+							lCrownLists.Add(lObj);
 							//放入缓存表
-							lSet1.Add(lObj.ExtraideaId);
+							lIdeaIds.Add(lObj.ExtraideaId);
 							// A batch is written whenever the running total reaches a multiple of
 							// batchCount. Because the total starts from lastCrownListCount, the
 							// first batch may be shorter than batchCount. A batchCount of 0 makes
 							// this modulo throw, and that row is then only logged.
 							if (++lAllcount % batchCount == 0)
 							{
-								BCrownList.Insert(aDBKey, lInsertPlans, null);
+								BCrownList.Insert(aDBKey, lCrownLists, null);
 								insertAsyncCallbackEventResult.State = MyAsyncCallbackModel.StateType.AdvertiseingBusiness;
 								insertAsyncCallbackEventResult.CurrentNumber = lAllcount;
 								InsertAsyncCallbackPcCrownList(new RENNOTIA.Model.Common.MyAsyncResult(insertAsyncCallbackEventResult));
 								// The list is cleared only after Insert and the progress callback
 								// have run, so each record is written exactly once.
-								lInsertPlans.Clear();
+								lCrownLists.Clear();
 								AsyncDownCallbackMethod(null, EnumState.RunningState, EnumProgressType.CrownList, lAllcount);
 							}
 						}
 						else
 						{
 							//默认值
-							lObj2.CreateTime = DateTime.Now;
-							lObj2.UpdateTime = DateTime.Now;
-							lObj2.Tag = OnlineType.None;
-							lObj2.LocalState = ErrorCode.None;
-							lObj2.IsNew = 0;
-							lObj2.IsShadow = true;
+							lShadowObj.CreateTime = DateTime.Now;
+							lShadowObj.UpdateTime = DateTime.Now;
+							lShadowObj.Tag = OnlineType.None;
+							lShadowObj.LocalState = ErrorCode.None;
+							lShadowObj.IsNew = 0;
+							lShadowObj.IsShadow = true;
 
 							if (ColumnCount > 3)
 							{
@@ -396,23 +396,23 @@ namespace RENNOTIA.Bll
 								string planUUID = string.Empty;
 								if (!DicPlans.TryGetValue(Plan_Sid, out planUUID))
 									continue;
-								lObj2.CpcPlanId = Plan_Sid;
-								lObj2.Planuuid = planUUID;
+								lShadowObj.CpcPlanId = Plan_Sid;
+								lShadowObj.Planuuid = planUUID;
 
 								long Group_Sid = MyConvert.ToLong(lValues[ColumnIndex[1]]);
 								string groupUUID = string.Empty;
 								if (!DicGroups.TryGetValue(Group_Sid, out groupUUID))
 									continue;
-								lObj2.GroupId = Group_Sid;
-								lObj2.Groupuuid = groupUUID;
+								lShadowObj.GroupId = Group_Sid;
+								lShadowObj.Groupuuid = groupUUID;
 
-								lObj2.ExtraideaId = MyConvert.ToLong(lValues[ColumnIndex[2]]);
+								lShadowObj.ExtraideaId = MyConvert.ToLong(lValues[ColumnIndex[2]]);
 								//已经存在的皇冠列表丢弃
-								if (lSet2.Contains(lObj2.ExtraideaId))
+								if (lShadowIdeaIds.Contains(lShadowObj.ExtraideaId))
 									continue;
 
 								//产生UUID
-								lObj2.Extraideauuid = BCrownList.NewUUID(aDBKey);
+								lShadowObj.Extraideauuid = BCrownList.NewUUID(aDBKey);
 							}
 
 							List<MCrownListSubchain> lSubchainList = new List<MCrownListSubchain>();
@@ -425,7 +425,7 @@ namespace RENNOTIA.Bll
 								for (int i = 0; i < left1.Length; i++)
 								{
 									var item = new MCrownListSubchain();
-									item.Extraideauuid = lObj2.Extraideauuid;
+									item.Extraideauuid = lShadowObj.Extraideauuid;
 									item.Rank = (CrownListSubchainRank)(subchainRank++);
 									item.Name = left1[i];
 									item.NameBackup = item.Name;
@@ -448,7 +448,7 @@ namespace RENNOTIA.Bll
 								for (int i = 0; i < left2.Length; i++)
 								{
 									var item = new MCrownListSubchain();
-									item.Extraideauuid = lObj2.Extraideauuid;
+									item.Extraideauuid = lShadowObj.Extraideauuid;
 									item.Rank = (CrownListSubchainRank)(subchainRank++);
 									item.Name = left2[i];
 									item.NameBackup = item.Name;
@@ -471,7 +471,7 @@ namespace RENNOTIA.Bll
 								for (int i = 0; i < left3.Length; i++)
 								{
 									var item = new MCrownListSubchain();
-									item.Extraideauuid = lObj2.Extraideauuid;
+									item.Extraideauuid = lShadowObj.Extraideauuid;
 									item.Rank = (CrownListSubchainRank)(subchainRank++);
 									item.Name = left3[i];
 									item.NameBackup = item.Name;
@@ -494,7 +494,7 @@ namespace RENNOTIA.Bll
 								for (int i = 0; i < left4.Length; i++)
 								{
 									var item = new MCrownListSubchain();
-									item.Extraideauuid = lObj2.Extraideauuid;
+									item.Extraideauuid = lShadowObj.Extraideauuid;
 									item.Rank = (CrownListSubchainRank)(subchainRank++);
 									item.Name = left4[i];
 									item.NameBackup = item.Name;
@@ -517,7 +517,7 @@ namespace RENNOTIA.Bll
 								for (int i = 0; i < left5.Length; i++)
 								{
 									var item = new MCrownListSubchain();
-									item.Extraideauuid = lObj2.Extraideauuid;
+									item.Extraideauuid = lShadowObj.Extraideauuid;
 									item.Rank = (CrownListSubchainRank)(subchainRank++);
 									item.Name = left5[i];
 									item.NameBackup = item.Name;
@@ -540,7 +540,7 @@ namespace RENNOTIA.Bll
 								for (int i = 0; i < left6.Length; i++)
 								{
 									var item = new MCrownListSubchain();
-									item.Extraideauuid = lObj2.Extraideauuid;
+									item.Extraideauuid = lShadowObj.Extraideauuid;
 									item.Rank = (CrownListSubchainRank)(subchainRank++);
 									item.Name = left6[i];
 									item.NameBackup = item.Name;
@@ -557,23 +557,23 @@ namespace RENNOTIA.Bll
 
 							if (ColumnCount > 17)
 							{
-								lObj2.Status = (StatusAll)MyConvert.ToInt(lValues[ColumnIndex[16]]);
-								lObj2.Pause = MyConvert.ToBool(lValues[ColumnIndex[17]]);
-								lObj2.PauseBackup = lObj2.Pause;
-								lObj2.PauseTag = ColumnState.None;
+								lShadowObj.Status = (StatusAll)MyConvert.ToInt(lValues[ColumnIndex[16]]);
+								lShadowObj.Pause = MyConvert.ToBool(lValues[ColumnIndex[17]]);
+								lShadowObj.PauseBackup = lShadowObj.Pause;
+								lShadowObj.PauseTag = ColumnState.None;
 							}
-							lObj2.SubchainList = lSubchainList;
-							lObj2.DeviceType = deviceType;
-							lObj2 = PcCrownListValue.CompleteChain(lObj2);
-							lInsertPlans2.Add(lObj2);
+							lShadowObj.SubchainList = lSubchainList;
+							lShadowObj.DeviceType = deviceType;
+							lShadowObj = PcCrownListValue.CompleteChain(lShadowObj);
+							lShadowCrownLists.Add(lShadowObj);
 							//放入缓存表
-							lSet2.Add(lObj2.ExtraideaId);
+							lShadowIdeaIds.Add(lShadowObj.ExtraideaId);
 							// Pending-change batches are written silently. Only the live counter
 							// drives callbacks.
-							if (++lAllcount2 % batchCount == 0)
+							if (++lShadowCount % batchCount == 0)
 							{
-								BCrownList.Insert(aDBKey, lInsertPlans2, null);
-								lInsertPlans2.Clear();
+								BCrownList.Insert(aDBKey, lShadowCrownLists, null);
+								lShadowCrownLists.Clear();
 							}
 						}
 
@@ -589,22 +589,22 @@ namespace RENNOTIA.Bll
 				// records go first, then pending copies. The final callback carries state Normal
 				// and marks the end of this file.
 				AsyncDownCallbackMethod(null, EnumState.RunningState, EnumProgressType.CrownList, lAllcount);
-				BCrownList.Insert(aDBKey, lInsertPlans, null);
+				BCrownList.Insert(aDBKey, lCrownLists, null);
 				insertAsyncCallbackEventResult.State = MyAsyncCallbackModel.StateType.AdvertiseingBusiness;
 				insertAsyncCallbackEventResult.CurrentNumber = lAllcount;
 				InsertAsyncCallbackPcCrownList(new RENNOTIA.Model.Common.MyAsyncResult(insertAsyncCallbackEventResult));
-				lInsertPlans.Clear();
+				lCrownLists.Clear();
 
-				BCrownList.Insert(aDBKey, lInsertPlans2, null);
+				BCrownList.Insert(aDBKey, lShadowCrownLists, null);
 				insertAsyncCallbackEventResult.State = MyAsyncCallbackModel.StateType.Normal;
 				insertAsyncCallbackEventResult.CurrentNumber = lAllcount;
 				InsertAsyncCallbackPcCrownList(new RENNOTIA.Model.Common.MyAsyncResult(insertAsyncCallbackEventResult));
-				lInsertPlans2.Clear();
-				lInsertPlans2 = null;
-				lInsertPlans.Clear();
-				lInsertPlans = null;
-				lSet1.Clear();
-				lSet1 = null;
+				lShadowCrownLists.Clear();
+				lShadowCrownLists = null;
+				lCrownLists.Clear();
+				lCrownLists = null;
+				lIdeaIds.Clear();
+				lIdeaIds = null;
 				ColumnIndex = null;
 				lValues = null;
 			}
@@ -612,7 +612,7 @@ namespace RENNOTIA.Bll
 			// [0] is the cumulative live total, including the count passed in. [1] is the number
 			// of pending-change rows in this file only.
 			lExcount[0] = lAllcount;
-			lExcount[1] = lAllcount2;
+			lExcount[1] = lShadowCount;
 			return lExcount;
 		}
 
@@ -633,8 +633,8 @@ namespace RENNOTIA.Bll
 			using (StreamReader lReader = new StreamReader(aPath, aEncoding))
 			{
 				ReadCSV lRCSVReader = new ReadCSV();
-				List<MSuperCrownkeyword> lInsertPlans = new List<MSuperCrownkeyword>();
-				HashSet<long> lSet1 = new HashSet<long>();
+				List<MSuperCrownkeyword> lSuperCrownkeywords = new List<MSuperCrownkeyword>();
+				HashSet<long> lKeywordIds = new HashSet<long>();
 				InsertAsyncCallbackEventResult insertAsyncCallbackEventResult = new InsertAsyncCallbackEventResult();
 				bool isFirest = true;
 				// The header map is filled only for device type 1. Any other type leaves all slots
@@ -734,7 +734,7 @@ namespace RENNOTIA.Bll
 
 							lObj.KeywordId = MyConvert.ToLong(lValues[ColumnIndex[2]]);
 							//已经存在的超级皇冠关键词丢弃
-							if (lSet1.Contains(lObj.KeywordId))
+							if (lKeywordIds.Contains(lObj.KeywordId))
 								continue;
 						}
 
@@ -803,19 +803,19 @@ namespace RENNOTIA.Bll
 
 
 						//放入缓存表
-						lSet1.Add(lObj.KeywordId);
+						lKeywordIds.Add(lObj.KeywordId);
 
-						lInsertPlans.Add(lObj);
+						lSuperCrownkeywords.Add(lObj);
 						// A batchCount of 0 makes this modulo throw. That row is then only logged,
 						// after it has already been queued.
 						if (++lAllcount % batchCount == 0)
 						{
 							inserting = true;
-							BSuperCrownkeyword.Insert(aDBKey, lInsertPlans, null);
+							BSuperCrownkeyword.Insert(aDBKey, lSuperCrownkeywords, null);
 							insertAsyncCallbackEventResult.State = MyAsyncCallbackModel.StateType.AdvertiseingBusiness;
 							insertAsyncCallbackEventResult.CurrentNumber = lAllcount;
 							InsertAsyncCallbackSuperCrownkeyword(new RENNOTIA.Model.Common.MyAsyncResult(insertAsyncCallbackEventResult));
-							lInsertPlans.Clear();
+							lSuperCrownkeywords.Clear();
 							AsyncDownCallbackMethod(null, EnumState.RunningState, EnumProgressType.Keyword, lAllcount);
 						}
 					}
@@ -829,11 +829,11 @@ namespace RENNOTIA.Bll
 				// The remainder is flushed after the last line, even when it is empty, and
 				// progress is reported once more.
 				AsyncDownCallbackMethod(null, EnumState.RunningState, EnumProgressType.Keyword, lAllcount);
-				BSuperCrownkeyword.Insert(aDBKey, lInsertPlans, null);
+				BSuperCrownkeyword.Insert(aDBKey, lSuperCrownkeywords, null);
 				insertAsyncCallbackEventResult.State = MyAsyncCallbackModel.StateType.AdvertiseingBusiness;
 				insertAsyncCallbackEventResult.CurrentNumber = lAllcount;
 				InsertAsyncCallbackSuperCrownkeyword(new RENNOTIA.Model.Common.MyAsyncResult(insertAsyncCallbackEventResult));
-				lInsertPlans.Clear();
+				lSuperCrownkeywords.Clear();
 			}
 			return lAllcount;
 		}
