@@ -40,7 +40,7 @@ namespace RENNOTIA.Bll
             int totalCount = lastCrownCommonkeyCount;
             // Pending-edit rows are counted only within this file. This count is returned
             // separately and is never added to the progress figure.
-            int totalCount2 = 0;
+            int shadowCount = 0;
             //分表
             int[] resultCount = new int[2];
             using (StreamReader sr = new StreamReader(aPath, aEncoding))
@@ -883,7 +883,7 @@ namespace RENNOTIA.Bll
                                 HashSetExtraideaIds2.Add(aShadowCrownCommonKey.ExtraideaId);
 
                                 //批量插入
-                                if ((totalCount2 += 1) % batchCount == 0)
+                                if ((shadowCount += 1) % batchCount == 0)
                                 {
                                     BCrownCommonKey.Insert(aDBKey, aShadowList, null);
 
@@ -936,7 +936,7 @@ namespace RENNOTIA.Bll
             // The live total includes lastCrownCommonkeyCount, so the caller can pass it on as the
             // starting count of the next file.
             resultCount[0] = totalCount;
-            resultCount[1] = totalCount2;
+            resultCount[1] = shadowCount;
 
             return resultCount;
         }
