@@ -304,16 +304,15 @@ namespace RENNOTIA.Bll
             Dictionary<string, List<string>> planGroups = new Dictionary<string, List<string>>();
             foreach (MGroup group in list)
             {
-                MGroup current = group;
-                if (superCrownGroups.Find(r => r.Groupuuid == current.Groupuuid) == null)
+                if (superCrownGroups.Find(r => r.Groupuuid == group.Groupuuid) == null)
                 {
-                    if (planGroups.ContainsKey(current.Planuuid))
+                    if (planGroups.ContainsKey(group.Planuuid))
                     {
-                        planGroups[current.Planuuid].Add(current.Groupuuid);
+                        planGroups[group.Planuuid].Add(group.Groupuuid);
                     }
                     else
                     {
-                        planGroups.Add(current.Planuuid, new List<string> { current.Groupuuid });
+                        planGroups.Add(group.Planuuid, new List<string> { group.Groupuuid });
                     }
                 }
             }
