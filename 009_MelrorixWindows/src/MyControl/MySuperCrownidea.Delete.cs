@@ -10,50 +10,50 @@ namespace Melrorix.Windows.MyControl
 {
     public partial class MySuperCrownidea : UserControl, ISuperCrownideaListView, ISuperCrownideaUpdateView
     {
-        static string SelectExtraideaId(MSuperCrownidea i) { return i.ExtraideaId.ToString(); }
-        static string SelectRowExtraideaId(MSuperCrownidea r) { return r.ExtraideaId.ToString(); }
+        static string SelectExtraideaId(MSuperCrownidea idea) { return idea.ExtraideaId.ToString(); }
+        static string SelectRowExtraideaId(MSuperCrownidea row) { return row.ExtraideaId.ToString(); }
 
         /// <summary>
         /// Commits local edits for the selected creatives.
         /// </summary>
         void CommitSelectedExtraideas()
         {
-            var xs = new List<MSuperCrownidea>();
-            var xt = new List<string>();
-            var chokyu = new List<string>();
-            var lis = BSuperCrownidea.GetExtraideaByIDs(this.aDbkey, this.selectedUuids);
+            var taggedIdeas = new List<MSuperCrownidea>();
+            var taggedUuids = new List<string>();
+            var newUuids = new List<string>();
+            var selectedIdeas = BSuperCrownidea.GetExtraideaByIDs(this.aDbkey, this.selectedUuids);
             // A set, so each group is refreshed once even when several creatives belong to it.
-            var hash = new HashSet<string>();
-            foreach (var re in lis) hash.Add(re.Groupuuid);
-            var grousds = new List<string>();
-            var dt = new List<DeviceType>();
-            foreach (var ii in lis)
+            var groupUuids = new HashSet<string>();
+            foreach (var idea in selectedIdeas) groupUuids.Add(idea.Groupuuid);
+            var newIdeaGroupUuids = new List<string>();
+            var deviceTypes = new List<DeviceType>();
+            foreach (var idea in selectedIdeas)
             {
-                var tag = ii.Tag;
+                var tag = idea.Tag;
                 switch (tag)
                 {
                     // Creatives never uploaded are deleted locally; unchanged and edited ones are tagged
                     // 删除 for the upload (and 还原), as the other tabs' deletes do.
                     case OnlineType.新增:
-                        chokyu.Add(ii.Extraideauuid);
-                        grousds.Add(ii.Groupuuid);
+                        newUuids.Add(idea.Extraideauuid);
+                        newIdeaGroupUuids.Add(idea.Groupuuid);
                         // Each device type is recorded once, however many creatives share it.
-                        if (!dt.Contains((DeviceType)ii.DeviceType)) dt.Add((DeviceType)ii.DeviceType);
+                        if (!deviceTypes.Contains((DeviceType)idea.DeviceType)) deviceTypes.Add((DeviceType)idea.DeviceType);
                         // IsDeleteLoading ends up reflecting only the last creative processed, not
                         // the batch as a whole.
                         this.IsDeleteLoading = true;
                         break;
                     case OnlineType.无变化:
                     case OnlineType.修改:
-                        xt.Add(ii.Extraideauuid);
-                        xs.Add(ii);
+                        taggedUuids.Add(idea.Extraideauuid);
+                        taggedIdeas.Add(idea);
                         // The tag is set on the in-memory object as well as through
                         // UpdateStateByIDs.
-                        ii.Tag = OnlineType.删除;
+                        idea.Tag = OnlineType.删除;
                         // The shared bindingDataKey collection is modified under its own lock.
                         lock (BSuperCrownidea.bindingDataKey)
                         {
-                            BSuperCrownidea.bindingDataKey.Remove(ii.Extraideauuid);
+                            BSuperCrownidea.bindingDataKey.Remove(idea.Extraideauuid);
                         }
                         this.IsDeleteLoading = false;
                         break;
@@ -61,10 +61,10 @@ namespace Melrorix.Windows.MyControl
             }
             // New creatives are deleted before the others are tagged 删除 and the deleted ones' groups
             // re-validated, so validation only sees rows that still exist.
-            BSuperCrownidea.DeleteById(this.aDbkey, chokyu.ToArray());
-            BSuperCrownidea.UpdateStateByIDs(this.aDbkey, xs, OnlineType.删除);
-            BSuperCrownidea.DataValidation(aDbkey, grousds.ToArray());
-            MyApplication.C_Account.NodesGroupUpdate(aDbkey, BUser.CurrentUser.Useruuid, new List<string>(hash));
+            BSuperCrownidea.DeleteById(this.aDbkey, newUuids.ToArray());
+            BSuperCrownidea.UpdateStateByIDs(this.aDbkey, taggedIdeas, OnlineType.删除);
+            BSuperCrownidea.DataValidation(aDbkey, newIdeaGroupUuids.ToArray());
+            MyApplication.C_Account.NodesGroupUpdate(aDbkey, BUser.CurrentUser.Useruuid, new List<string>(groupUuids));
         }
     }
     public partial class MySuperCrownidea
