@@ -540,11 +540,11 @@ namespace Melrorix.Windows.MyControl.CrownList
       Control root = this;
       if (root != null)
       {
-        Control[] array = root.Controls.Find(name, true);
+        Control[] matches = root.Controls.Find(name, true);
 
-        if (array != null && array.Length > 0)
+        if (matches != null && matches.Length > 0)
         {
-          return array[0];
+          return matches[0];
         }
       }
       return null;
@@ -557,41 +557,41 @@ namespace Melrorix.Windows.MyControl.CrownList
       {
         return;
       }
-      int num = 0;
+      int linkColumnCount = 0;
       if (this.rbTextUrl1.Checked)
       {
-        num++;
+        linkColumnCount++;
       }
       if (this.rbTextUrl2.Checked)
       {
-        num++;
+        linkColumnCount++;
       }
       if (this.rbTextUrl3.Checked)
       {
-        num++;
+        linkColumnCount++;
       }
       if (this.rbTextUrl4.Checked)
       {
-        num++;
+        linkColumnCount++;
       }
       if (this.rbTextUrl5.Checked)
       {
-        num++;
+        linkColumnCount++;
       }
       if (this.rbTextUrl6.Checked)
       {
-        num++;
+        linkColumnCount++;
       }
       // The cap on link columns is two fewer than the visible columns, but never below two. With 4
       // columns the cap is 2, with 6 it is 4, and with 3 it is still 2. Only the button being
       // checked is tested, because the handler also fires for the one being unchecked.
-      if (radioButton.Checked && num > Math.Max(this.nCurrCols - 2, 2))
+      if (radioButton.Checked && linkColumnCount > Math.Max(this.nCurrCols - 2, 2))
       {
         // Reverting relies on naming: rbTextUrlN must have a partner rbTextN, found by dropping
         // "Url" from the name. If no control has that name, the lookup returns null and the next
         // line throws.
-        RadioButton radioButton2 = (RadioButton)this.FindControlByName(radioButton.Name.Replace("Url", ""));
-        radioButton2.Checked = true;
+        RadioButton textRadioButton = (RadioButton)this.FindControlByName(radioButton.Name.Replace("Url", ""));
+        textRadioButton.Checked = true;
       }
       // Column N's six link boxes follow rbTextUrlN. They are refreshed on every call, including
       // after a revert, so the enabled state always matches the final radio state.
