@@ -138,10 +138,8 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 Search = SearchSign.Different,
                 Connection = ConnectionSign.And
             };
-            DBKey dbkey = aDbkey;
             List<SqlWhere> plSqlWhere = new List<SqlWhere>() { swKeywordStatus };
-            List<SqlSort> plSqlSort1 = plSqlSort;
-            System.Collections.Generic.List<global::RENNOTIA.Model.MKeyWord> results = RENNOTIA.Bll.BKeyWord.GetList(dbkey, plSqlWhere, plSqlSort1, (SqlGroup)null, (SqlLimit)null, new EKeyWord[]
+            System.Collections.Generic.List<global::RENNOTIA.Model.MKeyWord> results = RENNOTIA.Bll.BKeyWord.GetList(aDbkey, plSqlWhere, plSqlSort, (SqlGroup)null, (SqlLimit)null, new EKeyWord[]
             {
                 EKeyWord.KeyWorduuid,
                 EKeyWord.Groupuuid,
@@ -199,8 +197,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 // ToDictionary throws on a duplicate key, so KeyWorduuid must be unique among the
                 // loaded keywords.
                 keywordDics = lsKeyword.ToDictionary(r => r.KeyWorduuid, t => t);
-                DBKey dbkey = aDbkey;
-                List<MGroup> groups = BGroup.GetList(dbkey, new EGroup[]
+                List<MGroup> groups = BGroup.GetList(aDbkey, new EGroup[]
                 {
                   EGroup.Groupuuid,
                   EGroup.Planuuid,
@@ -211,20 +208,18 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                     // Dictionary.Add throws on a duplicate key, so Groupuuid must be unique in the
                     // group list.
                     this.uuidGroupsDic.Add(g.Groupuuid, g);
-                    bool flag3 = this.planGrpDics.ContainsKey(g.Planuuid);
-                    if (flag3)
+                    if (this.planGrpDics.ContainsKey(g.Planuuid))
                     {
                         this.planGrpDics[g.Planuuid].Add(g);
                     }
                     else
                     {
-                        List<MGroup> list = new List<MGroup>();
-                        list.Add(g);
-                        this.planGrpDics.Add(g.Planuuid, list);
+                        List<MGroup> planGroups = new List<MGroup>();
+                        planGroups.Add(g);
+                        this.planGrpDics.Add(g.Planuuid, planGroups);
                     }
                 }
-                DBKey dbkey2 = aDbkey;
-                List<MPlan> plans = BPlan.GetList(dbkey2, new EPlan[]
+                List<MPlan> plans = BPlan.GetList(aDbkey, new EPlan[]
                 {
                   EPlan.Planuuid,
                   EPlan.CpcPlanName
@@ -237,15 +232,11 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 {
                     // A group count is kept only for groups that were loaded. So every key of
                     // kwdCountInGroupDics is also a key of uuidGroupsDic.
-                    bool flag5 = this.uuidGroupsDic.ContainsKey(mk.Groupuuid);
-                    if (flag5)
+                    if (this.uuidGroupsDic.ContainsKey(mk.Groupuuid))
                     {
-                        bool flag6 = this.kwdCountInGroupDics.ContainsKey(mk.Groupuuid);
-                        if (flag6)
+                        if (this.kwdCountInGroupDics.ContainsKey(mk.Groupuuid))
                         {
-                            Dictionary<string, int> dictionary = this.kwdCountInGroupDics;
-                            string groupuuid = mk.Groupuuid;
-                            dictionary[groupuuid]++;
+                            this.kwdCountInGroupDics[mk.Groupuuid]++;
                         }
                         else
                         {
@@ -256,12 +247,9 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                     // number of keywords in that plan. Example: a plan whose two groups hold 3 and
                     // 4 keywords gets 7. Keywords whose group was not loaded still count toward
                     // their plan.
-                    bool flag7 = this.grpCountInPlanDics.ContainsKey(mk.Planuuid);
-                    if (flag7)
+                    if (this.grpCountInPlanDics.ContainsKey(mk.Planuuid))
                     {
-                        Dictionary<string, int> dictionary2 = this.grpCountInPlanDics;
-                        string planuuid = mk.Planuuid;
-                        dictionary2[planuuid]++;
+                        this.grpCountInPlanDics[mk.Planuuid]++;
                     }
                     else
                     {
@@ -275,8 +263,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             // then creates fresh rows whose values come from CellValueNeeded.
             this.myDGVSrcKeywords.Rows.Clear();
             this.myDGVSrcKeywords.RowCount = this.keyworduuids.Count;
-            bool flag8 = this.keyworduuids.Count > 0;
-            if (flag8)
+            if (this.keyworduuids.Count > 0)
             {
                 // Setting FirstDisplayedScrollingRowIndex throws when the grid has no rows, hence
                 // the guard.
@@ -634,7 +621,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             {
                 List<MyTreeNode> lyNode = new List<MyTreeNode>();
                 string accountuuid = RENNOTIA.Bll.BAccount.CurrentAccount.Accountuuid;
-                int num = 0;
+                int keywordCount = 0;
                 // Convert.ToInt64 throws if the node's DBKey.Key is not numeric.
                 long accountid = Convert.ToInt64(aMyTreeNode.DBKey.Key);
                 // After the first expansion no nodes are added. Instead, the count is refreshed on
@@ -657,13 +644,13 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                     if (!planGrpDics.ContainsKey(aMyTreeNode.NodeID)) { return; }
                     foreach (MGroup aGroup in planGrpDics[aMyTreeNode.NodeID])
                     {
-                        // TryGetValue leaves num at 0 for a group that has no keywords.
-                        kwdCountInGroupDics.TryGetValue(aGroup.Groupuuid, out num);
+                        // TryGetValue leaves keywordCount at 0 for a group that has no keywords.
+                        kwdCountInGroupDics.TryGetValue(aGroup.Groupuuid, out keywordCount);
                         MyTreeNode aMyNewNode = new MyTreeNode(MyTreeNode.MelrorixType.Group, aGroup.Groupuuid, false, accountid);
                         if (!MyNodesAll[accountuuid].MyNodesGroup.ContainsKey(aMyNewNode.NodeID))
                         {
                             MyNodesAll[accountuuid].MyNodesGroup.Add(aMyNewNode.NodeID, aMyNewNode);
-                            SetMyTreeNodeGroup(aMyTreeNode.DBKey, aMyNewNode, aGroup, num);
+                            SetMyTreeNodeGroup(aMyTreeNode.DBKey, aMyNewNode, aGroup, keywordCount);
                             lyNode.Add(aMyNewNode);
                         }
                     }
@@ -699,15 +686,15 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             if (string.IsNullOrEmpty(accountuuid)) { return; }
             if (p == null) { return; }
             if (string.IsNullOrEmpty(p.Planuuid)) { return; }
-            int num = 0;
+            int keywordCount = 0;
             if (MyNodesAll == null) { return; }
             if (!MyNodesAll.ContainsKey(accountuuid)) { return; }
             if (MyNodesAll[accountuuid].MyNodesPlan == null) { return; }
             if (!MyNodesAll[accountuuid].MyNodesPlan.ContainsKey(p.Planuuid)) { return; }
             MyTreeNode aMyTreeNode = MyNodesAll[accountuuid].MyNodesPlan[p.Planuuid];
 
-            grpCountInPlanDics.TryGetValue(p.Planuuid, out num);
-            SetMyTreeNodePlan(dbkey, aMyTreeNode, p, num);
+            grpCountInPlanDics.TryGetValue(p.Planuuid, out keywordCount);
+            SetMyTreeNodePlan(dbkey, aMyTreeNode, p, keywordCount);
         }
 
         /// <summary>
@@ -721,7 +708,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             }
             MyControlDelegate.MyDelegateEvent(myAccountTreeView, () =>
             {
-                int num = 0;
+                int keywordCount = 0;
                 Dictionary<string, List<MGroup>> newGroupDics = new Dictionary<string, List<MGroup>>();
                 List<MGroup> existGroups = new List<MGroup>();
                 myAccountTreeView.BeginUpdate();
@@ -748,8 +735,8 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 foreach (MGroup g in existGroups)
                 {
                     MyTreeNode mtn = MyNodesAll[accountuuid].MyNodesGroup[g.Groupuuid];
-                    kwdCountInGroupDics.TryGetValue(g.Groupuuid, out num);
-                    SetMyTreeNodeGroup(dbkey, mtn, g, num);
+                    kwdCountInGroupDics.TryGetValue(g.Groupuuid, out keywordCount);
+                    SetMyTreeNodeGroup(dbkey, mtn, g, keywordCount);
                 }
                 foreach (var kvp in newGroupDics)
                 {
@@ -778,17 +765,17 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 return;
             }
             long accountid = Convert.ToInt64(dbkey.Key);
-            int num = 0;
+            int keywordCount = 0;
             List<MyTreeNode> lyNode = new List<MyTreeNode>();
             MyTreeNode aMyNewNode;
             foreach (MGroup g in groups)
             {
                 if (!MyNodesAll[BAccount.CurrentAccount.Accountuuid].MyNodesGroup.ContainsKey(g.Groupuuid))
                 {
-                    kwdCountInGroupDics.TryGetValue(g.Groupuuid, out num);
+                    kwdCountInGroupDics.TryGetValue(g.Groupuuid, out keywordCount);
                     aMyNewNode = new MyTreeNode(MyTreeNode.MelrorixType.Group, g.Groupuuid, g.Pause, accountid);
                     MyNodesAll[BAccount.CurrentAccount.Accountuuid].MyNodesGroup.Add(aMyNewNode.NodeID, aMyNewNode);
-                    SetMyTreeNodeGroup(dbkey, aMyNewNode, g, num);
+                    SetMyTreeNodeGroup(dbkey, aMyNewNode, g, keywordCount);
                     lyNode.Add(aMyNewNode);
                 }
             }
@@ -837,14 +824,14 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                         }
                     }
                     List<MyTreeNode> lyNode = new List<MyTreeNode>();
-                    int num = 0;
+                    int keywordCount = 0;
                     int childNum = 0;
                     string planuuid = string.Empty;
                     string groupuuid = string.Empty;
                     foreach (MPlan aPlan in uuidPlansDic.Values)
                     {
                         planuuid = aPlan.Planuuid;
-                        grpCountInPlanDics.TryGetValue(planuuid, out num);
+                        grpCountInPlanDics.TryGetValue(planuuid, out keywordCount);
                         MyTreeNode mtnPlan;
                         if (!MyNodesAll[BAccount.CurrentAccount.Accountuuid].MyNodesPlan.ContainsKey(planuuid))
                         {
@@ -853,12 +840,12 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                             {
                                 MyNodesAll[accountuuid].MyNodesPlan.Add(mtnPlan.NodeID, mtnPlan);
                             }
-                            SetMyTreeNodePlan(aDbkey, mtnPlan, aPlan, num);
+                            SetMyTreeNodePlan(aDbkey, mtnPlan, aPlan, keywordCount);
                         }
                         else
                         {
                             mtnPlan = MyNodesAll[accountuuid].MyNodesPlan[planuuid];
-                            SetMyTreeNodePlan(aDbkey, mtnPlan, aPlan, num);
+                            SetMyTreeNodePlan(aDbkey, mtnPlan, aPlan, keywordCount);
                             if (mtnPlan.IsExpanded)
                             {
                                 List<MyTreeNode> lyChild = new List<MyTreeNode>();
@@ -1041,7 +1028,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             long cpcId = long.MinValue;
             int n = 0;
             int rowcount = myDGVSrcKeywords.Rows.Count;
-            bool flag = false;//判断添加的数目上限
+            bool limitReached = false;//判断添加的数目上限
             for (int i = -1; i < rowcount; i++)//逐行遍历选中的行
             {
                 // The limit is checked before each row, so the selection never grows past
@@ -1050,7 +1037,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                 if (selectedCpcIds.Count >= MaxAddKwdsCount)
                 {
                     lbTips.Text = "关键词数量超过5000，请筛选目标关键词\r\n进行查询。";
-                    flag = true;
+                    limitReached = true;
                     break;
                 }
                 n = myDGVSrcKeywords.Rows.GetNextRow(i,DataGridViewElementStates.Selected);
@@ -1086,7 +1073,7 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             // The button is left enabled only when the limit stopped the loop, because some
             // selected rows are then still not added. After a full pass every selected row is
             // added, so it is disabled.
-            btAdd.Enabled = flag;
+            btAdd.Enabled = limitReached;
             #region ECHO 572
             myDgvAddedKeywords.DataSource = addedKeywordsTable;
             myDgvAddedKeywords.Refresh();
