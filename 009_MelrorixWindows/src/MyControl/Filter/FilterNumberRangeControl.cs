@@ -73,16 +73,16 @@ namespace Melrorix.Windows.MyControl.Filter
         {
             if (price.Contains("."))
             {
-                string[] num = price.Split('.');
-                if (  string.IsNullOrEmpty(num[0]) && string.IsNullOrEmpty(num[1]))
+                string[] parts = price.Split('.');
+                if (  string.IsNullOrEmpty(parts[0]) && string.IsNullOrEmpty(parts[1]))
                 {
                     price = string.Empty;
                 }
-                else if (string.IsNullOrEmpty(num[0]))
+                else if (string.IsNullOrEmpty(parts[0]))
                 {
                     price = "0" + price;
                 }
-                else if (string.IsNullOrEmpty(num[1]))
+                else if (string.IsNullOrEmpty(parts[1]))
                 {
                     price = price + "0";
                 }

@@ -50,16 +50,16 @@ namespace Melrorix.Windows.MyControl.Filter
             // and "." becomes empty. Text without a dot comes back unchanged.
             if (price.Contains("."))
             {
-                string[] str = price.Split('.');
-                if (string.IsNullOrEmpty(str[0]) && string.IsNullOrEmpty(str[1]))
+                string[] parts = price.Split('.');
+                if (string.IsNullOrEmpty(parts[0]) && string.IsNullOrEmpty(parts[1]))
                 {
                     price = string.Empty;
                 }
-                else if (string.IsNullOrEmpty(str[0]))
+                else if (string.IsNullOrEmpty(parts[0]))
                 {
                     price = "0" + price;
                 }
-                else if (string.IsNullOrEmpty(str[1]))
+                else if (string.IsNullOrEmpty(parts[1]))
                 {
                     price = price + "0";
                 }
@@ -86,12 +86,12 @@ namespace Melrorix.Windows.MyControl.Filter
             // At most one dot and two decimals: "12.34" and "12." pass, "12.345" and "1.2.3" fail.
             if (price.Contains("."))
             {
-                string[] str = price.Split('.');
-                if (!string.IsNullOrEmpty(str[1]))//小数点后两位，可以为空
+                string[] parts = price.Split('.');
+                if (!string.IsNullOrEmpty(parts[1]))//小数点后两位，可以为空
                 {
-                    if (str[1].Length > 2) return false;
+                    if (parts[1].Length > 2) return false;
                 }
-                if (str.Length > 2) return false; //多于一个小数点    
+                if (parts.Length > 2) return false; //多于一个小数点    
             }
             if (price.Length > maxPriceBits) return false;
             return true;

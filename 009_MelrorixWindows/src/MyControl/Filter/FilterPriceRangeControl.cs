@@ -92,12 +92,12 @@ namespace Melrorix.Windows.MyControl.Filter
             // One dot and up to two decimals: "0.99" and "3." pass, "0.999" and "1..2" fail.
             if (price.Contains("."))
             {
-                string[] str = price.Split('.');
-                if (!string.IsNullOrEmpty(str[1]))//小数点后两位，可以为空
+                string[] parts = price.Split('.');
+                if (!string.IsNullOrEmpty(parts[1]))//小数点后两位，可以为空
                 {
-                    if (str[1].Length > 2) return false;
+                    if (parts[1].Length > 2) return false;
                 }
-                if (str.Length > 2) return false; //多于一个小数点    
+                if (parts.Length > 2) return false; //多于一个小数点    
             }
             if (price.Length > maxPriceBits) return false;
             return true;
@@ -113,16 +113,16 @@ namespace Melrorix.Windows.MyControl.Filter
             // ".5" becomes "0.5", "5." becomes "5.0", and a lone "." becomes empty.
             if (price.Contains("."))
             {
-                string[] str = price.Split('.');
-                if (string.IsNullOrEmpty(str[0]) && string.IsNullOrEmpty(str[1]))
+                string[] parts = price.Split('.');
+                if (string.IsNullOrEmpty(parts[0]) && string.IsNullOrEmpty(parts[1]))
                 {
                     price = string.Empty;
                 }
-                else if (string.IsNullOrEmpty(str[0]))
+                else if (string.IsNullOrEmpty(parts[0]))
                 {
                     price = "0" + price;
                 }
-                else if (string.IsNullOrEmpty(str[1]))
+                else if (string.IsNullOrEmpty(parts[1]))
                 {
                     price = price + "0";
                 }

@@ -157,12 +157,12 @@ namespace Melrorix.Windows.MyControl.Filter
                 if (string.IsNullOrEmpty(this.ConvertPrice(this.tbLowPrice.Text)))
                 {
                     number.Condition = SearchSign.NoMoreThen;
-                    string lp = this.ConvertPrice(this.tbHighPrice.Text);
+                    string hp = this.ConvertPrice(this.tbHighPrice.Text);
 
-                    if (!string.IsNullOrEmpty(lp))
+                    if (!string.IsNullOrEmpty(hp))
                     {
-                        number.FirstOrMin = lp;
-                        showText = string.Format("<= {0} ", lp);
+                        number.FirstOrMin = hp;
+                        showText = string.Format("<= {0} ", hp);
                     }
 
                 }

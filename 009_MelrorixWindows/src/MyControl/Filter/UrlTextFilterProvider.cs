@@ -35,13 +35,13 @@ namespace Melrorix.Windows.MyControl.Filter
 
             UrlTextFilterControl currentControl = (UrlTextFilterControl)control;
             Regex regex = new Regex("\\s+");
-            foreach (string str in currentControl.tbText.Lines)
+            foreach (string line in currentControl.tbText.Lines)
             {
                 // A line of only spaces is skipped like an empty line.
-                if (!string.IsNullOrWhiteSpace(str))
+                if (!string.IsNullOrWhiteSpace(line))
                 {
                     // Runs of whitespace collapse to one space, so "a   b" is matched as "a b".
-                    values.Add(regex.Replace(str.TrimStart(new char[0]).TrimEnd(new char[0]), " "));
+                    values.Add(regex.Replace(line.TrimStart(new char[0]).TrimEnd(new char[0]), " "));
                 }
             }
 
