@@ -144,8 +144,8 @@ namespace Melrorix.Windows.MyControl
             }
             SaveFileDialog SaveLight = new SaveFileDialog();
             bool isReserve = BAccount.CurrentAdType == MelrorixAdTypes.AdTypeReserve;
-            string flag = isReserve ? "输入与搜索生态推广_" : "网页搜索推广_";
-            SaveLight.FileName = BUser.CurrentUser.Name + "_关键词_" + flag + DateTime.Now.ToString("yyyy-MM-dd");
+            string adTypeName = isReserve ? "输入与搜索生态推广_" : "网页搜索推广_";
+            SaveLight.FileName = BUser.CurrentUser.Name + "_关键词_" + adTypeName + DateTime.Now.ToString("yyyy-MM-dd");
             // Every dot in the name becomes an underscore, including any in the user name. The
             // date format has none. Only the extension chosen through the filter stays as the real
             // suffix.

@@ -417,32 +417,32 @@ namespace Melrorix.Windows.MyControl.CrownCommonKey
                 // The text is normalised before it is measured, so the byte count and the stored
                 // text always refer to the converted string, not what was typed.
                 str = RENNOTIA.Common.MyConvert.ConvertCHTToCHS(CrownCommonKeywordValidator.changeCrownCommonKeywordChainName(str));
-                var str1 = Encoding.Default.GetBytes(str);
-                int allLenth = str1.Length;
+                var textBytes = Encoding.Default.GetBytes(str);
+                int allLenth = textBytes.Length;
                 if (allLenth > tb.MaxLength)
                 {
-                    byte[] b;
-                    var z = 0;
+                    byte[] charBytes;
+                    var cutIndex = 0;
                     // This walks back from the last character, subtracting each character's own
-                    // byte count until the total fits. z is the first character to drop. For
+                    // byte count until the total fits. cutIndex is the first character to drop. For
                     // example, six characters of 2 bytes each make 12 bytes; with MaxLength 10 the
-                    // first step (i = 5) brings the total to 10, so z = 5 and five characters (10
+                    // first step (i = 5) brings the total to 10, so cutIndex = 5 and five characters (10
                     // bytes) are kept. Whole characters are removed, so a multi-byte character is
                     // never split.
                     for (int i = str.Length - 1; i >= 0; i--)
                     {
-                        b = Encoding.Default.GetBytes(str.Substring(i,1));
-                        allLenth = allLenth - b.Length;
+                        charBytes = Encoding.Default.GetBytes(str.Substring(i,1));
+                        allLenth = allLenth - charBytes.Length;
                         if (allLenth <= tb.MaxLength)
                         {
-                            z = i;
+                            cutIndex = i;
                             break;
                         }
                     }
                     // Assigning Text raises TextChanged again and re-enters this method. On that
                     // pass the text already fits, so it only rewrites the same string and updates
                     // the counter.
-                    tb.Text = str.Remove(z);
+                    tb.Text = str.Remove(cutIndex);
                 }
                 else
                 {

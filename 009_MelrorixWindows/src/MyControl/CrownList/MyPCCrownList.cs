@@ -900,7 +900,7 @@ namespace Melrorix.Windows.MyControl.CrownList
         {
             if (e.RowIndex < 0) return;
             if (e.RowIndex > BCrownList.extraIdeaIndexList.Count - 1) return;
-            string uui = BCrownList.extraIdeaIndexList[e.RowIndex];
+            string extraideauuid = BCrownList.extraIdeaIndexList[e.RowIndex];
 
 
             List<CrownListSubchainRank> subchainranks = new List<CrownListSubchainRank>();
@@ -963,7 +963,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             {
                 return;
             }
-            List<MCrownList> crownLists = BCrownList.GetSubchainsByUuids(this.aDbkey, new List<string>() { uui });
+            List<MCrownList> crownLists = BCrownList.GetSubchainsByUuids(this.aDbkey, new List<string>() { extraideauuid });
             if (crownLists == null || crownLists.Count <= 0 || crownLists[0].SubchainList == null)
             {
                 return;
@@ -1034,13 +1034,13 @@ namespace Melrorix.Windows.MyControl.CrownList
                 Point p = this.myDGV_PCCrownList.PointToClient(MousePosition);
                 if (r.Contains(p))
                 {
-                    string uui = BCrownList.extraIdeaIndexList[e.RowIndex];
+                    string extraideauuid = BCrownList.extraIdeaIndexList[e.RowIndex];
                     switch (myDGV_PCCrownList.Columns[e.ColumnIndex].Name)
                     {
                         case "C_Col1":
                             #region 投放类型过滤
-                            if (!BCrownList.bindingDataKey.ContainsKey(uui)) return;
-                            DataRow crownList1 = BCrownList.bindingDataKey[uui];
+                            if (!BCrownList.bindingDataKey.ContainsKey(extraideauuid)) return;
+                            DataRow crownList1 = BCrownList.bindingDataKey[extraideauuid];
                             OnlineType onlineType1 = (OnlineType)MyConvert.ToShort(crownList1["Tag"]);
                             if (onlineType1 == OnlineType.Del) return;
                             #endregion
@@ -1048,8 +1048,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                             break;
                         case "C_Col2":
                             #region 投放类型过滤
-                            if (!BCrownList.bindingDataKey.ContainsKey(uui)) return;
-                            DataRow crownList2 = BCrownList.bindingDataKey[uui];
+                            if (!BCrownList.bindingDataKey.ContainsKey(extraideauuid)) return;
+                            DataRow crownList2 = BCrownList.bindingDataKey[extraideauuid];
                             OnlineType onlineType2 = (OnlineType)MyConvert.ToShort(crownList2["Tag"]);
                             if (onlineType2 == OnlineType.Del) return;
                             #endregion
@@ -1057,8 +1057,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                             break;
                         case "C_Col3":
                             #region 投放类型过滤
-                            if (!BCrownList.bindingDataKey.ContainsKey(uui)) return;
-                            DataRow crownList3 = BCrownList.bindingDataKey[uui];
+                            if (!BCrownList.bindingDataKey.ContainsKey(extraideauuid)) return;
+                            DataRow crownList3 = BCrownList.bindingDataKey[extraideauuid];
                             OnlineType onlineType3 = (OnlineType)MyConvert.ToShort(crownList3["Tag"]);
                             if (onlineType3 == OnlineType.Del) return;
                             #endregion
@@ -1066,8 +1066,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                             break;
                         case "C_Col4":
                             #region 投放类型过滤
-                            if (!BCrownList.bindingDataKey.ContainsKey(uui)) return;
-                            DataRow crownList4 = BCrownList.bindingDataKey[uui];
+                            if (!BCrownList.bindingDataKey.ContainsKey(extraideauuid)) return;
+                            DataRow crownList4 = BCrownList.bindingDataKey[extraideauuid];
                             OnlineType onlineType4 = (OnlineType)MyConvert.ToShort(crownList4["Tag"]);
                             if (onlineType4 == OnlineType.Del) return;
                             #endregion
@@ -1075,8 +1075,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                             break;
                         case "C_Col5":
                             #region 投放类型过滤
-                            if (!BCrownList.bindingDataKey.ContainsKey(uui)) return;
-                            DataRow crownList5 = BCrownList.bindingDataKey[uui];
+                            if (!BCrownList.bindingDataKey.ContainsKey(extraideauuid)) return;
+                            DataRow crownList5 = BCrownList.bindingDataKey[extraideauuid];
                             OnlineType onlineType5 = (OnlineType)MyConvert.ToShort(crownList5["Tag"]);
                             if (onlineType5 == OnlineType.Del) return;
                             #endregion
@@ -1084,19 +1084,19 @@ namespace Melrorix.Windows.MyControl.CrownList
                             break;
                         case "C_Col6":
                             #region 投放类型过滤
-                            if (!BCrownList.bindingDataKey.ContainsKey(uui)) return;
-                            DataRow crownList6 = BCrownList.bindingDataKey[uui];
+                            if (!BCrownList.bindingDataKey.ContainsKey(extraideauuid)) return;
+                            DataRow crownList6 = BCrownList.bindingDataKey[extraideauuid];
                             OnlineType onlineType6 = (OnlineType)MyConvert.ToShort(crownList6["Tag"]);
                             if (onlineType6 == OnlineType.Del) return;
                             #endregion
                             ModifyRow(CrownListPageType.Col6);
                             break;
                         case "C_ShadowStatus":
-                            MyPCCrownListPreview shadowPreview = new MyPCCrownListPreview(BCrownList.GetCrownListShadowByUuid(aDbkey, uui));
+                            MyPCCrownListPreview shadowPreview = new MyPCCrownListPreview(BCrownList.GetCrownListShadowByUuid(aDbkey, extraideauuid));
                             shadowPreview.ShowDialog();
                             break;
                         case "C_Status":
-                            m_Tip = new MyTipDialog("审核未通过", BCrownList.bindingDataKey[uui]["AuditFailedReason"].ToString());
+                            m_Tip = new MyTipDialog("审核未通过", BCrownList.bindingDataKey[extraideauuid]["AuditFailedReason"].ToString());
                             m_Tip.Show(Control.MousePosition);
                             break;
                     }

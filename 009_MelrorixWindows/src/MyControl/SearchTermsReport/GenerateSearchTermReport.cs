@@ -481,14 +481,14 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             StringBuilder sb = new StringBuilder();
             // Duplicates and blank lines stay in the text; only the label counts distinct
             // non-empty lines, compared case-sensitively.
-            foreach (string str in textBox.Lines)
+            foreach (string line in textBox.Lines)
             {
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(line))
                 {
-                    set.Add(str);
+                    set.Add(line);
 
                 }
-                sb.Append(str);
+                sb.Append(line);
                 sb.Append(Environment.NewLine);
             }
 
@@ -521,14 +521,14 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
             Melrorix.MyControl.MyBaseTextBox textBox = sender as Melrorix.MyControl.MyBaseTextBox;
             HashSet<string> set = new HashSet<string>();
             StringBuilder sb = new StringBuilder();
-            foreach (string str in textBox.Lines)
+            foreach (string line in textBox.Lines)
             {
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(line))
                 {
-                    set.Add(str);
+                    set.Add(line);
 
                 }
-                sb.Append(str);
+                sb.Append(line);
                 sb.Append(Environment.NewLine);
             }
             changingNegativeWordText = true;
