@@ -257,7 +257,7 @@ namespace Melrorix.Windows.MyControl.CrownList
 
         private Control FindControlByName(string name)
         {
-            Control parent = (Control)this;
+            Control parent = this;
             if (parent != null)
             {
                 // Searches all nested controls and returns the first match, or null when no

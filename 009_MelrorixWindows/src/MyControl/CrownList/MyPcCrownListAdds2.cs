@@ -135,7 +135,7 @@ namespace Melrorix.Windows.MyControl.CrownList
 
         private Control FindControlByName(string name)
         {
-            Control control = this as Control;
+            Control control = this;
             if (control != null)
             {
                 // The search goes into nested controls, so the cells inside tbRowColEdit are
