@@ -39,7 +39,7 @@ namespace Melrorix.Windows.MyControl
             foreach (var extraidea in extraideaList)
             {
                 // Creatives with DeviceType 2 are left out of edits to the fifth sub-link.
-                if (extraidea.DeviceType == 2 && rank == 5)
+                if (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Mobile && rank == 5)
                 {
                     continue;
                 }
@@ -91,7 +91,7 @@ namespace Melrorix.Windows.MyControl
 
             foreach (var extraidea in extraideaList)
             {
-                if (extraidea.DeviceType == 2 && rank == 5)
+                if (extraidea.DeviceType == (int)MelrorixEnum.DeviceType.Mobile && rank == 5)
                 {
                     continue;
                 }

@@ -137,7 +137,7 @@ namespace Melrorix.Windows.MyControl
         {
             // 0, 1 and 2 pick the main, activity 1 and activity 2 pictures; any other PicType
             // matches none of them.
-            return p.PicType == 0;
+            return p.PicType == (int)SuperCrownideaPicType.Pic;
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         private static bool IsActivity1Pic(MSuperCrownideaPic p)
         {
-            return p.PicType == 1;
+            return p.PicType == (int)SuperCrownideaPicType.Activity1Pic;
         }
 
         /// <summary>
@@ -169,7 +169,7 @@ namespace Melrorix.Windows.MyControl
         /// </summary>
         private static bool IsActivity2Pic(MSuperCrownideaPic p)
         {
-            return p.PicType == 2;
+            return p.PicType == (int)SuperCrownideaPicType.Activity2Pic;
         }
 
         /// <summary>

@@ -791,7 +791,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             aCrownList.Tag = MelrorixEnum.OnlineType.NotSend;
             aCrownList.CreateTime = DateTime.Now;
             aCrownList.UpdateTime = DateTime.Now;
-            aCrownList.DeviceType = 2;
+            aCrownList.DeviceType = (int)MelrorixEnum.DeviceType.Mobile;
             return aCrownList;
         }
 

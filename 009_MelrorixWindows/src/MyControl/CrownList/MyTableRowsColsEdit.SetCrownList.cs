@@ -98,7 +98,7 @@ namespace Melrorix.Windows.MyControl.CrownList
             // Both are local time, not UTC.
             crownList.CreateTime = DateTime.Now;
             crownList.UpdateTime = DateTime.Now;
-            crownList.DeviceType = 1;
+            crownList.DeviceType = (int)MelrorixEnum.DeviceType.PC;
             // The caller receives the record and the column flags together. The flags are assigned
             // before any control text is read, so the out parameter is always set when the method
             // returns normally.
