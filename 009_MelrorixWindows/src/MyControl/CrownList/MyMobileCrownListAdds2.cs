@@ -977,7 +977,7 @@ namespace Melrorix.Windows.MyControl.CrownList
                 int tmplength = tmp.Length;
                 if (tmplength > tb.MaxLength)
                 {
-                    byte[] tmp1;
+                    byte[] charBytes;
                     int index = 0;
                     // Drops characters from the end until the byte total fits. Example with
                     // two-byte characters and MaxLength 30: 16 characters make 32 bytes; at i = 15
@@ -985,8 +985,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                     // breaks, because at i = 0 the total has reached zero at the latest.
                     for (int i = text.Length - 1; i >= 0; i--)
                     {
-                        tmp1 = Encoding.Default.GetBytes(text.Substring(i, 1));
-                        tmplength -= tmp1.Length;
+                        charBytes = Encoding.Default.GetBytes(text.Substring(i, 1));
+                        tmplength -= charBytes.Length;
                         if (tmplength <= tb.MaxLength)
                         {
                             index = i;
@@ -1025,11 +1025,11 @@ namespace Melrorix.Windows.MyControl.CrownList
         {
             // Any edit hides the last validation error.
             panel_warning.Hide();
-            MyBaseTextBox t1 = sender as MyBaseTextBox;
-            int pos = t1.SelectionStart;
-            t1.SelectionStart = pos;
+            MyBaseTextBox textBox = sender as MyBaseTextBox;
+            int pos = textBox.SelectionStart;
+            textBox.SelectionStart = pos;
             // The hint runs first, so the preview is built from the truncated and normalized text.
-            ShowLengthHint(t1);
+            ShowLengthHint(textBox);
             SetCrownListViewHtml();
         }
 

@@ -264,76 +264,76 @@ namespace Melrorix.Windows.MyControl.CrownList
 
 
                 //第一行链条
-                MCrownListSubchain mslll = null;
-                mslll = crownList.SubchainList.Find(ch => ch.Rank == chainStartRank);
-                if (mslll != null)
+                MCrownListSubchain row1Subchain = null;
+                row1Subchain = crownList.SubchainList.Find(ch => ch.Rank == chainStartRank);
+                if (row1Subchain != null)
                 {
                     // A box still holding the placeholder leaves each ad's own value unchanged. A
                     // value equal to the current one is not tagged Alter, so only real changes are
                     // recorded.
-                    if (!this.tbSubchain1Name.Text.Equals(iDifferent) && !this.tbSubchain1Name.Text.Equals(mslll.Name))
+                    if (!this.tbSubchain1Name.Text.Equals(iDifferent) && !this.tbSubchain1Name.Text.Equals(row1Subchain.Name))
                     {
-                        mslll.Name = this.tbSubchain1Name.Text;
-                        mslll.NameTag = MelrorixEnum.ColumnState.Alter;
+                        row1Subchain.Name = this.tbSubchain1Name.Text;
+                        row1Subchain.NameTag = MelrorixEnum.ColumnState.Alter;
                     }
-                    if (!this.tbSubchain1Url.Text.Equals(iDifferent) && !this.tbSubchain1Url.Text.Equals(mslll.Url))
+                    if (!this.tbSubchain1Url.Text.Equals(iDifferent) && !this.tbSubchain1Url.Text.Equals(row1Subchain.Url))
                     {
-                        mslll.Url = this.tbSubchain1Url.Text;
-                        mslll.UrlTag = MelrorixEnum.ColumnState.Alter;
+                        row1Subchain.Url = this.tbSubchain1Url.Text;
+                        row1Subchain.UrlTag = MelrorixEnum.ColumnState.Alter;
                     }
                 }
 
                 //第二行链条
                 chainStartRank += MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW;
-                MCrownListSubchain mslll2 = null;
-                mslll2 = crownList.SubchainList.Find(ch => ch.Rank == chainStartRank);
-                if (mslll2 != null)
+                MCrownListSubchain row2Subchain = null;
+                row2Subchain = crownList.SubchainList.Find(ch => ch.Rank == chainStartRank);
+                if (row2Subchain != null)
                 {
-                    if (!this.tbSubchain2Name.Text.Equals(iDifferent) && !this.tbSubchain2Name.Text.Equals(mslll2.Name))
+                    if (!this.tbSubchain2Name.Text.Equals(iDifferent) && !this.tbSubchain2Name.Text.Equals(row2Subchain.Name))
                     {
-                        mslll2.Name = this.tbSubchain2Name.Text;
-                        mslll2.NameTag = MelrorixEnum.ColumnState.Alter;
+                        row2Subchain.Name = this.tbSubchain2Name.Text;
+                        row2Subchain.NameTag = MelrorixEnum.ColumnState.Alter;
                     }
-                    if (!this.tbSubchain2Url.Text.Equals(iDifferent) && !this.tbSubchain2Url.Text.Equals(mslll2.Url))
+                    if (!this.tbSubchain2Url.Text.Equals(iDifferent) && !this.tbSubchain2Url.Text.Equals(row2Subchain.Url))
                     {
-                        mslll2.Url = this.tbSubchain2Url.Text;
-                        mslll2.UrlTag = MelrorixEnum.ColumnState.Alter;
+                        row2Subchain.Url = this.tbSubchain2Url.Text;
+                        row2Subchain.UrlTag = MelrorixEnum.ColumnState.Alter;
                     }
                 }
 
                 //第三行链条
                 chainStartRank += MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW;
-                MCrownListSubchain mslll3 = null;
-                mslll3 = crownList.SubchainList.Find(ch => ch.Rank == chainStartRank);
-                if (mslll3 != null)
+                MCrownListSubchain row3Subchain = null;
+                row3Subchain = crownList.SubchainList.Find(ch => ch.Rank == chainStartRank);
+                if (row3Subchain != null)
                 {
-                    if (!this.tbSubchain3Name.Text.Equals(iDifferent) && !this.tbSubchain3Name.Text.Equals(mslll3.Name))
+                    if (!this.tbSubchain3Name.Text.Equals(iDifferent) && !this.tbSubchain3Name.Text.Equals(row3Subchain.Name))
                     {
-                        mslll3.Name = this.tbSubchain3Name.Text;
-                        mslll3.NameTag = MelrorixEnum.ColumnState.Alter;
+                        row3Subchain.Name = this.tbSubchain3Name.Text;
+                        row3Subchain.NameTag = MelrorixEnum.ColumnState.Alter;
                     }
-                    if (!this.tbSubchain3Url.Text.Equals(iDifferent) && !this.tbSubchain3Url.Text.Equals(mslll3.Url))
+                    if (!this.tbSubchain3Url.Text.Equals(iDifferent) && !this.tbSubchain3Url.Text.Equals(row3Subchain.Url))
                     {
-                        mslll3.Url = this.tbSubchain3Url.Text;
-                        mslll3.UrlTag = MelrorixEnum.ColumnState.Alter;
+                        row3Subchain.Url = this.tbSubchain3Url.Text;
+                        row3Subchain.UrlTag = MelrorixEnum.ColumnState.Alter;
                     }
                 }
 
                 //第四行链条
                 chainStartRank += MCrownListSubchain.SUBCHAIN_COUNT_ONE_ROW;
-                MCrownListSubchain mslll4 = null;
-                mslll4 = crownList.SubchainList.Find(ch => ch.Rank == chainStartRank);
-                if (mslll4 != null)
+                MCrownListSubchain row4Subchain = null;
+                row4Subchain = crownList.SubchainList.Find(ch => ch.Rank == chainStartRank);
+                if (row4Subchain != null)
                 {
-                    if (!this.tbSubchain4Name.Text.Equals(iDifferent) && !this.tbSubchain4Name.Text.Equals(mslll4.Name))
+                    if (!this.tbSubchain4Name.Text.Equals(iDifferent) && !this.tbSubchain4Name.Text.Equals(row4Subchain.Name))
                     {
-                        mslll4.Name = this.tbSubchain4Name.Text;
-                        mslll4.NameTag = MelrorixEnum.ColumnState.Alter;
+                        row4Subchain.Name = this.tbSubchain4Name.Text;
+                        row4Subchain.NameTag = MelrorixEnum.ColumnState.Alter;
                     }
-                    if (!this.tbSubchain4Url.Text.Equals(iDifferent) && !this.tbSubchain4Url.Text.Equals(mslll4.Url))
+                    if (!this.tbSubchain4Url.Text.Equals(iDifferent) && !this.tbSubchain4Url.Text.Equals(row4Subchain.Url))
                     {
-                        mslll4.Url = this.tbSubchain4Url.Text;
-                        mslll4.UrlTag = MelrorixEnum.ColumnState.Alter;
+                        row4Subchain.Url = this.tbSubchain4Url.Text;
+                        row4Subchain.UrlTag = MelrorixEnum.ColumnState.Alter;
                     }
                 }
             }

@@ -835,8 +835,8 @@ namespace Melrorix.Windows.MyControl.CrownList
                     }
                     errorCode = (ErrorCode)MyTools.MyToInt32(e.Value);
 
-                    DataGridViewCell cell2 = myDGV_PCCrownList[e.ColumnIndex, e.RowIndex];
-                    cell2.ToolTipText = ErrorCodeMessage.GetMessage((ErrorCode)MyTools.MyToInt32(cell2.Value));
+                    DataGridViewCell localStateCell = myDGV_PCCrownList[e.ColumnIndex, e.RowIndex];
+                    localStateCell.ToolTipText = ErrorCodeMessage.GetMessage((ErrorCode)MyTools.MyToInt32(localStateCell.Value));
 
                     switch (errorCode)
                     {
@@ -2062,12 +2062,12 @@ namespace Melrorix.Windows.MyControl.CrownList
 
                         if (!filterDisplayValueMaps.ContainsKey(filter.ColName))
                         {
-                            Dictionary<string, string> tmp = new Dictionary<string, string>();
-                            tmp.Add(((int)StatusAll.Normal).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Normal));
-                            tmp.Add(((int)StatusAll.InAudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.InAudit));
-                            tmp.Add(((int)StatusAll.AuditPass).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.AuditPass));
-                            tmp.Add("0", "本地新增");
-                            filterDisplayValueMaps.Add(filter.ColName, tmp);
+                            Dictionary<string, string> statusDisplayValues = new Dictionary<string, string>();
+                            statusDisplayValues.Add(((int)StatusAll.Normal).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Normal));
+                            statusDisplayValues.Add(((int)StatusAll.InAudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.InAudit));
+                            statusDisplayValues.Add(((int)StatusAll.AuditPass).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.AuditPass));
+                            statusDisplayValues.Add("0", "本地新增");
+                            filterDisplayValueMaps.Add(filter.ColName, statusDisplayValues);
                         }
                         popup = new FilterMultiSelectPopupForm(EMAdvanceSearchType.PCCrownList, heardText, filter, true);
                         break;
@@ -2079,10 +2079,10 @@ namespace Melrorix.Windows.MyControl.CrownList
 
                         if (!filterDisplayValueMaps.ContainsKey(filter.ColName))
                         {
-                            Dictionary<string, string> tmp1 = new Dictionary<string, string>();
-                            tmp1.Add("0", AppSetting.IdeaPauseFalseString);
-                            tmp1.Add("1", AppSetting.IdeaPauseTrueString);
-                            filterDisplayValueMaps.Add(filter.ColName, tmp1);
+                            Dictionary<string, string> pauseDisplayValues = new Dictionary<string, string>();
+                            pauseDisplayValues.Add("0", AppSetting.IdeaPauseFalseString);
+                            pauseDisplayValues.Add("1", AppSetting.IdeaPauseTrueString);
+                            filterDisplayValueMaps.Add(filter.ColName, pauseDisplayValues);
                         }
                         popup = new FilterSingleSelectPopupForm(EMAdvanceSearchType.PCCrownList, heardText, filter, true);
                         break;
@@ -2096,12 +2096,12 @@ namespace Melrorix.Windows.MyControl.CrownList
 
                         if (!filterDisplayValueMaps.ContainsKey(filter.ColName))
                         {
-                            Dictionary<string, string> tmp2 = new Dictionary<string, string>();
-                            tmp2.Add(((int)StatusAll.Normal).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Normal));
-                            tmp2.Add(((int)StatusAll.InAudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.InAudit));
-                            tmp2.Add(((int)StatusAll.AuditPass).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.AuditPass));
-                            tmp2.Add("NULL", "(无)");
-                            filterDisplayValueMaps.Add(filter.ColName, tmp2);
+                            Dictionary<string, string> shadowDisplayValues = new Dictionary<string, string>();
+                            shadowDisplayValues.Add(((int)StatusAll.Normal).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.Normal));
+                            shadowDisplayValues.Add(((int)StatusAll.InAudit).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.InAudit));
+                            shadowDisplayValues.Add(((int)StatusAll.AuditPass).ToString(), RENNOTIA.Model.ModelService.GetValue.StatusValue(StatusAll.AuditPass));
+                            shadowDisplayValues.Add("NULL", "(无)");
+                            filterDisplayValueMaps.Add(filter.ColName, shadowDisplayValues);
                         }
                         popup = new FilterMultiSelectPopupForm(EMAdvanceSearchType.PCCrownList, heardText, filter, true);
                         break;

@@ -292,8 +292,8 @@ namespace Melrorix.Windows.MyControl.CrownList
 
             // 更新皇冠列表
             List<string> needupdateGrpuuids = new List<string>();
-            ShowStateProgress f2 = new ShowStateProgress("计算机皇冠列表保存中...", MyDataUpdate, MySeepUpdate);
-            f2.ShowDialog(this.Parent);
+            ShowStateProgress saveProgress = new ShowStateProgress("计算机皇冠列表保存中...", MyDataUpdate, MySeepUpdate);
+            saveProgress.ShowDialog(this.Parent);
             // Runs once the modal progress dialog has returned.
             MyTools.FormClose(this);
             #region 计算机皇冠列表保存
