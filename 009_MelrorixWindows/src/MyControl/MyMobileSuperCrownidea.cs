@@ -43,7 +43,7 @@ namespace Melrorix.Windows.MyControl
             List<MSuperCrownidea> Oldextraideas = new List<MSuperCrownidea>();
 
             List<string> aOpList = new List<string>();
-            List<string> aOpList1 = new List<string>();
+            List<string> draftUuids = new List<string>();
 
             // Only rows still stored under aDbkey come back, so a selected uuid with no stored row
             // is skipped silently.
@@ -70,7 +70,7 @@ namespace Melrorix.Windows.MyControl
                     case OnlineType.Add:
                         // Draft rows were never uploaded, so they are removed outright instead of
                         // being marked deleted.
-                        aOpList1.Add(extraidea.Extraideauuid);
+                        draftUuids.Add(extraidea.Extraideauuid);
                         // aUuids may hold the same group several times; it feeds only the
                         // validation below.
                         aUuids.Add(extraidea.Groupuuid);
@@ -104,14 +104,14 @@ namespace Melrorix.Windows.MyControl
             }
 
             // IsRecovLoading is only ever set to true here, never cleared.
-            if (aOpList1.Count > 0)
+            if (draftUuids.Count > 0)
             {
                 IsRecovLoading = true;
             }
 
             // Both calls run even with empty lists, so an all-draft or all-online selection still
             // makes each call once.
-            BMobileSuperCrownidea.DeleteById(aDbkey, aOpList1.ToArray());
+            BMobileSuperCrownidea.DeleteById(aDbkey, draftUuids.ToArray());
             BMobileSuperCrownidea.UpdateStateByIDs(aDbkey, Oldextraideas, OnlineType.Deleted);
 
             // 做数据校验

@@ -238,8 +238,8 @@ namespace Melrorix.Windows.MyControl.Filter
             // Every condition goes under this one column key as a single UnionFilter joined with
             // RelationAnd.
             searchFilters.Add(this.filterSettings.ColName, uf);
-            Melrorix.MyControl.FilterEventArgs e1 = new Melrorix.MyControl.FilterEventArgs(searchFilters);
-            this.OnFilterConfirmed(e1);
+            Melrorix.MyControl.FilterEventArgs filterArgs = new Melrorix.MyControl.FilterEventArgs(searchFilters);
+            this.OnFilterConfirmed(filterArgs);
         }
 
         private void btCancel_Click(object sender, EventArgs e)

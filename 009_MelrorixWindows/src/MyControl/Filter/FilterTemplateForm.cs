@@ -294,15 +294,15 @@ namespace Melrorix.Windows.MyControl.Filter
             // The number is taken from any name containing this pattern, and the next template
             // gets the maximum plus one. Existing names "新建筛选模板 3" and "新建筛选模板 7" give "新建筛选模板 8";
             // with no matches the result is 1.
-            var r1 = new Regex(@"新建筛选模板 [0-9]+");
-            var r2 = new Regex(@"[0-9]+");
+            var defaultNameRegex = new Regex(@"新建筛选模板 [0-9]+");
+            var numberRegex = new Regex(@"[0-9]+");
             foreach (var item in this.templateConfig.Templates)
             {
-                foreach (Match t in r1.Matches(item.Name))
+                foreach (Match t in defaultNameRegex.Matches(item.Name))
                 {
                     if (t.Success)
                     {
-                        var n = r2.Match(t.Value);
+                        var n = numberRegex.Match(t.Value);
                         if (n.Success)
                         {
                             var no = int.Parse(n.Value);
