@@ -287,13 +287,13 @@ namespace Melrorix.Windows.MyControl.CrownList
             if (cbRow.SelectedItem == null || !int.TryParse(cbRow.SelectedItem.ToString(), out nRow)) nRow = 4;
             if (cbCol.SelectedItem == null || !int.TryParse(cbCol.SelectedItem.ToString(), out nCol)) nCol = 4;
             string span0 = string.Empty;
-            string text0 = string.Empty;
+            string line = string.Empty;
             string url0 = string.Empty;
-            string src = string.Empty;
+            string extendHtml = string.Empty;
             List<string> contents = new List<string>();
             for (int i = 1; i <= nRow; i++)
             {
-                text0 = string.Empty;
+                line = string.Empty;
                 for (int j = 1; j <= nCol; j++)
                 {
                     span0 = string.Format("tbText{0}{1}", i, j);
@@ -306,41 +306,41 @@ namespace Melrorix.Windows.MyControl.CrownList
                         MyBaseTextBox inputtmp = (MyBaseTextBox)tmp;
                         if (inputtmp != null && !string.IsNullOrEmpty(inputtmp.Text))
                         {
-                            text0 += string.Format(CrownListFormatter, inputtmp.Text.Trim().Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"));
+                            line += string.Format(CrownListFormatter, inputtmp.Text.Trim().Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;"));
                         }
                     }
                 }
-                if (!string.IsNullOrEmpty(text0))
+                if (!string.IsNullOrEmpty(line))
                 {
-                    text0 = "\t\t\t<div>" + text0 + "\t\t\t</div>";
-                    contents.Add(text0);
+                    line = "\t\t\t<div>" + line + "\t\t\t</div>";
+                    contents.Add(line);
                 }
             }
-            text0 = string.Empty;
-            src = string.Empty;
+            line = string.Empty;
+            extendHtml = string.Empty;
             // With no text entered, every cell of the chosen grid shows placeholder text built
             // from rowColumnFormat with its row and column numbers.
             if (contents.Count == 0)
             {
                 for (int i = 1; i <= 2; i++)
                 {
-                    text0 += "\t\t\t<div>";
+                    line += "\t\t\t<div>";
                     for (int j = 1; j <= nCol; j++)
                     {
-                        text0 += string.Format(CrownListFormatter, 
+                        line += string.Format(CrownListFormatter, 
                             string.Format(rowColumnFormat, i, j));
                     }
-                    text0 += "\t\t\t</div>";
+                    line += "\t\t\t</div>";
                 }
                 for (int i = 3; i <= nRow; i++)
                 {
-                    src += "\t\t\t<div>";
+                    extendHtml += "\t\t\t<div>";
                     for (int j = 1; j <= nCol; j++)
                     {
-                        src += string.Format(CrownListFormatter, 
+                        extendHtml += string.Format(CrownListFormatter, 
                             string.Format(rowColumnFormat, i, j));
                     }
-                    src += "\t\t\t</div>";
+                    extendHtml += "\t\t\t</div>";
                 }
             }
             else
@@ -350,19 +350,19 @@ namespace Melrorix.Windows.MyControl.CrownList
                 // 3–4 to the second.
                 for (int i = 0; i < 2 && i < contents.Count; i++)
                 {
-                    text0 += contents[i];
+                    line += contents[i];
                 }
                 if (contents.Count >= 3)
                 {
                     for (int i = 2; i < contents.Count; i++)
                     {
-                        src += contents[i];
+                        extendHtml += contents[i];
                     }
                 }
             }
             html = html.Replace("ApplicationPath", MyMainForm.INSTALL_DIRECTORY);
-            html = html.Replace("{MobileCrownList}", text0);
-            html = html.Replace("{MobileCrownListExtend}", src);
+            html = html.Replace("{MobileCrownList}", line);
+            html = html.Replace("{MobileCrownListExtend}", extendHtml);
             // Every backslash in the page, entered text included, becomes a forward slash; this
             // also applies to the inserted install directory.
             refreshWebBrowser(webBrowser1, html.Replace(@"\", "/"));

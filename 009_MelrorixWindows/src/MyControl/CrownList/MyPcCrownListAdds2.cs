@@ -180,7 +180,7 @@ namespace Melrorix.Windows.MyControl.CrownList
 
             string name = string.Empty;
             string line = string.Empty;
-            string template2 = string.Empty;
+            string extendHtml = string.Empty;
             List<string> linestrs = new List<string>();
             for (int i = 1; i <= row; i++)
             {
@@ -220,12 +220,12 @@ namespace Melrorix.Windows.MyControl.CrownList
                 }
                 for (int i = 3; i <= row; i++)
                 {
-                    template2 += string.Format("\t\t\t<div>");
+                    extendHtml += string.Format("\t\t\t<div>");
                     for (int j = 1; j <= col; j++)
                     {
-                        template2 += string.Format("\t      <a href=\"javascript:void(0)\">{0}</a>", string.Format(tbUrl, i, j));
+                        extendHtml += string.Format("\t      <a href=\"javascript:void(0)\">{0}</a>", string.Format(tbUrl, i, j));
                     }
-                    template2 += "\t\t\t</div>";
+                    extendHtml += "\t\t\t</div>";
                 }
             }
             else
@@ -238,14 +238,14 @@ namespace Melrorix.Windows.MyControl.CrownList
                 {
                     for (int i = 2; i < linestrs.Count; i++)
                     {
-                        template2 += linestrs[i];
+                        extendHtml += linestrs[i];
                     }
                 }
             }
 
             html = html.Replace("ApplicationPath", MyMainForm.INSTALL_DIRECTORY);
             html = html.Replace("{MobileCrownList}", line);
-            html = html.Replace("{MobileCrownListExtend}", template2);
+            html = html.Replace("{MobileCrownListExtend}", extendHtml);
             // Every backslash in the page becomes a forward slash, including any the user typed.
             refreshWebBrowser(webBrowser1, html.Replace("\\", "/"));
         
