@@ -29,135 +29,135 @@ namespace Melrorix.StartUp.Core.Transfer
 		/// </summary>
 		private int GetMobileCrownLists(SGmodel model, DBKey dbkey, Encoding aEncoding, int batchCount)
 		{
-			int num = 0;
-			int num2 = 0;
+			int liveCount = 0;
+			int shadowCount = 0;
 			using (StreamReader streamReader = new StreamReader(model.csvPath, aEncoding))
 			{
 				CrownListAndShadowsStruct temp = default(CrownListAndShadowsStruct);
 				temp.extraideas = new List<CrownList>();
 				temp.shadows = new List<CrownList>();
 				// Ids of live entries already taken; a later live row with the same id is skipped.
-				// hashSet2 gathers shadow ids but is never checked, so duplicate shadow rows are
+				// shadowIds gathers shadow ids but is never checked, so duplicate shadow rows are
 				// all inserted.
-				HashSet<long> hashSet = new HashSet<long>();
-				HashSet<long> hashSet2 = new HashSet<long>();
-				bool flag = true;
+				HashSet<long> liveIds = new HashSet<long>();
+				HashSet<long> shadowIds = new HashSet<long>();
+				bool isHeader = true;
 				// Maps each known header name to its column index. The slots are filled only when
 				// filetype is 8; for any other file type every slot stays 0, so every field is
 				// read from the first column.
-				int[] array2 = new int[16];
-				string text = string.Empty;
-				string[] array3 = null;
-				int num3 = 0;
-				while ((text = streamReader.ReadLine()) != null)
+				int[] columnIndex = new int[16];
+				string line = string.Empty;
+				string[] fields = null;
+				int fieldCount = 0;
+				while ((line = streamReader.ReadLine()) != null)
 				{
-					array3 = ReadCSVBase.GetReadLine(text);
-					if (array3 == null || array3.Length == 0)
+					fields = ReadCSVBase.GetReadLine(line);
+					if (fields == null || fields.Length == 0)
 					{
 						continue;
 					}
 					// The first non-empty line is treated as the header row and never becomes an
 					// entry.
-					if (flag)
+					if (isHeader)
 					{
 						if (model.filetype == 8)
 						{
-							for (int i = 0; i < array3.Length; i++)
+							for (int i = 0; i < fields.Length; i++)
 							{
-								switch (array3[i])
+								switch (fields[i])
 								{
 								case "推广计划ID":
-									array2[0] = i;
+									columnIndex[0] = i;
 									break;
 								case "推广组ID":
-									array2[1] = i;
+									columnIndex[1] = i;
 									break;
 								case "移动皇冠列表ID":
-									array2[2] = i;
+									columnIndex[2] = i;
 									break;
 								case "移动皇冠列表加密ID":
-									array2[3] = i;
+									columnIndex[3] = i;
 									break;
 								case "列表样式列1":
-									array2[4] = i;
+									columnIndex[4] = i;
 									break;
 								case "列表样式列1URL":
-									array2[5] = i;
+									columnIndex[5] = i;
 									break;
 								case "列表样式列2":
-									array2[6] = i;
+									columnIndex[6] = i;
 									break;
 								case "列表样式列2URL":
-									array2[7] = i;
+									columnIndex[7] = i;
 									break;
 								case "列表样式列3":
-									array2[8] = i;
+									columnIndex[8] = i;
 									break;
 								case "列表样式列3URL":
-									array2[9] = i;
+									columnIndex[9] = i;
 									break;
 								case "列表样式列4":
-									array2[10] = i;
+									columnIndex[10] = i;
 									break;
 								case "列表样式列4URL":
-									array2[11] = i;
+									columnIndex[11] = i;
 									break;
 								case "皇冠列表状态":
-									array2[12] = i;
+									columnIndex[12] = i;
 									break;
 								case "取消暂停/暂停":
-									array2[13] = i;
+									columnIndex[13] = i;
 									break;
 								case "是否为修改未生效物料":
-									array2[14] = i;
+									columnIndex[14] = i;
 									break;
 								case "审核不通过原因":
-									array2[15] = i;
+									columnIndex[15] = i;
 									break;
 								}
 							}
 						}
-						flag = false;
+						isHeader = false;
 					}
 					else
 					{
 						try
 						{
-							num3 = array3.Length;
-							bool flag2 = false;
+							fieldCount = fields.Length;
+							bool isShadow = false;
 							// The length checks compare the row's column count with the slot
 							// number, not with the mapped column index. A short row whose mapped
 							// index is past its end throws, and the catch below logs the row and
 							// skips it.
-							if (num3 > 14)
+							if (fieldCount > 14)
 							{
 								// The pending-change flag decides whether the row becomes a live
 								// entry or a shadow; rows with 14 or fewer columns are always
 								// live.
-								flag2 = MyConvert.ToBool(array3[array2[14]]);
+								isShadow = MyConvert.ToBool(fields[columnIndex[14]]);
 							}
 							CrownList crownList = new CrownList();
-							CrownList crownList2 = new CrownList();
-							if (!flag2)
+							CrownList shadowCrownList = new CrownList();
+							if (!isShadow)
 							{
 								crownList.CreateTime = DateTime.Now;
 								crownList.UpdateTime = DateTime.Now;
 								crownList.Tag = OnlineType.Create;
 								crownList.LocalState = ErrorCode.InitialValue;
 								crownList.IsNew = 0;
-								crownList2.IsShadow = false;
-								long num4 = MyConvert.ToLong(array3[array2[0]]);
-								crownList.CpcPlanId = num4;
-								crownList.Planuuid = GetPlanUUid(num4, dbkey);
-								long num5 = MyConvert.ToLong(array3[array2[1]]);
-								crownList.GroupId = num5;
-								crownList.Groupuuid = GetGroupUUid(num5, dbkey);
-								if (num3 > 3)
+								shadowCrownList.IsShadow = false;
+								long planId = MyConvert.ToLong(fields[columnIndex[0]]);
+								crownList.CpcPlanId = planId;
+								crownList.Planuuid = GetPlanUUid(planId, dbkey);
+								long groupId = MyConvert.ToLong(fields[columnIndex[1]]);
+								crownList.GroupId = groupId;
+								crownList.Groupuuid = GetGroupUUid(groupId, dbkey);
+								if (fieldCount > 3)
 								{
-									crownList.Id = MyConvert.ToLong(array3[array2[2]]);
+									crownList.Id = MyConvert.ToLong(fields[columnIndex[2]]);
 									// This continue sits inside the try, so a duplicate id skips
 									// the row without counting it or adding it to the batch.
-									if (hashSet.Contains(crownList.Id))
+									if (liveIds.Contains(crownList.Id))
 									{
 										continue;
 									}
@@ -169,131 +169,131 @@ namespace Melrorix.StartUp.Core.Transfer
 								// column with more than six values runs its ranks into the next
 								// column's range.
 								List<CrownListSubchain> list = new List<CrownListSubchain>();
-								int num6 = 1;
-								if (num3 > 5)
+								int rank = 1;
+								if (fieldCount > 5)
 								{
-									num6 = 1;
-									string[] array4 = array3[array2[4]].Split(new string[]
+									rank = 1;
+									string[] names = fields[columnIndex[4]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									string[] array5 = array3[array2[5]].Split(new string[]
+									string[] urls = fields[columnIndex[5]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									for (int j = 0; j < array4.Length; j++)
+									for (int j = 0; j < names.Length; j++)
 									{
 										CrownListSubchain crownListSubchain = new CrownListSubchain();
 										crownListSubchain.Extraideauuid = crownList.UUID;
-										crownListSubchain.Rank = (CrownListSubchainRank)(num6++);
-										crownListSubchain.Name = array4[j];
+										crownListSubchain.Rank = (CrownListSubchainRank)(rank++);
+										crownListSubchain.Name = names[j];
 										crownListSubchain.NameBackup = crownListSubchain.Name;
 										crownListSubchain.NameTag = ColumnState.NoUpdate;
 										// A URL list shorter than its name list leaves the extra
 										// subchains with no Url and no UrlBackup.
-										if (j < array5.Length)
+										if (j < urls.Length)
 										{
-											crownListSubchain.Url = array5[j];
+											crownListSubchain.Url = urls[j];
 											crownListSubchain.UrlBackup = crownListSubchain.Url;
 										}
 										crownListSubchain.UrlTag = ColumnState.NoUpdate;
 										list.Add(crownListSubchain);
 									}
 								}
-								if (num3 > 7)
+								if (fieldCount > 7)
 								{
-									num6 = 7;
-									string[] array6 = array3[array2[6]].Split(new string[]
+									rank = 7;
+									string[] names = fields[columnIndex[6]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									string[] array7 = array3[array2[7]].Split(new string[]
+									string[] urls = fields[columnIndex[7]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									for (int k = 0; k < array6.Length; k++)
+									for (int k = 0; k < names.Length; k++)
 									{
-										CrownListSubchain crownListSubchain2 = new CrownListSubchain();
-										crownListSubchain2.Extraideauuid = crownList.UUID;
-										crownListSubchain2.Rank = (CrownListSubchainRank)(num6++);
-										crownListSubchain2.Name = array6[k];
-										crownListSubchain2.NameBackup = crownListSubchain2.Name;
-										crownListSubchain2.NameTag = ColumnState.NoUpdate;
-										if (k < array7.Length)
+										CrownListSubchain crownListSubchain = new CrownListSubchain();
+										crownListSubchain.Extraideauuid = crownList.UUID;
+										crownListSubchain.Rank = (CrownListSubchainRank)(rank++);
+										crownListSubchain.Name = names[k];
+										crownListSubchain.NameBackup = crownListSubchain.Name;
+										crownListSubchain.NameTag = ColumnState.NoUpdate;
+										if (k < urls.Length)
 										{
-											crownListSubchain2.Url = array7[k];
-											crownListSubchain2.UrlBackup = crownListSubchain2.Url;
+											crownListSubchain.Url = urls[k];
+											crownListSubchain.UrlBackup = crownListSubchain.Url;
 										}
-										crownListSubchain2.UrlTag = ColumnState.NoUpdate;
-										list.Add(crownListSubchain2);
+										crownListSubchain.UrlTag = ColumnState.NoUpdate;
+										list.Add(crownListSubchain);
 									}
 								}
-								if (num3 > 9)
+								if (fieldCount > 9)
 								{
-									num6 = 13;
-									string[] array8 = array3[array2[8]].Split(new string[]
+									rank = 13;
+									string[] names = fields[columnIndex[8]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									string[] array9 = array3[array2[9]].Split(new string[]
+									string[] urls = fields[columnIndex[9]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									for (int l = 0; l < array8.Length; l++)
+									for (int l = 0; l < names.Length; l++)
 									{
-										CrownListSubchain crownListSubchain3 = new CrownListSubchain();
-										crownListSubchain3.Extraideauuid = crownList.UUID;
-										crownListSubchain3.Rank = (CrownListSubchainRank)(num6++);
-										crownListSubchain3.Name = array8[l];
-										crownListSubchain3.NameBackup = crownListSubchain3.Name;
-										crownListSubchain3.NameTag = ColumnState.NoUpdate;
-										if (l < array9.Length)
+										CrownListSubchain crownListSubchain = new CrownListSubchain();
+										crownListSubchain.Extraideauuid = crownList.UUID;
+										crownListSubchain.Rank = (CrownListSubchainRank)(rank++);
+										crownListSubchain.Name = names[l];
+										crownListSubchain.NameBackup = crownListSubchain.Name;
+										crownListSubchain.NameTag = ColumnState.NoUpdate;
+										if (l < urls.Length)
 										{
-											crownListSubchain3.Url = array9[l];
-											crownListSubchain3.UrlBackup = crownListSubchain3.Url;
+											crownListSubchain.Url = urls[l];
+											crownListSubchain.UrlBackup = crownListSubchain.Url;
 										}
-										crownListSubchain3.UrlTag = ColumnState.NoUpdate;
-										list.Add(crownListSubchain3);
+										crownListSubchain.UrlTag = ColumnState.NoUpdate;
+										list.Add(crownListSubchain);
 									}
 								}
-								if (num3 > 11)
+								if (fieldCount > 11)
 								{
-									num6 = 19;
-									string[] array10 = array3[array2[10]].Split(new string[]
+									rank = 19;
+									string[] names = fields[columnIndex[10]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									string[] array11 = array3[array2[11]].Split(new string[]
+									string[] urls = fields[columnIndex[11]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									for (int m = 0; m < array10.Length; m++)
+									for (int m = 0; m < names.Length; m++)
 									{
-										CrownListSubchain crownListSubchain4 = new CrownListSubchain();
-										crownListSubchain4.Extraideauuid = crownList.UUID;
-										crownListSubchain4.Rank = (CrownListSubchainRank)(num6++);
-										crownListSubchain4.Name = array10[m];
-										crownListSubchain4.NameBackup = crownListSubchain4.Name;
-										crownListSubchain4.NameTag = ColumnState.NoUpdate;
-										if (m < array11.Length)
+										CrownListSubchain crownListSubchain = new CrownListSubchain();
+										crownListSubchain.Extraideauuid = crownList.UUID;
+										crownListSubchain.Rank = (CrownListSubchainRank)(rank++);
+										crownListSubchain.Name = names[m];
+										crownListSubchain.NameBackup = crownListSubchain.Name;
+										crownListSubchain.NameTag = ColumnState.NoUpdate;
+										if (m < urls.Length)
 										{
-											crownListSubchain4.Url = array11[m];
-											crownListSubchain4.UrlBackup = crownListSubchain4.Url;
+											crownListSubchain.Url = urls[m];
+											crownListSubchain.UrlBackup = crownListSubchain.Url;
 										}
-										crownListSubchain4.UrlTag = ColumnState.NoUpdate;
-										list.Add(crownListSubchain4);
+										crownListSubchain.UrlTag = ColumnState.NoUpdate;
+										list.Add(crownListSubchain);
 									}
 								}
-								if (num3 > 13)
+								if (fieldCount > 13)
 								{
-									crownList.Status = (StatusAll)MyConvert.ToInt(array3[array2[12]]);
-									crownList.Pause = MyConvert.ToBool(array3[array2[13]]);
+									crownList.Status = (StatusAll)MyConvert.ToInt(fields[columnIndex[12]]);
+									crownList.Pause = MyConvert.ToBool(fields[columnIndex[13]]);
 									crownList.PauseBackup = crownList.Pause;
 									crownList.PauseTag = ColumnState.NoUpdate;
 								}
-								if (num3 > 15)
+								if (fieldCount > 15)
 								{
-									crownList.AuditFailedReason = array3[array2[15]];
+									crownList.AuditFailedReason = fields[columnIndex[15]];
 								}
 								crownList.SubchainList = list;
 								// Only filetype 8 gives Mobile here, although this method maps
@@ -302,11 +302,11 @@ namespace Melrorix.StartUp.Core.Transfer
 								crownList.DeviceType = ((model.filetype == 8) ? DeviceType.Mobile : DeviceType.PC);
 								crownList = CrownListValue.CompleteChain(crownList);
 								temp.extraideas.Add(crownList);
-								hashSet.Add(crownList.Id);
+								liveIds.Add(crownList.Id);
 								// Counting happens before the batch check, so with batchCount 500
 								// the 500th live row triggers the insert and the progress update,
 								// then the batch is cleared.
-								if (++num % batchCount == 0)
+								if (++liveCount % batchCount == 0)
 								{
 									Refreshlabel("mobilecrownlist", batchCount, 0);
 									IoC.Get<ICrownListMobileBusiness>().InsertList(dbkey, temp.extraideas);
@@ -315,155 +315,155 @@ namespace Melrorix.StartUp.Core.Transfer
 							}
 							else
 							{
-								crownList2.CreateTime = DateTime.Now;
-								crownList2.UpdateTime = DateTime.Now;
-								crownList2.Tag = OnlineType.Create;
-								crownList2.LocalState = ErrorCode.InitialValue;
-								crownList2.IsNew = 0;
-								crownList2.IsShadow = true;
+								shadowCrownList.CreateTime = DateTime.Now;
+								shadowCrownList.UpdateTime = DateTime.Now;
+								shadowCrownList.Tag = OnlineType.Create;
+								shadowCrownList.LocalState = ErrorCode.InitialValue;
+								shadowCrownList.IsNew = 0;
+								shadowCrownList.IsShadow = true;
 								// A shadow row needs more than 3 columns to get plan, group, id
 								// and UUID. Otherwise its subchains get the default UUID, and the
 								// insert that follows still runs.
-								if (num3 > 3)
+								if (fieldCount > 3)
 								{
-									long num7 = MyConvert.ToLong(array3[array2[0]]);
-									crownList2.CpcPlanId = num7;
-									crownList2.Planuuid = GetPlanUUid(num7, dbkey);
-									long num8 = MyConvert.ToLong(array3[array2[1]]);
-									crownList2.GroupId = num8;
-									crownList2.Groupuuid = GetGroupUUid(num8, dbkey);
-									crownList2.Id = MyConvert.ToLong(array3[array2[2]]);
-									crownList2.UUID = RENNOTIA.Bll.BCrownList.NewUUID(dbkey);
+									long planId = MyConvert.ToLong(fields[columnIndex[0]]);
+									shadowCrownList.CpcPlanId = planId;
+									shadowCrownList.Planuuid = GetPlanUUid(planId, dbkey);
+									long groupId = MyConvert.ToLong(fields[columnIndex[1]]);
+									shadowCrownList.GroupId = groupId;
+									shadowCrownList.Groupuuid = GetGroupUUid(groupId, dbkey);
+									shadowCrownList.Id = MyConvert.ToLong(fields[columnIndex[2]]);
+									shadowCrownList.UUID = RENNOTIA.Bll.BCrownList.NewUUID(dbkey);
 								}
-								List<CrownListSubchain> list2 = new List<CrownListSubchain>();
-								int num9 = 1;
-								if (num3 > 5)
+								List<CrownListSubchain> shadowSubchains = new List<CrownListSubchain>();
+								int rank = 1;
+								if (fieldCount > 5)
 								{
-									num9 = 1;
-									string[] array12 = array3[array2[4]].Split(new string[]
+									rank = 1;
+									string[] names = fields[columnIndex[4]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									string[] array13 = array3[array2[5]].Split(new string[]
+									string[] urls = fields[columnIndex[5]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									for (int n = 0; n < array12.Length; n++)
+									for (int n = 0; n < names.Length; n++)
 									{
-										CrownListSubchain crownListSubchain5 = new CrownListSubchain();
-										crownListSubchain5.Extraideauuid = crownList2.UUID;
-										crownListSubchain5.Rank = (CrownListSubchainRank)(num9++);
-										crownListSubchain5.Name = array12[n];
-										crownListSubchain5.NameBackup = crownListSubchain5.Name;
-										crownListSubchain5.NameTag = ColumnState.NoUpdate;
-										if (n < array13.Length)
+										CrownListSubchain crownListSubchain = new CrownListSubchain();
+										crownListSubchain.Extraideauuid = shadowCrownList.UUID;
+										crownListSubchain.Rank = (CrownListSubchainRank)(rank++);
+										crownListSubchain.Name = names[n];
+										crownListSubchain.NameBackup = crownListSubchain.Name;
+										crownListSubchain.NameTag = ColumnState.NoUpdate;
+										if (n < urls.Length)
 										{
-											crownListSubchain5.Url = array13[n];
-											crownListSubchain5.UrlBackup = crownListSubchain5.Url;
+											crownListSubchain.Url = urls[n];
+											crownListSubchain.UrlBackup = crownListSubchain.Url;
 										}
-										crownListSubchain5.UrlTag = ColumnState.NoUpdate;
-										list2.Add(crownListSubchain5);
+										crownListSubchain.UrlTag = ColumnState.NoUpdate;
+										shadowSubchains.Add(crownListSubchain);
 									}
 								}
-								if (num3 > 7)
+								if (fieldCount > 7)
 								{
-									num9 = 7;
-									string[] array14 = array3[array2[6]].Split(new string[]
+									rank = 7;
+									string[] names = fields[columnIndex[6]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									string[] array15 = array3[array2[7]].Split(new string[]
+									string[] urls = fields[columnIndex[7]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									for (int num10 = 0; num10 < array14.Length; num10++)
+									for (int j = 0; j < names.Length; j++)
 									{
-										CrownListSubchain crownListSubchain6 = new CrownListSubchain();
-										crownListSubchain6.Extraideauuid = crownList2.UUID;
-										crownListSubchain6.Rank = (CrownListSubchainRank)(num9++);
-										crownListSubchain6.Name = array14[num10];
-										crownListSubchain6.NameBackup = crownListSubchain6.Name;
-										crownListSubchain6.NameTag = ColumnState.NoUpdate;
-										if (num10 < array15.Length)
+										CrownListSubchain crownListSubchain = new CrownListSubchain();
+										crownListSubchain.Extraideauuid = shadowCrownList.UUID;
+										crownListSubchain.Rank = (CrownListSubchainRank)(rank++);
+										crownListSubchain.Name = names[j];
+										crownListSubchain.NameBackup = crownListSubchain.Name;
+										crownListSubchain.NameTag = ColumnState.NoUpdate;
+										if (j < urls.Length)
 										{
-											crownListSubchain6.Url = array15[num10];
-											crownListSubchain6.UrlBackup = crownListSubchain6.Url;
+											crownListSubchain.Url = urls[j];
+											crownListSubchain.UrlBackup = crownListSubchain.Url;
 										}
-										crownListSubchain6.UrlTag = ColumnState.NoUpdate;
-										list2.Add(crownListSubchain6);
+										crownListSubchain.UrlTag = ColumnState.NoUpdate;
+										shadowSubchains.Add(crownListSubchain);
 									}
 								}
-								if (num3 > 9)
+								if (fieldCount > 9)
 								{
-									num9 = 13;
-									string[] array16 = array3[array2[8]].Split(new string[]
+									rank = 13;
+									string[] names = fields[columnIndex[8]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									string[] array17 = array3[array2[9]].Split(new string[]
+									string[] urls = fields[columnIndex[9]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									for (int num11 = 0; num11 < array16.Length; num11++)
+									for (int j = 0; j < names.Length; j++)
 									{
-										CrownListSubchain crownListSubchain7 = new CrownListSubchain();
-										crownListSubchain7.Extraideauuid = crownList2.UUID;
-										crownListSubchain7.Rank = (CrownListSubchainRank)(num9++);
-										crownListSubchain7.Name = array16[num11];
-										crownListSubchain7.NameBackup = crownListSubchain7.Name;
-										crownListSubchain7.NameTag = ColumnState.NoUpdate;
-										if (num11 < array17.Length)
+										CrownListSubchain crownListSubchain = new CrownListSubchain();
+										crownListSubchain.Extraideauuid = shadowCrownList.UUID;
+										crownListSubchain.Rank = (CrownListSubchainRank)(rank++);
+										crownListSubchain.Name = names[j];
+										crownListSubchain.NameBackup = crownListSubchain.Name;
+										crownListSubchain.NameTag = ColumnState.NoUpdate;
+										if (j < urls.Length)
 										{
-											crownListSubchain7.Url = array17[num11];
-											crownListSubchain7.UrlBackup = crownListSubchain7.Url;
+											crownListSubchain.Url = urls[j];
+											crownListSubchain.UrlBackup = crownListSubchain.Url;
 										}
-										crownListSubchain7.UrlTag = ColumnState.NoUpdate;
-										list2.Add(crownListSubchain7);
+										crownListSubchain.UrlTag = ColumnState.NoUpdate;
+										shadowSubchains.Add(crownListSubchain);
 									}
 								}
-								if (num3 > 11)
+								if (fieldCount > 11)
 								{
-									num9 = 19;
-									string[] array18 = array3[array2[10]].Split(new string[]
+									rank = 19;
+									string[] names = fields[columnIndex[10]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									string[] array19 = array3[array2[11]].Split(new string[]
+									string[] urls = fields[columnIndex[11]].Split(new string[]
 									{
 										"<分隔>"
 									}, StringSplitOptions.None);
-									for (int num12 = 0; num12 < array18.Length; num12++)
+									for (int j = 0; j < names.Length; j++)
 									{
-										CrownListSubchain crownListSubchain8 = new CrownListSubchain();
-										crownListSubchain8.Extraideauuid = crownList2.UUID;
-										crownListSubchain8.Rank = (CrownListSubchainRank)(num9++);
-										crownListSubchain8.Name = array18[num12];
-										crownListSubchain8.NameBackup = crownListSubchain8.Name;
-										crownListSubchain8.NameTag = ColumnState.NoUpdate;
-										if (num12 < array19.Length)
+										CrownListSubchain crownListSubchain = new CrownListSubchain();
+										crownListSubchain.Extraideauuid = shadowCrownList.UUID;
+										crownListSubchain.Rank = (CrownListSubchainRank)(rank++);
+										crownListSubchain.Name = names[j];
+										crownListSubchain.NameBackup = crownListSubchain.Name;
+										crownListSubchain.NameTag = ColumnState.NoUpdate;
+										if (j < urls.Length)
 										{
-											crownListSubchain8.Url = array19[num12];
-											crownListSubchain8.UrlBackup = crownListSubchain8.Url;
+											crownListSubchain.Url = urls[j];
+											crownListSubchain.UrlBackup = crownListSubchain.Url;
 										}
-										crownListSubchain8.UrlTag = ColumnState.NoUpdate;
-										list2.Add(crownListSubchain8);
+										crownListSubchain.UrlTag = ColumnState.NoUpdate;
+										shadowSubchains.Add(crownListSubchain);
 									}
 								}
-								if (num3 > 13)
+								if (fieldCount > 13)
 								{
-									crownList2.Status = (StatusAll)MyConvert.ToInt(array3[array2[12]]);
-									crownList2.Pause = MyConvert.ToBool(array3[array2[13]]);
-									crownList2.PauseBackup = crownList2.Pause;
-									crownList2.PauseTag = ColumnState.NoUpdate;
+									shadowCrownList.Status = (StatusAll)MyConvert.ToInt(fields[columnIndex[12]]);
+									shadowCrownList.Pause = MyConvert.ToBool(fields[columnIndex[13]]);
+									shadowCrownList.PauseBackup = shadowCrownList.Pause;
+									shadowCrownList.PauseTag = ColumnState.NoUpdate;
 								}
-								crownList2.SubchainList = list2;
-								crownList2.DeviceType = DeviceType.Mobile;
-								crownList2 = CrownListValue.CompleteChain(crownList2);
-								temp.shadows.Add(crownList2);
-								hashSet2.Add(crownList2.Id);
+								shadowCrownList.SubchainList = shadowSubchains;
+								shadowCrownList.DeviceType = DeviceType.Mobile;
+								shadowCrownList = CrownListValue.CompleteChain(shadowCrownList);
+								temp.shadows.Add(shadowCrownList);
+								shadowIds.Add(shadowCrownList.Id);
 								// Shadows reuse batchCount on their own counter; no progress is
 								// reported for them.
-								if (++num2 % batchCount == 0)
+								if (++shadowCount % batchCount == 0)
 								{
 									IoC.Get<ICrownListMobileBusiness>().InsertList(dbkey, temp.shadows);
 									temp.shadows.Clear();
@@ -480,19 +480,19 @@ namespace Melrorix.StartUp.Core.Transfer
 				// Progress reports the remainder, for example 1234 rows with batchCount 500 give
 				// 234.
 				IoC.Get<ICrownListMobileBusiness>().InsertList(dbkey, temp.extraideas);
-				Refreshlabel("mobilecrownlist", num % batchCount, 0);
+				Refreshlabel("mobilecrownlist", liveCount % batchCount, 0);
 				temp.extraideas.Clear();
 				IoC.Get<ICrownListMobileBusiness>().InsertList(dbkey, temp.shadows);
 				temp.shadows.Clear();
 				temp.shadows = null;
 				temp.extraideas.Clear();
 				temp.extraideas = null;
-				hashSet.Clear();
-				hashSet = null;
-				array2 = null;
-				array3 = null;
+				liveIds.Clear();
+				liveIds = null;
+				columnIndex = null;
+				fields = null;
 			}
-			return num;
+			return liveCount;
 		}
 
 		/// <summary>
@@ -507,10 +507,10 @@ namespace Melrorix.StartUp.Core.Transfer
 				Stopwatch stopwatch = new Stopwatch();
 				stopwatch.Reset();
 				stopwatch.Start();
-				int num = GetKeywords(dbkey, model.csvPath, aEnCoding, 5000, clickValueDic);
+				int keywordCount = GetKeywords(dbkey, model.csvPath, aEnCoding, 5000, clickValueDic);
 				stopwatch.Stop();
-				_log.Info($"14.获取并插入关键词：{num}个,{stopwatch.ElapsedMilliseconds}毫秒");
-				return num;
+				_log.Info($"14.获取并插入关键词：{keywordCount}个,{stopwatch.ElapsedMilliseconds}毫秒");
+				return keywordCount;
 			}
 			catch (Exception ex)
 			{
@@ -535,103 +535,103 @@ namespace Melrorix.StartUp.Core.Transfer
 			stopwatch.Start();
 			try
 			{
-				int num = 0;
+				int keywordCount = 0;
 				using (StreamReader streamReader = new StreamReader(aPath, aEncoding))
 				{
 					List<KeyWord> list = new List<KeyWord>();
-					HashSet<long> hashSet = new HashSet<long>();
-					bool flag = true;
+					HashSet<long> keywordIds = new HashSet<long>();
+					bool isHeader = true;
 					// Header slots that are not found keep index 0, so a missing column reads the
 					// first column's value instead.
-					int[] array = new int[22];
-					string text = string.Empty;
-					string[] array2 = null;
-					int num2 = 0;
+					int[] columnIndex = new int[22];
+					string line = string.Empty;
+					string[] fields = null;
+					int fieldCount = 0;
 					stopwatch.Stop();
 					stopwatch.Reset();
 					stopwatch.Start();
-					while ((text = streamReader.ReadLine()) != null)
+					while ((line = streamReader.ReadLine()) != null)
 					{
-						array2 = ReadCSVBase.GetReadLine(text);
+						fields = ReadCSVBase.GetReadLine(line);
 						// Unlike the crown-list parse, an empty field array is not skipped here.
 						// The first line is still taken as the header.
-						if (array2 != null)
+						if (fields != null)
 						{
-							if (flag)
+							if (isHeader)
 							{
-								for (int i = 0; i < array2.Length; i++)
+								for (int i = 0; i < fields.Length; i++)
 								{
-									switch (array2[i])
+									switch (fields[i])
 									{
 										case "推广计划ID":
-											array[0] = i;
+											columnIndex[0] = i;
 											continue;
 										case "推广组ID":
-											array[1] = i;
+											columnIndex[1] = i;
 											continue;
 										case "关键词ID":
-											array[2] = i;
+											columnIndex[2] = i;
 											continue;
 										case "关键词":
-											array[3] = i;
+											columnIndex[3] = i;
 											continue;
 										case "关键词出价":
-											array[4] = i;
+											columnIndex[4] = i;
 											continue;
 										case "访问URL":
-											array[5] = i;
+											columnIndex[5] = i;
 											continue;
 										case "关键词移动访问URL":
-											array[6] = i;
+											columnIndex[6] = i;
 											continue;
 										case "匹配方式":
-											array[7] = i;
+											columnIndex[7] = i;
 											continue;
 										case "暂停/取消暂停关键词":
-											array[8] = i;
+											columnIndex[8] = i;
 											continue;
 										case "关键词状态":
-											array[9] = i;
+											columnIndex[9] = i;
 											continue;
 										case "关键词质量度":
-											array[10] = i;
+											columnIndex[10] = i;
 											continue;
 										case "是否为修改未生效物料":
-											array[11] = i;
+											columnIndex[11] = i;
 											continue;
 										case "能否展现":
-											array[12] = i;
+											columnIndex[12] = i;
 											continue;
 										case "是否使用组出价":
-											array[13] = i;
+											columnIndex[13] = i;
 											continue;
 										case "关键词移动质量度":
-											array[14] = i;
+											columnIndex[14] = i;
 											continue;
 										case "关键词不能展示原因":
-											array[15] = i;
+											columnIndex[15] = i;
 											continue;
 										case "审核不通过原因":
-											array[16] = i;
+											columnIndex[16] = i;
 											continue;
 										case "是否不回插":
-											array[17] = i;
+											columnIndex[17] = i;
 											continue;
 										case "不回插原因":
-											array[18] = i;
+											columnIndex[18] = i;
 											continue;
 										case "颜色":
-											array[19] = i;
+											columnIndex[19] = i;
 											continue;
 										case "APP URL":
-											array[20] = i;
+											columnIndex[20] = i;
 											continue;
 										case "APP 包名":
-											array[21] = i;
+											columnIndex[21] = i;
 											continue;
 									}
 								}
-								flag = false;
+								isHeader = false;
 								continue;
 							}
 							try
@@ -643,22 +643,22 @@ namespace Melrorix.StartUp.Core.Transfer
 								keyWord.TagBackup = keyWord.Tag;
 								keyWord.LocalState = ErrorCode.InitialValue;
 								keyWord.IsNew = 0;
-								num2 = array2.Length;
-								if (num2 > 0)
+								fieldCount = fields.Length;
+								if (fieldCount > 0)
 								{
-									long num3 = MyConvert.ToLong(array2[array[0]]);
-									keyWord.CpcPlanId = num3;
-									keyWord.Planuuid = GetPlanUUid(num3, dbKey);
+									long planId = MyConvert.ToLong(fields[columnIndex[0]]);
+									keyWord.CpcPlanId = planId;
+									keyWord.Planuuid = GetPlanUUid(planId, dbKey);
 								}
-								if (num2 > 1)
+								if (fieldCount > 1)
 								{
-									long num4 = MyConvert.ToLong(array2[array[1]]);
-									keyWord.GroupId = num4;
-									keyWord.Groupuuid = GetGroupUUid(num4, dbKey);
+									long groupId = MyConvert.ToLong(fields[columnIndex[1]]);
+									keyWord.GroupId = groupId;
+									keyWord.Groupuuid = GetGroupUUid(groupId, dbKey);
 								}
-								if (num2 > 2)
+								if (fieldCount > 2)
 								{
-									keyWord.Id = MyConvert.ToLong(array2[array[2]]);
+									keyWord.Id = MyConvert.ToLong(fields[columnIndex[2]]);
 									// ClickValue defaults to 0 when the dictionary is null or has
 									// no entry for this id.
 									if (clickValueDic != null && clickValueDic.ContainsKey(keyWord.Id))
@@ -671,105 +671,105 @@ namespace Melrorix.StartUp.Core.Transfer
 									}
 									// Duplicate keyword ids are skipped without counting; the
 									// first occurrence wins.
-									if (hashSet.Contains(keyWord.Id))
+									if (keywordIds.Contains(keyWord.Id))
 									{
 										continue;
 									}
 									keyWord.UUID = RENNOTIA.Bll.BKeyWord.NewUuid(dbKey);
 								}
-								if (num2 > 3)
+								if (fieldCount > 3)
 								{
-									keyWord.Name = array2[array[3]];
+									keyWord.Name = fields[columnIndex[3]];
 								}
-								if (num2 > 4)
+								if (fieldCount > 4)
 								{
-									keyWord.Price = MyConvert.ToDouble(array2[array[4]]);
+									keyWord.Price = MyConvert.ToDouble(fields[columnIndex[4]]);
 									keyWord.PriceBackup = keyWord.Price;
 									keyWord.PriceTag = ColumnState.NoUpdate;
 								}
-								if (num2 > 5)
+								if (fieldCount > 5)
 								{
-									keyWord.VisitUrl = array2[array[5]];
+									keyWord.VisitUrl = fields[columnIndex[5]];
 									keyWord.VisitUrlBackup = keyWord.VisitUrl;
 									keyWord.VisitUrlTag = ColumnState.NoUpdate;
 								}
-								if (num2 > 6)
+								if (fieldCount > 6)
 								{
-									keyWord.MobileVisitUrl = array2[array[6]];
+									keyWord.MobileVisitUrl = fields[columnIndex[6]];
 									keyWord.MobileVisitUrlBackup = keyWord.MobileVisitUrl;
 									keyWord.MobileVisitUrlTag = ColumnState.NoUpdate;
 								}
-								if (num2 > 7)
+								if (fieldCount > 7)
 								{
-									keyWord.MatchType = (MatchType)MyConvert.ToInt(array2[array[7]]);
+									keyWord.MatchType = (MatchType)MyConvert.ToInt(fields[columnIndex[7]]);
 									keyWord.MatchTypeBackup = keyWord.MatchType;
 									keyWord.MatchTypeTag = ColumnState.NoUpdate;
 								}
-								if (num2 > 8)
+								if (fieldCount > 8)
 								{
-									keyWord.Pause = MyConvert.ToBool(array2[array[8]]);
+									keyWord.Pause = MyConvert.ToBool(fields[columnIndex[8]]);
 									keyWord.PauseBackup = keyWord.Pause;
 									keyWord.PauseTag = ColumnState.NoUpdate;
 								}
-								if (num2 > 9)
+								if (fieldCount > 9)
 								{
-									keyWord.Status = (StatusAll)MyConvert.ToInt(array2[array[9]]);
+									keyWord.Status = (StatusAll)MyConvert.ToInt(fields[columnIndex[9]]);
 								}
-								if (num2 > 10)
+								if (fieldCount > 10)
 								{
-									keyWord.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(array2[array[10]]));
+									keyWord.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(fields[columnIndex[10]]));
 								}
 								// Slot 11, the pending-change flag, is mapped from the header but
 								// never read, so pending-change keyword rows are imported like
 								// live ones.
-								if (num2 > 12)
+								if (fieldCount > 12)
 								{
-									keyWord.IsShow = MyConvert.ToLong(array2[array[12]]);
+									keyWord.IsShow = MyConvert.ToLong(fields[columnIndex[12]]);
 								}
-								if (num2 > 13)
+								if (fieldCount > 13)
 								{
 									// Convert.ToInt32 throws on an empty or non-numeric field, and
 									// that aborts the import through the rethrow below. The other
 									// fields go through MyConvert instead.
-									keyWord.IsGroupPrice = Convert.ToInt32(array2[array[13]]) != 0;
+									keyWord.IsGroupPrice = Convert.ToInt32(fields[columnIndex[13]]) != 0;
 									keyWord.IsGroupPriceBackup = keyWord.IsGroupPrice;
 									keyWord.IsGroupPriceTag = ColumnState.NoUpdate;
 								}
-								if (num2 > 14)
+								if (fieldCount > 14)
 								{
-									keyWord.CpcMobileQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(array2[array[14]]));
+									keyWord.CpcMobileQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(fields[columnIndex[14]]));
 								}
-								if (num2 > 15)
+								if (fieldCount > 15)
 								{
-									keyWord.NotShowReason = array2[array[15]];
+									keyWord.NotShowReason = fields[columnIndex[15]];
 								}
-								if (num2 > 16)
+								if (fieldCount > 16)
 								{
-									keyWord.AuditFailedReason = array2[array[16]];
+									keyWord.AuditFailedReason = fields[columnIndex[16]];
 								}
-								if (num2 > 17)
+								if (fieldCount > 17)
 								{
-									keyWord.IsNotInsert = MyConvert.ToLong(array2[array[17]]);
+									keyWord.IsNotInsert = MyConvert.ToLong(fields[columnIndex[17]]);
 								}
-								if (num2 > 18)
+								if (fieldCount > 18)
 								{
-									keyWord.NotInsertReason = array2[array[18]];
+									keyWord.NotInsertReason = fields[columnIndex[18]];
 								}
-								if (num2 > 19)
+								if (fieldCount > 19)
 								{
-									keyWord.Color = MyConvert.ToInt(array2[array[19]]);
+									keyWord.Color = MyConvert.ToInt(fields[columnIndex[19]]);
 									keyWord.ColorBackup = keyWord.Color;
 									keyWord.ColorTag = ColumnState.NoUpdate;
 								}
-								if (num2 > 20)
+								if (fieldCount > 20)
 								{
-									keyWord.AppInvokeUrl = array2[array[20]];
+									keyWord.AppInvokeUrl = fields[columnIndex[20]];
 									keyWord.AppInvokeUrlBackup = keyWord.AppInvokeUrl;
 									keyWord.AppInvokeUrlTag = ColumnState.NoUpdate;
 								}
-								if (num2 > 21)
+								if (fieldCount > 21)
 								{
-									keyWord.AppPackage = array2[array[21]];
+									keyWord.AppPackage = fields[columnIndex[21]];
 									keyWord.AppPackageBackup = keyWord.AppPackage;
 									keyWord.AppPackageTag = ColumnState.NoUpdate;
 								}
@@ -778,8 +778,8 @@ namespace Melrorix.StartUp.Core.Transfer
 								// here.
 								keyWord.RepeatTag = RENNOTIA.Bll.ModelService.KeywordValue.GetKeywordRepeatTag(keyWord.Groupuuid, keyWord.Name);
 								list.Add(keyWord);
-								hashSet.Add(keyWord.Id);
-								if (++num % batchCount == 0)
+								keywordIds.Add(keyWord.Id);
+								if (++keywordCount % batchCount == 0)
 								{
 									IoC.Get<IKeyWordBusiness>().InsertList(dbKey, list, false);
 									list.Clear();
@@ -795,7 +795,7 @@ namespace Melrorix.StartUp.Core.Transfer
 					IoC.Get<IKeyWordBusiness>().InsertList(dbKey, list, false);
 					list.Clear();
 				}
-				return num;
+				return keywordCount;
 			}
 			catch (Exception ex2)
 			{
@@ -835,22 +835,22 @@ namespace Melrorix.StartUp.Core.Transfer
 			{
 				return null;
 			}
-			string text = MyPicUtils.ChangeCdn2Local(fold, cdnurl);
+			string cachePath = MyPicUtils.ChangeCdn2Local(fold, cdnurl);
 			string nameFromCdnurl = MyPicUtils.GetNameFromCdnurl(cdnurl);
-			string text2 = accountBusiness.GetLocalPath(dbkey, nameFromCdnurl);
+			string localPath = accountBusiness.GetLocalPath(dbkey, nameFromCdnurl);
 			try
 			{
-				MyPicUtils.CopyPic(text, text2);
+				MyPicUtils.CopyPic(cachePath, localPath);
 			}
 			catch (Exception ex)
 			{
 				// One retry after 500 ms. If the retry also throws, that exception propagates, and
 				// the error log line is written only when the retry succeeds.
 				System.Threading.Thread.Sleep(500);
-				MyPicUtils.CopyPic(text, text2);
+				MyPicUtils.CopyPic(cachePath, localPath);
 				_log.Error("DownloadImgFromCdn， MyPicUtils.CopyPic出错，已重试", ex);
 			}
-			return text2;
+			return localPath;
 		}
 
 		private struct CrownCommonkeyAndShadowsStruct
