@@ -63,12 +63,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     Log.Error("添加计算机皇冠通用词:" + ResHeader.desc);
                     // A system failure reports every item with the response's desc and status, and
                     // the database is left untouched.
-                    for (var num = 0; num < _commonkeys.Count; num++)
+                    for (var i = 0; i < _commonkeys.Count; i++)
                     {
                         ucca.Failedlist.Add(new MUploadFailedResult
                         {
-                            itemName = _commonkeys[num].Name,
-                            itemUUID = _commonkeys[num].UUID.ToString(),
+                            itemName = _commonkeys[i].Name,
+                            itemUUID = _commonkeys[i].UUID.ToString(),
                             itemResult = "网络或系统错误",
                             itemReason = ResHeader.desc,
                             cpcType = "计算机皇冠通用词",
@@ -88,12 +88,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)
                 {
                     Log.Error("添加计算机皇冠通用词失败:" + MyJson.SerializeObject(ResHeader.failures));
-                    for (var num = 0; num < _commonkeys.Count; num++)
+                    for (var i = 0; i < _commonkeys.Count; i++)
                     {
                         ucca.Failedlist.Add(new MUploadFailedResult
                         {
                             itemName = "",
-                            itemUUID = _commonkeys[num].UUID.ToString(),
+                            itemUUID = _commonkeys[i].UUID.ToString(),
                             itemResult = "校验不通过",
                             itemReason = ResHeader.failures[0].message,
                             cpcType = "计算机皇冠通用词",
@@ -132,12 +132,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             catch (System.Net.WebException ex)
             {
                 Log.Error("添加计算机皇冠通用词失败:" + ex.ToString());
-                for (var num = 0; num < _commonkeys.Count; num++)
+                for (var i = 0; i < _commonkeys.Count; i++)
                 {
                     ucca.Failedlist.Add(new MUploadFailedResult
                     {
                         itemName = "",
-                        itemUUID = _commonkeys[num].UUID.ToString(),
+                        itemUUID = _commonkeys[i].UUID.ToString(),
                         itemResult = "校验不通过",
                         itemReason = "网络异常",
                         cpcType = "计算机皇冠通用词",
@@ -188,12 +188,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             if (ResHeader.failures != null && ResHeader.failures.Count > 0)
             {
                 Log.Error("添加计算机皇冠通用词失败:" + MyJson.SerializeObject(ResHeader.failures));
-                for (var num = 0; num < ResHeader.failures.Count; num++)
+                for (var i = 0; i < ResHeader.failures.Count; i++)
                 {
                     // A failure's position holds the batch index between the first '[' and the
                     // following ']'; a position such as "list[3]" gives 3, which indexes the local
                     // list as it was sent.
-                    var index = Convert.ToInt32(ResHeader.failures[num].position.Split('[')[1].Split(']')[0]);
+                    var index = Convert.ToInt32(ResHeader.failures[i].position.Split('[')[1].Split(']')[0]);
                     // The null check stops a second failure for the same index from adding a
                     // second entry.
                     if (_commonkeys[index] != null)
@@ -203,9 +203,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             itemName = _commonkeys[index].SubchainList[0].Name,
                             itemUUID = _commonkeys[index].UUID.ToString(),
                             itemResult = "校验不通过",
-                            itemReason = ResHeader.failures[num].message,
+                            itemReason = ResHeader.failures[i].message,
                             cpcType = "计算机皇冠通用词",
-                            itemCode = ResHeader.failures[num].code
+                            itemCode = ResHeader.failures[i].code
                         }
                             );
                         // Nulling the slot marks the item as failed, so the caller's FindAll drops
@@ -235,12 +235,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 if (ResHeader.IsSystemFailure)
                 {
                     Log.Error("更新计算机皇冠通用词:" + ResHeader.desc);
-                    for (var num = 0; num < _commonkeys.Count; num++)
+                    for (var i = 0; i < _commonkeys.Count; i++)
                     {
                         ucca.Failedlist.Add(new MUploadFailedResult
                         {
-                            itemName = _commonkeys[num].Name,
-                            itemUUID = _commonkeys[num].UUID.ToString(),
+                            itemName = _commonkeys[i].Name,
+                            itemUUID = _commonkeys[i].UUID.ToString(),
                             itemResult = "网络或系统错误",
                             itemReason = ResHeader.desc,
                             cpcType = "计算机皇冠通用词",
@@ -259,12 +259,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)
                 {
                     Log.Error("更新计算机皇冠通用词失败:" + MyJson.SerializeObject(ResHeader.failures));
-                    for (var num = 0; num < _commonkeys.Count; num++)
+                    for (var i = 0; i < _commonkeys.Count; i++)
                     {
                         ucca.Failedlist.Add(new MUploadFailedResult
                         {
                             itemName = "",
-                            itemUUID = _commonkeys[num].UUID.ToString(),
+                            itemUUID = _commonkeys[i].UUID.ToString(),
                             itemResult = "校验不通过",
                             itemReason = ResHeader.failures[0].message,
                             cpcType = "计算机皇冠通用词",
@@ -302,12 +302,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             catch (System.Net.WebException ex)
             {
                 Log.Error("更新计算机皇冠通用词失败:" + ex.ToString());
-                for (var num = 0; num < _commonkeys.Count; num++)
+                for (var i = 0; i < _commonkeys.Count; i++)
                 {
                     ucca.Failedlist.Add(new MUploadFailedResult
                     {
                         itemName = "",
-                        itemUUID = _commonkeys[num].UUID.ToString(),
+                        itemUUID = _commonkeys[i].UUID.ToString(),
                         itemResult = "校验不通过",
                         itemReason = "网络异常",
                         cpcType = "计算机皇冠通用词",
@@ -358,10 +358,10 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             if (ResHeader.failures != null && ResHeader.failures.Count > 0)
             {
                 Log.Error("更新计算机皇冠通用词失败:" + MyJson.SerializeObject(ResHeader.failures));
-                for (var num = 0; num < ResHeader.failures.Count; num++)
+                for (var i = 0; i < ResHeader.failures.Count; i++)
                 {
                     // The index is parsed the same way as for add, e.g. "list[3]" gives 3.
-                    var index = Convert.ToInt32(ResHeader.failures[num].position.Split('[')[1].Split(']')[0]);
+                    var index = Convert.ToInt32(ResHeader.failures[i].position.Split('[')[1].Split(']')[0]);
                     // A second failure for an index already nulled adds nothing.
                     if (_commonkeys[index] != null)
                     {
@@ -370,9 +370,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             itemName = _commonkeys[index].SubchainList[0].Name,
                             itemUUID = _commonkeys[index].UUID.ToString(),
                             itemResult = "校验不通过",
-                            itemReason = ResHeader.failures[num].message,
+                            itemReason = ResHeader.failures[i].message,
                             cpcType = "计算机皇冠通用词",
-                            itemCode = ResHeader.failures[num].code
+                            itemCode = ResHeader.failures[i].code
                         }
                             );
                         // The nulled slot is removed by the caller's FindAll, which leaves only
@@ -425,12 +425,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 if (ResHeader.IsBizFailure && Convert.ToInt32(ResHeader.failures[0].code) < 30)
                 {
                     Log.Error("删除计算机皇冠通用词失败:" + MyJson.SerializeObject(ResHeader.failures));
-                    for (var num = 0; num < _commonkeys.Count; num++)
+                    for (var i = 0; i < _commonkeys.Count; i++)
                     {
                         ucca.Failedlist.Add(new MUploadFailedResult
                         {
                             itemName = "",
-                            itemUUID = _commonkeys[num].UUID.ToString(),
+                            itemUUID = _commonkeys[i].UUID.ToString(),
                             itemResult = "校验不通过",
                             itemReason = ResHeader.failures[0].message,
                             cpcType = "计算机皇冠通用词",
@@ -465,12 +465,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             catch (System.Net.WebException ex)
             {
                 Log.Error("删除计算机皇冠通用词失败:" + ex.ToString());
-                for (var num = 0; num < _commonkeys.Count; num++)
+                for (var i = 0; i < _commonkeys.Count; i++)
                 {
                     ucca.Failedlist.Add(new MUploadFailedResult
                     {
                         itemName = "",
-                        itemUUID = _commonkeys[num].UUID.ToString(),
+                        itemUUID = _commonkeys[i].UUID.ToString(),
                         itemResult = "校验不通过",
                         itemReason = "网络异常",
                         cpcType = "计算机皇冠通用词",
@@ -498,11 +498,11 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
 
         private void AddMUploadFailedResult(UploadCompleteEventArgs args, Response<DeleteCrownCommonKeyResponse> ResHeader)
         {
-            for (var num = 0; num < ResHeader.failures.Count; num++)
+            for (var i = 0; i < ResHeader.failures.Count; i++)
             {
                 // The index is parsed the same way as for add and update; the slot is then nulled
                 // so it is kept out of the local delete.
-                var index = Convert.ToInt32(ResHeader.failures[num].position.Split('[')[1].Split(']')[0]);
+                var index = Convert.ToInt32(ResHeader.failures[i].position.Split('[')[1].Split(']')[0]);
                 if (_commonkeys[index] != null)
                 {
                     args.Failedlist.Add(new MUploadFailedResult
@@ -510,9 +510,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                         itemName = _commonkeys[index].SubchainList[0].Name,
                         itemUUID = _commonkeys[index].UUID.ToString(),
                         itemResult = "校验不通过",
-                        itemReason = ResHeader.failures[num].message,
+                        itemReason = ResHeader.failures[i].message,
                         cpcType = "计算机皇冠通用词",
-                        itemCode = ResHeader.failures[num].code
+                        itemCode = ResHeader.failures[i].code
                     }
                         );
                     _commonkeys[index] = null;

@@ -48,11 +48,11 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         {
             UploadCompleteEventArgs args = new UploadCompleteEventArgs();
             // The false argument selects the add form of the conversion; Update passes true.
-            CpcSuperCrownType[] array = this._superCrownideas.ModelSuperCrownideaToCpcSuperCrownideaType(false).ToArray();
+            CpcSuperCrownType[] ideaTypes = this._superCrownideas.ModelSuperCrownideaToCpcSuperCrownideaType(false).ToArray();
             try
             {
                 base.Log.Info(@"添加计算机超级皇冠创意：开始添加");
-                var response = this._supercrownideaAPI.AddIdea(base.AuthHeader, array);
+                var response = this._supercrownideaAPI.AddIdea(base.AuthHeader, ideaTypes);
                 base.Log.Info(@"添加计算机超级皇冠创意：完成添加");
                 // A system failure means nothing was applied, so every item is reported failed
                 // with the response status as its code.
@@ -133,7 +133,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     // The returned types are matched to the surviving items by position, so the
                     // platform is expected to return only successful items, in request order; a
                     // shorter array throws in the loop below and ends in the runtime-failure path.
-                    array = response.data.cpcSuperCrownTypes;
+                    ideaTypes = response.data.cpcSuperCrownTypes;
                     this._superCrownideas = _superCrownideas.FindAll(r => null != r).ToList();
 
                     args.CpcType = "计算机超级皇冠创意";
@@ -143,14 +143,14 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     args.AddCount = args.SuccessCount;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
 
-                    if (null != array && this._superCrownideas.Any())
+                    if (null != ideaTypes && this._superCrownideas.Any())
                     {
                         for (int k = 0; k < this._superCrownideas.Count; k++)
                         {
                             // Storing the platform id is what lets a later Update or Delete
                             // address this item.
-                            this._superCrownideas[k].ExtraideaId = array[k].scId;
-                            this._superCrownideas[k].Status = (MelrorixEnum.StatusAll)array[k].scStatus;
+                            this._superCrownideas[k].ExtraideaId = ideaTypes[k].scId;
+                            this._superCrownideas[k].Status = (MelrorixEnum.StatusAll)ideaTypes[k].scStatus;
                         }
 
                         MyUploadService.UpdateSuperCrownideaAfterUpload(this.DbKey, this._superCrownideas, false);
@@ -198,11 +198,11 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         public void Update()
         {
             UploadCompleteEventArgs args = new UploadCompleteEventArgs();
-            CpcSuperCrownType[] array = this._superCrownideas.ModelSuperCrownideaToCpcSuperCrownideaType(true).ToArray();
+            CpcSuperCrownType[] ideaTypes = this._superCrownideas.ModelSuperCrownideaToCpcSuperCrownideaType(true).ToArray();
             try
             {
                 base.Log.Info(@"更新计算机超级皇冠创意：开始更新");
-                var response = this._supercrownideaAPI.UpdateIdea(base.AuthHeader, array);
+                var response = this._supercrownideaAPI.UpdateIdea(base.AuthHeader, ideaTypes);
                 base.Log.Info(@"更新计算机超级皇冠创意：完成更新");
                 if (response.IsSystemFailure)
                 {
@@ -270,7 +270,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                         }
                     }
 
-                    array = response.data.cpcSuperCrownTypes;
+                    ideaTypes = response.data.cpcSuperCrownTypes;
                     this._superCrownideas = _superCrownideas.FindAll(r => null != r).ToList();
 
                     args.CpcType = "计算机超级皇冠创意";
@@ -279,14 +279,14 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     args.UpdateCount = args.SuccessCount;
                     args.TotalCount = args.FailedCount + args.SuccessCount;
 
-                    if (null != array && this._superCrownideas.Any())
+                    if (null != ideaTypes && this._superCrownideas.Any())
                     {
                         for (int k = 0; k < this._superCrownideas.Count; k++)
                         {
                             // The platform status goes to ShadowStatus while Status is set to
                             // NOPUSH, marking the local copy as matching what was sent.
-                            this._superCrownideas[k].ShadowStatus = (MelrorixEnum.StatusAll)array[k].scStatus;
-                            this._superCrownideas[k].Pause = Convert.ToBoolean(array[k].isPause);
+                            this._superCrownideas[k].ShadowStatus = (MelrorixEnum.StatusAll)ideaTypes[k].scStatus;
+                            this._superCrownideas[k].Pause = Convert.ToBoolean(ideaTypes[k].isPause);
                             this._superCrownideas[k].Status = MelrorixEnum.StatusAll.NOPUSH;
                         }
 
@@ -339,7 +339,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         /// </summary>
         public void Delete()
         {
-            UploadCompleteEventArgs obj = new UploadCompleteEventArgs();
+            UploadCompleteEventArgs args = new UploadCompleteEventArgs();
             // ExtraideaId must be set, as it is after a successful Add; the ids are sent in list
             // order so failure positions map back to the list.
             List<long> list = this._superCrownideas.Select(r => Convert.ToInt64(r.ExtraideaId)).ToList<long>();
@@ -353,7 +353,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     this.Log.Error("删除计算机超级皇冠创意:" + Res.desc);
                     for (int i = 0; i < this._superCrownideas.Count; i++)
                     {
-                        obj.Failedlist.Add(new MUploadFailedResult
+                        args.Failedlist.Add(new MUploadFailedResult
                         {
                             itemName = this._superCrownideas[i].Name,
                             itemUUID = this._superCrownideas[i].UUID.ToString(),
@@ -363,17 +363,17 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             itemCode = Res.status
                         });
                     }
-                    obj.CpcType = "计算机超级皇冠创意";
-                    obj.FailedCount = this._superCrownideas.Count;
-                    obj.SuccessCount = 0;
-                    obj.TotalCount = obj.FailedCount + obj.SuccessCount;
-                    this.OnCompleted(this, obj);
+                    args.CpcType = "计算机超级皇冠创意";
+                    args.FailedCount = this._superCrownideas.Count;
+                    args.SuccessCount = 0;
+                    args.TotalCount = args.FailedCount + args.SuccessCount;
+                    this.OnCompleted(this, args);
                 }
                 else if (Res.IsBizFailure && Convert.ToInt32(Res.failures[0].code) < 30)
                 {
                     this.Log.Error("删除计算机超级皇冠创意失败:" + MyJson.SerializeObject(Res.failures));
                     for (int index = 0; index < this._superCrownideas.Count; index++)
-                        obj.Failedlist.Add(new MUploadFailedResult()
+                        args.Failedlist.Add(new MUploadFailedResult()
                         {
                             itemName = "",
                             itemUUID = this._superCrownideas[index].Extraideauuid.ToString(),
@@ -382,38 +382,38 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                             cpcType = "计算机超级皇冠创意",
                             itemCode = Res.failures[0].code
                         });
-                    obj.CpcType = "计算机超级皇冠创意";
-                    obj.FailedCount = this._superCrownideas.Count;
-                    obj.SuccessCount = 0;
-                    obj.TotalCount = obj.FailedCount + obj.SuccessCount;
-                    this.OnCompleted(this, obj);
+                    args.CpcType = "计算机超级皇冠创意";
+                    args.FailedCount = this._superCrownideas.Count;
+                    args.SuccessCount = 0;
+                    args.TotalCount = args.FailedCount + args.SuccessCount;
+                    this.OnCompleted(this, args);
                 }
                 else
                 {
                     if (Res.failures != null && Res.failures.Count > 0)
                     {
                         this.Log.Error("删除计算机超级皇冠创意失败:" + MyJson.SerializeObject(Res.failures));
-                        this.AddFailedList(obj, Res);
+                        this.AddFailedList(args, Res);
                     }
                     // Items nulled by AddFailedList are dropped here; only the remaining ones are
                     // removed from local storage.
                     this._superCrownideas = this._superCrownideas.FindAll(r => r != null).ToList<SuperCrownidea>();
-                    obj.CpcType = "计算机超级皇冠创意";
-                    obj.FailedCount = obj.Failedlist.Count;
-                    obj.SuccessCount = this._superCrownideas.Count;
-                    obj.DeleteCount = this._superCrownideas.Count;
-                    obj.TotalCount = obj.FailedCount + obj.SuccessCount;
+                    args.CpcType = "计算机超级皇冠创意";
+                    args.FailedCount = args.Failedlist.Count;
+                    args.SuccessCount = this._superCrownideas.Count;
+                    args.DeleteCount = this._superCrownideas.Count;
+                    args.TotalCount = args.FailedCount + args.SuccessCount;
                     // Local rows are removed by UUID only after the platform call returned, so
                     // failed deletes stay in storage.
                     IoC.Get<ISuperCrownideaPcBusiness>().DeleteByUUIDs(this.DbKey, this._superCrownideas.Select<SuperCrownidea, string>(r => r.Extraideauuid.ToString()));
-                    this.OnCompleted(this, obj);
+                    this.OnCompleted(this, args);
                 }
             }
             catch (WebException ex)
             {
                 this.Log.Error("删除计算机超级皇冠创意失败:" + ex.ToString());
                 for (int index = 0; index < this._superCrownideas.Count; index++)
-                    obj.Failedlist.Add(new MUploadFailedResult()
+                    args.Failedlist.Add(new MUploadFailedResult()
                     {
                         itemName = "",
                         itemUUID = this._superCrownideas[index].Extraideauuid.ToString(),
@@ -422,11 +422,11 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                         cpcType = "计算机超级皇冠创意",
                         itemCode = -1
                     });
-                obj.CpcType = "计算机超级皇冠创意";
-                obj.FailedCount = this._superCrownideas.Count;
-                obj.SuccessCount = 0;
-                obj.TotalCount = obj.FailedCount + obj.SuccessCount;
-                this.OnCompleted(this, obj);
+                args.CpcType = "计算机超级皇冠创意";
+                args.FailedCount = this._superCrownideas.Count;
+                args.SuccessCount = 0;
+                args.TotalCount = args.FailedCount + args.SuccessCount;
+                this.OnCompleted(this, args);
             }
             catch (Exception ex)
             {
@@ -447,22 +447,22 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         {
             for (int index = 0; index < ResHeader.failures.Count; ++index)
             {
-                int num = Convert.ToInt32(ResHeader.failures[index].position.Split(new char[1]
+                int errIndex = Convert.ToInt32(ResHeader.failures[index].position.Split(new char[1]
                 {
                     '['
                 })[1].Split(new char[1] { ']' })[0]);
-                if (this._superCrownideas[num] != null)
+                if (this._superCrownideas[errIndex] != null)
                 {
                     args.Failedlist.Add(new MUploadFailedResult()
                     {
-                        itemName = this._superCrownideas[num].Description,
-                        itemUUID = this._superCrownideas[num].Extraideauuid.ToString(),
+                        itemName = this._superCrownideas[errIndex].Description,
+                        itemUUID = this._superCrownideas[errIndex].Extraideauuid.ToString(),
                         itemResult = "校验不通过",
                         itemReason = ResHeader.failures[index].message,
                         cpcType = "计算机超级皇冠创意",
                         itemCode = ResHeader.failures[index].code
                     });
-                    this._superCrownideas[num] = null;
+                    this._superCrownideas[errIndex] = null;
                 }
             }
         }
