@@ -246,9 +246,9 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 			// words are not cut here.
 			if (model.ExactNegativeWords != null && model.ExactNegativeWords.Length > this.PLAN_NEGATIVEWORDS_COUNT)
 			{
-				string[] array = new string[this.PLAN_NEGATIVEWORDS_COUNT];
-				Array.Copy(model.ExactNegativeWords, array, this.PLAN_NEGATIVEWORDS_COUNT);
-				model.ExactNegativeWords = array;
+				string[] cappedWords = new string[this.PLAN_NEGATIVEWORDS_COUNT];
+				Array.Copy(model.ExactNegativeWords, cappedWords, this.PLAN_NEGATIVEWORDS_COUNT);
+				model.ExactNegativeWords = cappedWords;
 			}
 		}
 
@@ -278,27 +278,27 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 		{
 			if (model.ExactNegativeWords != null && model.ExactNegativeWords.Length > this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT)
 			{
-				string[] array = new string[this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT];
-				Array.Copy(model.ExactNegativeWords, array, this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT);
-				model.ExactNegativeWords = array;
+				string[] cappedExactWords = new string[this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT];
+				Array.Copy(model.ExactNegativeWords, cappedExactWords, this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT);
+				model.ExactNegativeWords = cappedExactWords;
 			}
 			if (model.NegativeWords != null && model.NegativeWords.Length > this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT)
 			{
-				string[] array2 = new string[this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT];
-				Array.Copy(model.NegativeWords, array2, this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT);
-				model.NegativeWords = array2;
+				string[] cappedWords = new string[this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT];
+				Array.Copy(model.NegativeWords, cappedWords, this.SMALL_ACCOUNT_GROUP_NEGATIVEWORDS_COUNT);
+				model.NegativeWords = cappedWords;
 			}
 		}
 
 		private ModelImpKeywordDTO GetKeywords(Dictionary<string, int> dicIndexes, string[] input)
 		{
-			bool flag = false;
+			bool isFound = false;
 			string dstName = string.Empty;
 			try
 			{
 				// The indexer throws when the match-type column was not selected. The catch then
 				// falls back to broad match, the same value used below when the column is absent.
-				dstName = Common.GetDstName("Keyword", input[dicIndexes["KeywordMathcType"]], out flag);
+				dstName = Common.GetDstName("Keyword", input[dicIndexes["KeywordMathcType"]], out isFound);
 			}
 			catch
 			{
@@ -366,15 +366,15 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 		/// </summary>
 		private int GetRowsCount(string FilePath, Encoding encoding)
 		{
-			int num = 0;
+			int rowsCount = 0;
 			using (StreamReader streamReader = new StreamReader(FilePath, encoding))
 			{
 				while (streamReader.ReadLine() != null)
 				{
-					num++;
+					rowsCount++;
 				}
 			}
-			return num;
+			return rowsCount;
 		}
 
 		public bool ValidateStruct(string filePath, Encoding encoding, ref string errMsg)
@@ -422,7 +422,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 		public bool GetOtherDTO(string filePath, Encoding encoding, ref List<ModelImpPlanDTO> plans, ref List<ModelImpGroupDTO> groups, ref List<ModelImpKeywordDTO> keywords, ref List<ModelImpIdeaDTO> ideas, ref string strResult, AsyncCallback Import_Callback, ref List<ImportColumnSelectModel> columnSelectModels, string[] excludeColumns = null)
 		{
 			columnSelectModels = this._columnSelectModels;
-			bool flag = true;
+			bool succeeded = true;
 			int rowsCount = this.GetRowsCount(filePath, encoding);
 			int currNum = 0;
 			ImportAsyncCallbackEvnetResult importAsyncCallbackEvnetResult = new ImportAsyncCallbackEvnetResult
@@ -431,7 +431,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 			};
 			using (StreamReader streamReader = new StreamReader(filePath, encoding))
 			{
-				bool flag2 = true;
+				bool isHeader = true;
 				try
 				{
 					while (streamReader.Peek() > 0)
@@ -453,7 +453,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 							}
 							// The first non-blank line is taken as the header. It maps every known
 							// column name to its position, and all later lines are data.
-							if (flag2)
+							if (isHeader)
 							{
 								string[] readLine = base.getReadLine(text);
 								List<string> excludedMaterialTypes = new List<string>();
@@ -481,10 +481,10 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 								}
 								for (int i = 0; i < readLine.Length; i++)
 								{
-									string text2 = readLine[i];
-									if (this.columnNameDic.ContainsKey(text2))
+									string columnName = readLine[i];
+									if (this.columnNameDic.ContainsKey(columnName))
 									{
-										string colName = this.columnNameDic[text2];
+										string colName = this.columnNameDic[columnName];
 										ImportColumnSelectModel columnSelectModel = (from m in this._columnSelectModels
 											where m.ColumnEnName == colName
 											select m).FirstOrDefault<ImportColumnSelectModel>();
@@ -495,7 +495,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 												// IndexOf returns the first occurrence, so if a
 												// header name repeats, every copy maps to the first
 												// column's position.
-												int idx = Array.IndexOf<string>(readLine, text2);
+												int idx = Array.IndexOf<string>(readLine, columnName);
 												this.columnIndexesDic[colName] = idx;
 											}
 										}
@@ -531,7 +531,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 										}
 									}
 								}
-								flag2 = false;
+								isHeader = false;
 							}
 							else
 							{
@@ -542,14 +542,14 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 								// carries keyword or group cells.
 								if (this.columnIndexesDic.ContainsKey("IdeaTitle") && readLine.Length > this.columnIndexesDic["IdeaTitle"] && readLine[this.columnIndexesDic["IdeaTitle"]] != string.Empty)
 								{
-									ModelImpIdeaDTO item2 = this.GetIdeas(this.columnIndexesDic, readLine);
-									ideas.Add(item2);
+									ModelImpIdeaDTO idea = this.GetIdeas(this.columnIndexesDic, readLine);
+									ideas.Add(idea);
 									this.SetIsImport("创意", readLine);
 								}
 								else if (this.columnIndexesDic.ContainsKey("KeywordName") && readLine.Length > this.columnIndexesDic["KeywordName"] && readLine[this.columnIndexesDic["KeywordName"]] != string.Empty)
 								{
-									ModelImpKeywordDTO item3 = this.GetKeywords(this.columnIndexesDic, readLine);
-									keywords.Add(item3);
+									ModelImpKeywordDTO keyword = this.GetKeywords(this.columnIndexesDic, readLine);
+									keywords.Add(keyword);
 									this.SetIsImport("关键词", readLine);
 								}
 								else if (this.columnIndexesDic.ContainsKey("GroupName") && readLine.Length > this.columnIndexesDic["GroupName"] && readLine[this.columnIndexesDic["GroupName"]] != string.Empty)
@@ -599,12 +599,12 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 				}
 				catch (Exception ex)
 				{
-					flag = false;
+					succeeded = false;
 					strResult = "导入文件异常信息:" + ex.Message;
 					IoC.Get<ILogService>(null).Error("导入文件异常信息:", ex);
 				}
 			}
-			return flag;
+			return succeeded;
 		}
 
 		/// <summary>
@@ -613,10 +613,10 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 		/// </summary>
 		private void SetIsImport(string materialTypeName, string[] items)
 		{
-			string[] array = this.materialTypeDic[materialTypeName];
-			for (int i = 0; i < array.Length; i++)
+			string[] columnKeys = this.materialTypeDic[materialTypeName];
+			for (int i = 0; i < columnKeys.Length; i++)
 			{
-				string key = array[i];
+				string key = columnKeys[i];
 				string colName = this.columnNameDic[key];
 				if (this.columnIndexesDic.ContainsKey(colName))
 				{
