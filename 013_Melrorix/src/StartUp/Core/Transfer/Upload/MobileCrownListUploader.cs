@@ -160,15 +160,15 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     // The index is taken from the text between the first '[' and the following
                     // ']'. For example, "crownListTypes[2].name" gives 2. A position with no '['
                     // throws, and that exception ends in OnRunTimeFailed.
-                    int num2 = Convert.ToInt32(ResHeader.failures[i].position.Split(new char[]{'['})[1].Split(new char[]{']'})[0]);
+                    int errIndex = Convert.ToInt32(ResHeader.failures[i].position.Split(new char[]{'['})[1].Split(new char[]{']'})[0]);
                     // The null check means a second failure at the same position adds no second
                     // result row.
-                    if (this._commonLists[num2] != null)
+                    if (this._commonLists[errIndex] != null)
                     {
                         // The reported name comes from the first subchain, so a failed item must
                         // have at least one entry in SubchainList.
-                        args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[num2].SubchainList[0].Name, itemUUID = this._commonLists[num2].UUID.ToString(), itemResult = "校验不通过", itemReason = ResHeader.failures[i].message, cpcType = "移动皇冠列表", itemCode = ResHeader.failures[i].code });
-                        this._commonLists[num2] = null;
+                        args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[errIndex].SubchainList[0].Name, itemUUID = this._commonLists[errIndex].UUID.ToString(), itemResult = "校验不通过", itemReason = ResHeader.failures[i].message, cpcType = "移动皇冠列表", itemCode = ResHeader.failures[i].code });
+                        this._commonLists[errIndex] = null;
                     }
                 }
             }
@@ -282,11 +282,11 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                 Log.Error((object)("更新移动皇冠列表失败:" + MyJson.SerializeObject(ResHeader.failures)));
                 for (int i = 0; i < ResHeader.failures.Count; i++)
                 {
-                    int num2 = Convert.ToInt32(ResHeader.failures[i].position.Split(new char[]{'['})[1].Split(new char[]{']'})[0]);
-                    if (this._commonLists[num2] != null)
+                    int errIndex = Convert.ToInt32(ResHeader.failures[i].position.Split(new char[]{'['})[1].Split(new char[]{']'})[0]);
+                    if (this._commonLists[errIndex] != null)
                     {
-                        args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[num2].SubchainList[0].Name, itemUUID = this._commonLists[num2].UUID.ToString(), itemResult = "校验不通过", itemReason = ResHeader.failures[i].message, cpcType = "移动皇冠列表", itemCode = ResHeader.failures[i].code });
-                        this._commonLists[num2] = null;
+                        args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[errIndex].SubchainList[0].Name, itemUUID = this._commonLists[errIndex].UUID.ToString(), itemResult = "校验不通过", itemReason = ResHeader.failures[i].message, cpcType = "移动皇冠列表", itemCode = ResHeader.failures[i].code });
+                        this._commonLists[errIndex] = null;
                     }
                 }
             }
@@ -377,11 +377,11 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         {
             for (int i = 0; i < ResHeader.failures.Count; i++)
             {
-                int num2 = Convert.ToInt32(ResHeader.failures[i].position.Split(new char[]{'['})[1].Split(new char[]{']'})[0]);
-                if (this._commonLists[num2] != null)
+                int errIndex = Convert.ToInt32(ResHeader.failures[i].position.Split(new char[]{'['})[1].Split(new char[]{']'})[0]);
+                if (this._commonLists[errIndex] != null)
                 {
-                    args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[num2].SubchainList[0].Name, itemUUID = this._commonLists[num2].UUID.ToString(), itemResult = "校验不通过", itemReason = ResHeader.failures[i].message, cpcType = "移动皇冠列表", itemCode = ResHeader.failures[i].code });
-                    this._commonLists[num2] = null;
+                    args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[errIndex].SubchainList[0].Name, itemUUID = this._commonLists[errIndex].UUID.ToString(), itemResult = "校验不通过", itemReason = ResHeader.failures[i].message, cpcType = "移动皇冠列表", itemCode = ResHeader.failures[i].code });
+                    this._commonLists[errIndex] = null;
                 }
             }
         }

@@ -49,13 +49,13 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
     {
       UploadCompleteEventArgs e = new UploadCompleteEventArgs();
 
-      CpcSuperCrownType[] array = ApiModelConvert.ModelSuperCrownideaToCpcSuperCrownideaType(_mobileSuperCrownideas, false).ToArray();
+      CpcSuperCrownType[] ideaTypes = ApiModelConvert.ModelSuperCrownideaToCpcSuperCrownideaType(_mobileSuperCrownideas, false).ToArray();
 
       try
       {
 
         Log.Info("添加移动超级皇冠创意：开始添加");
-        var Return_Header = _supercrownideaAPI.AddIdea(this.AuthHeader, array);
+        var Return_Header = _supercrownideaAPI.AddIdea(this.AuthHeader, ideaTypes);
         Log.Info("添加移动超级皇冠创意：完成添加");
         // A system failure means nothing was applied. Every item is reported failed, and the local
         // store is left untouched.
@@ -134,7 +134,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
           }
         }
-        array = Return_Header.data.cpcSuperCrownTypes;
+        ideaTypes = Return_Header.data.cpcSuperCrownTypes;
 
         // Removing the nulled items leaves the items that succeeded, in their original order. The
         // loop below assumes the returned array lines up with this compacted list, one entry per
@@ -146,14 +146,14 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         e.SuccessCount = this._mobileSuperCrownideas.Count;
         e.AddCount = this._mobileSuperCrownideas.Count;
         e.TotalCount = e.FailedCount + e.SuccessCount;
-        if (array != null && this._mobileSuperCrownideas.Any<SuperCrownidea>())
+        if (ideaTypes != null && this._mobileSuperCrownideas.Any<SuperCrownidea>())
         {
           for (int i = 0; i < this._mobileSuperCrownideas.Count; i++)
           {
             // The returned scId and scStatus are written back by position. The store update below
             // then saves them; its third argument is true here and false in Update.
-            this._mobileSuperCrownideas[i].ExtraideaId = array[i].scId;
-            this._mobileSuperCrownideas[i].Status = (StatusAll)array[i].scStatus;
+            this._mobileSuperCrownideas[i].ExtraideaId = ideaTypes[i].scId;
+            this._mobileSuperCrownideas[i].Status = (StatusAll)ideaTypes[i].scStatus;
           }
           MyUploadService.UpdateSuperCrownideaAfterUpload(this.DbKey, this._mobileSuperCrownideas, true);
         }
@@ -195,14 +195,14 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
     public void Update()
     {
 
-      CpcSuperCrownType[] array = ApiModelConvert.ModelSuperCrownideaToCpcSuperCrownideaType(_mobileSuperCrownideas, true).ToArray();
+      CpcSuperCrownType[] ideaTypes = ApiModelConvert.ModelSuperCrownideaToCpcSuperCrownideaType(_mobileSuperCrownideas, true).ToArray();
 
       UploadCompleteEventArgs e = new UploadCompleteEventArgs();
       try
       {
 
         Log.Info("更新移动超级皇冠创意：开始更新");
-        var Return_Header = _supercrownideaAPI.UpdateIdea(AuthHeader, array);
+        var Return_Header = _supercrownideaAPI.UpdateIdea(AuthHeader, ideaTypes);
         Log.Info("更新移动超级皇冠创意：完成更新");
         if (Return_Header.IsSystemFailure)
         {
@@ -273,7 +273,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
           }
         }
-        array = Return_Header.data.cpcSuperCrownTypes;
+        ideaTypes = Return_Header.data.cpcSuperCrownTypes;
 
         this._mobileSuperCrownideas = this._mobileSuperCrownideas.FindAll(r => r != null).ToList<SuperCrownidea>();
         e.CpcType = "移动超级皇冠创意";
@@ -283,16 +283,16 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         e.TotalCount = e.FailedCount + e.SuccessCount;
         // Values are copied back only when the platform returned data and at least one item
         // survived. Otherwise only the counts are reported.
-        if (array != null && this._mobileSuperCrownideas.Any<SuperCrownidea>())
+        if (ideaTypes != null && this._mobileSuperCrownideas.Any<SuperCrownidea>())
         {
           for (int i = 0; i < this._mobileSuperCrownideas.Count; i++)
           {
             // The local Status is set to the fixed value 72 after an update. The platform's
             // returned status goes into ShadowStatus instead.
             this._mobileSuperCrownideas[i].Status = (StatusAll)72;
-            this._mobileSuperCrownideas[i].Pause = Convert.ToBoolean(array[i].isPause);
-            this._mobileSuperCrownideas[i].ExtraideaId = array[i].scId;
-            this._mobileSuperCrownideas[i].ShadowStatus = (StatusAll)array[i].scStatus;
+            this._mobileSuperCrownideas[i].Pause = Convert.ToBoolean(ideaTypes[i].isPause);
+            this._mobileSuperCrownideas[i].ExtraideaId = ideaTypes[i].scId;
+            this._mobileSuperCrownideas[i].ShadowStatus = (StatusAll)ideaTypes[i].scStatus;
           }
           MyUploadService.UpdateSuperCrownideaAfterUpload(this.DbKey, this._mobileSuperCrownideas, false);
         }
