@@ -219,19 +219,19 @@ namespace Melrorix.StartUp.Core.Transfer
 							// more cells than that part's threshold. A short row therefore keeps
 							// default values for its later fields instead of failing outright.
 							fieldCount = splitAdd.Length;
-							bool flag = false;
+							bool isShadow = false;
 							// Column 21 says whether this row is an edit that has not taken effect
 							// yet. Such rows are stored as shadow copies in a separate list with
 							// their own duplicate set and counter, so a shadow row and a live ad
 							// can share the same Id.
 							if (fieldCount > 21)
 							{
-								flag = MyConvert.ToBool(splitAdd[indexsadd[21]]);
+								isShadow = MyConvert.ToBool(splitAdd[indexsadd[21]]);
 							}
 							CrownCommonKey model_CrownCommonKey = new CrownCommonKey();
 							CrownCommonKey model_CrownCommonKeyShadow = new CrownCommonKey();
 
-                            if (!flag)
+                            if (!isShadow)
                             {
                                 model_CrownCommonKey.CreateTime = DateTime.Now;
                                 model_CrownCommonKey.UpdateTime = DateTime.Now;
@@ -267,7 +267,7 @@ namespace Melrorix.StartUp.Core.Transfer
 
                                 List<CrownCommonKeySubchain> sublist = new List<CrownCommonKeySubchain>();
                                 List<CrownCommonKeyPic> piclist = new List<CrownCommonKeyPic>();
-                                int num2 = 1;
+                                int rank = 1;
                                 if (fieldCount > 4)
                                 {
                                     CrownCommonKeySubchain subModel = new CrownCommonKeySubchain();
@@ -398,7 +398,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 }
                                 else
                                 {
-                                    num2 = 2;
+                                    rank = 2;
                                     // The text cell and the URL cell both hold several items
                                     // joined by "<分隔>", and the two are paired by position. If the
                                     // URL cell has fewer parts than the text cell, the indexing
@@ -417,7 +417,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                         // rank lands on Special10 always gets the fixed name
                                         // "更多>>", whatever text the sheet holds.
                                         subitem.Extraideauuid = model_CrownCommonKey.UUID;
-                                        subitem.Rank = (CrownCommonKeySubchainRank)num2++;
+                                        subitem.Rank = (CrownCommonKeySubchainRank)rank++;
                                         subitem.Name = aTextSplit[j];
                                         if (subitem.Rank == CrownCommonKeySubchainRank.Special10)
                                         {
@@ -441,7 +441,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                     // Sub-links of tab 2 take ranks starting at 11 and tab 3
                                     // starts at 20. Each tab therefore has a fixed block of ranks,
                                     // and the rank alone tells which tab a sub-link belongs to.
-                                    num2 = 11;
+                                    rank = 11;
                                     string[] aTextSplit = splitAdd[indexsadd[15]].Split(new string[1] { "<分隔>" },
                                         StringSplitOptions.None);
                                     string[] aUrlSplit = splitAdd[indexsadd[16]].Split(new string[1] { "<分隔>" },
@@ -450,7 +450,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                     {
                                         var subitem = new CrownCommonKeySubchain();
                                         subitem.Extraideauuid = model_CrownCommonKey.UUID;
-                                        subitem.Rank = (CrownCommonKeySubchainRank) num2++;
+                                        subitem.Rank = (CrownCommonKeySubchainRank) rank++;
                                         subitem.Name = aTextSplit[j];
                                         // When a tab 2 entry reaches rank Special10_2, its text is
                                         // replaced by the fixed "更多>>" label, as is done for tab
@@ -474,7 +474,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 }
                                 else
                                 {
-                                    num2 = 20;
+                                    rank = 20;
                                     string[] aTextSplit = splitAdd[indexsadd[17]].Split(new string[1] { "<分隔>" },
                                         StringSplitOptions.None);
                                     string[] aUrlSplit = splitAdd[indexsadd[18]].Split(new string[1] { "<分隔>" },
@@ -483,7 +483,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                     {
                                         var subitem = new CrownCommonKeySubchain();
                                         subitem.Extraideauuid = model_CrownCommonKey.UUID;
-                                        subitem.Rank = (CrownCommonKeySubchainRank) num2++;
+                                        subitem.Rank = (CrownCommonKeySubchainRank) rank++;
                                         subitem.Name = aTextSplit[j];
                                         // When a tab 3 entry reaches rank Special10_3, its text is
                                         // replaced by the fixed "更多>>" label, as is done for tab
@@ -582,7 +582,7 @@ namespace Melrorix.StartUp.Core.Transfer
 
                                 List<CrownCommonKeySubchain> sublist = new List<CrownCommonKeySubchain>();
                                 List<CrownCommonKeyPic> piclist = new List<CrownCommonKeyPic>();
-                                int num2 = 1;
+                                int rank = 1;
                                 if (fieldCount > 4)
                                 {
                                     CrownCommonKeySubchain subModel = new CrownCommonKeySubchain();
@@ -702,7 +702,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                     // The shadow branch gives sub-links the same rank blocks as
                                     // the live branch (2, 11 and 20). It does not substitute the
                                     // "更多>>" label.
-                                    num2 = 2;
+                                    rank = 2;
                                     string[] aTextSplit = splitAdd[indexsadd[13]].Split(new string[1]
                                     {
                                         "<分隔>"
@@ -717,7 +717,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                     {
                                         var subitem = new CrownCommonKeySubchain();
                                         subitem.Extraideauuid = model_CrownCommonKeyShadow.UUID;
-                                        subitem.Rank = (CrownCommonKeySubchainRank)num2++;
+                                        subitem.Rank = (CrownCommonKeySubchainRank)rank++;
                                         subitem.Name = aTextSplit[j];
                                         subitem.NameBackup = subitem.Name;
                                         subitem.NameTag = ColumnState.Normal;
@@ -730,7 +730,7 @@ namespace Melrorix.StartUp.Core.Transfer
 
                                 if (fieldCount > 16)
                                 {
-                                    num2 = 11;
+                                    rank = 11;
                                     string[] aTextSplit = splitAdd[indexsadd[15]].Split(new string[1]
                                     {
                                         "<分隔>"
@@ -745,7 +745,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                     {
                                         var subitem = new CrownCommonKeySubchain();
                                         subitem.Extraideauuid = model_CrownCommonKeyShadow.UUID;
-                                        subitem.Rank = (CrownCommonKeySubchainRank)num2++;
+                                        subitem.Rank = (CrownCommonKeySubchainRank)rank++;
                                         subitem.Name = aTextSplit[j];
                                         subitem.NameBackup = subitem.Name;
                                         subitem.NameTag = ColumnState.Normal;
@@ -758,7 +758,7 @@ namespace Melrorix.StartUp.Core.Transfer
 
                                 if (fieldCount > 18)
                                 {
-                                    num2 = 20;
+                                    rank = 20;
                                     string[] aTextSplit = splitAdd[indexsadd[17]].Split(new string[1]
                                     {
                                         "<分隔>"
@@ -773,7 +773,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                     {
                                         var subitem = new CrownCommonKeySubchain();
                                         subitem.Extraideauuid = model_CrownCommonKeyShadow.UUID;
-                                        subitem.Rank = (CrownCommonKeySubchainRank)num2++;
+                                        subitem.Rank = (CrownCommonKeySubchainRank)rank++;
                                         subitem.Name = aTextSplit[j];
                                         subitem.NameBackup = subitem.Name;
                                         subitem.NameTag = ColumnState.Normal;

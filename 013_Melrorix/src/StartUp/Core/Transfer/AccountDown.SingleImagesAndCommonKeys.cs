@@ -621,7 +621,7 @@ namespace Melrorix.StartUp.Core.Transfer
                             // ranks would clash with row 0.
                             for (int i = 0; i < rowlist.Length; i++)//3行
                             {
-                                CommonKeyItem item1 = rowlist[i];
+                                CommonKeyItem row = rowlist[i];
                                 int subchainRank = 1;
                                 int defaultSubchainRank = 2;
                                 int picType = 0;
@@ -650,16 +650,16 @@ namespace Melrorix.StartUp.Core.Transfer
                                 // subchainRank to subchainRank + 8, even when a column's name or
                                 // URL is null. The ninth subchain has the fixed name "更多>>" and
                                 // only its URL comes from the row.
-                                if (!string.IsNullOrEmpty(item1.Title))//每行的概念词不为空
+                                if (!string.IsNullOrEmpty(row.Title))//每行的概念词不为空
                                 {
-                                    CrownCommonKeySubchain s1 = this.GetCrownCommonKeySubchain(entity, subchainRank, item1.Title, null);//下标为0
+                                    CrownCommonKeySubchain s1 = this.GetCrownCommonKeySubchain(entity, subchainRank, row.Title, null);//下标为0
                                     entityIdeaSubchainList.Add(s1);
 
                                     CrownCommonKeyPic p1 = new CrownCommonKeyPic()
                                     {
                                         Extraideauuid = entity.UUID
                                     };
-                                    string piccdnurl = item1.PicUrl;
+                                    string piccdnurl = row.PicUrl;
                                     if (!string.IsNullOrEmpty(piccdnurl))
                                     {
                                         p1.PicCdnUrl = piccdnurl;
@@ -677,35 +677,35 @@ namespace Melrorix.StartUp.Core.Transfer
                                         p1.PicBackup = p1.Pic;
                                         p1.PicTag = ColumnState.Origin;
 
-                                        p1.PicUrl = item1.PicVisitUrl;
+                                        p1.PicUrl = row.PicVisitUrl;
                                         p1.PicUrlBackup = p1.PicUrl;
                                         p1.PicType = (CrownCommonKeyPicType)picType;
                                         p1.PicUrlTag = ColumnState.Origin;
                                         entityIdeaPicList.Add(p1);
                                     }
 
-                                    CrownCommonKeySubchain s2 = this.GetCrownCommonKeySubchain(entity, subchainRank + 1, item1.Col1Name, item1.Col1Url);//下标为1
+                                    CrownCommonKeySubchain s2 = this.GetCrownCommonKeySubchain(entity, subchainRank + 1, row.Col1Name, row.Col1Url);//下标为1
                                     entityIdeaSubchainList.Add(s2);
 
-                                    CrownCommonKeySubchain s3 = this.GetCrownCommonKeySubchain(entity, subchainRank + 2, item1.Col2Name, item1.Col2Url);//下标为2
+                                    CrownCommonKeySubchain s3 = this.GetCrownCommonKeySubchain(entity, subchainRank + 2, row.Col2Name, row.Col2Url);//下标为2
                                     entityIdeaSubchainList.Add(s3);
 
-                                    CrownCommonKeySubchain s4 = this.GetCrownCommonKeySubchain(entity, subchainRank + 3, item1.Col3Name, item1.Col3Url);//下标为3
+                                    CrownCommonKeySubchain s4 = this.GetCrownCommonKeySubchain(entity, subchainRank + 3, row.Col3Name, row.Col3Url);//下标为3
                                     entityIdeaSubchainList.Add(s4);
 
-                                    CrownCommonKeySubchain s5 = this.GetCrownCommonKeySubchain(entity, subchainRank + 4, item1.Col4Name, item1.Col4Url);//下标为4
+                                    CrownCommonKeySubchain s5 = this.GetCrownCommonKeySubchain(entity, subchainRank + 4, row.Col4Name, row.Col4Url);//下标为4
                                     entityIdeaSubchainList.Add(s5);
 
-                                    CrownCommonKeySubchain s6 = this.GetCrownCommonKeySubchain(entity, subchainRank + 5, item1.Col5Name, item1.Col5Url);//下标为5
+                                    CrownCommonKeySubchain s6 = this.GetCrownCommonKeySubchain(entity, subchainRank + 5, row.Col5Name, row.Col5Url);//下标为5
                                     entityIdeaSubchainList.Add(s6);
 
-                                    CrownCommonKeySubchain s7 = this.GetCrownCommonKeySubchain(entity, subchainRank + 6, item1.Col6Name, item1.Col6Url);//下标为6
+                                    CrownCommonKeySubchain s7 = this.GetCrownCommonKeySubchain(entity, subchainRank + 6, row.Col6Name, row.Col6Url);//下标为6
                                     entityIdeaSubchainList.Add(s7);
 
-                                    CrownCommonKeySubchain s8 = this.GetCrownCommonKeySubchain(entity, subchainRank + 7, item1.Col7Name, item1.Col7Url);//下标为7
+                                    CrownCommonKeySubchain s8 = this.GetCrownCommonKeySubchain(entity, subchainRank + 7, row.Col7Name, row.Col7Url);//下标为7
                                     entityIdeaSubchainList.Add(s8);
 
-                                    CrownCommonKeySubchain s9 = this.GetCrownCommonKeySubchain(entity, subchainRank + 8, "更多>>", item1.Col8Url);//下标为8
+                                    CrownCommonKeySubchain s9 = this.GetCrownCommonKeySubchain(entity, subchainRank + 8, "更多>>", row.Col8Url);//下标为8
                                     entityIdeaSubchainList.Add(s9);
                                 }
                                 else
