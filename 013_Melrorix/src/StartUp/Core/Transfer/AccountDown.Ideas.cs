@@ -28,7 +28,7 @@ namespace Melrorix.StartUp.Core.Transfer
             stopwatch.Start();
             // 总数量
             int index = 0;
-            int num2 = 0;
+            int shadowCount = 0;
             int[] retunArray = new int[2];
             using (StreamReader fs = new StreamReader(model.csvPath, aEncoding))
             {
@@ -36,7 +36,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 Dictionary<long, string> ideaUUIdDic = new Dictionary<long, string>();
                 List<Idea> modelList = new List<Idea>();
                 List<ShadowIdea> shadowIdeaList = new List<ShadowIdea>();
-                bool b = true;
+                bool isHeader = true;
                 // Slot k holds the position of the k-th known header. A header missing from the
                 // file leaves its slot at 0, so that field is read from the first column instead.
                 int[] columnIndex = new int[18];
@@ -50,7 +50,7 @@ namespace Melrorix.StartUp.Core.Transfer
                         #region 取表头对应列
                         // Only the header row reaches this branch; every later row goes to the
                         // else branch.
-                        if (b)
+                        if (isHeader)
                         {
                             for (int i = 0; i < strArray.Length; i++)
                             {
@@ -112,7 +112,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                         break;
                                 }
                             }
-                            b = false;
+                            isHeader = false;
                         }
                         #endregion
                         #region 取数加入集合
@@ -285,15 +285,15 @@ namespace Melrorix.StartUp.Core.Transfer
                                     shadowIdea.IsNew = 0;
                                     if (maxIndex > 0)
                                     {
-                                        long num9 = MyConvert.ToLong(strArray[columnIndex[0]]);
-                                        shadowIdea.CpcPlanId = num9;
-                                        shadowIdea.Planuuid = this.GetPlanUUid(num9, dbkey);
+                                        long planId = MyConvert.ToLong(strArray[columnIndex[0]]);
+                                        shadowIdea.CpcPlanId = planId;
+                                        shadowIdea.Planuuid = this.GetPlanUUid(planId, dbkey);
                                     }
                                     if (maxIndex > 1)
                                     {
-                                        long num10 = MyConvert.ToLong(strArray[columnIndex[1]]);
-                                        shadowIdea.GroupId = num10;
-                                        shadowIdea.Groupuuid = this.GetGroupUUid(num10, dbkey);
+                                        long groupId = MyConvert.ToLong(strArray[columnIndex[1]]);
+                                        shadowIdea.GroupId = groupId;
+                                        shadowIdea.Groupuuid = this.GetGroupUUid(groupId, dbkey);
                                     }
                                     if (maxIndex > 2)
                                     {
@@ -355,7 +355,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                     // This set is only filled and is never read in this method.
                                     set.Add(shadowIdea.IdeaID);
                                     shadowIdeaList.Add(shadowIdea);
-                                    if (((++num2) % batchCount) == 0)
+                                    if (((++shadowCount) % batchCount) == 0)
                                     {
                                         // Only live creatives already read can be linked. A
                                         // pending row that appears before its live row in the file
@@ -423,7 +423,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 strArray = null;
             }
             retunArray[0] = index;
-            retunArray[1] = num2;
+            retunArray[1] = shadowCount;
             return retunArray;
         }
 

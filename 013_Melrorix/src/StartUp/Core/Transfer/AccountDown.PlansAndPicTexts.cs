@@ -457,10 +457,10 @@ namespace Melrorix.StartUp.Core.Transfer
                 stopWatch.Reset(); stopWatch.Start();
                 // Batches hold 5000 rows. Only the count of original (non-shadow) materials is
                 // returned, and the shadow count only appears in the log.
-                var num = GetPicTextLists(model, dbkey, aEnCoding, 5000);
+                var counts = GetPicTextLists(model, dbkey, aEnCoding, 5000);
                 stopWatch.Stop();
-                _log.Info(string.Format("17.获取并插入图文列表：原{0}个，影子{1}个，{2}毫秒", num[0], num[1], stopWatch.ElapsedMilliseconds));
-                return num[0];
+                _log.Info(string.Format("17.获取并插入图文列表：原{0}个，影子{1}个，{2}毫秒", counts[0], counts[1], stopWatch.ElapsedMilliseconds));
+                return counts[0];
             }
             catch (Exception ex)
             {
@@ -666,10 +666,10 @@ namespace Melrorix.StartUp.Core.Transfer
             {
                 var stopWatch = new Stopwatch();
                 stopWatch.Reset(); stopWatch.Start();
-                var num = GetSingleImageLists(model, dbkey, aEnCoding, 5000);
+                var counts = GetSingleImageLists(model, dbkey, aEnCoding, 5000);
                 stopWatch.Stop();
-                _log.Info(string.Format("17.获取并插入单图列表：原{0}个，影子{1}个，{2}毫秒", num[0], num[1], stopWatch.ElapsedMilliseconds));
-                return num[0];
+                _log.Info(string.Format("17.获取并插入单图列表：原{0}个，影子{1}个，{2}毫秒", counts[0], counts[1], stopWatch.ElapsedMilliseconds));
+                return counts[0];
             }
             catch (Exception ex)
             {

@@ -37,7 +37,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 HashSet<long> keywordIdDictionary = new HashSet<long>();
                 InsertAsyncCallbackEventResult insertResult = new InsertAsyncCallbackEventResult();
                 #region variate
-                bool flag = true;
+                bool isHeader = true;
                 int[] subindex = new int[12];
                 string myStr = string.Empty;
                 string[] datatable = null;
@@ -48,7 +48,7 @@ namespace Melrorix.StartUp.Core.Transfer
                     datatable = ReadCSVBase.GetReadLine(myStr);
 
                     if (datatable == null || datatable.Length == 0) continue;
-                    if (flag)
+                    if (isHeader)
                     {
                         switch (deviceType)
                         {
@@ -99,7 +99,7 @@ namespace Melrorix.StartUp.Core.Transfer
                             default:
                                 break;
                         }
-                        flag = false;
+                        isHeader = false;
                         continue;
                     }
                     try
@@ -243,7 +243,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 HashSet<long> keywordIdDictionary = new HashSet<long>();
                 InsertAsyncCallbackEventResult insertResult = new InsertAsyncCallbackEventResult();
                 #region variate
-                bool flag = true;
+                bool isHeader = true;
                 int[] subindex = new int[12];
                 string myStr = string.Empty;
                 string[] datatable = null;
@@ -254,7 +254,7 @@ namespace Melrorix.StartUp.Core.Transfer
                     datatable = ReadCSVBase.GetReadLine(myStr);
 
                     if (datatable == null || datatable.Length == 0) continue;
-                    if (flag)
+                    if (isHeader)
                     {
                         switch (deviceType)
                         {
@@ -305,7 +305,7 @@ namespace Melrorix.StartUp.Core.Transfer
                             default:
                                 break;
                         }
-                        flag = false;
+                        isHeader = false;
                         continue;
                     }
                     try
