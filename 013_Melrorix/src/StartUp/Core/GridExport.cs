@@ -37,11 +37,11 @@ namespace Melrorix.StartUp.Core
                 SetCheckFailedModelList(dbkey, cpcType, CFModelList, mt);
             }
 
-            IEnumerable<MCheckFailedModel> list3 = Caliburn.Micro.IoC.Get<IInputStyleBusiness>().GetFailedList(dbkey, Planuuids);
-            CFModelList.AddRange(list3);
+            IEnumerable<MCheckFailedModel> inputStyleFailures = Caliburn.Micro.IoC.Get<IInputStyleBusiness>().GetFailedList(dbkey, Planuuids);
+            CFModelList.AddRange(inputStyleFailures);
 
-            IEnumerable<MCheckFailedModel> list4 = Caliburn.Micro.IoC.Get<IInputStyleBindBusiness>().GetFailedList(dbkey, Planuuids);
-            CFModelList.AddRange(list4);
+            IEnumerable<MCheckFailedModel> inputStyleBindFailures = Caliburn.Micro.IoC.Get<IInputStyleBindBusiness>().GetFailedList(dbkey, Planuuids);
+            CFModelList.AddRange(inputStyleBindFailures);
 
             // With no failures, no file is written at all, so a report from an earlier run is left
             // as it is.
@@ -86,8 +86,8 @@ namespace Melrorix.StartUp.Core
             // name matches is exported.
             if ((string.IsNullOrEmpty(cpcType) == true) || (cpcType == material.TypeChName))
             {
-                IEnumerable<MCheckFailedModel> list2 = BusinessFactory.CreateMaterialStyleBaseBusiness(mt).GetFailedList(dbkey);
-                list.AddRange(list2);
+                IEnumerable<MCheckFailedModel> failures = BusinessFactory.CreateMaterialStyleBaseBusiness(mt).GetFailedList(dbkey);
+                list.AddRange(failures);
             }
         }
 
@@ -96,8 +96,8 @@ namespace Melrorix.StartUp.Core
             Material material = Materials.GetMaterial(mt);
             if ((string.IsNullOrEmpty(cpcType) == true) || (cpcType == material.TypeChName))
             {
-                IEnumerable<MCheckFailedModel> list2 = BusinessFactory.CreateMaterialBusiness(mt).GetFailedList(dbkey, Planuuids);
-                list.AddRange(list2);
+                IEnumerable<MCheckFailedModel> failures = BusinessFactory.CreateMaterialBusiness(mt).GetFailedList(dbkey, Planuuids);
+                list.AddRange(failures);
             }
         }
 
