@@ -45,8 +45,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         {
             // Pictures have to be on the CDN first, because TransToDTOContent packs their returned
             // URLs into the content that is sent.
-            bool flag = UploadSingleImageImgs();
-            if (!flag)
+            if (!UploadSingleImageImgs())
             {
                 //有个图片没上传 直接返回
                 return;
@@ -128,8 +127,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         {
             // This has the same ordering as Add: changed pictures are uploaded before the content
             // is packed.
-            bool flag = UploadSingleImageImgs();
-            if (!flag)
+            if (!UploadSingleImageImgs())
             {
                 //有个图片没上传 直接返回
                 return;
