@@ -60,12 +60,12 @@ namespace Melrorix.StartUp.Core
                         if (item.Converts != null)
                         {
 
-                            foreach (var item1 in item.Converts)
+                            foreach (var conversion in item.Converts)
                             {
-                                if (item1.SrcName == srcName)
+                                if (conversion.SrcName == srcName)
                                 {
                                     isFind = true;
-                                    return item1.DstName;
+                                    return conversion.DstName;
                                 }
                             }
                         }

@@ -89,10 +89,10 @@ namespace Melrorix.StartUp.Core.Models
             {
                 SetIsImport(ds.Tables[tableName]);
             }
-            string[] array = new[] { "账户", "计划", "推广组", "关键词", "创意", "移动皇冠样式", "皇冠样式" };
+            string[] materialTypeNames = new[] { "账户", "计划", "推广组", "关键词", "创意", "移动皇冠样式", "皇冠样式" };
             // The first listed word found in the table name wins, so the order matters. Throws
             // InvalidOperationException if none matches.
-            MaterialTypeName = array.First(m => tableName.Contains(m));
+            MaterialTypeName = materialTypeNames.First(m => tableName.Contains(m));
             if (MaterialTypeName == "计划")
             {
                 MaterialTypeName = "推广计划";

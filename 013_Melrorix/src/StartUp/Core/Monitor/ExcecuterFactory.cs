@@ -10,23 +10,23 @@ namespace Melrorix.StartUp.Core.Monitor
     /// </summary>
     public class ExcecuterFactory
     {
-        private static Dictionary<ExcecuterType, IMonitorExcecuter> dictionary;
+        private static Dictionary<ExcecuterType, IMonitorExcecuter> excecuters;
         static ExcecuterFactory()
         {
-            dictionary = new Dictionary<ExcecuterType, IMonitorExcecuter>();
+            excecuters = new Dictionary<ExcecuterType, IMonitorExcecuter>();
             // One shared instance per implementation. Two executors with the same ExcecuterType
             // make Add throw and fail the type initializer.
             var list = ReflectionHelper.CreateAllInstancesOf<IMonitorExcecuter>();
             foreach (var item in list)
             {
-                dictionary.Add(item.ExcecuterType, item);
+                excecuters.Add(item.ExcecuterType, item);
             }
         }
 
         public static IMonitorExcecuter GetExcecuter(ExcecuterType type)
         {
-            if (dictionary.ContainsKey(type))
-                return dictionary[type];
+            if (excecuters.ContainsKey(type))
+                return excecuters[type];
             // Callers must handle null for a type with no executor.
             return null;
         }

@@ -462,7 +462,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
         // 更新Extraidea
         var liExtraideasubchainname = new List<string>();
         var subchainLenth = 0;
-        var flag = false;
+        var hasDuplicateName = false;
         // An empty cell, or an unmapped column, leaves the stored value as it is. Only non-empty
         // imported values overwrite the stored sub-link.
         foreach(var extraideaSubchain in selExtraidea.SubchainList)
@@ -508,13 +508,13 @@ namespace Melrorix.StartUp.Core.Transfer.Import.Importer
             if(!liExtraideasubchainname.Contains(extraideaSubchain.Name))
               liExtraideasubchainname.Add(extraideaSubchain.Name);
             else
-              flag = true;
+              hasDuplicateName = true;
           }
           if(!string.IsNullOrEmpty(extraideaSubchain.Name))
             subchainLenth += Encoding.Default.GetBytes(extraideaSubchain.Name).Length;
         }
 
-        if(flag)
+        if(hasDuplicateName)
         {
           imp.FailedReason += "同个皇冠样式下的子链名称不允许重复";
           success = false;
