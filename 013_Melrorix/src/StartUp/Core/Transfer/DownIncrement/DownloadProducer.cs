@@ -653,14 +653,14 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement
                         foreach (Newtonsoft.Json.Linq.JToken t in TempFieldListArray)
                         {
 
-                            object tt = (object)t;
+                            object tt = t;
                             string filetype = Newtonsoft.Json.Linq.JObject.Parse(tt.ToString())["type"].ToString();
                             string status = Newtonsoft.Json.Linq.JObject.Parse(tt.ToString())["status"].ToString();
                             var downlist = Newtonsoft.Json.Linq.JArray.Parse(Newtonsoft.Json.Linq.JObject.Parse(tt.ToString())["fid"].ToString());
 
                             foreach (Newtonsoft.Json.Linq.JToken tt1 in downlist)
                             {
-                                string fileurl = ((object)tt1).ToString();
+                                string fileurl = tt1.ToString();
                                 // URLs containing "fid=null" are logged once and skipped. The two
                                 // hash sets make sure each URL is logged or queued only once
                                 // across repeated polls.

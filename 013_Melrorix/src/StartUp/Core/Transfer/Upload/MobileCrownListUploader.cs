@@ -52,14 +52,14 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             CrownListType[] crownListArray = ApiModelConvert.ModelCrownListToCrownListType(this._commonLists, false).ToArray<CrownListType>();
             try
             {
-                Log.Info((object)"添加移动皇冠列表：开始添加");
+                Log.Info("添加移动皇冠列表：开始添加");
                 Melrorix.Framework.Response<AddCrownListResponse> addResp = this._commonListsAPI.AddCrownList(base.AuthHeader, crownListArray, RENNOTIA.Model.MelrorixEnum.DeviceType.移动端);
-                Log.Info((object)"添加移动皇冠列表：完成添加");
+                Log.Info("添加移动皇冠列表：完成添加");
                 // A system failure rejects the whole batch, so every item is reported with the
                 // response status as its code.
                 if (addResp.IsSystemFailure)
                 {
-                    Log.Error((object)("添加移动皇冠列表:" + addResp.desc));
+                    Log.Error("添加移动皇冠列表:" + addResp.desc);
                     for (int i = 0; i < this._commonLists.Count; i++)
                     {
                         args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[i].Name, itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "网络或系统错误", itemReason = addResp.desc, cpcType = "移动皇冠列表", itemCode = addResp.status });
@@ -70,9 +70,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     args.TotalCount = args.FailedCount + args.SuccessCount;
                     this.OnCompleted(this, args);
                 }
-                else if (addResp.IsBizFailure && (Convert.ToInt32(addResp.failures[0].code) < 0x1e))
+                else if (addResp.IsBizFailure && (Convert.ToInt32(addResp.failures[0].code) < 30))
                 {
-                    Log.Error((object)("添加移动皇冠列表失败:" + MyJson.SerializeObject(addResp.failures)));
+                    Log.Error("添加移动皇冠列表失败:" + MyJson.SerializeObject(addResp.failures));
                     for (int i = 0; i < this._commonLists.Count; i++)
                     {
                         args.Failedlist.Add(new MUploadFailedResult { itemName = "", itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "校验不通过", itemReason = addResp.failures[0].message, cpcType = "移动皇冠列表", itemCode = addResp.failures[0].code });
@@ -110,7 +110,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
             catch (WebException ex)
             {
-                Log.Error((object)("添加推广组失败:" + ex.ToString()));
+                Log.Error("添加推广组失败:" + ex.ToString());
                 for (int i = 0; i < this._commonLists.Count; i++)
                 {
                     args.Failedlist.Add(new MUploadFailedResult { itemName = "", itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "校验不通过", itemReason = "网络异常", cpcType = "移动皇冠列表", itemCode = -1 });
@@ -123,7 +123,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
             catch (Exception ex)
             {
-                Log.Error((object)"添加移动皇冠列表异常", ex);
+                Log.Error("添加移动皇冠列表异常", ex);
                 this.OnRunTimeFailed(this, new RuntimeFailedEventArgs { CpcType = "移动皇冠列表", ErrMessage = ex.Message.ToString() });
             }
         }
@@ -154,7 +154,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         {
             if ((ResHeader.failures != null) && (ResHeader.failures.Count > 0))
             {
-                Log.Error((object)("添加移动皇冠列表失败:" + MyJson.SerializeObject(ResHeader.failures)));
+                Log.Error("添加移动皇冠列表失败:" + MyJson.SerializeObject(ResHeader.failures));
                 for (int i = 0; i < ResHeader.failures.Count; i++)
                 {
                     // The index is taken from the text between the first '[' and the following
@@ -182,12 +182,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             UploadCompleteEventArgs args = new UploadCompleteEventArgs();
             try
             {
-                Log.Info((object)"更新移动皇冠列表：开始更新");
+                Log.Info("更新移动皇冠列表：开始更新");
                 Melrorix.Framework.Response<UpdateCrownListResponse> updateRes = this._commonListsAPI.UpdateCrownList(base.AuthHeader, crownListArray, RENNOTIA.Model.MelrorixEnum.DeviceType.移动端);
-                Log.Info((object)"更新移动皇冠列表：完成更新");
+                Log.Info("更新移动皇冠列表：完成更新");
                 if (updateRes.IsSystemFailure)
                 {
-                    Log.Error((object)("更新移动皇冠列表:" + updateRes.desc));
+                    Log.Error("更新移动皇冠列表:" + updateRes.desc);
                     for (int i = 0; i < this._commonLists.Count; i++)
                     {
                         args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[i].Name, itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "网络或系统错误", itemReason = updateRes.desc, cpcType = "移动皇冠列表", itemCode = updateRes.status });
@@ -198,9 +198,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     args.TotalCount = args.FailedCount + args.SuccessCount;
                     this.OnCompleted(this, args);
                 }
-                else if (updateRes.IsBizFailure && (Convert.ToInt32(updateRes.failures[0].code) < 0x1e))
+                else if (updateRes.IsBizFailure && (Convert.ToInt32(updateRes.failures[0].code) < 30))
                 {
-                    Log.Error((object)("更新移动皇冠列表失败:" + MyJson.SerializeObject(updateRes.failures)));
+                    Log.Error("更新移动皇冠列表失败:" + MyJson.SerializeObject(updateRes.failures));
                     for (int i = 0; i < this._commonLists.Count; i++)
                     {
                         args.Failedlist.Add(new MUploadFailedResult { itemName = "", itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "校验不通过", itemReason = updateRes.failures[0].message, cpcType = "移动皇冠列表", itemCode = updateRes.failures[0].code });
@@ -232,7 +232,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
             catch (WebException ex)
             {
-                Log.Error((object)("更新移动皇冠列表失败:" + ex.ToString()));
+                Log.Error("更新移动皇冠列表失败:" + ex.ToString());
                 for (int i = 0; i < this._commonLists.Count; i++)
                 {
                     args.Failedlist.Add(new MUploadFailedResult { itemName = "", itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "校验不通过", itemReason = "网络异常", cpcType = "移动皇冠列表", itemCode = -1 });
@@ -245,7 +245,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
             catch (Exception ex)
             {
-                Log.Error((object)"更新移动皇冠列表异常", ex);
+                Log.Error("更新移动皇冠列表异常", ex);
                 this.OnRunTimeFailed(this, new RuntimeFailedEventArgs { CpcType = "移动皇冠列表", ErrMessage = ex.Message.ToString() });
             }
         }
@@ -279,7 +279,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         {
             if ((ResHeader.failures != null) && (ResHeader.failures.Count > 0))
             {
-                Log.Error((object)("更新移动皇冠列表失败:" + MyJson.SerializeObject(ResHeader.failures)));
+                Log.Error("更新移动皇冠列表失败:" + MyJson.SerializeObject(ResHeader.failures));
                 for (int i = 0; i < ResHeader.failures.Count; i++)
                 {
                     int errIndex = Convert.ToInt32(ResHeader.failures[i].position.Split(new char[]{'['})[1].Split(new char[]{']'})[0]);
@@ -300,12 +300,12 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             UploadCompleteEventArgs args = new UploadCompleteEventArgs();
             try
             {
-                Log.Info((object)"删除移动皇冠列表：开始删除");
+                Log.Info("删除移动皇冠列表：开始删除");
                 Melrorix.Framework.Response<DeleteCrownListResponse> DeleteResp = this._commonListsAPI.DeleteCrownList(base.AuthHeader, crownListIdsLists.ToArray(), RENNOTIA.Model.MelrorixEnum.DeviceType.移动端);
-                Log.Info((object)"删除移动皇冠列表：完成删除");
+                Log.Info("删除移动皇冠列表：完成删除");
                 if (DeleteResp.IsSystemFailure)
                 {
-                    Log.Error((object)("删除移动皇冠列表:" + DeleteResp.desc));
+                    Log.Error("删除移动皇冠列表:" + DeleteResp.desc);
                     for (int i = 0; i < this._commonLists.Count; i++)
                     {
                         args.Failedlist.Add(new MUploadFailedResult { itemName = this._commonLists[i].Name, itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "网络或系统错误", itemReason = DeleteResp.desc, cpcType = "移动皇冠列表", itemCode = DeleteResp.status });
@@ -316,9 +316,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     args.TotalCount = args.FailedCount + args.SuccessCount;
                     this.OnCompleted(this, args);
                 }
-                else if (DeleteResp.IsBizFailure && (Convert.ToInt32(DeleteResp.failures[0].code) < 0x1e))
+                else if (DeleteResp.IsBizFailure && (Convert.ToInt32(DeleteResp.failures[0].code) < 30))
                 {
-                    Log.Error((object)("删除移动皇冠列表失败:" + MyJson.SerializeObject(DeleteResp.failures)));
+                    Log.Error("删除移动皇冠列表失败:" + MyJson.SerializeObject(DeleteResp.failures));
                     for (int i = 0; i < this._commonLists.Count; i++)
                     {
                         args.Failedlist.Add(new MUploadFailedResult { itemName = "", itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "校验不通过", itemReason = DeleteResp.failures[0].message, cpcType = "移动皇冠列表", itemCode = DeleteResp.failures[0].code });
@@ -335,7 +335,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
                     // AddMUploadFailedResult does not check for null itself.
                     if ((DeleteResp.failures != null) && (DeleteResp.failures.Count > 0))
                     {
-                        Log.Error((object)("删除移动皇冠列表失败:" + MyJson.SerializeObject(DeleteResp.failures)));
+                        Log.Error("删除移动皇冠列表失败:" + MyJson.SerializeObject(DeleteResp.failures));
                         this.AddMUploadFailedResult(args, DeleteResp);
                     }
                     List<CrownList> BeforeUploadAdGroup = this._commonLists.FindAll(r => r != null);
@@ -351,7 +351,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
             catch (WebException ex)
             {
-                Log.Error((object)("删除移动皇冠列表失败:" + ex.ToString()));
+                Log.Error("删除移动皇冠列表失败:" + ex.ToString());
                 for (int i = 0; i < this._commonLists.Count; i++)
                 {
                     args.Failedlist.Add(new MUploadFailedResult { itemName = "", itemUUID = this._commonLists[i].UUID.ToString(), itemResult = "校验不通过", itemReason = "网络异常", cpcType = "移动皇冠列表", itemCode = -1 });
@@ -364,7 +364,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
             }
             catch (Exception ex)
             {
-                Log.Error((object)"删除移动皇冠列表异常", ex);
+                Log.Error("删除移动皇冠列表异常", ex);
                 this.OnRunTimeFailed(this, new RuntimeFailedEventArgs { CpcType = "移动皇冠列表", ErrMessage = ex.Message.ToString() });
             }
         }
