@@ -105,10 +105,10 @@ namespace Melrorix.StartUp.Core.Transfer
                                         columnIndex[15] = i;
                                         break;
                                     case "创意偏好":
-                                        columnIndex[0x10] = i;
+                                        columnIndex[16] = i;
                                         break;
                                     case "颜色":
-                                        columnIndex[0x11] = i;
+                                        columnIndex[17] = i;
                                         break;
                                 }
                             }
@@ -237,22 +237,22 @@ namespace Melrorix.StartUp.Core.Transfer
                                     {
                                         idea.Quality = MyConvert.ToLong(strArray[columnIndex[15]]);
                                     }
-                                    if (maxIndex > 0x10)
+                                    if (maxIndex > 16)
                                     {
                                         // An empty cell becomes 0 rather than going through ToInt.
-                                        if (string.IsNullOrEmpty(strArray[columnIndex[0x10]]))
+                                        if (string.IsNullOrEmpty(strArray[columnIndex[16]]))
                                         {
                                             idea.Preference = 0;
                                         }
                                         else
                                         {
-                                            idea.Preference = (IdeaPreferenceType)MyConvert.ToInt(strArray[columnIndex[0x10]]);
+                                            idea.Preference = (IdeaPreferenceType)MyConvert.ToInt(strArray[columnIndex[16]]);
                                         }
                                         idea.PreferenceBackup = idea.Preference;
                                     }
-                                    if (maxIndex > 0x11)
+                                    if (maxIndex > 17)
                                     {
-                                        idea.Color = MyConvert.ToInt(strArray[columnIndex[0x11]]);
+                                        idea.Color = MyConvert.ToInt(strArray[columnIndex[17]]);
                                         idea.ColorBackup = idea.Color;
                                         idea.ColorTag = ColumnState.Normal;
                                     }
@@ -341,15 +341,15 @@ namespace Melrorix.StartUp.Core.Transfer
                                         // cell instead of going through MyConvert.
                                         shadowIdea.AuditFailedReason = strArray[columnIndex[14]].ToString();
                                     }
-                                    if (maxIndex > 0x10)
+                                    if (maxIndex > 16)
                                     {
-                                        if (string.IsNullOrEmpty(strArray[columnIndex[0x10]]))
+                                        if (string.IsNullOrEmpty(strArray[columnIndex[16]]))
                                         {
                                             shadowIdea.Preference = 0;
                                         }
                                         else
                                         {
-                                            shadowIdea.Preference = (IdeaPreferenceType)MyConvert.ToInt(strArray[columnIndex[0x10]]);
+                                            shadowIdea.Preference = (IdeaPreferenceType)MyConvert.ToInt(strArray[columnIndex[16]]);
                                         }
                                     }
                                     // This set is only filled and is never read in this method.
