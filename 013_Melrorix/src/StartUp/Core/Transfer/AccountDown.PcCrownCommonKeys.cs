@@ -264,7 +264,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 CrownCommonKeySubchain subChain = new CrownCommonKeySubchain()
                                 {
                                     Extraideauuid = insert.UUID,
-                                    Rank = (CrownCommonKeySubchainRank)28,
+                                    Rank = CrownCommonKeySubchainRank.Row1Name,
                                     Name = subChainString,
                                     NameBackup = subChainString,
                                     NameTag = ColumnState.Unchanged,
@@ -282,7 +282,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 CrownCommonKeySubchain subChain = new CrownCommonKeySubchain()
                                 {
                                     Extraideauuid = insert.UUID,
-                                    Rank = (CrownCommonKeySubchainRank)37,
+                                    Rank = CrownCommonKeySubchainRank.Row2Name,
                                     Name = subChainString,
                                     NameBackup = subChainString,
                                     NameTag = ColumnState.Unchanged,
@@ -301,7 +301,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 CrownCommonKeySubchain subChain = new CrownCommonKeySubchain()
                                 {
                                     Extraideauuid = insert.UUID,
-                                    Rank = (CrownCommonKeySubchainRank)46,
+                                    Rank = CrownCommonKeySubchainRank.Row3Name,
                                     Name = subChainString,
                                     NameBackup = subChainString,
                                     NameTag = ColumnState.Unchanged,
@@ -320,7 +320,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 CrownCommonKeySubchain subChain = new CrownCommonKeySubchain()
                                 {
                                     Extraideauuid = insert.UUID,
-                                    Rank = (CrownCommonKeySubchainRank)55,
+                                    Rank = CrownCommonKeySubchainRank.Row4Name,
                                     Name = subChainString,
                                     NameBackup = subChainString,
                                     NameTag = ColumnState.Unchanged,
@@ -533,7 +533,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 CrownCommonKeySubchain subChain = new CrownCommonKeySubchain()
                                 {
                                     Extraideauuid = shadow.UUID,
-                                    Rank = (CrownCommonKeySubchainRank)28,
+                                    Rank = CrownCommonKeySubchainRank.Row1Name,
                                     Name = subChainString,
                                     NameBackup = subChainString,
                                     NameTag = ColumnState.Unchanged,
@@ -551,7 +551,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 CrownCommonKeySubchain subChain = new CrownCommonKeySubchain()
                                 {
                                     Extraideauuid = shadow.UUID,
-                                    Rank = (CrownCommonKeySubchainRank)37,
+                                    Rank = CrownCommonKeySubchainRank.Row2Name,
                                     Name = subChainString,
                                     NameBackup = subChainString,
                                     NameTag = ColumnState.Unchanged,
@@ -570,7 +570,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 CrownCommonKeySubchain subChain = new CrownCommonKeySubchain()
                                 {
                                     Extraideauuid = shadow.UUID,
-                                    Rank = (CrownCommonKeySubchainRank)46,
+                                    Rank = CrownCommonKeySubchainRank.Row3Name,
                                     Name = subChainString,
                                     NameBackup = subChainString,
                                     NameTag = ColumnState.Unchanged,
@@ -589,7 +589,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 CrownCommonKeySubchain subChain = new CrownCommonKeySubchain()
                                 {
                                     Extraideauuid = shadow.UUID,
-                                    Rank = (CrownCommonKeySubchainRank)55,
+                                    Rank = CrownCommonKeySubchainRank.Row4Name,
                                     Name = subChainString,
                                     NameBackup = subChainString,
                                     NameTag = ColumnState.Unchanged,
