@@ -82,8 +82,8 @@ namespace Melrorix.StartUp.Core.Transfer
 						{
 							for (int j = 0; j < splitAdd.Length; j++)
 							{
-								string a = splitAdd[j];
-								switch (a)
+								string header = splitAdd[j];
+								switch (header)
 								{
 								case "推广计划ID":
 									{

@@ -228,8 +228,8 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 			// An empty region text, whether the column is missing or the cell is blank, means the
 			// plan uses the account's regions. Any non-empty text makes the plan carry its own
 			// region list.
-			string text = dicIndex.ContainsKey("PlanRegions") ? this.RegionTranslate(BAccount.GetAccountByAccountId(this.aDbkey, base.AccountID), input[dicIndex["PlanRegions"]]) : "";
-			if (string.IsNullOrEmpty(text))
+			string regions = dicIndex.ContainsKey("PlanRegions") ? this.RegionTranslate(BAccount.GetAccountByAccountId(this.aDbkey, base.AccountID), input[dicIndex["PlanRegions"]]) : "";
+			if (string.IsNullOrEmpty(regions))
 			{
 				model.IsAccountRegions = true;
 			}
@@ -237,7 +237,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 			{
 				model.IsAccountRegions = false;
 			}
-			model.PlanRegions = text.Trim();
+			model.PlanRegions = regions.Trim();
 		}
 
 		private void SetExactNegativeWords(ModelImpPlanDTO model)
@@ -390,20 +390,20 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 						errMsg = "模板格式不正确：模板为空";
 						return false;
 					}
-					string text = streamReader.ReadLine();
-					if (string.IsNullOrEmpty(text.Replace("\t", "")))
+					string headerLine = streamReader.ReadLine();
+					if (string.IsNullOrEmpty(headerLine.Replace("\t", "")))
 					{
 						errMsg = "模板格式不正确：列为空";
 						return false;
 					}
-					if (text == null)
+					if (headerLine == null)
 					{
 						errMsg = "模板格式不正确：列为空";
 						return false;
 					}
 					// All four title headers must be present, in any order. Intersect ignores
 					// duplicates and any extra columns.
-					if (base.getReadLine(text).ToList<string>().Intersect(this.otherColumns).Count<string>() != this.otherColumns.Count)
+					if (base.getReadLine(headerLine).ToList<string>().Intersect(this.otherColumns).Count<string>() != this.otherColumns.Count)
 					{
 						errMsg = "导入文件表头与模板不一致，请检查后重试";
 						return false;
@@ -436,10 +436,10 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 				{
 					while (streamReader.Peek() > 0)
 					{
-						string text = streamReader.ReadLine();
-						if (!string.IsNullOrEmpty(text.Replace("\t", "")))
+						string line = streamReader.ReadLine();
+						if (!string.IsNullOrEmpty(line.Replace("\t", "")))
 						{
-							if (text == null)
+							if (line == null)
 							{
 								break;
 							}
@@ -455,7 +455,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 							// column name to its position, and all later lines are data.
 							if (isHeader)
 							{
-								string[] readLine = base.getReadLine(text);
+								string[] readLine = base.getReadLine(line);
 								List<string> excludedMaterialTypes = new List<string>();
 								// Excluding one of the four title columns drops every column of
 								// that item type. For example, excluding "KeywordName" removes all
@@ -535,7 +535,7 @@ namespace Melrorix.StartUp.Core.Transfer.Import
 							}
 							else
 							{
-								string[] readLine = base.getReadLine(text);
+								string[] readLine = base.getReadLine(line);
 								// Each data row becomes exactly one kind of item, checked in this
 								// order: creative, keyword, ad group, plan. A row that has a
 								// creative title is read only as a creative, even if it also
