@@ -70,7 +70,7 @@ namespace Melrorix.StartUp.Core.Transfer
             //图片、图片ID、状态、状态原因 暂停'开启状态
             System.Diagnostics.Stopwatch stopwatch = new System.Diagnostics.Stopwatch();
             int totalCount = 0;
-            int totalCount2 = 0;
+            int shadowCount = 0;
             int[] arr = new int[2];
 
             // The directory holding the CSV is where the exported pictures sit alongside it; a
@@ -247,7 +247,7 @@ namespace Melrorix.StartUp.Core.Transfer
                             else//shadow物料
                             {
                                 oListPause2.Add(oPause);
-                                if ((++totalCount2) % batchCount == 0)
+                                if ((++shadowCount) % batchCount == 0)
                                 {
                                     IoC.Get<IBigImageBusiness>().InsertList(dbkey, oListPause2);
                                     oListPause2.Clear();
@@ -283,7 +283,7 @@ namespace Melrorix.StartUp.Core.Transfer
             // Index 0 holds source records and index 1 shadow records; callers return only the
             // source count.
             arr[0] = totalCount;
-            arr[1] = totalCount2;
+            arr[1] = shadowCount;
             return arr;
         }
 
@@ -315,7 +315,7 @@ namespace Melrorix.StartUp.Core.Transfer
             //图片、图片ID、状态、状态原因 暂停'开启状态
             System.Diagnostics.Stopwatch stopwatch = new System.Diagnostics.Stopwatch();
             int totalCount = 0;
-            int totalCount2 = 0;
+            int shadowCount = 0;
             int[] arr = new int[2];
 
             string dirName = model.csvPath.Substring(0, model.csvPath.LastIndexOf("\\"));
@@ -471,7 +471,7 @@ namespace Melrorix.StartUp.Core.Transfer
                             else//shadow物料
                             {
                                 oListPause2.Add(oPause);
-                                if ((++totalCount2) % batchCount == 0)
+                                if ((++shadowCount) % batchCount == 0)
                                 {
                                     IoC.Get<IPicSetBusiness>().InsertList(dbkey, oListPause2);
                                     oListPause2.Clear();
@@ -500,7 +500,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 mate = null;
             }
             arr[0] = totalCount;
-            arr[1] = totalCount2;
+            arr[1] = shadowCount;
             return arr;
         }
 

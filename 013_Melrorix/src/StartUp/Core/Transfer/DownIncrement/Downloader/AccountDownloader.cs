@@ -54,14 +54,14 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
                 Console.WriteLine(GetHashCode());
                 var userBus = IoC.Get<IUserBusiness>();
 
-                var model2 = GetAccounts(DownloadContext.User.Name, model.csvPath, EnCoding);
-                if (model2 == null)
+                var account = GetAccounts(DownloadContext.User.Name, model.csvPath, EnCoding);
+                if (account == null)
                 {                    
                     Log.Info("读取CSV文件 获取账户信息失败 " + model.url);
                     return -1;
                 }
-                model2.UUID = DownloadContext.User.Useruuid;
-                model2.Company = string.IsNullOrEmpty(DownloadContext.User.Company) ? "" : DownloadContext.User.Company;
+                account.UUID = DownloadContext.User.Useruuid;
+                account.Company = string.IsNullOrEmpty(DownloadContext.User.Company) ? "" : DownloadContext.User.Company;
 
                 // The same account entity is inserted under a separate DBKey for every
                 // MelrorixAdTypes value; only AdType differs between the keys.
@@ -71,7 +71,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
                     newDBKey.Type = dbkey.Type;
                     newDBKey.Key = dbkey.Key;
                     newDBKey.AdType = (MelrorixAdTypes)adType;
-                    accountBusiness.Insert(newDBKey, model2);
+                    accountBusiness.Insert(newDBKey, account);
                 }
                 watch.Stop();
                 Log.Info(string.Format("插入账户信息：{0}毫秒", watch.ElapsedMilliseconds));
@@ -80,12 +80,12 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
                 watch.Start();
                 // The user is looked up by uuid first and then by account ID. If both return null,
                 // the dereference on the next line throws and is reported as a download failure.
-                var user = userBus.GetModelByUseruuid(model2.UUID);
+                var user = userBus.GetModelByUseruuid(account.UUID);
                 if (user == null)
                 {
-                    user = userBus.GetUserByAccountId(model2.AccountID);
+                    user = userBus.GetUserByAccountId(account.AccountID);
                 }
-                user.AccountID = model2.AccountID;
+                user.AccountID = account.AccountID;
                 user.Use = UseType.Current;
                 userBus.Update(user);
 
