@@ -65,8 +65,8 @@ namespace Melrorix.StartUp.Core.Transfer
         /// </summary>
         private int[] GetListComponents(SGmodel model, DBKey dbkey, Encoding aEncoding, int batchCount)
         {
-            int i = 0;
-            int i1 = 0;
+            int liveCount = 0;
+            int shadowCount = 0;
             int[] irr = new int[2];
             using (StreamReader reader = new StreamReader(model.csvPath, aEncoding))
             {
@@ -240,7 +240,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 // Live rows are flushed every batchCount rows. Only the live rows
                                 // are reported through Refreshlabel, so progress counts leave
                                 // shadow rows out.
-                                if ((++i) % batchCount == 0)
+                                if ((++liveCount) % batchCount == 0)
                                 {
                                     Refreshlabel("list", batchCount, 0);
                                     IoC.Get<ICrownListMobileBusiness>().InsertList(dbkey, contents);
@@ -251,7 +251,7 @@ namespace Melrorix.StartUp.Core.Transfer
                             {
                                 contents1.Add(entity);
                                 hash1.Add(entity.Id);
-                                if ((++i1) % batchCount == 0)
+                                if ((++shadowCount) % batchCount == 0)
                                 {
                                     IoC.Get<ICrownListMobileBusiness>().InsertList(dbkey, contents1);
                                     contents1.Clear();
@@ -270,7 +270,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 // exact multiple of the batch size, the list is empty here and the progress step
                 // is 0.
                 IoC.Get<ICrownListMobileBusiness>().InsertList(dbkey, contents);
-                Refreshlabel("list", i % batchCount, 0);
+                Refreshlabel("list", liveCount % batchCount, 0);
                 contents.Clear();
                 contents = null;
                 IoC.Get<ICrownListMobileBusiness>().InsertList(dbkey, contents1);
@@ -283,8 +283,8 @@ namespace Melrorix.StartUp.Core.Transfer
                 indexs = null;
                 strs = null;
             }
-            irr[0] = i;
-            irr[1] = i1;
+            irr[0] = liveCount;
+            irr[1] = shadowCount;
             return irr;
         }
 
@@ -341,7 +341,7 @@ namespace Melrorix.StartUp.Core.Transfer
         private int GetMaterialStyle(SGmodel model, DBKey dbkey, Encoding aEncoding, int batchCount)
         {
             Stopwatch watch = new Stopwatch();
-            int i = 0;
+            int styleCount = 0;
             using (StreamReader reader = new StreamReader(model.csvPath, aEncoding))
             {
                 List<IMaterialStyleEntity> contents = new List<IMaterialStyleEntity>();
@@ -408,7 +408,7 @@ namespace Melrorix.StartUp.Core.Transfer
 
                             // Rows are flushed every batchCount rows, and each full batch is
                             // reported as progress under "subchain".
-                            if ((++i) % batchCount == 0)
+                            if ((++styleCount) % batchCount == 0)
                             {
                                 IoC.Get<ISubchainBusiness>().InsertList(dbkey, contents);
                                 Refreshlabel("subchain", batchCount, 0);
@@ -426,13 +426,13 @@ namespace Melrorix.StartUp.Core.Transfer
                 // progress label reports i % batchCount.
                 IoC.Get<ISubchainBusiness>().InsertList(dbkey, contents);
                 watch.Stop();
-                Refreshlabel("subchain", i % batchCount, 0);
+                Refreshlabel("subchain", styleCount % batchCount, 0);
                 contents.Clear();
                 contents = null;
                 indexs = null;
                 strs = null;
             }
-            return i;
+            return styleCount;
         }
 
         /// <summary>
@@ -468,8 +468,8 @@ namespace Melrorix.StartUp.Core.Transfer
         private int[] GetSubchainLists(SGmodel model, DBKey dbkey, Encoding aEncoding, int batchCount)
         {
             Stopwatch watch = new Stopwatch();
-            int i = 0;
-            int i1 = 0;
+            int liveCount = 0;
+            int shadowCount = 0;
             int[] irr = new int[2];
             using (StreamReader reader = new StreamReader(model.csvPath, aEncoding))
             {
@@ -578,7 +578,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 if (!isShadow)
                                 {
                                     contents.Add(item);
-                                    int tmpUpdCnt = ++i;
+                                    int tmpUpdCnt = ++liveCount;
                                     if (tmpUpdCnt % batchCount == 0)
                                     {                                       
                                         // Live batches are flushed every batchCount rows, and only
@@ -591,7 +591,7 @@ namespace Melrorix.StartUp.Core.Transfer
                                 else
                                 {
                                     contents1.Add(item);
-                                    int tmpUpdCnt = ++i1;
+                                    int tmpUpdCnt = ++shadowCount;
                                     if (tmpUpdCnt % batchCount == 0)
                                     {                                        
                                         IoC.Get<ISubchainBusiness>().InsertList(dbkey, contents1, true);                                      
@@ -610,7 +610,7 @@ namespace Melrorix.StartUp.Core.Transfer
                 // when empty.
                 IoC.Get<ISubchainBusiness>().InsertList(dbkey, contents, true);
                 watch.Stop();               
-                Refreshlabel("subchain", i % batchCount, 0);
+                Refreshlabel("subchain", liveCount % batchCount, 0);
                 contents.Clear();
                 contents = null;
                 IoC.Get<ISubchainBusiness>().InsertList(dbkey, contents1, true);
@@ -619,8 +619,8 @@ namespace Melrorix.StartUp.Core.Transfer
                 indexs = null;
                 strs = null;
             }
-            irr[0] = i;
-            irr[1] = i1;
+            irr[0] = liveCount;
+            irr[1] = shadowCount;
             return irr;
         }
 
