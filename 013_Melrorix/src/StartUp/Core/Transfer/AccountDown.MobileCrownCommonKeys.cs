@@ -814,10 +814,10 @@ namespace Melrorix.StartUp.Core.Transfer
                                 inInsert = false;
                             }
                         }
-                        catch (Exception e2)
+                        catch (Exception ex)
 						{
 							if (inInsert) throw;
-							_log.Error("Parse CrownCommonKey Errors: ", e2);
+							_log.Error("Parse CrownCommonKey Errors: ", ex);
 						}
 					}
 				}

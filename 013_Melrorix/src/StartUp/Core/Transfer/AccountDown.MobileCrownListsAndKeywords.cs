@@ -797,10 +797,10 @@ namespace Melrorix.StartUp.Core.Transfer
 				}
 				return keywordCount;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				_log.Error(ex2);
-				throw ex2;
+				_log.Error(ex);
+				throw ex;
 			}
 		}
 

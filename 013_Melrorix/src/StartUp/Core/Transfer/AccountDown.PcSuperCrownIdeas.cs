@@ -551,11 +551,11 @@ namespace Melrorix.StartUp.Core.Transfer
                                 }
                             }
                         }
-                        catch (Exception ex2)
+                        catch (Exception ex)
                         {
                             // A bad row is logged with its message and stack trace and skipped. Parsing
                             // continues, and that row is not counted in the totals.
-                            _log.ErrorFormat("Parse Extraidea Errors: {0}", ex2);
+                            _log.ErrorFormat("Parse Extraidea Errors: {0}", ex);
                         }
                     }
                 }

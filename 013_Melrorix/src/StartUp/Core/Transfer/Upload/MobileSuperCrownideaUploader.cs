@@ -159,9 +159,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         }
         this.OnCompleted(this, e);
       }
-      catch (WebException ex2)
+      catch (WebException ex)
       {
-        Log.Error("添加移动超级皇冠创意失败:" + ex2.ToString());
+        Log.Error("添加移动超级皇冠创意失败:" + ex.ToString());
         for (int i = 0; i < this._mobileSuperCrownideas.Count; i++)
         {
           e.Failedlist.Add(new MUploadFailedResult()
@@ -298,9 +298,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
         }
         this.OnCompleted(this, e);
       }
-      catch (WebException ex2)
+      catch (WebException ex)
       {
-        Log.Error("更新移动超级皇冠创意失败:" + ex2.ToString());
+        Log.Error("更新移动超级皇冠创意失败:" + ex.ToString());
         for (int i = 0; i < this._mobileSuperCrownideas.Count; i++)
         {
           e.Failedlist.Add(new MUploadFailedResult()
@@ -406,9 +406,9 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
           this._mobileSuperCrownideas.Select<SuperCrownidea, string>((Func<SuperCrownidea, string>)(r => r.Extraideauuid)));
         this.OnCompleted(this, e);
       }
-      catch (WebException ex2)
+      catch (WebException ex)
       {
-        Log.Error("删除移动超级皇冠创意失败:" + ex2.ToString());
+        Log.Error("删除移动超级皇冠创意失败:" + ex.ToString());
         for (int i = 0; i < this._mobileSuperCrownideas.Count; i++)
         {
           e.Failedlist.Add(new MUploadFailedResult()
