@@ -289,7 +289,7 @@ namespace Melrorix.StartUp.Core.Transfer.Upload
           {
             // The local Status is set to the fixed value 72 after an update. The platform's
             // returned status goes into ShadowStatus instead.
-            this._mobileSuperCrownideas[i].Status = StatusAll.Ignore;
+            this._mobileSuperCrownideas[i].Status = (StatusAll)72;
             this._mobileSuperCrownideas[i].Pause = Convert.ToBoolean(ideaTypes[i].isPause);
             this._mobileSuperCrownideas[i].ExtraideaId = ideaTypes[i].scId;
             this._mobileSuperCrownideas[i].ShadowStatus = (StatusAll)ideaTypes[i].scStatus;
