@@ -299,7 +299,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                         // to another try. Any other exception is logged and ends the attempts. The
                         // server's answer lands in iscancel, and a true value keeps the temp
                         // folder when the worker completes.
-                        for (int flage = 0; flage < 3; flage++)
+                        for (int attempt = 0; attempt < 3; attempt++)
                         {
                             try
                             {
@@ -327,7 +327,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     if (!string.IsNullOrEmpty(fileid))
                     {
                         // Same retry rule as the queued case above.
-                        for (int flage = 0; flage < 3; flage++)
+                        for (int attempt = 0; attempt < 3; attempt++)
                         {
                             try
                             {
@@ -608,7 +608,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             ///1.1线程异常记录
             MyResHeader reshead = null;
             Exception exception = null;
-            int flage = 0;
+            int attempt = 0;
 
             MyLog.TimeLog.Print.Info("开始执行联网操作");
             producerwatch.Start();
@@ -617,7 +617,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 Directory.CreateDirectory(savepath);
             }
             ///1.2获取任务的fid
-            while (flage < 3)
+            while (attempt < 3)
             {
                 // Up to three tries, and only a WebException leads to another try. Any other
                 // exception stops at once. Each server call below follows the same pattern.
@@ -630,7 +630,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 {
                     exception = new Exception("网络连接异常，请检查网络连接后重试!");
                     MyLog.APIMelrorix.Print.Error("创建FId" + ex.Status.ToString() + ex.Message);
-                    flage++;
+                    attempt++;
                     continue;
                 }
                 catch (Exception ex)
@@ -667,9 +667,9 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     // does not stop the download.
                     File.WriteAllText(IOPath.Combine(savepath, "fid.txt"), fileid);
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
-                    MyLog.Windows.Print.Error("写fid文件时发生异常", ex1);
+                    MyLog.Windows.Print.Error("写fid文件时发生异常", ex);
                 }
                 // Process starts at 1 once a fid exists, so the bar moves before any data arrives.
                 Process = 1;
@@ -680,8 +680,8 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             ///1.3获取任务所在服务器的排队人数
             producerwatch.Reset();
             producerwatch.Start();
-            flage = 0;
-            while (flage < 3)
+            attempt = 0;
+            while (attempt < 3)
             {
                 try
                 {
@@ -692,7 +692,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 {
                     exception = new Exception("网络连接异常，请检查网络连接后重试!");
                     MyLog.APIMelrorix.Print.Error("服务器交互时失败" + ex.Status.ToString() + ex.Message);
-                    flage++;
+                    attempt++;
                     continue;
                 }
                 catch (Exception ex)
@@ -810,8 +810,8 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             producerwatch.Reset();
             producerwatch.Start();
             string metrialcount = "";
-            flage = 0;
-            while (flage < 3)
+            attempt = 0;
+            while (attempt < 3)
             {
                 try
                 {
@@ -822,7 +822,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 {
                     exception = new Exception("网络连接异常，请检查网络连接后重试!");
                     MyLog.APIMelrorix.Print.Error("服务器交互时失败" + ex.Status.ToString() + ex.Message);
-                    flage++;
+                    attempt++;
                     continue;
                 }
                 catch (Exception ex)
@@ -1076,16 +1076,16 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                         ex = null;
                         reshead = service.GetFilelist(aMyAuthHeader, fileid, ref result, ref ssize);
                     }
-                    catch (WebException ex1)
+                    catch (WebException webEx)
                     {
                         ex = new Exception("网络连接异常，请检查网络连接后重试!");
-                        MyLog.APIMelrorix.Print.Error("服务器交互时失败 " + ex1.Status.ToString() + ex1.Message);
+                        MyLog.APIMelrorix.Print.Error("服务器交互时失败 " + webEx.Status.ToString() + webEx.Message);
                         continue;
                     }
-                    catch (Exception ex2)
+                    catch (Exception error)
                     {
-                        ex = ex2;
-                        MyLog.APIMelrorix.Print.Error("获取文件列表失败 " + ex2.ToString());
+                        ex = error;
+                        MyLog.APIMelrorix.Print.Error("获取文件列表失败 " + error.ToString());
                     }
                     break;
                 }
@@ -1182,11 +1182,11 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     // 3-second pause between file-list requests.
                     Thread.Sleep(3000);
                 }
-                catch (Exception ex1)
+                catch (Exception parseError)
                 {
                     // A parse error fails the whole transfer. The loop then runs once more and
                     // breaks at the failure check at its top.
-                    MyLog.Windows.Print.Error("解析文件列表时失败" + ex1);
+                    MyLog.Windows.Print.Error("解析文件列表时失败" + parseError);
                     if (Interlocked.Increment(ref threadFailedCount) == 1)      // 防止连续执行
                     {
                         ThreadexceptionCatch(new Exception("服务器连接异常，请稍后重试!"));
@@ -1218,7 +1218,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
         /// <param name="model">模型</param>
         private void CustomerThread(SGmodel model)
         {
-            Exception ex1 = null;
+            Exception failure = null;
 
             // Any failure anywhere, including a cancel from StopTransfer, leaves threadFailedCount
             // above 0. Consumers check it between steps so no new download, unzip or save starts.
@@ -1227,7 +1227,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 return;
             }
             ///1.5.1循环下载文件 尝试次数为3次
-            for (int Isflag = 0; Isflag < 3; Isflag++)
+            for (int attempt = 0; attempt < 3; attempt++)
             {
                 // Each pass runs download, unzip and save together. Only a WebException or
                 // ZipException starts another pass, which repeats the download. IO, SQLite and
@@ -1255,45 +1255,45 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                     InsertSqlite(ref model);
                     // A later successful pass clears the error left by an earlier one, so a file
                     // that succeeds on its second try does not fail the transfer.
-                    ex1 = null; //当程序正常运行后 需要清空相关的账户异常信息
+                    failure = null; //当程序正常运行后 需要清空相关的账户异常信息
                 }
                 catch (WebException ex)
                 {
                     MyLog.APIMelrorix.Print.Error(ex.ToString());
-                    ex1 = new Exception("网络连接异常，请检查网络连接后重试!");
+                    failure = new Exception("网络连接异常，请检查网络连接后重试!");
                     continue;
                 }
                 catch (ZipException ex)
                 {
                     MyLog.APIMelrorix.Print.Error(ex.ToString());
-                    ex1 = new Exception("下载物料失败，请稍后重试!");
+                    failure = new Exception("下载物料失败，请稍后重试!");
                     continue;
                 }
-                catch (IOException ex2)
+                catch (IOException ex)
                 {
-                    MyLog.Windows.Print.Error(ex2.ToString());
-                    ex1 = ex2;
+                    MyLog.Windows.Print.Error(ex.ToString());
+                    failure = ex;
                 }
                 catch (SQLiteException ex)
                 {
                     MyLog.DalSqlite.Print.Error(ex.ToString());
-                    ex1 = ex;
+                    failure = ex;
                 }
                 catch (Exception ex)
                 {
                     MyLog.Windows.Print.Error(ex.ToString());
-                    ex1 = ex;
+                    failure = ex;
                 }
                 break;
             }
 
-            if (ex1 != null)
+            if (failure != null)
             {
                 // Only the consumer whose increment leaves the count at 1 throws, so
                 // bgworker_DoWork reports a single error. Every later failure returns quietly.
                 if (Interlocked.Increment(ref threadFailedCount) == 1)      // 防止连续执行
                 {
-                    throw ex1;
+                    throw failure;
                 }
             }
         }
@@ -1314,28 +1314,28 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
             {
                 AddTransferData("errorinfo", threadexception.Message.ToString(), MelrorixEnum.TransferState.Failed);
             }
-            int flage = 0;
+            int attempt = 0;
             // A local flag keeps this cancel's result out of iscancel, so the temp folder is still
             // deleted at completion.
             bool iscancelsentsucceed = false;
             if (!string.IsNullOrEmpty(fileid))
             {
-                while (flage < 3)
+                while (attempt < 3)
                 {
                     try
                     {
                         service.CancelTask(aMyAuthHeader, fileid, ref iscancelsentsucceed);
                         MyLog.APIMelrorix.Print.Error("取消任务已发送,结果" + iscancelsentsucceed.ToString());
                     }
-                    catch (WebException ex1)
+                    catch (WebException ex)
                     {
-                        MyLog.APIMelrorix.Print.Error("取消任务时网络异常" + ex1.Status.ToString() + ",原因:" + ex1.InnerException);
-                        flage++;
+                        MyLog.APIMelrorix.Print.Error("取消任务时网络异常" + ex.Status.ToString() + ",原因:" + ex.InnerException);
+                        attempt++;
                         continue;
                     }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
-                        MyLog.APIMelrorix.Print.Error("取消任务时网络异常" + ex2.ToString());
+                        MyLog.APIMelrorix.Print.Error("取消任务时网络异常" + ex.ToString());
                     }
                     break;
                 }
@@ -1542,13 +1542,13 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                         ac.SaveIdea(model, dbKey, ideaClickValueDic);
                         break;
                     case 10: // 关键词
-                        var num = ac.SaveCPC(model, dbKey, keywordClickValueDic);
+                        var keywordCount = ac.SaveCPC(model, dbKey, keywordClickValueDic);
                         // countObject is shared with RefreshProcess so that a counter and Process
                         // change together. The label is written outside the lock.
                         lock (countObject)
                         {
-                            cpccount = cpccount + num;
-                            Process = Process + num;
+                            cpccount = cpccount + keywordCount;
+                            Process = Process + keywordCount;
                         }
                         AddTransferData("lbl_keyword", string.Format(lbl_keyword_text, cpccount, cpctotal), State, false);
                         break;
