@@ -30,35 +30,35 @@ namespace Melrorix.Windows
                 switch (_iMessageBoxButtons)
                 {
                     case MessageBoxButtons.AbortRetryIgnore:
-                        List<Point> list = GetButtonPoint(3);
-                        CreateButton(DialogResult.Abort, list[0]);
-                        CreateButton(DialogResult.Retry, list[1]);
-                        CreateButton(DialogResult.Ignore, list[2]);
+                        List<Point> abortRetryIgnorePoints = GetButtonPoint(3);
+                        CreateButton(DialogResult.Abort, abortRetryIgnorePoints[0]);
+                        CreateButton(DialogResult.Retry, abortRetryIgnorePoints[1]);
+                        CreateButton(DialogResult.Ignore, abortRetryIgnorePoints[2]);
                         break;
                     case MessageBoxButtons.OK:
-                        List<Point> list2 = GetButtonPoint(1);
-                        CreateButton(DialogResult.OK, list2[0]);
+                        List<Point> okPoints = GetButtonPoint(1);
+                        CreateButton(DialogResult.OK, okPoints[0]);
                         break;
                     case MessageBoxButtons.OKCancel:
-                        List<Point> list3 = GetButtonPoint(2);
-                        CreateButton(DialogResult.OK, list3[0]);
-                        CreateButton(DialogResult.Cancel, list3[1]);
+                        List<Point> okCancelPoints = GetButtonPoint(2);
+                        CreateButton(DialogResult.OK, okCancelPoints[0]);
+                        CreateButton(DialogResult.Cancel, okCancelPoints[1]);
                         break;
                     case MessageBoxButtons.RetryCancel:
-                        List<Point> list4 = GetButtonPoint(2);
-                        CreateButton(DialogResult.Retry, list4[0]);
-                        CreateButton(DialogResult.Cancel, list4[1]);
+                        List<Point> retryCancelPoints = GetButtonPoint(2);
+                        CreateButton(DialogResult.Retry, retryCancelPoints[0]);
+                        CreateButton(DialogResult.Cancel, retryCancelPoints[1]);
                         break;
                     case MessageBoxButtons.YesNo:
-                        List<Point> list5 = GetButtonPoint(2);
-                        CreateButton(DialogResult.Yes, list5[0]);
-                        CreateButton(DialogResult.No, list5[1]);
+                        List<Point> yesNoPoints = GetButtonPoint(2);
+                        CreateButton(DialogResult.Yes, yesNoPoints[0]);
+                        CreateButton(DialogResult.No, yesNoPoints[1]);
                         break;
                     case MessageBoxButtons.YesNoCancel:
-                        List<Point> list6 = GetButtonPoint(3);
-                        CreateButton(DialogResult.Yes, list6[0]);
-                        CreateButton(DialogResult.No, list6[1]);
-                        CreateButton(DialogResult.Cancel, list6[2]);
+                        List<Point> yesNoCancelPoints = GetButtonPoint(3);
+                        CreateButton(DialogResult.Yes, yesNoCancelPoints[0]);
+                        CreateButton(DialogResult.No, yesNoCancelPoints[1]);
+                        CreateButton(DialogResult.Cancel, yesNoCancelPoints[2]);
                         break;
                 }
             }

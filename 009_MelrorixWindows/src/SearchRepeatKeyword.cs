@@ -122,23 +122,23 @@ namespace Melrorix.Windows
         }
 
         /// <summary>
-        /// Writes every setting back to the model unconditionally. flag becomes true at the first
+        /// Writes every setting back to the model unconditionally. changed becomes true at the first
         /// setting whose value differs from the model.
         /// </summary>
         private void btn_Ok_Click(object sender, EventArgs e)
         {
-            bool flag = false;
+            bool changed = false;
 
             //匹配方式
             if (this.radioButton_SameMatch.Checked)
             {
-                flag = MyApplication.SearchModel.Matching != MelrorixEnum.SearchMatching.SameMatch;
+                changed = MyApplication.SearchModel.Matching != MelrorixEnum.SearchMatching.SameMatch;
                 MyApplication.SearchModel.Matching = MelrorixEnum.SearchMatching.SameMatch;
             }
             else
             {
                 // Any state other than SameMatch being checked is saved as DifferentMatch.
-                flag = MyApplication.SearchModel.Matching != MelrorixEnum.SearchMatching.DifferentMatch;
+                changed = MyApplication.SearchModel.Matching != MelrorixEnum.SearchMatching.DifferentMatch;
                 MyApplication.SearchModel.Matching = MelrorixEnum.SearchMatching.DifferentMatch;
             }
 
@@ -147,41 +147,41 @@ namespace Melrorix.Windows
             {
                 // After a change has been found, the comparison is skipped, but the assignment
                 // below still runs.
-                if (!flag)
+                if (!changed)
                 {
-                    flag = MyApplication.SearchModel.Repeat != MelrorixEnum.SearchRepeat.SameGroup;
+                    changed = MyApplication.SearchModel.Repeat != MelrorixEnum.SearchRepeat.SameGroup;
                 }
                 MyApplication.SearchModel.Repeat = MelrorixEnum.SearchRepeat.SameGroup;
             }
             else if (radioButton_SamePlan.Checked)
             {
-                if (!flag)
+                if (!changed)
                 {
-                    flag = MyApplication.SearchModel.Repeat != MelrorixEnum.SearchRepeat.SamePlan;
+                    changed = MyApplication.SearchModel.Repeat != MelrorixEnum.SearchRepeat.SamePlan;
                 }
                 MyApplication.SearchModel.Repeat = MelrorixEnum.SearchRepeat.SamePlan;
             }
             else
             {
-                if (!flag)
+                if (!changed)
                 {
-                    flag = MyApplication.SearchModel.Repeat != MelrorixEnum.SearchRepeat.TotalAccount;
+                    changed = MyApplication.SearchModel.Repeat != MelrorixEnum.SearchRepeat.TotalAccount;
                 }
                 // Neither of the other two buttons is checked, so the scope is the whole account.
                 MyApplication.SearchModel.Repeat = MelrorixEnum.SearchRepeat.TotalAccount;
             }
 
             //已删除的
-            if(!flag)
+            if(!changed)
             {
-                flag = MyApplication.SearchModel.Delete != this.checkBox_Deleted.Checked;
+                changed = MyApplication.SearchModel.Delete != this.checkBox_Deleted.Checked;
             }
             MyApplication.SearchModel.Delete = this.checkBox_Deleted.Checked;
 
             //已暂停的
-            if (!flag)
+            if (!changed)
             {
-                flag = MyApplication.SearchModel.Pause != this.checkBox_Paused.Checked;
+                changed = MyApplication.SearchModel.Pause != this.checkBox_Paused.Checked;
             }
             MyApplication.SearchModel.Pause = this.checkBox_Paused.Checked;
 

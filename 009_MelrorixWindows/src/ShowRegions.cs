@@ -237,33 +237,33 @@ namespace Melrorix.Windows
 
             foreach (TreeNode node in treeView_region.Nodes)
             {
-                foreach (TreeNode node2 in node.Nodes)
+                foreach (TreeNode provinceNode in node.Nodes)
                 {
-                    if (Values.Contains((int)node2.Tag))
+                    if (Values.Contains((int)provinceNode.Tag))
                     {
-                        node2.Checked = true;
-                        node2.Parent.Checked = true;
-                        if (!node2.Parent.IsExpanded)
+                        provinceNode.Checked = true;
+                        provinceNode.Parent.Checked = true;
+                        if (!provinceNode.Parent.IsExpanded)
                         {
-                            node2.Parent.Expand();
+                            provinceNode.Parent.Expand();
                         }
                     }
 
-                    foreach (TreeNode node3 in node2.Nodes)
+                    foreach (TreeNode cityNode in provinceNode.Nodes)
                     {
                         // A city is checked when its own code or its province's code is in Values,
                         // so a province-level value checks all of its cities.
-                        if (Values.Contains((int)node3.Tag) || Values.Contains((int)node3.Parent.Tag))
+                        if (Values.Contains((int)cityNode.Tag) || Values.Contains((int)cityNode.Parent.Tag))
                         {
-                            node3.Checked = true;
-                            node3.Parent.Checked = true;
-                            if (!node3.Parent.IsExpanded)
+                            cityNode.Checked = true;
+                            cityNode.Parent.Checked = true;
+                            if (!cityNode.Parent.IsExpanded)
                             {
-                                node3.Parent.Expand();
+                                cityNode.Parent.Expand();
                             }
-                            if (!node3.Parent.Parent.IsExpanded)
+                            if (!cityNode.Parent.Parent.IsExpanded)
                             {
-                                node3.Parent.Parent.Expand();
+                                cityNode.Parent.Parent.Expand();
                             }
                         }
                     }
@@ -335,16 +335,16 @@ namespace Melrorix.Windows
         private void treeView_region_MouseClick(object sender, TreeViewEventArgs e)
         {
             //当全部独立节点都被选中时，将“所有地区”设置为选中状态
-            bool flag = true;
+            bool allAreasChecked = true;
             foreach (TreeNode node in treeView_region.Nodes)
             {
                 if (!node.Checked)
                 {
-                    flag = false;
+                    allAreasChecked = false;
                     break;
                 }
             }
-            checkBox_allreg.Checked = flag;
+            checkBox_allreg.Checked = allAreasChecked;
         }
 
         //active地区 下的子选项全部变更状态
@@ -395,22 +395,22 @@ namespace Melrorix.Windows
 
             foreach (TreeNode node in treeView_region.Nodes)
             {
-                foreach (TreeNode node1 in node.Nodes)
+                foreach (TreeNode provinceNode in node.Nodes)
                 {
-                    if (node1.Nodes == null || node1.Nodes.Count == 0)
+                    if (provinceNode.Nodes == null || provinceNode.Nodes.Count == 0)
                     {
-                        if (node1.Checked)
+                        if (provinceNode.Checked)
                         {
-                            Ids.Add((int)node1.Tag);
+                            Ids.Add((int)provinceNode.Tag);
                         }
                     }
                     else
                     {
-                        foreach (TreeNode node2 in node1.Nodes)
+                        foreach (TreeNode cityNode in provinceNode.Nodes)
                         {
-                            if (node2.Checked)
+                            if (cityNode.Checked)
                             {
-                                Ids.Add((int)node2.Tag);
+                                Ids.Add((int)cityNode.Tag);
                             }
                         }
                     }
