@@ -101,8 +101,8 @@ namespace Melrorix.Windows
                                 // a position such as "x[2]" gives 2. It indexes this batch
                                 // (kv.Value), not _inputStyleBinds. A position without '[' throws
                                 // and ends in OnRunTimeFailed.
-                                string str = response.failures[j].position.Split(new char[] { '[' })[1];
-                                int index = Convert.ToInt32(str.Split(new char[] { ']' })[0]);
+                                string positionStr = response.failures[j].position.Split(new char[] { '[' })[1];
+                                int index = Convert.ToInt32(positionStr.Split(new char[] { ']' })[0]);
                                 // Nulling marks the item as rejected. The null check keeps a
                                 // second failure on the same index from reporting it twice.
                                 if (kv.Value[index] != null)
@@ -236,8 +236,8 @@ namespace Melrorix.Windows
                             MyLog.APIMelrorix.Print.Error("添加高级样式绑定失败:" + MyJson.SerializeObject(response.failures));
                             for (int j = 0; j < response.failures.Count; j++)
                             {
-                                string str = response.failures[j].position.Split(new char[] { '[' })[1];
-                                int index = Convert.ToInt32(str.Split(new char[] { ']' })[0]);
+                                string positionStr = response.failures[j].position.Split(new char[] { '[' })[1];
+                                int index = Convert.ToInt32(positionStr.Split(new char[] { ']' })[0]);
                                 if (kv.Value[index] != null)
                                 {
                                     args.Failedlist.Add(new MUploadFailedResult()
@@ -355,8 +355,8 @@ namespace Melrorix.Windows
                         MyLog.APIMelrorix.Print.Error("添加高级样式绑定失败:" + MyJson.SerializeObject(response.failures));
                         for (int j = 0; j < response.failures.Count; j++)
                         {
-                            string str = response.failures[j].position.Split(new char[] { '[' })[1];
-                            int index = Convert.ToInt32(str.Split(new char[] { ']' })[0]);
+                            string positionStr = response.failures[j].position.Split(new char[] { '[' })[1];
+                            int index = Convert.ToInt32(positionStr.Split(new char[] { ']' })[0]);
                             // Since Delete sends a single batch, the index refers to the whole
                             // input list.
                             if (_inputStyleBinds[index] != null)

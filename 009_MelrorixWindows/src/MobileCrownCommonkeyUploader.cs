@@ -92,8 +92,8 @@ namespace Melrorix.Windows
                         // first bracket pair is read. For example, "…[3]…" gives "3]…" after the
                         // first split, then "3", so fid is 3. The index refers to the order of the
                         // batch as sent.
-                        string num = this._resHeader.failures[i].position.Split(new char[] { '[' })[1];
-                        int fid = Convert.ToInt32(num.Split(new char[] { ']' })[0]);
+                        string positionStr = this._resHeader.failures[i].position.Split(new char[] { '[' })[1];
+                        int fid = Convert.ToInt32(positionStr.Split(new char[] { ']' })[0]);
                         if (this._commonkeys[fid] != null)
                         {
                             result.Failedlist.Add(new MUploadFailedResult
@@ -224,8 +224,8 @@ namespace Melrorix.Windows
                     MyLog.APIMelrorix.Print.Error("添加移动皇冠通用词失败:" + MyJson.SerializeObject(_resHeader.failures));
                     for (int i = 0; i < this._resHeader.failures.Count; i++)
                     {
-                        string num = this._resHeader.failures[i].position.Split(new char[] { '[' })[1];
-                        int fid = Convert.ToInt32(num.Split(new char[] { ']' })[0]);
+                        string positionStr = this._resHeader.failures[i].position.Split(new char[] { '[' })[1];
+                        int fid = Convert.ToInt32(positionStr.Split(new char[] { ']' })[0]);
                         if(this._commonkeys[fid] != null)
                         {
                             result.Failedlist.Add(new MUploadFailedResult
@@ -347,8 +347,8 @@ namespace Melrorix.Windows
                     MyLog.APIMelrorix.Print.Error("添加移动皇冠通用词失败:" + MyJson.SerializeObject(_resHeader.failures));
                     for (int i = 0; i < this._resHeader.failures.Count; i++)
                     {
-                        string num = this._resHeader.failures[i].position.Split(new char[] { '[' })[1];
-                        int fid = Convert.ToInt32(num.Split(new char[] { ']' })[0]);
+                        string positionStr = this._resHeader.failures[i].position.Split(new char[] { '[' })[1];
+                        int fid = Convert.ToInt32(positionStr.Split(new char[] { ']' })[0]);
                         if (this._commonkeys[fid] != null)
                         {
                             result.Failedlist.Add(new MUploadFailedResult

@@ -92,8 +92,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                         // The failure position holds the item index after its first '[': "list[3]"
                         // splits to "3]" and then to 3. A position without '[' throws and ends in
                         // OnRunTimeFailed.
-                        string s2 = _resHeader.failures[i].position.Split('[')[1];
-                        int fi = Convert.ToInt32(s2.Split(']')[0]);
+                        string positionStr = _resHeader.failures[i].position.Split('[')[1];
+                        int fi = Convert.ToInt32(positionStr.Split(']')[0]);
                         if (_shadows[fi] != null)
                         {
                             // The slot is nulled rather than removed so that later positions still

@@ -104,8 +104,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                     // without '[' throws and ends in OnRunTimeFailed.
                     for (int i = 0; i < _resHeader.failures.Count; i++)
                     {
-                        string s2 = _resHeader.failures[i].position.Split('[')[1];
-                        int fi = Convert.ToInt32(s2.Split(']')[0]);
+                        string positionStr = _resHeader.failures[i].position.Split('[')[1];
+                        int fi = Convert.ToInt32(positionStr.Split(']')[0]);
                         if (_mobileSuperCrownideas[fi] != null)
                         {
                             e.Failedlist.Add(new MUploadFailedResult()
@@ -232,8 +232,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                     MyLog.APIMelrorix.Print.Error("添加移动超级皇冠创意失败:" + MyJson.SerializeObject(_resHeader.failures));
                     for (int i = 0; i < _resHeader.failures.Count; i++)
                     {
-                        string s2 = _resHeader.failures[i].position.Split('[')[1];
-                        int fi = Convert.ToInt32(s2.Split(']')[0]);
+                        string positionStr = _resHeader.failures[i].position.Split('[')[1];
+                        int fi = Convert.ToInt32(positionStr.Split(']')[0]);
                         if (_mobileSuperCrownideas[fi] != null)
                         {
                             e.Failedlist.Add(new MUploadFailedResult()
@@ -353,8 +353,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                     MyLog.APIMelrorix.Print.Error("添加移动超级皇冠创意失败:" + MyJson.SerializeObject(_resHeader.failures));
                     for (int i = 0; i < _resHeader.failures.Count; i++)
                     {
-                        string s2 = _resHeader.failures[i].position.Split('[')[1];
-                        int fi = Convert.ToInt32(s2.Split(']')[0]);
+                        string positionStr = _resHeader.failures[i].position.Split('[')[1];
+                        int fi = Convert.ToInt32(positionStr.Split(']')[0]);
                         if (_mobileSuperCrownideas[fi] != null)
                         {
                             e.Failedlist.Add(new MUploadFailedResult()

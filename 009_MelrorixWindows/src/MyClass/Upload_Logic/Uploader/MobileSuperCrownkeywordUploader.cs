@@ -131,8 +131,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                         // between its first '[' and the following ']'. A position such as "a[3].b"
                         // yields 3. The index points into the batch as it was sent, so the list
                         // must not shrink until this loop ends.
-                        string result = _resHeader.failures[i].position.Split('[')[1];
-                        int index = Convert.ToInt32(result.Split(']')[0]);
+                        string positionStr = _resHeader.failures[i].position.Split('[')[1];
+                        int index = Convert.ToInt32(positionStr.Split(']')[0]);
                         if (this._superCrownkeywords[index] != null)
                         {
                             eveArgs.Failedlist.Add(new MUploadFailedResult
@@ -295,8 +295,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
 
                     for (int i = 0; i < _resHeader.failures.Count; i++)
                     {
-                        string result = _resHeader.failures[i].position.Split('[')[1];
-                        int index = Convert.ToInt32(result.Split(']')[0]);
+                        string positionStr = _resHeader.failures[i].position.Split('[')[1];
+                        int index = Convert.ToInt32(positionStr.Split(']')[0]);
                         if (this._superCrownkeywords[index] != null)
                         {
                             eveArgs.Failedlist.Add(new MUploadFailedResult
@@ -443,8 +443,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                     {
                         // Positions index the id array that was sent. That array was built from
                         // the list in the same order, so the index maps to the same keyword.
-                        string result = _resHeader.failures[i].position.Split('[')[1];
-                        int index = Convert.ToInt32(result.Split(']')[0]);
+                        string positionStr = _resHeader.failures[i].position.Split('[')[1];
+                        int index = Convert.ToInt32(positionStr.Split(']')[0]);
                         if (this._superCrownkeywords[index] != null)
                         {
                             eveArgs.Failedlist.Add(new MUploadFailedResult

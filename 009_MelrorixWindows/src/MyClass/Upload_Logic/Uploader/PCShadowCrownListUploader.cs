@@ -91,8 +91,8 @@ namespace Melrorix.Windows.MyClass.Upload_Logic.Uploader
                             // The index is the text between the first '[' and the next ']'. A
                             // position like "x[3]" yields 3. Any other shape throws and ends in
                             // OnRunTimeFailed.
-                            string temp = _resHeader.failures[i].position.Split('[')[1];
-                            p = Convert.ToInt32(temp.Split(']')[0]);
+                            string positionStr = _resHeader.failures[i].position.Split('[')[1];
+                            p = Convert.ToInt32(positionStr.Split(']')[0]);
                             // -1 marks a rejected id. It relies on real ids being non-negative,
                             // and a repeated failure position is harmless.
                             if (shadowIds[p] != -1)
