@@ -264,8 +264,7 @@ namespace Melrorix.Windows
                                     {
                                         model.MobileShowUrl = CpcConstants.HTTP_URL_PROTOCOL + model.MobileShowUrl;
                                     }
-                                    bool flag = this.modelMatch(model);
-                                    if (flag)
+                                    if (this.modelMatch(model))
                                     {
                                         if (model.New)
                                         {
@@ -457,8 +456,7 @@ namespace Melrorix.Windows
                             {
                                 model.MobileShowUrl = CpcConstants.HTTP_URL_PROTOCOL + model.MobileShowUrl;
                             }
-                            bool flag = this.modelMatch(model);
-                            if (flag)
+                            if (this.modelMatch(model))
                             {
                                 if (model.New)
                                 {
