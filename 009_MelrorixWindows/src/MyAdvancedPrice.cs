@@ -267,15 +267,15 @@ namespace Melrorix.Windows
 
         private int EditKeyWordCount(List<MKeyWord> list)
         {
-            int num = 0;
+            int ownPriceCount = 0;
             foreach (MKeyWord keyword in list)
             {
                 if (!keyword.IsGroupPrice)
                 {
-                    num++;
+                    ownPriceCount++;
                 }
             }
-            return num;
+            return ownPriceCount;
         }
 
 

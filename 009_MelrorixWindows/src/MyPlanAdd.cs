@@ -570,7 +570,7 @@ namespace Melrorix.Windows
             {
                 return;
             }
-            bool flag = true;
+            bool nameIsFree = true;
             if (string.IsNullOrEmpty(this.textBox_cpcPlanName.Text))
             {
                 this.label_Warning.Text = AppErrors.MyPlanAdd_WritePlanName_Ver;
@@ -583,9 +583,9 @@ namespace Melrorix.Windows
             {
                 this.label_Warning.Text = string.Format(AppErrors.MyPlanAdd_PleaseChangePlanName_Ver, this.textBox_cpcPlanName.Text.Trim());
                 this.textBox_cpcPlanName.Focus();
-                flag = false;
+                nameIsFree = false;
             }
-            if (flag)
+            if (nameIsFree)
             {
                 this.label_Warning.Text = "";
             }

@@ -100,31 +100,31 @@ namespace Melrorix.Windows
 
         private void backgroundWorker_update_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            bool flag = false;
+            bool startUpdate = false;
 
             // If DoWork threw, reading e.Result rethrows that exception here.
-            UpdateType t = (UpdateType)e.Result;
+            UpdateType updateType = (UpdateType)e.Result;
 
-            switch (t)
+            switch (updateType)
             {
                 case UpdateType.SilentUpdate:
-                    flag = true;
+                    startUpdate = true;
                     break;
                 case UpdateType.Update:
                     MyMessageDialog message = new MyMessageDialog("提示", "软件发现新的版本，请更新", DialogType.WARNING,MessageBoxButtons.OKCancel);
                     if (message.ShowDialog() == DialogResult.OK)
                     {
-                        flag = true;
+                        startUpdate = true;
                     }
                     message.Dispose();
                     break;
                 case UpdateType.NeedUpdate:
-                    // Offers only an OK button, but flag is still set only when the dialog returns
+                    // Offers only an OK button, but startUpdate is still set only when the dialog returns
                     // OK.
                     MyMessageDialog message2 = new MyMessageDialog("提示", "软件发现新的版本，请更新", DialogType.WARNING, MessageBoxButtons.OK);
                     if (message2.ShowDialog() == DialogResult.OK)
                      {
-                         flag = true;
+                         startUpdate = true;
                      }
                     message2.Dispose();
                     break;
@@ -136,7 +136,7 @@ namespace Melrorix.Windows
             }
 
             // UpdateEvent is raised before DialogResult becomes OK.
-            if(flag)
+            if(startUpdate)
             {
                 if (UpdateEvent != null)
                 {

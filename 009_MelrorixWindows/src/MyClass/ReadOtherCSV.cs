@@ -418,7 +418,7 @@ namespace Melrorix.Windows.MyClass
             ImportAsyncCallbackEvnetResult callback = new ImportAsyncCallbackEvnetResult() { Totality = totalcount };
             using (StreamReader stream = new StreamReader(filePath, encoding))
             {
-                bool flag = true;
+                bool headerPending = true;
                 Dictionary<string, int> dicIndexes = new Dictionary<string, int>();
                 try
                 {
@@ -448,7 +448,7 @@ namespace Melrorix.Windows.MyClass
 
                         // The first non-blank line is taken as the header, and later lines are
                         // data.
-                        if (flag)
+                        if (headerPending)
                         {
                             string[] headerInfo = getReadLine(line);
                             foreach (var itemValue in headerInfo)
@@ -571,31 +571,31 @@ namespace Melrorix.Windows.MyClass
                                         break;
                                 }
                             }
-                            flag = false;
+                            headerPending = false;
                             continue;
                         }
-                        var str = getReadLine(line);
+                        var cells = getReadLine(line);
                         // The checks run from the deepest level up: idea, keyword, group, plan. A
                         // row with both a keyword and an idea title therefore becomes only an
                         // idea. A row shorter than an index skips that level instead of throwing.
-                        if (str.Length > dicIndexes["IdeaTitle"] && str[dicIndexes["IdeaTitle"]] != string.Empty)
+                        if (cells.Length > dicIndexes["IdeaTitle"] && cells[dicIndexes["IdeaTitle"]] != string.Empty)
                         {
-                            ModelImpIdeaDTO idea = GetIdeas(dicIndexes, str);
+                            ModelImpIdeaDTO idea = GetIdeas(dicIndexes, cells);
                             ideas.Add(idea);
                         }
-                        else if (str.Length > dicIndexes["KeywordName"] && str[dicIndexes["KeywordName"]] != string.Empty)
+                        else if (cells.Length > dicIndexes["KeywordName"] && cells[dicIndexes["KeywordName"]] != string.Empty)
                         {
-                            ModelImpKeywordDTO keyword = GetKeywords(dicIndexes, str);
+                            ModelImpKeywordDTO keyword = GetKeywords(dicIndexes, cells);
                             keywords.Add(keyword);
                         }
-                        else if (str.Length > dicIndexes["GroupName"] && str[dicIndexes["GroupName"]] != string.Empty)
+                        else if (cells.Length > dicIndexes["GroupName"] && cells[dicIndexes["GroupName"]] != string.Empty)
                         {
-                            ModelImpGroupDTO group = GetGroups(dicIndexes, str);
+                            ModelImpGroupDTO group = GetGroups(dicIndexes, cells);
                             groups.Add(group);
                         }
-                        else if (str.Length > dicIndexes["PlanName"] && str[dicIndexes["PlanName"]] != string.Empty)
+                        else if (cells.Length > dicIndexes["PlanName"] && cells[dicIndexes["PlanName"]] != string.Empty)
                         {
-                            ModelImpPlanDTO plan = GetPlans(dicIndexes, str);
+                            ModelImpPlanDTO plan = GetPlans(dicIndexes, cells);
                             plans.Add(plan);
                         }
                     }
