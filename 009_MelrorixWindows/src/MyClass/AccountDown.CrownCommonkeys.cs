@@ -52,13 +52,13 @@ namespace Melrorix.Windows.MyClass
                 // deviceType is not 1, no header is matched and every field reads column 0.
                 int[] index = new int[22];
                 string oneLine = String.Empty;
-                string[] aPlanItems = null;
+                string[] cells = null;
                 int csvcolumncount = 0;
                 while ((oneLine = csvlogreader.ReadLine()) != null)
                 {
-                    aPlanItems = ReadCSVBase.GetReadLine(oneLine);
+                    cells = ReadCSVBase.GetReadLine(oneLine);
                     //空行不读
-                    if (aPlanItems == null || aPlanItems.Length == 0)
+                    if (cells == null || cells.Length == 0)
                         continue;
 
                     // Only the first non-empty line is treated as the header. Blank lines before
@@ -67,9 +67,9 @@ namespace Melrorix.Windows.MyClass
                     {
                         if (deviceType == 1)
                         {
-                            for (int i = 0; i < aPlanItems.Length; i++)
+                            for (int i = 0; i < cells.Length; i++)
                             {
-                                switch (aPlanItems[i])
+                                switch (cells[i])
                                 {
                                     case "推广计划ID":
                                         index[0] = i;
@@ -148,12 +148,12 @@ namespace Melrorix.Windows.MyClass
                     // already gathered for the batch are kept.
                     try
                     {
-                        csvcolumncount = aPlanItems.Length;
+                        csvcolumncount = cells.Length;
                         bool isShadow = false;
                         // Lines with 20 or fewer cells never read the flag and are always treated
                         // as live entries.
                         if (csvcolumncount > 20)
-                            isShadow = aPlanItems[index[20]].ToBool();
+                            isShadow = cells[index[20]].ToBool();
 
                         MCrownCommonKey model1 = new MCrownCommonKey();
                         MCrownCommonKey model2 = new MCrownCommonKey();
@@ -171,13 +171,13 @@ namespace Melrorix.Windows.MyClass
                             // Shorter lines leave the later fields at their defaults.
                             if (csvcolumncount > 3)
                             {
-                                long cpcPlanId = aPlanItems[index[0]].ToLong();
+                                long cpcPlanId = cells[index[0]].ToLong();
                                 model1.CpcPlanId = cpcPlanId;
                                 model1.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
-                                long groupId = aPlanItems[index[1]].ToLong();
+                                long groupId = cells[index[1]].ToLong();
                                 model1.GroupId = groupId;
                                 model1.Groupuuid = GetGroupUUid(groupId, dbkey);
-                                model1.ExtraideaId = aPlanItems[index[2]].ToLong();
+                                model1.ExtraideaId = cells[index[2]].ToLong();
                                 // Repeats of an id already kept as live are skipped without a
                                 // uuid, without counting and without copying pictures. Only the
                                 // first occurrence in the file is kept.
@@ -199,7 +199,7 @@ namespace Melrorix.Windows.MyClass
                             {
                                 MCrownCommonKeyPic ckp1 = new MCrownCommonKeyPic();
                                 ckp1.Extraideauuid = model1.Extraideauuid;
-                                string cdnUrl = aPlanItems[index[4]];
+                                string cdnUrl = cells[index[4]];
                                 if (cdnUrl != string.Empty)
                                 {
                                     ckp1.PicCdnUrl = cdnUrl;
@@ -217,7 +217,7 @@ namespace Melrorix.Windows.MyClass
                                     // imported record starts with no pending local edits.
                                     ckp1.PicTag = ColumnState.NOCHANGE;
 
-                                    ckp1.PicUrl = aPlanItems[index[5]];
+                                    ckp1.PicUrl = cells[index[5]];
                                     ckp1.PicUrlBackup = ckp1.PicUrl;
                                     ckp1.PicUrlTag = ColumnState.NOCHANGE;
 
@@ -229,7 +229,7 @@ namespace Melrorix.Windows.MyClass
                             {
                                 // The four row names carry no url, so Url and UrlBackup are set to
                                 // empty strings.
-                                string rowshowname = aPlanItems[index[6]];
+                                string rowshowname = cells[index[6]];
                                 MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
                                 {
                                     Extraideauuid = model1.Extraideauuid,
@@ -246,7 +246,7 @@ namespace Melrorix.Windows.MyClass
                             //第二行
                             if (csvcolumncount > 7)
                             {
-                                string rowshowname = aPlanItems[index[7]];
+                                string rowshowname = cells[index[7]];
                                 MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
                                 {
                                     Extraideauuid = model1.Extraideauuid,
@@ -263,7 +263,7 @@ namespace Melrorix.Windows.MyClass
                             //第三行
                             if (csvcolumncount > 8)
                             {
-                                string rowshowname = aPlanItems[index[8]];
+                                string rowshowname = cells[index[8]];
                                 MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
                                 {
                                     Extraideauuid = model1.Extraideauuid,
@@ -280,7 +280,7 @@ namespace Melrorix.Windows.MyClass
                             //第四行
                             if (csvcolumncount > 9)
                             {
-                                string rowshowname = aPlanItems[index[9]];
+                                string rowshowname = cells[index[9]];
                                 MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
                                 {
                                     Extraideauuid = model1.Extraideauuid,
@@ -307,8 +307,8 @@ namespace Melrorix.Windows.MyClass
                                 rank = (int)CrownCommonKeySubchainRank.SubchainFirst1;
                                 // StringSplitOptions.None keeps empty parts, so an empty cell
                                 // still yields one sub-link with an empty name and url.
-                                string[] names = aPlanItems[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] urls = aPlanItems[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = cells[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
                                     MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
@@ -328,8 +328,8 @@ namespace Melrorix.Windows.MyClass
                             if (csvcolumncount > 13)
                             {
                                 rank = (int)CrownCommonKeySubchainRank.SubchainSecond1;
-                                string[] names = aPlanItems[index[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] urls = aPlanItems[index[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = cells[index[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
                                     MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
@@ -347,8 +347,8 @@ namespace Melrorix.Windows.MyClass
                             if (csvcolumncount > 15)
                             {
                                 rank = (int)CrownCommonKeySubchainRank.SubchainThird1;
-                                string[] names = aPlanItems[index[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] urls = aPlanItems[index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = cells[index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
                                     MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
@@ -366,8 +366,8 @@ namespace Melrorix.Windows.MyClass
                             if (csvcolumncount > 17)
                             {
                                 rank = (int)CrownCommonKeySubchainRank.SubchainFourth1;
-                                string[] names = aPlanItems[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] urls = aPlanItems[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = cells[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
                                     MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
@@ -387,8 +387,8 @@ namespace Melrorix.Windows.MyClass
                             {
                                 // The status cell is cast straight to StatusAll after ToInt, so
                                 // the export's numeric codes must match the enum values.
-                                model1.Status = (StatusAll)aPlanItems[index[18]].ToInt();
-                                model1.Pause = aPlanItems[index[19]].ToBool();
+                                model1.Status = (StatusAll)cells[index[18]].ToInt();
+                                model1.Pause = cells[index[19]].ToBool();
                                 model1.PauseBackup = model1.Pause;
                                 model1.PauseTag = ColumnState.NOCHANGE;
                             }
@@ -396,7 +396,7 @@ namespace Melrorix.Windows.MyClass
                             // revisions leave it unset.
                             if (csvcolumncount > 21)
                             {
-                                model1.AuditFailedReason = aPlanItems[index[21]];
+                                model1.AuditFailedReason = cells[index[21]];
                             }
                             #endregion
                             model1.SubchainList = cks1;
@@ -438,13 +438,13 @@ namespace Melrorix.Windows.MyClass
 
                             if (csvcolumncount > 3)
                             {
-                                long cpcPlanId = aPlanItems[index[0]].ToLong();
+                                long cpcPlanId = cells[index[0]].ToLong();
                                 model2.CpcPlanId = cpcPlanId;
                                 model2.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
-                                long groupId = aPlanItems[index[1]].ToLong();
+                                long groupId = cells[index[1]].ToLong();
                                 model2.GroupId = groupId;
                                 model2.Groupuuid = GetGroupUUid(groupId, dbkey);
-                                model2.ExtraideaId = aPlanItems[index[2]].ToLong();
+                                model2.ExtraideaId = cells[index[2]].ToLong();
                                 // Duplicates are checked only against other pending revisions,
                                 // never against live ids.
                                 if (hashSetExtraideaIds_shadow.Contains(model2.ExtraideaId))
@@ -461,7 +461,7 @@ namespace Melrorix.Windows.MyClass
                             {
                                 MCrownCommonKeyPic ckp1 = new MCrownCommonKeyPic();
                                 ckp1.Extraideauuid = model2.Extraideauuid;
-                                string cdnUrl = aPlanItems[index[4]];
+                                string cdnUrl = cells[index[4]];
                                 // An empty picture cell on a pending revision likewise leaves its
                                 // PicList empty.
                                 if (cdnUrl != string.Empty)
@@ -475,7 +475,7 @@ namespace Melrorix.Windows.MyClass
                                     ckp1.PicBackup = ckp1.Pic;
                                     ckp1.PicTag = ColumnState.NOCHANGE;
 
-                                    ckp1.PicUrl = aPlanItems[index[5]];
+                                    ckp1.PicUrl = cells[index[5]];
                                     ckp1.PicUrlBackup = ckp1.PicUrl;
                                     ckp1.PicUrlTag = ColumnState.NOCHANGE;
 
@@ -485,7 +485,7 @@ namespace Melrorix.Windows.MyClass
                             //第一行
                             if (csvcolumncount > 6)
                             {
-                                string rowshowname = aPlanItems[index[6]];
+                                string rowshowname = cells[index[6]];
                                 MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
                                 {
                                     Extraideauuid = model2.Extraideauuid,
@@ -502,7 +502,7 @@ namespace Melrorix.Windows.MyClass
                             //第二行
                             if (csvcolumncount > 7)
                             {
-                                string rowshowname = aPlanItems[index[7]];
+                                string rowshowname = cells[index[7]];
                                 MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
                                 {
                                     Extraideauuid = model2.Extraideauuid,
@@ -519,7 +519,7 @@ namespace Melrorix.Windows.MyClass
                             //第三行
                             if (csvcolumncount > 8)
                             {
-                                string rowshowname = aPlanItems[index[8]];
+                                string rowshowname = cells[index[8]];
                                 MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
                                 {
                                     Extraideauuid = model2.Extraideauuid,
@@ -536,7 +536,7 @@ namespace Melrorix.Windows.MyClass
                             //第四行
                             if (csvcolumncount > 9)
                             {
-                                string rowshowname = aPlanItems[index[9]];
+                                string rowshowname = cells[index[9]];
                                 MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
                                 {
                                     Extraideauuid = model2.Extraideauuid,
@@ -554,8 +554,8 @@ namespace Melrorix.Windows.MyClass
                             if (csvcolumncount > 11)
                             {
                                 rank = (int)CrownCommonKeySubchainRank.SubchainFirst1;
-                                string[] names = aPlanItems[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] urls = aPlanItems[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = cells[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
                                     MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
@@ -573,8 +573,8 @@ namespace Melrorix.Windows.MyClass
                             if (csvcolumncount > 13)
                             {
                                 rank = (int)CrownCommonKeySubchainRank.SubchainSecond1;
-                                string[] names = aPlanItems[index[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] urls = aPlanItems[index[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = cells[index[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
                                     MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
@@ -592,8 +592,8 @@ namespace Melrorix.Windows.MyClass
                             if (csvcolumncount > 15)
                             {
                                 rank = (int)CrownCommonKeySubchainRank.SubchainThird1;
-                                string[] names = aPlanItems[index[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] urls = aPlanItems[index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = cells[index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
                                     MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
@@ -611,8 +611,8 @@ namespace Melrorix.Windows.MyClass
                             if (csvcolumncount > 17)
                             {
                                 rank = (int)CrownCommonKeySubchainRank.SubchainFourth1;
-                                string[] names = aPlanItems[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] urls = aPlanItems[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] urls = cells[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
                                     MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
@@ -629,8 +629,8 @@ namespace Melrorix.Windows.MyClass
                             }
                             if (csvcolumncount > 19)
                             {
-                                model2.Status = (StatusAll)aPlanItems[index[18]].ToInt();
-                                model2.Pause = aPlanItems[index[19]].ToBool();
+                                model2.Status = (StatusAll)cells[index[18]].ToInt();
+                                model2.Pause = cells[index[19]].ToBool();
                                 model2.PauseBackup = model2.Pause;
                                 model2.PauseTag = ColumnState.NOCHANGE;
                             }
@@ -677,7 +677,7 @@ namespace Melrorix.Windows.MyClass
                 hashSetExtraideaIds.Clear();
                 hashSetExtraideaIds = null;
                 index = null;
-                aPlanItems = null;
+                cells = null;
             }
 
             // The totals count only records that reached their list. Skipped duplicates and lines

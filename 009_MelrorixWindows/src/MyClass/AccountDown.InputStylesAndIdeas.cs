@@ -36,22 +36,22 @@ namespace Melrorix.Windows.MyClass
                 bool flag = true;
                 // Slots: 0 plan ID, 1 group ID, 2 style ID, 3 encrypted style ID, 4 pause flag.
                 int[] indexArray = new int[5];//索引数组
-                string str_line = "";//行数据测试  
-                string[] strArray = null;
+                string line = "";//行数据测试  
+                string[] cells = null;
                 while (streamReader.EndOfStream == false)
                 {
-                    str_line = streamReader.ReadLine(); //读取当前文件的行  
-                    strArray = ReadCSVBase.GetReadLine(str_line);
-                    if (strArray == null || strArray.Length == 0)
+                    line = streamReader.ReadLine(); //读取当前文件的行  
+                    cells = ReadCSVBase.GetReadLine(line);
+                    if (cells == null || cells.Length == 0)
                         continue;
                     // The first non-empty line is the header. It maps each known column name to
                     // its position. A column missing from the header leaves its slot at 0, so that
                     // field is read from the first column.
                     if (flag)
                     {
-                        for (int i = 0; i < strArray.Length; i++)
+                        for (int i = 0; i < cells.Length; i++)
                         {
-                            switch (strArray[i])
+                            switch (cells[i])
                             {
                                 case "推广计划ID":
                                     indexArray[0] = i;
@@ -78,25 +78,25 @@ namespace Melrorix.Windows.MyClass
                     MInputStyleBind newMo = new MInputStyleBind();
                     try
                     {
-                        int len = strArray.Length;
+                        int len = cells.Length;
                         newMo.Tag = OnlineType.NoChange;
                         // The len checks compare the number of fields in the row with the slot
                         // number, not with the column position stored in indexArray.
                         if (len > 0)
                         {
-                            newMo.PlanId = MyConvert.ToLong(strArray[indexArray[0]]);
+                            newMo.PlanId = MyConvert.ToLong(cells[indexArray[0]]);
                             newMo.Planuuid = GetPlanUUid(newMo.PlanId, dbkey);
                         }
 
                         if (len > 1)
                         {
-                            newMo.GroupId = MyConvert.ToLong(strArray[indexArray[1]]);
+                            newMo.GroupId = MyConvert.ToLong(cells[indexArray[1]]);
                             newMo.Groupuuid = GetGroupUUid(newMo.GroupId, dbkey);
                         }
 
                         if (len > 2)
                         {
-                            newMo.StyleId = MyConvert.ToLong(strArray[indexArray[2]]);
+                            newMo.StyleId = MyConvert.ToLong(cells[indexArray[2]]);
 
                             // BindId takes the style ID. Each binding gets a fresh Binduuid, while
                             // Styleuuid points back to the stored style.
@@ -107,7 +107,7 @@ namespace Melrorix.Windows.MyClass
 
                         if (len > 4)
                         {
-                            newMo.Pause = MyConvert.ToBool(strArray[indexArray[4]]);
+                            newMo.Pause = MyConvert.ToBool(cells[indexArray[4]]);
                             newMo.PauseBackup = newMo.Pause;
                             newMo.PauseTag = ColumnState.NoChange;
                         }
@@ -145,7 +145,7 @@ namespace Melrorix.Windows.MyClass
                 list.Clear();
                 list = null;
                 indexArray = null;
-                strArray = null;
+                cells = null;
             }
             return cnt;
         }
@@ -206,19 +206,19 @@ namespace Melrorix.Windows.MyClass
                 // Slots: 0 style ID, 1 encrypted ID, 2 main title, 3 subtitle, 4 picture, 5
                 // status, 6 pending-revision flag, 7 audit failure reason.
                 int[] indexArray = new int[8];//索引数组
-                string str_line = "";//行数据测试  
-                string[] strArray = null;
+                string line = "";//行数据测试  
+                string[] cells = null;
                 while (streamReader.EndOfStream == false)
                 {
-                    str_line = streamReader.ReadLine(); //读取当前文件的行  
-                    strArray = ReadCSVBase.GetReadLine(str_line);
-                    if (strArray == null || strArray.Length == 0)
+                    line = streamReader.ReadLine(); //读取当前文件的行  
+                    cells = ReadCSVBase.GetReadLine(line);
+                    if (cells == null || cells.Length == 0)
                         continue;
                     if (flag)
                     {
-                        for (int i = 0; i < strArray.Length; i++)
+                        for (int i = 0; i < cells.Length; i++)
                         {
-                            switch (strArray[i])
+                            switch (cells[i])
                             {
                                 case "输入流样式ID":
                                     indexArray[0] = i;
@@ -254,17 +254,17 @@ namespace Melrorix.Windows.MyClass
                     MInputStyle newMo = new MInputStyle();
                     try
                     {
-                        int len = strArray.Length;
+                        int len = cells.Length;
                         bool isshadow = false;
                         // The pending-revision flag is read first, because it decides how the uuid
                         // below is assigned and which counter is increased.
                         if (len > 6)
                         {
-                            isshadow = MyConvert.ToBool(strArray[indexArray[6]]);
+                            isshadow = MyConvert.ToBool(cells[indexArray[6]]);
                         }
                         if (len > 7)
                         {
-                            newMo.AuditFailedReason = MyConvert.ToString(strArray[indexArray[7]]);
+                            newMo.AuditFailedReason = MyConvert.ToString(cells[indexArray[7]]);
                         }
                         newMo.CreateTime = DateTime.Now;
                         newMo.UpdateTime = DateTime.Now;
@@ -282,7 +282,7 @@ namespace Melrorix.Windows.MyClass
                         }
                     if (len > 0)
                     {
-                        newMo.StyleId = MyConvert.ToLong(strArray[indexArray[0]]);
+                        newMo.StyleId = MyConvert.ToLong(cells[indexArray[0]]);
                         // A normal style reuses the uuid that GetInputUUid returns for its ID, so
                         // bindings and pictures can find it. A shadow copy always gets a fresh
                         // uuid, which keeps it separate from the live style with the same ID.
@@ -290,21 +290,21 @@ namespace Melrorix.Windows.MyClass
                     }
                         if (len > 2)
                         {
-                            newMo.MainTitle = strArray[indexArray[2]];
+                            newMo.MainTitle = cells[indexArray[2]];
                             newMo.MainTitleBackup = newMo.MainTitle;
                             newMo.MainTitleTag = ColumnState.NoChange;
                         }
 
                         if (len > 3)
                         {
-                            newMo.SubTitle = strArray[indexArray[3]];
+                            newMo.SubTitle = cells[indexArray[3]];
                             newMo.SubTitleBackup = newMo.SubTitle;
                             newMo.SubTitleTag = ColumnState.NoChange;
                         }
 
                         if (len > 5)
                         {
-                            newMo.Status = (StatusAll)MyConvert.ToInt(strArray[indexArray[5]]);
+                            newMo.Status = (StatusAll)MyConvert.ToInt(cells[indexArray[5]]);
                         }
 
                         if (len > 4)
@@ -313,7 +313,7 @@ namespace Melrorix.Windows.MyClass
                             // The picture row is tied to the style through Styleuuid. This is why
                             // the uuid must be assigned before this block.
                             picMo.Styleuuid = newMo.Styleuuid;
-                            string PicName = strArray[indexArray[4]];
+                            string PicName = cells[indexArray[4]];
                             // An empty picture cell means the style has no picture, and nothing is
                             // copied.
                             if (PicName != string.Empty)
@@ -360,7 +360,7 @@ namespace Melrorix.Windows.MyClass
                 list.Clear();
                 list = null;
                 indexArray = null;
-                strArray = null;
+                cells = null;
             }
             // Element 0 holds the normal count and element 1 holds the shadow count, matching what
             // SaveInputStyle logs.
@@ -391,19 +391,19 @@ namespace Melrorix.Windows.MyClass
                 // title, two description lines, visit/show URL, mobile visit/show URL, pause,
                 // status, pending flag, audit reason, quality, preference, color.
                 int[] indexArray = new int[18];//索引数组
-                string str_line = "";//行数据测试  
-                string[] strArray = null;
+                string line = "";//行数据测试  
+                string[] cells = null;
                 while (streamReader.EndOfStream == false)
                 {
-                    str_line = streamReader.ReadLine(); //读取当前文件的行  
-                    strArray = ReadCSVBase.GetReadLine(str_line);
-                    if (strArray == null || strArray.Length == 0)
+                    line = streamReader.ReadLine(); //读取当前文件的行  
+                    cells = ReadCSVBase.GetReadLine(line);
+                    if (cells == null || cells.Length == 0)
                         continue;
                     if (flag)
                     {
-                        for (int i = 0; i < strArray.Length; i++)
+                        for (int i = 0; i < cells.Length; i++)
                         {
-                            switch (strArray[i])
+                            switch (cells[i])
                             {
                                 case "推广计划ID":
                                     indexArray[0] = i;
@@ -469,7 +469,7 @@ namespace Melrorix.Windows.MyClass
                     MIdea newMo = new MIdea();
                     try
                     {
-                        int len = strArray.Length;
+                        int len = cells.Length;
                         MShadowIdea shadowMo = new MShadowIdea();
                         bool isShadow = false;
                         // The pending-revision flag at slot 13 decides whether the row becomes an
@@ -477,11 +477,11 @@ namespace Melrorix.Windows.MyClass
                         // tables.
                         if (len > 13)
                         {
-                            isShadow = MyConvert.ToBool(strArray[indexArray[13]]);
+                            isShadow = MyConvert.ToBool(cells[indexArray[13]]);
                         }
                         if (len > 14)
                         {
-                            newMo.AuditFailedReason = MyConvert.ToString(strArray[indexArray[14]]);
+                            newMo.AuditFailedReason = MyConvert.ToString(cells[indexArray[14]]);
                         }
                         // Normal ideas keep Backup copies and NoChange column tags. Shadow ideas
                         // below store plain values only.
@@ -495,21 +495,21 @@ namespace Melrorix.Windows.MyClass
                             newMo.IsNew = 0;
                             if (len > 0)
                             {
-                                long planID = MyConvert.ToLong(strArray[indexArray[0]]);
+                                long planID = MyConvert.ToLong(cells[indexArray[0]]);
                                 newMo.CpcPlanId = planID;
                                 newMo.Planuuid = GetPlanUUid(planID, dbkey);
                             }
 
                             if (len > 1)
                             {
-                                long groupID = MyConvert.ToLong(strArray[indexArray[1]]);
+                                long groupID = MyConvert.ToLong(cells[indexArray[1]]);
                                 newMo.GroupID = groupID;
                                 newMo.Groupuuid = GetGroupUUid(groupID, dbkey);
                             }
 
                             if (len > 2)
                             {
-                                newMo.IdeaID = MyConvert.ToLong(strArray[indexArray[2]]);
+                                newMo.IdeaID = MyConvert.ToLong(cells[indexArray[2]]);
                                 // Click values come from the caller's dictionary keyed by idea ID.
                                 // When the dictionary is null or has no entry for the ID, the
                                 // click value is 0.
@@ -528,88 +528,88 @@ namespace Melrorix.Windows.MyClass
 
                             if (len > 4)
                             {
-                                newMo.Title = strArray[indexArray[4]];
+                                newMo.Title = cells[indexArray[4]];
                                 newMo.TitleBackup = newMo.Title;
                                 newMo.TitleTag = ColumnState.NoChange;
                             }
 
                             if (len > 5)
                             {
-                                newMo.Description1 = strArray[indexArray[5]];
+                                newMo.Description1 = cells[indexArray[5]];
                                 newMo.Description1Backup = newMo.Description1;
                                 newMo.Description1Tag = ColumnState.NoChange;
                             }
 
                             if (len > 6)
                             {
-                                newMo.Description2 = strArray[indexArray[6]];
+                                newMo.Description2 = cells[indexArray[6]];
                                 newMo.Description2Backup = newMo.Description2;
                                 newMo.Description2Tag = ColumnState.NoChange;
                             }
 
                             if (len > 7)
                             {
-                                newMo.VisitUrl = strArray[indexArray[7]];
+                                newMo.VisitUrl = cells[indexArray[7]];
                                 newMo.VisitUrlBackup = newMo.VisitUrl;
                                 newMo.VisitUrlTag = ColumnState.NoChange;
                             }
 
                             if (len > 8)
                             {
-                                newMo.ShowUrl = strArray[indexArray[8]];
+                                newMo.ShowUrl = cells[indexArray[8]];
                                 newMo.ShowUrlBackup = newMo.ShowUrl;
                                 newMo.ShowUrlTag = ColumnState.NoChange;
                             }
 
                             if (len > 9)
                             {
-                                newMo.MobileVisitUrl = strArray[indexArray[9]];
+                                newMo.MobileVisitUrl = cells[indexArray[9]];
                                 newMo.MobileVisitUrlBackup = newMo.MobileVisitUrl;
                                 newMo.MobileVisitUrlTag = ColumnState.NoChange;
                             }
 
                             if (len > 10)
                             {
-                                newMo.MobileShowUrl = strArray[indexArray[10]];
+                                newMo.MobileShowUrl = cells[indexArray[10]];
                                 newMo.MobileShowUrlBackup = newMo.MobileShowUrl;
                                 newMo.MobileShowUrlTag = ColumnState.NoChange;
                             }
 
                             if (len > 11)
                             {
-                                newMo.Pause = MyConvert.ToBool(strArray[indexArray[11]]);
+                                newMo.Pause = MyConvert.ToBool(cells[indexArray[11]]);
                                 newMo.PauseBackup = newMo.Pause;
                                 newMo.PauseTag = ColumnState.NoChange;
                             }
 
                             if (len > 12)
                             {
-                                newMo.Status = (StatusAll)MyConvert.ToInt(strArray[indexArray[12]]);
+                                newMo.Status = (StatusAll)MyConvert.ToInt(cells[indexArray[12]]);
                             }
 
                             if (len > 15)
                             {
-                                newMo.Quality = MyConvert.ToLong(strArray[indexArray[15]]);
+                                newMo.Quality = MyConvert.ToLong(cells[indexArray[15]]);
                             }
 
                             if (len > 16)
                             {
                                 // An empty preference cell maps to None instead of being parsed as
                                 // a number.
-                                if (string.IsNullOrEmpty(strArray[indexArray[16]]))
+                                if (string.IsNullOrEmpty(cells[indexArray[16]]))
                                 {
                                     newMo.Preference = IdeaPreferenceType.None;
                                 }
                                 else
                                 {
-                                    newMo.Preference = (IdeaPreferenceType)MyConvert.ToInt(strArray[indexArray[16]]);
+                                    newMo.Preference = (IdeaPreferenceType)MyConvert.ToInt(cells[indexArray[16]]);
                                 }
                                 newMo.PreferenceBackup = newMo.Preference;
                             }
 
                             if (len > 17)
                             {
-                                newMo.Color = MyConvert.ToInt(strArray[indexArray[17]]);
+                                newMo.Color = MyConvert.ToInt(cells[indexArray[17]]);
                                 newMo.ColorBackup = newMo.Color;
                                 newMo.ColorTag = ColumnState.NoChange;
                             }
@@ -639,75 +639,75 @@ namespace Melrorix.Windows.MyClass
                             shadowMo.IsNew = 0;
                             if (len > 0)
                             {
-                                long planID = MyConvert.ToLong(strArray[indexArray[0]]);
+                                long planID = MyConvert.ToLong(cells[indexArray[0]]);
                                 shadowMo.CpcPlanId = planID;
                                 shadowMo.Planuuid = GetPlanUUid(planID, dbkey);
                             }
                             if (len > 1)
                             {
-                                long groupID = MyConvert.ToLong(strArray[indexArray[1]]);
+                                long groupID = MyConvert.ToLong(cells[indexArray[1]]);
                                 shadowMo.GroupID = groupID;
                                 shadowMo.Groupuuid = GetGroupUUid(groupID, dbkey);
                             }
                             if (len > 2)
                             {
-                                shadowMo.IdeaID = MyConvert.ToLong(strArray[indexArray[2]]);
+                                shadowMo.IdeaID = MyConvert.ToLong(cells[indexArray[2]]);
                             }
                             if (len > 4)
                             {
-                                shadowMo.Title = strArray[indexArray[4]];
+                                shadowMo.Title = cells[indexArray[4]];
                             }
                             if (len > 5)
                             {
-                                shadowMo.Description1 = strArray[indexArray[5]];
+                                shadowMo.Description1 = cells[indexArray[5]];
                             }
                             if (len > 6)
                             {
-                                shadowMo.Description2 = strArray[indexArray[6]];
+                                shadowMo.Description2 = cells[indexArray[6]];
                             }
 
                             if (len > 7)
                             {
-                                shadowMo.VisitUrl = strArray[indexArray[7]];
+                                shadowMo.VisitUrl = cells[indexArray[7]];
                             }
                             if (len > 8)
                             {
-                                shadowMo.ShowUrl = strArray[indexArray[8]];
+                                shadowMo.ShowUrl = cells[indexArray[8]];
                             }
 
                             if (len > 9)
                             {
-                                shadowMo.MobileVisitUrl = strArray[indexArray[9]];
+                                shadowMo.MobileVisitUrl = cells[indexArray[9]];
                             }
                             if (len > 10)
                             {
-                                shadowMo.MobileShowUrl = strArray[indexArray[10]];
+                                shadowMo.MobileShowUrl = cells[indexArray[10]];
                             }
                             if (len > 11)
                             {
-                                shadowMo.Pause = MyConvert.ToBool(strArray[indexArray[11]]);
+                                shadowMo.Pause = MyConvert.ToBool(cells[indexArray[11]]);
                             }
                             if (len > 12)
                             {
-                                shadowMo.Status = (StatusAll)MyConvert.ToInt(strArray[indexArray[12]]);
+                                shadowMo.Status = (StatusAll)MyConvert.ToInt(cells[indexArray[12]]);
                             }
 
                             if (len > 14)
                             {
                                 // Unlike the normal branch, the reason is taken directly from the
                                 // field, without MyConvert.
-                                shadowMo.AuditFailedReason = strArray[indexArray[14]].ToString();
+                                shadowMo.AuditFailedReason = cells[indexArray[14]].ToString();
                             }
 
                             if (len > 16)
                             {
-                                if (string.IsNullOrEmpty(strArray[indexArray[16]]))
+                                if (string.IsNullOrEmpty(cells[indexArray[16]]))
                                 {
                                     shadowMo.Preference = IdeaPreferenceType.None;
                                 }
                                 else
                                 {
-                                    shadowMo.Preference = (IdeaPreferenceType)MyConvert.ToInt(strArray[indexArray[16]]);
+                                    shadowMo.Preference = (IdeaPreferenceType)MyConvert.ToInt(cells[indexArray[16]]);
                                 }
                             }
 
@@ -769,7 +769,7 @@ namespace Melrorix.Windows.MyClass
                 list.Clear();
                 list = null;
                 indexArray = null;
-                strArray = null;
+                cells = null;
             }
             // Element 0 counts normal ideas and element 1 counts shadow ideas.
             cntArray[0] = cnt;

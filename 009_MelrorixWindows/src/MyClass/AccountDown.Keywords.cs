@@ -49,8 +49,8 @@ namespace Melrorix.Windows.MyClass
                     int[] orders = new int[22];
                     for (int oi = 0; oi < orders.Length; oi++) orders[oi] = -1;
 
-                    string lr = string.Empty;
-                    string[] str = null;
+                    string line = string.Empty;
+                    string[] cells = null;
                     int length = 0;
 
                     stopwatch.Stop();
@@ -59,14 +59,14 @@ namespace Melrorix.Windows.MyClass
                     stopwatch.Start();
 
 
-                    while ((lr = sr.ReadLine()) != null)
+                    while ((line = sr.ReadLine()) != null)
                     {
                         // A line that GetReadLine cannot split yields null and is skipped. This
                         // also applies before the header, so the first non-null line is always
                         // treated as the header.
-                        str = ReadCSVBase.GetReadLine(lr);
+                        cells = ReadCSVBase.GetReadLine(line);
 
-                        if (str == null)
+                        if (cells == null)
                         {
                             continue;
                         }
@@ -77,9 +77,9 @@ namespace Melrorix.Windows.MyClass
 
                             // Only exact header text matches. Unknown headers are ignored, and if
                             // a name appears twice, the later column wins.
-                            for (int ordersi = 0; ordersi < str.Length; ordersi++)
+                            for (int ordersi = 0; ordersi < cells.Length; ordersi++)
                             {
-                                switch (str[ordersi])
+                                switch (cells[ordersi])
                                 {
                                     case "推广计划ID":
                                         orders[0] = ordersi;
@@ -174,10 +174,10 @@ namespace Melrorix.Windows.MyClass
                                 // number, not with the mapped column index. A row shorter than a
                                 // mapped index throws IndexOutOfRangeException, which is logged
                                 // and rethrown by the catch below.
-                                length = str.Length;
+                                length = cells.Length;
                                 if (length > 0 && orders[0] >= 0)
                                 {
-                                    long planId = MyConvert.ToLong(str[orders[0]]);
+                                    long planId = MyConvert.ToLong(cells[orders[0]]);
 
                                     model.CpcPlanId = planId;
                                     // The same export plan ID always maps to the same local UUID
@@ -188,7 +188,7 @@ namespace Melrorix.Windows.MyClass
 
                                 if (length > 1 && orders[1] >= 0)
                                 {
-                                    long groupId = MyConvert.ToLong(str[orders[1]]);
+                                    long groupId = MyConvert.ToLong(cells[orders[1]]);
 
                                     model.GroupID = groupId;
                                     model.Groupuuid = GetGroupUUid(groupId, dbKey);
@@ -197,7 +197,7 @@ namespace Melrorix.Windows.MyClass
 
                                 if (length > 2 && orders[2] >= 0)
                                 {
-                                    model.CpcId = MyConvert.ToLong(str[orders[2]]);
+                                    model.CpcId = MyConvert.ToLong(cells[orders[2]]);
 
                                     // A keyword ID missing from clickValueDic, or a null
                                     // dictionary, gives a click value of 0.
@@ -227,7 +227,7 @@ namespace Melrorix.Windows.MyClass
 
                                 if (length > 3 && orders[3] >= 0)
                                 {
-                                    model.Cpc = str[orders[3]];
+                                    model.Cpc = cells[orders[3]];
                                 }
 
                                 if (length > 4 && orders[4] >= 0)
@@ -235,21 +235,21 @@ namespace Melrorix.Windows.MyClass
                                     // Each editable field below copies its value into the matching
                                     // Backup and tags it UnChange. The freshly downloaded value
                                     // then serves as the unmodified baseline for later edits.
-                                    model.Price = MyConvert.ToDouble(str[orders[4]]);
+                                    model.Price = MyConvert.ToDouble(cells[orders[4]]);
                                     model.PriceBackup = model.Price;
                                     model.PriceTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
                                 if (length > 5 && orders[5] >= 0)
                                 {
-                                    model.VisitUrl = str[orders[5]];
+                                    model.VisitUrl = cells[orders[5]];
                                     model.VisitUrlBackup = model.VisitUrl;
                                     model.VisitUrlTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
                                 if (length > 6 && orders[6] >= 0)
                                 {
-                                    model.MobileVisitUrl = str[orders[6]];
+                                    model.MobileVisitUrl = cells[orders[6]];
                                     model.MobileVisitUrlBackup = model.MobileVisitUrl;
                                     model.MobileVisitUrlTag = MelrorixEnum.ColumnState.UnChange;
                                 }
@@ -260,21 +260,21 @@ namespace Melrorix.Windows.MyClass
                                     // undefined number gives an enum value with no name rather
                                     // than an error.
                                     model.MatchType = (MelrorixEnum.MatchType)
-                                                      MyConvert.ToInt(str[orders[7]]);
+                                                      MyConvert.ToInt(cells[orders[7]]);
                                     model.MatchTypeBackup = model.MatchType;
                                     model.MatchTypeTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
                                 if (length > 8 && orders[8] >= 0)
                                 {
-                                    model.Pause = MyConvert.ToBool(str[orders[8]]);
+                                    model.Pause = MyConvert.ToBool(cells[orders[8]]);
                                     model.PauseBackup = model.Pause;
                                     model.PauseTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
                                 if (length > 9 && orders[9] >= 0)
                                 {
-                                    model.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(str[orders[9]]);
+                                    model.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[orders[9]]);
                                 }
 
                                 if (length > 10 && orders[10] >= 0)
@@ -283,7 +283,7 @@ namespace Melrorix.Windows.MyClass
                                     // GetKeyWordQuality, so CpcQuality does not hold the file
                                     // value itself. The mobile quality below uses the same
                                     // conversion.
-                                    model.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(str[orders[10]]));
+                                    model.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(cells[orders[10]]));
                                 }
 
                                 #region 没有修改该字段的选项，所以不必解析
@@ -294,7 +294,7 @@ namespace Melrorix.Windows.MyClass
 
                                 if (length > 12 && orders[12] >= 0)
                                 {
-                                    model.IsShow = MyConvert.ToLong(str[orders[12]]);
+                                    model.IsShow = MyConvert.ToLong(cells[orders[12]]);
                                 }
 
                                 if (length > 13 && orders[13] >= 0)
@@ -303,39 +303,39 @@ namespace Melrorix.Windows.MyClass
                                     // unlike the MyConvert helpers used elsewhere. Such a row
                                     // aborts the whole parse. Any non-zero number means the group
                                     // price is used.
-                                    model.IsGroupPrice = Convert.ToInt32(str[orders[13]]) == 0 ? false : true;
+                                    model.IsGroupPrice = Convert.ToInt32(cells[orders[13]]) == 0 ? false : true;
                                     model.IsGroupPriceBackup = model.IsGroupPrice;
                                     model.IsGroupPriceTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
                                 if (length > 14 && orders[14] >= 0)
                                 {
-                                    model.CpcMobileQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(str[orders[14]]));
+                                    model.CpcMobileQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(cells[orders[14]]));
                                 }
 
                                 if (length > 15 && orders[15] >= 0)
                                 {
-                                    model.NotShowReason = str[orders[15]];
+                                    model.NotShowReason = cells[orders[15]];
                                 }
 
                                 if (length > 16 && orders[16] >= 0)
                                 {
-                                    model.AuditFailedReason = str[orders[16]];
+                                    model.AuditFailedReason = cells[orders[16]];
                                 }
 
                                 if (length > 17 && orders[17] >= 0)
                                 {
-                                    model.IsNotInsert = MyConvert.ToLong(str[orders[17]]);
+                                    model.IsNotInsert = MyConvert.ToLong(cells[orders[17]]);
                                 }
 
                                 if (length > 18 && orders[18] >= 0)
                                 {
-                                    model.NotInsertReason = str[orders[18]];
+                                    model.NotInsertReason = cells[orders[18]];
                                 }
 
                                 if (length > 19 && orders[19] >= 0)
                                 {
-                                    model.Color = MyConvert.ToInt(str[orders[19]]);
+                                    model.Color = MyConvert.ToInt(cells[orders[19]]);
 
                                     model.ColorBackup = model.Color;
                                     model.ColorTag = MelrorixEnum.ColumnState.UnChange;
@@ -343,14 +343,14 @@ namespace Melrorix.Windows.MyClass
 
                                 if (length > 20 && orders[20] >= 0)
                                 {
-                                    model.AppInvokeUrl = str[orders[20]];
+                                    model.AppInvokeUrl = cells[orders[20]];
                                     model.AppInvokeUrlBackup = model.AppInvokeUrl;
                                     model.AppInvokeUrlTag = MelrorixEnum.ColumnState.UnChange;
                                 }
 
                                 if (length > 21 && orders[21] >= 0)
                                 {
-                                    model.AppPackage = str[orders[21]];
+                                    model.AppPackage = cells[orders[21]];
                                     model.AppPackageBackup = model.AppPackage;
                                     model.AppPackageTag = MelrorixEnum.ColumnState.UnChange;
                                 }

@@ -55,17 +55,17 @@ namespace Melrorix.Windows.MyClass
                 //4:列表样式列1,5:列表样式列1URL,6:列表样式列2,7:列表样式列2URL 8:列表样式列3,9:列表样式列3URL,10:列表样式列4,11:列表样式列4URL
                 //12:皇冠列表状态,13:是否暂停,14:是否为修改未生效物料，15:审核不通过原因
                 int[] setValue = new int[16];
-                string logLine = string.Empty;
-                string[] readLine = null;
+                string line = string.Empty;
+                string[] cells = null;
                 int strLen = 0;
                 //读取csv的每一行数据存放在line字符串中
-                while ((logLine = readerLog.ReadLine()) != null)
+                while ((line = readerLog.ReadLine()) != null)
                 {
-                    readLine = ReadCSVBase.GetReadLine(logLine);
+                    cells = ReadCSVBase.GetReadLine(line);
                     // Blank lines, or lines the CSV splitter returns nothing for, are skipped
                     // before the header check. A leading blank line therefore does not use up the
                     // header row.
-                    if (readLine == null || readLine.Length == 0)
+                    if (cells == null || cells.Length == 0)
                     {
                         continue;
                     }
@@ -75,9 +75,9 @@ namespace Melrorix.Windows.MyClass
                         // file type, every field index stays 0.
                         if (model.filetype == (int)DalFileType.fileMobileCrownList)//	移动皇冠列表
                         {
-                            for (int i = 0; i < readLine.Length; i++)
+                            for (int i = 0; i < cells.Length; i++)
                             {
-                                switch (readLine[i])
+                                switch (cells[i])
                                 {
                                     case "推广计划ID":
                                         // Every index in setValue starts at 0, so a header that is
@@ -145,14 +145,14 @@ namespace Melrorix.Windows.MyClass
                         // inside this block is also caught here, and the file keeps being read.
                         try
                         {
-                            strLen = readLine.Length;
+                            strLen = cells.Length;
                             bool isShadow = false;
                             if (strLen > 14)
                             {
                                 // Rows with 14 or fewer fields are always treated as live entries;
                                 // only a longer row can be marked as a pending (not yet effective)
                                 // version by the field mapped to index 14.
-                                isShadow = MyConvert.ToBool(readLine[setValue[14]]);
+                                isShadow = MyConvert.ToBool(cells[setValue[14]]);
                             }
                             MCrownList mCL = new MCrownList();
                             MCrownList sCL = new MCrownList();
@@ -165,7 +165,7 @@ namespace Melrorix.Windows.MyClass
                                 mCL.IsNew = (short)MelrorixEnum.IsNew.Default;
                                 sCL.IsShadow = false;
 
-                                long cpcPlanId = MyConvert.ToLong(readLine[setValue[0]]);
+                                long cpcPlanId = MyConvert.ToLong(cells[setValue[0]]);
                                 mCL.CpcPlanId = cpcPlanId;
                                 // The plan and group identifiers are resolved against records
                                 // already stored under this dbkey. Plans and groups therefore need
@@ -173,7 +173,7 @@ namespace Melrorix.Windows.MyClass
                                 mCL.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
 
 
-                                long groupId = MyConvert.ToLong(readLine[setValue[1]]);
+                                long groupId = MyConvert.ToLong(cells[setValue[1]]);
                                 mCL.GroupId = groupId;
                                 mCL.Groupuuid = GetGroupUUid(groupId, dbkey);
 
@@ -182,7 +182,7 @@ namespace Melrorix.Windows.MyClass
                                 // are not derived from setValue.
                                 if (strLen > 3)
                                 {
-                                    mCL.ExtraideaId = MyConvert.ToLong(readLine[setValue[2]]);
+                                    mCL.ExtraideaId = MyConvert.ToLong(cells[setValue[2]]);
                                     //补充逻辑
                                     if (extraideaIdSet.Contains(mCL.ExtraideaId))
                                     {
@@ -204,8 +204,8 @@ namespace Melrorix.Windows.MyClass
                                     // token "<分隔>". The number of names sets how many sub-entries
                                     // are made; a name with no matching URL position keeps its Url
                                     // unset.
-                                    string[] mCrownListSubchainNames = readLine[setValue[4]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] mCrownListSubchainUrls = readLine[setValue[5]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainNames = cells[setValue[4]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainUrls = cells[setValue[5]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < mCrownListSubchainNames.Length; i++)
                                     {
                                         MCrownListSubchain subchain = new MCrownListSubchain();
@@ -232,8 +232,8 @@ namespace Melrorix.Windows.MyClass
                                 if (strLen > 7)
                                 {
                                     subchainRank = 7;
-                                    string[] mCrownListSubchainNames = readLine[setValue[6]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] mCrownListSubchainUrls = readLine[setValue[7]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainNames = cells[setValue[6]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainUrls = cells[setValue[7]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < mCrownListSubchainNames.Length; i++)
                                     {
                                         MCrownListSubchain subchain = new MCrownListSubchain();
@@ -257,8 +257,8 @@ namespace Melrorix.Windows.MyClass
                                 if (strLen > 9)
                                 {
                                     subchainRank = 13;
-                                    string[] mCrownListSubchainNames = readLine[setValue[8]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] mCrownListSubchainUrls = readLine[setValue[9]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainNames = cells[setValue[8]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainUrls = cells[setValue[9]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < mCrownListSubchainNames.Length; i++)
                                     {
                                         MCrownListSubchain subchain = new MCrownListSubchain();
@@ -282,8 +282,8 @@ namespace Melrorix.Windows.MyClass
                                 if (strLen > 11)
                                 {
                                     subchainRank = 19;
-                                    string[] mCrownListSubchainNames = readLine[setValue[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] mCrownListSubchainUrls = readLine[setValue[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainNames = cells[setValue[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainUrls = cells[setValue[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < mCrownListSubchainNames.Length; i++)
                                     {
                                         MCrownListSubchain subchain = new MCrownListSubchain();
@@ -306,14 +306,14 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (strLen > 13)
                                 {
-                                    mCL.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(readLine[setValue[12]]);
-                                    mCL.Pause = MyConvert.ToBool(readLine[setValue[13]]);
+                                    mCL.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[setValue[12]]);
+                                    mCL.Pause = MyConvert.ToBool(cells[setValue[13]]);
                                     mCL.PauseBackup = mCL.Pause;
                                     mCL.PauseTag = MelrorixEnum.ColumnState.Default;
                                 }
                                 if (strLen > 15)
                                 {
-                                    mCL.AuditFailedReason = readLine[setValue[15]];
+                                    mCL.AuditFailedReason = cells[setValue[15]];
                                 }
                                 mCL.SubchainList = mCrownListSubchain;
                                 // Live entries take the device type from the file type, but
@@ -353,15 +353,15 @@ namespace Melrorix.Windows.MyClass
                                 // defaults set on the new object.
                                 if (strLen > 3)
                                 {
-                                    long cpcPlanId = MyConvert.ToLong(readLine[setValue[0]]);
+                                    long cpcPlanId = MyConvert.ToLong(cells[setValue[0]]);
                                     sCL.CpcPlanId = cpcPlanId;
                                     sCL.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
 
-                                    long groupId = MyConvert.ToLong(readLine[setValue[1]]);
+                                    long groupId = MyConvert.ToLong(cells[setValue[1]]);
                                     sCL.GroupId = groupId;
                                     sCL.Groupuuid = GetGroupUUid(groupId, dbkey);
 
-                                    sCL.ExtraideaId = MyConvert.ToLong(readLine[setValue[2]]);
+                                    sCL.ExtraideaId = MyConvert.ToLong(cells[setValue[2]]);
                                     if (shadowIdSet.Contains(sCL.ExtraideaId))
                                     {
                                         continue;
@@ -375,8 +375,8 @@ namespace Melrorix.Windows.MyClass
                                 if (strLen > 5)
                                 {
                                     subchainRank = 1;
-                                    string[] mCrownListSubchainNames = readLine[setValue[4]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] mCrownListSubchainUrls = readLine[setValue[5]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainNames = cells[setValue[4]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainUrls = cells[setValue[5]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < mCrownListSubchainNames.Length; i++)
                                     {
                                         MCrownListSubchain subchain = new MCrownListSubchain();
@@ -400,8 +400,8 @@ namespace Melrorix.Windows.MyClass
                                 if (strLen > 7)
                                 {
                                     subchainRank = 7;
-                                    string[] mCrownListSubchainNames = readLine[setValue[6]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] mCrownListSubchainUrls = readLine[setValue[7]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainNames = cells[setValue[6]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainUrls = cells[setValue[7]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < mCrownListSubchainNames.Length; i++)
                                     {
                                         MCrownListSubchain subchain = new MCrownListSubchain();
@@ -425,8 +425,8 @@ namespace Melrorix.Windows.MyClass
                                 if (strLen > 9)
                                 {
                                     subchainRank = 13;
-                                    string[] mCrownListSubchainNames = readLine[setValue[8]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] mCrownListSubchainUrls = readLine[setValue[9]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainNames = cells[setValue[8]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainUrls = cells[setValue[9]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < mCrownListSubchainNames.Length; i++)
                                     {
                                         MCrownListSubchain subchain = new MCrownListSubchain();
@@ -450,8 +450,8 @@ namespace Melrorix.Windows.MyClass
                                 if (strLen > 11)
                                 {
                                     subchainRank = 19;
-                                    string[] mCrownListSubchainNames = readLine[setValue[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] mCrownListSubchainUrls = readLine[setValue[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainNames = cells[setValue[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] mCrownListSubchainUrls = cells[setValue[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < mCrownListSubchainNames.Length; i++)
                                     {
                                         MCrownListSubchain subchain = new MCrownListSubchain();
@@ -474,8 +474,8 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (strLen > 13)
                                 {
-                                    sCL.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(readLine[setValue[12]]);
-                                    sCL.Pause = MyConvert.ToBool(readLine[setValue[13]]);
+                                    sCL.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[setValue[12]]);
+                                    sCL.Pause = MyConvert.ToBool(cells[setValue[13]]);
                                     sCL.PauseBackup = sCL.Pause;
                                     sCL.PauseTag = MelrorixEnum.ColumnState.Default;
                                 }
@@ -516,7 +516,7 @@ namespace Melrorix.Windows.MyClass
                 extraideaIdSet.Clear();
                 extraideaIdSet = null;
                 setValue = null;
-                readLine = null;
+                cells = null;
             }
             //导入数据库后打印导入条数
             return insertCountMobile;

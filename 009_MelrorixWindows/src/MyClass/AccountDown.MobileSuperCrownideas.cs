@@ -57,13 +57,13 @@ namespace Melrorix.Windows.MyClass
             using (StreamReader reader = new StreamReader(model.csvPath, aEncoding))
             {
                 string line = string.Empty;
-                string[] readline = null;
+                string[] cells = null;
                 int lineLength = 0;
                 while ((line = reader.ReadLine()) != null)
                 {
-                    readline = ReadCSVBase.GetReadLine(line);
+                    cells = ReadCSVBase.GetReadLine(line);
                     // Blank or unparseable lines are skipped and do not count as the header.
-                    if (readline == null || readline.Length == 0) continue;
+                    if (cells == null || cells.Length == 0) continue;
 
                     // The first non-empty parsed line is taken as the header and never imported as
                     // data.
@@ -73,9 +73,9 @@ namespace Melrorix.Windows.MyClass
                         // stays 0.
                         if (deviceType == 2)
                         {
-                            for (int i = 0; i < readline.Length; i++)
+                            for (int i = 0; i < cells.Length; i++)
                             {
-                                switch (readline[i])
+                                switch (cells[i])
                                 {
                                     case "推广计划ID":
                                         index[0] = i;
@@ -169,7 +169,7 @@ namespace Melrorix.Windows.MyClass
                     bool inserting = false;
                     try
                     {
-                        lineLength = readline.Length;
+                        lineLength = cells.Length;
 
                         bool IsExtraideaOrShadow = false;
                         // The flag column is read only when the row has more than 22 fields;
@@ -180,7 +180,7 @@ namespace Melrorix.Windows.MyClass
                             // Selects the branch: true sends the row to the shadow list, false to
                             // the ad list. The two kinds have separate duplicate sets and batches,
                             // so one ID may appear once as each.
-                            IsExtraideaOrShadow = MyConvert.ToBool(readline[index[22]]);
+                            IsExtraideaOrShadow = MyConvert.ToBool(cells[index[22]]);
                         }
 
 
@@ -229,13 +229,13 @@ namespace Melrorix.Windows.MyClass
                                 // The length checks compare against slot numbers, not the mapped
                                 // positions, so a long enough row can still index a mapped column
                                 // beyond its end and throw.
-                                long aExtraideaPlanId = MyConvert.ToLong(readline[index[0]]);
+                                long aExtraideaPlanId = MyConvert.ToLong(cells[index[0]]);
                                 aSuperExtraidea.CpcPlanId = aExtraideaPlanId;
                                 aSuperExtraidea.Planuuid = GetPlanUUid(aExtraideaPlanId, aDBKey);
-                                long aExtraideaGroupId = MyConvert.ToLong(readline[index[1]]);
+                                long aExtraideaGroupId = MyConvert.ToLong(cells[index[1]]);
                                 aSuperExtraidea.GroupId = aExtraideaGroupId;
                                 aSuperExtraidea.Groupuuid = GetGroupUUid(aExtraideaGroupId, aDBKey);
-                                aSuperExtraidea.ExtraideaId = MyConvert.ToLong(readline[index[2]]);
+                                aSuperExtraidea.ExtraideaId = MyConvert.ToLong(cells[index[2]]);
                                 // A repeated ad ID is skipped before a UUID is drawn or any image
                                 // copied, so the first row with that ID wins. The continue inside
                                 // try still moves on to the next line.
@@ -258,7 +258,7 @@ namespace Melrorix.Windows.MyClass
                             {
                                 MSuperCrownideaPic aPic = new MSuperCrownideaPic() { Extraideauuid = aSuperExtraidea.Extraideauuid };
 
-                                string aCdnUrl = readline[index[4]];
+                                string aCdnUrl = cells[index[4]];
                                 // Only a non-empty image cell produces a picture entry; the image
                                 // is copied from the export folder into the account's local store
                                 // and the file name kept.
@@ -272,7 +272,7 @@ namespace Melrorix.Windows.MyClass
                                     aPic.Pic = aPicFile;
                                     aPic.PicBackup = aPic.Pic;
                                     aPic.PicTag = MelrorixEnum.ColumnState.Normal;
-                                    aPic.PicUrl = readline[index[5]];
+                                    aPic.PicUrl = cells[index[5]];
                                     aPic.PicUrlBackup = aPic.PicUrl;
                                     aPic.PicUrlTag = MelrorixEnum.ColumnState.Normal;
                                     // PicType records the slot: 0 for the main image, 1 for the
@@ -284,7 +284,7 @@ namespace Melrorix.Windows.MyClass
                             if (lineLength > 7)
                             {
                                 MSuperCrownideaPic aPic = new MSuperCrownideaPic() { Extraideauuid = aSuperExtraidea.Extraideauuid };
-                                string acdnurl = readline[index[6]];
+                                string acdnurl = cells[index[6]];
                                 if (acdnurl != string.Empty)
                                 {
                                     aPic.PicCdnUrl = acdnurl;
@@ -295,7 +295,7 @@ namespace Melrorix.Windows.MyClass
                                     aPic.Pic = apicfile;
                                     aPic.PicBackup = aPic.Pic;
                                     aPic.PicTag = MelrorixEnum.ColumnState.Normal;
-                                    aPic.PicUrl = readline[index[7]];
+                                    aPic.PicUrl = cells[index[7]];
                                     aPic.PicUrlBackup = aPic.PicUrl;
                                     aPic.PicType = 1;
                                     aPic.PicUrlTag = MelrorixEnum.ColumnState.Normal;
@@ -308,10 +308,10 @@ namespace Melrorix.Windows.MyClass
                                 MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
                                 aSubchain.Extraideauuid = aSuperExtraidea.Extraideauuid;
                                 aSubchain.Rank = SupercrownideaSubchainRank.Main;
-                                aSubchain.Name = readline[index[8]];
+                                aSubchain.Name = cells[index[8]];
                                 aSubchain.NameBackup = aSubchain.Name;
                                 aSubchain.NameTag = MelrorixEnum.ColumnState.Normal;
-                                aSubchain.Url = readline[index[9]];
+                                aSubchain.Url = cells[index[9]];
                                 aSubchain.UrlBackup = aSubchain.Url;
                                 aSubchain.UrlTag = MelrorixEnum.ColumnState.Normal;
                                 aChainList.Add(aSubchain);
@@ -327,8 +327,8 @@ namespace Melrorix.Windows.MyClass
                                 // literal "<分隔>" marker; the loop runs over the name count, so the
                                 // URL field must have at least as many pieces or indexing throws
                                 // and the whole row is dropped by the catch below.
-                                string[] names = readline[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] list = readline[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] list = cells[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 // An empty field still splits into one empty piece, so a row with
                                 // no subchains still adds one subchain with blank name and URL.
                                 for (int singleChainindex = 0; singleChainindex < names.Length; singleChainindex++)
@@ -350,7 +350,7 @@ namespace Melrorix.Windows.MyClass
                             if (lineLength > 13)
                             {
                                 MSuperCrownideaPic aPic = new MSuperCrownideaPic() { Extraideauuid = aSuperExtraidea.Extraideauuid };
-                                string acdnurl = readline[index[12]];
+                                string acdnurl = cells[index[12]];
                                 if (acdnurl != string.Empty)
                                 {
                                     aPic.PicCdnUrl = acdnurl;
@@ -361,7 +361,7 @@ namespace Melrorix.Windows.MyClass
                                     aPic.Pic = apicfile;
                                     aPic.PicBackup = aPic.Pic;
                                     aPic.PicTag = MelrorixEnum.ColumnState.Normal;
-                                    aPic.PicUrl = readline[index[13]];
+                                    aPic.PicUrl = cells[index[13]];
                                     aPic.PicUrlBackup = aPic.PicUrl;
                                     aPic.PicType = 2;
                                     aPic.PicUrlTag = MelrorixEnum.ColumnState.Normal;
@@ -374,10 +374,10 @@ namespace Melrorix.Windows.MyClass
                                 MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
                                 aSubchain.Extraideauuid = aSuperExtraidea.Extraideauuid;
                                 aSubchain.Rank = SupercrownideaSubchainRank.EventImage2;
-                                aSubchain.Name = readline[index[14]];
+                                aSubchain.Name = cells[index[14]];
                                 aSubchain.NameBackup = aSubchain.Name;
                                 aSubchain.NameTag = MelrorixEnum.ColumnState.Normal;
-                                aSubchain.Url = readline[index[15]];
+                                aSubchain.Url = cells[index[15]];
                                 aSubchain.UrlBackup = aSubchain.Url;
                                 aSubchain.UrlTag = MelrorixEnum.ColumnState.Normal;
                                 aChainList.Add(aSubchain);
@@ -386,8 +386,8 @@ namespace Melrorix.Windows.MyClass
                             if (lineLength > 17)
                             {
                                 int order = 32;
-                                string[] names = readline[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] list = readline[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] list = cells[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int singleChainindex = 0; singleChainindex < names.Length; singleChainindex++)
                                 {
                                     MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
@@ -407,8 +407,8 @@ namespace Melrorix.Windows.MyClass
                             if (lineLength > 19)
                             {
                                 int order = 1;
-                                string[] names = readline[index[18]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] list = readline[index[19]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[18]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] list = cells[index[19]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int singleChainindex = 0; singleChainindex < names.Length; singleChainindex++)
                                 {
                                     MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
@@ -426,19 +426,19 @@ namespace Melrorix.Windows.MyClass
                             }
                             if (lineLength > 21)
                             {
-                                aSuperExtraidea.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(readline[index[20]]);
-                                aSuperExtraidea.Pause = MyConvert.ToBool(readline[index[21]]);
+                                aSuperExtraidea.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[index[20]]);
+                                aSuperExtraidea.Pause = MyConvert.ToBool(cells[index[21]]);
                                 aSuperExtraidea.PauseBackup = aSuperExtraidea.Pause;
                                 aSuperExtraidea.PauseTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (lineLength > 23)
                             {
-                                aSuperExtraidea.Style = (SuperCrownideaStyle)MyConvert.ToInt(readline[index[23]]);
+                                aSuperExtraidea.Style = (SuperCrownideaStyle)MyConvert.ToInt(cells[index[23]]);
                             }
 
                             if (lineLength > 24)
                             {
-                                aSuperExtraidea.AuditFailedReason = readline[index[24]];
+                                aSuperExtraidea.AuditFailedReason = cells[index[24]];
                             }
 
                             aSuperExtraidea.SubchainList = aChainList;
@@ -518,13 +518,13 @@ namespace Melrorix.Windows.MyClass
 
                             if (lineLength > 3)
                             {
-                                long aShadowPlanId = MyConvert.ToLong(readline[index[0]]);
+                                long aShadowPlanId = MyConvert.ToLong(cells[index[0]]);
                                 aSuperExtraidea.CpcPlanId = aShadowPlanId;
                                 aSuperExtraidea.Planuuid = GetPlanUUid(aShadowPlanId, aDBKey);
-                                long aShadowGroupId = MyConvert.ToLong(readline[index[1]]);
+                                long aShadowGroupId = MyConvert.ToLong(cells[index[1]]);
                                 aSuperExtraidea.GroupId = aShadowGroupId;
                                 aSuperExtraidea.Groupuuid = GetGroupUUid(aShadowGroupId, aDBKey);
-                                aSuperExtraidea.ExtraideaId = MyConvert.ToLong(readline[index[2]]);
+                                aSuperExtraidea.ExtraideaId = MyConvert.ToLong(cells[index[2]]);
 
                                 // Duplicates are tracked per kind, so a shadow whose ID matches an
                                 // ad is still stored.
@@ -543,7 +543,7 @@ namespace Melrorix.Windows.MyClass
                             {
                                 MSuperCrownideaPic aPic = new MSuperCrownideaPic() { Extraideauuid = aSuperExtraidea.Extraideauuid };
 
-                                string aCdnUrl = readline[index[4]];
+                                string aCdnUrl = cells[index[4]];
                                 if (aCdnUrl != string.Empty)
                                 {
                                     aPic.PicCdnUrl = aCdnUrl;
@@ -557,7 +557,7 @@ namespace Melrorix.Windows.MyClass
                                     aPic.Pic = aPicFile;
                                     aPic.PicBackup = aPic.Pic;
                                     aPic.PicTag = MelrorixEnum.ColumnState.Normal;
-                                    aPic.PicUrl = readline[index[5]];
+                                    aPic.PicUrl = cells[index[5]];
                                     aPic.PicUrlBackup = aPic.PicUrl;
                                     aPic.PicUrlTag = MelrorixEnum.ColumnState.Normal;
                                     aPic.PicType = 0;
@@ -568,7 +568,7 @@ namespace Melrorix.Windows.MyClass
                             if (lineLength > 7)
                             {
                                 MSuperCrownideaPic aPic = new MSuperCrownideaPic() { Extraideauuid = aSuperExtraidea.Extraideauuid };
-                                string acdnurl = readline[index[6]];
+                                string acdnurl = cells[index[6]];
                                 if (acdnurl != string.Empty)
                                 {
                                     aPic.PicCdnUrl = acdnurl;
@@ -581,7 +581,7 @@ namespace Melrorix.Windows.MyClass
                                     aPic.Pic = apicfile;
                                     aPic.PicBackup = aPic.Pic;
                                     aPic.PicTag = MelrorixEnum.ColumnState.Normal;
-                                    aPic.PicUrl = readline[index[7]];
+                                    aPic.PicUrl = cells[index[7]];
                                     aPic.PicUrlBackup = aPic.PicUrl;
                                     aPic.PicType = 1;
                                     aPic.PicUrlTag = MelrorixEnum.ColumnState.Normal;
@@ -596,10 +596,10 @@ namespace Melrorix.Windows.MyClass
                                 MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
                                 aSubchain.Extraideauuid = aSuperExtraidea.Extraideauuid;
                                 aSubchain.Rank = SupercrownideaSubchainRank.Main;
-                                aSubchain.Name = readline[index[8]];
+                                aSubchain.Name = cells[index[8]];
                                 aSubchain.NameBackup = aSubchain.Name;
                                 aSubchain.NameTag = MelrorixEnum.ColumnState.Normal;
-                                aSubchain.Url = readline[index[9]];
+                                aSubchain.Url = cells[index[9]];
                                 aSubchain.UrlBackup = aSubchain.Url;
                                 aSubchain.UrlTag = MelrorixEnum.ColumnState.Normal;
 
@@ -609,8 +609,8 @@ namespace Melrorix.Windows.MyClass
                             if (lineLength > 11)
                             {
                                 int order = 28;
-                                string[] names = readline[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] list = readline[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] list = cells[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int singleChainindex = 0; singleChainindex < names.Length; singleChainindex++)
                                 {
                                     MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
@@ -629,7 +629,7 @@ namespace Melrorix.Windows.MyClass
                             if (lineLength > 13)
                             {
                                 MSuperCrownideaPic aPic = new MSuperCrownideaPic() { Extraideauuid = aSuperExtraidea.Extraideauuid };
-                                string acdnurl = readline[index[12]];
+                                string acdnurl = cells[index[12]];
                                 if (acdnurl != string.Empty)
                                 {
                                     aPic.PicCdnUrl = acdnurl;
@@ -642,7 +642,7 @@ namespace Melrorix.Windows.MyClass
                                     aPic.Pic = apicfile;
                                     aPic.PicBackup = aPic.Pic;
                                     aPic.PicTag = MelrorixEnum.ColumnState.Normal;
-                                    aPic.PicUrl = readline[index[13]];
+                                    aPic.PicUrl = cells[index[13]];
                                     aPic.PicUrlBackup = aPic.PicUrl;
                                     aPic.PicType = 2;
 
@@ -657,10 +657,10 @@ namespace Melrorix.Windows.MyClass
                                 MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
                                 aSubchain.Extraideauuid = aSuperExtraidea.Extraideauuid;
                                 aSubchain.Rank = SupercrownideaSubchainRank.EventImage2;
-                                aSubchain.Name = readline[index[14]];
+                                aSubchain.Name = cells[index[14]];
                                 aSubchain.NameBackup = aSubchain.Name;
                                 aSubchain.NameTag = MelrorixEnum.ColumnState.Normal;
-                                aSubchain.Url = readline[index[15]];
+                                aSubchain.Url = cells[index[15]];
                                 aSubchain.UrlBackup = aSubchain.Url;
                                 aSubchain.UrlTag = MelrorixEnum.ColumnState.Normal;
 
@@ -670,8 +670,8 @@ namespace Melrorix.Windows.MyClass
                             if (lineLength > 17)
                             {
                                 int order = 32;
-                                string[] names = readline[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] list = readline[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] list = cells[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int singleChainindex = 0; singleChainindex < names.Length; singleChainindex++)
                                 {
                                     MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
@@ -691,8 +691,8 @@ namespace Melrorix.Windows.MyClass
                             if (lineLength > 19)
                             {
                                 int order = 1;
-                                string[] names = readline[index[18]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                string[] list = readline[index[19]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] names = cells[index[18]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                string[] list = cells[index[19]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int singleChainindex = 0; singleChainindex < names.Length; singleChainindex++)
                                 {
                                     MSuperCrownideaSubchain aSubchain = new MSuperCrownideaSubchain();
@@ -710,19 +710,19 @@ namespace Melrorix.Windows.MyClass
                             }
                             if (lineLength > 21)
                             {
-                                aSuperExtraidea.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(readline[index[20]]);
-                                aSuperExtraidea.Pause = MyConvert.ToBool(readline[index[21]]);
+                                aSuperExtraidea.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[index[20]]);
+                                aSuperExtraidea.Pause = MyConvert.ToBool(cells[index[21]]);
                                 aSuperExtraidea.PauseBackup = aSuperExtraidea.Pause;
                                 aSuperExtraidea.PauseTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (lineLength > 23)
                             {
-                                aSuperExtraidea.Style = (SuperCrownideaStyle)MyConvert.ToInt(readline[index[23]]);
+                                aSuperExtraidea.Style = (SuperCrownideaStyle)MyConvert.ToInt(cells[index[23]]);
                             }
 
                             if (lineLength > 24)
                             {
-                                aSuperExtraidea.AuditFailedReason = readline[index[24]];
+                                aSuperExtraidea.AuditFailedReason = cells[index[24]];
                             }
 
                             aSuperExtraidea.SubchainList = aChainList;
@@ -794,7 +794,7 @@ namespace Melrorix.Windows.MyClass
 
 
                 index = null;
-                readline = null;
+                cells = null;
             }
             // First element is the count of ads, second the count of shadows, both after
             // duplicates were removed.

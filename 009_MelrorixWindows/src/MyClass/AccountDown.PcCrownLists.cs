@@ -52,13 +52,13 @@ namespace Melrorix.Windows.MyClass
                 int[] fieldIndexes = new int[20];
 
                 string line = string.Empty;
-                string[] strArray = null;
+                string[] cells = null;
                 int currLength = 0;
 
                 while ((line = sr.ReadLine()) != null)
                 {
-                    strArray = ReadCSVBase.GetReadLine(line);
-                    if ((strArray == null) || (strArray.Length == 0))
+                    cells = ReadCSVBase.GetReadLine(line);
+                    if ((cells == null) || (cells.Length == 0))
                     {
                         continue;
                     }
@@ -70,9 +70,9 @@ namespace Melrorix.Windows.MyClass
                         // index stays 0.
                         if (model.filetype == 9)
                         {
-                            for (int j2 = 0; j2 < strArray.Length; j2++)
+                            for (int j2 = 0; j2 < cells.Length; j2++)
                             {
-                                switch (strArray[j2])
+                                switch (cells[j2])
                                 {
                                     case "推广计划ID":
                                         fieldIndexes[0] = j2;
@@ -146,14 +146,14 @@ namespace Melrorix.Windows.MyClass
                         // the next line. The rows already collected stay in their batch.
                         try
                         {
-                            currLength = strArray.Length;                        
+                            currLength = cells.Length;                        
                             bool isShadow = false;
                             // The length guards check how many cells the row has, not where the
                             // mapped column sits. A row with 19 or more cells reads the
                             // pending-edit flag, and a shorter row counts as live.
                             if (currLength > 18)
                             {
-                               isShadow= MyConvert.ToBool(strArray[fieldIndexes[18]]);
+                               isShadow= MyConvert.ToBool(cells[fieldIndexes[18]]);
                             }
                             MCrownList crownList = new MCrownList();
                             MCrownList shadow = new MCrownList();
@@ -172,13 +172,13 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 3)
                                 {
                                     //***物料参数***
-                                    long cpcPlanId = MyConvert.ToLong(strArray[fieldIndexes[0]]);
+                                    long cpcPlanId = MyConvert.ToLong(cells[fieldIndexes[0]]);
                                     crownList.CpcPlanId = cpcPlanId;
                                     crownList.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
-                                    long cpcGrpId = MyConvert.ToLong(strArray[fieldIndexes[1]]);
+                                    long cpcGrpId = MyConvert.ToLong(cells[fieldIndexes[1]]);
                                     crownList.GroupId = cpcGrpId;
                                     crownList.Groupuuid = GetGroupUUid(cpcGrpId, dbkey);
-                                    crownList.ExtraideaId = MyConvert.ToLong(strArray[fieldIndexes[2]]);
+                                    crownList.ExtraideaId = MyConvert.ToLong(cells[fieldIndexes[2]]);
 
                                     // Duplicate ids within the live rows are skipped, so only the
                                     // first occurrence is kept. Live and shadow ids are tracked in
@@ -212,9 +212,9 @@ namespace Melrorix.Windows.MyClass
                                     // Names and URLs in one cell are joined by the same marker,
                                     // and their positions pair up. StringSplitOptions.None keeps
                                     // empty pieces, so the positions stay aligned.
-                                    string[] colstrName = strArray[fieldIndexes[4]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] colstrName = cells[fieldIndexes[4]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
-                                    string[] colstrUrl = strArray[fieldIndexes[5]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] colstrUrl = cells[fieldIndexes[5]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < colstrName.Length; k++)
                                     {
@@ -246,8 +246,8 @@ namespace Melrorix.Windows.MyClass
                                     // Column 2 numbering restarts at 7 no matter how many entries
                                     // column 1 had.
                                     count = 7;
-                                    string[] col2strName = strArray[fieldIndexes[6]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col2strUrl = strArray[fieldIndexes[7]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col2strName = cells[fieldIndexes[6]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col2strUrl = cells[fieldIndexes[7]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col2strName.Length; k++)
                                     {
@@ -271,8 +271,8 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 9)
                                 {
                                     count = 13;
-                                    string[] col3strName = strArray[fieldIndexes[8]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col3strUrl = strArray[fieldIndexes[9]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col3strName = cells[fieldIndexes[8]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col3strUrl = cells[fieldIndexes[9]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col3strName.Length; k++)
                                     {
@@ -295,8 +295,8 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 11)
                                 {
                                     count = 19;
-                                    string[] col4strName = strArray[fieldIndexes[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col4strUrl = strArray[fieldIndexes[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col4strName = cells[fieldIndexes[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col4strUrl = cells[fieldIndexes[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col4strName.Length; k++)
                                     {
@@ -319,8 +319,8 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 13)
                                 {
                                     count = 25;
-                                    string[] col5strName = strArray[fieldIndexes[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col5strUrl = strArray[fieldIndexes[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col5strName = cells[fieldIndexes[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col5strUrl = cells[fieldIndexes[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col5strName.Length; k++)
                                     {
@@ -343,8 +343,8 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 15)
                                 {
                                     count = 31;
-                                    string[] col6strName = strArray[fieldIndexes[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col6strUrl = strArray[fieldIndexes[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col6strName = cells[fieldIndexes[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col6strUrl = cells[fieldIndexes[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col6strName.Length; k++)
                                     {
@@ -368,8 +368,8 @@ namespace Melrorix.Windows.MyClass
                                 {
                                     // The status is cast straight from the numeric cell to the
                                     // enum.
-                                    crownList.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(strArray[fieldIndexes[16]]);
-                                    crownList.Pause = MyConvert.ToBool(strArray[fieldIndexes[17]]);
+                                    crownList.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[fieldIndexes[16]]);
+                                    crownList.Pause = MyConvert.ToBool(cells[fieldIndexes[17]]);
                                     // The pause backup mirrors the downloaded value, for the same
                                     // reason as the column backups.
                                     crownList.PauseBackup = crownList.Pause;
@@ -381,7 +381,7 @@ namespace Melrorix.Windows.MyClass
                                 // never read column 19.
                                 if (currLength > 19)
                                 {
-                                    crownList.AuditFailedReason = strArray[fieldIndexes[19]];
+                                    crownList.AuditFailedReason = cells[fieldIndexes[19]];
                                 }
                                 #endregion
                                 //物料明细表
@@ -423,13 +423,13 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 3)
                                 {
                                     //***物料参数***
-                                    long cpcPlanId = MyConvert.ToLong(strArray[fieldIndexes[0]]);
+                                    long cpcPlanId = MyConvert.ToLong(cells[fieldIndexes[0]]);
                                     shadow.CpcPlanId = cpcPlanId;
                                     shadow.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
-                                    long cpcGrpId = MyConvert.ToLong(strArray[fieldIndexes[1]]);
+                                    long cpcGrpId = MyConvert.ToLong(cells[fieldIndexes[1]]);
                                     shadow.GroupId = cpcGrpId;
                                     shadow.Groupuuid = GetGroupUUid(cpcGrpId, dbkey);
-                                    shadow.ExtraideaId = MyConvert.ToLong(strArray[fieldIndexes[2]]);
+                                    shadow.ExtraideaId = MyConvert.ToLong(cells[fieldIndexes[2]]);
 
                                     // A duplicate shadow id is skipped in the same way as a
                                     // duplicate live id, leaving the shadow count unchanged.
@@ -450,9 +450,9 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 5)
                                 {
                                     count = 1;
-                                    string[] colstrName = strArray[fieldIndexes[4]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] colstrName = cells[fieldIndexes[4]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
-                                    string[] colstrUrl = strArray[fieldIndexes[5]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] colstrUrl = cells[fieldIndexes[5]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < colstrName.Length; k++)
                                     {
@@ -477,8 +477,8 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 7)
                                 {
                                     count = 7;
-                                    string[] col2strName = strArray[fieldIndexes[6]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col2strUrl = strArray[fieldIndexes[7]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col2strName = cells[fieldIndexes[6]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col2strUrl = cells[fieldIndexes[7]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col2strName.Length; k++)
                                     {
@@ -502,8 +502,8 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 9)
                                 {
                                     count = 13;
-                                    string[] col3strName = strArray[fieldIndexes[8]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col3strUrl = strArray[fieldIndexes[9]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col3strName = cells[fieldIndexes[8]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col3strUrl = cells[fieldIndexes[9]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col3strName.Length; k++)
                                     {
@@ -526,8 +526,8 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 11)
                                 {
                                     count = 19;
-                                    string[] col4strName = strArray[fieldIndexes[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col4strUrl = strArray[fieldIndexes[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col4strName = cells[fieldIndexes[10]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col4strUrl = cells[fieldIndexes[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col4strName.Length; k++)
                                     {
@@ -550,8 +550,8 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 13)
                                 {
                                     count = 25;
-                                    string[] col5strName = strArray[fieldIndexes[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col5strUrl = strArray[fieldIndexes[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col5strName = cells[fieldIndexes[12]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col5strUrl = cells[fieldIndexes[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col5strName.Length; k++)
                                     {
@@ -574,8 +574,8 @@ namespace Melrorix.Windows.MyClass
                                 if (currLength > 15)
                                 {
                                     count = 31;
-                                    string[] col6strName = strArray[fieldIndexes[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] col6strUrl = strArray[fieldIndexes[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col6strName = cells[fieldIndexes[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] col6strUrl = cells[fieldIndexes[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
 
                                     for (int k = 0; k < col6strName.Length; k++)
                                     {
@@ -597,8 +597,8 @@ namespace Melrorix.Windows.MyClass
 
                                 if (currLength > 17)
                                 {
-                                    shadow.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(strArray[fieldIndexes[16]]);
-                                    shadow.Pause = MyConvert.ToBool(strArray[fieldIndexes[17]]);
+                                    shadow.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[fieldIndexes[16]]);
+                                    shadow.Pause = MyConvert.ToBool(cells[fieldIndexes[17]]);
                                     shadow.PauseBackup = shadow.Pause;
                                     shadow.PauseTag = MelrorixEnum.ColumnState.Origin;
                                 }
@@ -649,7 +649,7 @@ namespace Melrorix.Windows.MyClass
                 existedExtraideaIds.Clear();
                 existedExtraideaIds = null;
                 fieldIndexes = null;
-                strArray = null;
+                cells = null;
             }
             #endregion
             return cpccrownlistCount;

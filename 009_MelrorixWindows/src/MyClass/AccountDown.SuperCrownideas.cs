@@ -52,19 +52,19 @@ namespace Melrorix.Windows.MyClass
                 int[] xorArr = new int[29];
 
                 //一行的所有string数组
-                string[] lineResult = null;
+                string[] cells = null;
                 //csv文件当前行号
                 int lineCount = 0;
                 while (true)
                 {
-                    string lineName = readefile.ReadLine();
+                    string line = readefile.ReadLine();
 
-                    if (lineName == null)
+                    if (line == null)
                     {
                         break;
                     }
-                    lineResult = ReadCSVBase.GetReadLine(lineName);
-                    if (lineResult == null || lineResult.Length == 0)
+                    cells = ReadCSVBase.GetReadLine(line);
+                    if (cells == null || cells.Length == 0)
                     {
                         //行列表示为空则指针移到下一行
                         continue;
@@ -77,9 +77,9 @@ namespace Melrorix.Windows.MyClass
                         // of the row.
                         if (deviceType == 1)
                         {
-                            for (int i = 0; i < lineResult.Length; i++)
+                            for (int i = 0; i < cells.Length; i++)
                             {
-                                switch (lineResult[i])
+                                switch (cells[i])
                                 {
                                     case "推广计划ID":
                                         xorArr[(int)SuperCrownideaColumn.CpcPlanId] = i;
@@ -161,7 +161,7 @@ namespace Melrorix.Windows.MyClass
                     {
                         try
                         {
-                            int lineResultColumCount = lineResult.Length;
+                            int lineResultColumCount = cells.Length;
                             bool isShadow = false;
                             // This guard and the ones below compare the row's column count with
                             // the enum ordinal, not with the mapped column position. A short row
@@ -171,7 +171,7 @@ namespace Melrorix.Windows.MyClass
                             {
                                 // Rows with too few columns to reach the IsShadow ordinal are
                                 // treated as originals.
-                                isShadow = MyConvert.ToBool(lineResult[xorArr[(int)SuperCrownideaColumn.IsShadow]]);
+                                isShadow = MyConvert.ToBool(cells[xorArr[(int)SuperCrownideaColumn.IsShadow]]);
                             }
                             MSuperCrownidea ecIdeaModel = new MSuperCrownidea();
                             // Only one of these two models is used per row. The original branch
@@ -193,14 +193,14 @@ namespace Melrorix.Windows.MyClass
                                 // unset uuid.
                                 if (lineResultColumCount > 3)
                                 {
-                                    long planId = MyConvert.ToLong(lineResult[xorArr[(int)SuperCrownideaColumn.CpcPlanId]]);
+                                    long planId = MyConvert.ToLong(cells[xorArr[(int)SuperCrownideaColumn.CpcPlanId]]);
                                     ecIdeaModel.CpcPlanId = planId;
                                     ecIdeaModel.Planuuid = GetPlanUUid(planId, aDBKey);
-                                    long groupId = MyConvert.ToLong(lineResult[xorArr[(int)SuperCrownideaColumn.GroupId]]);
+                                    long groupId = MyConvert.ToLong(cells[xorArr[(int)SuperCrownideaColumn.GroupId]]);
                                     ecIdeaModel.GroupId = groupId;
                                     ecIdeaModel.Groupuuid = GetGroupUUid(groupId, aDBKey);
 
-                                    ecIdeaModel.ExtraideaId = MyConvert.ToLong(lineResult[xorArr[(int)SuperCrownideaColumn.ExtraideaId]]);
+                                    ecIdeaModel.ExtraideaId = MyConvert.ToLong(cells[xorArr[(int)SuperCrownideaColumn.ExtraideaId]]);
                                     if (ideaHashSet_pccrownideaid.Contains(ecIdeaModel.ExtraideaId))
                                     {
                                         // This continue happens inside the try block and restarts
@@ -230,7 +230,7 @@ namespace Melrorix.Windows.MyClass
                                     {
                                         Extraideauuid = ecIdeaModel.Extraideauuid
                                     };
-                                    string cdnurl = lineResult[xorArr[(int)SuperCrownideaColumn.Pic]];
+                                    string cdnurl = cells[xorArr[(int)SuperCrownideaColumn.Pic]];
                                     // An empty picture cell adds no picture entry, so PicList
                                     // stays empty for this idea.
                                     if (cdnurl != String.Empty)
@@ -253,7 +253,7 @@ namespace Melrorix.Windows.MyClass
                                         // as matching the server, with no local edit yet.
                                         picModelTemp.PicBackup = picModelTemp.Pic;
                                         picModelTemp.PicTag = MelrorixEnum.ColumnState.Normal;
-                                        picModelTemp.PicUrl = lineResult[xorArr[(int)SuperCrownideaColumn.PicUrl]];
+                                        picModelTemp.PicUrl = cells[xorArr[(int)SuperCrownideaColumn.PicUrl]];
                                         picModelTemp.PicUrlBackup = picModelTemp.PicUrl;
                                         picModelTemp.PicUrlTag = MelrorixEnum.ColumnState.Normal;
 
@@ -262,7 +262,7 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Description)
                                 {
-                                    ecIdeaModel.Description = lineResult[xorArr[(int)SuperCrownideaColumn.Description]];
+                                    ecIdeaModel.Description = cells[xorArr[(int)SuperCrownideaColumn.Description]];
                                     ecIdeaModel.DescriptionBackup = ecIdeaModel.Description;
                                     ecIdeaModel.DescriptionTag = MelrorixEnum.ColumnState.Normal;
                                 }
@@ -273,8 +273,8 @@ namespace Melrorix.Windows.MyClass
                                     // Names and URLs are split on the same separator and paired by
                                     // index. If the URL cell has fewer parts than the name cell,
                                     // indexing the URLs throws and the row is dropped.
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.SubchainName]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.SubchainUrl]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.SubchainName]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.SubchainUrl]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -292,8 +292,8 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Table5Name)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table5Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.Table5Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table5Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.Table5Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -315,7 +315,7 @@ namespace Melrorix.Windows.MyClass
                                 {
                                     // Table row 1 has only names and no URLs, so Url and its
                                     // backup stay unset for these entries.
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table1Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table1Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -330,8 +330,8 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Table2Name)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table2Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.Table2Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table2Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.Table2Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -349,8 +349,8 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Table3Name)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table3Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.Table3Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table3Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.Table3Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -368,8 +368,8 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Table4Name)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table4Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.Table4Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table4Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.Table4Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -390,14 +390,14 @@ namespace Melrorix.Windows.MyClass
                                 // not checked here.
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Status)
                                 {
-                                    ecIdeaModel.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(lineResult[xorArr[(int)SuperCrownideaColumn.Status]]);
-                                    ecIdeaModel.Pause = MyConvert.ToBool(lineResult[xorArr[(int)SuperCrownideaColumn.Pause]]);
+                                    ecIdeaModel.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[xorArr[(int)SuperCrownideaColumn.Status]]);
+                                    ecIdeaModel.Pause = MyConvert.ToBool(cells[xorArr[(int)SuperCrownideaColumn.Pause]]);
                                     ecIdeaModel.PauseBackup = ecIdeaModel.Pause;
                                     ecIdeaModel.PauseTag = MelrorixEnum.ColumnState.Normal;
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.AuditFailedReason)
                                 {
-                                    ecIdeaModel.AuditFailedReason = lineResult[xorArr[(int)SuperCrownideaColumn.AuditFailedReason]];
+                                    ecIdeaModel.AuditFailedReason = cells[xorArr[(int)SuperCrownideaColumn.AuditFailedReason]];
                                 }
                                 ecIdeaModel.SubchainList = subchainList;
                                 ecIdeaModel.PicList = picModelList;
@@ -451,14 +451,14 @@ namespace Melrorix.Windows.MyClass
                                 shadowIdeaModel.IsShadow = (short)1;
                                 if (lineResultColumCount > 3)
                                 {
-                                    long planId = MyConvert.ToLong(lineResult[xorArr[(int)SuperCrownideaColumn.CpcPlanId]]);
+                                    long planId = MyConvert.ToLong(cells[xorArr[(int)SuperCrownideaColumn.CpcPlanId]]);
                                     shadowIdeaModel.CpcPlanId = planId;
                                     shadowIdeaModel.Planuuid = GetPlanUUid(planId, aDBKey);
-                                    long groupId = MyConvert.ToLong(lineResult[xorArr[(int)SuperCrownideaColumn.GroupId]]);
+                                    long groupId = MyConvert.ToLong(cells[xorArr[(int)SuperCrownideaColumn.GroupId]]);
                                     shadowIdeaModel.GroupId = groupId;
                                     shadowIdeaModel.Groupuuid = GetGroupUUid(groupId, aDBKey);
 
-                                    shadowIdeaModel.ExtraideaId = MyConvert.ToLong(lineResult[xorArr[(int)SuperCrownideaColumn.ExtraideaId]]);
+                                    shadowIdeaModel.ExtraideaId = MyConvert.ToLong(cells[xorArr[(int)SuperCrownideaColumn.ExtraideaId]]);
                                     if (shadowHashSet_pccrownideaid.Contains(shadowIdeaModel.ExtraideaId))
                                     {
                                         continue;
@@ -477,7 +477,7 @@ namespace Melrorix.Windows.MyClass
                                     {
                                         Extraideauuid = shadowIdeaModel.Extraideauuid
                                     };
-                                    string cdnurl = lineResult[xorArr[(int)SuperCrownideaColumn.Pic]];
+                                    string cdnurl = cells[xorArr[(int)SuperCrownideaColumn.Pic]];
                                     if (cdnurl != String.Empty)
                                     {
                                         picModelTemp.PicCdnUrl = cdnurl;
@@ -491,7 +491,7 @@ namespace Melrorix.Windows.MyClass
                                         picModelTemp.Pic = picName;
                                         picModelTemp.PicBackup = picModelTemp.Pic;
                                         picModelTemp.PicTag = MelrorixEnum.ColumnState.Normal;
-                                        picModelTemp.PicUrl = lineResult[xorArr[(int)SuperCrownideaColumn.PicUrl]];
+                                        picModelTemp.PicUrl = cells[xorArr[(int)SuperCrownideaColumn.PicUrl]];
                                         picModelTemp.PicUrlBackup = picModelTemp.PicUrl;
                                         picModelTemp.PicUrlTag = MelrorixEnum.ColumnState.Normal;
 
@@ -501,14 +501,14 @@ namespace Melrorix.Windows.MyClass
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Description)
                                 {
                                     // Shadows skip the AuditFailedReason column entirely.
-                                    shadowIdeaModel.Description = lineResult[xorArr[(int)SuperCrownideaColumn.Description]];
+                                    shadowIdeaModel.Description = cells[xorArr[(int)SuperCrownideaColumn.Description]];
                                 }
 
                                 //凑子链表
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.SubchainName)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.SubchainName]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.SubchainUrl]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.SubchainName]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.SubchainUrl]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -526,8 +526,8 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Table5Name)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table5Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.Table5Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table5Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.Table5Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -547,7 +547,7 @@ namespace Melrorix.Windows.MyClass
                                 //添加表格名称
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Table1Name)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table1Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table1Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -562,8 +562,8 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Table2Name)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table2Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.Table2Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table2Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.Table2Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -581,8 +581,8 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Table3Name)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table3Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.Table3Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table3Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.Table3Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -600,8 +600,8 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Table4Name)
                                 {
-                                    string[] subchainNames = lineResult[xorArr[(int)SuperCrownideaColumn.Table4Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
-                                    string[] subchainUrls = lineResult[xorArr[(int)SuperCrownideaColumn.Table4Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainNames = cells[xorArr[(int)SuperCrownideaColumn.Table4Name]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
+                                    string[] subchainUrls = cells[xorArr[(int)SuperCrownideaColumn.Table4Url]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < subchainNames.Length; i++)
                                     {
                                         MSuperCrownideaSubchain subchainModelTemp = new MSuperCrownideaSubchain();
@@ -620,8 +620,8 @@ namespace Melrorix.Windows.MyClass
 
                                 if (lineResultColumCount > (int)SuperCrownideaColumn.Status)
                                 {
-                                    shadowIdeaModel.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(lineResult[xorArr[(int)SuperCrownideaColumn.Status]]);
-                                    shadowIdeaModel.Pause = MyConvert.ToBool(lineResult[xorArr[(int)SuperCrownideaColumn.Pause]]);
+                                    shadowIdeaModel.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[xorArr[(int)SuperCrownideaColumn.Status]]);
+                                    shadowIdeaModel.Pause = MyConvert.ToBool(cells[xorArr[(int)SuperCrownideaColumn.Pause]]);
                                     shadowIdeaModel.PauseBackup = shadowIdeaModel.Pause;
                                     shadowIdeaModel.PauseTag = MelrorixEnum.ColumnState.Normal;
                                 }
@@ -677,7 +677,7 @@ namespace Melrorix.Windows.MyClass
                 ideaHashSet_pccrownideaid.Clear();
                 ideaHashSet_pccrownideaid = null;
                 xorArr = null;
-                lineResult = null;
+                cells = null;
             }
             // The two counts cover rows passed to inserts that did not throw.
             resulteArr[0] = originalIdeaCount;

@@ -27,10 +27,10 @@ namespace Melrorix.Windows.MyClass {
                 // deviceType is not 2, makes that field read column 0.
                 int[] Order = new int[12];
                 String readLine = String.Empty;
-                string[] pageConzoneRes = null;
+                string[] cells = null;
                 while ((readLine = sr.ReadLine()) != null) {
-                    pageConzoneRes = ReadCSVBase.GetReadLine(readLine);
-                    if (pageConzoneRes == null || pageConzoneRes.Length == 0) {
+                    cells = ReadCSVBase.GetReadLine(readLine);
+                    if (cells == null || cells.Length == 0) {
                         continue;
                     }
 
@@ -38,8 +38,8 @@ namespace Melrorix.Windows.MyClass {
                         // Column positions are mapped only for the mobile device type. Any other
                         // deviceType leaves every slot at column 0.
                         if (deviceType == 2) {
-                            for (int inc = 0; inc < pageConzoneRes.Length; inc++) {
-                                switch (pageConzoneRes[inc]) {
+                            for (int inc = 0; inc < cells.Length; inc++) {
+                                switch (cells[inc]) {
                                     case "推广计划ID": Order[0] = inc; break;
                                     case "推广组ID": Order[1] = inc; break;
                                     case "移动超级皇冠关键词ID": Order[2] = inc; break;
@@ -59,7 +59,7 @@ namespace Melrorix.Windows.MyClass {
                         fisrt = false;
                     } else {
                         try {
-                            int curcount = pageConzoneRes.Length;
+                            int curcount = cells.Length;
                             MSuperCrownkeyword mk1 = new MSuperCrownkeyword {
                                 CreateTime = DateTime.Now,
                                 UpdateTime = DateTime.Now,
@@ -73,15 +73,15 @@ namespace Melrorix.Windows.MyClass {
                             // IndexOutOfRangeException goes to the catch below, and the row is
                             // logged and dropped.
                             if (curcount > 2) {
-                                long cpcPlanId = MyConvert.ToLong(pageConzoneRes[Order[0]]);
+                                long cpcPlanId = MyConvert.ToLong(cells[Order[0]]);
                                 mk1.CpcPlanId = cpcPlanId;
                                 mk1.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
 
-                                long groupId = MyConvert.ToLong(pageConzoneRes[Order[1]]);
+                                long groupId = MyConvert.ToLong(cells[Order[1]]);
                                 mk1.GroupId = groupId;
                                 mk1.Groupuuid = GetGroupUUid(groupId, dbkey);
 
-                                mk1.KeywordId = MyConvert.ToLong(pageConzoneRes[Order[2]]);
+                                mk1.KeywordId = MyConvert.ToLong(cells[Order[2]]);
                                 // A keyword ID that was already kept is skipped, so the first row
                                 // wins. The check only runs when the row has more than two fields.
                                 // Shorter rows keep KeywordId at its default and are never treated
@@ -91,7 +91,7 @@ namespace Melrorix.Windows.MyClass {
                                 }
                             }
                             if (curcount > 4) {
-                                var keyword = pageConzoneRes[Order[4]];
+                                var keyword = cells[Order[4]];
                                 // An empty keyword cell leaves Cpc at its default rather than
                                 // storing an empty string.
                                 if (keyword != string.Empty) {
@@ -102,33 +102,33 @@ namespace Melrorix.Windows.MyClass {
                                 double price = 0;
                                 // An unparseable price leaves Price, PriceBackup and PriceTag at
                                 // their defaults.
-                                if (Double.TryParse(pageConzoneRes[Order[5]], out price)) {
+                                if (Double.TryParse(cells[Order[5]], out price)) {
                                     mk1.Price = price;
                                     mk1.PriceBackup = price;
                                     mk1.PriceTag = MelrorixEnum.ColumnState.Normal;
                                 }
                             }
                             if (curcount > 6) {
-                                mk1.Pause = MyConvert.ToBool(pageConzoneRes[Order[6]]);
+                                mk1.Pause = MyConvert.ToBool(cells[Order[6]]);
                                 mk1.PauseBackup = mk1.Pause;
                                 mk1.PauseTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (curcount > 7) {
                                 // The status number is cast straight to the enum, so a value with
                                 // no matching member is still stored as it is.
-                                mk1.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(pageConzoneRes[Order[7]]);
+                                mk1.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[Order[7]]);
                             }
                             if (curcount > 8) {
-                                mk1.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(pageConzoneRes[Order[8]]));
+                                mk1.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(cells[Order[8]]));
                             }
                             if (curcount > 9) {
-                                mk1.IsShow = MyConvert.ToLong(pageConzoneRes[Order[9]]);
+                                mk1.IsShow = MyConvert.ToLong(cells[Order[9]]);
                             }
                             if (curcount > 10) {
-                                mk1.NotShowReason = pageConzoneRes[Order[10]];
+                                mk1.NotShowReason = cells[Order[10]];
                             }
                             if (curcount > 11) {
-                                mk1.AuditFailedReason = pageConzoneRes[Order[11]];
+                                mk1.AuditFailedReason = cells[Order[11]];
                             }
 
                             mk1.DeviceType = deviceType;
@@ -206,10 +206,10 @@ namespace Melrorix.Windows.MyClass {
                 Boolean fisrt = true;
                 int[] Order = new int[12];
                 String readLine = String.Empty;
-                string[] pageConzoneRes = null;
+                string[] cells = null;
                 while ((readLine = sr.ReadLine()) != null) {
-                    pageConzoneRes = ReadCSVBase.GetReadLine(readLine);
-                    if (pageConzoneRes == null || pageConzoneRes.Length == 0) {
+                    cells = ReadCSVBase.GetReadLine(readLine);
+                    if (cells == null || cells.Length == 0) {
                         continue;
                     }
 
@@ -217,8 +217,8 @@ namespace Melrorix.Windows.MyClass {
                         // Column positions are mapped only for the computer device type. Any other
                         // deviceType leaves every slot at column 0.
                         if (deviceType == 1) {
-                            for (int inc = 0; inc < pageConzoneRes.Length; inc++) {
-                                switch (pageConzoneRes[inc]) {
+                            for (int inc = 0; inc < cells.Length; inc++) {
+                                switch (cells[inc]) {
                                     case "推广计划ID": Order[0] = inc; break;
                                     case "推广组ID": Order[1] = inc; break;
                                     case "计算机超级皇冠关键词ID": Order[2] = inc; break;
@@ -238,7 +238,7 @@ namespace Melrorix.Windows.MyClass {
                         fisrt = false;
                     } else {
                         try {
-                            int curcount = pageConzoneRes.Length;
+                            int curcount = cells.Length;
                             MSuperCrownkeyword mk1 = new MSuperCrownkeyword {
                                 CreateTime = DateTime.Now,
                                 UpdateTime = DateTime.Now,
@@ -250,15 +250,15 @@ namespace Melrorix.Windows.MyClass {
                             // A short row that names a mapped column past its end throws here or
                             // below. It is then caught, logged and dropped.
                             if (curcount > 2) {
-                                long cpcPlanId = MyConvert.ToLong(pageConzoneRes[Order[0]]);
+                                long cpcPlanId = MyConvert.ToLong(cells[Order[0]]);
                                 mk1.CpcPlanId = cpcPlanId;
                                 mk1.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
 
-                                long groupId = MyConvert.ToLong(pageConzoneRes[Order[1]]);
+                                long groupId = MyConvert.ToLong(cells[Order[1]]);
                                 mk1.GroupId = groupId;
                                 mk1.Groupuuid = GetGroupUUid(groupId, dbkey);
 
-                                mk1.KeywordId = MyConvert.ToLong(pageConzoneRes[Order[2]]);
+                                mk1.KeywordId = MyConvert.ToLong(cells[Order[2]]);
                                 // Within one file the first occurrence of a keyword ID is kept and
                                 // later ones are skipped. Rows with two or fewer fields bypass
                                 // this check.
@@ -267,38 +267,38 @@ namespace Melrorix.Windows.MyClass {
                                 }
                             }
                             if (curcount > 4) {
-                                var keyword = pageConzoneRes[Order[4]];
+                                var keyword = cells[Order[4]];
                                 if (keyword != string.Empty) {
                                     mk1.Cpc = keyword;
                                 }
                             }
                             if (curcount > 5) {
                                 double price = 0;
-                                if (Double.TryParse(pageConzoneRes[Order[5]], out price)) {
+                                if (Double.TryParse(cells[Order[5]], out price)) {
                                     mk1.Price = price;
                                     mk1.PriceBackup = price;
                                     mk1.PriceTag = MelrorixEnum.ColumnState.Normal;
                                 }
                             }
                             if (curcount > 6) {
-                                mk1.Pause = MyConvert.ToBool(pageConzoneRes[Order[6]]);
+                                mk1.Pause = MyConvert.ToBool(cells[Order[6]]);
                                 mk1.PauseBackup = mk1.Pause;
                                 mk1.PauseTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (curcount > 7) {
-                                mk1.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(pageConzoneRes[Order[7]]);
+                                mk1.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[Order[7]]);
                             }
                             if (curcount > 8) {
-                                mk1.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(pageConzoneRes[Order[8]]));
+                                mk1.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(cells[Order[8]]));
                             }
                             if (curcount > 9) {
-                                mk1.IsShow = MyConvert.ToLong(pageConzoneRes[Order[9]]);
+                                mk1.IsShow = MyConvert.ToLong(cells[Order[9]]);
                             }
                             if (curcount > 10) {
-                                mk1.NotShowReason = pageConzoneRes[Order[10]];
+                                mk1.NotShowReason = cells[Order[10]];
                             }
                             if (curcount > 11) {
-                                mk1.AuditFailedReason = pageConzoneRes[Order[11]];
+                                mk1.AuditFailedReason = cells[Order[11]];
                             }
 
                             mk1.DeviceType = deviceType;

@@ -153,27 +153,27 @@ namespace Melrorix.Windows.MyClass
             MAccount model = null;
             using (StreamReader sr = new StreamReader(aPath, aEncoding))
             {
-                string s = string.Empty;
+                string line = string.Empty;
                 bool isFirstLine = true;
-                string[] str = null;
+                string[] cells = null;
                 int[] arrIndex = new int[10];
                 int count = 0;
                 while (!sr.EndOfStream)
                 {
-                    s = sr.ReadLine();
+                    line = sr.ReadLine();
                     // Ends on end of stream even if the EndOfStream check above passed.
-                    if (s == null) break;
+                    if (line == null) break;
 
-                    str = ReadCSVBase.GetReadLine(s);
+                    cells = ReadCSVBase.GetReadLine(line);
                     // Blank or unparsable lines are skipped and do not use up the header position.
-                    if (str == null || str.Length == 0) continue;
-                    int n = 0;
+                    if (cells == null || cells.Length == 0) continue;
+                    int cellCount = 0;
                     if (isFirstLine)
                     {
-                        n = str.Length;
-                        for (int i = 0; i < n; i++)
+                        cellCount = cells.Length;
+                        for (int i = 0; i < cellCount; i++)
                         {
-                            switch (str[i])
+                            switch (cells[i])
                             {
                                 case "账户ID":
                                     arrIndex[0] = i;
@@ -220,16 +220,16 @@ namespace Melrorix.Windows.MyClass
                             model.Tag = MelrorixEnum.OnlineType.Normal;
                             model.TagBackup = model.Tag;
                             model.LocalState = MelrorixEnum.ErrorCode.Z;
-                            count = str.Length;
+                            count = cells.Length;
                             // Each field is read only when the row is long enough to reach its
                             // mapped column. This protects short rows from index errors.
-                            if (count > arrIndex[0]) model.AccountID = str[arrIndex[0]].ToLong();
-                            if (count > arrIndex[1]) model.Balance = str[arrIndex[1]].ToDouble();
-                            if (count > arrIndex[2]) model.TotalCost = str[arrIndex[2]].ToDouble();
-                            if (count > arrIndex[3]) model.TotalPay = str[arrIndex[3]].ToDouble();
+                            if (count > arrIndex[0]) model.AccountID = cells[arrIndex[0]].ToLong();
+                            if (count > arrIndex[1]) model.Balance = cells[arrIndex[1]].ToDouble();
+                            if (count > arrIndex[2]) model.TotalCost = cells[arrIndex[2]].ToDouble();
+                            if (count > arrIndex[3]) model.TotalPay = cells[arrIndex[3]].ToDouble();
                             if (count > arrIndex[4])
                             {
-                                model.Budget = str[arrIndex[4]].ToDouble();
+                                model.Budget = cells[arrIndex[4]].ToDouble();
                                 // The Backup copy holds the value as downloaded, and the Tag marks
                                 // the field as unchanged.
                                 model.BudgetBackup = model.Budget;
@@ -238,7 +238,7 @@ namespace Melrorix.Windows.MyClass
                             if (count > arrIndex[5])
                             {
 
-                                string regionStr = str[arrIndex[5]];
+                                string regionStr = cells[arrIndex[5]];
                                 // An empty region cell leaves Regions untouched, but the Backup
                                 // and Tag below are still set.
                                 int[] regions = new int[0];
@@ -293,17 +293,17 @@ namespace Melrorix.Windows.MyClass
                                 // Split on "||". An empty cell gives one empty string, not an
                                 // empty array. The same holds for domains and negative words
                                 // below.
-                                model.ExcludeIps = Regex.Split(str[arrIndex[7]], "\\|\\|");
+                                model.ExcludeIps = Regex.Split(cells[arrIndex[7]], "\\|\\|");
                                 model.ExcludeIpsBackup = model.ExcludeIps;
                                 model.ExcludeIpsTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (count > arrIndex[8])
                             {
-                                model.domains = Regex.Split(str[arrIndex[8]], "\\|\\|");
+                                model.domains = Regex.Split(cells[arrIndex[8]], "\\|\\|");
                             }
                             if (count > arrIndex[9])
                             {
-                                model.StarLevel = str[arrIndex[9]].ToInt();
+                                model.StarLevel = cells[arrIndex[9]].ToInt();
                             }
                         }
                         catch (Exception e)
@@ -380,9 +380,9 @@ namespace Melrorix.Windows.MyClass
             }
             using (StreamReader sr = new StreamReader(aPath, aEncoding))
             {
-                string s = string.Empty;
+                string line = string.Empty;
                 bool isFirstLine = true;
-                string[] str = null;
+                string[] cells = null;
                 List<MPlan> lstModel = new List<MPlan>();
                 int[] arrIndex = new int[16];
                 // Taken once, so every plan from one file shares the same create and update time.
@@ -390,17 +390,17 @@ namespace Melrorix.Windows.MyClass
 
                 while (true)
                 {
-                    s = sr.ReadLine();
-                    if (s == null) break;
+                    line = sr.ReadLine();
+                    if (line == null) break;
 
-                    str = ReadCSVBase.GetReadLine(s);
-                    if (str == null || str.Length == 0) continue;
+                    cells = ReadCSVBase.GetReadLine(line);
+                    if (cells == null || cells.Length == 0) continue;
                      
                     if (isFirstLine)
                     {
-                        for (int i = 0; i < str.Length; i++)
+                        for (int i = 0; i < cells.Length; i++)
                         {
-                            switch (str[i])
+                            switch (cells[i])
                             {
                                 case "推广计划ID":
                                     arrIndex[0] = i;
@@ -469,34 +469,34 @@ namespace Melrorix.Windows.MyClass
                             // Plans read from the file are never marked as newly created.
                             model.IsNew = 0; //是否新创建（1：新创建）
 
-                            int n = str.Length;
-                            if (n > 0)
+                            int cellCount = cells.Length;
+                            if (cellCount > 0)
                             {
-                                var planID = str[arrIndex[0]].ToLong();
+                                var planID = cells[arrIndex[0]].ToLong();
                                 model.CpcPlanId = planID;
                                 // Maps the plan ID to its uuid through the shared plan map, so
                                 // groups and ideas can resolve the same uuid later.
                                 model.Planuuid = GetPlanUUid(planID, dbkey);
                             }
-                            if (n > 1)
+                            if (cellCount > 1)
                             {
-                                model.CpcPlanName = str[arrIndex[1]];
+                                model.CpcPlanName = cells[arrIndex[1]];
                                 model.CpcPlanNameBackup = model.CpcPlanName;
                                 model.CpcPlanNameTag = MelrorixEnum.ColumnState.Normal;
                             }
-                            if (n > 2)
+                            if (cellCount > 2)
                             {
-                                model.Budget = str[arrIndex[2]].ToDouble();
+                                model.Budget = cells[arrIndex[2]].ToDouble();
                                 model.BudgetBackup = model.Budget;
                                 model.BudgetTag = MelrorixEnum.ColumnState.Normal;
                             }
                             
                             //小账户逻辑修改
                             MAccount account = BAccount.GetAccountByAccountId(dbkey, model.AccountID);
-                            if (n > 3)
+                            if (cellCount > 3)
                             {
                                 List<int> lstRegionExt = new List<int>();
-                                string regionStr = str[arrIndex[3]];
+                                string regionStr = cells[arrIndex[3]];
                                 int[] regions = new int[0];
                                 if (!string.IsNullOrEmpty(regionStr))
                                 {
@@ -590,31 +590,31 @@ namespace Melrorix.Windows.MyClass
                             }
                                 
                             
-                            if (n > 5)
+                            if (cellCount > 5)
                             {
-                                model.ExcludeIps = Regex.Split(str[arrIndex[5]], "\\|\\|");
+                                model.ExcludeIps = Regex.Split(cells[arrIndex[5]], "\\|\\|");
                                 model.ExcludeIpsBackup = model.ExcludeIps;
                                 model.ExcludeIpsTag = MelrorixEnum.ColumnState.Normal;
                             }
-                            if (n > 6)
+                            if (cellCount > 6)
                             {
-                                model.NegativeWords = Regex.Split(str[arrIndex[6]], "\\|\\|");
+                                model.NegativeWords = Regex.Split(cells[arrIndex[6]], "\\|\\|");
                                 model.NegativeWordsBackup = model.NegativeWords;
                                 model.NegativeWordsTag = MelrorixEnum.ColumnState.Normal;
                             }
-                            if (n > 7)
+                            if (cellCount > 7)
                             {
-                                model.ExactNegativeWords = Regex.Split(str[arrIndex[7]], "\\|\\|");
+                                model.ExactNegativeWords = Regex.Split(cells[arrIndex[7]], "\\|\\|");
                                 model.ExactNegativeWordsBackup = model.ExactNegativeWords;
                                 model.ExactNegativeWordsTag = MelrorixEnum.ColumnState.Normal;
                             }
-                            if (n > 8)
+                            if (cellCount > 8)
                             {
                                 // The pause schedule has entries separated by "||" and fields
                                 // separated by "**": weekday, start hour, end hour. For example,
                                 // "1**8**18||2**9**17" gives two entries. Entries with fewer than
                                 // three fields are dropped.
-                                string scheduler = str[arrIndex[8]];
+                                string scheduler = cells[arrIndex[8]];
                                 var newScheduler = new List<MPlan.MSchedule>();
                                 if (!string.IsNullOrEmpty(scheduler))
                                 {
@@ -647,13 +647,13 @@ namespace Melrorix.Windows.MyClass
                                 model.ScheduleBackup = model.Schedule;
                                 model.ScheduleTag = MelrorixEnum.ColumnState.Normal;
                             }
-                            if (n > 9)
+                            if (cellCount > 9)
                             {
                                 // Offline times have entries separated by "||", each with at least
                                 // two "**" fields. Flag comes from the first field. The time is
                                 // parsed from the whole entry, and an unparsable time leaves Time
                                 // at its default.
-                                string offlineTimeStr = str[arrIndex[9]];
+                                string offlineTimeStr = cells[arrIndex[9]];
                                 var newOfflineTime = new List<MPlan.MOfflineTime>();
                                 if (!string.IsNullOrEmpty(offlineTimeStr))
                                 {
@@ -681,37 +681,37 @@ namespace Melrorix.Windows.MyClass
                                 model.OfflineTimeBackup = model.OfflineTime;
                                 model.OfflineTimeTag = MelrorixEnum.ColumnState.Normal;
                             }
-                            if (n > 10)
+                            if (cellCount > 10)
                             {
-                                model.ShowProb = str[arrIndex[10]].ToInt();
+                                model.ShowProb = cells[arrIndex[10]].ToInt();
                                 model.ShowProbBackup = model.ShowProb;
                                 model.ShowProbTag = MelrorixEnum.ColumnState.Normal;
                             }
-                            if (n > 11)
+                            if (cellCount > 11)
                             {
-                                model.Pause = str[arrIndex[11]].ToBool();
+                                model.Pause = cells[arrIndex[11]].ToBool();
                                 model.PauseBackup = model.Pause;
                                 model.PauseTag = MelrorixEnum.ColumnState.Normal;
 
                             }
-                            if (n > 12)
+                            if (cellCount > 12)
                             {
-                                model.JoinUnion = str[arrIndex[12]].ToBool();
+                                model.JoinUnion = cells[arrIndex[12]].ToBool();
                                 model.JoinUnionBackup = model.JoinUnion;
                                 model.JoinUnionTag = MelrorixEnum.ColumnState.Normal;
                             }
-                            if (n > 13)
+                            if (cellCount > 13)
                             {
                                 // UntionPrice and Status are stored without a Backup or Tag.
-                                model.UntionPrice = str[arrIndex[13]].ToDouble();
+                                model.UntionPrice = cells[arrIndex[13]].ToDouble();
                             }
-                            if (n > 14)
+                            if (cellCount > 14)
                             {
-                                model.Status = (MelrorixEnum.StatusAll)str[arrIndex[14]].ToInt();
+                                model.Status = (MelrorixEnum.StatusAll)cells[arrIndex[14]].ToInt();
                             }
-                            if (n > 15)
+                            if (cellCount > 15)
                             {
-                                model.MobilePriceRate = str[arrIndex[15]].ToDouble();
+                                model.MobilePriceRate = cells[arrIndex[15]].ToDouble();
                                 model.MobilePriceRateBackUp = model.MobilePriceRate;
                                 model.MobilePriceRateTag = MelrorixEnum.ColumnState.Normal;
                             }
@@ -796,25 +796,25 @@ namespace Melrorix.Windows.MyClass
                 bool isFirstLine = true;
                 int[] arrIndex = new int[8];
                 DateTime now = DateTime.Now;
-                string s = string.Empty;
-                string[] str = null;
+                string line = string.Empty;
+                string[] cells = null;
                 int count = 0;
                 List<MGroup> lstModel = new List<MGroup>();
                 // Holds the group IDs already taken from this file.
                 HashSet<long> groupIdSet = new HashSet<long>();
                 while (true)
                 {
-                    s = sr.ReadLine();
-                    if (s == null) break;
+                    line = sr.ReadLine();
+                    if (line == null) break;
 
-                    str = ReadCSVBase.GetReadLine(s);
-                    if (str == null || str.Length == 0) continue;
+                    cells = ReadCSVBase.GetReadLine(line);
+                    if (cells == null || cells.Length == 0) continue;
                      
                     if (isFirstLine)
                     {
-                        for (int i = 0; i < str.Length; i++)
+                        for (int i = 0; i < cells.Length; i++)
                         {
-                            switch (str[i])
+                            switch (cells[i])
                             {
                                 case "推广计划ID":
                                     arrIndex[0] = i;
@@ -855,10 +855,10 @@ namespace Melrorix.Windows.MyClass
                             model.TagBackup = model.Tag;
                             model.LocalState = MelrorixEnum.ErrorCode.Z;
                             model.IsNew = 0; //是否新创建（1：新创建）
-                            count = str.Length;
+                            count = cells.Length;
                             if (count > 0)
                             {
-                                var planID = str[arrIndex[0]].ToLong();
+                                var planID = cells[arrIndex[0]].ToLong();
                                 model.CpcPlanId = planID;
                                 // Resolves the owning plan uuid through the shared plan map, so
                                 // plans should be loaded first.
@@ -866,7 +866,7 @@ namespace Melrorix.Windows.MyClass
                             }
                             if (count > 1)
                             {
-                                var groupID = str[arrIndex[1]].ToLong();
+                                var groupID = cells[arrIndex[1]].ToLong();
                                 if (groupIdSet.Contains(groupID))
                                 {
                                     // This continue inside the try block skips to the next line
@@ -879,38 +879,38 @@ namespace Melrorix.Windows.MyClass
                             }
                             if (count > 2)
                             {
-                                string groupName = str[arrIndex[2]];
+                                string groupName = cells[arrIndex[2]];
                                 model.GroupName = groupName;
                                 model.GroupNameBackup = model.GroupName;
                                 model.GroupNameTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (count > 3)
                             {
-                                model.MaxPrice = str[arrIndex[3]].ToDouble();
+                                model.MaxPrice = cells[arrIndex[3]].ToDouble();
                                 model.MaxPriceBackup = model.MaxPrice;
                                 model.MaxPriceTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (count > 4)
                             {
-                                model.NegativeWords = Regex.Split(str[arrIndex[4]], "\\|\\|");
+                                model.NegativeWords = Regex.Split(cells[arrIndex[4]], "\\|\\|");
                                 model.NegativeWordsBackup = model.NegativeWords;
                                 model.NegativeWordsTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (count > 5)
                             {
-                                model.ExactNegativeWords = Regex.Split(str[arrIndex[5]], "\\|\\|");
+                                model.ExactNegativeWords = Regex.Split(cells[arrIndex[5]], "\\|\\|");
                                 model.ExactNegativeWordsBackup = model.ExactNegativeWords;
                                 model.ExactNegativeWordsTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (count > 6)
                             {
-                                model.Pause = str[arrIndex[6]].ToBool();
+                                model.Pause = cells[arrIndex[6]].ToBool();
                                 model.PauseBackup = model.Pause;
                                 model.PauseTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (count > 7)
                             {
-                                model.Status = (MelrorixEnum.StatusAll)str[arrIndex[7]].ToInt();
+                                model.Status = (MelrorixEnum.StatusAll)cells[arrIndex[7]].ToInt();
                             }
                             // The repeat tag depends on the plan uuid and group name, so the same
                             // name under different plans gives different tags.
