@@ -46,7 +46,7 @@ namespace Melrorix.Windows.MyClass
                 // kept once as a live entry and once as a pending revision.
                 HashSet<long> hashSetExtraideaIds = new HashSet<long>();
                 HashSet<long> hashSetExtraideaIds_shadow = new HashSet<long>();
-                bool flagline1 = true;
+                bool isFirstLine = true;
                 // Each slot holds the column position of one field, keyed by header text. A field
                 // whose header is absent keeps position 0 and reads the first column. When
                 // deviceType is not 1, no header is matched and every field reads column 0.
@@ -63,7 +63,7 @@ namespace Melrorix.Windows.MyClass
 
                     // Only the first non-empty line is treated as the header. Blank lines before
                     // it are skipped and do not consume the flag.
-                    if (flagline1)
+                    if (isFirstLine)
                     {
                         if (deviceType == 1)
                         {
@@ -140,7 +140,7 @@ namespace Melrorix.Windows.MyClass
                                 }
                             }
                         }
-                        flagline1 = false;
+                        isFirstLine = false;
                         continue;
                     }
                     // Any exception on a line is logged and only that line is dropped. This
@@ -155,54 +155,54 @@ namespace Melrorix.Windows.MyClass
                         if (csvcolumncount > 20)
                             isShadow = cells[index[20]].ToBool();
 
-                        MCrownCommonKey model1 = new MCrownCommonKey();
-                        MCrownCommonKey model2 = new MCrownCommonKey();
+                        MCrownCommonKey liveModel = new MCrownCommonKey();
+                        MCrownCommonKey shadowModel = new MCrownCommonKey();
                         if (!isShadow)
                         {
-                            model1.CreateTime = DateTime.Now;
-                            model1.UpdateTime = DateTime.Now;
-                            model1.Tag = 0;
-                            model1.LocalState = 0;
-                            model1.IsNew = 0;
+                            liveModel.CreateTime = DateTime.Now;
+                            liveModel.UpdateTime = DateTime.Now;
+                            liveModel.Tag = 0;
+                            liveModel.LocalState = 0;
+                            liveModel.IsNew = 0;
 
-                            model2.IsShadow = false;
+                            shadowModel.IsShadow = false;
 
                             // Each "> n" guard checks the cell count of this line, not the header.
                             // Shorter lines leave the later fields at their defaults.
                             if (csvcolumncount > 3)
                             {
                                 long cpcPlanId = cells[index[0]].ToLong();
-                                model1.CpcPlanId = cpcPlanId;
-                                model1.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
+                                liveModel.CpcPlanId = cpcPlanId;
+                                liveModel.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
                                 long groupId = cells[index[1]].ToLong();
-                                model1.GroupId = groupId;
-                                model1.Groupuuid = GetGroupUUid(groupId, dbkey);
-                                model1.ExtraideaId = cells[index[2]].ToLong();
+                                liveModel.GroupId = groupId;
+                                liveModel.Groupuuid = GetGroupUUid(groupId, dbkey);
+                                liveModel.ExtraideaId = cells[index[2]].ToLong();
                                 // Repeats of an id already kept as live are skipped without a
                                 // uuid, without counting and without copying pictures. Only the
                                 // first occurrence in the file is kept.
-                                if (hashSetExtraideaIds.Contains(model1.ExtraideaId))
+                                if (hashSetExtraideaIds.Contains(liveModel.ExtraideaId))
                                     continue;
                                 // The uuid is assigned before the pictures and sub-links are
                                 // built, because every child record copies it.
-                                model1.Extraideauuid = BCrownCommonKey.NewUUID(dbkey);
+                                liveModel.Extraideauuid = BCrownCommonKey.NewUUID(dbkey);
                             }
                             //分行
-                            List<MCrownCommonKeySubchain> cks1 = new List<MCrownCommonKeySubchain>();
+                            List<MCrownCommonKeySubchain> subchains = new List<MCrownCommonKeySubchain>();
                             //图片
-                            List<MCrownCommonKeyPic> ckps1 = new List<MCrownCommonKeyPic>();
+                            List<MCrownCommonKeyPic> pics = new List<MCrownCommonKeyPic>();
                             #region 
                             int rank = 1;
                             // A picture is added only when the picture cell is non-empty. An empty
                             // cell leaves PicList empty, and no file copy is attempted.
                             if (csvcolumncount > 5)
                             {
-                                MCrownCommonKeyPic ckp1 = new MCrownCommonKeyPic();
-                                ckp1.Extraideauuid = model1.Extraideauuid;
+                                MCrownCommonKeyPic pic = new MCrownCommonKeyPic();
+                                pic.Extraideauuid = liveModel.Extraideauuid;
                                 string cdnUrl = cells[index[4]];
                                 if (cdnUrl != string.Empty)
                                 {
-                                    ckp1.PicCdnUrl = cdnUrl;
+                                    pic.PicCdnUrl = cdnUrl;
                                     // The image is expected to sit in the export folder under a
                                     // name derived from its CDN url, and it is copied into the
                                     // account's local storage. Only the bare picture name is
@@ -211,17 +211,17 @@ namespace Melrorix.Windows.MyClass
                                     string picName = MyPicUtils.GetNameFromCdnurl(cdnUrl);
                                     string newLinkfullname = BAccount.GetLocalPath(dbkey, picName);
                                     MyPicUtils.CopyPic(backupPath, newLinkfullname);
-                                    ckp1.Pic = picName;
-                                    ckp1.PicBackup = ckp1.Pic;
+                                    pic.Pic = picName;
+                                    pic.PicBackup = pic.Pic;
                                     // Backup equals current and the tag is NOCHANGE, so a freshly
                                     // imported record starts with no pending local edits.
-                                    ckp1.PicTag = ColumnState.NOCHANGE;
+                                    pic.PicTag = ColumnState.NOCHANGE;
 
-                                    ckp1.PicUrl = cells[index[5]];
-                                    ckp1.PicUrlBackup = ckp1.PicUrl;
-                                    ckp1.PicUrlTag = ColumnState.NOCHANGE;
+                                    pic.PicUrl = cells[index[5]];
+                                    pic.PicUrlBackup = pic.PicUrl;
+                                    pic.PicUrlTag = ColumnState.NOCHANGE;
 
-                                    ckps1.Add(ckp1);
+                                    pics.Add(pic);
                                 }
                             }
                             //第一行
@@ -230,9 +230,9 @@ namespace Melrorix.Windows.MyClass
                                 // The four row names carry no url, so Url and UrlBackup are set to
                                 // empty strings.
                                 string rowshowname = cells[index[6]];
-                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain()
                                 {
-                                    Extraideauuid = model1.Extraideauuid,
+                                    Extraideauuid = liveModel.Extraideauuid,
                                     Rank = CrownCommonKeySubchainRank.First,
                                     Name = rowshowname,
                                     NameBackup = rowshowname,
@@ -241,15 +241,15 @@ namespace Melrorix.Windows.MyClass
                                     UrlBackup = string.Empty,
                                     UrlTag = ColumnState.NOCHANGE
                                 };
-                                cks1.Add(ckc1);
+                                subchains.Add(subchain);
                             }
                             //第二行
                             if (csvcolumncount > 7)
                             {
                                 string rowshowname = cells[index[7]];
-                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain()
                                 {
-                                    Extraideauuid = model1.Extraideauuid,
+                                    Extraideauuid = liveModel.Extraideauuid,
                                     Rank = CrownCommonKeySubchainRank.Second,
                                     Name = rowshowname,
                                     NameBackup = rowshowname,
@@ -258,15 +258,15 @@ namespace Melrorix.Windows.MyClass
                                     UrlBackup = string.Empty,
                                     UrlTag = ColumnState.NOCHANGE
                                 };
-                                cks1.Add(ckc1);
+                                subchains.Add(subchain);
                             }
                             //第三行
                             if (csvcolumncount > 8)
                             {
                                 string rowshowname = cells[index[8]];
-                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain()
                                 {
-                                    Extraideauuid = model1.Extraideauuid,
+                                    Extraideauuid = liveModel.Extraideauuid,
                                     Rank = CrownCommonKeySubchainRank.Third,
                                     Name = rowshowname,
                                     NameBackup = rowshowname,
@@ -275,15 +275,15 @@ namespace Melrorix.Windows.MyClass
                                     UrlBackup = string.Empty,
                                     UrlTag = ColumnState.NOCHANGE
                                 };
-                                cks1.Add(ckc1);
+                                subchains.Add(subchain);
                             }
                             //第四行
                             if (csvcolumncount > 9)
                             {
                                 string rowshowname = cells[index[9]];
-                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain()
                                 {
-                                    Extraideauuid = model1.Extraideauuid,
+                                    Extraideauuid = liveModel.Extraideauuid,
                                     Rank = CrownCommonKeySubchainRank.Fourth,
                                     Name = rowshowname,
                                     NameBackup = rowshowname,
@@ -292,7 +292,7 @@ namespace Melrorix.Windows.MyClass
                                     UrlBackup = string.Empty,
                                     UrlTag = ColumnState.NOCHANGE
                                 };
-                                cks1.Add(ckc1);
+                                subchains.Add(subchain);
                             }
 
                             // Sub-link names and urls are paired by position after splitting on
@@ -311,16 +311,16 @@ namespace Melrorix.Windows.MyClass
                                 string[] urls = cells[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
-                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
-                                    ckc1.Extraideauuid = model1.Extraideauuid;
-                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
-                                    ckc1.Name = names[i];
-                                    ckc1.NameBackup = ckc1.Name;
-                                    ckc1.NameTag = ColumnState.NOCHANGE;
-                                    ckc1.Url = urls[i];
-                                    ckc1.UrlBackup = ckc1.Url;
-                                    ckc1.UrlTag = ColumnState.NOCHANGE;
-                                    cks1.Add(ckc1);
+                                    MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain();
+                                    subchain.Extraideauuid = liveModel.Extraideauuid;
+                                    subchain.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    subchain.Name = names[i];
+                                    subchain.NameBackup = subchain.Name;
+                                    subchain.NameTag = ColumnState.NOCHANGE;
+                                    subchain.Url = urls[i];
+                                    subchain.UrlBackup = subchain.Url;
+                                    subchain.UrlTag = ColumnState.NOCHANGE;
+                                    subchains.Add(subchain);
                                 }
                             }
                             // Each row restarts rank from its own base value, so the ranks of one
@@ -332,16 +332,16 @@ namespace Melrorix.Windows.MyClass
                                 string[] urls = cells[index[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
-                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
-                                    ckc1.Extraideauuid = model1.Extraideauuid;
-                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
-                                    ckc1.Name = names[i];
-                                    ckc1.NameBackup = ckc1.Name;
-                                    ckc1.NameTag = ColumnState.NOCHANGE;
-                                    ckc1.Url = urls[i];
-                                    ckc1.UrlBackup = ckc1.Url;
-                                    ckc1.UrlTag = ColumnState.NOCHANGE;
-                                    cks1.Add(ckc1);
+                                    MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain();
+                                    subchain.Extraideauuid = liveModel.Extraideauuid;
+                                    subchain.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    subchain.Name = names[i];
+                                    subchain.NameBackup = subchain.Name;
+                                    subchain.NameTag = ColumnState.NOCHANGE;
+                                    subchain.Url = urls[i];
+                                    subchain.UrlBackup = subchain.Url;
+                                    subchain.UrlTag = ColumnState.NOCHANGE;
+                                    subchains.Add(subchain);
                                 }
                             }
                             if (csvcolumncount > 15)
@@ -351,16 +351,16 @@ namespace Melrorix.Windows.MyClass
                                 string[] urls = cells[index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
-                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
-                                    ckc1.Extraideauuid = model1.Extraideauuid;
-                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
-                                    ckc1.Name = names[i];
-                                    ckc1.NameBackup = ckc1.Name;
-                                    ckc1.NameTag = ColumnState.NOCHANGE;
-                                    ckc1.Url = urls[i];
-                                    ckc1.UrlBackup = ckc1.Url;
-                                    ckc1.UrlTag = ColumnState.NOCHANGE;
-                                    cks1.Add(ckc1);
+                                    MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain();
+                                    subchain.Extraideauuid = liveModel.Extraideauuid;
+                                    subchain.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    subchain.Name = names[i];
+                                    subchain.NameBackup = subchain.Name;
+                                    subchain.NameTag = ColumnState.NOCHANGE;
+                                    subchain.Url = urls[i];
+                                    subchain.UrlBackup = subchain.Url;
+                                    subchain.UrlTag = ColumnState.NOCHANGE;
+                                    subchains.Add(subchain);
                                 }
                             }
                             if (csvcolumncount > 17)
@@ -370,16 +370,16 @@ namespace Melrorix.Windows.MyClass
                                 string[] urls = cells[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
-                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
-                                    ckc1.Extraideauuid = model1.Extraideauuid;
-                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
-                                    ckc1.Name = names[i];
-                                    ckc1.NameBackup = ckc1.Name;
-                                    ckc1.NameTag = ColumnState.NOCHANGE;
-                                    ckc1.Url = urls[i];
-                                    ckc1.UrlBackup = ckc1.Url;
-                                    ckc1.UrlTag = ColumnState.NOCHANGE;
-                                    cks1.Add(ckc1);
+                                    MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain();
+                                    subchain.Extraideauuid = liveModel.Extraideauuid;
+                                    subchain.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    subchain.Name = names[i];
+                                    subchain.NameBackup = subchain.Name;
+                                    subchain.NameTag = ColumnState.NOCHANGE;
+                                    subchain.Url = urls[i];
+                                    subchain.UrlBackup = subchain.Url;
+                                    subchain.UrlTag = ColumnState.NOCHANGE;
+                                    subchains.Add(subchain);
                                 }
                             }
 
@@ -387,30 +387,30 @@ namespace Melrorix.Windows.MyClass
                             {
                                 // The status cell is cast straight to StatusAll after ToInt, so
                                 // the export's numeric codes must match the enum values.
-                                model1.Status = (StatusAll)cells[index[18]].ToInt();
-                                model1.Pause = cells[index[19]].ToBool();
-                                model1.PauseBackup = model1.Pause;
-                                model1.PauseTag = ColumnState.NOCHANGE;
+                                liveModel.Status = (StatusAll)cells[index[18]].ToInt();
+                                liveModel.Pause = cells[index[19]].ToBool();
+                                liveModel.PauseBackup = liveModel.Pause;
+                                liveModel.PauseTag = ColumnState.NOCHANGE;
                             }
                             // The audit failure reason is read only for live entries. Pending
                             // revisions leave it unset.
                             if (csvcolumncount > 21)
                             {
-                                model1.AuditFailedReason = cells[index[21]];
+                                liveModel.AuditFailedReason = cells[index[21]];
                             }
                             #endregion
-                            model1.SubchainList = cks1;
-                            model1.PicList = ckps1;
-                            model1.DeviceType = deviceType;
-                            // The record returned here replaces model1. Everything stored and
+                            liveModel.SubchainList = subchains;
+                            liveModel.PicList = pics;
+                            liveModel.DeviceType = deviceType;
+                            // The record returned here replaces liveModel. Everything stored and
                             // counted after this point uses the returned object.
-                            model1 = CrownCommonKeyValue.CompleteChainAndPic(model1);
+                            liveModel = CrownCommonKeyValue.CompleteChainAndPic(liveModel);
                             // This is registered only after the record is fully built, so a line
                             // that throws earlier leaves no id behind. The same id can then be
                             // retried on a later line.
-                            alreadyexitsid.Add(model1.ExtraideaId, model1.Extraideauuid);
-                            lcrowncommonkeys.Add(model1);
-                            hashSetExtraideaIds.Add(model1.ExtraideaId);
+                            alreadyexitsid.Add(liveModel.ExtraideaId, liveModel.Extraideauuid);
+                            lcrowncommonkeys.Add(liveModel);
+                            hashSetExtraideaIds.Add(liveModel.ExtraideaId);
 
                             // The counter is incremented before the modulo test. With batchCount
                             // 500, inserts happen after records 500, 1000 and so on, and the
@@ -426,69 +426,69 @@ namespace Melrorix.Windows.MyClass
                         }
                         else                        
                         {
-                            model2.CreateTime = DateTime.Now;
-                            model2.UpdateTime = DateTime.Now;
-                            model2.Tag = 0;
-                            model2.LocalState = 0;
-                            model2.IsNew = 0;
+                            shadowModel.CreateTime = DateTime.Now;
+                            shadowModel.UpdateTime = DateTime.Now;
+                            shadowModel.Tag = 0;
+                            shadowModel.LocalState = 0;
+                            shadowModel.IsNew = 0;
                             // The pending branch mirrors the live one. The differences are
                             // IsShadow, the separate duplicate set and counter, and no audit
                             // reason.
-                            model2.IsShadow = true;
+                            shadowModel.IsShadow = true;
 
                             if (csvcolumncount > 3)
                             {
                                 long cpcPlanId = cells[index[0]].ToLong();
-                                model2.CpcPlanId = cpcPlanId;
-                                model2.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
+                                shadowModel.CpcPlanId = cpcPlanId;
+                                shadowModel.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
                                 long groupId = cells[index[1]].ToLong();
-                                model2.GroupId = groupId;
-                                model2.Groupuuid = GetGroupUUid(groupId, dbkey);
-                                model2.ExtraideaId = cells[index[2]].ToLong();
+                                shadowModel.GroupId = groupId;
+                                shadowModel.Groupuuid = GetGroupUUid(groupId, dbkey);
+                                shadowModel.ExtraideaId = cells[index[2]].ToLong();
                                 // Duplicates are checked only against other pending revisions,
                                 // never against live ids.
-                                if (hashSetExtraideaIds_shadow.Contains(model2.ExtraideaId))
+                                if (hashSetExtraideaIds_shadow.Contains(shadowModel.ExtraideaId))
                                     continue;
-                                model2.Extraideauuid = BCrownCommonKey.NewUUID(dbkey);
+                                shadowModel.Extraideauuid = BCrownCommonKey.NewUUID(dbkey);
                             }
                             //分行
-                            List<MCrownCommonKeySubchain> cks1 = new List<MCrownCommonKeySubchain>();
+                            List<MCrownCommonKeySubchain> subchains = new List<MCrownCommonKeySubchain>();
                             //图片
-                            List<MCrownCommonKeyPic> ckps1 = new List<MCrownCommonKeyPic>();
+                            List<MCrownCommonKeyPic> pics = new List<MCrownCommonKeyPic>();
                             #region 
                             int rank = 1;
                             if (csvcolumncount > 5)
                             {
-                                MCrownCommonKeyPic ckp1 = new MCrownCommonKeyPic();
-                                ckp1.Extraideauuid = model2.Extraideauuid;
+                                MCrownCommonKeyPic pic = new MCrownCommonKeyPic();
+                                pic.Extraideauuid = shadowModel.Extraideauuid;
                                 string cdnUrl = cells[index[4]];
                                 // An empty picture cell on a pending revision likewise leaves its
                                 // PicList empty.
                                 if (cdnUrl != string.Empty)
                                 {
-                                    ckp1.PicCdnUrl = cdnUrl;
+                                    pic.PicCdnUrl = cdnUrl;
                                     string backupPath = MyPicUtils.ChangeCdn2Local(folder, cdnUrl);
                                     string picName = MyPicUtils.GetNameFromCdnurl(cdnUrl);
                                     string newLinkfullname = BAccount.GetLocalPath(dbkey, picName);
                                     MyPicUtils.CopyPic(backupPath, newLinkfullname);
-                                    ckp1.Pic = picName;
-                                    ckp1.PicBackup = ckp1.Pic;
-                                    ckp1.PicTag = ColumnState.NOCHANGE;
+                                    pic.Pic = picName;
+                                    pic.PicBackup = pic.Pic;
+                                    pic.PicTag = ColumnState.NOCHANGE;
 
-                                    ckp1.PicUrl = cells[index[5]];
-                                    ckp1.PicUrlBackup = ckp1.PicUrl;
-                                    ckp1.PicUrlTag = ColumnState.NOCHANGE;
+                                    pic.PicUrl = cells[index[5]];
+                                    pic.PicUrlBackup = pic.PicUrl;
+                                    pic.PicUrlTag = ColumnState.NOCHANGE;
 
-                                    ckps1.Add(ckp1);
+                                    pics.Add(pic);
                                 }
                             }
                             //第一行
                             if (csvcolumncount > 6)
                             {
                                 string rowshowname = cells[index[6]];
-                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain()
                                 {
-                                    Extraideauuid = model2.Extraideauuid,
+                                    Extraideauuid = shadowModel.Extraideauuid,
                                     Rank = CrownCommonKeySubchainRank.First,
                                     Name = rowshowname,
                                     NameBackup = rowshowname,
@@ -497,15 +497,15 @@ namespace Melrorix.Windows.MyClass
                                     UrlBackup = string.Empty,
                                     UrlTag = ColumnState.NOCHANGE
                                 };
-                                cks1.Add(ckc1);
+                                subchains.Add(subchain);
                             }
                             //第二行
                             if (csvcolumncount > 7)
                             {
                                 string rowshowname = cells[index[7]];
-                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain()
                                 {
-                                    Extraideauuid = model2.Extraideauuid,
+                                    Extraideauuid = shadowModel.Extraideauuid,
                                     Rank = CrownCommonKeySubchainRank.Second,
                                     Name = rowshowname,
                                     NameBackup = rowshowname,
@@ -514,15 +514,15 @@ namespace Melrorix.Windows.MyClass
                                     UrlBackup = string.Empty,
                                     UrlTag = ColumnState.NOCHANGE
                                 };
-                                cks1.Add(ckc1);
+                                subchains.Add(subchain);
                             }
                             //第三行
                             if (csvcolumncount > 8)
                             {
                                 string rowshowname = cells[index[8]];
-                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain()
                                 {
-                                    Extraideauuid = model2.Extraideauuid,
+                                    Extraideauuid = shadowModel.Extraideauuid,
                                     Rank = CrownCommonKeySubchainRank.Third,
                                     Name = rowshowname,
                                     NameBackup = rowshowname,
@@ -531,15 +531,15 @@ namespace Melrorix.Windows.MyClass
                                     UrlBackup = string.Empty,
                                     UrlTag = ColumnState.NOCHANGE
                                 };
-                                cks1.Add(ckc1);
+                                subchains.Add(subchain);
                             }
                             //第四行
                             if (csvcolumncount > 9)
                             {
                                 string rowshowname = cells[index[9]];
-                                MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain()
+                                MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain()
                                 {
-                                    Extraideauuid = model2.Extraideauuid,
+                                    Extraideauuid = shadowModel.Extraideauuid,
                                     Rank = CrownCommonKeySubchainRank.Fourth,
                                     Name = rowshowname,
                                     NameBackup = rowshowname,
@@ -548,7 +548,7 @@ namespace Melrorix.Windows.MyClass
                                     UrlBackup = string.Empty,
                                     UrlTag = ColumnState.NOCHANGE
                                 };
-                                cks1.Add(ckc1);
+                                subchains.Add(subchain);
                             }
 
                             if (csvcolumncount > 11)
@@ -558,16 +558,16 @@ namespace Melrorix.Windows.MyClass
                                 string[] urls = cells[index[11]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
-                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
-                                    ckc1.Extraideauuid = model2.Extraideauuid;
-                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
-                                    ckc1.Name = names[i];
-                                    ckc1.NameBackup = ckc1.Name;
-                                    ckc1.NameTag = ColumnState.NOCHANGE;
-                                    ckc1.Url = urls[i];
-                                    ckc1.UrlBackup = ckc1.Url;
-                                    ckc1.UrlTag = ColumnState.NOCHANGE;
-                                    cks1.Add(ckc1);
+                                    MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain();
+                                    subchain.Extraideauuid = shadowModel.Extraideauuid;
+                                    subchain.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    subchain.Name = names[i];
+                                    subchain.NameBackup = subchain.Name;
+                                    subchain.NameTag = ColumnState.NOCHANGE;
+                                    subchain.Url = urls[i];
+                                    subchain.UrlBackup = subchain.Url;
+                                    subchain.UrlTag = ColumnState.NOCHANGE;
+                                    subchains.Add(subchain);
                                 }
                             }
                             if (csvcolumncount > 13)
@@ -577,16 +577,16 @@ namespace Melrorix.Windows.MyClass
                                 string[] urls = cells[index[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
-                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
-                                    ckc1.Extraideauuid = model2.Extraideauuid;
-                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
-                                    ckc1.Name = names[i];
-                                    ckc1.NameBackup = ckc1.Name;
-                                    ckc1.NameTag = ColumnState.NOCHANGE;
-                                    ckc1.Url = urls[i];
-                                    ckc1.UrlBackup = ckc1.Url;
-                                    ckc1.UrlTag = ColumnState.NOCHANGE;
-                                    cks1.Add(ckc1);
+                                    MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain();
+                                    subchain.Extraideauuid = shadowModel.Extraideauuid;
+                                    subchain.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    subchain.Name = names[i];
+                                    subchain.NameBackup = subchain.Name;
+                                    subchain.NameTag = ColumnState.NOCHANGE;
+                                    subchain.Url = urls[i];
+                                    subchain.UrlBackup = subchain.Url;
+                                    subchain.UrlTag = ColumnState.NOCHANGE;
+                                    subchains.Add(subchain);
                                 }
                             }
                             if (csvcolumncount > 15)
@@ -596,16 +596,16 @@ namespace Melrorix.Windows.MyClass
                                 string[] urls = cells[index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
-                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
-                                    ckc1.Extraideauuid = model2.Extraideauuid;
-                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
-                                    ckc1.Name = names[i];
-                                    ckc1.NameBackup = ckc1.Name;
-                                    ckc1.NameTag = ColumnState.NOCHANGE;
-                                    ckc1.Url = urls[i];
-                                    ckc1.UrlBackup = ckc1.Url;
-                                    ckc1.UrlTag = ColumnState.NOCHANGE;
-                                    cks1.Add(ckc1);
+                                    MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain();
+                                    subchain.Extraideauuid = shadowModel.Extraideauuid;
+                                    subchain.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    subchain.Name = names[i];
+                                    subchain.NameBackup = subchain.Name;
+                                    subchain.NameTag = ColumnState.NOCHANGE;
+                                    subchain.Url = urls[i];
+                                    subchain.UrlBackup = subchain.Url;
+                                    subchain.UrlTag = ColumnState.NOCHANGE;
+                                    subchains.Add(subchain);
                                 }
                             }
                             if (csvcolumncount > 17)
@@ -615,34 +615,34 @@ namespace Melrorix.Windows.MyClass
                                 string[] urls = cells[index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                 for (int i = 0; i < names.Length; i++)
                                 {
-                                    MCrownCommonKeySubchain ckc1 = new MCrownCommonKeySubchain();
-                                    ckc1.Extraideauuid = model2.Extraideauuid;
-                                    ckc1.Rank = (CrownCommonKeySubchainRank)rank++;
-                                    ckc1.Name = names[i];
-                                    ckc1.NameBackup = ckc1.Name;
-                                    ckc1.NameTag = ColumnState.NOCHANGE;
-                                    ckc1.Url = urls[i];
-                                    ckc1.UrlBackup = ckc1.Url;
-                                    ckc1.UrlTag = ColumnState.NOCHANGE;
-                                    cks1.Add(ckc1);
+                                    MCrownCommonKeySubchain subchain = new MCrownCommonKeySubchain();
+                                    subchain.Extraideauuid = shadowModel.Extraideauuid;
+                                    subchain.Rank = (CrownCommonKeySubchainRank)rank++;
+                                    subchain.Name = names[i];
+                                    subchain.NameBackup = subchain.Name;
+                                    subchain.NameTag = ColumnState.NOCHANGE;
+                                    subchain.Url = urls[i];
+                                    subchain.UrlBackup = subchain.Url;
+                                    subchain.UrlTag = ColumnState.NOCHANGE;
+                                    subchains.Add(subchain);
                                 }
                             }
                             if (csvcolumncount > 19)
                             {
-                                model2.Status = (StatusAll)cells[index[18]].ToInt();
-                                model2.Pause = cells[index[19]].ToBool();
-                                model2.PauseBackup = model2.Pause;
-                                model2.PauseTag = ColumnState.NOCHANGE;
+                                shadowModel.Status = (StatusAll)cells[index[18]].ToInt();
+                                shadowModel.Pause = cells[index[19]].ToBool();
+                                shadowModel.PauseBackup = shadowModel.Pause;
+                                shadowModel.PauseTag = ColumnState.NOCHANGE;
                             }
 
                             #endregion
-                            model2.SubchainList = cks1;
-                            model2.PicList = ckps1;
-                            model2.DeviceType = deviceType;
-                            model2 = CrownCommonKeyValue.CompleteChainAndPic(model2);
+                            shadowModel.SubchainList = subchains;
+                            shadowModel.PicList = pics;
+                            shadowModel.DeviceType = deviceType;
+                            shadowModel = CrownCommonKeyValue.CompleteChainAndPic(shadowModel);
                             
-                            lcrowncommonkeys_shadow.Add(model2);
-                            hashSetExtraideaIds_shadow.Add(model2.ExtraideaId);
+                            lcrowncommonkeys_shadow.Add(shadowModel);
+                            hashSetExtraideaIds_shadow.Add(shadowModel.ExtraideaId);
 
                             // Pending revisions are flushed in their own batches, and no progress
                             // label is refreshed for them.

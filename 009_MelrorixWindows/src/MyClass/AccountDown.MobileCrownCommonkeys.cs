@@ -172,7 +172,7 @@ namespace Melrorix.Windows.MyClass
                                 // Rank counter for sub-links. Each tab's block resets it to its
                                 // own start value, so a tab's sub-links take consecutive ranks
                                 // from there.
-                                int i1 = 1;
+                                int rank = 1;
                                 if (istrLength > 4)
                                 {
                                     //页签1文字
@@ -310,7 +310,7 @@ namespace Melrorix.Windows.MyClass
                                 {
                                     // Tab 1 sub-links take ranks from 2 upward. For example, three
                                     // texts get ranks 2, 3 and 4.
-                                    i1 = 2;
+                                    rank = 2;
                                     // Sub-link texts and URLs are split on the same separator and
                                     // paired by position. If the URL cell has fewer parts than the
                                     // text cell, indexing the URL array throws, and the whole row
@@ -322,7 +322,7 @@ namespace Melrorix.Windows.MyClass
                                         MCrownCommonKeySubchain mCrownCommonKeySubcail1 = new MCrownCommonKeySubchain
                                         {
                                             Extraideauuid = mCrownCommonKey.Extraideauuid,
-                                            Rank = (CrownCommonKeySubchainRank)i1++,
+                                            Rank = (CrownCommonKeySubchainRank)rank++,
                                             Name = sreadtext1CrownCommonKey[i]
                                         };
 
@@ -346,7 +346,7 @@ namespace Melrorix.Windows.MyClass
                                 {
                                     // Tab 2 sub-links start at rank 11. For example, two texts get
                                     // ranks 11 and 12.
-                                    i1 = 11;
+                                    rank = 11;
                                     string[] sreadtext2CrownCommonKey = items[aCrownCommonKey_Index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     string[] sreadzilink2CrownCommonKey = items[aCrownCommonKey_Index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < sreadtext2CrownCommonKey.Length; i++)
@@ -354,7 +354,7 @@ namespace Melrorix.Windows.MyClass
                                         MCrownCommonKeySubchain mCrownCommonKeySubcail2 = new MCrownCommonKeySubchain
                                         {
                                             Extraideauuid = mCrownCommonKey.Extraideauuid,
-                                            Rank = (CrownCommonKeySubchainRank)i1++,
+                                            Rank = (CrownCommonKeySubchainRank)rank++,
                                             Name = sreadtext2CrownCommonKey[i]
                                         };
                                         // Same fixed-text rule as for tab 1, applied at this tab's
@@ -377,7 +377,7 @@ namespace Melrorix.Windows.MyClass
                                 {
                                     // Tab 3 sub-links start at rank 20. For example, four texts
                                     // get ranks 20 through 23.
-                                    i1 = 20;
+                                    rank = 20;
                                     string[] sreadtext3CrownCommonKey = items[aCrownCommonKey_Index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     string[] sreadzilink3CrownCommonKey = items[aCrownCommonKey_Index[18]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < sreadtext3CrownCommonKey.Length; i++)
@@ -385,7 +385,7 @@ namespace Melrorix.Windows.MyClass
                                         MCrownCommonKeySubchain mCrownCommonKeySubcail3 = new MCrownCommonKeySubchain
                                         {
                                             Extraideauuid = mCrownCommonKey.Extraideauuid,
-                                            Rank = (CrownCommonKeySubchainRank)i1++,
+                                            Rank = (CrownCommonKeySubchainRank)rank++,
                                             Name = sreadtext3CrownCommonKey[i]
                                         };
                                         // Same fixed-text rule, applied at tab 3's rank.
@@ -488,7 +488,7 @@ namespace Melrorix.Windows.MyClass
                                 }
                                 List<MCrownCommonKeySubchain> pcAllChainShadow = new List<MCrownCommonKeySubchain>();
                                 List<MCrownCommonKeyPic> pcAllPicShadow = new List<MCrownCommonKeyPic>();
-                                int i1 = 1;
+                                int rank = 1;
                                 if (istrLength > 4)
                                 {
                                     //页签1文字
@@ -617,7 +617,7 @@ namespace Melrorix.Windows.MyClass
                                     // Shadow sub-links use the same rank starts as normal entries:
                                     // 2, 11 and 20. They keep the sheet text on every rank, with
                                     // no fixed "更多>>" replacement.
-                                    i1 = 2;
+                                    rank = 2;
                                     string[] sreadtext1CrownCommonKey = items[aCrownCommonKey_Index[13]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     string[] sreadzilink1CrownCommonKey = items[aCrownCommonKey_Index[14]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < sreadtext1CrownCommonKey.Length; i++)
@@ -625,7 +625,7 @@ namespace Melrorix.Windows.MyClass
                                         var pcShadowChain = new MCrownCommonKeySubchain()
                                         {
                                             Extraideauuid = mCrownCommonKeyShadow.Extraideauuid,
-                                            Rank = (CrownCommonKeySubchainRank)i1++,
+                                            Rank = (CrownCommonKeySubchainRank)rank++,
                                             Name = sreadtext1CrownCommonKey[i]
                                         };
 
@@ -641,7 +641,7 @@ namespace Melrorix.Windows.MyClass
 
                                 if (istrLength > 16)
                                 {
-                                    i1 = 11;
+                                    rank = 11;
                                     string[] sreadtext2CrownCommonKey = items[aCrownCommonKey_Index[15]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     string[] sreadzilink2CrownCommonKey = items[aCrownCommonKey_Index[16]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < sreadtext2CrownCommonKey.Length; i++)
@@ -649,7 +649,7 @@ namespace Melrorix.Windows.MyClass
                                         var pcShadowChain = new MCrownCommonKeySubchain()
                                         {
                                             Extraideauuid = mCrownCommonKeyShadow.Extraideauuid,
-                                            Rank = (CrownCommonKeySubchainRank)i1++,
+                                            Rank = (CrownCommonKeySubchainRank)rank++,
                                             Name = sreadtext2CrownCommonKey[i]
                                         };
 
@@ -665,7 +665,7 @@ namespace Melrorix.Windows.MyClass
 
                                 if (istrLength > 18)
                                 {
-                                    i1 = 20;
+                                    rank = 20;
                                     string[] sreadtext3CrownCommonKey = items[aCrownCommonKey_Index[17]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     string[] sreadzilink3CrownCommonKey = items[aCrownCommonKey_Index[18]].Split(new string[] { "<分隔>" }, StringSplitOptions.None);
                                     for (int i = 0; i < sreadtext3CrownCommonKey.Length; i++)
@@ -673,7 +673,7 @@ namespace Melrorix.Windows.MyClass
                                         var pcShadowChain = new MCrownCommonKeySubchain()
                                         {
                                             Extraideauuid = mCrownCommonKeyShadow.Extraideauuid,
-                                            Rank = (CrownCommonKeySubchainRank)i1++,
+                                            Rank = (CrownCommonKeySubchainRank)rank++,
                                             Name = sreadtext3CrownCommonKey[i]
                                         };
 

@@ -70,69 +70,69 @@ namespace Melrorix.Windows.MyClass
                         // index stays 0.
                         if (model.filetype == 9)
                         {
-                            for (int j2 = 0; j2 < cells.Length; j2++)
+                            for (int column = 0; column < cells.Length; column++)
                             {
-                                switch (cells[j2])
+                                switch (cells[column])
                                 {
                                     case "推广计划ID":
-                                        fieldIndexes[0] = j2;
+                                        fieldIndexes[0] = column;
                                         break;
                                     case "推广组ID":
-                                        fieldIndexes[1] = j2;
+                                        fieldIndexes[1] = column;
                                         break;
                                     case "计算机皇冠列表ID":
-                                        fieldIndexes[2] = j2;
+                                        fieldIndexes[2] = column;
                                         break;
                                     case "计算机皇冠列表加密ID":
-                                        fieldIndexes[3] = j2;
+                                        fieldIndexes[3] = column;
                                         break;
                                     case "列表样式列1":
-                                        fieldIndexes[4] = j2;
+                                        fieldIndexes[4] = column;
                                         break;
                                     case "列表样式列1URL":
-                                        fieldIndexes[5] = j2;
+                                        fieldIndexes[5] = column;
                                         break;
                                     case "列表样式列2":
-                                        fieldIndexes[6] = j2;
+                                        fieldIndexes[6] = column;
                                         break;
                                     case "列表样式列2URL":
-                                        fieldIndexes[7] = j2;
+                                        fieldIndexes[7] = column;
                                         break;
                                     case "列表样式列3":
-                                        fieldIndexes[8] = j2;
+                                        fieldIndexes[8] = column;
                                         break;
                                     case "列表样式列3URL":
-                                        fieldIndexes[9] = j2;
+                                        fieldIndexes[9] = column;
                                         break;
                                     case "列表样式列4":
-                                        fieldIndexes[10] = j2;
+                                        fieldIndexes[10] = column;
                                         break;
                                     case "列表样式列4URL":
-                                        fieldIndexes[11] = j2;
+                                        fieldIndexes[11] = column;
                                         break;
                                     case "列表样式列5":
-                                        fieldIndexes[12] = j2;
+                                        fieldIndexes[12] = column;
                                         break;
                                     case "列表样式列5URL":
-                                        fieldIndexes[13] = j2;
+                                        fieldIndexes[13] = column;
                                         break;
                                     case "列表样式列6":
-                                        fieldIndexes[14] = j2;
+                                        fieldIndexes[14] = column;
                                         break;
                                     case "列表样式列6URL":
-                                        fieldIndexes[15] = j2;
+                                        fieldIndexes[15] = column;
                                         break;
                                     case "皇冠列表状态":
-                                        fieldIndexes[16] = j2;
+                                        fieldIndexes[16] = column;
                                         break;
                                     case "取消暂停/暂停":
-                                        fieldIndexes[17] = j2;
+                                        fieldIndexes[17] = column;
                                         break;
                                     case "是否为修改未生效物料":
-                                        fieldIndexes[18] = j2;
+                                        fieldIndexes[18] = column;
                                         break;
                                     case "审核不通过原因":
-                                        fieldIndexes[19] = j2;
+                                        fieldIndexes[19] = column;
                                         break;
                                 }
                             }

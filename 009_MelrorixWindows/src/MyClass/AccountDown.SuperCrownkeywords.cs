@@ -18,11 +18,11 @@ namespace Melrorix.Windows.MyClass {
             // top of the file are skipped before the column map is built. Every later non-empty
             // line is treated as a data row.
             using (StreamReader sr = new StreamReader(model.csvPath, aEncoding)) {
-                List<MSuperCrownkeyword> li1 = new List<MSuperCrownkeyword>();
+                List<MSuperCrownkeyword> batch = new List<MSuperCrownkeyword>();
                 var kwSet = new HashSet<long>();
                 var asyncCallbackResult = new InsertAsyncCallbackEventResult();
 
-                Boolean fisrt = true;
+                Boolean isFirstLine = true;
                 // Slots default to 0. Any header that is not found, or every header when
                 // deviceType is not 2, makes that field read column 0.
                 int[] Order = new int[12];
@@ -34,7 +34,7 @@ namespace Melrorix.Windows.MyClass {
                         continue;
                     }
 
-                    if (fisrt) {
+                    if (isFirstLine) {
                         // Column positions are mapped only for the mobile device type. Any other
                         // deviceType leaves every slot at column 0.
                         if (deviceType == 2) {
@@ -56,11 +56,11 @@ namespace Melrorix.Windows.MyClass {
                                 }
                             }
                         }
-                        fisrt = false;
+                        isFirstLine = false;
                     } else {
                         try {
                             int curcount = cells.Length;
-                            MSuperCrownkeyword mk1 = new MSuperCrownkeyword {
+                            MSuperCrownkeyword superCrownkeyword = new MSuperCrownkeyword {
                                 CreateTime = DateTime.Now,
                                 UpdateTime = DateTime.Now,
                                 Tag = MelrorixEnum.OnlineType.Saved,
@@ -74,19 +74,19 @@ namespace Melrorix.Windows.MyClass {
                             // logged and dropped.
                             if (curcount > 2) {
                                 long cpcPlanId = MyConvert.ToLong(cells[Order[0]]);
-                                mk1.CpcPlanId = cpcPlanId;
-                                mk1.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
+                                superCrownkeyword.CpcPlanId = cpcPlanId;
+                                superCrownkeyword.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
 
                                 long groupId = MyConvert.ToLong(cells[Order[1]]);
-                                mk1.GroupId = groupId;
-                                mk1.Groupuuid = GetGroupUUid(groupId, dbkey);
+                                superCrownkeyword.GroupId = groupId;
+                                superCrownkeyword.Groupuuid = GetGroupUUid(groupId, dbkey);
 
-                                mk1.KeywordId = MyConvert.ToLong(cells[Order[2]]);
+                                superCrownkeyword.KeywordId = MyConvert.ToLong(cells[Order[2]]);
                                 // A keyword ID that was already kept is skipped, so the first row
                                 // wins. The check only runs when the row has more than two fields.
                                 // Shorter rows keep KeywordId at its default and are never treated
                                 // as duplicates.
-                                if (kwSet.Contains(mk1.KeywordId)) {
+                                if (kwSet.Contains(superCrownkeyword.KeywordId)) {
                                     continue;
                                 }
                             }
@@ -95,7 +95,7 @@ namespace Melrorix.Windows.MyClass {
                                 // An empty keyword cell leaves Cpc at its default rather than
                                 // storing an empty string.
                                 if (keyword != string.Empty) {
-                                    mk1.Cpc = keyword;
+                                    superCrownkeyword.Cpc = keyword;
                                 }
                             }
                             if (curcount > 5) {
@@ -103,40 +103,40 @@ namespace Melrorix.Windows.MyClass {
                                 // An unparseable price leaves Price, PriceBackup and PriceTag at
                                 // their defaults.
                                 if (Double.TryParse(cells[Order[5]], out price)) {
-                                    mk1.Price = price;
-                                    mk1.PriceBackup = price;
-                                    mk1.PriceTag = MelrorixEnum.ColumnState.Normal;
+                                    superCrownkeyword.Price = price;
+                                    superCrownkeyword.PriceBackup = price;
+                                    superCrownkeyword.PriceTag = MelrorixEnum.ColumnState.Normal;
                                 }
                             }
                             if (curcount > 6) {
-                                mk1.Pause = MyConvert.ToBool(cells[Order[6]]);
-                                mk1.PauseBackup = mk1.Pause;
-                                mk1.PauseTag = MelrorixEnum.ColumnState.Normal;
+                                superCrownkeyword.Pause = MyConvert.ToBool(cells[Order[6]]);
+                                superCrownkeyword.PauseBackup = superCrownkeyword.Pause;
+                                superCrownkeyword.PauseTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (curcount > 7) {
                                 // The status number is cast straight to the enum, so a value with
                                 // no matching member is still stored as it is.
-                                mk1.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[Order[7]]);
+                                superCrownkeyword.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[Order[7]]);
                             }
                             if (curcount > 8) {
-                                mk1.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(cells[Order[8]]));
+                                superCrownkeyword.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(cells[Order[8]]));
                             }
                             if (curcount > 9) {
-                                mk1.IsShow = MyConvert.ToLong(cells[Order[9]]);
+                                superCrownkeyword.IsShow = MyConvert.ToLong(cells[Order[9]]);
                             }
                             if (curcount > 10) {
-                                mk1.NotShowReason = cells[Order[10]];
+                                superCrownkeyword.NotShowReason = cells[Order[10]];
                             }
                             if (curcount > 11) {
-                                mk1.AuditFailedReason = cells[Order[11]];
+                                superCrownkeyword.AuditFailedReason = cells[Order[11]];
                             }
 
-                            mk1.DeviceType = deviceType;
-                            mk1.RepeatTag = SuperCrownKeywordValue.GetKeywordRepeatTag(mk1.KeywordId.ToString(), mk1.DeviceType);
+                            superCrownkeyword.DeviceType = deviceType;
+                            superCrownkeyword.RepeatTag = SuperCrownKeywordValue.GetKeywordRepeatTag(superCrownkeyword.KeywordId.ToString(), superCrownkeyword.DeviceType);
                             // The ID is recorded only after the row is fully built. A row that
                             // throws earlier does not block a later row with the same ID.
-                            kwSet.Add(mk1.KeywordId);
-                            li1.Add(mk1);
+                            kwSet.Add(superCrownkeyword.KeywordId);
+                            batch.Add(superCrownkeyword);
                             // count counts kept rows only, so a batch is written every batchCount
                             // kept rows. With batchCount 5000 and 12000 kept rows, inserts go
                             // 5000, 5000, then 2000 from the flush below.
@@ -146,16 +146,16 @@ namespace Melrorix.Windows.MyClass {
                             // stop the rest of the file.
                             MyLog.Bll.Print.Error("Parse keyword Errors: ", e);
                         }
-                        if (count % batchCount == 0 && li1.Count > 0) {
-                            BMobileSuperCrownkeyword.Insert(dbkey, li1, null);
-                            li1.Clear();
+                        if (count % batchCount == 0 && batch.Count > 0) {
+                            BMobileSuperCrownkeyword.Insert(dbkey, batch, null);
+                            batch.Clear();
                         }
                     }
                 }
                 // This flushes the remainder after the loop. It runs even when the list is empty,
                 // for example when the row count is an exact multiple of batchCount.
-                BMobileSuperCrownkeyword.Insert(dbkey, li1, null);
-                li1.Clear();
+                BMobileSuperCrownkeyword.Insert(dbkey, batch, null);
+                batch.Clear();
             }
             // This is the number of rows handed to Insert, with duplicates and failed rows left
             // out.
@@ -199,11 +199,11 @@ namespace Melrorix.Windows.MyClass {
         private int GetSuperCrownkeywords(SGmodel model, DBKey dbkey, Encoding aEncoding, int deviceType, int batchCount) {
             int count = 0;
             using (StreamReader sr = new StreamReader(model.csvPath, aEncoding)) {
-                List<MSuperCrownkeyword> li1 = new List<MSuperCrownkeyword>();
+                List<MSuperCrownkeyword> batch = new List<MSuperCrownkeyword>();
                 var kwSet = new HashSet<long>();
                 var asyncCallbackResult = new InsertAsyncCallbackEventResult();
 
-                Boolean fisrt = true;
+                Boolean isFirstLine = true;
                 int[] Order = new int[12];
                 String readLine = String.Empty;
                 string[] cells = null;
@@ -213,7 +213,7 @@ namespace Melrorix.Windows.MyClass {
                         continue;
                     }
 
-                    if (fisrt) {
+                    if (isFirstLine) {
                         // Column positions are mapped only for the computer device type. Any other
                         // deviceType leaves every slot at column 0.
                         if (deviceType == 1) {
@@ -235,11 +235,11 @@ namespace Melrorix.Windows.MyClass {
                                 }
                             }
                         }
-                        fisrt = false;
+                        isFirstLine = false;
                     } else {
                         try {
                             int curcount = cells.Length;
-                            MSuperCrownkeyword mk1 = new MSuperCrownkeyword {
+                            MSuperCrownkeyword superCrownkeyword = new MSuperCrownkeyword {
                                 CreateTime = DateTime.Now,
                                 UpdateTime = DateTime.Now,
                                 Tag = MelrorixEnum.OnlineType.Saved,
@@ -251,75 +251,75 @@ namespace Melrorix.Windows.MyClass {
                             // below. It is then caught, logged and dropped.
                             if (curcount > 2) {
                                 long cpcPlanId = MyConvert.ToLong(cells[Order[0]]);
-                                mk1.CpcPlanId = cpcPlanId;
-                                mk1.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
+                                superCrownkeyword.CpcPlanId = cpcPlanId;
+                                superCrownkeyword.Planuuid = GetPlanUUid(cpcPlanId, dbkey);
 
                                 long groupId = MyConvert.ToLong(cells[Order[1]]);
-                                mk1.GroupId = groupId;
-                                mk1.Groupuuid = GetGroupUUid(groupId, dbkey);
+                                superCrownkeyword.GroupId = groupId;
+                                superCrownkeyword.Groupuuid = GetGroupUUid(groupId, dbkey);
 
-                                mk1.KeywordId = MyConvert.ToLong(cells[Order[2]]);
+                                superCrownkeyword.KeywordId = MyConvert.ToLong(cells[Order[2]]);
                                 // Within one file the first occurrence of a keyword ID is kept and
                                 // later ones are skipped. Rows with two or fewer fields bypass
                                 // this check.
-                                if (kwSet.Contains(mk1.KeywordId)) {
+                                if (kwSet.Contains(superCrownkeyword.KeywordId)) {
                                     continue;
                                 }
                             }
                             if (curcount > 4) {
                                 var keyword = cells[Order[4]];
                                 if (keyword != string.Empty) {
-                                    mk1.Cpc = keyword;
+                                    superCrownkeyword.Cpc = keyword;
                                 }
                             }
                             if (curcount > 5) {
                                 double price = 0;
                                 if (Double.TryParse(cells[Order[5]], out price)) {
-                                    mk1.Price = price;
-                                    mk1.PriceBackup = price;
-                                    mk1.PriceTag = MelrorixEnum.ColumnState.Normal;
+                                    superCrownkeyword.Price = price;
+                                    superCrownkeyword.PriceBackup = price;
+                                    superCrownkeyword.PriceTag = MelrorixEnum.ColumnState.Normal;
                                 }
                             }
                             if (curcount > 6) {
-                                mk1.Pause = MyConvert.ToBool(cells[Order[6]]);
-                                mk1.PauseBackup = mk1.Pause;
-                                mk1.PauseTag = MelrorixEnum.ColumnState.Normal;
+                                superCrownkeyword.Pause = MyConvert.ToBool(cells[Order[6]]);
+                                superCrownkeyword.PauseBackup = superCrownkeyword.Pause;
+                                superCrownkeyword.PauseTag = MelrorixEnum.ColumnState.Normal;
                             }
                             if (curcount > 7) {
-                                mk1.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[Order[7]]);
+                                superCrownkeyword.Status = (MelrorixEnum.StatusAll)MyConvert.ToInt(cells[Order[7]]);
                             }
                             if (curcount > 8) {
-                                mk1.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(cells[Order[8]]));
+                                superCrownkeyword.CpcQuality = KeywordValue.GetKeyWordQuality(MyTools.MyToDouble(cells[Order[8]]));
                             }
                             if (curcount > 9) {
-                                mk1.IsShow = MyConvert.ToLong(cells[Order[9]]);
+                                superCrownkeyword.IsShow = MyConvert.ToLong(cells[Order[9]]);
                             }
                             if (curcount > 10) {
-                                mk1.NotShowReason = cells[Order[10]];
+                                superCrownkeyword.NotShowReason = cells[Order[10]];
                             }
                             if (curcount > 11) {
-                                mk1.AuditFailedReason = cells[Order[11]];
+                                superCrownkeyword.AuditFailedReason = cells[Order[11]];
                             }
 
-                            mk1.DeviceType = deviceType;
-                            mk1.RepeatTag = SuperCrownKeywordValue.GetKeywordRepeatTag(mk1.KeywordId.ToString(), mk1.DeviceType);
-                            kwSet.Add(mk1.KeywordId);
-                            li1.Add(mk1);
+                            superCrownkeyword.DeviceType = deviceType;
+                            superCrownkeyword.RepeatTag = SuperCrownKeywordValue.GetKeywordRepeatTag(superCrownkeyword.KeywordId.ToString(), superCrownkeyword.DeviceType);
+                            kwSet.Add(superCrownkeyword.KeywordId);
+                            batch.Add(superCrownkeyword);
                             // The batch is written on every batchCount-th kept row. The list is
                             // cleared so memory stays bounded by one batch.
                             ++count;
                         } catch (Exception e) {
                             MyLog.Bll.Print.Error("Parse keyword Errors: ", e);
                         }
-                        if (count % batchCount == 0 && li1.Count > 0) {
-                            BSuperCrownkeyword.Insert(dbkey, li1, null);
-                            li1.Clear();
+                        if (count % batchCount == 0 && batch.Count > 0) {
+                            BSuperCrownkeyword.Insert(dbkey, batch, null);
+                            batch.Clear();
                         }
                     }
                 }
                 // This writes the final partial batch, which may be empty.
-                BSuperCrownkeyword.Insert(dbkey, li1, null);
-                li1.Clear();
+                BSuperCrownkeyword.Insert(dbkey, batch, null);
+                batch.Clear();
             }
             return count;
         }
