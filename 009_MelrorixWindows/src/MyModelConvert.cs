@@ -372,17 +372,17 @@ namespace Melrorix.Windows
 
             foreach (var item in models)
             {
-                var result1 = new CrownCommonKeyType();
-                result1.crownCommonKeyId = item.ExtraideaId;
-                result1.crownCommonKeyIdSpecified = true;
-                result1.cpcGrpId = item.GroupId;
-                result1.cpcGrpIdSpecified = true;
-                result1.cpcPlanId = item.CpcPlanId;
-                result1.cpcPlanIdSpecified = true;
-                result1.deviceType = item.DeviceType;
-                result1.deviceTypeSpecified = true;
-                result1.isPause = item.Pause ? 1 : 0;
-                result1.isPauseSpecified = true;
+                var type = new CrownCommonKeyType();
+                type.crownCommonKeyId = item.ExtraideaId;
+                type.crownCommonKeyIdSpecified = true;
+                type.cpcGrpId = item.GroupId;
+                type.cpcGrpIdSpecified = true;
+                type.cpcPlanId = item.CpcPlanId;
+                type.cpcPlanIdSpecified = true;
+                type.deviceType = item.DeviceType;
+                type.deviceTypeSpecified = true;
+                type.isPause = item.Pause ? 1 : 0;
+                type.isPauseSpecified = true;
                 // Each row gathers a title, eight name/URL column pairs and a picture. Each is
                 // filled from the sub-link whose Rank names that slot.
                 var row1 = new CrownCommonKeyRowType();
@@ -650,8 +650,8 @@ namespace Melrorix.Windows
                 rowdatas.Add(row2);
                 rowdatas.Add(row3);
                 rowdatas.Add(row4);
-                result1.crownCommonKeyRowList = rowdatas.ToArray();
-                result.Add(result1);
+                type.crownCommonKeyRowList = rowdatas.ToArray();
+                result.Add(type);
             }
             return result;
         }
@@ -670,17 +670,17 @@ namespace Melrorix.Windows
 
             foreach (var item in models)
             {
-                var result1 = new CrownCommonKeyType();
-                result1.crownCommonKeyId = item.ExtraideaId;
-                result1.crownCommonKeyIdSpecified = true;
-                result1.cpcGrpId = item.GroupId;
-                result1.cpcGrpIdSpecified = true;
-                result1.cpcPlanId = item.CpcPlanId;
-                result1.cpcPlanIdSpecified = true;
-                result1.deviceType = item.DeviceType;
-                result1.deviceTypeSpecified = true;
-                result1.isPause = item.Pause ? 1 : 0;
-                result1.isPauseSpecified = true;
+                var type = new CrownCommonKeyType();
+                type.crownCommonKeyId = item.ExtraideaId;
+                type.crownCommonKeyIdSpecified = true;
+                type.cpcGrpId = item.GroupId;
+                type.cpcGrpIdSpecified = true;
+                type.cpcPlanId = item.CpcPlanId;
+                type.cpcPlanIdSpecified = true;
+                type.deviceType = item.DeviceType;
+                type.deviceTypeSpecified = true;
+                type.isPause = item.Pause ? 1 : 0;
+                type.isPauseSpecified = true;
                 //结果变量
                 var row1 = new CrownCommonKeyRowType();
                 var row2 = new CrownCommonKeyRowType();
@@ -906,8 +906,8 @@ namespace Melrorix.Windows
                 rowdatas.Add(row1);
                 rowdatas.Add(row2);
                 rowdatas.Add(row3);
-                result1.crownCommonKeyRowList = rowdatas.ToArray();
-                result.Add(result1);
+                type.crownCommonKeyRowList = rowdatas.ToArray();
+                result.Add(type);
             }
             return result;
         }
@@ -926,17 +926,17 @@ namespace Melrorix.Windows
             var result = new List<CrownListType>();
             foreach (var item in models)
             {
-                var result1 = new CrownListType();
-                result1.crownListId = item.ExtraideaId;
-                result1.crownListIdSpecified = true;
-                result1.cpcGrpId = item.GroupId;
-                result1.cpcGrpIdSpecified = true;
-                result1.cpcPlanId = item.CpcPlanId;
-                result1.cpcPlanIdSpecified = true;
-                result1.deviceType = item.DeviceType;
-                result1.deviceTypeSpecified = true;
-                result1.isPause = item.Pause ? 1 : 0;
-                result1.isPauseSpecified = true;
+                var type = new CrownListType();
+                type.crownListId = item.ExtraideaId;
+                type.crownListIdSpecified = true;
+                type.cpcGrpId = item.GroupId;
+                type.cpcGrpIdSpecified = true;
+                type.cpcPlanId = item.CpcPlanId;
+                type.cpcPlanIdSpecified = true;
+                type.deviceType = item.DeviceType;
+                type.deviceTypeSpecified = true;
+                type.isPause = item.Pause ? 1 : 0;
+                type.isPauseSpecified = true;
                 var row1 = new CrownListRowType();
                 var row2 = new CrownListRowType();
                 var row3 = new CrownListRowType();
@@ -1127,8 +1127,8 @@ namespace Melrorix.Windows
                 rowdatas.Add(row4);
                 rowdatas.Add(row5);
                 rowdatas.Add(row6);
-                result1.crownListRowList = rowdatas.ToArray();
-                result.Add(result1);
+                type.crownListRowList = rowdatas.ToArray();
+                result.Add(type);
             }
             return result;
         }

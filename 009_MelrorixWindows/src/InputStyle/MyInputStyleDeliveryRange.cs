@@ -94,12 +94,12 @@ namespace Melrorix.Windows.InputStyle
         /// <returns></returns>
         public List<string> GetNewGroupuuidsList()
         {
-            var temp1 = GetGroupuuidList();
+            var selectedGroups = GetGroupuuidList();
 
             // The newly bound groups are the selected groups minus those already bound. For
             // example, selecting {A,B} with {B,C} already bound gives {A}.
-            var temp = temp1.Intersect(treeCheckedGroups);
-            IEnumerable<string> keys = temp1.Except(temp);
+            var selectedAndBound = selectedGroups.Intersect(treeCheckedGroups);
+            IEnumerable<string> keys = selectedGroups.Except(selectedAndBound);
             return keys.ToList();
         }
         /// <summary>
@@ -108,11 +108,11 @@ namespace Melrorix.Windows.InputStyle
         /// <returns></returns>
         public List<string> GetCancelGroupuuidsList()
         {
-            var temp1 = GetGroupuuidList();
-            var temp = temp1.Intersect(treeCheckedGroups);
+            var selectedGroups = GetGroupuuidList();
+            var selectedAndBound = selectedGroups.Intersect(treeCheckedGroups);
             // The groups to unbind are those already bound minus those still selected. In the same
             // example, this gives {C}.
-            IEnumerable<string> keys = treeCheckedGroups.Except(temp);
+            IEnumerable<string> keys = treeCheckedGroups.Except(selectedAndBound);
             return keys.ToList();
         }
 
