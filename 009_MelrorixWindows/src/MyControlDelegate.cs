@@ -30,8 +30,8 @@ namespace Melrorix.Windows
             // Invoke blocks the calling thread until the UI thread has disposed the control.
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControl b = new DisplayHandlerControl(Control_Dispose);
-                aControl.Invoke(b, new object[] { sender });
+                DisplayHandlerControl handler = new DisplayHandlerControl(Control_Dispose);
+                aControl.Invoke(handler, new object[] { sender });
             }
             else
             {
@@ -48,8 +48,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(Control_Visible);
-                aControl.Invoke(b, new object[] { sender, bl });
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(Control_Visible);
+                aControl.Invoke(handler, new object[] { sender, bl });
             }
             else
             {
@@ -67,10 +67,10 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(Control_Text);
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(Control_Text);
                 // Unlike the others, this uses BeginInvoke: it returns at once and the text is set
                 // later. Null is shown as an empty string.
-                aControl.BeginInvoke(b, new object[] { sender, value });
+                aControl.BeginInvoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -87,8 +87,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(Control_TextAdd);
-                aControl.Invoke(b, new object[] { sender, value });
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(Control_TextAdd);
+                aControl.Invoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -106,8 +106,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(Control_Enabled);
-                aControl.Invoke(b, new object[] { sender, value });
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(Control_Enabled);
+                aControl.Invoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -127,8 +127,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(TextBox_ReadOnly);
-                aControl.Invoke(b, new object[] { sender, value });
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(TextBox_ReadOnly);
+                aControl.Invoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -145,8 +145,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControl b = new DisplayHandlerControl(Control_Refresh);
-                aControl.Invoke(b, new object[] { sender });
+                DisplayHandlerControl handler = new DisplayHandlerControl(Control_Refresh);
+                aControl.Invoke(handler, new object[] { sender });
             }
             else
             {
@@ -163,8 +163,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(Control_Add);
-                aControl.Invoke(b, new object[] { sender, value });
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(Control_Add);
+                aControl.Invoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -184,8 +184,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControl b = new DisplayHandlerControl(Control_Focus);
-                aControl.Invoke(b, new object[] { sender });
+                DisplayHandlerControl handler = new DisplayHandlerControl(Control_Focus);
+                aControl.Invoke(handler, new object[] { sender });
             }
             else
             {
@@ -202,8 +202,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(Control_Height);
-                aControl.Invoke(b, new object[] { sender, value });
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(Control_Height);
+                aControl.Invoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -225,8 +225,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControl b = new DisplayHandlerControl(Control_Clear);
-                aControl.Invoke(b, new object[] { sender });
+                DisplayHandlerControl handler = new DisplayHandlerControl(Control_Clear);
+                aControl.Invoke(handler, new object[] { sender });
             }
             else
             {
@@ -244,8 +244,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(CheckBox_Checked);
-                aControl.Invoke(b, new object[] { sender, value });
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(CheckBox_Checked);
+                aControl.Invoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -263,8 +263,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(Lable_Text);
-                aControl.Invoke(b, new object[] { sender, value });
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(Lable_Text);
+                aControl.Invoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -285,8 +285,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerControlValue b = new DisplayHandlerControlValue(DataGridView_DataSource);
-                aControl.Invoke(b, new object[] { sender, value });
+                DisplayHandlerControlValue handler = new DisplayHandlerControlValue(DataGridView_DataSource);
+                aControl.Invoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -307,8 +307,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                Delegate_ProgressBar_Maximum b = new Delegate_ProgressBar_Maximum(ProgressBar_Maximum);
-                aControl.Invoke(b, new object[] { sender, value });
+                Delegate_ProgressBar_Maximum handler = new Delegate_ProgressBar_Maximum(ProgressBar_Maximum);
+                aControl.Invoke(handler, new object[] { sender, value });
             }
             else
             {
@@ -332,10 +332,10 @@ namespace Melrorix.Windows
                     return;
                 if (aControl.InvokeRequired)
                 {
-                    Delegate_ProgressBar_Maximum b = new Delegate_ProgressBar_Maximum(ProgressBar_Value);
+                    Delegate_ProgressBar_Maximum handler = new Delegate_ProgressBar_Maximum(ProgressBar_Value);
                     // Queued with BeginInvoke, so a worker posting many updates does not wait for
                     // each repaint.
-                    aControl.BeginInvoke(b, new object[] { sender, value });
+                    aControl.BeginInvoke(handler, new object[] { sender, value });
                 }
                 else
                 {
@@ -356,8 +356,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerMyTreeViewValue b = new DisplayHandlerMyTreeViewValue(MyTreeNode_Text);
-                aControl.Invoke(b, new object[] { sender, aMyTreeNode, value, count });
+                DisplayHandlerMyTreeViewValue handler = new DisplayHandlerMyTreeViewValue(MyTreeNode_Text);
+                aControl.Invoke(handler, new object[] { sender, aMyTreeNode, value, count });
             }
             else
             {
@@ -383,8 +383,8 @@ namespace Melrorix.Windows
                 return;
             if (aMyTreeView.InvokeRequired)
             {
-                DisplayHandlerMyTreeViewSelectedNode b = new DisplayHandlerMyTreeViewSelectedNode(MyTreeNode_SelectedNode);
-                aMyTreeView.Invoke(b, new object[] { aMyTreeView, aMyTreeNode });
+                DisplayHandlerMyTreeViewSelectedNode handler = new DisplayHandlerMyTreeViewSelectedNode(MyTreeNode_SelectedNode);
+                aMyTreeView.Invoke(handler, new object[] { aMyTreeView, aMyTreeNode });
             }
             else
             {
@@ -410,8 +410,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerEventCallBack b = new DisplayHandlerEventCallBack(MyDelegateEvent);
-                aControl.Invoke(b, new object[] { sender, EventCallBack });
+                DisplayHandlerEventCallBack handler = new DisplayHandlerEventCallBack(MyDelegateEvent);
+                aControl.Invoke(handler, new object[] { sender, EventCallBack });
             }
             else
             {
@@ -434,8 +434,8 @@ namespace Melrorix.Windows
                 return;
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerEventCallBack b = new DisplayHandlerEventCallBack(MyDelegateBeginEvent);
-                aControl.BeginInvoke(b, new object[] { sender, EventCallBack });
+                DisplayHandlerEventCallBack handler = new DisplayHandlerEventCallBack(MyDelegateBeginEvent);
+                aControl.BeginInvoke(handler, new object[] { sender, EventCallBack });
             }
             else
             {
@@ -454,8 +454,8 @@ namespace Melrorix.Windows
             // thread blocks until the user answers.
             if (aControl.InvokeRequired)
             {
-                DisplayHandlerMyMessageDialogShowDialog b = new DisplayHandlerMyMessageDialogShowDialog(MyMessageDialogShowDialog);
-                IAsyncResult result = aControl.BeginInvoke(b, new object[] { owner, title, message, type, aMessageBoxButtons });//异步调用
+                DisplayHandlerMyMessageDialogShowDialog handler = new DisplayHandlerMyMessageDialogShowDialog(MyMessageDialogShowDialog);
+                IAsyncResult result = aControl.BeginInvoke(handler, new object[] { owner, title, message, type, aMessageBoxButtons });//异步调用
                 return (DialogResult)aControl.EndInvoke(result);//获取异步调用返回的结果
             }
             else

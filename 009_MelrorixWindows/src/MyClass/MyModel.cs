@@ -63,9 +63,9 @@ namespace Melrorix.Windows.MyClass
 						// plan name is missing or deleted gets no match.
 						foreach (string key in plans.Keys)
 						{
-								MPlan val;
-								plans.TryGetValue(key, out val);
-								planuuids.Add(val.Planuuid);
+								MPlan plan;
+								plans.TryGetValue(key, out plan);
+								planuuids.Add(plan.Planuuid);
 						}
 						//查询推广组
 						Dictionary<string, List<MGroup>> groups = BGroup.GetGroupsByNames(aDbkey, new List<string>(groupNames).ToArray(), planuuids.ToArray());
@@ -79,16 +79,16 @@ namespace Melrorix.Windows.MyClass
 								// rows by plan and then group avoids repeated lookups.
 								if (model.PlanName != tempPlan.CpcPlanName)
 								{
-										MPlan val = null;
+										MPlan plan = null;
 										if (model.PlanName != null)
 										{
-												plans.TryGetValue(model.PlanName, out val);
+												plans.TryGetValue(model.PlanName, out plan);
 										}
 										// An unknown plan name clears the current plan, so this
 										// row's plan ID stays 0.
-										if (val != null)
+										if (plan != null)
 										{
-												tempPlan = val;
+												tempPlan = plan;
 										}
 										else
 										{
@@ -102,11 +102,11 @@ namespace Melrorix.Windows.MyClass
 										tempGroup = new MGroup();
 										if (model.GroupName != null && groups.ContainsKey(model.GroupName))
 										{
-												List<MGroup> val;
-												groups.TryGetValue(model.GroupName, out val);
+												List<MGroup> namedGroups;
+												groups.TryGetValue(model.GroupName, out namedGroups);
 												// Group names can repeat across plans, so the match
 												// must also share the current plan's uuid.
-												MGroup grp = val.Find(
+												MGroup grp = namedGroups.Find(
 														delegate(MGroup grps)
 														{
 																return grps.Planuuid == tempPlan.Planuuid;
