@@ -54,8 +54,8 @@ namespace Melrorix.MyControl.MyControl
                 pe.Graphics.FillRectangle(back, ClientRectangle);
             }
             Image logo = lit && LogoActive != null ? LogoActive : Logo;
-            SizeF text = pe.Graphics.MeasureString(Text, Font);
-            float top = (Height - text.Height - (logo == null ? 0 : logo.Height)) / 2;
+            SizeF textSize = pe.Graphics.MeasureString(Text, Font);
+            float top = (Height - textSize.Height - (logo == null ? 0 : logo.Height)) / 2;
             if (logo != null)
             {
                 pe.Graphics.DrawImage(logo, (Width - logo.Width) / 2, (int)top, logo.Width, logo.Height);
@@ -63,7 +63,7 @@ namespace Melrorix.MyControl.MyControl
             }
             using (SolidBrush fore = new SolidBrush(Enabled ? ForeColor : Color.Gray))
             {
-                pe.Graphics.DrawString(Text, Font, fore, (Width - text.Width) / 2, top);
+                pe.Graphics.DrawString(Text, Font, fore, (Width - textSize.Width) / 2, top);
             }
         }
     }

@@ -56,10 +56,10 @@ namespace Melrorix.MyControl.MyControl
                 pe.Graphics.DrawImage(Logo, x, (Height - Logo.Height) / 2, Logo.Width, Logo.Height);
                 x += Logo.Width + 4;
             }
-            SizeF text = pe.Graphics.MeasureString(Text, Font);
+            SizeF textSize = pe.Graphics.MeasureString(Text, Font);
             using (SolidBrush fore = new SolidBrush(Enabled ? ForeColor : Color.Gray))
             {
-                pe.Graphics.DrawString(Text, Font, fore, x, (Height - text.Height) / 2);
+                pe.Graphics.DrawString(Text, Font, fore, x, (Height - textSize.Height) / 2);
             }
             if (HasArrow && Arrow != null)
                 pe.Graphics.DrawImage(Arrow, Width - Arrow.Width - 4, (Height - Arrow.Height) / 2, Arrow.Width, Arrow.Height);
