@@ -42,7 +42,7 @@ namespace Melrorix.Windows
         private Label label_MobileCrownCommonkeyword;
         private MyProgressBar progressBar;
         private long iAccountID;
-        private string iAcoountName;
+        private string iAccountName;
         private Panel panel_Labels;
 
         private List<long> PlanIds;
@@ -120,7 +120,7 @@ namespace Melrorix.Windows
             // and name are read from the argument instead.
             this.aModelUser = BUser.LoginUserDicsGet(aModelUser);
             iAccountID = aModelUser.AccountID;
-            iAcoountName = aModelUser.Name;
+            iAccountName = aModelUser.Name;
             PlanIds = planids;
             // Defaults to Cancel, so any close other than a successful download reports Cancel to
             // the caller. DownOver changes it to OK.

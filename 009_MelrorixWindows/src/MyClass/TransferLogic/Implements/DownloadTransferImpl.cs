@@ -64,7 +64,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
         /// <summary>
         /// Filled by ProducerThread and drained by the loop in bgworker_DoWork.
         /// </summary>
-        private ConcurrentQueue<SGmodel> taskQueqe = new ConcurrentQueue<SGmodel>();
+        private ConcurrentQueue<SGmodel> taskQueue = new ConcurrentQueue<SGmodel>();
 
         private List<Task> tasks = new List<Task>();
         private BackgroundWorker bgworker;
@@ -402,11 +402,11 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                 // file gets its own task on a thread of its own: the download of a file waits on
                 // pool threads under Mono, and the pool capped above ran out with every thread
                 // blocked in one.
-                while (!isdown || taskQueqe.Count > 0)
+                while (!isdown || taskQueue.Count > 0)
                 {
                     //Task数量控制
                     SGmodel model = null;
-                    taskQueqe.TryDequeue(out model);
+                    taskQueue.TryDequeue(out model);
                     if (model != null)
                     {
                         Task task = Task.Factory.StartNew(() =>
@@ -1168,7 +1168,7 @@ namespace Melrorix.Windows.MyClass.TransferLogic.Implements
                         {
                             // A page is queued only after all of its entries have parsed, so a
                             // parse error midway queues nothing from that page.
-                            taskQueqe.Enqueue(item);
+                            taskQueue.Enqueue(item);
                         }
                         lock (locker)
                         {
