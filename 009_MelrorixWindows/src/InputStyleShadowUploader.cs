@@ -86,8 +86,8 @@ namespace Melrorix.Windows
                         MyLog.APIMelrorix.Print.Error("删除高级样式影子失败:" + MyJson.SerializeObject(response.failures));
                         for (int j = 0; j < response.failures.Count; j++)
                         {
-                            string str = response.failures[j].position.Split(new char[] { '[' })[1];
-                            int index = Convert.ToInt32(str.Split(new char[] { ']' })[0]);
+                            string positionStr = response.failures[j].position.Split(new char[] { '[' })[1];
+                            int index = Convert.ToInt32(positionStr.Split(new char[] { ']' })[0]);
                             // -1 marks a rejected position, so a real id of -1 would be dropped as
                             // well. This writes into the list passed to the constructor.
                             _shadowIds[index] = -1;
