@@ -146,7 +146,7 @@ namespace RENNOTIA.Bll.ModelService
             }
             // Sorting after filling puts the sub-links in rank order, so list index = rank - 1
             // when there are no duplicates.
-            crownList.SubchainList.Sort((x, y) => { return (int)x.Rank - (int)(int)y.Rank; });
+            crownList.SubchainList.Sort((x, y) => { return (int)x.Rank - (int)y.Rank; });
 
             return crownList;
         }
@@ -196,7 +196,7 @@ namespace RENNOTIA.Bll.ModelService
                     crownList.SubchainList.Add(c);
                 }
             }
-            crownList.SubchainList.Sort((x, y) => { return (int)x.Rank - (int)(int)y.Rank; });
+            crownList.SubchainList.Sort((x, y) => { return (int)x.Rank - (int)y.Rank; });
 
             return crownList;
         }

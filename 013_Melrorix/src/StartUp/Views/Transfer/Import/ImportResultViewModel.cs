@@ -437,7 +437,7 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                 return;
             }
 
-            ImportResultModel resultModel = ImportResultModels.FirstOrDefault(m => m.MaterialTypeName == ((object)((MyAsyncCallbackModel)model).Tag).ToString());
+            ImportResultModel resultModel = ImportResultModels.FirstOrDefault(m => m.MaterialTypeName == ((MyAsyncCallbackModel)model).Tag.ToString());
 
             //检查是否存在回调结果对应的展示实体
             if (resultModel == null)
