@@ -423,7 +423,7 @@ namespace Melrorix.StartUp.Core.Transfer
                     }
                 }
                 // The remaining rows, fewer than one batch, are written after the loop, and the
-                // progress label reports i % batchCount.
+                // progress label reports styleCount % batchCount.
                 IoC.Get<ISubchainBusiness>().InsertList(dbkey, contents);
                 watch.Stop();
                 Refreshlabel("subchain", styleCount % batchCount, 0);

@@ -835,19 +835,19 @@ namespace Melrorix.StartUp.Core.Transfer
 			{
 				return null;
 			}
-			string cachePath = MyPicUtils.ChangeCdn2Local(fold, cdnurl);
+			string downloadedPicPath = MyPicUtils.ChangeCdn2Local(fold, cdnurl);
 			string nameFromCdnurl = MyPicUtils.GetNameFromCdnurl(cdnurl);
 			string localPath = accountBusiness.GetLocalPath(dbkey, nameFromCdnurl);
 			try
 			{
-				MyPicUtils.CopyPic(cachePath, localPath);
+				MyPicUtils.CopyPic(downloadedPicPath, localPath);
 			}
 			catch (Exception ex)
 			{
 				// One retry after 500 ms. If the retry also throws, that exception propagates, and
 				// the error log line is written only when the retry succeeds.
 				System.Threading.Thread.Sleep(500);
-				MyPicUtils.CopyPic(cachePath, localPath);
+				MyPicUtils.CopyPic(downloadedPicPath, localPath);
 				_log.Error("DownloadImgFromCdn， MyPicUtils.CopyPic出错，已重试", ex);
 			}
 			return localPath;

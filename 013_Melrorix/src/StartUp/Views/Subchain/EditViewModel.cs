@@ -384,17 +384,17 @@ namespace Melrorix.StartUp.Views.Subchain {
             
             // By this point all material types match, so this grouping always has one group and
             // the else branch always runs.
-            var materialTypeNameGroups = from m in _subchainModels
+            var typeGroupsForName = from m in _subchainModels
                      group m by m.MaterialType into gp
                      select gp;
-            if (materialTypeNameGroups.Count() > 1)
+            if (typeGroupsForName.Count() > 1)
             {
                 this.SubchainModel.MaterialTypeName = IDifferent;
             }
             else
             {
-                this.SubchainModel.MaterialTypeName = materialTypeNameGroups.First().First().MaterialTypeName;
-                this.SubchainModel.MaterialType = materialTypeNameGroups.First().First().MaterialType;
+                this.SubchainModel.MaterialTypeName = typeGroupsForName.First().First().MaterialTypeName;
+                this.SubchainModel.MaterialType = typeGroupsForName.First().First().MaterialType;
             }
             // Several sub-links only show "编辑" for binding, since their bindings may differ.
             if (_subchainModels.Count() > 1)
