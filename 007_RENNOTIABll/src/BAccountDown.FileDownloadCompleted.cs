@@ -67,8 +67,8 @@ namespace RENNOTIA.Bll
                                 // restarts. The logged time covers only the current file's case.
                                 this.watcher.Reset(); this.watcher.Start(); 
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Start, EnumProgressType.ParseAccountSuperCrownkeywordCancel);
-                                // The 1 passed here is used in the PC crown cases, and the mobile
-                                // cases pass 2 in the same place. The last two arguments are the
+                                // DeviceType.PC is passed here and in the PC crown cases, and the
+                                // mobile cases pass DeviceType.Mobile in the same place. The last two arguments are the
                                 // same in every call of this kind.
                                 int superCrownkeywordCount = this.GetSuperCrownkeywords(file.FileName, this.aEnCoding, this.DicPlans, this.DicGroups, (int)DeviceType.PC, 10000, 0);
                                 this.AsyncDownCallbackMethod(aMyResHeader, EnumState.Success, EnumProgressType.ParseAccountSuperCrownkeywordCancel, superCrownkeywordCount); this.watcher.Stop();

@@ -1339,14 +1339,14 @@ namespace RENNOTIA.Bll
             //判断是否在编辑模式
             bool isChecked = GroupConfig.NewGroupUpdateMode == GroupUpdateMode.NoCheck;
 
-            MGroup matchedGroup = new MGroup();
+            MGroup targetGroup = new MGroup();
             foreach (ModelImpGroupDTO group in liGroups)
             {
                 //当前异步回调执行数量++
                 result.CurrentNumber = ++currentTotal;
                 Import_Callback(new MyAsyncResult(result));
 
-                matchedGroup = new MGroup();
+                targetGroup = new MGroup();
                 var plan = new MPlan();
 
                 //复选框处于‘修改’状态
@@ -1373,9 +1373,9 @@ namespace RENNOTIA.Bll
                             {
                                 // Find returns null when the plan has no group with this name, and
                                 // the null check below rejects the row.
-                                matchedGroup = dicGroups[plan.Planuuid].Find(g => g.GroupName.Equals(group.GroupName));
+                                targetGroup = dicGroups[plan.Planuuid].Find(g => g.GroupName.Equals(group.GroupName));
                             }
-                            if (matchedGroup == null)
+                            if (targetGroup == null)
                             {
                                 isSuccess = false;
                                 group.ImportResult = false;
@@ -1401,25 +1401,25 @@ namespace RENNOTIA.Bll
 
                 //修改价格
 
-                matchedGroup.MaxPrice = Convert.ToDouble(group.GroupPrice);
+                targetGroup.MaxPrice = Convert.ToDouble(group.GroupPrice);
                 // The price counts as modified only when it differs from the stored backup price.
-                if (matchedGroup.MaxPrice != matchedGroup.MaxPriceBackup)
+                if (targetGroup.MaxPrice != targetGroup.MaxPriceBackup)
                 {
-                    matchedGroup.MaxPriceTag = MelrorixEnum.ColumnState.Modified;
+                    targetGroup.MaxPriceTag = MelrorixEnum.ColumnState.Modified;
                 }
-                matchedGroup.UpdateTime = DateTime.Now;
+                targetGroup.UpdateTime = DateTime.Now;
                 // Groups already marked Deleted keep that tag. Any other group gets its tag
                 // recomputed from its current values.
-                if (MelrorixEnum.OnlineType.Deleted != matchedGroup.Tag)
+                if (MelrorixEnum.OnlineType.Deleted != targetGroup.Tag)
                 {
-                    matchedGroup.Tag = ModelService.GroupValue.ValidateTag(matchedGroup);
+                    targetGroup.Tag = ModelService.GroupValue.ValidateTag(targetGroup);
                 }
 
                 // Only groups whose tag ends up Modified are written. Other rows keep the
                 // ImportResult they arrived with.
-                if (matchedGroup.Tag == MelrorixEnum.OnlineType.Modified)
+                if (targetGroup.Tag == MelrorixEnum.OnlineType.Modified)
                 {
-                    models.Add(matchedGroup);
+                    models.Add(targetGroup);
                     group.ImportResult = true;
                 }
             }

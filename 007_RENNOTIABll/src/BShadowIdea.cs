@@ -119,7 +119,6 @@ namespace RENNOTIA.Bll
 
         public static List<long> GetShadowIdeaIDs(DBKey key)
         {
-            // The cast throws InvalidCastException if GetList(key) does not return a List<long>.
             List<long> ideaIDs = Setting.iShadowIdea.GetList(key);
             return ideaIDs;
         }
