@@ -199,6 +199,20 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void CrownListInsertedWithoutUuid_SubchainsAndRowShareTheUuidItGets()
+        {
+            var crown = new MCrownList { Groupuuid = "g1", Planuuid = "p1", SubchainList = new List<MCrownListSubchain> {
+                new MCrownListSubchain { Name = "鲜花", Url = "http://a.example/" }, new MCrownListSubchain { Name = "蛋糕", Url = "http://b.example/" } } };
+            new DCrownList().Insert(key, new List<MCrownList> { crown }, null);
+
+            var conn = ManagerConnection.GetSQLiteConnection(key);
+            Assert.False(string.IsNullOrEmpty(crown.Extraideauuid));
+            Assert.Equal(crown.Extraideauuid, new SQLiteCommand("select Extraideauuid from CrownList", conn).ExecuteScalar());
+            Assert.Equal(new[] { crown.Extraideauuid }, new DCrownList().GetList(key, "", null, null, null).Single().SubchainList.Select(s => s.Extraideauuid).Distinct());
+            Assert.Equal(2L, new SQLiteCommand("select count(*) from CrownListSubchain", conn).ExecuteScalar());
+        }
+
+        [Fact]
         public void ExtraideaInsertedWithoutUuids_KeepsItsPicturesAndSubchains()
         {
             var idea = new Extraidea { Groupuuid = "g1", Planuuid = "p1",

@@ -1060,7 +1060,7 @@ namespace RENNOTIA.DalSqlite
                         {
                             foreach (MCrownListSubchain subItem in item.SubchainList)
                             {
-                                CrownListSubchain_SQLiteCommand.Parameters[CrownList_Extraideauuid].Value = (string.IsNullOrEmpty(item.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.Crown) : item.Extraideauuid);
+                                CrownListSubchain_SQLiteCommand.Parameters[CrownList_Extraideauuid].Value = item.Extraideauuid = (string.IsNullOrEmpty(item.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.Crown) : item.Extraideauuid);
                                 CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_SubchainId].Value = subItem.SubchainId;
                                 CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_Subchainuuid].Value = string.IsNullOrEmpty(subItem.Subchainuuid) ? DbTools.NewGuid() : subItem.Subchainuuid;
                                 CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_Name].Value = subItem.Name;
@@ -1144,7 +1144,7 @@ namespace RENNOTIA.DalSqlite
 
                         foreach (MCrownList item in list)
                         {
-                            CrownList_SQLiteCommand.Parameters[CrownList_Extraideauuid].Value = (string.IsNullOrEmpty(item.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.Crown) : item.Extraideauuid);
+                            CrownList_SQLiteCommand.Parameters[CrownList_Extraideauuid].Value = item.Extraideauuid = (string.IsNullOrEmpty(item.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.Crown) : item.Extraideauuid);
                             CrownList_SQLiteCommand.Parameters[CrownList_Groupuuid].Value = item.Groupuuid;
                             CrownList_SQLiteCommand.Parameters[CrownList_Planuuid].Value = item.Planuuid;
                             CrownList_SQLiteCommand.Parameters[CrownList_CpcPlanId].Value = item.CpcPlanId;
