@@ -76,6 +76,18 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void IdeaCustomQuery_WithAFilter_ReturnsTheIdeasThatMatchIt()
+        {
+            new DIdea().Insert(key, new List<MIdea> { new MIdea { Ideauuid = "1", Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花" },
+                new MIdea { Ideauuid = "2", Planuuid = "p1", Groupuuid = "g2", Title = "生日蛋糕" } }, null);
+            var wheres = new List<SqlWhere> { new SqlWhere { ColumnName = "Groupuuid", Search = SearchSign.Equal, Value = "g1" } };
+
+            var ideas = new DIdea().GetListCustom(key, "select * from idea where 1=1 ", wheres, -1, -1);
+
+            Assert.Equal(new[] { "同城鲜花" }, ideas.Select(i => i.Title));
+        }
+
+        [Fact]
         public void PlanAndKeyword_WrittenAndReadBackThroughRepositories()
         {
             var repository = new PlanRepository(new LogService());

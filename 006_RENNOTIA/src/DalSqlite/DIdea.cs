@@ -656,7 +656,7 @@ namespace RENNOTIA.DalSqlite
                 // returned.
                 sb.Append(string.Format(" limit {0},{1}", (pageNo - 1) * pageSize, (pageSize))); // 分页参数
             }
-            List<MIdea> list = GetModelBySQL(key, sb.ToString(), null);
+            List<MIdea> list = GetModelBySQL(key, sb.ToString(), ps);
             MyLog.DalSqlite.Print.Debug("End GetListCustom");
             return list;
         }
