@@ -88,6 +88,31 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void InputStyleBindList_WithSortAndGroup_ReturnsTheRowsInThatOrder()
+        {
+            var dal = new DInputStyleBind();
+            dal.Insert(key, new List<MInputStyleBind> { new MInputStyleBind { Binduuid = "b1", BindId = 1, Styleuuid = "s1", Planuuid = "p1", Groupuuid = "g1" },
+                new MInputStyleBind { Binduuid = "b2", BindId = 2, Styleuuid = "s1", Planuuid = "p1", Groupuuid = "g2" } }, null);
+
+            var binds = dal.GetList(key, null, new List<SqlSort> { new SqlSort { ColumnName = "BindId", Order = Order.Desc } },
+                new SqlGroup { ColumnName = new[] { "Groupuuid", "Binduuid" } }, null);
+
+            Assert.Equal(new[] { "b2", "b1" }, binds.Select(b => b.Binduuid));
+        }
+
+        [Fact]
+        public void CrownListByDevice_WithSortAndGroup_ReturnsTheRowsInThatOrder()
+        {
+            new DCrownList().Insert(key, new List<MCrownList> { new MCrownList { Extraideauuid = "c1", Planuuid = "p1", Groupuuid = "g1", DeviceType = 1, SubchainList = new List<MCrownListSubchain>() },
+                new MCrownList { Extraideauuid = "c2", Planuuid = "p1", Groupuuid = "g2", DeviceType = 1, SubchainList = new List<MCrownListSubchain>() } }, null);
+
+            var crowns = new DCrownList().GetList(key, " where Planuuid ='p1' and DeviceType=1", new List<SqlSort> { new SqlSort { ColumnName = "Groupuuid", Order = Order.Desc } },
+                new SqlGroup { ColumnName = new[] { "Groupuuid", "Extraideauuid" } }, null);
+
+            Assert.Equal(new[] { "c2", "c1" }, crowns.Select(c => c.Extraideauuid));
+        }
+
+        [Fact]
         public void PlanAndKeyword_WrittenAndReadBackThroughRepositories()
         {
             var repository = new PlanRepository(new LogService());

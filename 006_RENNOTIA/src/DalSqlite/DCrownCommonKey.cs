@@ -693,12 +693,12 @@ namespace RENNOTIA.DalSqlite
                 #region 开始获取M_CrownCommonKey
 
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
-                // The filter is appended verbatim, so it must be empty or begin with WHERE. Sort
-                // and group clauses follow it.
+                // The filter is appended verbatim, so it must be empty or begin with WHERE. Group
+                // and sort clauses follow it.
                 sbSql = new StringBuilder(@"SELECT * FROM [CrownCommonKey] ")
                 .Append(wheres)
-                .Append(DbTools.SortToString(sorts))
-                .Append(DbTools.GroupToString(group));
+                .Append(DbTools.GroupToString(group))
+                .Append(DbTools.SortToString(sorts));
 
                 SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader objReader = ManagerSqlite.GetSQLiteDataReader(key, sbSql.ToString()))
@@ -928,8 +928,8 @@ namespace RENNOTIA.DalSqlite
                 {
                     sbSql.Append(wheres);
                 }
-                sbSql.Append(DbTools.SortToString(sorts));
                 sbSql.Append(DbTools.GroupToString(group));
+                sbSql.Append(DbTools.SortToString(sorts));
                 sbSql.Append(DbTools.LimitToString(limit));
 
                 // Every read flag defaults to true when no columns are named and to false

@@ -449,9 +449,9 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
 
-                // This overload does not append limit. Only the sort and group clauses follow
+                // This overload does not append limit. Only the group and sort clauses follow
                 // wheres.
-                queryString = new StringBuilder("SELECT * FROM [CrownList] ").Append(wheres).Append(DbTools.SortToString(sorts)).Append(DbTools.GroupToString(group));
+                queryString = new StringBuilder("SELECT * FROM [CrownList] ").Append(wheres).Append(DbTools.GroupToString(group)).Append(DbTools.SortToString(sorts));
 
                 SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader dr = ManagerSqlite.GetSQLiteDataReader(key, queryString.ToString()))
@@ -609,8 +609,8 @@ namespace RENNOTIA.DalSqlite
                 }
                 queryString.Append(" FROM [CrownList] ");
                 queryString.Append(wheres);
-                queryString.Append(DbTools.SortToString(sorts));
                 queryString.Append(DbTools.GroupToString(group));
+                queryString.Append(DbTools.SortToString(sorts));
                 // Unlike the other overload, this one also applies the limit clause.
                 queryString.Append(DbTools.LimitToString(limit));
 

@@ -267,8 +267,8 @@ namespace RENNOTIA.DalSqlite
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
                 sqlString = new StringBuilder("SELECT * FROM [Extraidea] ")
                     .Append(wheres)
-                    .Append(DbTools.SortToString(sorts))
                     .Append(DbTools.GroupToString(group))
+                    .Append(DbTools.SortToString(sorts))
                     .Append(DbTools.LimitToString(limit));
                 SQLiteConnection conn = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader reader = ManagerSqlite.GetSQLiteDataReader(key, sqlString.ToString()))
@@ -432,8 +432,8 @@ namespace RENNOTIA.DalSqlite
                 {
                     sqlString.Append(wheres);
                 }
-                sqlString.Append(DbTools.SortToString(sorts));
                 sqlString.Append(DbTools.GroupToString(group));
+                sqlString.Append(DbTools.SortToString(sorts));
                 sqlString.Append(DbTools.LimitToString(limit));
 
                 bool isGetExtraideauuid = (columns == null || columns.Length == 0),

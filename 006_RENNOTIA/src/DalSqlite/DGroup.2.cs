@@ -64,8 +64,8 @@ namespace RENNOTIA.DalSqlite
 
             commandtext.Append(" FROM [Group] ");
             DbTools.GetWhere(wheres, ref commandtext, ref parameters);
-            commandtext.Append(DbTools.SortToString(gname, sorts));
             commandtext.Append(DbTools.GroupToString(group));
+            commandtext.Append(DbTools.SortToString(gname, sorts));
             commandtext.Append(DbTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, commandtext.ToString(), parameters.ToArray());
         }
@@ -118,8 +118,8 @@ namespace RENNOTIA.DalSqlite
 
             DbTools.GetWhere("Group", wheres, ref commandtext, ref parameters);
 
-            commandtext.Append(DbTools.SortToString(gname, sorts));
             commandtext.Append(DbTools.GroupToString(group));
+            commandtext.Append(DbTools.SortToString(gname, sorts));
             commandtext.Append(DbTools.LimitToString(limit));
 
             return ManagerSqlite.GetTable(key, commandtext.ToString(), parameters.ToArray());
@@ -154,8 +154,8 @@ namespace RENNOTIA.DalSqlite
 
             commandtext.Append(" FROM [Group] ");
             DbTools.GetWhere(wheres, ref commandtext, ref parameters);
-            commandtext.Append(DbTools.SortToString(sorts));
             commandtext.Append(DbTools.GroupToString(group));
+            commandtext.Append(DbTools.SortToString(sorts));
             commandtext.Append(DbTools.LimitToString(limit));
 
             bool Groupuuid = columns == null || columns.Length == 0;
@@ -316,8 +316,8 @@ namespace RENNOTIA.DalSqlite
 
             commandtext.Append(" FROM [Group] ");
             DbTools.GetWhere(wheres, ref commandtext, ref parameters);
-            commandtext.Append(DbTools.SortToString(sorts));
             commandtext.Append(DbTools.GroupToString(group));
+            commandtext.Append(DbTools.SortToString(sorts));
             commandtext.Append(DbTools.LimitToString(limit));
 
             bool Groupuuid = columns == null || columns.Length == 0;

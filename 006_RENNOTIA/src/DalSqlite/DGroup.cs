@@ -54,8 +54,8 @@ namespace RENNOTIA.DalSqlite
             }
             sbsql.Append(" FROM [Group] ");
             MyTools.GetWhere(wheres, ref sbsql, ref sqlparme);
-            sbsql.Append(MyTools.SortToString(gname, sorts));
             sbsql.Append(MyTools.GroupToString(group));
+            sbsql.Append(MyTools.SortToString(gname, sorts));
             sbsql.Append(MyTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, sbsql.ToString(), sqlparme.ToArray());
         }
@@ -99,8 +99,8 @@ namespace RENNOTIA.DalSqlite
             sbsql.Append("INNER JOIN [Plan] as p ");
             sbsql.Append("ON [Group].[Planuuid] = p.[planuuid] ");
             MyTools.GetWhere("Group", wheres, ref sbsql, ref sqlparme);
-            sbsql.Append(MyTools.SortToString(gname, sorts));
             sbsql.Append(MyTools.GroupToString(group));
+            sbsql.Append(MyTools.SortToString(gname, sorts));
             sbsql.Append(MyTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, sbsql.ToString(), sqlparme.ToArray());
         }
@@ -130,8 +130,8 @@ namespace RENNOTIA.DalSqlite
             }
             sbsql.Append(" FROM [Group] ");
             MyTools.GetWhere(wheres, ref sbsql, ref sqlparme);
-            sbsql.Append(MyTools.SortToString(sorts));
             sbsql.Append(MyTools.GroupToString(group));
+            sbsql.Append(MyTools.SortToString(sorts));
             sbsql.Append(MyTools.LimitToString(limit));
             {
                 // Every flag starts true only when no columns were given. Otherwise the switch
@@ -346,8 +346,8 @@ namespace RENNOTIA.DalSqlite
             }
             sbsql.Append(" FROM [Group] ");
             MyTools.GetWhere(wheres, ref sbsql, ref sqlparme);
-            sbsql.Append(MyTools.SortToString(sorts));
             sbsql.Append(MyTools.GroupToString(group));
+            sbsql.Append(MyTools.SortToString(sorts));
             sbsql.Append(MyTools.LimitToString(limit));
             {
                 bool IsEnabled_Groupuuid = columns == null || columns.Length == 0;

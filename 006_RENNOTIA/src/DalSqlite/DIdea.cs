@@ -56,8 +56,8 @@ namespace RENNOTIA.DalSqlite
             // This overload takes the "Idea" table name so that filter columns are qualified and
             // do not clash with the joined tables.
             DbTools.GetWhere("Idea", wheres, ref sql, ref ps);
-            sql.Append(DbTools.SortToString("Idea", sorts));
             sql.Append(DbTools.GroupToString(group));
+            sql.Append(DbTools.SortToString("Idea", sorts));
             sql.Append(DbTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, sql.ToString(), ps.ToArray());
         }
@@ -99,8 +99,8 @@ namespace RENNOTIA.DalSqlite
             }
             sb.Append(" FROM [Idea] ");
             DbTools.GetWhere(wheres, ref sb, ref ps);
-            sb.Append(DbTools.SortToString(sorts));
             sb.Append(DbTools.GroupToString(group));
+            sb.Append(DbTools.SortToString(sorts));
             sb.Append(DbTools.LimitToString(limit));
             // With no column list every flag is true and every field is read. With a list, only
             // the named columns are read, and every other field of MIdea keeps its default value.

@@ -417,8 +417,8 @@ namespace RENNOTIA.DalSqlite
                 // wheres is appended directly and must be empty or start with WHERE.
                 queryString.Append("SELECT * FROM [CrownCommonKey] ");
                 queryString.Append(wheres);
-                queryString.Append(MyTools.SortToString(sorts));
                 queryString.Append(MyTools.GroupToString(group));
+                queryString.Append(MyTools.SortToString(sorts));
                 queryString.Append(MyTools.LimitToString(limit));
 
                 DalSqlite.Common.ManagerConnection.GetSQLiteConnection(key);
@@ -602,8 +602,8 @@ namespace RENNOTIA.DalSqlite
                 }
                 queryString.Append(" FROM [CrownCommonKey] ");
                 queryString.Append(wheres);
-                queryString.Append(MyTools.SortToString(sorts));
                 queryString.Append(MyTools.GroupToString(group));
+                queryString.Append(MyTools.SortToString(sorts));
                 // This overload also appends the limit to the main query.
                 queryString.Append(MyTools.LimitToString(limit));
 

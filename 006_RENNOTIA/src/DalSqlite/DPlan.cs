@@ -59,8 +59,8 @@ namespace RENNOTIA.DalSqlite
             // along with the finished SQL.
             MyTools.GetWhere(wheres, ref strSql, ref paras);
 
-            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.GroupToString(group));
+            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.LimitToString(limit));
 
             // The table comes back with whatever columns the SELECT produced; nothing here maps
@@ -104,8 +104,8 @@ namespace RENNOTIA.DalSqlite
 
             MyTools.GetWhere(wheres, ref strSql, ref paras);
 
-            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.GroupToString(group));
+            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.LimitToString(limit));
 
             // Each flag records whether its column is in the SELECT list: all true when no columns
@@ -622,8 +622,8 @@ namespace RENNOTIA.DalSqlite
 
             MyTools.GetWhere(wheres, ref strSql, ref paras);
 
-            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.GroupToString(group));
+            strSql.Append(MyTools.SortToString(sorts));
             strSql.Append(MyTools.LimitToString(limit));
 
             bool PlanuuidSign = columns == null || columns.Length == 0;

@@ -323,11 +323,11 @@ namespace RENNOTIA.DalSqlite
                 }
             }
             sql.Append(" FROM [IdeaShadow] ");
-            // The clauses are appended in the order where, sort, group, limit. The pieces come
+            // The clauses are appended in the order where, group, sort, limit. The pieces come
             // from DbTools, so the SQL order depends on the strings it returns.
             DbTools.GetWhere(wheres, ref sql, ref ps);
-            sql.Append(DbTools.SortToString(sorts));
             sql.Append(DbTools.GroupToString(group));
+            sql.Append(DbTools.SortToString(sorts));
             sql.Append(DbTools.LimitToString(limit));
 
             //获取哪些列

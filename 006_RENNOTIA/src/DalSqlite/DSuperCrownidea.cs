@@ -1098,7 +1098,7 @@ namespace RENNOTIA.DalSqlite
                 }
                 queryString.Append(" FROM [SuperCrownIdea] ");
                 queryString.Append(wheres);
-                queryString.Append(DbTools.SortToString(sorts)).Append(DbTools.GroupToString(group)).Append(
+                queryString.Append(DbTools.GroupToString(group)).Append(DbTools.SortToString(sorts)).Append(
                     DbTools.LimitToString(limit));
 
                 #region Columns

@@ -249,8 +249,8 @@ namespace RENNOTIA.DalSqlite
                 }
                 queryString.Append(" FROM [SuperCrownKeyword] ");
                 queryString.Append(wheres);
-                queryString.Append(MyTools.SortToString(sorts));
                 queryString.Append(MyTools.GroupToString(group));
+                queryString.Append(MyTools.SortToString(sorts));
                 queryString.Append(MyTools.LimitToString(limit));
 
                 // With no column list every flag starts true, matching SELECT *.

@@ -136,8 +136,8 @@ namespace RENNOTIA.DalSqlite.Interface
                 // GetWhere adds the WHERE text and its parameters together. The SQL and the
                 // parameter list must stay in step when the reader is opened.
                 DbTools.GetWhere(wheres, ref sb, ref soLiteParameterList);
-                sb.Append(DbTools.SortToString(sorts));
                 sb.Append(DbTools.GroupToString(group));
+                sb.Append(DbTools.SortToString(sorts));
                 sb.Append(DbTools.LimitToString(limit));
 
 
@@ -400,8 +400,8 @@ namespace RENNOTIA.DalSqlite.Interface
                 }
                 sb.Append(" FROM [InputStylePic] ");
                 DbTools.GetWhere(wheres, ref sb, ref soLiteParameterList);
-                sb.Append(DbTools.SortToString(sorts));
                 sb.Append(DbTools.GroupToString(group));
+                sb.Append(DbTools.SortToString(sorts));
                 sb.Append(DbTools.LimitToString(limit));
 
 

@@ -381,8 +381,8 @@ namespace RENNOTIA.DalSqlite.Interface
 				MyLog.DalSqlite.Print.Debug("Begin GetList");
 				strSql = new StringBuilder("SELECT * FROM [InputStyleBind] ");
 				DbTools.GetWhere(wheres, ref strSql, ref pSelect);
-				strSql.Append(DbTools.SortToString(sorts))
-				.Append(DbTools.GroupToString(group))
+				strSql.Append(DbTools.GroupToString(group))
+				.Append(DbTools.SortToString(sorts))
 				.Append(DbTools.LimitToString(limit));
 
 				SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);

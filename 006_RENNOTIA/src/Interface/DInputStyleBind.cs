@@ -354,11 +354,11 @@ namespace RENNOTIA.DalSqlite.Interface
                 //取得where条件
                 MyTools.GetWhere(wheres, ref strSqlText, ref parameters);
                 
-                //排序情况
-                strSqlText.Append(MyTools.SortToString(sorts));
-
                 //分组情况
                 strSqlText.Append(MyTools.GroupToString(group));
+
+                //排序情况
+                strSqlText.Append(MyTools.SortToString(sorts));
                 // 获得Limit部分
                 strSqlText.Append(MyTools.LimitToString(limit));
 

@@ -909,7 +909,7 @@ namespace RENNOTIA.DalSqlite.Common
             {
                 return string.Empty;
             }
-            return "GROUP BY " + string.Join(",", group.ColumnName);
+            return " GROUP BY " + string.Join(",", group.ColumnName);
         }
 
         private static object lockGuid = new object();

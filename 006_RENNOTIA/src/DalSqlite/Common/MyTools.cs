@@ -771,7 +771,7 @@ namespace RENNOTIA.DalSqlite.Common
 			}
 			else
 			{
-				result = "GROUP BY " + string.Join(",", group.ColumnName);
+				result = " GROUP BY " + string.Join(",", group.ColumnName);
 			}
 			return result;
 		}

@@ -51,10 +51,10 @@ namespace RENNOTIA.DalSqlite.Interface
             queryString.Append(" FROM [KeyWord] ");
             //WHERE
             DbTools.GetWhere(wheres, ref queryString, ref ps);
-            //sql排序
-            queryString.Append(DbTools.SortToString(sorts));
             //group by
             queryString.Append(DbTools.GroupToString(group));
+            //sql排序
+            queryString.Append(DbTools.SortToString(sorts));
             //limit
             queryString.Append(DbTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, queryString.ToString(), ps.ToArray());
@@ -93,10 +93,10 @@ namespace RENNOTIA.DalSqlite.Interface
             queryString.Append("ON [Keyword].[Planuuid] = g.[planuuid] and Keyword.[Groupuuid] = g.[Groupuuid] ");
             //WHERE
             DbTools.GetWhere("Keyword", wheres, ref queryString, ref ps);
-            //sql排序
-            queryString.Append(DbTools.SortToString("Keyword", sorts));
             //group by
             queryString.Append(DbTools.GroupToString(group));
+            //sql排序
+            queryString.Append(DbTools.SortToString("Keyword", sorts));
             //limit
             queryString.Append(DbTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, queryString.ToString(), ps.ToArray());
@@ -130,10 +130,10 @@ namespace RENNOTIA.DalSqlite.Interface
                 queryString.Append(" FROM [KeyWord] ");
                 //WHERE
                 DbTools.GetWhere(wheres, ref queryString, ref ps);
-                //sql排序
-                queryString.Append(DbTools.SortToString(sorts));
                 //group by
                 queryString.Append(DbTools.GroupToString(group));
+                //sql排序
+                queryString.Append(DbTools.SortToString(sorts));
                 //limit
                 queryString.Append(DbTools.LimitToString(limit));
 

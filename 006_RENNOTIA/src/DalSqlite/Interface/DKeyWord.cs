@@ -59,8 +59,8 @@ namespace RENNOTIA.DalSqlite.Interface
             }
             sbSql.Append(" FROM [KeyWord] ");
             MyTools.GetWhere(wheres, ref sbSql, ref ps);
-            sbSql.Append(MyTools.SortToString(sorts));
             sbSql.Append(MyTools.GroupToString(group));
+            sbSql.Append(MyTools.SortToString(sorts));
             sbSql.Append(MyTools.LimitToString(limit));
             return ManagerSqlite.GetTable(key, sbSql.ToString(), ps.ToArray());
         }
@@ -102,8 +102,8 @@ namespace RENNOTIA.DalSqlite.Interface
             // all three joined tables, and an unqualified name would be ambiguous.
             MyTools.GetWhere("Keyword", wheres, ref sbSql, ref ps);
 
-            sbSql.Append(MyTools.SortToString("Keyword", sorts));
             sbSql.Append(MyTools.GroupToString(group));
+            sbSql.Append(MyTools.SortToString("Keyword", sorts));
             sbSql.Append(MyTools.LimitToString(limit));
 
             return ManagerSqlite.GetTable(key, sbSql.ToString(), ps.ToArray());
@@ -140,8 +140,8 @@ namespace RENNOTIA.DalSqlite.Interface
                 }
                 sbSql.Append(" FROM [KeyWord] ");
                 MyTools.GetWhere(wheres, ref sbSql, ref ps);
-                sbSql.Append(MyTools.SortToString(sorts));
                 sbSql.Append(MyTools.GroupToString(group));
+                sbSql.Append(MyTools.SortToString(sorts));
                 sbSql.Append(MyTools.LimitToString(limit));
 
                 bool isKeyWorduuidSelect;
