@@ -625,7 +625,7 @@ namespace RENNOTIA.Bll
                     account.Regions = item.RegionID.ToArray();
 
                     //标记账户为修改状态
-                    account.Tag = MelrorixEnum.OnlineType.未修改;
+                    account.Tag = MelrorixEnum.OnlineType.修改;
                     //3.调用updata接口，插入数据库
                     foreach (int t in Enum.GetValues(typeof(MelrorixAdTypes)))
                     {

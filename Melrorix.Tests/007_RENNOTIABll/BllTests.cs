@@ -215,6 +215,23 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void AccountSettings_ImportedFromSheet_AreMarkedForUpload()
+        {
+            var dbKey = new DBKey { Type = DBType.Account, Key = "8000001" };
+            new RENNOTIA.DalSqlite.DAccount().Insert(dbKey, new List<MAccount> { new MAccount { AccountID = 8000001, Accountuuid = "a1", AccountName = "user01", Budget = 100, Regions = new[] { 1 }, domains = new[] { "example.com" } } }, null);
+            MAccount account = BAccount.GetAccountByAccountId(dbKey, 8000001);
+
+            var imp = new ImportResultDTO { AccountID = "8000001" };
+            List<ModelImpAccountDTO> rows = BAccount.ImportAccountFromExcel(dbKey, ref account,
+                BAccount.GetAccountImportDTO(Sheet("账户", new[] { "账户预算（选填）", "账户投放地区（选填）" }, new[] { "200", "所有地区" })), ref imp, r => { });
+
+            Assert.True(rows.Single().ImportResult, rows.Single().FailedReason);
+            MAccount stored = BAccount.GetAccountByAccountId(dbKey, 8000001);
+            Assert.Equal(200, stored.Budget);
+            Assert.Equal(OnlineType.Modified, stored.Tag);
+        }
+
+        [Fact]
         public void Keyword_ExportedForModify_IsReadBackWithItsMatchType()
         {
             BPlan.Insert(key, new MPlan { Planuuid = "p1", Accountuuid = "a1", CpcPlanId = 11, CpcPlanName = "春季计划", Regions = new[] { 1 }, Schedule = new List<MPlan.MSchedule>() });
