@@ -110,6 +110,28 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void Plan_LocalPlansDeletedOrRestored_TakeTheirExtraIdeaShadowsAlong()
+        {
+            var business = new PlanBusiness(log, new PlanRepository(log));
+            var plans = new[] { new PlanEntity { UUID = "deleted", Accountuuid = "a1", CpcPlanName = "新计划" }, new PlanEntity { UUID = "restored", Accountuuid = "a1", CpcPlanName = "夏季计划" } };
+            business.InsertList(key, plans);
+            plans[0].Tag = plans[1].Tag = OnlineType.Add;
+            business.UpdateList(key, plans, m => new { m.Tag });
+            RENNOTIA.Bll.BExtraShadowIdea.Insert(key, new List<MExtraShadowIdea>
+            {
+                new MExtraShadowIdea { Extraideauuid = "e1", ExtraideaId = 51, Planuuid = "deleted", Groupuuid = "g1", SubchainList = new List<MExtraShadowIdeaSubchain>(), PicList = new List<MExtraShadowIdeaPic>() },
+                new MExtraShadowIdea { Extraideauuid = "e2", ExtraideaId = 52, Planuuid = "restored", Groupuuid = "g2", SubchainList = new List<MExtraShadowIdeaSubchain>(), PicList = new List<MExtraShadowIdeaPic>() }
+            });
+            List<string>[] effectPlans = null;
+            Assert.Equal(new long[] { 51, 52 }, RENNOTIA.Bll.BExtraShadowIdea.GetShadowIdeaIDs(key));
+
+            Assert.True(business.DeleteVirtualByUUIDs(key, new[] { "deleted" }, ref effectPlans));
+            Assert.Equal(new long[] { 52 }, RENNOTIA.Bll.BExtraShadowIdea.GetShadowIdeaIDs(key));
+            Assert.True(business.RestoreByUUIDs(key, new[] { "restored" }, ref effectPlans));
+            Assert.Empty(RENNOTIA.Bll.BExtraShadowIdea.GetShadowIdeaIDs(key));
+        }
+
+        [Fact]
         public void Keyword_DeleteByGroupuuids_RemovesTheKeywordsOfTheDeletedGroup()
         {
             var business = new KeyWordBusiness(log, new KeyWordRepository(log));

@@ -607,6 +607,7 @@ namespace RENNOTIA.Bll.Implements
                 BKeyWord.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
                 // 计划下级附加创意
                 BExtraidea.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
+                BExtraShadowIdea.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
                 BShadowIdea.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
                 BCrownCommonKey.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
                 BMobileCrownCommonKey.DeleteByCpcPlanuuid(dbKey, addUuids.ToArray());
@@ -784,7 +785,7 @@ namespace RENNOTIA.Bll.Implements
                 // 计划下级附加创意
                 BExtraidea.DeleteByCpcPlanuuid(dbKey, deleteUuids.ToArray());
                 // 计划下级附加创意黑名单
-                BShadowIdea.DeleteByCpcPlanuuid(dbKey, deleteUuids.ToArray());
+                BExtraShadowIdea.DeleteByCpcPlanuuid(dbKey, deleteUuids.ToArray());
                 // 计划下级关键词
                 BKeyWord.DeleteByCpcPlanuuid(dbKey, deleteUuids.ToArray());
                 // 计划下级电脑皇冠关键词
