@@ -10,10 +10,10 @@ namespace RENNOTIA.Bll.Filter.Query
         public override HashSet<string> Exceute(RENNOTIA.Model.DBKey aDbkey)
         {
             HashSet<string> idSet = new HashSet<string>();
-            // The MdId column is read from the shadow input-style rows. Column reports StyleId as
-            // the link to the owning style.
+            // The StyleId column that Sql selects is read from the shadow input-style rows, as the
+            // link to the owning style.
             List<string> styleIds = Setting.iInputStyle
-                .GetCustomQueryByColumnName(aDbkey, Sql, RENNOTIA.Model.ColumnName.EInputStyle.MdId.ToString());
+                .GetCustomQueryByColumnName(aDbkey, Sql, RENNOTIA.Model.ColumnName.EInputStyle.StyleId.ToString());
             // Count >= 0 is always true, so only the null check matters here.
             if (styleIds != null && styleIds.Count >= 0)
             {
