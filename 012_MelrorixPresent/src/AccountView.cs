@@ -125,8 +125,12 @@ namespace Melrorix.Present
                 MyTreeNode tn = tree.Nodes["User_" + u.AccountID.ToString()] as MyTreeNode;
                 if (tn != null)
                 {
-                    // The loaded account is used without a null check, unlike GenerateAccountNode.
+                    // An account that can no longer be loaded leaves its node as it was.
                     MAccount a = RENNOTIA.Bll.BAccount.GetAccountByAccountId(new DBKey { Type = DBType.AccountItem, Key = u.AccountID.ToString() }, u.AccountID);
+                    if (a == null)
+                    {
+                        continue;
+                    }
                     tn.MyText = a.AccountName;
                     tn.NodeFont = tree.Font;                    
                     tn.OnlineType = a.Tag;

@@ -1,9 +1,13 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+using Melrorix.MyControl;
 using Melrorix.Present;
+using RENNOTIA.Bll;
+using RENNOTIA.Model;
 using RENNOTIA.Model.MelrorixEnum;
 using Xunit;
 
@@ -43,6 +47,37 @@ namespace Melrorix.Tests.Present
             {
                 File.Delete(file);
             }
+        }
+
+        /// <summary>
+        /// The account tree refreshed after one of its accounts can no longer be loaded (deleted after its node was made):
+        /// that node stays as it was, and the next account's node still takes its new name.
+        /// </summary>
+        [Fact]
+        public void AccountRefreshSkipsANodeWhoseAccountIsGone()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "present012_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            var users = new List<MUser>();
+            foreach (long id in new long[] { 8001202, 8001201 })
+            {
+                new RENNOTIA.DalSqlite.DAccount().Insert(new DBKey { Type = DBType.Account, Key = id.ToString() }, new List<MAccount> { new MAccount { AccountID = id, Accountuuid = "a" + id, AccountName = "user" + id } }, null);
+                users.Add(new MUser { AccountID = id });
+            }
+            var tree = new TreeView();
+            var view = new AccountView(users);
+            view.AddToTree(tree);
+            BAccount.Delete(new DBKey { Type = DBType.Account, Key = "8001202" });
+            DBKey kept = new DBKey { Type = DBType.Account, Key = "8001201" };
+            MAccount renamed = BAccount.GetAccountByAccountId(kept, 8001201);
+            renamed.AccountName = "改名账户";
+            BAccount.Update(kept, new List<MAccount> { renamed }, null);
+
+            view.RefreshNode(tree);
+
+            Assert.Equal("user8001202", ((MyTreeNode)tree.Nodes["User_8001202"]).MyText);
+            Assert.Equal("改名账户", ((MyTreeNode)tree.Nodes["User_8001201"]).MyText);
         }
 
         [Fact]
