@@ -24,7 +24,7 @@ namespace Melrorix.Windows.MyControl.Filter
 
             List<string> values = new List<string>();
 
-            SearchSign search = SearchSign.包含;
+            SearchSign search = SearchSign.Like;
             string sign = "包含";
             // Without a chosen sign the match is "contains", and the summary says so.
             if (selectSearchSignIndex != -1)
@@ -206,7 +206,7 @@ namespace Melrorix.Windows.MyControl.Filter
 
         protected override List<RENNOTIA.Model.SearchSign> GetSearchSigns()
         {
-            return new List<SearchSign>() { SearchSign.文本包含, SearchSign.包含, SearchSign.不包含, SearchSign.文本不等于 };
+            return new List<SearchSign>() { SearchSign.Like, SearchSign.IsEqual, SearchSign.NotLike, SearchSign.NotEqual };
         }
     }
 }
