@@ -11,11 +11,11 @@ namespace Melrorix.Windows.UILogic
 		{
 			get;
 			private set;
-		}
+		} = new AutoResetEvent(false);
 
 		public void ParseDownload()
 		{
-
+			DownloadCompleteEvent.Set();
 		}
 
 		public void SaveDownload()
