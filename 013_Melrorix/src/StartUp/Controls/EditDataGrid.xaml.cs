@@ -169,8 +169,9 @@ namespace Melrorix.StartUp.Controls
                         TextBlock tb = DGList.Columns[c].GetCellContent(DGList.Items[r]) as TextBlock;
                         if (tb == null) { continue; }
                         System.Windows.Controls.DataGridCell dgc = tb.Parent as System.Windows.Controls.DataGridCell;
+                        if (dgc.Tag == null) { continue; }
 
-                        // A cell with no saved Tag gets a null text; Tag is cleared afterwards so
+                        // A cell with no saved Tag keeps its text; Tag is cleared afterwards so
                         // a second Undo does not reapply the value.
                         tb.Text = dgc.Tag as string;
                         dgc.Tag = null;
