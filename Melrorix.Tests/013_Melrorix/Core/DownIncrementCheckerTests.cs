@@ -79,5 +79,24 @@ namespace Melrorix.Tests.StartUp.Core
             var idea = (Idea)IoC.Get<IIdeaBusiness>().GetListByIds(key, new long[] { 501 }).Single();
             Assert.Equal("夏日鲜花", idea.Name);
         }
+
+        [Fact]
+        public void IncrementStoresTheNotYetEffectiveRowAsTheIdeasShadow()
+        {
+            const long AccountId = 8000134;
+            DBKey key = Seed(AccountId);
+            string csv = Path.Combine(Path.GetTempPath(), "idea013_" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllText(csv, "推广计划ID,推广组ID,创意ID,创意标题,操作,是否为修改未生效物料\r\n11,21,501,夏日鲜花,1,0\r\n11,21,501,秋日鲜花,1,1\r\n", System.Text.Encoding.GetEncoding("GB2312"));
+            var context = new Melrorix.StartUp.Core.Transfer.Download.DownloadContext();
+            context.PlanIdDic[11] = "p1";
+
+            new Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader.IdeaDownloader(context).Save(key, new SGmodel { csvPath = csv }, null);
+
+            var idea = (Idea)IoC.Get<IIdeaBusiness>().GetListByIds(key, new long[] { 501 }).Single();
+            Assert.Equal("夏日鲜花", idea.Name);
+            ShadowIdea shadow = IoC.Get<IIdeaShadowBusiness>().GetList<ShadowIdea>(key).Single();
+            Assert.Equal("秋日鲜花", shadow.Title);
+            Assert.Equal(idea.UUID, shadow.Ideauuid);
+        }
     }
 }

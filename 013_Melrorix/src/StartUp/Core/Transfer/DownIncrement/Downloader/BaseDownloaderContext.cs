@@ -38,7 +38,7 @@ namespace Melrorix.StartUp.Core.Transfer.DownIncrement.Downloader
         }
         public bool CheckIsShadow(string[] item)
         {
-            return item[GetHeaderIndex(OPT_COLUMN_NAME)] == IS_SHADOW_COLUMN_NAME;
+            return headerIndexsDic.ContainsKey(IS_SHADOW_COLUMN_NAME) && MyConvert.ToBool(item[GetHeaderIndex(IS_SHADOW_COLUMN_NAME)]);
         }
         public void AddHeaderPropertyNameMap<T>(Expression<Func<T, object>> exp, string header) where T : IMaterialEntity
         {
