@@ -263,7 +263,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
 
                 tabchainCount++;
                 tabTemplate = tabTemplate.Replace("{MobileCrownCommonKeywordTabChain" + tabchainCount.ToString() + "}", AppSetting.MobileCrownCommonKeyTableRowTemplate);
-                tabTemplate = tabTemplate.Replace("{MobileCrownCommonKeywordTabChain}", tbTab1Text8.Text);
+                tabTemplate = tabTemplate.Replace("{MobileCrownCommonKeywordTabChain}", tbTab2Text8.Text);
                 //补白
                 for (int i = tabchainCount; i <= maxCount; i++)
                 {
@@ -380,7 +380,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.CommonKey
 
                 tabchainCount++;
                 tabTemplate = tabTemplate.Replace("{MobileCrownCommonKeywordTabChain" + tabchainCount.ToString() + "}", AppSetting.MobileCrownCommonKeyTableRowTemplate);
-                tabTemplate = tabTemplate.Replace("{MobileCrownCommonKeywordTabChain}", tbTab1Text8.Text);
+                tabTemplate = tabTemplate.Replace("{MobileCrownCommonKeywordTabChain}", tbTab3Text8.Text);
                 //补白
                 for (int i = tabchainCount; i <= maxCount; i++)
                 {
