@@ -472,6 +472,11 @@ namespace Melrorix.StartUp.Views.Plan.Edit
             {
                 UrlMessage = AppErrors.MyStore_SelectStore_Ver;
             }
+            else
+            {
+                // The remaining stores are checked afresh below, so a message left by the removed store goes.
+                UrlMessage = "";
+            }
             BtnConfirm.IsEnabled = BindedCount > 0;
             RemoveAllIsEnabled = BindedCount > 0;
             IsChbSelectedAllEnabled = BindedCount > 0;
