@@ -70,10 +70,15 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent.Add
                 this.lbError.Text = "单次操作最多选择50个推广组，请重新选择！";
                 return;
             }
-            // Passing validation only shows the second-step window if one already exists.
-            // Otherwise the click does nothing.
-            if (ListComponentAdds2.Instance != null)
+            // Passing validation opens the second step for the selected groups, or shows again the
+            // one that 上一步 hid, with the groups now selected.
+            if (ListComponentAdds2.Instance == null)
             {
+                ShowNextStep(new ListComponentAdds2(model));
+            }
+            else
+            {
+                ListComponentAdds2.Instance.SelectModel = model;
                 ListComponentAdds2.Instance.Show();
             }
         }

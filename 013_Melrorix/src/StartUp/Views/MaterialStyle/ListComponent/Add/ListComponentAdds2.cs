@@ -10,7 +10,7 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent.Add
 {
     /// <summary>
     /// Step 2 of adding a list component from the add wizard: the Windows Forms step 2 of adding a
-    /// mobile crown list, for the plans and groups bound in the wizard's effect selector.
+    /// mobile crown list, for the plans and groups bound in the wizard's effect selector or picked in ListComponentAdds.
     /// </summary>
     public class ListComponentAdds2 : MyMobileCrownListAdds2
     {
@@ -18,6 +18,16 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent.Add
 
         public ListComponentAdds2(SelecteEffectArg arg)
             : base(ToTreeViewModel(arg))
+        {
+            Instance = this;
+            FormClosed += (s, e) => Instance = null;
+        }
+
+        /// <summary>
+        /// Step 2 for the groups picked in the Windows Forms first step, ListComponentAdds.
+        /// </summary>
+        public ListComponentAdds2(TreeViewModel model)
+            : base(model)
         {
             Instance = this;
             FormClosed += (s, e) => Instance = null;
