@@ -17,10 +17,8 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent.Add
         public static new ListComponentAdds2 Instance { get; set; }
 
         public ListComponentAdds2(SelecteEffectArg arg)
-            : base(ToTreeViewModel(arg))
+            : this(ToTreeViewModel(arg))
         {
-            Instance = this;
-            FormClosed += (s, e) => Instance = null;
         }
 
         /// <summary>
