@@ -91,12 +91,11 @@ namespace RENNOTIA.Bll
             ReportDevice device)
         {
             List<SqlWhere> wheres = new List<SqlWhere>();
-            // The begin date is exclusive (Greater) and the end date inclusive. The raw SQL
-            // exports use BETWEEN, which includes both ends.
+            // Both ends are inclusive, as the raw SQL exports' BETWEEN and GetReportByDatePlan.
             SqlWhere where1 = new SqlWhere()
             {
                 ColumnName = EReportDay.RDateTime.ToString(),
-                Search = SearchSign.Greater,
+                Search = SearchSign.GreaterThanOrEqual,
                 Value = beginDate,
             };
             wheres.Add(where1);

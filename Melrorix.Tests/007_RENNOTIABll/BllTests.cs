@@ -348,6 +348,19 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void ReportByDate_IncludesTheBeginDate()
+        {
+            var account = new DBKey { Type = DBType.Account, Key = "8000001" };
+            Assert.True(BReportDay.InsertBoolean(account, new List<MReportDay>
+            {
+                new MReportDay { ReportDayuuid = "r1", AccountID = 8000001, PlanID = 11, RDateTime = new DateTime(2024, 3, 1), RDevice = ReportDevice.All },
+                new MReportDay { ReportDayuuid = "r2", AccountID = 8000001, PlanID = 11, RDateTime = new DateTime(2024, 3, 2), RDevice = ReportDevice.All }
+            }));
+
+            Assert.Equal(new[] { "r1" }, BReportDay.GetReportByDate(account, new DateTime(2024, 3, 1), new DateTime(2024, 3, 1), ReportDevice.All).Select(r => r.ReportDayuuid));
+        }
+
+        [Fact]
         public void ModalStyleShadowQuery_FindsTheStylesThatHaveAShadow()
         {
             Melrorix.Tests.StartUp.ProgramContainer.Use();
