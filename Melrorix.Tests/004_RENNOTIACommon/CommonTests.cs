@@ -66,6 +66,28 @@ namespace Melrorix.Tests.Common
         }
 
         [Fact]
+        public void ExcelImportWithABlankHeaderCell_KeepsEachValueInItsColumn()
+        {
+            string data = Path.Combine(_dir, "data.xlsx");
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var sheet = book.CreateSheet("推广计划");
+            var header = sheet.CreateRow(0);
+            header.CreateCell(0).SetCellValue("推广计划名称");
+            header.CreateCell(2).SetCellValue("每日预算");
+            var row = sheet.CreateRow(1);
+            row.CreateCell(0).SetCellValue("计划一");
+            row.CreateCell(1).SetCellValue("x");
+            row.CreateCell(2).SetCellValue("100");
+            using (FileStream stream = File.Create(data))
+                book.Write(stream);
+
+            DataTable table = new MyExcel().GetExcelData(data, data).Tables[0];
+
+            Assert.Equal(3, table.Columns.Count);
+            Assert.Equal("100", table.Rows[0]["每日预算"]);
+        }
+
+        [Fact]
         public void ExcelNoHeaderImport_JoinsCellsOfEveryRowIncludingTheFirst()
         {
             string data = Path.Combine(_dir, "data.xlsx");
