@@ -320,7 +320,7 @@ namespace RENNOTIA.Bll
             builder.Append(getValue(reportDay.IdeaDes2));
             builder.Append(getValue(reportDay.IdeaVisitUrl));
             builder.Append(getValue(reportDay.IdeaShowUrl));
-            builder.Append(getValue(reportDay.IdeaMobileShowUrl));
+            builder.Append(getValue(reportDay.IdeaMobileVisitUrl));
             builder.Append(getValue(reportDay.IdeaMobileShowUrl));
             builder.Append(getValue(reportDay.KeywordName));
 
