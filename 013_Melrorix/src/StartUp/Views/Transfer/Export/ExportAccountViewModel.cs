@@ -108,8 +108,8 @@ namespace Melrorix.StartUp.Views.Transfer.Export
                 SetShowValueProgress();///绑定进度条
 
                 #region 设置导出结果提示窗体
-                // DowrkImp sets this to false when there are too many keywords. The file is then
-                // left unreported and the window stays open.
+                // The export sets this to false when its file was not written (too many keywords,
+                // a write or copy that failed or was cancelled). The window then stays open.
                 if (succeed)
                 {
                     MyMessageDialog doneDlg = new MyMessageDialog(AppErrors.System_Title_Pompt, AppErrors.MyExportAccount_ExportSuccess_Content, DialogType.MESSAGE, MessageBoxButtons.OK);
@@ -171,12 +171,15 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             }
             catch (Exception ex)
             {
+                // Cancel, or a retry that fails again, leaves succeed false: no success dialog.
+                succeed = false;
                 if (System.Windows.Forms.MessageBox.Show(ex.Message + "\r\n请关闭打开文件重试", "提示信息", System.Windows.Forms.MessageBoxButtons.RetryCancel) == System.Windows.Forms.DialogResult.Retry)
                 {
                     using (StreamWriter sw = new StreamWriter(expFilePath, false, System.Text.Encoding.Unicode))
                     {
                         export.Export(sw);
                     }
+                    succeed = true;
                 }
             }
         }
@@ -193,12 +196,15 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             }
             catch (Exception ex)
             {
+                // Cancel, or a retry that fails again, leaves succeed false: no success dialog.
+                succeed = false;
                 if (System.Windows.Forms.MessageBox.Show(ex.Message + "\r\n请关闭打开文件重试", "提示信息", System.Windows.Forms.MessageBoxButtons.RetryCancel) == System.Windows.Forms.DialogResult.Retry)
                 {
                     using (StreamWriter sw = new StreamWriter(expFilePath, false, System.Text.Encoding.Unicode))
                     {
                         export.Export(sw);
                     }
+                    succeed = true;
                 }
             }
         }
@@ -214,12 +220,15 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             }
             catch (Exception ex)
             {
+                // Cancel, or a retry that fails again, leaves succeed false: no success dialog.
+                succeed = false;
                 if (System.Windows.Forms.MessageBox.Show(ex.Message + "\r\n请关闭打开文件重试", "提示信息", System.Windows.Forms.MessageBoxButtons.RetryCancel) == System.Windows.Forms.DialogResult.Retry)
                 {
                     using (StreamWriter sw = new StreamWriter(expFilePath, false, System.Text.Encoding.Unicode))
                     {
                         export.Export(sw);
                     }
+                    succeed = true;
                 }
             }
         }
@@ -263,18 +272,22 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             GetExcelFile(myExcel, dtPlan, dtGroup, dtIdea, dtKey, dtPcExtraidea, dtMobileExtraidea);
             #endregion
             #region 创建文件
-            // A missing temporary file means the workbook was never written. succeed stays true in
-            // that case.
+            // A missing temporary file means the workbook was never written. succeed is then
+            // false, so no success dialog follows the warning.
             fInfo = new FileInfo(expTempFilePath);
             if (!fInfo.Exists)
             {
                 m_Warning.Message = "文件未正确生成，请重试";
                 m_Warning.ShowDialog();
+                succeed = false;
                 return;
             }
             // Overwrite is allowed because the save dialog has already let the user choose an
-            // existing file.
+            // existing file. A copy that throws (the chosen file open in another program) leaves
+            // succeed false.
+            succeed = false;
             fInfo.CopyTo(expFilePath, true);//更改目标文件名,并复制到选定目录,临时文件使用后删除
+            succeed = true;
             #endregion
         }
 
