@@ -45,7 +45,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
         /// <summary>
         /// 日志类
         /// </summary>
-        private ILogService _log;
+        private ILogService _log = IoC.Get<ILogService>();
         private TreeViewModel expModel = new TreeViewModel();
         private IExport export;
 
@@ -272,10 +272,11 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             GetExcelFile(myExcel, dtPlan, dtGroup, dtIdea, dtKey, dtPcExtraidea, dtMobileExtraidea);
             #endregion
             #region 创建文件
-            // A missing temporary file means the workbook was never written. succeed is then
-            // false, so no success dialog follows the warning.
+            // A missing temporary file means the workbook was never written, and succeed already
+            // false means GetDataContent failed and the workbook lacks rows. Neither is copied;
+            // succeed is then false, so no success dialog follows the warning.
             fInfo = new FileInfo(expTempFilePath);
-            if (!fInfo.Exists)
+            if (!fInfo.Exists || !succeed)
             {
                 m_Warning.Message = "文件未正确生成，请重试";
                 m_Warning.ShowDialog();
@@ -308,8 +309,8 @@ namespace Melrorix.StartUp.Views.Transfer.Export
         }
 
         /// <summary>
-        /// Fills the tables in place. A failure is only logged, so the tables keep the rows added
-        /// before it and the workbook is still written from them.
+        /// Fills the tables in place. A failure is logged and sets succeed to false, so DowrkImp
+        /// does not copy the workbook the rows added before it were written to.
         /// </summary>
         private void GetDataContent(DataTable dtPlan, DataTable dtGroup, DataTable dtIdea,
             DataTable dtKey, DataTable dtPcExtraidea, DataTable dtMobileExtraidea)
@@ -451,6 +452,7 @@ namespace Melrorix.StartUp.Views.Transfer.Export
             catch (Exception ex)
             {
                 _log.Error("error:{0}", ex);
+                succeed = false;
             }
         }
 
