@@ -266,9 +266,11 @@ namespace Melrorix.StartUp.Views.Transfer.Import
                                                       hasClearMaterials)
                             )
                         {
-                            // When parsing fails, the hint is shown and DoWork returns. OpResult
-                            // is still empty at that point, and _iResult keeps its previous value.
-                            new MyMessageDialog(AppErrors.System_Title_Pompt, hint, DialogType.MESSAGE).ShowDialog();
+                            // When parsing fails, the hint is shown on the UI thread (this is the
+                            // worker's) and DoWork returns as a failed import.
+                            Execute.OnUIThread(() => new MyMessageDialog(AppErrors.System_Title_Pompt, hint, DialogType.MESSAGE).ShowDialog());
+                            result.OpResult = "导入失败";
+                            _iResult = 0;
                             return;
                         }
 
