@@ -104,16 +104,17 @@ namespace Melrorix.StartUp.Controls
             SetSelectedCells();
             if (this.cStart > -1 && this.rStart > -1)
             {
-                // RemoveEmptyEntries drops blank lines, and below it drops empty cells, so later
-                // values shift left into the gap instead of clearing a cell.
-                string[] rows = str.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                // Blank lines and empty cells are kept, so each value lands in its own row and
+                // column and an empty one clears its cell. Only the line breaks that end the text
+                // and the tabs that end a row (Copy ends each row with one) are trimmed.
+                string[] rows = str.TrimEnd('\r', '\n').Split(new string[] { "\r\n" }, StringSplitOptions.None);
 
                 // Clamps pasted rows to those left below the start row, so pasting 5 lines at row
                 // 8 of 10 rows writes only rows 8 and 9.
                 int cCount = Math.Min(rows.Length, DGList.Items.Count - this.rStart);
                 for (int r = this.rStart; r < this.rStart + cCount; r++)
                 {
-                    string[] cells = rows[r - this.rStart].Split(new string[] { "\t" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] cells = rows[r - this.rStart].TrimEnd('\t').Split(new string[] { "\t" }, StringSplitOptions.None);
 
                     int bCount = Math.Min(cells.Length, DGList.Columns.Count - this.cStart);
                     for (int c = this.cStart; c < this.cStart + bCount; c++)
