@@ -81,5 +81,49 @@ namespace Melrorix.Tests.Updater
                 }
             }
         }
+
+        [Fact]
+        public void DownloadCutOffMidway_EndsAndReportsTheError()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            // The package server sends the headers and part of the body, then the connection drops.
+            var server = new Thread(() =>
+            {
+                using (Socket socket = listener.AcceptSocket())
+                {
+                    socket.Receive(new byte[4096]);
+                    socket.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100000\r\n\r\n" + new string('x', 2048)));
+                    Thread.Sleep(500);
+                    socket.LingerState = new LingerOption(true, 0);
+                }
+            }) { IsBackground = true };
+            server.Start();
+            UpdateVersion saved = UpdateConfig.version;
+            UpdateConfig.version = new UpdateVersion { UpdateUrl = "http://127.0.0.1:" + port + "/pkg.cab" };
+            try
+            {
+                var update = new Melrorix.Update.Update.Update();
+                IntPtr handle = update.Handle;
+                string error = null;
+                update.ErrorEvent += (s, e) => error = e.ErrorInfo;
+                var worker = new Thread(update.DownloadInstall) { IsBackground = true };
+                worker.Start(null);
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while ((worker.IsAlive || error == null) && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                }
+                Assert.False(worker.IsAlive);
+                Assert.NotNull(error);
+                Assert.DoesNotContain("setupapi", error);
+            }
+            finally
+            {
+                UpdateConfig.version = saved;
+                listener.Stop();
+            }
+        }
     }
 }

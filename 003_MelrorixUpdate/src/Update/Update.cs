@@ -244,6 +244,16 @@ namespace Melrorix.Update.Update {
                 }
             } catch (Exception exception) {
                 Console.WriteLine(exception.Message);
+                // A failed read or progress update ends the download as failed, as a timeout does: the callback
+                // waiting for this read and DownLoadFile go on, and the error is shown.
+                AsyncState state = result.AsyncState as AsyncState;
+                this._success = false;
+                state.ReadHandle.Set();
+                state.CompleteHandle.Set();
+                if (this.ErrorEvent != null) {
+                    this.UpdateForm(false);
+                    this.ErrorEvent(this, new UpdateErrorEventArgs(exception.Message));
+                }
             }
         }
         private void CreateDriectory() {
