@@ -250,6 +250,23 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void CrownListSubchain_OnlyItsNameEdited_KeepsItsOtherFields()
+        {
+            var crown = new MCrownList { Groupuuid = "g1", Planuuid = "p1", DeviceType = 1, SubchainList = new List<MCrownListSubchain> {
+                new MCrownListSubchain { Subchainuuid = "s1", Name = "鲜花", Url = "http://a.example/" } } };
+            new DCrownList().Insert(key, new List<MCrownList> { crown }, null);
+
+            // The subchain editor sets only the name.
+            new DCrownList().Update(key, new List<MCrownList> { new MCrownList { Extraideauuid = crown.Extraideauuid, Groupuuid = "g1",
+                SubchainList = new List<MCrownListSubchain> { new MCrownListSubchain { Extraideauuid = crown.Extraideauuid, Subchainuuid = "s1", Name = "同城鲜花" } } } },
+                RENNOTIA.Model.MelrorixEnum.DeviceType.Computer, null);
+
+            var conn = ManagerConnection.GetSQLiteConnection(key);
+            Assert.Equal("同城鲜花", new SQLiteCommand("select Name from CrownListSubchain", conn).ExecuteScalar());
+            Assert.Equal("http://a.example/", new SQLiteCommand("select Url from CrownListSubchain", conn).ExecuteScalar());
+        }
+
+        [Fact]
         public void ExtraideaInsertedWithoutUuids_KeepsItsPicturesAndSubchains()
         {
             var idea = new Extraidea { Groupuuid = "g1", Planuuid = "p1",

@@ -1288,16 +1288,18 @@ namespace RENNOTIA.DalSqlite
                     string CrownListSubchain_UrlTag = ColumnName.ECrownListSubchain.UrlTag.ToString();
                     string CrownListSubchain_Rank = ColumnName.ECrownListSubchain.Rank.ToString();
 
+                    // One prepared statement serves every subchain: a column is written only when its
+                    // _Enabled parameter is 1, otherwise it keeps its stored value.
                     StringBuilder CrownListSubchain_SqlUpdateString = new StringBuilder();
                     CrownListSubchain_SqlUpdateString.Append("UPDATE [CrownListSubchain] SET ");
-                    CrownListSubchain_SqlUpdateString.Append(CrownListSubchain_SubchainId + "=@" + CrownListSubchain_SubchainId + ",");
-                    CrownListSubchain_SqlUpdateString.Append(CrownListSubchain_Name + "=@" + CrownListSubchain_Name + ",");
-                    CrownListSubchain_SqlUpdateString.Append(CrownListSubchain_NameBackup + "=@" + CrownListSubchain_NameBackup + ",");
-                    CrownListSubchain_SqlUpdateString.Append(CrownListSubchain_NameTag + "=@" + CrownListSubchain_NameTag + ",");
-                    CrownListSubchain_SqlUpdateString.Append(CrownListSubchain_Url + "=@" + CrownListSubchain_Url + ",");
-                    CrownListSubchain_SqlUpdateString.Append(CrownListSubchain_UrlBackup + "=@" + CrownListSubchain_UrlBackup + ",");
-                    CrownListSubchain_SqlUpdateString.Append(CrownListSubchain_UrlTag + "=@" + CrownListSubchain_UrlTag + ",");
-                    CrownListSubchain_SqlUpdateString.Append(CrownListSubchain_Rank + "=@" + CrownListSubchain_Rank + ",");
+                    CrownListSubchain_SqlUpdateString.Append(DbTools.EnabledColumnSet(CrownListSubchain_SubchainId));
+                    CrownListSubchain_SqlUpdateString.Append(DbTools.EnabledColumnSet(CrownListSubchain_Name));
+                    CrownListSubchain_SqlUpdateString.Append(DbTools.EnabledColumnSet(CrownListSubchain_NameBackup));
+                    CrownListSubchain_SqlUpdateString.Append(DbTools.EnabledColumnSet(CrownListSubchain_NameTag));
+                    CrownListSubchain_SqlUpdateString.Append(DbTools.EnabledColumnSet(CrownListSubchain_Url));
+                    CrownListSubchain_SqlUpdateString.Append(DbTools.EnabledColumnSet(CrownListSubchain_UrlBackup));
+                    CrownListSubchain_SqlUpdateString.Append(DbTools.EnabledColumnSet(CrownListSubchain_UrlTag));
+                    CrownListSubchain_SqlUpdateString.Append(DbTools.EnabledColumnSet(CrownListSubchain_Rank));
                     if (CrownListSubchain_SqlUpdateString.ToString().EndsWith(","))
                     {
                         CrownListSubchain_SqlUpdateString.Remove(CrownListSubchain_SqlUpdateString.Length - 1, 1);
@@ -1320,6 +1322,10 @@ namespace RENNOTIA.DalSqlite
                         CrownListSubchain_SQLiteCommand.Parameters.Add(new SQLiteParameter(CrownListSubchain_UrlBackup));
                         CrownListSubchain_SQLiteCommand.Parameters.Add(new SQLiteParameter(CrownListSubchain_UrlTag));
                         CrownListSubchain_SQLiteCommand.Parameters.Add(new SQLiteParameter(CrownListSubchain_Rank));
+                        foreach (string name in new string[] { CrownListSubchain_SubchainId, CrownListSubchain_Name, CrownListSubchain_NameBackup, CrownListSubchain_NameTag, CrownListSubchain_Url, CrownListSubchain_UrlBackup, CrownListSubchain_UrlTag, CrownListSubchain_Rank })
+                        {
+                            CrownListSubchain_SQLiteCommand.Parameters.Add(new SQLiteParameter(name + "_Enabled"));
+                        }
                         // A subchain row is located by both the crown uuid and its own
                         // Subchainuuid.
                         CrownListSubchain_SQLiteCommand.Prepare();
@@ -1330,6 +1336,14 @@ namespace RENNOTIA.DalSqlite
                             {
                                 foreach (MCrownListSubchain subItem in item.SubchainList)
                                 {
+                                    CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_SubchainId + "_Enabled"].Value = subItem.IsEnabled_SubchainId ? 1 : 0;
+                                    CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_Name + "_Enabled"].Value = subItem.IsEnabled_Name ? 1 : 0;
+                                    CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_NameBackup + "_Enabled"].Value = subItem.IsEnabled_NameBackup ? 1 : 0;
+                                    CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_NameTag + "_Enabled"].Value = subItem.IsEnabled_NameTag ? 1 : 0;
+                                    CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_Url + "_Enabled"].Value = subItem.IsEnabled_Url ? 1 : 0;
+                                    CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_UrlBackup + "_Enabled"].Value = subItem.IsEnabled_UrlBackup ? 1 : 0;
+                                    CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_UrlTag + "_Enabled"].Value = subItem.IsEnabled_UrlTag ? 1 : 0;
+                                    CrownListSubchain_SQLiteCommand.Parameters[CrownListSubchain_Rank + "_Enabled"].Value = subItem.IsEnabled_Rank ? 1 : 0;
                                     if (subItem.IsEnabled_Extraideauuid)
                                     {
                                         CrownListSubchain_SQLiteCommand.Parameters[CrownList_Extraideauuid].Value = string.IsNullOrEmpty(subItem.Extraideauuid) ? UUIDGenerator.NewUUID(key, UUIDGeneratorType.Crown) : subItem.Extraideauuid;
