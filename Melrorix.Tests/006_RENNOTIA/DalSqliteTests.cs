@@ -267,6 +267,21 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void CrownListUpdate_RefusedByTheFile_ReportsTheFailure()
+        {
+            var crown = new MCrownList { Groupuuid = "g1", Planuuid = "p1", DeviceType = 1, SubchainList = new List<MCrownListSubchain>() };
+            new DCrownList().Insert(key, new List<MCrownList> { crown }, null);
+            // The file refuses the update, as a constraint would.
+            new SQLiteCommand("create trigger refuse before update on CrownList begin select raise(abort, 'constraint failed'); end", ManagerConnection.GetSQLiteConnection(key)).ExecuteNonQuery();
+            var states = new List<MyAsyncCallbackModel.StateType>();
+
+            new DCrownList().Update(key, new List<MCrownList> { new MCrownList { Extraideauuid = crown.Extraideauuid, Groupuuid = "g1", Pause = true } },
+                RENNOTIA.Model.MelrorixEnum.DeviceType.Computer, r => states.Add(((UpdateAsyncCallbackEvnetResult)r.AsyncState).State));
+
+            Assert.Equal(MyAsyncCallbackModel.StateType.Error, Assert.Single(states));
+        }
+
+        [Fact]
         public void ExtraideaInsertedWithoutUuids_KeepsItsPicturesAndSubchains()
         {
             var idea = new Extraidea { Groupuuid = "g1", Planuuid = "p1",

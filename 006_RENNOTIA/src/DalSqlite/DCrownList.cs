@@ -1529,6 +1529,11 @@ namespace RENNOTIA.DalSqlite
                 {
                     MyLog.DalSqlite.Print.Debug("Rollback Update CrownList", ex);
                     transaction.Rollback();
+                    result.State = MyAsyncCallbackModel.StateType.Error;
+                    if (UpdateAsyncCallbackEvent != null)
+                    {
+                        UpdateAsyncCallbackEvent(new MyAsyncResult(result));
+                    }
                 }
                 finally
                 {

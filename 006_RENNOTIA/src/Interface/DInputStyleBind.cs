@@ -675,6 +675,11 @@ namespace RENNOTIA.DalSqlite.Interface
                 {
                     MyLog.DalSqlite.Print.Debug("Rollback Update InputStyleBind", ex);
                     trans.Rollback();
+                    result.State = MyAsyncCallbackModel.StateType.Fail;
+                    if (UpdateAsyncCallbackEvent != null)
+                    {
+                        UpdateAsyncCallbackEvent.Invoke(new MyAsyncResult(result));
+                    }
                 }
                 finally
                 {
