@@ -282,6 +282,12 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void IdeaDataValidation_WithNoGroups_DoesNothing()
+        {
+            new DIdea().DataValidation(key, null, new[] { "1" }, null, EValidationcolumn.Text);
+        }
+
+        [Fact]
         public void ExtraideaInsertedWithoutUuids_KeepsItsPicturesAndSubchains()
         {
             var idea = new Extraidea { Groupuuid = "g1", Planuuid = "p1",

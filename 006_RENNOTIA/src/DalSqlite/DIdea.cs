@@ -1978,7 +1978,8 @@ namespace RENNOTIA.DalSqlite
             {
                 return;
             }
-            string groupkeys = ToSqlList(groupuuids);
+            // A null group list is allowed: the Text pass below skips it, and no group is recounted.
+            string groupkeys = groupuuids == null ? null : ToSqlList(groupuuids);
             StringBuilder sb = new StringBuilder(2048);
             foreach (EValidationcolumn column in columns)
             {
@@ -2029,8 +2030,11 @@ namespace RENNOTIA.DalSqlite
             }
             // The group counts are recalculated even when the Text pass failed and was rolled
             // back.
-            DOther.UpdateLocalStateCount(key,new List<string>(groupuuids));
-            DOther.UpdateTagCount(key, new List<string>(groupuuids));
+            if (groupuuids != null)
+            {
+                DOther.UpdateLocalStateCount(key,new List<string>(groupuuids));
+                DOther.UpdateTagCount(key, new List<string>(groupuuids));
+            }
         }
         #endregion
         #region 获得本地状态

@@ -2246,7 +2246,7 @@ namespace RENNOTIA.DalSqlite.Interface
             if (columns == null) return;
 
             //将groupuuids进行拼装（避免将单引号引入）
-            string groupStr = string.Join("','", groupuuids.Select(g => g?.Replace("'", "''")));
+            string groupStr = groupuuids == null ? null : string.Join("','", groupuuids.Select(g => g?.Replace("'", "''")));
 
             StringBuilder stringBuilder = new StringBuilder(2048);
             foreach (EValidationcolumn column in columns)
