@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -116,6 +117,28 @@ namespace Melrorix.Tests.Windows.Tabs
                 Assert.Equal("鲜花礼盒", group.GroupName);
                 Assert.Equal(2.5, group.MaxPrice);
                 tab.FindForm().Close();
+            });
+        }
+
+        [Fact]
+        public void PasteOfACutPlan_PastesTheKeywordsOfItsGroup()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8002625);
+                // 春季计划 (id 11) cut with its group 品牌词 (id 21) and one keyword of it: sources and copies tagged deleted, as Cut leaves them.
+                MPlan plan = BPlan.GetPlanByID(key, "p1");
+                MGroup oldGroup = BGroup.GetGroupByPlanuuid(key, "p1").Single();
+                oldGroup.Tag = OnlineType.Deleted;
+                var newGroup = new MGroup { Groupuuid = "g2", GroupID = 21, CpcPlanId = 11, Planuuid = "p1", GroupName = "品牌词", Tag = OnlineType.Deleted };
+                var oldKey = new MKeyWord { KeyWorduuid = 1, CpcPlanId = 11, GroupID = 21, Tag = OnlineType.Deleted };
+                var newKey = new MKeyWord { KeyWorduuid = 2, CpcPlanId = 11, GroupID = 21, Tag = OnlineType.Deleted };
+
+                new MyPlanEdit(new List<MPlan> { plan }).Paste(new List<MPlan> { plan }, new List<MGroup> { oldGroup }, new List<MKeyWord> { oldKey }, new List<MIdea>(),
+                    new List<MGroup> { newGroup }, new List<MKeyWord> { newKey }, new List<MIdea>(), null, null, null, null);
+
+                Assert.Equal(OnlineType.NewAdd, newGroup.Tag);
+                Assert.Equal(OnlineType.NewAdd, newKey.Tag);
             });
         }
 

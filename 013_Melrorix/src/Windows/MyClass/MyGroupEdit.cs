@@ -121,17 +121,19 @@ namespace Melrorix.Windows.MyClass
                 }
                 group.Tag = OnlineType.NewAdd;
 
-                // Matched on the source group id; in this method only the new-side list is handed
-                // on to MyKeywordEdit.
+                // The source group's keywords and ideas (matched on its id) are pasted as the new
+                // group's, into the new plan.
                 var oldGroupKeywords = oldKeys.FindAll(k => k.GroupID == oldGroups[i].GroupID);
                 var newGroupkeywords = Keys.FindAll(k => k.GroupID == group.GroupID);
 
 
                 _myKey = new MyKeywordEdit(newGroupkeywords);
+                _myKey.Paste(oldGroupKeywords, myKeyword, newPlanID, group.GroupID);
 
                 var oldGroupIdeas = oldIdeas.FindAll(idea => idea.GroupID == oldGroups[i].GroupID);
                 var newGroupIdeas = Ideas.FindAll(idea => idea.GroupID == group.GroupID);
                 _myIdea = new MyIdeaEdit(newGroupIdeas);
+                _myIdea.Paste(oldGroupIdeas, myIdea, newPlanID, group.GroupID);
 
                 group.CpcPlanId = newPlanID;
 

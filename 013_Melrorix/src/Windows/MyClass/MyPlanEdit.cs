@@ -81,6 +81,7 @@ namespace Melrorix.Windows.MyClass
 
                 i++;
                 _myGroup = new MyGroupEdit(newPlanGroups, newPlanKeywords, newPlanIdeas);
+                _myGroup.Paste(oldPlanGroups, oldPlanKeywords, oldPlanIdeas, myGroup, myKeword, myIdea, plan.CpcPlanId);
 
                 EditProgressArgs arg = new EditProgressArgs();
                 // Progress is reported once per plan, for example 50 and then 100 for two plans.
