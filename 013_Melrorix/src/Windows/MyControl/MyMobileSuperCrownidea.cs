@@ -27,13 +27,15 @@ namespace Melrorix.Windows.MyControl
         {
             // A virtual-mode request can arrive for a row index past the current RowCount while
             // the grid is shrinking. The visibility change is posted with BeginInvoke so the row
-            // collection is not modified inside the value event.
+            // collection is not modified inside the value event, and made only if the row is
+            // there by then.
             if (e.RowIndex >= myDGV_mobileSuperCrownidea.RowCount)
             {
                 //  该行赋值null，避免移动滚动条时，索引不同步  
                 myDGV_mobileSuperCrownidea.BeginInvoke(new MyDelegate(delegate
                 {
-                    myDGV_mobileSuperCrownidea.Rows[e.RowIndex].Visible = (e.RowIndex == 0) && (myDGV_mobileSuperCrownidea.RowCount > 1);
+                    if (e.RowIndex < myDGV_mobileSuperCrownidea.RowCount)
+                        myDGV_mobileSuperCrownidea.Rows[e.RowIndex].Visible = (e.RowIndex == 0) && (myDGV_mobileSuperCrownidea.RowCount > 1);
                 }
                 ));
                 return;

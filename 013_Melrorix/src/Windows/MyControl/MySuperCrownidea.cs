@@ -359,7 +359,8 @@ namespace Melrorix.Windows.MyControl
                 myDGV_superCrownidea.BeginInvoke(new MyDelegate(() =>
                 {
                                         //最后一行空白不可见
-                    myDGV_superCrownidea.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? myDGV_superCrownidea.RowCount > 1 : false;
+                    if (e.RowIndex < myDGV_superCrownidea.RowCount)
+                        myDGV_superCrownidea.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? myDGV_superCrownidea.RowCount > 1 : false;
                 }));
                 return;
             }
