@@ -135,6 +135,34 @@ namespace Melrorix.Tests.Windows.Tabs
             });
         }
 
+        [Fact]
+        public void CellValue_WaitsForTheRowCacheARestoreHolds()
+        {
+            UiThread.Run(() =>
+            {
+                DBKey key = TabAccount.Seed(8000077);
+                BMobileSuperCrownidea.Insert(key, new List<MSuperCrownidea> { Uploaded(key, 0) });
+                MyMobileSuperCrownidea tab = Open();
+                var cache = BMobileSuperCrownidea.bindingDataKey;
+                cache.Clear();
+
+                // A restore on the progress dialog's worker holds the row cache while it drops rows; the grid asks for row 0 meanwhile.
+                int cachedWhileHeld = -1;
+                var held = new System.Threading.ManualResetEvent(false);
+                var worker = new System.Threading.Thread(() => { lock (cache) { held.Set(); System.Threading.Thread.Sleep(500); cachedWhileHeld = cache.Count; } });
+                worker.Start();
+                held.WaitOne();
+                typeof(MyMobileSuperCrownidea).GetMethod("myDGV_mobileSuperCrownidea_CellValueNeeded", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(tab, new object[] { tab.myDGV_mobileSuperCrownidea, new DataGridViewCellValueEventArgs(0, 0) });
+                worker.Join();
+
+                Assert.Equal(0, cachedWhileHeld);
+                Assert.Single(cache);
+                tab.myDGV_mobileSuperCrownidea.ClearSelection();
+                tab.FindForm().Dispose();
+            });
+        }
+
         /// <summary>An uploaded mobile idea (id 41) or its shadow.</summary>
         private static MSuperCrownidea Uploaded(DBKey key, short shadow)
         {

@@ -345,28 +345,33 @@ namespace Melrorix.Windows.MyControl
             {
                 DataRow row = null;
                 string key = BMobileCrownCommonKey.extraIdeaIndexList[e.RowIndex];
-                if ((key != null) && BMobileCrownCommonKey.bindingDataKey.ContainsKey(key))
+                // The restore and delete workers drop rows from this cache under its lock, so it is
+                // read and filled here under the same lock.
+                lock (BMobileCrownCommonKey.bindingDataKey)
                 {
-                    row = BMobileCrownCommonKey.bindingDataKey[key];
-                }
-                else
-                {
-                    // On a cache miss, loads just this one uuid from the database.
-                    DataTable dt = BMobileCrownCommonKey.GetTableALL(this.aDbkey, null, new string[] { key });
-                    if ((dt != null) && (dt.Rows.Count > 0))
+                    if ((key != null) && BMobileCrownCommonKey.bindingDataKey.ContainsKey(key))
                     {
-                        row = dt.Rows[0];
-                    }
-                    // When the key was not cached, the loaded row is stored even if it is null.
-                    // Later requests for that key then hit the cache and show nothing instead of
-                    // querying again.
-                    if (!BMobileCrownCommonKey.bindingDataKey.Remove(key))
-                    {
-                        BMobileCrownCommonKey.bindingDataKey.Add(key, row);
+                        row = BMobileCrownCommonKey.bindingDataKey[key];
                     }
                     else
                     {
-                        BMobileCrownCommonKey.bindingDataKey[row["Extraideauuid"].ToString()] = row;
+                        // On a cache miss, loads just this one uuid from the database.
+                        DataTable dt = BMobileCrownCommonKey.GetTableALL(this.aDbkey, null, new string[] { key });
+                        if ((dt != null) && (dt.Rows.Count > 0))
+                        {
+                            row = dt.Rows[0];
+                        }
+                        // When the key was not cached, the loaded row is stored even if it is null.
+                        // Later requests for that key then hit the cache and show nothing instead of
+                        // querying again.
+                        if (!BMobileCrownCommonKey.bindingDataKey.Remove(key))
+                        {
+                            BMobileCrownCommonKey.bindingDataKey.Add(key, row);
+                        }
+                        else
+                        {
+                            BMobileCrownCommonKey.bindingDataKey[row["Extraideauuid"].ToString()] = row;
+                        }
                     }
                 }
                 string bindingPropName = this.myDGV_CommonKey.Columns[e.ColumnIndex].DataPropertyName;

@@ -218,26 +218,31 @@ namespace Melrorix.Windows.MyControl
             //绑定每行数据    key是Extraideauuid；value是DataRow
             string Extraideauuid = BMobileCrownCommonKey.extraIdeaIndexList[e.RowIndex];
             DataRow aRow = null;
-            if (Extraideauuid != null && BMobileCrownCommonKey.bindingDataKey.ContainsKey(Extraideauuid))
+            // The restore and delete workers drop rows from this cache under its lock, so it is
+            // read and filled here under the same lock.
+            lock (BMobileCrownCommonKey.bindingDataKey)
             {
-                aRow = BMobileCrownCommonKey.bindingDataKey[Extraideauuid];
-            }
-            else //没查查询到，直接在数据库里查找
-            {
-                DataTable dt = BMobileCrownCommonKey.GetTableALL(aDbkey, null, Extraideauuid);
-                if (dt != null && dt.Rows.Count > 0)
+                if (Extraideauuid != null && BMobileCrownCommonKey.bindingDataKey.ContainsKey(Extraideauuid))
                 {
-                    aRow = dt.Rows[0];
+                    aRow = BMobileCrownCommonKey.bindingDataKey[Extraideauuid];
                 }
-                // A uuid with no database row is still cached, with a null row, so later requests
-                // for that row find the key and do not query again; the cell then stays empty.
-                if (!BMobileCrownCommonKey.bindingDataKey.Remove(Extraideauuid))//说明时没有这个key，直接投递
+                else //没查查询到，直接在数据库里查找
                 {
-                    BMobileCrownCommonKey.bindingDataKey.Add(Extraideauuid, aRow);
-                }
-                else
-                {
-                    BMobileCrownCommonKey.bindingDataKey[aRow["Extraideauuid"].ToString()] = aRow;
+                    DataTable dt = BMobileCrownCommonKey.GetTableALL(aDbkey, null, Extraideauuid);
+                    if (dt != null && dt.Rows.Count > 0)
+                    {
+                        aRow = dt.Rows[0];
+                    }
+                    // A uuid with no database row is still cached, with a null row, so later requests
+                    // for that row find the key and do not query again; the cell then stays empty.
+                    if (!BMobileCrownCommonKey.bindingDataKey.Remove(Extraideauuid))//说明时没有这个key，直接投递
+                    {
+                        BMobileCrownCommonKey.bindingDataKey.Add(Extraideauuid, aRow);
+                    }
+                    else
+                    {
+                        BMobileCrownCommonKey.bindingDataKey[aRow["Extraideauuid"].ToString()] = aRow;
+                    }
                 }
             }
 

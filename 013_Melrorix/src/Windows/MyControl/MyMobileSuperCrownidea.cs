@@ -48,32 +48,37 @@ namespace Melrorix.Windows.MyControl
             }
             string aSupercrownideaUuid = BMobileSuperCrownidea.superCrownIdeaIndexList[e.RowIndex];//获取当前行的 的uuid
             DataRow row = null;
-            if (aSupercrownideaUuid != null && BMobileSuperCrownidea.bindingDataKey.ContainsKey(aSupercrownideaUuid))
+            // The restore and delete workers drop rows from this cache under its lock, so it is
+            // read and filled here under the same lock.
+            lock (BMobileSuperCrownidea.bindingDataKey)
             {
-                row = BMobileSuperCrownidea.bindingDataKey[aSupercrownideaUuid];
-            }
-            else
-            {
-                // On a cache miss the row is loaded on its own, by uuid, and is then cached in
-                // bindingDataKey.
-                DataTable dt = BMobileSuperCrownidea.GetTableALL(aDbkey, null, new string[] { aSupercrownideaUuid });
-                if (dt != null && dt.Rows.Count > 0)
+                if (aSupercrownideaUuid != null && BMobileSuperCrownidea.bindingDataKey.ContainsKey(aSupercrownideaUuid))
                 {
-                    row = dt.Rows[0];
-                }
-                // Remove succeeds only when the key is present, which the branch above rules out,
-                // so the Add path normally runs. The cached row may be null when the lookup
-                // returns no rows, so the key is still cached and the next request skips the
-                // database.
-                if (!BMobileSuperCrownidea.bindingDataKey.Remove(aSupercrownideaUuid))
-                {
-                    BMobileSuperCrownidea.bindingDataKey.Add(aSupercrownideaUuid, row);//存储uuid，和datarow的值
+                    row = BMobileSuperCrownidea.bindingDataKey[aSupercrownideaUuid];
                 }
                 else
                 {
-                    // This path runs only if the key appeared between the check and here. It
-                    // re-caches under the row's own Extraideauuid and throws if row is null.
-                    BMobileSuperCrownidea.bindingDataKey[row["Extraideauuid"].ToString()] = row;
+                    // On a cache miss the row is loaded on its own, by uuid, and is then cached in
+                    // bindingDataKey.
+                    DataTable dt = BMobileSuperCrownidea.GetTableALL(aDbkey, null, new string[] { aSupercrownideaUuid });
+                    if (dt != null && dt.Rows.Count > 0)
+                    {
+                        row = dt.Rows[0];
+                    }
+                    // Remove succeeds only when the key is present, which the branch above rules out,
+                    // so the Add path normally runs. The cached row may be null when the lookup
+                    // returns no rows, so the key is still cached and the next request skips the
+                    // database.
+                    if (!BMobileSuperCrownidea.bindingDataKey.Remove(aSupercrownideaUuid))
+                    {
+                        BMobileSuperCrownidea.bindingDataKey.Add(aSupercrownideaUuid, row);//存储uuid，和datarow的值
+                    }
+                    else
+                    {
+                        // This path runs only if the key appeared between the check and here. It
+                        // re-caches under the row's own Extraideauuid and throws if row is null.
+                        BMobileSuperCrownidea.bindingDataKey[row["Extraideauuid"].ToString()] = row;
+                    }
                 }
             }
             string ColumnName = myDGV_mobileSuperCrownidea.Columns[e.ColumnIndex].DataPropertyName;

@@ -375,25 +375,30 @@ namespace Melrorix.Windows.MyControl
             DataRow drExtraide = null;
             // Rows are cached in bindingDataKey by uuid. On a miss, only that one row is read from
             // the database and then kept in the cache, so scrolling back does not read it again.
-            if(extraideauuid != null && BSuperCrownidea.bindingDataKey.ContainsKey(extraideauuid))
+            // The restore and delete workers drop rows from this cache under its lock, so it is
+            // read and filled here under the same lock.
+            lock (BSuperCrownidea.bindingDataKey)
             {
-                drExtraide = BSuperCrownidea.bindingDataKey[extraideauuid];
-            }
-            else
-            {
-                DataTable dataTableTemp = BSuperCrownidea.GetTableALL(aDbkey, null, new string[] { extraideauuid });
-                if(dataTableTemp != null && dataTableTemp.Rows.Count > 0)
+                if(extraideauuid != null && BSuperCrownidea.bindingDataKey.ContainsKey(extraideauuid))
                 {
-                    drExtraide = dataTableTemp.Rows[0];
-                }
-
-                if(!BSuperCrownidea.bindingDataKey.Remove(extraideauuid))
-                {
-                    BSuperCrownidea.bindingDataKey.Add(extraideauuid, drExtraide);
+                    drExtraide = BSuperCrownidea.bindingDataKey[extraideauuid];
                 }
                 else
                 {
-                    BSuperCrownidea.bindingDataKey[drExtraide["Extraideauuid"].ToString()] = drExtraide;
+                    DataTable dataTableTemp = BSuperCrownidea.GetTableALL(aDbkey, null, new string[] { extraideauuid });
+                    if(dataTableTemp != null && dataTableTemp.Rows.Count > 0)
+                    {
+                        drExtraide = dataTableTemp.Rows[0];
+                    }
+
+                    if(!BSuperCrownidea.bindingDataKey.Remove(extraideauuid))
+                    {
+                        BSuperCrownidea.bindingDataKey.Add(extraideauuid, drExtraide);
+                    }
+                    else
+                    {
+                        BSuperCrownidea.bindingDataKey[drExtraide["Extraideauuid"].ToString()] = drExtraide;
+                    }
                 }
             }
 
