@@ -696,7 +696,8 @@ namespace Melrorix.Windows.InputStyle
                 this.myDGV_InputStyle.BeginInvoke(new RENNOTIA.Common.MyDelegate(() =>
                 {
                     //如果在执行过程中，行数变化了，导致请求不正确时屏蔽该行
-                    this.myDGV_InputStyle.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? this.myDGV_InputStyle.RowCount > 1 : false;
+                    if (e.RowIndex < this.myDGV_InputStyle.RowCount)
+                        this.myDGV_InputStyle.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? this.myDGV_InputStyle.RowCount > 1 : false;
                 }));
                 return;
             }

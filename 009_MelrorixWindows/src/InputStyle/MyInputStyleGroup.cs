@@ -585,7 +585,8 @@ namespace Melrorix.Windows.InputStyle
             {
                 myDGV_InputStyleBind.BeginInvoke(new MyDelegate(() =>
                 {
-                    myDGV_InputStyleBind.Rows[e.RowIndex].Visible = (e.RowIndex == 0 ? myDGV_InputStyleBind.RowCount > 1 : false);
+                    if (e.RowIndex < myDGV_InputStyleBind.RowCount)
+                        myDGV_InputStyleBind.Rows[e.RowIndex].Visible = (e.RowIndex == 0 ? myDGV_InputStyleBind.RowCount > 1 : false);
                 }));
                 return;
             }

@@ -434,7 +434,8 @@ namespace Melrorix.Windows.MyControl
             {
                 myDGV_extraIdea.BeginInvoke(new MyDelegate(() =>
                 {
-                    myDGV_extraIdea.Rows[e.RowIndex].Visible = (e.RowIndex == 0 && myDGV_extraIdea.RowCount > 1) ? true : false;
+                    if (e.RowIndex < myDGV_extraIdea.RowCount)
+                        myDGV_extraIdea.Rows[e.RowIndex].Visible = (e.RowIndex == 0 && myDGV_extraIdea.RowCount > 1) ? true : false;
                 }));
                 return;
             }

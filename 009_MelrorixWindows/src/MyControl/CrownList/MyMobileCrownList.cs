@@ -672,7 +672,8 @@ namespace Melrorix.Windows.MyControl.CrownList
             {
                 this.myDGV_MobileCrownList.BeginInvoke(new MyDelegate(() =>
                 {
-                    this.myDGV_MobileCrownList.Rows[e.RowIndex].Visible = (e.RowIndex == 0 ? (this.myDGV_MobileCrownList.RowCount > 1 ? true : false) : false);
+                    if (e.RowIndex < this.myDGV_MobileCrownList.RowCount)
+                        this.myDGV_MobileCrownList.Rows[e.RowIndex].Visible = (e.RowIndex == 0 ? (this.myDGV_MobileCrownList.RowCount > 1 ? true : false) : false);
                 }));
                 return;
             }

@@ -556,7 +556,8 @@ namespace Melrorix.Windows.MyControl.CrownList
             {
                 myDGV_PCCrownList.BeginInvoke(new MyDelegate(() =>
                 {
-                    myDGV_PCCrownList.Rows[e.RowIndex].Visible = (e.RowIndex == 0 && myDGV_PCCrownList.RowCount > 1) ? true : false;
+                    if (e.RowIndex < myDGV_PCCrownList.RowCount)
+                        myDGV_PCCrownList.Rows[e.RowIndex].Visible = (e.RowIndex == 0 && myDGV_PCCrownList.RowCount > 1) ? true : false;
                 }));
                 return;
             }

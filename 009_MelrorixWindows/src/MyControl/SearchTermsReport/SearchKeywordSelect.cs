@@ -449,7 +449,8 @@ namespace Melrorix.Windows.MyControl.SearchTermsReport
                     // This row index is at or past RowCount, so the visibility change is posted
                     // with BeginInvoke and runs after this value request returns. Row 0 stays
                     // visible only when the grid has more than one row.
-                    myDGVSrcKeywords.Rows[e.RowIndex].Visible = (e.RowIndex == 0 ? myDGVSrcKeywords.RowCount > 1 ? true : false : false);
+                    if (e.RowIndex < myDGVSrcKeywords.RowCount)
+                        myDGVSrcKeywords.Rows[e.RowIndex].Visible = (e.RowIndex == 0 ? myDGVSrcKeywords.RowCount > 1 ? true : false : false);
                 }));
                 return;
             }

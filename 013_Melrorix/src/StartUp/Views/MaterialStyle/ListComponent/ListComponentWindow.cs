@@ -666,7 +666,8 @@ namespace Melrorix.StartUp.Views.MaterialStyle.ListComponent
             {
                 this.myDGV_ListComponent.BeginInvoke(new MyDelegate(delegate
                 {
-                    this.myDGV_ListComponent.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? this.myDGV_ListComponent.RowCount > 1 : false;
+                    if (e.RowIndex < this.myDGV_ListComponent.RowCount)
+                        this.myDGV_ListComponent.Rows[e.RowIndex].Visible = e.RowIndex == 0 ? this.myDGV_ListComponent.RowCount > 1 : false;
                 }));
                 return;
             }
