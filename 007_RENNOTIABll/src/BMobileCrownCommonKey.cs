@@ -237,6 +237,8 @@ namespace RENNOTIA.Bll
         public static void Update(DBKey key, List<MCrownCommonKey> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iCrownCommonKey.Update(key, list, DeviceType.MOBILE, UpdateAsyncCallbackEvent);
+            // The grids read and fill this cache on the UI thread under its lock.
+            lock (bindingDataKey)
             foreach (MCrownCommonKey commonKey in list)
             {
                 if (bindingDataKey.ContainsKey(commonKey.Extraideauuid))

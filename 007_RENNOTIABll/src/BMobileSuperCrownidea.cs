@@ -786,6 +786,8 @@ namespace RENNOTIA.Bll
         public static void Update(DBKey key, List<MSuperCrownidea> list, AsyncCallback UpdateAsyncCallbackEvent = null)
         {
             Setting.iSuperCrownidea.Update(key, list, MelrorixEnum.DeviceType.Mobile, UpdateAsyncCallbackEvent);
+            // The grids read and fill this cache on the UI thread under its lock.
+            lock (bindingDataKey)
             foreach (MSuperCrownidea sc in list)
             {
                 if (bindingDataKey.ContainsKey(sc.Extraideauuid))

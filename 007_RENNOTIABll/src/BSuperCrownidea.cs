@@ -244,6 +244,8 @@ namespace RENNOTIA.Bll
         {
             Setting.iSuperCrownidea.Update(key, list, DeviceType.pc, UpdateAsyncCallbackEvent);
             //-----------------------创意id更新问题解决开始-----------update时修改代码------
+            // The grids read and fill this cache on the UI thread under its lock.
+            lock (bindingDataKey)
             foreach (var item in list)
             {
                 // The cached DataRow of each saved creative is dropped so bindingDataKey does not
