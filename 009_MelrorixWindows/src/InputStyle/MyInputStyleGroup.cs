@@ -1290,6 +1290,9 @@ public void UpdateTabErrorInfo()
             {
                 ComboBox cmb = e.Control as ComboBox;
                 cmb.DropDownStyle = ComboBoxStyle.DropDownList;
+                // The grid reuses one editing control, so the handler is taken off before it is
+                // put on again; otherwise each edit adds one more run of the update.
+                cmb.SelectionChangeCommitted -= new EventHandler(comboBox_SelectedValueChanged);
                 cmb.SelectionChangeCommitted += new EventHandler(comboBox_SelectedValueChanged);
             }
             switch (dgv.Columns[dgv.CurrentCell.ColumnIndex].Name)
