@@ -421,7 +421,14 @@ namespace Melrorix.Windows
                 ReportProgresslabelMessage("解析物料");
 
                 // CSV text is decoded with Encoding.Default, the system ANSI code page, not UTF-8.
-                readFacade.GetOtherDTO(this.excelFilePath, Encoding.Default, ref planImp, ref groupImp, ref keywordImport, ref ideaImp, ref invalidMsg, ImportAsyncCallback);
+                // A file that fails to parse imports nothing and reports the reader's message.
+                if (!readFacade.GetOtherDTO(this.excelFilePath, Encoding.Default, ref planImp, ref groupImp, ref keywordImport, ref ideaImp, ref invalidMsg, ImportAsyncCallback))
+                {
+                    result.OpResult = "导入失败";
+                    result.FailedReason = invalidMsg;
+                    liResult.Add(result.OpResult);
+                    return or;
+                }
 
                 RENNOTIA.DalSqlite.Common.ManagerConnection.ReleaseMemory(aDbkey);
                 //导入计划

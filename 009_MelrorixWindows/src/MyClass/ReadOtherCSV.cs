@@ -604,8 +604,11 @@ namespace Melrorix.Windows.MyClass
                 }
                 catch (Exception exp)
                 {
-                    // Any exception stops the import of later rows. The lists keep the rows
-                    // already added, and the final progress push is skipped.
+                    // Any exception stops the import of later rows and fails the read with its
+                    // message. The lists keep the rows already added, and the final progress push
+                    // is skipped.
+                    result = false;
+                    strResult = "导入文件异常信息:" + exp.Message;
                     RENNOTIA.Log.MyLog.Windows.Print.Error("导入文件异常信息:", exp);
                 }
             }

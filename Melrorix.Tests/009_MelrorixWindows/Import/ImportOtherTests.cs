@@ -32,5 +32,25 @@ namespace Melrorix.Tests.Windows.Import
             Assert.True(new ReadOtherCSV(8000001, "user01").GetOtherDTO(file, Encoding.Default, ref plans, ref groups, ref keywords, ref ideas, ref message, r => { }));
             Assert.Equal(new[] { "精确", "短语" }, keywords.Select(k => k.MatchType));
         }
+
+        [Fact]
+        public void OtherPlatformCsv_WithAnUnreadableRow_FailsWithItsMessage()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "other_" + Guid.NewGuid().ToString("N") + ".csv");
+            // The second plan's paused hours are not numbers.
+            File.WriteAllText(file, "推广计划名称,推广单元名称,关键词名称,创意标题,推广计划暂停推广时段\r\n" +
+                                    "租车,,,,\r\n" +
+                                    "鲜花,,,,星期一早-晚;\r\n" +
+                                    "蛋糕,,,,\r\n", Encoding.Default);
+            Assert.NotNull(Setting.ReadConfig());
+            var plans = new List<ModelImpPlanDTO>();
+            var groups = new List<ModelImpGroupDTO>();
+            var keywords = new List<ModelImpKeywordDTO>();
+            var ideas = new List<ModelImpIdeaDTO>();
+            string message = string.Empty;
+
+            Assert.False(new ReadOtherCSV(8000001, "user01").GetOtherDTO(file, Encoding.Default, ref plans, ref groups, ref keywords, ref ideas, ref message, r => { }));
+            Assert.NotEmpty(message);
+        }
     }
 }
