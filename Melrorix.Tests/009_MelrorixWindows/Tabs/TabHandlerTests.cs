@@ -195,11 +195,19 @@ namespace Melrorix.Tests.Windows.Tabs
         /// </summary>
         private static void FilterColumn<T>(Control tab, DataGridView grid, string column, Action<T> choose) where T : FilterPopupForm
         {
-            Handler(tab, grid.Name + "_FilterClicked", grid, new DataGridViewCellMouseEventArgs(grid.Columns[column].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-            T popup = ((List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
-                .Select(w => w.Target as ToolStripDropDown).Where(d => d != null && d.Visible).SelectMany(d => d.Items.OfType<ToolStripControlHost>()).Select(h => h.Control).OfType<T>().Single();
+            T popup = FilterPopup<T>(tab, grid, column);
             choose(popup);
             popup.Controls.Find("btConfirm", true).OfType<Button>().First().PerformClick();
+        }
+
+        /// <summary>
+        /// Clicks a column header's filter button and gives the popup that the tab opens.
+        /// </summary>
+        private static T FilterPopup<T>(Control tab, DataGridView grid, string column) where T : FilterPopupForm
+        {
+            Handler(tab, grid.Name + "_FilterClicked", grid, new DataGridViewCellMouseEventArgs(grid.Columns[column].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            return ((List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+                .Select(w => w.Target as ToolStripDropDown).Where(d => d != null && d.Visible).SelectMany(d => d.Items.OfType<ToolStripControlHost>()).Select(h => h.Control).OfType<T>().Single();
         }
 
         /// <summary>
@@ -781,6 +789,24 @@ namespace Melrorix.Tests.Windows.Tabs
                 WaitFor(() => BKeyWord.UuidIndexList.SequenceEqual(new[] { 2 }) && tab.myDGV_keywords.RowCount == 1);
                 BKeyWord.CurrentFilters.Clear();
                 form.Dispose();
+            });
+        }
+
+        [Fact]
+        public void Keyword_QualityFilterUntickedAndCancelled_KeepsItsValues()
+        {
+            RunSta(() =>
+            {
+                MyKeyWord tab = OpenKeywords(Seed(8006302), new MKeyWord { Cpc = "鲜花" });
+                BKeyWord.CurrentFilters["C_CpcQuality"] = new RENNOTIA.Bll.Filter.MutiSelectFilter("CpcQuality", SearchSign.Contain, new List<string> { "3", "5" }, EMAdvanceSearchType.Keyword) { FilterShowText = "包含 3 分,5 分" };
+
+                // The 质量度 popup shows the active filter's ticks; unticking one and pressing 取消 leaves the filter as it was.
+                var popup = FilterPopup<Melrorix.Windows.MyControl.Filter.FilterStarRatingPopupForm>(tab, tab.myDGV_keywords, "C_CpcQuality");
+                popup.Controls.Find("cbStarScore3", true).OfType<CheckBox>().Single().Checked = false;
+                popup.Controls.Find("btCancel", true).OfType<Button>().First().PerformClick();
+                Assert.Equal(new[] { "3", "5" }, BKeyWord.CurrentFilters["C_CpcQuality"].ScValues);
+                BKeyWord.CurrentFilters.Clear();
+                tab.FindForm().Dispose();
             });
         }
 

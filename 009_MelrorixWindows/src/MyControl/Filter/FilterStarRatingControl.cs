@@ -72,10 +72,11 @@ namespace Melrorix.Windows.MyControl.Filter
                 return;
             }
 
-            // The caller's list is kept as the live selection, so later ticks change it. It is
-            // assigned before the loop so that each Checked = true fires the handler, which finds
-            // the value already present and never adds to the list being enumerated.
-            this.checkScores = selectValues;
+            // A copy of the caller's list is kept as the live selection, so later ticks leave the
+            // caller's list alone. It is assigned before the loop so that each Checked = true fires
+            // the handler, which finds the value already present and never adds to the list being
+            // enumerated.
+            this.checkScores = new List<string>(selectValues);
             foreach (string value in this.checkScores)
             {
                 // A value matching no Tag throws KeyNotFoundException.
