@@ -123,6 +123,7 @@ namespace Melrorix.Windows
                 // IDs give chunks starting at 0, 10000 and 20000. The upper bound can allow one
                 // extra pass, and the break below stops it. When the count is an exact multiple,
                 // such as 20000, the pass at i=2 runs with an empty chunk before the loop exits.
+                bool shadowQueryFailed = false;
                 for (int i = 0; i <= ids.Count / 10000 + 1; i++)
                 {
                     if (ids.Count < i * 10000)
@@ -133,6 +134,9 @@ namespace Melrorix.Windows
                     // The same ID chunk is queried twice. Flag 0 fetches the live versions and
                     // flag 1 fetches the pending versions.
                     CrownListService.CrownListType[] alistShadows = GetUpdatedShadowCrownList(data, DeviceType.PC);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
 
                     if (aligible != null)
                     {
@@ -185,7 +189,8 @@ namespace Melrorix.Windows
                         BCrownList.updateShadowStatus(aDbkey, DeviceType.PC, pcShadowCrownListQuality.Updates, pcShadowCrownListQuality.StatusList, pcShadowCrownListQuality.PauseList, AsyncUpdateQualityCallback);
 
                         // Stale pending rows are deleted after the pending statuses are written.
-                        BCrownList.DeleteById(aDbkey, pcShadowCrownListQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BCrownList.DeleteById(aDbkey, pcShadowCrownListQuality.Removes.ToArray());
 
                     }
                 }
@@ -210,8 +215,8 @@ namespace Melrorix.Windows
             CrownListService.CrownListType[] aCpc = new CrownListService.CrownListType[] { };
             //通过API获得"计算机皇冠列表质量度数据"(普通版)
             MyLog.APIMelrorix.Print.Info("根据ID获取计算机皇冠列表:开始获取 生效皇冠列表");
-            // The response header is kept in _resHeader and is not checked, so a failed call
-            // simply produces fewer or no updates.
+            // The response header is kept in _resHeader. It is not checked for this live call, so
+            // a failed call simply produces fewer or no updates.
             _resHeader = _CpcCrownListService.GetCrownListsById(_authHeader, aExtraIdeaIDs.ToArray(), 0, (int)devicetype, ref aCpc);
             MyLog.APIMelrorix.Print.Info("根据ID获取计算机皇冠列表:完成获取 生效皇冠列表");
             return aCpc;

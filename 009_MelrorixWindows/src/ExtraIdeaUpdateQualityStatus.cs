@@ -64,6 +64,7 @@ namespace Melrorix.Windows
                     return;
                 }
                 //循环处理 传递arry万条数据进行分批处理
+                bool shadowQueryFailed = false;
                 for (int i = 0; i < (list.Count / 10000) + 1; i++)
                 {
                     if (list.Count < (i * 10000))
@@ -74,6 +75,9 @@ namespace Melrorix.Windows
 
                     CpcExIdeaType[] CpcExtraideas = GetUpdatedExtraIdeas(temp);
                     CpcExIdeaType[] CpcExtraideaShadows = GetUpdatedExtraShadowIdeas(temp);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
 
                     if (CpcExtraideas != null)
                     {
@@ -136,7 +140,7 @@ namespace Melrorix.Windows
                         // Removal runs only after the pending update, and only when live IDs were
                         // collected and some pending copy is gone: with none, its status reset is an
                         // empty batch, which SQLite fails with a NullReferenceException.
-                        if (extraideaShadowQuality.Removes.Count > 0)
+                        if (extraideaShadowQuality.Removes.Count > 0 && !shadowQueryFailed)
                             BExtraShadowIdea.DeleteById(aDbkey, extraideaShadowQuality.Removes.ToArray(), null);
                     }
                 }

@@ -52,6 +52,7 @@ namespace Melrorix.Windows
             try
             {
                 //循环处理 传递arry 10000 数据
+                bool shadowQueryFailed = false;
                 for (int i = 0; i <= (list.Count / 10000) + 1; i++)
                 {
                     if (list.Count < (i * 10000))
@@ -63,6 +64,9 @@ namespace Melrorix.Windows
                     #region API查询 && 调用
                     CpcIdeaType[] CpcIdea = GetUpdatedIdeas(temp );
                     CpcIdeaType[] CpcShadow = GetUpdatedShadowIdeas(temp );
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
 
                     #region 导入状态信息
                     #region 创意
@@ -120,7 +124,7 @@ namespace Melrorix.Windows
                         BShadowIdea.UpdateStatus(aDbkey, ideaShadowQuality.Updates, ideaShadowQuality.StatusList, ideaShadowQuality.PauseList, AsyncUpdateQualityCallback);
                         // Runs right after the pending update, so rows just updated are never in
                         // Removes from the final pass.
-                        if (ideaShadowQuality.Removes.Count > 0)
+                        if (ideaShadowQuality.Removes.Count > 0 && !shadowQueryFailed)
                         {
                             BShadowIdea.DeleteById(aDbkey, ideaShadowQuality.Removes.ToArray(), null);
                         }

@@ -47,6 +47,7 @@ namespace Melrorix.Windows
             {
                 // Batches of 10000 IDs per request. For 25000 IDs the loop runs i = 0, 1, 2,
                 // taking 10000, 10000 and 5000.
+                bool shadowQueryFailed = false;
                 for (int i = 0; i < extraIdeaIDs.Count / 10000 + 1; i++)
                 {
                     // For a count that is an exact multiple, such as 20000, the last pass gets an
@@ -62,6 +63,9 @@ namespace Melrorix.Windows
                     // the 1 flag the shadow copies.
                     CrownCommonKeyType[] shadowCrownCommonkeyOptions =
                         GetUpdatedShadowCrownCommonkey(extraIdeaIDsCopy, DeviceType.Mobile);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
 
                     if (cpcCrownCommonkeyOptions != null)
                         for (int j = 0; j < cpcCrownCommonkeyOptions.Length; j++)
@@ -111,7 +115,8 @@ namespace Melrorix.Windows
                         BMobileCrownCommonKey.updateShadowStatus(aDbkey, mbShadowCrownCommonkeyQuality.Updates,
                             mbShadowCrownCommonkeyQuality.StatusList, mbShadowCrownCommonkeyQuality.PauseList,
                             AsyncUpdateQualityCallback);
-                        BMobileCrownCommonKey.DeleteById(aDbkey, mbShadowCrownCommonkeyQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BMobileCrownCommonKey.DeleteById(aDbkey, mbShadowCrownCommonkeyQuality.Removes.ToArray());
                     }
                 }
             }

@@ -63,6 +63,7 @@ namespace Melrorix.Windows
             try
             {
                 //循环处理 传递arry 10000 数据
+                bool shadowQueryFailed = false;
                 for (int i = 0; i <= (list.Count / 10000) + 1; i++)
                 {
                     // An exact multiple still reaches one empty batch: with 20000 IDs, i = 2
@@ -78,6 +79,9 @@ namespace Melrorix.Windows
                     // The pending copies are fetched with the same IDs as the live ones, so a
                     // pending copy shows up only for IDs that also exist locally.
                     CrownListType[] CpcExtraideaShadows = GetUpdatedShadowCrownList(temp, MelrorixEnum.DeviceType.Mobile);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
 
                     if (CpcExtraideas != null)
                     {
@@ -125,7 +129,8 @@ namespace Melrorix.Windows
                         BCrownList.updateShadowStatus(aDbkey, MelrorixEnum.DeviceType.Mobile, mbShadowCrownListQuality.Updates, mbShadowCrownListQuality.StatusList, mbShadowCrownListQuality.PauseList, AsyncUpdateQualityCallback);
                         // The prune runs after the pending update and only when live data was
                         // collected.
-                        BCrownList.DeleteById(aDbkey, mbShadowCrownListQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BCrownList.DeleteById(aDbkey, mbShadowCrownListQuality.Removes.ToArray());
                     }
                 }
             }

@@ -44,6 +44,7 @@ namespace Melrorix.Windows
             {
                 // The "<=" bound plus the break can produce a trailing empty batch, for example
                 // with 20000 IDs the third pass requests 0 IDs.
+                bool shadowQueryFailed = false;
                 for (int i = 0; i <= extraIdeaIDs.Count / 10000 + 1; i++)
                 {
                     if (extraIdeaIDs.Count < i * 10000)
@@ -53,6 +54,9 @@ namespace Melrorix.Windows
                     CrownCommonKeyType[] cpcCrownCommonkeyOptions  = GetUpdatedCrownCommonkey(extraIdeaIDsCopy,DeviceType.PC);
                     // The same IDs are queried with flag 0 for live and flag 1 for shadow.
                     CrownCommonKeyType[] shadowCrownCommonkeyOptions = GetUpdatedShadowCrownCommonkey(extraIdeaIDsCopy, DeviceType.PC);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
 
                     if (cpcCrownCommonkeyOptions != null)
                         for (int j = 0; j < cpcCrownCommonkeyOptions.Length; j++)
@@ -98,7 +102,8 @@ namespace Melrorix.Windows
                         BCrownCommonKey.updateShadowStatus(aDbkey, pcShadowCrownCommonkeyQuality.Updates,
                             pcShadowCrownCommonkeyQuality.StatusList, pcShadowCrownCommonkeyQuality.PauseList,
                             AsyncUpdateQualityCallback);
-                        BCrownCommonKey.DeleteById(aDbkey, pcShadowCrownCommonkeyQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BCrownCommonKey.DeleteById(aDbkey, pcShadowCrownCommonkeyQuality.Removes.ToArray());
                     }
                 }
             }

@@ -368,6 +368,31 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         [Fact]
+        public void QualitySyncThatThePlatformRefusesKeepsTheExtraIdeaReviewCopies()
+        {
+            JObject account = standIn.Store.FindAccount("8000001");
+            JToken password = account["password"];
+            try
+            {
+                InClient(client =>
+                {
+                    client.Seed();
+                    Assert.Equal("下载完成", client.Download());
+                    client.AddExtraIdeaShadow(110131);
+                    // The account's password was changed at the platform: every request comes back failed (密码错误).
+                    account["password"] = "changed-pass";
+
+                    client.SyncQualityAndStatus();
+                    Assert.Equal(new long[] { 110131 }, client.ExtraIdeaShadowIds());
+                });
+            }
+            finally
+            {
+                account["password"] = password;
+            }
+        }
+
+        [Fact]
         public void QualitySyncStoresTheKeywordStatesWhenTheOneWithoutANotFillFlagComesBack()
         {
             JObject keyword = standIn.Store.Find(standIn.Store.FindAccount("8000001"), Store.Keyword, 110211);
@@ -1248,6 +1273,19 @@ namespace Melrorix.Tests.Windows.Forms
         }
 
         /// <summary>"id:picture status:sub-link status:validity" of each extra idea.</summary>
+        /// <summary>A review copy of the downloaded extra idea, as the download keeps one while the platform reviews its edit.</summary>
+        public void AddExtraIdeaShadow(long extraideaId)
+        {
+            MExtraidea extra = BExtraidea.GetExtraideaByExtraideaIds(key, new[] { extraideaId.ToString() }).Values.Single();
+            BExtraShadowIdea.Insert(key, new List<MExtraShadowIdea> { new MExtraShadowIdea { Extraideauuid = extra.Extraideauuid, ExtraideaId = extraideaId, Planuuid = extra.Planuuid,
+                Groupuuid = extra.Groupuuid, SubchainList = new List<MExtraShadowIdeaSubchain>(), PicList = new List<MExtraShadowIdeaPic>() } });
+        }
+
+        public long[] ExtraIdeaShadowIds()
+        {
+            return BExtraShadowIdea.GetShadowIdeaIDs(key).ToArray();
+        }
+
         public string[] ExtraIdeaStates()
         {
             return BExtraidea.GetExtraideaByExtraideaIds(key, BExtraidea.GetExtraideaIdsServer(key).Select(i => i.ToString()).ToArray()).Values
