@@ -96,6 +96,7 @@ namespace Melrorix.StartUp
                     return;
                 }
 
+                bool shadowQueryFailed = false;
                 // Count / 10000 + 1 chunks of 10,000. For 25,000 ids this gives i = 0..2. When
                 // Count is an exact multiple, the last chunk is empty and still calls the service.
                 for (int i = 0; i < extraideaIDs.Count / 10000 + 1; i++)
@@ -111,6 +112,9 @@ namespace Melrorix.StartUp
                     ///依据获取到的附加创意ID，获取附加创意生效附加创意 和 未生效附加创意
                     CpcExIdeaType[] extraIdeaWork = GetUpdatedExtraIdeas(aExtraIdeaIDs);
                     CpcExIdeaType[] extraShadowIdeaWork = GetUpdatedExtraShadowIdeas(aExtraIdeaIDs);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
 
                     if (extraIdeaWork != null)
                     {
@@ -174,7 +178,8 @@ namespace Melrorix.StartUp
                         BExtraShadowIdea.updateStatus(aDbkey, extraideaShadowQuality.Updates, 
                             extraideaShadowQuality.SubchainStatusList, extraideaShadowQuality.PicStatusList, extraideaShadowQuality.PauseList,
                             AsyncUpdateQualityCallback);
-                        BExtraShadowIdea.DeleteById(aDbkey, extraideaShadowQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BExtraShadowIdea.DeleteById(aDbkey, extraideaShadowQuality.Removes.ToArray());
                     }
                 }
                 watcher.Stop();

@@ -67,6 +67,7 @@ namespace Melrorix.StartUp
 
             try
             {
+                bool shadowQueryFailed = false;
                 // Same chunking as the group job: the <= bound can send one extra request with an
                 // empty id chunk.
                 for (var i = 0; i <= ideaIDs.Count / 10000 + 1; i++)
@@ -79,6 +80,9 @@ namespace Melrorix.StartUp
                     List<long> aIdeaIDs = ideaIDs.Skip(i * 10000).Take(10000).ToList();
                     CpcIdeaType[] ideaWork = GetUpdatedIdeas(aIdeaIDs);
                     CpcIdeaType[] shadowIdeaWork = GetUpdatedShadowIdeas(aIdeaIDs);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
 
                     if (ideaWork != null)
                     {
@@ -127,7 +131,8 @@ namespace Melrorix.StartUp
                     if (ideaShadowQuality.Updates != null && ideaShadowQuality.Updates.Count > 0)
                     {
                         BShadowIdea.UpdateStatus(aDbkey, ideaShadowQuality.Updates, ideaShadowQuality.StatusList, ideaShadowQuality.PauseList, AsyncUpdateQualityCallback);
-                        BShadowIdea.DeleteById(aDbkey, ideaShadowQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BShadowIdea.DeleteById(aDbkey, ideaShadowQuality.Removes.ToArray());
                     }
                 }
             }

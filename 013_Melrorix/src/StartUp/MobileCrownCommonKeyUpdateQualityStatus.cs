@@ -48,6 +48,7 @@ namespace Melrorix.StartUp
             watcher.Start();
             try
             {
+                bool shadowQueryFailed = false;
                 // Count/10000+1 batches: 25000 ids give three passes covering 0-9999, 10000-19999
                 // and 20000-24999; 20000 ids give three passes too, and the last one is empty.
                 for (int i = 0; i < allCrownCommonkeyIds.Count / 10000 + 1; i++)
@@ -63,6 +64,9 @@ namespace Melrorix.StartUp
                     // same batch of ids.
                     CrownCommonKeyType[] aCrownCommonkey = GetUpdatedCrownCommonkey(extraIds, DeviceType.Mobile);
                     CrownCommonKeyType[] shadowCrownCommonkey = GetUpdatedShadowCrownCommonkey(extraIds, DeviceType.Mobile);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
                     if (aCrownCommonkey != null)
                     {
                         for (int j = 0; j < aCrownCommonkey.Length; j++)
@@ -115,7 +119,8 @@ namespace Melrorix.StartUp
                         BMobileCrownCommonKey.updateShadowStatus(aDbkey, mbShadowCrownCommonkeyQuality.Updates, mbShadowCrownCommonkeyQuality.StatusList, mbShadowCrownCommonkeyQuality.PauseList, AsyncUpdateQualityCallback);
                         // The delete runs after the pending status update and uses ids the server
                         // did not return as pending.
-                        BMobileCrownCommonKey.DeleteById(aDbkey, mbShadowCrownCommonkeyQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BMobileCrownCommonKey.DeleteById(aDbkey, mbShadowCrownCommonkeyQuality.Removes.ToArray());
                     }
                 }
             }

@@ -58,6 +58,7 @@ namespace Melrorix.StartUp
             watcher.Start();
             try
             {
+                bool shadowQueryFailed = false;
                 // Uses <= with +1, so 20000 ids run i=0..2 before breaking at i=3, and i=2 sends
                 // an empty batch. Under the shared break rule, 25000 ids stop at i=3 because 25000
                 // < 30000.
@@ -70,6 +71,9 @@ namespace Melrorix.StartUp
                     List<MCrownList> cpcList = new List<MCrownList>();
                     CrownListType[] aCrownList = GetUpdatedCrownList(extraIds, DeviceType.Mobile);
                     CrownListType[] shadowCrownList = GetUpdatedShadowCrownList(extraIds, DeviceType.Mobile);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
 
                     if (aCrownList != null)
                     {
@@ -120,7 +124,8 @@ namespace Melrorix.StartUp
                     {
                         BCrownList.updateShadowStatus(aDbkey, DeviceType.Mobile, mbShadowCrownListQuality.Updates, mbShadowCrownListQuality.StatusList, mbShadowCrownListQuality.PauseList, AsyncUpdateQualityCallback);
                         // The delete follows the pending status update.
-                        BCrownList.DeleteById(aDbkey, mbShadowCrownListQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BCrownList.DeleteById(aDbkey, mbShadowCrownListQuality.Removes.ToArray());
                     }
                 }
             }

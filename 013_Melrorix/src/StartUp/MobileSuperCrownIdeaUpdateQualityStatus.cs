@@ -52,6 +52,7 @@ namespace Melrorix.StartUp
             watcher.Start();
             try
             {
+                bool shadowQueryFailed = false;
                 // The batching has the same boundary case: an exact multiple of 10000 makes a
                 // final empty request.
                 for (int i = 0; i < SuperCrownideas.Count / 10000 + 1; i++)
@@ -64,6 +65,9 @@ namespace Melrorix.StartUp
                     //获得所有创意的id,暂时不管他们id是否重复
                     CpcSuperCrownType[] aSuperCrownidea = GetUpdatedSupercrownIdeas(extraIds);
                     CpcSuperCrownType[] shadowSuperCrownidea = GetUpdatedSupercrownShadowIdeas(extraIds);
+                    // A failed request returns null, leaving an earlier batch's Removes with this batch's ids.
+                    if (shadowSuperCrownidea == null)
+                        shadowQueryFailed = true;
 
                     if (aSuperCrownidea != null)
                     {
@@ -132,7 +136,8 @@ namespace Melrorix.StartUp
                     AsyncUpdateQualityCallback);
                     // DeleteShadowById is used here, while the crown common key and list types use
                     // DeleteById.
-                    BMobileSuperCrownidea.DeleteShadowById(aDbkey, mbSuperCrownIdeaShadowQuality.Removes.ToArray());
+                    if (!shadowQueryFailed)
+                        BMobileSuperCrownidea.DeleteShadowById(aDbkey, mbSuperCrownIdeaShadowQuality.Removes.ToArray());
                 }
             }
             catch (Exception ex)

@@ -64,6 +64,7 @@ namespace Melrorix.StartUp
             }
             try
             {
+                bool shadowQueryFailed = false;
                 // Batches hold at most 10000 ids. For example, 25000 ids give i = 0, 1, 2 (10000,
                 // 10000 and 5000 ids), and i = 3 stops at the check below because 25000 < 30000.
                 for (int i = 0; i <= materialIdList.Count / 10000 + 1; i++)
@@ -77,6 +78,9 @@ namespace Melrorix.StartUp
                     // once for the pending state.
                     CrownCommonKeyType[] crowncommonkeyLst = GetUpdatedCrownCommonkey(ideaIdsSplit, DeviceType.pc);
                     CrownCommonKeyType[] crowncommonkeyShdowLst = GetUpdatedShadowCrownCommonkey(ideaIdsSplit, DeviceType.pc);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
                     if (null != crowncommonkeyLst)
                     {
                         // The four lists are filled together, one entry per key. Index k in each
@@ -135,7 +139,8 @@ namespace Melrorix.StartUp
                         // Shadow statuses are written before stale shadow rows are deleted, and a
                         // row is never both updated and removed.
                         BCrownCommonKey.updateShadowStatus(aDbkey, pcShadowCrownCommonkeyQuality.Updates, pcShadowCrownCommonkeyQuality.StatusList, pcShadowCrownCommonkeyQuality.PauseList, AsyncUpdateQualityCallback);
-                        BCrownCommonKey.DeleteById(aDbkey, pcShadowCrownCommonkeyQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BCrownCommonKey.DeleteById(aDbkey, pcShadowCrownCommonkeyQuality.Removes.ToArray());
                     }
                 }
             }

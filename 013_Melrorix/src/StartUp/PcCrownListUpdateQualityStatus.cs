@@ -60,6 +60,7 @@ namespace Melrorix.StartUp
             }
             try
             {
+                bool shadowQueryFailed = false;
                 // Batches hold at most 10000 ids. For example, 15000 ids give i = 0 (10000 ids)
                 // and i = 1 (5000 ids), and i = 2 breaks because 15000 < 20000.
                 for (int i = 0; i <= materialIdList.Count / 10000 + 1; i++)
@@ -71,6 +72,9 @@ namespace Melrorix.StartUp
                     List<long> ideaIdsSplit = materialIdList.Skip(i * 10000).Take(10000).ToList();
                     CrownListType[] crownlistLst = GetUpdatedCrownList(ideaIdsSplit, DeviceType.pc);
                     CrownListType[] crownlistShdowLst = GetUpdatedShadowCrownList(ideaIdsSplit, DeviceType.pc);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (_resHeader.IsFail)
+                        shadowQueryFailed = true;
                     if (null != crownlistLst)
                     {
                         // The id, status, pause and reason lists are appended in step, so index k
@@ -128,7 +132,8 @@ namespace Melrorix.StartUp
                         // Update existing shadow rows first, then delete the ones the platform
                         // dropped.
                         BCrownList.updateShadowStatus(aDbkey, DeviceType.pc, pcShadowCrownListQuality.Updates, pcShadowCrownListQuality.StatusList, pcShadowCrownListQuality.PauseList, AsyncUpdateQualityCallback);
-                        BCrownList.DeleteById(aDbkey, pcShadowCrownListQuality.Removes.ToArray());
+                        if (!shadowQueryFailed)
+                            BCrownList.DeleteById(aDbkey, pcShadowCrownListQuality.Removes.ToArray());
                     }
                 }
             }

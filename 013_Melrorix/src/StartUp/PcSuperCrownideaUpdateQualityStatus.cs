@@ -58,6 +58,7 @@ namespace Melrorix.StartUp
             }
             try
             {
+                bool shadowQueryFailed = false;
                 // Batches hold at most 10000 ids. For example, 30500 ids give batches of 10000,
                 // 10000, 10000 and 500, and i = 4 breaks because 30500 < 40000.
                 for (int i = 0; i <= materialIdList.Count / 10000 + 1; i++)
@@ -71,6 +72,9 @@ namespace Melrorix.StartUp
                     // below.
                     CpcSuperCrownType[] ideaAll = this.GetUpdatedSupercrownIdeas(ideaIdsSplit);
                     CpcSuperCrownType[] shadowIdeaAll = this.GetUpdatedSupercrownShadowIdeas(ideaIdsSplit);
+                    // A failed request returns null, leaving an earlier batch's Removes with this batch's ids.
+                    if (shadowIdeaAll == null)
+                        shadowQueryFailed = true;
                     if (null != ideaAll)
                     {
                         //保存到队列中
@@ -135,7 +139,8 @@ namespace Melrorix.StartUp
                     // the shadow rows and null passed as the reasons.
                     BSuperCrownidea.updateStatus(aDbkey, pcSuperCrownIdeaShadowQuality.Updates, pcSuperCrownIdeaShadowQuality.StatusList, pcSuperCrownIdeaShadowQuality.PauseList, null, true, this.AsyncUpdateQualityCallback);
                     // Deletion runs after the shadow update, and only for ids absent from Updates.
-                    BSuperCrownidea.DeleteShadowById(aDbkey, pcSuperCrownIdeaShadowQuality.Removes.ToArray());
+                    if (!shadowQueryFailed)
+                        BSuperCrownidea.DeleteShadowById(aDbkey, pcSuperCrownIdeaShadowQuality.Removes.ToArray());
                 }
             }
             catch (System.Exception ex)
