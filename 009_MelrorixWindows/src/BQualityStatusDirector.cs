@@ -289,6 +289,7 @@ namespace Melrorix.Windows
             try
             {
                 // Chunking works as in PcCrownListUpdateQualityStatus, in steps of 10000.
+                bool shadowQueryFailed = false;
                 for (int i = 0; i <= ids.Count / 10000 + 1; i++)
                 {
                     if (ids.Count < i * 10000)
@@ -298,6 +299,9 @@ namespace Melrorix.Windows
 
                     SuperCrownService.CpcSuperCrownType[] aligible = GetUpdatedSupercrownIdeas(data);
                     SuperCrownService.CpcSuperCrownType[] aligibleShadows = GetUpdatedSupercrownShadowIdeas(data);
+                    // A failed request returns no shadow copies, which would read as all of them gone.
+                    if (aligibleShadows == null)
+                        shadowQueryFailed = true;
 
                     // The service result is not filtered by device, so only PC records are kept
                     // here.
@@ -346,7 +350,8 @@ namespace Melrorix.Windows
                     // non-null.
                     BSuperCrownidea.updateStatus(aDbkey, pcSuperCrownIdeaShadowQuality.Updates, pcSuperCrownIdeaShadowQuality.StatusList, pcSuperCrownIdeaShadowQuality.PauseList, null, true, AsyncUpdateQualityCallback);
 
-                    BSuperCrownidea.DeleteShadowById(aDbkey, pcSuperCrownIdeaShadowQuality.Removes.ToArray());
+                    if (!shadowQueryFailed)
+                        BSuperCrownidea.DeleteShadowById(aDbkey, pcSuperCrownIdeaShadowQuality.Removes.ToArray());
 
                 }
             }
