@@ -1272,7 +1272,6 @@ namespace Melrorix.Tests.Windows.Forms
             return BKeyWord.GetKeywordByBatch(key, null, ids, -1, -1).Select(k => k.CpcId + ":" + k.CpcQuality + ":" + (int)k.Status).ToArray();
         }
 
-        /// <summary>"id:picture status:sub-link status:validity" of each extra idea.</summary>
         /// <summary>A review copy of the downloaded extra idea, as the download keeps one while the platform reviews its edit.</summary>
         public void AddExtraIdeaShadow(long extraideaId)
         {
@@ -1286,6 +1285,7 @@ namespace Melrorix.Tests.Windows.Forms
             return BExtraShadowIdea.GetShadowIdeaIDs(key).ToArray();
         }
 
+        /// <summary>"id:picture status:sub-link status:validity" of each extra idea.</summary>
         public string[] ExtraIdeaStates()
         {
             return BExtraidea.GetExtraideaByExtraideaIds(key, BExtraidea.GetExtraideaIdsServer(key).Select(i => i.ToString()).ToArray()).Values
