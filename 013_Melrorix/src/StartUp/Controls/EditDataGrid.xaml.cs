@@ -77,7 +77,7 @@ namespace Melrorix.StartUp.Controls
                         {
                             // Cells whose content is not a TextBlock, such as one being edited or
                             // a row not realized, throw here and are skipped without output.
-                            TextBlock tb = DGList.Columns[c].GetCellContent(DGList.Items[r]) as TextBlock;
+                            TextBlock tb = DGList.ColumnFromDisplayIndex(c).GetCellContent(DGList.Items[r]) as TextBlock;
                             sb.Append(tb.Text);
                             sb.Append("\t");
                         }
@@ -121,7 +121,7 @@ namespace Melrorix.StartUp.Controls
                     {
                         try
                         {
-                            TextBlock tb = DGList.Columns[c].GetCellContent(DGList.Items[r]) as TextBlock;
+                            TextBlock tb = DGList.ColumnFromDisplayIndex(c).GetCellContent(DGList.Items[r]) as TextBlock;
                             if (tb == null) { continue; }
                             (tb.Parent as System.Windows.Controls.DataGridCell).Tag = tb.Text;
                             // Writes the TextBlock directly rather than the bound field, so the
@@ -142,7 +142,7 @@ namespace Melrorix.StartUp.Controls
                 {
                     for (int r = this.rStart; r <= this.rLast; r++)
                     {
-                        TextBlock tb = DGList.Columns[c].GetCellContent(DGList.Items[r]) as TextBlock;
+                        TextBlock tb = DGList.ColumnFromDisplayIndex(c).GetCellContent(DGList.Items[r]) as TextBlock;
                         if (tb != null)
                         {
                             (tb.Parent as System.Windows.Controls.DataGridCell).Tag = tb.Text;
@@ -167,7 +167,7 @@ namespace Melrorix.StartUp.Controls
                 {
                     for (int r = this.rStart; r <= this.rLast; r++)
                     {
-                        TextBlock tb = DGList.Columns[c].GetCellContent(DGList.Items[r]) as TextBlock;
+                        TextBlock tb = DGList.ColumnFromDisplayIndex(c).GetCellContent(DGList.Items[r]) as TextBlock;
                         if (tb == null) { continue; }
                         System.Windows.Controls.DataGridCell dgc = tb.Parent as System.Windows.Controls.DataGridCell;
                         if (dgc.Tag == null) { continue; }
@@ -184,8 +184,9 @@ namespace Melrorix.StartUp.Controls
         { return DGList.Items.IndexOf(obj); }
         /// <summary>
         /// Takes the first and last selected cells as opposite corners; an empty selection returns
-        /// early and leaves the previous bounds in place. Columns use DisplayIndex, so a reordered
-        /// column shifts the range.
+        /// early and leaves the previous bounds in place. Columns are kept as display positions,
+        /// and the commands turn them back into columns with ColumnFromDisplayIndex, so after the
+        /// user drags columns into a new order they act on the columns shown there.
         /// </summary>
         private void SetSelectedCells()
         {
@@ -207,7 +208,7 @@ namespace Melrorix.StartUp.Controls
         /// </summary>
         private void DGList_BeginningEdit(object sender, DataGridBeginningEditEventArgs e)
         {
-            var content = DGList.Columns[e.Column.DisplayIndex].GetCellContent(DGList.Items[e.Row.GetIndex()]);
+            var content = e.Column.GetCellContent(DGList.Items[e.Row.GetIndex()]);
             TextBlock tb = content as TextBlock;
             (tb.Parent as System.Windows.Controls.DataGridCell).Tag = tb.Text;
         }
