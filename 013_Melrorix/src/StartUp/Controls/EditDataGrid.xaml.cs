@@ -75,13 +75,13 @@ namespace Melrorix.StartUp.Controls
                     {
                         try
                         {
-                            // Cells whose content is not a TextBlock, such as one being edited or
-                            // a row not realized, throw here and are skipped without output.
-                            TextBlock tb = DGList.ColumnFromDisplayIndex(c).GetCellContent(DGList.Items[r]) as TextBlock;
-                            sb.Append(tb.Text);
-                            sb.Append("\t");
+                            // The value is read through the column's binding from the row's item, so
+                            // a cell being edited or in a row not realized is copied as well.
+                            sb.Append(DGList.ColumnFromDisplayIndex(c).OnCopyingCellClipboardContent(DGList.Items[r]));
                         }
                         catch { }
+                        // Every cell keeps its tab, so the columns stay aligned.
+                        sb.Append("\t");
                     }
                     // Every row ends with a tab before the line break, matching the tab-separated
                     // format Paste reads.
