@@ -209,7 +209,7 @@ namespace RENNOTIA.Common
             foreach (string key in dict1.Keys)
             {
                 //表头列都一样
-                if (dict1[key].Intersect(dict2[key]).Count() != dict1[key].Count)
+                if (dict1[key].Count != dict2[key].Count || dict1[key].Intersect(dict2[key]).Count() != dict1[key].Count)
                     return false;
             }
             return true;

@@ -59,9 +59,9 @@ namespace RENNOTIA.Common
 
         /// <summary>
         /// True when both workbooks have the same number of sheets, every sheet of A exists in B,
-        /// and every header of A appears in B's sheet of the same name. Column order is not checked
-        /// and B may have extra columns: A [x,y] against B [y,x,z] passes. Intersect drops
-        /// duplicates, so a repeated header in A always fails.
+        /// and each sheet of A has as many headers as B's sheet of the same name, all found there.
+        /// Column order is not checked: A [x,y] against B [y,x] passes, against B [y,x,z] it fails.
+        /// Intersect drops duplicates, so a repeated header in A always fails.
         /// </summary>
         public bool CompareStruct(XSSFWorkbook fileNameA, XSSFWorkbook fileNameB)
         {
@@ -78,7 +78,7 @@ namespace RENNOTIA.Common
             }
             foreach (string key in DictA.Keys)
             {
-                if (DictA[key].Intersect(DictB[key]).Count() != DictA[key].Count)
+                if (DictA[key].Count != DictB[key].Count || DictA[key].Intersect(DictB[key]).Count() != DictA[key].Count)
                 {
                     return false;
                 }

@@ -66,6 +66,21 @@ namespace Melrorix.Tests.Common
         }
 
         [Fact]
+        public void ExcelImportLackingATemplateColumn_ThrowsTemplateFormatException()
+        {
+            string data = Path.Combine(_dir, "data.xlsx");
+            string template = Path.Combine(_dir, "template.xlsx");
+            DataTable fewer = new DataTable("推广计划");
+            fewer.Columns.Add("推广计划名称");
+            fewer.Rows.Add("计划一");
+            MyExcel excel = new MyExcel();
+            excel.ExportExcelFile(fewer, data);
+            excel.ExportExcelFile(Plans(), template);
+
+            Assert.Throws<MyExcel.TemplateFormatException>(() => excel.GetExcelData(data, template));
+        }
+
+        [Fact]
         public void ExcelImportWithABlankHeaderCell_KeepsEachValueInItsColumn()
         {
             string data = Path.Combine(_dir, "data.xlsx");
