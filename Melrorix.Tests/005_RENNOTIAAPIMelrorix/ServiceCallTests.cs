@@ -112,6 +112,18 @@ namespace Melrorix.Tests.APIMelrorix
         }
 
         [Fact]
+        public void SuperCrownKeysById_SendsTheIds_AndFillsTheKeywords()
+        {
+            LocalServer.Reply("/api/v2/supercrownkey/getSuperCrownKeysById", "{\"status\":0,\"failures\":[],\"data\":{\"cpcSuperCrownKeyType\":[{\"cpcId\":7}]}}");
+            RENNOTIA.API.Melrorix.Request.SuperCrownKey.CpcSuperCrownKeyType[] keywords = null;
+
+            new SuperCrownKeyAPI(new APIService() { HostUrl = LocalServer.Url }, new LogService()).GetSuperCrownKeysById(Header(), new long[] { 7 }, 1, ref keywords);
+
+            Assert.Equal(7, (long)JObject.Parse(LocalServer.Requests.Single().Body)["body"]["cpcIds"][0]);
+            Assert.Equal(7, keywords.Single().cpcId);
+        }
+
+        [Fact]
         public void AgentAccounts_FailedReply_KeepsTheFailure()
         {
             LocalServer.Reply("/api/v2/admin/getAccountsByAgent", "{\"status\":2,\"desc\":\"密码错误\",\"failures\":[{\"code\":8,\"message\":\"密码错误\"}],\"data\":null}");

@@ -215,16 +215,22 @@ namespace RENNOTIA.API.Melrorix.Implements
         /// <returns></returns>
         public Response<GetSuperCrownKeysByIdResponse> GetSuperCrownKeysById(MyAuthHeader authHeader, long[] keywordIds, int deviceType, ref CpcSuperCrownKeyType[] superCrownKeywords)
         {
-            // The body carries only deviceType, and superCrownKeywords is not assigned by this
-            // method.
-            return GetSuperCrownKeysById(new GetSuperCrownKeysByIdRequest
+            // The keywords found are also written into superCrownKeywords; a reply without data
+            // leaves it as it was.
+            var response = GetSuperCrownKeysById(new GetSuperCrownKeysByIdRequest
             {
                 header = authHeader.ConvertRequestHeader(),
                 body = new GetSuperCrownKeysByIdRequestType
                 {
+                    cpcIds = keywordIds,
                     deviceType = deviceType
                 }
             });
+            if (response.data != null)
+            {
+                superCrownKeywords = response.data.cpcSuperCrownKeyType;
+            }
+            return response;
         }
     }
 }
