@@ -118,12 +118,12 @@ namespace RENNOTIA.API.Melrorix.Implements
 
 
         /// <summary>
-        /// cpcs is taken by ref but never assigned, so the caller's array is unchanged. Results
-        /// come only from the returned response.
+        /// Besides the returned response, the keywords found are written into cpcs; a reply
+        /// without data leaves it as it was.
         /// </summary>
         public Response<GetCpcByCpcIdResponse> GetCpcByCpcId(MyAuthHeader authHeader, long[] ideaIds, int getTemp, ref CpcType[] cpcs)
         {
-            return GetCpcByCpcId(new GetCpcByCpcIdRequest()
+            var response = GetCpcByCpcId(new GetCpcByCpcIdRequest()
             {
                 header = authHeader.ConvertRequestHeader(),
                 body = new GetCpcByCpcIdRequestType()
@@ -132,6 +132,11 @@ namespace RENNOTIA.API.Melrorix.Implements
                     getTemp = getTemp,
                 }
             });
+            if (response.data != null)
+            {
+                cpcs = response.data.cpcType;
+            }
+            return response;
         }
 
         /// <summary>
