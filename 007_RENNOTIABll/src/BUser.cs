@@ -507,7 +507,7 @@ namespace RENNOTIA.Bll
                 wheres.Add(new SqlWhere
                 {
                     ColumnName = EUser.Company.ToString(),
-                    Connection = ConnectionSign.AND,
+                    Connection = ConnectionSign.OR,
                     Search = SearchSign.Like,
                     Value = string.Format("%{0}%", text)
                 });

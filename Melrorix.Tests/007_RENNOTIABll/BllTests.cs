@@ -361,6 +361,15 @@ namespace Melrorix.Tests.Bll
         }
 
         [Fact]
+        public void UserSearch_FindsAnAccountByItsNameAlone()
+        {
+            string name = "u" + Guid.NewGuid().ToString("N");
+            BUser.Insert(new MUser { Useruuid = Guid.NewGuid().ToString("N"), Name = name, Company = "某公司", AccountID = 8000401, Password = "pw" }, null);
+
+            Assert.Equal(new[] { name }, BUser.GetList(name, null).Select(u => u.Name));
+        }
+
+        [Fact]
         public void ModalStyleShadowQuery_FindsTheStylesThatHaveAShadow()
         {
             Melrorix.Tests.StartUp.ProgramContainer.Use();
