@@ -471,10 +471,8 @@ namespace Melrorix.Present
                     return ColumnState.ManuallyUpdate;
             }
 
-            if (negativeCompare == null)
+            if (negativeCompare == null || negativeCompare.Length == 0)
                 return ColumnState.ManuallyUpdate;
-            else if (negativeCompare.Length == 0)
-                return ColumnState.Default;
 
             if (negativeSource.Length != negativeCompare.Length)
                 return ColumnState.ManuallyUpdate;

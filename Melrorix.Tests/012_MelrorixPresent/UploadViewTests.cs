@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Melrorix.MyControl;
 using Melrorix.Present;
 using RENNOTIA.Bll;
 using RENNOTIA.Model;
+using RENNOTIA.Model.Common;
 using RENNOTIA.Model.MelrorixEnum;
 using Xunit;
 
@@ -94,6 +96,53 @@ namespace Melrorix.Tests.Present
             Assert.False(pre.Enabled);
             Assert.True(next.Enabled);
             Assert.Equal("第一步：选择账号", form.Text);
+        }
+
+        /// <summary>
+        /// The plan tab's view as the presenter sees it: the selected plans it edits.
+        /// </summary>
+        private class PlanEditView : Melrorix.Present.ViewInterface.IPlanUpdateView
+        {
+            public List<MPlan> PlansToUpdate { get; set; }
+            public void AttachPresenter(PlanPresenter planPresenter) { }
+        }
+
+        /// <summary>
+        /// Plans 春季计划 (p1) and 夏季计划 (p2), online and unchanged, in a fresh account database; then the given edit
+        /// made through the plan presenter, as the plan tab hands it over.
+        /// </summary>
+        private static DBKey EditPlans(Action<MPlan> p1Before, PlanUpdateValue edit)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "present012_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            var key = new DBKey { Type = DBType.Account, Key = Guid.NewGuid().ToString("N") };
+            var plans = new List<MPlan>();
+            foreach (string name in new[] { "春季计划", "夏季计划" })
+            {
+                plans.Add(new MPlan { Planuuid = "p" + (plans.Count + 1), Accountuuid = "a1", AccountID = 1, CpcPlanId = 11 + plans.Count, CpcPlanName = name, CpcPlanNameBackup = name, Budget = 100, BudgetBackup = 100,
+                    MobilePriceRate = 1, MobilePriceRateBackUp = 1, NegativeWords = new string[0], NegativeWordsBackup = new string[0] });
+            }
+            p1Before(plans[0]);
+            BPlan.Insert(key, plans);
+            var view = new PlanEditView();
+            var presenter = new PlanPresenter(view, key);
+            presenter.OnUpdateProgressChanged += (sender, e) => { };
+            edit.SelectedPlans = BPlan.GetPlanByUuids(key, edit.SelectedPlans.Select(p => p.Planuuid).ToList());
+            view.PlansToUpdate = edit.SelectedPlans.ToList();
+            presenter.UpdateByField(edit);
+            return key;
+        }
+
+        [Fact]
+        public void NegativeWordsGivenToAPlanThatHadNone_MarkItUpdated()
+        {
+            DBKey key = EditPlans(p => { }, new PlanUpdateValue { Type = PlanUpdateValue.EType.NegativeWords, NegativeWords = new[] { "免费" },
+                SelectedPlans = new List<MPlan> { new MPlan { Planuuid = "p1" } } });
+
+            MPlan plan = BPlan.GetPlanByID(key, "p1");
+            Assert.Equal(ColumnState.ManuallyUpdate, plan.NegativeWordsTag);
+            Assert.Equal(OnlineType.Updating, plan.Tag);
         }
     }
 }
