@@ -288,10 +288,12 @@ namespace Melrorix.Present
                     else
                         aMPlan.ExactNegativeWordsTag = ColumnState.Default;
 
-                    // If both lists match their backups again, the plan is saved directly without
-                    // validation. A plan still being added keeps the Adding state, and any other
-                    // plan returns to Default.
-                    if (aMPlan.NegativeWordsTag == ColumnState.Default && aMPlan.ExactNegativeWordsTag ==  ColumnState.Default)
+                    // If both lists match their backups again and no other column is changed, the
+                    // plan is saved directly without validation. A plan still being added keeps the
+                    // Adding state, and any other plan returns to Default. A draft or a plan with
+                    // other changes goes through GetPlanInfoUpdate, which keeps its state.
+                    if (aMPlan.NegativeWordsTag == ColumnState.Default && aMPlan.ExactNegativeWordsTag ==  ColumnState.Default
+                        && aMPlan.Tag != OnlineType.Draft && !aMPlan.GetAllTags().Contains(ColumnState.ManuallyUpdate))
                     {
                         aMPlan.Tag = aMPlan.Tag == OnlineType.Adding ? OnlineType.Adding : OnlineType.Default;
                         BPlan.Update(_key, aMPlan);

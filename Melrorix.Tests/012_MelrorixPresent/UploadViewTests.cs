@@ -144,5 +144,25 @@ namespace Melrorix.Tests.Present
             Assert.Equal(ColumnState.ManuallyUpdate, plan.NegativeWordsTag);
             Assert.Equal(OnlineType.Updating, plan.Tag);
         }
+
+        [Fact]
+        public void BatchNegativeWordsRestoringAPlansWords_KeepItsOtherChangeUpdating()
+        {
+            // p1 had its budget raised and its negative word 免费 removed; the batch edit of both plans adds 免费 back.
+            DBKey key = EditPlans(p =>
+            {
+                p.Budget = 200;
+                p.BudgetTag = ColumnState.ManuallyUpdate;
+                p.NegativeWordsBackup = new[] { "免费" };
+                p.NegativeWordsTag = ColumnState.ManuallyUpdate;
+                p.Tag = OnlineType.Updating;
+            }, new PlanUpdateValue { Type = PlanUpdateValue.EType.NegativeWords, NegativeWords = new[] { "免费" },
+                SelectedPlans = new List<MPlan> { new MPlan { Planuuid = "p1" }, new MPlan { Planuuid = "p2" } } });
+
+            MPlan plan = BPlan.GetPlanByID(key, "p1");
+            Assert.Equal(ColumnState.Default, plan.NegativeWordsTag);
+            Assert.Equal(200, plan.Budget);
+            Assert.Equal(OnlineType.Updating, plan.Tag);
+        }
     }
 }
