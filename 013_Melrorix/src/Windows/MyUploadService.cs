@@ -635,9 +635,12 @@ namespace Melrorix.Windows {
             idea.PicStatus = (MelrorixEnum.StatusAll)extraideaArray[i].picCheckStatus;
             if (extraideaArray[i].exIdeaSubChains != null) {
               foreach (var chainType in extraideaArray[i].exIdeaSubChains) {
-                // Response subchains are matched to local ones by rank. SingleOrDefault throws if
-                // two local subchains share a rank.
+                // Response subchains are matched to local ones by rank. One with no local rank is
+                // skipped, as the uploaders do. SingleOrDefault throws if two local subchains share a rank.
                 var sc = (idea.SubchainList.Cast<MExtraideaSubchain>()).SingleOrDefault(r => r.Rank == chainType.rank);
+                if (sc == null) {
+                  continue;
+                }
                 sc.SubchainId = chainType.exIdeaSubChainId;
                 sc.NameTag = MelrorixEnum.ColumnState.None;
                 sc.NameBackup = sc.Name;

@@ -132,4 +132,45 @@ namespace Melrorix.Tests.StartUp.Core
             Assert.Single(plans.GetPlansByName(key, new[] { "春季计划" }));
         }
     }
+
+    /// <summary>
+    /// The platform's answer to an extra idea upload, stored as ExtraideaUploader stores it (MyUploadService.SetUploadExtraIdea):
+    /// a returned subchain whose rank the local idea does not hold is skipped, and every idea of the answer is saved.
+    /// </summary>
+    [Collection("LocalServer")]
+    public class ExtraIdeaUploadAnswerTests
+    {
+        [Fact]
+        public void ReturnedSubchainWithNoLocalRank_IsSkippedAndEveryIdeaIsSaved()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "upload013_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dir);
+            var key = new DBKey { Type = DBType.Account, Key = Guid.NewGuid().ToString("N") };
+            Func<string, long, MExtraidea> idea = (uuid, groupId) => new MExtraidea
+            {
+                Extraideauuid = uuid, Planuuid = "p1", Groupuuid = "g" + groupId, GroupId = groupId, DeviceType = 1,
+                SubchainList = new System.Collections.Generic.List<MExtraideaSubchain> { new MExtraideaSubchain { Extraideauuid = uuid, Subchainuuid = uuid + "s1", Rank = 1, Name = "玫瑰礼盒", Url = "http://www.example.com/box" } },
+                PicList = new System.Collections.Generic.List<MExtraideaPic>()
+            };
+            var ideas = new System.Collections.Generic.List<MExtraidea> { idea("e1", 21), idea("e2", 22) };
+            RENNOTIA.Bll.BExtraidea.Insert(key, ideas);
+            var answer = new[]
+            {
+                new RENNOTIA.API.Melrorix.CpcExtraIdeaService.CpcExIdeaType { cpcExtraIdeaId = 51, cpcGrpId = 21, cpcExtraIdeaDeviceType = 1, exIdeaSubChains = new[]
+                {
+                    new RENNOTIA.API.Melrorix.CpcExtraIdeaService.ExIdeaSubChainType { exIdeaSubChainId = 601, rank = 1 },
+                    new RENNOTIA.API.Melrorix.CpcExtraIdeaService.ExIdeaSubChainType { exIdeaSubChainId = 602, rank = 2 }
+                } },
+                new RENNOTIA.API.Melrorix.CpcExtraIdeaService.CpcExIdeaType { cpcExtraIdeaId = 52, cpcGrpId = 22, cpcExtraIdeaDeviceType = 1 }
+            };
+
+            Melrorix.Windows.MyUploadService.SetUploadExtraIdea(key, answer, ideas, false, null);
+
+            MExtraidea first = RENNOTIA.Bll.BExtraidea.GetExtraideaByID(key, "e1");
+            Assert.Equal(51, first.ExtraideaId);
+            Assert.Equal(601, first.SubchainList.Single().SubchainId);
+            Assert.Equal(52, RENNOTIA.Bll.BExtraidea.GetExtraideaByID(key, "e2").ExtraideaId);
+        }
+    }
 }
