@@ -282,6 +282,18 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void CrownListTable_WithNoFilter_ListsTheCrownWithItsShadowsState()
+        {
+            new DCrownList().Insert(key, new List<MCrownList> { new MCrownList { Extraideauuid = "c1", ExtraideaId = 5, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1, SubchainList = new List<MCrownListSubchain>() },
+                new MCrownList { Extraideauuid = "c2", ExtraideaId = 5, IsShadow = true, Status = (RENNOTIA.Model.MelrorixEnum.StatusAll)33, Planuuid = "p1", Groupuuid = "g1", DeviceType = 1, SubchainList = new List<MCrownListSubchain>() } }, null);
+
+            var row = Assert.Single(new DCrownList().GetTableALL(key, "", null, null, null).Rows.Cast<System.Data.DataRow>());
+
+            Assert.Equal("c1", row["Extraideauuid"]);
+            Assert.Equal("33", row["ShadowStatus"]);
+        }
+
+        [Fact]
         public void IdeaDataValidation_WithNoGroups_DoesNothing()
         {
             new DIdea().DataValidation(key, null, new[] { "1" }, null, EValidationcolumn.Text);

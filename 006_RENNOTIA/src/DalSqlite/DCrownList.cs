@@ -40,24 +40,30 @@ namespace RENNOTIA.DalSqlite
         /// <returns>列表</returns>
         public DataTable GetTableALL(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit)
         {
-            // The caller's wheres must start with WHERE, because " AND IsShadow = 0 " is appended
-            // directly to it. Only non-shadow rows become rows of the returned table.
-            List<MCrownList> list = this.GetList(key, wheres + " AND IsShadow = 0 ", sorts, group, limit);
+            // A non-empty wheres must start with WHERE, because " AND IsShadow = 0 " is appended
+            // directly to it; with none, IsShadow = 0 is the whole filter. Only non-shadow rows
+            // become rows of the returned table.
+            List<MCrownList> list = this.GetList(key, string.IsNullOrEmpty(wheres) ? " WHERE IsShadow = 0 " : wheres + " AND IsShadow = 0 ", sorts, group, limit);
 
             // 获取影子皇冠的计划，组，事务信息
             Dictionary<string, string> shadowUuidDic = new Dictionary<string, string>();
             StringBuilder sb = new StringBuilder();
             // This maps ExtraideaId to Extraideauuid for every row that matches wheres, shadow or
-            // not. The map lets shadow rows found below be matched to a crown uuid. Dictionary.Add
-            // throws if two matched rows share an ExtraideaId.
+            // not. The map lets shadow rows found below be matched to a crown uuid. A shadow shares
+            // its crown's ExtraideaId; main rows are read first and only the first uuid seen for an
+            // ExtraideaId is kept, so a matched shadow does not replace its crown.
             sb = new StringBuilder("SELECT Extraideauuid,ExtraideaId");
             sb.Append(" FROM [CrownList] ");
             sb.Append(wheres);
+            sb.Append(" ORDER BY IsShadow ");
             using (SQLiteDataReader dr = ManagerSqlite.GetSQLiteDataReader(key, sb.ToString(), null))
             {
                 while (dr != null && dr.Read())
                 {
-                    shadowUuidDic.Add(dr["ExtraideaId"].ToString(), dr["Extraideauuid"].ToString());
+                    if (!shadowUuidDic.ContainsKey(dr["ExtraideaId"].ToString()))
+                    {
+                        shadowUuidDic.Add(dr["ExtraideaId"].ToString(), dr["Extraideauuid"].ToString());
+                    }
                 }
             }
 
