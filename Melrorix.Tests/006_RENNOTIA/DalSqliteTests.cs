@@ -294,6 +294,17 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void CrownList_WithALimit_ReturnsThatPage()
+        {
+            new DCrownList().Insert(key, new List<MCrownList> { new MCrownList { Extraideauuid = "c1", Planuuid = "p1", Groupuuid = "g1", SubchainList = new List<MCrownListSubchain>() },
+                new MCrownList { Extraideauuid = "c2", Planuuid = "p1", Groupuuid = "g1", SubchainList = new List<MCrownListSubchain>() } }, null);
+
+            var crowns = new DCrownList().GetList(key, "", new List<SqlSort> { new SqlSort { ColumnName = "Extraideauuid", Order = Order.Desc } }, null, new SqlLimit { StartLine = 0, EndLine = 1 });
+
+            Assert.Equal(new[] { "c2" }, crowns.Select(c => c.Extraideauuid));
+        }
+
+        [Fact]
         public void IdeaDataValidation_WithNoGroups_DoesNothing()
         {
             new DIdea().DataValidation(key, null, new[] { "1" }, null, EValidationcolumn.Text);

@@ -35,8 +35,7 @@ namespace RENNOTIA.DalSqlite
         {
             // The grid is built from first-version rows only: IsShadow = 0 is appended to the
             // caller's filter, or used as the whole filter when none is given. A non-empty filter
-            // must therefore start with WHERE. Any limit passed in is ignored here, because this overload of GetList
-            // never applies it.
+            // must therefore start with WHERE.
             List<MCrownCommonKey> List = GetList(key, string.IsNullOrEmpty(wheres) ? " WHERE IsShadow = 0 " : wheres + " AND IsShadow = 0 ", sorts, group, limit);//这样就保证到得list是第一版本的
             StringBuilder sbSql;
 
@@ -679,8 +678,7 @@ namespace RENNOTIA.DalSqlite
         public List<MCrownCommonKey> GetList(DBKey key, string wheres, List<SqlSort> sorts, SqlGroup group, SqlLimit limit)
 		{
             // Loads creatives and attaches their pictures, sub-links and group counts, returning
-            // them in query order. The limit parameter is never added to the SQL here. Any
-            // exception is logged and rethrown to the caller.
+            // them in query order. Any exception is logged and rethrown to the caller.
             StringBuilder sbSql = new StringBuilder();
             List<MCrownCommonKey> reval = new List<MCrownCommonKey>();
             Dictionary<string, MCrownCommonKey> dicModel = new Dictionary<string, MCrownCommonKey>();
@@ -693,12 +691,13 @@ namespace RENNOTIA.DalSqlite
                 #region 开始获取M_CrownCommonKey
 
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
-                // The filter is appended verbatim, so it must be empty or begin with WHERE. Group
-                // and sort clauses follow it.
+                // The filter is appended verbatim, so it must be empty or begin with WHERE. Group,
+                // sort and limit clauses follow it.
                 sbSql = new StringBuilder(@"SELECT * FROM [CrownCommonKey] ")
                 .Append(wheres)
                 .Append(DbTools.GroupToString(group))
-                .Append(DbTools.SortToString(sorts));
+                .Append(DbTools.SortToString(sorts))
+                .Append(DbTools.LimitToString(limit));
 
                 SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader objReader = ManagerSqlite.GetSQLiteDataReader(key, sbSql.ToString()))

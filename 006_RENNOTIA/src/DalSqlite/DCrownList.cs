@@ -455,9 +455,8 @@ namespace RENNOTIA.DalSqlite
             {
                 MyLog.DalSqlite.Print.Debug("Begin GetList");
 
-                // This overload does not append limit. Only the group and sort clauses follow
-                // wheres.
-                queryString = new StringBuilder("SELECT * FROM [CrownList] ").Append(wheres).Append(DbTools.GroupToString(group)).Append(DbTools.SortToString(sorts));
+                // The group, sort and limit clauses follow wheres.
+                queryString = new StringBuilder("SELECT * FROM [CrownList] ").Append(wheres).Append(DbTools.GroupToString(group)).Append(DbTools.SortToString(sorts)).Append(DbTools.LimitToString(limit));
 
                 SQLiteConnection connection = ManagerConnection.GetSQLiteConnection(key);
                 using (SQLiteDataReader dr = ManagerSqlite.GetSQLiteDataReader(key, queryString.ToString()))
