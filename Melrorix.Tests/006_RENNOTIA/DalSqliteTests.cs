@@ -305,6 +305,20 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void CrownListUpdate_OfOnlyASubchain_SavesIt()
+        {
+            var crown = new MCrownList { Groupuuid = "g1", Planuuid = "p1", DeviceType = 1, SubchainList = new List<MCrownListSubchain> {
+                new MCrownListSubchain { Subchainuuid = "s1", Name = "鲜花", Url = "http://a.example/" } } };
+            new DCrownList().Insert(key, new List<MCrownList> { crown }, null);
+
+            new DCrownList().Update(key, new List<MCrownList> { new MCrownList { Extraideauuid = crown.Extraideauuid,
+                SubchainList = new List<MCrownListSubchain> { new MCrownListSubchain { Extraideauuid = crown.Extraideauuid, Subchainuuid = "s1", Name = "同城鲜花" } } } },
+                RENNOTIA.Model.MelrorixEnum.DeviceType.Computer, null);
+
+            Assert.Equal("同城鲜花", new SQLiteCommand("select Name from CrownListSubchain", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
+        }
+
+        [Fact]
         public void IdeaDataValidation_WithNoGroups_DoesNothing()
         {
             new DIdea().DataValidation(key, null, new[] { "1" }, null, EValidationcolumn.Text);

@@ -2124,8 +2124,7 @@ namespace RENNOTIA.DalSqlite
                     #region CrownCommonKey
 
                     // The main-row UPDATE is rebuilt for each item, so only enabled columns appear
-                    // in SET. If no flag is enabled, "SET  WHERE" is invalid SQL, which throws and
-                    // rolls back the whole batch.
+                    // in SET. An item with no flag enabled has nothing to write and runs no statement.
                     foreach (MCrownCommonKey item in list)
                     {
                         StringBuilder sbSql = new StringBuilder();
@@ -2220,7 +2219,8 @@ namespace RENNOTIA.DalSqlite
                             parameters.Add(new SQLiteParameter() { ParameterName = IsShadow, Value = item.IsShadow });
                         }
 
-                        if (sbSql.ToString().EndsWith(","))
+                        bool hasSet = sbSql.ToString().EndsWith(",");
+                        if (hasSet)
                         {
                             sbSql.Remove(sbSql.Length - 1, 1);
                         }
@@ -2229,7 +2229,8 @@ namespace RENNOTIA.DalSqlite
 
                         // This goes through ManagerSqlite on the same key. It runs inside the open
                         // transaction only if that helper uses the same connection object.
-                        ManagerSqlite.ExecuteNonQuery(key, sbSql.ToString(), parameters.ToArray());
+                        if (hasSet)
+                            ManagerSqlite.ExecuteNonQuery(key, sbSql.ToString(), parameters.ToArray());
 
                         #region 更新进度
 

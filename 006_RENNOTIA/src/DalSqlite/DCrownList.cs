@@ -1491,14 +1491,20 @@ namespace RENNOTIA.DalSqlite
                             CrownList_SqlUpdateString.Append(CrownList_IsShadow + "=@" + CrownList_IsShadow + ",");
                             _SQLiteParameterList.Add(new SQLiteParameter() { ParameterName = CrownList_IsShadow, Value = item.IsShadow });
                         }
-                        if (CrownList_SqlUpdateString.ToString().EndsWith(","))
+                        // A crown with no field enabled (only its subchains edited) has nothing
+                        // to write and runs no statement.
+                        bool hasSet = CrownList_SqlUpdateString.ToString().EndsWith(",");
+                        if (hasSet)
                         {
                             CrownList_SqlUpdateString.Remove(CrownList_SqlUpdateString.Length - 1, 1);
                         }
                         CrownList_SqlUpdateString.Append(" WHERE " + CrownList_Extraideauuid + "=@" + CrownList_Extraideauuid);
                         CrownList_SqlUpdateString.Append(";");
 
-                        ManagerSqlite.ExecuteNonQuery(key, CrownList_SqlUpdateString.ToString(), _SQLiteParameterList.ToArray());
+                        if (hasSet)
+                        {
+                            ManagerSqlite.ExecuteNonQuery(key, CrownList_SqlUpdateString.ToString(), _SQLiteParameterList.ToArray());
+                        }
                         if (UpdateAsyncCallbackEvent != null)
                         {
                             // Progress is reported every 1000 rows here, not every 5000 as in

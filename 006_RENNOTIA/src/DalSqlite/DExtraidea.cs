@@ -1371,16 +1371,20 @@ namespace RENNOTIA.DalSqlite
                             sqlExtraidea.Append(subchainAFR + "=@" + subchainAFR + ",");
                             extraideaParams.Add(new SQLiteParameter() { ParameterName = subchainAFR, Value = model.SubchainAuditFailedReason });
                         }
-                        if (sqlExtraidea.ToString().EndsWith(","))
+                        // An idea with no field enabled (only its picture or subchains edited)
+                        // runs no statement of its own.
+                        bool hasSet = sqlExtraidea.ToString().EndsWith(",");
+                        if (hasSet)
                         {
                             sqlExtraidea.Remove(sqlExtraidea.Length - 1, 1);
                         }
                         sqlExtraidea.Append(" WHERE " + extraideauuid + "=@" + extraideauuid);
                         sqlExtraidea.Append(";");
                         #endregion
-                        ManagerSqlite.ExecuteNonQuery(key,
-                            sqlExtraideaPic.ToString() + sqlExtraidea.ToString(),
-                            extraideaPicParams.Concat(extraideaParams).ToArray());
+                        if (hasSet || sqlExtraideaPic.Length > 0)
+                            ManagerSqlite.ExecuteNonQuery(key,
+                                sqlExtraideaPic.ToString() + (hasSet ? sqlExtraidea.ToString() : string.Empty),
+                                extraideaPicParams.Concat(extraideaParams).ToArray());
 
 
                         #region 异步回调事件

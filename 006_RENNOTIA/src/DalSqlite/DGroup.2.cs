@@ -917,11 +917,13 @@ namespace RENNOTIA.DalSqlite
                             parameters.Add(new SQLiteParameter() { ParameterName = EGroup.TagCount.ToString(), Value = item.TagCount });
                         }
 
-                        if (commandtext.ToString().EndsWith(",")) commandtext.Remove(commandtext.Length - 1, 1);
+                        bool hasSet = commandtext.ToString().EndsWith(",");
+                        if (hasSet) commandtext.Remove(commandtext.Length - 1, 1);
                         commandtext.Append(" WHERE " + EGroup.Groupuuid.ToString() + "=@" + EGroup.Groupuuid.ToString());
                         #endregion
 
-                        ManagerSqlite.ExecuteNonQuery(key, commandtext.ToString(), parameters.ToArray());
+                        if (hasSet)
+                            ManagerSqlite.ExecuteNonQuery(key, commandtext.ToString(), parameters.ToArray());
 
                         if (UpdateAsyncCallbackEvnet != null)//进度条提示
                         {

@@ -1134,10 +1134,12 @@ namespace RENNOTIA.DalSqlite
                             });
                         }
                         // Drops the comma left after the last enabled field.
-                        if (sb.ToString().EndsWith(","))
+                        bool hasSet = sb.ToString().EndsWith(",");
+                        if (hasSet)
                             sb.Remove(sb.Length - 1, 1);
                         sb.Append(" WHERE " + EGroup.Groupuuid.ToString() + "=@" + EGroup.Groupuuid.ToString());
-                        ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), parameters.ToArray());
+                        if (hasSet)
+                            ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), parameters.ToArray());
                         // Unlike Insert, progress is reported after every row.
                         if (UpdateAsyncCallbackEvnet != null)
                         {

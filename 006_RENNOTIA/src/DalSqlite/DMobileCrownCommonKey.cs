@@ -1803,7 +1803,8 @@ namespace RENNOTIA.DalSqlite
                             }
                             // Every enabled column appends a trailing comma, and only the last one
                             // is trimmed here.
-                            if (UPDATE_CrownCommonKey_SQL.ToString().EndsWith(","))
+                            bool hasSet = UPDATE_CrownCommonKey_SQL.ToString().EndsWith(",");
+                            if (hasSet)
                             {
                                 UPDATE_CrownCommonKey_SQL.Remove(UPDATE_CrownCommonKey_SQL.Length - 1, 1);
                             }
@@ -1811,7 +1812,8 @@ namespace RENNOTIA.DalSqlite
                             UPDATE_CrownCommonKey_SQL.Append(";");
                             // Each main row gets its own statement text because the set of enabled
                             // columns can differ from item to item.
-                            ManagerSqlite.ExecuteNonQuery(key, UPDATE_CrownCommonKey_SQL.ToString(), SQLiteParameters.ToArray());
+                            if (hasSet)
+                                ManagerSqlite.ExecuteNonQuery(key, UPDATE_CrownCommonKey_SQL.ToString(), SQLiteParameters.ToArray());
 
                             if (UpdateAsyncCallbackEvent != null)
                             {

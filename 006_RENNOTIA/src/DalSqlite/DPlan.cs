@@ -1798,17 +1798,18 @@ namespace RENNOTIA.DalSqlite
                         sbsql.Append(EPlan.ScheduleBackup.ToString() + "=@" + EPlan.ScheduleBackup.ToString() + ",");
                         paras.Add(new SQLiteParameter() { ParameterName = EPlan.ScheduleBackup.ToString(), Value = MyJson.SerializeObject(model.ScheduleBackup) });
                     }
-                    // Drops the comma left after the last SET entry. At least one IsEnabled_ flag
-                    // must be set; otherwise nothing follows SET, the statement fails, and the
-                    // whole batch ends in the catch below.
-                    if (sbsql.ToString().EndsWith(","))
+                    // Drops the comma left after the last SET entry. A model with no IsEnabled_ flag
+                    // set has nothing to write and runs no statement.
+                    bool hasSet = sbsql.ToString().EndsWith(",");
+                    if (hasSet)
                     {
                         sbsql.Remove(sbsql.Length - 1, 1);
                     }
                     // A Planuuid that matches no row updates nothing and raises no error, so
                     // missing plans pass silently.
                     sbsql.Append(" WHERE " + EPlan.Planuuid.ToString() + "=@" + EPlan.Planuuid.ToString());
-                    ManagerSqlite.ExecuteNonQuery(key, sbsql.ToString(), paras.ToArray());
+                    if (hasSet)
+                        ManagerSqlite.ExecuteNonQuery(key, sbsql.ToString(), paras.ToArray());
                     if (UpdateAsyncCallbackEvnet != null)
                     {
                         callBackResult.CurrentNumber++;

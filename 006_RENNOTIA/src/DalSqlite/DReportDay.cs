@@ -699,12 +699,14 @@ namespace RENNOTIA.DalSqlite
                         listPar.Add(new SQLiteParameter { ParameterName = EReportDay.IdeaShowUrl.ToString(), Value = mReportDay.IdeaShowUrl });
                     }
 
-                    if (strSql.ToString().EndsWith(","))
+                    bool hasSet = strSql.ToString().EndsWith(",");
+                    if (hasSet)
                         strSql.Remove(strSql.Length - 1, 1);
 
                     strSql.Append(" WHERE " + EReportDay.ReportDayuuid.ToString() + "=@" + EReportDay.ReportDayuuid.ToString());
 
-                    ManagerSqlite.ExecuteNonQuery(key, strSql.ToString(), listPar.ToArray());
+                    if (hasSet)
+                        ManagerSqlite.ExecuteNonQuery(key, strSql.ToString(), listPar.ToArray());
                     if (UpdateAsyncCallbackEvnet != null)
                     {
                         result.CurrentNumber++;

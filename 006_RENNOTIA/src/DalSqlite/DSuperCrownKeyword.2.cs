@@ -865,13 +865,15 @@ namespace RENNOTIA.DalSqlite
                             sbrString.Append(NotShowReason + "=@" + NotShowReason + ",");
                             pars.Add(new SQLiteParameter() { ParameterName = NotShowReason, Value = item.NotShowReason });
                         }
-                        if (sbrString.ToString().EndsWith(","))
+                        bool hasSet = sbrString.ToString().EndsWith(",");
+                        if (hasSet)
                         {
                             sbrString.Remove(sbrString.Length - 1, 1);
                         }
                         sbrString.Append(" WHERE " + Keyworduuid + "=@" + Keyworduuid);
                         sbrString.Append(";");
-                        ManagerSqlite.ExecuteNonQuery(key, sbrString.ToString(), pars.ToArray());
+                        if (hasSet)
+                            ManagerSqlite.ExecuteNonQuery(key, sbrString.ToString(), pars.ToArray());
                         if (UpdateAsyncCallbackEvent != null)
                         {
                             if (++progress.CurrentNumber % 1000 == 0)

@@ -865,12 +865,14 @@ namespace RENNOTIA.DalSqlite
                         }
                         // Every SET entry ends with a comma, so the last one is dropped. For
                         // example, "Cpc=@Cpc,Price=@Price," becomes "Cpc=@Cpc,Price=@Price".
-                        if (sb.ToString().EndsWith(","))
+                        bool hasSet = sb.ToString().EndsWith(",");
+                        if (hasSet)
                             sb.Remove(sb.Length - 1, 1);
                         sb.Append(" WHERE " + Keyworduuid + "=@" + Keyworduuid);
                         sb.Append(";");
 
-                        ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), parameters.ToArray());
+                        if (hasSet)
+                            ManagerSqlite.ExecuteNonQuery(key, sb.ToString(), parameters.ToArray());
                         if (UpdateAsyncCallbackEvent != null)
                         {
                             // Progress is reported every 1000 rows, and only when a callback is

@@ -683,7 +683,8 @@ namespace RENNOTIA.DalSqlite
                     // Drops the comma left after the last enabled field. With PlatformType and
                     // Name enabled the statement reads UPDATE [User] SET
                     // PlatformType=@PlatformType,Name=@Name WHERE Useruuid=@Useruuid.
-                    if (strSqlText.ToString().EndsWith(","))
+                    bool hasSet = strSqlText.ToString().EndsWith(",");
+                    if (hasSet)
                     {
                         strSqlText.Remove(strSqlText.Length - 1, 1);
                     }
@@ -692,7 +693,8 @@ namespace RENNOTIA.DalSqlite
                     // Useruuid itself.
                     strSqlText.Append(" WHERE " + EUser.Useruuid.ToString() + "=@" + EUser.Useruuid.ToString());
 
-                    ManagerSqlite.ExecuteNonQuery(key, strSqlText.ToString(), Parameters.ToArray());
+                    if (hasSet)
+                        ManagerSqlite.ExecuteNonQuery(key, strSqlText.ToString(), Parameters.ToArray());
 
                     if (UpdateAsyncCallbackEvnet != null)
                     {
