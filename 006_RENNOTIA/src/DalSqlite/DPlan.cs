@@ -1502,9 +1502,8 @@ namespace RENNOTIA.DalSqlite
             callBackResult.Tag = EnumUpdateQualityProgressType.Plan;
 
             SQLiteConnection sqliteConn = ManagerConnection.GetSQLiteConnection(key);
-            // One transaction covers the whole list. On any exception it is rolled back, StopError
-            // is reported, and nothing is rethrown. Unlike Insert, not even a disk-full error
-            // reaches the caller.
+            // One transaction covers the whole list. On any exception it is rolled back and StopError
+            // is reported; with no callback to report it to, the exception is rethrown.
             DbTransaction trans = sqliteConn.BeginTransaction();
             try
             {
@@ -1841,6 +1840,10 @@ namespace RENNOTIA.DalSqlite
                 if (UpdateAsyncCallbackEvnet != null)
                 {
                     UpdateAsyncCallbackEvnet.Invoke(new RENNOTIA.Model.Common.MyAsyncResult(callBackResult));
+                }
+                else
+                {
+                    throw;
                 }
             }
             finally
