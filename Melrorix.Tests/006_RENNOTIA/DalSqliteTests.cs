@@ -319,6 +319,14 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void Idea_WithAFractionalClickRate_IsReadBackWithIt()
+        {
+            new DIdea().Insert(key, new List<MIdea> { new MIdea { Ideauuid = "i1", Planuuid = "p1", Groupuuid = "g1", Title = "同城鲜花", RCtr = 0.37 } }, null);
+
+            Assert.Equal(0.37, new DIdea().GetList(key, null, null, null, null).Single().RCtr);
+        }
+
+        [Fact]
         public void IdeaDataValidation_WithNoGroups_DoesNothing()
         {
             new DIdea().DataValidation(key, null, new[] { "1" }, null, EValidationcolumn.Text);

@@ -506,7 +506,7 @@ namespace RENNOTIA.DalSqlite
                     }
                     if (IsEnabled_RCtr)
                     {
-                        item.RCtr = MyConvert.ToLong(dr[RCtr]);
+                        item.RCtr = DbTools.ReadDouble(dr, dr.GetOrdinal(RCtr));
                     }
                     if (IsEnabled_RImpression)
                     {
@@ -995,7 +995,7 @@ namespace RENNOTIA.DalSqlite
                     }
                     if (IsEnabled_RCtr)
                     {
-                        item.RCtr = MyConvert.ToLong(dr[RCtr]);
+                        item.RCtr = DbTools.ReadDouble(dr, dr.GetOrdinal(RCtr));
                     }
                     if (IsEnabled_RImpression)
                     {

@@ -457,7 +457,7 @@ namespace RENNOTIA.DalSqlite
                     if (is_RClick)
                         m.RClick = MyConvert.ToLong(reader[field_RClick]);
                     if (is_RCtr)
-                        m.RCtr = MyConvert.ToLong(reader[field_RCtr]);
+                        m.RCtr = DbTools.ReadDouble(reader, reader.GetOrdinal(field_RCtr));
                     if (is_RImpression)
                         m.RImpression = MyConvert.ToLong(reader[field_RImpression]);
                     if (is_RAvgRank)
@@ -849,7 +849,7 @@ namespace RENNOTIA.DalSqlite
                     if (is_RClick)
                         m.RClick = MyConvert.ToLong(reader[field_RClick]);
                     if (is_RCtr)
-                        m.RCtr = MyConvert.ToLong(reader[field_RCtr]);
+                        m.RCtr = DbTools.ReadDouble(reader, reader.GetOrdinal(field_RCtr));
                     if (is_RImpression)
                         m.RImpression = MyConvert.ToLong(reader[field_RImpression]);
                     if (is_RAvgRank)

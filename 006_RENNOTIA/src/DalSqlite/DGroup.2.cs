@@ -271,7 +271,7 @@ namespace RENNOTIA.DalSqlite
                     if (RCpc) item.RCpc = MyConvert.ToDouble(reader[EGroup.RCpc.ToString()]);
                     if (RClick) item.RClick = MyConvert.ToLong(reader[EGroup.RClick.ToString()]);
                     if (RImpression) item.RImpression = MyConvert.ToLong(reader[EGroup.RImpression.ToString()]);
-                    if (RCtr) item.RCtr = MyConvert.ToDouble(reader[EGroup.RCtr.ToString()]);
+                    if (RCtr) item.RCtr = DbTools.ReadDouble(reader, reader.GetOrdinal(EGroup.RCtr.ToString()));
                     if (GroupNameBackup) item.GroupNameBackup = MyConvert.ToString(reader[EGroup.GroupNameBackup.ToString()]);
                     if (TagBackup) item.TagBackup = (OnlineType)MyConvert.ToShort(reader[EGroup.TagBackup.ToString()]);
                     if (NegativeWordsBackup) item.NegativeWordsBackup = MyJson.Deserialize<string[]>(MyConvert.ToString(reader[EGroup.NegativeWordsBackup.ToString()]));
@@ -433,7 +433,7 @@ namespace RENNOTIA.DalSqlite
                     if (RCpc) item.RCpc = MyConvert.ToDouble(reader[EGroup.RCpc.ToString()]);
                     if (RClick) item.RClick = MyConvert.ToLong(reader[EGroup.RClick.ToString()]);
                     if (RImpression) item.RImpression = MyConvert.ToLong(reader[EGroup.RImpression.ToString()]);
-                    if (RCtr) item.RCtr = MyConvert.ToDouble(reader[EGroup.RCtr.ToString()]);
+                    if (RCtr) item.RCtr = DbTools.ReadDouble(reader, reader.GetOrdinal(EGroup.RCtr.ToString()));
                     if (GroupNameBackup) item.GroupNameBackup = MyConvert.ToString(reader[EGroup.GroupNameBackup.ToString()]);
                     if (TagBackup) item.TagBackup = (OnlineType)MyConvert.ToShort(reader[EGroup.TagBackup.ToString()]);
                     if (NegativeWordsBackup) item.NegativeWordsBackup = MyJson.Deserialize<string[]>(MyConvert.ToString(reader[EGroup.NegativeWordsBackup.ToString()]));
@@ -1262,7 +1262,7 @@ namespace RENNOTIA.DalSqlite
                         item.RCpc = MyConvert.ToDouble(reader[EGroup.RCpc.ToString()]);
                         item.RClick = MyConvert.ToLong(reader[EGroup.RClick.ToString()]);
                         item.RImpression = MyConvert.ToLong(reader[EGroup.RImpression.ToString()]);
-                        item.RCtr = MyConvert.ToDouble(reader[EGroup.RCtr.ToString()]);
+                        item.RCtr = DbTools.ReadDouble(reader, reader.GetOrdinal(EGroup.RCtr.ToString()));
                         item.GroupNameBackup = MyConvert.ToString(reader[EGroup.GroupNameBackup.ToString()]);
                         item.TagBackup = (OnlineType)MyConvert.ToShort(reader[EGroup.TagBackup.ToString()]);
                         item.NegativeWordsBackup = MyJson.Deserialize<string[]>(MyConvert.ToString(reader[EGroup.NegativeWordsBackup.ToString()]));

@@ -305,7 +305,7 @@ namespace RENNOTIA.DalSqlite
                         if (IsEnabled_RCpc) info.RCpc = MyConvert.ToDouble(read[EGroup.RCpc.ToString()]);
                         if (IsEnabled_RClick) info.RClick = MyConvert.ToLong(read[EGroup.RClick.ToString()]);
                         if (IsEnabled_RImpression) info.RImpression = MyConvert.ToLong(read[EGroup.RImpression.ToString()]);
-                        if (IsEnabled_RCtr) info.RCtr = MyConvert.ToLong(read[EGroup.RCtr.ToString()]);
+                        if (IsEnabled_RCtr) info.RCtr = DbTools.ReadDouble(read, read.GetOrdinal(EGroup.RCtr.ToString()));
                         if (IsEnabled_GroupNameBackup) info.GroupNameBackup = MyConvert.ToString(read[EGroup.GroupNameBackup.ToString()]);
                         if (IsEnabled_TagBackup) info.TagBackup = (OnlineType)MyConvert.ToShort(read[EGroup.TagBackup.ToString()]);
                         if (IsEnabled_NegativeWordsBackup) info.NegativeWordsBackup = MyJson.Deserialize<String[]>(MyConvert.ToString(read[EGroup.NegativeWordsBackup.ToString()]));
@@ -541,7 +541,7 @@ namespace RENNOTIA.DalSqlite
                         if (IsEnabled_RImpression)
                             info.RImpression = MyConvert.ToLong(read[EGroup.RImpression.ToString()]);
                         if (IsEnabled_RCtr)
-                            info.RCtr = MyConvert.ToLong(read[EGroup.RCtr.ToString()]);
+                            info.RCtr = DbTools.ReadDouble(read, read.GetOrdinal(EGroup.RCtr.ToString()));
                         if (IsEnabled_GroupNameBackup)
                             info.GroupNameBackup = MyConvert.ToString(read[EGroup.GroupNameBackup.ToString()]);
                         if (IsEnabled_TagBackup)
@@ -1532,7 +1532,7 @@ namespace RENNOTIA.DalSqlite
                         info.RCpc = MyConvert.ToDouble(read[EGroup.RCpc.ToString()]);
                         info.RClick = MyConvert.ToLong(read[EGroup.RClick.ToString()]);
                         info.RImpression = MyConvert.ToLong(read[EGroup.RImpression.ToString()]);
-                        info.RCtr = MyConvert.ToLong(read[EGroup.RCtr.ToString()]);
+                        info.RCtr = DbTools.ReadDouble(read, read.GetOrdinal(EGroup.RCtr.ToString()));
                         info.GroupNameBackup = MyConvert.ToString(read[EGroup.GroupNameBackup.ToString()]);
                         info.TagBackup = (OnlineType)MyConvert.ToShort(read[EGroup.TagBackup.ToString()]);
                         info.NegativeWordsBackup = MyJson.Deserialize<String[]>(MyConvert.ToString(read[EGroup.NegativeWordsBackup.ToString()]));

@@ -506,9 +506,7 @@ namespace RENNOTIA.DalSqlite
                     }
                     if (isEnabled_RCtr)
                     {
-                        // RCtr is read as a long and then widened to double, so any fractional
-                        // part of the stored value is dropped. For example, 0.37 becomes 0.
-                        model.RCtr = (double)MyConvert.ToLong(reader["RCtr"]);
+                        model.RCtr = DbTools.ReadDouble(reader, reader.GetOrdinal("RCtr"));
                     }
                     if (isEnabled_ShadowStatus)
                     {
@@ -611,7 +609,7 @@ namespace RENNOTIA.DalSqlite
                     model.RCpc = MyConvert.ToDouble(reader["RCpc"]);
                     model.RClick = MyConvert.ToLong(reader["RClick"]);
                     model.RImpression = MyConvert.ToLong(reader["RImpression"]);
-                    model.RCtr = (double)MyConvert.ToLong(reader["RCtr"]);
+                    model.RCtr = DbTools.ReadDouble(reader, reader.GetOrdinal("RCtr"));
                     model.ShadowStatus = (MelrorixEnum.StatusAll)MyConvert.ToShort(reader["ShadowStatus"]);
                     // A missing shadow tag, which reads as DBNull and so as an empty string,
                     // becomes -1. Any other value must convert to an integer.
@@ -777,7 +775,7 @@ namespace RENNOTIA.DalSqlite
                     model.RCpc = MyConvert.ToDouble(reader[fRCpc]);
                     model.RClick = MyConvert.ToLong(reader[fRClick]);
                     model.RImpression = MyConvert.ToLong(reader[fRImpression]);
-                    model.RCtr = (double)MyConvert.ToLong(reader[fRCtr]);
+                    model.RCtr = DbTools.ReadDouble(reader, fRCtr);
                     model.ShadowStatus = (MelrorixEnum.StatusAll)MyConvert.ToShort(reader[fShadowStatus]);
                     model.AuditFailedReason = MyConvert.ToString(reader[fAuditFailedReason]);
                     model.Quality = MyConvert.ToInt(reader[fQuality]);

@@ -108,6 +108,15 @@ namespace RENNOTIA.DalSqlite.Common
             return ToSqlString(value);
         }
 
+        /// <summary>
+        /// Reads a column as the number stored in it, NULL as 0. The reader converts a value by its
+        /// column's declared type, so a 0.37 in an INTEGER column (RCtr) would come back as 0.
+        /// </summary>
+        public static double ReadDouble(SQLiteDataReader reader, int ordinal)
+        {
+            return reader.IsDBNull(ordinal) ? 0d : reader.GetDouble(ordinal);
+        }
+
         public static void GetWhere(List<SqlWhere> where, ref StringBuilder sql, ref List<SQLiteParameter> parameters)
         {
             // The "WHERE" prefix is emitted only when the list is non-empty.
