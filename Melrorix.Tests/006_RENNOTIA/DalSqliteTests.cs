@@ -327,6 +327,17 @@ namespace Melrorix.Tests.DalSqlite
         }
 
         [Fact]
+        public void ReportDayWheres_FromADate_MatchTheStoredDates()
+        {
+            new DReportDay().Insert(key, new List<MReportDay> { new MReportDay { ReportDayuuid = "r1", RDateTime = new DateTime(2024, 5, 1) },
+                new MReportDay { ReportDayuuid = "r2", RDateTime = new DateTime(2024, 5, 3) } }, null);
+            string wheres = RENNOTIA.DalSqlite.Common.MyTools.GetWheres(new List<SqlWhere> {
+                new SqlWhere { ColumnName = "RDateTime", Search = SearchSign.MoreThanOrEqual, Value = new DateTime(2024, 5, 2) } });
+
+            Assert.Equal("r2", new SQLiteCommand("select group_concat(ReportDayuuid) from ReportDay " + wheres, ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
+        }
+
+        [Fact]
         public void IdeaDataValidation_WithNoGroups_DoesNothing()
         {
             new DIdea().DataValidation(key, null, new[] { "1" }, null, EValidationcolumn.Text);

@@ -90,7 +90,8 @@ namespace RENNOTIA.DalSqlite.Common
 			}
 			else
 			{
-				string escaped = value.ToString().Replace("'", "''");
+				// A date is written in the text form the DAL stores dates in, so it compares with them.
+				string escaped = (value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture) : value.ToString()).Replace("'", "''");
 				result = "'" + escaped + "'";
 			}
 			return result;
