@@ -374,5 +374,15 @@ namespace Melrorix.Tests.DalSqlite
 
             Assert.Equal(9.0, new SQLiteCommand("select RCost from ReportDay where ReportDayuuid='r1'", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
         }
+
+        [Fact]
+        public void ReportDayStatementBatch_WithAFailingStatement_RollsBackAndThrows()
+        {
+            new DReportDay().Insert(key, new List<MReportDay> { new MReportDay { ReportDayuuid = "r1" } }, null);
+
+            Assert.ThrowsAny<Exception>(() => new DReportDay().ExecuteCustomNonQuery(key,
+                new List<string> { "update ReportDay set RCost=9", "update NoSuchTable set RCost=9" }));
+            Assert.Equal(0.0, new SQLiteCommand("select RCost from ReportDay where ReportDayuuid='r1'", ManagerConnection.GetSQLiteConnection(key)).ExecuteScalar());
+        }
     }
 }

@@ -1434,15 +1434,14 @@ namespace RENNOTIA.DalSqlite
 
                 MyLog.DalSqlite.Print.Debug("Commit ExecuteCustomNonQuery ReportDay");
                 dbTransaction.Commit();
-                // Errors are logged and rolled back but not rethrown. The method returns normally
-                // in both cases, so callers cannot tell from the call whether it succeeded.
+                // An error is logged, rolled back and rethrown, so the caller sees the batch fail.
                 return;
             }
             catch (Exception ex)
             {
                 MyLog.DalSqlite.Print.Debug("ExecuteCustomNonQuery ReportDay " + strSql, ex);
                 dbTransaction.Rollback();
-                return;
+                throw;
             }
             finally
             {

@@ -575,8 +575,18 @@ namespace Melrorix.Windows {
         /// <summary> 统计报告 </summary>
         private void UpdateReport(object obj) {
             // The statistics are rebuilt before the cancel check, so a cancel that arrives during
-            // the update still lets the update finish.
-            BReportDay.UpdateReportDay(aDbkey, BegintDate, EndDate, Device);
+            // the update still lets the update finish. A failed rebuild closes the dialog as not done.
+            try {
+                BReportDay.UpdateReportDay(aDbkey, BegintDate, EndDate, Device);
+            }
+            catch (Exception ex) {
+                MyLog.Windows.Print.Error("统计报告错误：", ex);
+                MyControlDelegate.MyDelegateBeginEvent(this, () => {
+                                                                 DialogResult = DialogResult.No;
+                                                                 Close();
+                                                             });
+                return;
+            }
             if (IsCancel) {
                 return;
             }
