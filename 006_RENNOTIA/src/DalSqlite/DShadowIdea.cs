@@ -564,7 +564,7 @@ namespace RENNOTIA.DalSqlite
                     }
                     if (IsQueryRCtr)
                     {
-                        set.RCtr = MyConvert.ToLong(reader["RCtr"]);
+                        set.RCtr = DbTools.ReadDouble(reader, reader.GetOrdinal("RCtr"));
                     }
                     result.Add(set);
                 }
