@@ -52,7 +52,7 @@ namespace Melrorix.Tests.Common
         }
 
         [Fact]
-        public void ExcelImportWithOtherHeaders_ThrowsTemplateFormatException()
+        public void ExcelImportWithOtherOrFewerHeaders_ThrowsTemplateFormatException()
         {
             string data = Path.Combine(_dir, "data.xlsx");
             string template = Path.Combine(_dir, "template.xlsx");
@@ -63,17 +63,11 @@ namespace Melrorix.Tests.Common
             excel.ExportExcelFile(other, template);
 
             Assert.Throws<MyExcel.TemplateFormatException>(() => excel.GetExcelData(data, template));
-        }
 
-        [Fact]
-        public void ExcelImportLackingATemplateColumn_ThrowsTemplateFormatException()
-        {
-            string data = Path.Combine(_dir, "data.xlsx");
-            string template = Path.Combine(_dir, "template.xlsx");
+            // A file lacking one of the template's columns is refused too.
             DataTable fewer = new DataTable("推广计划");
             fewer.Columns.Add("推广计划名称");
             fewer.Rows.Add("计划一");
-            MyExcel excel = new MyExcel();
             excel.ExportExcelFile(fewer, data);
             excel.ExportExcelFile(Plans(), template);
 

@@ -52,23 +52,8 @@ namespace Melrorix.Tests.StartUp.Core
             var plans = IoC.Get<IPlanBusiness>();
             var downloaded = new RENNOTIA.Model.Entity.PlanEntity { UUID = "p1", IsAccountRegions = 1, Regions = "[]", RegionsBackup = "[]", Schedule = "[]", ScheduleBackup = "[]" };
             plans.UpdateList(key, new[] { downloaded }, m => new { m.IsAccountRegions, m.Regions, m.RegionsBackup, m.Schedule, m.ScheduleBackup });
-            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "批量修改.xlsx");
-            string file = Path.Combine(Path.GetTempPath(), "plans013_" + Guid.NewGuid().ToString("N") + ".xlsx");
-            XSSFWorkbook workbook;
-            using (var stream = File.OpenRead(template))
-                workbook = new XSSFWorkbook(stream);
-            var row = workbook.GetSheet("修改推广计划设置").CreateRow(1);
-            row.CreateCell(0).SetCellValue("春季计划");
-            row.CreateCell(1).SetCellValue("300");
-            row.CreateCell(2).SetCellValue("使用账户投放地区");
-            using (var stream = File.Create(file))
-                workbook.Write(stream);
 
-            var model = new ImportMaterialModel { DbKey = key, OpType = "修改", DataSet = new MyExcel().GetExcelData(file, template) };
-            var result = new ImportResultDTO { AccountID = AccountId.ToString() };
-            new PlanImporter(model) { Import_Callback = progress => { } }.ModifyMaterialFromExcel(key, ref result);
-
-            Assert.Equal("导入成功", result.OpResult);
+            Assert.Equal("导入成功", ModifySpringPlanBudgetTo300(key, AccountId).OpResult);
             var plan = plans.GetPlansByName(key, new[] { "春季计划" }).Single();
             Assert.Equal(300, plan.Budget);
             Assert.Equal(1, plan.IsAccountRegions);
@@ -82,6 +67,16 @@ namespace Melrorix.Tests.StartUp.Core
             var plans = IoC.Get<IPlanBusiness>();
             var added = new RENNOTIA.Model.Entity.PlanEntity { UUID = "p1", Tag = RENNOTIA.Model.MelrorixEnum.OnlineType.ADD, Regions = "[]", RegionsBackup = "[]", Schedule = "[]", ScheduleBackup = "[]" };
             plans.UpdateList(key, new[] { added }, m => new { m.Tag, m.Regions, m.RegionsBackup, m.Schedule, m.ScheduleBackup });
+
+            Assert.Equal("导入成功", ModifySpringPlanBudgetTo300(key, AccountId).OpResult);
+            var plan = plans.GetPlansByName(key, new[] { "春季计划" }).Single();
+            Assert.Equal(300, plan.Budget);
+            Assert.Equal(RENNOTIA.Model.MelrorixEnum.OnlineType.ADD, plan.Tag);
+        }
+
+        /// <summary>Imports 批量修改's plan row 春季计划 with budget 300 and the account's regions.</summary>
+        private static ImportResultDTO ModifySpringPlanBudgetTo300(DBKey key, long accountId)
+        {
             string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "批量修改.xlsx");
             string file = Path.Combine(Path.GetTempPath(), "plans013_" + Guid.NewGuid().ToString("N") + ".xlsx");
             XSSFWorkbook workbook;
@@ -95,13 +90,9 @@ namespace Melrorix.Tests.StartUp.Core
                 workbook.Write(stream);
 
             var model = new ImportMaterialModel { DbKey = key, OpType = "修改", DataSet = new MyExcel().GetExcelData(file, template) };
-            var result = new ImportResultDTO { AccountID = AccountId.ToString() };
+            var result = new ImportResultDTO { AccountID = accountId.ToString() };
             new PlanImporter(model) { Import_Callback = progress => { } }.ModifyMaterialFromExcel(key, ref result);
-
-            Assert.Equal("导入成功", result.OpResult);
-            var plan = plans.GetPlansByName(key, new[] { "春季计划" }).Single();
-            Assert.Equal(300, plan.Budget);
-            Assert.Equal(RENNOTIA.Model.MelrorixEnum.OnlineType.ADD, plan.Tag);
+            return result;
         }
     }
 
